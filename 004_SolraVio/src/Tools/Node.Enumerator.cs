@@ -1,0 +1,26 @@
+namespace SolraVio.Tools
+{
+    /// <summary>
+    /// Translation direction
+    /// </summary>
+    public enum Direction
+    {
+        /// <summary>
+        /// Translate Node horizontally
+        /// </summary>
+        Horizontal,
+        /// <summary>
+        /// Translate Node vertically
+        /// </summary>
+        Vertical
+    }
+    /// <summary>
+    /// Kinds of wireframe element a tool acts on; Edge is the default value.
+    /// </summary>
+    public enum ElementType
+    {
+        Edge,
+        Node,
+        Face
+    }
+}

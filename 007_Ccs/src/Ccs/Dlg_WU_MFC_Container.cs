@@ -1,0 +1,217 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Ccs
+{
+	public partial class Dlg_WU_MFC_Container : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
+	{
+		/// <summary>
+		/// If anything in construction throws, the finally block disposes the half-built control
+		/// before the exception propagates.
+		/// </summary>
+		public unsafe Dlg_WU_MFC_Container(HN_GenericObject currentObject, HN_Manager aManager)
+		{
+			bool flag = false;
+			try
+			{
+				this._isShown = false;
+				this.InitializeComponent();
+				this._wnd = null;
+				this._currentObject = currentObject;
+				this.m_pManager = aManager;
+				// With no manager the panel stays null, so InsertFormInPanel has nowhere to place
+				// the dialog.
+				if (aManager != null)
+				{
+					this.m_psplitContainer = aManager.PanelEditListContainer;
+				}
+				this.m_bNoOverrideSplitContainerSize = true;
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					this.DisposeComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.ReleaseNativeResources();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+
+		private void DisposeComponents()
+		{
+			IContainer container = this.components;
+			if (container != null)
+			{
+				container.Dispose();
+			}
+			this.ReleaseNativeResources();
+		}
+
+		public virtual void InitControlsFromObject()
+		{
+		}
+
+		public virtual void EnabledDisabledControls(bool aEnabled)
+		{
+		}
+
+		public bool Event
+		{
+			get
+			{
+				return this.m_bEvent;
+			}
+			set
+			{
+				this.m_bEvent = value;
+			}
+		}
+
+		public bool NoOverrideSplitContainerSize
+		{
+			get
+			{
+				return this.m_bNoOverrideSplitContainerSize;
+			}
+			set
+			{
+				this.m_bNoOverrideSplitContainerSize = value;
+			}
+		}
+
+		public Panel SpliterContainer
+		{
+			get
+			{
+				return this.m_psplitContainer;
+			}
+			set
+			{
+				this.m_psplitContainer = value;
+			}
+		}
+
+		public HN_Manager Manager
+		{
+			get
+			{
+				return this.m_pManager;
+			}
+			set
+			{
+				this.m_pManager = value;
+			}
+		}
+
+	/// <summary>
+	/// Requires a non-null manager. When the manager's edit panel has changed, the old panel is
+	/// emptied before switching to the new one.
+	/// </summary>
+	public virtual void InsertFormInPanel()
+	{
+		Panel managerPanel = this.m_pManager.PanelEditListContainer;
+		Panel previousSplitter = this.m_psplitContainer;
+		if (!ReferenceEquals(managerPanel, previousSplitter))
+		{
+			previousSplitter.Controls.Clear();
+			this.m_psplitContainer = managerPanel;
+		}
+		Panel splitter = this.m_psplitContainer;
+		if (splitter != null)
+		{
+			// The edit panel holds one dialog at a time; it is cleared first and this control is
+			// added hidden, then shown.
+			splitter.Controls.Clear();
+			base.Visible = false;
+			splitter.Controls.Add(this);
+			base.Visible = true;
+			// Keeps the control's own size unless overriding is allowed; the constructor turns
+			// overriding off by default.
+			if (!this.m_bNoOverrideSplitContainerSize)
+			{
+				base.Size = splitter.Size;
+			}
+			base.Dock = DockStyle.Fill;
+		}
+	}
+
+		public virtual bool CheckValidityOfDialogInputData()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Left empty so no background is painted over the embedded content, which avoids flicker.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs pevent)
+		{
+		}
+
+		private void InitializeComponent()
+		{
+			base.SuspendLayout();
+			SizeF promotedSizeF = new SizeF(96f, 96f);
+			base.AutoScaleDimensions = promotedSizeF;
+			AutoScaleMode promotedDpi = AutoScaleMode.Dpi;
+			base.AutoScaleMode = promotedDpi;
+			Color promotedWindowText = SystemColors.WindowText;
+			this.ForeColor = promotedWindowText;
+			Padding promotedZero = Padding.Empty;
+			base.Margin = promotedZero;
+			this.Name = "Dlg_WU_MFC_Container";
+			Size promotedSize = new Size(816, 480);
+			base.Size = promotedSize;
+			this.Load += new EventHandler(this.evFormLoaded);
+			this.SizeChanged += new EventHandler(this.evSizeChanged);
+			this.VisibleChanged += new EventHandler(this.evVisibleChanged);
+			this.PreviewKeyDown += new PreviewKeyDownEventHandler(this.OnPreviewKeyDown);
+			base.ResumeLayout(false);
+		}
+
+		private void evSizeChanged(object sender, EventArgs e)
+		{
+			this.RefreshEmbeddedSize();
+		}
+
+	private void evFormLoaded(object sender, EventArgs e)
+	{
+	}
+		private IContainer components;
+		private HN_Manager m_pManager;
+		private HN_GenericObject _currentObject;
+		private bool m_bEvent;
+		private bool m_bNoOverrideSplitContainerSize;
+		private Panel m_psplitContainer;
+		private unsafe ADlgGenericContainer* m_DlgGenericContainer;
+		private bool _isShown;
+		private unsafe CWnd* _wnd;
+	}
+}

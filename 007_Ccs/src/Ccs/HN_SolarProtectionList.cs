@@ -1,0 +1,56 @@
+using Kernel;
+
+namespace Ccs
+{
+  /// <summary>
+  /// 
+  /// </summary>
+  public class HN_SolarProtectionList : HN_List
+  {
+    /// <summary>
+    /// Create a new SolarProtection collection in dedicated work unit
+    /// </summary>
+    /// <param name="aManager"></param>
+    public HN_SolarProtectionList(HN_Manager aManager) : base(CCS_pt_type.eSolProtListType, aManager)
+    {
+      return;
+    }
+        private void OnDispose()
+        {
+        }
+
+        private void OnFinalize()
+        {
+        }
+
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(bool A_0)
+        {
+            // True comes from Dispose and false from the finalizer; the local steps are empty and
+            // the base is disposed either way.
+            if (A_0)
+            {
+                try
+                {
+                    this.OnDispose();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    this.OnFinalize();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+    }
+
+}

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Collections;
+using System.ComponentModel;
+using System.Reflection;
+
+namespace Ccs
+{
+    /// <summary>
+    /// Class for comparing HN_PartList_FramePart items by a property
+    /// </summary>
+	public class ry : IComparer<HN_PartList_FramePart>
+	{
+        // Private variables
+        private PropertyInfo _property;
+		private ListSortDirection _sortDirection;
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="sortProperty"></param>
+        /// <param name="sortDirection"></param>
+        public ry(string sortProperty, ListSortDirection sortDirection)
+		{
+			_property = null;
+			this._sortDirection = sortDirection;
+			var buf = new HN_PartList_FramePart();
+			if (buf == null)
+			{
+				return;
+			}
+			// Lookup is by exact public property name; an unknown name leaves _property null and
+			// every comparison returns 0.
+			_property = typeof(HN_PartList_FramePart).GetProperty(sortProperty);
+        }
+
+        #region IComparer<HN_PartList_FramePart> Member
+
+        /// <summary>
+        /// Method for comparing two HN_PartList_FramePart parts
+        /// </summary>
+        /// <param name="x"></param>
+        /// <param name="y"></param>
+        /// <returns></returns>
+        public virtual int Compare(HN_PartList_FramePart x, HN_PartList_FramePart y)
+		{
+			// Without a property all items compare equal, so List.Sort gives no defined order.
+			if (_property == null)
+			{
+				return 0;
+			}
+
+			object first = _property.GetValue(x, null);
+			object second = _property.GetValue(y, null);
+
+			// Descending swaps the operands instead of negating the result. Comparer.Default
+			// orders null first, so nulls come first ascending and last descending; values of
+			// different types that do not implement IComparable make it throw.
+			if (_sortDirection == ListSortDirection.Ascending)
+			{
+				return Comparer.Default.Compare(first, second);
+			}
+			else
+			{
+				return Comparer.Default.Compare(second, first);
+			}
+		}
+
+		#endregion
+	}
+
+}

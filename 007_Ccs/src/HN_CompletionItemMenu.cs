@@ -1,0 +1,83 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+/// <summary>
+/// Auto-complete entry for a menu; type is set to MENU in place of the base default DB_ID.
+/// </summary>
+public class HN_CompletionItemMenu : HN_CompletionItem
+{
+    public int MenuId;
+
+    public function_ptr getDescription;
+
+	public HN_CompletionItemMenu()
+	{
+		bool flag = false;
+		try
+		{
+			this.type = evtype.MENU;
+			this.getDescription = null;
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				base.Dispose(true);
+			}
+		}
+	}
+
+	private void ReleaseManagedResources()
+	{
+		this.ReleaseUnmanagedResources();
+	}
+
+	private void ReleaseUnmanagedResources()
+	{
+	}
+
+	/// <summary>
+	/// getDescription is read into a local once, so it is null-checked and invoked as the same
+	/// delegate; a null delegate leaves a trailing space.
+	/// </summary>
+	public override string ToString()
+	{
+		function_ptr handler;
+		string text = "";
+		if ((handler = this.getDescription) != null)
+		{
+			text = handler();
+		}
+		string result = base.Description + " " + text;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+    protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			try
+			{
+				this.ReleaseManagedResources();
+			}
+			finally
+			{
+                base.Dispose(true);
+			}
+		}
+		else
+		{
+			try
+			{
+				this.ReleaseUnmanagedResources();
+			}
+			finally
+			{
+	            base.Dispose(false);
+			}
+		}
+	}
+}

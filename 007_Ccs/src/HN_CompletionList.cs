@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+
+/// <summary>
+/// Holds completion entries plus variable entries; the dictionary gives lookup by id for use
+/// marking.
+/// </summary>
+public class HN_CompletionList : IDisposable
+{
+    protected CCS_pt_type eCurrentObjectType;
+
+    protected CCS_pt_type eGroupObjectType;
+
+    protected List<HN_CompletionItem> m_pCompletionList;
+
+    protected List<HN_CompletionItem> m_pVariableList;
+
+    protected HN_Manager m_pManager;
+
+    protected Dictionary<string, HN_CompletionItem> m_ContentDictionary;
+
+    protected unsafe H_DbId* pDbIdMain;
+
+    protected unsafe H_DbId* pDbIdPriv;
+
+	/// <summary>
+	/// Exact ordinal match on Id over the completion list only; returns the first hit or null.
+	/// </summary>
+	protected virtual HN_CompletionItem SearchId(string sId)
+    {
+        int num = 0;
+        while (num < this.m_pCompletionList.Count)
+        {
+            if (string.Compare(sId, this.m_pCompletionList[num].Id) == 0)
+            {
+                HN_CompletionItem result = this.m_pCompletionList[num];
+                GC.KeepAlive(this);
+                return result;
+            }
+            num++;
+        }
+        GC.KeepAlive(this);
+        return null;
+    }
+
+	/// <summary>
+	/// Disposes every non-null entry and then empties the list. Null lists are ignored, and a null
+	/// entry is skipped rather than stopping the loop.
+	/// </summary>
+	protected virtual void ClearList(List<HN_CompletionItem> aList)
+	{
+		if (aList != null)
+		{
+			int num = 0;
+			if (num < aList.Count)
+			{
+				do
+				{
+					if (aList[num] != null)
+					{
+						HN_CompletionItem hn_CompletionItem = aList[num];
+						if (hn_CompletionItem != null)
+						{
+							((IDisposable)hn_CompletionItem).Dispose();
+						}
+					}
+					num++;
+				}
+				while (num < aList.Count);
+			}
+			aList.Clear();
+			IDisposable disposable = aList as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+		}
+		GC.KeepAlive(this);
+	}
+
+	protected virtual void CheckKeepId(string sId)
+	{
+		this.FindAndCheck(sId);
+	}
+
+	/// <summary>
+	/// Marks the entry with this id as used. An unknown id does nothing, while a null id makes
+	/// TryGetValue throw.
+	/// </summary>
+	protected virtual void FindAndCheck(string sId)
+	{
+		HN_CompletionItem hn_CompletionItem = null;
+		m_ContentDictionary.TryGetValue(sId, out hn_CompletionItem);
+		if (hn_CompletionItem != null)
+		{
+			hn_CompletionItem.Use = true;
+		}
+		GC.KeepAlive(this);
+	}
+
+	public HN_CompletionList(CCS_pt_type aCurrentObjectType, HN_Manager aManager)
+	{
+		m_pCompletionList = new List<HN_CompletionItem>();
+		m_pVariableList = new List<HN_CompletionItem>();
+		eCurrentObjectType = aCurrentObjectType;
+		eGroupObjectType = aCurrentObjectType;
+		m_pManager = aManager;
+		m_ContentDictionary = new Dictionary<string, HN_CompletionItem>();
+	}
+
+	private void ReleaseManagedResources()
+	{
+		this.ClearList(this.m_pCompletionList);
+		this.ClearList(this.m_pVariableList);
+		this.m_ContentDictionary.Clear();
+		IDisposable disposable = this.m_ContentDictionary as IDisposable;
+		if (disposable != null)
+		{
+			disposable.Dispose();
+		}
+		GC.KeepAlive(this);
+	}
+
+	private void ReleaseUnmanagedResources()
+	{
+	}
+
+	/// <summary>
+	/// Looks only in the variable list; "???" is returned when the id is not found.
+	/// </summary>
+	public virtual string Search(string sVar)
+	{
+		string result = "???";
+		for (int num = 0; num < this.m_pVariableList.Count; num++)
+		{
+            HN_CompletionItem hn_CompletionItem = m_pVariableList[num];
+            if (hn_CompletionItem != null && hn_CompletionItem.Id == sVar)
+            {
+                result = hn_CompletionItem.ToString();
+                break;
+            }
+		}
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	/// <summary>
+	/// The list object is kept and only its entries are released, so VariableList stays usable
+	/// afterwards.
+	/// </summary>
+	public void ClearRessourcesVariableDataList()
+	{
+		if (this.m_pVariableList.Count > 0)
+		{
+			this.ClearList(this.m_pVariableList);
+		}
+	}
+
+	public List<HN_CompletionItem> CompletionList
+	{
+		get
+		{
+			return this.m_pCompletionList;
+		}
+	}
+
+	public List<HN_CompletionItem> VariableList
+	{
+		get
+		{
+			return this.m_pVariableList;
+		}
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			this.ReleaseManagedResources();
+		}
+		else
+		{
+			this.ReleaseUnmanagedResources();
+		}
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,10 @@
+using Framework3D.Static3D;
+using Framework3D.VirtualDatabase;
+using Kernel.dotnet;
+
+/// <summary>
+/// Holds no members; present only as a type.
+/// </summary>
+public class HN_EditedObjectFactory
+{
+}

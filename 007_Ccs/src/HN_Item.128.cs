@@ -1,0 +1,829 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+
+
+using Velranex;
+using Microsoft.Win32;
+using Presentation.WPF.MergeDataType;
+using System.Diagnostics.Contracts;
+using System.Windows.Forms;
+using System.Data.Sql;
+
+using System.Runtime.ExceptionServices;
+using System.Security;
+public partial class HN_Item : HN_Construction
+{
+    protected override void InitData()
+    {
+        base.InitData();
+        m_rPhase = null;
+        m_sItemNumber = "";
+        m_sJobNumber = "";
+        m_sQuantity = "";
+        m_rJobParent = null;
+        m_bPartialExecutionDone = false;
+        m_sPricePricingDisplay = "";
+        m_bPadLockPricingDisplay = false;
+    }
+    public unsafe HN_Item(int value, HN_Manager aManager)
+    : base(value, VELRANEX_pt_type.PTJOBITEM, aManager)
+    {
+        try
+    {
+
+        InitData();
+        m_rJobParent = null;
+        m_fCreationDate = DateTime.Now;
+        m_fLastModificationDate = DateTime.Now;
+        InitText();
+        m_pEnforcedPrice = null;
+        m_bIsSpread = false;
+        m_bIsForced = false;
+        m_pBufVar = null;
+
+      
+         	}
+        catch
+        {
+            // A failed constructor disposes the base, so native state taken by the base
+            // constructor is released before the exception moves on.
+            base.Dispose( true);
+            throw;
+        }
+    }
+
+    public unsafe HN_Item(H_JobItem* pJobItem, HN_Job aJobParent, HN_Manager aManager)
+    : base((H_Construction *)pJobItem, aManager)
+    {
+        try
+    {
+
+        // The setter also writes the parent into the native job item, so it must run after the
+        // base constructor has set m_pConstruction.
+        JobParent = aJobParent;
+        m_bPartialExecutionDone = false;
+        m_fCreationDate = DateTime.Now;
+        m_fLastModificationDate = DateTime.Now;
+        InitText();
+        m_pEnforcedPrice = null;
+        m_bIsSpread = false;
+        m_bIsForced = false;
+        m_pBufVar = null;
+        m_sPricePricingDisplay = "";
+        m_bPadLockPricingDisplay = false;
+
+      
+         	}
+        catch
+        {
+            base.Dispose( true);
+            throw;
+        }
+    }
+
+    string m_sItemNumberText;
+    string m_sJobNumberText;
+    string m_sItemQuantityText;
+    string m_sJobNumber;
+    string m_sItemNumber;
+    string m_sQuantity;
+    HN_Phase m_rPhase;
+    HN_Job m_rJobParent;
+    DateTime m_fCreationDate;
+    DateTime m_fLastModificationDate;
+    bool m_bIsSpread;
+    bool m_bIsForced;
+    double m_dSpreadingAmount, m_dEnforcementAmount;
+    unsafe H_Price * m_pEnforcedPrice;
+    IDlg_WU_SpreadEnforcementAncestor m_SpreadEnforcementDlg;
+    unsafe H_MemoryBufferWriter * m_pBufVar;
+    string m_sPricePricingDisplay;
+    bool m_bPadLockPricingDisplay;
+    string m_sPriceTextLabel;
+
+    private void ReleaseManagedResources()
+    {
+        ReleaseNativeResources();
+    }
+
+    /// <summary>
+    /// With true, managed release runs first. With false, only native resources are released. The
+    /// base dispose runs in both cases, even if release throws.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            try
+            {
+                ReleaseManagedResources();
+                }
+            finally
+            {
+                base.Dispose( A_0);
+            }
+      }
+      else
+        {
+            try
+            {
+                ReleaseNativeResources();
+                } finally
+            {
+                base.Dispose( A_0);
+                }
+      }
+    }
+
+    public void CheckJobItemIcon()
+    {
+        m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, this);
+        HN_TreeNode pNode = m_pManager.SearchNode(m_pManager.TreeViewGroup.Nodes, this);
+        if (pNode != null)
+        {
+            pNode.ImageIndex = JobItemIconIndex();
+        }
+        GC.KeepAlive(this);
+    }
+
+    public override void AddMfcObjectInHistory()
+    {
+        }
+
+    public unsafe void readHPfromBuffer()
+    {
+        ((H_JobItem*)m_pConstruction)->readHPfromBuffer();
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// An id of 0 means the item was never stored, so its data comes from the pending command list.
+    /// Otherwise the native buffer is read, and the job is attached if UpdateConstruction fails.
+    /// </summary>
+    public override unsafe E_DB_ACCESS View()
+    {
+        Dlg_WU_Item pDlg = (Velranex.Dlg_WU_Item)LocalForm;
+        pDlg.CleanObject();
+        if (JobItem->m_cConstructionId == 0)
+        {
+            SearchObjectsInCommandList();
+        }
+        else
+        {
+            (*JobItem).readHPfromBuffer();
+            GC.KeepAlive(this);
+            ReadPropertyFromVELRANEXObject();
+            // The native record gets the parent's job only when the construction update reports
+            // failure.
+            if (!UpdateConstruction())
+            {
+                JobItem->JobItem_SetJob(m_rJobParent.GetJob());
+            }
+            (*JobItem).unsendLockType(1);
+        }
+        if (((Control)pDlg).Enabled)
+        {
+            ((Control)pDlg).Enabled = false;
+        }
+        InitLocalForm();
+        return E_DB_ACCESS.DATABASE_FULL_ACCESS;
+    }
+
+    public unsafe override void Edited()
+    {
+        if (m_pConstruction->hasBeenModifiedPropertiesGUI())
+        {
+            ((Dlg_WU_Item)LocalForm).EditConstruction(2);
+        }
+        GC.KeepAlive(this);
+    }
+
+
+    /// <summary>
+    /// Saves and closes whatever the value of the save flag.
+    /// </summary>
+    public override E_EDIT_VALID Exit([MarshalAs(UnmanagedType.U1)] bool save)
+    {
+        Save();
+        Close();
+        return E_EDIT_VALID.EDIT_VALID_QUIT;
+    }
+    public override void ReleaseForm()
+    {
+		 IDisposable pDisposable;
+        IDlg_WU_ManagedAncestor pTemp;
+        pTemp = m_LocalForm;
+        if (pTemp != null)
+        {
+            pDisposable = pTemp as IDisposable;
+       
+            if (pDisposable != null)
+            {
+                pDisposable.Dispose();
+            }
+            m_LocalForm = null;
+        }
+
+    }
+    /// <summary>
+    /// Uniqueness is checked against the parent job's item list, with this item passed in.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public bool IsValidItemNumber(string j)
+    {
+        return m_rJobParent.JobItemList.IsValidItemNumber(j, this);
+    }
+
+
+    /// <summary>
+    /// Maps the command state to a tree image index. Suspended and new share one icon. Any state
+    /// not listed here falls back to 46.
+    /// </summary>
+    public unsafe int JobItemIconIndex()
+    {
+        ConstructionCommandType iCommandType = ((H_JobItem *)m_pConstruction)->i_eConstructionCommandType;
+        if (iCommandType == ConstructionCommandType.CCT_SUSPENDED) 
+        {
+            GC.KeepAlive(this);
+            return 35;
+        }
+        else if(iCommandType == ConstructionCommandType.CCT_DELETED) 
+        {
+            return 26;
+        }
+        else if(iCommandType == ConstructionCommandType.CCT_NEW) 
+        {
+            return 35;
+        }
+         else if(iCommandType == ConstructionCommandType.CCT_BASE_ADDED) 
+        {
+            return 16;
+        }
+        else
+        {
+            if(iCommandType != ConstructionCommandType.CCT_BASE_UPDATED)
+            {
+                return 46;
+            }
+            else
+            {
+                return 49;
+            }
+        }
+    }
+    public void InitText()
+    {
+        m_sItemNumberText = m_pManager.Translation.Get(18, "I:");
+        m_sJobNumberText = m_pManager.Translation.Get(19, "J:");
+        m_sItemQuantityText = m_pManager.Translation.Get(20, "Q:");
+        m_sPriceTextLabel = m_pManager.Translation.Get(26, "__Px:");
+        GC.KeepAlive(this);
+    }
+    /// <summary>
+    /// The dialog is created on first access. Close and View both go through here, so they can
+    /// create it again after ReleaseForm.
+    /// </summary>
+    public override IDlg_WU_ManagedAncestor LocalForm
+    {
+        get
+        {
+            if (m_LocalForm == null)
+            {
+                m_LocalForm = new Dlg_WU_Item(this, m_pManager);
+            }
+            return m_LocalForm;
+        }
+    }
+    public string JobNumber
+    {
+        get
+        {
+            return m_sJobNumber;
+        }
+        set
+        {
+            m_sJobNumber = value;
+        }
+    }
+    public string ItemNumberText
+    {
+        get
+        {
+            return m_sItemNumberText;
+        }
+        set
+        {
+            m_sItemNumberText = value;
+        }
+    }
+    public string JobNumberText
+    {
+        get
+        {
+            return m_sJobNumberText;
+        }
+        set
+        {
+            m_sJobNumberText = value;
+        }
+    }
+    public string ItemQuantityText
+    {
+        get
+        {
+            return m_sItemQuantityText;
+        }
+        set
+        {
+            m_sItemQuantityText = value;
+        }
+    }
+    public string ItemNumber
+    {
+        get
+        {
+            return m_sItemNumber;
+        }
+        set
+        {
+            m_sItemNumber = value;
+        }
+    }
+    public string Quantity
+    {
+        get
+        {
+            return m_sQuantity;
+        }
+        set
+        {
+            m_sQuantity = value;
+        }
+    }
+    public unsafe HN_Phase Phase
+    {
+        get
+        {
+            return m_rPhase;
+        }
+        // The native phase id is stored as a short. When no phase is set, PhaseId gives 0.
+        set
+        {
+            m_rPhase = value;
+            H_JobItem *pJobItem = (H_JobItem *)m_pConstruction;
+            if (pJobItem != null)
+            {
+                pJobItem->JobItem_SetPhase((short)PhaseId);
+            }
+            GC.KeepAlive(this);
+        }
+    }
+    public unsafe HN_Job JobParent
+    {
+        get
+        {
+            return m_rJobParent;
+        }
+        // The native parent is kept in step with the managed one, and null clears it.
+        set
+        {
+            m_rJobParent = value;
+            if (value != null)
+            {
+                ((H_JobItem *)m_pConstruction)->JobItem_SetJobParent(value.GetJob());
+            }
+            else
+            {
+                ((H_JobItem *)m_pConstruction)->JobItem_SetJobParent(null);
+            }
+            GC.KeepAlive(this);
+        }
+    }
+    public string PhaseCode
+    {
+        get
+        {
+            if (m_rPhase == null)
+            {
+                return "";
+            }
+            string result = m_rPhase.Code;
+            GC.KeepAlive(this);
+            return result;
+        }
+    }
+    public int PhaseId
+    {
+        get
+        {
+            if (m_rPhase != null)
+            {
+                int result = m_rPhase.PhaseId;
+                GC.KeepAlive(this);
+                return result;
+            }
+            GC.KeepAlive(this);
+            return 0;
+        }
+    }
+    public DateTime CreationDate
+    {
+        get
+        {
+            return m_fCreationDate;
+        }
+        set
+        {
+            m_fCreationDate = value;
+        }
+    }
+    public DateTime LastModificationDate
+    {
+        get
+        {
+            return m_fLastModificationDate;
+        }
+        set
+        {
+            m_fLastModificationDate = value;
+        }
+    }
+    public string CreationDateString
+    {
+        get
+        {
+            string result = m_fCreationDate.ToString("d");
+            GC.KeepAlive(this);
+            return result;
+        }
+    }
+    public string LastModificationDateString
+    {
+        get
+        {
+            string result = m_fLastModificationDate.ToString("d");
+            GC.KeepAlive(this);
+            return result;
+        }
+    }
+    public unsafe H_JobItem * JobItem
+    {
+        get
+        {
+            return (H_JobItem*)(this.m_pConstruction);
+        }
+    }
+    public IDlg_WU_SpreadEnforcementAncestor SpreadEnforcementDlg
+    {
+        get
+        {
+            return m_SpreadEnforcementDlg;
+        }
+        set
+        {
+            m_SpreadEnforcementDlg = value;
+        }
+    }
+    public unsafe bool IsSpread
+    {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get
+        {
+            return m_bIsSpread;
+        }
+        [param: MarshalAs(UnmanagedType.U1)]
+        set
+        {
+            m_bIsSpread = value;
+            // A spread item carries no spreading amount, and its enforced price is zeroed to match
+            // GetUnitFinalPrice returning 0.0.
+            if (value)
+            {
+                m_dSpreadingAmount = 0.0;
+                EnforcedPrice->i_dinput_value(0.0);
+            }
+            GC.KeepAlive(this);
+        }
+    }
+    public unsafe bool IsForced
+    {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get
+        {
+            return m_bIsForced;
+        }
+        [param: MarshalAs(UnmanagedType.U1)]
+        set
+        {
+            m_bIsForced = value;
+            // Forcing one item sets the job's enforcement level to item level. This is what makes
+            // IsPossibleToEnforceJobItemPrice refuse phase-level enforcement elsewhere.
+            if (value)
+            {
+                m_dEnforcementAmount = 0.0;
+                m_rJobParent.EnforcementLevel = ENFORCEMENT_LEVEL.EL_ITEM_LEVEL;
+            }
+            else
+            {
+                // Unforcing lets the job recheck whether any other item or phase still holds an
+                // adjusted price. Unless the item is spread, the enforced price then goes back to
+                // the computed price.
+                m_rJobParent.IsThereOneJobItemOrPhaseWithAdjustedPrice();
+                if (!m_bIsSpread)
+                {
+                    EnforcedPrice->i_dinput_value(JobItem->JobItem_GetPrice() + m_dSpreadingAmount);
+                }
+            }
+            GC.KeepAlive(this);
+        }
+    }
+    /// <summary>
+    /// The native price is created lazily on first access, in unmanaged memory that this getter
+    /// allocates. If construction throws, the block is freed and the exception is rethrown.
+    /// </summary>
+    public unsafe H_Price * EnforcedPrice
+    {
+        get
+        {
+            if (m_pEnforcedPrice == null)
+            {
+                H_Price* hPrice = (H_Price*)Marshal.AllocHGlobal(sizeof(H_Price));
+                try
+                {
+                    if (hPrice != null)
+                    {
+                        m_pEnforcedPrice = (hPrice->HPrice_H_Price());
+                    }
+                    else
+                    {
+                        m_pEnforcedPrice = (null);
+                    }
+                }
+                catch
+                {
+                    Marshal.FreeHGlobal((IntPtr)hPrice);
+                    throw;
+                }
+            }
+            GC.KeepAlive(this);
+            return m_pEnforcedPrice;
+        }
+        set
+        {
+            m_pEnforcedPrice = (value);
+        }
+    }
+    public double SpreadingAmount
+    {
+        get
+        {
+            return m_dSpreadingAmount;
+        }
+        set
+        {
+            m_dSpreadingAmount = value;
+        }
+    }
+    public double EnforcementAmount
+    {
+        get
+        {
+            return m_dEnforcementAmount;
+        }
+        set
+        {
+            m_dEnforcementAmount = value;
+        }
+    }
+    public string PricePricingDisplay
+    {
+        get
+        {
+            return m_sPricePricingDisplay;
+        }
+        set
+        {
+            m_sPricePricingDisplay = value;
+        }
+    }
+    public bool PadLockPricingDisplay
+    {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get
+        {
+            return m_bPadLockPricingDisplay;
+        }
+        [param: MarshalAs(UnmanagedType.U1)]
+        set
+        {
+            m_bPadLockPricingDisplay = value;
+        }
+    }
+    public override void Save()
+    {
+        base.Save();
+    }
+    /// <summary>
+    /// Pending changes are dropped only when the GUI reports no modified properties. The option
+    /// rows and cost bindings are emptied before the form is released.
+    /// </summary>
+    public override unsafe void Close()
+    {
+        m_pConstruction->resetMainInputKeySent();
+        if (!m_pConstruction->hasBeenModifiedPropertiesGUI())
+        {
+            m_pConstruction->popAllDone();
+        }
+        SetExistingDescription();
+        HN_JobItemOptionRowList i = ((Dlg_WU_Item)LocalForm).JobItemOptionRowList;
+        if (i != null)
+        {
+            i.Clean();
+        }
+        BindingSource pBindingSourceAddCosts =((Dlg_WU_Item)LocalForm).BindingSourceAddCosts;
+        if (pBindingSourceAddCosts != null)
+        {
+            pBindingSourceAddCosts.Clear();
+        }
+        base.Close();
+        // Runs after base.Close, which may still use the form. LocalForm would build a new form if
+        // it were released earlier.
+        ReleaseForm();
+    }
+    public unsafe override void SaveItemToFile()
+    {
+        H_Construction *ptrCons = m_pConstruction;
+        H_JobItem *jobItemVar = (H_JobItem *)ptrCons;
+        // The item's code is copied into the external reference before the construction is written
+        // out.
+        ptrCons->i_pcExternalReference(jobItemVar->JobItem_GetCodeElement());
+        base.SaveConstructionToFile();
+    }
+
+
+    /// <summary>
+    /// A true result lets the deletion go ahead. If DoNotAskToDelete is set, the prompt is skipped.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public override bool Delete()
+    {
+        if (DoNotAskToDelete)
+        {
+            return true;
+        }
+        return AskToDelete() == DialogResult.Yes;
+    }
+    public override DialogResult AskToDelete()
+    {
+        DialogResult d = MessageBox.Show(Translation.Get(30, "__Do you really want to delete the selected job items?"),
+         Translation.Get(11, "__Delete job item(s)"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+        GC.KeepAlive(this);
+        return d;
+    }
+    public virtual DialogResult AskToDeleteOne()
+    {
+        DialogResult d = MessageBox.Show(Translation.Get(2, "Are you sure to delete this element from database")
+		 + " " + Code + " " + Description,
+         Translation.Get(3, "Delete element from database"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+        GC.KeepAlive(this);
+        return d;
+    }
+
+[return: MarshalAs(UnmanagedType.U1)]
+    public override bool DeleteDatabase()
+    {
+        // Only removes the item from its job's list. No prompt is shown here.
+        m_rJobParent.JobItemList.Remove(this);
+        return true;
+    }
+    public unsafe void ReadEnforcementPropertyFromVELRANEXObject()
+    {
+        // The IsSpread and IsForced setters run here and clear the local amounts. The amounts are
+        // read again at the end, after the enforced price is set.
+        IsSpread = ((H_JobItem *)m_pConstruction)->JobItem_GetFamilySpread() == 1L;
+        IsForced = ((H_JobItem *)m_pConstruction)->JobItem_GetFamilyForced() == 1L;
+        if (m_bIsForced)
+        {
+            EnforcedPrice->i_dinput_value(((H_JobItem *)m_pConstruction)->JobItem_GetForcedPrice()->i_dinput_value());
+        }
+        else if (m_bIsSpread)
+        {
+            EnforcedPrice->i_dinput_value(0.0);
+        }
+        else
+        {
+            // This uses m_dSpreadingAmount as it stands after the setters above, before the stored
+            // spreading amount is read back.
+            EnforcedPrice->i_dinput_value(((H_JobItem *)m_pConstruction)->JobItem_GetPrice() + m_dSpreadingAmount);
+        }
+        // The stored amounts are read after the enforced price is set, so they override the zeroes
+        // written by the IsSpread and IsForced setters.
+        m_dSpreadingAmount = ((H_JobItem *)m_pConstruction)->JobItem_GetSpreadingAmount();
+        m_dEnforcementAmount = ((H_JobItem *)m_pConstruction)->JobItem_GetEnforcementAmount();
+        GC.KeepAlive(this);
+    }
+    /// <summary>
+    /// Spread and forced are stored as 1 or 0, the same values
+    /// ReadEnforcementPropertyFromVELRANEXObject compares against.
+    /// </summary>
+    public unsafe void WriteEnforcementPropertyToVELRANEXObject()
+    {
+        ((H_JobItem *)m_pConstruction)->JobItem_SetFamilySpread((m_bIsSpread) ? 1 : 0);
+        ((H_JobItem *)m_pConstruction)->JobItem_SetFamilyForced((m_bIsForced) ? 1 : 0);
+        ((H_JobItem *)m_pConstruction)->JobItem_SetForcedPrice(EnforcedPrice);
+        ((H_JobItem *)m_pConstruction)->JobItem_SetSpreadingAmount(m_dSpreadingAmount);
+        ((H_JobItem *)m_pConstruction)->JobItem_SetEnforcementAmount(m_dEnforcementAmount);
+        GC.KeepAlive(this);
+    }
+    /// <summary>
+    /// Final unit price by mode. Forced returns the enforced price as entered. Spread returns 0.0.
+    /// Otherwise it is the item price plus both adjustments, for example 100.0 + 5.0 spreading +
+    /// 2.5 enforcement gives 107.5.
+    /// </summary>
+    public unsafe double GetUnitFinalPrice()
+    {
+        if (m_bIsForced) 
+        {
+           return EnforcedPrice->i_dinput_value() ;
+        }
+        else if (m_bIsSpread)
+        {
+            return 0.0;
+        }
+        else
+        { 
+            return ((H_JobItem*)m_pConstruction)->JobItem_GetPrice()
+            + m_dSpreadingAmount + m_dEnforcementAmount;
+        }
+    }
+    /// <summary>
+    /// An item price can be enforced only when the item is not spread, the job is not enforcing at
+    /// phase level, and the item's own phase is not forced.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool IsPossibleToEnforceJobItemPrice()
+    {
+        if (m_bIsSpread) {
+            return false;
+        }
+        if (m_rJobParent.EnforcementLevel == ENFORCEMENT_LEVEL.EL_PHASE_LEVEL) {
+            return false;
+        }
+        // A phase id of 0 means the item has no phase, so the phase scan is skipped.
+        if (((H_JobItem*)m_pConstruction)->JobItem_GetPhase() != 0)
+        {
+            for (int i = 0; i < m_rJobParent.JobItemList.Count; i++)
+            {
+                if (m_rJobParent.JobItemList[i].TypeObject == VELRANEX_pt_type.PTPHASE)
+                {
+                    HN_Phase pPhase = (HN_Phase) m_rJobParent.JobItemList[i];
+                    // Only the phase this item belongs to counts. The scan stops at the first
+                    // match, whether or not that phase is forced.
+                    if (pPhase == m_rPhase) 	{
+                    if (pPhase.IsForced)
+                    {
+                        GC.KeepAlive(this);
+                        return false;
+                    }
+                    break;
+                    }
+                }
+            }
+        }
+        GC.KeepAlive(this);
+        return true;
+    }
+    /// <summary>
+    /// The translated labels come first, for example "I:12 J:7 Wall".
+    /// </summary>
+    public string ShortText()
+    {
+        SetExistingDescription();
+        string result = string.Format(m_sItemNumberText + "{0} " + m_sJobNumberText + "{1} {2}", m_sItemNumber, m_sJobNumber, Description);
+        GC.KeepAlive(this);
+        return result;
+    }
+    /// <summary>
+    /// Returns -1.0 when there is no native construction.
+    /// </summary>
+    public unsafe double GetUValue()
+    {
+        if (m_pConstruction != null)
+        {
+            double result = ((H_JobItem*)m_pConstruction)->JobItem_GetUValue();
+            GC.KeepAlive(this);
+            return result;
+        }
+        GC.KeepAlive(this);
+        return -1.0;
+    }
+        public override int GetImageIndexWithLockCheck()
+    {
+        return 46;
+    }
+
+}

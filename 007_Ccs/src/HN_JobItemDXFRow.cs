@@ -1,0 +1,27 @@
+using Kernel.StaticConstruction.FrameworkHelper;
+using _3DFramework;
+using _3DfwkEditor;
+using std;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+#region Public Types
+/// <summary>
+/// DXF row that adds a select button and file and name strings; its Dispose only hands off to the
+/// base row.
+/// </summary>
+public class HN_JobItemDXFRow : HN_JobItemOptionDxfRow
+{
+	unsafe std.da* m_dFile;
+	unsafe std.da* m_dName;
+    protected System.Windows.Forms.Button m_SelectBtn;
+
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+            base.Dispose(disposing);
+    }
+
+} 
+#endregion

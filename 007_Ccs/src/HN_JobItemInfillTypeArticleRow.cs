@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.InteropServices;
+
+public partial class HN_JobItemInfillTypeArticleRow : HN_JobItemInfillTypeOptionRow
+{
+	private HN_JobItemInfillTypeRow m_pInfillParent;
+
+	protected System.Windows.Forms.Button m_DbBtn;
+
+	protected System.Windows.Forms.Button m_SwitchBtn;
+
+	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		base.Dispose(disposing);
+	}
+
+	public unsafe H_VariableArticleExpression* VarExpr => (H_VariableArticleExpression*)base.VariableExpression;
+
+	/// <summary>
+	/// The database picker runs later on the main form's thread, after this handler returns.
+	/// </summary>
+	public virtual void PickFromDb(object sender, EventArgs e)
+	{
+		MFCallBack callBack = new MFCallBack(DoPickFromDb);
+		Ccs.Dlg_WF_Main.Manager.EmbededForm.BeginInvoke(callBack);
+	}
+
+	public override void GetInformation(object sender, EventArgs e)
+	{
+		MFCallBack callBack = new MFCallBack(DoGetInformation);
+		Ccs.Dlg_WF_Main.Manager.EmbededForm.BeginInvoke(callBack);
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Runtime.InteropServices;
+
+public partial class HN_JobItemInfillTypeFixedGlazingRow : HN_JobItemInfillTypeOptionRow
+{
+	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		base.Dispose(disposing);
+	}
+
+	public unsafe H_VariableFixedGlazingExpression* VarExpr => (H_VariableFixedGlazingExpression*)base.VariableExpression;
+
+	public unsafe void ChangeValue(object sender, EventArgs e)
+	{
+		// The combo item ID is cast directly to FixedGlazingType, so the IDs in the list must
+		// match that enum.
+		FixedGlazingType glazingType = (FixedGlazingType)GlobalFunctions.GetIDFromComboBox(m_ValueComboBox);
+		GlobalFunctions.SetFixedGlazingType(VarExpr, glazingType, null);
+	}
+
+	/// <summary>
+	/// Items are always added to m_ValueComboBox, whatever combo box is passed in. The temporary
+	/// list is disposed after its items are copied over.
+	/// </summary>
+	public void PopulateGlassTypesComboBox(MelneRen.CcsComboBox ACombo)
+	{
+		HN_SelectItemList glassTypes = new HN_SelectItemList();
+		MakeGlassTypesLanguageItemList(glassTypes);
+		for (int i = 0; i < glassTypes.Count; i++)
+		{
+			m_ValueComboBox.Items.Add(glassTypes[i]);
+		}
+		if (glassTypes != null)
+		{
+			((IDisposable)glassTypes).Dispose();
+		}
+	}
+
+	/// <summary>
+	/// Editing is followed by UpdateData so the row shows the changed glazing.
+	/// </summary>
+	public override unsafe void DoOpen()
+	{
+		GlobalFunctions.EditFixedGlazing(VarExpr);
+		UpdateData();
+	}
+
+	public override void Open(object sender, EventArgs e)
+	{
+		MFCallBack callBack = new MFCallBack(DoOpen);
+		Ccs.Dlg_WF_Main.Manager.EmbededForm.BeginInvoke(callBack);
+	}
+}

@@ -1,0 +1,142 @@
+namespace Velranex
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Collections.Generic;
+    
+    
+    public class DLG_WU_MFCPart : System.Windows.Forms.Control
+    {
+        private System.Boolean ControlInitialized;
+        
+        private unsafe H_Construction* pConstruction;
+        
+        private SelectedChangeHandler OnSelectedChangedEvent;
+        
+        private unsafe H_SelectionPartsOfWindowView* selectionPartsOfWindowView;
+        
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    this.Destruct();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    this.DisposeFromFinalizer();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+        
+        private void DisposeFromFinalizer()
+        {
+            this.Dispose();
+        }
+        
+        private void Destruct()
+        {
+        }
+        
+        public unsafe void StarSelectionEdgeMode()
+        {
+            H_SelectionPartsOfWindowView.StarSelectionEdgeMode(this.selectionPartsOfWindowView);
+            GC.KeepAlive(this);
+        }
+        
+        public unsafe void StarSelectionInfillMode()
+        {
+            H_SelectionPartsOfWindowView.StarSelectionInfillMode(this.selectionPartsOfWindowView);
+            GC.KeepAlive(this);
+        }
+        
+        public unsafe void ReleaseConstruction()
+        {
+            H_SelectionPartsOfWindowView.ReleaseConstruction(this.selectionPartsOfWindowView);
+            GC.KeepAlive(this);
+        }
+        
+        public unsafe HG_List* GetSelectedObjects()
+        {
+            HG_List* VarResult = H_SelectionPartsOfWindowView.GetSelectedObjects(this.selectionPartsOfWindowView);
+            GC.KeepAlive(this);
+            return VarResult;
+        }
+        
+        public unsafe void ShowInfillIds([MarshalAs(UnmanagedType.U1)] System.Boolean show)
+        {
+            if (this.ControlInitialized)
+            {
+                H_ViewWndSelection.SetInfillIdDrawing(H_ViewWnd.GetSelection(((H_ViewWnd*)(this.selectionPartsOfWindowView))), (show ? (byte)(1) : (byte)(0)));
+                this.RefreshView();
+            }
+        }
+        
+        public unsafe void RefreshView()
+        {
+            if (this.ControlInitialized)
+            {
+                H_SelectionPartsOfWindowView.RefreshView(this.selectionPartsOfWindowView);
+                GC.KeepAlive(this);
+            }
+        }
+        
+        public unsafe void ResetSelection()
+        {
+            if (this.ControlInitialized)
+            {
+                H_SelectionPartsOfWindowView.ResetSelection(this.selectionPartsOfWindowView);
+                this.SelectedChanged();
+            }
+        }
+        
+        public event SelectedChangeHandler OnSelectedChanged
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            add
+            {
+                OnSelectedChangedEvent = ((SelectedChangeHandler)(System.Delegate.Combine(OnSelectedChangedEvent, value)));
+                GC.KeepAlive(this);
+            }
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+            remove
+            {
+                OnSelectedChangedEvent = ((SelectedChangeHandler)(System.Delegate.Remove(OnSelectedChangedEvent, value)));
+                GC.KeepAlive(this);
+            }
+        }
+        
+        protected void raise_OnSelectedChanged()
+        {
+            SelectedChangeHandler eh = OnSelectedChangedEvent;
+            if ((eh != null))
+            {
+                eh();
+            }
+        }
+        
+        public void SelectedChanged()
+        {
+            this.raise_OnSelectedChanged();
+        }
+        
+        protected override unsafe void OnCreateControl()
+        {
+            H_SelectionPartsOfWindowView.Set(this.selectionPartsOfWindowView, this.pConstruction);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace ConstructionExport.IFC {
+	public enum TempBuildingTypeEnum {
+		None,
+		Window,
+		Door,
+		Conservatory,
+		CurtainWall
+	}
+
+	/// <summary>
+	/// Values are set explicitly, so reordering members keeps their stored numbers.
+	/// </summary>
+	internal enum COMPONENT_TYPE {
+		COMPONENT_TYPE_PANEL = 0,
+		COMPONENT_TYPE_PANEL_SPACER = 1 // Distansprofil
+	};
+}

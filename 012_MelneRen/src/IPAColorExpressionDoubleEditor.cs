@@ -1,0 +1,28 @@
+using System.Drawing;
+using System.Drawing.Design;
+using System.Windows.Forms;
+using System.ComponentModel;
+using System.ComponentModel.Design;
+
+/// <summary>
+/// Paints a swatch of the IColor value's Color.
+/// </summary>
+public class IPAColorExpressionDoubleEditor : UITypeEditor
+{
+    private ITypeDescriptorContext _context;
+
+    public override bool GetPaintValueSupported(ITypeDescriptorContext context)
+    {
+        _context = context;
+        return true;
+    }
+
+    public override void PaintValue(PaintValueEventArgs e)
+    {
+        IColor pair = (IColor)e.Value;
+        SolidBrush brush = new SolidBrush(pair.Color);
+        // A fixed 20x20 square at the graphics origin, not placed at e.Bounds.
+        RectangleF rect = new RectangleF(0, 0, 20, 20);
+        e.Graphics.FillRectangle(brush, rect);
+    }
+}

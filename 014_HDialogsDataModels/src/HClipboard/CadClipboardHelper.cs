@@ -1,0 +1,12 @@
+namespace HClipboard
+{
+	/// <summary>
+	/// Holds no state, and its constructor does no work.
+	/// </summary>
+	internal class CadClipboardHelper
+	{
+		public CadClipboardHelper()
+		{
+		}
+	}
+}

@@ -1,0 +1,140 @@
+#region
+
+using System;
+using System.Runtime.InteropServices;
+
+#endregion
+
+namespace HDialogControllers
+{
+    public class HN_TitleBlocksLogic : BRANEREN_TitleBlocksLogic, IDisposable
+    {
+        private unsafe H_TitleBlockConfiguration* _titleBlockConfiguration;
+
+        /// <summary>
+        /// Works on a private copy in unmanaged memory. The copy is built from the profile's title
+        /// blocks, or default-constructed when the profile has none. Corner changes stay in this
+        /// copy until SaveToUserConfiguration.
+        /// </summary>
+        public unsafe HN_TitleBlocksLogic()
+        {
+            var titleBlockConfig = HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks();
+            if (titleBlockConfig != null)
+            {
+                _titleBlockConfiguration = (H_TitleBlockConfiguration*)Marshal.AllocHGlobal(sizeof(H_TitleBlockConfiguration));
+                *_titleBlockConfiguration = new H_TitleBlockConfiguration(titleBlockConfig);
+            }
+            else
+            {
+                _titleBlockConfiguration = (H_TitleBlockConfiguration*)Marshal.AllocHGlobal(sizeof(H_TitleBlockConfiguration));
+                *_titleBlockConfiguration = new H_TitleBlockConfiguration();
+            }
+        }
+
+        /// <summary>
+        /// The copy is freed only on an explicit Dispose(). Nulling the field makes a repeated
+        /// Dispose a no-op, but the corner setters and Save must not run afterwards.
+        /// </summary>
+        protected virtual unsafe void Dispose(bool disposing)
+        {
+            if (!disposing)
+            {
+                return;
+            }
+
+            if (_titleBlockConfiguration != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)_titleBlockConfiguration);
+                _titleBlockConfiguration = null;
+            }
+        }
+
+        public virtual unsafe H_TitleBlockConfiguration* GetTitleBlockConfiguration()
+        {
+            return _titleBlockConfiguration;
+        }
+
+        public virtual unsafe void SetTitleBlockUpperLeftCorner()
+        {
+            _titleBlockConfiguration->SetCorner(TITLE_CORNER.TOP_LEFT);
+        }
+
+        public virtual unsafe void SetTitleBlockUpperRightCorner()
+        {
+            _titleBlockConfiguration->SetCorner(TITLE_CORNER.TOP_RIGHT);
+        }
+
+        public virtual unsafe void SetTitleBlockBottomLeftCorner()
+        {
+            _titleBlockConfiguration->SetCorner(TITLE_CORNER.BOTTOM_LEFT);
+        }
+
+        public virtual unsafe void SetTitleBlockBottomRightCorner()
+        {
+            _titleBlockConfiguration->SetCorner(TITLE_CORNER.BOTTOM_RIGHT);
+        }
+
+        /// <summary>
+        /// Fills the caller's buffer from the profile, not from the local copy, and returns the
+        /// same pointer. a must point at writable storage.
+        /// </summary>
+        public virtual unsafe DbIdHandle* GetTitleBlockId(DbIdHandle* a)
+        {
+            *a = HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks()->GetId();
+            return a;
+        }
+
+        public virtual unsafe DbIdHandle* GetTitleBlockFrameId(DbIdHandle* a)
+        {
+            *a = HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks()->GetFrameId();
+            return a;
+        }
+
+        /// <summary>
+        /// Reads the corner from the profile rather than from the local copy.
+        /// </summary>
+        public virtual unsafe int GetTitleBlockCorner()
+        {
+            return
+                (int)HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks()->GetCorner();
+        }
+
+        /// <summary>
+        /// Case-sensitive match on the text before the first underscore. "TitleBlock_7" and
+        /// "TitleBlock" match, "TitleBlockA_7" does not. A null id throws.
+        /// </summary>
+        public virtual bool CheckIfDrawingIdIsTitleBlock(string drawingId)
+        {
+            return drawingId.Split('_')[0] == "TitleBlock" ? true : false;
+        }
+
+        public virtual bool CheckIfDrawingIdIsTitleBlockFrame(string drawingId)
+        {
+            return drawingId.Split('_')[0] == "Frame" ? true : false;
+        }
+
+        public virtual unsafe void SaveToUserConfiguration()
+        {
+            _titleBlockConfiguration->Save();
+        }
+
+        public virtual void SaveDrawingTypeInformation(string aId, bool isTitleBlock)
+        {
+        }
+
+        public virtual unsafe bool IsSupervisor()
+        {
+            return 1 == HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserActivation().GetPrivilege();
+        }
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,60 @@
+namespace HDialogsDataModels
+{
+    /*!Callback interface for model to communicating with the ViewX Components*/
+    public interface BRANEREN_GlassTableCallback
+    {
+        /// <summary>
+        /// Every picker takes the parent window handle so the dialog it opens is owned by the glass
+        /// table window.
+        /// </summary>
+        void OpenGlassSupplierAddresPicker(
+            BRANEREN_DbIdModel currentDbId,
+            nint parentHandle);
+
+        void EditGlassSupplierAddresPicker(
+            BRANEREN_DbIdModel currentDbId,
+            nint parentHandle);
+
+        void OpenIrrShapedGlassPicker(BRANEREN_DbIdModel currentDbId,
+            nint parentHandle);
+
+        void OpenColorIdPicker(BRANEREN_DbIdModel currentDbId,
+            nint parentHandle);
+
+        void EditColorObject(BRANEREN_DbIdModel currentDbId,
+            nint parentHandle);
+
+        void EditSurfaceFinish(BRANEREN_DbIdModel currentDbId,
+            nint parentHandle);
+
+        /// <summary>
+        /// displayDualColors is passed on to the picker to show two-sided colours.
+        /// </summary>
+        void OpenSurfaceFinishPicker(BRANEREN_DbIdModel currentDbId,
+            nint parentHandle,
+            bool displayDualColors);
+
+        /// <summary>
+        /// UpdatePricesInModelByInclusivePrice below is the variant used for the inclusive price;
+        /// both return whether the model was updated.
+        /// </summary>
+        bool UpdatePricesInModel(
+            BRANEREN_GlassTableModel model,
+            nint parentHandle);
+
+        bool UpdatePricesInModelByInclusivePrice(
+            BRANEREN_GlassTableModel model,
+            nint parentHandle);
+
+        void EditBaseInformation();
+        /// <summary>
+        /// This overload takes the current description and returns the edited text; the one without
+        /// arguments returns nothing.
+        /// </summary>
+        string EditCompleteDescription(string input);
+
+        void EditCompleteDescription();
+
+        void ShowHelpDialog(string tableName, nint parentHandle);
+    }
+}

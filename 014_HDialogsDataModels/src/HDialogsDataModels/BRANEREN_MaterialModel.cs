@@ -1,0 +1,18 @@
+using System.ComponentModel;
+using System.Drawing;
+
+namespace HDialogsDataModels
+{
+    /// <summary>
+    /// Material of a component; ParentType is the byte matched by GetMaterialListByParentType.
+    /// </summary>
+    public interface BRANEREN_MaterialModel : INotifyPropertyChanged
+    {
+        byte ParentType { get; set; }
+        string Name { get; set; }
+        string MaterialId { get; set; }
+        double Weight { get; set; }
+        
+        Bitmap GetBitmap();
+    }
+}

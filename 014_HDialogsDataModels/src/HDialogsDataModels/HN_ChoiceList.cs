@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace HDialogsDataModels
+{
+    /// <summary>
+    /// Holds the entries of one choice list.
+    /// </summary>
+    public class HN_ChoiceList : BRANEREN_ChoiceList
+    {
+        private List<BRANEREN_ChoiceItem> _choices = null;
+        /// <summary>
+        /// The setter replaces the list reference and raises no PropertyChanged, so bound views do
+        /// not refresh on reassignment.
+        /// </summary>
+        public List<BRANEREN_ChoiceItem> Choices
+        {
+            get { return this._choices; }
+            set
+            {
+                this._choices = value;
+            }
+        }
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Copies the delegate before the null check so a concurrent unsubscribe cannot leave a
+        /// null to invoke.
+        /// </summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

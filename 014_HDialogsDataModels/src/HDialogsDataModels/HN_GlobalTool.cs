@@ -1,0 +1,34 @@
+using System.Drawing;
+
+namespace HDialogsDataModels
+{
+	public class HN_GlobalTool
+	{
+		private static HN_GlobalTool _globalTool = null;
+
+		public HN_GlobalTool()
+		{
+		}
+
+		public static void SetInstance(HN_GlobalTool globalTool)
+		{
+			_globalTool = globalTool;
+		}
+
+		/// <summary>
+		/// Null until SetInstance runs, so callers must check.
+		/// </summary>
+		public static HN_GlobalTool GetInstance()
+		{
+			return _globalTool;
+		}
+
+		/// <summary>
+		/// Returns no picture unless a subclass overrides it.
+		/// </summary>
+		public virtual Bitmap CreateImageByDrawingId(uint drawingId)
+		{
+			return null;
+		}
+	}
+}

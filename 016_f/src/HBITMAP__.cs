@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+/// <summary>
+/// Opaque native bitmap handle target; it is only used through pointers.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+internal struct HBITMAP__
+{
+  private int _storage;
+}

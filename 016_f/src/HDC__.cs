@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+/// <summary>
+/// Opaque device-context handle target; it is only used through pointers.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+[NativeCppClass]
+internal struct HDC__
+{
+  private int _storage;
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+/// <summary>
+/// Twenty-four bytes of double storage, which fits three doubles.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+internal struct JALDENOR_Point3D
+{
+  private double _storage;
+}

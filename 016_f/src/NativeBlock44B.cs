@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#nullable disable
+/// <summary>
+/// Opaque 44-byte native value, a separate type from NativeBlock44C.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 44)]
+[NativeCppClass]
+internal struct NativeBlock44B
+{
+  private int _storage;
+}

@@ -1,0 +1,143 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace Kernel.dotnet.BackWorker
+{
+	public class HN_BackgroundWorker : BackgroundWorker
+	{
+		public unsafe H_K_BackgroundWorkerEvent* m_event;
+
+		private bool m_doCleanUpGroup;
+
+		private GCHandle m_gc_progress_handle;
+
+		private GCHandle m_gc_iscanceled_handle;
+
+		private ReportProgressHandler m_ReportProgressHandler;
+
+		private IsCanceledHandler m_IsCanceledHandler;
+
+		public unsafe HN_BackgroundWorker()
+		{
+			bool flag = false;
+			try
+			{
+				base.DoWork += this.Run;
+				// Allocates 40 bytes for the native event. If ick throws, the finally block frees
+				// this memory so it is not leaked.
+				H_K_BackgroundWorkerEvent* ptr = (H_K_BackgroundWorkerEvent*)Module1.@new(40uL);
+				bool flag2 = false;
+				H_K_BackgroundWorkerEvent* ptr2;
+				try
+				{
+					if (ptr != null)
+					{
+						ptr2 = Module1.ick(ptr);
+						flag2 = true;
+					}
+					else
+					{
+						ptr2 = null;
+						flag2 = true;
+					}
+				}
+				finally
+				{
+					if (!flag2)
+					{
+						Module1.delete((void*)ptr, 40uL);
+					}
+				}
+				this.m_event = ptr2;
+				GC.KeepAlive(this);
+				flag = true;
+			}
+			finally
+			{
+				// A half-built worker is disposed before the exception leaves the constructor.
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+		private void DisposeManagedResources()
+		{
+		}
+
+		/// <summary>
+		/// Frees the pinned delegate handles first, then tears down and deletes the native event.
+		/// m_event is set to null so a second call does nothing.
+		/// </summary>
+		private unsafe void ReleaseNativeResources()
+		{
+			bool flag = this.m_gc_progress_handle.IsAllocated;
+			if (flag)
+			{
+				this.m_gc_progress_handle.Free();
+			}
+			bool flag2 = this.m_gc_iscanceled_handle.IsAllocated;
+			if (flag2)
+			{
+				this.m_gc_iscanceled_handle.Free();
+			}
+			H_K_BackgroundWorkerEvent* ptr = this.m_event;
+			bool flag3 = ptr != null;
+			if (flag3)
+			{
+				H_K_BackgroundWorkerEvent* ptr2 = ptr;
+				Module1.icj(ptr2);
+				Module1.delete((void*)ptr2, 40uL);
+				this.m_event = null;
+			}
+			GC.KeepAlive(this);
+		}
+
+		public virtual void Run(object sender, DoWorkEventArgs e)
+		{
+			this.ReleaseNativeResources();
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		private bool IsCanceled()
+		{
+			return this.CancellationPending;
+		}
+
+		/// <summary>
+		/// Disposing with true skips ReleaseNativeResources. Native memory is freed only through
+		/// Run or the finalizer path.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			bool flag = A_0;
+			if (flag)
+			{
+				try
+				{
+					this.DisposeManagedResources();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.ReleaseNativeResources();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

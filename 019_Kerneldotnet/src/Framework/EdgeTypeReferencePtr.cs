@@ -1,0 +1,195 @@
+using Kernel.dotnet.Diffusion;
+using Kernel.dotnet.MathUtils.LinearAlgebra;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Kernel.dotnet.Framework
+{
+  public partial class EdgeTypeReferencePtr : TypeReferencePtr
+  {
+    private EdgeAngleTypeEnum mEdgeAngleType;
+    private double mEdgeDefaultAngle;
+    private PositionEnum alignementEdgeR;
+    private PositionEnum alignementEdgeL;
+    private double minOffsetInsertLineL;
+    private double minOffsetInsertLineR;
+    private PositionEnum alignementInfillR;
+    private PositionEnum alignementInfillL;
+    private bool isModelObjectValid;
+
+    /// <summary>
+    /// Starts with an Undefined angle type and disposes the base if UpdateData throws.
+    /// </summary>
+    public unsafe EdgeTypeReferencePtr(H_FrameworkTypeReference* A_0)
+      : base(A_0)
+    {
+      bool flag = false;
+      try
+      {
+        this.isModelObjectValid = false;
+        this.mEdgeAngleType = EdgeAngleTypeEnum.Undefined;
+        this.UpdateData();
+        flag = true;
+      }
+      finally
+      {
+        if (!flag)
+          base.Dispose(true);
+      }
+    }
+
+    public void InvalidateModelObject()
+    {
+      this.isModelObjectValid = false;
+    }
+
+    public bool IsModelObjectValid
+    {
+      [return: MarshalAs(UnmanagedType.U1)] get
+      {
+        return this.isModelObjectValid;
+      }
+    }
+
+    /// <summary>
+    /// Returns true when the object is already valid. Otherwise it clears errors, runs the native
+    /// update and marks the object valid even on failure, so a failed update is not retried until
+    /// the object is invalidated.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool UpdateModelObject(FrameworkPtr framework)
+    {
+      bool flag = true;
+      if (!this.isModelObjectValid)
+      {
+        this.Errors.Clear();
+        flag = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == (byte) 1;
+        this.UpdateData();
+        this.isModelObjectValid = true;
+      }
+      return flag;
+    }
+
+    public EdgeAngleTypeEnum EdgeAngleType
+    {
+      get
+      {
+        return this.mEdgeAngleType;
+      }
+      set
+      {
+        this.mEdgeAngleType = value;
+      }
+    }
+
+    public double EdgeDefaultAngle
+    {
+      get
+      {
+        return this.mEdgeDefaultAngle;
+      }
+      set
+      {
+        this.mEdgeDefaultAngle = value;
+      }
+    }
+
+    public PositionEnum AlignementEdgeR
+    {
+      get
+      {
+        return this.alignementEdgeR;
+      }
+      set
+      {
+        this.alignementEdgeR = value;
+      }
+    }
+
+    public PositionEnum AlignementEdgeL
+    {
+      get
+      {
+        return this.alignementEdgeL;
+      }
+      set
+      {
+        this.alignementEdgeL = value;
+      }
+    }
+
+    public double MinOffsetInsertLineR
+    {
+      get
+      {
+        return this.minOffsetInsertLineR;
+      }
+      set
+      {
+        this.minOffsetInsertLineR = value;
+      }
+    }
+
+    public double MinOffsetInsertLineL
+    {
+      get
+      {
+        return this.minOffsetInsertLineL;
+      }
+      set
+      {
+        this.minOffsetInsertLineL = value;
+      }
+    }
+
+    public PositionEnum AlignementInfillR
+    {
+      get
+      {
+        return this.alignementInfillR;
+      }
+      set
+      {
+        this.alignementInfillR = value;
+      }
+    }
+
+    public PositionEnum AlignementInfillL
+    {
+      get
+      {
+        return this.alignementInfillL;
+      }
+      set
+      {
+        this.alignementInfillL = value;
+      }
+    }
+
+    public EndEdgeType EndType
+    {
+      set
+      {
+      }
+    }
+
+    /// <summary>
+    /// Always returns a zero radius and a zero delta in a new object, replacing the caller's
+    /// reference.
+    /// </summary>
+    public void findDeltaRadius(ref DoubleVect2 a)
+    {
+      DoubleVect2 doubleVect2 = new DoubleVect2();
+      doubleVect2.radius = 0.0;
+      Vect2 vect2 = new Vect2(0.0, 0.0);
+      doubleVect2.delta = vect2;
+      GC.KeepAlive((object) this);
+      a = new DoubleVect2(doubleVect2);
+    }
+
+    public override string GetTypeName()
+    {
+      return "EdgeTypeReferencePtr";
+    }
+  }
+}

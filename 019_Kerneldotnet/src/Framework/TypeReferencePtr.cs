@@ -1,0 +1,122 @@
+using Kernel.dotnet.SceneGraph;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Kernel.dotnet.Framework
+{
+  /// <summary>
+  /// Base for framework type references. It caches names and codes on the managed side and owns an
+  /// error list that is released on dispose or finalize.
+  /// </summary>
+  public class TypeReferencePtr : ClippableObject, IDisposable
+  {
+    private string name;
+    private string description;
+    private string idCode;
+    private int subType;
+    private M_Error errors;
+    private bool isEditable;
+
+    private void OnDispose()
+    {
+      // Only the error list is released here; the native type-reference pointer is not freed by
+      // this class.
+      this.errors.Release();
+      GC.KeepAlive((object) this);
+    }
+
+    private void OnFinalize()
+    {
+      this.errors.Release();
+      GC.KeepAlive((object) this);
+    }
+
+    public string Name
+    {
+      get
+      {
+        return this.name;
+      }
+    }
+
+    public string Description
+    {
+      get
+      {
+        return this.description;
+      }
+    }
+
+    public string IDcode
+    {
+      get
+      {
+        return this.idCode;
+      }
+    }
+
+    public int SubType
+    {
+      get
+      {
+        return this.subType;
+      }
+    }
+
+    public M_Error Errors
+    {
+      get
+      {
+        return this.errors;
+      }
+    }
+
+    public bool Editable
+    {
+      [return: MarshalAs(UnmanagedType.U1)] get
+      {
+        return this.isEditable;
+      }
+    }
+
+    /// <summary>
+    /// Reads and writes go straight to the native object with no caching, so the value is always
+    /// current.
+    /// </summary>
+    public unsafe bool IsUsed
+    {
+      [return: MarshalAs(UnmanagedType.U1)] get
+      {
+        bool flag = Module1.fzx(this.pointer);
+        GC.KeepAlive((object) this);
+        return flag;
+      }
+      [param: MarshalAs(UnmanagedType.U1)] set
+      {
+        Module1.fzy(this.pointer, value);
+        GC.KeepAlive((object) this);
+      }
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+      if (A_0)
+      {
+        this.OnDispose();
+      }
+      else
+      {
+        this.OnFinalize();
+      }
+    }
+
+    public void Dispose()
+    {
+      this.Dispose(true);
+      GC.SuppressFinalize((object) this);
+      GC.KeepAlive((object) this);
+    }
+  }
+}

@@ -1,0 +1,28 @@
+using Kernel.dotnet;
+using System;
+using System.Runtime.CompilerServices;
+
+
+namespace Kernel.dotnet
+{
+    public class HP_ChangePtr : ChangePtrBase
+    {
+        /// <summary>
+        /// Builds the DateTime from native parts: year, month and day from one sub-object, then
+        /// hour, minute and second from another.
+        /// </summary>
+        public unsafe DateTime Date()
+        {
+            // Out-of-range native parts make the DateTime constructor throw
+            // ArgumentOutOfRangeException.
+            DateTime  res = new DateTime((int)Module1.htt(Module1.htv(Module1.hts(pointer))),
+                (int)Module1.htu(Module1.htv(Module1.hts(pointer))),
+                (int)Module1.htw(Module1.htv(Module1.hts(pointer))),
+                (int)Module1.htx(Module1.htz(Module1.hts(pointer))),
+                (int)Module1.hty(Module1.htz(Module1.hts(pointer))),
+                (int)Module1.hua(Module1.htz(Module1.hts(pointer))));
+				System.GC.KeepAlive(this); return res; 
+        }}
+    
+
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Runtime.CompilerServices;
+
+
+namespace Kernel.dotnet
+{
+    public class HP_SurfacePtr : SurfacePtrBase
+    {
+		
+		
+		
+        /// <summary>
+        /// Hides the base Release instead of overriding it; calls through a base reference do not
+        /// reach this method.
+        /// </summary>
+        public unsafe void Release()
+        {
+			// The pointer is not cleared here, so the wrapper still holds the address afterwards.
+			Module1.fzf((PtObject*)pointer, 0L);
+            System.GC.KeepAlive(this); 
+        }
+        
+        /// <summary>
+        /// Returns a new finish wrapper on every call.
+        /// </summary>
+        public unsafe HM_SurfaceFinishPtr GetSurfaceFinish()
+        {
+			HM_SurfaceFinishPtr res = new HM_SurfaceFinishPtr(Module1.huo(pointer)) ;
+			System.GC.KeepAlive(this);
+			return res;
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Kernel.dotnet
+{
+  public partial class H_Choice8Ptr : ObservableChoice8Base
+  {
+    private H_DbIdPtr _dbId;
+    private List<Tuple<int, string, string>> _values;
+    private bool? _hasArticle;
+
+    /// <summary>
+    /// The DbId wrapper is created once on first access and reused after that.
+    /// </summary>
+    public unsafe H_DbIdPtr DbId
+    {
+      get
+      {
+        if (this._dbId == null)
+          this._dbId = new H_DbIdPtr(Module1.hvo(this.pointer));
+        GC.KeepAlive((object) this);
+        return this._dbId;
+      }
+    }
+
+    /// <summary>
+    /// Only the setter raises a change notification; changes made in native code are not announced.
+    /// </summary>
+    public unsafe int CurrentIndex
+    {
+      get
+      {
+        int num = Module1.hvp(this.pointer);
+        GC.KeepAlive((object) this);
+        return num;
+      }
+      set
+      {
+        Module1.hvm(this.pointer, value);
+        this.OnPropertyChanged("CurrentIndex");
+      }
+    }
+
+    public List<Tuple<int, string, string>> Values
+    {
+      get
+      {
+        // The list is allocated before UpdateValues fills it, then cached; later native changes do
+        // not refresh it.
+        if (this._values == null)
+        {
+          this._values = new List<Tuple<int, string, string>>();
+          this.UpdateValues();
+        }
+        return this._values;
+      }
+    }
+
+    public unsafe bool HasArticles
+    {
+      [return: MarshalAs(UnmanagedType.U1)] get
+      {
+        bool flag;
+        // Cached after the first native query, so later native changes are not seen.
+        if (!this._hasArticle.HasValue)
+          this._hasArticle = new bool?(Module1.hvk(this.pointer));
+        flag = this._hasArticle.Value;
+        GC.KeepAlive((object) this);
+        return flag;
+      }
+    }
+  }
+}

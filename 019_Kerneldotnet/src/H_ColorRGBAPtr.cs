@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+
+
+namespace Kernel.dotnet
+{
+    public class H_ColorRGBAPtr : ColorRGBAPtrBase
+    {
+        /// <summary>
+        /// Reads the first float of the native colour with no KeepAlive and no null check.
+        /// </summary>
+        public unsafe float GetRed()
+        {
+            return *(float*)pointer;
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace Kernel.dotnet
+{
+
+public class DoubleVariableExpressionHandle
+	{
+	protected unsafe H_DoubleVariableExpression* pointer;
+
+		/* public constructors */
+		public unsafe DoubleVariableExpressionHandle(H_DoubleVariableExpression * t)
+		{
+			this.pointer = t;
+		}
+		/* public members */
+		public unsafe virtual H_DoubleVariableExpression* ToPointer()
+		{
+			return this.pointer;
+		}
+		public unsafe virtual bool PointersAreEquals(DoubleVariableExpressionHandle another)
+		{
+			bool tmpBool0 = ((long)this.pointer == (long)another.ToPointer());
+			GC.KeepAlive(this);
+
+
+			return tmpBool0;
+		}
+
+	}
+
+public partial class H_DoubleVariableExpressionPtr : DoubleVariableExpressionHandle
+	{
+
+		/* public members */
+		public unsafe int GetType()
+		{
+			 int Return_0 = (int)Module1.hjg(this.pointer);
+				 GC.KeepAlive(this);
+
+			return Return_0;
+		}
+	}
+
+public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExpressionPtr
+	{
+
+		/* public members */
+		public unsafe int FirstNodeType
+		{
+			get
+			{
+				 // Dereferences the node holder as a 64-bit value before asking its type.
+				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjh((H_DoubleVariableDistanceExpression*)this.pointer));
+				 GC.KeepAlive(this);
+
+				return Return_0;
+			}
+		}
+		public unsafe int SecondNodeType
+		{
+			get
+			{
+				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hji((H_DoubleVariableDistanceExpression*)this.pointer));
+				 GC.KeepAlive(this);
+
+				return Return_0;
+			}
+		}
+	}
+
+public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpressionPtr
+	{
+
+		/* public members */
+		public unsafe int FirstNodeType
+		{
+			get
+			{
+				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjj((H_DoubleVariableAngleExpression*)this.pointer));
+				 GC.KeepAlive(this);
+
+				return Return_0;
+			}
+		}
+		public unsafe int SecondNodeType
+		{
+			get
+			{
+				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjk((H_DoubleVariableAngleExpression*)this.pointer));
+				 GC.KeepAlive(this);
+
+				return Return_0;
+			}
+		}
+		public unsafe int ThirdNodeType
+		{
+			get
+			{
+				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjl((H_DoubleVariableAngleExpression*)this.pointer));
+				 GC.KeepAlive(this);
+
+				return Return_0;
+			}
+		}
+	}
+
+public class ERPExportConfigHandle
+	{
+	protected unsafe H_ERPExportConfig* pointer;
+
+		/* public constructors */
+		public unsafe ERPExportConfigHandle()
+		{
+			// Starts with no native object, so Release does nothing until a pointer is set.
+			this.pointer = null;
+		}
+		/* public members */
+		public unsafe virtual H_ERPExportConfig* ToPointer()
+		{
+			return this.pointer;
+		}
+		public unsafe virtual void Release()
+		{
+			H_ERPExportConfig* config = this.pointer;
+
+			if(config != null)
+				{
+					// Destructor then free of the 176-byte block; the pointer is always cleared
+					// afterwards.
+					Module1.hjo(config);
+					Module1.delete((void *)(config), 176);
+				}
+
+			this.pointer = null;
+		}
+		public unsafe virtual bool PointersAreEquals(ERPExportConfigHandle another)
+		{
+			bool tmpBool0 = ((long)this.pointer == (long)another.ToPointer());
+			GC.KeepAlive(this);
+
+
+			return tmpBool0;
+		}
+
+	}
+
+}

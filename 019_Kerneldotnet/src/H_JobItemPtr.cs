@@ -1,0 +1,51 @@
+using System;
+
+namespace Kernel.dotnet
+{
+    /// <summary>
+    /// Wraps a native job item pointer without owning it; nothing here frees it.
+    /// </summary>
+    public class JobItemBase
+    {
+        unsafe protected H_JobItem* pointer;
+
+        public unsafe JobItemBase(H_JobItem* t)
+        {
+            pointer = t;
+        }
+        public unsafe virtual H_JobItem* ToPointer()
+        {
+            return pointer;
+        }
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        unsafe public virtual bool PointersAreEquals(JobItemBase another)
+        {
+            bool ret_ = (pointer == another.ToPointer());
+            GC.KeepAlive(this);
+            return ret_;
+        }
+    }
+
+    public partial class H_JobItemPtr:JobItemBase
+    {
+        /// <summary>
+        /// Returns null when the item has no job; otherwise each read makes a new wrapper over the
+        /// same native job.
+        /// </summary>
+        unsafe public HN_JobPtr Job
+        {
+            get
+            {
+                HN_JobPtr ret_;
+                if (Module1.gfc(pointer) != null)
+                    ret_ = new HN_JobPtr(Module1.gfc(pointer));
+                
+                else
+                    ret_ = null;
+
+                GC.KeepAlive(this);
+                return ret_;
+            }
+        }
+    }
+}

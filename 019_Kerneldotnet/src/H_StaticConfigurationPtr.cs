@@ -1,0 +1,59 @@
+using Kernel.dotnet.Error;
+using System;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Kernel.dotnet
+{
+    public partial class H_StaticConfigurationPtr : StaticConfigBase, IDisposable
+    {
+        // Destructor
+        private void FinalizerCode()
+        {
+            Dispose();
+        }
+
+        /// <summary>
+        /// This only drops the address. StaticConfigBase has no Release method, so nothing native
+        /// is freed.
+        /// </summary>
+        private unsafe void DestructorCode()
+        {
+            pointer = null;
+        }
+
+        /// <summary>
+        /// Dispose(bool A_0) executes in two distinct scenarios.
+        /// If A_0 equals true, the method has been called directly
+        /// or indirectly by a user's code. Managed and unmanaged resources
+        /// can be disposed.
+        /// If A_0 equals false, the method has been called by the
+        /// runtime from inside the finalizer and you should not reference
+        /// other objects. Only unmanaged resources can be disposed.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+
+            // Both branches end in DestructorCode.
+            if (A_0)
+            {
+                DestructorCode();
+            }
+            else
+            {
+                FinalizerCode();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+
+
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace Kernel.dotnet
+{
+  public partial class H_VariableListPtr : VariableListBase, IEnumerable<Tuple<string, H_ValuePtr>>
+  {
+    public unsafe int Size()
+    {
+      // The native count is cast to int.
+      int num = (int) Module1.hzc((gv*) this.pointer);
+      GC.KeepAlive((object) this);
+      return num;
+    }
+
+    public H_ValuePtr find_variable(string variableName, H_ErrorPtr error)
+    {
+      return this.find_variable(variableName, error, false, false);
+    }
+
+    public virtual IEnumerator<Tuple<string, H_ValuePtr>> GetEnumerator()
+    {
+      // Each call returns a new enumerator whose iterator stays null until Reset runs.
+      return (IEnumerator<Tuple<string, H_ValuePtr>>) new H_VariableListPtr.enumerator(this);
+    }
+
+    public virtual IEnumerator GetEnumerator2()
+    {
+      return (IEnumerator) new H_VariableListPtr.enumerator(this);
+    }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+      return this.GetEnumerator2();
+    }
+
+    public partial class enumerator : IEnumerator<Tuple<string, H_ValuePtr>>
+    {
+      public H_VariableListPtr h_variableListPtrInst;
+      public unsafe std.ko* Iterator;
+
+      public unsafe enumerator(H_VariableListPtr myArr)
+      {
+        this.h_variableListPtrInst = myArr;
+        this.Iterator = null;
+      }
+
+      object IEnumerator.Current
+      {
+        get
+        {
+          return (object) this.Current;
+        }
+      }
+
+      /// <summary>
+      /// Frees any previous 8-byte iterator, then allocates and initializes a new one. If
+      /// initialization throws, the new block is freed in finally so it does not leak.
+      /// </summary>
+      public virtual unsafe void Reset()
+      {
+        Module1.delete((void*) this.Iterator, 8UL);
+        std.ko* variableIteratorPtr = (std.ko*) Module1.@new(8UL);
+        bool flag = false;
+        std.ko* variableIteratorPtr1;
+        try
+        {
+          // A failed allocation leaves the iterator null instead of initializing a null block.
+          if ((IntPtr) variableIteratorPtr != IntPtr.Zero)
+            variableIteratorPtr1 = Module1.gac((gv*) this.h_variableListPtrInst.ToPointer(), variableIteratorPtr);
+          else
+            variableIteratorPtr1 = null;
+          flag = true;
+        }
+        finally
+        {
+          if (!flag)
+            Module1.delete((void*) variableIteratorPtr, 8UL);
+        }
+        this.Iterator = variableIteratorPtr1;
+        GC.KeepAlive((object) this);
+      }
+
+      private unsafe void DeleteIterator()
+      {
+        Module1.delete((void*) this.Iterator, 8UL);
+        GC.KeepAlive((object) this);
+      }
+
+      /// <summary>
+      /// The iterator is freed only on explicit dispose; the finalizer path never touches native
+      /// memory.
+      /// </summary>
+      protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      {
+        if (A_0)
+        {
+          Module1.delete((void*) this.Iterator, 8UL);
+          GC.KeepAlive((object) this);
+        }
+      }
+
+      public void Dispose()
+      {
+        this.Dispose(true);
+        GC.SuppressFinalize((object) this);
+        GC.KeepAlive((object) this);
+      }
+    }
+  }
+}

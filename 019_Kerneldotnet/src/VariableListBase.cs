@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Kernel.dotnet
+{
+  /// <summary>
+  /// Wraps a native variable-list pointer; equality compares addresses only.
+  /// </summary>
+  public class VariableListBase
+  {
+    protected unsafe H_VariableList* pointer;
+
+    public unsafe VariableListBase(H_VariableList* t)
+    {
+      this.pointer = t;
+    }
+
+    public virtual unsafe H_VariableList* ToPointer()
+    {
+      return this.pointer;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public virtual unsafe bool PointersAreEquals(VariableListBase another)
+    {
+      bool flag = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
+      GC.KeepAlive((object) this);
+      return (byte) (flag ? 1 : 0) != (byte) 0;
+    }
+  }
+}

@@ -1,0 +1,23 @@
+using Kernel.dotnet;
+using System;
+
+namespace Kernel.dotnet.wrapper
+{
+	/// <summary>
+	/// Exposes only the native id of the load case.
+	/// </summary>
+	[ContextClass(TranslateID = 874, DefaultLabel = "Beam Load Case")]
+	public class BeamLoadCase : NativeBeamLoadCase
+	{
+		[ContextProperty(TranslateID = 129, DefaultLabel = "ID")]
+		public unsafe int ID
+		{
+			get
+			{
+				int result = Module1.uzp(pointer);
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace Kernel.dotnet.wrapper
+{
+    /// <summary>
+    /// Facade model wrapper; _supportsFixations is never read or set here.
+    /// </summary>
+    [ContextClass(TranslateID = 150, DefaultLabel = "Facade Model")]
+    public class FacadeModel : ShapeModel
+    {
+        private SupportsFixations _supportsFixations;
+
+        private unsafe global::H_FacadeModel* FacadeModelPointer()
+        {
+            return (global::H_FacadeModel*)this.pointer;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using Kernel.dotnet.graph;
+
+namespace Kernel.dotnet.wrapper
+{
+    /// <summary>
+    /// Holds a native bitmap pointer that it does not own or free itself.
+    /// </summary>
+    public unsafe class ImageBitmap : IImageConverter
+    {
+        #region Attributes
+        IH_Bitmap* _bmp;
+        private ImageProperties _properties;
+        #endregion
+
+        #region Propreties
+        public unsafe virtual ImageProperties Properties
+        {
+            get
+            {
+                return this._properties;
+            }
+            set
+            {
+                this._properties = value;
+            }
+        }
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// The pointer is stored as given, with no null check.
+        /// </summary>
+        public unsafe ImageBitmap(IH_Bitmap* bmp)
+        {
+            this._bmp = bmp;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,25 @@
+using Kernel.dotnet;
+using System;
+
+namespace Kernel.dotnet.wrapper
+{
+  /// <summary>
+  /// Limit values for a section type, read live on every access with no caching.
+  /// </summary>
+  [ContextClass(TranslateID = 594, DefaultLabel = "Section Min Max Values")]
+  public class SectionMinMaxValues : NativeObject
+  {
+    [ContextProperty(TranslateID = 51, DefaultLabel = "Type")]public unsafe SectionMinMaxValuesType Type => (SectionMinMaxValuesType) H_StaticSectionMinMaxValues_getType(pointer); 
+
+    [ContextProperty(TranslateID = 595, DefaultLabel = "Max IX")]public unsafe double MaxIX => H_StaticSectionMinMaxValues_getMaxIX(pointer); 
+
+    [ContextProperty(TranslateID = 596, DefaultLabel = "Max IY")]public unsafe double MaxIY => H_StaticSectionMinMaxValues_getMaxIY(pointer); 
+
+    [ContextProperty(TranslateID = 597, DefaultLabel = "Max WX")]public unsafe double MaxWX => H_StaticSectionMinMaxValues_getMaxWX(pointer); 
+
+    /// <summary>
+    /// Reads the same native getter as MaxWX, so both properties return the same value.
+    /// </summary>
+    [ContextProperty(TranslateID = 598, DefaultLabel = "Max WY")]public unsafe double MaxWY => H_StaticSectionMinMaxValues_getMaxWX(pointer); 
+  }
+}

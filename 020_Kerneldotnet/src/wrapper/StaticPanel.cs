@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+
+namespace Kernel.dotnet.wrapper
+{
+    /// <summary>
+    /// Interface for C++ static panel
+    /// </summary>
+    [ContextClass(TranslateID = 710, DefaultLabel ="Static Panel")]
+    public class StaticPanel : NativeStaticPanel
+    {
+        /// <summary>
+        /// Double skin exterior wind load
+        /// </summary>
+        [ContextProperty(TranslateID = 712, DefaultLabel = "Wind Load (ext.)")]
+        public unsafe double WindLoadExternal
+        {
+            get
+            {
+                // Returned as the native engine gives it, with no unit conversion, unlike the
+                // resistances on StaticPane.
+                double num = Module1.wtn(pointer);
+                GC.KeepAlive(this);
+                return num;
+            }
+        }
+
+
+        /// <summary>
+        /// Double skin interior wind load
+        /// </summary>
+        [ContextProperty(TranslateID = 713, DefaultLabel = "Wind Load (int.)")]
+        public unsafe double WindLoadInternal
+        {
+            get
+            {
+                double num = Module1.wtm(pointer);
+                GC.KeepAlive(this);
+                return num;
+            }
+        }
+
+        /// <summary>
+        /// Safety factor
+        /// </summary>
+        [ContextProperty(TranslateID = 678, DefaultLabel = "Safety Factor")]
+        public unsafe double SafetyFactor
+        {
+            get
+            {
+                // Passed through unscaled.
+                double num = Module1.wtj(pointer);
+                GC.KeepAlive(this);
+                return num;
+            }
+        }
+
+        /// <summary>
+        /// Weight
+        /// </summary>
+        [ContextProperty(TranslateID = 702, DefaultLabel = "Weight")]
+        public unsafe double Weight
+        {
+            get
+            {
+                // Reads the panel's own native weight, which is separate from the weights of its
+                // panes.
+                double num = Module1.wtk(pointer);
+                GC.KeepAlive(this);
+                return num;
+            }
+        }
+        #region Private fields
+        /// <summary>
+        /// The panes listed here are not released by any member of this class.
+        /// </summary>
+        private List<StaticPane> _panes;
+        #endregion Private fields
+
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace vc.cppcli.attributes.k
+{
+    /// <summary>
+    /// A marker attribute that takes a name and stores nothing.
+    /// </summary>
+    [System.AttributeUsage(System.AttributeTargets.Assembly, AllowMultiple = true)]
+    internal class CppInlineNamespaceAttribute : System.Attribute
+    {
+        public CppInlineNamespaceAttribute(string name)
+        {
+        }
+    }
+}

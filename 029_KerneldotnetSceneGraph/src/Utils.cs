@@ -1,0 +1,8 @@
+namespace Kernel.dotnet.SceneGraph
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class Utils {
+	}
+}

@@ -1,0 +1,10 @@
+namespace Kernel.dotnet.Wireframe
+{
+    /// <summary>
+    /// Gives the load that a scene element stands for.
+    /// </summary>
+    public interface IWireframeLoadSceneElement
+    {
+        WireframeLoad GetLoadRef();
+    }
+}

@@ -1,0 +1,13 @@
+namespace Kernel.dotnet.Wireframe
+{
+    /// <summary>
+    /// Result of the structural check of an edge.
+    /// </summary>
+    public enum Static3DEdgeValidationStatus
+    {
+        NotValidated,
+        Ok,
+        ProfileToWeak,
+        ProfileBarelyStrongEnough
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
+{
+	/// <summary>
+	/// Handle to SloppedFacadeModel Object.
+	/// </summary>
+    public class SloppedFacadeModel : ShapeModel
+    {
+        private unsafe H_SloppedFacadeModel* _nativeSloppedFacadeModel;
+
+        /// <summary>
+        /// Wraps an existing native sloped facade handle; this wrapper does not free it.
+        /// </summary>
+        internal unsafe SloppedFacadeModel(H_SloppedFacadeModel* nativeSloppedFacadeModel)
+            : base(ShapeType.SloppedFacade)
+        {
+            _nativeSloppedFacadeModel = nativeSloppedFacadeModel;
+        }
+
+
+        /// <summary>
+        /// The facade handle is passed on as the generic shape handle used for geometry generation.
+        /// </summary>
+        internal override unsafe H_ShapeModel* GetShapeModel()
+        {
+            return (H_ShapeModel*)_nativeSloppedFacadeModel;
+        }
+
+
+        /// <summary>
+        /// Number of Mullions
+        /// </summary>
+        public unsafe int Mullions
+        {
+            set
+            {
+                Module1.oga(_nativeSloppedFacadeModel, value);
+                // Keeps the wrapper alive while the native setter uses its handle.
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Rafters
+        /// </summary>
+        public unsafe int Rafters
+        {
+            set
+            {
+                Module1.ofz(_nativeSloppedFacadeModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Transoms
+        /// </summary>
+        public unsafe int Transoms
+        {
+            set
+            {
+                Module1.ofy(_nativeSloppedFacadeModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Top Transoms
+        /// </summary>
+        public unsafe int TransomsTop
+        {
+            set
+            {
+                Module1.ofx(_nativeSloppedFacadeModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+    }
+}

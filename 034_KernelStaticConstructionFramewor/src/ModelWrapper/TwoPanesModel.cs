@@ -1,0 +1,64 @@
+using System;
+
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
+{
+	/// <summary>
+	/// Handle to Two Panes Model object.
+	/// </summary>
+    public class TwoPanesModel : ShapeModel
+    {
+        private unsafe H_TwoPanesModel* _nativeTwoPanesModel;
+
+        /// <summary>
+        /// Wraps an existing native two-pane handle; this wrapper does not free it.
+        /// </summary>
+        internal unsafe TwoPanesModel(H_TwoPanesModel* nativeTwoPanesModel)
+            : base(ShapeType.TwoPanes)
+        {
+            _nativeTwoPanesModel = nativeTwoPanesModel;
+        }
+
+        internal override unsafe H_ShapeModel* GetShapeModel()
+        {
+            return (H_ShapeModel*)_nativeTwoPanesModel;
+        }
+
+        /// <summary>
+        /// Number of Rafters
+        /// </summary>
+        public unsafe int Rafters
+        {
+            set
+            {
+                Module1.olw(_nativeTwoPanesModel, value);
+                // Keeps the wrapper alive while the native setter uses its handle.
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Left Transoms
+        /// </summary>
+        public unsafe int TransomsLeft
+        {
+            set
+            {
+                Module1.olv(_nativeTwoPanesModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Right Transoms
+        /// </summary>
+        public unsafe int TransomsRight
+        {
+            set
+            {
+                Module1.olu(_nativeTwoPanesModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
+{
+	/// <summary>
+	/// Handle to VerandaModel Object.
+	/// </summary>
+    public class VerandaModel : ShapeModel
+    {
+        private unsafe H_VerandaModel* _nativeVerandaModel;
+
+        /// <summary>
+        /// Wraps an existing native veranda handle; this wrapper does not free it.
+        /// </summary>
+        internal unsafe VerandaModel(H_VerandaModel* nativeVerandaModel)
+            : base(ShapeType.Veranda)
+        {
+            _nativeVerandaModel = nativeVerandaModel;
+        }
+
+        /// <summary>
+        /// The veranda handle is passed on as the generic shape handle used for geometry
+        /// generation.
+        /// </summary>
+        internal override unsafe H_ShapeModel* GetShapeModel()
+        {
+            return (H_ShapeModel*)_nativeVerandaModel;
+        }
+
+        /// <summary>
+        /// Number of Mullions
+        /// </summary>
+        public unsafe int Mullions
+        {
+            set
+            {
+                Module1.omb(_nativeVerandaModel, value);
+                // Keeps the wrapper alive while the native setter uses its handle.
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Rafters
+        /// </summary>
+        public unsafe int Rafters
+        {
+            set
+            {
+                Module1.oma(_nativeVerandaModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Transoms
+        /// </summary>
+        public unsafe int Transoms
+        {
+            set
+            {
+                Module1.olz(_nativeVerandaModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
+        /// Number of Top Transoms
+        /// </summary>
+        public unsafe int TransomsTop
+        {
+            set
+            {
+                Module1.oly(_nativeVerandaModel, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+    }
+}

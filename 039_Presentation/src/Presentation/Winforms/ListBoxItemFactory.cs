@@ -1,0 +1,10 @@
+namespace Presentation.Winforms
+{
+    public interface ListBoxItemFactory
+    {
+        /// <summary>
+        /// Each call is expected to return a new item rather than a shared one.
+        /// </summary>
+        ListBoxItem NewInstance();
+    }
+}

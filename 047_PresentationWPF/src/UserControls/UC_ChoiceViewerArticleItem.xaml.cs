@@ -1,0 +1,93 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Media.Imaging;
+using System.IO;
+using System.Text;
+using System.Windows.Input;
+
+namespace Presentation.WPF.UserControls
+{
+    /// <summary>
+    /// Interaction logic for UC_ChoiceViewerArticleItem.xaml
+    /// </summary>
+    public partial class UC_ChoiceViewerArticleItem : System.Windows.Controls.UserControl
+    {
+        public static readonly DependencyProperty CodeProperty =
+     DependencyProperty.Register("Code", typeof(string), typeof(UC_ChoiceViewerArticleItem));
+
+
+        public string Code
+        {
+            get { return (string)GetValue(CodeProperty); }
+            set { SetValue(CodeProperty, value); }
+        }
+
+        public static readonly DependencyProperty ImageProperty =
+DependencyProperty.Register("Image", typeof(BitmapImage), typeof(UC_ChoiceViewerArticleItem));
+
+        /// <summary>
+        /// The registered type is BitmapImage, so this string cast fails at run time once an image
+        /// is set.
+        /// </summary>
+        public string Image
+        {
+            get { return (string)GetValue(ImageProperty); }
+            set { SetValue(ImageProperty, value); }
+        }
+
+        public static readonly DependencyProperty DescriptionProperty =
+DependencyProperty.Register("Description", typeof(string), typeof(UC_ChoiceViewerArticleItem), new PropertyMetadata(evDescriptionChanged));
+
+
+        public string Description
+        {
+            get { return (string)GetValue(DescriptionProperty); }
+            set { SetValue(DescriptionProperty, value); }
+        }
+        public UC_ChoiceViewerArticleItem()
+        {
+            this.InitializeComponent();
+        }
+
+
+        public static void evDescriptionChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            String stringRichText = (string)e.NewValue;
+            // The callback is registered only for this type, so d is always a
+            // UC_ChoiceViewerArticleItem here.
+            UC_ChoiceViewerArticleItem _uC_ChoiceViewerArticleItem = d as UC_ChoiceViewerArticleItem;
+            try
+            {
+                // The description is parsed as RTF from its UTF-8 bytes; a null value makes
+                // GetBytes throw, and that and malformed RTF are swallowed by the empty catch,
+                // leaving the previous content in place.
+                MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(stringRichText));
+                // The range spans the whole document, so loading replaces all existing text rather
+                // than appending.
+                TextRange range = new TextRange(_uC_ChoiceViewerArticleItem.rtbFlowDocument.ContentStart, _uC_ChoiceViewerArticleItem.rtbFlowDocument.ContentEnd);
+                range.Load(stream, DataFormats.Rtf);
+            }
+            catch (Exception) { }
+        }
+
+        private void rtbDescription_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // Forwards the click only when the text box sits directly in a Grid whose parent is
+            // this control type; any other layout drops the click.
+            if (rtbDescription.Parent != null && rtbDescription.Parent.GetType().Equals(new Grid().GetType()) &&
+            ((System.Windows.Controls.Grid)rtbDescription.Parent).Parent != null && ((System.Windows.Controls.Grid)rtbDescription.Parent).Parent.GetType().Equals(new UC_ChoiceViewerArticleItem().GetType()))
+            {
+                ((UC_ChoiceViewerArticleItem)((System.Windows.Controls.Grid)rtbDescription.Parent).Parent).RaiseEvent(e);
+            }
+        }
+
+        private void rtbFlowDocument_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // Clicks on the document are passed to the text box so they take the same route up to
+            // the container.
+            rtbDescription.RaiseEvent(e);
+        }
+    }
+}
