@@ -180,7 +180,7 @@ namespace DevComponents.AdvTree
     }
 
     /// <summary>A node of an AdvTree.</summary>
-    public class Node
+    public class Node : Component
     {
         internal readonly TreeNode View = new TreeNode();
         internal NodeCollection Owner;
@@ -213,7 +213,7 @@ namespace DevComponents.AdvTree
         public bool Editable { get; set; } = true;
         public eCellLayout CellLayout { get; set; }
         public eCellPartAlignment CellPartLayout { get; set; }
-        public eVerticalItemsAlignment VerticalCellLayoutAlignment { get; set; }
+        public eHorizontalAlign VerticalCellLayoutAlignment { get; set; }
         public bool NodesColumnsHeaderVisible { get; set; }
         public ColumnHeaderCollection NodesColumns { get; } = new ColumnHeaderCollection();
         public eExpandButtonType ExpandVisibility { get; set; }
@@ -279,6 +279,10 @@ namespace DevComponents.AdvTree
                 else t.Deselect(this, eTreeAction.Code);
             }
         }
+
+        /// <summary>Called when the tree selects or deselects this node.</summary>
+        protected internal virtual void OnSelected(eTreeAction action) { }
+        protected internal virtual void OnDeselected(eTreeAction action) { }
 
         public void Expand() => Expanded = true;
         public void Collapse() => Expanded = false;
@@ -632,6 +636,7 @@ namespace DevComponents.AdvTree
                 View.SelectedNode = node.View;
                 syncing = false;
             }
+            node.OnSelected(action);
             AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(action, node));
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -640,6 +645,7 @@ namespace DevComponents.AdvTree
         {
             if (!selection.Remove(node)) return;
             if (View.SelectedNode == node.View) { syncing = true; View.SelectedNode = null; syncing = false; }
+            node.OnDeselected(action);
             AfterNodeDeselect?.Invoke(this, new AdvTreeNodeEventArgs(action, node));
             if (notify) SelectionChanged?.Invoke(this, EventArgs.Empty);
         }

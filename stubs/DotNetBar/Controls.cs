@@ -187,12 +187,20 @@ namespace DevComponents.DotNetBar.Controls
     public enum eCircularProgressType { Line, Dot, Donut, Spoke, Pie }
 
     /// <summary>A busy indicator.</summary>
-    public class CircularProgress : ProgressBar
+    public class CircularProgress : Control
     {
-        public CircularProgress() { Style = ProgressBarStyle.Marquee; }
+        private readonly ProgressBar bar = new ProgressBar { Dock = DockStyle.Fill, Style = ProgressBarStyle.Blocks };
+
+        public CircularProgress() { Controls.Add(bar); }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
         public eCircularProgressType ProgressBarType { get; set; }
-        public bool IsRunning { get { return Style == ProgressBarStyle.Marquee; } set { Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks; } }
+        public int Value { get { return bar.Value; } set { bar.Value = value; } }
+        public bool IsRunning
+        {
+            get { return bar.Style == ProgressBarStyle.Marquee; }
+            set { bar.Style = value ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks; }
+        }
     }
 }
 

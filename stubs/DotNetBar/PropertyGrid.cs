@@ -51,16 +51,6 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class PropertyValueChangedEventArgs : EventArgs
-    {
-        public PropertyValueChangedEventArgs(string name, object oldValue, object newValue) { PropertyName = name; OldValue = oldValue; NewValue = newValue; }
-        public string PropertyName { get; }
-        public object OldValue { get; }
-        public object NewValue { get; }
-    }
-
-    public delegate void PropertyValueChangedEventHandler(object sender, PropertyValueChangedEventArgs e);
-
     public class AdvPropertyGrid : Control
     {
         private readonly AdvTree.AdvTree tree = new AdvTree.AdvTree { Dock = DockStyle.Fill };
@@ -86,7 +76,7 @@ namespace DevComponents.DotNetBar
         public string LicenseKey { get; set; }
         public string SelectedPropertyName => (tree.SelectedNode as PropertyNode)?.PropertyDescriptor.Name;
 
-        public event PropertyValueChangedEventHandler PropertyValueChanged;
+        public event PropertyChangedEventHandler PropertyValueChanged;
 
         public object SelectedObject
         {
@@ -143,11 +133,10 @@ namespace DevComponents.DotNetBar
         {
             if (node.IsReadOnly) return;
             PropertyDescriptor d = node.PropertyDescriptor;
-            object old = d.GetValue(node.TargetObject);
             object v = value is string s && d.PropertyType != typeof(string) ? d.Converter.ConvertFromString(s) : value;
             d.SetValue(node.TargetObject, v);
             node.ShowValue();
-            PropertyValueChanged?.Invoke(this, new PropertyValueChangedEventArgs(d.Name, old, v));
+            PropertyValueChanged?.Invoke(this, new PropertyChangedEventArgs(d.Name));
         }
     }
 }

@@ -50,6 +50,8 @@ namespace DevComponents.DotNetBar
         private bool visible = true;
         internal readonly ToolStripButton View = new ToolStripButton();
 
+        public TabItem(IContainer container) : this() { container?.Add(this); }
+
         public TabItem()
         {
             View.Tag = this;
