@@ -17,6 +17,7 @@ namespace DevComponents.AdvTree
         public int Absolute { get; set; }
         public int Relative { get; set; }
         public bool AutoSize { get; set; }
+        public bool AutoSizeMinHeader { get; set; }
     }
 
     public class ColumnHeader : Component
@@ -31,6 +32,7 @@ namespace DevComponents.AdvTree
         public bool ShowToolTips { get; set; }
         public bool SortingEnabled { get; set; }
         public bool StretchToFill { get; set; }
+        public bool DoubleClickAutoSize { get; set; }
         public Color CellsBackColor { get; set; }
         public string DataFieldName { get; set; }
         public eColumnImageAlignment ImageAlignment { get; set; }
@@ -320,6 +322,27 @@ namespace DevComponents.AdvTree
         internal void SyncExpanded(bool value) => expanded = value;
     }
 
+    /// <summary>The selected nodes of a tree: adding or removing a node selects or deselects it.</summary>
+    public class SelectedNodeCollection : IEnumerable<Node>
+    {
+        private readonly AdvTree tree;
+        private readonly List<Node> list;
+        internal SelectedNodeCollection(AdvTree tree, List<Node> list) { this.tree = tree; this.list = list; }
+
+        public int Count => list.Count;
+        public Node this[int index] => list[index];
+        public bool Contains(Node node) => list.Contains(node);
+        public int IndexOf(Node node) => list.IndexOf(node);
+        public void Add(Node node) => Add(node, eTreeAction.Code);
+        public void Add(Node node, eTreeAction action) => tree.SelectNode(node, action, true);
+        public void AddRange(Node[] nodes) { foreach (Node n in nodes) Add(n); }
+        public void Remove(Node node) => tree.Deselect(node, eTreeAction.Code);
+        public void Remove(Node node, eTreeAction action) => tree.Deselect(node, action);
+        public void Clear() => tree.ClearSelection(eTreeAction.Code);
+        public IEnumerator<Node> GetEnumerator() => list.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
+    }
+
     public class NodeConnector
     {
         public NodeConnector() { }
@@ -412,7 +435,7 @@ namespace DevComponents.AdvTree
     public delegate void TreeDragDropEventHandler(object sender, TreeDragDropEventArgs e);
 
     /// <summary>A tree of nodes, shown in a TreeView that fills it.</summary>
-    public class AdvTree : Control
+    public class AdvTree : Control, ISupportInitialize
     {
         internal readonly TreeView View = new TreeView { Dock = DockStyle.Fill, HideSelection = false, BorderStyle = BorderStyle.None };
         private readonly List<Node> selection = new List<Node>();
@@ -422,6 +445,8 @@ namespace DevComponents.AdvTree
         public AdvTree()
         {
             Nodes = new NodeCollection(this);
+            SelectedNodes = new SelectedNodeCollection(this, selection);
+            SelectedNodes = new SelectedNodeCollection(this, selection);
             Controls.Add(View);
             View.BeforeSelect += (s, e) =>
             {
@@ -488,7 +513,8 @@ namespace DevComponents.AdvTree
         public ElementStyle ColumnStyleNormal { get; set; }
         public ElementStyle ColumnsBackgroundStyle { get; set; }
         public NodeConnector NodesConnector { get; set; }
-        public NodeConnector SelectionBox { get; set; }
+        public bool SelectionBox { get; set; } = true;
+        public Size ExpandButtonSize { get; set; }
         public eSelectionStyle SelectionBoxStyle { get; set; }
         public string LicenseKey { get; set; }
         public bool MultiSelect { get; set; }
@@ -519,6 +545,19 @@ namespace DevComponents.AdvTree
         public bool SelectionPerCell { get; set; }
         public bool ExpandButtonVisible { get { return View.ShowPlusMinus; } set { View.ShowPlusMinus = value; } }
         public Control Display => View;
+        public bool AllowUserToReorderColumns { get; set; }
+        public Size AutoScrollMinSize { get; set; }
+
+        /// <summary>The scroll position, kept as the node at the top of the view (Y = -row * row height).</summary>
+        public Point AutoScrollPosition
+        {
+            get { return new Point(0, View.TopNode?.Tag is Node n ? -GetNodeFlatIndex(n) * View.ItemHeight : 0); }
+            set
+            {
+                Node n = GetNodeByFlatIndex(Math.Abs(value.Y) / Math.Max(1, View.ItemHeight));
+                if (n != null) View.TopNode = n.View;
+            }
+        }
         public bool IsUpdateSuspended => updating > 0;
 
         public Node SelectedNode
@@ -533,7 +572,7 @@ namespace DevComponents.AdvTree
             set { SelectedNode = GetNodeByFlatIndex(value); }
         }
 
-        public ReadOnlyCollection<Node> SelectedNodes => selection.AsReadOnly();
+        public SelectedNodeCollection SelectedNodes { get; }
 
         public event AdvTreeNodeCancelEventHandler BeforeNodeSelect;
         public event AdvTreeNodeEventHandler AfterNodeSelect;
@@ -555,6 +594,9 @@ namespace DevComponents.AdvTree
         public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; View.ForeColor = value; } }
         public override Font Font { get { return base.Font; } set { base.Font = value; View.Font = value; } }
         public override ContextMenuStrip ContextMenuStrip { get { return base.ContextMenuStrip; } set { base.ContextMenuStrip = value; View.ContextMenuStrip = value; } }
+
+        void ISupportInitialize.BeginInit() => BeginUpdate();
+        void ISupportInitialize.EndInit() => EndUpdate();
 
         public void BeginUpdate() { updating++; View.BeginUpdate(); }
         public void EndUpdate() { EndUpdate(true); }
@@ -641,6 +683,13 @@ namespace DevComponents.AdvTree
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        internal void ClearSelection(eTreeAction action)
+        {
+            if (selection.Count == 0) return;
+            foreach (Node n in selection.ToArray()) Deselect(n, action, false);
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         internal void Deselect(Node node, eTreeAction action, bool notify = true)
         {
             if (!selection.Remove(node)) return;
@@ -648,13 +697,6 @@ namespace DevComponents.AdvTree
             node.OnDeselected(action);
             AfterNodeDeselect?.Invoke(this, new AdvTreeNodeEventArgs(action, node));
             if (notify) SelectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        private void ClearSelection(eTreeAction action)
-        {
-            if (selection.Count == 0) return;
-            foreach (Node n in selection.ToArray()) Deselect(n, action, false);
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>A removed node leaves the selection.</summary>

@@ -11,7 +11,7 @@ namespace DevComponents.DotNetBar
 {
     /// <summary>A control showing a list of items in a ToolStrip.</summary>
     [ToolboxItem(false)]
-    public class ItemControl : Control, IItemHost
+    public class ItemControl : Control, IItemHost, ISupportInitialize
     {
         protected readonly ToolStrip Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Fill, CanOverflow = true };
         private readonly BaseItem root = new BaseItem();
@@ -31,6 +31,14 @@ namespace DevComponents.DotNetBar
         public bool DragDropSupport { get; set; }
         public bool AutoOverflowEnabled { get; set; }
         public bool ContainerControlProcessDialogKey { get; set; }
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+        public int ItemSpacing { get; set; }
+
+        /// <summary>Called before a popup of one of the items opens.</summary>
+        internal virtual void RaisePopupOpen(BaseItem item, PopupOpenEventArgs e) { }
+
+        public void BeginUpdate() => Strip.SuspendLayout();
+        public void EndUpdate() => Strip.ResumeLayout();
         public eOrientation LayoutOrientation
         {
             get { return Strip.LayoutStyle == ToolStripLayoutStyle.VerticalStackWithOverflow ? eOrientation.Vertical : eOrientation.Horizontal; }
@@ -53,6 +61,8 @@ namespace DevComponents.DotNetBar
         }
 
         public void RecalcLayout() => RenderItems();
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() => RenderItems();
         public BaseItem GetItem(string name) => Find(Items, name);
 
         private static BaseItem Find(SubItemsCollection items, string name)
@@ -81,6 +91,11 @@ namespace DevComponents.DotNetBar
         public bool AutoSyncBarCaption { get; set; }
         public bool CanCustomize { get; set; }
         public eBarType BarType { get; set; }
+
+        /// <summary>Raised (with the item as sender) before a popup of one of the items opens.</summary>
+        public event DotNetBarManager.PopupOpenEventHandler PopupOpen;
+
+        internal override void RaisePopupOpen(BaseItem item, PopupOpenEventArgs e) => PopupOpen?.Invoke(item, e);
     }
 
     public enum eBarType { Toolbar, StatusBar, MenuBar, DockWindow }
@@ -103,7 +118,13 @@ namespace DevComponents.DotNetBar
         public bool ResizeItemsToFit { get; set; }
         public bool OverflowButtonVisible { get; set; }
         public Image OverflowButtonImage { get; set; }
-        public bool VerticalItemAlignment { get; set; }
+        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
+        public bool AutoSizeIncludesTitle { get; set; }
+
+        /// <summary>Raised (with the item as sender) before a popup of one of the items opens.</summary>
+        public event EventHandler PopupOpen;
+
+        internal override void RaisePopupOpen(BaseItem item, PopupOpenEventArgs e) => PopupOpen?.Invoke(item, e);
 
         protected override void OnTextChanged(EventArgs e)
         {
@@ -265,6 +286,7 @@ namespace DevComponents.DotNetBar
             set { panel = value; if (value != null) value.RibbonTabItem = this; }
         }
         public RibbonTabItemGroup Group { get; set; }
+        public int PaddingHorizontal { get; set; }
         public eRibbonTabGroupColor PredefinedColor { get; set; }
 
         public new bool Checked

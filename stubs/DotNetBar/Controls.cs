@@ -72,6 +72,7 @@ namespace DevComponents.DotNetBar.Controls
     public class DataGridViewIntegerInputColumn : DataGridViewTextBoxColumn
     {
         public DataGridViewIntegerInputColumn() { ValueType = typeof(int); }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public int MinValue { get; set; } = int.MinValue;
         public int MaxValue { get; set; } = int.MaxValue;
         public int Increment { get; set; } = 1;
@@ -82,6 +83,7 @@ namespace DevComponents.DotNetBar.Controls
     public class DataGridViewDoubleInputColumn : DataGridViewTextBoxColumn
     {
         public DataGridViewDoubleInputColumn() { ValueType = typeof(double); }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public double MinValue { get; set; } = double.MinValue;
         public double MaxValue { get; set; } = double.MaxValue;
         public double Increment { get; set; } = 1;
@@ -119,7 +121,7 @@ namespace DevComponents.DotNetBar.Controls
 
         public AdvTree.NodeCollection Nodes => tree.Nodes;
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public ElementStyle ButtonDropDown { get; } = new ElementStyle();
+        public ComboButton ButtonDropDown { get; } = new ComboButton();
         public string LicenseKey { get; set; }
         public AdvTree.eSelectionStyle SelectionBoxStyle { get; set; }
         public bool SelectionClosesPopup { get; set; } = true;
@@ -140,6 +142,11 @@ namespace DevComponents.DotNetBar.Controls
             base.OnDropDown(e);
             BeginInvoke((Action)(() => { DroppedDown = false; IsPopupOpen = true; }));
         }
+    }
+
+    public class ComboButton
+    {
+        public bool Visible { get; set; } = true;
     }
 
     /// <summary>A pair of sliders choosing a range.</summary>
@@ -277,6 +284,7 @@ namespace DevComponents.DotNetBar.Validator
         public eHighlightColor FocusHighlightColor { get; set; }
         public Control ContainerControl { get; set; }
         public Color CustomHighlightColors { get; set; }
+        public string LicenseKey { get; set; }
 
         public void SetHighlightColor(Control control, eHighlightColor color)
         {

@@ -93,9 +93,14 @@ namespace DevComponents.DotNetBar
         public ShortcutsCollection Shortcuts { get; } = new ShortcutsCollection();
         public bool Expanded { get; set; }
         public bool CanCustomize { get; set; } = true;
-        public virtual Size Size { get { return View != null ? View.Size : new Size(Width, Height); } }
-        public int Width { get; set; }
-        public int Height { get; set; }
+        private Size size;
+        public Size Size
+        {
+            get { return View != null ? View.Size : size; }
+            set { size = value; if (View != null) { View.AutoSize = false; View.Size = value; } }
+        }
+        public int Width { get { return Size.Width; } set { Size = new Size(value, Size.Height); } }
+        public int Height { get { return Size.Height; } set { Size = new Size(Size.Width, value); } }
         public bool IsOnMenu => Parent != null && !(Parent is ItemContainer);
 
         public virtual string Text
@@ -196,6 +201,7 @@ namespace DevComponents.DotNetBar
             view.Visible = Visible;
             view.ToolTipText = Tooltip;
             view.Tag = this;
+            if (!size.IsEmpty) { view.AutoSize = false; view.Size = size; }
             view.Click += (s, e) => RaiseClick();
             view.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
             view.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
@@ -338,6 +344,7 @@ namespace DevComponents.DotNetBar
         {
             PopupOpenEventArgs e = new PopupOpenEventArgs();
             PopupOpen?.Invoke(this, e);
+            (ContainerControl as ItemControl)?.RaisePopupOpen(this, e);
             PopupShowing?.Invoke(this, EventArgs.Empty);
             ExpandChange?.Invoke(this, EventArgs.Empty);
             return !e.Cancel;

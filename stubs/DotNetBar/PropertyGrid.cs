@@ -51,7 +51,7 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class AdvPropertyGrid : Control
+    public class AdvPropertyGrid : Control, ISupportInitialize
     {
         private readonly AdvTree.AdvTree tree = new AdvTree.AdvTree { Dock = DockStyle.Fill };
         private readonly Panel editArea = new Panel { Dock = DockStyle.Bottom, Height = 24 };
@@ -69,6 +69,8 @@ namespace DevComponents.DotNetBar
         }
 
         public AdvTree.AdvTree PropertyTree => tree;
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public bool SearchBoxVisible { get; set; }
         public bool ToolbarVisible { get; set; }
         public bool HelpVisible { get; set; }

@@ -197,7 +197,7 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>A tab control: the strip on top, the panels of the tabs below.</summary>
-    public class TabControl : Control
+    public class TabControl : Control, ISupportInitialize
     {
         private readonly TabStrip strip = new TabStrip { Dock = DockStyle.Top };
 
@@ -220,6 +220,8 @@ namespace DevComponents.DotNetBar
         public bool FixedTabSize { get; set; }
         public TabItem SelectedTab { get { return strip.SelectedTab; } set { strip.SelectedTab = value; } }
         public int SelectedTabIndex { get { return strip.SelectedTabIndex; } set { strip.SelectedTabIndex = value; } }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         public TabControlPanel SelectedPanel => SelectedTab?.AttachedControl as TabControlPanel;
 
         public event TabStrip.SelectedTabChangingEventHandler SelectedTabChanging;
@@ -246,10 +248,27 @@ namespace DevComponents.DotNetBar
 
     public enum eTabStripAlignment { Top, Bottom, Left, Right }
 
+    public class ColorEx
+    {
+        public Color Color { get; set; }
+    }
+
+    /// <summary>The look of a tab panel.</summary>
+    public class ItemStyle
+    {
+        public ColorEx BackColor1 { get; } = new ColorEx();
+        public ColorEx BackColor2 { get; } = new ColorEx();
+        public ColorEx BorderColor { get; } = new ColorEx();
+        public ColorEx ForeColor { get; } = new ColorEx();
+        public eBorderType Border { get; set; }
+        public eBorderSide BorderSide { get; set; }
+        public int GradientAngle { get; set; }
+    }
+
     public class TabControlPanel : Panel
     {
         public TabItem TabItem { get; set; }
-        public ElementStyle Style { get; } = new ElementStyle();
+        public ItemStyle Style { get; } = new ItemStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color CanvasColor { get; set; }
         public Color DisabledBackColor { get; set; }
