@@ -213,6 +213,7 @@ namespace DevComponents.AdvTree
         public Image Image { get { return Cells[0].Images.Image; } set { Cells[0].Images.Image = value; } }
         public int ImageIndex { get { return View.ImageIndex; } set { View.ImageIndex = value; View.SelectedImageIndex = value; } }
         public bool Editable { get; set; } = true;
+        public bool FullRowBackground { get; set; }
         public eCellLayout CellLayout { get; set; }
         public eCellPartAlignment CellPartLayout { get; set; }
         public eHorizontalAlign VerticalCellLayoutAlignment { get; set; }

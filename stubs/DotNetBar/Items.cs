@@ -214,10 +214,19 @@ namespace DevComponents.DotNetBar
         /// <summary>Renders items into a ToolStrip item list, with separators where a group begins.</summary>
         internal static void RenderInto(ToolStripItemCollection target, IEnumerable items, bool inMenu)
         {
+            foreach (ToolStripItem view in RenderAll(items, inMenu, target.Count > 0)) target.Add(view);
+        }
+
+        internal static IEnumerable<ToolStripItem> RenderAll(IEnumerable items, bool inMenu, bool after)
+        {
             foreach (BaseItem item in items)
             {
-                if (item.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
-                foreach (ToolStripItem view in item.Render(inMenu)) target.Add(view);
+                if (item.BeginGroup && after) yield return new ToolStripSeparator();
+                foreach (ToolStripItem view in item.Render(inMenu))
+                {
+                    after = true;
+                    yield return view;
+                }
             }
         }
     }
@@ -573,12 +582,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            if (!Visible) yield break;
-            ToolStripItemCollection tmp = new ToolStrip().Items;
-            RenderInto(tmp, SubItems, inMenu);
-            ToolStripItem[] views = new ToolStripItem[tmp.Count];
-            tmp.CopyTo(views, 0);
-            foreach (ToolStripItem v in views) yield return v;
+            return Visible ? RenderAll(SubItems, inMenu, false) : new ToolStripItem[0];
         }
     }
 
