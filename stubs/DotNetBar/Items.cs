@@ -71,6 +71,8 @@ namespace DevComponents.DotNetBar
         private bool enabled = true, visible = true;
         private string tooltip = "";
         internal ToolStripItem View;
+        /// <summary>The item each ToolStrip item shows (the ToolStrip item's Tag stays free).</summary>
+        internal static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripItem, BaseItem> Owners = new System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripItem, BaseItem>();
         internal Control Host;
 
         public BaseItem() { SubItems = new SubItemsCollection(this); }
@@ -200,7 +202,8 @@ namespace DevComponents.DotNetBar
             view.Enabled = Enabled;
             view.Visible = Visible;
             view.ToolTipText = Tooltip;
-            view.Tag = this;
+            Owners.Remove(view);
+            Owners.Add(view, this);
             if (!size.IsEmpty) { view.AutoSize = false; view.Size = size; }
             view.Click += (s, e) => RaiseClick();
             view.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
@@ -297,7 +300,12 @@ namespace DevComponents.DotNetBar
         public bool SplitButton { get; set; }
         public string HeaderText { get; set; }
         public eButtonColor ColorTable { get; set; }
-        public Color ForeColor { get; set; }
+        private Color foreColor;
+        public Color ForeColor
+        {
+            get { return foreColor; }
+            set { foreColor = value; if (View != null) View.ForeColor = value; }
+        }
         public Image ImageSmall { get; set; }
         public eShortcut Shortcut { get; set; }
 
@@ -369,6 +377,7 @@ namespace DevComponents.DotNetBar
             else
                 view = new ToolStripButton { Checked = Checked };
             view.Image = Image;
+            if (!ForeColor.IsEmpty) view.ForeColor = ForeColor;
             if (!inMenu && ImagePosition == eImagePosition.Top) view.TextImageRelation = TextImageRelation.ImageAboveText;
             if (view is ToolStripDropDownItem dd) BindDropDown(dd);
             yield return Bind(view);
@@ -445,7 +454,12 @@ namespace DevComponents.DotNetBar
         public CheckBoxItem(string name) : base(name) { }
         public CheckBoxItem(string name, string text) : base(name, text) { }
 
-        public Color TextColor { get; set; }
+        private Color textColor;
+        public Color TextColor
+        {
+            get { return textColor; }
+            set { textColor = value; if (View != null) View.ForeColor = value; }
+        }
         public bool CheckBoxStyle { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked

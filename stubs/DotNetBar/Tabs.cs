@@ -54,7 +54,6 @@ namespace DevComponents.DotNetBar
 
         public TabItem()
         {
-            View.Tag = this;
             View.Click += (s, e) => { if (Parent != null) Parent.SelectTab(this, eEventSource.Mouse); Click?.Invoke(this, e); };
             View.MouseEnter += (s, e) => MouseEnter?.Invoke(this, e);
             View.MouseLeave += (s, e) => MouseLeave?.Invoke(this, e);
@@ -328,7 +327,7 @@ namespace DevComponents.DotNetBar
         public SuperTabControl()
         {
             Strip.Dock = DockStyle.Top;
-            Strip.ItemClicked += (s, e) => { if (e.ClickedItem.Tag is SuperTabItem t) Select(t, eEventSource.Mouse); };
+            Strip.ItemClicked += (s, e) => { if (BaseItem.Owners.TryGetValue(e.ClickedItem, out BaseItem b) && b is SuperTabItem t) Select(t, eEventSource.Mouse); };
         }
 
         public SubItemsCollection Tabs => Items;
