@@ -227,13 +227,16 @@ namespace DevComponents.DotNetBar
             if (Strip.Items.Count > 0) Strip.Items.Add(new ToolStripSeparator());
             BaseItem.RenderInto(Strip.Items, Items, false);
             Strip.ResumeLayout();
-            if (selected == null || !Items.Contains(selected))
-            {
-                RibbonTabItem first = null;
-                foreach (BaseItem i in Items)
-                    if (i is RibbonTabItem t && t.Visible && (first == null || t.Checked && !first.Checked)) first = t;
-                Select(first);
-            }
+            // A tab checked before it joined the ribbon is the one to show; else the first visible tab.
+            RibbonTabItem first = null, pending = null;
+            foreach (BaseItem i in Items)
+                if (i is RibbonTabItem t && t.Visible)
+                {
+                    if (first == null) first = t;
+                    if (t.Checked && t != selected && pending == null) pending = t;
+                }
+            if (pending != null) Select(pending);
+            else if (selected == null || !Items.Contains(selected)) Select(first);
             ShowPanels();
         }
 

@@ -476,18 +476,18 @@ namespace DevComponents.DotNetBar
             if (isChecked == value) return;
             CheckBoxChangeEventArgs e = new CheckBoxChangeEventArgs(source);
             CheckedChanging?.Invoke(this, e);
-            if (e.Cancel) { if (View is ToolStripControlHost h) ((CheckBox)h.Control).Checked = isChecked; return; }
+            if (e.Cancel) { if (View is ToolStripButton b) b.Checked = isChecked; return; }
             isChecked = value;
-            if (View is ToolStripControlHost host) ((CheckBox)host.Control).Checked = value;
+            if (View is ToolStripButton view) view.Checked = value;
             CheckedChanged?.Invoke(this, e);
         }
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            CheckBox box = new CheckBox { Text = Text, Checked = Checked, AutoSize = true, BackColor = Color.Transparent };
+            ToolStripButton box = new ToolStripButton { CheckOnClick = true, Checked = Checked };
             if (!TextColor.IsEmpty) box.ForeColor = TextColor;
             box.CheckedChanged += (s, e) => SetChecked(box.Checked, eEventSource.Mouse);
-            yield return Bind(new ToolStripControlHost(box));
+            yield return Bind(box);
         }
     }
 
@@ -510,8 +510,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            ToolStripTextBox view = new ToolStripTextBox();
-            view.TextBox.Width = TextBoxWidth;
+            ToolStripTextBox view = new ToolStripTextBox { AutoSize = false, Size = new Size(TextBoxWidth, 21) };
             view.TextBox.TextAlign = TextAlign;
             Bind(view);
             view.TextChanged += (s, e) => { if (view.Text != Text) { Text = view.Text; InputTextChanged?.Invoke(this, e); } };
@@ -563,8 +562,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            ToolStripComboBox view = new ToolStripComboBox { DropDownStyle = DropDownStyle };
-            view.ComboBox.Width = ComboWidth;
+            ToolStripComboBox view = new ToolStripComboBox { DropDownStyle = DropDownStyle, AutoSize = false, Size = new Size(ComboWidth, 21) };
             if (FontCombo && Items.Count == 0)
                 foreach (FontFamily f in FontFamily.Families) Items.Add(f.Name);
             foreach (object o in Items) view.Items.Add(o);
