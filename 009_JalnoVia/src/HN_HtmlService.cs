@@ -10,6 +10,7 @@ namespace JalnoVia
     using System.Windows.Forms;
 
     using HtmlAgilityPack;
+    using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
     public class HN_HtmlService
     {

@@ -64,12 +64,12 @@ namespace GarneTix
                 Length = ProfileProperties.Length;
                 // Edge form: the input starts with LH, LW, RH or RW. Character 3 is skipped as a
                 // separator, and the text from character 4 on is the height or width reference.
-                if ((Strings.Compare(before, "LH") == 0) | (Strings.Compare(before, "LW") == 0) | (Strings.Compare(before, "RH") == 0) | (Strings.Compare(before, "RW") == 0))
+                if ((Strings.StrComp(before, "LH") == 0) | (Strings.StrComp(before, "LW") == 0) | (Strings.StrComp(before, "RH") == 0) | (Strings.StrComp(before, "RW") == 0))
                 {
                     // This reads the same two characters as before and upper-cases them, so it
                     // always equals before.
                     After = Strings.UCase(Strings.Mid(XRef, 1, 2));
-                    if(Strings.Compare(After, "LH") == 0)
+                    if(Strings.StrComp(After, "LH") == 0)
                     {
                         // An end angle over 90 uses the negative complement and measures from the
                         // far side (reference minus Height). For example, with Height 50, LHAngle
@@ -94,7 +94,7 @@ namespace GarneTix
                         CheckInput.WRef = 0.ToString();
                         CheckInput.WAngle = 0F;
                     }
-                    else if (Strings.Compare(After, "RH") == 0)
+                    else if (Strings.StrComp(After, "RH") == 0)
                     {
                         // The right end mirrors the left end and subtracts the offset from Length.
                         // For example, with Length 1000, RHAngle 45 and reference 20, the result
@@ -117,7 +117,7 @@ namespace GarneTix
                         CheckInput.WRef = 0.ToString();
                         CheckInput.WAngle = 0F;
                     }
-                    else if (Strings.Compare(After, "LW") == 0)
+                    else if (Strings.StrComp(After, "LW") == 0)
                     {
                         // The width edges follow the height edges but use Width and the W
                         // reference instead.
@@ -137,7 +137,7 @@ namespace GarneTix
                         CheckInput.HRef = 0.ToString();
                         CheckInput.HAngle = 0F;
                     }
-                    else if (Strings.Compare(After, "RW") == 0)
+                    else if (Strings.StrComp(After, "RW") == 0)
                     {
                         if (RWAngle > 90)
                         {
@@ -166,7 +166,7 @@ namespace GarneTix
                     // A leading "A" is replaced whole by an end angle in degrees. Only AngleVector
                     // values of exactly 0, 90, 180 or 270 match a case. Any other value leaves
                     // NewRef unchanged.
-                    if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & (Strings.Compare(Strings.Mid(Strings.Trim(XRef), 1, 1), "A") == 0))
+                    if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & (Strings.StrComp(Strings.Mid(Strings.Trim(XRef), 1, 1), "A") == 0))
                     {
                         switch (AngleVector)
                         {
@@ -213,7 +213,7 @@ namespace GarneTix
                                 }
                         }
                     }
-                    else if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & Strings.Compare(Strings.Mid(Strings.Trim(XRef), 1, 2), "-A") == 0)
+                    else if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & Strings.StrComp(Strings.Mid(Strings.Trim(XRef), 1, 2), "-A") == 0)
                     {
                         switch (AngleVector)
                         {
@@ -269,7 +269,7 @@ namespace GarneTix
                                 if (edgexpos == 1)
                                 {
                                     XEdge = Strings.Mid(Strings.Trim(Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos)), 1, 1);
-                                    if ((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0))
+                                    if ((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0))
                                         NewRef = X.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -286,7 +286,7 @@ namespace GarneTix
                                     // operator, "(" or nothing before it, and ")" is allowed after
                                     // it. This stops a letter inside another word from being
                                     // replaced.
-                                    if (((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0) | (Strings.Compare(XEdge, ")") == 0)) & ((Strings.Compare(before, "") == 0) | (Strings.Compare(before, "+") == 0) | (Strings.Compare(before, "-") == 0) | (Strings.Compare(before, "*") == 0) | (Strings.Compare(before, "/") == 0) | (Strings.Compare(before, "(") == 0)))
+                                    if (((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0) | (Strings.StrComp(XEdge, ")") == 0)) & ((Strings.StrComp(before, "") == 0) | (Strings.StrComp(before, "+") == 0) | (Strings.StrComp(before, "-") == 0) | (Strings.StrComp(before, "*") == 0) | (Strings.StrComp(before, "/") == 0) | (Strings.StrComp(before, "(") == 0)))
                                         NewRef = Strings.Mid(NewRef, 1, edgexpos - 1) + X.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -321,7 +321,7 @@ namespace GarneTix
                                     if (edgexpos == 1)
                                     {
                                         XEdge = Strings.Mid(Strings.Trim(Strings.Mid(NewRef, edgexpos + WPos, Strings.Len(NewRef) - (edgexpos + (WPos - 1)))), 1, 1);
-                                        if ((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0))
+                                        if ((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0))
                                             NewRef = Variables.V[Atalvar].Value + Strings.Mid(NewRef, edgexpos + WPos, Strings.Len(NewRef));
                                         else
                                             NewRef = "fout";
@@ -334,7 +334,7 @@ namespace GarneTix
                                             before = Strings.Mid(rest, Strings.Len(rest), 1);
                                         else
                                             before = "";
-                                        if (((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0) | (Strings.Compare(XEdge, ")") == 0)) & ((Strings.Compare(before, "") == 0) | (Strings.Compare(before, "+") == 0) | (Strings.Compare(before, "-") == 0) | (Strings.Compare(before, "*") == 0) | (Strings.Compare(before, "/") == 0) | (Strings.Compare(before, "(") == 0)))
+                                        if (((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0) | (Strings.StrComp(XEdge, ")") == 0)) & ((Strings.StrComp(before, "") == 0) | (Strings.StrComp(before, "+") == 0) | (Strings.StrComp(before, "-") == 0) | (Strings.StrComp(before, "*") == 0) | (Strings.StrComp(before, "/") == 0) | (Strings.StrComp(before, "(") == 0)))
                                             NewRef = Strings.Mid(NewRef, 1, edgexpos - 1) + Variables.V[Atalvar].Value + Strings.Mid(NewRef, edgexpos + WPos, Strings.Len(NewRef) - (edgexpos + (WPos - 1)));
                                         else
                                             NewRef = "fout";
@@ -356,7 +356,7 @@ namespace GarneTix
                                     if (edgexpos == 1)
                                     {
                                         XEdge = Strings.Mid(Strings.Trim(Strings.Mid(NewRef, edgexpos + 2, Strings.Len(NewRef) - (edgexpos + 1))), 1, 1);
-                                        if ((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0))
+                                        if ((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0))
                                         {
                                             // Atalvar stays within 0 to 9 here, so exactly one
                                             // case runs.
@@ -434,7 +434,7 @@ namespace GarneTix
                                             before = Strings.Mid(rest, Strings.Len(rest), 1);
                                         else
                                             before = "";
-                                        if (((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0) | (Strings.Compare(XEdge, ")") == 0)) & ((Strings.Compare(before, "") == 0) | (Strings.Compare(before, "+") == 0) | (Strings.Compare(before, "-") == 0) | (Strings.Compare(before, "*") == 0) | (Strings.Compare(before, "/") == 0) | (Strings.Compare(before, "(") == 0)))
+                                        if (((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0) | (Strings.StrComp(XEdge, ")") == 0)) & ((Strings.StrComp(before, "") == 0) | (Strings.StrComp(before, "+") == 0) | (Strings.StrComp(before, "-") == 0) | (Strings.StrComp(before, "*") == 0) | (Strings.StrComp(before, "/") == 0) | (Strings.StrComp(before, "(") == 0)))
                                         {
                                             switch (Atalvar)
                                             {
@@ -525,7 +525,7 @@ namespace GarneTix
                         // The argument must be a plain number or one of the named angle forms.
                         // Named forms stay as text here and are converted to radians by the A
                         // substitution below. For example, SIN(30) becomes SIN(0.5235987756).
-                        if (!(Information.IsNumeric(After) | (Strings.Compare(After, "LH") == 0) | (Strings.Compare(After, "LW") == 0) | (Strings.Compare(After, "RH") == 0) | (Strings.Compare(After, "RW") == 0) | (Strings.Compare(After, "90-LH") == 0) | (Strings.Compare(After, "90-LW") == 0) | (Strings.Compare(After, "90-RH") == 0) | (Strings.Compare(After, "90-RW") == 0) | (Strings.Compare(After, "LH-90") == 0) | (Strings.Compare(After, "LW-90") == 0) | (Strings.Compare(After, "RH-90") == 0) | (Strings.Compare(After, "RW-90") == 0) | (Strings.Compare(After, "90-LH/2") == 0) | (Strings.Compare(After, "90-LW/2") == 0) | (Strings.Compare(After, "90-RH/2") == 0) | (Strings.Compare(After, "90-RW/2") == 0)))
+                        if (!(Information.IsNumeric(After) | (Strings.StrComp(After, "LH") == 0) | (Strings.StrComp(After, "LW") == 0) | (Strings.StrComp(After, "RH") == 0) | (Strings.StrComp(After, "RW") == 0) | (Strings.StrComp(After, "90-LH") == 0) | (Strings.StrComp(After, "90-LW") == 0) | (Strings.StrComp(After, "90-RH") == 0) | (Strings.StrComp(After, "90-RW") == 0) | (Strings.StrComp(After, "LH-90") == 0) | (Strings.StrComp(After, "LW-90") == 0) | (Strings.StrComp(After, "RH-90") == 0) | (Strings.StrComp(After, "RW-90") == 0) | (Strings.StrComp(After, "90-LH/2") == 0) | (Strings.StrComp(After, "90-LW/2") == 0) | (Strings.StrComp(After, "90-RH/2") == 0) | (Strings.StrComp(After, "90-RW/2") == 0)))
                             NewRef = "fout";
                         else if (Information.IsNumeric(After))
                             NewRef = Before + (Conversions.ToDouble(After) * DegToRad) + XEdge;
@@ -541,7 +541,7 @@ namespace GarneTix
                         }
                         else
                             After = "";
-                        if (!(Information.IsNumeric(After) | (Strings.Compare(After, "LH") == 0) | (Strings.Compare(After, "LW") == 0) | (Strings.Compare(After, "RH") == 0) | (Strings.Compare(After, "RW") == 0) | (Strings.Compare(After, "90-LH") == 0) | (Strings.Compare(After, "90-LW") == 0) | (Strings.Compare(After, "90-RH") == 0) | (Strings.Compare(After, "90-RW") == 0) | (Strings.Compare(After, "LH-90") == 0) | (Strings.Compare(After, "LW-90") == 0) | (Strings.Compare(After, "RH-90") == 0) | (Strings.Compare(After, "RW-90") == 0) | (Strings.Compare(After, "90-LH/2") == 0) | (Strings.Compare(After, "90-LW/2") == 0) | (Strings.Compare(After, "90-RH/2") == 0) | (Strings.Compare(After, "90-RW/2") == 0)))
+                        if (!(Information.IsNumeric(After) | (Strings.StrComp(After, "LH") == 0) | (Strings.StrComp(After, "LW") == 0) | (Strings.StrComp(After, "RH") == 0) | (Strings.StrComp(After, "RW") == 0) | (Strings.StrComp(After, "90-LH") == 0) | (Strings.StrComp(After, "90-LW") == 0) | (Strings.StrComp(After, "90-RH") == 0) | (Strings.StrComp(After, "90-RW") == 0) | (Strings.StrComp(After, "LH-90") == 0) | (Strings.StrComp(After, "LW-90") == 0) | (Strings.StrComp(After, "RH-90") == 0) | (Strings.StrComp(After, "RW-90") == 0) | (Strings.StrComp(After, "90-LH/2") == 0) | (Strings.StrComp(After, "90-LW/2") == 0) | (Strings.StrComp(After, "90-RH/2") == 0) | (Strings.StrComp(After, "90-RW/2") == 0)))
                             NewRef = "fout";
                         else if (Information.IsNumeric(After))
                             NewRef = Before + (Conversions.ToDouble(After) * DegToRad) + XEdge;
@@ -557,7 +557,7 @@ namespace GarneTix
                         }
                         else
                             After = "";
-                        if (!(Information.IsNumeric(After) | (Strings.Compare(After, "LH") == 0) | (Strings.Compare(After, "LW") == 0) | (Strings.Compare(After, "RH") == 0) | (Strings.Compare(After, "RW") == 0) | (Strings.Compare(After, "90-LH") == 0) | (Strings.Compare(After, "90-LW") == 0) | (Strings.Compare(After, "90-RH") == 0) | (Strings.Compare(After, "90-RW") == 0) | (Strings.Compare(After, "LH-90") == 0) | (Strings.Compare(After, "LW-90") == 0) | (Strings.Compare(After, "RH-90") == 0) | (Strings.Compare(After, "RW-90") == 0) | (Strings.Compare(After, "90-LH/2") == 0) | (Strings.Compare(After, "90-LW/2") == 0) | (Strings.Compare(After, "90-RH/2") == 0) | (Strings.Compare(After, "90-RW/2") == 0)))
+                        if (!(Information.IsNumeric(After) | (Strings.StrComp(After, "LH") == 0) | (Strings.StrComp(After, "LW") == 0) | (Strings.StrComp(After, "RH") == 0) | (Strings.StrComp(After, "RW") == 0) | (Strings.StrComp(After, "90-LH") == 0) | (Strings.StrComp(After, "90-LW") == 0) | (Strings.StrComp(After, "90-RH") == 0) | (Strings.StrComp(After, "90-RW") == 0) | (Strings.StrComp(After, "LH-90") == 0) | (Strings.StrComp(After, "LW-90") == 0) | (Strings.StrComp(After, "RH-90") == 0) | (Strings.StrComp(After, "RW-90") == 0) | (Strings.StrComp(After, "90-LH/2") == 0) | (Strings.StrComp(After, "90-LW/2") == 0) | (Strings.StrComp(After, "90-RH/2") == 0) | (Strings.StrComp(After, "90-RW/2") == 0)))
                             NewRef = "fout";
                         else if (Information.IsNumeric(After))
                             NewRef = Before + (Conversions.ToDouble(After) * DegToRad) + XEdge;
@@ -602,7 +602,7 @@ namespace GarneTix
                                 if (edgexpos == 1)
                                 {
                                     XEdge = Strings.Mid(Strings.Trim(Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos)), 1, 1);
-                                    if ((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0))
+                                    if ((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0))
                                         NewRef = Width.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -615,7 +615,7 @@ namespace GarneTix
                                         before = Strings.Mid(rest, Strings.Len(rest), 1);
                                     else
                                         before = "";
-                                    if (((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0) | (Strings.Compare(XEdge, ")") == 0)) & ((Strings.Compare(before, "") == 0) | (Strings.Compare(before, "+") == 0) | (Strings.Compare(before, "-") == 0) | (Strings.Compare(before, "*") == 0) | (Strings.Compare(before, "/") == 0) | (Strings.Compare(before, "(") == 0)))
+                                    if (((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0) | (Strings.StrComp(XEdge, ")") == 0)) & ((Strings.StrComp(before, "") == 0) | (Strings.StrComp(before, "+") == 0) | (Strings.StrComp(before, "-") == 0) | (Strings.StrComp(before, "*") == 0) | (Strings.StrComp(before, "/") == 0) | (Strings.StrComp(before, "(") == 0)))
                                         NewRef = Strings.Mid(NewRef, 1, edgexpos - 1) + Width.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -635,7 +635,7 @@ namespace GarneTix
                                 if (edgexpos == 1)
                                 {
                                     XEdge = Strings.Mid(Strings.Trim(Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos)), 1, 1);
-                                    if ((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0))
+                                    if ((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0))
                                         NewRef = Height.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -648,7 +648,7 @@ namespace GarneTix
                                         before = Strings.Mid(rest, Strings.Len(rest), 1);
                                     else
                                         before = "";
-                                    if (((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0) | (Strings.Compare(XEdge, ")") == 0)) & ((Strings.Compare(before, "") == 0) | (Strings.Compare(before, "+") == 0) | (Strings.Compare(before, "-") == 0) | (Strings.Compare(before, "*") == 0) | (Strings.Compare(before, "/") == 0) | (Strings.Compare(before, "(") == 0)))
+                                    if (((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0) | (Strings.StrComp(XEdge, ")") == 0)) & ((Strings.StrComp(before, "") == 0) | (Strings.StrComp(before, "+") == 0) | (Strings.StrComp(before, "-") == 0) | (Strings.StrComp(before, "*") == 0) | (Strings.StrComp(before, "/") == 0) | (Strings.StrComp(before, "(") == 0)))
                                         NewRef = Strings.Mid(NewRef, 1, edgexpos - 1) + Height.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -667,7 +667,7 @@ namespace GarneTix
                                 if (edgexpos == 1)
                                 {
                                     XEdge = Strings.Mid(Strings.Trim(Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos)), 1, 1);
-                                    if ((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0))
+                                    if ((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0))
                                         NewRef = Length.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";
@@ -680,7 +680,7 @@ namespace GarneTix
                                         before = Strings.Mid(rest, Strings.Len(rest), 1);
                                     else
                                         before = "";
-                                    if (((Strings.Compare(XEdge, "") == 0) | (Strings.Compare(XEdge, "+") == 0) | (Strings.Compare(XEdge, "-") == 0) | (Strings.Compare(XEdge, "*") == 0) | (Strings.Compare(XEdge, "/") == 0) | (Strings.Compare(XEdge, ")") == 0)) & ((Strings.Compare(before, "") == 0) | (Strings.Compare(before, "+") == 0) | (Strings.Compare(before, "-") == 0) | (Strings.Compare(before, "*") == 0) | (Strings.Compare(before, "/") == 0) | (Strings.Compare(before, "(") == 0)))
+                                    if (((Strings.StrComp(XEdge, "") == 0) | (Strings.StrComp(XEdge, "+") == 0) | (Strings.StrComp(XEdge, "-") == 0) | (Strings.StrComp(XEdge, "*") == 0) | (Strings.StrComp(XEdge, "/") == 0) | (Strings.StrComp(XEdge, ")") == 0)) & ((Strings.StrComp(before, "") == 0) | (Strings.StrComp(before, "+") == 0) | (Strings.StrComp(before, "-") == 0) | (Strings.StrComp(before, "*") == 0) | (Strings.StrComp(before, "/") == 0) | (Strings.StrComp(before, "(") == 0)))
                                         NewRef = Strings.Mid(NewRef, 1, edgexpos - 1) + Length.ToString() + Strings.Mid(NewRef, edgexpos + 1, Strings.Len(NewRef) - edgexpos);
                                     else
                                         NewRef = "fout";

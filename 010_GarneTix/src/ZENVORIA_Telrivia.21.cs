@@ -1,9 +1,6 @@
 #define DebugOn
 using System;
 using System.Data.SqlClient;
-using ZENVORIA_OptimiserieCore;
-using ZENVORIA_Profielteken;
-using ZENVORIA_SQL;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

@@ -7,6 +7,8 @@ using System.Globalization;
 using System.IO;
 using System.Security;
 using System.Windows.Forms;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
+using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace MelbeTro
 {
