@@ -21,8 +21,7 @@ using System.Xml.Serialization;
 
             /// <remarks/>
             public CML_WS_QuotationSoftware() {
-                this.Url = "https://www.stockportal.example/CML_WS_QUOTATIONSOFTWARE_WEB/awws/CML_WS_QuotationSoftware" +
-                    ".awws";
+                this.Url = global::WebServices.SAP_STOCK.Settings.Default.CML_WS_QuotationSoftware_Url;
             }
 
             /// <remarks/>
