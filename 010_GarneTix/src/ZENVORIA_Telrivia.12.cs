@@ -51,7 +51,7 @@ namespace GarneTix
             // The schema version decides whether Tbl_Articles exists. With no row in tbl_version
             // the version is 0, so the master-article lookup is skipped and the article is used as
             // given.
-            SQL = "SELECT * FROM tbl_version";
+            SQL = "SELECT * FROM Tbl_Version";
             DatabaseCmd_Macros = new MySqlCommand(SQL, (MySqlConnection)DatabaseCN_Macros);
             DatabaseReader_Macros = DatabaseCmd_Macros.ExecuteReader();
             if (DatabaseReader_Macros.HasRows)

@@ -3,9 +3,18 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace Tests.Servers
 {
+    /// <summary>
+    /// Tests that answer message boxes run alone: the answering closes every open dialog.
+    /// </summary>
+    [CollectionDefinition("Dialogs", DisableParallelization = true)]
+    public class DialogsCollection
+    {
+    }
+
     /// <summary>
     /// Answers the message boxes that the code under test shows (it has no other way to report),
     /// and keeps their texts, so a test can run a path that ends in a message box and check it.

@@ -1,0 +1,200 @@
+using System;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.IO;
+using System.Text;
+using GarneTix;
+using MySqlConnector;
+using Xunit;
+using T = GarneTix.ZENVORIA_Telrivia;
+
+namespace Tests.Servers
+{
+    /// <summary>
+    /// Macro conversion (010_GarneTix) from a SQLite file and a MariaDB database made here. No
+    /// licence code is set, so the import of the macro text refuses with its message, as it must.
+    /// </summary>
+    [Collection("Dialogs")]
+    public class GarneTixTests : IDisposable
+    {
+        private const string Schema = "garnetix_test";
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "garnetix-" + Guid.NewGuid().ToString("N"));
+
+        // CR separates lines; the import skips the first and the last one.
+        private static readonly byte[] MacroText = Encoding.ASCII.GetBytes("[MACRO]\rMH=V3*2\rX=IO:1\r[END]");
+
+        private const string CreateMacros = "CREATE TABLE Tbl_Macros (Id_Bewerking INT, Bewerking VARCHAR(50), Profiel VARCHAR(50), " +
+            "Article VARCHAR(50), Positie VARCHAR(10), Vlak VARCHAR(10), Type INT, LinkedToAdmin VARCHAR(50), " +
+            "LinkedToUser VARCHAR(50), Makro LONGBLOB, Makro_1 LONGBLOB)";
+
+        public GarneTixTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        private static T.Type_MacroProperties Properties(string database)
+        {
+            return new T.Type_MacroProperties
+            {
+                DatabaseMacros = database, Id = 7, Profile = "P100", Article = "", Pos = "L", Face = "1",
+                IdProject = 0, SecurityLevel = 0, MacroLevel = 1
+            };
+        }
+
+        private static T.Type_ProfileProperties Profile()
+        {
+            return new T.Type_ProfileProperties { Reference = "P100", Length = 2000, Width = 50, Height = 60 };
+        }
+
+        private static void Fill(DbConnection connection, byte[] macro, bool withMacros = true)
+        {
+            void Run(string sql, params (string, object)[] values)
+            {
+                using (DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    foreach (var (name, value) in values)
+                    {
+                        DbParameter parameter = command.CreateParameter();
+                        parameter.ParameterName = name;
+                        parameter.Value = value ?? DBNull.Value;
+                        command.Parameters.Add(parameter);
+                    }
+                    command.ExecuteNonQuery();
+                }
+            }
+            Run("CREATE TABLE Tbl_Version (Version INT)");
+            Run("INSERT INTO Tbl_Version VALUES (100)");
+            if (withMacros)
+            {
+                Run(CreateMacros);
+                Run("INSERT INTO Tbl_Macros VALUES (7, 'Drill', 'P100', '', 'L', '1', 1, '', '', @m, NULL)", ("@m", macro));
+            }
+        }
+
+        private string SQLiteDatabase(byte[] macro, bool withMacros = true)
+        {
+            string file = Path.Combine(_dir, "macros.db");
+            using (var connection = new SQLiteConnection("Data Source=" + file))
+            {
+                connection.Open();
+                Fill(connection, macro, withMacros);
+            }
+            return file;
+        }
+
+        private static T.Type_Parameters_MariaDB MariaDB(string port = "3306")
+        {
+            // The loopback account that .ci/hosts/mariadb.sh makes.
+            return new T.Type_Parameters_MariaDB { Address = "127.0.0.1", Port = port, UserID = "garnetix", Password = "garnetix" };
+        }
+
+        private static void MariaDBDatabase(byte[] macro)
+        {
+            T.Type_Parameters_MariaDB p = MariaDB();
+            using (var connection = new MySqlConnection($"server={p.Address};port={p.Port};userid={p.UserID};password={p.Password}"))
+            {
+                connection.Open();
+                new MySqlCommand($"DROP DATABASE IF EXISTS {Schema}; CREATE DATABASE {Schema}; USE {Schema};", connection).ExecuteNonQuery();
+                Fill(connection, macro);
+            }
+        }
+
+        [Fact]
+        public void MacroFromSQLiteIsReadAndConvertedUpToTheLicenceRefusal()
+        {
+            T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText));
+            string xml = Path.Combine(_dir, "macro.xml");
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro_Simplified macro = T.Macro2XmlSimplified_SQLite(properties, Profile(), new T.Type_Variables(), xml, false);
+
+                Assert.True(macro.MacroExists);
+                Assert.Equal("Drill", macro.Info.IName);
+                Assert.Equal(1, macro.MacroType);
+                Assert.True(macro.Variables.V3.Used);
+                Assert.True(macro.Variables.IO.Used);
+                Assert.False(macro.Variables.V1.Used);
+                // The licence is in force: the macro text is not imported into operations.
+                Assert.Empty(macro.Bewerkingen.Bewerking);
+                Assert.Contains("License incorrect!", dialogs.Texts);
+            }
+            Assert.Contains("<IName>Drill</IName>", File.ReadAllText(xml));
+        }
+
+        [Fact]
+        public void MacroFromMariaDBIsReadAndConvertedUpToTheLicenceRefusal()
+        {
+            MariaDBDatabase(MacroText);
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro_Simplified macro = T.Macro2XmlSimplified_MariaDB(Properties(Schema), Profile(), new T.Type_Variables(), false, MariaDB());
+
+                Assert.True(macro.DatabaseExists);
+                Assert.True(macro.MacroExists);
+                Assert.Equal("Drill", macro.Info.IName);
+                Assert.True(macro.Variables.V3.Used);
+                Assert.Contains("License incorrect!", dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void MariaDBDownGivesNoDatabaseAndAMessage()
+        {
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_MariaDB(Properties(Schema), Profile(), new T.Type_Variables(), false, false, MariaDB("1"));
+
+                Assert.False(macro.DatabaseExists);
+                Assert.False(macro.MacroExists);
+                Assert.Single(dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void MissingMacroTableIsReportedAsNoConnection()
+        {
+            T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText, withMacros: false));
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_SQLite(properties, Profile(), new T.Type_Variables(), false, false);
+
+                Assert.False(macro.MacroExists);
+                Assert.Equal(new[] { "No connection!" }, dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void EmptyMacroFieldMeansNoMacroAndNoImport()
+        {
+            T.Type_MacroProperties properties = Properties(SQLiteDatabase(null));
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_SQLite(properties, Profile(), new T.Type_Variables(), false, false);
+
+                Assert.True(macro.DatabaseExists);
+                Assert.False(macro.MacroExists);
+                Assert.Equal(0, macro.MacroLevel);
+                Assert.Empty(dialogs.Texts);
+            }
+        }
+
+        [Fact]
+        public void AccessMacrosStopAtTheLicenceBeforeAnyOleDbProvider()
+        {
+            // OleDb has no provider under Mono; the Access path refuses before it needs one.
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_OleDB(Properties(Path.Combine(_dir, "macros.mdb")), Profile(), new T.Type_Variables(), false, false);
+
+                Assert.False(macro.DatabaseExists);
+                Assert.Equal(new[] { "License incorrect!" }, dialogs.Texts);
+            }
+        }
+    }
+}
