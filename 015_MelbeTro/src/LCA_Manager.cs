@@ -95,8 +95,10 @@ namespace MelbeTro
                         // Parameter rows are scanned down from the id row. At the first blank
                         // parameter or missing row, the values gathered for the current indicator
                         // column are stored, the next column is chosen, and the scan restarts at
-                        // the id row. This goes on until every column from 4 on is done.
-                        for (int i = iRow; i <= iRows;)
+                        // the id row. This goes on until every column from 4 on is done. The bound
+                        // lets the scan reach the missing row past the end, so the last block of a
+                        // sheet is stored too.
+                        for (int i = iRow; i <= iRows + 1;)
                         {
                             var oSingleRow = sheet.GetRow((int)i);
                             if (oSingleRow != null)
