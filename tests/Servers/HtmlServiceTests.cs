@@ -18,11 +18,14 @@ namespace Tests.Servers
         private readonly HttpListener _listener = new HttpListener();
         private readonly string _url;
         private string _page = "";
-        public string LastQuery;
+        private string LastQuery;
 
         public HtmlServiceTests()
         {
-            int port = new Random().Next(20000, 30000);
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
             _url = "http://127.0.0.1:" + port + "/plm/";
             _listener.Prefixes.Add(_url);
             _listener.Start();
