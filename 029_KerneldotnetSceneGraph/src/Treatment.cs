@@ -1,6 +1,6 @@
 namespace Kernel.dotnet.SceneGraph
 {
-	public class Treatment : Mesh
+	public partial class Treatment : Mesh
 	{
 		/// <summary>
 		/// Wraps a native treatment mesh through the Mesh base pointer.

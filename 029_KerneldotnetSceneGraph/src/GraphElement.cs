@@ -1,0 +1,205 @@
+namespace Kernel.dotnet.SceneGraph
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Collections.ObjectModel;
+	using System.Runtime.InteropServices;
+	using GlmSharp;
+
+	/// <summary>
+	/// A node of the scene graph: a transform relative to its parent, a material, flags, and the
+	/// children below it. Visitors walk it through accept, picking through Intersect.
+	/// </summary>
+	public class GraphElement
+	{
+		protected internal unsafe global::SceneGraph.GraphElement* pointer;
+
+		private readonly ChildCollection children;
+		private Material material;
+
+		public GraphElement()
+		{
+			children = new ChildCollection(this);
+			Transform = mat4.Identity;
+			Visible = true;
+			Pickable = true;
+		}
+
+		public unsafe GraphElement(global::SceneGraph.GraphElement* pointer) : this()
+		{
+			this.pointer = pointer;
+		}
+
+		public unsafe global::SceneGraph.GraphElement* ToPointer()
+		{
+			return pointer;
+		}
+
+		/// <summary>Placement relative to the parent.</summary>
+		public mat4 Transform { get; set; }
+
+		public bool Visible { get; set; }
+
+		public bool Pickable { get; set; }
+
+		public GraphElement Parent { get; private set; }
+
+		/// <summary>The model object this element shows (a wireframe vertex, edge or face).</summary>
+		public object WireframeRef { get; set; }
+
+		public uint SelectionID { get; set; }
+
+		public Collection<GraphElement> Children => children;
+
+		public Material Material
+		{
+			get { return material; }
+			set { material = value; }
+		}
+
+		public virtual void SetMaterial(Material material)
+		{
+			this.material = material;
+		}
+
+		/// <summary>The own material, else the nearest parent's.</summary>
+		public Material GetMaterial()
+		{
+			for (GraphElement e = this; e != null; e = e.Parent)
+			{
+				if (e.material != null)
+					return e.material;
+			}
+			return null;
+		}
+
+		/// <summary>Gives this element and all below it one plain material of that colour.</summary>
+		public void RecursiveColor(vec3 color)
+		{
+			foreach (GraphElement e in DeepEnumerator)
+				e.SetMaterial(new Material(color));
+		}
+
+		/// <summary>Moves the element to a position, keeping its rotation and scale.</summary>
+		public void SetPosition(vec3 position)
+		{
+			mat4 t = Transform;
+			t.m30 = position.x;
+			t.m31 = position.y;
+			t.m32 = position.z;
+			Transform = t;
+		}
+
+		/// <summary>The transform from this element to world space.</summary>
+		public mat4 WorldTransform
+		{
+			get
+			{
+				mat4 result = Transform;
+				for (GraphElement p = Parent; p != null; p = p.Parent)
+					result = p.Transform * result;
+				return result;
+			}
+		}
+
+		/// <summary>This element and every element below it, depth first.</summary>
+		public IEnumerable<GraphElement> DeepEnumerator
+		{
+			get
+			{
+				Stack<GraphElement> open = new Stack<GraphElement>();
+				open.Push(this);
+				while (open.Count > 0)
+				{
+					GraphElement e = open.Pop();
+					yield return e;
+					for (int i = e.children.Count - 1; i >= 0; i--)
+						open.Push(e.children[i]);
+				}
+			}
+		}
+
+		public virtual void accept(SceneGraphVisitor visitor)
+		{
+			visitor.visiting(this);
+			acceptChildren(visitor);
+			visitor.visited(this);
+		}
+
+		public void acceptChildren(SceneGraphVisitor visitor)
+		{
+			foreach (GraphElement child in new List<GraphElement>(children))
+				child.accept(visitor);
+		}
+
+		/// <summary>
+		/// Collects the elements below this one that the picking volume holds: wholly when whole
+		/// is set, else touched. The stack carries the transform of the parent.
+		/// </summary>
+		public virtual unsafe void Intersect(global::SceneGraph.Picking.Pyramid* pyr, List<GraphElement> intersected, [MarshalAs(UnmanagedType.U1)] bool whole, MathLayouts.ef stack)
+		{
+			if (!Visible || !Pickable)
+				return;
+			MathLayouts.ef own = Push(stack);
+			foreach (GraphElement child in children)
+				child.Intersect(pyr, intersected, whole, own);
+		}
+
+		/// <summary>Collects the elements below this one that the ray hits, with the hit distance.</summary>
+		public virtual unsafe void Intersect(global::SceneGraph.Picking.Ray* ray, List<Tuple<GraphElement, float>> intersected, MathLayouts.ef stack)
+		{
+			if (!Visible || !Pickable)
+				return;
+			MathLayouts.ef own = Push(stack);
+			foreach (GraphElement child in children)
+				child.Intersect(ray, intersected, own);
+		}
+
+		/// <summary>The stack for the children: the parent's matrix times this transform.</summary>
+		protected MathLayouts.ef Push(MathLayouts.ef stack)
+		{
+			return new MathLayouts.ef { Transform = stack.Matrix * Transform, Set = true };
+		}
+
+		public virtual void Release()
+		{
+		}
+
+		private sealed class ChildCollection : Collection<GraphElement>
+		{
+			private readonly GraphElement owner;
+
+			public ChildCollection(GraphElement owner)
+			{
+				this.owner = owner;
+			}
+
+			protected override void InsertItem(int index, GraphElement item)
+			{
+				item.Parent?.children.Remove(item);
+				item.Parent = owner;
+				base.InsertItem(index, item);
+			}
+
+			protected override void SetItem(int index, GraphElement item)
+			{
+				this[index].Parent = null;
+				item.Parent = owner;
+				base.SetItem(index, item);
+			}
+
+			protected override void RemoveItem(int index)
+			{
+				this[index].Parent = null;
+				base.RemoveItem(index);
+			}
+
+			protected override void ClearItems()
+			{
+				foreach (GraphElement e in this)
+					e.Parent = null;
+				base.ClearItems();
+			}
+		}
+	}
+}
