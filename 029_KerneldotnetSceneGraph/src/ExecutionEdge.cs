@@ -5,9 +5,9 @@ namespace Kernel.dotnet.SceneGraph
 	using GlmSharp;
 
 	/// <summary>
-	/// The edge of a construction as produced: a profile (points in the edge's XY plane, each
-	/// flagged when it starts a new loop) extruded along local Z over its length, trimmed by its
-	/// cuts; its mesh is the same solid as triangles.
+	/// The edge of a construction as produced: a profile (points in the edge's XY plane, each with
+	/// a flag; a point repeated closes a loop) extruded along local Z over its length, trimmed by
+	/// its cuts; its mesh is the same solid as triangles.
 	/// </summary>
 	public class ExecutionEdge : Mesh
 	{

@@ -62,7 +62,7 @@ namespace Kernel.dotnet.SceneGraph
 			this.material = material;
 		}
 
-		/// <summary>The own material, else the nearest parent's.</summary>
+		/// <summary>The own material, else the nearest parent's, else the default (opaque white).</summary>
 		public Material GetMaterial()
 		{
 			for (GraphElement e = this; e != null; e = e.Parent)
@@ -70,8 +70,10 @@ namespace Kernel.dotnet.SceneGraph
 				if (e.material != null)
 					return e.material;
 			}
-			return null;
+			return DefaultMaterial;
 		}
+
+		private static readonly Material DefaultMaterial = new Material();
 
 		/// <summary>Gives this element and all below it one plain material of that colour.</summary>
 		public void RecursiveColor(vec3 color)

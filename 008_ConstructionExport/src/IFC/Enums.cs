@@ -14,4 +14,11 @@ namespace ConstructionExport.IFC {
 		COMPONENT_TYPE_PANEL = 0,
 		COMPONENT_TYPE_PANEL_SPACER = 1 // Distansprofil
 	};
+
+	/// <summary>
+	/// The component types as GlassPartInfo.ComponentType holds them.
+	/// </summary>
+	public static class GlassPartType {
+		public const int PANE_NO_SPACER = (int)COMPONENT_TYPE.COMPONENT_TYPE_PANEL;
+	}
 }
