@@ -59,7 +59,7 @@ namespace Kernel.dotnet.ReportGenerator
 				ContextInfo contextInfo = ContextInfo.FromFullPaths(Value);
 				return $"{Type} : {contextInfo.TypePath}";
 			}
-			if (Type == eBindingType.Function)
+			if (Type == eBindingType.Script)
 			{
 				return $"{Type} : {Value}()";
 			}
@@ -67,7 +67,7 @@ namespace Kernel.dotnet.ReportGenerator
 			{
 				return $"{Type} : {Value}";
 			}
-			// Any binding type other than Context, Function or Parameter prints this fixed text.
+			// Any binding type other than Context, Script or Parameter prints this fixed text.
 			return "Custom binding";
 		}
 	}

@@ -31,7 +31,7 @@ namespace Kernel.dotnet.ReportGenerator
 			// The kernel assemblies that the generated code uses are referenced from the folder of
 			// the running executable.
 			string directoryName =  Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-			string text = reportCodeGenerator.GenerateSourceCode(structure, isLoadFromAssembly: true);
+			string text = reportCodeGenerator.GenerateSourceCode(structure, shouldGenerateHeader: true);
 			// If source generation fails, the error is recorded when one is given and null is
 			// returned. The compiler never runs in that case.
 			if (text == null)

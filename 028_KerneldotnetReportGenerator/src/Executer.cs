@@ -417,7 +417,7 @@ namespace Kernel.dotnet.ReportGenerator
                 RTFloopOnLoopableField(RTFhelper, lp, RTFhelper.GetContainerByID(lp.ID), null, null);
 
                 // Move the shifted row index to the beggining
-                if (lp is TableField && (lp as TableField).BreakRows != TableField.eBreakMode.DontBreak)
+                if (lp is TableField && (lp as TableField).BreakRows != TableField.eBreakMode.DoNotBreak)
                 {
                     RTFhelper.MoveCellContent(lp.ID, (lp as TableField).BreakRows == TableField.eBreakMode.BreakRowsWithPageBreak);
                 }
@@ -1065,7 +1065,7 @@ namespace Kernel.dotnet.ReportGenerator
             MemoryStream memStream = new MemoryStream();
             // The barcode type must be set before Text. Text is checked against the type, and the
             // setter can throw; in that case no image is produced.
-            barcode.BarcodeType = imageBarcode.Type;
+            barcode.BarcodeType = (TXTextControl.Barcode.BarcodeType)imageBarcode.Type;
             try
             {
                 // UpperTextLength is raised to at least the new text length before Text is

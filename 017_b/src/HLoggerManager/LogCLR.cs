@@ -24,7 +24,11 @@ namespace HLoggerManager
         ReportGenerator,//  9
         Panel,          //  10
         ConfigurationFile,//  11
-        Trims//  12
+        Trims,//  12
+        General,//  13
+        Execution,//  14
+        INTERNAL,//  15
+        CLR//  16
     };
 
     /// <summary>
@@ -37,7 +41,10 @@ namespace HLoggerManager
         LOW,
         MEDIUM,
         HIGH,
-        CRITICAL
+        CRITICAL,
+        Warning = MEDIUM,
+        Error = HIGH,
+        ERROR = HIGH
     };
     /// <summary>
     /// Singleton logger configured once from Logs/logInformation.txt at first GetInstance; the

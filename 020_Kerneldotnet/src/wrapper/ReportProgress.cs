@@ -72,7 +72,7 @@ namespace Kernel.dotnet.wrapper
             Changed?.Invoke(ChangedEvent.CURRENT);
         }
 
-        public void Increase(double val)
+        public void Increase(double val = 1)
         {
             // Only the upper bound is clamped here, so a negative step can take the value below
             // start.

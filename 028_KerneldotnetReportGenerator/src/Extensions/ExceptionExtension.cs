@@ -4,7 +4,7 @@ namespace Kernel.dotnet.ReportGenerator.Extensions
 {
     public static class ExceptionExtension
     {
-        public static string FormatError(this Exception th, string headerMessage)
+        public static string FormatError(this Exception th, string headerMessage = null)
         {
             // A null header adds no prefix; an empty header still adds ": ".
             string message = headerMessage == null ? string.Empty : string.Format("{0}: ", headerMessage);

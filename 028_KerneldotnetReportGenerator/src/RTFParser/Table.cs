@@ -373,7 +373,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
             Cell c;
             foreach(var nestedRow in nestedTable.Rows)
             {
-                r = new Row(nestedTable._helper, nestedTable.Parent as Table, nestedRow.Index) { Definition = nestedRow.TableDefinitions.Replace(@"\trowd", String.Empty) };
+                r = new Row(nestedTable._helper, nestedTable.Parent as Table, nestedRow.Index) { Definition = ((NestedRow)nestedRow).TableDefinitions.Replace(@"\trowd", String.Empty) };
                 foreach (var nestedCell in nestedRow.Cells)
                 {
                     c = new Cell(nestedTable._helper, nestedTable.Parent as Table, nestedCell.RowIndex, nestedCell.ColumnIndex, nestedCell.Width, nestedCell.Position)
