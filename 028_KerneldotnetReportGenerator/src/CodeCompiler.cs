@@ -28,9 +28,6 @@ namespace Kernel.dotnet.ReportGenerator
 		public static byte[] CompileStructure(TextStructure structure, M_Error error)
 		{
 			ReportCodeGenerator reportCodeGenerator = new ReportCodeGenerator();
-			// The kernel assemblies that the generated code uses are referenced from the folder of
-			// the running executable.
-			string directoryName =  Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
 			string text = reportCodeGenerator.GenerateSourceCode(structure, shouldGenerateHeader: true);
 			// If source generation fails, the error is recorded when one is given and null is
 			// returned. The compiler never runs in that case.
@@ -43,8 +40,8 @@ namespace Kernel.dotnet.ReportGenerator
 				return null;
 			}
 			CodeCompiler codeCompiler = new CodeCompiler();
-			codeCompiler.Assemblies.Add(Path.Combine(directoryName, "Kernel.dotnet.dll"));
-			codeCompiler.Assemblies.Add(Path.Combine(directoryName, "Kernel.dotnet.cli.ReportGenerator.dll"));
+			// The kernel types that the generated code uses are compiled into this assembly.
+			codeCompiler.Assemblies.Add(typeof(CodeCompiler).Assembly.Location);
 			return codeCompiler.CompileByte(text, error);
 		}
 

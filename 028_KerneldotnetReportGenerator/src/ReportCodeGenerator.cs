@@ -565,7 +565,7 @@ namespace Kernel.dotnet.ReportGenerator
             {
                 result += $"return {cif.Info.VariablePath};" + Environment.NewLine;
             }
-            else if (typeof(IImageConverter).IsAssignableFrom(Type.GetType("Kernel.dotnet.wrapper." + cif.Info.GetListType(cif.Info.ListPosition) + ",Kernel.dotnet.cli.ReportGenerator")))
+            else if (typeof(IImageConverter).IsAssignableFrom(typeof(IImageConverter).Assembly.GetType("Kernel.dotnet.wrapper." + cif.Info.GetListType(cif.Info.ListPosition))))
             {
                 result += "return item;";
             }

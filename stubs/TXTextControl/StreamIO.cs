@@ -189,7 +189,7 @@ namespace TXTextControl
                 _sb.Append("}\r\n");
             }
             Body(_set.Main);
-            _sb.Append(@"\pard\plain\f0\fs20\par" + "\r\n}");
+            _sb.Append(@"\pard\plain\f0\fs20 " + "\r\n}");
             return _sb.ToString();
         }
 
@@ -295,6 +295,9 @@ namespace TXTextControl
                     TextField f = a.Field;
                     int e = i;
                     while (e < to && d.Atoms[e].Field == f) e++;
+                    // the field's format stands right before its group, so that the value written in
+                    // place of the group continues that format
+                    _sb.Append(@"\plain" + Fmt(d.Atoms[i].F));
                     _sb.Append($@"{{\txfielddef\txfielddataval{f.ID}");
                     if (f is PageNumberField) _sb.Append(@"\txfieldpage");
                     if (!f.Editable) _sb.Append(@"\txfieldlock");
@@ -333,7 +336,7 @@ namespace TXTextControl
                     else if (c != Doc.EmptyField) text.Append(EscapeChar(c));
                     e++;
                 }
-                _sb.Append("{" + Fmt(f) + " " + text + "}");
+                _sb.Append(@"\plain" + Fmt(f) + " " + text);
                 i = e;
             }
         }
