@@ -100,7 +100,6 @@ namespace TXTextControl.DataVisualization
         }
 
         public Barcode.TXBarcodeControl Barcode { get; }
-        public FrameInsertionMode InsertionMode { get => (FrameInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
         internal TXTextControl.Barcode.BarcodeType BarcodeType { get => Barcode.BarcodeType; set => Barcode.BarcodeType = value; }
 
         internal override FrameBase CloneFrame()

@@ -12,6 +12,7 @@ namespace TXTextControl
     internal sealed class CharFormat
     {
         public bool Bold, Italic, Underline, Strikeout;
+        public int Baseline;
         public string FontName = "Arial";
         public int FontSize = 200; // twips (10 pt)
         public Color ForeColor = Color.Black;
@@ -21,13 +22,18 @@ namespace TXTextControl
 
         public bool Same(CharFormat o) =>
             o != null && Bold == o.Bold && Italic == o.Italic && Underline == o.Underline && Strikeout == o.Strikeout
-            && FontName == o.FontName && FontSize == o.FontSize && ForeColor.ToArgb() == o.ForeColor.ToArgb()
+            && Baseline == o.Baseline && FontName == o.FontName && FontSize == o.FontSize && ForeColor.ToArgb() == o.ForeColor.ToArgb()
             && BackColor.ToArgb() == o.BackColor.ToArgb();
     }
 
     internal sealed class ParaFormat
     {
         public HorizontalAlignment Alignment = HorizontalAlignment.Left;
+        public ListType List;
+        public NumberFormat Numbering = NumberFormat.ArabicNumbers;
+        public int Level = 1, LineSpacing = 100, LeftIndent, Frame;
+        public char Bullet = '\u2022';
+        public string Style = "[Normal]";
         public ParaFormat Clone() => (ParaFormat)MemberwiseClone();
     }
 
@@ -50,6 +56,7 @@ namespace TXTextControl
         public const char CellEnd = '\a';
         public const char ObjectMark = '\uFFFC';
         public const char EmptyField = '\u200B';
+        public const char SectionBreak = '\v';
 
         public readonly List<Atom> Atoms = new List<Atom>();
         public readonly List<TextField> Fields = new List<TextField>();
@@ -86,6 +93,8 @@ namespace TXTextControl
                 Atom a = Atoms[i];
                 if (a.C == CellEnd)
                     sb.Append(a.Cell.IsLastInRow ? '\n' : '\t');
+                else if (a.C == SectionBreak)
+                    sb.Append('\f');
                 else
                     sb.Append(a.C);
             }

@@ -9,13 +9,14 @@ using System.Linq;
 namespace TXTextControl
 {
     public enum HighlightMode { Never, Always, ShowAlways = Always, ShowOnMouseOver, Activated }
-    public enum TextFieldPosition { InsideTextField, OutsideTextField }
+    public enum TextFieldPosition { InsideTextField, OutsideTextField, InText = InsideTextField, InCurrentPosition }
     public enum HorizontalAlignment { Left, Right, Center, Justify }
     public enum VerticalAlignment { Top, Center, Bottom }
-    public enum ImageInsertionMode { AsCharacter = 1, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, MoveWithText = 32, FixedOnPage = 64 }
-    public enum FrameInsertionMode { AsCharacter = 1, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, MoveWithText = 32, FixedOnPage = 64 }
-    public enum ImageSaveMode { Auto, SaveAsData, SaveAsFileReference, Jpeg, Png, Bmp }
-    public enum TextFrameInsertionMode { AsCharacter = 1, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, MoveWithText = 32, FixedOnPage = 64 }
+    public enum ImageInsertionMode { AsCharacter = 1, InlineWithText = AsCharacter, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, MoveWithText = 32, FixedOnPage = 64 }
+    [Flags]
+    public enum FrameInsertionMode { AsCharacter = 1, InlineWithText = AsCharacter, DisplaceText = 2, Square = DisplaceText, DisplaceCompleteLines = 4, TopAndBottom = DisplaceCompleteLines, AboveTheText = 8, InFrontOfText = AboveTheText, BelowTheText = 16, BehindText = BelowTheText, MoveWithText = 32, FixedOnPage = 64, TextAtRightPositionNotAllowed = 128 }
+    public enum ImageSaveMode { Auto, SaveAsData, SaveAsFileReference, Uri = SaveAsFileReference, Jpeg, Png, Bmp }
+    public enum TextFrameInsertionMode { AsCharacter = 1, InlineWithText = AsCharacter, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, MoveWithText = 32, FixedOnPage = 64 }
 
     /// <summary>A named, numbered run of text the program replaces with values.</summary>
     public class TextField
@@ -81,7 +82,7 @@ namespace TXTextControl
         public override string ToString() => Text;
     }
 
-    public enum NumberFormat { Number, LowercaseLetter, UppercaseLetter, LowercaseRoman, UppercaseRoman }
+    public enum NumberFormat { None, Number, ArabicNumbers = Number, LowercaseLetter, Letters = LowercaseLetter, LowerCaseLetters = LowercaseLetter, UppercaseLetter, CapitalLetters = UppercaseLetter, UpperCaseLetters = UppercaseLetter, LowercaseRoman, RomanNumbers = LowercaseRoman, LowerCaseRomanNumbers = LowercaseRoman, UppercaseRoman, CapitalRomanNumbers = UppercaseRoman, UpperCaseRomanNumbers = UppercaseRoman }
 
     /// <summary>A field showing the page number; the stand-in has one page per page break.</summary>
     public class PageNumberField : TextField
@@ -108,6 +109,10 @@ namespace TXTextControl
         public HorizontalAlignment Alignment { get; set; }
         public object Tag { get; set; }
         internal int InsertionModeValue = 1;
+        public FrameInsertionMode InsertionMode { get => (FrameInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
+        /// <summary>Order of overlapping frames; higher is drawn later.</summary>
+        public int ZOrder { get; set; }
+        public void ChangeZOrder(int zOrder) { ZOrder = zOrder; }
 
         /// <summary>One-based position of the anchor character.</summary>
         public int TextPosition => Doc == null ? 0 : Doc.PositionOf(this) + 1;
@@ -145,7 +150,7 @@ namespace TXTextControl
         public System.Drawing.Image GetImage() => Bitmap;
         public System.Drawing.Image NativeImage => Bitmap;
 
-        public ImageInsertionMode InsertionMode { get => (ImageInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
+        public new ImageInsertionMode InsertionMode { get => (ImageInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
         public int ExportFilterIndex { get; set; }
         public int ExportCompressionQuality { get; set; } = 100;
         public string ExportFileName { get; set; } = string.Empty;
@@ -165,7 +170,8 @@ namespace TXTextControl
         public TextFrame() : this(new Size(2880, 1440)) { }
         public TextFrame(Size size) { Size = size; Core = new PartCore(this); }
 
-        public FrameInsertionMode InsertionMode { get => (FrameInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
+        public new TextFrameInsertionMode InsertionMode { get => (TextFrameInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
+        public int Transparency { get; set; }
         public int BorderWidth { get; set; } = 20;
         public Color BorderColor { get; set; } = Color.Black;
         public Color BackColor { get; set; } = Color.White;
@@ -195,7 +201,8 @@ namespace TXTextControl
         }
     }
 
-    public enum HeaderFooterType { Header = 1, Footer = 2, FirstPageHeader = 4, FirstPageFooter = 8, All = 15 }
+    [Flags]
+    public enum HeaderFooterType { Header = 1, Footer = 2, FirstPageHeader = 4, HeaderFirstPage = FirstPageHeader, FirstPageFooter = 8, All = 15 }
 
     /// <summary>The header or footer text of the document.</summary>
     public class HeaderFooter : IFormattedText
@@ -204,6 +211,7 @@ namespace TXTextControl
         internal HeaderFooter(HeaderFooterType type) { Type = type; Core = new PartCore(this); }
 
         public HeaderFooterType Type { get; }
+        public TextFieldCollection PageNumberFields => Core.TextFields;
         public int Distance { get; set; } = 720;
         public bool ConnectedToPrevious { get; set; }
 
@@ -253,6 +261,72 @@ namespace TXTextControl
             int s = a.Start - 1;
             int e = Doc.IndexOf(x => x.Cell == b && x.C == Doc.CellEnd);
             Doc.Owner.Selection.Select(s, Math.Max(0, e - s));
+        }
+
+        /// <summary>The selected cells of one row (at least the cell at the input position).</summary>
+        List<TableCell> SelectedCells()
+        {
+            if (Doc?.Owner == null) return new List<TableCell>();
+            Selection s = Doc.Owner.Selection;
+            return Doc.Atoms.Skip(s.Start).Take(Math.Max(1, s.Length)).Where(a => a.Cell?.Table == this).Select(a => a.Cell).Distinct().ToList();
+        }
+
+        public bool CanMergeCells { get { var c = SelectedCells(); return c.Count > 1 && c.Select(x => x.Row).Distinct().Count() == 1; } }
+        public bool CanSplitCells => SelectedCells().Count == 1;
+
+        /// <summary>Joins the selected cells of a row into the first: texts follow each other, widths add up.</summary>
+        public bool MergeCells()
+        {
+            if (!CanMergeCells) return false;
+            var cells = SelectedCells().OrderBy(c => c.Column).ToList();
+            TableCell first = cells[0];
+            foreach (TableCell c in cells.Skip(1))
+            {
+                foreach (Atom a in Doc.Atoms.Where(a => a.Cell == c && a.C != Doc.CellEnd)) a.Cell = first;
+                int end = Doc.IndexOf(a => a.Cell == first && a.C == Doc.CellEnd);
+                var moved = Doc.Atoms.Where(a => a.Cell == first && a.C != Doc.CellEnd && Doc.Atoms.IndexOf(a) > end).ToList();
+                foreach (Atom a in moved) Doc.Atoms.Remove(a);
+                Doc.Atoms.InsertRange(Doc.IndexOf(a => a.Cell == first && a.C == Doc.CellEnd), moved);
+                Doc.Atoms.RemoveAll(a => a.Cell == c);
+                first.Width += c.Width;
+                Grid[first.Row - 1].Remove(c);
+            }
+            return true;
+        }
+
+        /// <summary>Splits the cell at the input position into two of half its width.</summary>
+        public bool SplitCells()
+        {
+            if (!CanSplitCells) return false;
+            TableCell cell = SelectedCells()[0];
+            var added = new TableCell(this) { Width = cell.Width / 2 };
+            cell.Width -= added.Width;
+            int end = Doc.IndexOf(a => a.Cell == cell && a.C == Doc.CellEnd);
+            Doc.Atoms.Insert(end + 1, new Atom(Doc.CellEnd, Doc.Current) { Cell = added });
+            List<TableCell> row = Grid[cell.Row - 1];
+            row.Insert(row.IndexOf(cell) + 1, added);
+            return true;
+        }
+
+        /// <summary>Cuts the table above (Before) or below (After) the row at the input position into a table of its own.</summary>
+        public bool Split(TableAddPosition position)
+        {
+            var cells = SelectedCells();
+            if (cells.Count == 0) return false;
+            int at = cells[0].Row - (position == TableAddPosition.Before ? 1 : 0);
+            if (at < 1 || at >= Grid.Count) return false;
+            var second = new Table { Doc = Doc };
+            foreach (List<TableCell> row in Grid.Skip(at).ToList())
+            {
+                foreach (TableCell c in row) c.Table = second;
+                second.Grid.Add(row);
+                Grid.Remove(row);
+            }
+            int pos = Doc.IndexOf(a => a.Cell != null && a.Cell.Table == second);
+            Doc.Atoms.Insert(pos, new Atom('\n', Doc.Current) { P = Doc.CurrentPara.Clone() });
+            Doc.Tables.Add(second);
+            Doc.Created?.Invoke(second);
+            return true;
         }
 
         internal void RowsInsert(int index, int count)
@@ -334,7 +408,7 @@ namespace TXTextControl
     public class TableCell
     {
         internal TableCell(Table table) { Table = table; }
-        internal readonly Table Table;
+        internal Table Table;
         public string Name { get; set; } = string.Empty;
         public int Width { get; set; }
         public TableCellFormat CellFormat => new TableCellFormat(new List<TableCell> { this });
@@ -393,6 +467,17 @@ namespace TXTextControl
         readonly Table _t;
         internal TableCellCollection(Table t) { _t = t; }
         public int Count => _t.Grid.Sum(r => r.Count);
+        public bool CanRemove => GetItem() != null && _t.Grid[GetItem().Row - 1].Count > 1;
+
+        /// <summary>Removes the cell at the input position (never the last of its row).</summary>
+        public bool Remove()
+        {
+            if (!CanRemove) return false;
+            TableCell c = GetItem();
+            _t.Doc.Atoms.RemoveAll(a => a.Cell == c);
+            _t.Grid[c.Row - 1].Remove(c);
+            return true;
+        }
 
         public TableCell GetItem(int row, int column)
         {
@@ -418,6 +503,8 @@ namespace TXTextControl
         readonly Table _t;
         internal TableRowCollection(Table t) { _t = t; }
         public int Count => _t.Grid.Count;
+        public bool CanAdd => _t.Cells.GetItem() != null;
+        public bool CanRemove => _t.Cells.GetItem() != null;
         public TableRow GetItem(int row) => row >= 1 && row <= _t.Grid.Count ? new TableRow(_t, row) : null;
 
         public TableRow GetItem()
@@ -451,6 +538,8 @@ namespace TXTextControl
         readonly Table _t;
         internal TableColumnCollection(Table t) { _t = t; }
         public int Count => _t.ColumnCount;
+        public bool CanAdd => _t.Cells.GetItem() != null;
+        public bool CanRemove => _t.Cells.GetItem() != null && Count > 1;
         public TableColumn GetItem(int column) => column >= 1 && column <= Count ? new TableColumn(_t, column) : null;
 
         public TableColumn GetItem()

@@ -30,6 +30,7 @@ namespace TXTextControl
         public readonly IFormattedText Owner;
         public Action<PartCore> Activated;
         public Action<PartCore> Deactivated;
+        public bool GridLines = true;
 
         public PartCore(IFormattedText owner)
         {
@@ -90,7 +91,7 @@ namespace TXTextControl
         public int Section => 1;
     }
 
-    public enum FontUnderlineStyle { None, Single, Double, Dotted }
+    public enum FontUnderlineStyle { None, Single, Solid = Single, Double, Dotted, Medium, Thick, Italic }
 
     public class SelectionAttributes
     {
@@ -106,9 +107,9 @@ namespace TXTextControl
             get => _s.Doc.ParaAt(_s.Start).Alignment;
             set => _s.Doc.ApplyPara(_s.Start, _s.Length, p => p.Alignment = value);
         }
-        public int LeftIndent { get; set; }
+        public int LeftIndent { get => _s.Doc.ParaAt(_s.Start).LeftIndent; set => _s.Doc.ApplyPara(_s.Start, _s.Length, p => p.LeftIndent = value); }
         public int RightIndent { get; set; }
-        public int LineSpacing { get; set; } = 100;
+        public int LineSpacing { get => _s.Doc.ParaAt(_s.Start).LineSpacing; set => _s.Doc.ApplyPara(_s.Start, _s.Length, p => p.LineSpacing = value); }
         public int TopDistance { get; set; }
         public int BottomDistance { get; set; }
         public bool KeepLinesTogether { get; set; }
@@ -122,7 +123,7 @@ namespace TXTextControl
         internal readonly Doc Doc;
         int _start, _length;
 
-        public enum Attribute { FontName, FontSize, Bold, Italic, Underline, ForeColor, TextBackColor, Alignment, Baseline, Strikeout }
+        public enum Attribute { FontName, FontFamily = FontName, FontSize, Bold, Italic, Underline, ForeColor, TextBackColor, Alignment, Baseline, Strikeout }
 
         public Selection() { Doc = new Doc(null); }
         internal Selection(Doc doc) { Doc = doc; }
@@ -165,8 +166,36 @@ namespace TXTextControl
         public int FontSize { get => Fmt.FontSize; set => Doc.ApplyFormat(Start, Length, f => f.FontSize = value); }
         public Color ForeColor { get => Fmt.ForeColor; set => Doc.ApplyFormat(Start, Length, f => f.ForeColor = value); }
         public Color TextBackColor { get => Fmt.BackColor; set => Doc.ApplyFormat(Start, Length, f => f.BackColor = value); }
-        public int Baseline { get; set; }
+        public int Baseline { get => Fmt.Baseline; set => Doc.ApplyFormat(Start, Length, f => f.Baseline = value); }
         public ParagraphFormat ParagraphFormat => new ParagraphFormat(this);
+        public ListFormat ListFormat => new ListFormat(this);
+        public SectionFormat SectionFormat => new SectionFormat(Doc.Set ?? new DocSet((IFormattedText)null));
+
+        /// <summary>True where every selected character has the same value of the attribute.</summary>
+        public bool IsCommonValueSelected(Attribute attribute)
+        {
+            var formats = Doc.Atoms.Skip(Start).Take(Math.Max(1, Length)).Select(a => a.F).ToList();
+            if (formats.Count < 2) return true;
+            Func<CharFormat, object> value;
+            switch (attribute)
+            {
+                case Attribute.FontName: value = f => f.FontName; break;
+                case Attribute.FontSize: value = f => f.FontSize; break;
+                case Attribute.Bold: value = f => f.Bold; break;
+                case Attribute.Italic: value = f => f.Italic; break;
+                case Attribute.Underline: value = f => f.Underline; break;
+                case Attribute.Strikeout: value = f => f.Strikeout; break;
+                case Attribute.Baseline: value = f => f.Baseline; break;
+                case Attribute.ForeColor: value = f => f.ForeColor.ToArgb(); break;
+                case Attribute.TextBackColor: value = f => f.BackColor.ToArgb(); break;
+                default: return formats.All(f => f.Same(formats[0]));
+            }
+            return formats.Select(value).Distinct().Count() == 1;
+        }
+
+        public void IncreaseIndent() => Doc.ApplyPara(Start, Length, p => p.LeftIndent += 720);
+        public void DecreaseIndent() => Doc.ApplyPara(Start, Length, p => p.LeftIndent = Math.Max(0, p.LeftIndent - 720));
+        public void RemoveInlineStyles() => Doc.ApplyFormat(Start, Length, f => { f.Bold = f.Italic = f.Underline = f.Strikeout = false; f.Baseline = 0; f.ForeColor = Color.Black; f.BackColor = Color.Transparent; });
 
         /// <summary>Replaces the selection with a document in one of the string formats.</summary>
         public void Load(string text, StringStreamType type)
@@ -246,6 +275,12 @@ namespace TXTextControl
     {
         internal TableCollection(PartCore core) : base(core) { }
         internal override IList Items() => Doc.TablesInOrder().ToList();
+
+        /// <summary>Whether a table can go at the input position (not inside another table).</summary>
+        public bool CanAdd => Doc.TableAt(Core.Selection.Start) == null;
+
+        /// <summary>Shows the cell borders of tables without borders (a view setting).</summary>
+        public bool GridLines { get => Core.GridLines; set => Core.GridLines = value; }
 
         public bool Add(int rows, int columns) => Add(rows, columns, 0);
 
@@ -406,7 +441,7 @@ namespace TXTextControl
         public int Count => All().Count();
 
         /// <summary>The part being edited (activated header/footer or frame, else the main text).</summary>
-        public object GetItem() => _set.Active ?? _set.MainOwner;
+        public IFormattedText GetItem() => _set.Active ?? _set.MainOwner;
 
         public IEnumerator GetEnumerator() => All().ToList().GetEnumerator();
     }

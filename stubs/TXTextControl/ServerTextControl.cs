@@ -60,12 +60,14 @@ namespace TXTextControl
         }
 
         /// <summary>Adds a document in a string format at the end of the main text.</summary>
-        public void Append(string text, StringStreamType type, AppendSettings settings)
+        public void Append(string text, StringStreamType type, AppendSettings settings) => Append(StreamIO.Read(text, type, null).Main, settings);
+        public void Append(byte[] data, BinaryStreamType type, AppendSettings settings) => Append(StreamIO.Read(data, type, null).Main, settings);
+
+        void Append(Doc src, AppendSettings settings)
         {
-            Doc src = StreamIO.Read(text, type, null).Main;
             Doc main = Set.Main;
             if ((settings & (AppendSettings.StartWithNewPage | AppendSettings.StartWithNewSection)) != 0)
-                main.InsertText(main.Length, "\f");
+                main.InsertText(main.Length, (settings & AppendSettings.StartWithNewSection) != 0 ? Doc.SectionBreak.ToString() : "\f");
             main.InsertDoc(main.Length, src);
             OnChanged();
         }
@@ -74,6 +76,21 @@ namespace TXTextControl
         {
             Set.Replace(new DocSet((IFormattedText)null));
             OnChanged();
+        }
+
+        /// <summary>Prints the text, one page per page break, at the page margins.</summary>
+        public void Print(System.Drawing.Printing.PrintDocument printDocument)
+        {
+            string[] pages = Doc.Visible(Set.Main.Flat()).Split('\f');
+            int page = 0;
+            printDocument.PrintPage += (s, e) =>
+            {
+                using (var font = new System.Drawing.Font("Arial", 10f))
+                    e.Graphics.DrawString(pages[page], font, System.Drawing.Brushes.Black, new System.Drawing.RectangleF(
+                        (float)(Set.Margins.L / 14.4), (float)(Set.Margins.T / 14.4), (float)((Set.Size.W - Set.Margins.L - Set.Margins.R) / 14.4), (float)((Set.Size.H - Set.Margins.T - Set.Margins.B) / 14.4)));
+                e.HasMorePages = ++page < pages.Length;
+            };
+            printDocument.Print();
         }
 
         public int Find(string text, int start, FindOptions options)
@@ -121,9 +138,12 @@ namespace TXTextControl
         public void Save(string path, StreamType type) => Engine.Save(path, type, null);
         public void Save(string path, StreamType type, SaveSettings settings) => Engine.Save(path, type, settings);
         public void Append(string text, StringStreamType type, AppendSettings settings) => Engine.Append(text, type, settings);
+        public void Append(byte[] data, BinaryStreamType type, AppendSettings settings) => Engine.Append(data, type, settings);
         public void ResetContents() => Engine.Reset();
         public void Clear() => Engine.Main.Selection.Text = string.Empty;
         public int Find(string text, int start, FindOptions options) => Engine.Find(text, start, options);
         public void Select(int start, int length) => Engine.Main.Selection.Select(start, length);
+        public void Print(System.Drawing.Printing.PrintDocument printDocument) => Engine.Print(printDocument);
+        public SectionCollection Sections => new SectionCollection(Engine);
     }
 }

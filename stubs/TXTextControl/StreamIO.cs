@@ -378,6 +378,7 @@ namespace TXTextControl
                 case '}': return @"\}";
                 case '\t': return @"\tab ";
                 case '\f': return @"\page ";
+                case Doc.SectionBreak: return @"\sect ";
                 default:
                     if (c > 127) return $@"\u{(short)c}?";
                     return c.ToString();
@@ -676,7 +677,8 @@ namespace TXTextControl
             {
                 case "par": Add(t, st, '\n'); break;
                 case "line": Add(t, st, '\n'); break;
-                case "page": case "sect": Add(t, st, '\f'); break;
+                case "page": Add(t, st, '\f'); break;
+                case "sect": Add(t, st, Doc.SectionBreak); break;
                 case "tab": Add(t, st, '\t'); break;
                 case "emdash": Add(t, st, '\u2014'); break;
                 case "endash": Add(t, st, '\u2013'); break;

@@ -62,7 +62,7 @@ namespace TXTextControl
     }
     public delegate void HypertextLinkEventHandler(object sender, HypertextLinkEventArgs e);
 
-    public enum ContextMenuLocation { TextOrTable, TextField, Image, TextFrame, Barcode, HeaderFooter, Table }
+    public enum ContextMenuLocation { TextOrTable, Document = TextOrTable, TextField, Image, TextFrame, Barcode, HeaderFooter, HeaderPrimary = HeaderFooter, HeaderText, HeaderPrimaryFirstPage, HeaderHeaderPrimaryFirstPage = HeaderPrimaryFirstPage, Table }
 
     public class TextContextMenuEventArgs : EventArgs
     {
@@ -84,17 +84,22 @@ namespace TXTextControl
     /// <summary>The status line under the text: shows the input position.</summary>
     public class StatusBar : Label
     {
+        public bool ShowLanguage { get; set; } = true;
     }
 
     public class TextControl : Control, IFormattedText
     {
         internal readonly Engine Engine;
         readonly RichTextBox _view;
-        bool _refreshing;
+        readonly InputFormat _inputFormat;
+        readonly UndoStack _undo;
+        bool _refreshing, _readOnly;
 
         public TextControl()
         {
             Engine = new Engine(this);
+            _inputFormat = new InputFormat(Engine);
+            _undo = new UndoStack(Engine);
             _view = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, BorderStyle = BorderStyle.None, HideSelection = false };
             _view.KeyPress += OnViewKeyPress;
             _view.KeyDown += (s, e) => OnKeyDown(e);
@@ -103,6 +108,7 @@ namespace TXTextControl
             {
                 if (_refreshing) return;
                 Engine.ActiveCore.Selection.Select(_view.SelectionStart, _view.SelectionLength);
+                _inputFormat.Update();
                 InputPositionChanged?.Invoke(this, EventArgs.Empty);
             };
             Controls.Add(_view);
@@ -147,11 +153,18 @@ namespace TXTextControl
 
         void OnViewKeyPress(object sender, KeyPressEventArgs e)
         {
+            if (_readOnly) return;
+            if (AllowUndo) _undo.Record();
             Selection s = Engine.ActiveCore.Selection;
             if (e.KeyChar == '\b')
             {
                 if (s.Length == 0 && s.Start > 0) s.Select(s.Start - 1, 1);
                 s.Text = string.Empty;
+            }
+            else if (InsertionMode == InsertionMode.Overwrite && !char.IsControl(e.KeyChar))
+            {
+                if (s.Length == 0 && s.Start < Engine.ActiveCore.Doc.Length && Engine.ActiveCore.Doc.Atoms[s.Start].C != '\n') s.Select(s.Start, 1);
+                s.Text = e.KeyChar.ToString();
             }
             else if (e.KeyChar == '\r' || !char.IsControl(e.KeyChar))
                 s.Text = e.KeyChar == '\r' ? "\n" : e.KeyChar.ToString();
@@ -191,13 +204,101 @@ namespace TXTextControl
         public void Save(string path, StreamType type) => Engine.Save(path, type, null);
         public void Save(string path, StreamType type, SaveSettings settings) => Engine.Save(path, type, settings);
         public void Append(string text, StringStreamType type, AppendSettings settings) => Engine.Append(text, type, settings);
+        public void Append(byte[] data, BinaryStreamType type, AppendSettings settings) => Engine.Append(data, type, settings);
         public void ResetContents() => Engine.Reset();
         public void Clear() { Selection.Text = string.Empty; RefreshView(); }
-        public void ClearUndo() { }
+        public void ClearUndo() => _undo.Clear();
         public int Find(string text, int start, FindOptions options) => Engine.Find(text, start, options);
         public void Select(int start, int length) { Selection.Select(start, length); RefreshView(); }
         public void SelectAll() => Select(0, Engine.ActiveCore.Doc.Length);
 
+        public HypertextLinkCollection HypertextLinks => new HypertextLinkCollection(Engine.ActiveCore);
+        public SectionCollection Sections => new SectionCollection(Engine);
+        public InputFormat InputFormat => _inputFormat;
+        public LayoutCollection<Line> Lines => new LayoutCollection<Line>(TextLayout.Lines(Engine.Set), () => TextLayout.Lines(Engine.Set).FindLastIndex(l => l.Start - 1 <= Selection.Start) + 1);
+        public LayoutCollection<TextChar> TextChars => new LayoutCollection<TextChar>(TextLayout.Chars(Engine.Set), () => Selection.Start + 1);
+        public LayoutCollection<Page> GetPages() => new LayoutCollection<Page>(TextLayout.Pages(Engine.Set), () => 1 + (Lines.GetItem()?.TextBounds.Y ?? 0) / Math.Max(1, (int)Engine.Set.Size.H));
+        public int Pages => TextLayout.Pages(Engine.Set).Count;
+        public Point ScrollLocation { get; set; }
+        public bool ControlChars { get; set; }
+        public bool TextFrameMarkerLines { get; set; } = true;
+        public ViewMode ViewMode { get; set; } = ViewMode.PageView;
+        public EditMode EditMode { get => _view.ReadOnly && _readOnly ? EditMode.ReadOnly : EditMode.Edit; set => _readOnly = value == EditMode.ReadOnly; }
+        public InsertionMode InsertionMode { get; set; } = InsertionMode.Insert;
+
+        public bool CanCopy => Selection.Length > 0;
+        public bool CanPaste => Clipboard.ContainsText() || Clipboard.ContainsText(TextDataFormat.Rtf);
+        public bool CanUndo => _undo.CanUndo;
+        public bool CanRedo => _undo.CanRedo;
+
+        /// <summary>Puts the selection on the clipboard as rich text and as plain text.</summary>
+        public void Copy()
+        {
+            if (!CanCopy) return;
+            Selection.Save(out string rtf, StringStreamType.RichTextFormat);
+            var data = new DataObject();
+            data.SetData(DataFormats.Rtf, rtf);
+            data.SetData(DataFormats.UnicodeText, Selection.Text);
+            Clipboard.SetDataObject(data, true);
+        }
+
+        public void Cut()
+        {
+            if (!CanCopy) return;
+            Copy();
+            Edit(() => Selection.Text = string.Empty);
+        }
+
+        public void Paste()
+        {
+            if (Clipboard.ContainsText(TextDataFormat.Rtf))
+                Edit(() => Selection.Load(Clipboard.GetText(TextDataFormat.Rtf), StringStreamType.RichTextFormat));
+            else if (Clipboard.ContainsText())
+                Edit(() => Selection.Text = Clipboard.GetText());
+        }
+
+        public void Undo() { _undo.Undo(); RefreshView(); }
+        public void Redo() { _undo.Redo(); RefreshView(); }
+
+        void Edit(Action change)
+        {
+            if (_readOnly) return;
+            if (AllowUndo) _undo.Record();
+            change();
+            RefreshView();
+        }
+
+        public void Print(string docName) => Engine.Print(new System.Drawing.Printing.PrintDocument { DocumentName = docName });
+        public void Print(System.Drawing.Printing.PrintDocument printDocument) => Engine.Print(printDocument);
+
+        /// <summary>Find and replace is asked for; the stand-in shows no dialog.</summary>
+        public void Replace() { }
+
+        /// <summary>Lets the user pick the font of the selection.</summary>
+        public DialogResult FontDialog()
+        {
+            using (var dialog = new System.Windows.Forms.FontDialog { Font = new Font(Selection.FontName, Math.Max(1, Selection.FontSize / 20f)) })
+            {
+                DialogResult result = dialog.ShowDialog(this);
+                if (result == DialogResult.OK)
+                    Edit(() => { Selection.FontName = dialog.Font.Name; Selection.FontSize = (int)(dialog.Font.SizeInPoints * 20); Selection.Bold = dialog.Font.Bold; Selection.Italic = dialog.Font.Italic; });
+                return result;
+            }
+        }
+
+        // The other format dialogs of the editor are not part of the stand-in: they are cancelled.
+        public DialogResult ParagraphFormatDialog() => DialogResult.Cancel;
+        public DialogResult TabDialog() => DialogResult.Cancel;
+        public DialogResult FormattingStylesDialog() => DialogResult.Cancel;
+        public DialogResult ListFormatDialog() => DialogResult.Cancel;
+        public DialogResult SectionFormatDialog() => DialogResult.Cancel;
+        public DialogResult TableFormatDialog() => DialogResult.Cancel;
+        public DialogResult ImageAttributesDialog() => DialogResult.Cancel;
+        public DialogResult TextFrameAttributesDialog() => DialogResult.Cancel;
+        public DialogResult BarcodeLayoutDialog() => DialogResult.Cancel;
+
+        public event EventHandler FrameLayoutChanged;
+        public event EventHandler PageFormatChanged;
         public event EventHandler Changed;
         public event EventHandler InputPositionChanged;
         public event EventHandler Zoomed;
@@ -222,10 +323,3 @@ namespace TXTextControl.DataVisualization
     public delegate void BarcodeEventHandler(object sender, BarcodeEventArgs e);
 }
 
-namespace TXTextControl.Windows.Forms
-{
-    /// <summary>Placeholder of the namespace the WinForms parts are published in.</summary>
-    public static class WindowsFormsInfo
-    {
-    }
-}
