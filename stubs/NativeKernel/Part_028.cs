@@ -35,22 +35,3 @@ namespace Kernel.dotnet.wrapper
         EAN128B = 10, EAN128C = 11, Codabar = 12, QRCode = 13, DataMatrix = 14, PDF417 = 15, Aztec = 16, QRCODE = QRCode
     }
 }
-
-namespace Kernel.dotnet.wrapper
-{
-    /// <summary>Marks a class the report generator's context tree offers, with its label's translation.</summary>
-    [System.AttributeUsage(System.AttributeTargets.Class)]
-    public class ContextClassAttribute : System.Attribute
-    {
-        public int TranslateID { get; set; }
-        public string DefaultLabel { get; set; }
-    }
-
-    /// <summary>Marks a property the report generator's context tree offers, with its label's translation.</summary>
-    [System.AttributeUsage(System.AttributeTargets.Property)]
-    public class ContextPropertyAttribute : System.Attribute
-    {
-        public int TranslateID { get; set; }
-        public string DefaultLabel { get; set; }
-    }
-}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using Kernel.dotnet;
 using Kernel.dotnet.wrapper;
 
 namespace Presentation.Winforms.ReportGenerator.ContextTree

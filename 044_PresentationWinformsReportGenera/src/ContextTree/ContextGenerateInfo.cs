@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Kernel.dotnet;
 using Kernel.dotnet.wrapper;
 
 namespace Presentation.Winforms.ReportGenerator.ContextTree
