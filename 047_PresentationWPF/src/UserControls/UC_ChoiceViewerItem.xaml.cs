@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using Dlg_WPF_ChoiceViewer;
+using static Presentation.WPF.Dlg_WPF_ChoiceViewer;
 
 namespace Presentation.WPF.UserControls
 {
