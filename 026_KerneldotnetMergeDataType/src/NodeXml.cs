@@ -6,7 +6,15 @@ namespace Kernel.dotnet.MergeDataType {
         None     = 0,
         Modified = 1,
         Add      = 2,
-        Remove   = 3
+        Remove   = 3,
+        // The merge dialog (048) names the tags by what the two sides show: a node that matches
+        // (none/Match), the side that has it alone (Same, shown green), a changed value (Diff) and the
+        // side that lacks it (Missing).
+        none     = None,
+        Match    = None,
+        Same     = Add,
+        Diff     = Modified,
+        Missing  = Remove
     }
     public enum TypeNodeXml : ushort
     {

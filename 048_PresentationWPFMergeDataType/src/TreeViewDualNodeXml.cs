@@ -152,7 +152,7 @@ namespace Presentation.WPF.MergeDataType
         //################# Part : Diff - Merge ##################
 
 
-        public DualNodeXml nextDiff(DualNodeXml nodeSelected, bool focus = true)
+        public DualNodeXml nextDiff(DualNodeXml nodeSelected = null, bool focus = true)
         {
             DualNodeXml node = null;
             DualNodeXml nodeDiff = null;
@@ -202,7 +202,7 @@ namespace Presentation.WPF.MergeDataType
         /// Mirrors nextDiff backwards. An unknown nodeSelected leaves index at Count, so the
         /// decrement starts the search from the last node.
         /// </summary>
-        public DualNodeXml prevDiff(DualNodeXml nodeSelected)
+        public DualNodeXml prevDiff(DualNodeXml nodeSelected = null)
         {
             DualNodeXml node = null;
             DualNodeXml nodeDiff = null;
