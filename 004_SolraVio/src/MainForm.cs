@@ -270,7 +270,7 @@ namespace SolraVio
         private System.Windows.Forms.Panel panel7;
         private System.Windows.Forms.Label lb_selectionMode;
         private System.Windows.Forms.ToolTip tt_main;
-        private MelneRen.VelranexMenuStripButton edgeMenuButton;
+        private MelneRen.CcsMenuStripButton edgeMenuButton;
         private System.Windows.Forms.ContextMenuStrip edgeMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem edgeNormalModeMenuItem;
         private System.Windows.Forms.ToolStripMenuItem edgeColinearModeMenuItem;
@@ -291,7 +291,7 @@ namespace SolraVio
         private System.Windows.Forms.Panel panelDisplay;
         private System.Windows.Forms.Label labelDisplay;
         private System.Windows.Forms.Panel panel6;
-        private MelneRen.VelranexMenuStripButton bt_dimensions;
+        private MelneRen.CcsMenuStripButton bt_dimensions;
         private System.Windows.Forms.ContextMenuStrip ms_dimension;
         private System.Windows.Forms.ToolStripMenuItem tsmi_displayDimension;
         private System.Windows.Forms.ToolStripMenuItem tsmi_calcDim;
@@ -322,7 +322,7 @@ namespace SolraVio
         private System.Windows.Forms.Panel p_collapsedPosition;
         private SolraVio.Forms.NodeTranslationForm p_NodeTranslation;
         private System.Windows.Forms.ContextMenuStrip InfillEqualMenuStrip;
-        private MelneRen.VelranexMenuStripButton bt_InfillEqual;
+        private MelneRen.CcsMenuStripButton bt_InfillEqual;
         private System.Windows.Forms.ToolStripMenuItem eqDimHeightToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem eqDimWidthToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem glDimHeightToolStripMenuItem;
@@ -342,9 +342,9 @@ namespace SolraVio
         private System.Windows.Forms.ToolStripMenuItem infillIDsToolStripMenuItem;
         private System.Windows.Forms.Button buttonTrims;
         private System.Windows.Forms.Button buttonNodesAlignement;
-        private MelneRen.VelranexMenuStripButton buttonStaticLoads;
-        private MelneRen.VelranexMenuStripButton buttonSupportRow;
-        private MelneRen.VelranexMenuStripButton buttonExecute;
+        private MelneRen.CcsMenuStripButton buttonStaticLoads;
+        private MelneRen.CcsMenuStripButton buttonSupportRow;
+        private MelneRen.CcsMenuStripButton buttonExecute;
         private System.Windows.Forms.ContextMenuStrip SupportRowMenuStrip;
         private System.Windows.Forms.ContextMenuStrip StaticLoadsMenuStrip;
         private System.Windows.Forms.ContextMenuStrip ExecuteMenuStrip;
@@ -352,7 +352,7 @@ namespace SolraVio
         private System.Windows.Forms.ToolStripMenuItem nodesAlignementMenuItem;
         private System.Windows.Forms.Button btStructureXplorer;
         private System.Windows.Forms.Button btWarning;
-        private MelneRen.VelranexMenuStripButton bt_JointNode;
+        private MelneRen.CcsMenuStripButton bt_JointNode;
         private System.Windows.Forms.ContextMenuStrip JointNodeMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem oneJointNodeToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem multiJointNodesToolStripMenuItem;
@@ -386,14 +386,14 @@ namespace SolraVio
         private System.Windows.Forms.Panel panel12;
         private System.Windows.Forms.Panel separator4;
         private System.Windows.Forms.Panel panel13;
-        private MelneRen.VelranexMenuStripButton bt_AddTransom;
+        private MelneRen.CcsMenuStripButton bt_AddTransom;
         private System.Windows.Forms.ContextMenuStrip transomMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem transomStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem horizontalSegmentStripMenuItem;
         private System.Windows.Forms.ContextMenuStrip mullionMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem mullionStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem verticalSegmentStripMenuItem;
-        private MelneRen.VelranexMenuStripButton bt_AddMullion;
+        private MelneRen.CcsMenuStripButton bt_AddMullion;
         private System.Windows.Forms.PictureBox pictureBoxDepthLevel;
         private System.Windows.Forms.ToolStripMenuItem rafterToolToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;

@@ -7,8 +7,8 @@ using System.Runtime.InteropServices;
 
 public partial class HN_DynSelCntrlr : IDisposable
 {
-    Tuple<CcsColoredComboBox, TextBox, int, IntPtr> m_SelectionData;
-    readonly Dictionary<string, Dictionary<string, Tuple<CcsColoredComboBox, TextBox, int, IntPtr>>> m_Selections;
+    Tuple<VelranexColoredComboBox, TextBox, int, IntPtr> m_SelectionData;
+    readonly Dictionary<string, Dictionary<string, Tuple<VelranexColoredComboBox, TextBox, int, IntPtr>>> m_Selections;
 
     /// <summary>
     /// Returns -1 without touching native state when the pointer is null; otherwise returns
@@ -48,7 +48,7 @@ public partial class HN_DynSelCntrlr : IDisposable
 	    return 1;    
     }
 
-    public Dictionary<string, Dictionary<string, Tuple<CcsColoredComboBox, TextBox, int, IntPtr>>> Selections()
+    public Dictionary<string, Dictionary<string, Tuple<VelranexColoredComboBox, TextBox, int, IntPtr>>> Selections()
     {
         return m_Selections;
     }

@@ -31,7 +31,7 @@ public class HN_JobItemOptionRow : HN_JobItemOptionRowBase
     protected System.Windows.Forms.CheckBox m_VarBtn;
     protected System.Windows.Forms.Button m_InfoBtn;
     protected System.Windows.Forms.Button m_OpenBtn;
-    protected MelneRen.CcsColoredComboBox m_ChoiceComboBox;
+    protected MelneRen.VelranexColoredComboBox m_ChoiceComboBox;
     protected System.Windows.Forms.TableLayoutPanel m_TableLayoutPanel;
     protected language_type m_Lang;
     protected language_type m_ExprLang;
@@ -75,7 +75,7 @@ public class HN_JobItemOptionRow : HN_JobItemOptionRowBase
     } 
     #endregion
 
-    public MelneRen.CcsColoredComboBox ChoiceComboBox
+    public MelneRen.VelranexColoredComboBox ChoiceComboBox
     {
         get
         {

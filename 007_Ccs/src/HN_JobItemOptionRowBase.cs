@@ -199,9 +199,9 @@ public class HN_JobItemOptionRowBase : IDisposable
         return comboBox;
     }
 
-    public MelneRen.CcsColoredComboBox CreateColoredComboBoxInTableLayoutPanel(TableLayoutPanel MyTableLayoutPanel, int Col, int Row, [MarshalAs(UnmanagedType.U1)] bool TabStop, int TabIndex)
+    public MelneRen.VelranexColoredComboBox CreateColoredComboBoxInTableLayoutPanel(TableLayoutPanel MyTableLayoutPanel, int Col, int Row, [MarshalAs(UnmanagedType.U1)] bool TabStop, int TabIndex)
     {
-        MelneRen.CcsColoredComboBox comboBox = new MelneRen.CcsColoredComboBox();
+        MelneRen.VelranexColoredComboBox comboBox = new MelneRen.VelranexColoredComboBox();
         comboBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         comboBox.TabStop = TabStop;
         comboBox.FormattingEnabled = true;

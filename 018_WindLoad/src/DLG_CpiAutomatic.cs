@@ -47,7 +47,7 @@ namespace WindLoad
 
 		private System.ComponentModel.Container components = null;
 
-		private Kernel.dotnet.Translation.HN_Translator m_pTranslator;
+		private HN_Translator m_pTranslator;
 		private string m_variable_error_msg;
 
 		private string m_is_not_variable_msg;
@@ -58,7 +58,7 @@ namespace WindLoad
 		private string m_value_should_be_less_than;
 
 
-		public DLG_CpiAutomatic(Kernel.dotnet.Translation.HN_Translator translator)
+		public DLG_CpiAutomatic(HN_Translator translator)
 		{
 			// The flag stays false if InitializeComponent or the assignments throw. In that case
 			// the finally block disposes the partly built form instead of leaking its controls.

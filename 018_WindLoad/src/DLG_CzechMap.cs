@@ -18,6 +18,19 @@ namespace WindLoad
 			CountryId = pCountryId;
 			AdditionalData = pAdditionalData;
 		}
+
+		/// <summary>
+		/// Actions that a view reports under the id of the check the module dialog runs for them.
+		/// </summary>
+		public enum EnumIdAction
+		{
+			E_HEIGHT = 3,
+		}
+
+		public CountryControlEventArgs(EnumIdAction pAction, int pAdditionalData)
+			: this((int)pAction, pAdditionalData)
+		{
+		}
 	}
 
 	/// <summary>

@@ -177,7 +177,7 @@ namespace SolraVio.Forms
                 tbAlpha.TabIndex = 0;
                 tbAlpha.WordWrap = false;
                 tbAlpha.Text = parameters[ObjectParameter.ALPHA].ToString();
-                CcsButton bt_ok = new MelneRen.CcsButton();
+                VelranexButton bt_ok = new MelneRen.VelranexButton();
                 bt_ok.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
                 bt_ok.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
                 bt_ok.BackColor = System.Drawing.Color.Transparent;

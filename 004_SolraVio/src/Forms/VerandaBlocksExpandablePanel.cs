@@ -247,7 +247,7 @@ namespace SolraVio.Forms
                 Panel panel = new Panel();
                 CcsLabel label = new CcsLabel();
                 CcsTextBox tbAlpha = new CcsTextBox();
-                CcsButton applyButton = new CcsButton();
+                VelranexButton applyButton = new VelranexButton();
                 panel.SuspendLayout();
                 SuspendLayout();
                 // 

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using MelneRen.PermanentDataTabControl;
+using static MelneRen.PermanentDataTabControl;
 using Presentation.Winforms.Interface;
 using Presentation.Winforms.Translation;
 using Presentation.Winforms;

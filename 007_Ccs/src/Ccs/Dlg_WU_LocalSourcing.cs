@@ -1,4 +1,4 @@
-using MelneRen.PermanentDataTabControl;
+using static MelneRen.PermanentDataTabControl;
 using Kernel.dotnet.Translation;
 using System;
 using System.ComponentModel;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using MelneRen;
-using MelneRen.PermanentDataTabControl;
+using static MelneRen.PermanentDataTabControl;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Error;
 using Kernel.dotnet.MathUtils;

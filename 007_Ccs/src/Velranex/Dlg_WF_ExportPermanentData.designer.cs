@@ -75,7 +75,7 @@ namespace Velranex
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.TBX_FolderFileName = new System.Windows.Forms.TextBox();
-            this.CB_PermanentDataType = new MelneRen.VelranexComboBox();
+            this.CB_PermanentDataType = new MelneRen.CcsComboBox();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.PLN_Options.SuspendLayout();
@@ -661,7 +661,7 @@ namespace Velranex
 
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.GroupBox groupPanel1;
-        private MelneRen.VelranexComboBox CB_PermanentDataType;
+        private MelneRen.CcsComboBox CB_PermanentDataType;
         private System.Windows.Forms.Button btnUncheckSelection;
         private System.Windows.Forms.Button btnCheckSelection;
         private System.Windows.Forms.Label labelCounter;

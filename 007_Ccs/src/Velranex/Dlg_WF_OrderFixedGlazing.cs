@@ -193,7 +193,7 @@ namespace Velranex {
             this.LBL_Width = new System.Windows.Forms.Label();
             this.TXT_PricePerUnit = new System.Windows.Forms.TextBox();
             this.LBL_PricePerUnit = new System.Windows.Forms.Label();
-            this.TXT_QuantToOrder = new MelneRen.VelranexNumericTextBox();
+            this.TXT_QuantToOrder = new MelneRen.CcsNumericTextBox();
             this.LBL_QuantToOrder = new System.Windows.Forms.Label();
             this.TXT_PriceTotalDiscount = new System.Windows.Forms.TextBox();
             this.LBL_PriceTotalDiscount = new System.Windows.Forms.Label();
@@ -871,7 +871,7 @@ namespace Velranex {
         private Label LBL_Width;
         private TextBox TXT_PricePerUnit;
         private Label LBL_PricePerUnit;
-        private VelranexNumericTextBox TXT_QuantToOrder;
+        private CcsNumericTextBox TXT_QuantToOrder;
         private Label LBL_QuantToOrder;
         private TextBox TXT_PriceTotalDiscount;
         private Label LBL_PriceTotalDiscount;

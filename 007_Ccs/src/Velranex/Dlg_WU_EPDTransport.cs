@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
-using MelneRen.PermanentDataTabControl;
+using static MelneRen.PermanentDataTabControl;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms;
 using Presentation.Winforms.Translation;

@@ -9,7 +9,7 @@ using Presentation.Winforms;
 using Presentation.Winforms.CustomControls;
 using Presentation.Winforms.Translation;
 using System.Collections.Generic;
-using MelneRen.PermanentDataTabControl;
+using static MelneRen.PermanentDataTabControl;
 using DevComponents.DotNetBar;
 #nullable enable
 namespace Velranex

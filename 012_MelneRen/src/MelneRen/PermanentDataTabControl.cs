@@ -76,6 +76,7 @@ namespace MelneRen
             PermanentData = 1,
             PermanentDataType = 2,
             MainGroup = 3,
+            eOrders = 4,
         };
 
         public class CloseEventArgs : EventArgs

@@ -10,7 +10,7 @@ namespace MelneRen
     /// Combo box whose items carry their own background colors through a ColoredComboBoxItemList
     /// wrapped around base.Items.
     /// </summary>
-    public class VelranexColoredComboBox : VelranexComboBox
+    public class VelranexColoredComboBox : CcsComboBox
     {
         ColoredComboBoxItemList m_items;
 

@@ -53,7 +53,7 @@ namespace HDialogs
             this.nodeConnector1 = new DevComponents.AdvTree.NodeConnector();
             this.elementStyle1 = new DevComponents.DotNetBar.ElementStyle();
             this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();
-            this.bNewPage = new MelneRen.CcsButton();
+            this.bNewPage = new MelneRen.VelranexButton();
             this.lPages = new System.Windows.Forms.Label();
             this.tpAdditional = new System.Windows.Forms.TabPage();
             this.dlg_WU_AdditionalArticlesPicker1 = new HDialogs.CommonControls.Dlg_WU_AdditionalArticlesPicker();

@@ -162,7 +162,7 @@ namespace HDialogs
         private DevComponents.DotNetBar.Validator.CustomValidator customValidator1;
         private System.Windows.Forms.TableLayoutPanel tlPagesMain;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
-        private MelneRen.CcsButton bNewPage;
+        private MelneRen.VelranexButton bNewPage;
         private DevComponents.AdvTree.AdvTree atPages;
         private DevComponents.AdvTree.NodeConnector nodeConnector1;
         private DevComponents.DotNetBar.ElementStyle elementStyle1;

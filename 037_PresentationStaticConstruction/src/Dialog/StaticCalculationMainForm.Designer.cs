@@ -11,8 +11,8 @@ namespace Presentation.StaticConstruction.Dialog
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private MelneRen.CcsButton btnNext;
-        private MelneRen.CcsButton btnPrev;
+        private MelneRen.VelranexButton btnNext;
+        private MelneRen.VelranexButton btnPrev;
         private Panel contentPanel;
         private Panel viewPanel;
         private SplitContainer splitContainer1;
@@ -39,8 +39,8 @@ namespace Presentation.StaticConstruction.Dialog
         /// </summary>
         private void InitializeComponent()
         {
-            this.btnNext = new MelneRen.CcsButton();
-            this.btnPrev = new MelneRen.CcsButton();
+            this.btnNext = new MelneRen.VelranexButton();
+            this.btnPrev = new MelneRen.VelranexButton();
             this.contentPanel = new System.Windows.Forms.Panel();
             this.viewPanel = new System.Windows.Forms.Panel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();

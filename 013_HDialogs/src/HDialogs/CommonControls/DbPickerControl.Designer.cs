@@ -37,8 +37,8 @@ namespace HDialogs.CommonControls
             this.cbPrefix = new System.Windows.Forms.ComboBox();
             this.tbCode = new MelneRen.CcsTextBox();
             this.tbDescription = new MelneRen.CcsTextBox();
-            this.bChoose = new MelneRen.CcsButton();
-            this.bEdit = new MelneRen.CcsButton();
+            this.bChoose = new MelneRen.VelranexButton();
+            this.bEdit = new MelneRen.VelranexButton();
             this.ttToolTip = new System.Windows.Forms.ToolTip(this.components);
             this.mainPickerLayout.SuspendLayout();
             this.SuspendLayout();
@@ -170,8 +170,8 @@ namespace HDialogs.CommonControls
         private ComboBox cbPrefix;
         private MelneRen.CcsTextBox tbCode;
         private MelneRen.CcsTextBox tbDescription;
-        private MelneRen.CcsButton bChoose;
-        private MelneRen.CcsButton bEdit;
+        private MelneRen.VelranexButton bChoose;
+        private MelneRen.VelranexButton bEdit;
         private ToolTip ttToolTip;
 
     }

@@ -32,7 +32,7 @@ namespace HDialogs.CommonControls
             this.tlVariable = new System.Windows.Forms.TableLayoutPanel();
             this.lVariable = new MelneRen.CcsLabel();
             this.tbVariable = new MelneRen.CcsTextBox();
-            this.bToggle = new MelneRen.CcsButton();
+            this.bToggle = new MelneRen.VelranexButton();
             this.dbPicker = new HDialogs.CommonControls.DbPickerControl();
             this.tlMain.SuspendLayout();
             this.tlVariable.SuspendLayout();
@@ -149,6 +149,6 @@ namespace HDialogs.CommonControls
         private System.Windows.Forms.TableLayoutPanel tlVariable;
         private MelneRen.CcsLabel lVariable;
         private MelneRen.CcsTextBox tbVariable;
-        private MelneRen.CcsButton bToggle;
+        private MelneRen.VelranexButton bToggle;
     }
 }

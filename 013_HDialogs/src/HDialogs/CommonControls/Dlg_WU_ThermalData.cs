@@ -1111,7 +1111,7 @@ namespace HDialogs.CommonControls
             this.ccsDecimalTextBoxFassadePsi = new MelneRen.CcsDecimalTextBox();
             this.ccsDecimalTextBoxCustomPsi = new MelneRen.CcsDecimalTextBox();
             this.ccsDecimalTextBoxGeneralPsi = new MelneRen.CcsDecimalTextBox();
-            this.ccsButton_UgHelp = new MelneRen.CcsButton();
+            this.ccsButton_UgHelp = new MelneRen.VelranexButton();
             this.ccsDecimalTextBox_Sg2E = new MelneRen.CcsDecimalTextBox();
             this.ccsDecimalTextBox_Sg1 = new MelneRen.CcsDecimalTextBox();
             this.ccsDecimalTextBox_G = new MelneRen.CcsDecimalTextBox();
@@ -1741,7 +1741,7 @@ namespace HDialogs.CommonControls
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Label label_Alpha;
         private System.Windows.Forms.ComboBox comboBox_Ug;
-        private MelneRen.CcsButton ccsButton_UgHelp;
+        private MelneRen.VelranexButton ccsButton_UgHelp;
         private System.Windows.Forms.CheckBox checkBox_DetailedSolarFactor;
         private System.Windows.Forms.Label LabelPsi;
         private System.Windows.Forms.Label LabelSpacer;

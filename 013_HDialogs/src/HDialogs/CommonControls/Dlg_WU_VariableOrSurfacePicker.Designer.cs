@@ -19,10 +19,10 @@ namespace HDialogs.CommonControls
             this.lLabel = new MelneRen.CcsLabel();
             this.tbSmallDescription = new MelneRen.CcsTextBox();
             this.tbVariable = new MelneRen.CcsTextBox();
-            this.bToggle = new MelneRen.CcsButton();
+            this.bToggle = new MelneRen.VelranexButton();
             this.cbPrefix = new System.Windows.Forms.ComboBox();
             this.tbCode = new MelneRen.CcsTextBox();
-            this.bChoose = new MelneRen.CcsButton();
+            this.bChoose = new MelneRen.VelranexButton();
             this.tlPickerLayout = new System.Windows.Forms.TableLayoutPanel();
             this.tbOrderCode = new MelneRen.CcsTextBox();
             this.cbVariableList = new System.Windows.Forms.ComboBox();
@@ -272,12 +272,12 @@ namespace HDialogs.CommonControls
 
         private MelneRen.CcsLabel lVariable;
         private MelneRen.CcsTextBox tbVariable;
-        private MelneRen.CcsButton bToggle;
+        private MelneRen.VelranexButton bToggle;
         private MelneRen.CcsLabel lLabel;
         private MelneRen.CcsTextBox tbSmallDescription;
         private System.Windows.Forms.ComboBox cbPrefix;
         private MelneRen.CcsTextBox tbCode;
-        private MelneRen.CcsButton bChoose;
+        private MelneRen.VelranexButton bChoose;
         private System.Windows.Forms.TableLayoutPanel tlPickerLayout;
         private MelneRen.CcsTextBox tbDescription;
         private System.Windows.Forms.ComboBox cbVariableList;

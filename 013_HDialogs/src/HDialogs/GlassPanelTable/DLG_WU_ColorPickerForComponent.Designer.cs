@@ -35,12 +35,12 @@ namespace HDialogs.GlassPanelTable
             this.tMiddlePanel = new System.Windows.Forms.TableLayoutPanel();
             this.cbPrefix = new System.Windows.Forms.ComboBox();
             this.tbCode = new MelneRen.CcsTextBox();
-            this.bChoose = new MelneRen.CcsButton();
+            this.bChoose = new MelneRen.VelranexButton();
             this.dbColorPreview = new System.Windows.Forms.Label();
             this.tableLayoutPanel29 = new System.Windows.Forms.TableLayoutPanel();
-            this.bColorChooser = new MelneRen.CcsButton();
+            this.bColorChooser = new MelneRen.VelranexButton();
             this.colorPreview = new System.Windows.Forms.Label();
-            this.bToggle = new MelneRen.CcsButton();
+            this.bToggle = new MelneRen.VelranexButton();
             this.tlMain.SuspendLayout();
             this.tMiddlePanel.SuspendLayout();
             this.tableLayoutPanel29.SuspendLayout();
@@ -218,14 +218,14 @@ namespace HDialogs.GlassPanelTable
         #endregion
 
         private TableLayoutPanel tlMain;
-        private MelneRen.CcsButton bToggle;
+        private MelneRen.VelranexButton bToggle;
         private TableLayoutPanel tableLayoutPanel29;
-        private MelneRen.CcsButton bColorChooser;
+        private MelneRen.VelranexButton bColorChooser;
         private Label colorPreview;
         private TableLayoutPanel tMiddlePanel;
         private ComboBox cbPrefix;
         private MelneRen.CcsTextBox tbCode;
-        private MelneRen.CcsButton bChoose;
+        private MelneRen.VelranexButton bChoose;
         private Label dbColorPreview;
 
     }

@@ -19,8 +19,8 @@ namespace HDialogs.GlassPanelTable
         {
             this.tlMain = new System.Windows.Forms.TableLayoutPanel();
             this.tlButtons = new System.Windows.Forms.TableLayoutPanel();
-            this.bCancel = new MelneRen.CcsButton();
-            this.bOK = new MelneRen.CcsButton();
+            this.bCancel = new MelneRen.VelranexButton();
+            this.bOK = new MelneRen.VelranexButton();
             this.tlMain.SuspendLayout();
             this.tlButtons.SuspendLayout();
             this.SuspendLayout();
@@ -105,7 +105,7 @@ namespace HDialogs.GlassPanelTable
 
         private System.Windows.Forms.TableLayoutPanel tlMain;
         private System.Windows.Forms.TableLayoutPanel tlButtons;
-        private MelneRen.CcsButton bCancel;
-        private MelneRen.CcsButton bOK;
+        private MelneRen.VelranexButton bCancel;
+        private MelneRen.VelranexButton bOK;
     }
 }

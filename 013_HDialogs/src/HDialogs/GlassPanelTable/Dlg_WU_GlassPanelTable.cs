@@ -461,7 +461,7 @@ namespace HDialogs.GlassPanelTable
         private IContainer components;
         private GroupBox gbBasic;
         private CcsLabel lDescription;
-        private CcsButton bEditDescription;
+        private VelranexButton bEditDescription;
         private CcsLabel lDataType;
         private Panel picturePanel;
         private TabPage tpCommercialData;
@@ -486,7 +486,7 @@ namespace HDialogs.GlassPanelTable
         private CcsLabel priceSymbol6;
         private RadioButton rbPricePerSquare;
         private RadioButton rbPriceTable;
-        private CcsButton bUpdatePrices;
+        private VelranexButton bUpdatePrices;
         private CcsDecimalTextBox dtbPriceMeterSquare;
         private CcsDataGridView dgvPriceTable;
         private DataGridView dgvMetalSheetTable;
@@ -556,10 +556,10 @@ namespace HDialogs.GlassPanelTable
         private ToolStripMenuItem tsEditLine;
         private OpenFileDialog openFileDialog;
         private CcsTextBox tbDescription;
-        private CcsButton bEditor;
-        private CcsButton bInformation;
+        private VelranexButton bEditor;
+        private VelranexButton bInformation;
         private ToolTip toolTip;
-        private CcsButton bAlvetec;
+        private VelranexButton bAlvetec;
         private GroupBox gbSummary;
         private Label lSummaryGlass;
         private Label lSummaryTypeOfGlass;
@@ -668,13 +668,13 @@ namespace HDialogs.GlassPanelTable
         private GroupBox gbColor;
         private DbPickerControl dbColorIdFromTable;
         private Label colorPreviewForGlass;
-        private CcsButton bColorChooserForGlass;
+        private VelranexButton bColorChooserForGlass;
         private RadioButton rbFromTableForGlass;
         private RadioButton rbFromSystemForGlass;
         private GroupBox gbSurfaceFinishAndColor;
         private Dlg_WU_VariableOrSurfacePicker dbSurfaceFinishFromTable;
         private Label colorPreview;
-        private CcsButton bColorChooser;
+        private VelranexButton bColorChooser;
         private RadioButton rbFromTable;
         private RadioButton rbFromSystem;
         private GroupBox gbSurfaceFinishOnly;

@@ -1,0 +1,6 @@
+namespace MelneRen
+{
+    public class CcsColoredComboWithTextField : System.Windows.Forms.UserControl
+    {
+    }
+}

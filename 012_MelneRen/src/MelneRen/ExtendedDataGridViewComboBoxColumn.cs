@@ -1,0 +1,6 @@
+namespace MelneRen
+{
+    public class ExtendedDataGridViewComboBoxColumn : System.Windows.Forms.DataGridViewComboBoxColumn
+    {
+    }
+}
