@@ -32,6 +32,32 @@ namespace WindLoad
 
 		private float fD;
 
+		public CTR_View3D()
+		{
+			this.InitializeComponent();
+		}
+
+		/// <summary>
+		/// Width, height and depth of the building sketch, in metres; each change redraws it.
+		/// </summary>
+		public void SetW(float w)
+		{
+			this.fW = w;
+			this.Invalidate();
+		}
+
+		public void SetH(float h)
+		{
+			this.fH = h;
+			this.Invalidate();
+		}
+
+		public void SetD(float d)
+		{
+			this.fD = d;
+			this.Invalidate();
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{

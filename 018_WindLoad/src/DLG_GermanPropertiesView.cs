@@ -288,6 +288,28 @@ namespace WindLoad
             ToogleCalculationMethodMethod();
         }
 
+        /// <summary>
+        /// The wind norm shows the calculation method and its view; the snow norm shows the snow
+        /// view in their place.
+        /// </summary>
+        private void NormChanged(object sender, System.EventArgs e)
+        {
+            bool snow = cbNorm.SelectedItem == ciNormSnow;
+            ccsGroupBoxCalcMethod.Visible = !snow;
+            this.panelMain.Controls.Clear();
+            if (snow)
+            {
+                if (m_snow_view == null)
+                    m_snow_view = new DLG_GermanSnowView_DIN_EN_1991_1_3_NA_2019_04();
+                m_snow_view.Dock = System.Windows.Forms.DockStyle.Fill;
+                this.panelMain.Controls.Add(m_snow_view);
+            }
+            else
+            {
+                ToogleCalculationMethodMethod();
+            }
+        }
+
         private void DLG_GermanPropertiesView_Load(System.Object sender, System.EventArgs e)
         {
             // The simplified method is hidden for country 2. This check runs only once, when the

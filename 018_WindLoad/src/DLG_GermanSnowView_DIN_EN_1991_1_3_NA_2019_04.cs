@@ -218,7 +218,7 @@ namespace WindLoad
 
             // Map region ids do not follow the list order. 1 selects zone 3, 2 selects 2, 3
             // selects 2a, 4 selects 1 and 5 selects 1a. Any other id keeps the current selection.
-            uint id = me.id;
+            uint id = (uint)me.id;
             if (id != 1)
             {
                 if (id == 2)

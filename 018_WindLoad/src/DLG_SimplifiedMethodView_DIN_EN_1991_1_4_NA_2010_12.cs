@@ -233,7 +233,7 @@ namespace WindLoad
 		/// </summary>
 		private void onRegionClick(System.Object sender, MapControlEventArgs me)
 		{
-			UInt32 uiId = me.id;
+			UInt32 uiId = (UInt32)me.id;
 
 			switch (uiId)
 			{

@@ -637,9 +637,9 @@ namespace WindLoad
             this.ccsGroupBoxCountry.SuspendLayout();
             this.ccsGroupBoxNorm.SuspendLayout();
             this.ccsGroupBoxProperties.SuspendLayout();
-            this.errorProviderW.BeginInit();
-            this.errorProviderH.BeginInit();
-            this.errorProviderD.BeginInit();
+            ((ISupportInitialize)this.errorProviderW).BeginInit();
+            ((ISupportInitialize)this.errorProviderH).BeginInit();
+            ((ISupportInitialize)this.errorProviderD).BeginInit();
             this.SuspendLayout();
             this.ccsPanelTop.Anchor = (AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top);
             this.ccsPanelTop.AutoSizeMode = AutoSizeMode.GrowAndShrink;
@@ -1126,9 +1126,9 @@ namespace WindLoad
             this.ccsGroupBoxNorm.ResumeLayout(false);
             this.ccsGroupBoxProperties.ResumeLayout(false);
             this.ccsGroupBoxProperties.PerformLayout();
-            this.errorProviderW.EndInit();
-            this.errorProviderH.EndInit();
-            this.errorProviderD.EndInit();
+            ((ISupportInitialize)this.errorProviderW).EndInit();
+            ((ISupportInitialize)this.errorProviderH).EndInit();
+            ((ISupportInitialize)this.errorProviderD).EndInit();
             this.ResumeLayout(false);
         }
 

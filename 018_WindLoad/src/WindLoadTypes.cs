@@ -48,3 +48,16 @@ namespace WindLoad
 
     public delegate void CountryControlEventHandler(object sender, CountryControlEventArgs e);
 }
+
+namespace WindLoad
+{
+    /// <summary>
+    /// Wind zones of the Slovenian map; the map's region ids are the zone numbers.
+    /// </summary>
+    public enum WindZone
+    {
+        Zone1 = 1,
+        Zone2 = 2,
+        Zone3 = 3,
+    }
+}

@@ -13,38 +13,13 @@ namespace MelneRen
     /// </summary>
     public class CcsComboBox : ComboBoxEx
     {
-        private Color m_disabledBackColor = Color.Empty;
-        private Color m_disabledForeColor = Color.Empty;
-        private Color m_focusHighlightColor = Color.Empty;
-
         public CcsComboBox()
         {
             this.DrawMode = DrawMode.OwnerDrawFixed;
             this.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.IsStandalone = true;
         }
 
         public bool AutoSizeDropDown { get; set; }
-
-        public bool IsStandalone { get; set; }
-
-        public new Color DisabledBackColor
-        {
-            get { return m_disabledBackColor; }
-            set { m_disabledBackColor = value; Invalidate(); }
-        }
-
-        public new Color DisabledForeColor
-        {
-            get { return m_disabledForeColor; }
-            set { m_disabledForeColor = value; Invalidate(); }
-        }
-
-        public new Color FocusHighlightColor
-        {
-            get { return m_focusHighlightColor; }
-            set { m_focusHighlightColor = value; Invalidate(); }
-        }
 
         /// <summary>
         /// The text shown for an item: its DisplayMember property when one is named and present,
@@ -73,19 +48,19 @@ namespace MelneRen
             DrawObjectItem(e);
         }
 
-        protected new virtual void DrawObjectItem(DrawItemEventArgs e)
+        protected virtual void DrawObjectItem(DrawItemEventArgs e)
         {
             Color back = e.BackColor;
             Color fore = e.ForeColor;
             bool selected = (e.State & DrawItemState.Selected) == DrawItemState.Selected;
             if (!Enabled)
             {
-                if (!m_disabledBackColor.IsEmpty) back = m_disabledBackColor;
-                if (!m_disabledForeColor.IsEmpty) fore = m_disabledForeColor;
+                if (!DisabledBackColor.IsEmpty) back = DisabledBackColor;
+                if (!DisabledForeColor.IsEmpty) fore = DisabledForeColor;
             }
-            else if (selected && Focused && !m_focusHighlightColor.IsEmpty)
+            else if (selected && Focused && !FocusHighlightColor.IsEmpty)
             {
-                back = m_focusHighlightColor;
+                back = FocusHighlightColor;
             }
             using (SolidBrush brush = new SolidBrush(back))
                 e.Graphics.FillRectangle(brush, e.Bounds);
