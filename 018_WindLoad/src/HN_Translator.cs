@@ -75,6 +75,11 @@ namespace WindLoad
 			return result;
 		}
 
+		internal IEnumerable<TranslationData> Entries
+		{
+			get { return this.m_translations.Values; }
+		}
+
 		public TranslationData GetTranslationData(string code)
 		{
 			TranslationData translationData = null;

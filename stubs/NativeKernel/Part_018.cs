@@ -1,12 +1,36 @@
-// Stands in for the native wind-load module of the C++ kernel (018_WindLoad): the module and view
-// provider factories (NativeModule) and the wind-load result serializer (NativeSerializer). The
-// load formulas live in that module and are not rebuilt: a provider is a zeroed block that keeps
-// only the country it was made for, and the view provider hands back the managed properties view
-// of that country; the serializer answers the type's default.
+// Stands in for the native wind-load module of the C++ kernel (018_WindLoad): its types as opaque
+// zeroed blocks, its memory (NativeModule.New/Delete), the 3D sketch view and model functions of
+// Module1, and the wind-load result serializer (NativeSerializer). The load formulas live in that
+// module and are not rebuilt: the serializer answers the type's default. Module1.sqrtf is the C
+// runtime's square root.
 #pragma warning disable
 using System;
 using System.Runtime.InteropServices;
-using WindLoad;
+
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IProperties { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Properties { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GermanProperties { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct H_IModuleProvider { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct H_ModuleProviderFactory { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct HN_ViewProviderFactory { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct H_WindLoadResultSerializer { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct CView3D { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct CModel { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct HWND__ { }
+
+internal unsafe partial class Module1
+{
+    internal static int acp(H_Properties* properties) { return default; }
+    internal static float sqrtf(float value) { return (float)Math.Sqrt(value); }
+    internal static void tw(CView3D* view) { }
+    internal static void tx(CView3D* view, HWND__* window, bool shared) { }
+    internal static void ty(CView3D* view) { }
+    internal static void tz(CView3D* view) { }
+    internal static void ua(CView3D* view) { }
+    internal static void ub(CView3D* view, float x, float y) { }
+    internal static void uc(CView3D* view, CModel* model) { }
+    internal static void xs(CModel* model) { }
+}
 
 internal enum E_COUNTRY_NAME
 {
@@ -15,7 +39,7 @@ internal enum E_COUNTRY_NAME
 
 internal static unsafe partial class NativeModule
 {
-    private const int ProviderSize = 64;
+    internal const int ProviderSize = 64;
 
     internal static void* New(ulong size)
     {
@@ -33,66 +57,12 @@ internal static unsafe partial class NativeModule
     }
 
     /// <summary>
-    /// The provider of the panel settings of one country: it keeps the country in its first word.
+    /// Zone numbers and loads come from the module's calculation: -1 (no zone) and no result
+    /// text here.
     /// </summary>
-    internal static H_IModuleProvider* CreatePanelSettingsProvider(H_ModuleProviderFactory* factory, WindLoadCountry country)
-    {
-        H_IModuleProvider* provider = (H_IModuleProvider*)New((ulong)ProviderSize);
-        *(int*)provider = (int)country;
-        return provider;
-    }
-
-    /// <summary>
-    /// The properties view of the provider's country.
-    /// </summary>
-    internal static HN_IView ProvideView(HN_ViewProviderFactory* factory, H_IModuleProvider* provider)
-    {
-        WindLoadCountry country = provider == null ? WindLoadCountry.eLoiOperationnelleFrance : (WindLoadCountry)(*(int*)provider);
-        switch (country)
-        {
-            case WindLoadCountry.eStandardGermany:
-            case WindLoadCountry.eStandardGermanyEC:
-                return new DLG_GermanPropertiesView();
-            case WindLoadCountry.eStandardSpain:
-                return new Dlg_WU_SpainPropertiesView();
-            case WindLoadCountry.eStandardPortugal:
-                return new Dlg_WU_PortugalPropertiesView();
-            case WindLoadCountry.eStandardUK:
-                return new Dlg_WU_UKPropertiesView();
-            case WindLoadCountry.eStandardSwizzand:
-                return new Dlg_WU_SwitzerlandPropertiesView();
-            case WindLoadCountry.eStandardBelgium:
-                return new Dlg_WU_BelgiumPropertiesView();
-            case WindLoadCountry.eStandardNetherlands:
-                return new Dlg_WU_NetherlandsPropertiesView();
-            case WindLoadCountry.eStandardNorway:
-                return new DLG_NorwayPropertiesView();
-            case WindLoadCountry.eStandardSweden:
-                return new DLG_SwedenPropertiesView();
-            case WindLoadCountry.eStandardAustria:
-                return new DLG_AustriaPropertiesView();
-            case WindLoadCountry.eStandardDenmark:
-                return new Dlg_DenmarkPropertiesView();
-            case WindLoadCountry.eStandardCzech:
-                return new DLG_CzechPropertiesView();
-            case WindLoadCountry.eStandardSlovenia:
-                return new DLG_SloveniaPropertiesView();
-            case WindLoadCountry.eStandardHungary:
-                return new DLG_HungaryPropertiesView();
-            case WindLoadCountry.eStandardRomania:
-                return new DLG_RomaniaPropertiesView();
-            case WindLoadCountry.eStandardFinland:
-                return new DLG_FinlandPropertiesView();
-            case WindLoadCountry.eStandardItaly:
-                return new Dlg_WU_ItalyPropertiesView();
-            case WindLoadCountry.eFrance_FD_DTU_365_P3_2010_10:
-                DLG_FrancePropertiesView dtu = new DLG_FrancePropertiesView();
-                dtu.SetNorm_FD_DTU_365_P3_2010_10(true);
-                return dtu;
-            default:
-                return new DLG_FrancePropertiesView();
-        }
-    }
+    internal static int GetWindZoneName(H_IModuleProvider* provider) { return -1; }
+    internal static int GetSnowZoneName(H_IModuleProvider* provider) { return -1; }
+    internal static string CalculateWindLoad(H_IModuleProvider* provider, string settings) { return ""; }
 }
 
 internal static unsafe class NativeSerializer
