@@ -32,6 +32,32 @@ namespace WindLoad
 
 		private float fD;
 
+		public CTR_View3D()
+		{
+			this.InitializeComponent();
+		}
+
+		/// <summary>
+		/// Width, height and depth of the building sketch, in metres; each change redraws it.
+		/// </summary>
+		public void SetW(float w)
+		{
+			this.fW = w;
+			this.Invalidate();
+		}
+
+		public void SetH(float h)
+		{
+			this.fH = h;
+			this.Invalidate();
+		}
+
+		public void SetD(float d)
+		{
+			this.fD = d;
+			this.Invalidate();
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{
@@ -76,7 +102,7 @@ namespace WindLoad
 			if (ptr != null)
 			{
 				Module1.tw(ptr);
-				Module1.delete((void*)ptr, 264uL);
+				NativeModule.Delete((void*)ptr, 264uL);
 			}
 			// Nulled after freeing, so a second ReleaseNative frees nothing twice.
 			this.view3D = null;
@@ -84,7 +110,7 @@ namespace WindLoad
 			if (ptr2 != null)
 			{
 				Module1.xs(ptr2);
-				Module1.delete((void*)ptr2, 116088uL);
+				NativeModule.Delete((void*)ptr2, 116088uL);
 			}
 			this.model = null;
 		}
