@@ -21,6 +21,8 @@ namespace Kernel.dotnet.SceneGraph
 		front = Front,
 		back = Back,
 		side = Right,
+		backside = Left,
+		back_isometric = PerspectiveInversed,
 		top = Top,
 		bottom = Bottom,
 		isometric = Isometric
@@ -134,6 +136,14 @@ namespace Kernel.dotnet.SceneGraph
 			const float speed = 0.01f, limit = (float)(Math.PI / 2d) * 0.999f;
 			AngleZ -= (to.x - from.x) * speed;
 			Phi = Math.Max(-limit, Math.Min(limit, Phi + (to.y - from.y) * speed));
+		}
+
+		/// <summary>Lifts the camera by angleX and turns it about the vertical by angleZ (radians).</summary>
+		public void Rotate(float angleX, float angleZ)
+		{
+			const float limit = (float)(Math.PI / 2d) * 0.999f;
+			Phi = Math.Max(-limit, Math.Min(limit, Phi + angleX));
+			AngleZ += angleZ;
 		}
 
 		/// <summary>Shifts the vision centre so the scene follows a mouse drag.</summary>

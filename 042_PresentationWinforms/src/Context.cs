@@ -9,6 +9,7 @@ using System.Security;
 using Device = SharpDX.Direct3D11.Device;
 using Buffer = SharpDX.Direct3D11.Buffer;
 using MapFlags = SharpDX.Direct3D11.MapFlags;
+using Color = System.Drawing.Color;
 
 namespace Presentation.Winforms
 {
