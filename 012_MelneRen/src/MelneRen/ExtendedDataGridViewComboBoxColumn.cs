@@ -1,6 +1,13 @@
+using System.Windows.Forms;
+
 namespace MelneRen
 {
-    public class ExtendedDataGridViewComboBoxColumn : System.Windows.Forms.DataGridViewComboBoxColumn
+    /// <summary>
+    /// Combo box column of the price grids. ChildDisplayMember names the member shown for an
+    /// entry's child rows; null shows DisplayMember alone.
+    /// </summary>
+    public class ExtendedDataGridViewComboBoxColumn : DataGridViewComboBoxColumn
     {
+        public string ChildDisplayMember { get; set; }
     }
 }
