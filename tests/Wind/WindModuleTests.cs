@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.Editors;
@@ -40,6 +41,28 @@ namespace Tests.Wind
                 Assert.True(ui.Find<RadioButton>(view, "ccsRadioButtonWindZone2").Checked);
                 Assert.False(ui.Find<RadioButton>(view, "ccsRadioButtonWindZone1").Checked);
                 Assert.Equal(14, ui.Dialog.GetCountry());
+            }
+        }
+
+        /// <summary>
+        /// France: a canton chosen in the department tables sets the site altitude to the
+        /// canton's lowest point and shows its range; a higher altitude is set back to the top.
+        /// </summary>
+        [Fact]
+        public void ChoosingACantonSetsTheAltitudeToItsRange()
+        {
+            using (WindModuleUi ui = new WindModuleUi("COUNTRY:0$", "ccsLabelAltitudeMinMax", "@(1)..@(2) m"))
+            {
+                Control view = ui.Find<Control>(ui.Dialog, "DLG_FrancePropertiesView");
+                CcsComboBox departments = ui.Find<CcsComboBox>(view, "ccsComboBoxDepartments");
+                departments.SelectedItem = departments.Items.Cast<ComboItem>().First(item => (int)item.Tag == 70);
+                CcsNumericTextBox altitude = ui.Find<CcsNumericTextBox>(ui.Dialog, "CcsNumericTextBoxAltitude");
+                Assert.Equal("192", altitude.Text);
+                Assert.Equal("192..254 m", ui.Find<Label>(ui.Dialog, "ccsLabelAltitudeMinMax").Text);
+                altitude.Text = "300";
+                ui.Run(() => WindModuleUi.Raise(altitude, "OnValidated", EventArgs.Empty));
+                Assert.Equal("254", altitude.Text);
+                Assert.Single(ui.MessageCaptions);
             }
         }
 
