@@ -22,6 +22,8 @@ namespace DevComponents.DotNetBar
             Controls.Add(Strip);
         }
 
+        protected override Size DefaultSize => new Size(200, 26);
+
         public SubItemsCollection Items => root.SubItems;
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }

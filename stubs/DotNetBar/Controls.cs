@@ -396,3 +396,24 @@ namespace DevComponents.Editors
         public eShortcut Shortcut { get; set; }
     }
 }
+
+namespace DevComponents.DotNetBar.Controls
+{
+    /// <summary>A rich text box with the DotNetBar border style.</summary>
+    public class RichTextBoxEx : Control
+    {
+        public RichTextBoxEx()
+        {
+            RichTextBox = new RichTextBox { Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle };
+            Controls.Add(RichTextBox);
+            RichTextBox.TextChanged += (s, e) => OnTextChanged(e);
+        }
+
+        public RichTextBox RichTextBox { get; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public string Rtf { get { return RichTextBox.Rtf; } set { RichTextBox.Rtf = value; } }
+        public bool ReadOnly { get { return RichTextBox.ReadOnly; } set { RichTextBox.ReadOnly = value; } }
+        public bool WordWrap { get { return RichTextBox.WordWrap; } set { RichTextBox.WordWrap = value; } }
+        public override string Text { get { return RichTextBox?.Text ?? ""; } set { if (RichTextBox != null) RichTextBox.Text = value; } }
+    }
+}

@@ -663,3 +663,60 @@ namespace DevComponents.DotNetBar
         }
     }
 }
+
+namespace DevComponents.DotNetBar
+{
+    public class ItemPaintArgs : EventArgs
+    {
+        public ItemPaintArgs(Graphics graphics) { Graphics = graphics; }
+        public Graphics Graphics { get; }
+    }
+
+    /// <summary>Drawing helpers the items' Paint overrides use.</summary>
+    public static class DisplayHelp
+    {
+        public static void FillRectangle(Graphics g, Rectangle r, Color color)
+        {
+            using (SolidBrush b = new SolidBrush(color)) g.FillRectangle(b, r);
+        }
+
+        public static void DrawRectangle(Graphics g, Color color, int x, int y, int width, int height)
+        {
+            using (Pen p = new Pen(color)) g.DrawRectangle(p, x, y, width - 1, height - 1);
+        }
+    }
+
+    /// <summary>A colour swatch; Paint draws it (override it to draw otherwise).</summary>
+    public class ColorItem : BaseItem
+    {
+        private Color color = Color.Black;
+
+        public Color Color
+        {
+            get { return color; }
+            set { color = value; View?.Invalidate(); }
+        }
+        public bool IsMouseOver { get; private set; }
+        public Rectangle DisplayRectangle => View != null ? new Rectangle(Point.Empty, View.Size) : Rectangle.Empty;
+
+        public virtual void Paint(ItemPaintArgs p)
+        {
+            DisplayHelp.FillRectangle(p.Graphics, DisplayRectangle, Color);
+        }
+
+        internal override IEnumerable<ToolStripItem> Render(bool inMenu)
+        {
+            Swatch view = new Swatch(this) { AutoSize = false, Size = Size.IsEmpty ? new Size(16, 16) : Size };
+            view.MouseEnter += (s, e) => { IsMouseOver = true; view.Invalidate(); };
+            view.MouseLeave += (s, e) => { IsMouseOver = false; view.Invalidate(); };
+            yield return Bind(view);
+        }
+
+        private class Swatch : ToolStripButton
+        {
+            private readonly ColorItem owner;
+            public Swatch(ColorItem owner) { this.owner = owner; DisplayStyle = ToolStripItemDisplayStyle.None; }
+            protected override void OnPaint(PaintEventArgs e) => owner.Paint(new ItemPaintArgs(e.Graphics));
+        }
+    }
+}
