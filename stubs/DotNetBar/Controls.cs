@@ -80,15 +80,106 @@ namespace DevComponents.DotNetBar.Controls
         public string DisplayFormat { get { return DefaultCellStyle.Format; } set { DefaultCellStyle.Format = value; } }
     }
 
+    /// <summary>A column of doubles, edited in a DoubleInput.</summary>
     public class DataGridViewDoubleInputColumn : DataGridViewTextBoxColumn
     {
-        public DataGridViewDoubleInputColumn() { ValueType = typeof(double); }
+        public DataGridViewDoubleInputColumn() { CellTemplate = new DataGridViewDoubleInputCell(); ValueType = typeof(double); }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public double MinValue { get; set; } = double.MinValue;
         public double MaxValue { get; set; } = double.MaxValue;
         public double Increment { get; set; } = 1;
         public bool ShowUpDown { get; set; }
         public string DisplayFormat { get { return DefaultCellStyle.Format; } set { DefaultCellStyle.Format = value; } }
+    }
+
+    public class DataGridViewDoubleInputCell : DataGridViewTextBoxCell
+    {
+        public override Type EditType => typeof(DataGridViewDoubleInputEditingControl);
+        public override Type ValueType => typeof(double);
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
+        {
+            // The text box cell's own set-up expects a TextBox, so the editor is prepared here.
+            DataGridViewDoubleInputEditingControl c = (DataGridViewDoubleInputEditingControl)DataGridView.EditingControl;
+            c.EditingControlDataGridView = DataGridView;
+            c.EditingControlRowIndex = rowIndex;
+            c.ApplyCellStyleToEditingControl(style);
+            if (OwningColumn is DataGridViewDoubleInputColumn col) { c.MinValue = col.MinValue; c.MaxValue = col.MaxValue; c.Increment = col.Increment; }
+            c.Value = Value is double d ? d : double.TryParse(Convert.ToString(initialFormattedValue), out double p) ? p : 0;
+        }
+    }
+
+    /// <summary>The DoubleInput that edits a cell of a DataGridViewDoubleInputColumn.</summary>
+    public class DataGridViewDoubleInputEditingControl : Editors.DoubleInput, IDataGridViewEditingControl
+    {
+        public DataGridViewDoubleInputEditingControl()
+        {
+            ValueChanged += (s, e) => { EditingControlValueChanged = true; EditingControlDataGridView?.NotifyCurrentCellDirty(true); };
+        }
+
+        public DataGridView EditingControlDataGridView { get; set; }
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get; set; }
+        public Cursor EditingPanelCursor => Cursors.Default;
+        public bool RepositionEditingControlOnValueChange => false;
+        public object EditingControlFormattedValue
+        {
+            get { return Value.ToString(); }
+            set { if (double.TryParse(Convert.ToString(value), out double d)) Value = d; }
+        }
+
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) => EditingControlFormattedValue;
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle style) { Font = style.Font; }
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey) =>
+            (keyData & Keys.KeyCode) == Keys.Up || (keyData & Keys.KeyCode) == Keys.Down || !dataGridViewWantsInputKey;
+        public void PrepareEditingControlForEdit(bool selectAll) { if (selectAll) Select(0, Text.Length); }
+    }
+
+    /// <summary>A drop-down list column edited in a ComboBoxEx.</summary>
+    public class DataGridViewComboBoxExColumn : DataGridViewComboBoxColumn
+    {
+        public DataGridViewComboBoxExColumn() { CellTemplate = new DataGridViewComboBoxExCell(); }
+        public ComboBoxStyle DropDownStyle { get; set; } = ComboBoxStyle.DropDownList;
+    }
+
+    public class DataGridViewComboBoxExCell : DataGridViewComboBoxCell
+    {
+        public override Type EditType => typeof(DataGridViewComboBoxExEditingControl);
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, style);
+            if (OwningColumn is DataGridViewComboBoxExColumn col && DataGridView.EditingControl is ComboBox c) c.DropDownStyle = col.DropDownStyle;
+        }
+    }
+
+    /// <summary>The ComboBoxEx that edits a cell of a DataGridViewComboBoxExColumn.</summary>
+    public class DataGridViewComboBoxExEditingControl : ComboBoxEx, IDataGridViewEditingControl
+    {
+        public DataGridViewComboBoxExEditingControl()
+        {
+            SelectedIndexChanged += (s, e) => { if (SelectedIndex >= 0) { EditingControlValueChanged = true; EditingControlDataGridView?.NotifyCurrentCellDirty(true); } };
+        }
+
+        public DataGridView EditingControlDataGridView { get; set; }
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get; set; }
+        public Cursor EditingPanelCursor => Cursors.Default;
+        public bool RepositionEditingControlOnValueChange => false;
+        public object EditingControlFormattedValue
+        {
+            get { return Text; }
+            set { if (value is string t) { Text = t; if (string.Compare(t, Text, true) != 0) SelectedIndex = -1; } }
+        }
+
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) => Text;
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle style) { Font = style.Font; }
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            Keys k = keyData & Keys.KeyCode;
+            return (k == Keys.Up || k == Keys.Down || k == Keys.PageUp || k == Keys.PageDown || k == Keys.F4) || !dataGridViewWantsInputKey;
+        }
+        public void PrepareEditingControlForEdit(bool selectAll) { if (selectAll) SelectAll(); }
     }
 
     public class CheckBoxXChangeEventArgs : EventArgs
@@ -364,9 +455,12 @@ namespace DevComponents.Editors
             Maximum = decimal.MaxValue;
         }
 
-        public new double Value { get { return (double)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, (decimal)value)); } }
-        public double MinValue { get { return (double)Minimum; } set { Minimum = (decimal)value; } }
-        public double MaxValue { get { return (double)Maximum; } set { Maximum = (decimal)value; } }
+        public new double Value { get { return (double)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, ToDecimal(value))); } }
+        public double MinValue { get { return (double)Minimum; } set { Minimum = ToDecimal(value); } }
+        public double MaxValue { get { return (double)Maximum; } set { Maximum = ToDecimal(value); } }
+
+        /// <summary>A double as a decimal, the values beyond the decimal range at its ends.</summary>
+        private static decimal ToDecimal(double v) => v >= 7.9e28 ? decimal.MaxValue : v <= -7.9e28 ? decimal.MinValue : (decimal)v;
         public new double Increment { get { return (double)base.Increment; } set { base.Increment = (decimal)value; } }
         public bool ShowUpDown { get; set; }
         public DotNetBar.ElementStyle BackgroundStyle { get; } = new DotNetBar.ElementStyle();
