@@ -66,7 +66,35 @@ namespace DevComponents.AdvTree
         public bool Checked { get; set; }
         public eCellPartAlignment CheckBoxAlignment { get; set; }
         public eCellPartAlignment ImageAlignment { get; set; }
-        public Rectangle CheckBoxBounds { get; internal set; }
+        /// <summary>Where the cell shows in the tree: the first cell at the node's text, the others after it.</summary>
+        public Rectangle Bounds
+        {
+            get
+            {
+                if (Parent == null) return Rectangle.Empty;
+                Rectangle r = Parent.Bounds;
+                Font font = Parent.View.TreeView?.Font ?? Control.DefaultFont;
+                int x = r.X;
+                foreach (Cell c in Parent.Cells)
+                {
+                    int w = c == Parent.Cells[0] ? TextRenderer.MeasureText(c.Text, font).Width : TextRenderer.MeasureText("   " + c.Text, font).Width;
+                    if (c == this) return new Rectangle(x, r.Y, w, r.Height);
+                    x += w;
+                }
+                return Rectangle.Empty;
+            }
+        }
+
+        /// <summary>The node's check box, left of the first cell, when the tree shows check boxes.</summary>
+        public Rectangle CheckBoxBounds
+        {
+            get
+            {
+                if (Parent == null || Parent.Cells[0] != this || Parent.View.TreeView == null || !Parent.View.TreeView.CheckBoxes) return Rectangle.Empty;
+                Rectangle r = Parent.Bounds;
+                return new Rectangle(r.X - 16, r.Y + (r.Height - 13) / 2, 13, 13);
+            }
+        }
         public string Tooltip { get; set; }
         public ElementStyle StyleNormal { get; set; }
         public ElementStyle StyleSelected { get; set; }
@@ -287,6 +315,14 @@ namespace DevComponents.AdvTree
         protected internal virtual void OnSelected(eTreeAction action) { }
         protected internal virtual void OnDeselected(eTreeAction action) { }
 
+        /// <summary>The cell at a point of the tree (the check box counts as the first cell).</summary>
+        public Cell GetCellAt(int x, int y)
+        {
+            foreach (Cell c in Cells)
+                if (c.Bounds.Contains(x, y) || c.CheckBoxBounds.Contains(x, y)) return c;
+            return null;
+        }
+
         public void Expand() => Expanded = true;
         public void Collapse() => Expanded = false;
         public void Toggle() => Expanded = !Expanded;
@@ -467,6 +503,16 @@ namespace DevComponents.AdvTree
             View.BeforeCollapse += (s, e) => Cancelable(BeforeCollapse, e);
             View.AfterExpand += (s, e) => { ((Node)e.Node.Tag).SyncExpanded(true); AfterExpand?.Invoke(this, new AdvTreeNodeEventArgs(Action(e.Action), (Node)e.Node.Tag)); };
             View.AfterCollapse += (s, e) => { ((Node)e.Node.Tag).SyncExpanded(false); AfterCollapse?.Invoke(this, new AdvTreeNodeEventArgs(Action(e.Action), (Node)e.Node.Tag)); };
+            View.BeforeCheck += (s, e) =>
+            {
+                AdvTreeCellBeforeCheckEventArgs a = new AdvTreeCellBeforeCheckEventArgs(Action(e.Action), ((Node)e.Node.Tag).Cells[0]);
+                BeforeCheck?.Invoke(this, a);
+                e.Cancel = a.Cancel;
+            };
+            View.MouseDown += (s, e) =>
+            {
+                if (View.GetNodeAt(e.X, e.Y)?.Tag is Node n) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(n, e.Button, e.Clicks, e.Delta, e.X, e.Y));
+            };
             View.AfterCheck += (s, e) =>
             {
                 Node n = (Node)e.Node.Tag;
@@ -546,6 +592,7 @@ namespace DevComponents.AdvTree
         public bool SelectionPerCell { get; set; }
         public bool ExpandButtonVisible { get { return View.ShowPlusMinus; } set { View.ShowPlusMinus = value; } }
         public Control Display => View;
+        public Display.NodeTreeDisplay NodeDisplay { get; } = new Display.NodeTreeDisplay();
         public bool AllowUserToReorderColumns { get; set; }
         public Size AutoScrollMinSize { get; set; }
 
@@ -586,6 +633,8 @@ namespace DevComponents.AdvTree
         public event AdvTreeCellEventHandler AfterCheck;
         public event TreeNodeMouseEventHandler NodeClick;
         public event TreeNodeMouseEventHandler NodeDoubleClick;
+        public event TreeNodeMouseEventHandler NodeMouseDown;
+        public event AdvTreeCellBeforeCheckEventHandler BeforeCheck;
         public event CellEditEventHandler BeforeCellEditComplete;
         public event CellEditEventHandler AfterCellEdit;
         public event TreeDragDropEventHandler BeforeNodeDrop;
@@ -753,6 +802,12 @@ namespace DevComponents.AdvTree
 
 namespace DevComponents.AdvTree.Display
 {
+    /// <summary>How the tree is drawn: the nodes' offset in the control (none, the view scrolls itself).</summary>
+    public class NodeTreeDisplay
+    {
+        public Point Offset => Point.Empty;
+    }
+
     public static class NodeDisplay
     {
         /// <summary>The bounds of a node in its tree, moved by offset.</summary>
