@@ -184,25 +184,28 @@ namespace TXTextControl
         ParaFormat P => S.Doc.ParaAt(S.Start);
         void Para(Action<ParaFormat> change) { S.Doc.ApplyPara(S.Start, S.Length, change); Update(); }
 
-        public bool Bold { get => S.Bold; set { S.Bold = value; Update(); } }
-        public bool Italic { get => S.Italic; set { S.Italic = value; Update(); } }
-        public bool Strikeout { get => S.Strikeout; set { S.Strikeout = value; Update(); } }
-        public bool Underline { get => S.Underline != FontUnderlineStyle.None; set { S.Underline = value ? FontUnderlineStyle.Single : FontUnderlineStyle.None; Update(); } }
-        public bool Superscript { get => S.Baseline > 0; set { S.Baseline = value ? 1 : 0; Update(); } }
-        public bool Subscript { get => S.Baseline < 0; set { S.Baseline = value ? -1 : 0; Update(); } }
-        public string FontName { get => S.FontName; set { S.FontName = value; Update(); } }
-        public int FontSize { get => S.FontSize; set { S.FontSize = value; Update(); } }
-        public bool LeftAligned { get => P.Alignment == HorizontalAlignment.Left; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Left); } }
-        public bool Centered { get => P.Alignment == HorizontalAlignment.Center; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Center); } }
-        public bool RightAligned { get => P.Alignment == HorizontalAlignment.Right; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Right); } }
-        public bool Justified { get => P.Alignment == HorizontalAlignment.Justify; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Justify); } }
-        public int LineSpacing { get => P.LineSpacing; set => Para(p => p.LineSpacing = value); }
-        public bool BulletedList { get => P.List == ListType.Bulleted; set => Para(p => p.List = value ? ListType.Bulleted : ListType.None); }
-        public bool NumberedList { get => P.List == ListType.Numbered; set => Para(p => p.List = value ? ListType.Numbered : ListType.None); }
-        public bool StructuredList { get => P.List == ListType.Structured; set => Para(p => p.List = value ? ListType.Structured : ListType.None); }
+        /// <summary>The value shared by the selected characters; null where they differ.</summary>
+        T? Common<T>(Selection.Attribute attribute, T value) where T : struct => S.IsCommonValueSelected(attribute) ? value : (T?)null;
+
+        public bool? Bold { get => Common(Selection.Attribute.Bold, S.Bold); set { S.Bold = value == true; Update(); } }
+        public bool? Italic { get => Common(Selection.Attribute.Italic, S.Italic); set { S.Italic = value == true; Update(); } }
+        public bool? Strikeout { get => Common(Selection.Attribute.Strikeout, S.Strikeout); set { S.Strikeout = value == true; Update(); } }
+        public bool? Underline { get => Common(Selection.Attribute.Underline, S.Underline != FontUnderlineStyle.None); set { S.Underline = value == true ? FontUnderlineStyle.Single : FontUnderlineStyle.None; Update(); } }
+        public bool? Superscript { get => Common(Selection.Attribute.Baseline, S.Baseline > 0); set { S.Baseline = value == true ? 1 : 0; Update(); } }
+        public bool? Subscript { get => Common(Selection.Attribute.Baseline, S.Baseline < 0); set { S.Baseline = value == true ? -1 : 0; Update(); } }
+        public string FontName { get => S.IsCommonValueSelected(Selection.Attribute.FontName) ? S.FontName : null; set { S.FontName = value; Update(); } }
+        public int? FontSize { get => Common(Selection.Attribute.FontSize, S.FontSize); set { if (value.HasValue) S.FontSize = value.Value; Update(); } }
+        public bool? LeftAligned { get => P.Alignment == HorizontalAlignment.Left; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Left); } }
+        public bool? Centered { get => P.Alignment == HorizontalAlignment.Center; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Center); } }
+        public bool? RightAligned { get => P.Alignment == HorizontalAlignment.Right; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Right); } }
+        public bool? Justified { get => P.Alignment == HorizontalAlignment.Justify; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Justify); } }
+        public int? LineSpacing { get => P.LineSpacing; set { if (value.HasValue) Para(p => p.LineSpacing = value.Value); } }
+        public bool? BulletedList { get => P.List == ListType.Bulleted; set => Para(p => p.List = value == true ? ListType.Bulleted : ListType.None); }
+        public bool? NumberedList { get => P.List == ListType.Numbered; set => Para(p => p.List = value == true ? ListType.Numbered : ListType.None); }
+        public bool? StructuredList { get => P.List == ListType.Structured; set => Para(p => p.List = value == true ? ListType.Structured : ListType.None); }
         public NumberFormat NumberedListFormat { get => P.Numbering; set => Para(p => { p.List = ListType.Numbered; p.Numbering = value; }); }
         public NumberFormat StructuredListFormat { get => P.Numbering; set => Para(p => { p.List = ListType.Structured; p.Numbering = value; }); }
-        public char BulletCharacter { get => P.Bullet; set => Para(p => p.Bullet = value); }
+        public char? BulletCharacter { get => P.Bullet; set { if (value.HasValue) Para(p => p.Bullet = value.Value); } }
         public bool LeftFrameLine { get => (P.Frame & 1) != 0; set => Para(p => p.Frame = value ? p.Frame | 1 : p.Frame & ~1); }
         public bool RightFrameLine { get => (P.Frame & 2) != 0; set => Para(p => p.Frame = value ? p.Frame | 2 : p.Frame & ~2); }
         public bool TopFrameLine { get => (P.Frame & 4) != 0; set => Para(p => p.Frame = value ? p.Frame | 4 : p.Frame & ~4); }

@@ -12,6 +12,7 @@ namespace TXTextControl
     public enum TextFieldPosition { InsideTextField, OutsideTextField, InText = InsideTextField, InCurrentPosition }
     public enum HorizontalAlignment { Left, Right, Center, Justify }
     public enum VerticalAlignment { Top, Center, Bottom }
+    public enum ZOrder { BringToFront, BringForward, SendBackward, SendToBack }
     public enum ImageInsertionMode { AsCharacter = 1, InlineWithText = AsCharacter, DisplaceText = 2, DisplaceCompleteLines = 4, AboveTheText = 8, BelowTheText = 16, MoveWithText = 32, FixedOnPage = 64 }
     [Flags]
     public enum FrameInsertionMode { AsCharacter = 1, InlineWithText = AsCharacter, DisplaceText = 2, Square = DisplaceText, DisplaceCompleteLines = 4, TopAndBottom = DisplaceCompleteLines, AboveTheText = 8, InFrontOfText = AboveTheText, BelowTheText = 16, BehindText = BelowTheText, MoveWithText = 32, FixedOnPage = 64, TextAtRightPositionNotAllowed = 128 }
@@ -111,8 +112,23 @@ namespace TXTextControl
         internal int InsertionModeValue = 1;
         public FrameInsertionMode InsertionMode { get => (FrameInsertionMode)InsertionModeValue; set => InsertionModeValue = (int)value; }
         /// <summary>Order of overlapping frames; higher is drawn later.</summary>
-        public int ZOrder { get; set; }
-        public void ChangeZOrder(int zOrder) { ZOrder = zOrder; }
+        internal int ZIndex;
+
+        /// <summary>Moves the frame among the frames of its text part.</summary>
+        public bool ChangeZOrder(ZOrder zOrder)
+        {
+            if (Doc == null) return false;
+            var others = Doc.Frames.Where(f => f != this).ToList();
+            int max = others.Count == 0 ? 0 : others.Max(f => f.ZIndex), min = others.Count == 0 ? 0 : others.Min(f => f.ZIndex);
+            switch (zOrder)
+            {
+                case ZOrder.BringToFront: ZIndex = max + 1; break;
+                case ZOrder.SendToBack: ZIndex = min - 1; break;
+                case ZOrder.BringForward: ZIndex = others.Where(f => f.ZIndex > ZIndex).Select(f => f.ZIndex + 1).DefaultIfEmpty(ZIndex).Min(); break;
+                case ZOrder.SendBackward: ZIndex = others.Where(f => f.ZIndex < ZIndex).Select(f => f.ZIndex - 1).DefaultIfEmpty(ZIndex).Max(); break;
+            }
+            return true;
+        }
 
         /// <summary>One-based position of the anchor character.</summary>
         public int TextPosition => Doc == null ? 0 : Doc.PositionOf(this) + 1;
@@ -522,12 +538,15 @@ namespace TXTextControl
 
         public bool Add(int row, int numberOfRows) { _t.RowsInsert(row, numberOfRows); return true; }
 
-        public void Remove(int row) => _t.RowRemove(row);
+        public bool Remove(int row) { if (row < 1 || row > Count) return false; _t.RowRemove(row); return true; }
 
-        public void Remove()
+        /// <summary>Removes the row at the input position.</summary>
+        public bool Remove()
         {
             TableCell c = _t.Cells.GetItem();
-            if (c != null) _t.RowRemove(c.Row);
+            if (c == null) return false;
+            _t.RowRemove(c.Row);
+            return true;
         }
 
         public IEnumerator GetEnumerator() => Enumerable.Range(1, _t.Grid.Count).Select(r => new TableRow(_t, r)).ToList().GetEnumerator();
@@ -555,12 +574,15 @@ namespace TXTextControl
             return true;
         }
 
-        public void Remove(int column) => _t.ColumnRemove(column);
+        public bool Remove(int column) { if (column < 1 || column > Count) return false; _t.ColumnRemove(column); return true; }
 
-        public void Remove()
+        /// <summary>Removes the column at the input position.</summary>
+        public bool Remove()
         {
             TableCell c = _t.Cells.GetItem();
-            if (c != null) _t.ColumnRemove(c.Column);
+            if (c == null) return false;
+            _t.ColumnRemove(c.Column);
+            return true;
         }
 
         public IEnumerator GetEnumerator() => Enumerable.Range(1, Count).Select(c => new TableColumn(_t, c)).ToList().GetEnumerator();

@@ -418,7 +418,7 @@ namespace TXTextControl
             return true;
         }
 
-        public void Remove(HeaderFooterType type) => _set.HeadersFooters.RemoveAll(h => (type & h.Type) != 0);
+        public bool Remove(HeaderFooterType type) => _set.HeadersFooters.RemoveAll(h => (type & h.Type) != 0) > 0;
 
         public HeaderFooter GetItem(HeaderFooterType type) => _set.HeadersFooters.FirstOrDefault(h => h.Type == type);
 

@@ -33,6 +33,7 @@ namespace TXTextControl
         public FrameEventArgs(FrameBase frame) { Frame = frame; }
         public FrameBase Frame { get; }
     }
+    public delegate void FrameEventHandler(object sender, FrameEventArgs e);
 
     public class TableEventArgs : EventArgs
     {
@@ -132,6 +133,7 @@ namespace TXTextControl
                 case TextFrame tf: (created ? TextFrameCreated : TextFrameDeleted)?.Invoke(this, new TextFrameEventArgs(tf)); break;
                 case DataVisualization.BarcodeFrame b: (created ? BarcodeCreated : BarcodeDeleted)?.Invoke(this, new DataVisualization.BarcodeEventArgs(b)); break;
             }
+            if (o is FrameBase frame) FrameLayoutChanged?.Invoke(this, new FrameEventArgs(frame));
             RefreshView();
         }
 
@@ -297,7 +299,7 @@ namespace TXTextControl
         public DialogResult TextFrameAttributesDialog() => DialogResult.Cancel;
         public DialogResult BarcodeLayoutDialog() => DialogResult.Cancel;
 
-        public event EventHandler FrameLayoutChanged;
+        public event FrameEventHandler FrameLayoutChanged;
         public event EventHandler PageFormatChanged;
         public event EventHandler Changed;
         public event EventHandler InputPositionChanged;
