@@ -132,6 +132,12 @@ namespace TXTextControl
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
+    /// <summary>The pages of the document.</summary>
+    public class PageCollection : LayoutCollection<Page>
+    {
+        internal PageCollection(List<Page> pages, Func<int> current) : base(pages, current) { }
+    }
+
     /// <summary>Fixed-pitch layout: every character 120 twips wide, every line 270 twips high.</summary>
     internal static class TextLayout
     {

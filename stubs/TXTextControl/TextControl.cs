@@ -219,7 +219,7 @@ namespace TXTextControl
         public InputFormat InputFormat => _inputFormat;
         public LayoutCollection<Line> Lines => new LayoutCollection<Line>(TextLayout.Lines(Engine.Set), () => TextLayout.Lines(Engine.Set).FindLastIndex(l => l.Start - 1 <= Selection.Start) + 1);
         public LayoutCollection<TextChar> TextChars => new LayoutCollection<TextChar>(TextLayout.Chars(Engine.Set), () => Selection.Start + 1);
-        public LayoutCollection<Page> GetPages() => new LayoutCollection<Page>(TextLayout.Pages(Engine.Set), () => 1 + (Lines.GetItem()?.TextBounds.Y ?? 0) / Math.Max(1, (int)Engine.Set.Size.H));
+        public PageCollection GetPages() => new PageCollection(TextLayout.Pages(Engine.Set), () => 1 + (Lines.GetItem()?.TextBounds.Y ?? 0) / Math.Max(1, (int)Engine.Set.Size.H));
         public int Pages => TextLayout.Pages(Engine.Set).Count;
         public Point ScrollLocation { get; set; }
         public bool ControlChars { get; set; }
