@@ -157,6 +157,8 @@ namespace TXTextControl
         public void InsertObject(int pos, FrameBase obj)
         {
             pos = Math.Max(0, Math.Min(pos, Atoms.Count));
+            // an object never goes into a field: it is anchored after it
+            while (pos > 0 && pos < Atoms.Count && Atoms[pos].Field != null && Atoms[pos - 1].Field == Atoms[pos].Field) pos++;
             TableCell cell = pos < Atoms.Count ? Atoms[pos].Cell : null;
             Atoms.Insert(pos, new Atom(ObjectMark, Current) { Obj = obj, Cell = cell });
             obj.Doc = this;
