@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.wrapper;
-using Native;
+using static Native;
 
 internal partial class Module1
 {
