@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using TXTextControl;
+using Image = System.Drawing.Image;
 using Kernel.dotnet.ReportGenerator;
 
 namespace Presentation.Winforms.ReportGenerator

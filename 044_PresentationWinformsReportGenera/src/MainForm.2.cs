@@ -12,6 +12,7 @@ using Kernel.dotnet;
 using Kernel.dotnet.ReportGenerator;
 using Presentation.Winforms.ReportGenerator.Localization;
 using TXTextControl;
+using Image = System.Drawing.Image;
 
 namespace Presentation.Winforms.ReportGenerator
 {

@@ -57,7 +57,7 @@ namespace Presentation.Winforms.ReportGenerator
                 // write the current state.
                 Structure.DataToBuffer();
 
-                _copy = new TextStructure(null, Structure.WriteGlobal(), Structure.WriteReport(), new M_Error());
+                _copy = new TextStructure((byte[])null, Structure.WriteGlobal(), Structure.WriteReport(), new M_Error());
 
                 _copy.InitializeEntryPoint(Structure.CurrentStartingLocation.Name);
 
