@@ -42,6 +42,8 @@ namespace Kernel.dotnet.ReportGenerator
         Script,
         Context,
         Custom,
-        Parameter
+        Parameter,
+        // names the editor's forms use for the same sources
+        SCRIPT = Script, File = Script, Control = Script, Code = Script, ContextHelper = Context, CUSTOM = Custom, Inline = Custom, PARAMETER = Parameter
     }
 }

@@ -21,7 +21,9 @@ namespace Kernel.dotnet.ReportGenerator
             Image,
             Choice,
             Group,
-            Text
+            Text,
+            // names the editor's forms use for the same types
+            Reel = Real, IMAGE = Image, Dataset = Group
         }
 
         public class ChoiceValue

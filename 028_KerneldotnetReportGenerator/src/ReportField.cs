@@ -15,7 +15,9 @@ namespace Kernel.dotnet.ReportGenerator
             Loopable,
             Script,
             Parameter,
-            Translation
+            Translation,
+            // names the editor's forms use for the same kinds
+            INVALID = None, Table = Loopable, ContextImage = Context, ScriptImage = Script, ParameterImage = Parameter
         }
 
         public enum eCloseType
