@@ -42,8 +42,6 @@ namespace Kernel.dotnet.ReportGenerator
         Script,
         Context,
         Custom,
-        Parameter,
-        // names the editor's forms use for the same sources
-        SCRIPT = Script, File = Script, Control = Script, Code = Script, ContextHelper = Context, CUSTOM = Custom, Inline = Custom, PARAMETER = Parameter
+        Parameter
     }
 }

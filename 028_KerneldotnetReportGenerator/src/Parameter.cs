@@ -21,9 +21,7 @@ namespace Kernel.dotnet.ReportGenerator
             Image,
             Choice,
             Group,
-            Text,
-            // names the editor's forms use for the same types
-            Reel = Real, IMAGE = Image, Dataset = Group
+            Text
         }
 
         public class ChoiceValue

@@ -15,9 +15,7 @@ namespace Kernel.dotnet.ReportGenerator
             Loopable,
             Script,
             Parameter,
-            Translation,
-            // names the editor's forms use for the same kinds
-            INVALID = None, Table = Loopable, ContextImage = Context, ScriptImage = Script, ParameterImage = Parameter
+            Translation
         }
 
         public enum eCloseType
