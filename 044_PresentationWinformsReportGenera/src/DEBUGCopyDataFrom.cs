@@ -199,7 +199,7 @@ namespace Presentation.Winforms.ReportGenerator
                 }
                 clbParameters.Items.Add(item);
             }
-            if (param.Type == Parameter.eParameterType.Dataset
+            if (param.Type == Parameter.eParameterType.Group
                 || param.Type == Parameter.eParameterType.Group) {
                 foreach (KeyValuePair<string, Parameter> pair in _selectedStructure.ParametersDefinitions
                     .Where(p => p.Value.ParentName == param.Name)
@@ -266,7 +266,7 @@ namespace Presentation.Winforms.ReportGenerator
                     errors.AppendError(HN_Localization.Translate("REPORT_GEN", 897, "__'{0}' parent does not exist", toName));
                     return false;
                 }
-                if (group.Type != Parameter.eParameterType.Dataset
+                if (group.Type != Parameter.eParameterType.Group
                     && group.Type != Parameter.eParameterType.Group) {
                     errors.AppendError(HN_Localization.Translate("REPORT_GEN", 898, "__'{0}' is not a 'group' type", toName));
                     return false;

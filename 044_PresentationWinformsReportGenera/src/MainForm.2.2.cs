@@ -458,7 +458,7 @@ namespace Presentation.Winforms.ReportGenerator
                 // Image parameters are deleted as image fields and all others as text fields. The
                 // else branch also runs when nothing is selected.
                 if(_mainForm._fieldManager.ParameterFieldSelected != null
-                    && _mainForm._fieldManager.ParameterFieldSelected.Parameter.Type == Kernel.dotnet.ReportGenerator.Parameter.eParameterType.IMAGE)
+                    && _mainForm._fieldManager.ParameterFieldSelected.Parameter.Type == Kernel.dotnet.ReportGenerator.Parameter.eParameterType.Image)
                     _mainForm.DeleteImageField(_mainForm._fieldManager.ParameterFieldSelected.Field as TXTextControl.Image);
                 else
                     _mainForm.DeleteTextField(_mainForm._fieldManager.ParameterFieldSelected.Field as TextField);

@@ -719,7 +719,7 @@ namespace Presentation.Winforms.ReportGenerator
 				// size, and only in editor mode.
 				if (ContextField.IsContext(e.Image.Name))
 				{
-					ContextImageField field = Structure.GetFieldByID(e.Image.ID, ReportField.eFieldType.ContextImage) as ContextImageField;
+					ContextImageField field = Structure.GetFieldByID(e.Image.ID, ReportField.eFieldType.Context) as ContextImageField;
 					if (field != null)
 					{
 						HN_Localization L = new HN_Localization("CONTEXT_RG", Structure.CurrentLanguage, true);
@@ -729,7 +729,7 @@ namespace Presentation.Winforms.ReportGenerator
 				}
 				else if (ParameterField.IsParameter(e.Image.Name) != null) 
 				{
-					ParameterField field = Structure.GetFieldByID(e.Image.ID, ReportField.eFieldType.ParameterImage) as ParameterField;
+					ParameterField field = Structure.GetFieldByID(e.Image.ID, ReportField.eFieldType.Parameter) as ParameterField;
 					if (field != null)
 					{
 						field.Regenerate((Int32)width, (Int32)height);
@@ -737,7 +737,7 @@ namespace Presentation.Winforms.ReportGenerator
 				}
 				else if (ScriptField.IsScript(e.Image.Name) != null)
 				{
-					ScriptField field = Structure.GetFieldByID(e.Image.ID, ReportField.eFieldType.ScriptImage) as ScriptField;
+					ScriptField field = Structure.GetFieldByID(e.Image.ID, ReportField.eFieldType.Script) as ScriptField;
 					if (field != null)
 					{
 						field.Regenerate((Int32)width, (Int32)height);
@@ -822,7 +822,7 @@ namespace Presentation.Winforms.ReportGenerator
 			String header = ScriptField.IsScript(e.TextField.Name);
 			if (!String.IsNullOrEmpty(header))
 			{
-				ScriptField field = Structure.GetFieldByID(e.TextField.ID, ReportField.eFieldType.ScriptImage) as ScriptField;
+				ScriptField field = Structure.GetFieldByID(e.TextField.ID, ReportField.eFieldType.Script) as ScriptField;
 				// Only linked script fields open a script tab on double-click.
 				if (field != null && field.IsLinked)
 				{

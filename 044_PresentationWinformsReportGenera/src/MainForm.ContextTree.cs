@@ -23,7 +23,7 @@ namespace Presentation.Winforms.ReportGenerator
             Table tableSelected,
             ContextElement ce)
         {
-            var field = Structure.GetFieldByID(tableSelected.ID, ReportField.eFieldType.Table) as TableField;
+            var field = Structure.GetFieldByID(tableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
             // A table with no CodeListLoop value has never been given repeat settings; this is
             // read before the insert so the check reflects the table's state as it was when the
             // element was dropped.
@@ -47,7 +47,7 @@ namespace Presentation.Winforms.ReportGenerator
         /// </summary>
         private void InsertContextTextFieldFromTreeInTable(Table tableSelected, ContextElement ce)
         {
-            var field = Structure.GetFieldByID(tableSelected.ID, ReportField.eFieldType.Table) as TableField;
+            var field = Structure.GetFieldByID(tableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
             var newTable = !field.CodeListLoop.HasValue;
 
             InsertTextField(ce);
@@ -65,7 +65,7 @@ namespace Presentation.Winforms.ReportGenerator
         /// </summary>
         private void InsertContextImageFromTreeInFrame(IFormattedText textPartSelected, ContextElement ce)
         {
-            var field = Structure.GetFieldByID(((TextFrame)textPartSelected).ID, ReportField.eFieldType.Table) as TextFrameField;
+            var field = Structure.GetFieldByID(((TextFrame)textPartSelected).ID, ReportField.eFieldType.Loopable) as TextFrameField;
             // Read before inserting, so a frame without a CodeListLoop value is treated as new and
             // its properties panel opens after the insert.
             var newFrame = !field.CodeListLoop.HasValue;
@@ -83,7 +83,7 @@ namespace Presentation.Winforms.ReportGenerator
         /// </summary>
         private void InsertContextTextFieldFromTreeInFrame(IFormattedText textPartSelected, ContextElement ce)
         {
-            var field = Structure.GetFieldByID(((TextFrame)textPartSelected).ID, ReportField.eFieldType.Table) as TextFrameField;
+            var field = Structure.GetFieldByID(((TextFrame)textPartSelected).ID, ReportField.eFieldType.Loopable) as TextFrameField;
             var newFrame = !field.CodeListLoop.HasValue;
 
             InsertTextField(ce);
@@ -99,7 +99,7 @@ namespace Presentation.Winforms.ReportGenerator
         /// </summary>
         private void InsertContextBarcodeFromTreeInTable(Table tableSelected, ContextElement ce)
         {
-            var field = Structure.GetFieldByID(tableSelected.ID, ReportField.eFieldType.Table) as TableField;
+            var field = Structure.GetFieldByID(tableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
             var newTable = !field.CodeListLoop.HasValue;
 
             InsertBarcode(ce);
@@ -115,7 +115,7 @@ namespace Presentation.Winforms.ReportGenerator
         /// </summary>
         private void InsertContextBarcodeFromTreeInFrame(IFormattedText textPartSelected, ContextElement ce)
         {
-            var field = Structure.GetFieldByID(((TextFrame)textPartSelected).ID, ReportField.eFieldType.Table) as TextFrameField;
+            var field = Structure.GetFieldByID(((TextFrame)textPartSelected).ID, ReportField.eFieldType.Loopable) as TextFrameField;
             var newFrame = !field.CodeListLoop.HasValue;
 
             InsertBarcode(ce);

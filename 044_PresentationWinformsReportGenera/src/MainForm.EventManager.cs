@@ -717,7 +717,7 @@ namespace Presentation.Winforms.ReportGenerator
                     // column or row can leave no table selected.
                     if (_mainForm._fieldManager.TableSelected != null)
                     {
-                        TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Table) as TableField;
+                        TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
                         if (tableField != null)
                         {
                             // Updates the table field using whichever column is current after the
@@ -736,7 +736,7 @@ namespace Presentation.Winforms.ReportGenerator
                 {
                     if (_mainForm._fieldManager.TableSelected != null)
                     {
-                        TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Table) as TableField;
+                        TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
                         if (tableField != null)
                         {
                             tableField.onRowDelete(_mainForm._fieldManager.TableSelected.Rows.GetItem().Row);
@@ -770,7 +770,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 if (_mainForm._fieldManager.TableSelected != null && _mainForm._fieldManager.TableSelected.Columns.Add(TableAddPosition.Before))
                 {
-                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Table) as TableField;
+                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
                     if (tableField != null)
                     {
                         // Reapplies the field's own ID after the structure change, then records
@@ -787,7 +787,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 if (_mainForm._fieldManager.TableSelected != null && _mainForm._fieldManager.TableSelected.Columns.Add(TableAddPosition.After))
                 {
-                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Table) as TableField;
+                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
                     if (tableField != null)
                     {
                         tableField.ApplyNewID(tableField.ID);
@@ -802,7 +802,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 if (_mainForm._fieldManager.TableSelected != null && _mainForm._fieldManager.TableSelected.Rows.Add(TableAddPosition.Before, 1))
                 {
-                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Table) as TableField;
+                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
                     if (tableField != null)
                     {
                         tableField.ApplyNewID(tableField.ID);
@@ -817,7 +817,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 if (_mainForm._fieldManager.TableSelected != null && _mainForm._fieldManager.TableSelected.Rows.Add(TableAddPosition.After, 1))
                 {
-                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Table) as TableField;
+                    TableField tableField = _mainForm.Structure.GetFieldByID(_mainForm._fieldManager.TableSelected.ID, ReportField.eFieldType.Loopable) as TableField;
                     if (tableField != null)
                     {
                         tableField.ApplyNewID(tableField.ID);

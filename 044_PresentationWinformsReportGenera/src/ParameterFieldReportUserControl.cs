@@ -126,7 +126,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 this.pbTitle.Image = imageList1.Images[(int)eIconIndexTypes.Integer];
             }
-            else if (parameterTextField.Parameter.Type == Parameter.eParameterType.Reel)
+            else if (parameterTextField.Parameter.Type == Parameter.eParameterType.Real)
             {
                 this.pbTitle.Image = imageList1.Images[(int)eIconIndexTypes.Real];
             }
@@ -162,7 +162,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (parameterTextField.ScriptBold != null)
             {
-                if (parameterTextField.ScriptBold.Value.Type == eBindingType.File ||
+                if (parameterTextField.ScriptBold.Value.Type == eBindingType.Script ||
                     parameterTextField.ScriptBold.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingBold, _loc.Translate(839, "__Bound on '{0}'", parameterTextField.ScriptBold.Value.Value));
@@ -171,7 +171,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (parameterTextField.ScriptItalic != null)
             {
-                if (parameterTextField.ScriptItalic.Value.Type == eBindingType.File ||
+                if (parameterTextField.ScriptItalic.Value.Type == eBindingType.Script ||
                     parameterTextField.ScriptItalic.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingItalic, _loc.Translate(839, "__Bound on '{0}'", parameterTextField.ScriptItalic.Value.Value));
@@ -180,7 +180,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (parameterTextField.ScriptUnderline != null)
             {
-                if (parameterTextField.ScriptUnderline.Value.Type == eBindingType.File ||
+                if (parameterTextField.ScriptUnderline.Value.Type == eBindingType.Script ||
                     parameterTextField.ScriptUnderline.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingUnderline, _loc.Translate(839, "__Bound on '{0}'", parameterTextField.ScriptUnderline.Value.Value));
@@ -189,7 +189,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (parameterTextField.ScriptColor != null)
             {
-                if (parameterTextField.ScriptColor.Value.Type == eBindingType.File ||
+                if (parameterTextField.ScriptColor.Value.Type == eBindingType.Script ||
                     parameterTextField.ScriptColor.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingColor, _loc.Translate(839, "__Bound on '{0}'", parameterTextField.ScriptColor.Value.Value));
@@ -198,7 +198,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (parameterTextField.ScriptHide != null)
             {
-                if (parameterTextField.ScriptHide.Value.Type == eBindingType.File ||
+                if (parameterTextField.ScriptHide.Value.Type == eBindingType.Script ||
                     parameterTextField.ScriptHide.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingHide, _loc.Translate(839, "__Bound on '{0}'", parameterTextField.ScriptHide.Value.Value));
@@ -207,7 +207,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (parameterTextField.ScriptSymbol != null)
             {
-                if (parameterTextField.ScriptSymbol.Value.Type == eBindingType.File ||
+                if (parameterTextField.ScriptSymbol.Value.Type == eBindingType.Script ||
                     parameterTextField.ScriptSymbol.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingSymbol, _loc.Translate(839, "__Bound on '{0}'", parameterTextField.ScriptSymbol.Value.Value));
@@ -227,10 +227,10 @@ namespace Presentation.Winforms.ReportGenerator
 
             switch (binding.Value.Type)
             {
-                case eBindingType.File:
+                case eBindingType.Script:
                     ret = 2;
                     break;
-                case eBindingType.Inline:
+                case eBindingType.Custom:
                     ret = 1;
                     break;
                 case eBindingType.Parameter:
@@ -333,7 +333,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 // Index 2 is the script image in ilBindings. It is applied only if the dialog
                 // returns OK with a value.
-                setNewBinding(pf, eBindingType.File, 2);
+                setNewBinding(pf, eBindingType.Script, 2);
             }
             else if (e.ClickedItem == tsmiEventCustom)
             {
@@ -343,9 +343,9 @@ namespace Presentation.Winforms.ReportGenerator
                 // show.
                 if (cmsEvents.Tag == btnBindingBold)
                 {
-                    if (pf.ScriptBold == null || pf.ScriptBold.Value.Type != eBindingType.Inline)
+                    if (pf.ScriptBold == null || pf.ScriptBold.Value.Type != eBindingType.Custom)
                     {
-                        pf.ScriptBold = new BindingCode(eBindingType.Inline, "return false;");
+                        pf.ScriptBold = new BindingCode(eBindingType.Custom, "return false;");
                     }
                     // The string names the option being edited and must match what the handler of
                     // OnOpenCustomScript expects for this field ID.
@@ -353,43 +353,43 @@ namespace Presentation.Winforms.ReportGenerator
                 }
                 else if (cmsEvents.Tag == btnBindingItalic)
                 {
-                    if (pf.ScriptItalic == null || pf.ScriptItalic.Value.Type != eBindingType.Inline)
+                    if (pf.ScriptItalic == null || pf.ScriptItalic.Value.Type != eBindingType.Custom)
                     {
-                        pf.ScriptItalic = new BindingCode(eBindingType.Inline, "return false;");
+                        pf.ScriptItalic = new BindingCode(eBindingType.Custom, "return false;");
                     }
                     OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Italic", pf.ID);
                 }
                 else if (cmsEvents.Tag == btnBindingUnderline)
                 {
-                    if (pf.ScriptUnderline == null || pf.ScriptUnderline.Value.Type != eBindingType.Inline)
+                    if (pf.ScriptUnderline == null || pf.ScriptUnderline.Value.Type != eBindingType.Custom)
                     {
-                        pf.ScriptUnderline = new BindingCode(eBindingType.Inline, "return false;");
+                        pf.ScriptUnderline = new BindingCode(eBindingType.Custom, "return false;");
                     }
                     OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Underline", pf.ID);
                 }
                 else if (cmsEvents.Tag == btnBindingColor)
                 {
-                    if (pf.ScriptColor == null || pf.ScriptColor.Value.Type != eBindingType.Inline)
+                    if (pf.ScriptColor == null || pf.ScriptColor.Value.Type != eBindingType.Custom)
                     {
                         // Color is the one option whose default returns a color instead of a
                         // boolean.
-                        pf.ScriptColor = new BindingCode(eBindingType.Inline, "return Color.Black;");
+                        pf.ScriptColor = new BindingCode(eBindingType.Custom, "return Color.Black;");
                     }
                     OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Color", pf.ID);
                 }
                 else if (cmsEvents.Tag == btnBindingHide)
                 {
-                    if (pf.ScriptHide == null || pf.ScriptHide.Value.Type != eBindingType.Inline)
+                    if (pf.ScriptHide == null || pf.ScriptHide.Value.Type != eBindingType.Custom)
                     {
-                        pf.ScriptHide = new BindingCode(eBindingType.Inline, "return false;");
+                        pf.ScriptHide = new BindingCode(eBindingType.Custom, "return false;");
                     }
                     OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Hide", pf.ID);
                 }
                 else if (cmsEvents.Tag == btnBindingSymbol)
                 {
-                    if (pf.ScriptSymbol == null || pf.ScriptSymbol.Value.Type != eBindingType.Inline)
+                    if (pf.ScriptSymbol == null || pf.ScriptSymbol.Value.Type != eBindingType.Custom)
                     {
-                        pf.ScriptSymbol = new BindingCode(eBindingType.Inline, getDefaultSymbolCode());
+                        pf.ScriptSymbol = new BindingCode(eBindingType.Custom, getDefaultSymbolCode());
                     }
                     OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Symbol", pf.ID);
                 }

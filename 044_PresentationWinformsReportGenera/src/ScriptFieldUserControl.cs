@@ -168,27 +168,27 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 		btnBindingSymbol.ImageIndex = getImageIndexFromBinding(scriptField.ScriptSymbol);
 		// Only script and parameter bindings show their bound name in the tooltip. Custom code
 		// keeps the generic "Binding" tooltip.
-		if (scriptField.ScriptBold.HasValue && (scriptField.ScriptBold.Value.Type == eBindingType.SCRIPT || scriptField.ScriptBold.Value.Type == eBindingType.PARAMETER))
+		if (scriptField.ScriptBold.HasValue && (scriptField.ScriptBold.Value.Type == eBindingType.Script || scriptField.ScriptBold.Value.Type == eBindingType.Parameter))
 		{
 			toolTip1.SetToolTip(btnBindingBold, _loc.Translate(839, "__Bound on '{0}'", scriptField.ScriptBold.Value.Value));
 		}
-		if (scriptField.ScriptItalic.HasValue && (scriptField.ScriptItalic.Value.Type == eBindingType.SCRIPT || scriptField.ScriptItalic.Value.Type == eBindingType.PARAMETER))
+		if (scriptField.ScriptItalic.HasValue && (scriptField.ScriptItalic.Value.Type == eBindingType.Script || scriptField.ScriptItalic.Value.Type == eBindingType.Parameter))
 		{
 			toolTip1.SetToolTip(btnBindingItalic, _loc.Translate(839, "__Bound on '{0}'", scriptField.ScriptItalic.Value.Value));
 		}
-		if (scriptField.ScriptUnderline.HasValue && (scriptField.ScriptUnderline.Value.Type == eBindingType.SCRIPT || scriptField.ScriptUnderline.Value.Type == eBindingType.PARAMETER))
+		if (scriptField.ScriptUnderline.HasValue && (scriptField.ScriptUnderline.Value.Type == eBindingType.Script || scriptField.ScriptUnderline.Value.Type == eBindingType.Parameter))
 		{
 			toolTip1.SetToolTip(btnBindingUnderline, _loc.Translate(839, "__Bound on '{0}'", scriptField.ScriptUnderline.Value.Value));
 		}
-		if (scriptField.ScriptColor.HasValue && (scriptField.ScriptColor.Value.Type == eBindingType.SCRIPT || scriptField.ScriptColor.Value.Type == eBindingType.PARAMETER))
+		if (scriptField.ScriptColor.HasValue && (scriptField.ScriptColor.Value.Type == eBindingType.Script || scriptField.ScriptColor.Value.Type == eBindingType.Parameter))
 		{
 			toolTip1.SetToolTip(btnBindingColor, _loc.Translate(839, "__Bound on '{0}'", scriptField.ScriptColor.Value.Value));
 		}
-		if (scriptField.ScriptHide.HasValue && (scriptField.ScriptHide.Value.Type == eBindingType.SCRIPT || scriptField.ScriptHide.Value.Type == eBindingType.PARAMETER))
+		if (scriptField.ScriptHide.HasValue && (scriptField.ScriptHide.Value.Type == eBindingType.Script || scriptField.ScriptHide.Value.Type == eBindingType.Parameter))
 		{
 			toolTip1.SetToolTip(btnBindingHide, _loc.Translate(839, "__Bound on '{0}'", scriptField.ScriptHide.Value.Value));
 		}
-		if (scriptField.ScriptSymbol.HasValue && (scriptField.ScriptSymbol.Value.Type == eBindingType.SCRIPT || scriptField.ScriptSymbol.Value.Type == eBindingType.PARAMETER))
+		if (scriptField.ScriptSymbol.HasValue && (scriptField.ScriptSymbol.Value.Type == eBindingType.Script || scriptField.ScriptSymbol.Value.Type == eBindingType.Parameter))
 		{
 			toolTip1.SetToolTip(btnBindingSymbol, _loc.Translate(839, "__Bound on '{0}'", scriptField.ScriptSymbol.Value.Value));
 		}
@@ -232,13 +232,13 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 		}
 		switch (binding.Value.Type)
 		{
-		case eBindingType.SCRIPT:
+		case eBindingType.Script:
 			result = 2;
 			break;
-		case eBindingType.PARAMETER:
+		case eBindingType.Parameter:
 			result = 3;
 			break;
-		case eBindingType.CUSTOM:
+		case eBindingType.Custom:
 			result = 1;
 			break;
 		}
@@ -326,7 +326,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 		}
 		else if (e.ClickedItem == tsmiEventScript)
 		{
-			setNewBinding(scriptField, eBindingType.SCRIPT, 2);
+			setNewBinding(scriptField, eBindingType.Script, 2);
 		}
 		else
 		{
@@ -338,9 +338,9 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 			{
 				// Existing custom code is kept. A default stub is written only when the binding is
 				// absent or of another type.
-				if (!scriptField.ScriptBold.HasValue || scriptField.ScriptBold.Value.Type != eBindingType.CUSTOM)
+				if (!scriptField.ScriptBold.HasValue || scriptField.ScriptBold.Value.Type != eBindingType.Custom)
 				{
-					scriptField.ScriptBold = new BindingCode(eBindingType.CUSTOM, "return false;");
+					scriptField.ScriptBold = new BindingCode(eBindingType.Custom, "return false;");
 				}
 				// The binding is set even when no one handles OnOpenCustomScript. The string names
 				// the property whose code is to be opened.
@@ -348,42 +348,42 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 			}
 			else if (cmsEvents.Tag == btnBindingItalic)
 			{
-				if (!scriptField.ScriptItalic.HasValue || scriptField.ScriptItalic.Value.Type != eBindingType.CUSTOM)
+				if (!scriptField.ScriptItalic.HasValue || scriptField.ScriptItalic.Value.Type != eBindingType.Custom)
 				{
-					scriptField.ScriptItalic = new BindingCode(eBindingType.CUSTOM, "return false;");
+					scriptField.ScriptItalic = new BindingCode(eBindingType.Custom, "return false;");
 				}
 				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Italic", ((ReportField)scriptField).ID);
 			}
 			else if (cmsEvents.Tag == btnBindingUnderline)
 			{
-				if (!scriptField.ScriptUnderline.HasValue || scriptField.ScriptUnderline.Value.Type != eBindingType.CUSTOM)
+				if (!scriptField.ScriptUnderline.HasValue || scriptField.ScriptUnderline.Value.Type != eBindingType.Custom)
 				{
-					scriptField.ScriptUnderline = new BindingCode(eBindingType.CUSTOM, "return false;");
+					scriptField.ScriptUnderline = new BindingCode(eBindingType.Custom, "return false;");
 				}
 				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Underline", ((ReportField)scriptField).ID);
 			}
 			else if (cmsEvents.Tag == btnBindingColor)
 			{
-				if (!scriptField.ScriptColor.HasValue || scriptField.ScriptColor.Value.Type != eBindingType.CUSTOM)
+				if (!scriptField.ScriptColor.HasValue || scriptField.ScriptColor.Value.Type != eBindingType.Custom)
 				{
 					// Color is the only stub that returns a color instead of a bool.
-					scriptField.ScriptColor = new BindingCode(eBindingType.CUSTOM, "return Color.Black;");
+					scriptField.ScriptColor = new BindingCode(eBindingType.Custom, "return Color.Black;");
 				}
 				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Color", ((ReportField)scriptField).ID);
 			}
 			else if (cmsEvents.Tag == btnBindingHide)
 			{
-				if (!scriptField.ScriptHide.HasValue || scriptField.ScriptHide.Value.Type != eBindingType.CUSTOM)
+				if (!scriptField.ScriptHide.HasValue || scriptField.ScriptHide.Value.Type != eBindingType.Custom)
 				{
-					scriptField.ScriptHide = new BindingCode(eBindingType.CUSTOM, "return false;");
+					scriptField.ScriptHide = new BindingCode(eBindingType.Custom, "return false;");
 				}
 				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Hide", ((ReportField)scriptField).ID);
 			}
 			else if (cmsEvents.Tag == btnBindingSymbol)
 			{
-				if (!scriptField.ScriptSymbol.HasValue || scriptField.ScriptSymbol.Value.Type != eBindingType.CUSTOM)
+				if (!scriptField.ScriptSymbol.HasValue || scriptField.ScriptSymbol.Value.Type != eBindingType.Custom)
 				{
-					scriptField.ScriptSymbol = new BindingCode(eBindingType.CUSTOM, getDefaultSymbolCode());
+					scriptField.ScriptSymbol = new BindingCode(eBindingType.Custom, getDefaultSymbolCode());
 				}
 				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Symbol", ((ReportField)scriptField).ID);
 			}
@@ -540,7 +540,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 			// The old script is cleared before the picker opens. On cancel, the checkbox is reset
 			// without re-entering this handler, and SetIsLinked is not called.
 			scriptField.Script = null;
-			BindingForm bindingForm = new BindingForm(eBindingType.SCRIPT, null);
+			BindingForm bindingForm = new BindingForm(eBindingType.Script, null);
 			bindingForm.Init(_explorer);
 			if (bindingForm.ShowDialog() == DialogResult.OK)
 			{

@@ -157,42 +157,42 @@ namespace Presentation.Winforms.ReportGenerator
             // sets.
             if (ctf.ScriptBold != null)
             {
-                if (ctf.ScriptBold.Value.Type == eBindingType.Control || ctf.ScriptBold.Value.Type == eBindingType.Parameter)
+                if (ctf.ScriptBold.Value.Type == eBindingType.Script || ctf.ScriptBold.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingBold, _loc.Translate(839, "__Bound on '{0}'", ctf.ScriptBold.Value.Value));
                 }
             }
             if (ctf.ScriptItalic != null)
             {
-                if (ctf.ScriptItalic.Value.Type == eBindingType.Control || ctf.ScriptItalic.Value.Type == eBindingType.Parameter)
+                if (ctf.ScriptItalic.Value.Type == eBindingType.Script || ctf.ScriptItalic.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingItalic, _loc.Translate(839, "__Bound on '{0}'", ctf.ScriptItalic.Value.Value));
                 }
             }
             if (ctf.ScriptUnderline != null)
             {
-                if (ctf.ScriptUnderline.Value.Type == eBindingType.Control || ctf.ScriptUnderline.Value.Type == eBindingType.Parameter)
+                if (ctf.ScriptUnderline.Value.Type == eBindingType.Script || ctf.ScriptUnderline.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingUnderline, _loc.Translate(839, "__Bound on '{0}'", ctf.ScriptUnderline.Value.Value));
                 }
             }
             if (ctf.ScriptColor != null)
             {
-                if (ctf.ScriptColor.Value.Type == eBindingType.Control || ctf.ScriptColor.Value.Type == eBindingType.Parameter)
+                if (ctf.ScriptColor.Value.Type == eBindingType.Script || ctf.ScriptColor.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingColor, _loc.Translate(839, "__Bound on '{0}'", ctf.ScriptColor.Value.Value));
                 }
             }
             if (ctf.ScriptHide != null)
             {
-                if (ctf.ScriptHide.Value.Type == eBindingType.Control || ctf.ScriptHide.Value.Type == eBindingType.Parameter)
+                if (ctf.ScriptHide.Value.Type == eBindingType.Script || ctf.ScriptHide.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingHide, _loc.Translate(839, "__Bound on '{0}'", ctf.ScriptHide.Value.Value));
                 }
             }
             if (ctf.ScriptSymbol != null)
             {
-                if (ctf.ScriptSymbol.Value.Type == eBindingType.Control || ctf.ScriptSymbol.Value.Type == eBindingType.Parameter)
+                if (ctf.ScriptSymbol.Value.Type == eBindingType.Script || ctf.ScriptSymbol.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingSymbol, _loc.Translate(839, "__Bound on '{0}'", ctf.ScriptSymbol.Value.Value));
                 }
@@ -210,7 +210,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             switch (binding.Value.Type)
             {
-                case eBindingType.Control:
+                case eBindingType.Script:
                     // Control bindings use the Script icon, matching the menu entry that creates
                     // them.
                     index = (int)eIconIndexToolScript.Script;
@@ -360,9 +360,9 @@ namespace Presentation.Winforms.ReportGenerator
             }
             else if (e.ClickedItem == tsmiEventScript)
             {
-                // The Script menu entry creates an eBindingType.Control binding, which is shown
+                // The Script menu entry creates an eBindingType.Script binding, which is shown
                 // with the Script icon.
-                setNewBinding(ctf, eBindingType.Control, (int)eIconIndexToolScript.Script);
+                setNewBinding(ctf, eBindingType.Script, (int)eIconIndexToolScript.Script);
             }
             else if (e.ClickedItem == tsmiEventCustom)
             {

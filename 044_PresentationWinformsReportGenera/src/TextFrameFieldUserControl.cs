@@ -99,7 +99,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 switch (binding.Value.Type)
                 {
-                    case eBindingType.Code:
+                    case eBindingType.Script:
                         tbList.Text = String.Format("{0}()", binding.Value.Value);
                         // Image indexes 1-3 mark a list binding set on this frame and 4-6 one
                         // inherited from a parent, so a parent context binding with none of its
@@ -107,7 +107,7 @@ namespace Presentation.Winforms.ReportGenerator
                         btnBindingList.ImageIndex = field.CodeListLoop.HasValue ? 1 : 4;
                         break;
 
-                    case eBindingType.ContextHelper:
+                    case eBindingType.Context:
                         ContextInfo infoContext = ContextInfo.FromFullPaths(binding.Value.Value);
                         // A path such as "a.b.c" is shown as "a > b > c".
                         tbList.Text = infoContext.VariablePath.Replace(".", " > ");
@@ -146,7 +146,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 // Only Code and Parameter bindings have a name worth showing. Custom and context
                 // bindings keep the generic tooltip.
-                if (field.CodeShowItem.Value.Type == eBindingType.Code || field.CodeShowItem.Value.Type == eBindingType.Parameter)
+                if (field.CodeShowItem.Value.Type == eBindingType.Script || field.CodeShowItem.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingShowItem, _loc.Translate(839, "__Bound on '{0}'", field.CodeShowItem.Value.Value));
                 }
@@ -154,7 +154,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (field.CodeShowLoopable.HasValue)
             {
-                if (field.CodeShowLoopable.Value.Type == eBindingType.Code || field.CodeShowLoopable.Value.Type == eBindingType.Parameter)
+                if (field.CodeShowLoopable.Value.Type == eBindingType.Script || field.CodeShowLoopable.Value.Type == eBindingType.Parameter)
                 {
                     toolTip1.SetToolTip(btnBindingShowTextFrame, _loc.Translate(839, "__Bound on '{0}'", field.CodeShowLoopable.Value.Value));
                 }
@@ -172,9 +172,9 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 switch (binding.Value.Type)
                 {
-                    case eBindingType.Code: imageIndex = (int)eIconIndex.Script; break;
+                    case eBindingType.Script: imageIndex = (int)eIconIndex.Script; break;
                     case eBindingType.Custom: imageIndex = (int)eIconIndex.Custom; break;
-                    case eBindingType.ContextHelper: imageIndex = (int)eIconIndex.Context; break;
+                    case eBindingType.Context: imageIndex = (int)eIconIndex.Context; break;
                     case eBindingType.Parameter: imageIndex = (int)eIconIndex.Parameter; break;
                 }
             }
@@ -235,34 +235,34 @@ namespace Presentation.Winforms.ReportGenerator
 
             if (e.ClickedItem == tsmiListScript)
             {
-                string currentValue = (field.CodeListLoop.HasValue && field.CodeListLoop.Value.Type == eBindingType.Code) ? field.CodeListLoop.Value.Value : null;
+                string currentValue = (field.CodeListLoop.HasValue && field.CodeListLoop.Value.Type == eBindingType.Script) ? field.CodeListLoop.Value.Value : null;
 
-                BindingForm form = new BindingForm(eBindingType.Code, currentValue);
+                BindingForm form = new BindingForm(eBindingType.Script, currentValue);
                 form.Init(_explorer);
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    binding = new BindingCode(eBindingType.Code, form.Value);
+                    binding = new BindingCode(eBindingType.Script, form.Value);
                 }
             }
             else if (e.ClickedItem == tsmiListContext)
             {
                 // Falls back to the parent's context path so the dialog starts where the inherited
                 // binding points.
-                ContextInfo info = (field.CodeListLoop.HasValue && field.CodeListLoop.Value.Type == eBindingType.ContextHelper) ? ContextInfo.FromFullPaths(field.CodeListLoop.Value.Value) : null;
+                ContextInfo info = (field.CodeListLoop.HasValue && field.CodeListLoop.Value.Type == eBindingType.Context) ? ContextInfo.FromFullPaths(field.CodeListLoop.Value.Value) : null;
 
                 if (info == null)
                 {
                     BindingCode? parentBinding = field.GetBindingCodeFromParent();
-                    info = (parentBinding.HasValue && parentBinding.Value.Type == eBindingType.ContextHelper) ? ContextInfo.FromFullPaths(parentBinding.Value.Value) : null;
+                    info = (parentBinding.HasValue && parentBinding.Value.Type == eBindingType.Context) ? ContextInfo.FromFullPaths(parentBinding.Value.Value) : null;
                 }
 
                 string currentPath = info != null ? info.VariablePath : null;
 
-                BindingForm form = new BindingForm(eBindingType.ContextHelper, currentPath);
+                BindingForm form = new BindingForm(eBindingType.Context, currentPath);
                 form.Init(_explorer);
                 if (form.ShowDialog() == DialogResult.OK)
                 {
-                    binding = new BindingCode(eBindingType.ContextHelper, form.Value);
+                    binding = new BindingCode(eBindingType.Context, form.Value);
                 }
             }
             else if (e.ClickedItem == tsmiListCustom)
@@ -332,20 +332,20 @@ namespace Presentation.Winforms.ReportGenerator
                 }
 
                 // The dialog is pre-filled only when the current binding is already a script.
-                string currentValue = (current.HasValue && current.Value.Type == eBindingType.Code) ? current.Value.Value : null;
+                string currentValue = (current.HasValue && current.Value.Type == eBindingType.Script) ? current.Value.Value : null;
 
-                BindingForm form = new BindingForm(eBindingType.Code, currentValue);
+                BindingForm form = new BindingForm(eBindingType.Script, currentValue);
                 form.Init(_explorer);
                 // On cancel the binding, icon and tooltip stay as they were.
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     if (cmsEvents.Tag == btnBindingShowItem)
                     {
-                        field.CodeShowItem = new BindingCode(eBindingType.Code, form.Value);
+                        field.CodeShowItem = new BindingCode(eBindingType.Script, form.Value);
                     }
                     else if (cmsEvents.Tag == btnBindingShowTextFrame)
                     {
-                        field.CodeShowLoopable = new BindingCode(eBindingType.Code, form.Value);
+                        field.CodeShowLoopable = new BindingCode(eBindingType.Script, form.Value);
                     }
 
                     toolTip1.SetToolTip((Button)cmsEvents.Tag, _loc.Translate(839, "__Bound on '{0}'", form.Value));

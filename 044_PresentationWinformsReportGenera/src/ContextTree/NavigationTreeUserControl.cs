@@ -104,7 +104,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
             // Show invalid context at first
             foreach (ReportField reportField in this._explorer.ErrorFields)
             {
-                if (reportField.FieldType == ReportField.eFieldType.INVALID)
+                if (reportField.FieldType == ReportField.eFieldType.None)
                 {
                     if (invalidRoot == null)
                     {
