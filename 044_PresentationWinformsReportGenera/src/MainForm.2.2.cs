@@ -660,11 +660,5 @@ namespace Presentation.Winforms.ReportGenerator
             GENERATE,
             EXPORT
         }
-
-        public enum eSource
-        {
-            PermanentDataID,
-            DirectData
-        }
     }
 }

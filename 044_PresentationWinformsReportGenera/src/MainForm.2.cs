@@ -91,7 +91,7 @@ namespace Presentation.Winforms.ReportGenerator
 
         private void OnMainFormShown(object sender, EventArgs e)
         {
-            if(_openMode == eOpenMode.NORMAL || _openMode == eOpenMode.EXPORT){
+            if(_openMode == eOpenMode.EDIT || _openMode == eOpenMode.EXPORT){
                 SwitchDisplayMode(eDisplayMode.Editor, true);
             }else if(_openMode == eOpenMode.GENERATE)
                 SwitchDisplayMode(eDisplayMode.Viewer, true);

@@ -867,7 +867,7 @@ namespace Presentation.Winforms.ReportGenerator
                 string pdfPath = HN_Utils.GetCcsDirectory();
                 // Documents loaded from a file are named after SourceID.AsText("_"). Every other
                 // source mode falls back to the fixed stem "GeneratedReport".
-                if (SourceMode == CLI_SourceMode.FromFile)
+                if (SourceMode == eSource.PermanentDataID)
                     pdfPath += SourceID.AsText("_");
                 else
                     pdfPath += "GeneratedReport";

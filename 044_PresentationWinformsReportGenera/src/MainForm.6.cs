@@ -233,7 +233,7 @@ namespace Presentation.Winforms.ReportGenerator
 			// user may pick one instead.
 			if (location == null)
 			{
-				if (_openMode != OpenMode.Design)
+				if (_openMode != eOpenMode.EDIT)
 				{
 					MessageBox.Show(Loc.Translate(654, "__Starting Location '{0}' could not be found", startingLocation));
 					return false;
@@ -268,7 +268,7 @@ namespace Presentation.Winforms.ReportGenerator
 				}
 			}
 
-			_contextTreeControl.Init(this, Structure, _openMode == OpenMode.Design ? eDisplayMode.Editor : eDisplayMode.Viewer);
+			_contextTreeControl.Init(this, Structure, _openMode == eOpenMode.EDIT ? eDisplayMode.Editor : eDisplayMode.Viewer);
 
 			// Default parameter values of the default user are applied only to new texts that
 			// already have structure data.

@@ -239,7 +239,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.Filter = "XLSX File|*.xlsx";
-                if (_mainForm.SourceMode == eSourceMode.Engine)
+                if (_mainForm.SourceMode == eSource.PermanentDataID)
                 {
                     // Suggests a file name built from the source ID. The slash is replaced because
                     // it cannot appear in a file name.

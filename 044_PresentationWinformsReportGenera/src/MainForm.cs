@@ -21,17 +21,6 @@ namespace Presentation.Winforms.ReportGenerator
 {
     public partial class MainForm : Office2007RibbonForm, IDisposable
     {
-        #region Typedefs
-
-        enum eOpenMode
-        {
-            NameGiven,
-            Clipboard,
-            Blank
-        }
-
-        #endregion
-
         #region Private Variables...
 
         private bool _isTableSelected;
@@ -474,7 +463,7 @@ namespace Presentation.Winforms.ReportGenerator
                 // The description and history are stored only for a report opened by name.
                 // Clipboard and blank documents skip this step and go straight to clearing the
                 // dirty flag.
-                if (SourceMode == eOpenMode.NameGiven)
+                if (SourceMode == eSource.PermanentDataID)
                 {
                     // Stays null when no prompt is shown, that is for client reports or when the
                     // REPORT/DisableHistoryRequestWhenSaving setting is true. The null is then

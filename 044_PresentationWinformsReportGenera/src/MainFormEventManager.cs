@@ -842,7 +842,7 @@ namespace Presentation.Winforms.ReportGenerator
 				var onlyNew = ModifierKeys.HasFlag(Keys.Shift);
 
 				sfd.Filter = "XLSX File|*.xlsx";
-				if (_mainForm.SourceMode == eSourceMode.FromDatabase)
+				if (_mainForm.SourceMode == eSource.PermanentDataID)
 				{
 					// A "/" in the source id cannot appear in a file name, so it is replaced with
 					// "_".

@@ -112,7 +112,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
 
             // The database-default buttons are offered only when the report comes from a file, its
             // source is not a client one, and the user has special rights.
-            bool reportSavedInDatabase = _mainForm.SourceMode == MainForm.eSourceMode.File &&
+            bool reportSavedInDatabase = _mainForm.SourceMode == MainForm.eSource.PermanentDataID &&
                                          !_mainForm.SourceID.IsClient() &&
                                          HN_UserConfiguration.GetInstance().HasSpecialRights();
 
