@@ -39,6 +39,8 @@ namespace TXTextControl
             set { if (value != Landscape) { double w = Set.Size.W; Set.Size.W = Set.Size.H; Set.Size.H = w; } }
         }
         public int Columns { get; set; } = 1;
+        public bool EqualColumnWidth { get; set; } = true;
+        public bool RestartPageNumbering { get; set; }
     }
 
     /// <summary>A part of the main text between section breaks.</summary>
@@ -50,7 +52,9 @@ namespace TXTextControl
         /// <summary>One-based position of the section's first character.</summary>
         public int Start { get; }
         public HeaderFooterCollection HeadersAndFooters => new HeaderFooterCollection(_set);
-        public SectionFormat SectionFormat => new SectionFormat(_set);
+        public SectionFormat SectionFormat => _format ?? (_format = new SectionFormat(_set));
+        public SectionFormat Format => SectionFormat;
+        SectionFormat _format;
     }
 
     public class SectionCollection : IEnumerable
@@ -68,6 +72,7 @@ namespace TXTextControl
         }
 
         public int Count => All().Count;
+        public Section this[int number] => GetItem(number);
         public Section GetItem(int number) => All().FirstOrDefault(s => s.Number == number);
         public Section GetItem() => All().LastOrDefault(s => s.Start - 1 <= _e.Main.Selection.Start);
 
@@ -114,8 +119,10 @@ namespace TXTextControl
 
     public class Page
     {
-        internal Page(int number, Rectangle bounds) { Number = number; Bounds = bounds; }
+        internal Page(int number, Rectangle bounds, int start) { Number = number; Bounds = bounds; Start = start; }
         public int Number { get; }
+        /// <summary>One-based position of the page's first character.</summary>
+        public int Start { get; }
         public Rectangle Bounds { get; }
     }
 
@@ -173,8 +180,10 @@ namespace TXTextControl
         public static List<Page> Pages(DocSet set)
         {
             int perPage = Math.Max(1, (int)((set.Size.H - set.Margins.T - set.Margins.B) / LineHeight));
-            int count = Math.Max(1, (Lines(set).Count + perPage - 1) / perPage);
-            return Enumerable.Range(0, count).Select(p => new Page(p + 1, new Rectangle(0, p * (int)set.Size.H, (int)set.Size.W, (int)set.Size.H))).ToList();
+            List<Line> lines = Lines(set);
+            int count = Math.Max(1, (lines.Count + perPage - 1) / perPage);
+            return Enumerable.Range(0, count).Select(p => new Page(p + 1, new Rectangle(0, p * (int)set.Size.H, (int)set.Size.W, (int)set.Size.H),
+                p * perPage < lines.Count ? lines[p * perPage].Start : set.Main.Length + 1)).ToList();
         }
     }
 

@@ -125,18 +125,21 @@ namespace TXTextControl
 
         public enum Attribute { FontName, FontFamily = FontName, FontSize, Bold, Italic, Underline, ForeColor, TextBackColor, Alignment, Baseline, Strikeout }
 
-        public Selection() { Doc = new Doc(null); }
+        readonly bool _detached;
+
+        /// <summary>A range of no document, to be given to a control's Selection.</summary>
+        public Selection() { Doc = new Doc(null); _detached = true; }
         internal Selection(Doc doc) { Doc = doc; }
         public Selection(int start, int length) : this() { _start = start; _length = length; }
 
         internal void Select(int start, int length)
         {
-            _start = Math.Max(0, Math.Min(start, Doc.Length));
-            _length = Math.Max(0, Math.Min(length, Doc.Length - _start));
+            _start = _detached ? Math.Max(0, start) : Math.Max(0, Math.Min(start, Doc.Length));
+            _length = _detached ? Math.Max(0, length) : Math.Max(0, Math.Min(length, Doc.Length - _start));
         }
 
-        public int Start { get => Math.Min(_start, Doc.Length); set => Select(value, 0); }
-        public int Length { get => Math.Min(_length, Doc.Length - Start); set => Select(_start, value); }
+        public int Start { get => _detached ? _start : Math.Min(_start, Doc.Length); set => Select(value, 0); }
+        public int Length { get => _detached ? _length : Math.Min(_length, Doc.Length - Start); set => Select(_start, value); }
 
         public string Text
         {

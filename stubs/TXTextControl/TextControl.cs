@@ -182,7 +182,8 @@ namespace TXTextControl
         public BarcodeCollection Barcodes => Engine.ActiveCore.Barcodes;
         public TextFrameCollection TextFrames => Engine.ActiveCore.TextFrames;
         public FrameCollection Frames => Engine.ActiveCore.Frames;
-        public Selection Selection => Engine.ActiveCore.Selection;
+        /// <summary>The selection; setting one selects its range.</summary>
+        public Selection Selection { get => Engine.ActiveCore.Selection; set { Engine.ActiveCore.Selection.Select(value.Start, value.Length); RefreshView(); } }
         public InputPosition InputPosition { get => Engine.ActiveCore.InputPosition; set { Engine.ActiveCore.InputPosition = value; RefreshView(); } }
         public TextPartCollection TextParts => new TextPartCollection(Engine.Set);
         public HeaderFooterCollection HeadersAndFooters => new HeaderFooterCollection(Engine.Set);
@@ -273,8 +274,9 @@ namespace TXTextControl
         public void Print(string docName) => Engine.Print(new System.Drawing.Printing.PrintDocument { DocumentName = docName });
         public void Print(System.Drawing.Printing.PrintDocument printDocument) => Engine.Print(printDocument);
 
-        /// <summary>Find and replace is asked for; the stand-in shows no dialog.</summary>
+        /// <summary>Find and replace are asked for; the stand-in shows no dialog.</summary>
         public void Replace() { }
+        public void Find() { }
 
         /// <summary>Lets the user pick the font of the selection.</summary>
         public DialogResult FontDialog()
@@ -294,6 +296,7 @@ namespace TXTextControl
         public DialogResult FormattingStylesDialog() => DialogResult.Cancel;
         public DialogResult ListFormatDialog() => DialogResult.Cancel;
         public DialogResult SectionFormatDialog() => DialogResult.Cancel;
+        public DialogResult SectionFormatDialog(int tab) => DialogResult.Cancel;
         public DialogResult TableFormatDialog() => DialogResult.Cancel;
         public DialogResult ImageAttributesDialog() => DialogResult.Cancel;
         public DialogResult TextFrameAttributesDialog() => DialogResult.Cancel;
