@@ -71,6 +71,8 @@ namespace DevComponents.DotNetBar
         private bool enabled = true, visible = true;
         private string tooltip = "";
         internal ToolStripItem View;
+        /// <summary>The item each ToolStrip item shows (the ToolStrip item's Tag stays free).</summary>
+        internal static readonly System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripItem, BaseItem> Owners = new System.Runtime.CompilerServices.ConditionalWeakTable<ToolStripItem, BaseItem>();
         internal Control Host;
 
         public BaseItem() { SubItems = new SubItemsCollection(this); }
@@ -200,7 +202,8 @@ namespace DevComponents.DotNetBar
             view.Enabled = Enabled;
             view.Visible = Visible;
             view.ToolTipText = Tooltip;
-            view.Tag = this;
+            Owners.Remove(view);
+            Owners.Add(view, this);
             if (!size.IsEmpty) { view.AutoSize = false; view.Size = size; }
             view.Click += (s, e) => RaiseClick();
             view.MouseDown += (s, e) => MouseDown?.Invoke(this, e);
@@ -214,10 +217,19 @@ namespace DevComponents.DotNetBar
         /// <summary>Renders items into a ToolStrip item list, with separators where a group begins.</summary>
         internal static void RenderInto(ToolStripItemCollection target, IEnumerable items, bool inMenu)
         {
+            foreach (ToolStripItem view in RenderAll(items, inMenu, target.Count > 0)) target.Add(view);
+        }
+
+        internal static IEnumerable<ToolStripItem> RenderAll(IEnumerable items, bool inMenu, bool after)
+        {
             foreach (BaseItem item in items)
             {
-                if (item.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
-                foreach (ToolStripItem view in item.Render(inMenu)) target.Add(view);
+                if (item.BeginGroup && after) yield return new ToolStripSeparator();
+                foreach (ToolStripItem view in item.Render(inMenu))
+                {
+                    after = true;
+                    yield return view;
+                }
             }
         }
     }
@@ -288,7 +300,12 @@ namespace DevComponents.DotNetBar
         public bool SplitButton { get; set; }
         public string HeaderText { get; set; }
         public eButtonColor ColorTable { get; set; }
-        public Color ForeColor { get; set; }
+        private Color foreColor;
+        public Color ForeColor
+        {
+            get { return foreColor; }
+            set { foreColor = value; if (View != null) View.ForeColor = value; }
+        }
         public Image ImageSmall { get; set; }
         public eShortcut Shortcut { get; set; }
 
@@ -360,6 +377,7 @@ namespace DevComponents.DotNetBar
             else
                 view = new ToolStripButton { Checked = Checked };
             view.Image = Image;
+            if (!ForeColor.IsEmpty) view.ForeColor = ForeColor;
             if (!inMenu && ImagePosition == eImagePosition.Top) view.TextImageRelation = TextImageRelation.ImageAboveText;
             if (view is ToolStripDropDownItem dd) BindDropDown(dd);
             yield return Bind(view);
@@ -436,7 +454,12 @@ namespace DevComponents.DotNetBar
         public CheckBoxItem(string name) : base(name) { }
         public CheckBoxItem(string name, string text) : base(name, text) { }
 
-        public Color TextColor { get; set; }
+        private Color textColor;
+        public Color TextColor
+        {
+            get { return textColor; }
+            set { textColor = value; if (View != null) View.ForeColor = value; }
+        }
         public bool CheckBoxStyle { get; set; }
         public bool ThreeState { get; set; }
         public bool Checked
@@ -453,18 +476,18 @@ namespace DevComponents.DotNetBar
             if (isChecked == value) return;
             CheckBoxChangeEventArgs e = new CheckBoxChangeEventArgs(source);
             CheckedChanging?.Invoke(this, e);
-            if (e.Cancel) { if (View is ToolStripControlHost h) ((CheckBox)h.Control).Checked = isChecked; return; }
+            if (e.Cancel) { if (View is ToolStripButton b) b.Checked = isChecked; return; }
             isChecked = value;
-            if (View is ToolStripControlHost host) ((CheckBox)host.Control).Checked = value;
+            if (View is ToolStripButton view) view.Checked = value;
             CheckedChanged?.Invoke(this, e);
         }
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            CheckBox box = new CheckBox { Text = Text, Checked = Checked, AutoSize = true, BackColor = Color.Transparent };
+            ToolStripButton box = new ToolStripButton { CheckOnClick = true, Checked = Checked };
             if (!TextColor.IsEmpty) box.ForeColor = TextColor;
             box.CheckedChanged += (s, e) => SetChecked(box.Checked, eEventSource.Mouse);
-            yield return Bind(new ToolStripControlHost(box));
+            yield return Bind(box);
         }
     }
 
@@ -487,8 +510,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            ToolStripTextBox view = new ToolStripTextBox();
-            view.TextBox.Width = TextBoxWidth;
+            ToolStripTextBox view = new ToolStripTextBox { AutoSize = false, Size = new Size(TextBoxWidth, 21) };
             view.TextBox.TextAlign = TextAlign;
             Bind(view);
             view.TextChanged += (s, e) => { if (view.Text != Text) { Text = view.Text; InputTextChanged?.Invoke(this, e); } };
@@ -540,8 +562,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            ToolStripComboBox view = new ToolStripComboBox { DropDownStyle = DropDownStyle };
-            view.ComboBox.Width = ComboWidth;
+            ToolStripComboBox view = new ToolStripComboBox { DropDownStyle = DropDownStyle, AutoSize = false, Size = new Size(ComboWidth, 21) };
             if (FontCombo && Items.Count == 0)
                 foreach (FontFamily f in FontFamily.Families) Items.Add(f.Name);
             foreach (object o in Items) view.Items.Add(o);
@@ -573,12 +594,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            if (!Visible) yield break;
-            ToolStripItemCollection tmp = new ToolStrip().Items;
-            RenderInto(tmp, SubItems, inMenu);
-            ToolStripItem[] views = new ToolStripItem[tmp.Count];
-            tmp.CopyTo(views, 0);
-            foreach (ToolStripItem v in views) yield return v;
+            return Visible ? RenderAll(SubItems, inMenu, false) : new ToolStripItem[0];
         }
     }
 
