@@ -180,7 +180,9 @@ static class Gen
         {
             var chain = node;
             while (chain.Parent is QualifiedNameSyntax qc && qc.Left == chain) chain = qc;
-            if (chain != node && (chain.Parent is PointerTypeSyntax || NativeRoots.Contains(Strip(chain.ToString()).Split('.')[0])))
+            var chainText = Strip(chain.ToString());
+            if (chain != node && (chain.Parent is PointerTypeSyntax || NativeRoots.Contains(chainText.Split('.')[0])
+                || (ns.Length == 0 && Regex.IsMatch(chainText, "^[a-z]{1,3}\\.") && !chainText.StartsWith("glm.") ) || chainText.Split('.').Last().StartsWith("__")))
             {
                 AddType(Strip(ns.Length > 0 ? ns + "." + chain.ToString() : chain.ToString()), 0);
                 return;
@@ -488,18 +490,18 @@ static class Gen
         var tps = t.Arity == 0 ? "" : "<" + string.Join(", ", Enumerable.Range(0, t.Arity).Select(i => "T" + i)) + ">";
         if (t.Enum && t.Arity == 0 && !nestedIn.ContainsKey(t.Full) && t.Fields.Count == 0)
         {
-            sb.AppendLine($"{ind}internal enum {name} {{ {string.Join(", ", t.EnumMembers)} }}");
+            sb.AppendLine($"{ind}public enum {name} {{ {string.Join(", ", t.EnumMembers)} }}");
             return;
         }
         var inner = new StringBuilder();
-        foreach (var f in t.Fields) inner.Append($" internal {f.Value} {f.Key};");
-        foreach (var m in t.EnumMembers.Where(m => !Types.ContainsKey(t.Full + "." + m))) inner.Append($" internal static readonly {name}{tps} {m};");
+        foreach (var f in t.Fields) inner.Append($" public {f.Value} {f.Key};");
+        foreach (var m in t.EnumMembers.Where(m => !Types.ContainsKey(t.Full + "." + m))) inner.Append($" public static readonly {name}{tps} {m};");
         if (nestedIn.TryGetValue(t.Full, out var nl))
         {
-            sb.AppendLine($"{ind}[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct {name}{tps} {{{inner}");
+            sb.AppendLine($"{ind}[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct {name}{tps} {{{inner}");
             foreach (var n in nl.OrderBy(x => x.Full, StringComparer.Ordinal)) EmitType(sb, n, nestedIn, ind + "  ");
             sb.AppendLine(ind + "}");
         }
-        else sb.AppendLine($"{ind}[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct {name}{tps} {{{inner} }}");
+        else sb.AppendLine($"{ind}[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct {name}{tps} {{{inner} }}");
     }
 }
