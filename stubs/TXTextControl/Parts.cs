@@ -147,9 +147,10 @@ namespace TXTextControl
             set
             {
                 int s = Start;
-                CharFormat f = Doc.FormatAt(s + 1 > Doc.Length ? s : s + 1);
+                // replaced text keeps the format of its first character; typed text that of the one before
+                CharFormat f = Length > 0 ? Doc.FormatAt(s + 1) : null;
                 Doc.Delete(s, Length);
-                Doc.InsertText(s, value ?? string.Empty, f == null ? null : f);
+                Doc.InsertText(s, value ?? string.Empty, f);
                 Select(s + (value ?? string.Empty).Length, 0);
             }
         }
