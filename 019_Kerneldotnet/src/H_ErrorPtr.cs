@@ -33,6 +33,7 @@ namespace Kernel.dotnet
         unsafe public virtual void PopId()
         {
             Module1.gnk(pointer);
+            if (m_ids.Count > 0) m_ids.Pop();
             GC.KeepAlive(this);
         }
 

@@ -56,6 +56,7 @@ namespace Kernel.dotnet
     public unsafe void Clear()
     {
       Module1.gwl(this.pointer);
+      this.ClearEntries();
       ErrorEventHandler eventDelegate = this.changedHandler;
       if (eventDelegate == null)
         return;

@@ -50,6 +50,15 @@ static class Gen
         var trees = files.Select(f => CSharpSyntaxTree.ParseText(File.ReadAllText(f), popt, f)).ToList();
         var copt = new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary, allowUnsafe: true, nullableContextOptions: NullableContextOptions.Disable);
         string text = "";
+        if (a.Length > 2 && a[2] == "report")
+        {
+            // every error of every part, method bodies included (the command-line build stops earlier)
+            var all = CSharpCompilation.Create("Program", trees.Append(CSharpSyntaxTree.ParseText(File.ReadAllText(outFile), popt, outFile)), refs, copt);
+            foreach (var t in all.SyntaxTrees)
+                foreach (var d in all.GetSemanticModel(t).GetDiagnostics().Where(x => x.Severity == DiagnosticSeverity.Error))
+                    Console.WriteLine($"{Path.GetRelativePath(root, t.FilePath)}({d.Location.GetLineSpan().StartLinePosition.Line + 1}): {d.Id}: {d.GetMessage()}");
+            return 0;
+        }
         for (int round = 0; round < 7; round++)
         {
             var gen = CSharpSyntaxTree.ParseText(text, popt, outFile);

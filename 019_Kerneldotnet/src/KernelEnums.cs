@@ -1,0 +1,25 @@
+// Kinds that the kernel's wrappers hand over as numbers; the members are the names the callers use.
+namespace Kernel.dotnet
+{
+    public enum BladeOrientationEnum { NONE }
+    public enum EdgeAngleTypeEnum { ASYMMETRIC_DORMER, DOUBLE_ANGLE, INFILL, NORMAL, SIMPLE_ANGLE, Undefined }
+    public enum EdgeEndEnum { END, End, MIDDLE, NONE, START, Start }
+    public enum EdgePositionEnum { FIXED_BAR_MULLION, FIXED_BAR_TRANSOM, FIXED_JOINT, FIXED_TRANSOM, LOAD_BARING_JOINT, LOAD_BARING_TRANSOM }
+    public enum EndCompositionType {  }
+    public enum JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION { JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION_JOB_ID, JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION_OPTI_NUMBER }
+    public enum JOB_OUTPUT_STYLE_CONFIGURATION { JOB_OUTPUT_STYLE_CONFIGURATION_JOB_ITEM_NUMBER, JOB_OUTPUT_STYLE_CONFIGURATION_JOB_ITEM_NUMBER_JOB_ITEM_POSITION, JOB_OUTPUT_STYLE_CONFIGURATION_JOB_ITEM_POSITION }
+    public enum MACHINE_MODIFICATION_TYPE { MMT_DELETED }
+    public enum NodeNumberingMode { nodeNumModeAnticlock }
+    public enum PositionEnum { EXTERIOR, INTERIOR, POSITION_INSIDE, UNDEFINED }
+    public enum SideTypeEnum {  }
+    public enum eCombinationThermalValueOrigin { FullCombination, NotExtracted, Reduced, ReducedCombination, RegressionLine, UnSaved }
+    public enum eElementType { Construction, Group, TYPE_3D_IMAGE }
+    public enum eFixedGlazingType { eFGT_Calculated, eFGT_Custom, eFGT_None, eFGT_Variable }
+    public enum eOrderBy { ASC, DESC, NONE }
+    public enum ePatchState { Loading, LoadingDoneFail, LoadingDoneSucessful }
+    public enum ePermanentData { ChoiceValuesRef, FormLanguageText, HP_Glasstable, HP_LengthArticle, HP_PieceArticle, HP_Surface, INT_H_LENGTH_ARTICLE, INT_H_PIECE_ARTICLE, InputParametersReportId, LanguageText, LengthArticle, PUP_DOCUMENTS_OBJECTS_SUM_LIST_TABLE, PiecesArticle, ReportTexts, SURFACE, ValueData, WYSIWYGData, eePdDataId, eePdInteger, eePdToken }
+    public enum eTitleCorner { BOTTOM_LEFT_CORNER, BOTTOM_RIGHT_CORNER, LEFT_UPPER_CORNER, RIGHT_UPPER_CORNER }
+    public enum eVariableExpressionListType { eDefaultJobItemVariableList, eDefaultJobVariableList, eLORRETORVariableList }
+    public enum eVariableExpressionType { List, VELIST_DEF, VariableVeListDefinition, eVET_VariableVariableExpressionsList, eVeListDefinition }
+    public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }
+}
