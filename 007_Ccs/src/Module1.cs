@@ -21,13 +21,7 @@ using glm;
 internal unsafe partial class Module1
 {
 	[SuppressUnmanagedCodeSecurityAttribute]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern void delete(void* p0, ulong p1);
-
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	[SuppressUnmanagedCodeSecurityAttribute]
-	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
-	internal static extern void delete(void* p0);
+	internal static void delete(void* p0) => NativeHeap.Free(p0);
 
 	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurityAttribute]

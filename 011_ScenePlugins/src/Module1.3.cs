@@ -8,9 +8,6 @@ internal partial class Module1
 {
     #region EXTERN METHODS
 
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static extern unsafe void delete(void* p0, ulong p1);
     #endregion
 
     /// <summary>

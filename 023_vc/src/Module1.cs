@@ -53,11 +53,9 @@ internal partial class Module1
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.ay* LicenseFirstText(HLicenseManager.License* p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static extern unsafe bool LicenseIsSpecial(HLicenseManager.License* p0);
+    internal static unsafe bool LicenseIsSpecial(HLicenseManager.License* p0) => NativeLicenseManager.IsSpecial(p0);
 
     [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -69,34 +67,27 @@ internal partial class Module1
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.ay* LicenseSecondText(HLicenseManager.License* p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static extern unsafe bool LicenseIsOffline(HLicenseManager.License* p0);
+    internal static unsafe bool LicenseIsOffline(HLicenseManager.License* p0) => NativeLicenseManager.IsOffline(p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe uint LicenseAvailableSeats(HLicenseManager.License* p0);
+    internal static unsafe uint LicenseAvailableSeats(HLicenseManager.License* p0) => NativeLicenseManager.AvailableSeats(p0);
 
     [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __ExceptionPtrCopy(void* p0, void* p1);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void __ExceptionPtrDestroy(void* p0);
+    internal static unsafe void __ExceptionPtrDestroy(void* p0) => NativeHeap.Free(p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void FreeSized(void* p0, ulong p1);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* p0, ulong p1);
+    internal static unsafe void delete(void* p0, ulong p1) => NativeHeap.Free(p0);
 
     [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -108,36 +99,26 @@ internal partial class Module1
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe HLicenseManager.Manager* GetManagerInstance();
+    internal static unsafe HLicenseManager.Manager* GetManagerInstance() => NativeLicenseManager.GetManagerInstance();
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe HLicenseManager.License* ManagerGetLicense(HLicenseManager.Manager* p0);
+    internal static unsafe HLicenseManager.License* ManagerGetLicense(HLicenseManager.Manager* p0) => NativeLicenseManager.GetLicense(p0);
 
     [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe std.ay* ManagerText(HLicenseManager.Manager* p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long ManagerAzureMaxFileSize(HLicenseManager.Manager* p0);
+    internal static unsafe long ManagerAzureMaxFileSize(HLicenseManager.Manager* p0) => NativeLicenseManager.AzureMaxFileSize(p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe long ManagerAzureMaxStorage(HLicenseManager.Manager* p0);
+    internal static unsafe long ManagerAzureMaxStorage(HLicenseManager.Manager* p0) => NativeLicenseManager.AzureMaxStorage(p0);
 
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static extern unsafe bool ManagerIsThermalStandalone(HLicenseManager.Manager* p0);
+    internal static unsafe bool ManagerIsThermalStandalone(HLicenseManager.Manager* p0) => NativeLicenseManager.IsThermalStandalone(p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]

@@ -14,11 +14,9 @@ namespace Kernel.dotnet.Translation
             Section = Marshal.StringToHGlobalAnsi(s);
         }
 
-        [DllImport("HTranslation.dll", CallingConvention = CallingConvention.Cdecl)]
-        private static extern IntPtr GetTranslation(IntPtr section, int id);
+        private static IntPtr GetTranslation(IntPtr section, int id) => HTranslation.GetTranslation(section, id);
 
-        [DllImport("HTranslation.dll", CallingConvention = CallingConvention.Cdecl)]
-        private static extern IntPtr GetTranslationl(IntPtr section, int id, int language);
+        private static IntPtr GetTranslationl(IntPtr section, int id, int language) => HTranslation.GetTranslation(section, id, language);
 
         /// <summary>
         /// Runs only when the garbage collector finalizes the object, so the unmanaged section copy

@@ -4,11 +4,13 @@
 #pragma warning disable
 using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ADlgGenericContainer { }
+public enum ARTICLE_PRICES_T { UNIT_NET_PRICE, UNIT_PRICE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AluGlobalImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Alu_InstanceCreatorImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AluminiumSheetHotPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AngleDistancePluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ArticleCollection { }
+public enum BUTT_TXT { CONST_BTN_OK }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_20 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_23 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_25 { }
@@ -16,11 +18,15 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_40 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_47 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ByteVector { }
+public enum CAD_OBJECT_TYPE { CIRCLE, GROUP, HATCH, LINE, LINE_DIMENSION, POINT }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CCSSuppNameList { }
 public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPORT, CCS_FORMLANGUAGE_PT, CCS_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE, CCS_MANAGEMENT_TYPE_SURFACES, CCS_ORDER_TYPE, CCS_OT_GROUP_ITEM, CCS_OT_JOB, CCS_OT_JOB_ITEM, CCS_OT_JOB_PART_LIST, CCS_OT_LENGTH, CCS_PERMANENT_DATA, CCS_PT_ANGLE_BEAD, CCS_PT_BBDD_LINKER, CCS_PT_BISEL, CCS_PT_EMPTY_DATA_TYPE, CCS_PT_FILE, CCS_PT_FOLDER, CCS_PT_GLASS_BEAD, CCS_PT_GLASS_COMP, CCS_PT_GLASS_TABLE, CCS_pt_Hatch, CCS_PT_INFILL_POINT, CCS_PT_ITEM, CCS_pt_job, CCS_PT_JOB_ITEM, CCS_PT_LENGTH_ARTICLE, CCS_PT_NONE, CCS_PT_PHASE, CCS_PT_PIECE, CCS_PT_PIECE_ARTICLE, CCS_PT_PROFIL, CCS_PT_SCOP_SWITCHER, CCS_PT_SERIES, CCS_PT_SPECIAL_OPENING, CCS_PT_TECHNICAL_GROUP, CCS_pt_type_AccessKey, CCS_pt_type_Group, CCS_pt_type_InsertPoint, CCS_pt_type_Item, CCS_pt_type_Job, CCS_pt_type_KitDef_Articles, CCS_pt_type_Phase, CCS_structure_type, CCS_SUPP_GLASS_ADDRESS, CCS_SURFACE_FINISH, ccsJobItemCode, ccsPerma_PhaseCode, ccsPhaseCode, CCSPT_UNKNOWN, DRAWING, E_GRP, E_ITM, E_PHA, E_SCL, EdgeType, eDonType, eDrawingInformationType, eDrawingType, eDynamicSelectionListType, eEmptyDataType, eGroup, eHatchInformationType, eHatchType, eItem, EL_PT_drawing_list, EL_PT_dynamic_selection_list, EL_PT_glass_table_list, eLayoutType, ePhase, eProfileType, ePT_JobItem, ePT_Phase, eSceneType, eSolProtListType, eSurfaceInformationType, eSurfaceType, Fabricator, FabricatorSystem, GlassTable, HD_PT_ACTION, InfillType, kLBC_3DFRAMEWORK, Layer, LOCALSOURCING_CCS, MACHINE_CCS, MaterialsList, mph_material, NodeType, none, order_object, OrderList, PieceArticleList, PRODUCTION_DATA_AREA_ARTICLE, PRODUCTION_DATA_GLASS_TABLE, PRODUCTION_DATA_LENGTH_ARTICLE, pt_AccidentalLoad, pt_AccumulatableParameters, pt_actionList, PT_ADRESS, pt_article, pt_AssemblyStandard, pt_BucklingLength, pt_Construction, pt_DefaultForceUnit, pt_DefaultLengthUnit, pt_DefaultSectionAssembly, pt_DeformationLimitCombination, PT_DIRECTORY, PT_DWGDIRECTORY, pt_FatigueLoadCombination, pt_formLanguageText, pt_formLanguageTextGroup, PT_FORMULAS, pt_glass_composite, pt_glass_flat, pt_glass_pane, pt_group, pt_Group, PT_GROUP, PT_HTMLDIRECTORY, PT_IMGDIRECTORY, pt_IrregularShapedGlassTable, pt_Item, PT_ITEM, pt_job, pt_Job, PT_JOB_DIRECTORY, PT_JOBLIB_DIRECTORY, pt_JobRelatedArticleSet, PT_MACHINES, pt_MaterialConcrete, pt_MaterialFoundationConcrête, pt_MaterialFoundationSteel, pt_MaterialParameter, pt_MaterialSteel, pt_MemberPositionReferenceFactor, pt_metalsheet, pt_OCMText, pt_order, pt_Order, PT_ORDER, PT_PERMANENT_GLAZING_TABLES, PT_PERMANENT_SAVE_PROTECTION, pt_Phase, PT_PHASE, pt_PieceArticle, pt_product_trader_list, pt_PushoverAnalysis, PT_ROOT_DIRECTORY, pt_RotationalConstraintOfUnitaryElement, pt_RulesDefinition, pt_RWOToHollow, pt_RWOToThinWalled, pt_Section, pt_setup, pt_SpectralsAnalysis, pt_StandardRWOAsym, pt_StrengthLimitCombination, PT_STRUCTURE, PT_SYSTEM_DIRECTORY, pt_TextData, pt_TimeHistoryAnalysis, PT_TXTDIRECTORY, pt_type_group, pt_type_permanentdata, pt_type_size, pt_TypeParameter, PT_UNDEFINED, pt_UnitInformation, pt_unknown, PT_USER_DIRECTORY, ptOrderArticle, ptOrderMetalSheet, ptOrderPort, ptTransport, SolarProtection, STCO, SurfaceFinish, User }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgConstrTabFramework3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
+public enum COMPONENT_EXTENSION_TYPE { CET_CAP, CET_INSIDE, CET_INSULATION, CET_NONE, CET_OUTSIDE, InsideOnly, InsulationOnly, OutsideOnly }
+public enum COMPRESS_TYPE { COMPRESS_TYPE_4, XXHASH__READONLY, ZSTD }
+public enum COPY_PASTER_OPERATION { COPY, CUT, NONE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CStringList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3DWnd { }
@@ -28,6 +34,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CanvasHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CreateCustomSnapPointPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CreateSnapPointsPluginNative { }
+public enum DRAWING_TYPES_INFORMATION { PLAN_DRAWING, SECTION_DRAWING }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DbId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DbIdHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DiameterDistancePluginNative { }
@@ -43,6 +50,21 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynSelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarPointer { }
+public enum ENFORCEMENT_LEVEL { E_Job, E_Phase, EL_ITEM_LEVEL, EL_PHASE_LEVEL, ENFORCEMENT_LEVEL_JOB, ENFORCEMENT_LEVEL_NONE, NO_ENFORCEMENT, SEE_JOBITEMDETAILS, TOTAL_OFFER }
+public enum E_COUNTRY_NAME { CN_FRANCE }
+public enum E_CPE_TYPE { CPE_OUTER_PRESSURES }
+public enum E_DB_ACCESS { ACCESS_OBJECT_FOUND, all_ok, CCS_DB_OK, CE_ACCESS_SUCCEEDED, DATABASE_FULL_ACCESS, DB_AC_READ_WRITE, DB_OK, DB_READ_OK, E_DB_ACCESS_OK, E_DB_ACCESS_READ_ONLY, E_DB_ACCESS_READ_WRITE, E_DBA_OPEN, EDIT_RECORD, EDITED, eOK, NONE, Ok, OK, READ_ONLY }
+public enum E_EDIT_VALID { EDIT_VALID_EXIT, EDIT_VALID_QUIT, EDIT_VALID_SAVE, EV_ERROR_ON_VALIDATION, ev_Invalid, VALID, VALID_CANCEL, VALID_ERROR, VALID_STANDARD }
+public enum E_ELEVATION_NAME { Walls }
+public enum E_INPUT_DATA_CODE_UI_TYPE { E_INPUT_DATA_CODE_UI_NEW_AND_APPEND_IN_PROPERTIES_MANAGER, E_INPUT_DATA_CODE_UI_REPLACE_WITH_EXISTING_DATA, E_INPUT_DATA_CODE_UI_TYPE_COMPLETE_WITH_FROM, E_INPUT_DATA_CODE_UI_TYPE_UPDATE_WITH_LIST_DATA, E_INPUT_DATA_CODE_UI_TYPE_UPDATE_WITH_PICKER }
+public enum E_JOB_EXECUTION { E_JOB_EXECUTION_NOT_STARTED }
+public enum E_OBJECT_CREATION_MODE { E_OBJECT_CREATION_MODE_SELECTED, E_OCM_ASCII, E_OCM_COPY, E_OCM_DEFAULT, E_OCM_EMPTY, E_OCM_FROMFILE, E_OCM_PASTE, E_OCM_WYSIWYG, OCM_COPY, OCM_FROM_FILE, OCM_GENERATION, OCM_STANDARD_FROM_SEQUENCE }
+public enum E_ORDER_LIST_TYPE { HN_LIST_ORDER_TYPE, HN_LIST_RECAP_TYPE }
+public enum E_SEARCH_SPECIFIC_LENGTH { E_SEARCH_SPECIFIC_LENGTH_PALETTE, E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH }
+public enum E_SHOW_MODE_TYPE { E_SHOW_MODE_TYPE_ALL, E_SHOW_MODE_TYPE_EDIT_DATA, E_SMT_NULL, E_SMT_READ_WRITE, em_EditingData, eNORMAL, eShowMode_Trash, SMT_EMBEDDED, SMT_MULTIVIEW, SMT_SINGLEVIEW }
+public enum E_SPECIFIC_LENGTH_TYPE { E_SPECIFIC_LENGTH_TYPE_END_SURF_FINISH, E_SPECIFIC_LENGTH_TYPE_PALETTE }
+public enum E_TREE_VIEW_MODE { E_TREE_VIEW_MODE_LIST, E_TREE_VIEW_MODE_TEMPORARY, E_TVM_ALL_REFERENCES, E_TVM_COMMISSIONED, E_TVM_PIECE_ELEMENT, GROUPS_JOBS_ITEMS, PIECEARTICLE, tm_Checking, tm_Editing, TVM_CATEGORY, TVM_EMBEDED_FORM }
+public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMBO_BOX, te_Write, te_WriteConst, ttStandard }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EdgePartEdgeRelation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EditObjectPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EditSketchPluginNative {
@@ -55,8 +77,11 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EightByteBlock14 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsIntPair { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsUlongPair { }
+public enum FIXED_GLAZING_ARTICLE_TYPE { C_GLASS, C_STICK, COMPOSITE, Mirrors, PreStopSet, THERMAL_INSULATING_GLASS, WATER_SOLUTION }
+public enum FORM_STATE { FORM_NEW_ITEM, FORM_READ_ONLY }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FilletPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FirstObjectToSnap { }
+public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, TRIANGULAR_TYPE, UNDEFINED_TYPE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct GroupFrame { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Base { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Edge { }
@@ -71,7 +96,12 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_LanguageText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_ModelType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_SurfaceFinish { }
+public enum HN_ContentAlignment { Center, HN_AL_CENTER, HN_AL_JUSTIFY, HN_AL_LEFT, HN_AL_RIGHT, Justify, Left, Right }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_JobItemOtherArticleList {
+  public enum JobItemAddArticleType { AdditionalPiece, ExtraLength, SpecialPiece }
+}
+public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ViewProviderFactory { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Action { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Address { }
@@ -100,7 +130,16 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration {
+  internal static int GetClientModeType(global::HP_UserConfiguration* a0) { return default; }
+  internal static void* GetCurrentUserConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetDataLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
+  internal static void* GetProgramLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetUserPerferences() { return (void*)NativeHeap.Block(8); }
+  internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
@@ -108,6 +147,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsPanel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsZone { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_3DFramework { }
+public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADDRESS_TYPE_SALESMAN }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ActionExpression { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ActionInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_AdditionalData { }
@@ -122,7 +162,10 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamLoadCase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
+  internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
+  internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCoefficient { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCostValueLink { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationItem { public int* iDigit; public long* sName; }
@@ -134,11 +177,16 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CcsVersion { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Choice8 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CmdMirroring { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CmdModifyViewDimensionFactor { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CmdModifyViewDimensionFactor {
+  internal static global::H_CmdModifyViewDimensionFactor* Create(void* a0, global::H_ViewInformation* a1, double a2) { return (global::H_CmdModifyViewDimensionFactor*)NativeHeap.Block(sizeof(global::H_CmdModifyViewDimensionFactor)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ColorRGBA { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CommandManager { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CommandManager {
+  internal static void executeCommand(global::H_CommandManager* a0, global::IH_Command* a1) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositeConstructionModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositePart { }
+public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHASE_PT_TYPE, SURFACE_FINISH_PT_TYPE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticlePart { }
@@ -156,7 +204,10 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionSpecialPieceArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Cost { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType {
+  internal static void Assign(global::H_CostType* a0) { }
+  internal static void CopyConstruct(global::H_CostType* a0, global::H_CostType* a1) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSection3DInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSectionDimensionConfig { }
@@ -166,6 +217,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CsysOn3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
+public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Date { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
@@ -183,7 +235,9 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DoubleVariableAngleExpression { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DoubleVariableDistanceExpression { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DoubleVariableExpression { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing {
+  internal static void Destructor(global::H_Drawing* a0) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingItemInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingList { }
@@ -192,6 +246,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EPD_Collection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ERPExportConfig { }
+public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Edge { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Error { }
@@ -206,7 +261,11 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ExcelIO { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_FacadeModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Font { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_FramePart { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_FramePart {
+  internal static int GetFrameQuantity(global::H_FramePart* a0) { return default; }
+  internal static double GetIHeight(global::H_FramePart* a0) { return default; }
+  internal static double GetIWidth(global::H_FramePart* a0) { return default; }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Framework { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_FrameworkHorizontalEditEdge { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_FrameworkHorizontalEditNode { }
@@ -246,7 +305,10 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public long need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
+  internal static void Clear(global::H_JobItemList* a0) { }
+  internal static global::H_JobItemList* FromJob(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobResultHandler { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_K_BackgroundWorkerEvent { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_LCATransport { }
@@ -261,6 +323,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_LengthPartComponents { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_LengthPieceId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_LimitChannelDisplacement { }
+public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TYPE_RELATIVE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_List { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_LocalSourcing { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Machine { }
@@ -288,7 +351,15 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderMetalSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderOriginEntity { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderPieceArticle { public long _h_prospectPart; public long ARTICLE_ID; public long PACKING_UNIT; public long selectedSurfaceFinishIndex; public long SURFACE_FINISH; public static readonly H_OrderPieceArticle eField; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderPieceArticle {
+  internal static void* GetArticleId() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPackUnit() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetSurfaceFinish() { return (void*)NativeHeap.Block(8); }
+  internal static int IsArticleIdEmpty() { return default; }
+  internal static int IsPackUnitEmpty() { return default; }
+  internal static int IsSfIdEmpty() { return default; }
+  internal static void SetSinglePackUnit(bool a0) { }
+ public static readonly H_OrderPieceArticle eField; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderVulcanizedFrame { public double dQuantToOrder; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OtherConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PVariableList { }
@@ -299,13 +370,31 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Parray { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Part { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsListInDGConfiguration { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsListInDGConfiguration {
+  internal static void Destroy(global::H_PartsListInDGConfiguration* a0) { }
+  internal static void delete(global::H_PartsListInDGConfiguration* a0) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsListInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedIncludedPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedParts { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedVisualPart { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItemList { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
+  internal static short oef() { return default; }
+  internal static double ofo() { return default; }
+  internal static double pdw() { return default; }
+  internal static double pdx() { return default; }
+  internal static void* pdy() { return (void*)NativeHeap.Block(8); }
+  internal static void* pdz() { return (void*)NativeHeap.Block(8); }
+  internal static void pea(double a0) { }
+  internal static void peb(double a0) { }
+  internal static void pec(global::H_Price* a0) { }
+  internal static void ped(int a0) { }
+  internal static void pee(short a0) { }
+ }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItemList {
+  internal static void Clear(global::H_PhaseItemList* a0) { }
+  internal static global::H_PhaseItemList* FromJob(global::H_Job* a0) { return (global::H_PhaseItemList*)NativeHeap.Block(sizeof(global::H_PhaseItemList)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PieceArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PieceArticleElement { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PiecePart { }
@@ -314,7 +403,15 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point3F { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PolylineVertex { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PreDefPackUnitList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price {
+  internal static void Assign(global::H_Price* a0) { }
+  internal static void CopyConstruct(global::H_Price* a0, global::H_Price* a1) { }
+  internal static global::H_Price* HPrice_H_Price() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
+  internal static void i_dinput_value(double a0) { }
+  internal static double i_dinput_value() { return default; }
+  internal static global::H_Price* ldx() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
+  internal static double ofk() { return default; }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceColumnList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceGridData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceInfo { }
@@ -328,6 +425,8 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Properties { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RatioForStress { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ResultContour { }
+public enum H_ResultDestination { ALVETEC, EMAIL, PRINTER }
+public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_ARTICLE_RESULT, ARTICLE, ARTICLE_SURFACE_FINISH, FITTINGS, HE_RESULT_DATA_TYPE_ERROR, HE_RESULT_FORMULA_ERROR, HE_RESULT_NO_ERRORS, HE_RESULT_NONE, LENGTH_ARTICLE_RESULT, NONE, olpSurfaceFinish, PIECE_ARTICLE_RESULT, PROFILES, SURFACE_FINISH }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RodPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RotationProperty { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SMPTable { public byte m_TextImageMode; }
@@ -335,7 +434,15 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SceneCallback { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SearchAndReplaceDataResult { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectItemList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectionPartsOfWindowView { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectionPartsOfWindowView {
+  internal static global::HG_List* GetSelectedObjects(global::H_SelectionPartsOfWindowView* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
+  internal static void RefreshView(global::H_SelectionPartsOfWindowView* a0) { }
+  internal static void ReleaseConstruction(global::H_SelectionPartsOfWindowView* a0) { }
+  internal static void ResetSelection(global::H_SelectionPartsOfWindowView* a0) { }
+  internal static void Set(global::H_SelectionPartsOfWindowView* a0, global::H_Construction* a1) { }
+  internal static void StarSelectionEdgeMode(global::H_SelectionPartsOfWindowView* a0) { }
+  internal static void StarSelectionInfillMode(global::H_SelectionPartsOfWindowView* a0) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SfDbInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ShapeModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SimpleTree { }
@@ -416,9 +523,28 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableVeListDefinition { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VerandaModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Vertex { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewInformation { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewInformation {
+  internal static double* bottomTextHeight(global::H_ViewInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double getDimensionTextHeight(global::H_ViewInformation* a0) { return default; }
+  internal static sbyte* getName(global::H_ViewInformation* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool* getShowEdgeId(global::H_ViewInformation* a0) { return (bool*)NativeHeap.Block(sizeof(bool)); }
+  internal static bool getShowElevation(global::H_ViewInformation* a0) { return default; }
+  internal static bool getShowHandleHeight(global::H_ViewInformation* a0) { return default; }
+  internal static bool* getShowInfillId(global::H_ViewInformation* a0) { return (bool*)NativeHeap.Block(sizeof(bool)); }
+  internal static bool* getShowNodeId(global::H_ViewInformation* a0) { return (bool*)NativeHeap.Block(sizeof(bool)); }
+  internal static bool getShowOpeningWidth(global::H_ViewInformation* a0) { return default; }
+  internal static bool getShowTotalOpeningWidth(global::H_ViewInformation* a0) { return default; }
+  internal static int* getWithScale(global::H_ViewInformation* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
+  internal static void setShowElevation(global::H_ViewInformation* a0, bool a1) { }
+  internal static void setShowHandleHeight(global::H_ViewInformation* a0, bool a1) { }
+  internal static void setShowOpeningWidth(global::H_ViewInformation* a0, bool a1) { }
+  internal static void setShowTotalOpeningWidth(global::H_ViewInformation* a0, bool a1) { }
+  internal static double* topTextHeight(global::H_ViewInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewRenderer { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewWnd { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewWnd {
+  internal static void* GetSelection(global::H_ViewWnd* a0) { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WebServicesSapStock { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
@@ -468,9 +594,14 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_SceneWeakPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TextGroup { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TrimsGroup { }
+public enum JOB_ENFORCED_PRICE { DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_JOB, JOB_ENFORCED_PRICE_NONE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct KernelInitalizer { }
+public enum LABEL_POSITION { BOTTOM, LEFT, RIGHT, TOP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LineDistancePluginNative { }
+public enum MATERIAL_HATCH_TYPE { MHT_SIMPLE }
+public enum MATERIAL_TYPE { GROUP, UNKNOWN }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct MAT_RGBA_COLOR { }
+public enum MOUSE_MODE { ZOOM_WINDOW_MODE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct MetalSheetCuttingDetail { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct MetalSheetCuttingResult { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct MiddleArcHotPoint { }
@@ -516,8 +647,14 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeTypeReferenceListHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeValueBlock { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeWindLoadData { }
+public enum OBJECT_GROUP_TYPE { DRAWING_GROUP }
+public enum ORDER_PRICES_T { GROSS_PRICE, NET_PRICE }
+public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlCanvas { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
+public enum PANEL_IMAGE_SIDE { PIS_OUTSIDE }
+public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
+public enum PFD_FLAGS { PFD_DOUBLEBUFFER, PFD_DRAW_TO_WINDOW, PFD_SUPPORT_OPENGL }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DVector { }
@@ -533,6 +670,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct RawNode { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ResultCutDetail { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ResultSheetDetail { }
+public enum SPLIT_ORDER_TYPE_T { NOT_TO_SPLIT, ORIGINAL_TO_SPLIT, SET_BROTHER_ORDER, SET_SPLIT_ORDER, SPLITTED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SQLiteManager { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SelectedItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SelectedItemAllocator { }
@@ -541,6 +679,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SelectionPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SelectionValue { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SnapPluginNative { }
+public enum TITLE_CORNER { BOTTOM_LEFT, BOTTOM_RIGHT, TITLE_CORNER_BOTTOM_LEFT, TITLE_CORNER_BOTTOM_RIGHT, TITLE_CORNER_UPPER_LEFT, TITLE_CORNER_UPPER_RIGHT, TOP_LEFT, TOP_RIGHT }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Telrivia_Simplified { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct TwentyFourByteBlock05 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Type_Bewerking_Simplified_ptr { }
@@ -573,7 +712,9 @@ public enum opti_krit_stueck { krit_stueck_preis, krit_stueck_ve }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct tagTVITEMA { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct type_info { }
 namespace ATL {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ATLImplementationDetails { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ATLImplementationDetails {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CAtlStringMgrStaticInitializer { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ATLSTRINGRESOURCEIMAGE { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CAtlException { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CAtlReleaseManagedClassFactories { }
@@ -853,7 +994,10 @@ namespace SceneGraph {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Line { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Mesh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Node { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Picking { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Picking {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Pyramid { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Ray { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Polyline { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Pyramid { }
@@ -980,8 +1124,12 @@ namespace boost {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ad { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ae { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct af { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbm { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbn { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbm {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct has_fallback_type_ { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbn {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct has_fallback_type_ { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbt { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbu { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bci { }
@@ -996,11 +1144,42 @@ namespace boost {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bcr { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bcs { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bes { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct detail { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct detail {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aligned_storage {
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bjv { }
+    }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bkm { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct shared_count { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sp_any_pointer { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct variant {
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct apply_visitor_unrolled { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct blh { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct blk { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bll { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct blm { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bln { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct copy_into { }
+    }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct lh { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct mpl { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct multi_index { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct signals2 { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct mpl {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbl { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbp { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct blg { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct multi_index {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct detail {
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct scope_guard_impl_base { }
+    }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct signals2 {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct detail {
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct foreign_void_shared_ptr { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct foreign_void_weak_ptr { }
+      [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct foreign_weak_ptr_impl_base { }
+    }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct trackable { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct x { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct y { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct z { }
@@ -1237,7 +1416,12 @@ namespace j {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 namespace msclr.interop {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct details { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct details {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dj { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dk { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dy { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct my { }
+  }
 }
 namespace q {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
@@ -1329,7 +1513,9 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Zero_then_variadic_args_t { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aaa { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aab { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aac { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aac {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aad { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aae { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aaf { }
@@ -1402,8 +1588,12 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ar { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct at { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct au { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct av { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aw { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct av {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aw {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awn { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awq { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awr { }
@@ -1450,8 +1640,12 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ck { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cr { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cs { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ct { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cu { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ct {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cu {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cx { }
@@ -1464,7 +1658,9 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct di { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dl { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dm { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dp { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dp {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dq { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ds { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dt { }
@@ -1483,7 +1679,9 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gf { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gg { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gh { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gi { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gi {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gj { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct hk { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct hl { }
@@ -1544,7 +1742,9 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ng { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct nh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct nu { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct nw { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct nw {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct o { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct oc { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct od { }
@@ -1603,9 +1803,15 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sm { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sn { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct so { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sq { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sr { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ss { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sq {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sr {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ss {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct su { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sx { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct sy { }
@@ -1626,7 +1832,9 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct tt { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct tu { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct tv { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct tw { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct tw {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ty { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ub { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ud { }
@@ -1665,8 +1873,12 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vu { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct w { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wg { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wj { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wg {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wj {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wn { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wq { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ws { }
@@ -1700,7 +1912,9 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yj { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ym { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yn { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yp { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yp {
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Grp_t { }
+  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yq { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yr { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct yu { }
@@ -1727,7 +1941,9 @@ namespace u {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 internal unsafe partial class Module1 {
+  internal static void* @new(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
+  internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void AssignCString(global::std.cf* a0, global::std.cf* a1) { }
@@ -1766,6 +1982,7 @@ internal unsafe partial class Module1 {
   internal static void EditRTFString(void* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
+  internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static void* FindCurrencyDecimalFromCombo(global::CWnd* a0, uint a1) { return (void*)NativeHeap.Block(8); }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
   internal static void* FindResourceW(void* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
@@ -1784,6 +2001,7 @@ internal unsafe partial class Module1 {
   internal static void FreeUhNodes(global::std.uh* a0, global::std.uj* a1) { }
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
+  internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
@@ -1803,7 +2021,7 @@ internal unsafe partial class Module1 {
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
   internal static void* GetJobOptiData() { return (void*)NativeHeap.Block(8); }
   internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetLengthType(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static uint GetMonth(global::H_Date* a0) { return default; }
@@ -1861,7 +2079,7 @@ internal unsafe partial class Module1 {
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
-  internal static void* H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
   internal static void H_PricePerQty_Destruct(global::H_PricePerQty* a0) { }
   internal static void* H_PricePerQty_GetPrice(global::H_PricePerQty* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* H_PricePerQty_GetQuantity(global::H_PricePerQty* a0) { return (void*)NativeHeap.Block(8); }
@@ -1984,6 +2202,7 @@ internal unsafe partial class Module1 {
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
   internal static void ___CxxCallUnwindDelDtor(void* a0, global::std.CDlgLengthArticleFasteningDirection* a1) { }
   internal static void ___CxxCallUnwindDelDtor(void* a0, global::std.Dlg_LengtharticleFasteningDirSaw* a1) { }
+  internal static void __ehvec_dtor(void* a0, ulong a1, ulong a2, void* a3) { }
   internal static sbyte* __std_find_trivial_1(void* a0, void* a1, byte a2) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int* __std_find_trivial_4(void* a0, void* a1, uint a2) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static void* __std_find_trivial_8(void* a0, void* a1, void* a2) { return (void*)NativeHeap.Block(8); }
@@ -2001,6 +2220,7 @@ internal unsafe partial class Module1 {
   internal static void ajv(global::std.an* a0, global::std.ao* a1) { }
   internal static void aki(global::std.az* a0) { }
   internal static void akn(global::std.ba* a0) { }
+  internal static void alb(global::std.r* a0, long a1, long a2) { }
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
   internal static void alfp(global::H_Image* a0) { }
@@ -2027,6 +2247,7 @@ internal unsafe partial class Module1 {
   internal static void azm(sbyte* a0, ulong a1) { }
   internal static void azq(global::std.v* a0) { }
   internal static bool azs(global::std.av* a0) { return default; }
+  internal static sbyte* azt(long a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void azv(global::std.exception* a0) { }
   internal static void bam(global::IInstanceCreator* a0) { }
   internal static void bck(global::IInstanceCreatorForHSaw* a0) { }
@@ -2048,6 +2269,7 @@ internal unsafe partial class Module1 {
   internal static void crr(void* a0, int a1, int a2) { }
   internal static void crr(void* a0) { }
   internal static void csj(void* a0, int a1, int a2) { }
+  internal static void delete(long a0, ulong a1) { }
   internal static void delete_arr(sbyte* a0) { }
   internal static void destroyDrawingHandle_native(global::H_Drawing* a0) { }
   internal static void destroy_PtObject(global::PtObject* a0, long a1) { }
@@ -2103,6 +2325,7 @@ internal unsafe partial class Module1 {
   internal static void gnz(global::H_Point3D* a0, void* a1) { }
   internal static void gob(void* a0, global::H_Point3D* a1) { }
   internal static void goq(global::std.di* a0) { }
+  internal static int gpl(global::std.dq* a0) { return default; }
   internal static void gpm(global::std.dq* a0, int a1) { }
   internal static void gqa(global::std.fq* a0, long a1) { }
   internal static void gqd(global::std.fu* a0) { }
@@ -2119,6 +2342,7 @@ internal unsafe partial class Module1 {
   internal static void* gry(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gsa(global::H_3DFramework* a0, float a1) { }
   internal static float gsb(global::H_3DFramework* a0) { return default; }
+  internal static void gsg(global::H_3DFramework* a0, double a1) { }
   internal static void gsh(global::H_3DFramework* a0, double a1) { }
   internal static double gsi(global::H_3DFramework* a0) { return default; }
   internal static double gsj(global::H_3DFramework* a0) { return default; }
@@ -2133,7 +2357,9 @@ internal unsafe partial class Module1 {
   internal static void gst(global::H_3DFramework* a0, bool a1) { }
   internal static void gtp(global::std.jn* a0) { }
   internal static void gtr(global::H_List* a0, global::H_ExcelHeader* a1) { }
+  internal static void gtt(global::std.lc* a0) { }
   internal static void gtu(global::std.ki* a0) { }
+  internal static void gtv(global::std.lc* a0, global::H_ExcelHeaderEntry* a1) { }
   internal static void gtw(global::std.lc* a0, global::H_ExcelHeaderEntry* a1) { }
   internal static global::H_ExcelHeaderEntry* gtx(global::H_ExcelHeaderEntry* a0, global::H_ExcelHeader* a1, global::H_Cost* a2, int a3) { return (global::H_ExcelHeaderEntry*)NativeHeap.Block(sizeof(global::H_ExcelHeaderEntry)); }
   internal static void gty(global::std.lc* a0, global::H_ExcelHeaderEntry* a1) { }
@@ -2147,6 +2373,7 @@ internal unsafe partial class Module1 {
   internal static void gyd(global::std.rf* a0) { }
   internal static void gyu(void* a0, bool a1) { }
   internal static void gyw(void* a0, bool a1) { }
+  internal static void gza(void* a0) { }
   internal static void gzk(global::std.sd* a0) { }
   internal static void gzn(global::H_ProfileGroupIdealOrderLength* a0) { }
   internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
@@ -2188,21 +2415,28 @@ internal unsafe partial class Module1 {
   internal static double* hcn(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double* hco(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_PriceInfo* hcu(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
+  internal static global::H_ProfileGroupIdealOrderLength* hcz(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
+  internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void* hdk(global::H_UCombination* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hdl(global::H_UCombinationList* a0, void* a1) { }
+  internal static double hdp(global::NativeRod* a0) { return default; }
+  internal static double hdq(global::NativeRod* a0) { return default; }
+  internal static uint hdr(global::NativeRod* a0) { return default; }
   internal static global::H_RodPart* hds(global::NativeRod* a0) { return (global::H_RodPart*)NativeHeap.Block(sizeof(global::H_RodPart)); }
   internal static int hdt(global::NativeRod* a0) { return default; }
   internal static double hdy(global::NativeRod* a0) { return default; }
   internal static void hea(global::H_RodPart* a0) { }
   internal static void hfc(global::std.ty* a0) { }
   internal static void hfd(global::std.tw* a0) { }
+  internal static double hfm(global::H_VariableDoubleExpression* a0) { return default; }
   internal static void hge(global::std.ut* a0) { }
   internal static void hgf(global::std.up* a0) { }
   internal static void hgh(global::std.sx* a0) { }
   internal static void* hgi(global::H_VariableExpressionProxy* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableExpression* hgj(global::H_VariableExpressionProxy* a0) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
+  internal static double hgk(global::H_Address* a0) { return default; }
   internal static void hgl(global::H_Address* a0, double a1) { }
   internal static void hgu(global::std.vf* a0) { }
   internal static byte* hgu(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
@@ -2214,12 +2448,14 @@ internal unsafe partial class Module1 {
   internal static bool hhx(global::H_Address* a0) { return default; }
   internal static void hhy(global::H_Address* a0, bool a1) { }
   internal static int hhz(global::H_Address* a0) { return default; }
+  internal static void hia(global::H_Address* a0, int a1) { }
   internal static bool hib(global::H_Address* a0) { return default; }
   internal static void hic(global::H_Address* a0, bool a1) { }
   internal static bool hil(global::H_Address* a0) { return default; }
   internal static global::H_Address* hin(global::H_Address* a0) { return (global::H_Address*)NativeHeap.Block(sizeof(global::H_Address)); }
   internal static global::H_Address* hin(global::H_Address* a0, global::H_Address* a1) { return (global::H_Address*)NativeHeap.Block(sizeof(global::H_Address)); }
   internal static void hio(global::H_DbTypeId* a0, global::CCS_pt_type a1) { }
+  internal static global::CCS_pt_type hip(global::H_DbTypeId* a0) { return default; }
   internal static void* hir(global::H_DebugCtrl* a0) { return (void*)NativeHeap.Block(8); }
   internal static void his(long a0, long a1) { }
   internal static void his(global::H_TreeItem* a0) { }
@@ -2276,7 +2512,15 @@ internal unsafe partial class Module1 {
   internal static void hkz(global::H_ERPExportConfig* a0, bool a1) { }
   internal static bool hla(global::H_ERPExportConfig* a0) { return default; }
   internal static void hlb(global::H_ERPExportConfig* a0, bool a1) { }
+  internal static bool hlc(global::H_ERPExportConfig* a0) { return default; }
+  internal static void hld(global::H_ERPExportConfig* a0, bool a1) { }
+  internal static bool hle(global::H_ERPExportConfig* a0) { return default; }
+  internal static void hlf(global::H_ERPExportConfig* a0, bool a1) { }
+  internal static bool hlg(global::H_ERPExportConfig* a0) { return default; }
   internal static void hlh(global::H_ERPExportConfig* a0, bool a1) { }
+  internal static bool hli(global::H_ERPExportConfig* a0) { return default; }
+  internal static void hlj(global::H_ERPExportConfig* a0, bool a1) { }
+  internal static bool hlk(global::H_ERPExportConfig* a0) { return default; }
   internal static void hll(global::H_ERPExportConfig* a0, bool a1) { }
   internal static bool hlm(global::H_ERPExportConfig* a0) { return default; }
   internal static void hln(global::std.da* a0) { }
@@ -2306,6 +2550,7 @@ internal unsafe partial class Module1 {
   internal static void hnw(global::std.xq* a0, long a1) { }
   internal static void hom(global::std.wn* a0) { }
   internal static void hpq(global::std.yb* a0) { }
+  internal static bool hpt(global::std.ye* a0, bool a1) { return default; }
   internal static void hpv(global::std.xc* a0) { }
   internal static void* hpv(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* hpw(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -2313,9 +2558,14 @@ internal unsafe partial class Module1 {
   internal static int hpy(global::std.ye* a0) { return default; }
   internal static void hqd(global::H_LengthPart* a0) { }
   internal static global::H_Drawing* hqe(global::H_LengthPart* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static int hqj(global::H_LengthPart* a0) { return default; }
+  internal static double hqk(global::H_LengthPart* a0) { return default; }
+  internal static double? hql(global::H_LengthPart* a0) { return default; }
+  internal static double? hqm(global::H_LengthPart* a0, bool a1, bool a2) { return default; }
   internal static void hqp(global::std.yi* a0) { }
   internal static void hri(global::H_Image* a0) { }
   internal static double hrj(global::H_PiecePart* a0) { return default; }
+  internal static uint hrk(global::H_PiecePart* a0) { return default; }
   internal static void hrl(global::std.zk* a0) { }
   internal static void hrl(global::H_PiecePart* a0, global::H_Image* a1) { }
   internal static void hrm(global::std.yu* a0) { }
@@ -2328,7 +2578,7 @@ internal unsafe partial class Module1 {
   internal static int* hsa(global::H_NodeTypeTreatmentExpression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int* hsc(global::H_NodeTypeTreatmentExpression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int hsd(global::H_TreatmentInformationExpression* a0) { return default; }
-  internal static global::std.dq* hsg(global::H_TreatmentInformationExpression* a0) { return (global::std.dq*)NativeHeap.Block(sizeof(global::std.dq)); }
+  internal static void* hsg(global::H_TreatmentInformationExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* hsq(global::H_VariableActionExpression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static byte* hsr(global::H_ActionInformation* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static bool hss(global::H_ActionInformation* a0) { return default; }
@@ -2336,7 +2586,7 @@ internal unsafe partial class Module1 {
   internal static global::H_LengthPart* hsu(global::H_TreatmentInformationExpression* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
   internal static long* hsv(global::H_ActionExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
   internal static sbyte* hsw(long a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static global::std.dq* htb(global::H_TreatmentInformation* a0) { return (global::std.dq*)NativeHeap.Block(sizeof(global::std.dq)); }
+  internal static void* htb(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* htc(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* htg(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* hth(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
@@ -2358,6 +2608,7 @@ internal unsafe partial class Module1 {
   internal static void hvm(global::H_Choice8* a0, int a1) { }
   internal static void* hvo(global::H_Choice8* a0) { return (void*)NativeHeap.Block(8); }
   internal static int hvp(global::H_Choice8* a0) { return default; }
+  internal static global::H_DblExpressionListSum* hvt(global::H_DblArrayExpression* a0) { return (global::H_DblExpressionListSum*)NativeHeap.Block(sizeof(global::H_DblExpressionListSum)); }
   internal static void hwb(ulong a0) { }
   internal static void hwb(global::std.zi* a0) { }
   internal static void hwf(void* a0, double a1) { }
@@ -2366,7 +2617,9 @@ internal unsafe partial class Module1 {
   internal static int hwr(global::H_VariableArticleExpression* a0) { return default; }
   internal static void hws(global::H_VariableArticleExpression* a0, int a1) { }
   internal static void* hwv(global::H_VariableArticleExpression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* hxy(global::H_VariableExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableExpression* hxz(global::gt* a0, ulong a1) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
+  internal static int hzc(global::gv* a0) { return default; }
   internal static void hzm(global::H_Error* a0, global::H_Error* a1) { }
   internal static void* hzn(global::H_VariableExpressionList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
@@ -2630,8 +2883,8 @@ internal unsafe partial class Module1 {
   internal static double ofp(global::H_Job* a0) { return default; }
   internal static void* ofs(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oft(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* ofu(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* ofv(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::JOB_ENFORCED_PRICE ofu(global::H_Job* a0) { return default; }
+  internal static global::ENFORCEMENT_LEVEL ofv(global::H_Job* a0) { return default; }
   internal static void* ofw(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ofx(global::H_Job* a0, global::H_Price* a1) { }
   internal static void ofx(global::H_SloppedFacadeModel* a0, int a1) { }
@@ -2700,12 +2953,12 @@ internal unsafe partial class Module1 {
   internal static void owj(void* a0) { }
   internal static void ox(global::std.bp* a0) { }
   internal static void oxv(void* a0) { }
-  internal static void* oxx(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::ORDER_TYPE_T oxx(void* a0) { return default; }
   internal static void* oyg(global::HP_Order* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyo(global::H_OrderLengthArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyp(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int oyr(global::H_DbId* a0, int a1) { return default; }
-  internal static void* oyw(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::ORDER_TYPE_T oyw(global::H_OrderArticle* a0) { return default; }
   internal static int oyx(global::H_OrderArticle* a0) { return default; }
   internal static void oyy(global::H_OrderArticle* a0, int a1) { }
   internal static int oyz(global::H_OrderArticle* a0) { return default; }
@@ -2762,6 +3015,7 @@ internal unsafe partial class Module1 {
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static bool pzf(global::GroupFrame* a0, global::GroupFrame* a1) { return default; }
   internal static void* pzv(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void qax<T1>(global::H_StaticConfig* a0, T1 a1) { }
   internal static global::H_StaticConfig* qay(void* a0) { return (global::H_StaticConfig*)NativeHeap.Block(sizeof(global::H_StaticConfig)); }
   internal static void qaz(global::H_StaticsConfigList* a0, int a1) { }
   internal static void* qbb(global::H_StaticsConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -3212,7 +3466,7 @@ internal unsafe partial class Module1 {
   internal static void wis(global::NativeLayouts.Block24_42* a0) { }
   internal static void* wjc(global::H_OrderArticle* a0, int a1) { return (void*)NativeHeap.Block(8); }
   internal static int wjd(global::H_OrderArticle* a0) { return default; }
-  internal static void* wjh(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::GEOM_SHAPE_TYPE_T wjh(global::H_OrderFixedGlazing* a0) { return default; }
   internal static void wjh(global::glm.Vector3* a0, global::glm.Vector3* a1) { }
   internal static int* wjj(global::H_GeorgianBarDataHolder* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static bool wjn(global::H_OrderFixedGlazing* a0) { return default; }
@@ -3367,7 +3621,7 @@ internal unsafe partial class Module1 {
   internal static double wyp(global::HWindAndSnowResultsZone* a0) { return default; }
   internal static sbyte wyq(global::HWindAndSnowResultsZone* a0) { return default; }
   internal static void* wyr(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wys(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_CPE_TYPE wys(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static int wyt(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static int wzd(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static void wzl(global::WindLoad.H_WindLoadZoneResult* a0) { }
@@ -3395,13 +3649,17 @@ internal unsafe partial class Module1 {
   internal static void xs(global::CModel* a0) { }
   internal static double xsi(global::glm.axo* a0) { return default; }
   internal static void xtg(global::NativeLayouts.bkg* a0) { }
+  internal static void xvt(int a0, int a1, global::boost.detail.variant.copy_into* a2, void* a3, global::boost.mpl.bbl a4, global::boost.bbm.has_fallback_type_ a5, void* a6, void* a7) { }
+  internal static void xvu(int a0, int a1, global::boost.detail.variant.copy_into* a2, void* a3, global::boost.mpl.bbl a4, global::boost.bbn.has_fallback_type_ a5, void* a6, void* a7) { }
+  internal static void xwh(int a0, global::boost.detail.variant.copy_into* a1, void* a2, global::boost.bbt* a3, global::boost.mpl.bbl a4) { }
+  internal static void xwj(int a0, global::boost.detail.variant.copy_into* a1, void* a2, global::boost.bbu* a3, global::boost.mpl.bbl a4) { }
   internal static void xxf(global::glm.GroupFrame* a0, global::glm.GroupFrame* a1, global::glm.GroupFrame* a2) { }
   internal static void xxi(global::glm.GroupFrame* a0, global::glm.GroupFrame* a1, global::glm.GroupFrame* a2) { }
   internal static void ybe(global::NativeLayouts.Block24_26* a0) { }
   internal static void ybg(global::NativeLayouts.Block24_27* a0) { }
   internal static void ybr(global::NativeLayouts.Block24_26* a0, global::SnapPointVisualizer.SnapPointsGroup** a1) { }
-  internal static void* yxw(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* zam(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::CAD_OBJECT_TYPE yxw(void* a0) { return default; }
+  internal static global::OBJECT_GROUP_TYPE zam(void* a0) { return default; }
   internal static void* zax(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void zbz(void* a0, global::GroupFrame* a1) { }
   internal static global::NativeLayouts.TwentyFourByteBlock08* zcb(global::JALDENOR_BoundingBox* a0) { return (global::NativeLayouts.TwentyFourByteBlock08*)NativeHeap.Block(sizeof(global::NativeLayouts.TwentyFourByteBlock08)); }
@@ -3414,7 +3672,7 @@ internal unsafe partial class Module1 {
   internal static void zey(global::H_PolylineVertex* a0, global::H_PolylineVertex* a1) { }
   internal static void zfq(void* a0, bool a1) { }
   internal static void zkb(void* a0) { }
-  internal static void* zki(global::H_DrawingTypeInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DRAWING_TYPES_INFORMATION zki(global::H_DrawingTypeInformation* a0) { return default; }
 }
 internal static unsafe partial class Native {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeBlock8Slot31 { }
@@ -3500,4 +3758,360 @@ internal static unsafe partial class Native {
   internal static void ResetItemState(void* a0) { }
   internal static void SetArticleCaseDrawing(void* a0, void* a1) { }
   internal static void SetSubArticleId(global::H_SubPieceArticle* a0, int a1) { }
+}
+internal static unsafe partial class ProjectLink {
+  internal static void* Application_GetInstance() { return (void*)NativeHeap.Block(8); }
+  internal static void* Application_GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void Interface_DeleteData(global::PtObject* a0, long a1) { }
+  internal static global::HP_LanguageConfiguration* Interface_GetLanguageConfiguration(void* a0, void* a1) { return (global::HP_LanguageConfiguration*)NativeHeap.Block(sizeof(global::HP_LanguageConfiguration)); }
+  internal static void JobItem_CleanEPD(global::H_JobItem* a0) { }
+  internal static double JobItem_GetEnforcementPrice(global::H_JobItem* a0) { return default; }
+  internal static void* JobItem_GetIsPriceForced(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* JobItem_GetIsPriceSpread(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static short JobItem_GetQuantity(global::H_JobItem* a0) { return default; }
+  internal static double JobItem_GetSpreadPrice(global::H_JobItem* a0) { return default; }
+  internal static double JobItem_GetUnitEcoContributionPrice(global::H_JobItem* a0) { return default; }
+  internal static double JobItem_GetUnitPriceExclTaxes(global::H_JobItem* a0) { return default; }
+  internal static double JobItem_GetVAtPercent(global::H_JobItem* a0) { return default; }
+  internal static void* LanguageConfiguration_GetCounter2(global::HP_LanguageConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* MLS_GetCurrentLanguage() { return (void*)NativeHeap.Block(8); }
+  internal static int NbDecimalsFigures_Generic(void* a0) { return default; }
+  internal static void* NoError() { return (void*)NativeHeap.Block(8); }
+  internal static int PhaseItem_GetID(global::H_PhaseItem* a0) { return default; }
+  internal static void PhaseItem_Release(global::H_PhaseItem* a0) { }
+  internal static void* PieceArticle_GetCode(global::H_PieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* PieceArticle_GetItem(global::H_PieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double PieceArticle_GetNumericVariables_ExactQuantity_Value(global::H_PieceArticle* a0) { return default; }
+  internal static int PieceArticle_GetNumericVariables_Quantity_Value(global::H_PieceArticle* a0) { return default; }
+  internal static int PieceArticle_GetNumericVariables_UnitPackage_Value(global::H_PieceArticle* a0) { return default; }
+  internal static double PieceArticle_GetNumericVariables_WeightPerUnit_Value(global::H_PieceArticle* a0) { return default; }
+  internal static void PieceArticle_Release(global::H_PieceArticle* a0) { }
+  internal static void* Sofware_GetCounter(global::H_CcsVersion* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* Sofware_GetID(global::H_CcsVersion* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double StaticConfig_GetBoundaryConditionAbsolute(global::H_StaticConfig* a0) { return default; }
+  internal static bool StaticConfig_GetBoundaryConditionIsAbsolute(global::H_StaticConfig* a0) { return default; }
+  internal static double StaticConfig_GetBoundaryConditionRelative(global::H_StaticConfig* a0) { return default; }
+  internal static int ToBool(void* a0) { return default; }
+  internal static char* ToCharPointer(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
+  internal static int ToInt(void* a0) { return default; }
+  internal static void* UserPref_Get(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_Get1(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbIdHandle* UserPref_GetActiveAddressID(void* a0) { return (global::DbIdHandle*)NativeHeap.Block(sizeof(global::DbIdHandle)); }
+  internal static void* UserPref_GetActiveAddressPreferences(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryCumulateFireResistantStrips(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryCumulateGaskets(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryCumulateThermalBreak(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryDatas(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int UserPref_GetShowSummaryLevel(void* a0) { return default; }
+  internal static void* UserPref_GetSolarFactorMethod(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_GetUValueMethod(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static bool? UserPref_GetUse_UValue(void* a0) { return default; }
+  internal static void delete(global::H_PieceArticle* a0, ulong a1) { }
+  internal static void delete(global::H_PhaseItem* a0, ulong a1) { }
+}
+internal static unsafe partial class HN_ClipboardDrawingInformation {
+  internal static string GetKey() { return default; }
+}
+internal static unsafe partial class NativeMethods {
+  internal static global::H_Statics3DViewGenerator* @new(ulong a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
+  internal static global::SelectionValue* ConstructSelectionValue(global::SelectionValue* a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
+  internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
+  internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
+  internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
+  internal static void Delete(void* a0, ulong a1) { }
+  internal static void Delete(global::H_Image* a0, ulong a1) { }
+  internal static void DestroyContext(global::PrivateImplementation* a0) { }
+  internal static void DestroyImage(global::H_Image* a0) { }
+  internal static void DestroyPanelCompound(global::H_PanelCompound* a0) { }
+  internal static void DestroySupportsFixations(global::H_SupportsFixations* a0) { }
+  internal static void DestroyTypeClasses(global::NativeTypeInfo* a0) { }
+  internal static void* GetArticleDefinition(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetArticleEditMode(void* a0) { return default; }
+  internal static void* GetConstructionArticleDefinition(global::H_ConstructionDefinitionConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetExpressionValue(void* a0) { return default; }
+  internal static void* GetExtraPaneHeight1(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetExtraPaneHeight2(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetExtraPanePrinted(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
+  internal static double GetExtraPaneQuantity(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
+  internal static int GetExtraPaneSurrounding(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
+  internal static void* GetExtraPaneWidth(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetInfillPartInfill(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetInfillPartSubType(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetInfillSubTypeId(void* a0) { return default; }
+  internal static void* GetInfillType(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetInfillUValue(void* a0) { return default; }
+  internal static double GetLengthArticleLength(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static int GetLengthArticlePrinted(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static double GetLengthArticleQuantity(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static int GetLengthArticleSurrounding(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static void* GetLicenseManager() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_LocalSourcing* GetLocalSourcing(global::HP_LocalSourcing* a0) { return (global::H_LocalSourcing*)NativeHeap.Block(sizeof(global::H_LocalSourcing)); }
+  internal static void GetMaterialFlags(global::HP_Material* a0, void* a1) { }
+  internal static global::H_Gaz* GetMaterialGaz(global::HP_Material* a0) { return (global::H_Gaz*)NativeHeap.Block(sizeof(global::H_Gaz)); }
+  internal static void* GetMaterialId(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetMaterialType(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetMaterialWeight(global::H_MaterialItem* a0) { return default; }
+  internal static void* GetNativeArticle(global::H_ConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetPartApplicationPurpose(global::H_Part* a0) { return default; }
+  internal static int GetPartDepth(global::H_Part* a0) { return default; }
+  internal static double? GetPartListArticleWeight(global::H_PartList* a0, bool a1) { return default; }
+  internal static double? GetPartListGlassWeight(global::H_PartList* a0) { return default; }
+  internal static double? GetPartListTotalWeight(global::H_PartList* a0) { return default; }
+  internal static int GetPartPrinted(global::H_Part* a0) { return default; }
+  internal static void* GetPartType(global::H_Part* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPermanentDataId(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPermanentDataType(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetPieceArticlePrinted(global::H_ConstructionExtraPieceArticle* a0) { return default; }
+  internal static int GetPieceArticleSurrounding(global::H_ConstructionExtraPieceArticle* a0) { return default; }
+  internal static int GetShapeType(global::H_ShapeModel* a0) { return default; }
+  internal static int GetSpecialPieceArticlePrinted(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
+  internal static double GetSpecialPieceArticleQuantity(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
+  internal static int GetSpecialPieceArticleSurrounding(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
+  internal static int GetSystemMetrics(int a0) { return default; }
+  internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetUsesDimensions(void* a0) { return default; }
+  internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
+  internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
+  internal static int* HR_Currency_getNumbersAfterDecimal(global::H_Currency* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
+  internal static global::std.HG_Block* HR_DxfInformation_getBlock(global::H_DxfInformation* a0) { return (global::std.HG_Block*)NativeHeap.Block(sizeof(global::std.HG_Block)); }
+  internal static global::H_Drawing* HR_DxfInformation_getDrawing(global::H_DxfInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static void* HR_Layer_getColor(global::H_Layer* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int HR_Layer_getVisible(global::H_Layer* a0) { return default; }
+  internal static uint HSR_Settings_getRGB(void* a0, void* a1) { return default; }
+  internal static void* HSR_Settings_instance() { return (void*)NativeHeap.Block(8); }
+  internal static void H_Currency_destruct(global::H_Currency* a0) { }
+  internal static void H_DimensioningConfig_destruct(global::std.H_DimensioningConfig* a0) { }
+  internal static bool HasLicensedModule(void* a0, int a1) { return default; }
+  internal static void InitFlags32(void* a0, uint a1) { }
+  internal static void InitPoint3D(global::H_Point3D* a0, double a1, double a2, double a3) { }
+  internal static void InitializeFramePosition(void* a0) { }
+  internal static void NativeScene_destruct(global::std.NativeScene* a0) { }
+  internal static void OperatorDelete(void* a0, ulong a1) { }
+  internal static void PrepareProfileList(global::PrivateImplementation* a0, int a1) { }
+  internal static void RenderScene(global::PrivateImplementation* a0) { }
+  internal static void ResizeViewport(global::PrivateImplementation* a0, int a1, int a2) { }
+  internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
+  internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
+  internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static bool cp_HG_ConstructionPickerClient_disableExitForDorretecLogicNG(void* a0) { return default; }
+  internal static void* cp_HG_ConstructionPickerClient_getInstance() { return (void*)NativeHeap.Block(8); }
+  internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
+  internal static void delete(void* a0, ulong a1) { }
+  internal static void delete(global::H_Statics3DViewGenerator* a0, ulong a1) { }
+  internal static uint getSize(void* a0) { return default; }
+  internal static void hom_copy_list_cnc_CAHvAHAivAHvAH(global::HG_List* a0, global::HG_List* a1) { }
+  internal static int hom_select_CAbORSC(global::H_GraphicObject* a0) { return default; }
+  internal static void surf_CreateMaterialList(global::H_Job* a0) { }
+  internal static void surf_DeleteMaterialList(global::H_Job* a0) { }
+  internal static void surf_JobItem_CreateMaterialList(global::H_JobItem* a0) { }
+  internal static void surf_JobItem_DeleteMaterialList(global::H_JobItem* a0) { }
+}
+internal static unsafe partial class HN_IKernelDotNetVelranexInterface {
+  internal static void initializeInterface<T0>(T0 a0) { }
+}
+internal static unsafe partial class H_Export {
+  internal static global::H_DbId* @new(long a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static void delete(global::H_DbId* a0, long a1) { }
+  internal static char* kot(global::H_DbId* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
+  internal static global::H_DbId* kpn(global::H_DbId* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+}
+internal static unsafe partial class HN_DataController {
+  internal static void* CreateLink<T0, T1>(T0 a0, T1 a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* Move<T0, T1, T2>(T0 a0, T1 a1, T2 a2, int a3, bool a4) { return (void*)NativeHeap.Block(8); }
+}
+internal static unsafe partial class HN_KernelDotNetCcsInterface {
+  internal static void Init() { }
+}
+internal static unsafe partial class H_WindString {
+  internal static void ToString(long a0, out string a1) { a1 = default; }
+}
+internal static unsafe partial class H_ViewWndSelection {
+  internal static void SetInfillIdDrawing(void* a0, byte a1) { }
+}
+internal static unsafe partial class HN_Manager {
+  internal static void AddRibbonTab<T0>(T0 a0) { }
+  internal static void ApplySameObjectSelectionInLinkedGroups<T0>(T0 a0) { }
+  internal static bool CheckModelVersion(void* a0) { return default; }
+  internal static void CheckPopUpMenu() { }
+  internal static void CheckUncheckSingleNode<T0>(T0 a0, bool a1) { }
+  internal static void CleanUpGroupOfNotUserData<T0>(T0 a0) { }
+  internal static void ClickOnPreviousNode<T0>(T0 a0) { }
+  internal static void ClickOnViewListMode() { }
+  internal static void CloseProgressBar() { }
+  internal static int ContainsDirectXpress() { return default; }
+  internal static void Copy() { }
+  internal static void CopyPaster() { }
+  internal static int CountSelectNodesSelection() { return default; }
+  internal static void CreateAndEditData(global::CCS_pt_type a0) { }
+  internal static void CreateNewFrom() { }
+  internal static void* CreatePermanentData(global::CCS_pt_type a0, global::E_OBJECT_CREATION_MODE a1, string a2) { return (void*)NativeHeap.Block(8); }
+  internal static void CreateWFObject(global::CCS_pt_type a0) { }
+  internal static global::System.Windows.Forms.DialogResult CurrentEditedObject() { return default; }
+  internal static void CurrentEditedObject<T0>(T0 a0) { }
+  internal static void* CurrentList(int a0) { return (void*)NativeHeap.Block(8); }
+  internal static void CursorDefault() { }
+  internal static void CursorWait() { }
+  internal static void Cut() { }
+  internal static void DeleteExistingLinks<T0>(T0 a0) { }
+  internal static void DeleteLinkFromRecycleBin(void* a0) { }
+  internal static void DeleteObject<T0>(T0 a0) { }
+  internal static void DeleteSelectedPD() { }
+  internal static void DeselectAllNodes(bool a0) { }
+  internal static void DeselectAllNodes() { }
+  internal static void Dispose() { }
+  internal static bool DlgMain() { return default; }
+  internal static void EditByEnter(string a0) { }
+  internal static void EditCurrentObject() { }
+  internal static void EditOptionGeneralSetting() { }
+  internal static void EmbededForm(object a0, global::System.EventArgs a1) { }
+  internal static void EmbededForm() { }
+  internal static void* EmbededListRoot() { return (void*)NativeHeap.Block(8); }
+  internal static void EmptyRecycleBin() { }
+  internal static void ExecuteConstruction() { }
+  internal static global::E_EDIT_VALID ExitCurrent() { return default; }
+  internal static global::E_EDIT_VALID ExitCurrentObject() { return default; }
+  internal static global::E_EDIT_VALID ExitCurrentObject(bool a0) { return default; }
+  internal static void FillTreeViewAll() { }
+  internal static void* FindJobItemByNumber(string a0, string a1) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetCurrentEditedJob() { return (void*)NativeHeap.Block(8); }
+  internal static string GetParentTextMenuItemNewForCompleteList<T0>(T0 a0) { return default; }
+  internal static string GetParentTextMenuItemNewForTreeView<T0>(T0 a0) { return default; }
+  internal static string GetPathToSelectedNode() { return default; }
+  internal static void* GetSelection() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetSelectionAsFlatList() { return (void*)NativeHeap.Block(8); }
+  internal static void* IconList22x20(int a0) { return (void*)NativeHeap.Block(8); }
+  internal static void IncrementProgressBar(int a0) { }
+  internal static string Instance(string a0) { return default; }
+  internal static void* IpaManager() { return (void*)NativeHeap.Block(8); }
+  internal static int IsAccessImplemMode() { return default; }
+  internal static bool IsInRecycleBin<T0>(T0 a0) { return default; }
+  internal static void LoadJobFromFile() { }
+  internal static void MoveDown() { }
+  internal static void MoveUp() { }
+  internal static void NewJobItem(global::E_OBJECT_CREATION_MODE a0) { }
+  internal static void NewPhase() { }
+  internal static void OpenProgressBar(int a0) { }
+  internal static void PasteLink() { }
+  internal static global::System.Drawing.Image PermanentDataIconList() { return default; }
+  internal static void* PermanentDataIconList(int a0) { return (void*)NativeHeap.Block(8); }
+  internal static void RefreshCustomerNameInJobList(string a0, string a1) { }
+  internal static void RemoveRibbonTab<T0>(T0 a0) { }
+  internal static void ReplaceJobItem<T0>(T0 a0, global::E_OBJECT_CREATION_MODE a1) { }
+  internal static void ReplaceJobItemFromFile<T0>(T0 a0) { }
+  internal static void ResetCurrentDataType() { }
+  internal static void ResetJobPricingLabelForList(global::H_Job* a0) { }
+  internal static void RestoreAllFromBin() { }
+  internal static void RestoreLinks(void* a0) { }
+  internal static void RestoreOrphans() { }
+  internal static void SaveCurrentObject() { }
+  internal static void SaveItemToFile() { }
+  internal static void SaveJobToFile() { }
+  internal static void SelectNode(void* a0) { }
+  internal static void SelectNode<T0>(T0 a0) { }
+  internal static void SelectNodeAndRefreshListView<T0>(T0 a0) { }
+  internal static void SelectNodeFromObject<T0>(T0 a0, bool a1) { }
+  internal static void SelectNodeFromPath(string a0) { }
+  internal static void SendToRecycleBin(void* a0) { }
+  internal static void SendToRecycleBinFromRoot() { }
+  internal static void SetCheckBoxOnTreeView(bool a0) { }
+  internal static void SetSelectionFromTo<T0, T1>(T0 a0, T1 a1) { }
+  internal static bool ShouldPasteInsideGroup<T0>(T0 a0) { return default; }
+  internal static void SortGroupById<T0>(T0 a0) { }
+  internal static void SynchronizeDialogs<T0>(T0 a0) { }
+  internal static string Translation(int a0, string a1) { return default; }
+  internal static string TreeViewGroup<T0>(T0 a0) { return default; }
+  internal static void UnStrikeNodes() { }
+  internal static void UpdateVisibleButtons() { }
+}
+internal static unsafe partial class H_Tree {
+  internal static void SimpleTreeClear(global::H_SimpleTree* a0) { }
+  internal static void SimpleTreeRemoveInt(global::H_SimpleTree* a0, uint a1) { }
+  internal static void SimpleTreeSetInt(global::H_SimpleTree* a0, int a1, int a2) { }
+}
+internal static unsafe partial class HN_PartsList {
+  internal static void* GetDefaultTables() { return (void*)NativeHeap.Block(8); }
+}
+internal static unsafe partial class HN_FabricatorOptions {
+}
+internal static unsafe partial class HN_OptionCollectionMngr {
+  internal static void* GetInstance() { return (void*)NativeHeap.Block(8); }
+}
+internal static unsafe partial class H_Application {
+  internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
+  internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
+}
+internal static unsafe partial class H_StaticUserConfiguration {
+  internal static bool GetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0) { return default; }
+  internal static void* GetCrossSectionDimConfigForFramework(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetCrossSectionDimConfigForInfill1(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetCrossSectionDimConfigForInfill2(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double* GetDistance1Standard(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistance2CornerMullion(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistance4bDrawing(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistance4wWorld(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistanceDimensionLineInside(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistanceDimensionLineOutside(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistanceDimensionLines(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static int GetFlag(void* a0) { return default; }
+  internal static bool GetPrintInColor(global::H_PrinterSetupConfiguration* a0) { return default; }
+  internal static void* GetShowGlassThickness(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithBackground(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithGlassDimension(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithSideDimensionLeft(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithSideDimensionRight(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void SetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0, bool a1) { }
+  internal static void SetFlag(void* a0, int a1) { }
+  internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
+  internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
+}
+internal static unsafe partial class ModelInterface {
+  internal static uint hqt(global::H_PanePart* a0) { return default; }
+  internal static uint hqu(global::H_PanePart* a0) { return default; }
+  internal static void* hqv(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int* hqw(void* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
+  internal static void* hqy(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static bool hqz(void* a0) { return default; }
+  internal static global::H_Drawing* hra(global::H_PanePart* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static double hrb(global::H_PanePart* a0) { return default; }
+  internal static void hrg(global::H_PanePart* a0, double* a1, double* a2) { }
+  internal static void* hrh(global::H_Part* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
+}
+internal static unsafe partial class H_UserPerferenceConfiguration {
+  internal static void* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+}
+internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
+  internal static void ClearLabels(void* a0) { }
+  internal static void ClearParameters(void* a0) { }
+}
+internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
+  internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
+}
+internal static unsafe partial class H_DxfUserConfiguration {
+  internal static bool GetBatchDwgFlag(global::H_DxfConfig* a0) { return default; }
+  internal static bool GetBatchDwgOutWithBlocks(global::H_DxfConfig* a0) { return default; }
+  internal static bool GetBatchDxfOutWithBlocks(global::H_DxfConfig* a0) { return default; }
+  internal static bool GetBatchPdfFlag(global::H_DxfConfig* a0) { return default; }
+  internal static bool GetBatchTxtFlag(global::H_DxfConfig* a0) { return default; }
+  internal static bool GetDrawing2DOrN3D(global::H_DxfConfig* a0) { return default; }
+  internal static void* GetTextMode(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetVersionOfDwg(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void SetBatchDwgFlag(global::H_DxfConfig* a0, bool a1) { }
+  internal static void SetBatchDwgOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
+  internal static void SetBatchDxfOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
+  internal static void SetBatchPdfFlag(global::H_DxfConfig* a0, bool a1) { }
+  internal static void SetBatchTxtFlag(global::H_DxfConfig* a0, bool a1) { }
+  internal static void SetDrawing2DOrN3D(global::H_DxfConfig* a0, bool a1) { }
+  internal static void SetTextMode(global::H_DxfConfig* a0, byte a1) { }
+  internal static void SetVersionOfDwg(global::H_DxfConfig* a0, byte a1) { }
+}
+internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
+  internal static void Release(global::H_TitleBlockConfiguration* a0) { }
 }

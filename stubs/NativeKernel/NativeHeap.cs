@@ -1,19 +1,28 @@
-// Stands in for the native C++ kernel's heap: each object the kernel hands out is a new zeroed block.
+// Stands in for the native C++ kernel's heap: each object the kernel hands out is a new zeroed block,
+// and only blocks it handed out are given back when the code deletes them.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal static unsafe class NativeHeap
 {
+    private static readonly HashSet<IntPtr> blocks = new HashSet<IntPtr>();
+
     internal static void* Block(long size)
     {
         if (size < 8) size = 8;
         byte* p = (byte*)Marshal.AllocHGlobal((IntPtr)size);
         for (long i = 0; i < size; i++) p[i] = 0;
+        lock (blocks) blocks.Add((IntPtr)p);
         return p;
     }
 
     internal static void Free(void* p)
     {
-        if (p != null) Marshal.FreeHGlobal((IntPtr)p);
+        lock (blocks)
+        {
+            if (!blocks.Remove((IntPtr)p)) return;
+        }
+        Marshal.FreeHGlobal((IntPtr)p);
     }
 }

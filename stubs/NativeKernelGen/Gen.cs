@@ -29,6 +29,7 @@ static class Gen
     static readonly Dictionary<string, List<Site>> Funcs = new(); // key: host + "." + name
     static readonly Dictionary<string, HashSet<(SyntaxTree, Microsoft.CodeAnalysis.Text.TextSpan)>> FuncSites = new();
     static readonly HashSet<string> Namespaces = new();
+    static readonly Dictionary<string, string> HostedFunctions = new();
     static readonly Dictionary<string, int> Managed = new();
     static readonly Dictionary<string, HashSet<string>> ManagedWhere = new();
 
@@ -124,6 +125,8 @@ static class Gen
                 if (m.Success)
                 {
                     var outer = Strip(m.Groups[2].Value);
+                    if (node.Parent is QualifiedNameSyntax qn && qn.Right == node && model.GetSymbolInfo(qn.Left).Symbol is INamedTypeSymbol os)
+                        outer = Strip(os.ToDisplayString());
                     if (Types.ContainsKey(outer) || FunctionHosts.Contains(outer)) AddType(outer + "." + Name(m.Groups[1].Value), Arity(node));
                 }
                 break;
@@ -147,11 +150,40 @@ static class Gen
                 }
                 break;
             }
-            case "CS0103": // unqualified call inside a Module1 part
+            case "CS0103": // unqualified call inside a Module1 part, or a call on a native class: X.f(...)
             {
+                var nm = Arg(msg, 0);
+                if (node.Parent is MemberAccessExpressionSyntax hm && hm.Expression == node && hm.Parent is InvocationExpressionSyntax
+                    && Regex.IsMatch(nm, "^(H[A-Z]?_|ProjectLink$|ModelInterface$|NativeMethods$)") && !nm.EndsWith("Ptr"))
+                {
+                    if (FunctionHosts.Add(nm)) { }
+                    Function(nm, hm.Name.Identifier.Text, hm.Name, model);
+                    break;
+                }
+                if (node.Parent is MemberAccessExpressionSyntax em && em.Expression == node && !(em.Parent is InvocationExpressionSyntax)
+                    && Regex.IsMatch(nm, "^(H[A-Z]?_[A-Za-z]+|[A-Z][A-Z0-9]*(_[A-Z0-9]+)+)$"))
+                {
+                    AddType(nm, 0);
+                    Types[nm].Enum = true;
+                    Types[nm].EnumMembers.Add(em.Name.Identifier.Text);
+                    break;
+                }
                 var cls = node.FirstAncestorOrSelf<ClassDeclarationSyntax>();
                 if (cls != null && FunctionHosts.Contains(cls.Identifier.Text) && node.Parent is InvocationExpressionSyntax)
                     Function(cls.Identifier.Text, Arg(msg, 0), node, model);
+                break;
+            }
+            case "CS1501": // a host function called with another count or other types of arguments
+            case "CS1503":
+            case "CS7036":
+            {
+                var inv = node.FirstAncestorOrSelf<InvocationExpressionSyntax>();
+                if (inv == null) break;
+                string host = null, fname = null;
+                if (inv.Expression is MemberAccessExpressionSyntax im && im.Expression is IdentifierNameSyntax ih) { host = ih.Identifier.Text; fname = im.Name.Identifier.Text; }
+                else if (inv.Expression is IdentifierNameSyntax idn) { host = inv.FirstAncestorOrSelf<ClassDeclarationSyntax>()?.Identifier.Text; fname = idn.Identifier.Text; }
+                if (host != null && FunctionHosts.Contains(host) && host != "Native" || host == "Native")
+                    if (host != null && FunctionHosts.Contains(host)) Function(host, fname, inv.Expression, model);
                 break;
             }
             case "CS0030":
@@ -353,6 +385,7 @@ static class Gen
     {
         var inv = node.FirstAncestorOrSelf<InvocationExpressionSyntax>();
         if (inv == null) return;
+        name = name.TrimStart('@');
         var key = host + "." + name;
         if (!FuncSites.TryGetValue(key, out var fs)) FuncSites[key] = fs = new();
         fs.Add((inv.SyntaxTree, inv.Span));
@@ -435,12 +468,13 @@ static class Gen
         }
         // functions
         funcSig = 0;
-        foreach (var host in FunctionHosts)
+        foreach (var host in FunctionHosts.ToList())
         {
             var fb = new StringBuilder();
             foreach (var kv in Funcs.Where(k => k.Key.StartsWith(host + ".")).OrderBy(k => k.Key, StringComparer.Ordinal))
             {
                 var name = kv.Key.Substring(host.Length + 1);
+                if (SyntaxFacts.GetKeywordKind(name) != SyntaxKind.None) name = "@" + name;
                 var groups = new List<List<Site>>();
                 foreach (var s in kv.Value.OrderBy(s => s.Args.Count(x => x == null)))
                 {
@@ -466,7 +500,7 @@ static class Gen
                     var sig = string.Join(",", ps.Select(x => Regex.Replace(x, " a\\d+$", "")));
                     if (!seen.Add(sig)) continue;
                     var rets = g.Select(s => s.Ret).Where(r => r != null && r != "void").GroupBy(r => r).OrderByDescending(x => x.Count()).ThenByDescending(x => x.Key.EndsWith("*")).Select(x => x.Key).ToList();
-                    var ret = rets.Where(r => r != "?ext").FirstOrDefault() ?? (g.All(s => s.Ret == "void") ? "void" : "void*");
+                    var ret = rets.Where(r => !r.Contains("?ext")).FirstOrDefault() ?? (g.All(s => s.Ret == "void") ? "void" : "void*");
                     funcSig += ret.Length * 13 + sig.Length + name.Length;
                     var outs = string.Concat(ps.Select((p, i) => p.StartsWith("out ") ? $" a{i} = default;" : ""));
                     string body;
@@ -481,6 +515,10 @@ static class Gen
                 sb.AppendLine("internal unsafe partial class Module1 {");
                 sb.Append(fb);
                 sb.AppendLine("}");
+            }
+            else if (Types.TryGetValue(host, out var ht))
+            {
+                HostedFunctions[host] = fb.ToString();
             }
             else
             {
@@ -497,12 +535,13 @@ static class Gen
     {
         var name = t.Full.Split('.').Last();
         var tps = t.Arity == 0 ? "" : "<" + string.Join(", ", Enumerable.Range(0, t.Arity).Select(i => "T" + i)) + ">";
-        if (t.Enum && t.Arity == 0 && !nestedIn.ContainsKey(t.Full) && t.Fields.Count == 0)
+        if (t.Enum && t.Arity == 0 && !nestedIn.ContainsKey(t.Full) && t.Fields.Count == 0 && !(HostedFunctions.TryGetValue(t.Full, out var hh) && hh.Length > 0))
         {
             sb.AppendLine($"{ind}public enum {name} {{ {string.Join(", ", t.EnumMembers)} }}");
             return;
         }
         var inner = new StringBuilder();
+        if (HostedFunctions.TryGetValue(t.Full, out var hf) && hf.Length > 0) { inner.AppendLine(); inner.Append(hf.Replace("  internal static", ind + "  internal static")); t.Enum = false; }
         foreach (var f in t.Fields) inner.Append($" public {f.Value} {f.Key};");
         foreach (var m in t.EnumMembers.Where(m => !Types.ContainsKey(t.Full + "." + m))) inner.Append($" public static readonly {name}{tps} {m};");
         if (nestedIn.TryGetValue(t.Full, out var nl))

@@ -1,0 +1,27 @@
+// Stands in for the native licence manager (HLicenseManager) of the C++ kernel, like a licence
+// server's stand-in: it always refuses. The manager and its licence exist, but the licence grants
+// nothing: not special, not offline, no seats, no module, no thermal stand-alone mode, no cloud storage.
+internal static unsafe class NativeLicenseManager
+{
+    private static HLicenseManager.Manager* manager;
+    private static HLicenseManager.License* license;
+
+    internal static HLicenseManager.Manager* GetManagerInstance()
+    {
+        if (manager == null) manager = (HLicenseManager.Manager*)NativeHeap.Block(sizeof(HLicenseManager.Manager));
+        return manager;
+    }
+
+    internal static HLicenseManager.License* GetLicense(HLicenseManager.Manager* m)
+    {
+        if (license == null) license = (HLicenseManager.License*)NativeHeap.Block(sizeof(HLicenseManager.License));
+        return license;
+    }
+
+    internal static bool IsSpecial(HLicenseManager.License* l) { return false; }
+    internal static bool IsOffline(HLicenseManager.License* l) { return false; }
+    internal static uint AvailableSeats(HLicenseManager.License* l) { return 0; }
+    internal static bool IsThermalStandalone(HLicenseManager.Manager* m) { return false; }
+    internal static long AzureMaxFileSize(HLicenseManager.Manager* m) { return 0; }
+    internal static long AzureMaxStorage(HLicenseManager.Manager* m) { return 0; }
+}
