@@ -288,6 +288,7 @@ public class PricePerQtyPtrBase
 
 public partial class H_PricePerQtyPtr: PricePerQtyPtrBase
 {
+    public unsafe H_PricePerQtyPtr(H_PricePerQty* t) : base(t) { }
     public unsafe double GetQuantity()
     {
         var value0 = Module1.H_PricePerQty_GetQuantity((H_PricePerQty*)pointer); GC.KeepAlive(this);
@@ -338,6 +339,7 @@ public class SfDbInfoPtrBase
 
 public partial class H_SfDbInfoPtr: SfDbInfoPtrBase
 {
+    public unsafe H_SfDbInfoPtr(H_SfDbInfo* t) : base(t) { }
     /// <summary>
     /// The native flag is an integer. Any nonzero value reads as true.
     /// </summary>
@@ -903,6 +905,7 @@ public class VariableExpressionSubListListPtrBase
 
 public partial class ObservableSubListListPtrBase: VariableExpressionSubListListPtrBase, INotifyPropertyChanged
 {
+    public unsafe ObservableSubListListPtrBase(H_VariableExpressionSubListList* t) : base(t) { }
     public virtual event PropertyChangedEventHandler PropertyChanged;
     protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
     {
@@ -935,6 +938,7 @@ public class VariableExpressionSubListPtrBase
 
 public partial class ObservableSubListPtrBase: VariableExpressionSubListPtrBase, INotifyPropertyChanged
 {
+    public unsafe ObservableSubListPtrBase(H_VariableExpressionSubList* t) : base(t) { }
     public virtual event PropertyChangedEventHandler PropertyChanged;
     protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
     {

@@ -38,6 +38,7 @@ namespace Kernel.dotnet
 
 	public partial class HP_ChoicePtr : ChoicePointerBase
 	{
+		public unsafe HP_ChoicePtr(HP_Choice* t) : base(t) { }
 		public unsafe HM_LanguageTextPtr GetLanguageText()
 		{
 			// The returned wrapper shares native memory owned by the choice and is invalid after
@@ -91,6 +92,7 @@ namespace Kernel.dotnet
 
 	public partial class HP_FormLanguageTextPtr : FormLanguageTextPointerBase
 	{
+		public unsafe HP_FormLanguageTextPtr(HP_FormLanguageText* t) : base(t) { }
 		public virtual unsafe void Release()
 		{
 			// Pointer is not cleared; calling Release twice frees the same object twice.

@@ -315,6 +315,7 @@ namespace Kernel.dotnet
 {
     public partial class DxfInformationPtr : NativeDxfHandle, IDisposable
     {
+        public unsafe DxfInformationPtr(H_DxfInformation* t) : base(t) { }
         Int32 _scale;
         HN_Scene _scene;
         unsafe std.NativeScene* _nativeScene;

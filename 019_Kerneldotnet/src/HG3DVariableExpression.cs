@@ -34,6 +34,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class NotifyingVariableExpressionPtr : VariableExpressionPtrBase, INotifyPropertyChanged
     {
+        public unsafe NotifyingVariableExpressionPtr(H_VariableExpression* t) : base(t) { }
         PropertyChangedEventHandler propertyChangedHandler;
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -249,6 +250,7 @@ namespace Kernel.dotnet
     }
     public class NotifyingVariableExpressionListBase : VariableExpressionListPtrBase, INotifyPropertyChanged
     {
+        public unsafe NotifyingVariableExpressionListBase(H_VariableExpressionList* t) : base(t) { }
         PropertyChangedEventHandler propertyChangedHandler;
         public virtual event PropertyChangedEventHandler PropertyChanged
         {

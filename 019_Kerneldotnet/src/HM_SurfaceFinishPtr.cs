@@ -10,6 +10,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class HM_SurfaceFinishPtr : SurfaceFinishPtrBase
     {
+        public unsafe HM_SurfaceFinishPtr(HM_SurfaceFinish* t) : base(t) { }
         public unsafe H_DbIdPtr GetSupplier()
         {
 			// The supplier id wrapper shares the native object; it does not copy it.

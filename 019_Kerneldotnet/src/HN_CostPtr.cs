@@ -38,6 +38,7 @@ namespace Kernel.dotnet
 
     public partial class HN_CostPtr : CostBase
     {
+        public unsafe HN_CostPtr(H_Cost* t) : base(t) { }
 
         /// <summary>
         /// Returns a fresh managed copy of the cost's identifier text on each read.

@@ -45,6 +45,7 @@ namespace Kernel.dotnet
 
     public partial class HN_ExcelCellStylePtr : ExcelCellStyleBase, System.IDisposable
     {
+        public unsafe HN_ExcelCellStylePtr(H_ExcelCellStyle* t) : base(t) { }
         void Native_Dispose()
         {
             this.Release();

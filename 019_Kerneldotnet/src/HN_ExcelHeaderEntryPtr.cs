@@ -38,6 +38,7 @@ namespace Kernel.dotnet
 
     public sealed partial class HN_ExcelHeaderEntryPtr : ExcelHeaderEntryBase
     {
+        public unsafe HN_ExcelHeaderEntryPtr(H_ExcelHeaderEntry* t) : base(t) { }
 
         /// <summary>
         /// The native enum is exposed as a plain int; callers must use the native numbering.

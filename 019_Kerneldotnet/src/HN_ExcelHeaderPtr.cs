@@ -39,6 +39,7 @@ namespace Kernel.dotnet
 
     public sealed partial class HN_ExcelHeaderPtr : ExcelHeaderBase
     {
+        public unsafe HN_ExcelHeaderPtr(H_ExcelHeader* t) : base(t) { }
 
         /// <summary>
         /// Each property reads or writes the native header directly, with no local caching, so

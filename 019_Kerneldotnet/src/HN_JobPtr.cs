@@ -30,6 +30,7 @@ namespace Kernel.dotnet
 
     public partial class HN_JobPtr : JobBase
     {
+        public unsafe HN_JobPtr(H_Job* t) : base(t) { }
 
         //-- Deletes an excel header
         unsafe public void RemoveExcelHeader(HN_ExcelHeaderPtr header)

@@ -7,6 +7,7 @@ namespace Kernel.dotnet
 {
 public partial class HN_ProfilesCombination : UCombinationPointerBase
 	{
+		public unsafe HN_ProfilesCombination(H_UCombination* t) : base(t) { }
 	private List<Tuple<string,string>> m_ProfilesList;
 
 		/* public members */

@@ -33,6 +33,7 @@ public class UCombinationListHandle
 
 public partial class HN_ProfilesCombinationsList : UCombinationListHandle, IDisposable
 	{
+		public unsafe HN_ProfilesCombinationsList(H_UCombinationList* t) : base(t) { }
 	/// <summary>
 	/// The copied lists hold the unmodified state; Restore and ModifiedCombinations index both
 	/// lists the same way, so they must stay the same length.

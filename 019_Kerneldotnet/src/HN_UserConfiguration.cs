@@ -5,6 +5,7 @@ namespace Kernel.dotnet
 {
     public partial class HN_UserConfiguration : UserConfigBase
     {
+        public unsafe HN_UserConfiguration(HP_UserConfiguration* t) : base(t) { }
         private H_OtherConfigurationPtr _otherConfiguration;
         private H_DxfConfigPtr _dxfConfiguration;
 

@@ -31,6 +31,7 @@ public class VariableDoubleExpressionHandle
 
 public partial class HN_VariableDoubleExpressionPtr : VariableDoubleExpressionHandle
 	{
+		public unsafe HN_VariableDoubleExpressionPtr(H_VariableDoubleExpression* t) : base(t) { }
 
 		/* public members */
 		public unsafe double Value()

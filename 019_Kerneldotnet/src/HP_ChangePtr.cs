@@ -7,6 +7,7 @@ namespace Kernel.dotnet
 {
     public class HP_ChangePtr : ChangePtrBase
     {
+        public unsafe HP_ChangePtr(HP_Change* t) : base(t) { }
         /// <summary>
         /// Builds the DateTime from native parts: year, month and day from one sub-object, then
         /// hour, minute and second from another.

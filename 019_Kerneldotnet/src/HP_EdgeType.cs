@@ -31,6 +31,7 @@ namespace Kernel.dotnet
 namespace Kernel.dotnet.Trims {
     public class HP_EdgeTypePtr : EdgeTypePtrBase, IDisposable
     {
+        public unsafe HP_EdgeTypePtr(HP_EdgeType* t) : base(t) { }
         void finalize()
         {
         }

@@ -7,6 +7,7 @@ namespace Kernel.dotnet
 {
     public class HP_PieceArticlePtr : PieceArticlePtrBase
     {
+        public unsafe HP_PieceArticlePtr(HP_PieceArticle* t) : base(t) { }
         /// <summary>
         /// Copies the native character string into a managed string before creating the id.
         /// </summary>

@@ -6,6 +6,7 @@ namespace Kernel.dotnet
 {
     public class HP_SurfacePtr : SurfacePtrBase
     {
+        public unsafe HP_SurfacePtr(HP_Surface* t) : base(t) { }
 		
 		
 		

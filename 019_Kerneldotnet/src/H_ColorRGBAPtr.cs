@@ -5,6 +5,7 @@ namespace Kernel.dotnet
 {
     public class H_ColorRGBAPtr : ColorRGBAPtrBase
     {
+        public unsafe H_ColorRGBAPtr(H_ColorRGBA* t) : base(t) { }
         /// <summary>
         /// Reads the first float of the native colour with no KeepAlive and no null check.
         /// </summary>

@@ -7,6 +7,7 @@ namespace Kernel.dotnet
 {
     public class H_ConstructionPtr : ConstructionPtrBase
     {
+        public unsafe H_ConstructionPtr(H_Construction* t) : base(t) { }
 
         /// <summary>
         /// Returns null when no current job item exists, instead of a wrapper around a null

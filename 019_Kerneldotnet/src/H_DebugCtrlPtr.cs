@@ -6,6 +6,7 @@ namespace Kernel.dotnet
 {
 public partial class H_TreeItemTagPtr : TreeItemTagHandle
 	{
+		public unsafe H_TreeItemTagPtr(H_TreeItemTag* t) : base(t) { }
 
 		/* public members */
 		public unsafe int GetInstanceNr()
@@ -52,6 +53,7 @@ public class TreeItemTagHandle
 
 public partial class H_TreeItemPtr : TreeItemHandle
 	{
+		public unsafe H_TreeItemPtr(H_TreeItem* t) : base(t) { }
 	/// <summary>
 	/// Child list is exposed as is; callers share the same list instance.
 	/// </summary>
@@ -136,6 +138,7 @@ public class TreeItemHandle
 
 public partial class H_DebugTraceCtrlPtr : DebugTraceCtrlHandle
 	{
+		public unsafe H_DebugTraceCtrlPtr(H_DebugTraceCtrl* t) : base(t) { }
 
 		/* public members */
 		public unsafe H_VariableListPtr MakeTreeItemVarList(int A_iInstance, int A_CommandNr, bool includeOnlyChanges)

@@ -8,6 +8,7 @@ namespace Kernel.dotnet
 {
     public partial class H_DimensioningConfigPtr : NativeDimensioningHandle, IDisposable
     {
+        public unsafe H_DimensioningConfigPtr(H_DimensioningConfig* t) : base(t) { }
 
         /// <summary>
         /// 涓哄啀娆＄敓鎴愬埌涓嶈兘杩欐牱鍋氶噰鍙栫洿鎺ヨ闂綋鍓嶆寚閽堢殑鏂瑰紡

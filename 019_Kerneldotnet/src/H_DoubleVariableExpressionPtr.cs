@@ -31,6 +31,7 @@ public class DoubleVariableExpressionHandle
 
 public partial class H_DoubleVariableExpressionPtr : DoubleVariableExpressionHandle
 	{
+		public unsafe H_DoubleVariableExpressionPtr(H_DoubleVariableExpression* t) : base(t) { }
 
 		/* public members */
 		public unsafe int GetType()

@@ -5,6 +5,7 @@ namespace Kernel.dotnet
 {
   public class H_DrawingPtr : DrawingBase
   {
+      public unsafe H_DrawingPtr(H_Drawing* t) : base(t) { }
     /// <summary>
     /// Removes the element from the native drawing only; the element wrapper keeps its own pointer.
     /// </summary>

@@ -8,6 +8,7 @@ namespace Kernel.dotnet
 {
     public partial class H_DxfConfigPtr : DxfConfigBase, IDisposable
     {
+        public unsafe H_DxfConfigPtr(H_DxfConfig* t) : base(t) { }
         // Destructor
         private void FinalizerCode()
         {

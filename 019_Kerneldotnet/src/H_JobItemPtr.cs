@@ -28,6 +28,7 @@ namespace Kernel.dotnet
 
     public partial class H_JobItemPtr:JobItemBase
     {
+        public unsafe H_JobItemPtr(H_JobItem* t) : base(t) { }
         /// <summary>
         /// Returns null when the item has no job; otherwise each read makes a new wrapper over the
         /// same native job.

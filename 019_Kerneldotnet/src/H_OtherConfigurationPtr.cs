@@ -6,6 +6,7 @@ namespace Kernel.dotnet
 {
     public partial class H_OtherConfigurationPtr : OtherConfigBase, IDisposable
     {
+        public unsafe H_OtherConfigurationPtr(H_OtherConfiguration* t) : base(t) { }
 
         /// <summary>
         /// The four sub-wrappers are created on first access and cached. Disposing this object does

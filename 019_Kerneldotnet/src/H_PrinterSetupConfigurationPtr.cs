@@ -8,6 +8,7 @@ namespace Kernel.dotnet
 {
     public partial class H_PrinterSetupConfigurationPtr : PrinterSetupConfigBase, IDisposable
     {
+        public unsafe H_PrinterSetupConfigurationPtr(H_PrinterSetupConfiguration* t) : base(t) { }
         // Destructor
         private void FinalizerCode()
         {

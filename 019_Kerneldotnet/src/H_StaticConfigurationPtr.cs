@@ -8,6 +8,7 @@ namespace Kernel.dotnet
 {
     public partial class H_StaticConfigurationPtr : StaticConfigBase, IDisposable
     {
+        public unsafe H_StaticConfigurationPtr(IH_StaticsGlobalConfig* t) : base(t) { }
         // Destructor
         private void FinalizerCode()
         {

@@ -8,6 +8,7 @@ namespace Kernel.dotnet
 {
     public partial class H_TitleBlockConfigurationPtr : TitleBlockConfigBase, IDisposable
     {
+        public unsafe H_TitleBlockConfigurationPtr(H_TitleBlockConfiguration* t) : base(t) { }
         // Destructor
         private void FinalizerCode()
         {

@@ -4,6 +4,7 @@ namespace Kernel.dotnet
 {
   public class H_ValuePtr : ValueBase
   {
+      public unsafe H_ValuePtr(H_Value* t) : base(t) { }
     /// <summary>
     /// Each call creates a new wrapper, so cached state such as Values is not shared between calls.
     /// </summary>

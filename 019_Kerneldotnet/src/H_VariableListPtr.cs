@@ -7,6 +7,7 @@ namespace Kernel.dotnet
 {
   public partial class H_VariableListPtr : VariableListBase, IEnumerable<Tuple<string, H_ValuePtr>>
   {
+      public unsafe H_VariableListPtr(H_VariableList* t) : base(t) { }
     public unsafe int Size()
     {
       // The native count is cast to int.

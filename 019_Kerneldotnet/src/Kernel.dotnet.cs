@@ -44,6 +44,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class HN_LengthPartPtr : LengthPartPointerBase
     {
+        public unsafe HN_LengthPartPtr(H_LengthPart* t) : base(t) { }
         public bool Checked
         {
             [return: MarshalAs(UnmanagedType.I1)]
@@ -167,6 +168,7 @@ namespace Kernel.dotnet
     
     public partial class HN_ProfileGroupIdealOrderLengthPtr : IdealOrderLengthPointerBase, IDisposable
     {
+        public unsafe HN_ProfileGroupIdealOrderLengthPtr(H_ProfileGroupIdealOrderLength* t) : base(t) { }
         private bool _delPointerOnDestroy;
 
         private void DisposeFromFinalizer()
@@ -668,6 +670,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class Rod : RodPointerBase
     {
+        public unsafe Rod(NativeRod* t) : base(t) { }
         private unsafe H_LengthArticleSet* _hLengthArticleSet;
         private H_DrawingPtr _drawing;
         private int _numberOfDrawingLines;
@@ -819,6 +822,7 @@ namespace Kernel.dotnet
 
     public class HN_LengthArticleSet : LengthArticleSetPointerBase
     {
+        public unsafe HN_LengthArticleSet(H_LengthArticleSet* t) : base(t) { }
         private string description;
         private bool saw;
         private bool print;
@@ -1057,6 +1061,7 @@ namespace Kernel.dotnet
 
     public class HN_OrderListPartPtr : OrderListPartPointerBase
     {
+        public unsafe HN_OrderListPartPtr(H_OrderListPart* t) : base(t) { }
         public unsafe System.ValueType ResultType
         {
             get

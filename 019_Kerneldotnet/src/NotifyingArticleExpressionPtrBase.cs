@@ -10,6 +10,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class NotifyingArticleExpressionPtrBase : ArticleExpressionPtrBase, INotifyPropertyChanged
     {
+        public unsafe NotifyingArticleExpressionPtrBase(H_ArticleExpression* t) : base(t) { }
 		private PropertyChangedEventHandler propertyChangedHandler;
 		
 		public virtual event PropertyChangedEventHandler PropertyChanged

@@ -11,6 +11,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class NotifyingDblExpressionListSumPtrBase : DblExpressionListSumPtrBase, INotifyPropertyChanged
     {
+        public unsafe NotifyingDblExpressionListSumPtrBase(H_DblExpressionListSum* t) : base(t) { }
 		private PropertyChangedEventHandler propertyChangedHandler;
 		
 		public virtual event PropertyChangedEventHandler PropertyChanged

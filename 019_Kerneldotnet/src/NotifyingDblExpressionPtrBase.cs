@@ -12,6 +12,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class NotifyingDblExpressionPtrBase : DblExpressionPtrBase, INotifyPropertyChanged
     {
+        public unsafe NotifyingDblExpressionPtrBase(H_DblExpression* t) : base(t) { }
 		private PropertyChangedEventHandler propertyChangedHandler;
 		
 		public virtual event PropertyChangedEventHandler PropertyChanged

@@ -10,6 +10,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class NotifyingDoubleArrayExpressionPtrBase : DoubleArrayExpressionPtrBase, INotifyPropertyChanged
     {
+        public unsafe NotifyingDoubleArrayExpressionPtrBase(H_DblArrayExpression* t) : base(t) { }
 		private PropertyChangedEventHandler propertyChangedHandler;
 		
 		public virtual event PropertyChangedEventHandler PropertyChanged

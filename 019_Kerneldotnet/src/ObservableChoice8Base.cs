@@ -11,6 +11,7 @@ namespace Kernel.dotnet
   /// </summary>
   public class ObservableChoice8Base : Choice8Base, INotifyPropertyChanged
   {
+      public unsafe ObservableChoice8Base(H_Choice8* t) : base(t) { }
     private PropertyChangedEventHandler propertyChangedHandler;
 
     public virtual event PropertyChangedEventHandler PropertyChanged

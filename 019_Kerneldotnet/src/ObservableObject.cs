@@ -11,6 +11,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class ObservableObject : NativeHandleWrapper, INotifyPropertyChanged
     {
+        public unsafe ObservableObject(DbId* t) : base(t) { }
         private PropertyChangedEventHandler propertyChangedHandler;
 
         public virtual event PropertyChangedEventHandler PropertyChanged

@@ -40,6 +40,7 @@ namespace Kernel.dotnet
 
 	public partial class WYSIWYGDataPtr : WysiwygDataPointerBase
 	{
+		public unsafe WYSIWYGDataPtr(WysiwygData* t) : base(t) { }
 		public unsafe void CopyTo(WYSIWYGDataPtr to)
 		{
 			// Both wrappers must hold valid pointers; the target's native data is overwritten.

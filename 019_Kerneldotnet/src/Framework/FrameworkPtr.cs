@@ -10,6 +10,7 @@ namespace Kernel.dotnet.Framework
     /// </summary>
     public class FrameworkPtr : Framework3DPtrBase
     {
+        public unsafe FrameworkPtr(H_3DFramework* t) : base(t) { }
         /// <summary>
         /// These type-list fields are never assigned in the code shown, so the matching properties
         /// return whatever was set elsewhere, possibly null.

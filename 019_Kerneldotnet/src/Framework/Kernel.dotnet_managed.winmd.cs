@@ -232,6 +232,7 @@ namespace Kernel.dotnet
     /// <summary>Classe H_CrossSection3DInfoPtr</summary>
     public class H_CrossSection3DInfoPtr : CrossSection3DInfoHandle
     {
+        public unsafe H_CrossSection3DInfoPtr(H_CrossSection3DInfo* t) : base(t) { }
         private H_DrawingPtr _drawing;
 
         /// <summary>Releases the drawing and the native object.</summary>
@@ -320,6 +321,7 @@ namespace Kernel.dotnet
     /// <summary>Classe HN_CrossSectionDimensionConfigPtr</summary>
     public class H_CrossSectionDimensionConfigPtr : CrossSectionDimensionConfigHandle, System.IDisposable
     {
+        public unsafe H_CrossSectionDimensionConfigPtr(H_CrossSectionDimensionConfig* t) : base(t) { }
         /// <summary>Finalise la classe C# (finaliseur C#).</summary>
         private void DisposeFromFinalizer()
         {
@@ -496,6 +498,7 @@ namespace Kernel.dotnet
     /// <summary>Classe HN_CrossSectionDimensionConfigListPtr</summary>
     public class H_CrossSectionDimensionConfigListPtr : CrossSectionDimensionConfigListHandle, System.IDisposable
     {
+        public unsafe H_CrossSectionDimensionConfigListPtr(H_CrossSectionDimensionConfigList* t) : base(t) { }
         /// <summary>Finalise la classe C# (finaliseur C#).</summary>
         private void DisposeFromFinalizer()
         {
@@ -659,6 +662,7 @@ namespace Kernel.dotnet
     /// <summary>Classe HN_ExcelCellPtr</summary>
     public sealed class HN_ExcelCellPtr : ExcelCellHandle, INotifyPropertyChanged
     {
+        public unsafe HN_ExcelCellPtr(H_ExcelCell* t) : base(t) { }
         private unsafe H_ExcelDocument* m_doc;
         private PropertyChangedEventHandler propertyChanged;
         /// <summary>Récupère le style de la cellule</summary>
@@ -795,6 +799,7 @@ namespace Kernel.dotnet
     /// </summary>
     public sealed class HN_ExcelDocumentPtr : ExcelDocumentHandle
     {
+        public unsafe HN_ExcelDocumentPtr(H_ExcelDocument* t) : base(t) { }
         private ExcelRowCollection m_Cells;
         /// <summary>Gets or sets the observable cells of the document.</summary>
         /// <value>The observable cells.</value>
@@ -946,6 +951,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class HN_ExcelHeaderListPtr : ExcelHeaderListHandle
     {
+        public unsafe HN_ExcelHeaderListPtr(H_ExcelHeaderList* t) : base(t) { }
         /// <summary>Supprime un element de type HN_ExcelHeader de la liste</summary>
         /// <param name="header"> HN_ExcelHeader</param>
         public unsafe void RemoveExcelHeader(HN_ExcelHeaderPtr header)
@@ -999,6 +1005,7 @@ namespace Kernel.dotnet.Framework
     /// <summary>Classe HN_FrameworkTypeClipboardPtr</summary>
     public class HN_FrameworkTypeClipboardPtr : FrameworkTypeClipboardHandle
     {
+        public unsafe HN_FrameworkTypeClipboardPtr(H_FrameworkTypeClipboard* t) : base(t) { }
         private EdgeTypeReferenceList edgeList;
         private NodeTypeReferenceList nodeList;
         private InfillTypeReferenceList infillList;

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 1, DefaultLabel = "Address")]
 	public partial class Address : NativeAddress
 	{
+		public unsafe Address(H_Address* t) : base(t) { }
 		[ContextProperty(TranslateID = 51, DefaultLabel = "Type")]
 		public unsafe AddressType Type
 		{

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 17, DefaultLabel = "Article End")]
 	public abstract class ArticleEnd : NativeArticleEnd
 	{
+		public unsafe ArticleEnd(H_ArticleEnd* t) : base(t) { }
 		private int _isOrthoPhi;
 
 		private int _isOrthoDelta;

@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 24, DefaultLabel = "Beam Load")]
     public class BeamLoad : BeamLoadBase
     {
+        public unsafe BeamLoad(H_BeamLoad* t) : base(t) { }
         private List<double> _f;
 
         private List<double> _x;

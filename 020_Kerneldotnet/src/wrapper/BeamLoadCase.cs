@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 874, DefaultLabel = "Beam Load Case")]
 	public class BeamLoadCase : NativeBeamLoadCase
 	{
+		public unsafe BeamLoadCase(H_BeamLoadCase* t) : base(t) { }
 		[ContextProperty(TranslateID = 129, DefaultLabel = "ID")]
 		public unsafe int ID
 		{

@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 42, DefaultLabel = "Calculation Coefficient")]
 	public class CalculationCoefficient : NativeCalculationCoefficient
 	{
+		public unsafe CalculationCoefficient(H_CalculationCoefficient* t) : base(t) { }
 		private Currency _currency;
 
 		[ContextProperty(TranslateID = 46, DefaultLabel = "Coefficient")]

@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 79, DefaultLabel = "Construction")]
     public class Construction : NativeConstruction, IEntryPoint
     {
+        public unsafe Construction(H_Construction* t) : base(t) { }
         /// <summary>
         /// Construction Area
         /// </summary>

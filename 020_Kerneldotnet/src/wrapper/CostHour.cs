@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 123, DefaultLabel = "Cost & Hour")]
 	public class CostHour : NativeCalculationItem
 	{
+		public unsafe CostHour(H_CalculationItem* t) : base(t) { }
 		[ContextProperty(TranslateID = 116, DefaultLabel = "Value")]
 		public unsafe double Value
 		{

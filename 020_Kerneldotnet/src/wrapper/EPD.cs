@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 143, DefaultLabel = "EPD")]
 	public class EPD : NativePointerHolder
 	{
+		public unsafe EPD(H_EPD_Collection* t) : base(t) { }
 		#region Fields
 
 		/// <summary>

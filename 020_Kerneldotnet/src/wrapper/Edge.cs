@@ -8,6 +8,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 135, DefaultLabel = "Edge")]
     public class Edge : NativeEdge
     {
+        public unsafe Edge(H_Edge* t) : base(t) { }
 
         /// <summary>
         /// Length with deducted multiplier

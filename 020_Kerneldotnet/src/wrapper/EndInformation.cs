@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 137, DefaultLabel = "End Information")]
     public class EndInformation : EndInformationBase
     {
+        public unsafe EndInformation(H_EndInformation* t) : base(t) { }
         /// <summary>
         /// Degree values sit next to the radian values Delta and Phi; each is read separately from
         /// native.

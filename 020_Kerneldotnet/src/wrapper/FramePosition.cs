@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 1102, DefaultLabel = "Frame Position")]
     public class FramePosition : FramePositionBase
     {
+        public unsafe FramePosition(H_FramePosition* t) : base(t) { }
         [ContextProperty(TranslateID = 165, DefaultLabel = "Position")]
         public unsafe EdgePosition Position
         {

@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 876, DefaultLabel = "Glass Config")]
     public class GlassConfiguration : NativeGlassConfigHandle
     {
+        public unsafe GlassConfiguration(H_GlassConfig* t) : base(t) { }
         #region Propreties
         [ContextProperty(TranslateID = 878, DefaultLabel = "Is user defined?")]
         public unsafe bool IsUserDefined

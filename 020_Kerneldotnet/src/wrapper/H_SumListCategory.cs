@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 734, DefaultLabel = "Sum List Item")]
     public class SumListItem : NativeSumListCategoryItemBase
     {
+        public unsafe SumListItem(H_SumListCategoryItem* t) : base(t) { }
         SurfaceFinish _surfaceFinish = null;
         SurfaceFinish _baseSurfaceFinish = null;
         ImageDrawing _crossSection = null;

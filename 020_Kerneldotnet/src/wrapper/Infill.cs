@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 164, DefaultLabel = "Infill")]
     public class Infill : NativeInfill
     {
+        public unsafe Infill(H_Infill* t) : base(t) { }
         private List<Construction> _constructions;
 
         private List<TranslatedVariable> _standardListVariables;

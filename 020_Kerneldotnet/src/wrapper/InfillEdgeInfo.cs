@@ -8,6 +8,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 899, DefaultLabel = "Infill Edge Info")]
     public class InfillEdgeInfo : NativeInfillEdgeInfo
     {
+        public unsafe InfillEdgeInfo(H_InfillEdgeInfo* t) : base(t) { }
         /// <summary>
         /// Gets the length of the original linear element associated with this infill edge.
         /// Only edges with the same length are recognized to be linked.

@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 148, DefaultLabel = "LCA Material Indicator")]
 	public partial class LCAMaterialIndicator : NativePointerHolder
 	{
+		public unsafe LCAMaterialIndicator(H_EPD_Collection* t) : base(t) { }
 		/// <summary>
 		/// Backing list of the material's indicator entries, each holding a Name code and a numeric
 		/// Value.

@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 380, DefaultLabel = "LCA Recylcing Indicator")]
 	public partial class LCARecyclingIndicator : NativePointerHolder
 	{
+		public unsafe LCARecyclingIndicator(H_EPD_Collection* t) : base(t) { }
 		/// <summary>
 		/// AllIndicators is defined in another part of this partial class. getLCA searches it by
 		/// exact indicator name.

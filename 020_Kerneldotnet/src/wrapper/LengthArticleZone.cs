@@ -8,6 +8,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 404, DefaultLabel = "Length Article Zone")]
     public partial class LengthArticleZone : Kernel.dotnet.LengthArticleZoneHandle
     {
+        public unsafe LengthArticleZone(H_LengthArticleZone* t) : base(t) { }
         /// <summary>
         /// Index of the length article zone
         /// </summary>

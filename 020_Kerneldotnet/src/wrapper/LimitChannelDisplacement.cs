@@ -12,6 +12,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 467, DefaultLabel = "Limit Channel Displacement")]
     public class LimitChannelDisplacement : LimitChannelDisplacementBase
     {
+        public unsafe LimitChannelDisplacement(H_LimitChannelDisplacement* t) : base(t) { }
         #region Attributes
         private LimitChannelDisplacementType _type;
         #endregion

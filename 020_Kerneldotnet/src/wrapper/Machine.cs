@@ -8,6 +8,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 470, DefaultLabel ="Machine")]
     public partial class Machine : MachineBase, IEntryPoint
     {
+        public unsafe Machine(H_Machine* t) : base(t) { }
         /// <summary>
         /// Machine data is read through two native handles: some getters pass the inherited
         /// pointer, others pass this ranking element, so each flag depends on which handle it

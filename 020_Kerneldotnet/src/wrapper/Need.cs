@@ -7,6 +7,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 118, DefaultLabel = "Need")]
     public partial class Need : NeedBase
     {
+        public unsafe Need(H_Need* t) : base(t) { }
         /// <summary>
         /// Cached wrapper lists, built on first use by other members of this partial class.
         /// </summary>

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 511, DefaultLabel = "Order Article")]
     public partial class OrderArticle : OrderArticleBase
     {
+        public unsafe OrderArticle(H_OrderArticle* t) : base(t) { }
         [ContextProperty(TranslateID = 512, DefaultLabel = "Is removed?")]
         public unsafe bool IsRemoved
         {

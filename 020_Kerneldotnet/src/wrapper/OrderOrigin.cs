@@ -7,6 +7,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 917, DefaultLabel = "Order origin")]
     public partial class OrderOrigin : OrderOriginBase
     {
+        public unsafe OrderOrigin(H_OrderOriginEntity* t) : base(t) { }
         /// <summary>
         /// Cached job item names filled by other members of this partial class.
         /// </summary>

@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 222, DefaultLabel = "Phase")]
     public class Phase : NativePhaseHandle
     {
+        public unsafe Phase(H_PhaseItem* t) : base(t) { }
         private double? _totalPriceExclTaxes;
 
         [ContextProperty(TranslateID = 129, DefaultLabel = "ID")]

@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 564, DefaultLabel = "Piece Article")]
     public class PieceArticle : NativeArticleHandle
     {
+        public unsafe PieceArticle(H_PieceArticle* t) : base(t) { }
         private SurfaceFinish _surfaceFinish;
 
         [ContextProperty(TranslateID = 2, DefaultLabel = "Code")]

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 1214, DefaultLabel = "Price Grid Data")]
     public partial class PriceGridData : PriceGridDataBase, IEntryPoint
     {
+        public unsafe PriceGridData(H_PriceGridData* t) : base(t) { }
         private List<PriceTableInformation> _priceTableInformations;
         private List<GridValue> _values;
 

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 1222, DefaultLabel = "Price Table Information")]
     public partial class PriceTableInformation : PriceTableInformationBase
     {
+        public unsafe PriceTableInformation(H_PriceTableInformation* t) : base(t) { }
         /// <summary>
         /// The start, end and step values give this table's width and height ranges as whole
         /// numbers read from native data.

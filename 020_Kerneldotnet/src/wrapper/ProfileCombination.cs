@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 574, DefaultLabel = "Profile Combination")]
     public unsafe class ProfileCombination : UCombinationHandle
     {
+        public unsafe ProfileCombination(H_UCombination* t) : base(t) { }
         List<string> _articleIDs = null;
     
         [ContextProperty(TranslateID = 451, DefaultLabel = "Length")]

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 577, DefaultLabel = "Rod")]
 	public partial class Rod : RodHandle
 	{
+		public unsafe Rod(NativeRod* t) : base(t) { }
 		private unsafe H_LengthArticleSet* _lengthArticleSet;
 		private ImageDrawing _drawing;
 		List<RodPart> _rodsParts;

@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 581, DefaultLabel = "Rod Part")]
 	public partial class RodPart : RodPartHandle
 	{
+		public unsafe RodPart(H_RodPart* t) : base(t) { }
 		private JobItem _jobItem;
 		private ArticleEndLeft _leftAngle;
 		private ArticleEndRight _rightAngle;

@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 605, DefaultLabel = "SoftwareInformation")]
     public class SoftwareInformation : CcsVersionBase
     {
+        public unsafe SoftwareInformation(H_CcsVersion* t) : base(t) { }
         /// <summary>
         /// -1 means not yet read and -2 means the language configuration could not be obtained, so
         /// a failed read is cached and never retried.

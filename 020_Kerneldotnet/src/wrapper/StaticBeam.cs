@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 619, DefaultLabel = "Static Beam")]
     public unsafe class StaticBeam : StaticBeamHandle
     {
+        public unsafe StaticBeam(H_StaticBeam* t) : base(t) { }
         private string _code = "";
         private ImageDrawing _drawing = null;
         private List<StaticSupport> _supports;

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 922, DefaultLabel = "Static Configuration")]
     public class StaticConfiguration : NativeConfigHandle
     {
+        public unsafe StaticConfiguration(H_StaticConfig* t) : base(t) { }
         [ContextProperty(TranslateID = 926, DefaultLabel = "Is Boundary Condition absolute?")]
         public unsafe bool IsBoundaryConditionAbsolute
         {

@@ -5,6 +5,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 676, DefaultLabel = "Static Load")]
     public unsafe class StaticLoad : StaticLoadHandle
     {
+        public unsafe StaticLoad(H_StaticLoad* t) : base(t) { }
         [ContextProperty(TranslateID = 51, DefaultLabel = "Type")]
         public StaticLoadType Type { get { return (StaticLoadType)Module1.wsg((global::H_StaticItem*)pointer); } }
     

@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 106, DefaultLabel = "Static Object")]
     public class StaticObject : NativeStaticObject
     {
+        public unsafe StaticObject(H_StaticsObject* t) : base(t) { }
         public virtual void ReleaseComponents()
         {
             // Children are released first. This method does not null its lists, so calling it

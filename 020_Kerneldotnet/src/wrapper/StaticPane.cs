@@ -8,6 +8,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 699, DefaultLabel = "Static Pane")]
     public class StaticPane : NativeStaticPane
     {
+        public unsafe StaticPane(H_StaticPane* t) : base(t) { }
         /// <summary>
         /// Number
         /// </summary>

@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 710, DefaultLabel ="Static Panel")]
     public class StaticPanel : NativeStaticPanel
     {
+        public unsafe StaticPanel(H_StaticPanel* t) : base(t) { }
         /// <summary>
         /// Double skin exterior wind load
         /// </summary>

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 717, DefaultLabel = "Static Resources")]
     public partial class StaticResources : NativeStaticResourcesBase
     {
+        public unsafe StaticResources(H_StaticResources* t) : base(t) { }
         /// <summary>
         /// The profile lists are built lazily and their items own native parts that
         /// ReleaseComponents frees.

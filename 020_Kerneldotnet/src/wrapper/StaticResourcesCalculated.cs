@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 1079, DefaultLabel = "Static Resources Calculated")]
     public partial class StaticResourcesCalculated : NativeStaticResourcesBase
     {
+        public unsafe StaticResourcesCalculated(H_StaticResources* t) : base(t) { }
         /// <summary>
         /// Each list is built on first read and then cached. A later native change is not seen
         /// until the field is reset.

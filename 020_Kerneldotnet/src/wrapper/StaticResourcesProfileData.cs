@@ -11,6 +11,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 723, DefaultLabel = "StaticResourcesProfileData")]
     public class StaticResourcesProfileData : NativeProfileHandleBase
     {
+        public unsafe StaticResourcesProfileData(H_StaticResourcesProfileData* t) : base(t) { }
         #region Attributes
 
         ImageDrawing _drawing;

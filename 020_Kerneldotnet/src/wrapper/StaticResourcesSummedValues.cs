@@ -8,6 +8,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 1080, DefaultLabel = "StaticResourcesSummedValues")]
     public class StaticResourcesSummedValues : NativeProfileHandleBase
     {
+        public unsafe StaticResourcesSummedValues(H_StaticResourcesProfileData* t) : base(t) { }
         [ContextProperty(TranslateID = 51, DefaultLabel = "Type")]
         public unsafe MaterialType Type
         {

@@ -10,6 +10,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 729, DefaultLabel = "Static Support")]
     public unsafe class StaticSupport : StaticSupportHandle
     {
+        public unsafe StaticSupport(H_StaticSupport* t) : base(t) { }
         [ContextProperty(TranslateID = 51, DefaultLabel = "Type")]
         public StaticSupportType Type { get { return (StaticSupportType)Module1.wvh(pointer); } }
     

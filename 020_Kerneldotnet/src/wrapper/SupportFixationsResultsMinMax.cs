@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 1147, DefaultLabel = "Support Fixations Result Min Max")]
     public class SupportFixationsResultsMinMax : NativeFixationRowResultMinMaxBase
     {
+        public unsafe SupportFixationsResultsMinMax(H_SupportsFixationRowResultMinMax* t) : base(t) { }
         private SupportFixationsRowResults _min = null;
         private SupportFixationsRowResults _max = null;
         private int _index = 0;

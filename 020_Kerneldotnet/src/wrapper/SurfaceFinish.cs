@@ -7,6 +7,7 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 71, DefaultLabel = "Surface Finish")]
 	public partial class SurfaceFinish : NativeSurfaceFinish
 	{
+		public unsafe SurfaceFinish(HM_SurfaceFinish* t) : base(t) { }
 		/// <summary>
 		/// Caches the internal and external finishes so each is built only once. A single-colour
 		/// finish caches itself.

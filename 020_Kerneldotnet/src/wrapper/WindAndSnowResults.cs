@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 664, DefaultLabel = "Wind And Snow Results")]
     public class WindAndSnowResults : NativeResultsBase
     {
+        public unsafe WindAndSnowResults(HWindAndSnowResults* t) : base(t) { }
         private List<WindAndSnowResultsPanel> _panels = null;
         [ContextProperty(TranslateID = 827, DefaultLabel = "Wind Pressure (daN/m2)")]
         public unsafe double WindPressure

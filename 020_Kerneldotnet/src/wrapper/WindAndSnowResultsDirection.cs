@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 831, DefaultLabel = "Wind And Snow Results Direction")]
     public class WindAndSnowResultsDirection : NativeDirectionBase
     {
+        public unsafe WindAndSnowResultsDirection(HWindAndSnowResultsDirection* t) : base(t) { }
         private List<WindAndSnowResultsZone> _zones = null;
         [ContextProperty(TranslateID = 129, DefaultLabel = "ID")]
         public unsafe int ID

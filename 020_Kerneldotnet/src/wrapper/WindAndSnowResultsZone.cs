@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 834, DefaultLabel = "Wind And Snow Results Zone")]
     public class WindAndSnowResultsZone : NativeZoneBase
     {
+        public unsafe WindAndSnowResultsZone(HWindAndSnowResultsZone* t) : base(t) { }
         [ContextProperty(TranslateID = 835, DefaultLabel = "Wind")]
         public unsafe double Wind
         {

@@ -13,6 +13,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 665, DefaultLabel = "Wind Load Results")]
     public class WindLoadResults : NativeHandleBase
     {
+        public unsafe WindLoadResults(H_WindLoadResultSerializer* t) : base(t) { }
         #region Attributes
         List<WindLoadResultsZone> _zones;
         List<ManualValue> _manualValues;

@@ -13,6 +13,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 855, DefaultLabel = "Wind Load Results Zone")]
     public unsafe class WindLoadResultsZone : NativePointerBase
     {
+        public unsafe WindLoadResultsZone(H_WindLoadZoneResult* t) : base(t) { }
         #region Static Attribute / Accessors
         ImageBitmap _drawing = null;
         WindLoadZoneType _zoneType;

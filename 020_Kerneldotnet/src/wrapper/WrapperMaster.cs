@@ -419,6 +419,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 556, DefaultLabel = "Part")]
     public class Part : PartHandle
     {
+        public unsafe Part(H_Part* t) : base(t) { }
         private Address _supplierAddress;
 
         [ContextProperty(TranslateID = 558, DefaultLabel = "Part Type")]
@@ -493,6 +494,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 173, DefaultLabel = "Part List")]
     public class PartList : PartListHandle
     {
+        public unsafe PartList(H_PartList* t) : base(t) { }
         private double? _totalWeightGlass;
         private double? _totalWeightArticle;
         private double? _totalWeight;
@@ -733,6 +735,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 479, DefaultLabel = "Material")]
     public class Material : MaterialHandle
     {
+        public unsafe Material(H_MaterialItem* t) : base(t) { }
         private string _description;
         private string _gabiCode;
 
@@ -766,6 +769,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 599, DefaultLabel = "Shape Model")]
     public class ShapeModel : ShapeModelHandle
     {
+        public unsafe ShapeModel(H_ShapeModel* t) : base(t) { }
        [ContextProperty(TranslateID = 51, DefaultLabel = "Type")]
        public unsafe ShapeType Type
        {
