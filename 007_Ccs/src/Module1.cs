@@ -23,12 +23,12 @@ internal unsafe partial class Module1
 	[SuppressUnmanagedCodeSecurityAttribute]
 	internal static void delete(void* p0) => NativeHeap.Free(p0);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("NativeKernel", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurityAttribute]
 	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
 	internal static extern kernel.ObjectId* lsp(kernel.ObjectId* p0, kernel.ObjectId* p1);
 
-	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+	[DllImport("NativeKernel", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurityAttribute]
 	[MethodImplAttribute(MethodImplOptions.Unmanaged)]
 	internal static extern kernel.ObjectId* lsp(
