@@ -12,6 +12,7 @@ using Kernel.dotnet;
 using Kernel.dotnet.ReportGenerator;
 using Presentation.Winforms.ReportGenerator.Localization;
 using TXTextControl;
+using Image = System.Drawing.Image;
 
 namespace Presentation.Winforms.ReportGenerator
 {
@@ -90,7 +91,7 @@ namespace Presentation.Winforms.ReportGenerator
 
         private void OnMainFormShown(object sender, EventArgs e)
         {
-            if(_openMode == eOpenMode.NORMAL || _openMode == eOpenMode.EXPORT){
+            if(_openMode == eOpenMode.EDIT || _openMode == eOpenMode.EXPORT){
                 SwitchDisplayMode(eDisplayMode.Editor, true);
             }else if(_openMode == eOpenMode.GENERATE)
                 SwitchDisplayMode(eDisplayMode.Viewer, true);

@@ -39,6 +39,8 @@ namespace TXTextControl
             set { if (value != Landscape) { double w = Set.Size.W; Set.Size.W = Set.Size.H; Set.Size.H = w; } }
         }
         public int Columns { get; set; } = 1;
+        public bool EqualColumnWidth { get; set; } = true;
+        public bool RestartPageNumbering { get; set; }
     }
 
     /// <summary>A part of the main text between section breaks.</summary>
@@ -50,7 +52,9 @@ namespace TXTextControl
         /// <summary>One-based position of the section's first character.</summary>
         public int Start { get; }
         public HeaderFooterCollection HeadersAndFooters => new HeaderFooterCollection(_set);
-        public SectionFormat SectionFormat => new SectionFormat(_set);
+        public SectionFormat SectionFormat => _format ?? (_format = new SectionFormat(_set));
+        public SectionFormat Format => SectionFormat;
+        SectionFormat _format;
     }
 
     public class SectionCollection : IEnumerable
@@ -68,6 +72,7 @@ namespace TXTextControl
         }
 
         public int Count => All().Count;
+        public Section this[int number] => GetItem(number);
         public Section GetItem(int number) => All().FirstOrDefault(s => s.Number == number);
         public Section GetItem() => All().LastOrDefault(s => s.Start - 1 <= _e.Main.Selection.Start);
 
@@ -114,8 +119,10 @@ namespace TXTextControl
 
     public class Page
     {
-        internal Page(int number, Rectangle bounds) { Number = number; Bounds = bounds; }
+        internal Page(int number, Rectangle bounds, int start) { Number = number; Bounds = bounds; Start = start; }
         public int Number { get; }
+        /// <summary>One-based position of the page's first character.</summary>
+        public int Start { get; }
         public Rectangle Bounds { get; }
     }
 
@@ -130,6 +137,12 @@ namespace TXTextControl
         public T GetItem() => _items.Count == 0 ? default(T) : this[_current()];
         public T GetItem(int number) => this[number];
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
+    }
+
+    /// <summary>The pages of the document.</summary>
+    public class PageCollection : LayoutCollection<Page>
+    {
+        internal PageCollection(List<Page> pages, Func<int> current) : base(pages, current) { }
     }
 
     /// <summary>Fixed-pitch layout: every character 120 twips wide, every line 270 twips high.</summary>
@@ -167,8 +180,10 @@ namespace TXTextControl
         public static List<Page> Pages(DocSet set)
         {
             int perPage = Math.Max(1, (int)((set.Size.H - set.Margins.T - set.Margins.B) / LineHeight));
-            int count = Math.Max(1, (Lines(set).Count + perPage - 1) / perPage);
-            return Enumerable.Range(0, count).Select(p => new Page(p + 1, new Rectangle(0, p * (int)set.Size.H, (int)set.Size.W, (int)set.Size.H))).ToList();
+            List<Line> lines = Lines(set);
+            int count = Math.Max(1, (lines.Count + perPage - 1) / perPage);
+            return Enumerable.Range(0, count).Select(p => new Page(p + 1, new Rectangle(0, p * (int)set.Size.H, (int)set.Size.W, (int)set.Size.H),
+                p * perPage < lines.Count ? lines[p * perPage].Start : set.Main.Length + 1)).ToList();
         }
     }
 
@@ -184,25 +199,28 @@ namespace TXTextControl
         ParaFormat P => S.Doc.ParaAt(S.Start);
         void Para(Action<ParaFormat> change) { S.Doc.ApplyPara(S.Start, S.Length, change); Update(); }
 
-        public bool Bold { get => S.Bold; set { S.Bold = value; Update(); } }
-        public bool Italic { get => S.Italic; set { S.Italic = value; Update(); } }
-        public bool Strikeout { get => S.Strikeout; set { S.Strikeout = value; Update(); } }
-        public bool Underline { get => S.Underline != FontUnderlineStyle.None; set { S.Underline = value ? FontUnderlineStyle.Single : FontUnderlineStyle.None; Update(); } }
-        public bool Superscript { get => S.Baseline > 0; set { S.Baseline = value ? 1 : 0; Update(); } }
-        public bool Subscript { get => S.Baseline < 0; set { S.Baseline = value ? -1 : 0; Update(); } }
-        public string FontName { get => S.FontName; set { S.FontName = value; Update(); } }
-        public int FontSize { get => S.FontSize; set { S.FontSize = value; Update(); } }
-        public bool LeftAligned { get => P.Alignment == HorizontalAlignment.Left; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Left); } }
-        public bool Centered { get => P.Alignment == HorizontalAlignment.Center; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Center); } }
-        public bool RightAligned { get => P.Alignment == HorizontalAlignment.Right; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Right); } }
-        public bool Justified { get => P.Alignment == HorizontalAlignment.Justify; set { if (value) Para(p => p.Alignment = HorizontalAlignment.Justify); } }
-        public int LineSpacing { get => P.LineSpacing; set => Para(p => p.LineSpacing = value); }
-        public bool BulletedList { get => P.List == ListType.Bulleted; set => Para(p => p.List = value ? ListType.Bulleted : ListType.None); }
-        public bool NumberedList { get => P.List == ListType.Numbered; set => Para(p => p.List = value ? ListType.Numbered : ListType.None); }
-        public bool StructuredList { get => P.List == ListType.Structured; set => Para(p => p.List = value ? ListType.Structured : ListType.None); }
+        /// <summary>The value shared by the selected characters; null where they differ.</summary>
+        T? Common<T>(Selection.Attribute attribute, T value) where T : struct => S.IsCommonValueSelected(attribute) ? value : (T?)null;
+
+        public bool? Bold { get => Common(Selection.Attribute.Bold, S.Bold); set { S.Bold = value == true; Update(); } }
+        public bool? Italic { get => Common(Selection.Attribute.Italic, S.Italic); set { S.Italic = value == true; Update(); } }
+        public bool? Strikeout { get => Common(Selection.Attribute.Strikeout, S.Strikeout); set { S.Strikeout = value == true; Update(); } }
+        public bool? Underline { get => Common(Selection.Attribute.Underline, S.Underline != FontUnderlineStyle.None); set { S.Underline = value == true ? FontUnderlineStyle.Single : FontUnderlineStyle.None; Update(); } }
+        public bool? Superscript { get => Common(Selection.Attribute.Baseline, S.Baseline > 0); set { S.Baseline = value == true ? 1 : 0; Update(); } }
+        public bool? Subscript { get => Common(Selection.Attribute.Baseline, S.Baseline < 0); set { S.Baseline = value == true ? -1 : 0; Update(); } }
+        public string FontName { get => S.IsCommonValueSelected(Selection.Attribute.FontName) ? S.FontName : null; set { S.FontName = value; Update(); } }
+        public int? FontSize { get => Common(Selection.Attribute.FontSize, S.FontSize); set { if (value.HasValue) S.FontSize = value.Value; Update(); } }
+        public bool? LeftAligned { get => P.Alignment == HorizontalAlignment.Left; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Left); } }
+        public bool? Centered { get => P.Alignment == HorizontalAlignment.Center; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Center); } }
+        public bool? RightAligned { get => P.Alignment == HorizontalAlignment.Right; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Right); } }
+        public bool? Justified { get => P.Alignment == HorizontalAlignment.Justify; set { if (value == true) Para(p => p.Alignment = HorizontalAlignment.Justify); } }
+        public int? LineSpacing { get => P.LineSpacing; set { if (value.HasValue) Para(p => p.LineSpacing = value.Value); } }
+        public bool? BulletedList { get => P.List == ListType.Bulleted; set => Para(p => p.List = value == true ? ListType.Bulleted : ListType.None); }
+        public bool? NumberedList { get => P.List == ListType.Numbered; set => Para(p => p.List = value == true ? ListType.Numbered : ListType.None); }
+        public bool? StructuredList { get => P.List == ListType.Structured; set => Para(p => p.List = value == true ? ListType.Structured : ListType.None); }
         public NumberFormat NumberedListFormat { get => P.Numbering; set => Para(p => { p.List = ListType.Numbered; p.Numbering = value; }); }
         public NumberFormat StructuredListFormat { get => P.Numbering; set => Para(p => { p.List = ListType.Structured; p.Numbering = value; }); }
-        public char BulletCharacter { get => P.Bullet; set => Para(p => p.Bullet = value); }
+        public char? BulletCharacter { get => P.Bullet; set { if (value.HasValue) Para(p => p.Bullet = value.Value); } }
         public bool LeftFrameLine { get => (P.Frame & 1) != 0; set => Para(p => p.Frame = value ? p.Frame | 1 : p.Frame & ~1); }
         public bool RightFrameLine { get => (P.Frame & 2) != 0; set => Para(p => p.Frame = value ? p.Frame | 2 : p.Frame & ~2); }
         public bool TopFrameLine { get => (P.Frame & 4) != 0; set => Para(p => p.Frame = value ? p.Frame | 4 : p.Frame & ~4); }

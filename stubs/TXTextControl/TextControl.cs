@@ -33,6 +33,7 @@ namespace TXTextControl
         public FrameEventArgs(FrameBase frame) { Frame = frame; }
         public FrameBase Frame { get; }
     }
+    public delegate void FrameEventHandler(object sender, FrameEventArgs e);
 
     public class TableEventArgs : EventArgs
     {
@@ -132,6 +133,7 @@ namespace TXTextControl
                 case TextFrame tf: (created ? TextFrameCreated : TextFrameDeleted)?.Invoke(this, new TextFrameEventArgs(tf)); break;
                 case DataVisualization.BarcodeFrame b: (created ? BarcodeCreated : BarcodeDeleted)?.Invoke(this, new DataVisualization.BarcodeEventArgs(b)); break;
             }
+            if (o is FrameBase frame) FrameLayoutChanged?.Invoke(this, new FrameEventArgs(frame));
             RefreshView();
         }
 
@@ -180,7 +182,8 @@ namespace TXTextControl
         public BarcodeCollection Barcodes => Engine.ActiveCore.Barcodes;
         public TextFrameCollection TextFrames => Engine.ActiveCore.TextFrames;
         public FrameCollection Frames => Engine.ActiveCore.Frames;
-        public Selection Selection => Engine.ActiveCore.Selection;
+        /// <summary>The selection; setting one selects its range.</summary>
+        public Selection Selection { get => Engine.ActiveCore.Selection; set { Engine.ActiveCore.Selection.Select(value.Start, value.Length); RefreshView(); } }
         public InputPosition InputPosition { get => Engine.ActiveCore.InputPosition; set { Engine.ActiveCore.InputPosition = value; RefreshView(); } }
         public TextPartCollection TextParts => new TextPartCollection(Engine.Set);
         public HeaderFooterCollection HeadersAndFooters => new HeaderFooterCollection(Engine.Set);
@@ -217,7 +220,7 @@ namespace TXTextControl
         public InputFormat InputFormat => _inputFormat;
         public LayoutCollection<Line> Lines => new LayoutCollection<Line>(TextLayout.Lines(Engine.Set), () => TextLayout.Lines(Engine.Set).FindLastIndex(l => l.Start - 1 <= Selection.Start) + 1);
         public LayoutCollection<TextChar> TextChars => new LayoutCollection<TextChar>(TextLayout.Chars(Engine.Set), () => Selection.Start + 1);
-        public LayoutCollection<Page> GetPages() => new LayoutCollection<Page>(TextLayout.Pages(Engine.Set), () => 1 + (Lines.GetItem()?.TextBounds.Y ?? 0) / Math.Max(1, (int)Engine.Set.Size.H));
+        public PageCollection GetPages() => new PageCollection(TextLayout.Pages(Engine.Set), () => 1 + (Lines.GetItem()?.TextBounds.Y ?? 0) / Math.Max(1, (int)Engine.Set.Size.H));
         public int Pages => TextLayout.Pages(Engine.Set).Count;
         public Point ScrollLocation { get; set; }
         public bool ControlChars { get; set; }
@@ -271,8 +274,9 @@ namespace TXTextControl
         public void Print(string docName) => Engine.Print(new System.Drawing.Printing.PrintDocument { DocumentName = docName });
         public void Print(System.Drawing.Printing.PrintDocument printDocument) => Engine.Print(printDocument);
 
-        /// <summary>Find and replace is asked for; the stand-in shows no dialog.</summary>
+        /// <summary>Find and replace are asked for; the stand-in shows no dialog.</summary>
         public void Replace() { }
+        public void Find() { }
 
         /// <summary>Lets the user pick the font of the selection.</summary>
         public DialogResult FontDialog()
@@ -292,12 +296,13 @@ namespace TXTextControl
         public DialogResult FormattingStylesDialog() => DialogResult.Cancel;
         public DialogResult ListFormatDialog() => DialogResult.Cancel;
         public DialogResult SectionFormatDialog() => DialogResult.Cancel;
+        public DialogResult SectionFormatDialog(int tab) => DialogResult.Cancel;
         public DialogResult TableFormatDialog() => DialogResult.Cancel;
         public DialogResult ImageAttributesDialog() => DialogResult.Cancel;
         public DialogResult TextFrameAttributesDialog() => DialogResult.Cancel;
         public DialogResult BarcodeLayoutDialog() => DialogResult.Cancel;
 
-        public event EventHandler FrameLayoutChanged;
+        public event FrameEventHandler FrameLayoutChanged;
         public event EventHandler PageFormatChanged;
         public event EventHandler Changed;
         public event EventHandler InputPositionChanged;
