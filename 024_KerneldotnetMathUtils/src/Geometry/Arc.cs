@@ -70,11 +70,11 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 		public Arc(Vect2 pCenter, Double pRadius, Double pStartAngle, double pSweepAngle) : base(pCenter, pRadius) {
 			// A start angle is reduced by one turn at most; only values in [2π, 4π) end up in [0,
 			// 2π).
-			if (pStartAngle >= BaseMath.TWO_PI)
-				pStartAngle -= BaseMath.TWO_PI;
+			if (pStartAngle >= BaseMath.TwoPI)
+				pStartAngle -= BaseMath.TwoPI;
 
-			DebugUtils.Expect.ShouldBeTrue(pSweepAngle >= 0, "Sweep angle must be >= 0");
-			DebugUtils.Expect.ShouldBeTrue(pSweepAngle <= BaseMath.TWO_PI, "Sweep angle must be <= PI*2");
+			Utils.DebugUtils.Expect.ShouldBeTrue(pSweepAngle >= 0, "Sweep angle must be >= 0");
+			Utils.DebugUtils.Expect.ShouldBeTrue(pSweepAngle <= BaseMath.TwoPI, "Sweep angle must be <= PI*2");
 
 			StartAngle = pStartAngle;
 			SweepAngle = pSweepAngle;
@@ -225,7 +225,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 			// Angles below StartAngle are shifted by a full turn so arcs crossing angle zero still
 			// compare correctly against StartAngle + SweepAngle.
 			if (tAngle < StartAngle) {
-				tAngle += BaseMath.TWO_PI;
+				tAngle += BaseMath.TwoPI;
 			}
 
 			// Strict comparisons: a point at either end point would give an empty sub-arc and is
@@ -256,7 +256,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 			foreach (var tPoint in pPointsOnArc) {
 				var tCurAngle = (tPoint - mCenter).Angle;
 				if (tCurAngle < StartAngle) {
-					tCurAngle += BaseMath.TWO_PI;
+					tCurAngle += BaseMath.TwoPI;
 				}
 
 				// Points off the sweep are dropped silently; with an empty input the result is the
@@ -336,7 +336,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 
 			double tAngle = (vec - mCenter).Angle;
 			if (tAngle < StartAngle)
-				tAngle += BaseMath.TWO_PI;
+				tAngle += BaseMath.TwoPI;
 			return ApproximateComparer.Default.IsLessOrEqual(StartAngle, tAngle) && ApproximateComparer.Default.IsLessOrEqual(tAngle, StartAngle + SweepAngle);
 		}
 		#endregion
@@ -373,9 +373,9 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 			double arc1EndAngle = arc1.EndAngle;
 			// End angles are reduced into one turn only to decide which arc precedes the other;
 			// the full values are used afterwards.
-			if (arc1EndAngle >= BaseMath.TWO_PI) arc1EndAngle -= BaseMath.TWO_PI;
+			if (arc1EndAngle >= BaseMath.TwoPI) arc1EndAngle -= BaseMath.TwoPI;
 			double arc2EndAngle = arc2.EndAngle;
-			if (arc2EndAngle >= BaseMath.TWO_PI) arc2EndAngle -= BaseMath.TWO_PI;
+			if (arc2EndAngle >= BaseMath.TwoPI) arc2EndAngle -= BaseMath.TwoPI;
 
 			if (ApproximateComparer.Default.IsLessOrEqual(arc2.StartAngle, arc1EndAngle)) {
 				l = arc1;
@@ -391,9 +391,9 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 
 			// When the left arc wraps past 2π and the right one starts below it, the right arc is
 			// shifted a turn so both lie on one continuous range.
-			if (l.EndAngle >= BaseMath.TWO_PI && r.StartAngle < BaseMath.TWO_PI) {
-				rStartAngle = r.StartAngle + BaseMath.TWO_PI;
-				rEndAngle = r.EndAngle + BaseMath.TWO_PI;
+			if (l.EndAngle >= BaseMath.TwoPI && r.StartAngle < BaseMath.TwoPI) {
+				rStartAngle = r.StartAngle + BaseMath.TwoPI;
+				rEndAngle = r.EndAngle + BaseMath.TwoPI;
 			} else {
 				rStartAngle = r.StartAngle;
 				rEndAngle = r.EndAngle;
@@ -404,7 +404,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 			double endAngle = Math.Max(arc1EndAngle, arc2EndAngle);
 
 			// A result that would be empty or reversed is taken to cover a full extra turn.
-			if (endAngle <= startAngle) endAngle += BaseMath.TWO_PI;
+			if (endAngle <= startAngle) endAngle += BaseMath.TwoPI;
 
 			return new Arc(arc1.Circle, startAngle, endAngle - startAngle);
 		}

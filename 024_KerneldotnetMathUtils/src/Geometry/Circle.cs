@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Kernel.dotnet.MathUtils.Contracts;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.MathUtils.Topology;
 using Kernel.dotnet.Utils;
@@ -25,7 +24,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
             this.mCenter = center;
             // The radius must be strictly positive. This is only checked through a debug
             // expectation, so other builds keep any value passed in.
-            DebugUtils.Expect.ShouldBeTrue(radius > 0, "radius must be positive!");
+            Utils.DebugUtils.Expect.ShouldBeTrue(radius > 0, "radius must be positive!");
             this.mRadius = radius;
         }
 

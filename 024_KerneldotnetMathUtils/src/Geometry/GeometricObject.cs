@@ -1,4 +1,3 @@
-using Kernel.dotnet.MathUtils.Contracts;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 
 namespace Kernel.dotnet.MathUtils.Geometry

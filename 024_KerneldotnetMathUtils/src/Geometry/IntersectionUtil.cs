@@ -295,7 +295,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 			double epsilon = Math.Min(cc.Radius * apx.Eps, apx.Eps);
 			// there is an intersection, but it is quite hard to tell if there is one point or two lines
 			// depending on the level of precision we want
-			if (discriminant.NearZero(epsilon))
+			if (BaseMath.NearZero(discriminant, epsilon))
 			{
 				// The touching point is the foot of the perpendicular from the origin to the line,
 				// at (D·dy, -D·dx)/dr².

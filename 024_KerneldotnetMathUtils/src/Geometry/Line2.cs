@@ -54,7 +54,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
         public Line2(double a, double b, double c)
         {
             // (a, b) is the normal vector and must not be near zero in both components.
-            DebugUtils.Expect.ShouldBeTrue(!ApproximateComparer.Default.IsZero(a) || !ApproximateComparer.Default.IsZero(b), "Direction vector of a line can not be zero!");
+            Utils.DebugUtils.Expect.ShouldBeTrue(!ApproximateComparer.Default.IsZero(a) || !ApproximateComparer.Default.IsZero(b), "Direction vector of a line can not be zero!");
             this.a = a;
             this.b = b;
             this.c = c;
@@ -72,7 +72,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
             this.a = dir.y;
             this.b = -dir.x;
 
-            DebugUtils.Expect.ShouldBeTrue(!ApproximateComparer.Default.IsZero(a) || !ApproximateComparer.Default.IsZero(b), "Direction vector of a line can not be zero!");
+            Utils.DebugUtils.Expect.ShouldBeTrue(!ApproximateComparer.Default.IsZero(a) || !ApproximateComparer.Default.IsZero(b), "Direction vector of a line can not be zero!");
 
             this.c = p0.y * dir.x - p0.x * dir.y;
         }

@@ -146,6 +146,14 @@ namespace Kernel.dotnet.MathUtils.Geometry
 			return PointOnLine + ((w * mDirection) / denom) * mDirection;
 		}
 
+		public override bool Snap(Vect3 point, double eps, out Vect3 snapPoint)
+		{
+			Vect3 projection = Project(point);
+			bool snapped = Vect3.Distance(ref projection, ref point) <= eps;
+			snapPoint = snapped ? projection : point;
+			return snapped;
+		}
+
 		public override bool ContainsPoint(Vect3 point)
 		{
 			// The largest tolerance is used here, so the plain overload accepts points farther off

@@ -469,7 +469,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 				// After the four endpoints are sorted along the common line, the first and last
 				// span the union of both pieces. The direction of this segment is not kept.
 				var pnts = new[] { this.Start, this.End, other.Start, other.End };
-				pnts.SortOnLine();
+				Vect2.SortOnLine(pnts);
 				return new LineSegment2(pnts.First(), pnts.Last());
 			}
 

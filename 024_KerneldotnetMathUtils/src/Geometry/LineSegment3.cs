@@ -205,7 +205,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 
     /// <summary>
     /// End-point hits are checked first, so a point on an end reports EndPointOnEndPoint rather
-    /// than LineSegmentCutLineSegment.
+    /// than EndPointOnInnerPoint.
     /// </summary>
     public bool ContainsPoint(Vect3 point, ref ApproximateComparer apx, out IntersectionInfo intersectionInfo) {
       if (apx.Equals(ref point, ref mStart) || apx.Equals(ref point, ref mEnd)) {
@@ -215,8 +215,8 @@ namespace Kernel.dotnet.MathUtils.Geometry {
       else {
         bool contained = ContainsPoint(point, ref apx);
         intersectionInfo = contained
-          ? IntersectionInfo.LineSegmentCutLineSegment
-          : IntersectionInfo.NoIntersection;
+          ? IntersectionInfo.EndPointOnInnerPoint
+          : IntersectionInfo.Nothing;
         return contained;
       }
     }

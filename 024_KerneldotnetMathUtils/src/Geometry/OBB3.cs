@@ -159,6 +159,18 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             }
         }
 
+        /// <summary>
+        /// True when the point's offset from the center, projected on each box axis, stays within
+        /// the half size of that axis.
+        /// </summary>
+        public bool ContainsPoint(Vect3 p) {
+            Vect3 d = p - _center;
+            var apx = ApproximateComparer.Default;
+            return apx.IsLessOrEqual(Abs(Vect3.Dot(d, _orientation.Column1)), _halfSize1)
+                && apx.IsLessOrEqual(Abs(Vect3.Dot(d, _orientation.Column2)), _halfSize2)
+                && apx.IsLessOrEqual(Abs(Vect3.Dot(d, _orientation.Column3)), _halfSize3);
+        }
+
         public IBoundingBox3 Transform(ref Matrix4x4 t) {
             // Normalizes the matrix passed by ref, so the caller's matrix is changed.
             t.Normalize();

@@ -83,7 +83,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
         throw new ArgumentException("You must provide an origo that lies on the polygon's plane!", "vertices");
 
       // Plane to XY for 2D operations.
-      var plane = new Plane3(origin, verts.CalculateNormal());
+      var plane = new Plane3(origin, TopologyUtils.CalculateNormal(verts));
       var planeXYTrafo = plane.ToXY;
       var vertices2D = new Vect2[verts.Length + 1];
 
@@ -101,7 +101,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 
       _vertices3D = verts;
       BasePlane = plane;
-      Polygon2D = new SimplePolygon2(vertices2D, precompute: true);
+      Polygon2D = new SimplePolygon2(vertices2D);
     }
 
     #region Geometric operations

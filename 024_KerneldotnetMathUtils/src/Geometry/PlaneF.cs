@@ -747,6 +747,19 @@ namespace Kernel.dotnet.MathUtils.Geometry
             }
         }
 
+        /// <summary>
+        /// True when the point's offset from the center, projected on each box axis, stays within
+        /// the half size of that axis.
+        /// </summary>
+        public bool ContainsPoint(Vect3F p)
+        {
+            Vect3F d = p - _center;
+            var apx = ApproximateComparerF.Default;
+            return apx.IsLessOrEqual(Math.Abs(Vect3F.Dot(d, _orientation.Column1)), _halfSize1)
+                && apx.IsLessOrEqual(Math.Abs(Vect3F.Dot(d, _orientation.Column2)), _halfSize2)
+                && apx.IsLessOrEqual(Math.Abs(Vect3F.Dot(d, _orientation.Column3)), _halfSize3);
+        }
+
         public Vect3F[] Corners
         {
             get

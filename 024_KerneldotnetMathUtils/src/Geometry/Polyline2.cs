@@ -178,7 +178,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             // The segment ending at the last point is skipped because it always touches the new
             // segment at that shared vertex.
             for(int i = 0; i < points.Count - 2; i++) {
-                if(IntersectionUtil.Intersect(newSegment, new LineSegment2(points[i], points[i + 1])).IntersectionType != IntersectionType.Empty) {
+                if(IntersectionUtil.Intersect(newSegment, new LineSegment2(points[i], points[i + 1])).IntersectionType != IntersectionType.None) {
                     return true;
                 }
             }

@@ -231,6 +231,35 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		#region Distance and Snap
 
 		/// <summary>
+		/// Zero for a point inside or on the contour, otherwise the distance to the nearest edge.
+		/// </summary>
+		public override double Distance(Vect2 point)
+		{
+			if (ContainsPoint(point)) return 0;
+			return ContourLines.Min(edge => edge.Distance(point));
+		}
+
+		/// <summary>
+		/// Snaps to the nearest point of the contour when it lies within eps.
+		/// </summary>
+		public override bool Snap(Vect2 point, double eps, out Vect2 snapPoint)
+		{
+			snapPoint = point;
+			double best = double.MaxValue;
+			foreach (var edge in ContourLines)
+			{
+				Vect2 p;
+				double d = edge.Distance(point);
+				if (d < best && edge.Snap(point, eps, out p))
+				{
+					best = d;
+					snapPoint = p;
+				}
+			}
+			return best != double.MaxValue;
+		}
+
+		/// <summary>
 		/// Stops before the closing entry so the returned index is always below
 		/// VertexCountFirstNotRepeated; -1 only if there are no vertices.
 		/// </summary>
@@ -1061,7 +1090,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		{
 			if (_vertices.Count != other._vertices.Count)
 				return false;
-			return _vertices.ShiftEquals(other._vertices, 1, 1); //start at 1 because last vertex is equal to first vertex
+			return _vertices.ShiftEquals(other._vertices, 1, 1, EqualityComparer<Vect2>.Default); //start at 1 because last vertex is equal to first vertex
 		}
 
 		public override string ToString()

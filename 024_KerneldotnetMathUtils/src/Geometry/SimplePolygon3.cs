@@ -81,6 +81,24 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             mInverseTransformation = Matrix4x4.Invert(mTransformation);
         }
 
+        /// <summary>
+        /// Distance from the point to the polygon region, measured in its local frame.
+        /// </summary>
+        public override double Distance(Vect3 point) {
+            var p = mInverseTransformation.HomogeneTransform(point);
+            double inPlane = mPolygon2.Distance(p.XY);
+            return Math.Sqrt(inPlane * inPlane + p.z * p.z);
+        }
+
+        public override bool Snap(Vect3 point, double eps, out Vect3 snapPoint) {
+            var p = mInverseTransformation.HomogeneTransform(point);
+            Vect2 snap2;
+            snapPoint = point;
+            if (Math.Abs(p.z) > eps || !mPolygon2.Snap(p.XY, eps, out snap2)) return false;
+            snapPoint = mTransformation.HomogeneTransform(new Vect3(snap2, 0));
+            return Vect3.Distance(point, snapPoint) <= eps;
+        }
+
         public override bool ContainsPoint(Vect3 point) {
             // Maps the point into the polygon's local frame, where the polygon's plane is z = 0.
             var p = mInverseTransformation.HomogeneTransform(point);

@@ -284,9 +284,9 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
                 // point at the base angle sorts first. Example: base Pi/2 and a point at angle
                 // Pi/4 give -Pi/4, wrapped to 7*Pi/4, so that point sorts last.
                 double a1 = (v1 - _center).Angle - _baseAngle;
-                if (a1 < 0.0) a1 += Trig.TwoPI;
+                if (a1 < 0.0) a1 += BaseMath.TwoPI;
                 double a2 = (v2 - _center).Angle - _baseAngle;
-                if (a2 < 0.0) a2 += Trig.TwoPI;
+                if (a2 < 0.0) a2 += BaseMath.TwoPI;
                 // Equal angles return 1, so this comparer never reports two points as equal.
                 return a1 < a2 ? -1 : 1;
             }
@@ -1011,7 +1011,7 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         public static double GetAngle(Vect2 v)
         {
             double a = Math.Atan2(v.y, v.x);
-            if (a < 0.0) a += Trig.TwoPI;
+            if (a < 0.0) a += BaseMath.TwoPI;
             return a;
         }
 
@@ -1100,7 +1100,7 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             // Counterclockwise sweep from 'from' to 'to', in [0, 2*Pi). Example: from angle 3*Pi/2
             // to angle Pi/2 gives -Pi, wrapped to Pi.
             double a = GetAngle(to) - GetAngle(from);
-            if (a < 0.0) a += Trig.TwoPI;
+            if (a < 0.0) a += BaseMath.TwoPI;
             return a;
         }
 

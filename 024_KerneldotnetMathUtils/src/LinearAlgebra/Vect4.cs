@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Kernel.dotnet.MathUtils.Calculus;
 
 namespace Kernel.dotnet.MathUtils.LinearAlgebra
 {

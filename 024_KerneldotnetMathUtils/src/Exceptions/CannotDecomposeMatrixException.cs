@@ -1,0 +1,7 @@
+using System;
+namespace Kernel.dotnet.MathUtils.Exceptions
+{
+    public class CannotDecomposeMatrixException : Exception
+    {
+    }
+}
