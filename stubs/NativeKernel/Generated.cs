@@ -20,9 +20,7 @@ using System.Runtime.InteropServices;
 public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPORT, CCS_FORMLANGUAGE_PT, CCS_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE, CCS_MANAGEMENT_TYPE_SURFACES, CCS_ORDER_TYPE, CCS_OT_GROUP_ITEM, CCS_OT_JOB, CCS_OT_JOB_ITEM, CCS_OT_JOB_PART_LIST, CCS_OT_LENGTH, CCS_PERMANENT_DATA, CCS_PT_ANGLE_BEAD, CCS_PT_BBDD_LINKER, CCS_PT_BISEL, CCS_PT_EMPTY_DATA_TYPE, CCS_PT_FILE, CCS_PT_FOLDER, CCS_PT_GLASS_BEAD, CCS_PT_GLASS_COMP, CCS_PT_GLASS_TABLE, CCS_pt_Hatch, CCS_PT_INFILL_POINT, CCS_PT_ITEM, CCS_pt_job, CCS_PT_JOB_ITEM, CCS_PT_LENGTH_ARTICLE, CCS_PT_NONE, CCS_PT_PHASE, CCS_PT_PIECE, CCS_PT_PIECE_ARTICLE, CCS_PT_PROFIL, CCS_PT_SCOP_SWITCHER, CCS_PT_SERIES, CCS_PT_SPECIAL_OPENING, CCS_PT_TECHNICAL_GROUP, CCS_pt_type_AccessKey, CCS_pt_type_Group, CCS_pt_type_InsertPoint, CCS_pt_type_Item, CCS_pt_type_Job, CCS_pt_type_KitDef_Articles, CCS_pt_type_Phase, CCS_structure_type, CCS_SUPP_GLASS_ADDRESS, CCS_SURFACE_FINISH, ccsJobItemCode, ccsPerma_PhaseCode, ccsPhaseCode, CCSPT_UNKNOWN, DRAWING, E_GRP, E_ITM, E_PHA, E_SCL, EdgeType, eDonType, eDrawingInformationType, eDrawingType, eDynamicSelectionListType, eEmptyDataType, eGroup, eHatchInformationType, eHatchType, eItem, EL_PT_drawing_list, EL_PT_dynamic_selection_list, EL_PT_glass_table_list, eLayoutType, ePhase, eProfileType, ePT_JobItem, ePT_Phase, eSceneType, eSolProtListType, eSurfaceInformationType, eSurfaceType, Fabricator, FabricatorSystem, GlassTable, HD_PT_ACTION, InfillType, kLBC_3DFRAMEWORK, Layer, LOCALSOURCING_CCS, MACHINE_CCS, MaterialsList, mph_material, NodeType, none, order_object, OrderList, PieceArticleList, PRODUCTION_DATA_AREA_ARTICLE, PRODUCTION_DATA_GLASS_TABLE, PRODUCTION_DATA_LENGTH_ARTICLE, pt_AccidentalLoad, pt_AccumulatableParameters, pt_actionList, PT_ADRESS, pt_article, pt_AssemblyStandard, pt_BucklingLength, pt_Construction, pt_DefaultForceUnit, pt_DefaultLengthUnit, pt_DefaultSectionAssembly, pt_DeformationLimitCombination, PT_DIRECTORY, PT_DWGDIRECTORY, pt_FatigueLoadCombination, pt_formLanguageText, pt_formLanguageTextGroup, PT_FORMULAS, pt_glass_composite, pt_glass_flat, pt_glass_pane, pt_group, pt_Group, PT_GROUP, PT_HTMLDIRECTORY, PT_IMGDIRECTORY, pt_IrregularShapedGlassTable, pt_Item, PT_ITEM, pt_job, pt_Job, PT_JOB_DIRECTORY, PT_JOBLIB_DIRECTORY, pt_JobRelatedArticleSet, PT_MACHINES, pt_MaterialConcrete, pt_MaterialFoundationConcrête, pt_MaterialFoundationSteel, pt_MaterialParameter, pt_MaterialSteel, pt_MemberPositionReferenceFactor, pt_metalsheet, pt_OCMText, pt_order, pt_Order, PT_ORDER, PT_PERMANENT_GLAZING_TABLES, PT_PERMANENT_SAVE_PROTECTION, pt_Phase, PT_PHASE, pt_PieceArticle, pt_product_trader_list, pt_PushoverAnalysis, PT_ROOT_DIRECTORY, pt_RotationalConstraintOfUnitaryElement, pt_RulesDefinition, pt_RWOToHollow, pt_RWOToThinWalled, pt_Section, pt_setup, pt_SpectralsAnalysis, pt_StandardRWOAsym, pt_StrengthLimitCombination, PT_STRUCTURE, PT_SYSTEM_DIRECTORY, pt_TextData, pt_TimeHistoryAnalysis, PT_TXTDIRECTORY, pt_type_group, pt_type_permanentdata, pt_type_size, pt_TypeParameter, PT_UNDEFINED, pt_UnitInformation, pt_unknown, PT_USER_DIRECTORY, ptOrderArticle, ptOrderMetalSheet, ptOrderPort, ptTransport, SolarProtection, STCO, SurfaceFinish, User }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgConstrTabFramework3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CStringList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3DWnd { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CWnd { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CanvasHolder { }
@@ -72,7 +70,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_ModelType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_SurfaceFinish { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ViewProviderFactory { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Action { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Address { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
@@ -95,14 +92,13 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Material { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Order { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderArticle { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderNumberConfig { public long AutosaveMaximumSizeOnDiskInMegaByte; public long DeleteJobOlderThanDays; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderNumberConfig { public double AutosaveMaximumSizeOnDiskInMegaByte; public double DeleteJobOlderThanDays; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsDirection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsPanel { }
@@ -222,7 +218,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Gaz { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GenFramework { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GeorgianBarDataHolder { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GermanProperties { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlassConfig { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlassExtraInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlobalSawImpl { }
@@ -236,8 +231,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IFCCuttingPlan { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IFCCuttingTriplePlan { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IFCMultipleCutting { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IModuleProvider { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IProperties { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Image { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Infill { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillEdgeInfo { }
@@ -273,7 +266,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MemoryItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MetaData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MetalSheetResult { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ModuleProviderFactory { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Need { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Node { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_NodeTypeTreatmentExpression { }
@@ -325,7 +317,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileGroupIdealOrderLength { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformationList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Properties { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RatioForStress { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ResultContour { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RodPart { }
@@ -422,7 +413,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WebServicesSapStock { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindowModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HatchModelRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HatchPlugin { }
@@ -843,26 +833,11 @@ namespace NativeLayouts {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct zu { }
 }
 namespace SceneGraph {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct GraphElement { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Grid { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndPart { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Infill { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct InfillBase { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Line { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Mesh { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Node { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Picking { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Polyline { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Pyramid { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SGLineGroup { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SGPolygon { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SGShape { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SimpleSceneGraphGenerator { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Sphere { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Treatment { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Container_base0 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aad { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aae { }
@@ -1302,7 +1277,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TranslationDlg { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableChoice8Expression { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableExpression { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LanguageSupport { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeCellRowVector { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeCellVector { }
@@ -1728,6 +1702,7 @@ namespace u {
 }
 internal unsafe partial class Module1 {
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
+  internal static void AddIconToNode(global::System.Windows.Forms.ImageList a0, global::DevComponents.AdvTree.Node a1, int a2) { }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void AssignCString(global::std.cf* a0, global::std.cf* a1) { }
@@ -1738,6 +1713,7 @@ internal unsafe partial class Module1 {
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
   internal static void CWYSIWYGData_copyTo(global::WysiwygData* a0, global::WysiwygData* a1) { }
+  internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
   internal static void ClearMq(global::std.mq* a0) { }
   internal static void ClearNg(global::std.ng* a0) { }
@@ -1795,7 +1771,6 @@ internal unsafe partial class Module1 {
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* GetElementType(global::SceneGraph.GraphElement* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
@@ -1997,7 +1972,6 @@ internal unsafe partial class Module1 {
   internal static void abfh(global::H_GlassExtraInfo* a0) { }
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
   internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
-  internal static void* acp(global::H_Properties* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ajv(global::std.an* a0, global::std.ao* a1) { }
   internal static void aki(global::std.az* a0) { }
   internal static void akn(global::std.ba* a0) { }
@@ -2408,14 +2382,7 @@ internal unsafe partial class Module1 {
   internal static void* ixl(global::H_Value* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
-  internal static void ixw(global::SceneGraph.InfillBase* a0) { }
-  internal static void iyg(global::SceneGraph.Infill* a0, bool a1) { }
-  internal static void iyh(global::SceneGraph.Infill* a0, bool a1) { }
-  internal static void iyi(global::SceneGraph.Infill* a0, bool a1) { }
-  internal static void izg(global::SceneGraph.Node* a0, bool a1) { }
   internal static void* jaldenor(global::H_Address* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void jam(global::SceneGraph.SGLineGroup* a0, global::SceneGraph.Line* a1) { }
-  internal static void jat(global::SceneGraph.SGShape* a0, global::SceneGraph.SGPolygon* a1) { }
   internal static global::CDlgConstrTabFramework3D* jxl(global::CDlgConstrTabFramework3D* a0, global::H_Construction* a1, uint a2, global::CWnd* a3) { return (global::CDlgConstrTabFramework3D*)NativeHeap.Block(sizeof(global::CDlgConstrTabFramework3D)); }
   internal static void jyq(global::std.awq* a0, global::std.awr* a1) { }
   internal static void jyy(global::std.awv* a0) { }
@@ -2819,7 +2786,6 @@ internal unsafe partial class Module1 {
   internal static void soe(global::NativeLayouts.alq* a0) { }
   internal static void sqk(global::NativeLayouts.Block24_19* a0) { }
   internal static void sqm(global::NativeLayouts.xi* a0, global::NativeLayouts.xi* a1) { }
-  internal static float sqrtf(float a0) { return default; }
   internal static void sqs(global::NativeLayouts.Block24_20* a0, global::HelpDimensionPair** a1) { }
   internal static void squ(global::NativeLayouts.Block24_19* a0, global::HelpDimension** a1) { }
   internal static void srj() { }
@@ -2889,11 +2855,7 @@ internal unsafe partial class Module1 {
   internal static void tlj(global::NativeGroupThirteen.NativeRecord104* a0, global::GroupFrame* a1, global::HotPoint* a2) { }
   internal static void tll(global::NativeGroupThirteen.NativeRecord105* a0, global::HotPoint* a1) { }
   internal static void tqc(global::NativeLayouts.Block24_23* a0, global::IHotPoint** a1) { }
-  internal static void tw(global::CView3D* a0) { }
-  internal static void tx(global::CView3D* a0, global::HWND__* a1, bool a2) { }
-  internal static void ty(global::CView3D* a0) { }
   internal static void tyb(void* a0, void* a1) { }
-  internal static void tz(global::CView3D* a0) { }
   internal static double u_cli_double_to_euro_value(void* a0) { return default; }
   internal static void* u_cli_epd_get_accessories(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* u_cli_epd_get_all(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
@@ -2954,9 +2916,6 @@ internal unsafe partial class Module1 {
   internal static void* u_cli_to_material_list(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* u_cli_world() { return (void*)NativeHeap.Block(8); }
   internal static global::HP_LengthArticle* u_cli_world_get_length_article_from_label(void* a0, void* a1, void* a2) { return (global::HP_LengthArticle*)NativeHeap.Block(sizeof(global::HP_LengthArticle)); }
-  internal static void ua(global::CView3D* a0) { }
-  internal static void ub(global::CView3D* a0, float a1, float a2) { }
-  internal static void uc(global::CView3D* a0, global::CModel* a1) { }
   internal static void un(sbyte* a0) { }
   internal static double uxk(global::H_ArticleAdditionalTimes* a0) { return default; }
   internal static double uxl(global::H_ArticleAdditionalTimes* a0) { return default; }
@@ -3392,7 +3351,6 @@ internal unsafe partial class Module1 {
   internal static void xpc(global::boost.bbt* a0, void* a1) { }
   internal static void xpq(global::NativeLayouts.bez* a0, global::NativeLayouts.bfa* a1) { }
   internal static long xpz(global::NativeLayouts.bfa* a0) { return default; }
-  internal static void xs(global::CModel* a0) { }
   internal static double xsi(global::glm.axo* a0) { return default; }
   internal static void xtg(global::NativeLayouts.bkg* a0) { }
   internal static void xxf(global::glm.GroupFrame* a0, global::glm.GroupFrame* a1, global::glm.GroupFrame* a2) { }
