@@ -99,6 +99,52 @@ namespace Kernel.dotnet.SceneGraph
 
 		private vec3 UpVector => vec3.Cross(RightVector, LookDirection).Normalized;
 
+		/// <summary>How fast a drag turns the camera (radians per pixel, times 0.01).</summary>
+		public float Speed { get; set; } = 1f;
+
+		/// <summary>When set, dragging does not lift or lower the camera.</summary>
+		public bool PitchLocked { get; set; }
+
+		/// <summary>World to camera: the eye at the origin looking down -Z, up along +Y.</summary>
+		public mat4 ViewMatrix
+		{
+			get
+			{
+				vec3 f = LookDirection, r = RightVector, u = UpVector, e = Position;
+				return new mat4(
+					r.x, u.x, -f.x, 0f,
+					r.y, u.y, -f.y, 0f,
+					r.z, u.z, -f.z, 0f,
+					-vec3.Dot(r, e), -vec3.Dot(u, e), vec3.Dot(f, e), 1f);
+			}
+		}
+
+		/// <summary>Camera to clip space: a perspective of the field of view, or the orthographic box
+		/// of the view at the vision centre.</summary>
+		public mat4 ProjectionMatrix
+		{
+			get
+			{
+				float aspect = (float)Width / Height;
+				float near = Math.Max(DistFromVisionCenter * 0.001f, 1e-3f), far = DistFromVisionCenter * 100f + 1f;
+				if (Perspective)
+				{
+					float f = 1f / (float)Math.Tan(FieldOfView / 2f);
+					return new mat4(f / aspect, 0f, 0f, 0f, 0f, f, 0f, 0f, 0f, 0f, (far + near) / (near - far), -1f, 0f, 0f, 2f * far * near / (near - far), 0f);
+				}
+				float h = HalfHeight, w = h * aspect;
+				return new mat4(1f / w, 0f, 0f, 0f, 0f, 1f / h, 0f, 0f, 0f, 0f, -2f / (far - near), 0f, 0f, 0f, -(far + near) / (far - near), 1f);
+			}
+		}
+
+		/// <summary>The viewport pixel (x right, y down) a world point shows at.</summary>
+		public vec2 ProjectToViewport(vec3 point)
+		{
+			vec4 clip = ProjectionMatrix * (ViewMatrix * new vec4(point, 1f));
+			float x = clip.x / clip.w, y = clip.y / clip.w;
+			return new vec2((x + 1f) * 0.5f * Width, (1f - y) * 0.5f * Height);
+		}
+
 		public void UpdateProjection(int width, int height)
 		{
 			Width = Math.Max(width, 1);
@@ -133,9 +179,11 @@ namespace Kernel.dotnet.SceneGraph
 		/// <summary>Turns the camera about the vision centre by a mouse drag.</summary>
 		public void Rotate(vec2 from, vec2 to)
 		{
-			const float speed = 0.01f, limit = (float)(Math.PI / 2d) * 0.999f;
+			float speed = 0.01f * Speed;
+			const float limit = (float)(Math.PI / 2d) * 0.999f;
 			AngleZ -= (to.x - from.x) * speed;
-			Phi = Math.Max(-limit, Math.Min(limit, Phi + (to.y - from.y) * speed));
+			if (!PitchLocked)
+				Phi = Math.Max(-limit, Math.Min(limit, Phi + (to.y - from.y) * speed));
 		}
 
 		/// <summary>Lifts the camera by angleX and turns it about the vertical by angleZ (radians).</summary>

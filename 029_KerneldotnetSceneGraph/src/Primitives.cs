@@ -1,0 +1,53 @@
+namespace Kernel.dotnet.SceneGraph
+{
+	using GlmSharp;
+
+	/// <summary>A round bar of the given radius along local Z from 0 to length.</summary>
+	public class Cylinder : Mesh
+	{
+		public Cylinder(float radius, float length, uint amountOfPoints)
+		{
+			vertex[] verts = null;
+			int[] idx = null;
+			PrismGenerator.Cylinder(radius, length, amountOfPoints).GetMesh(ref verts, ref idx);
+			vertices = verts;
+			indices = idx;
+		}
+	}
+
+	/// <summary>
+	/// A group anchored at a point whose children face the viewer; with PixelsPerMetreWhenBillboard
+	/// set, they keep that screen size however far the camera is.
+	/// </summary>
+	public class VerticalBillboard : GraphElement
+	{
+		public VerticalBillboard(vec3 position, float PixelsPerMetreWhenBillboard = 0f)
+		{
+			Transform = mat4.Translate(position);
+			this.PixelsPerMetreWhenBillboard = PixelsPerMetreWhenBillboard;
+		}
+
+		public float PixelsPerMetreWhenBillboard { get; set; }
+	}
+
+	/// <summary>
+	/// A line of text in the XZ plane from its origin; its size follows the text, in cells of
+	/// CharWidth by CharHeight units.
+	/// </summary>
+	public class Label : GraphElement
+	{
+		public const float CharWidth = 6f;
+		public const float CharHeight = 10f;
+
+		public Label(string text)
+		{
+			Text = text ?? string.Empty;
+		}
+
+		public string Text { get; set; }
+
+		public float Width => Text.Length * CharWidth;
+
+		public float Height => CharHeight;
+	}
+}
