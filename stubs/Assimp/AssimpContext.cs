@@ -10,9 +10,7 @@ namespace Assimp
     [Flags]
     public enum PostProcessSteps
     {
-        None = 0,
-        Triangulate = 0x8,
-        JoinIdenticalVertices = 0x2
+        None = 0
     }
 
     public class AssimpException : Exception

@@ -30,15 +30,6 @@ namespace Assimp
 
         public static Matrix4x4 FromScaling(Vector3D scaling) => new Matrix4x4 { A1 = scaling.X, B2 = scaling.Y, C3 = scaling.Z, D4 = 1f };
 
-        public static Matrix4x4 FromTranslation(Vector3D t)
-        {
-            Matrix4x4 m = Identity;
-            m.A4 = t.X;
-            m.B4 = t.Y;
-            m.C4 = t.Z;
-            return m;
-        }
-
         private float[,] Rows => new[,] { { A1, A2, A3, A4 }, { B1, B2, B3, B4 }, { C1, C2, C3, C4 }, { D1, D2, D3, D4 } };
 
         private static Matrix4x4 FromRows(float[,] r) => new Matrix4x4
@@ -86,10 +77,6 @@ namespace Assimp
         public List<Vector3D> Vertices { get; } = new List<Vector3D>();
 
         public List<Face> Faces { get; } = new List<Face>();
-
-        public int VertexCount => Vertices.Count;
-
-        public int FaceCount => Faces.Count;
     }
 
     public class Node
@@ -107,8 +94,6 @@ namespace Assimp
         public List<int> MeshIndices { get; } = new List<int>();
 
         public List<Node> Children { get; } = new List<Node>();
-
-        public bool HasMeshes => MeshIndices.Count > 0;
     }
 
     public class Scene
@@ -116,7 +101,5 @@ namespace Assimp
         public Node RootNode { get; set; }
 
         public List<Mesh> Meshes { get; } = new List<Mesh>();
-
-        public int MeshCount => Meshes.Count;
     }
 }

@@ -18,11 +18,6 @@ namespace GlmSharp
             m10 = c1.x; m11 = c1.y; m12 = c1.z;
             m20 = c2.x; m21 = c2.y; m22 = c2.z;
         }
-
-        public static vec3 operator *(mat3 m, vec3 v) => new vec3(
-            m.m00 * v.x + m.m10 * v.y + m.m20 * v.z,
-            m.m01 * v.x + m.m11 * v.y + m.m21 * v.z,
-            m.m02 * v.x + m.m12 * v.y + m.m22 * v.z);
     }
 
     [Serializable]
@@ -51,11 +46,6 @@ namespace GlmSharp
         {
         }
 
-        public mat4(vec4 c0, vec4 c1, vec4 c2, vec4 c3)
-            : this(c0.x, c0.y, c0.z, c0.w, c1.x, c1.y, c1.z, c1.w, c2.x, c2.y, c2.z, c2.w, c3.x, c3.y, c3.z, c3.w)
-        {
-        }
-
         public static mat4 Identity => new mat4(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
 
         public float this[int column, int row]
@@ -70,19 +60,17 @@ namespace GlmSharp
         }
 
         /// <summary>The values as [column, row].</summary>
-        public float[,] Values => new float[,]
+        private float[,] Values => new float[,]
         {
             { m00, m01, m02, m03 }, { m10, m11, m12, m13 }, { m20, m21, m22, m23 }, { m30, m31, m32, m33 }
         };
 
         /// <summary>The values column after column.</summary>
-        public float[] ToArray() => new[] { m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33 };
+        private float[] ToArray() => new[] { m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33 };
 
         private static mat4 FromValues(float[,] v) => new mat4(
             v[0, 0], v[0, 1], v[0, 2], v[0, 3], v[1, 0], v[1, 1], v[1, 2], v[1, 3],
             v[2, 0], v[2, 1], v[2, 2], v[2, 3], v[3, 0], v[3, 1], v[3, 2], v[3, 3]);
-
-        public mat4 Transposed => new mat4(m00, m10, m20, m30, m01, m11, m21, m31, m02, m12, m22, m32, m03, m13, m23, m33);
 
         public float Determinant
         {

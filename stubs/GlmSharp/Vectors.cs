@@ -21,7 +21,7 @@ namespace GlmSharp
 
         public static float Dot(vec2 l, vec2 r) => l.x * r.x + l.y * r.y;
         public static float Distance(vec2 l, vec2 r) => (l - r).Length;
-        public static bool ApproxEqual(vec2 l, vec2 r, float eps = 0.1f) => Math.Abs(l.x - r.x) <= eps && Math.Abs(l.y - r.y) <= eps;
+        public static bool ApproxEqual(vec2 l, vec2 r, float eps) => Math.Abs(l.x - r.x) <= eps && Math.Abs(l.y - r.y) <= eps;
 
         public static vec2 operator +(vec2 l, vec2 r) => new vec2(l.x + r.x, l.y + r.y);
         public static vec2 operator -(vec2 l, vec2 r) => new vec2(l.x - r.x, l.y - r.y);
@@ -74,7 +74,7 @@ namespace GlmSharp
         public static vec3 Min(vec3 l, vec3 r) => new vec3(Math.Min(l.x, r.x), Math.Min(l.y, r.y), Math.Min(l.z, r.z));
         public static vec3 Max(vec3 l, vec3 r) => new vec3(Math.Max(l.x, r.x), Math.Max(l.y, r.y), Math.Max(l.z, r.z));
         public static bvec3 IsNaN(vec3 v) => new bvec3(float.IsNaN(v.x), float.IsNaN(v.y), float.IsNaN(v.z));
-        public static bool ApproxEqual(vec3 l, vec3 r, float eps = 0.1f) => Math.Abs(l.x - r.x) <= eps && Math.Abs(l.y - r.y) <= eps && Math.Abs(l.z - r.z) <= eps;
+        public static bool ApproxEqual(vec3 l, vec3 r, float eps) => Math.Abs(l.x - r.x) <= eps && Math.Abs(l.y - r.y) <= eps && Math.Abs(l.z - r.z) <= eps;
 
         public static vec3 operator +(vec3 l, vec3 r) => new vec3(l.x + r.x, l.y + r.y, l.z + r.z);
         public static vec3 operator -(vec3 l, vec3 r) => new vec3(l.x - r.x, l.y - r.y, l.z - r.z);
@@ -104,7 +104,6 @@ namespace GlmSharp
         public float w;
 
         public vec4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-        public vec4(float v) : this(v, v, v, v) { }
         public vec4(vec3 v, float w) : this(v.x, v.y, v.z, w) { }
         public vec4(vec2 v, float z, float w) : this(v.x, v.y, z, w) { }
 
@@ -137,7 +136,6 @@ namespace GlmSharp
         public double z;
 
         public dvec3(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
-        public dvec3(double v) : this(v, v, v) { }
         public dvec3(vec3 v) : this(v.x, v.y, v.z) { }
 
         public static dvec3 Zero => new dvec3(0d, 0d, 0d);
@@ -148,7 +146,7 @@ namespace GlmSharp
 
         public static double Dot(dvec3 l, dvec3 r) => l.x * r.x + l.y * r.y + l.z * r.z;
         public static dvec3 Cross(dvec3 l, dvec3 r) => new dvec3(l.y * r.z - l.z * r.y, l.z * r.x - l.x * r.z, l.x * r.y - l.y * r.x);
-        public static bool ApproxEqual(dvec3 l, dvec3 r, double eps = 0.1d) => Math.Abs(l.x - r.x) <= eps && Math.Abs(l.y - r.y) <= eps && Math.Abs(l.z - r.z) <= eps;
+        public static bool ApproxEqual(dvec3 l, dvec3 r, double eps) => Math.Abs(l.x - r.x) <= eps && Math.Abs(l.y - r.y) <= eps && Math.Abs(l.z - r.z) <= eps;
 
         public static dvec3 operator +(dvec3 l, dvec3 r) => new dvec3(l.x + r.x, l.y + r.y, l.z + r.z);
         public static dvec3 operator -(dvec3 l, dvec3 r) => new dvec3(l.x - r.x, l.y - r.y, l.z - r.z);

@@ -360,14 +360,6 @@ namespace Xbim.Ifc2x3.GeometryResource
     {
         public IfcAxis2Placement3D Position { get; set; }
     }
-
-    [Step("BasisSurface,OuterBoundary,InnerBoundaries")]
-    public class IfcCurveBoundedPlane : IfcSurface
-    {
-        public IfcPlane BasisSurface { get; set; }
-        public IfcCurve OuterBoundary { get; set; }
-        public XbimList<IfcCurve> InnerBoundaries { get; } = new XbimList<IfcCurve>();
-    }
 }
 
 namespace Xbim.Ifc2x3.GeometricModelResource

@@ -23,7 +23,7 @@ namespace Xbim.IO
         IFCZIP
     }
 
-    public class XbimInstanceCollection : IEnumerable<IPersistIfcEntity>
+    public class XbimInstanceCollection
     {
         private readonly XbimModel model;
         internal readonly List<PersistIfcEntity> Items = new List<PersistIfcEntity>();
@@ -60,12 +60,6 @@ namespace Xbim.IO
         }
 
         public IEnumerable<T> OfType<T>() => Items.OfType<T>();
-
-        public int Count => Items.Count;
-
-        public IEnumerator<IPersistIfcEntity> GetEnumerator() => Items.Cast<IPersistIfcEntity>().GetEnumerator();
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class XbimReadWriteTransaction : IDisposable
