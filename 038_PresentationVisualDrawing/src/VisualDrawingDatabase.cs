@@ -1,5 +1,4 @@
 using Kernel.dotnet.MathUtils;
-using Kernel.dotnet.MathUtils.Dictionaries;
 using Kernel.dotnet.MathUtils.Geometry;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Utils;
@@ -1332,6 +1331,18 @@ namespace Presentation.VisualDrawing
             {
                 Validator.ContainsKey(id, "id", Layers, "mLayers");
                 hitList.AddRange(Layers[id].Elements.Pick(pRect, pStrict, pDevice));
+            }
+            return hitList;
+        }
+
+        public List<Hit> Pick(List<Vect2> pPolyVertices, IEnumerable<Guid> pLayerIds, VisualDrawingDevice pDevice)
+        {
+            Validator.Check(pLayerIds, nameof(pLayerIds));
+            List<Hit> hitList = new List<Hit>();
+            foreach (Guid id in pLayerIds)
+            {
+                Validator.ContainsKey(id, "id", Layers, "mLayers");
+                hitList.AddRange(Layers[id].Elements.Pick(pPolyVertices, pDevice));
             }
             return hitList;
         }

@@ -424,6 +424,21 @@ namespace Presentation.VisualDrawing
         }
 
         /// <summary>
+        /// The selectable elements the polygon (device coordinates) touches.
+        /// </summary>
+        public List<Hit> Pick(List<Vect2> pPolyVertices, VisualDrawingDevice pDevice)
+        {
+            List<Hit> hits = new List<Hit>();
+            for (int i = mElements.Count - 1; i >= 0; i--)
+            {
+                Hit hit = mElements[i].Pick(pPolyVertices, pDevice);
+                if (hit != null && hit.Top.IsSelectable)
+                    hits.Add(hit);
+            }
+            return hits;
+        }
+
+        /// <summary>
         /// Draws all elements in this collection.
         /// </summary>
         /// <param name="pDevice">The drawing device currently used for drawing.</param>

@@ -518,7 +518,7 @@ namespace Presentation.VisualDrawing
 			{
 				var closest = mControl.GetClosestGridPoint( mControl.LastMouseposCtrl );
 				gridPoint = mControl.Device.TransformToWorld.HomogeneTransform( closest );
-				isGridClose = (closest - mControl.LastMouseposCtrl).NearZero( 3 );
+				isGridClose = BaseMath.NearZero(closest - mControl.LastMouseposCtrl, 3);
 			}
 
 			var result = mDrawing.Snap( mControl.LastMouseposWorld , SnapRangeInWorld , pLayerIds , mControl.Device );

@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using Presentation.VisualDrawing.VisualDrawingTool;
+using static Presentation.VisualDrawing.VisualDrawingTool;
 using FSizeF = System.Drawing.SizeF;
 
 namespace Presentation.Winforms.GdiDrawingControl
@@ -53,7 +53,7 @@ namespace Presentation.Winforms.GdiDrawingControl
                 case System.Windows.Forms.MouseButtons.Middle:
                     return MouseButtons.Middle;
                 default:
-                    return MouseButtons.NONE;
+                    return MouseButtons.None;
             }
         }
     }

@@ -285,11 +285,11 @@ namespace Presentation.Winforms.GdiDrawingControl
 				mHGroupedBrush = Visual2GdiConverter.CreateGdiBrush(mVGroupedBrush);
 				mHNotSelectableBrush = Visual2GdiConverter.CreateGdiBrush(mVNotSelectableBrush);
 
-				BasicBrush = (mVBasicBrush.Style == VisualBrush.FillStyles.Image) ? Visual2GdiConverter.Convert(mVBasicBrush, out mBasicBrushTexture): Visual2GdiConverter.Convert(mVBasicBrush);
-				SelectedBrush = (mVSelectedBrush.Style == VisualBrush.FillStyles.Image) ? Visual2GdiConverter.Convert(mVSelectedBrush, out mSelectedBrushTexture) : Visual2GdiConverter.Convert(mVSelectedBrush);
-				HoveringBrush = (mVHoveringBrush.Style == VisualBrush.FillStyles.Image) ? Visual2GdiConverter.Convert(mVHoveringBrush, out mHoveringBrushTexture) : Visual2GdiConverter.Convert(mVHoveringBrush);
-				GroupedBrush = (mVGroupedBrush.Style == VisualBrush.FillStyles.Image) ? Visual2GdiConverter.Convert(mVGroupedBrush, out mGroupedBrushTexture) : Visual2GdiConverter.Convert(mVGroupedBrush);
-				NotSelectableBrush = (mVNotSelectableBrush.Style == VisualBrush.FillStyles.Image) ? Visual2GdiConverter.Convert(mVNotSelectableBrush, out mNotSelectableBrushTexture) : Visual2GdiConverter.Convert(mVNotSelectableBrush);
+				BasicBrush = (mVBasicBrush.Style == VisualBrush.FillStyles.Texture) ? Visual2GdiConverter.Convert(mVBasicBrush, out mBasicBrushTexture): Visual2GdiConverter.Convert(mVBasicBrush);
+				SelectedBrush = (mVSelectedBrush.Style == VisualBrush.FillStyles.Texture) ? Visual2GdiConverter.Convert(mVSelectedBrush, out mSelectedBrushTexture) : Visual2GdiConverter.Convert(mVSelectedBrush);
+				HoveringBrush = (mVHoveringBrush.Style == VisualBrush.FillStyles.Texture) ? Visual2GdiConverter.Convert(mVHoveringBrush, out mHoveringBrushTexture) : Visual2GdiConverter.Convert(mVHoveringBrush);
+				GroupedBrush = (mVGroupedBrush.Style == VisualBrush.FillStyles.Texture) ? Visual2GdiConverter.Convert(mVGroupedBrush, out mGroupedBrushTexture) : Visual2GdiConverter.Convert(mVGroupedBrush);
+				NotSelectableBrush = (mVNotSelectableBrush.Style == VisualBrush.FillStyles.Texture) ? Visual2GdiConverter.Convert(mVNotSelectableBrush, out mNotSelectableBrushTexture) : Visual2GdiConverter.Convert(mVNotSelectableBrush);
 			}
 		}
 

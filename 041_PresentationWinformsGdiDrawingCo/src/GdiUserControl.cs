@@ -532,7 +532,7 @@ namespace Presentation.Winforms.GdiDrawingControl
         /// Returns all objects inside given polygon pPolyVertices.
         /// </summary>
         /// <param name="pPolyVertices">Polygon points in world coordinates.</param>
-        public List<Hit> Pick(List<Vect2> pPolyVertices) => mDrawing.Pick(pPolyVertices);
+        public List<Hit> Pick(List<Vect2> pPolyVertices) => mDrawing.Pick(pPolyVertices, mDrawing.VisibleLayers, Device);
 
         /// <summary>
         /// Returns all objects inside given polygon pPolyVertices and on layers pLayerIds.

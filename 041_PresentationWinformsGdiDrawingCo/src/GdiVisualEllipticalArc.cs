@@ -48,15 +48,48 @@ namespace Presentation.Winforms.GdiDrawingControl
 			if (pStrict)
 				throw new NotImplementedException();
 			System.Drawing.Drawing2D.GraphicsPath gp = GetGraphicsPath((GdiDrawingDevice)pDevice);
-			PushParentTransforms();
+			PushParentTransforms(TransformationStack2d.TransformationType.Render);
 			gp.Transform(Visual2GdiConverter.Convert(Drawing.RenderStack.Value * pDevice.TransformToDevice));
-			PopParentTransforms();
+			PopParentTransforms(TransformationStack2d.TransformationType.Render);
 			System.Drawing.Region region = new System.Drawing.Region(gp);
 
 			if (region.IsVisible(Visual2GdiConverter.Convert(pRect)) == false)
 				return null;
 
-			return new Hit(this, Hit.Types.Pick);
+			return new Hit(this, Hit.Types.Edge);
+		}
+
+
+		/// <summary>
+		/// Hit when the element's outline overlaps the polygon given in device coordinates.
+		/// </summary>
+		protected override Hit PickImpl(System.Collections.Generic.List<Vect2> pPolyVertices, VisualDrawingDevice pDevice)
+		{
+			System.Drawing.Drawing2D.GraphicsPath gp = GetGraphicsPath((GdiDrawingDevice)pDevice);
+			PushParentTransforms(TransformationStack2d.TransformationType.Render);
+			gp.Transform(Visual2GdiConverter.Convert(Drawing.RenderStack.Value * pDevice.TransformToDevice));
+			PopParentTransforms(TransformationStack2d.TransformationType.Render);
+			if (!GdiPick.Overlaps(gp, pPolyVertices))
+				return null;
+			return new Hit(this, Hit.Types.Edge);
+		}
+
+		/// <summary>
+		/// Splits the arc at the point, taken into parent coordinates through the PickStack like
+		/// VisualLine does; the first part runs from the start to the point, the second on to the end.
+		/// </summary>
+		public override System.Collections.Generic.List<VisualCurve> Subdivide(Vect2 pPoint)
+		{
+			Vect2 model = Transform.Inverse.HomogeneTransform(Drawing.PickStack.Value.HomogeneTransform(pPoint));
+			double angle = Math.Atan2(model.y, model.x);
+			double sweep1 = angle - StartAngle;
+			if (sweep1 < 0) sweep1 += BaseMath.TwoPI;
+			var first = (GdiVisualEllipticalArc)Clone();
+			first.SweepAngle = sweep1;
+			var second = (GdiVisualEllipticalArc)Clone();
+			second.StartAngle = angle;
+			second.SweepAngle = SweepAngle - sweep1;
+			return new System.Collections.Generic.List<VisualCurve> { first, second };
 		}
 
 		public System.Drawing.Drawing2D.GraphicsPath GetGraphicsPath(GdiDrawingDeviceBase pDevice)

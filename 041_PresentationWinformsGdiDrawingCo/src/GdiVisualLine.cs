@@ -41,9 +41,9 @@ namespace Presentation.Winforms.GdiDrawingControl
 		#region Redefinition
 		public override void DrawImpl(VisualDrawingDevice pDevice)
 		{			
-			// The direct GDI+ path is taken only on a GdiDrawingDevice, and only for a visible pen
-			// in the plain state or for a transparent pen. All other cases go to the base drawing.
-			if( ((mResource.VBasicPen.Style != Presentation.VisualDrawing.Graphics.VisualPen.LineStyles.None) && ((mIsSelected == false) && (mHovering == false) && (mIsGrouped == false)) || (mResource.HasTransparentPen)) && pDevice is GdiDrawingDevice)
+			// The direct GDI+ path is taken only on a GdiDrawingDevice, and only in the plain state
+			// or for a transparent pen. All other cases go to the base drawing.
+			if( (((mIsSelected == false) && (mHovering == false) && (mIsGrouped == false)) || (mResource.HasTransparentPen)) && pDevice is GdiDrawingDevice)
 			{
             	// Both end points go through the render-stack transform and then to device
             	// coordinates, because FromHdc draws in device pixels.
@@ -66,17 +66,32 @@ namespace Presentation.Winforms.GdiDrawingControl
 			if (pStrict)
 				throw new NotImplementedException();
 			System.Drawing.Drawing2D.GraphicsPath gp = GetGraphicsPath((GdiDrawingDevice)pDevice);
-			PushParentTransforms();
+			PushParentTransforms(TransformationStack2d.TransformationType.Render);
 			gp.Transform(Visual2GdiConverter.Convert(Drawing.RenderStack.Value * pDevice.TransformToDevice));
-			PopParentTransforms();
+			PopParentTransforms(TransformationStack2d.TransformationType.Render);
 			System.Drawing.Region region = new System.Drawing.Region(gp);
 
 			if (region.IsVisible(Visual2GdiConverter.Convert(pRect)) == false)
                 return null;
 
-            return new Hit(this, Hit.Types.Pick);
+            return new Hit(this, Hit.Types.Edge);
         }
         #endregion
+
+
+		/// <summary>
+		/// Hit when the element's outline overlaps the polygon given in device coordinates.
+		/// </summary>
+		protected override Hit PickImpl(System.Collections.Generic.List<Vect2> pPolyVertices, VisualDrawingDevice pDevice)
+		{
+			System.Drawing.Drawing2D.GraphicsPath gp = GetGraphicsPath((GdiDrawingDevice)pDevice);
+			PushParentTransforms(TransformationStack2d.TransformationType.Render);
+			gp.Transform(Visual2GdiConverter.Convert(Drawing.RenderStack.Value * pDevice.TransformToDevice));
+			PopParentTransforms(TransformationStack2d.TransformationType.Render);
+			if (!GdiPick.Overlaps(gp, pPolyVertices))
+				return null;
+			return new Hit(this, Hit.Types.Edge);
+		}
 
         public System.Drawing.Drawing2D.GraphicsPath GetGraphicsPath(GdiDrawingDeviceBase pDevice)
         {

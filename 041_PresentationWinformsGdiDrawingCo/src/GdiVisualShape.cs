@@ -119,11 +119,11 @@ namespace Presentation.Winforms.GdiDrawingControl
 				System.Drawing.Drawing2D.GraphicsPath gpath = this.GetGraphicsPath(gDevice);
 				// Parent transforms are pushed around the path transform only, so the stack is
 				// back to its prior state before the visibility test.
-				this.PushParentTransforms(vis.TransformationStack2d.TransformationType.TransformationTypesAll);
+				this.PushParentTransforms(vis.TransformationStack2d.TransformationType.Render);
 				gpath.Transform(Visual2GdiConverter.Convert(this.Drawing.RenderStack.Value * pDevice.TransformToDevice));
-				this.PopParentTransforms(vis.TransformationStack2d.TransformationType.TransformationTypesAll);
+				this.PopParentTransforms(vis.TransformationStack2d.TransformationType.Render);
 				if (gpath.IsVisible(Visual2GdiConverter.Convert(pPoint)))
-					return new vis.Hit(this, vis.Hit.Types.Fill);
+					return new vis.Hit(this, vis.Hit.Types.Inside);
 			}	
 												
 			return null;
@@ -139,14 +139,14 @@ namespace Presentation.Winforms.GdiDrawingControl
 
 			GdiDrawingDevice gDevice = (GdiDrawingDevice)pDevice;
 			System.Drawing.Drawing2D.GraphicsPath gpath = this.GetGraphicsPath(gDevice);
-			this.PushParentTransforms(vis.TransformationStack2d.TransformationType.TransformationTypesAll);
+			this.PushParentTransforms(vis.TransformationStack2d.TransformationType.Render);
 			gpath.Transform(Visual2GdiConverter.Convert(this.Drawing.RenderStack.Value * pDevice.TransformToDevice));
-			this.PopParentTransforms(vis.TransformationStack2d.TransformationType.TransformationTypesAll);
+			this.PopParentTransforms(vis.TransformationStack2d.TransformationType.Render);
 			System.Drawing.Region region = new System.Drawing.Region(gpath);
 			// True if any part of the rectangle overlaps the shape region, holes included in the
 			// region geometry.
 			if (region.IsVisible(Visual2GdiConverter.Convert(pRect)))
-				return new vis.Hit(this, vis.Hit.Types.BoundingBox);
+				return new vis.Hit(this, vis.Hit.Types.Rectangle);
 
 			return null;
 		}

@@ -61,14 +61,50 @@ namespace Presentation.Winforms.GdiDrawingControl
 			System.Drawing.Drawing2D.GraphicsPath gpath = this.GetGraphicsPath(gDevice);
 			// Parent transforms are pushed only while transforming the path, so the render stack
 			// is unchanged on return.
-			this.PushParentTransforms(vis.TransformationStack2d.TransformationType.TransformationTypesAll);
+			this.PushParentTransforms(vis.TransformationStack2d.TransformationType.Render);
 			gpath.Transform(Visual2GdiConverter.Convert(this.Drawing.RenderStack.Value * pDevice.TransformToDevice));
-			this.PopParentTransforms(vis.TransformationStack2d.TransformationType.TransformationTypesAll);
+			this.PopParentTransforms(vis.TransformationStack2d.TransformationType.Render);
 			System.Drawing.Region region = new System.Drawing.Region(gpath);
 			// Any overlap of the rectangle with the transformed text box counts as a hit.
 			if (!region.IsVisible(Visual2GdiConverter.Convert(pRect)))
 				return null;
-			return new vis.Hit(this, vis.Hit.Types.BoundingBox);
+			return new vis.Hit(this, vis.Hit.Types.Rectangle);
+		}
+
+
+		/// <summary>
+		/// Hit when the element's outline overlaps the polygon given in device coordinates.
+		/// </summary>
+		protected override vis.Hit PickImpl(System.Collections.Generic.List<Vect2> pPolyVertices, vis.Graphics.VisualDrawingDevice pDevice)
+		{
+			System.Drawing.Drawing2D.GraphicsPath gp = GetGraphicsPath((GdiDrawingDevice)pDevice);
+			this.PushParentTransforms(vis.TransformationStack2d.TransformationType.Render);
+			gp.Transform(Visual2GdiConverter.Convert(Drawing.RenderStack.Value * pDevice.TransformToDevice));
+			this.PopParentTransforms(vis.TransformationStack2d.TransformationType.Render);
+			if (!GdiPick.Overlaps(gp, pPolyVertices))
+				return null;
+			return new vis.Hit(this, vis.Hit.Types.Edge);
+		}
+
+		/// <summary>Moves the text's anchor by the offset, whatever part was hit.</summary>
+		public override void Move(Vect2 pDv, vis.Hit pHit)
+		{
+			Position = mPosition + pDv;
+		}
+
+		/// <summary>The corners of the text box, in world coordinates.</summary>
+		protected internal override void CollectSegmentation(System.Collections.Generic.List<Vect2> vertices, double pDeviceZoom)
+		{
+			Matrix3x3 toWorld = Transform * Drawing.RenderStack.Value;
+			vertices.Add(toWorld.HomogeneTransform(new Vect2(0, 0)));
+			vertices.Add(toWorld.HomogeneTransform(new Vect2(1, 0)));
+			vertices.Add(toWorld.HomogeneTransform(new Vect2(1, 1)));
+			vertices.Add(toWorld.HomogeneTransform(new Vect2(0, 1)));
+		}
+
+		protected internal override void CollectSegmentation(System.Collections.Generic.List<Vect2> vertices, double pDeviceZoom, ref Matrix3x3 renderTransform)
+		{
+			CollectSegmentation(vertices, pDeviceZoom);
 		}
 
 		public System.Drawing.Drawing2D.GraphicsPath GetGraphicsPath(GdiDrawingDeviceBase pDevice)

@@ -134,23 +134,23 @@ namespace Presentation.Winforms.GdiDrawingControl
 				case vis.Graphics.VisualBrush.FillStyles.Vertical:
 					return new HatchBrush(HatchStyle.Horizontal, Visual2GdiConverter.Convert(pBrush.Color));
 
-				case vis.Graphics.VisualBrush.FillStyles.FwDiagonal:
+				case vis.Graphics.VisualBrush.FillStyles.Diagonal:
 					return new HatchBrush(HatchStyle.ForwardDiagonal, Visual2GdiConverter.Convert(pBrush.Color));
 
-				case vis.Graphics.VisualBrush.FillStyles.BwDiagonal:
+				case vis.Graphics.VisualBrush.FillStyles.ReversedDiagonal:
 					return new HatchBrush(HatchStyle.BackwardDiagonal, Visual2GdiConverter.Convert(pBrush.Color));
 
 				case vis.Graphics.VisualBrush.FillStyles.Wave:
 					return new HatchBrush(HatchStyle.Wave, Visual2GdiConverter.Convert(pBrush.Color));
 
-				case vis.Graphics.VisualBrush.FillStyles.Shingle:
+				case vis.Graphics.VisualBrush.FillStyles.Stitch:
 					return new HatchBrush(HatchStyle.Shingle, Visual2GdiConverter.Convert(pBrush.Color));
 
 				case vis.Graphics.VisualBrush.FillStyles.Texture:
 					// A texture brush needs an image returned beside it, so it is refused here.
 					throw new Exception("Use method Convert(VisualBrush, out Image) instead!");
 
-				case vis.Graphics.VisualBrush.FillStyles.Continuous:
+				case vis.Graphics.VisualBrush.FillStyles.Solid:
 				default:
 					return new SolidBrush(Visual2GdiConverter.Convert(pBrush.Color));
 			}

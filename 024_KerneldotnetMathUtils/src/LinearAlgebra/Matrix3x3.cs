@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Kernel.dotnet.MathUtils.Geometry;
 
 namespace Kernel.dotnet.MathUtils.LinearAlgebra
 {
@@ -166,7 +167,7 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         }
 
         /// <summary>Maps a direction (x, y, 0): rotation and scale, no translation.</summary>
-        public Vect2 TransformVector(Vect2 v)
+        public Vect2 AffineTransformWithoutTranslation(Vect2 v)
         {
             return new Vect2(v.x * m11 + v.y * m21, v.x * m12 + v.y * m22);
         }
@@ -175,6 +176,20 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         public Vect3 Transform(Vect3 v)
         {
             return new Vect3(v.x * m11 + v.y * m21 + v.z * m31, v.x * m12 + v.y * m22 + v.z * m32, v.x * m13 + v.y * m23 + v.z * m33);
+        }
+
+        /// <summary>The axis-aligned box around the four transformed corners.</summary>
+        public AABB2 HomogeneTransform(AABB2 box)
+        {
+            var corners = new[] { box.Min, new Vect2(box.Max.x, box.Min.y), box.Max, new Vect2(box.Min.x, box.Max.y) };
+            for (int i = 0; i < corners.Length; i++) corners[i] = HomogeneTransform(corners[i]);
+            return new AABB2(Vect2.MinCoords(corners), Vect2.MaxCoords(corners));
+        }
+
+        /// <summary>Uniform scale about the given center.</summary>
+        public static Matrix3x3 CreateUniformScale(ref Vect2 center, double s)
+        {
+            return CreateTranslation(-center.x, -center.y) * CreateUniformScale(s) * CreateTranslation(center);
         }
 
         public static Vect2 HomogeneTransform(Vect2 v, Matrix3x3 m)
@@ -232,10 +247,13 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return CreateAffineTransform(translation, angle, new Vect2(scale, scale));
         }
 
-        /// <summary>Rotation, then translation.</summary>
-        public static Matrix3x3 CreateTransform(Vect2 translation, double angle)
+        /// <summary>
+        /// The frame with the given axes as rows and origin as translation: local (a, b) maps to
+        /// origin + a * x + b * y.
+        /// </summary>
+        public static Matrix3x3 CreateTransform(Vect2 x, Vect2 y, Vect2 origin)
         {
-            return CreateAffineTransform(translation, angle, Vect2.One);
+            return new Matrix3x3(x.x, x.y, 0, y.x, y.y, 0, origin.x, origin.y, 1);
         }
 
         public static Matrix3x3 Multiply(Matrix3x3 a, Matrix3x3 b)

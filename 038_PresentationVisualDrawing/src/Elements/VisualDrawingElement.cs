@@ -643,6 +643,14 @@ namespace Presentation.VisualDrawing.Elements
 		/// <param name="pStrict">If true, returns notnull only if this element lies completely inside the pRect.</param>
 		/// <param name="pDevice">Device to work with.</param>
         /// <returns>Hit object.</returns>
+        /// <summary>
+        /// Perform a pick operation on the polygon (device coordinates) with the supplied device.
+        /// </summary>
+        internal Hit Pick( List<Vect2> pPolyVertices, VisualDrawingDevice pDevice )
+        {
+            return PickImpl( pPolyVertices, pDevice );
+        }
+
         internal Hit Pick( Rectangle pRect, bool pStrict, VisualDrawingDevice pDevice )
 		{
 			// mBoundingBox is read directly rather than through BoundingBox, so it is not

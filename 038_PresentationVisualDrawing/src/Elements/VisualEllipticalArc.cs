@@ -61,9 +61,9 @@ namespace Presentation.VisualDrawing.Elements
             set {
                 mStartAngleEllipse = value;
                 if (mStartAngleEllipse < 0.0)
-                    mStartAngleEllipse += MathHelper.TwoPI;
-                if (mStartAngleEllipse > MathHelper.TwoPI)
-                    mStartAngleEllipse -= MathHelper.TwoPI;
+                    mStartAngleEllipse += BaseMath.TwoPI;
+                if (mStartAngleEllipse > BaseMath.TwoPI)
+                    mStartAngleEllipse -= BaseMath.TwoPI;
 
                 // The parametric angles must follow each change, or drawing, picking and snapping
                 // keep using the old arc.
@@ -77,9 +77,9 @@ namespace Presentation.VisualDrawing.Elements
             set {
                 mSweepAngleEllipse = value;
                 if (mSweepAngleEllipse < 0.0)
-                    mSweepAngleEllipse += MathHelper.TwoPI;
-                if (mSweepAngleEllipse > MathHelper.TwoPI)
-                    mSweepAngleEllipse -= MathHelper.TwoPI;
+                    mSweepAngleEllipse += BaseMath.TwoPI;
+                if (mSweepAngleEllipse > BaseMath.TwoPI)
+                    mSweepAngleEllipse -= BaseMath.TwoPI;
 
                 RecalcCircleAngles();
                 InvalidateBoundingBox();
@@ -260,7 +260,7 @@ namespace Presentation.VisualDrawing.Elements
             mStartAngleEllipse = BaseMath.Deg2Rad(startAngle);
             mSweepAngleEllipse = BaseMath.Deg2Rad(sweepAngle);
             if (mSweepAngleEllipse < 0.0)
-                mSweepAngleEllipse += MathHelper.TwoPI;
+                mSweepAngleEllipse += BaseMath.TwoPI;
             RecalcCircleAngles();
             UpdateGeometry(GeometryChange.Semantic);
 
@@ -291,7 +291,7 @@ namespace Presentation.VisualDrawing.Elements
             mStartAngle = v.Angle;
             // A start of one full turn is folded to zero, keeping it in [0, 2pi).
             if (ApproximateComparer.Default.Equals(mStartAngle,
-                                                   MathHelper.TwoPI))
+                                                   BaseMath.TwoPI))
                 mStartAngle = 0.0;
 
             var v2 = new Vect2(System.Math.Cos(mStartAngleEllipse +
@@ -305,10 +305,10 @@ namespace Presentation.VisualDrawing.Elements
             // positive.
             if (ApproximateComparer.Default.InInterval(0.0, mStartAngle,
                                                        angle))
-                angle += MathHelper.TwoPI;
+                angle += BaseMath.TwoPI;
             mSweepAngle = angle - mStartAngle;
-            if (mSweepAngle > MathHelper.TwoPI)
-                mSweepAngle -= MathHelper.TwoPI;
+            if (mSweepAngle > BaseMath.TwoPI)
+                mSweepAngle -= BaseMath.TwoPI;
         }
         /// <summary>
         /// mSwapped is not copied, so the target keeps its own start/end order.
@@ -393,7 +393,7 @@ namespace Presentation.VisualDrawing.Elements
         {
             Validator.Check(pHit, "pHit");
 
-            const double TwoPI = MathHelper.TwoPI;
+            const double TwoPI = BaseMath.TwoPI;
             switch (pHit.Type)
             {
             // Picking the edge or the center moves the whole arc.
@@ -500,8 +500,8 @@ namespace Presentation.VisualDrawing.Elements
             // The end angle is wrapped into one turn so the interval test sees the same range as
             // p.Angle.
             var SweepAngle = mStartAngle + mSweepAngle;
-            while (SweepAngle > MathHelper.TwoPI) // Entre 0 e 360
-                SweepAngle -= MathHelper.TwoPI;
+            while (SweepAngle > BaseMath.TwoPI) // Entre 0 e 360
+                SweepAngle -= BaseMath.TwoPI;
             if (!ApproximateComparer.Default.InInterval(angle, mStartAngle,
                                                               SweepAngle))
                 return null;

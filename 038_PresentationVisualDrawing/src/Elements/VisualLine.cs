@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Kernel.dotnet.DataStructures;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MathUtils.Geometry;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Utils;
-using Presentation.VisualDrawing.Geometry;
-using Presentation.VisualDrawing.Geometry.RenderTools;
 using Presentation.VisualDrawing.Graphics;
 
 namespace Presentation.VisualDrawing.Elements
@@ -246,7 +243,7 @@ namespace Presentation.VisualDrawing.Elements
             Line2 otherLine = new Line2(pTarget, pLine.DirectionVector);
             Intersection intersection = IntersectionUtil.Intersect(new LineSegment2(mStart, mEnd), otherLine);
 
-            if (intersection.IntersectionType == IntersectionType.Intersection)
+            if (intersection.IntersectionType == IntersectionType.Point)
             {
                 Vect2 pt = intersection.GetVect2();
                 double d;
