@@ -12,6 +12,9 @@ namespace Presentation.Winforms.GdiDrawingControl
 
         protected GdiDrawingTool() { }
 
+        /// <summary>The GDI control the tool is attached to.</summary>
+        public GdiUserControl GdiDrawingControl => mControl as GdiUserControl;
+
         public virtual void OnKeyDown(KeyEventArgs e) { }
 
         public virtual void OnKeyUp(KeyEventArgs e) { }

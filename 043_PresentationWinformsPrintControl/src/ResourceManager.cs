@@ -48,9 +48,9 @@ namespace Presentation.Winforms.PrintControl
                     pFillClr = new Vect4(pFillColor.R, pFillColor.G, pFillColor.B, pFillColor.A);
                 }
                 int pStrokeThickness = 1;
-                VisualPen pStrokePen = new VisualPen(pStrokeClr, pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePenH = new VisualPen(new Vect4(1, 0, 0, 1), 2, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePenS = new VisualPen(new Vect4(1, 0.7, 0.7, 1), 2, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen = new VisualPen(pStrokeClr, pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePenH = new VisualPen(new Vect4(1, 0, 0, 1), 2, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePenS = new VisualPen(new Vect4(1, 0.7, 0.7, 1), 2, VisualPen.LineStyles.Solid);
                 VisualBrush pPolyBrush = new VisualBrush(pFillClr, VisualBrush.FillStyles.Solid);
                 VisualFont pFont = new VisualFont(FontFamily.GenericSansSerif.Name, 12, true, false, false);
 
@@ -86,10 +86,10 @@ namespace Presentation.Winforms.PrintControl
                     pFillClr = new Vect4(pFillColor.R, pFillColor.G, pFillColor.B, pFillColor.A);
                 }
                 int pStrokeThickness = 1;
-                VisualPen pStrokePen = new VisualPen(pStrokeClr, pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePenH = new VisualPen(new Vect4(1, 0, 0, 1), 2, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePenS = new VisualPen(new Vect4(1, 0.7, 0.7, 1), 2, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePenVertex = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen = new VisualPen(pStrokeClr, pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePenH = new VisualPen(new Vect4(1, 0, 0, 1), 2, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePenS = new VisualPen(new Vect4(1, 0.7, 0.7, 1), 2, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePenVertex = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
                 VisualBrush pPolyBrush = new VisualBrush(pFillClr, VisualBrush.FillStyles.Solid);
                 VisualFont pFont = new VisualFont(FontFamily.GenericSansSerif.Name, 12, true, false, false);
 
@@ -123,10 +123,10 @@ namespace Presentation.Winforms.PrintControl
                 {
                     pFontFam = pFontFamily;
                 }
-                VisualPen pStrokePen = new VisualPen(pStrokeClr, 1, VisualPen.LineStyles.SOLID);
-                VisualPen pStrikeoutPen = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
-                VisualPen pUnderlinePen = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
-                VisualPen pOverlinePen = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen = new VisualPen(pStrokeClr, 1, VisualPen.LineStyles.Solid);
+                VisualPen pStrikeoutPen = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
+                VisualPen pUnderlinePen = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
+                VisualPen pOverlinePen = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
 
                 // Apart from the first pen, every pen and brush in the text style is fixed black
                 // and ignores pStrokeColor.
@@ -159,10 +159,10 @@ namespace Presentation.Winforms.PrintControl
                 int pStrokeThickness = 2;
                 // The alpha of 0.5 makes this pen half transparent, unlike the opaque dark and mid
                 // red pens after it.
-                VisualPen pStrokePen0 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.5), pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen1 = new VisualPen(new Vect4(0.75, 0, 0, 1), pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen2 = new VisualPen(new Vect4(0.9, 0.2, 0.2, 1), pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen0 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.5), pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen1 = new VisualPen(new Vect4(0.75, 0, 0, 1), pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen2 = new VisualPen(new Vect4(0.9, 0.2, 0.2, 1), pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
 
                 // A brush of (0, 0, 0, 0) has zero alpha, so shapes drawn with the first three
                 // brush slots are left unfilled. Only the fourth slot fills in black.
@@ -189,10 +189,10 @@ namespace Presentation.Winforms.PrintControl
 
                 // Unlike the grid line style, the label style puts a 5-wide pen in the first slot.
                 // The next two pens have an alpha of only 0.1.
-                VisualPen pStrokePen0 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.5), 5, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen1 = new VisualPen(new Vect4(0.75, 0, 0, 0.1), 1, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen2 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.1), 1, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen0 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.5), 5, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen1 = new VisualPen(new Vect4(0.75, 0, 0, 0.1), 1, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen2 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.1), 1, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
                 // The label brushes are visible fills, unlike the transparent brushes of the grid
                 // line style.
                 VisualBrush pPolyBrush0 = new VisualBrush(new Vect4(1,0.6,0.5,0.7), VisualBrush.FillStyles.Solid);
@@ -221,10 +221,10 @@ namespace Presentation.Winforms.PrintControl
             {
                 mMapLineResourceRed = pDrawing.Factory.GetGraphicsResource();
 
-                VisualPen pStrokePen0 = new VisualPen(new Vect4(1, 0, 0, 1), 2, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen1 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen2 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen0 = new VisualPen(new Vect4(1, 0, 0, 1), 2, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen1 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen2 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
                 VisualBrush pPolyBrush0 = new VisualBrush(new Vect4(0, 0, 0, 0), VisualBrush.FillStyles.Solid);
                 VisualBrush pPolyBrush1 = new VisualBrush(Vect4.Black, VisualBrush.FillStyles.Solid);
                 VisualBrush pPolyBrush2 = new VisualBrush(Vect4.Black, VisualBrush.FillStyles.Solid);
@@ -253,10 +253,10 @@ namespace Presentation.Winforms.PrintControl
                 int pStrokeThickness = 2;
                 mOverlapLineResource = pDrawing.Factory.GetGraphicsResource();
                 // Only this first pen slot is dotted; the other three pens stay solid.
-                VisualPen pStrokePen0 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.5), pStrokeThickness, VisualPen.LineStyles.DOT);
-                VisualPen pStrokePen1 = new VisualPen(new Vect4(0.75, 0, 0, 1), pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen2 = new VisualPen(new Vect4(0.9, 0.2, 0.2, 1), pStrokeThickness, VisualPen.LineStyles.SOLID);
-                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.SOLID);
+                VisualPen pStrokePen0 = new VisualPen(new Vect4(0.9, 0.6, 0.6, 0.5), pStrokeThickness, VisualPen.LineStyles.Dot);
+                VisualPen pStrokePen1 = new VisualPen(new Vect4(0.75, 0, 0, 1), pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen2 = new VisualPen(new Vect4(0.9, 0.2, 0.2, 1), pStrokeThickness, VisualPen.LineStyles.Solid);
+                VisualPen pStrokePen3 = new VisualPen(Vect4.Black, 1, VisualPen.LineStyles.Solid);
 
                 VisualBrush pPolyBrush0 = new VisualBrush(new Vect4(0, 0, 0, 0), VisualBrush.FillStyles.Solid);
                 VisualBrush pPolyBrush1 = new VisualBrush(new Vect4(0, 0, 0, 0), VisualBrush.FillStyles.Solid);

@@ -242,6 +242,12 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return new Matrix3x3(c * scale.x, s * scale.x, 0, -s * scale.y, c * scale.y, 0, translation.x, translation.y, 1);
         }
 
+        /// <summary>Rotation (radians), then translation.</summary>
+        public static Matrix3x3 CreateAffineTransform(Vect2 translation, double angle)
+        {
+            return CreateAffineTransform(translation, angle, Vect2.One);
+        }
+
         public static Matrix3x3 CreateAffineTransform(Vect2 translation, double angle, double scale)
         {
             return CreateAffineTransform(translation, angle, new Vect2(scale, scale));

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using Kernel.dotnet.Utils;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
-using Kernel.dotnet.MathUtils.Geometrics;
-using Kernel.dotnet.MathUtils.Geometrics.Shapes2d;
 
 using Presentation.VisualDrawing;
 using Presentation.VisualDrawing.Graphics;
@@ -35,7 +33,7 @@ namespace Presentation.Winforms.PrintControl.DrawingElements
             // The label is centred on the page centre, so a blank string still gives an element at
             // the centre.
             VisualText text = pFactory.GetVisualText(pLayerId, pDrawingPriority, this, Matrix3x3.Identity, ResourceManager.GridtextResource(MainForm.Framework.Database2D), pConsignation,
-                       pCenterPoint, pTextsize, VisualText.Align.MiddleMiddle, pDevice);
+                       pCenterPoint, pTextsize, VisualText.Align.MiddleCenter, pDevice);
             mCollection.AddElement(text);            
 
             VisualShape pGrid = pFactory.GetVisualShape(pLayerId, pDrawingPriority, this, Matrix3x3.Identity, ResourceManager.GridlineResource(MainForm.Framework.Database2D));

@@ -5,7 +5,6 @@ using Presentation.VisualDrawing.Graphics;
 using Kernel.dotnet.Utils;
 using Presentation.VisualDrawing.Elements;
 using Presentation.VisualDrawing;
-using Presentation.VisualDrawing.Graphics.Gdi;
 
 namespace Presentation.Winforms.PrintControl.DrawingElements
 {
