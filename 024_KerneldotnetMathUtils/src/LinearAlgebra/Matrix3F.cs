@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using Kernel.dotnet.MathUtils.Geometry;
 
 namespace Kernel.dotnet.MathUtils.LinearAlgebra
 {
@@ -15,8 +16,6 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
                       m31, m32, m33;
 
         public static readonly Matrix3F Identity = new Matrix3F(1, 0, 0, 0, 1, 0, 0, 0, 1);
-
-        public static readonly Matrix3F Zero = new Matrix3F();
 
         public Matrix3F(float m11, float m12, float m13,
                          float m21, float m22, float m23,
@@ -45,61 +44,13 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         {
         }
 
-        public float this[int row, int column]
-        {
-            get
-            {
-                switch (row * 3 + column)
-                {
-                    case 0: return m11;
-                    case 1: return m12;
-                    case 2: return m13;
-                    case 3: return m21;
-                    case 4: return m22;
-                    case 5: return m23;
-                    case 6: return m31;
-                    case 7: return m32;
-                    case 8: return m33;
-                    default: throw new ArgumentOutOfRangeException();
-                }
-            }
-            set
-            {
-                switch (row * 3 + column)
-                {
-                    case 0: m11 = value; break;
-                    case 1: m12 = value; break;
-                    case 2: m13 = value; break;
-                    case 3: m21 = value; break;
-                    case 4: m22 = value; break;
-                    case 5: m23 = value; break;
-                    case 6: m31 = value; break;
-                    case 7: m32 = value; break;
-                    case 8: m33 = value; break;
-                    default: throw new ArgumentOutOfRangeException();
-                }
-            }
-        }
-
-        public Vect3F Row1 => new Vect3F(m11, m12, m13);
-        public Vect3F Row2 => new Vect3F(m21, m22, m23);
-        public Vect3F Row3 => new Vect3F(m31, m32, m33);
 
         public Vect3F Column1 => new Vect3F(m11, m21, m31);
         public Vect3F Column2 => new Vect3F(m12, m22, m32);
         public Vect3F Column3 => new Vect3F(m13, m23, m33);
 
-        /// <summary>Translation part of a 2D transform.</summary>
-        public Vect2F Translation
-        {
-            get { return new Vect2F(m31, m32); }
-            set { m31 = value.x; m32 = value.y; }
-        }
-
         public float Determinant =>
             m11 * (m22 * m33 - m23 * m32) - m12 * (m21 * m33 - m23 * m31) + m13 * (m21 * m32 - m22 * m31);
-
-        public bool IsIdentity => ApproximateComparerF.Default.Equals(this, Identity);
 
         public Matrix3F Transposed => new Matrix3F(m11, m21, m31, m12, m22, m32, m13, m23, m33);
 
@@ -108,41 +59,14 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         {
             get
             {
-                Matrix3F r;
-                if (!TryInvert(out r, ref ApproximateComparerF.Default)) throw new MatrixNotInvertable();
-                return r;
+                float det = Determinant;
+                if (ApproximateComparerF.Default.IsZero(det)) throw new MatrixNotInvertable();
+                float inv = 1f / det;
+                return new Matrix3F(
+                    (m22 * m33 - m23 * m32) * inv, (m13 * m32 - m12 * m33) * inv, (m12 * m23 - m13 * m22) * inv,
+                    (m23 * m31 - m21 * m33) * inv, (m11 * m33 - m13 * m31) * inv, (m13 * m21 - m11 * m23) * inv,
+                    (m21 * m32 - m22 * m31) * inv, (m12 * m31 - m11 * m32) * inv, (m11 * m22 - m12 * m21) * inv);
             }
-        }
-
-        public bool TryInvert(out Matrix3F result, ref ApproximateComparerF apx)
-        {
-            float det = Determinant;
-            if (apx.IsZero(det))
-            {
-                result = Zero;
-                return false;
-            }
-            float inv = 1f / det;
-            result = new Matrix3F(
-                (m22 * m33 - m23 * m32) * inv, (m13 * m32 - m12 * m33) * inv, (m12 * m23 - m13 * m22) * inv,
-                (m23 * m31 - m21 * m33) * inv, (m11 * m33 - m13 * m31) * inv, (m13 * m21 - m11 * m23) * inv,
-                (m21 * m32 - m22 * m31) * inv, (m12 * m31 - m11 * m32) * inv, (m11 * m22 - m12 * m21) * inv);
-            return true;
-        }
-
-        public void Invert()
-        {
-            this = Inverse;
-        }
-
-        public static Matrix3F Invert(Matrix3F m)
-        {
-            return m.Inverse;
-        }
-
-        public void Transpose()
-        {
-            this = Transposed;
         }
 
         /// <summary>Maps the point (x, y, 1) and divides by the resulting w.</summary>
@@ -159,27 +83,24 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return HomogeneTransform(v);
         }
 
-        /// <summary>Maps a point (x, y, 1) without the projective division.</summary>
-        public Vect2F Transform(Vect2F v)
-        {
-            return new Vect2F(v.x * m11 + v.y * m21 + m31, v.x * m12 + v.y * m22 + m32);
-        }
-
         /// <summary>Maps a direction (x, y, 0): rotation and scale, no translation.</summary>
-        public Vect2F TransformVector(Vect2F v)
+        public Vect2F AffineTransformWithoutTranslation(Vect2F v)
         {
             return new Vect2F(v.x * m11 + v.y * m21, v.x * m12 + v.y * m22);
         }
 
-        /// <summary>Row vector times matrix.</summary>
-        public Vect3F Transform(Vect3F v)
+        /// <summary>The axis-aligned box around the four transformed corners.</summary>
+        public AABB2F HomogeneTransform(AABB2F box)
         {
-            return new Vect3F(v.x * m11 + v.y * m21 + v.z * m31, v.x * m12 + v.y * m22 + v.z * m32, v.x * m13 + v.y * m23 + v.z * m33);
+            var corners = new[] { box.Min, new Vect2F(box.Max.x, box.Min.y), box.Max, new Vect2F(box.Min.x, box.Max.y) };
+            for (int i = 0; i < corners.Length; i++) corners[i] = HomogeneTransform(corners[i]);
+            return new AABB2F(Vect2F.MinCoords(corners), Vect2F.MaxCoords(corners));
         }
 
-        public static Vect2F HomogeneTransform(Vect2F v, Matrix3F m)
+        /// <summary>Uniform scale about the given center.</summary>
+        public static Matrix3F CreateUniformScale(ref Vect2F center, float s)
         {
-            return m.HomogeneTransform(v);
+            return CreateTranslation(-center.x, -center.y) * CreateUniformScale(s) * CreateTranslation(center);
         }
 
         public static Matrix3F CreateTranslation(float x, float y)
@@ -199,20 +120,9 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return new Matrix3F(c, s, 0, -s, c, 0, 0, 0, 1);
         }
 
-        /// <summary>Rotation about the given center.</summary>
-        public static Matrix3F CreateRotation(float angle, Vect2F center)
-        {
-            return CreateTranslation(-center.x, -center.y) * CreateRotation(angle) * CreateTranslation(center);
-        }
-
         public static Matrix3F CreateScale(float sx, float sy)
         {
             return new Matrix3F(sx, 0, 0, 0, sy, 0, 0, 0, 1);
-        }
-
-        public static Matrix3F CreateScale(Vect2F scale)
-        {
-            return CreateScale(scale.x, scale.y);
         }
 
         public static Matrix3F CreateUniformScale(float s)
@@ -227,15 +137,24 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return new Matrix3F(c * scale.x, s * scale.x, 0, -s * scale.y, c * scale.y, 0, translation.x, translation.y, 1);
         }
 
+        /// <summary>Rotation (radians), then translation.</summary>
+        public static Matrix3F CreateAffineTransform(Vect2F translation, float angle)
+        {
+            return CreateAffineTransform(translation, angle, Vect2F.One);
+        }
+
         public static Matrix3F CreateAffineTransform(Vect2F translation, float angle, float scale)
         {
             return CreateAffineTransform(translation, angle, new Vect2F(scale, scale));
         }
 
-        /// <summary>Rotation, then translation.</summary>
-        public static Matrix3F CreateTransform(Vect2F translation, float angle)
+        /// <summary>
+        /// The frame with the given axes as rows and origin as translation: local (a, b) maps to
+        /// origin + a * x + b * y.
+        /// </summary>
+        public static Matrix3F CreateTransform(Vect2F x, Vect2F y, Vect2F origin)
         {
-            return CreateAffineTransform(translation, angle, Vect2F.One);
+            return new Matrix3F(x.x, x.y, 0, y.x, y.y, 0, origin.x, origin.y, 1);
         }
 
         public static Matrix3F Multiply(Matrix3F a, Matrix3F b)
@@ -266,37 +185,12 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return a * s;
         }
 
-        public static Vect2F operator *(Vect2F v, Matrix3F m)
-        {
-            return m.HomogeneTransform(v);
-        }
-
-        public static Vect3F operator *(Vect3F v, Matrix3F m)
-        {
-            return m.Transform(v);
-        }
-
-        public static Matrix3F operator +(Matrix3F a, Matrix3F b)
-        {
-            return new Matrix3F(a.m11 + b.m11, a.m12 + b.m12, a.m13 + b.m13, a.m21 + b.m21, a.m22 + b.m22, a.m23 + b.m23, a.m31 + b.m31, a.m32 + b.m32, a.m33 + b.m33);
-        }
-
-        public static Matrix3F operator -(Matrix3F a, Matrix3F b)
-        {
-            return new Matrix3F(a.m11 - b.m11, a.m12 - b.m12, a.m13 - b.m13, a.m21 - b.m21, a.m22 - b.m22, a.m23 - b.m23, a.m31 - b.m31, a.m32 - b.m32, a.m33 - b.m33);
-        }
-
         public static bool operator ==(Matrix3F a, Matrix3F b) { return a.Equals(b); }
         public static bool operator !=(Matrix3F a, Matrix3F b) { return !a.Equals(b); }
 
         public bool Equals(Matrix3F o)
         {
             return m11 == o.m11 && m12 == o.m12 && m13 == o.m13 && m21 == o.m21 && m22 == o.m22 && m23 == o.m23 && m31 == o.m31 && m32 == o.m32 && m33 == o.m33;
-        }
-
-        public bool ApproximateEquals(Matrix3F other)
-        {
-            return ApproximateComparerF.Default.Equals(ref this, ref other);
         }
 
         public override bool Equals(object obj)
@@ -306,17 +200,12 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
 
         public override int GetHashCode()
         {
-            return Row1.GetHashCode() ^ (Row2.GetHashCode() * 397) ^ (Row3.GetHashCode() * 7919);
-        }
-
-        public float[] ToArray()
-        {
-            return new[] { m11, m12, m13, m21, m22, m23, m31, m32, m33 };
+            return Column1.GetHashCode() ^ (Column2.GetHashCode() * 397) ^ (Column3.GetHashCode() * 7919);
         }
 
         public override string ToString()
         {
-            return string.Format(CultureInfo.InvariantCulture, "[{0}; {1}; {2}]", Row1, Row2, Row3);
+            return string.Format(CultureInfo.InvariantCulture, "[({0}, {1}, {2}); ({3}, {4}, {5}); ({6}, {7}, {8})]", m11, m12, m13, m21, m22, m23, m31, m32, m33);
         }
     }
 }

@@ -17,8 +17,6 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
 
         public static readonly Matrix3x3 Identity = new Matrix3x3(1, 0, 0, 0, 1, 0, 0, 0, 1);
 
-        public static readonly Matrix3x3 Zero = new Matrix3x3();
-
         public Matrix3x3(double m11, double m12, double m13,
                          double m21, double m22, double m23,
                          double m31, double m32, double m33)
@@ -46,61 +44,13 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         {
         }
 
-        public double this[int row, int column]
-        {
-            get
-            {
-                switch (row * 3 + column)
-                {
-                    case 0: return m11;
-                    case 1: return m12;
-                    case 2: return m13;
-                    case 3: return m21;
-                    case 4: return m22;
-                    case 5: return m23;
-                    case 6: return m31;
-                    case 7: return m32;
-                    case 8: return m33;
-                    default: throw new ArgumentOutOfRangeException();
-                }
-            }
-            set
-            {
-                switch (row * 3 + column)
-                {
-                    case 0: m11 = value; break;
-                    case 1: m12 = value; break;
-                    case 2: m13 = value; break;
-                    case 3: m21 = value; break;
-                    case 4: m22 = value; break;
-                    case 5: m23 = value; break;
-                    case 6: m31 = value; break;
-                    case 7: m32 = value; break;
-                    case 8: m33 = value; break;
-                    default: throw new ArgumentOutOfRangeException();
-                }
-            }
-        }
-
-        public Vect3 Row1 => new Vect3(m11, m12, m13);
-        public Vect3 Row2 => new Vect3(m21, m22, m23);
-        public Vect3 Row3 => new Vect3(m31, m32, m33);
 
         public Vect3 Column1 => new Vect3(m11, m21, m31);
         public Vect3 Column2 => new Vect3(m12, m22, m32);
         public Vect3 Column3 => new Vect3(m13, m23, m33);
 
-        /// <summary>Translation part of a 2D transform.</summary>
-        public Vect2 Translation
-        {
-            get { return new Vect2(m31, m32); }
-            set { m31 = value.x; m32 = value.y; }
-        }
-
         public double Determinant =>
             m11 * (m22 * m33 - m23 * m32) - m12 * (m21 * m33 - m23 * m31) + m13 * (m21 * m32 - m22 * m31);
-
-        public bool IsIdentity => ApproximateComparer.Default.Equals(this, Identity);
 
         public Matrix3x3 Transposed => new Matrix3x3(m11, m21, m31, m12, m22, m32, m13, m23, m33);
 
@@ -109,41 +59,14 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         {
             get
             {
-                Matrix3x3 r;
-                if (!TryInvert(out r, ref ApproximateComparer.Default)) throw new MatrixNotInvertable();
-                return r;
+                double det = Determinant;
+                if (ApproximateComparer.Default.IsZero(det)) throw new MatrixNotInvertable();
+                double inv = 1.0 / det;
+                return new Matrix3x3(
+                    (m22 * m33 - m23 * m32) * inv, (m13 * m32 - m12 * m33) * inv, (m12 * m23 - m13 * m22) * inv,
+                    (m23 * m31 - m21 * m33) * inv, (m11 * m33 - m13 * m31) * inv, (m13 * m21 - m11 * m23) * inv,
+                    (m21 * m32 - m22 * m31) * inv, (m12 * m31 - m11 * m32) * inv, (m11 * m22 - m12 * m21) * inv);
             }
-        }
-
-        public bool TryInvert(out Matrix3x3 result, ref ApproximateComparer apx)
-        {
-            double det = Determinant;
-            if (apx.IsZero(det))
-            {
-                result = Zero;
-                return false;
-            }
-            double inv = 1.0 / det;
-            result = new Matrix3x3(
-                (m22 * m33 - m23 * m32) * inv, (m13 * m32 - m12 * m33) * inv, (m12 * m23 - m13 * m22) * inv,
-                (m23 * m31 - m21 * m33) * inv, (m11 * m33 - m13 * m31) * inv, (m13 * m21 - m11 * m23) * inv,
-                (m21 * m32 - m22 * m31) * inv, (m12 * m31 - m11 * m32) * inv, (m11 * m22 - m12 * m21) * inv);
-            return true;
-        }
-
-        public void Invert()
-        {
-            this = Inverse;
-        }
-
-        public static Matrix3x3 Invert(Matrix3x3 m)
-        {
-            return m.Inverse;
-        }
-
-        public void Transpose()
-        {
-            this = Transposed;
         }
 
         /// <summary>Maps the point (x, y, 1) and divides by the resulting w.</summary>
@@ -160,22 +83,10 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return HomogeneTransform(v);
         }
 
-        /// <summary>Maps a point (x, y, 1) without the projective division.</summary>
-        public Vect2 Transform(Vect2 v)
-        {
-            return new Vect2(v.x * m11 + v.y * m21 + m31, v.x * m12 + v.y * m22 + m32);
-        }
-
         /// <summary>Maps a direction (x, y, 0): rotation and scale, no translation.</summary>
         public Vect2 AffineTransformWithoutTranslation(Vect2 v)
         {
             return new Vect2(v.x * m11 + v.y * m21, v.x * m12 + v.y * m22);
-        }
-
-        /// <summary>Row vector times matrix.</summary>
-        public Vect3 Transform(Vect3 v)
-        {
-            return new Vect3(v.x * m11 + v.y * m21 + v.z * m31, v.x * m12 + v.y * m22 + v.z * m32, v.x * m13 + v.y * m23 + v.z * m33);
         }
 
         /// <summary>The axis-aligned box around the four transformed corners.</summary>
@@ -190,11 +101,6 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
         public static Matrix3x3 CreateUniformScale(ref Vect2 center, double s)
         {
             return CreateTranslation(-center.x, -center.y) * CreateUniformScale(s) * CreateTranslation(center);
-        }
-
-        public static Vect2 HomogeneTransform(Vect2 v, Matrix3x3 m)
-        {
-            return m.HomogeneTransform(v);
         }
 
         public static Matrix3x3 CreateTranslation(double x, double y)
@@ -214,20 +120,9 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return new Matrix3x3(c, s, 0, -s, c, 0, 0, 0, 1);
         }
 
-        /// <summary>Rotation about the given center.</summary>
-        public static Matrix3x3 CreateRotation(double angle, Vect2 center)
-        {
-            return CreateTranslation(-center.x, -center.y) * CreateRotation(angle) * CreateTranslation(center);
-        }
-
         public static Matrix3x3 CreateScale(double sx, double sy)
         {
             return new Matrix3x3(sx, 0, 0, 0, sy, 0, 0, 0, 1);
-        }
-
-        public static Matrix3x3 CreateScale(Vect2 scale)
-        {
-            return CreateScale(scale.x, scale.y);
         }
 
         public static Matrix3x3 CreateUniformScale(double s)
@@ -290,37 +185,12 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return a * s;
         }
 
-        public static Vect2 operator *(Vect2 v, Matrix3x3 m)
-        {
-            return m.HomogeneTransform(v);
-        }
-
-        public static Vect3 operator *(Vect3 v, Matrix3x3 m)
-        {
-            return m.Transform(v);
-        }
-
-        public static Matrix3x3 operator +(Matrix3x3 a, Matrix3x3 b)
-        {
-            return new Matrix3x3(a.m11 + b.m11, a.m12 + b.m12, a.m13 + b.m13, a.m21 + b.m21, a.m22 + b.m22, a.m23 + b.m23, a.m31 + b.m31, a.m32 + b.m32, a.m33 + b.m33);
-        }
-
-        public static Matrix3x3 operator -(Matrix3x3 a, Matrix3x3 b)
-        {
-            return new Matrix3x3(a.m11 - b.m11, a.m12 - b.m12, a.m13 - b.m13, a.m21 - b.m21, a.m22 - b.m22, a.m23 - b.m23, a.m31 - b.m31, a.m32 - b.m32, a.m33 - b.m33);
-        }
-
         public static bool operator ==(Matrix3x3 a, Matrix3x3 b) { return a.Equals(b); }
         public static bool operator !=(Matrix3x3 a, Matrix3x3 b) { return !a.Equals(b); }
 
         public bool Equals(Matrix3x3 o)
         {
             return m11 == o.m11 && m12 == o.m12 && m13 == o.m13 && m21 == o.m21 && m22 == o.m22 && m23 == o.m23 && m31 == o.m31 && m32 == o.m32 && m33 == o.m33;
-        }
-
-        public bool ApproximateEquals(Matrix3x3 other)
-        {
-            return ApproximateComparer.Default.Equals(ref this, ref other);
         }
 
         public override bool Equals(object obj)
@@ -330,17 +200,12 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
 
         public override int GetHashCode()
         {
-            return Row1.GetHashCode() ^ (Row2.GetHashCode() * 397) ^ (Row3.GetHashCode() * 7919);
-        }
-
-        public double[] ToArray()
-        {
-            return new[] { m11, m12, m13, m21, m22, m23, m31, m32, m33 };
+            return Column1.GetHashCode() ^ (Column2.GetHashCode() * 397) ^ (Column3.GetHashCode() * 7919);
         }
 
         public override string ToString()
         {
-            return string.Format(CultureInfo.InvariantCulture, "[{0}; {1}; {2}]", Row1, Row2, Row3);
+            return string.Format(CultureInfo.InvariantCulture, "[({0}, {1}, {2}); ({3}, {4}, {5}); ({6}, {7}, {8})]", m11, m12, m13, m21, m22, m23, m31, m32, m33);
         }
     }
 }
