@@ -125,6 +125,11 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return new Matrix3F(sx, 0, 0, 0, sy, 0, 0, 0, 1);
         }
 
+        public static Matrix3F CreateScale(Vect2F scale)
+        {
+            return CreateScale(scale.x, scale.y);
+        }
+
         public static Matrix3F CreateUniformScale(float s)
         {
             return CreateScale(s, s);

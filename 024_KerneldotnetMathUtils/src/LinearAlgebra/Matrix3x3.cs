@@ -125,6 +125,11 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             return new Matrix3x3(sx, 0, 0, 0, sy, 0, 0, 0, 1);
         }
 
+        public static Matrix3x3 CreateScale(Vect2 scale)
+        {
+            return CreateScale(scale.x, scale.y);
+        }
+
         public static Matrix3x3 CreateUniformScale(double s)
         {
             return CreateScale(s, s);
