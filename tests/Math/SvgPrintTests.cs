@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Kernel.dotnet.MathUtils.Geometry;
+using Presentation.VisualDrawing;
+using Presentation.Winforms.PrintControl;
+using Presentation.Winforms.SVGLib;
+using Xunit;
+
+namespace Tests.Math
+{
+    public class SvgPrintTests
+    {
+        const string Drawing =
+            "<svg xmlns='http://www.w3.org/2000/svg'>" +
+            "<line x1='0' y1='0' x2='3000' y2='0' stroke='#ff0000'/>" +
+            "<circle cx='500' cy='500' r='250' style='fill:blue'/>" +
+            "<polygon points='0,0 1000,0 1000 1500'/>" +
+            "<path d='M 0 0 L 100 100'/>" +
+            "<g id='symbolArrow' fill='green'><line x1='0' y1='0' x2='10' y2='0'/><text x='0' y='0' font-size='12px' text-anchor='middle'>A</text></g>" +
+            "</svg>";
+
+        static object Static(Type type, string name)
+        {
+            const BindingFlags all = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            PropertyInfo property = type.GetProperty(name, all);
+            return property != null ? property.GetValue(null) : type.GetField(name, all).GetValue(null);
+        }
+
+        // The test runner shadow-copies the program; its native gdi32 stand-in must sit beside it.
+        static void PlaceGdiStandIn()
+        {
+            Assembly program = typeof(PrinterSpooler).Assembly;
+            string built = Path.GetDirectoryName(new Uri(program.CodeBase).LocalPath);
+            string used = Path.GetDirectoryName(program.Location);
+            if (!File.Exists(Path.Combine(used, "libgdi32.so")) && File.Exists(Path.Combine(built, "libgdi32.so")))
+                File.Copy(Path.Combine(built, "libgdi32.so"), Path.Combine(used, "libgdi32.so"));
+        }
+
+        [Fact]
+        public void PrintControlLaysOutTheSvgDrawing()
+        {
+            PlaceGdiStandIn();
+            string dir = Path.Combine(Path.GetTempPath(), "svgprint" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string svg = Path.Combine(dir, "drawing.svg");
+            File.WriteAllText(svg, Drawing);
+
+            Exception failure = null;
+            string[] kinds = null;
+            AABB2 extent = default(AABB2);
+            var ui = new Thread(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                int ticks = 0;
+                timer.Tick += (s, e) =>
+                {
+                    var form = (Form)Static(typeof(PrinterSpooler), "Mainform");
+                    if (++ticks > 50) { failure = failure ?? new TimeoutException("print control not shown; open forms: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text + ":" + string.Join("|", f.Controls.Cast<Control>().Select(c => c.Text))))); foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); timer.Stop(); return; }
+                    if (form == null || !form.Visible) return;
+                    timer.Stop();
+                    try
+                    {
+                        var mainForm = form.GetType();
+                        object framework = Static(mainForm, "Framework");
+                        var database = (VisualDrawingDatabase)framework.GetType().GetProperty("Database2D").GetValue(framework);
+                        kinds = database.Select(el => el.GetType().Name).OrderBy(n => n).ToArray();
+                        object manager = Static(mainForm, "mSvgManager");
+                        extent = (AABB2)manager.GetType().GetProperty("BoundingBox").GetValue(manager);
+                    }
+                    catch (Exception ex) { failure = ex; }
+                    form.Close();
+                };
+                timer.Start();
+                try { new PrinterSpooler(Path.Combine(dir, "none.xml"), svg); }
+                catch (Exception ex) { failure = ex; }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(TimeSpan.FromSeconds(60)), "print control did not close");
+            Assert.Null(failure);
+            Assert.Contains("Line", kinds);
+            Assert.Contains("Circle", kinds);
+            Assert.Contains("Polygon", kinds);
+            Assert.Contains("Path", kinds);
+            Assert.Contains("Text", kinds);
+            Assert.True(extent.Width > 0 && extent.Height > 0);
+        }
+
+        [Fact]
+        public void SvgDocumentReadsElementsAndSymbols()
+        {
+            string svg = Path.GetTempFileName();
+            File.WriteAllText(svg, Drawing);
+            var doc = new SvgDoc();
+            Assert.True(doc.LoadFromFile(svg));
+            Assert.Equal(new[] { "symbolArrow" }, doc.GetSvgSymbols());
+            var symbol = doc.GetSvgElement("symbolArrow");
+            var line = (SvgLine)symbol.getChild();
+            var text = (SvgText)line.getNext();
+            Assert.Same(symbol, text.getParent());
+            Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 128, 0).ToArgb(), text.Fill.ToArgb());
+            Assert.Equal("middle", text.TextAnchor);
+            Assert.Equal("12", text.FontSize);
+            Assert.Equal("A", text.Value);
+            var root = doc.GetSvgRoot();
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), ((SvgLine)root.getChild()).Stroke.ToArgb());
+            var circle = (SvgCircle)root.getChild().getNext();
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), circle.Fill.ToArgb());
+            Assert.Equal("0,0,1000,0,1000,1500", ((SvgPolygon)circle.getNext()).Points);
+
+            File.WriteAllText(svg, "<html><body/></html>");
+            Assert.False(doc.LoadFromFile(svg));
+            File.WriteAllText(svg, "<svg><line");
+            Assert.False(doc.LoadFromFile(svg));
+            Assert.Null(doc.GetSvgRoot());
+            File.Delete(svg);
+        }
+    }
+}
