@@ -113,17 +113,19 @@ namespace Tests.Wind
 
         /// <summary>
         /// The settings text round-trips: the dialog's keys take the edited values, the
-        /// provider's keys stay as given.
+        /// provider's keys stay as given; manual mode opens the manual entry panel.
         /// </summary>
         [Fact]
         public void SettingsKeepTheProvidersKeysAndTakeTheEditedValues()
         {
-            using (WindModuleUi ui = new WindModuleUi("COUNTRY:6$MODE:AUTO$HEIGHT:20.$WIDTH:10.$NAMEZONE:3$CANTONID:10016$"))
+            using (WindModuleUi ui = new WindModuleUi("COUNTRY:6$MODE:MANUAL$HEIGHT:20.$WIDTH:10.$NAMEZONE:3$CANTONID:10016$"))
             {
                 Assert.Equal(6, ui.Dialog.GetCountry());
+                Assert.True(ui.Find<RadioButton>(ui.Dialog, "ccsRadioButtonManual").Checked);
+                Assert.NotNull(ui.Find<DLG_ManualWindAndSnowSettings>(ui.Dialog, "DLG_ManualWindAndSnowSettings"));
                 ui.Find<CcsNumericTextBox>(ui.Dialog, "CcsNumericTextBoxHeight").Text = "35";
                 string settings = ui.Dialog.GetWindLoadSettings();
-                Assert.StartsWith("COUNTRY:6$MODE:AUTO$HEIGHT:35$WIDTH:10$NAMEZONE:3$CANTONID:10016$", settings);
+                Assert.StartsWith("COUNTRY:6$MODE:MANUAL$HEIGHT:35$WIDTH:10$NAMEZONE:3$CANTONID:10016$", settings);
             }
         }
     }
