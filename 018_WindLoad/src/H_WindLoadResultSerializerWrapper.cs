@@ -141,6 +141,25 @@ namespace WindLoad
         }
 
         /// <summary>
+        /// The number stored under code in a settings or result text (KEY:VALUE entries each
+        /// closed by '$'); 0 when the code is absent or its value is no number.
+        /// </summary>
+        public static double GetDoubleValueByCode(string text, string code)
+        {
+            foreach (string entry in (text ?? "").Split('$'))
+            {
+                if (entry.StartsWith(code + ":", StringComparison.Ordinal))
+                {
+                    double value;
+                    if (double.TryParse(entry.Substring(code.Length + 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                        return value;
+                    break;
+                }
+            }
+            return 0.0;
+        }
+
+        /// <summary>
         /// Codes 1 and 2 share the same translated name; unknown codes return an empty string.
         /// </summary>
         public static string GetCountryName(int countryCode)

@@ -26,6 +26,8 @@ namespace Tests.Wind
                 bool mapSeen = false;
                 ui.Run(() => ui.Find<Button>(view, "ccsButtonZoom").PerformClick(), map =>
                 {
+                    if (map.GetType().Name != "DLG_SloveniaMap")
+                        return;
                     mapSeen = true;
                     CTR_MapView mapView = ui.Find<CTR_MapView>(map, "mapView");
                     Bitmap mask = new Bitmap(40, 40);
