@@ -1,35 +1,18 @@
-// Stands in for the native wind-load module of the C++ kernel (018_WindLoad): its types as opaque
-// zeroed blocks, its memory (NativeModule.New/Delete), the 3D sketch view and model functions of
-// Module1, and the wind-load result serializer (NativeSerializer). The load formulas live in that
-// module and are not rebuilt: the serializer answers the type's default. Module1.sqrtf is the C
-// runtime's square root.
+// Stands in for the native wind-load module of the C++ kernel (018_WindLoad): its memory
+// (NativeModule.New/Delete), its zone and load answers, the wind-load result serializer
+// (NativeSerializer) and the terrain categories of the German calculation. The load formulas live
+// in that module and are not rebuilt: -1 (no zone), no result text, the type's default from the
+// serializer. Module1.acp reads the snow zone number of the German properties (an int, 0 here);
+// Module1.sqrtf is the C runtime's square root. The module's opaque types and the 3D sketch
+// functions come from Generated.cs.
 #pragma warning disable
 using System;
 using System.Runtime.InteropServices;
-
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IProperties { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Properties { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GermanProperties { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct H_IModuleProvider { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct H_ModuleProviderFactory { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct HN_ViewProviderFactory { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct H_WindLoadResultSerializer { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct CView3D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct CModel { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] internal unsafe struct HWND__ { }
 
 internal unsafe partial class Module1
 {
     internal static int acp(H_Properties* properties) { return default; }
     internal static float sqrtf(float value) { return (float)Math.Sqrt(value); }
-    internal static void tw(CView3D* view) { }
-    internal static void tx(CView3D* view, HWND__* window, bool shared) { }
-    internal static void ty(CView3D* view) { }
-    internal static void tz(CView3D* view) { }
-    internal static void ua(CView3D* view) { }
-    internal static void ub(CView3D* view, float x, float y) { }
-    internal static void uc(CView3D* view, CModel* model) { }
-    internal static void xs(CModel* model) { }
 }
 
 internal enum E_COUNTRY_NAME
