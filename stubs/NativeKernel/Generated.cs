@@ -51,7 +51,6 @@ public enum DRAWING_TYPES_INFORMATION { PLAN_DRAWING, SECTION_DRAWING }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarPointer { }
 public enum ENFORCEMENT_LEVEL { E_Job, E_Phase, EL_ITEM_LEVEL, EL_PHASE_LEVEL, ENFORCEMENT_LEVEL_JOB, ENFORCEMENT_LEVEL_NONE, NO_ENFORCEMENT, SEE_JOBITEMDETAILS, TOTAL_OFFER }
-public enum E_COUNTRY_NAME { CN_FRANCE }
 public enum E_CPE_TYPE { CPE_OUTER_PRESSURES }
 public enum E_DB_ACCESS { ACCESS_OBJECT_FOUND, all_ok, CCS_DB_OK, CE_ACCESS_SUCCEEDED, DATABASE_FULL_ACCESS, DB_AC_READ_WRITE, DB_OK, DB_READ_OK, E_DB_ACCESS_OK, E_DB_ACCESS_READ_ONLY, E_DB_ACCESS_READ_WRITE, E_DBA_OPEN, EDIT_RECORD, EDITED, eOK, NONE, Ok, OK, READ_ONLY }
 public enum E_EDIT_VALID { EDIT_VALID_EXIT, EDIT_VALID_QUIT, EDIT_VALID_SAVE, EV_ERROR_ON_VALIDATION, ev_Invalid, VALID, VALID_CANCEL, VALID_ERROR, VALID_STANDARD }
@@ -96,7 +95,6 @@ public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_LanguageText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_ModelType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_SurfaceFinish { }
-public enum HN_ContentAlignment { Center, HN_AL_CENTER, HN_AL_JUSTIFY, HN_AL_LEFT, HN_AL_RIGHT, Justify, Left, Right }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_JobItemOtherArticleList {
   public enum JobItemAddArticleType { AdditionalPiece, ExtraLength, SpecialPiece }
@@ -125,7 +123,7 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Material { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Order { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderArticle { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderNumberConfig { public long AutosaveMaximumSizeOnDiskInMegaByte; public long DeleteJobOlderThanDays; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderNumberConfig { public double AutosaveMaximumSizeOnDiskInMegaByte; public double DeleteJobOlderThanDays; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
@@ -137,7 +135,7 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
   internal static void* GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
   internal static void* GetProgramLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetUserPerferences() { return (void*)NativeHeap.Block(8); }
+  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
   internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
@@ -232,6 +230,7 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DefinitionType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DimConfigurationDBList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DimConfigurations { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DimensioningConfig { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DoubleVariableAngleExpression { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DoubleVariableDistanceExpression { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DoubleVariableExpression { }
@@ -303,7 +302,7 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public long need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
   internal static void Clear(global::H_JobItemList* a0) { }
@@ -549,6 +548,7 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadZoneResult { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindowModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HatchModelRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HatchPlugin { }
@@ -654,7 +654,6 @@ public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
 public enum PANEL_IMAGE_SIDE { PIS_OUTSIDE }
 public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
-public enum PFD_FLAGS { PFD_DOUBLEBUFFER, PFD_DRAW_TO_WINDOW, PFD_SUPPORT_OPENGL }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DVector { }
@@ -984,29 +983,11 @@ namespace NativeLayouts {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct zu { }
 }
 namespace SceneGraph {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct GraphElement { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Grid { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndPart { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Infill { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct InfillBase { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Line { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Mesh { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Node { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Picking {
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Pyramid { }
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Ray { }
-  }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Polyline { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Pyramid { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SGLineGroup { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SGPolygon { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SGShape { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SimpleSceneGraphGenerator { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Sphere { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Treatment { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Container_base0 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aad { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aae { }
@@ -1941,8 +1922,8 @@ namespace u {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 internal unsafe partial class Module1 {
-  internal static void* @new(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
+  internal static void AddIconToNode(global::System.Windows.Forms.ImageList a0, global::DevComponents.AdvTree.Node a1, int a2) { }
   internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -1954,6 +1935,7 @@ internal unsafe partial class Module1 {
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
   internal static void CWYSIWYGData_copyTo(global::WysiwygData* a0, global::WysiwygData* a1) { }
+  internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
   internal static void ClearMq(global::std.mq* a0) { }
   internal static void ClearNg(global::std.ng* a0) { }
@@ -2013,7 +1995,6 @@ internal unsafe partial class Module1 {
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* GetElementType(global::SceneGraph.GraphElement* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
@@ -2058,6 +2039,8 @@ internal unsafe partial class Module1 {
   internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static uint GetYear(global::H_Date* a0) { return default; }
   internal static int GetYear(global::PtDate* a0) { return default; }
+  internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
+  internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
   internal static void* Get_H_DblExpressionListItem(global::NativeListHandle* a0, ulong a1) { return (void*)NativeHeap.Block(8); }
   internal static int HERROR_getLanguage(void* a0) { return default; }
@@ -2216,7 +2199,6 @@ internal unsafe partial class Module1 {
   internal static void abfh(global::H_GlassExtraInfo* a0) { }
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
   internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
-  internal static void* acp(global::H_Properties* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ajv(global::std.an* a0, global::std.ao* a1) { }
   internal static void aki(global::std.az* a0) { }
   internal static void akn(global::std.ba* a0) { }
@@ -2306,7 +2288,7 @@ internal unsafe partial class Module1 {
   internal static int gbw(global::gt* a0) { return default; }
   internal static void gby(global::gt* a0, global::H_VariableExpression* a1) { }
   internal static void gcz(global::NativeScene* a0) { }
-  internal static void* gdw(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_VariableList* gdw(global::HM_EndInfillType* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static double gea(global::H_Value* a0) { return default; }
   internal static void gej(global::HM_EndEdgeType* a0, global::H_Drawing* a1, byte a2, bool a3, void* a4) { }
   internal static void gej(global::HM_EndEdgeType* a0, global::H_Drawing* a1, byte a2, bool a3, float a4, bool a5, void* a6) { }
@@ -2316,7 +2298,7 @@ internal unsafe partial class Module1 {
   internal static void ghl(void* a0, void* a1) { }
   internal static void gjc(void* a0) { }
   internal static void gjn(void* a0, void* a1) { }
-  internal static void* gkd(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_VariableList* gkd(global::H_Construction* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static void gko(void* a0, void* a1) { }
   internal static void glViewport(int a0, int a1, int a2, int a3) { }
   internal static void* gni() { return (void*)NativeHeap.Block(8); }
@@ -2456,15 +2438,15 @@ internal unsafe partial class Module1 {
   internal static global::H_Address* hin(global::H_Address* a0, global::H_Address* a1) { return (global::H_Address*)NativeHeap.Block(sizeof(global::H_Address)); }
   internal static void hio(global::H_DbTypeId* a0, global::CCS_pt_type a1) { }
   internal static global::CCS_pt_type hip(global::H_DbTypeId* a0) { return default; }
-  internal static void* hir(global::H_DebugCtrl* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_DebugTraceCtrl* hir(global::H_DebugCtrl* a0) { return (global::H_DebugTraceCtrl*)NativeHeap.Block(sizeof(global::H_DebugTraceCtrl)); }
   internal static void his(long a0, long a1) { }
   internal static void his(global::H_TreeItem* a0) { }
   internal static void hit(global::H_DebugTraceCtrl* a0) { }
   internal static void hiu(global::H_DebugCtrl* a0, bool a1, bool a2) { }
   internal static void hiy(long a0) { }
   internal static long* hiz(global::H_DebugCtrl* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
-  internal static void* hjc(global::H_DebugTraceCtrl* a0, int a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* hje(global::H_DebugTraceCtrl* a0, int a1, int a2, bool a3) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_VariableList* hjc(global::H_DebugTraceCtrl* a0, int a1, int a2) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
+  internal static global::H_VariableList* hje(global::H_DebugTraceCtrl* a0, int a1, int a2, bool a3) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static int hjf(long a0) { return default; }
   internal static int hjg(global::H_DoubleVariableExpression* a0) { return default; }
   internal static long* hjh(global::H_DoubleVariableDistanceExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
@@ -2533,7 +2515,7 @@ internal unsafe partial class Module1 {
   internal static uint hma(global::H_TreeItem* a0) { return default; }
   internal static void hmb(global::std.wq* a0) { }
   internal static void hmc(global::std.ws* a0) { }
-  internal static void* hmc(global::H_TreeItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_TreeItemTag* hmc(global::H_TreeItem* a0) { return (global::H_TreeItemTag*)NativeHeap.Block(sizeof(global::H_TreeItemTag)); }
   internal static uint hmd(global::H_TreeItem* a0) { return default; }
   internal static void hme(global::std.wu* a0) { }
   internal static uint hme(global::H_TreeItem* a0) { return default; }
@@ -2545,7 +2527,7 @@ internal unsafe partial class Module1 {
   internal static void hmk(global::std.jq* a0) { }
   internal static global::H_ActionInformation* hmw(global::H_TreatmentInformationExpression* a0) { return (global::H_ActionInformation*)NativeHeap.Block(sizeof(global::H_ActionInformation)); }
   internal static int hne(void* a0) { return default; }
-  internal static void* hnl(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_VariableList* hnl(global::H_LengthPart* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static uint hnm(global::H_LengthPart* a0) { return default; }
   internal static void hnw(global::std.xq* a0, long a1) { }
   internal static void hom(global::std.wn* a0) { }
@@ -2588,8 +2570,8 @@ internal unsafe partial class Module1 {
   internal static sbyte* hsw(long a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void* htb(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* htc(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* htg(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hth(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HM_SurfaceFinish* htg(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
+  internal static global::HM_SurfaceFinish* hth(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static void* htl(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
   internal static void htp(global::HP_Change* a0) { }
   internal static void* hts(global::HP_Change* a0) { return (void*)NativeHeap.Block(8); }
@@ -2602,7 +2584,7 @@ internal unsafe partial class Module1 {
   internal static void* htz(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int hua(void* a0) { return default; }
   internal static char* huc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
-  internal static void* huo(global::HP_Surface* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HM_SurfaceFinish* huo(global::HP_Surface* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static void* hus(global::H_ArticleExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool hvk(global::H_Choice8* a0) { return default; }
   internal static void hvm(global::H_Choice8* a0, int a1) { }
@@ -2661,14 +2643,7 @@ internal unsafe partial class Module1 {
   internal static void* ixl(global::H_Value* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
-  internal static void ixw(global::SceneGraph.InfillBase* a0) { }
-  internal static void iyg(global::SceneGraph.Infill* a0, bool a1) { }
-  internal static void iyh(global::SceneGraph.Infill* a0, bool a1) { }
-  internal static void iyi(global::SceneGraph.Infill* a0, bool a1) { }
-  internal static void izg(global::SceneGraph.Node* a0, bool a1) { }
   internal static void* jaldenor(global::H_Address* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void jam(global::SceneGraph.SGLineGroup* a0, global::SceneGraph.Line* a1) { }
-  internal static void jat(global::SceneGraph.SGShape* a0, global::SceneGraph.SGPolygon* a1) { }
   internal static global::CDlgConstrTabFramework3D* jxl(global::CDlgConstrTabFramework3D* a0, global::H_Construction* a1, uint a2, global::CWnd* a3) { return (global::CDlgConstrTabFramework3D*)NativeHeap.Block(sizeof(global::CDlgConstrTabFramework3D)); }
   internal static void jyq(global::std.awq* a0, global::std.awr* a1) { }
   internal static void jyy(global::std.awv* a0) { }
@@ -2808,6 +2783,7 @@ internal unsafe partial class Module1 {
   internal static bool nef(global::H_Construction* a0) { return default; }
   internal static void* neo() { return (void*)NativeHeap.Block(8); }
   internal static void nep(void* a0, bool a1) { }
+  internal static void* @new(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static byte* nft(global::H_Construction* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static global::H_ConstructionArticle* nfu(global::H_ConstructionDefinitionConstructionArticle* a0) { return (global::H_ConstructionArticle*)NativeHeap.Block(sizeof(global::H_ConstructionArticle)); }
   internal static void* ngg(global::H_DGPartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
@@ -3073,7 +3049,6 @@ internal unsafe partial class Module1 {
   internal static void soe(global::NativeLayouts.alq* a0) { }
   internal static void sqk(global::NativeLayouts.Block24_19* a0) { }
   internal static void sqm(global::NativeLayouts.xi* a0, global::NativeLayouts.xi* a1) { }
-  internal static float sqrtf(float a0) { return default; }
   internal static void sqs(global::NativeLayouts.Block24_20* a0, global::HelpDimensionPair** a1) { }
   internal static void squ(global::NativeLayouts.Block24_19* a0, global::HelpDimension** a1) { }
   internal static void srj() { }
@@ -3364,7 +3339,7 @@ internal unsafe partial class Module1 {
   internal static double vmq(void* a0) { return default; }
   internal static short vmw(void* a0) { return default; }
   internal static void* vmy(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vna(global::H_InfillEdgeInfo* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Edge* vna(global::H_InfillEdgeInfo* a0) { return (global::H_Edge*)NativeHeap.Block(sizeof(global::H_Edge)); }
   internal static double vnb(global::H_InfillEdgeInfo* a0) { return default; }
   internal static double vnc(global::H_InfillEdgeInfo* a0) { return default; }
   internal static void vol(global::H_EPD_Collection* a0) { }
@@ -3780,7 +3755,7 @@ internal static unsafe partial class ProjectLink {
   internal static int PhaseItem_GetID(global::H_PhaseItem* a0) { return default; }
   internal static void PhaseItem_Release(global::H_PhaseItem* a0) { }
   internal static void* PieceArticle_GetCode(global::H_PieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* PieceArticle_GetItem(global::H_PieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HM_SurfaceFinish* PieceArticle_GetItem(global::H_PieceArticle* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static double PieceArticle_GetNumericVariables_ExactQuantity_Value(global::H_PieceArticle* a0) { return default; }
   internal static int PieceArticle_GetNumericVariables_Quantity_Value(global::H_PieceArticle* a0) { return default; }
   internal static int PieceArticle_GetNumericVariables_UnitPackage_Value(global::H_PieceArticle* a0) { return default; }
@@ -3813,7 +3788,6 @@ internal static unsafe partial class HN_ClipboardDrawingInformation {
   internal static string GetKey() { return default; }
 }
 internal static unsafe partial class NativeMethods {
-  internal static global::H_Statics3DViewGenerator* @new(ulong a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static global::SelectionValue* ConstructSelectionValue(global::SelectionValue* a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
   internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
@@ -3881,7 +3855,7 @@ internal static unsafe partial class NativeMethods {
   internal static uint HSR_Settings_getRGB(void* a0, void* a1) { return default; }
   internal static void* HSR_Settings_instance() { return (void*)NativeHeap.Block(8); }
   internal static void H_Currency_destruct(global::H_Currency* a0) { }
-  internal static void H_DimensioningConfig_destruct(global::std.H_DimensioningConfig* a0) { }
+  internal static void H_DimensioningConfig_destruct(global::H_DimensioningConfig* a0) { }
   internal static bool HasLicensedModule(void* a0, int a1) { return default; }
   internal static void InitFlags32(void* a0, uint a1) { }
   internal static void InitPoint3D(global::H_Point3D* a0, double a1, double a2, double a3) { }
@@ -3899,9 +3873,9 @@ internal static unsafe partial class NativeMethods {
   internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
   internal static void delete(void* a0, ulong a1) { }
   internal static void delete(global::H_Statics3DViewGenerator* a0, ulong a1) { }
-  internal static uint getSize(void* a0) { return default; }
   internal static void hom_copy_list_cnc_CAHvAHAivAHvAH(global::HG_List* a0, global::HG_List* a1) { }
   internal static int hom_select_CAbORSC(global::H_GraphicObject* a0) { return default; }
+  internal static global::SelectionValue* @new(ulong a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
   internal static void surf_CreateMaterialList(global::H_Job* a0) { }
   internal static void surf_DeleteMaterialList(global::H_Job* a0) { }
   internal static void surf_JobItem_CreateMaterialList(global::H_JobItem* a0) { }
@@ -3911,10 +3885,10 @@ internal static unsafe partial class HN_IKernelDotNetVelranexInterface {
   internal static void initializeInterface<T0>(T0 a0) { }
 }
 internal static unsafe partial class H_Export {
-  internal static global::H_DbId* @new(long a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void delete(global::H_DbId* a0, long a1) { }
   internal static char* kot(global::H_DbId* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static global::H_DbId* @new(long a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
 }
 internal static unsafe partial class HN_DataController {
   internal static void* CreateLink<T0, T1>(T0 a0, T1 a1, int a2) { return (void*)NativeHeap.Block(8); }
@@ -3932,8 +3906,10 @@ internal static unsafe partial class H_ViewWndSelection {
 internal static unsafe partial class HN_Manager {
   internal static void AddRibbonTab<T0>(T0 a0) { }
   internal static void ApplySameObjectSelectionInLinkedGroups<T0>(T0 a0) { }
+  internal static void CheckEnabledMenuItem(string a0, global::DevComponents.DotNetBar.ButtonItem a1, bool a2) { }
   internal static bool CheckModelVersion(void* a0) { return default; }
   internal static void CheckPopUpMenu() { }
+  internal static void CheckUncheckSelection(global::DevComponents.AdvTree.NodeCollection a0, bool a1) { }
   internal static void CheckUncheckSingleNode<T0>(T0 a0, bool a1) { }
   internal static void CleanUpGroupOfNotUserData<T0>(T0 a0) { }
   internal static void ClickOnPreviousNode<T0>(T0 a0) { }
@@ -3963,6 +3939,7 @@ internal static unsafe partial class HN_Manager {
   internal static bool DlgMain() { return default; }
   internal static void EditByEnter(string a0) { }
   internal static void EditCurrentObject() { }
+  internal static void EditItemFromHistory(global::DevComponents.AdvTree.NodeCollection a0, string a1, global::CCS_pt_type a2) { }
   internal static void EditOptionGeneralSetting() { }
   internal static void EmbededForm(object a0, global::System.EventArgs a1) { }
   internal static void EmbededForm() { }
@@ -3980,7 +3957,8 @@ internal static unsafe partial class HN_Manager {
   internal static string GetPathToSelectedNode() { return default; }
   internal static void* GetSelection() { return (void*)NativeHeap.Block(8); }
   internal static void* GetSelectionAsFlatList() { return (void*)NativeHeap.Block(8); }
-  internal static void* IconList22x20(int a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetSelectionNodes(global::DevComponents.AdvTree.NodeCollection a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::System.Drawing.Image IconList22x20(int a0) { return default; }
   internal static void IncrementProgressBar(int a0) { }
   internal static string Instance(string a0) { return default; }
   internal static void* IpaManager() { return (void*)NativeHeap.Block(8); }
@@ -3994,8 +3972,9 @@ internal static unsafe partial class HN_Manager {
   internal static void OpenProgressBar(int a0) { }
   internal static void PasteLink() { }
   internal static global::System.Drawing.Image PermanentDataIconList() { return default; }
-  internal static void* PermanentDataIconList(int a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::System.Drawing.Image PermanentDataIconList(int a0) { return default; }
   internal static void RefreshCustomerNameInJobList(string a0, string a1) { }
+  internal static void RefreshTextNodeJobItemDescription(global::DevComponents.AdvTree.NodeCollection a0) { }
   internal static void RemoveRibbonTab<T0>(T0 a0) { }
   internal static void ReplaceJobItem<T0>(T0 a0, global::E_OBJECT_CREATION_MODE a1) { }
   internal static void ReplaceJobItemFromFile<T0>(T0 a0) { }
@@ -4007,6 +3986,9 @@ internal static unsafe partial class HN_Manager {
   internal static void SaveCurrentObject() { }
   internal static void SaveItemToFile() { }
   internal static void SaveJobToFile() { }
+  internal static void* SearchNode<T1>(global::DevComponents.AdvTree.NodeCollection a0, T1 a1, void* a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* SearchNodesByCode(global::DevComponents.AdvTree.NodeCollection a0, string a1, global::CCS_pt_type a2) { return (void*)NativeHeap.Block(8); }
+  internal static void SelectAllNode(global::DevComponents.AdvTree.NodeCollection a0) { }
   internal static void SelectNode(void* a0) { }
   internal static void SelectNode<T0>(T0 a0) { }
   internal static void SelectNodeAndRefreshListView<T0>(T0 a0) { }
@@ -4043,24 +4025,24 @@ internal static unsafe partial class H_Application {
 }
 internal static unsafe partial class H_StaticUserConfiguration {
   internal static bool GetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0) { return default; }
-  internal static void* GetCrossSectionDimConfigForFramework(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetCrossSectionDimConfigForInfill1(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetCrossSectionDimConfigForInfill2(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static double* GetDistance1Standard(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance2CornerMullion(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4bDrawing(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4wWorld(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineInside(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineOutside(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLines(global::std.H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForFramework(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
+  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill1(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
+  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill2(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
+  internal static double* GetDistance1Standard(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistance2CornerMullion(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistance4bDrawing(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistance4wWorld(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistanceDimensionLineInside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistanceDimensionLineOutside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double* GetDistanceDimensionLines(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static int GetFlag(void* a0) { return default; }
   internal static bool GetPrintInColor(global::H_PrinterSetupConfiguration* a0) { return default; }
-  internal static void* GetShowGlassThickness(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetShowGlassThickness(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithBackground(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithGlassDimension(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionLeft(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionRight(global::std.H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithBackground(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithGlassDimension(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithSideDimensionLeft(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetWithSideDimensionRight(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void SetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0, bool a1) { }
   internal static void SetFlag(void* a0, int a1) { }
   internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
@@ -4080,16 +4062,16 @@ internal static unsafe partial class ModelInterface {
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
 }
 internal static unsafe partial class H_UserPerferenceConfiguration {
-  internal static void* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_DimensioningConfig* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_DimensioningConfig*)NativeHeap.Block(sizeof(global::H_DimensioningConfig)); }
+  internal static global::H_DxfConfig* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
   internal static void* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_PrinterSetupConfiguration* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_PrinterSetupConfiguration*)NativeHeap.Block(sizeof(global::H_PrinterSetupConfiguration)); }
+  internal static global::IH_StaticsGlobalConfig* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (global::IH_StaticsGlobalConfig*)NativeHeap.Block(sizeof(global::IH_StaticsGlobalConfig)); }
+  internal static global::H_TitleBlockConfiguration* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_TitleBlockConfiguration*)NativeHeap.Block(sizeof(global::H_TitleBlockConfiguration)); }
 }
 internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
-  internal static void ClearLabels(void* a0) { }
-  internal static void ClearParameters(void* a0) { }
+  internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
+  internal static void ClearParameters(global::H_OtherConfiguration* a0) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
   internal static void Release(global::H_PrinterSetupConfiguration* a0) { }

@@ -6,11 +6,12 @@ using Kernel.dotnet.MathUtils.Exceptions;
 using Kernel.dotnet.MathUtils.Geometry;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.MathUtils.Transformations;
-using Kernel.dotnet.MemoryBuffer;
 using Xunit;
 
 namespace Tests.Math
 {
+    using Kernel.dotnet.MemoryBuffer;
+
     public class MathTests
     {
         static void Near(Vect3 expected, Vect3 actual)

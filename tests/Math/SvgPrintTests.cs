@@ -72,6 +72,11 @@ namespace Tests.Math
                         extent = (AABB2)manager.GetType().GetProperty("BoundingBox").GetValue(manager);
                     }
                     catch (Exception ex) { failure = ex; }
+                    // Under Mono the stored printer has no name and Duplex 0 (no such value), which the settings cannot store.
+                    object pages = Static(form.GetType(), "PageManager");
+                    var printer = (System.Drawing.Printing.PrinterSettings)pages.GetType().GetProperty("PrinterSetting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pages);
+                    printer.PrinterName = new System.Drawing.Printing.PrinterSettings().PrinterName;
+                    printer.Duplex = System.Drawing.Printing.Duplex.Simplex;
                     form.Close();
                 };
                 timer.Start();
