@@ -148,3 +148,6 @@ public class HN_LoadCase
         return m_CombinationULS;
     }
 }
+
+/// <summary>A call that a form posts to its own thread (BeginInvoke) to run after the current event.</summary>
+public delegate void MFCallBack();

@@ -20,7 +20,7 @@ public enum BUTT_TXT { CONST_BTN_OK }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ByteVector { }
 public enum CAD_OBJECT_TYPE { CIRCLE, GROUP, HATCH, LINE, LINE_DIMENSION, POINT }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CCSSuppNameList { }
-public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPORT, CCS_FORMLANGUAGE_PT, CCS_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE, CCS_MANAGEMENT_TYPE_SURFACES, CCS_ORDER_TYPE, CCS_OT_GROUP_ITEM, CCS_OT_JOB, CCS_OT_JOB_ITEM, CCS_OT_JOB_PART_LIST, CCS_OT_LENGTH, CCS_PERMANENT_DATA, CCS_PT_ANGLE_BEAD, CCS_PT_BBDD_LINKER, CCS_PT_BISEL, CCS_PT_EMPTY_DATA_TYPE, CCS_PT_FILE, CCS_PT_FOLDER, CCS_PT_GLASS_BEAD, CCS_PT_GLASS_COMP, CCS_PT_GLASS_TABLE, CCS_pt_Hatch, CCS_PT_INFILL_POINT, CCS_PT_ITEM, CCS_pt_job, CCS_PT_JOB_ITEM, CCS_PT_LENGTH_ARTICLE, CCS_PT_NONE, CCS_PT_PHASE, CCS_PT_PIECE, CCS_PT_PIECE_ARTICLE, CCS_PT_PROFIL, CCS_PT_SCOP_SWITCHER, CCS_PT_SERIES, CCS_PT_SPECIAL_OPENING, CCS_PT_TECHNICAL_GROUP, CCS_pt_type_AccessKey, CCS_pt_type_Group, CCS_pt_type_InsertPoint, CCS_pt_type_Item, CCS_pt_type_Job, CCS_pt_type_KitDef_Articles, CCS_pt_type_Phase, CCS_structure_type, CCS_SUPP_GLASS_ADDRESS, CCS_SURFACE_FINISH, ccsJobItemCode, ccsPerma_PhaseCode, ccsPhaseCode, CCSPT_UNKNOWN, DRAWING, E_GRP, E_ITM, E_PHA, E_SCL, EdgeType, eDonType, eDrawingInformationType, eDrawingType, eDynamicSelectionListType, eEmptyDataType, eGroup, eHatchInformationType, eHatchType, eItem, EL_PT_drawing_list, EL_PT_dynamic_selection_list, EL_PT_glass_table_list, eLayoutType, ePhase, eProfileType, ePT_JobItem, ePT_Phase, eSceneType, eSolProtListType, eSurfaceInformationType, eSurfaceType, Fabricator, FabricatorSystem, GlassTable, HD_PT_ACTION, InfillType, kLBC_3DFRAMEWORK, Layer, LOCALSOURCING_CCS, MACHINE_CCS, MaterialsList, mph_material, NodeType, none, order_object, OrderList, PieceArticleList, PRODUCTION_DATA_AREA_ARTICLE, PRODUCTION_DATA_GLASS_TABLE, PRODUCTION_DATA_LENGTH_ARTICLE, pt_AccidentalLoad, pt_AccumulatableParameters, pt_actionList, PT_ADRESS, pt_article, pt_AssemblyStandard, pt_BucklingLength, pt_Construction, pt_DefaultForceUnit, pt_DefaultLengthUnit, pt_DefaultSectionAssembly, pt_DeformationLimitCombination, PT_DIRECTORY, PT_DWGDIRECTORY, pt_FatigueLoadCombination, pt_formLanguageText, pt_formLanguageTextGroup, PT_FORMULAS, pt_glass_composite, pt_glass_flat, pt_glass_pane, pt_group, pt_Group, PT_GROUP, PT_HTMLDIRECTORY, PT_IMGDIRECTORY, pt_IrregularShapedGlassTable, pt_Item, PT_ITEM, pt_job, pt_Job, PT_JOB_DIRECTORY, PT_JOBLIB_DIRECTORY, pt_JobRelatedArticleSet, PT_MACHINES, pt_MaterialConcrete, pt_MaterialFoundationConcrête, pt_MaterialFoundationSteel, pt_MaterialParameter, pt_MaterialSteel, pt_MemberPositionReferenceFactor, pt_metalsheet, pt_OCMText, pt_order, pt_Order, PT_ORDER, PT_PERMANENT_GLAZING_TABLES, PT_PERMANENT_SAVE_PROTECTION, pt_Phase, PT_PHASE, pt_PieceArticle, pt_product_trader_list, pt_PushoverAnalysis, PT_ROOT_DIRECTORY, pt_RotationalConstraintOfUnitaryElement, pt_RulesDefinition, pt_RWOToHollow, pt_RWOToThinWalled, pt_Section, pt_setup, pt_SpectralsAnalysis, pt_StandardRWOAsym, pt_StrengthLimitCombination, PT_STRUCTURE, PT_SYSTEM_DIRECTORY, pt_TextData, pt_TimeHistoryAnalysis, PT_TXTDIRECTORY, pt_type_group, pt_type_permanentdata, pt_type_size, pt_TypeParameter, PT_UNDEFINED, pt_UnitInformation, pt_unknown, PT_USER_DIRECTORY, ptOrderArticle, ptOrderMetalSheet, ptOrderPort, ptTransport, SolarProtection, STCO, SurfaceFinish, User }
+public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPORT, CCS_FORMLANGUAGE_PT, CCS_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE, CCS_MANAGEMENT_TYPE_SURFACES, CCS_ORDER_TYPE, CCS_OT_GROUP_ITEM, CCS_OT_JOB, CCS_OT_JOB_ITEM, CCS_OT_JOB_PART_LIST, CCS_OT_LENGTH, CCS_PERMANENT_DATA, CCS_PT_ANGLE_BEAD, CCS_PT_BBDD_LINKER, CCS_PT_BISEL, CCS_PT_EMPTY_DATA_TYPE, CCS_PT_FILE, CCS_PT_FOLDER, CCS_PT_GLASS_BEAD, CCS_PT_GLASS_COMP, CCS_PT_GLASS_TABLE, CCS_pt_Hatch, CCS_PT_INFILL_POINT, CCS_PT_ITEM, CCS_pt_job, CCS_PT_JOB_ITEM, CCS_PT_LENGTH_ARTICLE, CCS_PT_NONE, CCS_PT_PHASE, CCS_PT_PIECE, CCS_PT_PIECE_ARTICLE, CCS_PT_PROFIL, CCS_PT_SCOP_SWITCHER, CCS_PT_SERIES, CCS_PT_SPECIAL_OPENING, CCS_PT_TECHNICAL_GROUP, CCS_pt_type_AccessKey, CCS_pt_type_Group, CCS_pt_type_InsertPoint, CCS_pt_type_Item, CCS_pt_type_Job, CCS_pt_type_KitDef_Articles, CCS_pt_type_Phase, CCS_structure_type, CCS_SUPP_GLASS_ADDRESS, CCS_SURFACE_FINISH, ccsJobItemCode, ccsPerma_PhaseCode, ccsPhaseCode, CCSPT_UNKNOWN, DRAWING, E_GRP, E_ITM, E_PHA, E_SCL, EdgeType, eDonType, eDrawingInformationType, eDrawingType, eDynamicSelectionListType, eEmptyDataType, eGroup, eHatchInformationType, eHatchType, eItem, EL_PT_drawing_list, EL_PT_dynamic_selection_list, EL_PT_glass_table_list, eLayoutType, ePhase, eProfileType, ePT_JobItem, ePT_Phase, eSceneType, eSolProtListType, eSurfaceInformationType, eSurfaceType, Fabricator, FabricatorSystem, GlassTable, HD_PT_ACTION, InfillType, kLBC_3DFRAMEWORK, Layer, LOCALSOURCING_CCS, MACHINE_CCS, MaterialsList, mph_material, NodeType, none, order_object, OrderList, PieceArticleList, PRODUCTION_DATA_AREA_ARTICLE, PRODUCTION_DATA_GLASS_TABLE, PRODUCTION_DATA_LENGTH_ARTICLE, pt_AccidentalLoad, pt_AccumulatableParameters, pt_actionList, PT_ADRESS, pt_article, pt_AssemblyStandard, pt_BucklingLength, pt_CalculationTable, pt_Choice, pt_Construction, pt_ConstructionMacro, pt_Currency, pt_DataIntegration, pt_DefaultForceUnit, pt_DefaultLengthUnit, pt_DefaultSectionAssembly, pt_DeformationLimitCombination, PT_DIRECTORY, PT_DWGDIRECTORY, pt_DynamicSelection, pt_EdgeTypeMacro, pt_FatigueLoadCombination, pt_formLanguageText, pt_formLanguageTextGroup, PT_FORMULAS, pt_GapMethod, pt_glass_composite, pt_glass_flat, pt_glass_pane, pt_group, pt_Group, PT_GROUP, pt_Help, PT_HTMLDIRECTORY, PT_IMGDIRECTORY, pt_InfillTypeMacro, pt_IrregularShapedGlassTable, pt_Item, PT_ITEM, pt_job, pt_Job, PT_JOB_DIRECTORY, PT_JOBLIB_DIRECTORY, pt_JobRelatedArticleSet, pt_ListVulcanizedFrames, PT_MACHINES, pt_MaterialConcrete, pt_MaterialFoundationConcrête, pt_MaterialFoundationSteel, pt_MaterialParameter, pt_MaterialSteel, pt_MemberPositionReferenceFactor, pt_metalsheet, pt_NodeTypeMacro, pt_OCMText, pt_order, pt_Order, PT_ORDER, pt_OrderConfiguration, pt_OrderNumberConfiguration, pt_Others, pt_Palette, pt_PartLengthArticle, PT_PERMANENT_GLAZING_TABLES, PT_PERMANENT_SAVE_PROTECTION, pt_Phase, PT_PHASE, pt_PieceArticle, pt_product_trader_list, pt_ProfileCombination, pt_PushoverAnalysis, pt_RegressionLine, PT_ROOT_DIRECTORY, pt_RotationalConstraintOfUnitaryElement, pt_RulesDefinition, pt_RWOToHollow, pt_RWOToThinWalled, pt_Section, pt_setup, pt_SoftwareConfiguration, pt_SpectralsAnalysis, pt_StandardRWOAsym, pt_StrengthLimitCombination, PT_STRUCTURE, PT_SYSTEM_DIRECTORY, pt_TextData, pt_TimeHistoryAnalysis, PT_TXTDIRECTORY, pt_type_group, pt_type_permanentdata, pt_type_size, pt_TypeParameter, pt_TypesMacro, PT_UNDEFINED, pt_UnitInformation, pt_unknown, PT_USER_DIRECTORY, pt_UserConfiguration, ptOrderArticle, ptOrderMetalSheet, ptOrderPort, ptTransport, SolarProtection, STCO, SurfaceFinish, User }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgConstrTabFramework3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
@@ -378,6 +378,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedParts { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedVisualPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
+  internal static global::H_PhaseItem* mig(global::H_Job* a0) { return (global::H_PhaseItem*)NativeHeap.Block(sizeof(global::H_PhaseItem)); }
   internal static short oef() { return default; }
   internal static double ofo() { return default; }
   internal static double pdw() { return default; }
@@ -2674,6 +2675,7 @@ internal unsafe partial class Module1 {
   internal static void knj() { }
   internal static void knx(global::std.LanguageSupport* a0) { }
   internal static void koa() { }
+  internal static char* kot(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void kpn(global::H_DbId* a0, global::H_DbId* a1) { }
   internal static void kpn(global::DbIdHandle* a0, global::DbIdHandle* a1) { }
@@ -2681,6 +2683,7 @@ internal unsafe partial class Module1 {
   internal static void kpq(global::PtObject* a0, long a1) { }
   internal static void* kpu() { return (void*)NativeHeap.Block(8); }
   internal static void kqn(long a0) { }
+  internal static char* kra(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void* krj() { return (void*)NativeHeap.Block(8); }
   internal static int krk(void* a0) { return default; }
   internal static void ksq(global::std.H_TranslationDlg* a0) { }
@@ -2715,8 +2718,9 @@ internal unsafe partial class Module1 {
   internal static void* kya(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* kyf(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* kze(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* ldi(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double ldi(void* a0) { return default; }
   internal static double ldi(global::H_Price* a0) { return default; }
+  internal static void* ldv(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_Price* ldx(global::H_Price* a0) { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
   internal static void ler(global::H_DefinitionType* a0) { }
   internal static void lfh(global::std.H_DynamicSelection* a0) { }
@@ -2736,6 +2740,7 @@ internal unsafe partial class Module1 {
   internal static void mao(global::CWnd* a0, int a1) { }
   internal static void mao(void* a0, int a1) { }
   internal static long mbo(global::std.H_TranslationDlg* a0) { return default; }
+  internal static void mbx(void* a0, global::H_DxfConfig* a1) { }
   internal static void mcd(global::CWnd* a0) { }
   internal static void mch(global::H_DimConfigurations* a0, global::H_DimConfigurations* a1) { }
   internal static global::H_DimConfigurations* mci(void* a0) { return (global::H_DimConfigurations*)NativeHeap.Block(sizeof(global::H_DimConfigurations)); }
@@ -2744,8 +2749,7 @@ internal unsafe partial class Module1 {
   internal static int mff(void* a0, void* a1) { return default; }
   internal static int mfm(void* a0) { return default; }
   internal static bool mgo(void* a0) { return default; }
-  internal static void mhb(global::H_Price* a0, void* a1) { }
-  internal static void mhb(global::H_Price* a0, int a1) { }
+  internal static void mhb(global::H_Price* a0, double a1) { }
   internal static global::boost.H_SolarProtection_ThermalData* mim(global::boost.HP_SolarProtection* a0) { return (global::boost.H_SolarProtection_ThermalData*)NativeHeap.Block(sizeof(global::boost.H_SolarProtection_ThermalData)); }
   internal static global::boost.H_SolarProtection* mio(global::boost.HP_SolarProtection* a0) { return (global::boost.H_SolarProtection*)NativeHeap.Block(sizeof(global::boost.H_SolarProtection)); }
   internal static bool mip(global::H_PartsListInDGConfiguration* a0) { return default; }
@@ -2795,11 +2799,13 @@ internal unsafe partial class Module1 {
   internal static void noz(global::H_Job* a0, bool a1) { }
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
+  internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
+  internal static void* nro(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void nrq(global::H_CalculationSelection* a0, bool a1) { }
   internal static global::H_CostList* nrr(global::H_CalculationSelection* a0) { return (global::H_CostList*)NativeHeap.Block(sizeof(global::H_CostList)); }
   internal static void nrs(global::H_CalculationSelection* a0, int a1) { }
   internal static int nrt(global::H_CalculationSelection* a0, int a1, void* a2) { return default; }
-  internal static global::H_CalculationSelection* nru(global::H_Job* a0) { return (global::H_CalculationSelection*)NativeHeap.Block(sizeof(global::H_CalculationSelection)); }
+  internal static void* nru(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool nsu(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static void ntc(void* a0, bool a1) { }
   internal static void nu() { }
@@ -2841,7 +2847,7 @@ internal unsafe partial class Module1 {
   internal static double* obl(global::HP_LengthArticle* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double* obm(global::HP_LengthArticle* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void obn(global::HP_LengthArticle* a0, double a1) { }
-  internal static int obo(global::H_JobItem* a0) { return default; }
+  internal static double obo(global::H_JobItem* a0) { return default; }
   internal static void obo(global::HP_LengthArticle* a0, double a1) { }
   internal static void obp(global::HP_LengthArticle* a0, double a1) { }
   internal static void obq(global::HP_LengthArticle* a0, double a1) { }
@@ -2856,6 +2862,7 @@ internal unsafe partial class Module1 {
   internal static int ofj(global::H_JobItem* a0) { return default; }
   internal static double ofl(global::H_CostList* a0) { return default; }
   internal static int ofm(global::H_JobItem* a0) { return default; }
+  internal static double ofo(global::H_PhaseItem* a0) { return default; }
   internal static double ofp(global::H_Job* a0) { return default; }
   internal static void* ofs(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oft(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
@@ -2999,8 +3006,11 @@ internal unsafe partial class Module1 {
   internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
+  internal static void* qhm(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static bool qkd(void* a0) { return default; }
   internal static void qlm() { }
   internal static void qnt(global::H_CalculationSelection* a0, bool a1) { }
+  internal static void qnu(global::H_Job* a0, bool a1) { }
   internal static void qoa(global::H_CalculationSelection* a0, int a1) { }
   internal static void qoh(void* a0) { }
   internal static void qok(void* a0) { }
@@ -3902,109 +3912,6 @@ internal static unsafe partial class H_WindString {
 }
 internal static unsafe partial class H_ViewWndSelection {
   internal static void SetInfillIdDrawing(void* a0, byte a1) { }
-}
-internal static unsafe partial class HN_Manager {
-  internal static void AddRibbonTab<T0>(T0 a0) { }
-  internal static void ApplySameObjectSelectionInLinkedGroups<T0>(T0 a0) { }
-  internal static void CheckEnabledMenuItem(string a0, global::DevComponents.DotNetBar.ButtonItem a1, bool a2) { }
-  internal static bool CheckModelVersion(void* a0) { return default; }
-  internal static void CheckPopUpMenu() { }
-  internal static void CheckUncheckSelection(global::DevComponents.AdvTree.NodeCollection a0, bool a1) { }
-  internal static void CheckUncheckSingleNode<T0>(T0 a0, bool a1) { }
-  internal static void CleanUpGroupOfNotUserData<T0>(T0 a0) { }
-  internal static void ClickOnPreviousNode<T0>(T0 a0) { }
-  internal static void ClickOnViewListMode() { }
-  internal static void CloseProgressBar() { }
-  internal static int ContainsDirectXpress() { return default; }
-  internal static void Copy() { }
-  internal static void CopyPaster() { }
-  internal static int CountSelectNodesSelection() { return default; }
-  internal static void CreateAndEditData(global::CCS_pt_type a0) { }
-  internal static void CreateNewFrom() { }
-  internal static void* CreatePermanentData(global::CCS_pt_type a0, global::E_OBJECT_CREATION_MODE a1, string a2) { return (void*)NativeHeap.Block(8); }
-  internal static void CreateWFObject(global::CCS_pt_type a0) { }
-  internal static global::System.Windows.Forms.DialogResult CurrentEditedObject() { return default; }
-  internal static void CurrentEditedObject<T0>(T0 a0) { }
-  internal static void* CurrentList(int a0) { return (void*)NativeHeap.Block(8); }
-  internal static void CursorDefault() { }
-  internal static void CursorWait() { }
-  internal static void Cut() { }
-  internal static void DeleteExistingLinks<T0>(T0 a0) { }
-  internal static void DeleteLinkFromRecycleBin(void* a0) { }
-  internal static void DeleteObject<T0>(T0 a0) { }
-  internal static void DeleteSelectedPD() { }
-  internal static void DeselectAllNodes(bool a0) { }
-  internal static void DeselectAllNodes() { }
-  internal static void Dispose() { }
-  internal static bool DlgMain() { return default; }
-  internal static void EditByEnter(string a0) { }
-  internal static void EditCurrentObject() { }
-  internal static void EditItemFromHistory(global::DevComponents.AdvTree.NodeCollection a0, string a1, global::CCS_pt_type a2) { }
-  internal static void EditOptionGeneralSetting() { }
-  internal static void EmbededForm(object a0, global::System.EventArgs a1) { }
-  internal static void EmbededForm() { }
-  internal static void* EmbededListRoot() { return (void*)NativeHeap.Block(8); }
-  internal static void EmptyRecycleBin() { }
-  internal static void ExecuteConstruction() { }
-  internal static global::E_EDIT_VALID ExitCurrent() { return default; }
-  internal static global::E_EDIT_VALID ExitCurrentObject() { return default; }
-  internal static global::E_EDIT_VALID ExitCurrentObject(bool a0) { return default; }
-  internal static void FillTreeViewAll() { }
-  internal static void* FindJobItemByNumber(string a0, string a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetCurrentEditedJob() { return (void*)NativeHeap.Block(8); }
-  internal static string GetParentTextMenuItemNewForCompleteList<T0>(T0 a0) { return default; }
-  internal static string GetParentTextMenuItemNewForTreeView<T0>(T0 a0) { return default; }
-  internal static string GetPathToSelectedNode() { return default; }
-  internal static void* GetSelection() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSelectionAsFlatList() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSelectionNodes(global::DevComponents.AdvTree.NodeCollection a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::System.Drawing.Image IconList22x20(int a0) { return default; }
-  internal static void IncrementProgressBar(int a0) { }
-  internal static string Instance(string a0) { return default; }
-  internal static void* IpaManager() { return (void*)NativeHeap.Block(8); }
-  internal static int IsAccessImplemMode() { return default; }
-  internal static bool IsInRecycleBin<T0>(T0 a0) { return default; }
-  internal static void LoadJobFromFile() { }
-  internal static void MoveDown() { }
-  internal static void MoveUp() { }
-  internal static void NewJobItem(global::E_OBJECT_CREATION_MODE a0) { }
-  internal static void NewPhase() { }
-  internal static void OpenProgressBar(int a0) { }
-  internal static void PasteLink() { }
-  internal static global::System.Drawing.Image PermanentDataIconList() { return default; }
-  internal static global::System.Drawing.Image PermanentDataIconList(int a0) { return default; }
-  internal static void RefreshCustomerNameInJobList(string a0, string a1) { }
-  internal static void RefreshTextNodeJobItemDescription(global::DevComponents.AdvTree.NodeCollection a0) { }
-  internal static void RemoveRibbonTab<T0>(T0 a0) { }
-  internal static void ReplaceJobItem<T0>(T0 a0, global::E_OBJECT_CREATION_MODE a1) { }
-  internal static void ReplaceJobItemFromFile<T0>(T0 a0) { }
-  internal static void ResetCurrentDataType() { }
-  internal static void ResetJobPricingLabelForList(global::H_Job* a0) { }
-  internal static void RestoreAllFromBin() { }
-  internal static void RestoreLinks(void* a0) { }
-  internal static void RestoreOrphans() { }
-  internal static void SaveCurrentObject() { }
-  internal static void SaveItemToFile() { }
-  internal static void SaveJobToFile() { }
-  internal static void* SearchNode<T1>(global::DevComponents.AdvTree.NodeCollection a0, T1 a1, void* a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* SearchNodesByCode(global::DevComponents.AdvTree.NodeCollection a0, string a1, global::CCS_pt_type a2) { return (void*)NativeHeap.Block(8); }
-  internal static void SelectAllNode(global::DevComponents.AdvTree.NodeCollection a0) { }
-  internal static void SelectNode(void* a0) { }
-  internal static void SelectNode<T0>(T0 a0) { }
-  internal static void SelectNodeAndRefreshListView<T0>(T0 a0) { }
-  internal static void SelectNodeFromObject<T0>(T0 a0, bool a1) { }
-  internal static void SelectNodeFromPath(string a0) { }
-  internal static void SendToRecycleBin(void* a0) { }
-  internal static void SendToRecycleBinFromRoot() { }
-  internal static void SetCheckBoxOnTreeView(bool a0) { }
-  internal static void SetSelectionFromTo<T0, T1>(T0 a0, T1 a1) { }
-  internal static bool ShouldPasteInsideGroup<T0>(T0 a0) { return default; }
-  internal static void SortGroupById<T0>(T0 a0) { }
-  internal static void SynchronizeDialogs<T0>(T0 a0) { }
-  internal static string Translation(int a0, string a1) { return default; }
-  internal static string TreeViewGroup<T0>(T0 a0) { return default; }
-  internal static void UnStrikeNodes() { }
-  internal static void UpdateVisibleButtons() { }
 }
 internal static unsafe partial class H_Tree {
   internal static void SimpleTreeClear(global::H_SimpleTree* a0) { }

@@ -14,6 +14,7 @@ namespace Ccs
         {
             m_pManager = aManager;
             InitializeComponent();
+            aManager.DlgMain = this;
         }
 
         private void InitializeComponent()
@@ -1534,6 +1535,96 @@ namespace Ccs
             this.PermanentDataIcons.ColorDepth = ColorDepth.Depth32Bit;
 
             // handlers
+            // The permanent-data buttons: each Tag holds its CCS_pt_type as an integer string, which
+            // OnPermanentDataSelected and the menu refresh parse.
+            this._RB_Btn_PermanentData_Job.Tag = ((int)CCS_pt_type.pt_Job).ToString();
+            this._RB_Btn_PermanentData_Job.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Glass.Tag = ((int)CCS_pt_type.CCS_GLASS_TABLE).ToString();
+            this._RB_Btn_PermanentData_Glass.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Order.Tag = ((int)CCS_pt_type.pt_Order).ToString();
+            this._RB_Btn_PermanentData_Order.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_LengthArticles.Tag = ((int)CCS_pt_type.CCS_PT_LENGTH_ARTICLE).ToString();
+            this._RB_Btn_PermanentData_LengthArticles.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_PieceArticles.Tag = ((int)CCS_pt_type.pt_PieceArticle).ToString();
+            this._RB_Btn_PermanentData_PieceArticles.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Construction.Tag = ((int)CCS_pt_type.pt_Construction).ToString();
+            this._RB_Btn_PermanentData_Construction.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_ConstructionMacro.Tag = ((int)CCS_pt_type.pt_ConstructionMacro).ToString();
+            this._RB_Btn_PermanentData_ConstructionMacro.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Address.Tag = ((int)CCS_pt_type.PT_ADRESS).ToString();
+            this._RB_Btn_PermanentData_Address.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_CalculationTable.Tag = ((int)CCS_pt_type.pt_CalculationTable).ToString();
+            this._RB_Btn_PermanentData_CalculationTable.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Choice.Tag = ((int)CCS_pt_type.pt_Choice).ToString();
+            this._RB_Btn_PermanentData_Choice.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Currency.Tag = ((int)CCS_pt_type.pt_Currency).ToString();
+            this._RB_Btn_PermanentData_Currency.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Layer.Tag = ((int)CCS_pt_type.Layer).ToString();
+            this._RB_Btn_PermanentData_Layer.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Palette.Tag = ((int)CCS_pt_type.pt_Palette).ToString();
+            this._RB_Btn_PermanentData_Palette.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_ProfileCombination.Tag = ((int)CCS_pt_type.pt_ProfileCombination).ToString();
+            this._RB_Btn_PermanentData_ProfileCombination.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_SurfaceFinish.Tag = ((int)CCS_pt_type.SurfaceFinish).ToString();
+            this._RB_Btn_PermanentData_SurfaceFinish.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_JobRelatedArticleSet.Tag = ((int)CCS_pt_type.pt_JobRelatedArticleSet).ToString();
+            this._RB_Btn_PermanentData_JobRelatedArticleSet.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_IrregularShapedGlassTable.Tag = ((int)CCS_pt_type.pt_IrregularShapedGlassTable).ToString();
+            this._RB_Btn_PermanentData_IrregularShapedGlassTable.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_EdgeType.Tag = ((int)CCS_pt_type.EdgeType).ToString();
+            this._RB_Btn_PermanentData_EdgeType.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_EdgeTypeMacro.Tag = ((int)CCS_pt_type.pt_EdgeTypeMacro).ToString();
+            this._RB_Btn_PermanentData_EdgeTypeMacro.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_InfillType.Tag = ((int)CCS_pt_type.InfillType).ToString();
+            this._RB_Btn_PermanentData_InfillType.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_InfillTypeMacro.Tag = ((int)CCS_pt_type.pt_InfillTypeMacro).ToString();
+            this._RB_Btn_PermanentData_InfillTypeMacro.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_NodeType.Tag = ((int)CCS_pt_type.NodeType).ToString();
+            this._RB_Btn_PermanentData_NodeType.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_NodeTypeMacro.Tag = ((int)CCS_pt_type.pt_NodeTypeMacro).ToString();
+            this._RB_Btn_PermanentData_NodeTypeMacro.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_UserConfiguration.Tag = ((int)CCS_pt_type.pt_UserConfiguration).ToString();
+            this._RB_Btn_PermanentData_UserConfiguration.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_OrderConfiguration.Tag = ((int)CCS_pt_type.pt_OrderConfiguration).ToString();
+            this._RB_Btn_PermanentData_OrderConfiguration.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_OrderNumberConfiguration.Tag = ((int)CCS_pt_type.pt_OrderNumberConfiguration).ToString();
+            this._RB_Btn_PermanentData_OrderNumberConfiguration.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Colors.Tag = ((int)CCS_pt_type.CCS_COLORS_RAL).ToString();
+            this._RB_Btn_PermanentData_Colors.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_DynamicSelection.Tag = ((int)CCS_pt_type.pt_DynamicSelection).ToString();
+            this._RB_Btn_PermanentData_DynamicSelection.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_GapMethod.Tag = ((int)CCS_pt_type.pt_GapMethod).ToString();
+            this._RB_Btn_PermanentData_GapMethod.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_ListVulcanizedFrames.Tag = ((int)CCS_pt_type.pt_ListVulcanizedFrames).ToString();
+            this._RB_Btn_PermanentData_ListVulcanizedFrames.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Material.Tag = ((int)CCS_pt_type.mph_material).ToString();
+            this._RB_Btn_PermanentData_Material.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_RegressionLine.Tag = ((int)CCS_pt_type.pt_RegressionLine).ToString();
+            this._RB_Btn_PermanentData_RegressionLine.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Texts.Tag = ((int)CCS_pt_type.pt_OCMText).ToString();
+            this._RB_Btn_PermanentData_Texts.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Hatch.Tag = ((int)CCS_pt_type.CCS_pt_Hatch).ToString();
+            this._RB_Btn_PermanentData_Hatch.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_SoftwareConfiguration.Tag = ((int)CCS_pt_type.pt_SoftwareConfiguration).ToString();
+            this._RB_Btn_PermanentData_SoftwareConfiguration.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Drawing.Tag = ((int)CCS_pt_type.DRAWING).ToString();
+            this._RB_Btn_PermanentData_Drawing.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Help.Tag = ((int)CCS_pt_type.pt_Help).ToString();
+            this._RB_Btn_PermanentData_Help.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_LanguageTexts.Tag = ((int)CCS_pt_type.pt_formLanguageText).ToString();
+            this._RB_Btn_PermanentData_LanguageTexts.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_PartLengthArticle.Tag = ((int)CCS_pt_type.pt_PartLengthArticle).ToString();
+            this._RB_Btn_PermanentData_PartLengthArticle.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_StaticConstruction.Tag = ((int)CCS_pt_type.STCO).ToString();
+            this._RB_Btn_PermanentData_StaticConstruction.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_SolarProtection.Tag = ((int)CCS_pt_type.SolarProtection).ToString();
+            this._RB_Btn_PermanentData_SolarProtection.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_Others.Tag = ((int)CCS_pt_type.pt_Others).ToString();
+            this._RB_Btn_PermanentData_Others.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_DataIntegration.Tag = ((int)CCS_pt_type.pt_DataIntegration).ToString();
+            this._RB_Btn_PermanentData_DataIntegration.Click += new EventHandler(this.OnPermanentDataSelected);
+            this._RB_Btn_PermanentData_TypesMacro.Tag = ((int)CCS_pt_type.pt_TypesMacro).ToString();
+            this._RB_Btn_PermanentData_TypesMacro.Click += new EventHandler(this.OnPermanentDataSelected);
             this.BTN_PrintAllDocuments.Click += new EventHandler(this.BTN_PrintAllDocuments_Click);
             this.BTN_QuickPricing.Click += new EventHandler(this.BTN_QuickPricing_Click);
             this.BT_HideTree.Click += new EventHandler(this.BT_HideTree_Click);

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Resources;
-using HwManager.Ccs;
-using HwManager.Ccs.Resources;
 
-namespace HwManager
+namespace Ccs
 {
     public partial class HN_Job : HN_EditedObject
     {

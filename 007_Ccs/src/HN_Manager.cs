@@ -1,0 +1,464 @@
+// The application manager of the main window: it holds the tree of permanent data, jobs and
+// orders that Dlg_WF_Main shows, the object being edited and its form, the current data type and
+// the view modes, and runs the commands of the window on them. Written from its callers in 007_Ccs
+// (the forms, the tree nodes and the edited objects); where a command reaches the database it goes
+// through the edited objects, which go through the native kernel.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Ccs;
+using DevComponents.AdvTree;
+
+public unsafe class HN_Manager
+{
+    private Dlg_WF_Main m_pDlgMain;
+    private HN_EditedObject m_pCurrentEditedObject;
+    private HN_List m_pCurrentList;
+    private HN_Group m_pRootGroup, m_pUserGroup, m_pRecycleBinGroup, m_pDataNotInAnyGroup;
+    private HN_CopyPaster m_pCopyPaster;
+    private HN_IPA_Manager m_pIpaManager;
+    private HN_Translation m_pTranslation;
+    private int m_iProgress;
+
+    public HN_Manager()
+    {
+        TreeViewMode = E_TREE_VIEW_MODE.TVM_CATEGORY;
+        ShowModeType = E_SHOW_MODE_TYPE.SMT_SINGLEVIEW;
+        SaveShowModeType = ShowModeType;
+        EventOnCurrentObject = true;
+        m_pCurrentList = new HN_List(this);
+    }
+
+    // ---------------------------------------------------------------- window and its parts
+    public Form DlgMain { get { return m_pDlgMain; } set { m_pDlgMain = value as Dlg_WF_Main; } }
+    public AdvTree TreeViewGroup { get { return m_pDlgMain?.TreeViewGroup; } }
+    public Panel PanelEditListContainer { get { return m_pDlgMain?.PanelEditListContainer; } }
+    public ImageListGetter PermanentDataIconList { get { return m_pDlgMain?.PermanentDataIconList; } }
+    public ImageListGetter IconList16x16 { get { return m_pDlgMain?.IconList16x16; } }
+    public ImageListGetter IconList22x20 { get { return m_pDlgMain?.IconList22x20; } }
+    public HN_Translation Translation { get { return m_pTranslation ?? (m_pTranslation = new HN_Translation("WF_MAIN")); } }
+    public HN_CopyPaster CopyPaster { get { return m_pCopyPaster ?? (m_pCopyPaster = new HN_CopyPaster(this)); } }
+    public HN_IPA_Manager IpaManager() { return m_pIpaManager ?? (m_pIpaManager = new HN_IPA_Manager(this)); }
+    public void AddRibbonTab(DevComponents.DotNetBar.RibbonTabItem ribbonTab) { m_pDlgMain.AddRibbonTab(ribbonTab); }
+    public void AddRibbonTab(Presentation.WPF.IRibbonTab ribbonTab) { m_pDlgMain.AddRibbonTab(ribbonTab); }
+    public void RemoveRibbonTab(DevComponents.DotNetBar.RibbonTabItem ribbonTab) { m_pDlgMain.RemoveRibbonTab(ribbonTab); }
+    public void RemoveRibbonTab(Presentation.WPF.IRibbonTab ribbonTab) { m_pDlgMain.RemoveRibbonTab(ribbonTab); }
+    public void UpdateVisibleButtons() { m_pDlgMain?.UpdateVisibleButtons(); }
+    public void CursorWait() { if (m_pDlgMain != null) m_pDlgMain.Cursor = Cursors.WaitCursor; }
+    public void CursorDefault() { if (m_pDlgMain != null) m_pDlgMain.Cursor = Cursors.Default; }
+
+    public void OpenProgressBar(int max)
+    {
+        m_iProgress = 0;
+        if (m_pDlgMain?.ProgressBar == null) return;
+        m_pDlgMain.ProgressBar.Maximum = Math.Max(max, 0);
+        m_pDlgMain.ProgressBar.Value = 0;
+        m_pDlgMain.ProgressBar.Visible = true;
+    }
+
+    public void IncrementProgressBar(int step)
+    {
+        m_iProgress += step;
+        if (m_pDlgMain?.ProgressBar != null)
+            m_pDlgMain.ProgressBar.Value = Math.Min(m_iProgress, m_pDlgMain.ProgressBar.Maximum);
+    }
+
+    public void CloseProgressBar() { if (m_pDlgMain?.ProgressBar != null) m_pDlgMain.ProgressBar.Visible = false; }
+
+    // ---------------------------------------------------------------- state
+    public CCS_pt_type DataTypeObjectComboIndex { get; set; }
+    public E_TREE_VIEW_MODE TreeViewMode { get; set; }
+    public E_SHOW_MODE_TYPE ShowModeType { get; set; }
+    public E_SHOW_MODE_TYPE SaveShowModeType { get; set; }
+    public bool EventOnCurrentObject { get; set; }
+    public bool IsEmbededFormDataValidated { get; set; }
+    public bool CurrentEditedObjectIsNew { get; set; }
+    public bool EditingMainGroup { get; set; }
+    public bool EditFromMainList { get; set; }
+    public bool DoNotAskToSavePD { get; set; }
+    public bool CollapseStarted { get; set; }
+    public bool ShouldRefreshListView { get; set; }
+    public bool ShouldPasteInsideGroup { get; set; }
+    public bool MultiSelectionEnabled { get; set; }
+    public bool JobItemDescriptionFirst { get; set; }
+    public string LastJob { get; set; }
+    public int CurrentTabIndexPieceArticleDialog { get; set; }
+    public Control EmbededForm { get; set; }
+    public HN_ListObject EmbededListRoot { get; set; }
+    public HN_List CurrentList { get { return m_pCurrentList; } }
+    public HN_Group RootGroup { get { return m_pRootGroup; } set { m_pRootGroup = value; } }
+    public HN_Group UserGroup { get { return m_pUserGroup; } set { m_pUserGroup = value; } }
+    public HN_Group RecycleBinGroup { get { return m_pRecycleBinGroup; } set { m_pRecycleBinGroup = value; } }
+    public HN_Group DataNotInAnyGroup { get { return m_pDataNotInAnyGroup; } set { m_pDataNotInAnyGroup = value; } }
+    public int IsAccessImplemMode() { return 0; }
+    public int ContainsDirectXpress() { return 0; }
+
+    public HN_EditedObject CurrentEditedObject
+    {
+        get { return m_pCurrentEditedObject; }
+        set { m_pCurrentEditedObject = value; }
+    }
+
+    public HN_Job CurrentEditedJob { get { return GetCurrentEditedJob(); } }
+
+    /// <summary>The job being edited: the current object, or the job that holds it.</summary>
+    public HN_Job GetCurrentEditedJob()
+    {
+        for (Node node = TreeViewGroup?.SelectedNode; node != null; node = node.Parent)
+            if (node is HN_TreeNode tn && tn.ItemData is HN_Job job)
+                return job;
+        return m_pCurrentEditedObject as HN_Job;
+    }
+
+    // ---------------------------------------------------------------- tree
+    public void ClearTreeView() { TreeViewGroup?.Nodes.Clear(); }
+
+    public void FillTreeViewAll()
+    {
+        ClearTreeView();
+        foreach (HN_EditedObject item in m_pCurrentList)
+            TreeViewGroup.Nodes.Add(new HN_TreeNode(item));
+    }
+
+    public IEnumerable<HN_TreeNode> AllNodes(NodeCollection nodes)
+    {
+        foreach (Node node in nodes)
+        {
+            if (node is HN_TreeNode tn) yield return tn;
+            foreach (var child in AllNodes(node.Nodes)) yield return child;
+        }
+    }
+
+    public HN_TreeNode SearchNode(NodeCollection nodes, HN_EditedObject item, HN_TreeNode exclude)
+    {
+        return AllNodes(nodes).FirstOrDefault(n => n.ItemData == item && n != exclude);
+    }
+
+    public HN_TreeNode SearchNodesByCode(NodeCollection nodes, string code, CCS_pt_type type)
+    {
+        return AllNodes(nodes).FirstOrDefault(n => n.ItemData != null && n.ItemData.Code == code && n.TypeObject == type);
+    }
+
+    public void SelectNode(HN_TreeNode node)
+    {
+        if (node == null || TreeViewGroup == null) return;
+        node.Selected = true;
+        TreeViewGroup.SelectedNode = node;
+    }
+
+    public void SelectNodeFromObject(HN_EditedObject item, bool edit)
+    {
+        var node = SearchNode(TreeViewGroup.Nodes, item, null);
+        SelectNode(node);
+        if (node != null && edit) EditCurrentObject();
+    }
+
+    public void SelectNodeAndRefreshListView(HN_EditedObject item)
+    {
+        SelectNodeFromObject(item, false);
+        ShouldRefreshListView = true;
+    }
+
+    public void SelectAllNode(NodeCollection nodes) { foreach (var n in AllNodes(nodes)) n.Selected = true; }
+
+    public void DeselectAllNodes() { DeselectAllNodes(false); }
+
+    public void DeselectAllNodes(bool clearTreeSelection)
+    {
+        if (TreeViewGroup == null) return;
+        foreach (var n in AllNodes(TreeViewGroup.Nodes)) n.Selected = false;
+        if (clearTreeSelection) TreeViewGroup.SelectedNode = null;
+    }
+
+    public void SetSelectionFromTo(HN_TreeNode from, HN_TreeNode to)
+    {
+        var list = AllNodes(TreeViewGroup.Nodes).ToList();
+        int a = list.IndexOf(from), b = list.IndexOf(to);
+        if (a < 0 || b < 0) return;
+        for (int i = Math.Min(a, b); i <= Math.Max(a, b); i++) list[i].Selected = true;
+    }
+
+    public void ClickOnPreviousNode(HN_TreeNode node) { SelectNode(node); }
+
+    public List<HN_TreeNode> GetSelection()
+    {
+        var list = TreeViewGroup == null ? new List<HN_TreeNode>() : AllNodes(TreeViewGroup.Nodes).Where(n => n.Selected).ToList();
+        if (list.Count == 0 && TreeViewGroup?.SelectedNode is HN_TreeNode sel) list.Add(sel);
+        return list;
+    }
+
+    public IEnumerable<HN_TreeNode> GetSelectionNodes(NodeCollection nodes) { return AllNodes(nodes).Where(n => n.Selected); }
+    public List<HN_EditedObject> GetSelectionAsFlatList() { return GetSelection().Select(n => n.ItemData).Distinct().ToList(); }
+    public int CountSelectNodesSelection() { return GetSelection().Count; }
+    public void CheckAllNodes() { CheckUncheckSelection(TreeViewGroup.Nodes, true); }
+
+    public void CheckUncheckSelection(NodeCollection nodes, bool value)
+    {
+        foreach (Node n in nodes) { n.Checked = value; CheckUncheckSelection(n.Nodes, value); }
+    }
+
+    public void CheckUncheckSingleNode(Node node, bool value) { node.Checked = value; }
+    public void SetCheckBoxOnTreeView(bool value) { foreach (var n in AllNodes(TreeViewGroup.Nodes)) n.CheckBoxVisible = value; }
+
+    public string GetPathToSelectedNode() { return TreeViewGroup?.SelectedNode?.FullPath; }
+
+    public void SelectNodeFromPath(string path)
+    {
+        if (path == null || TreeViewGroup == null) return;
+        SelectNode(AllNodes(TreeViewGroup.Nodes).FirstOrDefault(n => n.FullPath == path));
+    }
+
+    public void RefreshTextNode(NodeCollection nodes, HN_EditedObject item)
+    {
+        if (item == null) return;
+        foreach (var n in AllNodes(nodes).Where(n => n.ItemData == item)) n.Text = item.NodeText();
+    }
+
+    public string GetParentTextMenuItemNewForTreeView(HN_TreeNode node)
+    {
+        return node?.Parent is HN_TreeNode parent ? " (" + parent.Text + ")" : "";
+    }
+
+    public string GetParentTextMenuItemNewForCompleteList(HN_TreeNode node) { return node == null ? "" : " (" + node.Text + ")"; }
+
+    public bool IsInRecycleBin(HN_EditedObject item)
+    {
+        return m_pRecycleBinGroup != null && item != null && m_pRecycleBinGroup.Contains(item, true);
+    }
+
+    public bool IsInRecycleBin(List<HN_TreeNode> nodes) { return nodes.Any(n => IsInRecycleBin(n.ItemData)); }
+
+    public void SynchronizeDialogs(HN_TreeNode node) { if (node != null) RefreshTextNode(TreeViewGroup.Nodes, node.ItemData); }
+    public void ApplySameObjectSelectionInLinkedGroups(HN_TreeNode node)
+    {
+        if (node?.ItemData == null) return;
+        foreach (var n in node.ItemData.TreeNodeList) n.Selected = node.Selected;
+    }
+
+    // ---------------------------------------------------------------- current object
+    /// <summary>Opens the selected node's object for editing and shows its form.</summary>
+    public void EditCurrentObject()
+    {
+        var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
+        if (node?.ItemData == null) return;
+        if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != node.ItemData)
+            ExitCurrentObject(!CurrentEditedObjectIsNew);
+        m_pCurrentEditedObject = node.ItemData;
+        m_pCurrentEditedObject.Edit();
+        EmbededForm = m_pCurrentEditedObject.LocalForm as Control;
+        m_pDlgMain?.UpdateVisibleButtons();
+    }
+
+    public E_EDIT_VALID ExitCurrentObject() { return ExitCurrentObject(true); }
+
+    /// <summary>Leaves the edited object, saving it first when asked; the form's validation can refuse.</summary>
+    public E_EDIT_VALID ExitCurrentObject(bool save)
+    {
+        if (m_pCurrentEditedObject == null) return E_EDIT_VALID.VALID;
+        var result = m_pCurrentEditedObject.Exit(save);
+        if (result == E_EDIT_VALID.EV_ERROR_ON_VALIDATION || result == E_EDIT_VALID.VALID_CANCEL)
+            return result;
+        RefreshTextNode(TreeViewGroup.Nodes, m_pCurrentEditedObject);
+        m_pCurrentEditedObject = null;
+        EmbededForm = null;
+        CurrentEditedObjectIsNew = false;
+        return result;
+    }
+
+    public E_EDIT_VALID ExitCurrent() { return ExitCurrentObject(!CurrentEditedObjectIsNew); }
+
+    public void SaveCurrentObject()
+    {
+        if (m_pCurrentEditedObject == null) return;
+        m_pCurrentEditedObject.Save();
+        CurrentEditedObjectIsNew = false;
+        RefreshTextNode(TreeViewGroup.Nodes, m_pCurrentEditedObject);
+    }
+
+    public void EditByEnter(string code)
+    {
+        var item = m_pCurrentList[code];
+        if (item != null) SelectNodeFromObject(item, true);
+    }
+
+    public void EditItemFromHistory(NodeCollection nodes, string code, CCS_pt_type type)
+    {
+        SelectNode(SearchNodesByCode(nodes, code, type));
+        EditCurrentObject();
+    }
+
+    // ---------------------------------------------------------------- creation and deletion
+    /// <summary>Creates a new object of the type, lists it and puts its node in the tree; null when the type has no object.</summary>
+    public HN_TreeNode CreatePermanentData(CCS_pt_type type, E_OBJECT_CREATION_MODE mode, string name = "")
+    {
+        HN_EditedObject item = NewObject(type, name ?? "");
+        if (item == null) return null;
+        return AddToTree(item);
+    }
+
+    private HN_EditedObject NewObject(CCS_pt_type type, string name)
+    {
+        string code = NextCode(type);
+        switch (type)
+        {
+            case CCS_pt_type.pt_glass_flat: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_GLASS);
+            case CCS_pt_type.pt_glass_pane: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_PANEL);
+            case CCS_pt_type.pt_glass_composite: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_COMPOSITE);
+            case CCS_pt_type.pt_metalsheet: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_METAL_SHEET);
+            case CCS_pt_type.pt_Order:
+            case CCS_pt_type.pt_order:
+                var now = DateTime.Now;
+                return new HN_Order(code, null, name, now, now, now, now, "", "", this, "", 0);
+        }
+        return null;
+    }
+
+    private string NextCode(CCS_pt_type type)
+    {
+        int n = 1;
+        while (m_pCurrentList[((int)type).ToString("D3") + n.ToString("D5")] != null) n++;
+        return ((int)type).ToString("D3") + n.ToString("D5");
+    }
+
+    private HN_TreeNode AddToTree(HN_EditedObject item)
+    {
+        m_pCurrentList.Add(item);
+        var node = new HN_TreeNode(item);
+        TreeViewGroup?.Nodes.Add(node);
+        return node;
+    }
+
+    public HN_TreeNode CreatePermanentDataOrder(HN_Order order) { return order == null ? null : AddToTree(order); }
+
+    public void CreateWFObject(CCS_pt_type type) { CreateAndEditData(type); }
+
+    public void CreateAndEditData(CCS_pt_type type)
+    {
+        var node = CreatePermanentData(type, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
+        if (node == null) return;
+        CurrentEditedObjectIsNew = true;
+        SelectNode(node);
+        EditCurrentObject();
+    }
+
+    public void CreateNewFrom() { CopyPaster.NewFromCopy(); }
+    public void Copy() { CopyPaster.Copy(); }
+    public void Cut() { CopyPaster.Cut(); }
+    public void PasteLink() { CopyPaster.PasteLink(); }
+
+    public void DeleteObject(HN_EditedObject item)
+    {
+        if (item == null || !item.Delete()) return;
+        foreach (var n in item.TreeNodeList.ToList()) n.Remove();
+        m_pCurrentList.Remove(item);
+        if (m_pCurrentEditedObject == item) { m_pCurrentEditedObject = null; EmbededForm = null; }
+    }
+
+    public void DeleteSelectedPD() { foreach (var item in GetSelectionAsFlatList()) DeleteObject(item); }
+
+    /// <summary>Deletes the orders; with unsplit, a split order's sub-orders go and the order stays.</summary>
+    public void DeleteOrders(gq orders, bool unsplit)
+    {
+        foreach (HN_Order order in orders.ToList())
+        {
+            if (unsplit && order.IsUnSplitPossible())
+                foreach (var sub in order.SplittedOrdersArray.Select(o => o.Order).Where(o => o != null).ToList()) DeleteObject(sub);
+            else DeleteObject(order);
+        }
+    }
+
+    // Group membership is shown by the tree: an object is linked into a group by a node under the group's node.
+    private IEnumerable<HN_TreeNode> GroupNodes(HN_Group group) { return group == null ? Enumerable.Empty<HN_TreeNode>() : group.TreeNodeList; }
+    private IEnumerable<HN_TreeNode> Members(HN_Group group) { return GroupNodes(group).SelectMany(g => g.Nodes.OfType<HN_TreeNode>()).ToList(); }
+
+    private void MoveToGroup(HN_TreeNode node, HN_Group group)
+    {
+        var target = GroupNodes(group).FirstOrDefault();
+        if (node == null || target == null || node == target) return;
+        node.Remove();
+        target.Nodes.Add(node);
+    }
+
+    public void SendToRecycleBin(List<HN_TreeNode> nodes) { foreach (var n in nodes) MoveToGroup(n, m_pRecycleBinGroup); }
+    public void SendToRecycleBinFromRoot() { SendToRecycleBin(GetSelection()); }
+    public void RestoreLinks(List<HN_EditedObject> items) { foreach (var n in Members(m_pRecycleBinGroup).Where(n => items.Contains(n.ItemData))) MoveToGroup(n, m_pRootGroup); }
+    public void RestoreAllFromBin() { foreach (var n in Members(m_pRecycleBinGroup)) MoveToGroup(n, m_pRootGroup); }
+    public void RestoreOrphans() { foreach (var n in Members(m_pDataNotInAnyGroup)) MoveToGroup(n, m_pRootGroup); }
+    public void DeleteLinkFromRecycleBin(List<HN_EditedObject> items) { foreach (var n in Members(m_pRecycleBinGroup).Where(n => items.Contains(n.ItemData))) n.Remove(); }
+    public void EmptyRecycleBin() { foreach (var n in Members(m_pRecycleBinGroup)) DeleteObject(n.ItemData); }
+    public void DeleteExistingLinks(HN_Group group) { foreach (var n in Members(group)) n.Remove(); }
+    public void CleanUpGroupOfNotUserData(bool doIt) { if (doIt) foreach (var n in Members(m_pUserGroup).Where(n => !(n.ItemData is HN_Group))) n.Remove(); }
+
+    public void SortGroupById(HN_TreeNode node) { node?.Nodes.Sort(); }
+
+    public void MoveUp() { Move(-1); }
+    public void MoveDown() { Move(1); }
+
+    private void Move(int step)
+    {
+        var node = TreeViewGroup?.SelectedNode;
+        if (node == null) return;
+        var siblings = node.Parent == null ? TreeViewGroup.Nodes : node.Parent.Nodes;
+        int i = siblings.IndexOf(node) + step;
+        if (i < 0 || i >= siblings.Count) return;
+        siblings.Remove(node);
+        siblings.Insert(i, node);
+        TreeViewGroup.SelectedNode = node;
+    }
+
+    // ---------------------------------------------------------------- jobs
+    public void LoadJobFromFile() { m_pCurrentEditedObject?.LoadJobFromFile(); }
+    public void SaveJobToFile() { m_pCurrentEditedObject?.SaveJobToFile(); }
+    public void SaveItemToFile() { m_pCurrentEditedObject?.SaveItemToFile(); }
+    public void NewJobItem(E_OBJECT_CREATION_MODE mode) { GetCurrentEditedJob()?.NewJobItem(mode); }
+    public void NewPhase() { GetCurrentEditedJob()?.NewPhase(); }
+    public void ReplaceJobItem(HN_EditedObject model, E_OBJECT_CREATION_MODE mode) { GetCurrentEditedJob()?.ReplaceJobItem(model, mode); }
+    public void ReplaceJobItemFromFile(HN_EditedObject model) { GetCurrentEditedJob()?.ReplaceJobItemFromFile(model); }
+    public HN_EditedObject FindJobItemByNumber(string jobNumber, string itemNumber)
+    {
+        var job = m_pCurrentList[jobNumber] as HN_Job;
+        return job?.JobItemList[itemNumber];
+    }
+
+    /// <summary>F7: the job being edited runs its construction.</summary>
+    public void ExecuteConstruction() { GetCurrentEditedJob()?.ExecuteConstruction(); }
+
+    /// <summary>Exports each item of the job to IFC, under the job's number.</summary>
+    public void IfcExportJob(HN_Job job)
+    {
+        if (job == null) return;
+        for (int i = 0; i < job.JobItemList.Count; i++)
+            if (job.JobItemList.op_Subscript(i) is HN_Item item)
+                using (var export = new HN_IfcJobExport()) export.DoExport(item.Construction, item.Description, job.Code);
+    }
+
+    public void IfcExportJobItem(HN_Item item)
+    {
+        if (item == null) return;
+        using (var export = new HN_IfcJobExport()) export.DoExport(item.Construction, item.Description, GetCurrentEditedJob()?.Code ?? "");
+    }
+    public void ResetJobPricingLabelForList(H_Job* job) { ShouldRefreshListView = true; }
+    public void RefreshCustomerNameInJobList(string addressCode, string name) { ShouldRefreshListView = true; }
+
+    public void RefreshTextNodeJobItemDescription(NodeCollection nodes)
+    {
+        foreach (var n in AllNodes(nodes)) if (n.ItemData is HN_Item) n.Text = n.ItemData.NodeText();
+    }
+
+    public H_ConstructionCommand* CreateAdditionalArticleCommand(CCS_pt_type type) { return null; }
+
+    // ---------------------------------------------------------------- window commands
+    public bool DisplayingRootList { get { return TreeViewGroup?.SelectedNode != null && TreeViewGroup.SelectedNode.Parent == null; } }
+    public void ResetCurrentDataType() { DataTypeObjectComboIndex = default(CCS_pt_type); }
+    public void ClickOnViewListMode() { ShowModeType = ShowModeType == E_SHOW_MODE_TYPE.SMT_MULTIVIEW ? E_SHOW_MODE_TYPE.SMT_SINGLEVIEW : E_SHOW_MODE_TYPE.SMT_MULTIVIEW; }
+    public void EditOptionGeneralSetting() { HP_OrderNumberConfig config = default; Module1.OptionGeneralSetting(&config); }
+    public bool CheckModelVersion(HN_EditedObject item) { return true; }
+    public void CheckPopUpMenu() { m_pDlgMain?.UpdateVisibleButtons(); }
+
+    public void CheckEnabledMenuItem(string name, DevComponents.DotNetBar.ButtonItem menu, bool enabled)
+    {
+        foreach (DevComponents.DotNetBar.BaseItem item in menu.SubItems)
+            if (item.Name == name) item.Enabled = enabled;
+    }
+}
