@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 88)]
 [NativeCppClass]
 [UnsafeValueType]
-internal struct JALDENOR_Layer
+public struct JALDENOR_Layer
 {
   private long _storage;
 }

@@ -8,29 +8,29 @@ namespace HDialogsDataModels
         /// table window.
         /// </summary>
         void OpenGlassSupplierAddresPicker(
-            BRANEREN_DbIdModel currentDbId,
+            HN_DbIDModel currentDbId,
             nint parentHandle);
 
         void EditGlassSupplierAddresPicker(
-            BRANEREN_DbIdModel currentDbId,
+            HN_DbIDModel currentDbId,
             nint parentHandle);
 
-        void OpenIrrShapedGlassPicker(BRANEREN_DbIdModel currentDbId,
+        void OpenIrrShapedGlassPicker(HN_DbIDModel currentDbId,
             nint parentHandle);
 
-        void OpenColorIdPicker(BRANEREN_DbIdModel currentDbId,
+        void OpenColorIdPicker(HN_DbIDModel currentDbId,
             nint parentHandle);
 
-        void EditColorObject(BRANEREN_DbIdModel currentDbId,
+        void EditColorObject(HN_DbIDModel currentDbId,
             nint parentHandle);
 
-        void EditSurfaceFinish(BRANEREN_DbIdModel currentDbId,
+        void EditSurfaceFinish(HN_DbIDModel currentDbId,
             nint parentHandle);
 
         /// <summary>
         /// displayDualColors is passed on to the picker to show two-sided colours.
         /// </summary>
-        void OpenSurfaceFinishPicker(BRANEREN_DbIdModel currentDbId,
+        void OpenSurfaceFinishPicker(HN_DbIDModel currentDbId,
             nint parentHandle,
             bool displayDualColors);
 

@@ -31,10 +31,10 @@ namespace HDialogsDataModels
         BRANEREN_GlassTableModel_TechnicalPart TechnicalPart { get; set; }
 
         /*!The supplier Id role*/
-        BRANEREN_DbIdModel SupplierId { get; set; }
+        HN_DbIDModel SupplierId { get; set; }
 
         /*!The Irregular Shaped table id*/
-        BRANEREN_DbIdModel IrregularShapedGlassTableId { get; set; }
+        HN_DbIDModel IrregularShapedGlassTableId { get; set; }
 
         /*The compositions, the glass definition*/
         BRANEREN_GlassTableModel_Compositions Compositions { get; set; }

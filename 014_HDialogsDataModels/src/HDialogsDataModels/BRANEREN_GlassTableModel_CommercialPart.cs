@@ -10,7 +10,7 @@ namespace HDialogsDataModels
     public interface BRANEREN_GlassTableModel_CommercialPart : INotifyPropertyChanged
     {
         /*!Gets or sets the currency*/
-        BRANEREN_Currency Currency { get; set; }
+        HN_Currency Currency { get; set; }
 
         /*!Gets or sets the price Table Id*/
         BRANEREN_PriceTableModel PriceTable { get; set; }

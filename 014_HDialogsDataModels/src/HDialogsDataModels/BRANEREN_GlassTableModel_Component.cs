@@ -29,7 +29,7 @@ namespace HDialogsDataModels
 
         Color PickedColor { get; set; }
 
-        BRANEREN_DbIdModel ColorDbId { get; set; }
+        HN_DbIDModel ColorDbId { get; set; }
 
         bool IsExtended { get; set; }
         COMPONENT_EXTENSION_TYPE SelectedExtensionType { get; set; }

@@ -40,7 +40,7 @@ namespace HDialogsDataModels
         void UpdateSidesColorsUsingTechnicalColor(System.Drawing.Color color);
 
         void UpdateSidesColorsUsingSurfaceFinish(
-            BRANEREN_DbIdExpressionModel surfaceFinishId);
+            HN_DbIdExpressionModel surfaceFinishId);
 
         /// <summary>
         /// Adds the thickness of the given components into thicknessSum; autoValue reports through

@@ -21,9 +21,9 @@ namespace HDialogsDataModels
         double Groove { get; set; }
 
         /*! Gets or sets surface finish*/
-        BRANEREN_DbIdExpressionModel SurfaceFinish { get; set; }
+        HN_DbIdExpressionModel SurfaceFinish { get; set; }
         /*! Gets or sets color Id*/
-        BRANEREN_DbIdModel ColorId { get; set; }
+        HN_DbIDModel ColorId { get; set; }
 
         /*!color selected*/
         Color Color { get; set; }

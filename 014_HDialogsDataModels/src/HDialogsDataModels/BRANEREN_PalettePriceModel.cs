@@ -15,7 +15,7 @@ namespace HDialogsDataModels
         /// <summary>
         /// Switches the palette prices to the given currency.
         /// </summary>
-        void UpdateCurrency(BRANEREN_Currency currency);
+        void UpdateCurrency(HN_Currency currency);
         DataSet PriceTableData { get; set; }
     }
 }

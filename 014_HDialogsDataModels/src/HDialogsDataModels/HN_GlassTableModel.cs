@@ -13,8 +13,8 @@ namespace HDialogsDataModels
         private string _completeDescription;
         private BRANEREN_GlassTableModel_GeneralPart _generalPart;
         private BRANEREN_GlassTableModel_CommercialPart _commercialPart;
-        private BRANEREN_DbIdModel _supplierId;
-        private BRANEREN_DbIdModel _irregularShapedGlassTableId;
+        private HN_DbIDModel _supplierId;
+        private HN_DbIDModel _irregularShapedGlassTableId;
         private BRANEREN_GlassTableModel_Compositions _compositions;
         private BRANEREN_GlassTableModel_TechnicalPart _technicalPart;
         private string _totalGlassCompositions;
@@ -118,8 +118,8 @@ namespace HDialogsDataModels
         virtual public BRANEREN_GlassTableModel_GeneralPart GeneralPart { get => _generalPart; set => _generalPart = value; }
         virtual public BRANEREN_GlassTableModel_CommercialPart CommercialPart { get => _commercialPart; set => _commercialPart = value;}
         virtual public BRANEREN_GlassTableModel_TechnicalPart TechnicalPart { get => _technicalPart; set => _technicalPart = value; }
-        virtual public BRANEREN_DbIdModel SupplierId { get => _supplierId; set => _supplierId = value; }
-        virtual public BRANEREN_DbIdModel IrregularShapedGlassTableId { get => _irregularShapedGlassTableId; set => _irregularShapedGlassTableId = value; }
+        virtual public HN_DbIDModel SupplierId { get => _supplierId; set => _supplierId = value; }
+        virtual public HN_DbIDModel IrregularShapedGlassTableId { get => _irregularShapedGlassTableId; set => _irregularShapedGlassTableId = value; }
         virtual public BRANEREN_GlassTableModel_Compositions Compositions { get => _compositions; set => _compositions = value; }
         virtual public string TotalGlassCompositions { get => _totalGlassCompositions; }
 

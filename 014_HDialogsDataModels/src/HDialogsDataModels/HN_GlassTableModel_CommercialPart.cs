@@ -14,7 +14,7 @@ namespace HDialogsDataModels
     {
         private BRANEREN_PriceTableModel _priceTable;
 
-        private BRANEREN_Currency _currency;
+        private HN_Currency _currency;
 
         private bool _priceTypeSurface;
 
@@ -139,7 +139,7 @@ namespace HDialogsDataModels
         /// + <br />
         /// Field DB Column : Null
         /// </summary>
-        public virtual BRANEREN_Currency Currency
+        public virtual HN_Currency Currency
         {
             get
             {

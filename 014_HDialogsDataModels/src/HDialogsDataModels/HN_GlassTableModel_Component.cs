@@ -44,7 +44,7 @@ namespace HDialogsDataModels
         private bool _isExtended;
         private COMPONENT_EXTENSION_TYPE _selectedExtensionType;
         private Dictionary<COMPONENT_EXTENSION_TYPE, string> _extensionTypes;
-        private BRANEREN_DbIdModel _colorDbId;
+        private HN_DbIDModel _colorDbId;
         #endregion
 
 
@@ -367,7 +367,7 @@ namespace HDialogsDataModels
             }
         }
 
-        public virtual BRANEREN_DbIdModel ColorDbId
+        public virtual HN_DbIDModel ColorDbId
         {
             get
             {

@@ -23,9 +23,9 @@ namespace HDialogsDataModels
 
         private double _groove;
 
-        private BRANEREN_DbIdExpressionModel _surfaceFinish;
+        private HN_DbIdExpressionModel _surfaceFinish;
 
-        private BRANEREN_DbIdModel _colorId;
+        private HN_DbIDModel _colorId;
 
         private Color _color;
 
@@ -168,7 +168,7 @@ namespace HDialogsDataModels
         /// </li> <li>Description : Définit une ID étant soit une finition de surface soit un code expression1.</li>
         /// + Correspond à une des <see cref="HN_DbIdExpressionTableModel"/>.
         /// </summary>
-        public virtual BRANEREN_DbIdExpressionModel SurfaceFinish
+        public virtual HN_DbIdExpressionModel SurfaceFinish
         {
             get
             {
@@ -186,7 +186,7 @@ namespace HDialogsDataModels
         /// + Correspond à une des <see cref="HN_DbIdExpressionTableModel"/>.
         /// + <br />
         /// </summary>
-        public virtual BRANEREN_DbIdModel ColorId
+        public virtual HN_DbIDModel ColorId
         {
             get
             {

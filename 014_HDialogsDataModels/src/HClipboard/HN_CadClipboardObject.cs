@@ -1,0 +1,6 @@
+namespace HClipboard
+{
+    public class HN_CadClipboardObject
+    {
+    }
+}

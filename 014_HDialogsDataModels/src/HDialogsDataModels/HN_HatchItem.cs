@@ -1,0 +1,6 @@
+namespace HDialogsDataModels
+{
+    public class HN_HatchItem
+    {
+    }
+}

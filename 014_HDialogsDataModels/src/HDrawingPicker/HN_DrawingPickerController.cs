@@ -1,0 +1,6 @@
+namespace HDrawingPicker
+{
+    public class HN_DrawingPickerController
+    {
+    }
+}
