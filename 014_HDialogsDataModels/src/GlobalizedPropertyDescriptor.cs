@@ -1,3 +1,4 @@
+using Kernel.dotnet;
 using Presentation.Winforms.Translation;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using HDrawingGeneratorContainer.Presentation;
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using static HDrawingGeneratorContainer.Presentation.HN_PropertyGrid;
+using Kernel.dotnet;
 
 namespace HDrawingGeneratorContainer
 {
