@@ -6,7 +6,7 @@ namespace HKernel_DotNetWrappers { }
 namespace HVisu { }
 namespace HDialogsRenderControl { }
 namespace HLicenceManager { }
-namespace HDialogsPresentation { }
+namespace HDialogsPresentation.Helpers { }
 namespace HPersistentHelpers { }
 namespace HLayerManager { }
 namespace HDrawingGenerator { }

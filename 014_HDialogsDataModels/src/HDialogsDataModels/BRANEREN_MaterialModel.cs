@@ -9,8 +9,8 @@ namespace HDialogsDataModels
     public interface BRANEREN_MaterialModel : INotifyPropertyChanged
     {
         byte ParentType { get; set; }
-        string Name { get; set; }
-        string MaterialId { get; set; }
+        string Name { get; }
+        string MaterialId { get; }
         double Weight { get; set; }
         
         Bitmap GetBitmap();

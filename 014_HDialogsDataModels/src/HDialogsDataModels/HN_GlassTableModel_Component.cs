@@ -293,6 +293,7 @@ namespace HDialogsDataModels
         public virtual Dictionary<COMPONENT_EXTENSION_TYPE, string> ExtensionTypes
         {
             get { return _extensionTypes; }            
+            set { _extensionTypes = value; }
         }
 
         public virtual System.Drawing.Color Color

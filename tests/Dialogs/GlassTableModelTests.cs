@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using HDialogsDataModels;
+using Xunit;
+
+namespace Tests.Dialogs
+{
+    /// <summary>
+    /// The glass panel table dialog edits its data model part by part; each part checks what it
+    /// is given and tells the bound screen what changed.
+    /// </summary>
+    public class GlassTableModelTests
+    {
+        [Fact]
+        public void SurfaceBoundsAreEditedAndChecked()
+        {
+            var general = new HN_GlassTableModel_GeneralPart();
+            var changed = new List<string>();
+            general.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            general.MinimumSurface = 1000;
+            general.MaximumSurface = 500000;
+            Assert.Equal(new[] { "MinimumSurface", "MaximumSurface" }, changed);
+
+            Assert.Throws<Exception>(() => general.MinimumSurface = 600000);
+            Assert.Throws<Exception>(() => general.MaximumSurface = 999);
+            Assert.Equal(1000, general.MinimumSurface);
+            Assert.Equal(500000, general.MaximumSurface);
+
+            // No maximum means no upper bound.
+            general.MaximumSurface = null;
+            general.MinimumSurface = 600000;
+            Assert.Equal(600000, general.MinimumSurface);
+        }
+
+        [Fact]
+        public void NegativeMinimumPriceIsRefusedAndNullClearsIt()
+        {
+            var commercial = new HN_GlassTableModel_CommercialPart();
+            commercial.MinPriceValue = 12.5;
+
+            Assert.Throws<Exception>(() => commercial.MinPriceValue = -1);
+            Assert.Equal(12.5, commercial.MinPriceValue);
+
+            commercial.MinPriceValue = null;
+            Assert.Null(commercial.MinPriceValue);
+        }
+
+        [Fact]
+        public void ColourSourceIsEitherColourIdOrSurfaceFinish()
+        {
+            var technical = new HN_GlassTableModel_TechnicalPart();
+
+            technical.UseColorId = true;
+            technical.UseSurfaceFinish = true;
+            Assert.False(technical.UseColorId);
+
+            technical.UseColorId = true;
+            Assert.False(technical.UseSurfaceFinish);
+
+            technical.UseColorId = false;
+            Assert.False(technical.UseSurfaceFinish);
+        }
+    }
+}
