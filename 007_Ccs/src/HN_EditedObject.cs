@@ -640,7 +640,7 @@ public partial class HN_EditedObject : IDisposable
     /// release it later. On any other status the object is disposed here. Either way the status is
     /// returned unchanged.
     /// </summary>
-    public virtual E_DB_ACCESS LockDB(int mode, bh locked)
+    public virtual E_DB_ACCESS LockDB(int mode, HN_PtObjectList locked)
     {
         HN_PtObject pDBObject;
         E_DB_ACCESS status;
@@ -655,7 +655,7 @@ public partial class HN_EditedObject : IDisposable
 
     }    //  LockDB
 
-    public virtual E_DB_ACCESS LockDBGroup(int mode, bh locked)
+    public virtual E_DB_ACCESS LockDBGroup(int mode, HN_PtObjectList locked)
     {
         /// virtual
         return E_DB_ACCESS.DB_AC_READ_WRITE;

@@ -1,4 +1,5 @@
 using System;
+using Ccs;
 using System.Runtime.ExceptionServices;
 using DevComponents.AdvTree;
 using Kernel.dotnet.cli;

@@ -41,9 +41,9 @@ public unsafe class HN_Manager
     public HN_CopyPaster CopyPaster { get { return m_pCopyPaster ?? (m_pCopyPaster = new HN_CopyPaster(this)); } }
     public HN_IPA_Manager IpaManager() { return m_pIpaManager ?? (m_pIpaManager = new HN_IPA_Manager(this)); }
     public void AddRibbonTab(DevComponents.DotNetBar.RibbonTabItem ribbonTab) { m_pDlgMain.AddRibbonTab(ribbonTab); }
-    public void AddRibbonTab(Presentation.WPF.IRibbonTab ribbonTab) { m_pDlgMain.AddRibbonTab(ribbonTab); }
+    public void AddRibbonTab(HDialogs.Drawing.IRibbonTab ribbonTab) { m_pDlgMain.AddRibbonTab(ribbonTab); }
     public void RemoveRibbonTab(DevComponents.DotNetBar.RibbonTabItem ribbonTab) { m_pDlgMain.RemoveRibbonTab(ribbonTab); }
-    public void RemoveRibbonTab(Presentation.WPF.IRibbonTab ribbonTab) { m_pDlgMain.RemoveRibbonTab(ribbonTab); }
+    public void RemoveRibbonTab(HDialogs.Drawing.IRibbonTab ribbonTab) { m_pDlgMain.RemoveRibbonTab(ribbonTab); }
     public void UpdateVisibleButtons() { m_pDlgMain?.UpdateVisibleButtons(); }
     public void CursorWait() { if (m_pDlgMain != null) m_pDlgMain.Cursor = Cursors.WaitCursor; }
     public void CursorDefault() { if (m_pDlgMain != null) m_pDlgMain.Cursor = Cursors.Default; }

@@ -1,6 +1,8 @@
+using Presentation.StaticConstruction;
 using HWS.LocalUI;
 using Kernel.dotnet.UI.MFC.Adds;
 using System;
+using Ccs;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -13,9 +15,9 @@ public partial class HN_Order : HN_EditedObject
     private unsafe HP_Order* m_pPOrder;
     private string m_sCustomNum;
     private string m_sComments;
-    private unsafe da* m_psCommentsMFC;
+    private unsafe std.da* m_psCommentsMFC;
     private string m_sDeliveryComments;
-    private unsafe da* m_psDeliveryCommentsMFC;
+    private unsafe std.da* m_psDeliveryCommentsMFC;
     private DateTime m_CreationDate;
     private DateTime m_LastOrderDate;
     private DateTime m_ExpectedDepartureDate;
@@ -424,7 +426,7 @@ public partial class HN_Order : HN_EditedObject
     /// are released even when the list was already empty. The loop stops early if CloseCCSObject
     /// throws, leaving the list and the locks in place.
     /// </summary>
-    public static void CleanOrdersToAccumulate(gq toAccumulateOrderList, bh entityLockedList)
+    public static void CleanOrdersToAccumulate(gq toAccumulateOrderList, HN_PtObjectList entityLockedList)
     {
         int num = default(int);
         checked
@@ -1096,7 +1098,7 @@ public partial class HN_Order : HN_EditedObject
         GC.KeepAlive(this);
     }
 
-    public unsafe da* GetCommentsMFC()
+    public unsafe std.da* GetCommentsMFC()
     {
         return m_psCommentsMFC;
     }
@@ -1105,18 +1107,18 @@ public partial class HN_Order : HN_EditedObject
     /// Copies the given text into the buffer this order owns, through vaz; the caller keeps its own
     /// pointer.
     /// </summary>
-    public unsafe void SetCommentsMFC(da* a_sValue)
+    public unsafe void SetCommentsMFC(std.da* a_sValue)
     {
         Module1.vaz(m_psCommentsMFC, a_sValue);
         GC.KeepAlive(this);
     }
 
-    public unsafe da* GetDeliveryCommentsMFC()
+    public unsafe std.da* GetDeliveryCommentsMFC()
     {
         return m_psDeliveryCommentsMFC;
     }
 
-    public unsafe void SetDeliveryCommentsMFC(da* a_sValue)
+    public unsafe void SetDeliveryCommentsMFC(std.da* a_sValue)
     {
         Module1.vaz(m_psDeliveryCommentsMFC, a_sValue);
         GC.KeepAlive(this);
@@ -1285,7 +1287,7 @@ public partial class HN_Order : HN_EditedObject
         HP_Order* pPOrder = m_pPOrder;
         if (pPOrder != null)
         {
-            da* commentsMFC = m_psCommentsMFC;
+            std.da* commentsMFC = m_psCommentsMFC;
             Module1.vaz(Module1.ovz(Module1.oyg(pPOrder)), commentsMFC);
         }
 
@@ -1297,7 +1299,7 @@ public partial class HN_Order : HN_EditedObject
         HP_Order* pPOrder = m_pPOrder;
         if (pPOrder != null)
         {
-            da* deliveryCommentsMFC = m_psDeliveryCommentsMFC;
+            std.da* deliveryCommentsMFC = m_psDeliveryCommentsMFC;
             Module1.vaz(Module1.ovy(Module1.oyg(pPOrder)), deliveryCommentsMFC);
         }
 

@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using HNDefinitionCpp;
 using System;
 using HNApplicationLayerCSharp;

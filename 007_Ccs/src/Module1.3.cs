@@ -1,4 +1,5 @@
 using System;
+using Ccs;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -15,3 +15,4 @@ namespace ValidationRuleProperties { internal static class NamespaceMarker007 { 
 namespace ValidationResourceProperties { internal static class NamespaceMarker007 { } }
 namespace HN { internal static class NamespaceMarker007 { } }
 namespace Dlg_UL { internal static class NamespaceMarker007 { } }
+namespace Kernel.dotnet.UI.MFC.Adds { internal static class NamespaceMarker007 { } }

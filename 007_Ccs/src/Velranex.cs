@@ -1,5 +1,6 @@
 using Kernel.dotnet.Database;
 using System;
+using Ccs;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;

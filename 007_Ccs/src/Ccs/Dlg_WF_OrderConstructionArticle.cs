@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using System;
 using System.ComponentModel;
 using System.Drawing;

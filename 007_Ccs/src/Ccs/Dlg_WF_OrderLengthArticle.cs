@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using Presentation.Model.Velranex.Ccs;
 #region Using Directives
 using System;

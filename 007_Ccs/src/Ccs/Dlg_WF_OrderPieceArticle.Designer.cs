@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using System;
 using MelneRen;
 using DevComponents.DotNetBar.Controls;

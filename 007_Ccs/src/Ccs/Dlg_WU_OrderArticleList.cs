@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

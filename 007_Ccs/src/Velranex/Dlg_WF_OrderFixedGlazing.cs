@@ -1,6 +1,7 @@
 #pragma warning disable 108
 
 namespace Velranex {
+    using Presentation.StaticConstruction;
     using System;
     using System.ComponentModel;
     using System.Drawing;

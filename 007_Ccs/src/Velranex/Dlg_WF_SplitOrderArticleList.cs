@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using System;
 using Kernel.dotnet.Translation;
 using System.Collections.Generic;
