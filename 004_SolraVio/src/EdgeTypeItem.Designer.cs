@@ -2,8 +2,6 @@ using System;
 using SolraVio.Properties;
 using Framework3D.VirtualDatabase;
 using System;
-using Kernel.dotnet.Profiles;
-using Kernel.dotnet.Geometry;
 using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.FormAdditions;
 using Kernel.dotnet.Framework;

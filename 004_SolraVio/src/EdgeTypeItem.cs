@@ -5,8 +5,6 @@ using SolraVio.Properties;
 using Framework3D.VirtualDatabase;
 using System.Collections.Generic;
 using System.Linq;
-using Kernel.dotnet.Profiles;
-using Kernel.dotnet.Geometry;
 using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.Framework;
 using Kernel.dotnet;

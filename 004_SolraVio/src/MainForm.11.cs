@@ -35,7 +35,6 @@ using HSPL_ObjectType = Kernel.dotnet.Framework.HSPL_ObjectType;
 using Framework3D.SyrotecInterface;
 using Presentation.WPF.Converters;
 using Kernel.dotnet.LandingXplorer;
-using Kernel.Geometry.dotnet;
 
 namespace SolraVio
 {

@@ -32,7 +32,6 @@ using Kernel.dotnet.Parametrics_Blocks;
 using Kernel.dotnet.Framework;
 using Framework3D.Tools;
 using Kernel.dotnet.Drawing_Group.DrawingGrouping;
-using Kernel.dotnet.HLicenseManager;
 using Framework3D.LORRETOR;
 
 namespace SolraVio

@@ -14,7 +14,6 @@ namespace SolraVio {
   using Kernel.dotnet.Wireframe;
   using Parametrization;
   using Presentation.Winforms.GraphicPanel;
-  using Presentation.Winforms.Tools;
   using Presentation.Winforms.Translation;
   using System;
   using System.Collections.Generic;
@@ -23,7 +22,6 @@ namespace SolraVio {
   using System.Windows.Forms;
   using SolraVio.Tools;
   using System.Linq;
-  using Kernel.dotnet.External.RCModels;
   using Kernel.dotnet.Rebar;
   using Presentation.WPF.ReinforcementUtils;
   using Presentation.Winforms.Framework;

@@ -18,7 +18,6 @@ using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.PartList;
 using Kernel.dotnet.Wireframe.Resources;
 using Framework3D.SyrotecInterface;
-using Kernel.dotnet.BuildingBlock;
 using Kernel.dotnet.Treatment;
 using Presentation.Winforms.ReportGenerator;
 using Kernel.dotnet.Parametric.JSONFile;

@@ -6,7 +6,6 @@ using Kernel.dotnet.SceneGraph;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Utils.dotnet;
 
 namespace SolraVio
 {

@@ -6,8 +6,6 @@ using Kernel.dotnet.Error;
 using Kernel.dotnet.Framework;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.MemoryBuffer;
-using Kernel.dotnet.Profiles;
-using Kernel.dotnet.Report;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Spreadsheet;
 using Kernel.dotnet.Utils;

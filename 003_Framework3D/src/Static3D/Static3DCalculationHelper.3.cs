@@ -20,7 +20,6 @@ using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Static3D;
 using Kernel.dotnet.Translation;
 using Kernel.dotnet.Utils;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.cli.ReportGenerator.GoldLeg;
 using Kernel.dotnet.cli.graphbuilder;
 using GlmSharp;

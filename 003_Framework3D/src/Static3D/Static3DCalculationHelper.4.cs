@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Wireframe;
-using Kernel.dotnet.WindLoad;
 using Kernel.dotnet.MemoryBuffer;
 
 namespace Framework3D.Static3D

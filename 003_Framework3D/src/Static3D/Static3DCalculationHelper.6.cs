@@ -6,7 +6,6 @@ using Kernel.dotnet.Error;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.ParametricBlocks;
-using Kernel.dotnet.ReportGenerator.Content.Catalog;
 using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.Wireframe.Blocks.GlassBlocks;
 using Kernel.dotnet.Wireframe.Blocks.StructuralGlassBlock;

@@ -2,7 +2,6 @@ using SolraVio.Properties;
 using Framework3D.SyrotecInterface;
 using Framework3D.VirtualDatabase;
 using Kernel.dotnet;
-using Kernel.dotnet.Extensions;
 using Kernel.dotnet.Framework;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;

@@ -13,7 +13,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.Framework;
-using Kernel.dotnet.Interface;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet;
 using Kernel.dotnet.Translation;

@@ -13,7 +13,6 @@ using Framework3D.VirtualDatabase;
 using Presentation.Winforms;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Wireframe.Internals;
-using Kernel.dotnet.UndoRedo;
 
 namespace SolraVio.Forms
 {

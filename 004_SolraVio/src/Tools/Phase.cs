@@ -4,7 +4,6 @@ using Kernel.dotnet;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Treatment.Base_tools3D.Element_Info;
 using Kernel.dotnet.Wireframe;
-using Kernel.dotnet.WireframeModel;
 
 namespace SolraVio.Tools
 {

@@ -4,7 +4,6 @@ using Framework3D.Value_objects.Infills;
 using Framework3D.Wireframe;
 using GlmSharp;
 using Kernel.dotnet.Wireframe;
-using WindLoad.Kernel.dotnet.Application;
 
 namespace SolraVio.VisualObjects
 {

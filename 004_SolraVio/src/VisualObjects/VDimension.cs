@@ -1,7 +1,6 @@
 using Framework3D.VirtualDatabase;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.Wireframe;
-using Presentation.Winforms.GraphicPanel.WpfInterop;
 
 namespace SolraVio.VisualObjects
 {

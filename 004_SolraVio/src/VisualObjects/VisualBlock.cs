@@ -1,5 +1,4 @@
 using Kernel.dotnet.ParametricBlocks;
-using Presentation.Winforms.GraphicPanel.WpfInterop;
 using Framework3D;
 using Kernel.dotnet.SceneGraph.Picking;
 using Kernel.dotnet.SceneGraph.Serialization;

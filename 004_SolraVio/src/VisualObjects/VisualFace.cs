@@ -1,7 +1,6 @@
 using Framework3D.VirtualDatabase;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.MathUtils.Geometry;
-using Presentation.Winforms.GraphicPanel.WpfInterop;
 using Kernel.dotnet.Wireframe;
 using Presentation.Winforms.GraphicPanel;
 

@@ -1,6 +1,5 @@
 using Framework3D.VirtualDatabase;
 using Kernel.dotnet.SceneGraph;
-using Presentation.Winforms.GraphicPanel.WpfInterop;
 using Kernel.dotnet.Wireframe;
 using Presentation.Winforms.GraphicPanel;
 
