@@ -24,7 +24,7 @@ using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.ParametricBlocks;
 using Framework3D.ScreenPrintsGeneration;
 using Framework3D.VirtualDatabase.Dimensions;
-using Framework3D.Utility;
+using static Framework3D.Utility;
 using Framework3D.VirtualDatabase.Colors;
 using static SolraVio.CameraPositionHelper;
 using static SolraVio.FwkEditorHelper.ModelObjectHelper;
@@ -37,7 +37,6 @@ using System.Linq.Expressions;
 using Framework3D.VirtualDatabase;
 using Framework3D.VirtualDatabase.Enums;
 using Kernel.dotnet.Error;
-using Framework3D.Utility.DimensionUtilities;
 using Framework3D.LorretorGeneration;
 using SolraVio.Forms;
 using Framework3D.ExecutionsGeneration;
@@ -54,7 +53,6 @@ using Framework3D.Wireframe;
 using Color = System.Drawing.Color;
 using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
 using ToolTip = System.Windows.Forms.ToolTip;
-using Framework3D.Utility.LorretorGeneration;
 
 namespace SolraVio
 {

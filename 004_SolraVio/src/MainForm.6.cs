@@ -15,6 +15,7 @@ using Kernel.dotnet.SceneGraph.EffectShaders.HatchPattern;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.ParametricBlocks.Commands;
 using GridFirstDim = Kernel.dotnet.ParametricBlocks.GridDimension;
+using Command = Kernel.dotnet.Utils.Commands.Command;
 
 using Presentation.Winforms;
 using Presentation.Winforms.GraphicPanel;
@@ -448,13 +449,12 @@ namespace SolraVio
             PBthreadHandleData.Title = translations.Get(210, "Execution...");
             PBthreadHandleData.Percentage = 0;
 
-            M_Error error = null;
+            Static3DError error = null;
             bool result = false;
-            // result becomes true only when the calculation lambda runs to completion.
+            // result becomes true only when the calculation succeeds.
             pBarThreadHandle.DoWork(() =>
             {
-                error = Static3DCalc.Execute(Framework3D);
-                result = true;
+                result = Static3DCalculationHelper.CalculateStatic(Framework3D.Wireframe, Framework3D.Static3DModel, p => PBthreadHandleData.Percentage = p, out error);
             });
             // Errors are reported only when the run did not complete and an error object exists.
             if (!result && error != null)

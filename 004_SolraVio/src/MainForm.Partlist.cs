@@ -6,6 +6,7 @@ using Kernel.dotnet.SceneGraph;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Node = DevComponents.AdvTree.Node;
 
 namespace SolraVio
 {

@@ -25,11 +25,6 @@ namespace SolraVio
 {
     public partial class MainForm : UserControl
     {
-        /// <summary>
-        /// Callback shape for passing one block together with a parameter and its new value.
-        /// </summary>
-        public delegate void UpdateHeightsDelegate(Tuple<BuildingBlock, Tuple<ObjectParameter, double>> parameter);
-
         private void Panel_3D1_Render(object sender, RenderEventArgs e)
         {
             // A context that is not loaded yet has no device to draw with, so the frame is

@@ -88,17 +88,6 @@ namespace Framework3D.Static3D
             }
         }
 
-        class insertNodeData
-        {
-            public WireframeVertex vertexIfAny;
-            public Static3DEdge edgeIfAny;
-            public Vect3 position;
-            public Vect2 positionOnFace2d;
-            public bool isStartNode;
-            public bool fromInternalEdge;
-            public WireframeCoveringFace coveringFace;
-        }
-
         /// <summary>
         /// Runs the French Eurocode roof calculation for one covering face. It returns five wind
         /// load cases and, when the snow zone is known, five snow load cases, and records them in

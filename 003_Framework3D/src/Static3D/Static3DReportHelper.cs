@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using GlmSharp;
+using Material = Kernel.dotnet.SceneGraph.Material;
 
 namespace Framework3D.Static3D
 {

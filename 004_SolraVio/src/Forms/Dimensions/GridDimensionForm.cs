@@ -19,6 +19,7 @@ using Framework3D.VirtualDatabase;
 using Edge = Kernel.dotnet.Wireframe.WireframeEdge;
 using Plane = Kernel.dotnet.MathUtils.Geometry.Plane3;
 using Vector = GlmSharp.dvec3;
+using Rectangle = System.Drawing.Rectangle;
 
 
 namespace SolraVio.Forms.Dimensions {
