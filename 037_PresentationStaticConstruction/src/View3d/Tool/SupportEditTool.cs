@@ -281,16 +281,16 @@ namespace Presentation.StaticConstruction.View3d.Tool
                 // null, and the deletion is handled as a plain support.
                 switch (_mainController.Model.ShapeModel.ShapeType)
                 {
-                    case ShapeType.Facade:
+                    case ShapeType.OnePane:
                         fixations = (_mainController.Model.ShapeModel as OnePaneModel).SupportFixation;
                         break;
                     case ShapeType.TwoPanes:
                         fixations = (_mainController.Model.ShapeModel as TwoPanesModel).SupportFixation;
                         break;
-                    case ShapeType.FacadeEast:
+                    case ShapeType.Facade:
                         fixations = (_mainController.Model.ShapeModel as FacadeModel).SupportFixation;
                         break;
-                    case ShapeType.SlopedFacadeEast:
+                    case ShapeType.SloppedFacade:
                         fixations = (_mainController.Model.ShapeModel as SloppedFacadeModel).SupportFixation;
                         break;
                     case ShapeType.Veranda:
@@ -506,7 +506,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
             // returns without a refresh.
             switch (_mainController.Model.ShapeModel.ShapeType)
             {
-                case ShapeType.Facade:
+                case ShapeType.OnePane:
                     fixationForm =
                         (_mainController.StaticConstructionGeometryController.GetActiveForm() as
                             GeometrySlopedPaneFacadeForm)._supportsFixationForm;
@@ -517,13 +517,13 @@ namespace Presentation.StaticConstruction.View3d.Tool
                             Geometry2PanelsRoofForm)._supportsFixationForm;
                     break;
 
-                case ShapeType.FacadeEast:
+                case ShapeType.Facade:
                     fixationForm =
                         (_mainController.StaticConstructionGeometryController.GetActiveForm() as GeometryFacadeForm)
                         ._supportsFixationForm;
                     break;
 
-                case ShapeType.SlopedFacadeEast:
+                case ShapeType.SloppedFacade:
                     fixationForm =
                         (_mainController.StaticConstructionGeometryController.GetActiveForm() as
                             GeometrySlopedFacadeForm)._supportsFixationForm;
