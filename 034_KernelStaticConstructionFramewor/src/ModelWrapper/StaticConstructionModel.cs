@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using GlmSharp;
+
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
+{
+	/// <summary>
+	/// The model half of the static construction: the shape, the wizard state, the loads and limits
+	/// that the steps write, and the results of the validation and calculation.
+	/// </summary>
+	public partial class StaticConstruction
+	{
+		/// <summary>
+		/// Wraps a native static construction; the native object stays its owner's.
+		/// </summary>
+		public unsafe StaticConstruction(H_StaticConstruction* native)
+		{
+			hStaticConstruction = native;
+			LimitChannelDisplacements = new StaticLimitChannelDisplacement();
+			SectionMinMaxValuesList = new List<StaticSectionMinMaxValues>();
+			WindLoads = new double[0];
+			SnowLoads = new double[0];
+			HighestWindLoad = -1;
+			HighestSnowLoad = -1;
+		}
+
+		/// <summary>
+		/// Drops the handle to the native construction, which is released by its owner.
+		/// </summary>
+		private unsafe void qva()
+		{
+			hStaticConstruction = null;
+		}
+
+		public ShapeModel ShapeModel { get; set; }
+
+		/// <summary>
+		/// True once a shape has been chosen for the construction.
+		/// </summary>
+		public bool GeometryLoaded
+		{
+			get { return ShapeModel != null; }
+		}
+
+		/// <summary>
+		/// Highest wizard step reached, as the step's ordinal.
+		/// </summary>
+		public byte MaxStep { get; set; }
+
+		public bool DivideMullionsInsteadTransoms { get; set; }
+
+		public double SafetyFactWind { get; set; }
+
+		public double SafetyFactSnow { get; set; }
+
+		public double[] WindLoads { get; set; }
+
+		public double[] SnowLoads { get; set; }
+
+		public double HighestWindLoad { get; set; }
+
+		public double HighestSnowLoad { get; set; }
+
+		public string WindLoadSettings { get; set; }
+
+		public string WindLoadResults { get; set; }
+
+		public StaticWindAndSnowResults StaticWindAndSnowResults { get; set; }
+
+		public bool GlazingBlockIsRelative { get; set; }
+
+		public double GlazingBlockDistance { get; set; }
+
+		public bool BlockCalcOfBottomTransom { get; set; }
+
+		public bool DisplacementLimitsEnabled { get; set; }
+
+		public StaticLimitChannelDisplacement LimitChannelDisplacements { get; set; }
+
+		public List<StaticSectionMinMaxValues> SectionMinMaxValuesList { get; set; }
+
+		public bool ValidationSuccess { get; set; }
+
+		public string ValidationResults { get; set; }
+
+		public bool CalculationSuccess { get; set; }
+
+		public string CalculationResults { get; set; }
+
+		/// <summary>
+		/// Camera of the 3D view: vision centre, look direction and distance from the centre.
+		/// </summary>
+		public Tuple<vec3, vec3, float> CameraPosition { get; set; }
+	}
+}
