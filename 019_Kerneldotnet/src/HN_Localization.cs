@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using CsLanguages;
 using Kernel.dotnet.Error;
-using static Kernel.dotnet.MemoryBuffer.Module1;
+using static global::Module1;
 
 namespace Kernel.dotnet
 {

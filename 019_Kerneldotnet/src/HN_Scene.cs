@@ -1,8 +1,8 @@
 using System;
 using GlmSharp;
 using Kernel.dotnet.Trims;
-using Kernel.dotnet.Layer;
-using static Kernel.dotnet.Module1;
+using Layer;
+using static global::Module1;
 using System.ComponentModel;
 using Kernel.dotnet.Error;
 using System.Runtime.InteropServices;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Kernel.dotnet.Error;
-using static Kernel.dotnet.MemoryBuffer.Module1;
+using static global::Module1;
 
 namespace Kernel.dotnet
 {

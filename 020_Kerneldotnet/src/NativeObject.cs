@@ -1,7 +1,7 @@
 using Kernel.dotnet;
 using System;
 
-namespace Kernel.dotnet
+namespace Kernel.dotnet.wrapper
 {
   /// <summary>
   /// Owns a raw native pointer. Release frees it once and then clears it.

@@ -89,6 +89,9 @@ namespace Kernel.dotnet.SceneGraph
 			this.thickness = thickness;
 		}
 
+		/// <summary>The pane's indicators (its letters and marks) are shown.</summary>
+		public bool ShowIndicators { get; set; }
+
 		public uint getID() => id;
 
 		public uint getPanelComponentID() => panelComponentID;

@@ -49,6 +49,9 @@ namespace Kernel.dotnet.SceneGraph
 
 		public uint SelectionID { get; set; }
 
+		/// <summary>What the element shows (see SelectionTag); NoTag for a plain group.</summary>
+		public SelectionTag Tag { get; set; }
+
 		public Collection<GraphElement> Children => children;
 
 		public Material Material

@@ -57,6 +57,9 @@ namespace Kernel.dotnet.SceneGraph
 			indexes = (int[])indices.Clone();
 		}
 
+		/// <summary>Drawn in black and white (saved pictures without colours).</summary>
+		public bool RenderBlackAndWhite { get; set; }
+
 		public int VertexCount => vertices.Length;
 
 		public int TriangleCount => indices.Length / 3;

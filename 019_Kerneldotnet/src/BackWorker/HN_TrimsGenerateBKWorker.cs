@@ -6,7 +6,7 @@ using System.Runtime.ExceptionServices;
 using Kernel.dotnet.Trims;
 using MelbeTro;
 using Kernel.dotnet.Error;
-using static Kernel.dotnet.MemoryBuffer.Module1;
+using static global::Module1;
 
 namespace Kernel.dotnet.BackWorker
 {

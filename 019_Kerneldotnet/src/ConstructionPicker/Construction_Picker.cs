@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Kernel.dotnet.Error;
-using static Kernel.dotnet.MemoryBuffer.Module1;
+using static global::Module1;
 namespace Kernel.dotnet.ConstructionPicker
 {
     /// <summary>

@@ -24,7 +24,7 @@ namespace Layer
         Image _lightBulb;
         private bool _visible;
         private System.ValueType _color;
-        public unsafe JALDENOR_Layer* GetJALDENORLayer()
+        internal unsafe JALDENOR_Layer* GetJALDENORLayer()
         {
             return _layer;
         }

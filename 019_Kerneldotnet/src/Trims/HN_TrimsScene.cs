@@ -5,7 +5,7 @@ using System.Runtime.ExceptionServices;
 using Kernel.dotnet.Trigonometrie;
 using Kernel.dotnet.Error;
 using GlmSharp;
-using static Kernel.dotnet.MemoryBuffer.Module1;
+using static global::Module1;
 
 namespace Kernel.dotnet.Trims
 {
