@@ -1967,7 +1967,7 @@ internal unsafe partial class Module1 {
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static void* FindCurrencyDecimalFromCombo(global::CWnd* a0, uint a1) { return (void*)NativeHeap.Block(8); }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
-  internal static void* FindResourceW(void* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
   internal static string FirstArticleFabricatorPrefix(global::H_CcsObjectHandler* a0, bool a1) { return default; }
   internal static string FirstArticlePartnerPrefix() { return default; }
   internal static void FormatPriceWithDecimalRealDigits(global::CWnd* a0, uint a1, void* a2) { }
@@ -2046,8 +2046,12 @@ internal unsafe partial class Module1 {
   internal static int HERROR_getLanguage(void* a0) { return default; }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
-  internal static void* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void HM_EndNodeType_Delete(global::HM_EndNodeType* a0) { }
+  internal static double HM_EndNodeType_GetOffsetVariable(global::HM_EndNodeType* a0) { return default; }
+  internal static int HM_EndNodeType_GetVariable(global::HM_EndNodeType* a0, sbyte* a1) { return default; }
+  internal static global::WysiwygData* HM_LanguageText_getWYSIWYGData(global::HM_LanguageText* a0) { return (global::WysiwygData*)NativeHeap.Block(sizeof(global::WysiwygData)); }
+  internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
   internal static void* H_Choice8Handle_GetChoice8(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
@@ -2061,6 +2065,8 @@ internal unsafe partial class Module1 {
   internal static void* H_DblExpressionListSum_Sum(global::H_DblExpressionListSum* a0) { return (void*)NativeHeap.Block(8); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
+  internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
+  internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
   internal static void H_PricePerQty_Destruct(global::H_PricePerQty* a0) { }
@@ -2103,9 +2109,10 @@ internal unsafe partial class Module1 {
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
   internal static int IsListViewOutside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
+  internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
-  internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(void* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
+  internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static global::GroupFrame MapCameraPoint(void* a0, global::Vector3 a1) { return default; }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
@@ -2281,9 +2288,12 @@ internal unsafe partial class Module1 {
   internal static char* fyo(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void fyy(global::HP_Basis* a0) { }
   internal static void fzf(global::PtObject* a0, long a1) { }
+  internal static bool fzx(global::H_FrameworkTypeReference* a0) { return default; }
+  internal static void fzy(global::H_FrameworkTypeReference* a0, bool a1) { }
   internal static global::std.ko* gac(global::gv* a0, global::std.ko* a1) { return (global::std.ko*)NativeHeap.Block(sizeof(global::std.ko)); }
   internal static uint gad(global::H_MemoryItem* a0) { return default; }
   internal static void gat(global::H_Drawing* a0) { }
+  internal static global::H_TypeReferenceInfill* gbp(global::H_FrameworkTypeReference* a0) { return (global::H_TypeReferenceInfill*)NativeHeap.Block(sizeof(global::H_TypeReferenceInfill)); }
   internal static void gbt(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
   internal static int gbw(global::gt* a0) { return default; }
   internal static void gby(global::gt* a0, global::H_VariableExpression* a1) { }
@@ -2295,11 +2305,8 @@ internal unsafe partial class Module1 {
   internal static global::H_Drawing* ges(global::H_Drawing* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* gfc(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* ggk(global::H_VariableExpression* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void ghl(void* a0, void* a1) { }
-  internal static void gjc(void* a0) { }
   internal static void gjn(void* a0, void* a1) { }
   internal static global::H_VariableList* gkd(global::H_Construction* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
-  internal static void gko(void* a0, void* a1) { }
   internal static void glViewport(int a0, int a1, int a2, int a3) { }
   internal static void* gni() { return (void*)NativeHeap.Block(8); }
   internal static void gnk(global::H_Error* a0) { }
@@ -2412,6 +2419,7 @@ internal unsafe partial class Module1 {
   internal static void hea(global::H_RodPart* a0) { }
   internal static void hfc(global::std.ty* a0) { }
   internal static void hfd(global::std.tw* a0) { }
+  internal static byte hfi(global::H_FrameworkTypeReference* a0, global::H_GenFramework* a1, global::H_Error* a2) { return default; }
   internal static double hfm(global::H_VariableDoubleExpression* a0) { return default; }
   internal static void hge(global::std.ut* a0) { }
   internal static void hgf(global::std.up* a0) { }
@@ -2607,6 +2615,7 @@ internal unsafe partial class Module1 {
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
   internal static void iac(global::std.aan* a0) { }
   internal static void iac(ulong a0) { }
+  internal static bool iad(global::H_TypeReferenceInfill* a0) { return default; }
   internal static void iae(global::std.aaw* a0) { }
   internal static void iaj(global::std.abc* a0) { }
   internal static void iak(global::std.abe* a0) { }
@@ -2640,6 +2649,7 @@ internal unsafe partial class Module1 {
   internal static void ixa(global::pf* a0, global::H_VariableActionExpression* a1) { }
   internal static bool ixf(global::DbId* a0) { return default; }
   internal static int ixg(global::DbId* a0, void* a1) { return default; }
+  internal static void ixh(global::H_Drawing* a0, global::HG_Base* a1) { }
   internal static void* ixl(global::H_Value* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
@@ -3192,7 +3202,6 @@ internal unsafe partial class Module1 {
   internal static byte* uxm(global::H_ArticleAdditionalTimes* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static void* uxn(global::H_ArticleAdditionalTimes* a0) { return (void*)NativeHeap.Block(8); }
   internal static char* uxo(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
-  internal static void uxp(sbyte* a0) { }
   internal static double uxt(global::H_Address* a0) { return default; }
   internal static byte* uyi(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static void* uza() { return (void*)NativeHeap.Block(8); }
@@ -3585,7 +3594,11 @@ internal unsafe partial class Module1 {
   internal static void* wwv(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* wxh(global::H_TreatmentInformation* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static double* wxi(global::H_TreatmentInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static void* wxo(global::H_Variable* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_ArticleValue* wxr(void* a0) { return (global::H_ArticleValue*)NativeHeap.Block(sizeof(global::H_ArticleValue)); }
+  internal static global::H_Choice8* wxt(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static int wxv(global::H_Choice8* a0) { return default; }
+  internal static global::H_DbTypeId* wyd(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static sbyte wye(global::HWindAndSnowResults* a0) { return default; }
   internal static sbyte wyf(global::HWindAndSnowResults* a0) { return default; }
   internal static double wyg(global::HWindAndSnowResults* a0) { return default; }
@@ -4049,6 +4062,9 @@ internal static unsafe partial class H_StaticUserConfiguration {
   internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
 }
 internal static unsafe partial class ModelInterface {
+  internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
+  internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
+  internal static int hfi(global::H_FrameworkTypeReference* a0, global::H_3DFramework* a1, global::H_Error* a2) { return default; }
   internal static uint hqt(global::H_PanePart* a0) { return default; }
   internal static uint hqu(global::H_PanePart* a0) { return default; }
   internal static void* hqv(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
