@@ -287,7 +287,7 @@ namespace Kernel.dotnet
     /// Bindable view over a native expression list; _keeper mirrors the native items so indexing
     /// returns stable wrappers.
     /// </summary>
-    public class VariableExpressionListCollection : NotifyingVariableExpressionListBase, IList, INotifyCollectionChanged, INotifyPropertyChanged
+    public partial class VariableExpressionListCollection : NotifyingVariableExpressionListBase, IList, INotifyCollectionChanged, INotifyPropertyChanged
     {
         List<H_VariableExpressionPtr> _keeper;
         NotifyCollectionChangedEventHandler collectionChangedHandler;

@@ -185,7 +185,7 @@ namespace Kernel.dotnet.Framework
     }
 }
 
-namespace Kernel.dotnet.GlassIO
+namespace Kernel.dotnet
 {
     /// <summary>A cutting of an IFC export (by one, two or three planes, or several cuttings).</summary>
     public class HN_IFCCuttingPtr : IFCCuttingHandle

@@ -45,6 +45,20 @@ namespace Kernel.dotnet.wrapper
                 _properties = value;
             }
         }
+        /// <summary>
+        /// The native picture fitted into the field (twips, 1440 an inch, at the picture's own
+        /// resolution), centred on white; null for an empty field or a picture that has no image.
+        /// </summary>
+        public virtual Image CastTo(SizeF twips)
+        {
+            Bitmap image = _image?.BitmapImage;
+            if (image == null || twips.Width == 0 || twips.Height == 0)
+                return null;
+            int width = (int)(twips.Width / 1440d * image.HorizontalResolution);
+            int height = (int)(twips.Height / 1440d * image.VerticalResolution);
+            return resizeImage(image, width, height);
+        }
+
         private Bitmap resizeImage(Image image, int width, int height)
         {
             double ratio = 0;
