@@ -2064,6 +2064,9 @@ internal unsafe partial class Module1 {
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void* H_DblExpressionListSum_Sum(global::H_DblExpressionListSum* a0) { return (void*)NativeHeap.Block(8); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
+  internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
+  internal static void H_DblExpressionList_InsertPointer(global::NativeListHandle* a0, int a1, void* a2) { }
+  internal static void H_DblExpressionList_RemoveAt(global::NativeListHandle* a0, int a1) { }
   internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
@@ -2096,11 +2099,18 @@ internal unsafe partial class Module1 {
   internal static double* H_VariableDoubleExpression_Value(global::H_VariableDoubleExpression* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static int H_VariableDoubleExpression_get_TakeValue(global::H_VariableDoubleExpression* a0) { return default; }
   internal static void H_VariableDoubleExpression_set_TakeValue(global::H_VariableDoubleExpression* a0, int a1) { }
+  internal static void H_VariableExpressionList_Clear(global::gt* a0) { }
+  internal static void H_VariableExpressionList_Insert(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
+  internal static void H_VariableExpressionList_RemoveAt(global::gt* a0, int a1) { }
   internal static void* H_VariableFixedGlazingExpression_Value(global::H_VariableFixedGlazingExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* H_VariableInt32Expression_GetValue(global::H_VariableInt32Expression* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* H_VariableInt32Expression_Value(global::H_VariableInt32Expression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int H_VariableInt32Expression_get_TakeValue(global::H_VariableInt32Expression* a0) { return default; }
   internal static void H_VariableInt32Expression_set_TakeValue(global::H_VariableInt32Expression* a0, int a1) { }
+  internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
+  internal static global::System.IntPtr H_VariableList_IteratorName(global::std.ko* a0) { return default; }
+  internal static void H_VariableList_IteratorNext(global::std.ko* a0) { }
+  internal static global::H_Value* H_VariableList_IteratorValue(global::std.ko* a0) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static global::H_VariableExpressionList* H_VariableVeListDefinition_GetValue(global::H_VariableVeListDefinition* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }

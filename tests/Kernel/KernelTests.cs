@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Kernel.dotnet;
+using Kernel.dotnet.wrapper;
+using Xunit;
+using KernelTranslation = Kernel.dotnet.Translation.Translation;
+
+namespace Tests.Kernel
+{
+    public class KernelTests
+    {
+        // The catalogue that the program reads beside itself (translate.txt), written for one test.
+        private static void WithCatalogue(string text, Action test)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "translate.txt");
+            string saved = File.Exists(file) ? File.ReadAllText(file) : null;
+            File.WriteAllText(file, text);
+            File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddSeconds(1));
+            try { test(); }
+            finally
+            {
+                if (saved != null) File.WriteAllText(file, saved); else File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void Translation_TakesTheCataloguesTextElseTheDefault_AndFillsParameters()
+        {
+            WithCatalogue("[KERNELTEST]\n5, \"Pane @(1) of @(2)\"\n[OTHER]\n6, \"Elsewhere\"\n", () =>
+            {
+                Assert.Equal("Pane 2 of 3", KernelTranslation.Get("KERNELTEST", 5, "__Pane", new[] { "2", "3" }));
+                // a number the section lacks (6 stands in another section) gives the default, filled too
+                Assert.Equal("__Frame 4", KernelTranslation.Get("KERNELTEST", 6, "__Frame @(1)", new[] { "4" }));
+                Assert.Equal("__Missing", KernelTranslation.Get("KERNELTEST", 7, "__Missing"));
+            });
+        }
+
+        [Fact]
+        public void ContextAttributes_GiveTheLabelsTheWrappersDeclare()
+        {
+            ContextClass label = ContextClass.CreateFrom(typeof(Choice));
+            Assert.Equal(875, label.TranslateID);
+            Assert.Equal("Choice", label.DefaultLabel);
+            ContextProperty description = ContextProperty.CreateFrom(typeof(Choice).GetProperty("Description"));
+            Assert.Equal(43, description.TranslateID);
+            Assert.Equal("Description", description.DefaultLabel);
+            Assert.Null(ContextClass.CreateFrom(typeof(KernelTests)));
+        }
+
+        [Fact]
+        public void CsvWriter_WritesQuotedRows_DiffsInTheFallbackColumn_AndHidesUnusedIds()
+        {
+            CategoryRecord category = new CategoryRecord("Frame \"A\"");
+            category.AddRecord(10, "Door");
+            category.AddRecord(11, "Window");
+            category.AddOccurrence(10, "__Door");
+            category.AddOccurrence(10, "__Porte");
+            string file = Path.GetTempFileName();
+            try
+            {
+                CsvWriter.SetOutputPath(file);
+                CsvWriter.Write(new List<CategoryRecord> { category }, true);
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal(new[]
+                {
+                    "sep=;",
+                    "Category;TranslationID;Nb Occurrences;TranslateTxtTranslation;Fallback Translation",
+                    "\"Frame \"\"A\"\"\";10;2;\"Door\"",
+                    ";;;;\"__Porte\";",
+                }, lines);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
