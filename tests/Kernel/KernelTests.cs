@@ -6,7 +6,7 @@ using Kernel.dotnet.wrapper;
 using Xunit;
 using KernelTranslation = Kernel.dotnet.Translation.Translation;
 
-namespace Tests.Kernel
+namespace Tests.KernelParts
 {
     public class KernelTests
     {
