@@ -5,7 +5,6 @@ using Kernel.dotnet.MathUtils.Geometry;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.Wireframe.Utils;
-using Kernel.dotnet.WireframeModel.ParametricBlocks;
 using Kernel.dotnet.Scenegraph;
 using Kernel.dotnet.Core;
 using Kernel.dotnet.MathUtils;

@@ -2,6 +2,7 @@ using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.MemoryBuffer;
 using Kernel.dotnet.Wireframe;
+using PBObjectParameter = Kernel.dotnet.Wireframe.ObjectParameter;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -16,6 +16,34 @@ namespace Kernel.dotnet.Wireframe
         DetectFacesAlsoOnUnchangedEdges = 1 << 4,
         UpdateQueryExecutor = 1 << 5,
         UpdateCoveringFaces = 1 << 6,
+
+        // The names under which the parametric blocks end the operation that builds their
+        // wireframe; the faces are already made by then, so they update the query executor.
+        UpdateBltFile = UpdateQueryExecutor,
+        UPDATE_FACES_ON_ALL_ASSOCIATED_WALLS = UpdateQueryExecutor,
+        ResetCamera = UpdateQueryExecutor,
+        RemoveRepetitions = UpdateQueryExecutor,
+        RegenerateFaces = UpdateQueryExecutor,
+        FillFaces = UpdateQueryExecutor,
+        CreateFaces = UpdateQueryExecutor,
+        UpdateOberserverObjectList = UpdateQueryExecutor,
+        UpdateFaces = UpdateQueryExecutor,
+        UpdateDisplay = UpdateQueryExecutor,
+        UpdateBqlMemory = UpdateQueryExecutor,
+        UPDATE_ATTACHMENT = UpdateQueryExecutor,
+        RemoveDuplicateVertices = UpdateQueryExecutor,
+        ReduceSharedEdges = UpdateQueryExecutor,
+        OptimizeStructure = UpdateQueryExecutor,
+        NORMALS_CALCULATE = UpdateQueryExecutor,
+        GENERATE_FACES = UpdateQueryExecutor,
+        FilletOperand = UpdateQueryExecutor,
+        EndLineStringGroup = UpdateQueryExecutor,
+        EndAndDecompose = UpdateQueryExecutor,
+        DxfGeneration = UpdateQueryExecutor,
+        CreateTriangulation = UpdateQueryExecutor,
+        ComputeTriangulation = UpdateQueryExecutor,
+        Closed = UpdateQueryExecutor,
+        Cleanup = UpdateQueryExecutor,
 	    All = (int) ~0
     }
 }

@@ -40,7 +40,12 @@ namespace Kernel.dotnet.Wireframe
             Consistent,
             Inconsistent,
             TooHigh,
-            TooLow
+            TooLow,
+            // The names under which the parametric blocks report the same results.
+            OK = Consistent,
+            BPR_OK = Consistent,
+            Conflicted = Inconsistent,
+            BPR_TowerAngleTooBig = TooHigh
         };
 
         public delegate void ParametricObjectDelegate(ParametricObject obj);

@@ -18,6 +18,12 @@ namespace Kernel.dotnet.Wireframe
 		/// <summary>
 		/// A fixed support can only resist any translation any rotations to displacements and rotations
 		/// </summary>
-		Fixed
+		Fixed,
+
+		/// <summary>
+		/// No support at the node
+		/// </summary>
+		None,
+		NONE = None
 	}
 }
