@@ -45,7 +45,13 @@ namespace Kernel.dotnet.SceneGraph
 		public GraphElement Parent { get; private set; }
 
 		/// <summary>The model object this element shows (a wireframe vertex, edge or face).</summary>
-		public object WireframeRef { get; set; }
+		public object WireframeRef
+		{
+			get { return mWireframeRef; }
+			set { mWireframeRef = value; }
+		}
+
+		protected object mWireframeRef;
 
 		public uint SelectionID { get; set; }
 
@@ -80,6 +86,19 @@ namespace Kernel.dotnet.SceneGraph
 		{
 			foreach (GraphElement e in DeepEnumerator)
 				e.SetMaterial(new Material(color));
+		}
+
+		/// <summary>
+		/// Frees what the renderer kept for this element after drawing it. The managed scene keeps
+		/// no device buffers, so there is nothing to free.
+		/// </summary>
+		public void Postrender()
+		{
+		}
+
+		public void SetPosition(float x, float y, float z)
+		{
+			SetPosition(new vec3(x, y, z));
 		}
 
 		/// <summary>Moves the element to a position, keeping its rotation and scale.</summary>

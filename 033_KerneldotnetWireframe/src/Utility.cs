@@ -1285,8 +1285,8 @@ namespace Kernel.dotnet.Wireframe
             List<Vect3> destination = new List<Vect3>();
             Vect2 intersection = new Vect2();
             Intersection intersecResult = IntersectionUtil.Intersect(new Line2(new LineSegment2(new Vect2((innerBoundingBox[0].x + innerBoundingBox[1].x) / 2, (innerBoundingBox[0].y + innerBoundingBox[1].y) / 2), new Vect2((innerBoundingBox[3].x + innerBoundingBox[2].x) / 2, (innerBoundingBox[3].y + innerBoundingBox[2].y) / 2))), line);
-            intersecResult.TryGetVect2(ref intersection);
-            if (intersecResult.IntersectionType == IntersectionType.Parallel)
+            intersecResult.TryGetVect2(out intersection);
+            if (intersecResult.IntersectionType != IntersectionType.Point)
             {
                 List<Vect3> temp = new List<Vect3>();
                 temp.Add(localPoly[0]);
@@ -1310,10 +1310,10 @@ namespace Kernel.dotnet.Wireframe
                 Line2 line3 = new Line2(new LineSegment2(pointMin, pointMax));
 
                 intersecResult = IntersectionUtil.Intersect(line3, line2);
-                intersecResult.TryGetVect2(ref intersection);
+                intersecResult.TryGetVect2(out intersection);
                 destination.Add(intersection.ToVect3());
                 intersecResult = IntersectionUtil.Intersect(line3, line);
-                intersecResult.TryGetVect2(ref intersection);
+                intersecResult.TryGetVect2(out intersection);
                 destination.Add(intersection.ToVect3());
             }
             if (rank == rankMax - 1)
@@ -1331,10 +1331,10 @@ namespace Kernel.dotnet.Wireframe
                 Line2 line3 = new Line2(new LineSegment2(pointMin, pointMax));
 
                 intersecResult = IntersectionUtil.Intersect(line3, line);
-                intersecResult.TryGetVect2(ref intersection);
+                intersecResult.TryGetVect2(out intersection);
                 destination.Add(intersection.ToVect3());
                 intersecResult = IntersectionUtil.Intersect(line3, line2);
-                intersecResult.TryGetVect2(ref intersection);
+                intersecResult.TryGetVect2(out intersection);
                 destination.Add(intersection.ToVect3());
             }
             return destination;

@@ -711,7 +711,8 @@ namespace Kernel.dotnet.Wireframe
         {
             get
             {
-                return Vect3.Lerp(this.StartVertex.Coords, this.EndVertex.Coords, 0.5);
+                Vect3 start = this.StartVertex.Coords, end = this.EndVertex.Coords;
+                return Vect3.Lerp(ref start, ref end, 0.5);
             }
         }
         
@@ -724,7 +725,7 @@ namespace Kernel.dotnet.Wireframe
         {
             // The 0.5° tolerance is compared to 1 − sin(0.5°) ≈ 0.99127 on |cos|, so opposite
             // directions count as collinear too.
-            double angle = Math.Sin(Numerics.RAD(0.5)); // tolerance angle: 0.5
+            double angle = Math.Sin(BaseMath.Deg2Rad(0.5)); // tolerance angle: 0.5
 
             Vect3 dir1 = (pEdge.StartVertex.Coords - pEdge.EndVertex.Coords).Normalized;
             Vect3 dir2 = (this.StartVertex.Coords - this.EndVertex.Coords).Normalized;
@@ -795,6 +796,14 @@ namespace Kernel.dotnet.Wireframe
         /// <param name="pStart">Start point</param>
         /// <param name="pEnd">End point</param>
         /// <returns>True when equal, false otherwise</returns>
+        /// <summary>
+        /// True when the position lies on the edge between its end points (the ends excluded).
+        /// </summary>
+        public bool IsIn(Vect3 position)
+        {
+            return Segment.ContainsPointInside(position);
+        }
+
         public bool EqualsUndirected(Vect3 pStart, Vect3 pEnd)
         {
             return
@@ -1285,7 +1294,7 @@ namespace Kernel.dotnet.Wireframe
             {
                 // The asin of |z| is the elevation above the XY plane. For example, z = 0.8 gives
                 // about 53°, which counts as vertical.
-                return (Math.Asin(Math.Abs(Direction.Normalized.z)) > Numerics.RAD(45.0));
+                return (Math.Asin(Math.Abs(Direction.Normalized.z)) > BaseMath.Deg2Rad(45.0));
             }
         }
 
@@ -1533,7 +1542,7 @@ namespace Kernel.dotnet.Wireframe
         /// When no shared face is found, the first face of edgeToCut is used. When that face is
         /// also missing, the result is 0.
         /// </summary>
-        public static double CalculateOffset(WireframeEdge edgeToCut, WireframeEdge cuttingEdge, bool teeButtOffset)
+        public static double CalculateOffset(WireframeEdge edgeToCut, WireframeEdge cuttingEdge, bool teeButtOffset = false)
         {
             Vect3 edgeDir, edgeOffsetDir, cuttingDir;
             WireframeFace face = null;
@@ -2559,13 +2568,13 @@ namespace Kernel.dotnet.Wireframe
         {
             mCategory = new WireframeEdgeCategory
             {
-                EdgeGeometry = IsVertical ? WireframeEdgeCategory.EdgeGeometries.Vertical : (IsHorizontal ? WireframeEdgeCategory.EdgeGeometries.Horizontal : WireframeEdgeCategory.EdgeGeometries.Slanted),
+                EdgeGeometry = IsVertical ? WireframeEdgeCategory.EdgeGeometries.Vertical : (IsHorizontal ? WireframeEdgeCategory.EdgeGeometries.Horizontal : WireframeEdgeCategory.EdgeGeometries.General),
                 ConnectionFaceCount = this.mFaces.Count,
             };
 
             if (mFaces.Count == 1)
             {
-                mCategory.FaceConstraint = mFaces[0].IsVertical ? WireframeEdgeCategory.FaceConstraints.Vertical : (mFaces[0].IsHorizontal ? WireframeEdgeCategory.FaceConstraints.Horizontal : WireframeEdgeCategory.FaceConstraints.Slanted);
+                mCategory.FaceConstraint = mFaces[0].IsVertical ? WireframeEdgeCategory.FaceConstraints.OneIsVertical : (mFaces[0].IsHorizontal ? WireframeEdgeCategory.FaceConstraints.OneIsHorizontal : WireframeEdgeCategory.FaceConstraints.None);
                 return;
             }
 
@@ -2574,8 +2583,8 @@ namespace Kernel.dotnet.Wireframe
                 WireframeFace firstFace = mFaces[0];
                 WireframeFace secondFace = mFaces[1];
 
-                mCategory.FaceConstraint = (firstFace.IsVertical || secondFace.IsVertical) ? WireframeEdgeCategory.FaceConstraints.Vertical :
-                    ((firstFace.IsHorizontal || secondFace.IsHorizontal) ? WireframeEdgeCategory.FaceConstraints.Horizontal : WireframeEdgeCategory.FaceConstraints.Slanted);
+                mCategory.FaceConstraint = (firstFace.IsVertical || secondFace.IsVertical) ? WireframeEdgeCategory.FaceConstraints.OneIsVertical :
+                    ((firstFace.IsHorizontal || secondFace.IsHorizontal) ? WireframeEdgeCategory.FaceConstraints.OneIsHorizontal : WireframeEdgeCategory.FaceConstraints.None);
 
                 // angle perpendicular to the axis, this makes aligning possible...
                 mCategory.EnclosingAngle = Math.PI - BaseMath.AcosSafe(Vect3.Dot(firstFace.Normal, secondFace.Normal));

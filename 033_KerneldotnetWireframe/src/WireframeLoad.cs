@@ -55,7 +55,7 @@ namespace Kernel.dotnet.Wireframe
             private WireframeLoad _load;
 
             public WireframeLoadCylinder(float radius, float length, int resolution)
-                : base(radius, length, resolution)
+                : base(radius, length, (uint)resolution)
             { }
 
             public void SetWireframeRef(Object obj, WireframeLoad load)

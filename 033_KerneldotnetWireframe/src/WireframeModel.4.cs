@@ -443,6 +443,11 @@ namespace Kernel.dotnet.Wireframe
         /// <summary>
         /// Removes edges and delete vertices without merging colinear edges.
         /// </summary>
+        public void RemoveEdgesWithoutMergingColinear(WireframeEdge edge)
+        {
+            RemoveEdgesWithoutMergingColinear(new WireframeEdge[] { edge });
+        }
+
         public void RemoveEdgesWithoutMergingColinear(IEnumerable<WireframeEdge> edges)
         {
             // An empty input returns early, because the group is taken from the first edge.

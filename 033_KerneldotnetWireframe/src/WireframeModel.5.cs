@@ -663,7 +663,7 @@ namespace Kernel.dotnet.Wireframe
             // 1000, the right side grows by 200.
             double wOffset = newWidth - tempCoveringFace.Width;
 
-            ResizeDimension(this.CoveringFaces.First(), tempLockDimensionNode, wOffset, EOrientation.Right, false);
+            ResizeDimension(this.CoveringFaces.First(), tempLockDimensionNode, wOffset, EOrientation.Right, false, null);
         }
 
         public void ResizeGlobalHeight(double newHeight)
@@ -674,7 +674,7 @@ namespace Kernel.dotnet.Wireframe
             LockDimensionNode tempLockDimensionNode = new LockDimensionNode(l1p1, l1p2, l1p2 - l1p1, true);
             double hOffset = newHeight - tempCoveringFace.Height;
 
-            ResizeDimension(this.CoveringFaces.First(), tempLockDimensionNode, hOffset, EOrientation.Up, true);
+            ResizeDimension(this.CoveringFaces.First(), tempLockDimensionNode, hOffset, EOrientation.Up, true, null);
         }
     }
 }

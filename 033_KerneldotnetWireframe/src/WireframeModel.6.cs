@@ -774,7 +774,7 @@ namespace Kernel.dotnet.Wireframe
                         if (intersection.IntersectionType == IntersectionType.Point)
                         {
                             //if the intersection point is a vertice, try to merge vertices
-                            if ((intersection.Info & IntersectionInfo.EndVertex) != 0)
+                            if ((intersection.Info & IntersectionInfo.EndPointOnEndPoint) != 0)
                             {
                                 // When the intersection lies at an end vertex, all four end pairs
                                 // are offered for merging, because the intersection info does not
@@ -791,7 +791,7 @@ namespace Kernel.dotnet.Wireframe
 
                             WireframeGroup anOldGroup;
 
-                            if ((intersection.Info & IntersectionInfo.Segment2StartPoint) != 0)
+                            if ((intersection.Info & IntersectionInfo.EndPointOnInnerPoint) != 0)
                             {
                                 // Only ee is split here, and the loop keeps going with pEdge
                                 // unchanged. The halves of ee are not searched again.
@@ -806,7 +806,7 @@ namespace Kernel.dotnet.Wireframe
                                 // mark faces for re-calculation of plane
                                 AddEdge(aInterVertex.Coords, ee.EndVertex.Coords).Group = anOldGroup;
                             }
-                            else if ((intersection.Info & IntersectionInfo.Segment1StartPoint) != 0)
+                            else if ((intersection.Info & IntersectionInfo.InnerPointOnEndPoint) != 0)
                             {
                                 // Only pEdge is split here. Each half is searched again, and the
                                 // loop stops.
@@ -908,6 +908,70 @@ namespace Kernel.dotnet.Wireframe
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Merges edgeA with the first edge B that lies on its line and touches or overlaps it.
+        /// Along A's direction, B stands to A in one of the 13 relations of two intervals, from
+        /// "B before A" (0) over "B meets A" (1), "B overlaps A" (2), "B contains A, same end" (3),
+        /// "B contains A" (4), "B starts A" (5), "equal" (6), "A starts B" (7), "B inside A" (8),
+        /// "B ends A" (9), "A overlaps B" (10) and "A meets B" (11) to "B after A" (12); the
+        /// handler of that number does the merge. Returns true when the model changed.
+        /// </summary>
+        private bool MergeEdge(WireframeEdge edgeA)
+        {
+            Func<WireframeEdge, WireframeEdge, bool, bool>[] handlers =
+            {
+                MergeEdgeHandler_00, MergeEdgeHandler_01, MergeEdgeHandler_02, MergeEdgeHandler_03,
+                MergeEdgeHandler_04, MergeEdgeHandler_05, MergeEdgeHandler_06, MergeEdgeHandler_07,
+                MergeEdgeHandler_08, MergeEdgeHandler_09, MergeEdgeHandler_10, MergeEdgeHandler_11,
+                MergeEdgeHandler_12
+            };
+            Vect3 origin = edgeA.StartVertex.Coords;
+            Vect3 direction = edgeA.EndVertex.Coords - origin;
+            double length = direction.Length;
+            if (Apx.IsZero(length))
+                return false;
+            direction = direction.Normalized;
+
+            foreach (WireframeEdge edgeB in new List<WireframeEdge>(mEdges))
+            {
+                if (edgeB == edgeA || !edgeA.IsCollinear(edgeB, ref Apx))
+                    continue;
+                double bStart = Vect3.Dot(edgeB.StartVertex.Coords - origin, direction);
+                double bEnd = Vect3.Dot(edgeB.EndVertex.Coords - origin, direction);
+                bool isSwitchedB = bStart > bEnd;
+                if (isSwitchedB)
+                {
+                    double t = bStart;
+                    bStart = bEnd;
+                    bEnd = t;
+                }
+                int relation = IntervalRelation(bStart, bEnd, 0.0, length);
+                if (relation == 0 || relation == 12)
+                    continue;
+                if (handlers[relation](edgeA, edgeB, isSwitchedB))
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The relation (0 to 12, see MergeEdge) of the interval [bStart, bEnd] to [aStart, aEnd],
+        /// both ascending; ends closer than Apx count as equal.
+        /// </summary>
+        private static int IntervalRelation(double bStart, double bEnd, double aStart, double aEnd)
+        {
+            if (Apx.Equals(bEnd, aStart)) return 1;
+            if (bEnd < aStart) return 0;
+            if (Apx.Equals(bStart, aEnd)) return 11;
+            if (bStart > aEnd) return 12;
+            bool sameStart = Apx.Equals(bStart, aStart), sameEnd = Apx.Equals(bEnd, aEnd);
+            if (sameStart && sameEnd) return 6;
+            if (sameStart) return bEnd < aEnd ? 5 : 7;
+            if (sameEnd) return bStart < aStart ? 3 : 9;
+            if (bStart < aStart) return bEnd < aEnd ? 2 : 4;
+            return bEnd < aEnd ? 8 : 10;
         }
 
         #region handler returns false if the edgeA must be deleted (ex: edge with same vertices)

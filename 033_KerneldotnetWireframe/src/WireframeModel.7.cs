@@ -925,7 +925,7 @@ namespace Kernel.dotnet.Wireframe
             {
                 // LargeTolerance treats nearly parallel normals as the same plane, so one plane is
                 // not searched twice for one edge.
-                if (mSearchPlane.Normal.ApproximateEquals(plane.Normal, ApproximateComparer.LargeTolerance))
+                if (mSearchPlane.Normal.ApproximateEquals(plane.Normal, ref ApproximateComparer.LargeTolerance))
                 {
                     return false;
                 }
@@ -1072,7 +1072,7 @@ namespace Kernel.dotnet.Wireframe
             {
                 // Faces are flipped only when all normals agree within LargeTolerance, meaning a
                 // flat model; a model with mixed normals is left alone.
-                if (!normal.ApproximateEquals(face.Normal, ApproximateComparer.LargeTolerance))
+                if (!normal.ApproximateEquals(face.Normal, ref ApproximateComparer.LargeTolerance))
                 {
                     return;
                 }

@@ -734,7 +734,7 @@ namespace Kernel.dotnet.Wireframe
             // zero-length edge is made.
             if (start.Coords.ApproximateEquals(end.Coords)) return;
 
-            var edge = start.Edges.FirstOrDefault(edg => IntersectionUtil.Intersect(edg.Segment, new LineSegment3(start.Coords, end.Coords)) == IntersectionType.Intersection);
+            var edge = start.Edges.FirstOrDefault(edg => IntersectionUtil.Intersect(edg.Segment, new LineSegment3(start.Coords, end.Coords)).IntersectionType == IntersectionType.Point);
             if (edge != null)
             {
                 // If an edge with the same endpoints is already collected, the walk stops there,

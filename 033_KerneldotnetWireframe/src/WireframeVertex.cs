@@ -1404,10 +1404,10 @@ namespace Kernel.dotnet.Wireframe
             var maxX = Math.Max(fn.x, ln.x);
             var maxY = Math.Max(fn.y, ln.y);
 
-            var membersAB = new Point2D(fn.x, fn.y);
-            var membersCD = new Point2D(ln.x, ln.y);
-            var membersEF = new Point2D(pt.x, pt.y);
-            var membersGH = new Point2D(dr.x, dr.y);
+            var membersAB = new Vect2(fn.x, fn.y);
+            var membersCD = new Vect2(ln.x, ln.y);
+            var membersEF = new Vect2(pt.x, pt.y);
+            var membersGH = new Vect2(dr.x, dr.y);
 
             double orda1 = 0;
             double orda2 = 0;

@@ -46,6 +46,18 @@ namespace GlmSharp
         {
         }
 
+        /// <summary>Three columns of the rotation part and the translation in the fourth.</summary>
+        public mat4(vec3 c0, vec3 c1, vec3 c2, vec3 c3)
+            : this(c0.x, c0.y, c0.z, 0f, c1.x, c1.y, c1.z, 0f, c2.x, c2.y, c2.z, 0f, c3.x, c3.y, c3.z, 1f)
+        {
+        }
+
+        /// <summary>The four columns.</summary>
+        public mat4(vec4 c0, vec4 c1, vec4 c2, vec4 c3)
+            : this(c0.x, c0.y, c0.z, c0.w, c1.x, c1.y, c1.z, c1.w, c2.x, c2.y, c2.z, c2.w, c3.x, c3.y, c3.z, c3.w)
+        {
+        }
+
         public static mat4 Identity => new mat4(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
 
         public float this[int column, int row]

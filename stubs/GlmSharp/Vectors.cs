@@ -49,6 +49,7 @@ namespace GlmSharp
         public vec3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public vec3(float v) : this(v, v, v) { }
         public vec3(vec2 v, float z) : this(v.x, v.y, z) { }
+        public vec3(vec2 v) : this(v.x, v.y, 0f) { }
         public vec3(vec4 v) : this(v.x, v.y, v.z) { }
         public vec3(dvec3 v) : this((float)v.x, (float)v.y, (float)v.z) { }
 

@@ -160,6 +160,10 @@ namespace Kernel.dotnet.MathUtils.Geometry {
       return result.TryGetVect3(out p) && ContainsPointInside(p, ref apx);
     }
 
+    public bool ContainsSegment(LineSegment3 other) {
+      return ContainsSegment(other, ref ApproximateComparer.Default);
+    }
+
     public bool ContainsSegment(LineSegment3 other, ref ApproximateComparer apx) {
       return ContainsPoint(other.mStart, ref apx) && ContainsPoint(other.mEnd, ref apx);
     }
@@ -199,6 +203,10 @@ namespace Kernel.dotnet.MathUtils.Geometry {
     /// <summary>
     /// The end points themselves are excluded within the tolerance.
     /// </summary>
+    public bool ContainsPointInside(Vect3 point) {
+      return ContainsPointInside(point, ref ApproximateComparer.Default);
+    }
+
     public bool ContainsPointInside(Vect3 point, ref ApproximateComparer apx) {
       return !apx.Equals(ref point, ref mStart) && !apx.Equals(ref point, ref mEnd) && ContainsPoint(point, ref apx);
     }
@@ -295,6 +303,10 @@ namespace Kernel.dotnet.MathUtils.Geometry {
     /// <summary>
     /// Direction is ignored: reversed segments compare equal.
     /// </summary>
+    public bool ApproximateEquals(LineSegment3 other) {
+      return ApproximateEquals(other, ref ApproximateComparer.Default);
+    }
+
     public bool ApproximateEquals(LineSegment3 other, ref ApproximateComparer apx) {
       return (apx.Equals(ref mStart, ref other.mStart) && apx.Equals(ref mEnd, ref other.mEnd)) ||
         (apx.Equals(ref mEnd, ref other.mStart) && apx.Equals(ref mStart, ref other.mEnd));

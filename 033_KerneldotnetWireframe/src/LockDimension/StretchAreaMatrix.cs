@@ -234,7 +234,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
             foreach (WireframeVertex2D ciV in vertices)
             {
                 var i = IntersectionUtil.Intersect(new Line2(ciV.Coordinate, Dir), l);
-                if (i.IntersectionType == IntersectionType.POINT)
+                if (i.IntersectionType == IntersectionType.Point)
                 {
                     ciV.Coordinate = i.GetVect2();
                 }
@@ -414,7 +414,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                 int index = i + 1 == listPoints.Count() ? 0 : i + 1;
                 LineSegment2 lineS = new LineSegment2(listPoints[i], listPoints[index]);
                 var interSectRes = IntersectionUtil.Intersect(line, lineS);
-                if (interSectRes.IntersectionType == IntersectionType.POINT)
+                if (interSectRes.IntersectionType == IntersectionType.Point)
                 {
                     Vect2 inter = interSectRes.GetVect2();
                     if (!intersectionPoints.Exists(v => v.ApproximateEquals(inter)))
