@@ -79,6 +79,16 @@ namespace Kernel.dotnet
             Append(new Error.Error(message, ErrorType.Info, null, id));
         }
 
+        public void AppendExtraWarning(string message)
+        {
+            AppendExtraWarning(CurrentId, message);
+        }
+
+        public void AppendExtraInfo(string message)
+        {
+            AppendExtraInfo(CurrentId, message);
+        }
+
         public void AppendErrors(List<Error.Error> errors)
         {
             foreach (Error.Error e in errors)
@@ -89,6 +99,11 @@ namespace Kernel.dotnet
         public void RemoveError(ObjectId id)
         {
             m_entries.RemoveAll(e => e.OId == id);
+        }
+
+        public void RemoveError(int id)
+        {
+            RemoveError(new ObjectId(id));
         }
 
         protected void ClearEntries()

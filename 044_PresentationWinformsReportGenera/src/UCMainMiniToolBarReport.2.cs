@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TXTextControl;
 using static Presentation.Winforms.ReportGenerator.UCMainMiniToolBarReport;
-using eDisplayMode = Kernel.dotnet.ReportGenerator._win.view.eDisplayMode;
+using eDisplayMode = Presentation.Winforms.ReportGenerator.eDisplayMode;
 
 namespace Presentation.Winforms.ReportGenerator
 {
