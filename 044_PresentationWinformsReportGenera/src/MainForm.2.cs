@@ -281,9 +281,9 @@ namespace Presentation.Winforms.ReportGenerator
                 var field = Structure.CreateParameterField(_fieldManager.TextPartSelected, parameter);
                 TextControl.DisableEvents = false;
                 TextControl.Select();
-                // For table parameters the caret is left where it is. Every other parameter type
+                // For image parameters the caret is left where it is. Every other parameter type
                 // moves the caret past the field text.
-                if (field != null && field.Parameter.Type != Parameter.eParameterType.TABLE) {
+                if (field != null && field.Parameter.Type != Parameter.eParameterType.Image) {
                     TextControl.InputPosition = new InputPosition(TextControl.InputPosition.TextPosition + field.Text.Length,
                                                                   TextFieldPosition.InCurrentPosition);
                 }

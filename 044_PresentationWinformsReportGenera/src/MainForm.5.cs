@@ -468,10 +468,10 @@ namespace Presentation.Winforms.ReportGenerator {
                     _contextTreeControl.ClearReportingItemPropertiesPanel();
                 }
             } else if (_fieldManager.ScriptFieldSelected != null) {
-                // Only script fields with no script yet, or with a header script, open the script
+                // Only script fields with no script yet, or with a text script, open the script
                 // panel; any other script type empties it.
                 if (_fieldManager.ScriptFieldSelected.Script == null
-                    || _fieldManager.ScriptFieldSelected.Script.Type == Script.eScriptType.Header) {
+                    || _fieldManager.ScriptFieldSelected.Script.Type == Script.eScriptType.Text) {
                     _contextTreeControl.ShowScriptPropertiesPanel(_fieldManager.ScriptFieldSelected);
                 } else {
                     _contextTreeControl.ClearReportingItemPropertiesPanel();

@@ -76,7 +76,7 @@ namespace Presentation.Winforms.ReportGenerator
 
 		private bool showTranslationDialog()
 		{
-			TranslationsForm translationsForm = new TranslationsForm(this.Structure.AvailableTranslations.Select((eLanguageCode t) => (int)t).ToList<int>(), this.Structure.CurrentLanguage, (this._currentView == eDisplayMode.Editor) ? eTranslationDisplayMode.EditTranslation : eTranslationDisplayMode.SelectTranslation, this);
+			TranslationsForm translationsForm = new TranslationsForm(this.Structure.AvailableTranslations.Select((eLanguageCode t) => (int)t).ToList<int>(), this.Structure.CurrentLanguage, (this._currentView == eDisplayMode.Editor) ? eTranslationDisplayMode.EDIT_EXISTING : eTranslationDisplayMode.VIEW_EXISTING, this);
 			DialogResult dialogResult = translationsForm.ShowDialog();
 			if (dialogResult == DialogResult.OK)
 			{

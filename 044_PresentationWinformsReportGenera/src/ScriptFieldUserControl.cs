@@ -146,8 +146,8 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 	private void initTexts()
 	{
 		ScriptField scriptField = Field as ScriptField;
-		// Format is editable unless the field is linked to a script whose type is not OUTPUT.
-		tbFormat.Enabled = !scriptField.IsLinked || scriptField.Script.Type == Kernel.dotnet.ReportGenerator.Script.eScriptType.OUTPUT;
+		// Format is editable unless the field is linked to a script whose type is not Text.
+		tbFormat.Enabled = !scriptField.IsLinked || scriptField.Script.Type == Kernel.dotnet.ReportGenerator.Script.eScriptType.Text;
 		lTitle.Text = string.Format("{0} - {1}", scriptField.ID, lTitle.Text);
 		// The handler is detached while Checked is loaded from the model, so opening the panel
 		// never shows the script picker.

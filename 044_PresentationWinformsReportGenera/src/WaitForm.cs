@@ -62,9 +62,9 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 // With the designer's default range, ProgressBar.Value accepts only 0..100, so
                 // Percentage() must stay inside it.
-                if (changedEvent == ReportProgress.ChangedEvent.percentageChanged)
+                if (changedEvent == ReportProgress.ChangedEvent.CURRENT)
                     pbReportProgress.Value = (int) _reportProgress.Percentage();
-                else if (changedEvent == ReportProgress.ChangedEvent.captionChanged)
+                else if (changedEvent == ReportProgress.ChangedEvent.CAPTION)
                     lReportProgress.Text = _reportProgress.Caption();
             }));
         }
@@ -73,11 +73,11 @@ namespace Presentation.Winforms.ReportGenerator
         {
             _form.Invoke(new MethodInvoker(delegate
             {
-                if (changedEvent == ReportProgress.ChangedEvent.percentageChanged)
+                if (changedEvent == ReportProgress.ChangedEvent.CURRENT)
                 {
                     pbSubReportProgress.Value = (int) _subReportProgress.Percentage();
                 }
-                else if (changedEvent == ReportProgress.ChangedEvent.captionChanged)
+                else if (changedEvent == ReportProgress.ChangedEvent.CAPTION)
                 {
                     lSubReportProgress.Text = _subReportProgress.Caption();
                 }
@@ -191,7 +191,7 @@ namespace Presentation.Winforms.ReportGenerator
             }
         }
 
-        public static void SetReportProgresses(ReportProgress reportProgress, ReportProgress subReportProgress)
+        public static void SetReportProgresses(ReportProgress reportProgress, ReportProgress subReportProgress = null)
         {
             if (_form != null && _form.IsHandleCreated)
             {

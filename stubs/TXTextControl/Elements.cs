@@ -227,7 +227,7 @@ namespace TXTextControl
         internal HeaderFooter(HeaderFooterType type) { Type = type; Core = new PartCore(this); }
 
         public HeaderFooterType Type { get; }
-        public TextFieldCollection PageNumberFields => Core.TextFields;
+        public TextFieldCollection PageNumberFields => new TextFieldCollection(Core) { Filter = f => f is PageNumberField };
         public int Distance { get; set; } = 720;
         public bool ConnectedToPrevious { get; set; }
 

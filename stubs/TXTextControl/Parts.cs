@@ -248,7 +248,15 @@ namespace TXTextControl
     public class TextFieldCollection : PartCollection
     {
         internal TextFieldCollection(PartCore core) : base(core) { }
-        internal override IList Items() => Doc.FieldsInOrder().ToList();
+        /// <summary>Keeps only some kinds of field (the page number fields of a header or footer).</summary>
+        internal Func<TextField, bool> Filter;
+        internal override IList Items() => Doc.FieldsInOrder().Where(f => Filter == null || Filter(f)).ToList();
+
+        /// <summary>Removes every field of the collection, with its text unless keepText.</summary>
+        public void Clear(bool keepText)
+        {
+            foreach (TextField f in Items()) Doc.RemoveField(f, keepText);
+        }
 
         /// <summary>Inserts the field at the input position; false where a field can't go.</summary>
         public bool Add(TextField textField)

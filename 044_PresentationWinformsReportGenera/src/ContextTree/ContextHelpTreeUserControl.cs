@@ -758,7 +758,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
             }
             code += Environment.NewLine + "return total;";
 
-            Script scriptText = new Script(scriptPath.Last(), name, Script.eScriptType.Function);
+            Script scriptText = new Script(scriptPath.Last(), name, Script.eScriptType.Text);
             scriptText.ScriptCode = code;
             _explorer.ScriptsDefinitions.Add(scriptPath.Last(), scriptText);
             OnGenerateScript?.Invoke(this);

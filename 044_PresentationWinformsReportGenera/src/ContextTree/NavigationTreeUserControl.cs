@@ -413,7 +413,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
             {
                 if (nn.Field is ContextTextField)
                 {
-                    this._explorer.RemoveTextControlElementByID(nn.Field.ID, TextStructure.eTextControlElementType.Text);
+                    this._explorer.RemoveTextControlElementByID(nn.Field.ID, TextStructure.eTextControlElementType.TextField);
                 }
                 else if (nn.Field is ContextImageField)
                 {
@@ -421,7 +421,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
                 }
                 else if (nn.Field is ContextBarcodeField)
                 {
-                    this._explorer.RemoveTextControlElementByID(nn.Field.ID, TextStructure.eTextControlElementType.Barcode);
+                    this._explorer.RemoveTextControlElementByID(nn.Field.ID, TextStructure.eTextControlElementType.BarcodeField);
                 }
 
                 // Removing the last child also removes the invalid group node, so no empty header

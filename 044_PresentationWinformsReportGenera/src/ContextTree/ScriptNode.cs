@@ -34,19 +34,19 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
             // The path is built from the parent's path, so the parent must have its ScriptPath set
             // before children are created.
             ScriptPath = GetScriptPath(name, parent);
-            // A folder always gets icon 0 whatever its script type; elements not Formula or Lua
+            // A folder always gets icon 0 whatever its script type; elements not Barcode or Image
             // get icon 2.
             if (type == eType.Folder)
             {
                 ImageIndex = 0;
                 SelectedImageIndex = 0;
             }
-            else if (scriptType == Script.eScriptType.Formula)
+            else if (scriptType == Script.eScriptType.Barcode)
             {
                 ImageIndex = 4;
                 SelectedImageIndex = 4;
             }
-            else if (scriptType == Script.eScriptType.Lua)
+            else if (scriptType == Script.eScriptType.Image)
             {
                 ImageIndex = 3;
                 SelectedImageIndex = 3;
