@@ -12,12 +12,9 @@ namespace Kernel.dotnet
     public enum NodeNumberingMode { nodeNumModeAnticlock }
     public enum PositionEnum { EXTERIOR, INTERIOR, POSITION_INSIDE, UNDEFINED }
     public enum SideTypeEnum {  }
-    public enum eCombinationThermalValueOrigin { FullCombination, NotExtracted, Reduced, ReducedCombination, RegressionLine, UnSaved }
     public enum eElementType { Construction, Group, TYPE_3D_IMAGE }
-    public enum eFixedGlazingType { eFGT_Calculated, eFGT_Custom, eFGT_None, eFGT_Variable }
     public enum eOrderBy { ASC, DESC, NONE }
     public enum ePatchState { Loading, LoadingDoneFail, LoadingDoneSucessful }
-    public enum ePermanentData { ChoiceValuesRef, FormLanguageText, HP_Glasstable, HP_LengthArticle, HP_PieceArticle, HP_Surface, INT_H_LENGTH_ARTICLE, INT_H_PIECE_ARTICLE, InputParametersReportId, LanguageText, LengthArticle, PUP_DOCUMENTS_OBJECTS_SUM_LIST_TABLE, PiecesArticle, ReportTexts, SURFACE, ValueData, WYSIWYGData, eePdDataId, eePdInteger, eePdToken }
     public enum eTitleCorner { BOTTOM_LEFT_CORNER, BOTTOM_RIGHT_CORNER, LEFT_UPPER_CORNER, RIGHT_UPPER_CORNER }
     public enum eVariableExpressionListType { eDefaultJobItemVariableList, eDefaultJobVariableList, eLORRETORVariableList }
     public enum eVariableExpressionType { List, VELIST_DEF, VariableVeListDefinition, eVET_VariableVariableExpressionsList, eVeListDefinition }
