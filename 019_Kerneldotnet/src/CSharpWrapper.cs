@@ -131,6 +131,65 @@ public partial class DblExpressionPtrList: NotifyingDblExpressionListSumPtrBase,
         return new DblExpressionPtrListEnumerator(this);
     }
 
+    public unsafe DblExpressionPtrList(H_DblExpressionListSum* p)
+        : base(p)
+    {
+        Synchronize(false);
+    }
+
+    public virtual unsafe void Insert(int index, object value)
+    {
+        var item = (H_DblExpressionPtr)value;
+        Module1.H_DblExpressionList_InsertPointer((NativeListHandle*)pointer, index, ((DblExpressionPtrBase)item).ToPointer());
+        _keeper.Insert(index, item);
+        OnPropertyChanged("Count");
+        OnPropertyChanged("Item[]");
+        raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        GC.KeepAlive(this);
+    }
+
+    public virtual unsafe void RemoveAt(int index)
+    {
+        Module1.H_DblExpressionList_RemoveAt((NativeListHandle*)pointer, index);
+        _keeper.RemoveAt(index);
+        OnPropertyChanged("Count");
+        OnPropertyChanged("Item[]");
+        raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        GC.KeepAlive(this);
+    }
+
+    public virtual void Remove(object value)
+    {
+        int index = IndexOf(value);
+        if (index >= 0)
+            RemoveAt(index);
+    }
+
+    public virtual unsafe void Clear()
+    {
+        Module1.H_DblExpressionList_Clear((NativeListHandle*)pointer);
+        _keeper.Clear();
+        OnPropertyChanged("Count");
+        OnPropertyChanged("Item[]");
+        raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        GC.KeepAlive(this);
+    }
+
+    public virtual int IndexOf(object value)
+    {
+        return _keeper.IndexOf(value as H_DblExpressionPtr);
+    }
+
+    public virtual bool Contains(object value)
+    {
+        return IndexOf(value) >= 0;
+    }
+
+    public virtual void CopyTo(Array array, int index)
+    {
+        ((ICollection)_keeper).CopyTo(array, index);
+    }
+
     public virtual event NotifyCollectionChangedEventHandler CollectionChanged;
     protected virtual void raise_CollectionChanged(object value0, NotifyCollectionChangedEventArgs value1)
     {

@@ -203,6 +203,27 @@ namespace Kernel.dotnet
             GC.KeepAlive(this);
             return RV_;
         }
+        /// <summary>The native expression takes the other's content; the subclasses then refresh what they cache.</summary>
+        public virtual unsafe void CopyFrom(H_VariableExpressionPtr from)
+        {
+            Module1.H_VariableExpression_CopyFrom(pointer, from.pointer);
+            GC.KeepAlive(from);
+            GC.KeepAlive(this);
+            OnPropertyChanged(string.Empty);
+        }
+        /// <summary>The native expression reads itself from the buffer's native reader; nonzero means success.</summary>
+        public unsafe int read(BRANEREN_MemoryReader buffer)
+        {
+            int RV_ = Module1.H_VariableExpression_read(pointer, ((HN_MemoryBufferReader)buffer).ToIPointer());
+            GC.KeepAlive(this);
+            return RV_;
+        }
+        public unsafe int write(BRANEREN_MemoryWriter buffer)
+        {
+            int RV_ = Module1.H_VariableExpression_write(pointer, ((HN_MemoryBufferWriter)buffer).ToIPointer());
+            GC.KeepAlive(this);
+            return RV_;
+        }
         private unsafe void updateTranslatedName()
         {
             eLanguageCode language = (eLanguageCode)Module1.hxy(pointer);
@@ -291,6 +312,11 @@ namespace Kernel.dotnet
     {
         List<H_VariableExpressionPtr> _keeper;
         NotifyCollectionChangedEventHandler collectionChangedHandler;
+        public unsafe VariableExpressionListCollection(H_VariableExpressionList* t) : base(t)
+        {
+            _keeper = new List<H_VariableExpressionPtr>();
+            Synchronize(false);
+        }
         protected virtual unsafe H_VariableExpressionPtr Wrappe(H_VariableExpression* p)
         {
             return new H_VariableExpressionPtr(p);
@@ -379,6 +405,53 @@ namespace Kernel.dotnet
         public virtual IEnumerator GetEnumerator()
         {
             return new ListEnumerator(this);
+        }
+        public virtual unsafe void Insert(int index, object value)
+        {
+            H_VariableExpressionPtr hvexp = (H_VariableExpressionPtr)value;
+            Module1.H_VariableExpressionList_insert((gt*)pointer, index, hvexp.ToPointer());
+            _keeper.Insert(index, hvexp);
+            OnPropertyChanged("Count");
+            OnPropertyChanged("Item[]");
+            raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            GC.KeepAlive(this);
+        }
+        public virtual unsafe void RemoveAt(int index)
+        {
+            Module1.H_VariableExpressionList_erase((gt*)pointer, index);
+            _keeper.RemoveAt(index);
+            OnPropertyChanged("Count");
+            OnPropertyChanged("Item[]");
+            raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            GC.KeepAlive(this);
+        }
+        public virtual void Remove(object value)
+        {
+            int index = IndexOf(value);
+            if (index >= 0)
+                RemoveAt(index);
+        }
+        public virtual unsafe void Clear()
+        {
+            Module1.H_VariableExpressionList_clear((gt*)pointer);
+            _keeper.Clear();
+            OnPropertyChanged("Count");
+            OnPropertyChanged("Item[]");
+            raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            GC.KeepAlive(this);
+        }
+        /// <summary>By native address, as H_VariableExpressionPtr.Equals compares.</summary>
+        public virtual int IndexOf(object value)
+        {
+            return _keeper.IndexOf(value as H_VariableExpressionPtr);
+        }
+        public virtual bool Contains(object value)
+        {
+            return IndexOf(value) >= 0;
+        }
+        public virtual void CopyTo(Array array, int index)
+        {
+            ((ICollection)_keeper).CopyTo(array, index);
         }
         public virtual event NotifyCollectionChangedEventHandler CollectionChanged
         {

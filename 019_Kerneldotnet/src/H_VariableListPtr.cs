@@ -48,6 +48,31 @@ namespace Kernel.dotnet
         this.Iterator = null;
       }
 
+      // Position in the list: the native iterator is advanced once per step and the count bounds it.
+      int _position = -1;
+
+      public virtual unsafe bool MoveNext()
+      {
+        if (_position < 0)
+          Reset();
+        else
+          Module1.H_VariableListIterator_next(this.Iterator);
+        _position++;
+        GC.KeepAlive((object) this);
+        return _position < this.h_variableListPtrInst.Size();
+      }
+
+      public virtual unsafe Tuple<string, H_ValuePtr> Current
+      {
+        get
+        {
+          string name = new string(Module1.H_VariableListIterator_name(this.Iterator));
+          H_ValuePtr value = new H_ValuePtr(Module1.H_VariableListIterator_value(this.Iterator));
+          GC.KeepAlive((object) this);
+          return Tuple.Create(name, value);
+        }
+      }
+
       object IEnumerator.Current
       {
         get
