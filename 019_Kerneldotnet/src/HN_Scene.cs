@@ -2,11 +2,7 @@ using System;
 using GlmSharp;
 using Kernel.dotnet.Trims;
 using Layer;
-<<<<<<< HEAD
-using static Module1;
-=======
 using static global::Module1;
->>>>>>> h-kernel
 using System.ComponentModel;
 using Kernel.dotnet.Error;
 using System.Runtime.InteropServices;
