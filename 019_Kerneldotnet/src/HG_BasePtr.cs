@@ -1,23 +1,19 @@
 using System;
+using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Kernel.dotnet
 {
-  /// <summary>
-  /// Wraps a native drawing element (a line, arc, ... inserted into a drawing). The wrapper does
-  /// not own the element: the drawing that holds it frees it.
-  /// </summary>
-  public class HG_BasePtr
-  {
-    protected unsafe HG_Base* pointer;
-
-    public unsafe HG_BasePtr(HG_Base* t)
+    /// <summary>A graphic element of a drawing (a line, a text, ...).</summary>
+    public class HG_BasePtr : GraphicBase
     {
-      this.pointer = t;
-    }
+        public unsafe HG_BasePtr(HG_Base* t) : base(t)
+        {
+        }
 
-    public virtual unsafe HG_Base* ToPointer()
-    {
-      return this.pointer;
+        public HG_BasePtr()
+        {
+        }
     }
-  }
 }
