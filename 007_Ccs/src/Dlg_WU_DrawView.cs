@@ -1,4 +1,5 @@
 using System;
+using Ccs;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;

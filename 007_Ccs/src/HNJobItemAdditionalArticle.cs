@@ -187,6 +187,13 @@ using Velranex;
     /// </summary>
     public class HN_JobItemOptionRowList : IDisposable
     {
+        /// <summary>The kind of an option row: an infill type, an option of one, a panel separator.</summary>
+        public enum JobItemOptionRowType
+        {
+            InfillType,
+            InfillTypeOption,
+            JobItemOptionRowTypePanelSeparator,
+        }
 
         /// <summary>
         /// Walks the infill rows of the framework and returns true at the first infill whose value

@@ -8,7 +8,7 @@ public class HN_CompletionItemMenu : HN_CompletionItem
 {
     public int MenuId;
 
-    public function_ptr getDescription;
+    public Presentation.Winforms.CustomControls.functionGetStringPtr getDescription;
 
 	public HN_CompletionItemMenu()
 	{
@@ -43,7 +43,7 @@ public class HN_CompletionItemMenu : HN_CompletionItem
 	/// </summary>
 	public override string ToString()
 	{
-		function_ptr handler;
+		Presentation.Winforms.CustomControls.functionGetStringPtr handler;
 		string text = "";
 		if ((handler = this.getDescription) != null)
 		{

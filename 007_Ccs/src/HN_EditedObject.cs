@@ -661,7 +661,7 @@ public partial class HN_EditedObject : IDisposable
         return E_DB_ACCESS.DB_AC_READ_WRITE;
     }    //  LockDBGroup
 
-    public virtual PermanentData GetHPObject()
+    public virtual unsafe PermanentData* GetHPObject()
     {
         return null;
     }   //  GetHPObject

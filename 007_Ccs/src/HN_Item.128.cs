@@ -167,7 +167,7 @@ public partial class HN_Item : HN_Construction
     /// </summary>
     public override unsafe E_DB_ACCESS View()
     {
-        Dlg_WU_Item pDlg = (Velranex.Dlg_WU_Item)LocalForm;
+        Dlg_WU_Item pDlg = (Dlg_WU_Item)LocalForm;
         pDlg.CleanObject();
         if (JobItem->m_cConstructionId == 0)
         {

@@ -9,6 +9,7 @@ using MelneRen;
 using Kernel.StaticConstruction.FrameworkHelper;
 using _3DfwkEditor;
 using std;
+using static HN_JobItemOptionRowList;
 
 #region Public Types
 /// <summary>

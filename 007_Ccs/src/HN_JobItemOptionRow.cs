@@ -1,4 +1,5 @@
 using System;
+using Kernel.dotnet;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -12,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using std;
+using static HN_JobItemOptionRowList;
 
 #region Public Types
 /// <summary>

@@ -8,6 +8,7 @@ using DevComponents.DotNetBar;
 using Kernel.StaticConstruction.FrameworkHelper;
 using _3DfwkEditor;
 using Presentation.StaticConstruction;
+using static HN_JobItemOptionRowList;
 
 /// <summary>
 /// Base for one row of the job item option grid. It holds the owning list, the row type and an

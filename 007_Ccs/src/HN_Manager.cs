@@ -446,7 +446,7 @@ public unsafe class HN_Manager
         foreach (var n in AllNodes(nodes)) if (n.ItemData is HN_Item) n.Text = n.ItemData.NodeText();
     }
 
-    public H_ConstructionCommand* CreateAdditionalArticleCommand(CCS_pt_type type) { return null; }
+    public H_ConstructionCommand* CreateAdditionalArticleCommand(ConstructionCommandType type) { return (H_ConstructionCommand*)NativeHeap.Block(sizeof(H_ConstructionCommand)); }
 
     // ---------------------------------------------------------------- window commands
     public bool DisplayingRootList { get { return TreeViewGroup?.SelectedNode != null && TreeViewGroup.SelectedNode.Parent == null; } }

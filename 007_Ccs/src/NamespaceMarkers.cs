@@ -1,4 +1,4 @@
-// Namespaces that the main window's files (Dlg_WF_Main*.cs) import while using no type of them;
+// Namespaces that the files of 007_Ccs import while using no type of them;
 // the first commit holds no file of them. Each marker only makes its namespace exist.
 namespace Kernel.dotnet.HWindLoad { internal static class NamespaceMarker007 { } }
 namespace Kernel.dotnet.WireframeModel { internal static class NamespaceMarker007 { } }
@@ -16,3 +16,22 @@ namespace ValidationResourceProperties { internal static class NamespaceMarker00
 namespace HN { internal static class NamespaceMarker007 { } }
 namespace Dlg_UL { internal static class NamespaceMarker007 { } }
 namespace Kernel.dotnet.UI.MFC.Adds { internal static class NamespaceMarker007 { } }
+namespace _3DfwkEditor { internal static class NamespaceMarker007 { } }
+namespace Kernel.dotnet.HLicenseManager { internal static class NamespaceMarker007 { } }
+namespace Kernel.dotnet.WebServices { internal static class NamespaceMarker007 { } }
+namespace _Tellaria { internal static class NamespaceMarker007 { } }
+namespace _Tellaria.Controls { internal static class NamespaceMarker007 { } }
+namespace _Tellaria.Dialogs { internal static class NamespaceMarker007 { } }
+namespace _Tellaria.Dialogs.Controllers { internal static class NamespaceMarker007 { } }
+namespace _Tellaria.Dialogs.Margins { internal static class NamespaceMarker007 { } }
+namespace _TellariaF3DF { internal static class NamespaceMarker007 { } }
+namespace KernelTellaria { internal static class NamespaceMarker007 { } }
+namespace _3DFramework { internal static class NamespaceMarker007 { } }
+namespace Telnetix { internal static class NamespaceMarker007 { } }
+namespace Telnetix.ExtendedMeasurementsXmlTools { internal static class NamespaceMarker007 { } }
+namespace Telnetix.StaticConstruction.FrameworkHelpers.FileDialogs { internal static class NamespaceMarker007 { } }
+namespace AI { internal static class NamespaceMarker007 { } }
+namespace AI.stdext { internal static class NamespaceMarker007 { } }
+namespace Presentation.Winforms.Controllers { internal static class NamespaceMarker007 { } }
+namespace TreeRepository { internal static class NamespaceMarker007 { } }
+namespace CmpHDialogs { internal static class NamespaceMarker007 { } }

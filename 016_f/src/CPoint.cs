@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct CPoint
+public struct CPoint
 {
   private int _storage;
 }

@@ -25,3 +25,18 @@ namespace HNApplicationLayer { internal static class NamespaceMarker007 { } }
 namespace HNApplicationLayerCSharp { internal static class NamespaceMarker007 { } }
 namespace H3d { internal static class NamespaceMarker007 { } }
 namespace Dotnet { internal static class NamespaceMarker007 { } }
+
+// The kind of an entry of the kernel's filtered lists, and the precalculated statics of an edge
+// type, that a permanent-data record carries (HN_EditedObject.NumType, ETPD); opaque here.
+public enum FILTER_LIST_ITEM_TYPE { }
+public class H_EdgeTypePrecalculatedDataStatics { }
+
+// The kind of a command of a construction in the kernel (length article, piece article, glass,
+// macro call, ...), as the main window, the job items and the kernel's command wrapper name it.
+public enum ConstructionCommandType { AdditionalGlass, AdditionalPieceArticle, AdditionalPieceArticleList, CCT_BASE_ADDED, CCT_BASE_UPDATED, CCT_DELETED, CCT_NEW, CCT_SUSPENDED, CST_CALCULATION, CST_CODE_EXPRESSION, CST_CONDITION, CST_CONSTRUCTION_ARTICLE, CST_CONSTRUCTION_MACRO, CST_GLASS_PANE, CST_LENGTH_ARTICLE, CST_PIECE_ARTICLE, CST_SPECIAL_PIECE_ARTICLE, ConstructionMacro, ExtraLengthArticle, SpecialPieceArticle, cmctAdditionalCostsAndHours, cmctExtraLengthArticle, cmctExtraPane, cmctExtraPieceArticle, cmctMacroCall, cmctSetPieceArticle, cmctSpecialPieceArticle, ctAdditionalCostHour, ctAdditionalPiece, ctGlassItem, ctMultipleLength, ctMultiplePiece }
+
+// The kind of a fixed-glazing article of the kernel: glass, panel, composite, metal sheet, door panel.
+public enum fixed_glazing_article { FROMFFT_GLASS, FROMFFT_PANEL, FROMFFT_COMPOSITE, FROMFFT_METAL_SHEET, FROMFFT_DOOR_PANEL }
+
+// The renderer that a drawing view of the kernel draws with.
+public enum E_RendererType { E_RenderType_DirectX }

@@ -440,6 +440,17 @@ namespace Ccs
             this.ResumeLayout(false);
         }
 
+        public virtual void InitControlsFromObject()
+        {
+            if (CurrentPhase != null)
+            {
+                TXT_PhaseNumber.Text = CurrentPhase.PhaseNumber;
+                E_Description.Text = CurrentPhase.Description;
+                TXT_Price.Text = CurrentPhase.PricePricingDisplay;
+            }
+            GC.KeepAlive(this);
+        }
+
         public virtual void SaveControlsToObjects()
         {
             if (CurrentPhase != null)

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
+using ProgressBar = System.Windows.Forms.ProgressBar;
 
 namespace Ccs
 {

@@ -5,7 +5,6 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms.Translation;
-using MFCallBack = Presentation.Winforms.Translation.TranslationControlEvents.MFCallBack;
 // Disable Warning 1685 - Predefined type 'System.Nullable`1' is declared in multiple assemblies.
 #pragma warning disable 1685
 // First declaration of Nullable is from the Microsoft dotNet

@@ -19,6 +19,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 namespace Ccs
 {
     public partial class Dlg_WF_PickerSelectionSurfaceFinish : Form

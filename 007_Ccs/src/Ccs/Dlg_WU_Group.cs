@@ -228,6 +228,21 @@ namespace Ccs
 		}
 	}
 	/// <summary>
+	/// Writes the DialogBox controls back into the HN_Group object attributes. The recycle bin
+	/// shows a translated description, so its stored description is kept.
+	/// </summary>
+	public virtual void SaveControlsToObjects()
+	{
+		if(this.CurrentGroup != null)
+		{
+			if(CurrentGroup != Manager.RecycleBinGroup)
+				this.CurrentGroup.Description = this.E_Description.Text;
+			this.CurrentGroup.ConstructionPrefix = this.comboBox1.Text;
+			this.CurrentGroup.ConstructionSubCode = this.textBox1.Text;
+			this.CurrentGroup.ConstructionDescription = textBox2.Text;
+		}
+	}
+	/// <summary>
 	/// Disables (allowed edition) on the dialog box control.
 	/// </summary>
 	public void DisableCodeControl()

@@ -14,14 +14,12 @@ using C = Kernel.dotnet;
 using UPC = Presentation.Winforms.CustomControls;
 using UPU = Presentation.Winforms;
 using UPW = Presentation.Winforms.Controllers;
-using UPWW = Presentation.Winforms.WebBrowser;
 
 using System.Data.SqlClient;
 using System.Web;
 using Label = System.Windows.Forms.Label;
 using TreeRepository;
 
-using HS = Translation;
 
 using Microsoft.Win32;
 using CmpHDialogs;

@@ -125,6 +125,13 @@ namespace Ccs
 		#endregion
 
 
+		public virtual void EnabledDisabledControls(bool aEnabled)
+		{
+			Module1.EnabledDisabledControlsForm(Controls, aEnabled);
+			UpdateBTN_Remarks();
+			GC.KeepAlive(this);
+		}
+
 		public virtual void InsertFormInPanel()
 		{
 			// A different host container means this control may still sit in the old one; clearing

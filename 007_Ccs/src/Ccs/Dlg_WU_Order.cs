@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 using Kernel.dotnet;
 using Kernel.dotnet.SceneGraph;

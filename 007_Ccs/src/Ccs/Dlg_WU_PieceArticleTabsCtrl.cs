@@ -7,6 +7,7 @@ using System.Data;
 using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 using AzureCloud.VectorPlans;
 

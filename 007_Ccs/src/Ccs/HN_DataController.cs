@@ -19,7 +19,7 @@ namespace Ccs
 		/// destination group, so linking would nest it inside itself. In both cases the destination
 		/// group is closed first. When the destination lock fails, this still returns true.
 		/// </summary>
-		private static bool Lock(List<HN_EditedObject> items, HN_Group group, LOCKED locked)
+		private static bool Lock(List<HN_EditedObject> items, HN_Group group, HN_PtObjectList locked)
 		{
 			// Set locking for the Destination Group
 			if (group.LockDB(4116, locked) == E_DB_ACCESS.E_DB_ACCESS_OK)
@@ -97,7 +97,7 @@ namespace Ccs
 		public static List<HN_EditedObject> CreateLink(List<HN_EditedObject> items, HN_Group destGroup, int index)
 		{
 
-			LOCKED pLocked = null;
+			HN_PtObjectList pLocked = null;
 			int i;
 
 			List<HN_EditedObject> toReturn = new List<HN_EditedObject>();
@@ -108,7 +108,7 @@ namespace Ccs
 			}
 
 			// Lock the Destination group for writing mode and check whether the operation is desired.
-			using (pLocked = new LOCKED())
+			using (pLocked = new HN_PtObjectList())
 			{
 
 				if (!Lock(items, destGroup, pLocked))

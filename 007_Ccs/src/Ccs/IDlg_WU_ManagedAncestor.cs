@@ -16,4 +16,22 @@ namespace Ccs
         void SaveControlsToObjects();
         void EnabledDisabledControls(bool aEnabled);
     }
+
+    // A list form of the main window (jobs, items, orders, order articles, texts).
+    public interface IDlg_WU_ManagedAncestorList
+    {
+    }
+
+    // The panel of a job, phase or item in the price spreading and enforcement dialog.
+    public interface IDlg_WU_SpreadEnforcementAncestor
+    {
+        void InitControlsFromObject();
+        void SaveControlsToObjects();
+        void SetEnableControlOnEnforcementLevel();
+    }
+
+    // The dialog that edits one article of an order.
+    public interface IDlg_WF_OrderArticle
+    {
+    }
 }

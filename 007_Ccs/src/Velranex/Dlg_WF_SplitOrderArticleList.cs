@@ -1,5 +1,6 @@
 using Presentation.StaticConstruction;
 using System;
+using Ccs;
 using Kernel.dotnet.Translation;
 using System.Collections.Generic;
 using System.Windows.Forms;

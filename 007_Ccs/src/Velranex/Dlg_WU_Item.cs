@@ -1,6 +1,7 @@
-namespace Velranex
+namespace Ccs
 {
     using System;
+    using Velranex;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
