@@ -1950,7 +1950,6 @@ internal unsafe partial class Module1 {
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
   internal static void CreateStaticStringManager() { }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
-  internal static void DeleteArray(sbyte* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
   internal static void DestroyExcelIO(global::H_ExcelIO* a0) { }
@@ -2057,7 +2056,7 @@ internal unsafe partial class Module1 {
   internal static void* H_Choice8Handle_GetChoice8(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
-  internal static long* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
+  internal static sbyte* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static double H_CurrentFixedGlazingValue_get_LoEPsi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
@@ -2103,11 +2102,20 @@ internal unsafe partial class Module1 {
   internal static void H_VariableExpressionList_Clear(global::gt* a0) { }
   internal static void H_VariableExpressionList_Insert(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
   internal static void H_VariableExpressionList_RemoveAt(global::gt* a0, int a1) { }
+  internal static void H_VariableExpressionList_clear(global::gt* a0) { }
+  internal static void H_VariableExpressionList_erase(global::gt* a0, int a1) { }
+  internal static void H_VariableExpressionList_insert(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
+  internal static void H_VariableExpression_CopyFrom(global::H_VariableExpression* a0, global::H_VariableExpression* a1) { }
+  internal static int H_VariableExpression_read(global::H_VariableExpression* a0, void* a1) { return default; }
+  internal static int H_VariableExpression_write(global::H_VariableExpression* a0, void* a1) { return default; }
   internal static void* H_VariableFixedGlazingExpression_Value(global::H_VariableFixedGlazingExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* H_VariableInt32Expression_GetValue(global::H_VariableInt32Expression* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* H_VariableInt32Expression_Value(global::H_VariableInt32Expression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int H_VariableInt32Expression_get_TakeValue(global::H_VariableInt32Expression* a0) { return default; }
   internal static void H_VariableInt32Expression_set_TakeValue(global::H_VariableInt32Expression* a0, int a1) { }
+  internal static char* H_VariableListIterator_name(global::std.ko* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
+  internal static void H_VariableListIterator_next(global::std.ko* a0) { }
+  internal static global::H_Value* H_VariableListIterator_value(global::std.ko* a0) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static global::System.IntPtr H_VariableList_IteratorName(global::std.ko* a0) { return default; }
   internal static void H_VariableList_IteratorNext(global::std.ko* a0) { }
@@ -2270,7 +2278,6 @@ internal unsafe partial class Module1 {
   internal static void crr(void* a0) { }
   internal static void csj(void* a0, int a1, int a2) { }
   internal static void delete(long a0, ulong a1) { }
-  internal static void delete_arr(sbyte* a0) { }
   internal static void destroyDrawingHandle_native(global::H_Drawing* a0) { }
   internal static void destroy_PtObject(global::PtObject* a0, long a1) { }
   internal static void fck(void* a0) { }
