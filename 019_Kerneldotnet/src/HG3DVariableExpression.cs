@@ -73,6 +73,7 @@ namespace Kernel.dotnet
     }
     public partial class H_VariableExpressionPtr : NotifyingVariableExpressionPtr, HN_MemoryItem
     {
+        public unsafe H_VariableExpressionPtr(H_VariableExpression* t) : base(t) { }
         public unsafe eVariableExpressionType Type
         {
             get
