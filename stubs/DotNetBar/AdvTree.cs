@@ -155,6 +155,16 @@ namespace DevComponents.AdvTree
         public int IndexOf(Node node) => List.IndexOf(node);
         public void CopyTo(Node[] array, int index) => List.CopyTo(array, index);
 
+        /// <summary>Puts the nodes in the order of their text.</summary>
+        public void Sort()
+        {
+            Node[] nodes = new Node[Count];
+            List.CopyTo(nodes, 0);
+            Array.Sort(nodes, (a, b) => string.Compare(a.Text, b.Text, StringComparison.CurrentCulture));
+            foreach (Node n in nodes) List.Remove(n);
+            foreach (Node n in nodes) List.Add(n);
+        }
+
         /// <summary>The nodes, searching the children too when asked, whose Name is key.</summary>
         public Node[] Find(string key, bool searchAllChildren)
         {
@@ -478,6 +488,13 @@ namespace DevComponents.AdvTree
         private readonly List<Node> selection = new List<Node>();
         private bool syncing;
         private int updating;
+
+        /// <summary>How far each level of nodes is indented, in pixels.</summary>
+        public int Indent
+        {
+            get { return View.Indent; }
+            set { View.Indent = value; }
+        }
 
         public AdvTree()
         {

@@ -221,6 +221,17 @@ namespace DevComponents.DotNetBar
 
         public event EventHandler SelectedRibbonTabChanged;
 
+        /// <summary>Adds a tab with its (empty) panel to the ribbon and returns it.</summary>
+        public RibbonTabItem CreateRibbonTab(string text, string name)
+        {
+            RibbonPanel panel = new RibbonPanel { Dock = DockStyle.Fill, Name = name + "Panel" };
+            RibbonTabItem tab = new RibbonTabItem(name, text) { Panel = panel };
+            Controls.Add(panel);
+            Items.Add(tab);
+            RenderItems();
+            return tab;
+        }
+
         public override void RenderItems()
         {
             Strip.SuspendLayout();

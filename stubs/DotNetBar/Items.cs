@@ -142,6 +142,15 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        /// <summary>Whether a call from this thread must go through Invoke (the item's control was made on another).</summary>
+        public bool InvokeRequired => ContainerControl != null && ContainerControl.InvokeRequired;
+
+        /// <summary>Runs the call on the thread of the control that shows the item.</summary>
+        public object Invoke(Delegate method) => InvokeRequired ? ContainerControl.Invoke(method) : method.DynamicInvoke();
+
+        /// <summary>Whether the item is on screen now.</summary>
+        public virtual bool Displayed => View != null && View.Visible;
+
         public event EventHandler Click;
         public event EventHandler TextChanged;
         public event MouseEventHandler MouseDown;
@@ -348,10 +357,16 @@ namespace DevComponents.DotNetBar
         {
             if (!RaisePopupOpen()) return;
             ContextMenuStrip menu = new ContextMenuStrip();
+            popupMenu = menu;
             RenderInto(menu.Items, SubItems, true);
             menu.Closed += (s, e) => PopupClose?.Invoke(this, EventArgs.Empty);
             menu.Show(screen);
         }
+
+        private ContextMenuStrip popupMenu;
+
+        /// <summary>Whether the item, its drop-down or its popup menu is on screen now.</summary>
+        public override bool Displayed => (popupMenu != null && popupMenu.Visible) || PopupControl != null || base.Displayed;
 
         public void ClosePopup() => (View as ToolStripDropDownItem)?.HideDropDown();
 

@@ -110,6 +110,7 @@ namespace GlmSharp
 
         public static vec4 Zero => new vec4(0f, 0f, 0f, 0f);
 
+        public vec2 xy => new vec2(x, y);
         public vec3 xyz => new vec3(x, y, z);
         public float Length => (float)Math.Sqrt(x * x + y * y + z * z + w * w);
         public vec4 Normalized => this / Length;
