@@ -37,6 +37,9 @@ namespace Kernel.dotnet.MathUtils
     /// 1 degree in radians reciproc value
     /// </summary>
     internal const double OneDegreeInRadianReciproc = 180.0 / System.Math.PI;
+
+    /// <summary>Radians in one degree.</summary>
+    public const double DEG2RAD = OneRadianInDegreeReciproc;
     /// <summary>
     /// The constant is used for setting eps if is required
     /// </summary>

@@ -221,7 +221,7 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             
         }
-        public BlockDimension(BuildingBlock b, PBlockDimentionCotationType[] parameters)
+        public BlockDimension(BuildingBlock b, params PBlockDimentionCotationType[] parameters)
         {
 
             for (int i = 0; i < parameters.Length; i++)

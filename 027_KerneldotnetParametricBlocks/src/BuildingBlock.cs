@@ -403,7 +403,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
         public override ParametricObjectDimension createParametricObjectDimension(int type)
         {
-            if(type == (int)DimensionType.Angle){
+            if(type == 2){ // the tag that ParametricObject.Write gives an angle dimension
                 return new AngleDimension ();
             } else {
                 return new BuildingBlockDimension();

@@ -654,7 +654,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
 		public override byte GetTypeID()
 		{
-			return  (byte)BlockType.PB012;
+			return  12;
 		}
 	}
 }

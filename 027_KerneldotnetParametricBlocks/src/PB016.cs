@@ -1148,7 +1148,7 @@ namespace Kernel.dotnet.ParametricBlocks
         #endregion
         public override Byte GetTypeID()
         {
-            return (byte)BlockType.PB016;
+            return 16;
         }
 
         

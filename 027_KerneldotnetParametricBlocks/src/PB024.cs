@@ -844,7 +844,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
         public override byte GetTypeID()
         {
-            return (byte)BuildingBlockType.LeanToB24;
+            return 24;
         }
     }
 }

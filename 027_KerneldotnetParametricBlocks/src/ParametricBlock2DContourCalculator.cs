@@ -192,7 +192,7 @@ namespace Kernel.dotnet.ParametricBlocks
         /// <param name="pParameter">Reference to model parameter</param>
         /// <param name="pLength">Length</param>
         /// <param name="pDeviation">Deviation</param>
-        public void AddSide(ObjectParameter pParameter, double pLength, double pDeviation, bool pLocked)
+        public void AddSide(ObjectParameter pParameter, double pLength, double pDeviation = 0.0, bool pLocked = false)
         {
             // The angle is cumulative: e.g. deviations 0, PI/2, PI/2 give angles 0, PI/2, PI.
             double angle = (mSides.Count > 0 ? (mSides[mSides.Count - 1].angle) : 0) + pDeviation;
@@ -371,7 +371,7 @@ namespace Kernel.dotnet.ParametricBlocks
         /// </summary>
         /// <param name="pIdx">0-based index of the side</param>
         /// <param name="pOffset">Offset distance</param>
-        internal Vect2 GetDimensionBegin(int pIdx, double pOffset)
+        internal Vect2 GetDimensionBegin(int pIdx, double pOffset = 0.0)
         {
             return GetOffsetedPoint(mSides[pIdx].begin, pIdx, pOffset);
         }
@@ -383,7 +383,7 @@ namespace Kernel.dotnet.ParametricBlocks
         /// <param name="pIdx">0-based index of the side</param>
         /// <param name="pOffset">Offset distance</param>
         /// <returns></returns>
-        internal Vect2 GetDimensionEnd(int pIdx, double pOffset)
+        internal Vect2 GetDimensionEnd(int pIdx, double pOffset = 0.0)
         {
             // The contour wraps around, so the side after the last one is side 0.
             int j = pIdx == mSides.Count - 1 ? 0 : pIdx + 1;

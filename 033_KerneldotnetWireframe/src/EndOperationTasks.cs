@@ -20,6 +20,7 @@ namespace Kernel.dotnet.Wireframe
         // The names under which the parametric blocks end the operation that builds their
         // wireframe; the faces are already made by then, so they update the query executor.
         UpdateBltFile = UpdateQueryExecutor,
+        CalculateVolumes = UpdateQueryExecutor,
         UPDATE_FACES_ON_ALL_ASSOCIATED_WALLS = UpdateQueryExecutor,
         ResetCamera = UpdateQueryExecutor,
         RemoveRepetitions = UpdateQueryExecutor,

@@ -13,8 +13,9 @@ namespace Kernel.dotnet.Wireframe
             if (pClassName == "FullAccessWindowDoubleVtxMain")
                 pClassName = "FullAccessWindowInfillCenter";
             // The assembly-qualified name makes the lookup search that assembly rather than only
-            // the caller's.
-            Type type = Type.GetType(string.Format("{0}.{1}, Kernel.dotnet.ParametricBlocks", BlockNamespace, pClassName));
+            // the caller's; where the blocks are built into this assembly, this one is searched.
+            Type type = Type.GetType(string.Format("{0}.{1}, Kernel.dotnet.ParametricBlocks", BlockNamespace, pClassName))
+                ?? typeof(ParametricFactory).Assembly.GetType(string.Format("{0}.{1}", BlockNamespace, pClassName));
             if (type == null)
             {
                 throw new Exception(string.Format("Type {0}.{1} not found." , BlockNamespace, pClassName));
