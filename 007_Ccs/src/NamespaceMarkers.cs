@@ -1,7 +1,6 @@
 // Namespaces that the main window's files (Dlg_WF_Main*.cs) import while using no type of them;
 // the first commit holds no file of them. Each marker only makes its namespace exist.
 namespace Kernel.dotnet.HWindLoad { internal static class NamespaceMarker007 { } }
-namespace Kernel.dotnet.WireframeModel { internal static class NamespaceMarker007 { } }
 namespace Presentation.Winforms.Ccs { internal static class NamespaceMarker007 { } }
 namespace Presentation.Winforms.Misc { internal static class NamespaceMarker007 { } }
 namespace Presentation.Winforms.GraphicPanel.GlobalControl { internal static class NamespaceMarker007 { } }

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Kernel.dotnet.MemoryBuffer;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Utils;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.ParametricBlocks;

@@ -56,7 +56,6 @@ using Kernel.dotnet.SceneGraph;
 
 using Kernel.dotnet.Translation;
 
-using Kernel.dotnet.WireframeModel;
 
 using Kernel.StaticConstruction.FrameworkHelper;
 

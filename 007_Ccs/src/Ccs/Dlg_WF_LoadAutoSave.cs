@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Translation;
-using Kernel.dotnet.WireframeModel;
 
 namespace Ccs
 {

@@ -13,7 +13,6 @@ using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;
-using Kernel.dotnet.WireframeModel;
 using Kernel.StaticConstruction.FrameworkHelper;
 using Presentation.Model.Velranex;
 

@@ -8,7 +8,6 @@ using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MemoryBuffer;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.SceneGraph;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Translation;
 using Presentation.Model.Base;

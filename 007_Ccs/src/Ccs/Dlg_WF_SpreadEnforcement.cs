@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using DevComponents.AdvTree;
 
 using Kernel.dotnet.Translation;
-using Kernel.dotnet.WireframeModel;
 using Presentation.Winforms;
 using Presentation.Winforms.Translation;
 

@@ -11,7 +11,6 @@ using MelneRen;
 using Kernel.dotnet;
 using Kernel.dotnet.cli.ReportGenerator;
 using Kernel.dotnet.Database;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.SceneGraph;

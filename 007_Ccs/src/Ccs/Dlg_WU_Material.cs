@@ -12,7 +12,6 @@ using Kernel.dotnet.Error;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;
-using Kernel.dotnet.WireframeModel;
 using Presentation.Model.Velranex;
 using Presentation.Model.Velranex.Ccs3dModel;
 using Presentation.Model.Velranex.Ccs3dModel.SceneGraph;

@@ -6,7 +6,6 @@ using Kernel.dotnet.Error;
 using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MemoryBuffer;
-using Kernel.dotnet.WireframeModel;
 using Presentation.Model.Velranex;
 using Presentation.StaticConstruction;
 using Presentation.Winforms;

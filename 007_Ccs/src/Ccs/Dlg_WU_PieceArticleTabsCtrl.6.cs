@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Kernel.dotnet;
 using Kernel.dotnet.SceneGraph;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.SceneGraph.Nodes;
 using Kernel.dotnet.SceneGraph.Nodes.Interfaces;

@@ -31,7 +31,6 @@ using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;
-using Kernel.dotnet.WireframeModel;
 using LicenseWeb;
 using Lir;
 using Presentation.StaticConstruction.Frame.Piece;

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using Kernel.dotnet;
 using Kernel.dotnet.Database;
-using Kernel.dotnet.WireframeModel;
 using Kernel.StaticConstruction.FrameworkHelper;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.SceneGraph;

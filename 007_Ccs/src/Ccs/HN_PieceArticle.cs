@@ -9,7 +9,6 @@ using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.Keyboard;
 using Kernel.dotnet.Undo;
 using Kernel.StaticConstruction.FrameworkHelper;

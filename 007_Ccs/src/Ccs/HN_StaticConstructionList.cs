@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using Kernel.dotnet;
 using Kernel.dotnet.Database;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.SceneGraph;
 using Presentation.Winforms.GraphicPanel;
 using Ccs;

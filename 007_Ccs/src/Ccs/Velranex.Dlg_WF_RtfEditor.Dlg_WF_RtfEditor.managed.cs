@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Kernel.dotnet.MemoryBuffer;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.Database;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.Translation;

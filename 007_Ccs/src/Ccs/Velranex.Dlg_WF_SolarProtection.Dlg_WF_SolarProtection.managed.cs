@@ -3,7 +3,6 @@ using System.Drawing;
 using Kernel.dotnet.MemoryBuffer;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.Database;
-using Kernel.dotnet.WireframeModel;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.ParametricBlocks;
 

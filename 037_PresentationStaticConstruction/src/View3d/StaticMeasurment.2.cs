@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.SceneGraph;
-using Kernel.dotnet.WireframeModel;
 using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D;
 using GlmSharp;
 using System;
