@@ -34,3 +34,7 @@ namespace AI.stdext { internal static class NamespaceMarker007 { } }
 namespace Presentation.Winforms.Controllers { internal static class NamespaceMarker007 { } }
 namespace TreeRepository { internal static class NamespaceMarker007 { } }
 namespace CmpHDialogs { internal static class NamespaceMarker007 { } }
+namespace Presentation.Velranex { internal static class NamespaceMarker007 { } }
+namespace Presentation.Model.Velranex.Ccs { internal static class NamespaceMarker007 { } }
+namespace Presentation.Winforms.Ccs.SceneGraphV3 { internal static class NamespaceMarker007 { } }
+namespace Presentation.Winforms.Ccs.SparTEdit { internal static class NamespaceMarker007 { } }

@@ -1,4 +1,6 @@
 using System;
+using CCSComp;
+using Velranex;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
