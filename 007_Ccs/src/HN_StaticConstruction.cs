@@ -118,6 +118,8 @@ public unsafe class HN_StaticConstruction : HN_EditedObject
 	public override void SetHPObject(PermanentData* ccs)
 	{
 		_pStaticConstruction = (HP_StaticConstruction*)ccs;
+		// The form's interface factory works on the managed model of this native construction.
+		_managedModel = new StaticConstruction((H_StaticConstruction*)ccs);
 	}
     
 

@@ -8,7 +8,6 @@ namespace Presentation.Winforms.GraphicPanel.GraphicPanelProfile { internal stat
 namespace Presentation.Winforms.GraphicPanel.GraphicPanelAntiPinch { internal static class NamespaceMarker007 { } }
 namespace Hdialogs { internal static class NamespaceMarker007 { } }
 namespace HDialogs.Controllers { internal static class NamespaceMarker007 { } }
-namespace StaticConstruction { internal static class NamespaceMarker007 { } }
 namespace Language.GlobalResource { internal static class NamespaceMarker007 { } }
 namespace ValidationRuleProperties { internal static class NamespaceMarker007 { } }
 namespace ValidationResourceProperties { internal static class NamespaceMarker007 { } }
@@ -16,7 +15,6 @@ namespace HN { internal static class NamespaceMarker007 { } }
 namespace Dlg_UL { internal static class NamespaceMarker007 { } }
 namespace Kernel.dotnet.UI.MFC.Adds { internal static class NamespaceMarker007 { } }
 namespace _3DfwkEditor { internal static class NamespaceMarker007 { } }
-namespace Kernel.dotnet.HLicenseManager { internal static class NamespaceMarker007 { } }
 namespace Kernel.dotnet.WebServices { internal static class NamespaceMarker007 { } }
 namespace _Tellaria { internal static class NamespaceMarker007 { } }
 namespace _Tellaria.Controls { internal static class NamespaceMarker007 { } }

@@ -44,7 +44,6 @@ using Kernel.dotnet.Framework;
 
 using Kernel.dotnet.GlassIO;
 
-using Kernel.dotnet.HLicenseManager;
 
 using Kernel.dotnet.MathUtils;
 

@@ -1,5 +1,4 @@
 using MelneRen;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.Translation;
 using System;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using Kernel.dotnet;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.Setting;
 using Kernel.dotnet.Translation;
 using System;

@@ -25,7 +25,6 @@ using Presentation.Winforms.Misc;
 using HColorSetting;
 using Hdialogs;
 using JalnoVia;
-using StaticConstruction;
 using Language.GlobalResource;
 using ValidationRuleProperties;
 using ValidationResourceProperties;

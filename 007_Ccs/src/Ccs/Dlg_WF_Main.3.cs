@@ -9,7 +9,6 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Error;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;

@@ -15,7 +15,6 @@ using DevComponents.AdvTree;
 using MelneRen;
 using HN;
 using JalnoVia;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.SceneGraph;
 using Presentation.WPF;
 using Presentation.StaticConstruction;

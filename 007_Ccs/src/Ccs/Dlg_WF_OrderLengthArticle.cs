@@ -14,7 +14,6 @@ using DevComponents.DotNetBar;
 
 using MelneRen;
 
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.Translation;
 
 using Presentation.Winforms.Translation;

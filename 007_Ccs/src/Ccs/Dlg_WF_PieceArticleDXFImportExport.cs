@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.Error;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MemoryBuffer;

@@ -7,7 +7,6 @@ using Kernel.dotnet;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;
 using Kernel.dotnet.Error;
-using Kernel.dotnet.HLicenseManager;
 
 using Presentation.Winforms;
 using Presentation.Winforms.Translation;

@@ -3,7 +3,6 @@ using SolraVio;
 using HDialogs;
 using HDialogsControllers;
 using Kernel.dotnet.Error;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.MathUtils;
 using Kernel.dotnet.MemoryBuffer;
 using Presentation.Model.Velranex;

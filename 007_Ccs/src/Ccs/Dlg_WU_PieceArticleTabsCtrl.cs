@@ -24,7 +24,6 @@ using Kernel.dotnet.ccscode;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Database.VariableXRefData;
 using Kernel.dotnet.Database.Writers;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.htexteditexpr;
 using Kernel.dotnet.HvxmlServices;
 using Kernel.dotnet.hxml.hxe;

@@ -11,7 +11,6 @@ using DevComponents.DotNetBar.Charts;
 using DevComponents.Tree;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Rendering;
-using Kernel.dotnet.HLicenseManager;
 using Presentation.Winforms.Velranex;
 using Presentation.Winforms;
 using System.Windows.Interop;
