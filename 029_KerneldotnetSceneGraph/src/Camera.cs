@@ -88,6 +88,23 @@ namespace Kernel.dotnet.SceneGraph
 			}
 		}
 
+		/// <summary>The whole placement of the camera, to be put back later.</summary>
+		public CameraPosition CompletePosition
+		{
+			get
+			{
+				return new CameraPosition { VisionCenter = VisionCenter, DistFromVisionCenter = DistFromVisionCenter, Phi = Phi, AngleZ = AngleZ, Perspective = Perspective, View = view };
+			}
+			set
+			{
+				view = value.View;
+				VisionCenter = value.VisionCenter;
+				DistFromVisionCenter = value.DistFromVisionCenter;
+				SetAngles(value.Phi, value.AngleZ);
+				Perspective = value.Perspective;
+			}
+		}
+
 		/// <summary>Unit vector from the vision centre towards the eye.</summary>
 		private vec3 Backward => new vec3((float)(Math.Sin(AngleZ) * Math.Cos(Phi)), (float)(-Math.Cos(AngleZ) * Math.Cos(Phi)), (float)Math.Sin(Phi));
 

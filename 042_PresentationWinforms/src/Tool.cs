@@ -20,6 +20,20 @@ namespace Presentation.Winforms
             public virtual bool OnMouseEnter(object sender, EventArgs e) { return false; }
             public virtual bool OnMouseLeave(object sender, EventArgs e) { return false; }
             public virtual bool OnKeyPress(object sender, Keys key) { return false; }
+
+            /// <summary>Raised with the tool when it has applied a change to the model.</summary>
+            public event Action<object> Applyed;
+            /// <summary>Raised with the tool when it asks to be left (escape, done).</summary>
+            public event Action<object> Exit;
+            /// <summary>Raised with the tool when it has been taken off the panel.</summary>
+            public event Action<object> Detached;
+
+            public virtual void OnApplyed() { Applyed?.Invoke(this); }
+            public virtual void OnExit() { Exit?.Invoke(this); }
+            protected void OnDetached() { Detached?.Invoke(this); }
+
+            /// <summary>Called by the owner before it takes the tool off the panel.</summary>
+            public virtual void Detach() { OnDetached(); }
         }
     }
 }

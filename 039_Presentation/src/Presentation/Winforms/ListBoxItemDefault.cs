@@ -230,7 +230,7 @@ namespace Presentation.Winforms
                 ListBox list = this.Parent.Parent.Parent as ListBox;
                 if(list != null)
                 {
-                    list.SelectItem(this, list.MultiSelection == false || selected == false || e.Button == MouseButtons.Right);
+                    list.SelectItem(this, list.MultiSelection == false || selected == false || e.Button == MouseButtons.Right, ModifierKeys.HasFlag(Keys.Control));
                     list.Parent.Focus();
                 }
             }
@@ -241,7 +241,7 @@ namespace Presentation.Winforms
             ListBox list = this.Parent.Parent.Parent as ListBox;
             if (list != null)
             {
-                list.UpdateCheckVisibility();
+                list.UpdateCheckVisibility(false);
             }
         }
 
