@@ -187,6 +187,30 @@ namespace Kernel.dotnet.SceneGraph
 			return new Ray(LookDirection, origin);
 		}
 
+		/// <summary>
+		/// The cut drawn on the screen from one point to another, at the depth of the vision
+		/// centre: where the picking rays through the two points cross the plane that faces the
+		/// camera there.
+		/// </summary>
+		public Section CastSection(Point start, Point end)
+		{
+			return new Section(AtVisionDepth(Cast(start)), AtVisionDepth(Cast(end)));
+		}
+
+		/// <summary>The plane that the cut drawn on the screen sweeps through the world, seen from the camera.</summary>
+		public Plane3D CastPlane3D(Point start, Point end)
+		{
+			Ray ray = Cast(start);
+			vec3 s = AtVisionDepth(ray), e = AtVisionDepth(Cast(end));
+			return new Plane3D(s, vec3.Cross(e - s, ray.Direction));
+		}
+
+		private vec3 AtVisionDepth(Ray ray)
+		{
+			float t = vec3.Dot(VisionCenter - ray.Origin, LookDirection) / vec3.Dot(ray.Direction, LookDirection);
+			return ray.Origin + ray.Direction * t;
+		}
+
 		/// <summary>Moves the camera closer (factor below 1) or farther.</summary>
 		public void Zoom(float factor)
 		{

@@ -16,6 +16,29 @@ namespace Kernel.dotnet.SceneGraph
 			OverlapEnd = end;
 		}
 
+		/// <summary>
+		/// A dimension of a model object (data): measured between the reference points start and
+		/// end, its line set off from them by offset along direction.
+		/// </summary>
+		public Dimension(object data, dvec3 start, dvec3 end, dvec3 direction, double offset) : this(start, end)
+		{
+			this.data = data;
+			Direction = direction;
+			Offset = offset;
+		}
+
+		/// <summary>
+		/// A dimension set off by offset along direction, with or without the extension lines
+		/// that join its ends to the measured points.
+		/// </summary>
+		public Dimension(dvec3 start, dvec3 end, dvec3 direction, double offset, bool startExtensionLine, bool endExtensionLine) : this(start, end)
+		{
+			Direction = direction;
+			Offset = offset;
+			StartExtensionLine = startExtensionLine;
+			EndExtensionLine = endExtensionLine;
+		}
+
 		public dvec3 Start { get; set; }
 
 		public dvec3 End { get; set; }
@@ -42,6 +65,19 @@ namespace Kernel.dotnet.SceneGraph
 
 		/// <summary>Largest size of the dimension's text and arrows.</summary>
 		public double MaxSize { get; set; }
+
+		/// <summary>The direction from the measured points to the dimension line.</summary>
+		public dvec3 Direction { get; set; }
+
+		/// <summary>The distance from the measured points to the dimension line.</summary>
+		public double Offset { get; set; }
+
+		public bool StartExtensionLine { get; set; }
+
+		public bool EndExtensionLine { get; set; }
+
+		/// <summary>The lock picture shown for this dimension (set by DimensionLock.TargetDim).</summary>
+		public DimensionLock TargetDimensionLock { get; set; }
 
 		/// <summary>The object that owns this dimension.</summary>
 		public object data;

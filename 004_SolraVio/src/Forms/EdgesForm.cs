@@ -182,6 +182,7 @@ namespace SolraVio.Forms
 		internal void InitializeParametersArea( ElementTypeEnum eType )
 		{
 			edgeParameterControl = new EdgeParameterControl(m_MainForm);
+			edgeParameterControl.RealisticViewChanged += ccsCheckBoxRealisticView_CheckedChanged;
             edgeParameterControl.Dock = DockStyle.Fill;
 			p_parameters.Controls.Add(edgeParameterControl);
 		}
