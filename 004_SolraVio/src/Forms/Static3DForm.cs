@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Static3DErrorHelper = Framework3D.Static3D.Static3DError;
+using WindLoadForm = Presentation.StaticConstruction.Dialog.WindLoadForm;
 
 namespace SolraVio.Forms
 {
@@ -127,7 +128,7 @@ namespace SolraVio.Forms
                 }
                 else
                 {
-                    _WindLoadForm.Settings = _Model.WindSnowSettings;
+                    _WindLoadForm.SetSettings(_Model.WindSnowSettings);
                 }
 
                 SetWindSnowModelValues();
@@ -588,7 +589,7 @@ namespace SolraVio.Forms
             if (Model.FromJob)
             {
                 Model.SetValuesFromJob();
-                _WindLoadForm.Settings = Model.WindSnowSettings;
+                _WindLoadForm.SetSettings(Model.WindSnowSettings);
                 if (_selectedLimit != null)
                 {
                     cbIxAbs.Checked = _selectedLimit.AbsoluteXIsActive;
@@ -599,7 +600,7 @@ namespace SolraVio.Forms
             {
                 Model.WindSnowResults = Model.PropertiesFromJob.WindSnowResults;
                 Model.WindSnowSettings = Model.PropertiesFromJob.WindSnowSettings;
-                _WindLoadForm.Settings = Model.WindSnowSettings;
+                _WindLoadForm.SetSettings(Model.WindSnowSettings);
             }
         }
 
