@@ -30,7 +30,6 @@ using GlmSharp;
 using Kernel.dotnet.Utils;
 using Kernel.dotnet.MathUtils;
 using Visibility = System.Windows.Visibility;
-using HSPL_ObjectType = Kernel.dotnet.Framework.HSPL_ObjectType;
 
 using Framework3D.SyrotecInterface;
 using Presentation.WPF.Converters;

@@ -17,7 +17,6 @@ using GlmSharp;
 using SolraVio.Tools.Bonds;
 using Presentation.Winforms.GraphicPanel;
 using SolraVio.Commands;
-using HNet = Kernel.dotnet.Networks;
 using Microsoft.Win32;
 using System.Runtime.CompilerServices;
 using Kernel.dotnet.MathUtils;

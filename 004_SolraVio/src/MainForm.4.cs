@@ -26,7 +26,7 @@ using SolraVio.WPF;
 using Button = System.Windows.Forms.Button;
 using manageTypeClipboard;
 using Font = System.Drawing.Font;
-using Framework = Framework3D.Model.Framework;
+using Framework = Framework3D.VirtualDatabase.Framework;
 
 namespace SolraVio
 {

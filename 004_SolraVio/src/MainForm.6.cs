@@ -14,14 +14,12 @@ using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.SceneGraph.EffectShaders.HatchPattern;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.ParametricBlocks.Commands;
-using GridFirstDim = Kernel.dotnet.ParametricBlocks.GridDimension;
 using Command = Kernel.dotnet.Utils.Commands.Command;
 
 using Presentation.Winforms;
 using Presentation.Winforms.GraphicPanel;
 using Presentation.Winforms.Translation;
 
-using GridDimension = Framework3D.GridDimension;
 using Framework3D.VirtualDatabase;
 using Framework3D.ModelImport;
 using Framework3D.Geometry;

@@ -25,7 +25,7 @@ using HColorSetting.globalColorSetting;
 using MessageBox = System.Windows.Forms.MessageBox;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using Point = System.Drawing.Point;
-using Element = Kernel.dotnet.SceneGraph.Element;
+using Element = Kernel.dotnet.SceneGraph.GraphElement;
 using Image = System.Drawing.Image;
 using Size = System.Drawing.Size;
 using Timer = System.Timers.Timer;

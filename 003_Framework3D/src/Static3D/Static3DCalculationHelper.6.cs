@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Whiteboard = Kernel.dotnet.Wireframe.Blocks.GlassBlocks.Whiteboard;
 
 namespace Framework3D.Static3D
 {

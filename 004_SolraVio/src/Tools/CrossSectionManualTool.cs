@@ -16,7 +16,6 @@ using Kernel.dotnet.SceneGraph.Serialization;
 using Framework3D.SyrotecInterface;
 using Framework3D.CriticalPoint;
 using Presentation.Winforms.Translation;
-using ShipType = Framework3D.Ships.ShipType;
 using System.Windows.Media.Media3D;
 using Kernel.dotnet.Wireframe;
 
