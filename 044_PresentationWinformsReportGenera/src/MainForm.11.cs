@@ -818,7 +818,7 @@ namespace Presentation.Winforms.ReportGenerator
 
             public void evEditReport()
             {
-                _mainForm.SwitchDisplayMode(MainForm.eDisplayMode.Editor, false);
+                _mainForm.SwitchDisplayMode(eDisplayMode.Editor, false);
 
             }
 
@@ -851,7 +851,7 @@ namespace Presentation.Winforms.ReportGenerator
                             return;
                         }
                     }
-                    _mainForm.SwitchDisplayMode(MainForm.eDisplayMode.Viewer, false);
+                    _mainForm.SwitchDisplayMode(eDisplayMode.Viewer, false);
                 }
             }
 

@@ -531,20 +531,20 @@ namespace Presentation.Winforms.ReportGenerator
             // 
             // tcMain
             // 
-            this.tcMain.VelranexCloseButtonBackColor = System.Drawing.Color.Transparent;
-            this.tcMain.VelranexCloseButtonBackColorDown = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
-            this.tcMain.VelranexCloseButtonImage = ((System.Drawing.Image)(resources.GetObject("tcMain.VelranexCloseButtonImage")));
-            this.tcMain.VelranexCloseButtonImageHover = null;
-            this.tcMain.VelranexSelectedTabItemBackColor = System.Drawing.Color.White;
-            this.tcMain.VelranexSelectedTabItemBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(217)))), ((int)(((byte)(217)))), ((int)(((byte)(217)))));
-            this.tcMain.VelranexSelectedTabItemBorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
-            this.tcMain.VelranexSelectedTabItemForeCore = System.Drawing.Color.Black;
-            this.tcMain.VelranexTabControlBackColor = System.Drawing.Color.White;
-            this.tcMain.VelranexTabItemBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
-            this.tcMain.VelranexTabItemBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(217)))), ((int)(((byte)(217)))), ((int)(((byte)(217)))));
-            this.tcMain.VelranexTabItemBorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
-            this.tcMain.VelranexTabItemForeColor = System.Drawing.Color.Black;
-            this.tcMain.VelranexTabPageBackColor = System.Drawing.Color.White;
+            this.tcMain.CcsCloseButtonBackColor = System.Drawing.Color.Transparent;
+            this.tcMain.CcsCloseButtonBackColorDown = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
+            this.tcMain.CcsCloseButtonImage = ((System.Drawing.Image)(resources.GetObject("tcMain.VelranexCloseButtonImage")));
+            this.tcMain.CcsCloseButtonImageHover = null;
+            this.tcMain.CcsSelectedTabItemBackColor = System.Drawing.Color.White;
+            this.tcMain.CcsSelectedTabItemBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(217)))), ((int)(((byte)(217)))), ((int)(((byte)(217)))));
+            this.tcMain.CcsSelectedTabItemBorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.tcMain.CcsSelectedTabItemForeCore = System.Drawing.Color.Black;
+            this.tcMain.CcsTabControlBackColor = System.Drawing.Color.White;
+            this.tcMain.CcsTabItemBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(240)))), ((int)(((byte)(240)))));
+            this.tcMain.CcsTabItemBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(217)))), ((int)(((byte)(217)))), ((int)(((byte)(217)))));
+            this.tcMain.CcsTabItemBorderStyle = System.Windows.Forms.ButtonBorderStyle.Solid;
+            this.tcMain.CcsTabItemForeColor = System.Drawing.Color.Black;
+            this.tcMain.CcsTabPageBackColor = System.Drawing.Color.White;
             this.tcMain.Controls.Add(this.tpReport);
             this.tcMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tcMain.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;

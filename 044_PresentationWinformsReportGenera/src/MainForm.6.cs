@@ -507,7 +507,7 @@ namespace Presentation.Winforms.ReportGenerator
 			// here.
 			args.errors.Release();
 
-			SetText(args.text, false, false);
+			SetText(args.text, false);
 		}
 		#endregion
 

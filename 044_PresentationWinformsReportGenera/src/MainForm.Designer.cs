@@ -368,7 +368,7 @@ namespace Presentation.Winforms.ReportGenerator
             this._verticalRulerBar = new TXTextControl.RulerBar();
             this._horizontalRulerBar = new TXTextControl.RulerBar();
             this._statusBar = new TXTextControl.StatusBar();
-            this.errorPanel = new Presentation.Winforms.ReportGenerator.ErrorPanel();
+            this.errorPanel = new Presentation.Winforms.ErrorPanel();
             this.pDescription = new System.Windows.Forms.Panel();
             this._expandCollapseContextTree = new System.Windows.Forms.Button();
             this.ilExpandCollapse = new System.Windows.Forms.ImageList(this.components);

@@ -122,6 +122,7 @@ namespace DevComponents.DotNetBar
         public Image OverflowButtonImage { get; set; }
         public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
         public bool AutoSizeIncludesTitle { get; set; }
+        public bool BackgroundHoverEnabled { get; set; } = true;
 
         /// <summary>Raised (with the item as sender) before a popup of one of the items opens.</summary>
         public event EventHandler PopupOpen;

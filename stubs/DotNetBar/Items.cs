@@ -37,6 +37,7 @@ namespace DevComponents.DotNetBar
         public bool Contains(BaseItem item) => List.Contains(item);
         public bool Contains(string name) => this[name] != null;
         public int IndexOf(BaseItem item) => List.IndexOf(item);
+        public int IndexOf(string name) => List.IndexOf(this[name]);
 
         protected override void OnInsertComplete(int index, object value)
         {
@@ -503,6 +504,9 @@ namespace DevComponents.DotNetBar
         public string WatermarkText { get; set; }
         public Color WatermarkColor { get; set; }
         public TextBox TextBox => (View as ToolStripTextBox)?.TextBox;
+        public int SelectionStart { get { return TextBox?.SelectionStart ?? 0; } set { if (TextBox != null) TextBox.SelectionStart = value; } }
+        public int SelectionLength { get { return TextBox?.SelectionLength ?? 0; } set { if (TextBox != null) TextBox.SelectionLength = value; } }
+        public void Focus() => TextBox?.Focus();
 
         public event KeyPressEventHandler KeyPress;
         public event KeyEventHandler KeyDown;
@@ -527,7 +531,9 @@ namespace DevComponents.DotNetBar
 
         public ComboBoxItem() { }
         public ComboBoxItem(string name) : base(name) { }
-        public ComboBoxItem(string name, string text) : base(name, text) { }
+        /// <summary>An entry of another combo box: its text, and the value it stands for in Tag.</summary>
+        public ComboBoxItem(string text, object value) : base(null, text) { Tag = value; }
+        public override string ToString() => Text;
 
         public ArrayList Items { get; } = new ArrayList();
         public int ComboWidth { get; set; } = 64;

@@ -431,6 +431,7 @@ namespace TXTextControl
 
         public int Row => Table.Grid.FindIndex(r => r.Contains(this)) + 1;
         public int Column => Table.Grid.First(r => r.Contains(this)).IndexOf(this) + 1;
+        public void Select() => Table.Select(Row, Column, Row, Column);
         internal bool IsLastInRow { get { var r = Table.Grid.FirstOrDefault(x => x.Contains(this)); return r != null && r.Last() == this; } }
 
         /// <summary>One-based position of the cell's first character.</summary>

@@ -296,6 +296,9 @@ namespace TXTextControl
 
         public bool Add(int rows, int columns) => Add(rows, columns, 0);
 
+        /// <summary>A table of the default size (3 x 3) at the input position.</summary>
+        public bool Add() => Add(3, 3, 0);
+
         public bool Add(int rows, int columns, int id)
         {
             Table t = Doc.InsertTable(Core.Selection.Start, rows, columns, id);
