@@ -446,6 +446,13 @@ public class H_VariableBoolDefinitionPtr: H_VariableExpressionPtr
         return (H_VariableBoolDefinition*)pointer;
     }
 
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableBoolDefinitionPtr Duplicate()
+    {
+        var value0 = new H_VariableBoolDefinitionPtr((H_VariableBoolDefinition*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
+    }
+
 } // H_VariableBoolDefinitionPtr
 
 public class H_VariableChoice8ExpressionPtr: H_VariableExpressionPtr
@@ -537,6 +544,29 @@ public class H_VariableChoice8ExpressionPtr: H_VariableExpressionPtr
     unsafe H_VariableChoice8Expression* CastPointer()
     {
         return (H_VariableChoice8Expression*)pointer;
+    }
+
+    /// <summary>
+    /// The customer's own articles that this choice may take (id, code, "specific; description"),
+    /// read from the kernel again on each call.
+    /// </summary>
+    public unsafe List<Tuple<int, string, string>> GetCustomerArticles()
+    {
+        var p = (H_VariableChoice8Expression*)pointer;
+        var articles = new List<Tuple<int, string, string>>();
+        int count = Module1.H_VariableChoice8Expression_GetCustomerArticleCount(p);
+        for (int i = 0; i < count; i++)
+            articles.Add(Tuple.Create(-1, new string((sbyte*)Module1.H_VariableChoice8Expression_GetCustomerArticleCode(p, i)),
+                new string((sbyte*)Module1.H_VariableChoice8Expression_GetCustomerArticleText(p, i))));
+        GC.KeepAlive(this);
+        return articles;
+    }
+
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableChoice8ExpressionPtr Duplicate()
+    {
+        var value0 = new H_VariableChoice8ExpressionPtr((H_VariableChoice8Expression*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
     }
 
 } // H_VariableChoice8ExpressionPtr
@@ -668,6 +698,72 @@ public partial class H_VariableDbTypIdExpressionPtr: H_VariableExpressionPtr
         return (H_VariableDbTypIdExpression*)pointer;
     }
 
+    /// <summary>The code of the value and, for a surface, its description after it.</summary>
+    public void UpdateCodeDescription()
+    {
+        string code = Value.Code;
+        HP_SurfacePtr srf = HP_SurfacePtr.Get(code);
+        if (srf != null)
+        {
+            code = code + " - " + srf.GetSurfaceFinish().GetDescription();
+            srf.Release();
+        }
+        CodeDescription = code;
+    }
+
+    /// <summary>
+    /// The external and internal colours of the surface of the value; a single-colour finish gives
+    /// the same colour twice, a value that is no surface none.
+    /// </summary>
+    public void UpdateColors()
+    {
+        HP_SurfacePtr srf = HP_SurfacePtr.Get(Value.Code);
+        if (srf == null)
+        {
+            ColorExternal = null;
+            ColorInternal = null;
+            return;
+        }
+        HM_SurfaceFinishPtr finish = srf.GetSurfaceFinish();
+        if (finish.GetIsDualColor())
+        {
+            ColorExternal = ToColor(finish.GetExternal().CreateColor());
+            ColorInternal = ToColor(finish.GetInternal().CreateColor());
+        }
+        else
+        {
+            ColorExternal = ToColor(finish.CreateColor());
+            ColorInternal = ColorExternal;
+        }
+        srf.Release();
+    }
+
+    /// <summary>The kernel's colour (channels 0 to 1) as an opaque drawing colour.</summary>
+    internal static System.Drawing.Color ToColor(H_ColorRGBAPtr c)
+    {
+        return System.Drawing.Color.FromArgb((int)(c.GetRed() * 255f), (int)(c.GetGreen() * 255f), (int)(c.GetBlue() * 255f));
+    }
+
+    /// <summary>Opens the picker on the records of the type; a pick sets the value, its type and description.</summary>
+    public bool OpenPicker(ePermanentData dataType)
+    {
+        string description = null;
+        if (!Value.OpenPicker(dataType, null, ref description))
+            return false;
+        Value.DataType = dataType;
+        IsTakeValue = true;
+        UpdateCodeDescription();
+        UpdateColors();
+        return true;
+    }
+
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableDbTypIdExpressionPtr Duplicate()
+    {
+        var value0 = new H_VariableDbTypIdExpressionPtr((H_VariableDbTypIdExpression*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
+    }
+
 } // H_VariableDbTypIdExpressionPtr
 
 public class H_VariableDoubleArrayExpressionPtr: H_VariableExpressionPtr
@@ -710,6 +806,13 @@ public class H_VariableDoubleArrayExpressionPtr: H_VariableExpressionPtr
     unsafe H_VariableDoubleArrayExpression* CastPointer()
     {
         return (H_VariableDoubleArrayExpression*)pointer;
+    }
+
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableDoubleArrayExpressionPtr Duplicate()
+    {
+        var value0 = new H_VariableDoubleArrayExpressionPtr((H_VariableDoubleArrayExpression*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
     }
 
 } // H_VariableDoubleArrayExpressionPtr
@@ -757,6 +860,13 @@ public class H_VariableDoubleExpressionPtr: H_VariableExpressionPtr
         return (H_VariableDoubleExpression*)pointer;
     }
 
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableDoubleExpressionPtr Duplicate()
+    {
+        var value0 = new H_VariableDoubleExpressionPtr((H_VariableDoubleExpression*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
+    }
+
 } // H_VariableDoubleExpressionPtr
 
 public class H_VariableInt32ExpressionPtr: H_VariableExpressionPtr
@@ -797,6 +907,13 @@ public class H_VariableInt32ExpressionPtr: H_VariableExpressionPtr
     unsafe H_VariableInt32Expression* CastPointer()
     {
         return (H_VariableInt32Expression*)pointer;
+    }
+
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableInt32ExpressionPtr Duplicate()
+    {
+        var value0 = new H_VariableInt32ExpressionPtr((H_VariableInt32Expression*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
     }
 
 } // H_VariableInt32ExpressionPtr
@@ -897,7 +1014,7 @@ public partial class H_VariableFixedGlazingExpressionPtr: H_VariableExpressionPt
 
     public unsafe void ChangeType(eFixedGlazingType type)
     {
-        Module1.H_Variable_SetCurrentType((H_VariableFixedGlazingExpression*)pointer, (FixedGlazingType)type);
+        Module1.H_Variable_SetCurrentType((H_VariableFixedGlazingExpression*)pointer, (sbyte)type);
         // Switching the type changes every derived value, so all bindings are notified, then the
         // cached color is recomputed.
         OnPropertyChanged("");
@@ -907,6 +1024,69 @@ public partial class H_VariableFixedGlazingExpressionPtr: H_VariableExpressionPt
     unsafe H_VariableFixedGlazingExpression* CastPointer()
     {
         return (H_VariableFixedGlazingExpression*)pointer;
+    }
+
+    /// <summary>The colour of the glazing the value stands on, null when it has none.</summary>
+    public unsafe void UpdateColor()
+    {
+        H_ColorRGBA* c = Module1.H_VariableFixedGlazingExpression_GetColor((H_VariableFixedGlazingExpression*)pointer);
+        GC.KeepAlive(this);
+        Color = c == null ? null : (System.ValueType)H_VariableDbTypIdExpressionPtr.ToColor(new H_ColorRGBAPtr(c));
+    }
+
+    /// <summary>The code of the glass table that a Calculated value takes its figures from.</summary>
+    public unsafe string Code
+    {
+        get
+        {
+            var value0 = new string((sbyte*)Module1.H_VariableFixedGlazingExpression_GetCode((H_VariableFixedGlazingExpression*)pointer)); GC.KeepAlive(this);
+            return value0;
+        }
+        set
+        {
+            IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value ?? string.Empty);
+            try
+            {
+                Module1.H_VariableFixedGlazingExpression_SetCode((H_VariableFixedGlazingExpression*)pointer, (sbyte*)text);
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+            }
+            OnPropertyChanged("Code");
+        }
+    }
+
+    /// <summary>The kernel reads the glass table of Code again; every figure may change.</summary>
+    public unsafe void UpdateGlassTable()
+    {
+        Module1.H_VariableFixedGlazingExpression_UpdateGlassTable((H_VariableFixedGlazingExpression*)pointer);
+        GC.KeepAlive(this);
+        OnPropertyChanged("");
+        UpdateColor();
+    }
+
+    /// <summary>Opens the kernel's editor of the value, owned by the window of the handle when given.</summary>
+    public unsafe void Edit(IntPtr? owner)
+    {
+        Module1.H_VariableFixedGlazingExpression_Edit((H_VariableFixedGlazingExpression*)pointer, (void*)(owner ?? IntPtr.Zero));
+        GC.KeepAlive(this);
+        OnPropertyChanged("");
+        UpdateColor();
+    }
+
+    /// <summary>Switches to the type, then opens the kernel's editor of the new value.</summary>
+    public void ChangeTypeAndEdit(eFixedGlazingType type, IntPtr? owner)
+    {
+        ChangeType(type);
+        Edit(owner);
+    }
+
+    /// <summary>A new native copy of this expression; the caller releases it.</summary>
+    public new unsafe H_VariableFixedGlazingExpressionPtr Duplicate()
+    {
+        var value0 = new H_VariableFixedGlazingExpressionPtr((H_VariableFixedGlazingExpression*)Module1.H_VariableExpression_Duplicate(pointer)); GC.KeepAlive(this);
+        return value0;
     }
 
 } // H_VariableFixedGlazingExpressionPtr

@@ -187,9 +187,145 @@ namespace Kernel.dotnet
         {
             return GetTranslatedName(name, eLanguageCode.NONE);
         }
+        /// <summary>
+        /// The kernel's translation of a variable name in the language (NONE: the user's); a name
+        /// the kernel has no translation for stays as it is.
+        /// </summary>
+        public static unsafe string GetTranslatedName(string name, eLanguageCode language)
+        {
+            IntPtr n = Marshal.StringToHGlobalAnsi(name);
+            try
+            {
+                sbyte* t = (sbyte*)Module1.H_VariableExpression_GetTranslatedName((sbyte*)n, (int)language);
+                return t == null ? name : new string(t);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(n);
+            }
+        }
         public bool MakeValue(H_VariableListPtr list1)
         {
             return MakeValue(list1, null);
+        }
+        /// <summary>
+        /// Evaluates the expression against the variables of the list; false when it can't be made,
+        /// the reason going to error when one is given.
+        /// </summary>
+        public unsafe bool MakeValue(H_VariableListPtr list1, H_ErrorPtr error)
+        {
+            bool RV_ = Module1.H_VariableExpression_MakeValue(pointer, list1.ToPointer(), error == null ? null : error.ToPointer());
+            GC.KeepAlive(list1);
+            GC.KeepAlive(this);
+            return RV_;
+        }
+        /// <summary>Hands the value made by MakeValue to the list, under this variable's name.</summary>
+        public unsafe void GiveTo(H_VariableListPtr list1)
+        {
+            Module1.H_VariableExpression_GiveTo(pointer, list1.ToPointer());
+            GC.KeepAlive(list1);
+            GC.KeepAlive(this);
+        }
+        public unsafe string Name
+        {
+            get
+            {
+                string RV_ = new string((sbyte*)Module1.H_VariableExpression_GetName(pointer));
+                GC.KeepAlive(this);
+                return RV_;
+            }
+            set
+            {
+                IntPtr n = Marshal.StringToHGlobalAnsi(value);
+                try
+                {
+                    Module1.H_VariableExpression_SetName(pointer, (sbyte*)n);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(n);
+                }
+                _translatedName = null;
+                OnPropertyChanged("Name");
+                OnPropertyChanged("TranslatedName");
+                GC.KeepAlive(this);
+            }
+        }
+        /// <summary>
+        /// The text of the expression: a literal value or the name of the variable it takes its
+        /// value from.
+        /// </summary>
+        public unsafe string Expression
+        {
+            get
+            {
+                string RV_ = new string((sbyte*)Module1.H_VariableExpression_GetExpression(pointer));
+                GC.KeepAlive(this);
+                return RV_;
+            }
+            set
+            {
+                IntPtr n = Marshal.StringToHGlobalAnsi(value);
+                try
+                {
+                    Module1.H_VariableExpression_SetExpression(pointer, (sbyte*)n);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(n);
+                }
+                OnPropertyChanged("Expression");
+                GC.KeepAlive(this);
+            }
+        }
+        /// <summary>A new native copy, wrapped as its own kind; the caller releases it.</summary>
+        public unsafe H_VariableExpressionPtr Duplicate()
+        {
+            H_VariableExpressionPtr RV_ = Wrappe(Module1.H_VariableExpression_Duplicate(pointer));
+            GC.KeepAlive(this);
+            return RV_;
+        }
+        /// <summary>Destroys the native expression; a second call does nothing.</summary>
+        public virtual unsafe void Release()
+        {
+            H_VariableExpression* p = pointer;
+            if (p != null)
+            {
+                Module1.DestroyVariableExpression(p);
+            }
+            pointer = null;
+        }
+        /// <summary>
+        /// The wrapper of the expression's own kind, so that the views and the lists can cast to it;
+        /// null for a null pointer.
+        /// </summary>
+        public static unsafe H_VariableExpressionPtr Wrappe(H_VariableExpression* p)
+        {
+            if (p == null)
+                return null;
+            switch (Module1.ggk(p))
+            {
+                case E_ExpressionType.Bool:
+                    return new H_VariableBoolDefinitionPtr((H_VariableBoolDefinition*)p);
+                case E_ExpressionType.Choice8:
+                    return new H_VariableChoice8ExpressionPtr((H_VariableChoice8Expression*)p);
+                case E_ExpressionType.DbTypId:
+                    return new H_VariableDbTypIdExpressionPtr((H_VariableDbTypIdExpression*)p);
+                case E_ExpressionType.DoubleArray:
+                    return new H_VariableDoubleArrayExpressionPtr((H_VariableDoubleArrayExpression*)p);
+                case E_ExpressionType.Double:
+                    return new H_VariableDoubleExpressionPtr((H_VariableDoubleExpression*)p);
+                case E_ExpressionType.Int32:
+                    return new H_VariableInt32ExpressionPtr((H_VariableInt32Expression*)p);
+                case E_ExpressionType.FixedGlazing:
+                    return new H_VariableFixedGlazingExpressionPtr((H_VariableFixedGlazingExpression*)p);
+                case E_ExpressionType.Article:
+                    return new H_VariableArticleExpressionPtr((H_VariableArticleExpression*)p);
+                case E_ExpressionType.VELIST_DEF:
+                    return new H_VariableVeListDefinitionPtr((H_VariableVeListDefinition*)p);
+                default:
+                    return new H_VariableExpressionPtr(p);
+            }
         }
         /// <summary>
         /// Compares only the native expression types; names are ignored.

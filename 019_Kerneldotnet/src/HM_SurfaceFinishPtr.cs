@@ -36,6 +36,29 @@ namespace Kernel.dotnet
 			System.GC.KeepAlive(this);
 			return res;
         }
+
+        /// <summary>True for a finish with an internal and an external colour of its own.</summary>
+        public unsafe bool GetIsDualColor()
+        {
+			bool res = Module1.HM_SurfaceFinish_IsDualColor( pointer );
+			System.GC.KeepAlive(this);
+			return res;
+        }
+
+        /// <summary>A new colour of the finish (red, green, blue, alpha from 0 to 1).</summary>
+        public unsafe H_ColorRGBAPtr CreateColor()
+        {
+			H_ColorRGBAPtr res = new H_ColorRGBAPtr(Module1.HM_SurfaceFinish_CreateColor( pointer )) ;
+			System.GC.KeepAlive(this);
+			return res;
+        }
+
+        public unsafe string GetDescription()
+        {
+			string res = new string((sbyte*)Module1.HM_SurfaceFinish_GetDescription( pointer )) ;
+			System.GC.KeepAlive(this);
+			return res;
+        }
     }
     
 }

@@ -5,7 +5,7 @@ using System.Windows.Interop;
 
 namespace Kernel.dotnet
 {
-    public class HN_Utils
+    public partial class HN_Utils
     {
         public static void ApplicationExit()
         {

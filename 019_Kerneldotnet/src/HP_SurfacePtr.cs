@@ -7,6 +7,24 @@ namespace Kernel.dotnet
     public class HP_SurfacePtr : SurfacePtrBase
     {
         public unsafe HP_SurfacePtr(HP_Surface* t) : base(t) { }
+
+        /// <summary>
+        /// The surface of that code from the database, null when there is none; the caller
+        /// releases it.
+        /// </summary>
+        public static unsafe HP_SurfacePtr Get(string code)
+        {
+            System.IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(code ?? string.Empty);
+            try
+            {
+                HP_Surface* p = Module1.HP_Surface_Get((sbyte*)text);
+                return p == null ? null : new HP_SurfacePtr(p);
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+            }
+        }
 		
 		
 		

@@ -13,5 +13,16 @@ namespace Kernel.dotnet
         {
             return *(float*)pointer;
         }
+
+        /// <summary>The second float of the native colour (red, green, blue, alpha).</summary>
+        public unsafe float GetGreen()
+        {
+            return ((float*)pointer)[1];
+        }
+
+        public unsafe float GetBlue()
+        {
+            return ((float*)pointer)[2];
+        }
     }
 }

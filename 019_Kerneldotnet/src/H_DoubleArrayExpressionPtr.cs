@@ -9,6 +9,7 @@ namespace Kernel.dotnet
     /// </summary>
     public class H_DoubleArrayExpressionPtr : NotifyingDoubleArrayExpressionPtrBase
     {
+        public unsafe H_DoubleArrayExpressionPtr(H_DblArrayExpression* t) : base(t) { }
         H_DblExpressionListSumPtr _value;
         
         /// <summary>

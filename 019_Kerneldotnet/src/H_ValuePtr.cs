@@ -31,5 +31,37 @@ namespace Kernel.dotnet
       GC.KeepAlive((object) this);
       return num;
     }
+
+    /// <summary>The kind of value the kernel made; Unknown when making it failed.</summary>
+    public unsafe eDataType Type
+    {
+      get
+      {
+        eDataType type = (eDataType) (int) Module1.H_Value_GetType(this.pointer);
+        GC.KeepAlive((object) this);
+        return type;
+      }
+    }
+
+    public unsafe int AsInteger()
+    {
+      int num = Module1.H_Value_AsInteger(this.pointer);
+      GC.KeepAlive((object) this);
+      return num;
+    }
+
+    /// <summary>The value as the kernel writes it, with its own number of decimals.</summary>
+    public string AsString()
+    {
+      return this.AsString(-1);
+    }
+
+    /// <summary>The value as text; a number with the given count of decimals (-1: the kernel's own).</summary>
+    public unsafe string AsString(int decimals)
+    {
+      string text = new string((sbyte*) Module1.H_Value_AsString(this.pointer, decimals));
+      GC.KeepAlive((object) this);
+      return text;
+    }
   }
 }

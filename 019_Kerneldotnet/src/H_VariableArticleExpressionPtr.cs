@@ -64,6 +64,20 @@ namespace Kernel.dotnet
         }
         
         
+        /// <summary>Opens the kernel's help on the article of the value, owned by the window of the handle when given.</summary>
+        public unsafe void ShowHelp(System.IntPtr? owner)
+        {
+            Module1.H_VariableArticleExpression_ShowHelp((H_VariableArticleExpression*)pointer, (void*)(owner ?? System.IntPtr.Zero));
+            System.GC.KeepAlive(this);
+        }
+
+        /// <summary>A new native copy of this expression; the caller releases it.</summary>
+        public new unsafe H_VariableArticleExpressionPtr Duplicate()
+        {
+            var res = new H_VariableArticleExpressionPtr((H_VariableArticleExpression*)Module1.H_VariableExpression_Duplicate(pointer));
+            System.GC.KeepAlive(this); return res;
+        }
+
         private unsafe H_VariableArticleExpression* CastPointer()
         {
             return (H_VariableArticleExpression*)pointer;

@@ -5,9 +5,43 @@ using System.Runtime.InteropServices;
 
 namespace Kernel.dotnet
 {
-  public partial class H_VariableListPtr : VariableListBase, IEnumerable<Tuple<string, H_ValuePtr>>
+  public partial class H_VariableListPtr : VariableListBase, IEnumerable<Tuple<string, H_ValuePtr>>, IDisposable
   {
       public unsafe H_VariableListPtr(H_VariableList* t) : base(t) { }
+
+    /// <summary>A new empty native list that this wrapper owns; Release or Dispose frees it.</summary>
+    public static unsafe H_VariableListPtr Create()
+    {
+      return new H_VariableListPtr(Module1.CreateVariableList());
+    }
+
+    /// <summary>Records a variable whose value could not be made, so that it is known by name.</summary>
+    public unsafe void appendFailed(string variableName)
+    {
+      IntPtr name = Marshal.StringToHGlobalAnsi(variableName);
+      try
+      {
+        Module1.H_VariableList_AppendFailed((gv*) this.pointer, (sbyte*) name);
+      }
+      finally
+      {
+        Marshal.FreeHGlobal(name);
+      }
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>Destroys the native list; a second call does nothing.</summary>
+    public unsafe void Release()
+    {
+      if (this.pointer != null)
+        Module1.DestroyVariableList(this.pointer);
+      this.pointer = null;
+    }
+
+    public void Dispose()
+    {
+      this.Release();
+    }
     public unsafe int Size()
     {
       // The native count is cast to int.

@@ -17,6 +17,11 @@ namespace Kernel.dotnet
     public enum ePatchState { Loading, LoadingDoneFail, LoadingDoneSucessful }
     public enum eTitleCorner { BOTTOM_LEFT_CORNER, BOTTOM_RIGHT_CORNER, LEFT_UPPER_CORNER, RIGHT_UPPER_CORNER }
     public enum eVariableExpressionListType { eDefaultJobItemVariableList, eDefaultJobVariableList, eLORRETORVariableList }
-    public enum eVariableExpressionType { List, VELIST_DEF, VariableVeListDefinition, eVET_VariableVariableExpressionsList, eVeListDefinition }
+    // One kind of each variable expression; the list definition stands under several names.
+    public enum eVariableExpressionType { Bool, Int32, Double, DoubleArray, Choice8, DbTypId, Article, FixedGlazing, String, VELIST_DEF,
+        List = VELIST_DEF, VariableVeListDefinition = VELIST_DEF, eVET_VariableVariableExpressionsList = VELIST_DEF, eVeListDefinition = VELIST_DEF }
+    // The kind of a value that a variable expression made; "no value" stands under several names.
+    public enum eDataType { Unknown, Int32, Double, Bool, String, _Choice, eMDBTypeId, Article, FixedGlazing, DoubleArray, eDT_MemoryBuffer,
+        Undefined = Unknown, eDT_None = Unknown, eT_Anything = Unknown, Invaild = Unknown, DataVoid = Unknown }
     public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }
 }

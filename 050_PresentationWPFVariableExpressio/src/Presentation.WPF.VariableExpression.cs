@@ -145,7 +145,7 @@ namespace Presentation.WPF.VariableExpression
 		/// </summary>
 		private void Window_Closed(object sender, System.EventArgs e)
 		{
-			((Kernel.dotnet.__n0521e8b3ba4b9581454d476b)_flattenVariables).Release();
+			_flattenVariables.Release();
 		}
 	}
 
@@ -198,7 +198,7 @@ namespace Presentation.WPF.VariableExpression
 		private void wEditVariableExpression_Loaded(object sender, RoutedEventArgs e)
 		{
 			translate();
-			Icon = HN_Utils.GetBrandIconAsImageSource();
+			Icon = Kernel.dotnet.HN_Utils.GetBrandIconAsImageSource();
 		}
 
 		/// <summary>
@@ -387,7 +387,7 @@ namespace Presentation.WPF.VariableExpression
 		private void wVariableExpression_Loaded(object sender, System.Windows.RoutedEventArgs e)
 		{
 			translate();
-			Icon = HN_Utils.GetBrandIconAsImageSource();
+			Icon = Kernel.dotnet.HN_Utils.GetBrandIconAsImageSource();
 		}
 
 		private void btnOK_Click(object sender, System.Windows.RoutedEventArgs e)

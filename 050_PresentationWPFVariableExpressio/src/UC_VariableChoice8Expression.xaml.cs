@@ -85,29 +85,29 @@ namespace Presentation.WPF.VariableExpression
 
         private void translate()
         {
-            var t = new Translation(realm: "VARLISTVIEW");
+            var t = new Translation("VARLISTVIEW");
 
-            lName.Text = t.Get(Constants: 3,
-                               defaultValue: "__Name");
-            lValue.Text = t.Get(Constants: 4,
-                                defaultValue: "__Value");
-            lCode.Text = t.Get(Constants: 20,
-                               defaultValue: "__Code");
-            btnSearch.ToolTip = t.Get(Constants: 46,
-                                      defaultValue: "__Select code");
-            btnSearchValue.ToolTip = t.Get(Constants: 47,
-                                           defaultValue: "__Select value");
-            btnAllowInsert.ToolTip = t.Get(Constants: 62,
-                                           defaultValue: "__Edit K articles");
+            lName.Text = t.Get(3,
+                               "__Name");
+            lValue.Text = t.Get(4,
+                                "__Value");
+            lCode.Text = t.Get(20,
+                               "__Code");
+            btnSearch.ToolTip = t.Get(46,
+                                      "__Select code");
+            btnSearchValue.ToolTip = t.Get(47,
+                                           "__Select value");
+            btnAllowInsert.ToolTip = t.Get(62,
+                                           "__Edit K articles");
 
             // The current text of lType serves as the fallback when no translation exists.
-            lType.Text = t.Get(Constants: 37,
-                               defaultValue: lType.Text);
+            lType.Text = t.Get(37,
+                               lType.Text);
 
-            iVariableLinked.ToolTip = t.Get(Constants: 58,
-                                            defaultValue: "__Linked to a variable");
-            iValueLinked.ToolTip = t.Get(Constants: 59,
-                                         defaultValue: "__Linked to a value");
+            iVariableLinked.ToolTip = t.Get(58,
+                                            "__Linked to a variable");
+            iValueLinked.ToolTip = t.Get(59,
+                                         "__Linked to a value");
         }
 
 
@@ -190,7 +190,7 @@ namespace Presentation.WPF.VariableExpression
                 // Reference is passed as the top expression to the flatten list. The matching
                 // entry is looked up by its first item, the expression name. v may be null when
                 // nothing matches, and the item is then marked as failed.
-                var list = RootReference.CreateFlattenList(topExpression: Reference,
+                var list = RootReference.CreateFlattenList(stop: Reference,
                                                            false);
                 var v = list.FirstOrDefault(r => r.Item1 == reference.Expression);
 
@@ -224,7 +224,7 @@ namespace Presentation.WPF.VariableExpression
 
                 if (dlg.ShowDialog() == true)
                 {
-                    Reference.CopyFrom(other: dlg.Reference);
+                    Reference.CopyFrom(from: dlg.Reference);
 
                     updateAll(root: RootReference);
                     updateText(Reference);
@@ -308,7 +308,7 @@ namespace Presentation.WPF.VariableExpression
                    {
                        VariableType = ComboBoxItem.eVariableType.CustomVariable,
                        Value =
-                           Translation.Get(Realm: "VARLISTVIEW", Constants: 54, defaultValue: "__Select a different choice variable.."),
+                           Translation.Get("VARLISTVIEW", 54, "__Select a different choice variable.."),
                    };
         }
 
@@ -381,7 +381,7 @@ namespace Presentation.WPF.VariableExpression
 
             if (RootReference != null)
             {
-                var list = RootReference.CreateFlattenList(topExpression: Reference);
+                var list = RootReference.CreateFlattenList(stop: Reference);
 
                 foreach (var v in list)
                 {
@@ -449,7 +449,7 @@ namespace Presentation.WPF.VariableExpression
                     {
                         if ((expression as H_VariableChoice8ExpressionPtr).IsTakeValue == false)
                         {
-                            (expression as H_VariableChoice8ExpressionPtr).OnPropertyChanged(name: "Expression");
+                            (expression as H_VariableChoice8ExpressionPtr).OnPropertyChanged(propertyName: "Expression");
                         }
                     }
                 }

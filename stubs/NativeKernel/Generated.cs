@@ -1948,13 +1948,18 @@ internal unsafe partial class Module1 {
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
+  internal static global::DbId* CreateDbId() { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
+  internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
+  internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
+  internal static void DestroyCrossSection3DInfo(global::H_CrossSection3DInfo* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
   internal static void DestroyExcelIO(global::H_ExcelIO* a0) { }
   internal static void DestroyFrameworkTypeClipboard(global::H_FrameworkTypeClipboard* a0) { }
   internal static void DestroyMachineLengthArticle(global::H_MachineLengthArticle* a0) { }
+  internal static void DestroyVariableList(global::H_VariableList* a0) { }
   internal static void DestroyVector(void* a0) { }
   internal static void DestroyWindow(global::Kernel.dotnet.HWND__* a0) { }
   internal static void DisableDBCache(void* a0) { }
@@ -2042,18 +2047,31 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
-  internal static void* Get_H_DblExpressionListItem(global::NativeListHandle* a0, ulong a1) { return (void*)NativeHeap.Block(8); }
-  internal static int HERROR_getLanguage(void* a0) { return default; }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
   internal static void HM_EndNodeType_Delete(global::HM_EndNodeType* a0) { }
   internal static double HM_EndNodeType_GetOffsetVariable(global::HM_EndNodeType* a0) { return default; }
   internal static int HM_EndNodeType_GetVariable(global::HM_EndNodeType* a0, sbyte* a1) { return default; }
   internal static global::WysiwygData* HM_LanguageText_getWYSIWYGData(global::HM_LanguageText* a0) { return (global::WysiwygData*)NativeHeap.Block(sizeof(global::WysiwygData)); }
+  internal static global::H_ColorRGBA* HM_SurfaceFinish_CreateColor(global::HM_SurfaceFinish* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
+  internal static sbyte* HM_SurfaceFinish_GetDescription(global::HM_SurfaceFinish* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool HM_SurfaceFinish_IsDualColor(global::HM_SurfaceFinish* a0) { return default; }
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
-  internal static void* H_Choice8Handle_GetChoice8(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HP_Surface* HP_Surface_Get(sbyte* a0) { return (global::HP_Surface*)NativeHeap.Block(sizeof(global::HP_Surface)); }
+  internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
+  internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
+  internal static sbyte* H_Choice8_GetCurrentValueDescription(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* H_Choice8_GetSpecificValue(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* H_Choice8_GetValueCode(global::H_Choice8* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_Choice8_GetValueCount(global::H_Choice8* a0) { return default; }
+  internal static sbyte* H_Choice8_GetValueDescription(global::H_Choice8* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_Choice8_GetValueId(global::H_Choice8* a0, int a1) { return default; }
+  internal static void H_Choice8_SetSpecificValue(global::H_Choice8* a0, sbyte* a1) { }
+  internal static void H_Choice8_SetValue(global::H_Choice8* a0, int a1, sbyte* a2) { }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
   internal static sbyte* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2061,8 +2079,13 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
   internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static sbyte* H_DbId_AsText(global::DbId* a0, sbyte* a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* H_DbId_GetCode(global::DbId* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool H_DbId_OpenPicker(global::DbId* a0, int a1, global::DbId* a2, sbyte** a3) { return default; }
+  internal static bool H_DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
+  internal static bool H_DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
+  internal static void H_DbId_SetCode(global::DbId* a0, sbyte* a1) { }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
-  internal static void* H_DblExpressionListSum_Sum(global::H_DblExpressionListSum* a0) { return (void*)NativeHeap.Block(8); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
   internal static void H_DblExpressionList_InsertPointer(global::NativeListHandle* a0, int a1, void* a2) { }
@@ -2073,20 +2096,22 @@ internal unsafe partial class Module1 {
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
   internal static void H_PricePerQty_Destruct(global::H_PricePerQty* a0) { }
-  internal static void* H_PricePerQty_GetPrice(global::H_PricePerQty* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* H_PricePerQty_GetQuantity(global::H_PricePerQty* a0) { return (void*)NativeHeap.Block(8); }
   internal static void H_PricePerQty_SetQuantity(global::H_PricePerQty* a0, double a1) { }
-  internal static void* H_Price_GetPrice(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void H_Price_SetPrice(void* a0, double a1) { }
+  internal static void H_Price_SetPrice(global::H_Price* a0, double a1) { }
   internal static void H_QUIT() { }
-  internal static void* H_SfDbInfo_GetDbId(global::H_SfDbInfo* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* H_SfDbInfo_isDualColor(global::H_SfDbInfo* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* H_SfDbInfo_GetDbId(global::H_SfDbInfo* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static global::H_SumListManagement* H_SumListManagement_constructor_native(global::H_SumListManagement* a0) { return (global::H_SumListManagement*)NativeHeap.Block(sizeof(global::H_SumListManagement)); }
   internal static void H_TrimsScene_delete(global::std.NativeScene* a0) { }
+  internal static int H_Value_AsInteger(global::H_Value* a0) { return default; }
+  internal static sbyte* H_Value_AsString(global::H_Value* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_Value_GetType(global::H_Value* a0) { return default; }
+  internal static void H_VariableArticleExpression_ShowHelp(global::H_VariableArticleExpression* a0, void* a1) { }
   internal static int H_VariableBoolDefinition_Get_Value(global::H_VariableBoolDefinition* a0) { return default; }
   internal static void H_VariableBoolDefinition_Set_Value(global::H_VariableBoolDefinition* a0, int a1) { }
-  internal static void* H_VariableChoice8Expression_GetAllowInsert(global::H_VariableChoice8Expression* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* H_VariableChoice8Expression_GetChoice8Handle(global::H_VariableChoice8Expression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static sbyte* H_VariableChoice8Expression_GetCustomerArticleCode(global::H_VariableChoice8Expression* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_VariableChoice8Expression_GetCustomerArticleCount(global::H_VariableChoice8Expression* a0) { return default; }
+  internal static sbyte* H_VariableChoice8Expression_GetCustomerArticleText(global::H_VariableChoice8Expression* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int H_VariableChoice8Expression_get_TakeValue(global::H_VariableChoice8Expression* a0) { return default; }
   internal static void H_VariableChoice8Expression_set_TakeValue(global::H_VariableChoice8Expression* a0, int a1) { }
   internal static void* H_VariableDbTypIdExpression_Value(global::H_VariableDbTypIdExpression* a0) { return (void*)NativeHeap.Block(8); }
@@ -2099,28 +2124,26 @@ internal unsafe partial class Module1 {
   internal static double* H_VariableDoubleExpression_Value(global::H_VariableDoubleExpression* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static int H_VariableDoubleExpression_get_TakeValue(global::H_VariableDoubleExpression* a0) { return default; }
   internal static void H_VariableDoubleExpression_set_TakeValue(global::H_VariableDoubleExpression* a0, int a1) { }
-  internal static void H_VariableExpressionList_Clear(global::gt* a0) { }
-  internal static void H_VariableExpressionList_Insert(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
-  internal static void H_VariableExpressionList_RemoveAt(global::gt* a0, int a1) { }
-  internal static void H_VariableExpressionList_clear(global::gt* a0) { }
-  internal static void H_VariableExpressionList_erase(global::gt* a0, int a1) { }
-  internal static void H_VariableExpressionList_insert(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
-  internal static void H_VariableExpression_CopyFrom(global::H_VariableExpression* a0, global::H_VariableExpression* a1) { }
+  internal static sbyte* H_VariableExpression_GetTranslatedName(sbyte* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void H_VariableExpression_GiveTo(global::H_VariableExpression* a0, global::H_VariableList* a1) { }
+  internal static bool H_VariableExpression_MakeValue(global::H_VariableExpression* a0, global::H_VariableList* a1, global::H_Error* a2) { return default; }
   internal static int H_VariableExpression_read(global::H_VariableExpression* a0, void* a1) { return default; }
   internal static int H_VariableExpression_write(global::H_VariableExpression* a0, void* a1) { return default; }
+  internal static void H_VariableFixedGlazingExpression_Edit(global::H_VariableFixedGlazingExpression* a0, void* a1) { }
+  internal static sbyte* H_VariableFixedGlazingExpression_GetCode(global::H_VariableFixedGlazingExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static global::H_ColorRGBA* H_VariableFixedGlazingExpression_GetColor(global::H_VariableFixedGlazingExpression* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
+  internal static void H_VariableFixedGlazingExpression_SetCode(global::H_VariableFixedGlazingExpression* a0, sbyte* a1) { }
+  internal static void H_VariableFixedGlazingExpression_UpdateGlassTable(global::H_VariableFixedGlazingExpression* a0) { }
   internal static void* H_VariableFixedGlazingExpression_Value(global::H_VariableFixedGlazingExpression* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* H_VariableInt32Expression_GetValue(global::H_VariableInt32Expression* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* H_VariableInt32Expression_Value(global::H_VariableInt32Expression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int H_VariableInt32Expression_get_TakeValue(global::H_VariableInt32Expression* a0) { return default; }
   internal static void H_VariableInt32Expression_set_TakeValue(global::H_VariableInt32Expression* a0, int a1) { }
   internal static char* H_VariableListIterator_name(global::std.ko* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void H_VariableListIterator_next(global::std.ko* a0) { }
   internal static global::H_Value* H_VariableListIterator_value(global::std.ko* a0) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
+  internal static void H_VariableList_AppendFailed(global::gv* a0, sbyte* a1) { }
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
-  internal static global::System.IntPtr H_VariableList_IteratorName(global::std.ko* a0) { return default; }
-  internal static void H_VariableList_IteratorNext(global::std.ko* a0) { }
-  internal static global::H_Value* H_VariableList_IteratorValue(global::std.ko* a0) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
-  internal static global::H_VariableExpressionList* H_VariableVeListDefinition_GetValue(global::H_VariableVeListDefinition* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
+  internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
@@ -2205,6 +2228,11 @@ internal unsafe partial class Module1 {
   internal static void TidyXz(global::std.xz* a0) { }
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
+  internal static global::System.IntPtr TypeReference_GetDescription(global::H_FrameworkTypeReference* a0) { return default; }
+  internal static global::System.IntPtr TypeReference_GetIDCode(global::H_FrameworkTypeReference* a0) { return default; }
+  internal static global::System.IntPtr TypeReference_GetName(global::H_FrameworkTypeReference* a0) { return default; }
+  internal static int TypeReference_GetSubType(global::H_FrameworkTypeReference* a0) { return default; }
+  internal static bool TypeReference_IsEditable(global::H_FrameworkTypeReference* a0) { return default; }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -2312,9 +2340,6 @@ internal unsafe partial class Module1 {
   internal static uint gad(global::H_MemoryItem* a0) { return default; }
   internal static void gat(global::H_Drawing* a0) { }
   internal static global::H_TypeReferenceInfill* gbp(global::H_FrameworkTypeReference* a0) { return (global::H_TypeReferenceInfill*)NativeHeap.Block(sizeof(global::H_TypeReferenceInfill)); }
-  internal static void gbt(global::gt* a0, int a1, global::H_VariableExpression* a2) { }
-  internal static int gbw(global::gt* a0) { return default; }
-  internal static void gby(global::gt* a0, global::H_VariableExpression* a1) { }
   internal static void gcz(global::NativeScene* a0) { }
   internal static global::H_VariableList* gdw(global::HM_EndInfillType* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static double gea(global::H_Value* a0) { return default; }
@@ -2322,7 +2347,6 @@ internal unsafe partial class Module1 {
   internal static void gej(global::HM_EndEdgeType* a0, global::H_Drawing* a1, byte a2, bool a3, float a4, bool a5, void* a6) { }
   internal static global::H_Drawing* ges(global::H_Drawing* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* gfc(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* ggk(global::H_VariableExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gjn(void* a0, void* a1) { }
   internal static global::H_VariableList* gkd(global::H_Construction* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static void glViewport(int a0, int a1, int a2, int a3) { }
@@ -2393,7 +2417,7 @@ internal unsafe partial class Module1 {
   internal static void hag(global::NativeRod* a0) { }
   internal static void hah(global::H_RodPart* a0) { }
   internal static void hai(global::H_LengthArticleSet* a0) { }
-  internal static void* hal(global::H_OrderListPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* hal(global::H_OrderListPart* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static short han(global::H_OrderListPart* a0) { return default; }
   internal static void hax(global::boost.lh* a0) { }
   internal static int hbi(global::DbId* a0) { return default; }
@@ -2452,7 +2476,7 @@ internal unsafe partial class Module1 {
   internal static byte* hha(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static byte* hhe(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static void hhv(global::std.vl* a0) { }
-  internal static void hhw(global::H_Address* a0, void* a1) { }
+  internal static void hhw(global::H_Address* a0, global::DbId* a1) { }
   internal static bool hhx(global::H_Address* a0) { return default; }
   internal static void hhy(global::H_Address* a0, bool a1) { }
   internal static int hhz(global::H_Address* a0) { return default; }
@@ -2598,7 +2622,7 @@ internal unsafe partial class Module1 {
   internal static void* htc(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::HM_SurfaceFinish* htg(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::HM_SurfaceFinish* hth(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
-  internal static void* htl(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* htl(global::HM_SurfaceFinish* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static void htp(global::HP_Change* a0) { }
   internal static void* hts(global::HP_Change* a0) { return (void*)NativeHeap.Block(8); }
   internal static int htt(void* a0) { return default; }
@@ -2611,10 +2635,11 @@ internal unsafe partial class Module1 {
   internal static int hua(void* a0) { return default; }
   internal static char* huc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::HM_SurfaceFinish* huo(global::HP_Surface* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
-  internal static void* hus(global::H_ArticleExpression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::CCS_pt_type hus(global::H_ArticleExpression* a0) { return default; }
+  internal static void hut(global::H_ArticleExpression* a0, global::CCS_pt_type a1) { }
   internal static bool hvk(global::H_Choice8* a0) { return default; }
   internal static void hvm(global::H_Choice8* a0, int a1) { }
-  internal static void* hvo(global::H_Choice8* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* hvo(global::H_Choice8* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static int hvp(global::H_Choice8* a0) { return default; }
   internal static global::H_DblExpressionListSum* hvt(global::H_DblArrayExpression* a0) { return (global::H_DblExpressionListSum*)NativeHeap.Block(sizeof(global::H_DblExpressionListSum)); }
   internal static void hwb(ulong a0) { }
@@ -2624,12 +2649,9 @@ internal unsafe partial class Module1 {
   internal static global::H_VariableActionExpression* hwq(global::H_VariableActionExpression* a0) { return (global::H_VariableActionExpression*)NativeHeap.Block(sizeof(global::H_VariableActionExpression)); }
   internal static int hwr(global::H_VariableArticleExpression* a0) { return default; }
   internal static void hws(global::H_VariableArticleExpression* a0, int a1) { }
-  internal static void* hwv(global::H_VariableArticleExpression* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hxy(global::H_VariableExpression* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::H_VariableExpression* hxz(global::gt* a0, ulong a1) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
+  internal static global::H_ArticleExpression* hwv(global::H_VariableArticleExpression* a0) { return (global::H_ArticleExpression*)NativeHeap.Block(sizeof(global::H_ArticleExpression)); }
   internal static int hzc(global::gv* a0) { return default; }
   internal static void hzm(global::H_Error* a0, global::H_Error* a1) { }
-  internal static void* hzn(global::H_VariableExpressionList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
   internal static void iac(global::std.aan* a0) { }
   internal static void iac(ulong a0) { }
@@ -2668,7 +2690,7 @@ internal unsafe partial class Module1 {
   internal static bool ixf(global::DbId* a0) { return default; }
   internal static int ixg(global::DbId* a0, void* a1) { return default; }
   internal static void ixh(global::H_Drawing* a0, global::HG_Base* a1) { }
-  internal static void* ixl(global::H_Value* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Choice8* ixl(global::H_Value* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
   internal static void* jaldenor(global::H_Address* a0) { return (void*)NativeHeap.Block(8); }
@@ -3753,7 +3775,7 @@ internal static unsafe partial class Native {
   internal static global::H_PieceArticleElement* GetElementAt(void* a0, int a1) { return (global::H_PieceArticleElement*)NativeHeap.Block(sizeof(global::H_PieceArticleElement)); }
   internal static void* GetElementState(global::H_PieceArticleElement* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetExpression(global::H_VariableExpressionProxy* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetExpressionType(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_ExpressionType GetExpressionType(void* a0) { return default; }
   internal static global::System.Windows.Forms.DataGridViewRow GetFirstSelectedRow(global::System.Windows.Forms.DataGridView a0) { return default; }
   internal static void* GetGlobalSettings() { return (void*)NativeHeap.Block(8); }
   internal static void* GetPieceArticle(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }

@@ -215,6 +215,18 @@ namespace Kernel.dotnet
         {
             pointer = t;
         }
+        /// <summary>Libère l'objet natif.</summary>
+        public virtual unsafe void Release()
+        {
+            H_CrossSection3DInfo* info = pointer;
+            if (info != null)
+            {
+                Module1.DestroyCrossSection3DInfo(info);
+                Module1.delete(info, (ulong)sizeof(H_CrossSection3DInfo));
+            }
+
+            pointer = null;
+        }
         /// <summary>Retourne un pointeur sur cette instance de classe.</summary>
         public virtual unsafe H_CrossSection3DInfo* ToPointer()
         {
