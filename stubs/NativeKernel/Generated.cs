@@ -2755,8 +2755,6 @@ internal unsafe partial class Module1 {
   internal static double mit(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static void* miz(global::H_PartsListInDGConfiguration* a0) { return (void*)NativeHeap.Block(8); }
   internal static void mjg(void* a0, global::H_PartsListInDGConfiguration* a1) { }
-  internal static string mn(long a0) { return default; }
-  internal static void mu(global::std.am* a0) { }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
   internal static void* mug(global::System.IntPtr a0) { return (void*)NativeHeap.Block(8); }
   internal static void muh(global::System.IntPtr a0, void* a1) { }
@@ -2768,7 +2766,6 @@ internal unsafe partial class Module1 {
   internal static byte* mvj(void* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static double mwj(void* a0) { return default; }
   internal static void mxr(void* a0) { }
-  internal static void my(global::std.am* a0) { }
   internal static bool mz() { return default; }
   internal static bool na() { return default; }
   internal static void ncd(global::H_Address* a0) { }
@@ -2906,19 +2903,15 @@ internal unsafe partial class Module1 {
   internal static void olw(global::H_TwoPanesModel* a0, int a1) { }
   internal static void oly(global::H_VerandaModel* a0, int a1) { }
   internal static void olz(global::H_VerandaModel* a0, int a1) { }
-  internal static void om(global::std.bn* a0) { }
   internal static void oma(global::H_VerandaModel* a0, int a1) { }
   internal static void omb(global::H_VerandaModel* a0, int a1) { }
   internal static void omd(global::H_WindowModel* a0, int a1) { }
   internal static void oob(global::H_CostType* a0, global::H_CostType* a1) { }
-  internal static void op(global::std.bp* a0) { }
-  internal static void os(global::std.bo* a0) { }
   internal static bool osa() { return default; }
   internal static void osh(void* a0, global::H_DbId* a1) { }
   internal static global::H_DbId* osi(void* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
-  internal static void ov(global::std.bn* a0) { }
   internal static void* ovy(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* ovz(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
@@ -2927,7 +2920,6 @@ internal unsafe partial class Module1 {
   internal static void owi(void* a0, global::H_OrderArticle* a1) { }
   internal static int owi(void* a0, int a1, int a2) { return default; }
   internal static void owj(void* a0) { }
-  internal static void ox(global::std.bp* a0) { }
   internal static void oxv(void* a0) { }
   internal static global::ORDER_TYPE_T oxx(void* a0) { return default; }
   internal static void* oyg(global::HP_Order* a0) { return (void*)NativeHeap.Block(8); }
@@ -2938,7 +2930,6 @@ internal unsafe partial class Module1 {
   internal static int oyx(global::H_OrderArticle* a0) { return default; }
   internal static void oyy(global::H_OrderArticle* a0, int a1) { }
   internal static int oyz(global::H_OrderArticle* a0) { return default; }
-  internal static void oz(global::std.bo* a0) { }
   internal static void oza(global::H_OrderArticle* a0, int a1) { }
   internal static int ozb(global::H_OrderArticle* a0) { return default; }
   internal static int ozc(global::H_OrderArticle* a0) { return default; }
