@@ -4,6 +4,12 @@ namespace Kernel.dotnet
     // they drop what the wrapper owns and may run twice.
     public partial class HN_Scene
     {
+        // The scene the weak pointer names; its first word is the scene itself.
+        internal unsafe JALDENOR_Scene* GetNativeScene()
+        {
+            return _scene == null ? null : *(JALDENOR_Scene**)_scene;
+        }
+
         private unsafe void InternalDispose()
         {
             if (_currentLayer != null)
