@@ -35,3 +35,11 @@ internal static unsafe partial class NativeModule
     internal static void SceneUndo(JALDENOR_Scene* scene) { }
     internal static void SceneRedo(JALDENOR_Scene* scene) { }
 }
+
+internal unsafe partial class Module1
+{
+    internal static void delete(glm.bz* p, ulong size) => NativeHeap.Free(p);
+    internal static void delete(JALDENOR_Camera* p, ulong size) => NativeHeap.Free(p);
+    internal static void delete(OpenGlCanvas* p, ulong size) => NativeHeap.Free(p);
+    internal static void delete(H_Font* p, ulong size) => NativeHeap.Free(p);
+}

@@ -51,4 +51,8 @@ internal unsafe partial class Module1
     internal static void ov(std.bn* v) => VectorTeardown(v);
     internal static void oz(std.bo* v) => VectorTeardown(v);
     internal static void ox(std.bp* v) => VectorTeardown(v);
+    internal static void delete(std.am* p, ulong size) => NativeHeap.Free(p);
+    internal static void delete(std.bn* p, ulong size) => NativeHeap.Free(p);
+    internal static void delete(std.bo* p, ulong size) => NativeHeap.Free(p);
+    internal static void delete(std.bp* p, ulong size) => NativeHeap.Free(p);
 }
