@@ -2,7 +2,7 @@ using System;
 using GlmSharp;
 using Kernel.dotnet.Trims;
 using Layer;
-using static Module1;
+using static global::Module1;
 using System.ComponentModel;
 using Kernel.dotnet.Error;
 using System.Runtime.InteropServices;

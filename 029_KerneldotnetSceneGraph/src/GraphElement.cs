@@ -45,9 +45,18 @@ namespace Kernel.dotnet.SceneGraph
 		public GraphElement Parent { get; private set; }
 
 		/// <summary>The model object this element shows (a wireframe vertex, edge or face).</summary>
-		public object WireframeRef { get; set; }
+		public object WireframeRef
+		{
+			get { return mWireframeRef; }
+			set { mWireframeRef = value; }
+		}
+
+		protected object mWireframeRef;
 
 		public uint SelectionID { get; set; }
+
+		/// <summary>What the element shows (see SelectionTag); NoTag for a plain group.</summary>
+		public SelectionTag Tag { get; set; }
 
 		public Collection<GraphElement> Children => children;
 
@@ -80,6 +89,19 @@ namespace Kernel.dotnet.SceneGraph
 		{
 			foreach (GraphElement e in DeepEnumerator)
 				e.SetMaterial(new Material(color));
+		}
+
+		/// <summary>
+		/// Frees what the renderer kept for this element after drawing it. The managed scene keeps
+		/// no device buffers, so there is nothing to free.
+		/// </summary>
+		public void Postrender()
+		{
+		}
+
+		public void SetPosition(float x, float y, float z)
+		{
+			SetPosition(new vec3(x, y, z));
 		}
 
 		/// <summary>Moves the element to a position, keeping its rotation and scale.</summary>
