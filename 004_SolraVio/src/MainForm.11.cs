@@ -34,6 +34,7 @@ using Visibility = System.Windows.Visibility;
 using Framework3D.SyrotecInterface;
 using Presentation.WPF.Converters;
 using Kernel.dotnet.LandingXplorer;
+using LockDimension = Kernel.dotnet.Wireframe.LockDimension;
 
 namespace SolraVio
 {

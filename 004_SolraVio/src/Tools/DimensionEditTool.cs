@@ -17,6 +17,7 @@ using Kernel.dotnet.Wireframe.LockDimension;
 using Presentation.Winforms.Translation;
 using SolraVio.Properties;
 using System.Linq;
+using LockDimension = Kernel.dotnet.Wireframe.LockDimension;
 
 namespace SolraVio.Tools
 {

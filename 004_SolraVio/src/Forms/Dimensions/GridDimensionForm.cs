@@ -20,6 +20,7 @@ using Edge = Kernel.dotnet.Wireframe.WireframeEdge;
 using Plane = Kernel.dotnet.MathUtils.Geometry.Plane3;
 using Vector = GlmSharp.dvec3;
 using Rectangle = System.Drawing.Rectangle;
+using LockDimension = Kernel.dotnet.Wireframe.LockDimension;
 
 
 namespace SolraVio.Forms.Dimensions {

@@ -10,6 +10,7 @@ using Kernel.dotnet.MathUtils.Geometry;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Wireframe;
 using Presentation.Winforms.GraphicPanel;
+using LockDimension = Kernel.dotnet.Wireframe.LockDimension;
 
 namespace SolraVio.Forms.Tools
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Kernel.dotnet.Wireframe;
 using Presentation.Winforms.Translation;
+using LockDimension = Kernel.dotnet.Wireframe.LockDimension;
 
 namespace SolraVio.Forms.Tools
 {
