@@ -44,7 +44,6 @@ using Kernel.dotnet.Framework;
 
 using Kernel.dotnet.GlassIO;
 
-using Kernel.dotnet.HLicenseManager;
 
 using Kernel.dotnet.MathUtils;
 
@@ -56,7 +55,6 @@ using Kernel.dotnet.SceneGraph;
 
 using Kernel.dotnet.Translation;
 
-using Kernel.dotnet.WireframeModel;
 
 using Kernel.StaticConstruction.FrameworkHelper;
 

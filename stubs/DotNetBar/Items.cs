@@ -37,6 +37,7 @@ namespace DevComponents.DotNetBar
         public bool Contains(BaseItem item) => List.Contains(item);
         public bool Contains(string name) => this[name] != null;
         public int IndexOf(BaseItem item) => List.IndexOf(item);
+        public int IndexOf(string name) => List.IndexOf(this[name]);
 
         protected override void OnInsertComplete(int index, object value)
         {
@@ -141,6 +142,15 @@ namespace DevComponents.DotNetBar
                 return null;
             }
         }
+
+        /// <summary>Whether a call from this thread must go through Invoke (the item's control was made on another).</summary>
+        public bool InvokeRequired => ContainerControl != null && ContainerControl.InvokeRequired;
+
+        /// <summary>Runs the call on the thread of the control that shows the item.</summary>
+        public object Invoke(Delegate method) => InvokeRequired ? ContainerControl.Invoke(method) : method.DynamicInvoke();
+
+        /// <summary>Whether the item is on screen now.</summary>
+        public virtual bool Displayed => View != null && View.Visible;
 
         public event EventHandler Click;
         public event EventHandler TextChanged;
@@ -348,10 +358,16 @@ namespace DevComponents.DotNetBar
         {
             if (!RaisePopupOpen()) return;
             ContextMenuStrip menu = new ContextMenuStrip();
+            popupMenu = menu;
             RenderInto(menu.Items, SubItems, true);
             menu.Closed += (s, e) => PopupClose?.Invoke(this, EventArgs.Empty);
             menu.Show(screen);
         }
+
+        private ContextMenuStrip popupMenu;
+
+        /// <summary>Whether the item, its drop-down or its popup menu is on screen now.</summary>
+        public override bool Displayed => (popupMenu != null && popupMenu.Visible) || PopupControl != null || base.Displayed;
 
         public void ClosePopup() => (View as ToolStripDropDownItem)?.HideDropDown();
 
@@ -503,6 +519,9 @@ namespace DevComponents.DotNetBar
         public string WatermarkText { get; set; }
         public Color WatermarkColor { get; set; }
         public TextBox TextBox => (View as ToolStripTextBox)?.TextBox;
+        public int SelectionStart { get { return TextBox?.SelectionStart ?? 0; } set { if (TextBox != null) TextBox.SelectionStart = value; } }
+        public int SelectionLength { get { return TextBox?.SelectionLength ?? 0; } set { if (TextBox != null) TextBox.SelectionLength = value; } }
+        public void Focus() => TextBox?.Focus();
 
         public event KeyPressEventHandler KeyPress;
         public event KeyEventHandler KeyDown;
@@ -527,7 +546,9 @@ namespace DevComponents.DotNetBar
 
         public ComboBoxItem() { }
         public ComboBoxItem(string name) : base(name) { }
-        public ComboBoxItem(string name, string text) : base(name, text) { }
+        /// <summary>An entry of another combo box: its text, and the value it stands for in Tag.</summary>
+        public ComboBoxItem(string text, object value) : base(null, text) { Tag = value; }
+        public override string ToString() => Text;
 
         public ArrayList Items { get; } = new ArrayList();
         public int ComboWidth { get; set; } = 64;
