@@ -7,6 +7,15 @@ namespace Kernel.dotnet
 {
     public class HN_Utils
     {
+        /// <summary>
+        /// The brand's icon for the title bars; its art is not in the commit, so the system's
+        /// application icon stands as the blank placeholder.
+        /// </summary>
+        public static System.Drawing.Icon GetBrandIcon()
+        {
+            return System.Drawing.SystemIcons.Application;
+        }
+
         public static void ApplicationExit()
         {
             Module1.H_QUIT();

@@ -5,7 +5,8 @@ using System.Runtime.InteropServices;
 using WindLoad;
 using Kernel.dotnet;
 using Kernel.dotnet.Translation;
-using icClimaticRoofSystem;
+using ClimaticRoofSystem;
+using FranceECSnowZone = ClimaticRoofSystem.FranceECSnowZone;
 
 namespace Kernel.StaticConstruction.FrameworkHelper
 {

@@ -2,9 +2,17 @@
 // deflection-limit records (API, a 32-byte block holding the limit id, its kind and its absolute and
 // relative values), the section min/max records and the geometry module (StaticCalcModule.Geometry:
 // its memory, the active drawing and the limit id of a native beam). The calculation itself lives in
-// that module and is not rebuilt.
+// that module and is not rebuilt. The shape models keep their dimensions (millimetres) in the first
+// words of their native block (StaticCalcModule.Shape). The zone loads that the wind module writes
+// into its result serializer (WindLoadResultZones) are that module's work: none are stored here.
 #pragma warning disable
 using System;
+
+internal unsafe partial class Module1
+{
+    // Frees the wind-and-snow results block (HWindLoadResultManage, StaticWindAndSnowResults).
+    internal static void delete(HWindAndSnowResults* p, ulong size) { NativeHeap.Free(p); }
+}
 
 internal static unsafe class API
 {
@@ -75,4 +83,16 @@ namespace StaticCalcModule
         // The limit id of a native beam is kept in its first word.
         internal static void SetLimitChannelDisplacement(H_StaticBeam* beam, int limitType) { *(int*)beam = limitType; }
     }
+
+    internal static unsafe class Shape
+    {
+        internal static int Get(H_ShapeModel* model, int slot) { return ((int*)model)[slot]; }
+        internal static void Set(H_ShapeModel* model, int slot, int value) { ((int*)model)[slot] = value; }
+    }
+}
+
+internal static unsafe class WindLoadResultZones
+{
+    internal static int Count(H_WindLoadResultSerializer* serializer, int elevation) { return 0; }
+    internal static double Load(H_WindLoadResultSerializer* serializer, int elevation, int index, ref double cpe, ref double cpi) { return 0.0; }
 }

@@ -41,5 +41,12 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				GC.KeepAlive(this);
 			}
 		}
+
+		/// <summary>
+		/// Dimensions in millimetres.
+		/// </summary>
+		public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
+		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
+		public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
 	}
 }

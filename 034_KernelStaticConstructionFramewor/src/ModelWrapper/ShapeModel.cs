@@ -99,5 +99,23 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		}
 
 		internal unsafe abstract H_ShapeModel* GetShapeModel();
+
+		/// <summary>
+		/// Where the native model keeps each dimension.
+		/// </summary>
+		protected enum Dimension { Length, Height, H1, H2, B, B1, B2 }
+
+		protected unsafe int GetDimension(Dimension dimension)
+		{
+			int value = StaticCalcModule.Shape.Get(GetShapeModel(), (int)dimension);
+			System.GC.KeepAlive(this);
+			return value;
+		}
+
+		protected unsafe void SetDimension(Dimension dimension, int value)
+		{
+			StaticCalcModule.Shape.Set(GetShapeModel(), (int)dimension, value);
+			System.GC.KeepAlive(this);
+		}
 	}
 }

@@ -76,5 +76,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
             }
         }
 
+
+        /// <summary>
+        /// Dimensions in millimetres.
+        /// </summary>
+        public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
+        public int H1 { get { return GetDimension(Dimension.H1); } set { SetDimension(Dimension.H1, value); } }
+        public int H2 { get { return GetDimension(Dimension.H2); } set { SetDimension(Dimension.H2, value); } }
+        public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
     }
 }
