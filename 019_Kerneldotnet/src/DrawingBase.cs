@@ -23,6 +23,12 @@ namespace Kernel.dotnet
       return this.pointer;
     }
 
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool is_nullptr()
+    {
+      return (IntPtr) this.pointer == IntPtr.Zero;
+    }
+
     public virtual unsafe void Release()
     {
       // Release runs only when the pointer is non-null and then nulls it, so a second call does

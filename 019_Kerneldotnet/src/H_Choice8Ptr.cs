@@ -10,6 +10,26 @@ namespace Kernel.dotnet
     private List<Tuple<int, string, string>> _values;
     private bool? _hasArticle;
 
+    public unsafe H_Choice8Ptr(H_Choice8* t)
+      : base(t)
+    {
+    }
+
+    /// <summary>
+    /// Fills the values from the native choice: each value's index, its article code (empty when
+    /// it has none) and its text.
+    /// </summary>
+    private unsafe void UpdateValues()
+    {
+      this._values.Clear();
+      int count = Module1.H_Choice8_ValueCount(this.pointer);
+      for (int i = 0; i < count; i++)
+        this._values.Add(Tuple.Create(Module1.H_Choice8_ValueIndex(this.pointer, i),
+          Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_ValueArticle(this.pointer, i)) ?? "",
+          Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_ValueText(this.pointer, i)) ?? ""));
+      GC.KeepAlive((object) this);
+    }
+
     /// <summary>
     /// The DbId wrapper is created once on first access and reused after that.
     /// </summary>

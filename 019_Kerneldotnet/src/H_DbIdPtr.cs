@@ -8,6 +8,43 @@ namespace Kernel.dotnet
 {
     public partial class H_DbIdPtr : ObservableObject
     {
+public unsafe H_DbIdPtr(DbId* t) : base(t)
+{
+}
+/// <summary>
+/// A new native id that holds the given code.
+/// </summary>
+public unsafe H_DbIdPtr(string code) : base((DbId*)Module1.@new(64uL))
+{
+IntPtr text = Marshal.StringToHGlobalAnsi(code);
+Module1.DbId_SetText(pointer, (sbyte*)text);
+Marshal.FreeHGlobal(text);
+}
+/// <summary>
+/// The kernel's picker of this type of data (within the group, when one is given) sets this id;
+/// false when nothing was picked, and then error holds the kernel's reason, if it gave one.
+/// </summary>
+[return: MarshalAsAttribute(UnmanagedType.U1)]
+public unsafe bool OpenPicker(ePermanentData type, H_DbIdPtr groupName, ref string error)
+{
+sbyte* reason = null;
+bool picked = Module1.DbId_OpenPicker(pointer, (CCS_pt_type)type, groupName == null ? null : groupName.ToPointer(), &reason);
+if (!picked && reason != null)
+error = new string(reason);
+GC.KeepAlive(this);
+return picked;
+}
+/// <summary>
+/// The id's code, its parts joined by the separator.
+/// </summary>
+public unsafe string AsText(string separator)
+{
+IntPtr text = Marshal.StringToHGlobalAnsi(separator);
+string result = Marshal.PtrToStringAnsi((IntPtr)Module1.DbId_AsText(pointer, (sbyte*)text));
+Marshal.FreeHGlobal(text);
+GC.KeepAlive(this);
+return result ?? "";
+}
 	public static H_DbIdPtr Create(string code)
 {
 return new H_DbIdPtr(code);

@@ -99,11 +99,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Registers sky to run when the process exits; registering it twice makes it run twice.
+    /// Registers ReleaseRuntimeResources to run when the process exits; registering it twice makes it run twice.
     /// </summary>
     internal static unsafe void RegisterExitHandler()
     {
-        _atexit_m((delegate*<void>)(&sky));
+        _atexit_m((delegate*<void>)(&ReleaseRuntimeResources));
     }
 
     internal static unsafe void ReleaseRuntimeResources()
@@ -1110,7 +1110,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterSecondExitHandler()
     {
-        _atexit_m((delegate*<void>)(&sxu));
+        _atexit_m((delegate*<void>)(&ReleaseSecondaryRuntimeResources));
     }
 
     internal static unsafe void ReleaseSecondaryRuntimeResources()

@@ -25,7 +25,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
 public enum COMPONENT_EXTENSION_TYPE { CET_CAP, CET_INSIDE, CET_INSULATION, CET_NONE, CET_OUTSIDE, InsideOnly, InsulationOnly, OutsideOnly }
-public enum COMPRESS_TYPE { COMPRESS_TYPE_4, XXHASH__READONLY, ZSTD }
+public enum COMPRESS_TYPE { COMPRESS_TYPE_4 }
 public enum COPY_PASTER_OPERATION { COPY, CUT, NONE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CStringList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3D { }
@@ -2000,7 +2000,6 @@ internal unsafe partial class Module1 {
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetJobOptiData() { return (void*)NativeHeap.Block(8); }
   internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -2053,7 +2052,7 @@ internal unsafe partial class Module1 {
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
-  internal static void* H_Choice8Handle_GetChoice8(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
   internal static sbyte* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2079,7 +2078,7 @@ internal unsafe partial class Module1 {
   internal static void* H_Price_GetPrice(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void H_Price_SetPrice(void* a0, double a1) { }
   internal static void H_QUIT() { }
-  internal static void* H_SfDbInfo_GetDbId(global::H_SfDbInfo* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* H_SfDbInfo_GetDbId(global::H_SfDbInfo* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static void* H_SfDbInfo_isDualColor(global::H_SfDbInfo* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_SumListManagement* H_SumListManagement_constructor_native(global::H_SumListManagement* a0) { return (global::H_SumListManagement*)NativeHeap.Block(sizeof(global::H_SumListManagement)); }
   internal static void H_TrimsScene_delete(global::std.NativeScene* a0) { }
@@ -2117,9 +2116,6 @@ internal unsafe partial class Module1 {
   internal static void H_VariableListIterator_next(global::std.ko* a0) { }
   internal static global::H_Value* H_VariableListIterator_value(global::std.ko* a0) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
-  internal static global::System.IntPtr H_VariableList_IteratorName(global::std.ko* a0) { return default; }
-  internal static void H_VariableList_IteratorNext(global::std.ko* a0) { }
-  internal static global::H_Value* H_VariableList_IteratorValue(global::std.ko* a0) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static global::H_VariableExpressionList* H_VariableVeListDefinition_GetValue(global::H_VariableVeListDefinition* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
@@ -2289,7 +2285,6 @@ internal unsafe partial class Module1 {
   internal static int fxo(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static global::H_ExcelHeaderEntry.EntryType fxp(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static int fxq(global::H_ExcelHeaderEntry* a0) { return default; }
-  internal static void* fxr(global::H_ExcelHeader* a0) { return (void*)NativeHeap.Block(8); }
   internal static void fxu(global::H_ExcelHeader* a0, bool a1) { }
   internal static bool fxv(global::H_ExcelHeader* a0) { return default; }
   internal static void fxw(global::H_ExcelHeader* a0, bool a1) { }
@@ -2345,8 +2340,6 @@ internal unsafe partial class Module1 {
   internal static double* grr(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void grt() { }
   internal static void* gru(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* grx(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* gry(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gsa(global::H_3DFramework* a0, float a1) { }
   internal static float gsb(global::H_3DFramework* a0) { return default; }
   internal static void gsg(global::H_3DFramework* a0, double a1) { }
@@ -2393,7 +2386,7 @@ internal unsafe partial class Module1 {
   internal static void hag(global::NativeRod* a0) { }
   internal static void hah(global::H_RodPart* a0) { }
   internal static void hai(global::H_LengthArticleSet* a0) { }
-  internal static void* hal(global::H_OrderListPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* hal(global::H_OrderListPart* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static short han(global::H_OrderListPart* a0) { return default; }
   internal static void hax(global::boost.lh* a0) { }
   internal static int hbi(global::DbId* a0) { return default; }
@@ -2452,7 +2445,7 @@ internal unsafe partial class Module1 {
   internal static byte* hha(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static byte* hhe(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static void hhv(global::std.vl* a0) { }
-  internal static void hhw(global::H_Address* a0, void* a1) { }
+  internal static void hhw(global::H_Address* a0, global::DbId* a1) { }
   internal static bool hhx(global::H_Address* a0) { return default; }
   internal static void hhy(global::H_Address* a0, bool a1) { }
   internal static int hhz(global::H_Address* a0) { return default; }
@@ -2598,7 +2591,7 @@ internal unsafe partial class Module1 {
   internal static void* htc(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::HM_SurfaceFinish* htg(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::HM_SurfaceFinish* hth(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
-  internal static void* htl(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* htl(global::HM_SurfaceFinish* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static void htp(global::HP_Change* a0) { }
   internal static void* hts(global::HP_Change* a0) { return (void*)NativeHeap.Block(8); }
   internal static int htt(void* a0) { return default; }
@@ -2614,7 +2607,7 @@ internal unsafe partial class Module1 {
   internal static void* hus(global::H_ArticleExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool hvk(global::H_Choice8* a0) { return default; }
   internal static void hvm(global::H_Choice8* a0, int a1) { }
-  internal static void* hvo(global::H_Choice8* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::DbId* hvo(global::H_Choice8* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static int hvp(global::H_Choice8* a0) { return default; }
   internal static global::H_DblExpressionListSum* hvt(global::H_DblArrayExpression* a0) { return (global::H_DblExpressionListSum*)NativeHeap.Block(sizeof(global::H_DblExpressionListSum)); }
   internal static void hwb(ulong a0) { }
@@ -2668,7 +2661,7 @@ internal unsafe partial class Module1 {
   internal static bool ixf(global::DbId* a0) { return default; }
   internal static int ixg(global::DbId* a0, void* a1) { return default; }
   internal static void ixh(global::H_Drawing* a0, global::HG_Base* a1) { }
-  internal static void* ixl(global::H_Value* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Choice8* ixl(global::H_Value* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
   internal static void* jaldenor(global::H_Address* a0) { return (void*)NativeHeap.Block(8); }

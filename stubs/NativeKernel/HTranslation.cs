@@ -31,6 +31,18 @@ internal static class HTranslation
         return IntPtr.Zero;
     }
 
+    /// <summary>The numbers that one section of the catalogue holds.</summary>
+    internal static int[] GetSectionIds(IntPtr section)
+    {
+        string name = Marshal.PtrToStringAnsi(section) ?? "";
+        lock (sections)
+        {
+            Load();
+            Dictionary<int, IntPtr> texts;
+            return sections.TryGetValue(name, out texts) ? new List<int>(texts.Keys).ToArray() : new int[0];
+        }
+    }
+
     /// <summary>The catalogue holds one language, the one installed with the program.</summary>
     internal static IntPtr GetTranslation(IntPtr section, int id, int language)
     {

@@ -1,12 +1,178 @@
 // Stand-in for the native kernel (019_Kerneldotnet): the Windows module handle type that the
 // string-resource loader takes. An opaque block like the generated ones.
+using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] public unsafe struct HINSTANCE__ { }
 
 internal unsafe partial class Module1
 {
-    // The stand-in's variable lists hold no variables (their size, hzc, is 0): an iterator is at
-    // the end from the start, so enumerating a list ends at once.
-    internal static bool H_VariableList_IteratorAtEnd(gv* list, std.ko* iterator) { return true; }
+    // A framework type reference of the stand-in holds no name, description or code (null text),
+    // subtype 0, and is not editable.
+    internal static sbyte* TypeReference_GetName(H_FrameworkTypeReference* a0) { return null; }
+    internal static sbyte* TypeReference_GetDescription(H_FrameworkTypeReference* a0) { return null; }
+    internal static sbyte* TypeReference_GetIDCode(H_FrameworkTypeReference* a0) { return null; }
+    internal static int TypeReference_GetSubType(H_FrameworkTypeReference* a0) { return 0; }
+    internal static bool TypeReference_IsEditable(H_FrameworkTypeReference* a0) { return false; }
+    // The stand-in's type reference lists are empty.
+    internal static int TypeReferenceList_Count(NativeTypeReferenceListHandle* a0) { return 0; }
+    internal static H_FrameworkTypeReference* TypeReferenceList_At(NativeTypeReferenceListHandle* a0, int a1) { return null; }
+    internal static void DestroyCrossSection3DInfo(H_CrossSection3DInfo* a0) { }
+}
+
+internal unsafe partial class Module1
+{
+    // A record id of the stand-in keeps the code it was given, its parts split by '/'. There is no
+    // database, so the picker picks nothing.
+    private static readonly Dictionary<IntPtr, string> dbIdTexts = new Dictionary<IntPtr, string>();
+    private static readonly Dictionary<IntPtr, IntPtr> dbIdAnsi = new Dictionary<IntPtr, IntPtr>();
+
+    internal static void DbId_SetText(DbId* id, sbyte* text)
+    {
+        lock (dbIdTexts) dbIdTexts[(IntPtr)id] = new string(text);
+    }
+
+    internal static sbyte* DbId_AsText(DbId* id, sbyte* separator)
+    {
+        lock (dbIdTexts)
+        {
+            string text;
+            if (!dbIdTexts.TryGetValue((IntPtr)id, out text))
+                return null;
+            IntPtr old;
+            if (dbIdAnsi.TryGetValue((IntPtr)id, out old))
+                Marshal.FreeHGlobal(old);
+            IntPtr ansi = Marshal.StringToHGlobalAnsi(text.Replace("/", new string(separator)));
+            dbIdAnsi[(IntPtr)id] = ansi;
+            return (sbyte*)ansi;
+        }
+    }
+
+    internal static bool DbId_OpenPicker(DbId* id, CCS_pt_type type, DbId* group, sbyte** reason) { return false; }
+}
+
+internal unsafe partial class Module1
+{
+    // A choice of the stand-in offers no values.
+    internal static int H_Choice8_ValueCount(H_Choice8* a0) { return 0; }
+    internal static int H_Choice8_ValueIndex(H_Choice8* a0, int a1) { return a1; }
+    internal static sbyte* H_Choice8_ValueArticle(H_Choice8* a0, int a1) { return null; }
+    internal static sbyte* H_Choice8_ValueText(H_Choice8* a0, int a1) { return null; }
+}
+
+internal static unsafe class ConfigurationFileStandIn
+{
+    // The kernel's configuration file, Ccs.ini beside the program: "[CATEGORY]" lines open a
+    // category, "KEY=value" lines give its entries (names without regard to case, ';' starts a
+    // comment line). Read again when the file changes.
+    internal static string File = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ccs.ini");
+    private static readonly Dictionary<string, IntPtr> entries = new Dictionary<string, IntPtr>(StringComparer.OrdinalIgnoreCase);
+    private static string loadedFile;
+    private static DateTime loadedStamp;
+
+    internal static sbyte* Get(string category, string key)
+    {
+        lock (entries)
+        {
+            DateTime stamp = System.IO.File.Exists(File) ? System.IO.File.GetLastWriteTimeUtc(File) : DateTime.MinValue;
+            if (loadedFile != File || loadedStamp != stamp)
+            {
+                foreach (IntPtr p in entries.Values) Marshal.FreeHGlobal(p);
+                entries.Clear();
+                loadedFile = File;
+                loadedStamp = stamp;
+                string current = "";
+                if (stamp != DateTime.MinValue)
+                    foreach (string raw in System.IO.File.ReadAllLines(File))
+                    {
+                        string line = raw.Trim();
+                        int eq = line.IndexOf('=');
+                        if (line.StartsWith("[") && line.EndsWith("]"))
+                            current = line.Substring(1, line.Length - 2).Trim();
+                        else if (eq > 0 && !line.StartsWith(";") && !entries.ContainsKey(current + "\n" + line.Substring(0, eq).Trim()))
+                            entries[current + "\n" + line.Substring(0, eq).Trim()] = Marshal.StringToHGlobalAnsi(line.Substring(eq + 1).Trim());
+                    }
+            }
+            IntPtr text;
+            return entries.TryGetValue(category + "\n" + key, out text) ? (sbyte*)text : null;
+        }
+    }
+}
+
+internal unsafe partial class Module1
+{
+    // An entry that the file lacks gives no text (null), so the caller's default is used.
+    internal static sbyte* ConfigurationFile_GetString(sbyte* category, sbyte* key, sbyte* def, bool A_3)
+    {
+        return ConfigurationFileStandIn.Get(new string(category), new string(key));
+    }
+}
+
+internal unsafe partial class Module1
+{
+    // The stand-in draws nothing and keeps no construction variables.
+    internal static void AddConstructionDimension(H_Construction* construction, double x0, double y0, double z0, double x1, double y1, double z1, int offsetLevel) { }
+    internal static void SetFrameworkDimensionVariables(double width, double length) { }
+}
+
+internal unsafe partial class Module1
+{
+    // The stand-in's DXF blocks hold no polygons.
+    internal static int HG_LayerList_polygonCount(void* layers, H_Layer* layer) { return 0; }
+    internal static int HG_LayerList_pointCount(void* layers, H_Layer* layer, int polygon) { return 0; }
+    internal static void HG_LayerList_point(void* layers, H_Layer* layer, int polygon, int index, double* x, double* y, double* z) { *x = *y = *z = 0; }
+}
+
+internal unsafe partial class Module1
+{
+    // The type lists of a native infill type (empty lists of the stand-in) and the names of its
+    // edge types (bottom, right, top, left: none in the stand-in).
+    internal static H_FrameworkTypeReferenceList* TypeReferenceInfill_NodeTypes(H_TypeReferenceInfill* a0) { return (H_FrameworkTypeReferenceList*)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList)); }
+    internal static H_FrameworkTypeReferenceList* TypeReferenceInfill_EdgeTypes(H_TypeReferenceInfill* a0) { return (H_FrameworkTypeReferenceList*)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList)); }
+    internal static H_FrameworkTypeReferenceList* TypeReferenceInfill_InfillTypes(H_TypeReferenceInfill* a0) { return (H_FrameworkTypeReferenceList*)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList)); }
+    internal static H_FrameworkTypeReferenceList* TypeReferenceInfill_CompositionTypes(H_TypeReferenceInfill* a0) { return (H_FrameworkTypeReferenceList*)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList)); }
+    internal static sbyte* TypeReferenceInfill_EdgeTypeName(H_TypeReferenceInfill* a0, int side) { return null; }
+}
+
+internal unsafe partial class Module1
+{
+    // The stand-in's Excel export holds no rows. A cell keeps the text written into it.
+    internal static int ExcelIO_RowCount(H_ExcelIO* a0) { return 0; }
+    internal static int ExcelIO_CellCount(H_ExcelIO* a0, int row) { return 0; }
+    internal static sbyte* ExcelIO_CellText(H_ExcelIO* a0, int row, int cell) { return null; }
+    private static readonly Dictionary<IntPtr, IntPtr> cellTexts = new Dictionary<IntPtr, IntPtr>();
+    internal static sbyte* GetCellValue(H_ExcelCell* cell)
+    {
+        lock (cellTexts) { IntPtr t; return cellTexts.TryGetValue((IntPtr)cell, out t) ? (sbyte*)t : null; }
+    }
+    internal static void SetCellValue(H_ExcelCell* cell, sbyte* text)
+    {
+        lock (cellTexts)
+        {
+            IntPtr old;
+            if (cellTexts.TryGetValue((IntPtr)cell, out old)) Marshal.FreeHGlobal(old);
+            cellTexts[(IntPtr)cell] = Marshal.StringToHGlobalAnsi(new string(text));
+        }
+    }
+
+    // The framework's data blobs, the job's optimisation data and the Excel header's entry list,
+    // typed as their callers take them.
+    internal static H_Blob* grx(H_3DFramework* a0) { return (H_Blob*)NativeHeap.Block(sizeof(H_Blob)); }
+    internal static H_Blob* gry(H_3DFramework* a0) { return (H_Blob*)NativeHeap.Block(sizeof(H_Blob)); }
+    internal static H_OptimizationData* GetJobOptiData() { return null; }
+    internal static std.lc* fxr(H_ExcelHeader* a0) { return (std.lc*)NativeHeap.Block(sizeof(std.lc)); }
+}
+
+// The kernel's dimension kinds (the callers pass their number) and type reference subtypes.
+public enum E_DimensionType { eDimensionWidth, eDimensionHeight, eDimensionAdded }
+public enum eSubType { None, Infill }
+
+internal unsafe partial class Module1
+{
+    // The stand-in's dimension configuration lists hold no configuration; its clipboard's type
+    // reference lists are empty and removing from them does nothing.
+    internal static H_CrossSectionDimensionConfig* GetDimensionConfig(H_CrossSectionDimensionConfigList* a0, E_DimensionType a1) { return null; }
+    internal static H_FrameworkTypeReferenceList* GetTypeReferenceList(H_FrameworkTypeClipboard* a0, CCS_pt_type a1, eSubType a2) { return (H_FrameworkTypeReferenceList*)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList)); }
+    internal static void RemoveTypeReference(H_FrameworkTypeReferenceList* a0, H_FrameworkTypeReference* a1) { }
 }

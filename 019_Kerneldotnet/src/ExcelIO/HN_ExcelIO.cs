@@ -5,7 +5,7 @@ namespace Kernel.dotnet.ExcelIO
     /// <summary>
     /// Has no members beyond its constructor.
     /// </summary>
-    public class HN_ExcelIO
+    public partial class HN_ExcelIO
     {
         public HN_ExcelIO() { }
     }

@@ -215,6 +215,18 @@ namespace Kernel.dotnet
         {
             pointer = t;
         }
+        /// <summary>Libère l'objet natif.</summary>
+        public virtual unsafe void Release()
+        {
+            H_CrossSection3DInfo* info = pointer;
+            if (info != null)
+            {
+                Module1.DestroyCrossSection3DInfo(info);
+                Module1.delete(info, (ulong)sizeof(H_CrossSection3DInfo));
+            }
+
+            pointer = null;
+        }
         /// <summary>Retourne un pointeur sur cette instance de classe.</summary>
         public virtual unsafe H_CrossSection3DInfo* ToPointer()
         {
@@ -734,6 +746,24 @@ namespace Kernel.dotnet
             if (handler != null)
             {
                 handler.Invoke(sender, e);
+            }
+        }
+
+        /// <summary>The cell's text; setting it writes the native cell and tells the change.</summary>
+        public unsafe string Value
+        {
+            get
+            {
+                string value = Marshal.PtrToStringAnsi((IntPtr)Module1.GetCellValue(ToPointer())) ?? "";
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                IntPtr text = Marshal.StringToHGlobalAnsi(value);
+                Module1.SetCellValue(ToPointer(), (sbyte*)text);
+                Marshal.FreeHGlobal(text);
+                raise_PropertyChanged(this, new PropertyChangedEventArgs("Value"));
             }
         }
 

@@ -32,6 +32,31 @@ namespace Kernel.dotnet.Framework
       GC.KeepAlive((object) this);
     }
 
+    public unsafe TypeReferencePtr(H_FrameworkTypeReference* A_0)
+    {
+      this.pointer = A_0;
+      this.errors = new M_Error();
+    }
+
+    /// <summary>
+    /// Reads the cached name, description, code, subtype and editability back from the native
+    /// type reference.
+    /// </summary>
+    protected virtual unsafe void UpdateData()
+    {
+      this.name = Marshal.PtrToStringAnsi((IntPtr) Module1.TypeReference_GetName(this.pointer)) ?? "";
+      this.description = Marshal.PtrToStringAnsi((IntPtr) Module1.TypeReference_GetDescription(this.pointer)) ?? "";
+      this.idCode = Marshal.PtrToStringAnsi((IntPtr) Module1.TypeReference_GetIDCode(this.pointer)) ?? "";
+      this.subType = Module1.TypeReference_GetSubType(this.pointer);
+      this.isEditable = Module1.TypeReference_IsEditable(this.pointer);
+      GC.KeepAlive((object) this);
+    }
+
+    public virtual void Release()
+    {
+      this.errors.Release();
+    }
+
     public string Name
     {
       get
