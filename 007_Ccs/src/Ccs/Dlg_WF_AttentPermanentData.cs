@@ -1,11 +1,11 @@
 using MelneRen;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.Translation;
 using System;
 using System.ComponentModel;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
+using ProgressBar = System.Windows.Forms.ProgressBar;
 
 namespace Ccs
 {
