@@ -1,5 +1,7 @@
 // Stand-in for the native kernel (019_Kerneldotnet): the Windows module handle type that the
-// string-resource loader takes. An opaque block like the generated ones.
+// string-resource loader takes (an opaque block like the generated ones), and the kernel
+// functions that 019's wrappers call, typed as they take them. The stand-in holds no CAD data:
+// its lists are empty and its records hold what is written into them.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -19,46 +21,6 @@ internal unsafe partial class Module1
     internal static int TypeReferenceList_Count(NativeTypeReferenceListHandle* a0) { return 0; }
     internal static H_FrameworkTypeReference* TypeReferenceList_At(NativeTypeReferenceListHandle* a0, int a1) { return null; }
     internal static void DestroyCrossSection3DInfo(H_CrossSection3DInfo* a0) { }
-}
-
-internal unsafe partial class Module1
-{
-    // A record id of the stand-in keeps the code it was given, its parts split by '/'. There is no
-    // database, so the picker picks nothing.
-    private static readonly Dictionary<IntPtr, string> dbIdTexts = new Dictionary<IntPtr, string>();
-    private static readonly Dictionary<IntPtr, IntPtr> dbIdAnsi = new Dictionary<IntPtr, IntPtr>();
-
-    internal static void DbId_SetText(DbId* id, sbyte* text)
-    {
-        lock (dbIdTexts) dbIdTexts[(IntPtr)id] = new string(text);
-    }
-
-    internal static sbyte* DbId_AsText(DbId* id, sbyte* separator)
-    {
-        lock (dbIdTexts)
-        {
-            string text;
-            if (!dbIdTexts.TryGetValue((IntPtr)id, out text))
-                return null;
-            IntPtr old;
-            if (dbIdAnsi.TryGetValue((IntPtr)id, out old))
-                Marshal.FreeHGlobal(old);
-            IntPtr ansi = Marshal.StringToHGlobalAnsi(text.Replace("/", new string(separator)));
-            dbIdAnsi[(IntPtr)id] = ansi;
-            return (sbyte*)ansi;
-        }
-    }
-
-    internal static bool DbId_OpenPicker(DbId* id, CCS_pt_type type, DbId* group, sbyte** reason) { return false; }
-}
-
-internal unsafe partial class Module1
-{
-    // A choice of the stand-in offers no values.
-    internal static int H_Choice8_ValueCount(H_Choice8* a0) { return 0; }
-    internal static int H_Choice8_ValueIndex(H_Choice8* a0, int a1) { return a1; }
-    internal static sbyte* H_Choice8_ValueArticle(H_Choice8* a0, int a1) { return null; }
-    internal static sbyte* H_Choice8_ValueText(H_Choice8* a0, int a1) { return null; }
 }
 
 internal static unsafe class ConfigurationFileStandIn
@@ -114,14 +76,6 @@ internal unsafe partial class Module1
     // The stand-in draws nothing and keeps no construction variables.
     internal static void AddConstructionDimension(H_Construction* construction, double x0, double y0, double z0, double x1, double y1, double z1, int offsetLevel) { }
     internal static void SetFrameworkDimensionVariables(double width, double length) { }
-}
-
-internal unsafe partial class Module1
-{
-    // The stand-in's DXF blocks hold no polygons.
-    internal static int HG_LayerList_polygonCount(void* layers, H_Layer* layer) { return 0; }
-    internal static int HG_LayerList_pointCount(void* layers, H_Layer* layer, int polygon) { return 0; }
-    internal static void HG_LayerList_point(void* layers, H_Layer* layer, int polygon, int index, double* x, double* y, double* z) { *x = *y = *z = 0; }
 }
 
 internal unsafe partial class Module1

@@ -37,6 +37,24 @@ namespace Tests.KernelParts
         }
 
         [Fact]
+        public void Localization_TranslatesItsContext_AndRecordsEachLookup()
+        {
+            WithCatalogue("[LOCTEST]\n3, \"{0} panes\"\n4, \"Door\"\n", () =>
+            {
+                HN_Localization.Record();
+                var localization = new HN_Localization("LOCTEST");
+                Assert.Equal("2 panes", localization.Translate(3, "__{0} panes", 2));
+                Assert.Equal("__Sash", localization.Translate(9, "__Sash"));
+                Assert.Equal(4, localization.SearchID("Door"));
+                Assert.Equal("Door", HN_Localization.Translate("LOCTEST", 4, "__Door"));
+                CategoryRecord record = HN_Localization.Extract().Find(c => c.CategoryName == "LOCTEST");
+                Assert.Equal(1, record.Translations[3].Occurrences);
+                Assert.Equal("<???>", record.Translations[9].TranslateTxtTranslation);
+                Assert.Equal(1, record.Translations[4].Occurrences);
+            });
+        }
+
+        [Fact]
         public void ContextAttributes_GiveTheLabelsTheWrappersDeclare()
         {
             ContextClass label = ContextClass.CreateFrom(typeof(Choice));
