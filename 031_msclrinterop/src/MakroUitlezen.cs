@@ -997,7 +997,7 @@ namespace b
 		{
 		}
 
-		public ModuleLoadException(string message, Exception innerException) : base(message, innerException)
+		public ModuleLoadException(string message, System.Exception innerException) : base(message, innerException)
 		{
 		}
 
@@ -1019,17 +1019,17 @@ namespace b
 		protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			string name = "NestedException";
-			Type typeFromHandle = typeof(Exception);
-			NestedException = (Exception)info.GetValue(name, typeFromHandle);
+			Type typeFromHandle = typeof(System.Exception);
+			NestedException = (System.Exception)info.GetValue(name, typeFromHandle);
 			GC.KeepAlive(this);
 		}
 
-		public ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
+		public ModuleLoadExceptionHandlerException(string message, System.Exception innerException, System.Exception nestedException) : base(message, innerException)
 		{
 			NestedException = nestedException;
 		}
 
-		public Exception NestedException
+		public System.Exception NestedException
 		{
 			get
 			{
@@ -1086,15 +1086,15 @@ namespace b
 		{
 			base.GetObjectData(info, context);
 			string name = "NestedException";
-			Exception nestedException = NestedException;
-			Type typeFromHandle = typeof(Exception);
+			System.Exception nestedException = NestedException;
+			Type typeFromHandle = typeof(System.Exception);
 			info.AddValue(name, nestedException, typeFromHandle);
 			GC.KeepAlive(this);
 		}
 
 		private const string formatString = "\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n";
 
-		private Exception _nestedException;
+		private System.Exception _nestedException;
 	}
 
 	internal class ModuleUninitializer : Stack
