@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+
+namespace Ccs
+{
+	/// <summary>
+	/// The edit side of the job form that the edited job and the manager call, made of the form's
+	/// own steps: filling its pages (general data, default settings, local sourcing, profiles on
+	/// stock, specific articles) from the job and writing the default settings and results back;
+	/// the general fields are written by their own Leave and Validated handlers.
+	/// </summary>
+	public partial class Dlg_WU_Job
+	{
+		public virtual void InitControlsFromObject()
+		{
+			if (CurrentJob != null)
+			{
+				EnableId(false);
+				InitGeneralControlsFromObject();
+				InitDefaultSettingsControlsFromObject();
+				InitLocalSourcingFromObjects();
+				InitProfilesOnStockControlsFromObject();
+				InitalizeSpecificArticleDialog();
+			}
+			GC.KeepAlive(this);
+		}
+
+		public virtual void SaveControlsToObjects()
+		{
+			SaveDefaultSettingsControlsToObject();
+			SaveResultsControlsToObject();
+			GC.KeepAlive(this);
+		}
+
+		public virtual void EnabledDisabledControls(bool aEnabled)
+		{
+			Module1.EnabledDisabledControlsForm(Controls, aEnabled);
+			GC.KeepAlive(this);
+		}
+
+		public virtual bool CheckValidityOfDialogInputData()
+		{
+			return true;
+		}
+
+		public virtual void SaveBackupState(MelneRen.PermanentDataTabControl.BackupState state)
+		{
+		}
+
+		/// <summary>Places the form in the manager's edit panel, out of any panel it was in.</summary>
+		public virtual void InsertFormInPanel()
+		{
+			Panel container = Manager.PanelEditListContainer;
+			if (Parent != null && Parent != container)
+				Parent.Controls.Remove(this);
+			if (container != null && Parent != container)
+			{
+				container.Controls.Clear();
+				container.Controls.Add(this);
+			}
+			Dock = DockStyle.Fill;
+			GC.KeepAlive(this);
+		}
+	}
+}
