@@ -303,9 +303,8 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public long i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
-  internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
   internal static void Clear(global::H_JobItemList* a0) { }
   internal static global::H_JobItemList* FromJob(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
  }
@@ -379,7 +378,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedParts { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedVisualPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
-  internal static int GetNumber(global::H_PhaseItem* a0) { return default; }
   internal static global::H_PhaseItem* mig(global::H_Job* a0) { return (global::H_PhaseItem*)NativeHeap.Block(sizeof(global::H_PhaseItem)); }
   internal static short oef() { return default; }
   internal static double ofo() { return default; }
@@ -394,7 +392,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
   internal static void pee(short a0) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItemList {
-  internal static void Add(global::H_PhaseItemList* a0, global::H_PhaseItem* a1) { }
   internal static void Clear(global::H_PhaseItemList* a0) { }
   internal static global::H_PhaseItemList* FromJob(global::H_Job* a0) { return (global::H_PhaseItemList*)NativeHeap.Block(sizeof(global::H_PhaseItemList)); }
  }
@@ -2209,7 +2206,6 @@ internal unsafe partial class Module1 {
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void UnlockDB<T0>(T0 a0) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
@@ -2957,8 +2953,8 @@ internal unsafe partial class Module1 {
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
   internal static void ov(global::std.bn* a0) { }
-  internal static global::std.da* ovy(void* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
-  internal static global::std.da* ovz(void* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
+  internal static void* ovy(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ovz(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owf(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owg(global::HP_Order* a0, global::H_DbId* a1) { }
@@ -2990,7 +2986,6 @@ internal unsafe partial class Module1 {
   internal static bool pdg(global::H_PartsList_SelectedVisualPart* a0) { return default; }
   internal static global::H_PartsList_SelectedVisualPart* pdh(global::H_PartsList_SelectedIncludedPart* a0, global::H_PartsList_SelectedVisualPart* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
   internal static void pdj(global::H_PartsList_SelectedVisualPart* a0, bool a1) { }
-  internal static global::H_PartsList_SelectedVisualPart* pdk(global::H_PartsList_SelectedVisualPart* a0, global::HG_Base* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
   internal static void* pdu(global::H_DGPartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* pfm(global::H_CalculationTablePieceArticleDiscount* a0) { return (void*)NativeHeap.Block(8); }
   internal static int pfo(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
@@ -3255,7 +3250,7 @@ internal unsafe partial class Module1 {
   internal static double vab(global::H_CalculationCoefficient* a0) { return default; }
   internal static void* vag(global::H_ConstructionCommand* a0) { return (void*)NativeHeap.Block(8); }
   internal static void vaj(global::H_CalculationItem* a0) { }
-  internal static void vaz(global::std.da* a0, global::std.da* a1) { }
+  internal static void vaz(void* a0, void* a1) { }
   internal static global::CCS_pt_type vbc(global::H_DbTypeId* a0) { return default; }
   internal static void vbj(void* a0, void* a1) { }
   internal static double vbu(void* a0) { return default; }
@@ -3934,6 +3929,10 @@ internal static unsafe partial class H_Export {
   internal static char* kot(global::H_DbId* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static global::H_DbId* @new(long a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+}
+internal static unsafe partial class HN_DataController {
+  internal static void* CreateLink<T0, T1>(T0 a0, T1 a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* Move<T0, T1, T2>(T0 a0, T1 a1, T2 a2, int a3, bool a4) { return (void*)NativeHeap.Block(8); }
 }
 internal static unsafe partial class HN_KernelDotNetCcsInterface {
   internal static void Init() { }
