@@ -27,7 +27,7 @@ public partial class HN_EditedObject
 
     public virtual E_DB_ACCESS OpenAndReadObjectForEdit(bool viewMode)
     {
-        E_DB_ACCESS result = OpenCCSObjectFromDB(!viewMode, null);
+        E_DB_ACCESS result = OpenCCSObjectFromDB(!viewMode);
         if (result == E_DB_ACCESS.DB_AC_READ_WRITE)
         {
             ReadPropertyFromCCSObject();
@@ -36,6 +36,26 @@ public partial class HN_EditedObject
         }
         return result;
     }   //  OpenAndReadObjectForEdit
+
+    public E_DB_ACCESS OpenCCSObjectFromDB(bool lockWrite)
+    {
+        return OpenCCSObjectFromDB(lockWrite, default(H_Error));
+    }   //  OpenCCSObjectFromDB
+
+    /// Lets go of the native object once its properties are read or saved.
+    public virtual unsafe void CloseCCSObject()
+    {
+        SetHPObject(null);
+    }   //  CloseCCSObject
+
+    /// Writes the properties into the native object, which the kernel stores; with bUpdateList the
+    /// record's text in the tree follows.
+    public virtual void SaveCCSObjectToDB(bool bUpdateList)
+    {
+        WritePropertyToCCSObject();
+        if (bUpdateList && m_pManager != null && m_pManager.TreeViewGroup != null)
+            m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, this);
+    }   //  SaveCCSObjectToDB
 
     public virtual void InitDataAfterCreate()
     {

@@ -358,9 +358,11 @@ public unsafe class HN_Manager
     public void DeleteSelectedPD() { foreach (var item in GetSelectionAsFlatList()) DeleteObject(item); }
 
     /// <summary>Deletes the orders; with unsplit, a split order's sub-orders go and the order stays.</summary>
-    public void DeleteOrders(gq orders, bool unsplit)
+    public void DeleteOrders(OrderList orders, bool unsplit)
     {
-        foreach (HN_Order order in orders.ToList())
+        var list = new List<HN_Order>();
+        for (int i = 0; i < orders.Count(); i++) list.Add(orders[i]);
+        foreach (HN_Order order in list)
         {
             if (unsplit && order.IsUnSplitPossible())
                 foreach (var sub in order.SplittedOrdersArray.Select(o => o.Order).Where(o => o != null).ToList()) DeleteObject(sub);

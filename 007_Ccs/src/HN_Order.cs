@@ -426,12 +426,12 @@ public partial class HN_Order : HN_EditedObject
     /// are released even when the list was already empty. The loop stops early if CloseCCSObject
     /// throws, leaving the list and the locks in place.
     /// </summary>
-    public static void CleanOrdersToAccumulate(gq toAccumulateOrderList, HN_PtObjectList entityLockedList)
+    public static void CleanOrdersToAccumulate(OrderList toAccumulateOrderList, HN_PtObjectList entityLockedList)
     {
         int num = default(int);
         checked
         {
-            if (0 < toAccumulateOrderList.size())
+            if (0 < toAccumulateOrderList.Count())
             {
                 do
                 {
@@ -439,7 +439,7 @@ public partial class HN_Order : HN_EditedObject
                     num++;
                 }
 
-                while (num < toAccumulateOrderList.size());
+                while (num < toAccumulateOrderList.Count());
             }
 
             toAccumulateOrderList.clear();

@@ -307,10 +307,16 @@ public class TranslationDialog : Presentation.Winforms.Translation.ITranslationD
     }
 }
 
-public class HN_Translation : Presentation.Winforms.Translation.H_Translate
+public class HN_Translation : Presentation.Winforms.Translation.H_Translate, IDisposable
 {
     public HN_Translation(string psLanguageText)
         : base(psLanguageText)
+    {
+    }
+
+    // The forms release their translations when they are done with them; a translation holds
+    // nothing that needs releasing.
+    public void Dispose()
     {
     }
 }

@@ -35,11 +35,11 @@ namespace Ccs
         {
             if (this.InvokeValidation())
             {
-                H_ConstructionCommand* ptr = this.Manager.CreateAdditionalArticleCommand(type);
+                H_ConstructionCommand* ptr = Manager.CreateAdditionalArticleCommand(type);
                 if (ptr != null)
                 {
                     this.CreateJobItem(E_OBJECT_CREATION_MODE.E_OBJECT_CREATION_MODE_SELECTED);
-                    HN_Item hn_Item = this.Manager.CurrentEditedObject as HN_Item;
+                    HN_Item hn_Item = Manager.CurrentEditedObject as HN_Item;
                     if (hn_Item != null)
                     {
                         hn_Item.AddArticleCommand(ptr, type, null, false, null);
@@ -111,7 +111,7 @@ namespace Ccs
         private void EnableDisableCheckboxesOnItems()
         {
             bool flag;
-            CCS_pt_type dataTypeObjectComboIndex = this.Manager.DataTypeObjectComboIndex;
+            CCS_pt_type dataTypeObjectComboIndex = Manager.DataTypeObjectComboIndex;
             // Tree check boxes are shown only for types 5 and 6; every other data type hides them.
             if (dataTypeObjectComboIndex != (CCS_pt_type)5 && dataTypeObjectComboIndex != (CCS_pt_type)6)
             {
@@ -121,7 +121,7 @@ namespace Ccs
             {
                 flag = true;
             }
-            this.Manager.SetCheckBoxOnTreeView(flag);
+            Manager.SetCheckBoxOnTreeView(flag);
             GC.KeepAlive(this);
         }
 
@@ -142,7 +142,7 @@ namespace Ccs
             EventSourceArgs eventSourceArgs = e as EventSourceArgs;
             if (baseItem != null && eventSourceArgs != null && eventSourceArgs.Source == eEventSource.Keyboard)
             {
-                this.CheckPopUpMenu(this.Manager.GetSelection());
+                this.CheckPopUpMenu(Manager.GetSelection());
                 bool visible = baseItem.Visible;
                 GC.KeepAlive(this);
                 return visible;
@@ -205,7 +205,7 @@ namespace Ccs
         private void ReleaseResources()
         {
             this.SaveWindowPosition();
-            this.Manager.ClearTreeView();
+            Manager.ClearTreeView();
             if (this.m_pManager != null)
             {
                 HN_Manager hn_Manager = this.m_pManager;
@@ -336,7 +336,7 @@ namespace Ccs
             }
             // The current master-data type is selected again so the newly translated names and
             // combo entries are shown.
-            this.SelectPermanentDataType(this.Manager.DataTypeObjectComboIndex, true);
+            this.SelectPermanentDataType(Manager.DataTypeObjectComboIndex, true);
             MainViewModel.SetDefaultFabricator();
             GC.KeepAlive(this);
         }
@@ -634,7 +634,7 @@ namespace Ccs
                 list2.AddRange(keyValuePair.Value);
             }
             GC.KeepAlive(this);
-            return (!MainViewModel.IsPermanentDataOfJob() || (this.Manager.DataTypeObjectComboIndex != (CCS_pt_type)38 && this.Manager.DataTypeObjectComboIndex != (CCS_pt_type)48)) && !this.IsSelectedJobItemInJobPD(list2) && !this.ContainsProtectedGroup(list2) && (!this.ContainsType(list2, (CCS_pt_type)20) || !this.IsEditingJob()) && !this.IsInRecycleBin(list);
+            return (!MainViewModel.IsPermanentDataOfJob() || (Manager.DataTypeObjectComboIndex != (CCS_pt_type)38 && Manager.DataTypeObjectComboIndex != (CCS_pt_type)48)) && !this.IsSelectedJobItemInJobPD(list2) && !this.ContainsProtectedGroup(list2) && (!this.ContainsType(list2, (CCS_pt_type)20) || !this.IsEditingJob()) && !this.IsInRecycleBin(list);
         }
 
         private bool CanCut(Dictionary<HN_Group, List<HN_EditedObject>> selection)
@@ -657,7 +657,7 @@ namespace Ccs
             {
                 flag |= this.IsBrandGroup(hn_Group);
             }
-            return (!MainViewModel.IsPermanentDataOfJob() || (this.Manager.DataTypeObjectComboIndex != (CCS_pt_type)38 && this.Manager.DataTypeObjectComboIndex != (CCS_pt_type)48 && !flag)) && !this.IsSelectedJobItemInJobPD(list2) && !this.ContainsProtectedGroup(list2) && (!this.ContainsType(list2, (CCS_pt_type)20) || !this.IsEditingJob()) && !this.Manager.DisplayingRootList && !this.IsInRecycleBin(list);
+            return (!MainViewModel.IsPermanentDataOfJob() || (Manager.DataTypeObjectComboIndex != (CCS_pt_type)38 && Manager.DataTypeObjectComboIndex != (CCS_pt_type)48 && !flag)) && !this.IsSelectedJobItemInJobPD(list2) && !this.ContainsProtectedGroup(list2) && (!this.ContainsType(list2, (CCS_pt_type)20) || !this.IsEditingJob()) && !Manager.DisplayingRootList && !this.IsInRecycleBin(list);
         }
 
         private bool CanPaste(Dictionary<HN_Group, List<HN_EditedObject>> selection)
@@ -678,11 +678,11 @@ namespace Ccs
                     // In job master data, a brand group is protected. The check looks at the group
                     // itself when pasting inside it, and otherwise requires the node to be at
                     // least two levels deep. Job editing bypasses this rule.
-                    HN_TreeNode hn_TreeNode = (HN_TreeNode)this.Manager.TreeViewGroup.SelectedNode;
+                    HN_TreeNode hn_TreeNode = (HN_TreeNode)Manager.TreeViewGroup.SelectedNode;
                     bool flag;
                     if (hn_TreeNode == null)
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == this.Manager.UserGroup);
+                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == Manager.UserGroup);
                     }
                     else if (HN_Manager.ShouldPasteInsideGroup(hn_TreeNode))
                     {
@@ -693,7 +693,7 @@ namespace Ccs
                         flag = (!MainViewModel.IsPermanentDataOfJob() || (!this.IsBrandGroup(hn_Group) && hn_TreeNode.Parent != null && hn_TreeNode.Parent.Parent != null));
                     }
                     // Phase-in-phase pastes are refused here; paste-link does not check for them.
-                    if (this.Manager.CopyPaster.CanNewFromCopy && (flag || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && !this.IsPastingPhaseInPhase(list[0]) && list[0] != this.Manager.RecycleBinGroup && !this.Manager.IsInRecycleBin(hn_Group) && list[0] != this.Manager.RootGroup)
+                    if (Manager.CopyPaster.CanNewFromCopy && (flag || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && !this.IsPastingPhaseInPhase(list[0]) && list[0] != Manager.RecycleBinGroup && !Manager.IsInRecycleBin(hn_Group) && list[0] != Manager.RootGroup)
                     {
                         GC.KeepAlive(this);
                         return true;
@@ -719,11 +719,11 @@ namespace Ccs
                 }
                 if (list.Count == 1)
                 {
-                    HN_TreeNode hn_TreeNode = (HN_TreeNode)this.Manager.TreeViewGroup.SelectedNode;
+                    HN_TreeNode hn_TreeNode = (HN_TreeNode)Manager.TreeViewGroup.SelectedNode;
                     bool flag;
                     if (hn_TreeNode == null)
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == this.Manager.UserGroup);
+                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == Manager.UserGroup);
                     }
                     else if (HN_Manager.ShouldPasteInsideGroup(hn_TreeNode))
                     {
@@ -735,7 +735,7 @@ namespace Ccs
                     }
                     // Paste-link relies on CanPaste instead of CanNewFromCopy, and refuses the
                     // recycle-bin group directly instead of anything inside the recycle bin.
-                    if (this.Manager.CopyPaster.CanPaste && (flag || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && list[0] != this.Manager.RecycleBinGroup && hn_Group != this.Manager.RecycleBinGroup && list[0] != this.Manager.RootGroup)
+                    if (Manager.CopyPaster.CanPaste && (flag || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && list[0] != Manager.RecycleBinGroup && hn_Group != Manager.RecycleBinGroup && list[0] != Manager.RootGroup)
                     {
                         GC.KeepAlive(this);
                         return true;
@@ -752,7 +752,7 @@ namespace Ccs
         {
             bool result;
             // The protected groups are root, user, recycle bin and not-in-any-group.
-            if (!objects.Contains(this.Manager.RootGroup) && !objects.Contains(this.Manager.UserGroup) && !objects.Contains(this.Manager.RecycleBinGroup) && !objects.Contains(this.Manager.DataNotInAnyGroup))
+            if (!objects.Contains(Manager.RootGroup) && !objects.Contains(Manager.UserGroup) && !objects.Contains(Manager.RecycleBinGroup) && !objects.Contains(Manager.DataNotInAnyGroup))
             {
                 result = false;
             }
@@ -786,7 +786,7 @@ namespace Ccs
             bool result;
             // True when the job list (type 20) is shown outside job editing and the selection
             // holds no type 20 or 27 objects.
-            if (this.Manager.DataTypeObjectComboIndex == (CCS_pt_type)20 && !this.IsEditingJob() && !this.ContainsType(objects, (CCS_pt_type)20) && !this.ContainsType(objects, (CCS_pt_type)27))
+            if (Manager.DataTypeObjectComboIndex == (CCS_pt_type)20 && !this.IsEditingJob() && !this.ContainsType(objects, (CCS_pt_type)20) && !this.ContainsType(objects, (CCS_pt_type)27))
             {
                 result = true;
             }
@@ -799,14 +799,14 @@ namespace Ccs
 
         private bool IsEditingJob()
         {
-            bool result = this.Manager.TreeViewMode == E_TREE_VIEW_MODE.E_TREE_VIEW_MODE_TEMPORARY;
+            bool result = Manager.TreeViewMode == E_TREE_VIEW_MODE.E_TREE_VIEW_MODE_TEMPORARY;
             GC.KeepAlive(this);
             return result;
         }
 
         private bool IsEditingData()
         {
-            bool result = this.Manager.ShowModeType == E_SHOW_MODE_TYPE.E_SHOW_MODE_TYPE_EDIT_DATA;
+            bool result = Manager.ShowModeType == E_SHOW_MODE_TYPE.E_SHOW_MODE_TYPE_EDIT_DATA;
             GC.KeepAlive(this);
             return result;
         }
@@ -816,7 +816,7 @@ namespace Ccs
             bool result;
             // The copy buffer must match the shown type. While a job is being edited, buffers of
             // type 500 or 501 are accepted for any type.
-            if (this.Manager.DataTypeObjectComboIndex != this.Manager.CopyPaster.CopiedItemsType && (!this.IsEditingJob() || (this.Manager.CopyPaster.CopiedItemsType != (CCS_pt_type)501 && this.Manager.CopyPaster.CopiedItemsType != (CCS_pt_type)500)))
+            if (Manager.DataTypeObjectComboIndex != Manager.CopyPaster.CopiedItemsType && (!this.IsEditingJob() || (Manager.CopyPaster.CopiedItemsType != (CCS_pt_type)501 && Manager.CopyPaster.CopiedItemsType != (CCS_pt_type)500)))
             {
                 result = false;
             }

@@ -69,12 +69,12 @@ namespace Ccs
         }
 
         /// <summary>
-        /// Undoing a split is done by deleting the order with the second argument true. The gq list
+        /// Undoing a split is done by deleting the order with the second argument true. The order list
         /// is disposed when the using block ends.
         /// </summary>
         private void MI_UnSplitOrder_Click(object sender, EventArgs e)
         {
-            gq orders = null;
+            OrderList orders = null;
             if (InvokeValidation())
             {
                 // The form stays disabled while orders are deleted and is re-enabled even when the
@@ -83,7 +83,7 @@ namespace Ccs
                 if (Manager.CurrentEditedObject is HN_Order hN_Order &&
                     hN_Order.TypeObject == CCS_pt_type.pt_order)
                 {
-                    using (orders = new gq())
+                    using (orders = new OrderList())
                     {
                         orders.push_back(hN_Order);
                         Manager.DeleteOrders(orders, true);
@@ -111,7 +111,7 @@ namespace Ccs
             {
                 Manager.DeselectAllNodes();
                 var selectedIndex = Manager.DataTypeObjectComboIndex;
-                var treeNode = CreatePermanentData(selectedIndex, E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG);
+                var treeNode = CreatePermanentData(selectedIndex, E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG, "");
                 Manager.SelectNode(treeNode);
             }
 
@@ -124,7 +124,7 @@ namespace Ccs
             {
                 Manager.DeselectAllNodes();
                 var selectedIndex = Manager.DataTypeObjectComboIndex;
-                var treeNode = CreatePermanentData(selectedIndex, E_OBJECT_CREATION_MODE.E_OCM_ASCII);
+                var treeNode = CreatePermanentData(selectedIndex, E_OBJECT_CREATION_MODE.E_OCM_ASCII, "");
                 Manager.SelectNode(treeNode);
             }
 
@@ -519,20 +519,20 @@ namespace Ccs
 
         /// <summary>
         /// Merges the orders selected in the order list into one new accumulated order. An empty
-        /// selection creates nothing, and the gq list is disposed afterwards.
+        /// selection creates nothing, and the order list is disposed afterwards.
         /// </summary>
         private void New_Accumulated_Order_Click(object sender, EventArgs e)
         {
-            gq orders = null;
+            OrderList orders = null;
             if (InvokeValidation())
             {
                 Manager.DeselectAllNodes();
                 if (Manager.EmbededForm is Dlg_WU_OrderList embededForm)
                 {
-                    using (orders = new gq())
+                    using (orders = new OrderList())
                     {
                         embededForm.GetSelectedOrders(orders);
-                        if (orders.size() > 0)
+                        if (orders.Count() > 0)
                         {
                             var hN_TreeNode = Manager.CreatePermanentDataOrder(orders);
                             if (hN_TreeNode != null)
@@ -589,7 +589,7 @@ namespace Ccs
             if (InvokeValidation())
             {
                 Manager.DeselectAllNodes();
-                var hN_TreeNode = CreatePermanentData(CCS_pt_type.pt_group, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
+                var hN_TreeNode = CreatePermanentData(CCS_pt_type.pt_group, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT, "");
                 if (hN_TreeNode != null)
                 {
                     TreeViewGroup.SelectedNode = hN_TreeNode;
@@ -897,7 +897,7 @@ namespace Ccs
             {
                 Manager.DeselectAllNodes();
                 var eObpType = Manager.DataTypeObjectComboIndex;
-                var hN_TreeNode = CreatePermanentData(eObpType, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
+                var hN_TreeNode = CreatePermanentData(eObpType, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT, "");
                 Manager.SelectNode(hN_TreeNode);
                 if (hN_TreeNode != null)
                 {
@@ -931,7 +931,7 @@ namespace Ccs
                     var obpTypeOfSelectedJobNode = Manager.DataTypeObjectComboIndex;
                     {
                         var hN_TreeNode = CreatePermanentData(obpTypeOfSelectedJobNode,
-                            E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
+                            E_OBJECT_CREATION_MODE.E_OCM_DEFAULT, "");
                         var e_TYPE_EDIT =
                             HN_PermanentDataListItem.PermanentDataItemList.TypeEditByID(
                                 obpTypeOfSelectedJobNode);
@@ -962,7 +962,7 @@ namespace Ccs
             if (InvokeValidation())
             {
                 // Loading from a file always creates a job, whatever type the combo shows.
-                var hN_TreeNode = CreatePermanentData(CCS_pt_type.pt_job, E_OBJECT_CREATION_MODE.E_OCM_FROMFILE);
+                var hN_TreeNode = CreatePermanentData(CCS_pt_type.pt_job, E_OBJECT_CREATION_MODE.E_OCM_FROMFILE, "");
                 if (hN_TreeNode != null)
                 {
                     TreeViewGroup.SelectedNode = hN_TreeNode;

@@ -34,4 +34,11 @@ namespace Ccs
     public interface IDlg_WF_OrderArticle
     {
     }
+
+    // A form that keeps the layout of its controls (splitters, columns) between two openings.
+    public interface IDlg_WU_SaveControlsConfiguration
+    {
+        void LoadControlsConfiguration();
+        void SaveControlsConfiguration();
+    }
 }
