@@ -231,6 +231,9 @@ public class HN_List : IEnumerable, IDisposable
         GC.KeepAlive(this);
         return objectByIndex;
     }
+    // The operator [] that the callers use, by code and by position.
+    public HN_EditedObject this[string sCode] { get { return op_Subscript(sCode); } }
+    public HN_EditedObject this[int value] { get { return op_Subscript(value); } }
     public virtual IEnumerator GetEnumerator()
 	{
 		IEnumerator enumerator = _list.GetEnumerator();
@@ -424,6 +427,8 @@ public class ImageListGetter
         GC.KeepAlive(this);
         return result;
     }
+    // The operator [] that the callers use.
+    public Image this[int value] { get { return op_Subscript(value); } }
 }
 
 public class HN_IPA_Manager
