@@ -231,6 +231,9 @@ public class HN_List : IEnumerable, IDisposable
         GC.KeepAlive(this);
         return objectByIndex;
     }
+    // The operator [] that the callers use, by code and by position.
+    public HN_EditedObject this[string sCode] { get { return op_Subscript(sCode); } }
+    public HN_EditedObject this[int value] { get { return op_Subscript(value); } }
     public virtual IEnumerator GetEnumerator()
 	{
 		IEnumerator enumerator = _list.GetEnumerator();
@@ -307,10 +310,16 @@ public class TranslationDialog : Presentation.Winforms.Translation.ITranslationD
     }
 }
 
-public class HN_Translation : Presentation.Winforms.Translation.H_Translate
+public class HN_Translation : Presentation.Winforms.Translation.H_Translate, IDisposable
 {
     public HN_Translation(string psLanguageText)
         : base(psLanguageText)
+    {
+    }
+
+    // The forms release their translations when they are done with them; a translation holds
+    // nothing that needs releasing.
+    public void Dispose()
     {
     }
 }
@@ -418,6 +427,8 @@ public class ImageListGetter
         GC.KeepAlive(this);
         return result;
     }
+    // The operator [] that the callers use.
+    public Image this[int value] { get { return op_Subscript(value); } }
 }
 
 public class HN_IPA_Manager
