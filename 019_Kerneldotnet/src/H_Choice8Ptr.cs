@@ -10,76 +10,26 @@ namespace Kernel.dotnet
     private List<Tuple<int, string, string>> _values;
     private bool? _hasArticle;
 
-    public unsafe H_Choice8Ptr(H_Choice8* t) : base(t) { }
+    public unsafe H_Choice8Ptr(H_Choice8* t)
+      : base(t)
+    {
+    }
 
     /// <summary>
-    /// Reads the choice's values from the kernel again: for each its id, its code and its
-    /// description.
+    /// Fills the values from the native choice: each value's index, its article code (empty when
+    /// it has none) and its text.
     /// </summary>
     public unsafe void UpdateValues()
     {
       if (this._values == null)
         this._values = new List<Tuple<int, string, string>>();
       this._values.Clear();
-      int count = Module1.H_Choice8_GetValueCount(this.pointer);
+      int count = Module1.H_Choice8_ValueCount(this.pointer);
       for (int i = 0; i < count; i++)
-        this._values.Add(new Tuple<int, string, string>(Module1.H_Choice8_GetValueId(this.pointer, i),
-          new string((sbyte*) Module1.H_Choice8_GetValueCode(this.pointer, i)),
-          new string((sbyte*) Module1.H_Choice8_GetValueDescription(this.pointer, i))));
+        this._values.Add(new Tuple<int, string, string>(Module1.H_Choice8_ValueIndex(this.pointer, i),
+          Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_ValueArticle(this.pointer, i)) ?? "",
+          Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_ValueText(this.pointer, i)) ?? ""));
       GC.KeepAlive((object) this);
-      this.OnPropertyChanged("Values");
-    }
-
-    /// <summary>Takes the value of that id (-1: a free value) with its description.</summary>
-    public unsafe void SetValue(int value, string channel)
-    {
-      IntPtr text = Marshal.StringToHGlobalAnsi(channel ?? string.Empty);
-      try
-      {
-        Module1.H_Choice8_SetValue(this.pointer, value, (sbyte*) text);
-      }
-      finally
-      {
-        Marshal.FreeHGlobal(text);
-      }
-      GC.KeepAlive((object) this);
-      this.OnPropertyChanged("CurrentIndex");
-      this.OnPropertyChanged("CurrentValueDescription");
-    }
-
-    public unsafe string CurrentValueDescription
-    {
-      get
-      {
-        string text = new string((sbyte*) Module1.H_Choice8_GetCurrentValueDescription(this.pointer));
-        GC.KeepAlive((object) this);
-        return text;
-      }
-    }
-
-    /// <summary>The customer's own text for a free value (a customer article).</summary>
-    public unsafe string SpecificValue
-    {
-      get
-      {
-        string text = new string((sbyte*) Module1.H_Choice8_GetSpecificValue(this.pointer));
-        GC.KeepAlive((object) this);
-        return text;
-      }
-      set
-      {
-        IntPtr text = Marshal.StringToHGlobalAnsi(value ?? string.Empty);
-        try
-        {
-          Module1.H_Choice8_SetSpecificValue(this.pointer, (sbyte*) text);
-        }
-        finally
-        {
-          Marshal.FreeHGlobal(text);
-        }
-        GC.KeepAlive((object) this);
-        this.OnPropertyChanged("SpecificValue");
-      }
     }
 
     /// <summary>

@@ -6,117 +6,45 @@ using System.Windows.Interop;
 
 namespace Kernel.dotnet
 {
-    public partial class H_DbIdPtr : ObservableObject, IDisposable
+    public partial class H_DbIdPtr : ObservableObject
     {
-        public unsafe H_DbIdPtr(DbId* t) : base(t) { }
-
-        /// <summary>A new native id holding the code; Release or Dispose frees it.</summary>
-        public unsafe H_DbIdPtr(string code) : base((DbId*)Module1.CreateDbId())
-        {
-            this.Code = code;
-        }
-
-        /// <summary>The record's code; writing it changes the native id and tells the bindings.</summary>
-        public unsafe string Code
-        {
-            get
-            {
-                string code = new string((sbyte*)Module1.H_DbId_GetCode(pointer));
-                GC.KeepAlive(this);
-                return code;
-            }
-            set
-            {
-                IntPtr text = Marshal.StringToHGlobalAnsi(value ?? string.Empty);
-                try
-                {
-                    Module1.H_DbId_SetCode(pointer, (sbyte*)text);
-                }
-                finally
-                {
-                    Marshal.FreeHGlobal(text);
-                }
-                GC.KeepAlive(this);
-                OnPropertyChanged("Code");
-            }
-        }
-
-        /// <summary>The id as text, its parts joined by the separator.</summary>
-        public unsafe string AsText(string separator)
-        {
-            IntPtr sep = Marshal.StringToHGlobalAnsi(separator);
-            try
-            {
-                string text = new string((sbyte*)Module1.H_DbId_AsText(pointer, (sbyte*)sep));
-                GC.KeepAlive(this);
-                return text;
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(sep);
-            }
-        }
-
-        /// <summary>
-        /// Opens the kernel's picker on the records of the type (within the group of from, when
-        /// given); a pick sets this id and returnCode, and gives true. A failure's text goes to
-        /// returnCode when nothing was picked.
-        /// </summary>
-        [return: MarshalAsAttribute(UnmanagedType.U1)]
-        public unsafe bool OpenPicker(ePermanentData type, H_DbIdPtr from, ref string returnCode)
-        {
-            sbyte* text = null;
-            bool picked = Module1.H_DbId_OpenPicker(pointer, (int)type, from == null ? null : from.ToPointer(), &text);
-            GC.KeepAlive(from);
-            GC.KeepAlive(this);
-            if (text != null)
-                returnCode = new string(text);
-            if (picked)
-                OnPropertyChanged("Code");
-            return picked;
-        }
-
-        /// <summary>
-        /// The kernel's picker with a filter: opens on code within filter, and on a pick gives the
-        /// picked code and the filter the user left; withFilter false opens it without the filter.
-        /// </summary>
-        [return: MarshalAsAttribute(UnmanagedType.U1)]
-        public static unsafe bool PickerWithFilter(ePermanentData type, ref string code, ref string filter, bool withFilter)
-        {
-            using (H_DbIdPtr id = new H_DbIdPtr(code))
-            {
-                IntPtr f = Marshal.StringToHGlobalAnsi(filter ?? string.Empty);
-                try
-                {
-                    sbyte* newFilter = null;
-                    if (!Module1.H_DbId_PickerWithFilter(id.ToPointer(), (int)type, (sbyte*)f, withFilter, &newFilter))
-                        return false;
-                    code = id.Code;
-                    if (newFilter != null)
-                        filter = new string(newFilter);
-                    return true;
-                }
-                finally
-                {
-                    Marshal.FreeHGlobal(f);
-                }
-            }
-        }
-
-        /// <summary>The kernel's piece article picker on the articles that this choice allows; true on a pick.</summary>
-        [return: MarshalAsAttribute(UnmanagedType.U1)]
-        public unsafe bool OpenPickerPieceArticleAllowedWithChoiceDbId()
-        {
-            bool picked = Module1.H_DbId_OpenPickerPieceArticleAllowedWithChoice(pointer);
-            GC.KeepAlive(this);
-            return picked;
-        }
-
-        public void Dispose()
-        {
-            Release();
-        }
-
+public unsafe H_DbIdPtr(DbId* t) : base(t)
+{
+}
+/// <summary>
+/// A new native id that holds the given code.
+/// </summary>
+public unsafe H_DbIdPtr(string code) : base((DbId*)Module1.@new(64uL))
+{
+IntPtr text = Marshal.StringToHGlobalAnsi(code);
+Module1.DbId_SetText(pointer, (sbyte*)text);
+Marshal.FreeHGlobal(text);
+}
+/// <summary>
+/// The kernel's picker of this type of data (within the group, when one is given) sets this id;
+/// false when nothing was picked, and then error holds the kernel's reason, if it gave one.
+/// </summary>
+[return: MarshalAsAttribute(UnmanagedType.U1)]
+public unsafe bool OpenPicker(ePermanentData type, H_DbIdPtr groupName, ref string error)
+{
+sbyte* reason = null;
+bool picked = Module1.DbId_OpenPicker(pointer, (CCS_pt_type)type, groupName == null ? null : groupName.ToPointer(), &reason);
+if (!picked && reason != null)
+error = new string(reason);
+GC.KeepAlive(this);
+return picked;
+}
+/// <summary>
+/// The id's code, its parts joined by the separator.
+/// </summary>
+public unsafe string AsText(string separator)
+{
+IntPtr text = Marshal.StringToHGlobalAnsi(separator);
+string result = Marshal.PtrToStringAnsi((IntPtr)Module1.DbId_AsText(pointer, (sbyte*)text));
+Marshal.FreeHGlobal(text);
+GC.KeepAlive(this);
+return result ?? "";
+}
 	public static H_DbIdPtr Create(string code)
 {
 return new H_DbIdPtr(code);

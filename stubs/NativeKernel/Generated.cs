@@ -1948,11 +1948,15 @@ internal unsafe partial class Module1 {
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
-  internal static global::DbId* CreateDbId() { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
+  internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
+  internal static bool DbId_OpenPicker(global::DbId* a0, global::CCS_pt_type a1, global::DbId* a2, sbyte** a3) { return default; }
+  internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
+  internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
+  internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSection3DInfo(global::H_CrossSection3DInfo* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
@@ -2066,12 +2070,12 @@ internal unsafe partial class Module1 {
   internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static sbyte* H_Choice8_GetCurrentValueDescription(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_Choice8_GetSpecificValue(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static sbyte* H_Choice8_GetValueCode(global::H_Choice8* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static int H_Choice8_GetValueCount(global::H_Choice8* a0) { return default; }
-  internal static sbyte* H_Choice8_GetValueDescription(global::H_Choice8* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static int H_Choice8_GetValueId(global::H_Choice8* a0, int a1) { return default; }
   internal static void H_Choice8_SetSpecificValue(global::H_Choice8* a0, sbyte* a1) { }
   internal static void H_Choice8_SetValue(global::H_Choice8* a0, int a1, sbyte* a2) { }
+  internal static global::System.IntPtr H_Choice8_ValueArticle(global::H_Choice8* a0, int a1) { return default; }
+  internal static int H_Choice8_ValueCount(global::H_Choice8* a0) { return default; }
+  internal static int H_Choice8_ValueIndex(global::H_Choice8* a0, int a1) { return default; }
+  internal static global::System.IntPtr H_Choice8_ValueText(global::H_Choice8* a0, int a1) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
   internal static sbyte* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2079,12 +2083,6 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
   internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static sbyte* H_DbId_AsText(global::DbId* a0, sbyte* a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static sbyte* H_DbId_GetCode(global::DbId* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static bool H_DbId_OpenPicker(global::DbId* a0, int a1, global::DbId* a2, sbyte** a3) { return default; }
-  internal static bool H_DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
-  internal static bool H_DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
-  internal static void H_DbId_SetCode(global::DbId* a0, sbyte* a1) { }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
