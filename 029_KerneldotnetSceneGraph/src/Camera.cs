@@ -88,6 +88,23 @@ namespace Kernel.dotnet.SceneGraph
 			}
 		}
 
+		/// <summary>The whole placement of the camera, to be put back later.</summary>
+		public CameraPosition CompletePosition
+		{
+			get
+			{
+				return new CameraPosition { VisionCenter = VisionCenter, DistFromVisionCenter = DistFromVisionCenter, Phi = Phi, AngleZ = AngleZ, Perspective = Perspective, View = view };
+			}
+			set
+			{
+				view = value.View;
+				VisionCenter = value.VisionCenter;
+				DistFromVisionCenter = value.DistFromVisionCenter;
+				SetAngles(value.Phi, value.AngleZ);
+				Perspective = value.Perspective;
+			}
+		}
+
 		/// <summary>Unit vector from the vision centre towards the eye.</summary>
 		private vec3 Backward => new vec3((float)(Math.Sin(AngleZ) * Math.Cos(Phi)), (float)(-Math.Cos(AngleZ) * Math.Cos(Phi)), (float)Math.Sin(Phi));
 
@@ -168,6 +185,30 @@ namespace Kernel.dotnet.SceneGraph
 			}
 			vec3 origin = Position + RightVector * (x * HalfHeight * aspect) + UpVector * (y * HalfHeight);
 			return new Ray(LookDirection, origin);
+		}
+
+		/// <summary>
+		/// The cut drawn on the screen from one point to another, at the depth of the vision
+		/// centre: where the picking rays through the two points cross the plane that faces the
+		/// camera there.
+		/// </summary>
+		public Section CastSection(Point start, Point end)
+		{
+			return new Section(AtVisionDepth(Cast(start)), AtVisionDepth(Cast(end)));
+		}
+
+		/// <summary>The plane that the cut drawn on the screen sweeps through the world, seen from the camera.</summary>
+		public Plane3D CastPlane3D(Point start, Point end)
+		{
+			Ray ray = Cast(start);
+			vec3 s = AtVisionDepth(ray), e = AtVisionDepth(Cast(end));
+			return new Plane3D(s, vec3.Cross(e - s, ray.Direction));
+		}
+
+		private vec3 AtVisionDepth(Ray ray)
+		{
+			float t = vec3.Dot(VisionCenter - ray.Origin, LookDirection) / vec3.Dot(ray.Direction, LookDirection);
+			return ray.Origin + ray.Direction * t;
 		}
 
 		/// <summary>Moves the camera closer (factor below 1) or farther.</summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 using Kernel.dotnet;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.Translation;
 using Kernel.dotnet.Error;
-using Kernel.dotnet.HLicenseManager;
 
 using Presentation.Winforms;
 using Presentation.Winforms.Translation;

@@ -7,6 +7,7 @@ using System.Data;
 using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
+using Label = System.Windows.Forms.Label;
 
 using AzureCloud.VectorPlans;
 
@@ -23,7 +24,6 @@ using Kernel.dotnet.ccscode;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Database.VariableXRefData;
 using Kernel.dotnet.Database.Writers;
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.htexteditexpr;
 using Kernel.dotnet.HvxmlServices;
 using Kernel.dotnet.hxml.hxe;
