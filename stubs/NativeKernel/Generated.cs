@@ -1892,7 +1892,6 @@ internal unsafe partial class Module1 {
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
-  internal static void DestroyCrossSection3DInfo(global::H_CrossSection3DInfo* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
   internal static void DestroyExcelIO(global::H_ExcelIO* a0) { }
   internal static void DestroyFrameworkTypeClipboard(global::H_FrameworkTypeClipboard* a0) { }
@@ -1943,7 +1942,6 @@ internal unsafe partial class Module1 {
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetJobOptiData() { return (void*)NativeHeap.Block(8); }
   internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -2160,11 +2158,6 @@ internal unsafe partial class Module1 {
   internal static void TidyXz(global::std.xz* a0) { }
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
-  internal static global::System.IntPtr TypeReference_GetDescription(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static global::System.IntPtr TypeReference_GetIDCode(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static global::System.IntPtr TypeReference_GetName(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static int TypeReference_GetSubType(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static bool TypeReference_IsEditable(global::H_FrameworkTypeReference* a0) { return default; }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void UnlockDB<T0>(T0 a0) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
@@ -2213,7 +2206,6 @@ internal unsafe partial class Module1 {
   internal static int fxo(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static global::H_ExcelHeaderEntry.EntryType fxp(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static int fxq(global::H_ExcelHeaderEntry* a0) { return default; }
-  internal static void* fxr(global::H_ExcelHeader* a0) { return (void*)NativeHeap.Block(8); }
   internal static void fxu(global::H_ExcelHeader* a0, bool a1) { }
   internal static bool fxv(global::H_ExcelHeader* a0) { return default; }
   internal static void fxw(global::H_ExcelHeader* a0, bool a1) { }
@@ -2265,8 +2257,6 @@ internal unsafe partial class Module1 {
   internal static double* grr(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void grt() { }
   internal static void* gru(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* grx(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* gry(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gsa(global::H_3DFramework* a0, float a1) { }
   internal static float gsb(global::H_3DFramework* a0) { return default; }
   internal static void gsg(global::H_3DFramework* a0, double a1) { }
