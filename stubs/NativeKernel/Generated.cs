@@ -1399,7 +1399,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CWnd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Dlg_LengtharticleFasteningDirSaw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FacadeArticlePriceList { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FranceECSnowZone { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
