@@ -1,3 +1,4 @@
+using Presentation.StaticConstruction;
 using Presentation.Model.Velranex.Ccs;
 #region Using Directives
 using System;
@@ -13,7 +14,6 @@ using DevComponents.DotNetBar;
 
 using MelneRen;
 
-using Kernel.dotnet.HLicenseManager;
 using Kernel.dotnet.Translation;
 
 using Presentation.Winforms.Translation;
