@@ -78,6 +78,40 @@ namespace Presentation.Winforms.ReportGenerator
             }
         }
 
+        /// <summary>
+        /// Writes the text to a file without showing the window: generated from the entry points
+        /// handed in (or, without generate, the template as it is), with the type's extension added
+        /// on request. False when the text cannot be loaded, generated or written.
+        /// </summary>
+        public bool ExportReportAsFile(string filePath, eExportType exportType, bool generate, bool addExtension)
+        {
+            AddObject("Global", new Global());
+            _openMode = eOpenMode.GENERATE;
+            if (!initializeData(false))
+                return false;
+
+            byte[] text = _workingWYSIWYGData.GetReportText();
+            if (generate)
+            {
+                text = executeReport(text, _errors, false).text;
+                if (text == null)
+                    return false;
+            }
+            Structure.SetText(text);
+
+            if (addExtension)
+            {
+                switch (exportType)
+                {
+                    case eExportType.PDF: filePath += ".pdf"; break;
+                    case eExportType.RTF: filePath += ".rtf"; break;
+                    case eExportType.WORD: filePath += ".doc"; break;
+                    default: filePath += ".tx"; break;
+                }
+            }
+            return Structure.ExportAs(filePath, getTextControlStreamType(exportType));
+        }
+
         /// <summary>A report of the given type, in the internal format that Append reads.</summary>
         private static byte[] prepareDocumentForMerge(byte[] data, eExportType dataType, LoadSettings loadSettings)
         {
