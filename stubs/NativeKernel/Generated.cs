@@ -5,8 +5,6 @@
 using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ADlgGenericContainer { }
 public enum ARTICLE_PRICES_T { UNIT_NET_PRICE, UNIT_PRICE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AluGlobalImpl { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Alu_InstanceCreatorImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AluminiumSheetHotPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AngleDistancePluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ArticleCollection { }
@@ -25,7 +23,6 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
 public enum COMPONENT_EXTENSION_TYPE { CET_CAP, CET_INSIDE, CET_INSULATION, CET_NONE, CET_OUTSIDE, InsideOnly, InsulationOnly, OutsideOnly }
-public enum COMPRESS_TYPE { COMPRESS_TYPE_4, XXHASH__READONLY, ZSTD }
 public enum COPY_PASTER_OPERATION { COPY, CUT, NONE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CStringList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3D { }
@@ -185,7 +182,7 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositeConstructionModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositePart { }
 public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHASE_PT_TYPE, SURFACE_FINISH_PT_TYPE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { public long WsParameter; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticlePart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionCalculation { }
@@ -283,7 +280,6 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GermanProperties { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlassConfig { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlassExtraInfo { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlobalSawImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GraphicObject { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GridValue { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElementList { }
@@ -303,7 +299,7 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public long i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
   internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
   internal static void Clear(global::H_JobItemList* a0) { }
@@ -525,7 +521,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableVeListDefinition { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VerandaModel { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Vertex { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewInformation {
   internal static double* bottomTextHeight(global::H_ViewInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double getDimensionTextHeight(global::H_ViewInformation* a0) { return default; }
@@ -571,15 +566,11 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IH_DrawingGeneratorModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IH_SavedPicture { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IH_SavedPictureList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IH_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IH_StaticsGlobalConfig { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IH_WinFormPickerParameters { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IHotPoint { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IInstanceCreator { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IInstanceCreatorForHSaw { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct InitValueHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct InitValuePointer { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct InstanceCreatorForHSawImpl { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IntFromUlong { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IntTupleAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct IntTupleNode { }
@@ -599,7 +590,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TextGroup { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TrimsGroup { }
 public enum JOB_ENFORCED_PRICE { DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_JOB, JOB_ENFORCED_PRICE_NONE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct KernelInitalizer { }
 public enum LABEL_POSITION { BOTTOM, LEFT, RIGHT, TOP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LineDistancePluginNative { }
 public enum MATERIAL_HATCH_TYPE { MHT_SIMPLE }
@@ -704,9 +694,6 @@ public enum TITLE_CORNER { BOTTOM_LEFT, BOTTOM_RIGHT, TITLE_CORNER_BOTTOM_LEFT, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cWork { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cxSketch { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ds { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ef {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
-}
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gt { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct gv { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ho { }
@@ -720,7 +707,6 @@ namespace ATL {
   }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ATLSTRINGRESOURCEIMAGE { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CAtlException { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CAtlReleaseManagedClassFactories { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct kx { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct la { }
 }
@@ -1103,12 +1089,6 @@ namespace boost {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SolarProtection_ThermalData { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtObject { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aa { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ab { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ac { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ad { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ae { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct af { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bbm {
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct has_fallback_type_ { }
   }
@@ -1165,9 +1145,6 @@ namespace boost {
     }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct trackable { }
   }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct x { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct y { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct z { }
 }
 namespace bq {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
@@ -1179,9 +1156,6 @@ namespace bv {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 namespace c {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LanguageSupport { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ModuleLoadException { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ModuleLoadExceptionHandlerException { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 namespace cd {
@@ -1243,9 +1217,6 @@ namespace cz.NativeGroupTwo {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeRecord006 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeRecord007 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeRecord008 { }
-}
-namespace d {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 namespace da.NativeGroupSix {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeRecord018 { }
@@ -1340,6 +1311,9 @@ namespace du {
 namespace eb {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
+namespace ef {
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
+}
 namespace eg {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
@@ -1404,7 +1378,6 @@ namespace msclr.interop {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct details {
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dj { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dk { }
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dy { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct my { }
   }
 }
@@ -1484,18 +1457,13 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtObject { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Container_base0 { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Fake_allocator { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Fake_proxy_ptr_impl { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Generic_error_category { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Iterator_base0 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Iterator_base12 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Loop_vals_t { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Node_base { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _One_then_variadic_args_t { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Pocma_values { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Ref_count_base { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _System_error_category { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Zero_then_variadic_args_t { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aaa { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aab { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aac {
@@ -1550,57 +1518,34 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adz { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ag { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ah { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ahx { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ai { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aiMaterial { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aiMesh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aiNode { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct al { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct am { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct an { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ank { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ans { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct anw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct anx { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct anz { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ao { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aoa { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aob { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aol { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ap { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ar { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct at { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct au { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct av {
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
-  }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aw {
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
-  }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awn { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awq { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awr { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awt { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aww { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ax { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axe { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axf { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axm { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axz { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ay { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct az { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ba { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bad_alloc { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bad_array_new_length { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bb { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bc { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bd { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct be { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bf { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bg { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bi { }
@@ -1612,11 +1557,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bo { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bp { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bq { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct br { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bs { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bu { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bv { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bx { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cSketch { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cc { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct cf { }
@@ -1638,7 +1578,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct da { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct db { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dc { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct di { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dl { }
@@ -1647,11 +1586,8 @@ namespace std {
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Bxty { }
   }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dq { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ds { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct dt { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ea { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct error_category { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct exception { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct fg { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct fk { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct fp { }
@@ -1708,7 +1644,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct le { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct lh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ln { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct logic_error { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct lv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct lx { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ly { }
@@ -1730,7 +1665,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct nw {
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
   }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct o { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct oc { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct od { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct oj { }
@@ -1763,7 +1697,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct qv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct qw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct qx { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct r { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct rd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct rf { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct rg { }
@@ -1844,7 +1777,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ux { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct uy { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct uz { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct v { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vf { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vi { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vj { }
@@ -1857,7 +1789,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vt { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vu { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct vv { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct w { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct wg {
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Clear_guard { }
   }
@@ -2256,49 +2187,12 @@ internal unsafe partial class Module1 {
   internal static void abfg(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { }
   internal static void abfh(global::H_GlassExtraInfo* a0) { }
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
+  internal static void acis(global::H_ThermalData* a0, global::fixed_glazing_article a1) { }
   internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
-  internal static void ajv(global::std.an* a0, global::std.ao* a1) { }
-  internal static void aki(global::std.az* a0) { }
-  internal static void akn(global::std.ba* a0) { }
-  internal static void alb(global::std.r* a0, long a1, long a2) { }
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
   internal static void alfp(global::H_Image* a0) { }
-  internal static void alg(global::std.bb* a0) { }
-  internal static void alv(global::std.bg* a0, long a1) { }
-  internal static void alw(global::std.bg* a0, long a1) { }
-  internal static void aml(global::std.an* a0) { }
-  internal static void amp(global::std.bj* a0) { }
-  internal static void ams(global::std.bq* a0) { }
-  internal static void aob(global::std.bv* a0) { }
   internal static bool areCustomerInformationsValid_native() { return default; }
-  internal static void awq(global::std.aw* a0) { }
-  internal static void awv(global::std.am* a0, global::std.am* a1) { }
-  internal static void aww(global::std.am* a0) { }
-  internal static void ayg() { }
-  internal static void* ayh(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void ayu(global::std.av* a0) { }
-  internal static void aza(global::std.v* a0, global::std.v* a1) { }
-  internal static void azd(global::std.v* a0) { }
-  internal static void azm(global::std.r* a0, ulong a1) { }
-  internal static void azm(global::std.ay* a0, ulong a1) { }
-  internal static void azm(global::std.bi* a0, ulong a1) { }
-  internal static void azm(char* a0, ulong a1) { }
-  internal static void azm(sbyte* a0, ulong a1) { }
-  internal static void azq(global::std.v* a0) { }
-  internal static bool azs(global::std.av* a0) { return default; }
-  internal static sbyte* azt(long a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static void azv(global::std.exception* a0) { }
-  internal static void bam(global::IInstanceCreator* a0) { }
-  internal static void bck(global::IInstanceCreatorForHSaw* a0) { }
-  internal static bool bef(global::std.v* a0, sbyte* a1) { return default; }
-  internal static int beh(sbyte* a0, sbyte* a1, ulong a2) { return default; }
-  internal static bool bjq() { return default; }
-  internal static bool bjr() { return default; }
-  internal static void bju() { }
-  internal static void bks(global::ef* a0, string a1) { }
-  internal static void btj(long a0) { }
-  internal static sbyte* bus(ulong a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int calcProcentHeightFirstPanel(global::System.Windows.Forms.SplitContainer a0) { return default; }
   internal static int calcProcentWidthFirstPanel(global::System.Windows.Forms.SplitContainer a0) { return default; }
   internal static void cqm(global::H_Font* a0) { }
@@ -2790,6 +2684,7 @@ internal unsafe partial class Module1 {
   internal static void* lut(global::CWnd* a0, int a1) { return (void*)NativeHeap.Block(8); }
   internal static void* lwu() { return (void*)NativeHeap.Block(8); }
   internal static bool lwv(void* a0, int a1) { return default; }
+  internal static void lxk(global::H_ViewWnd* a0, global::E_RendererType a1) { }
   internal static void mao(global::CWnd* a0, int a1) { }
   internal static void mao(void* a0, int a1) { }
   internal static long mbo(global::std.H_TranslationDlg* a0) { return default; }
@@ -2797,7 +2692,6 @@ internal unsafe partial class Module1 {
   internal static void mcd(global::CWnd* a0) { }
   internal static void mch(global::H_DimConfigurations* a0, global::H_DimConfigurations* a1) { }
   internal static global::H_DimConfigurations* mci(void* a0) { return (global::H_DimConfigurations*)NativeHeap.Block(sizeof(global::H_DimConfigurations)); }
-  internal static void memmove(sbyte* a0, sbyte* a1, ulong a2) { }
   internal static void memmove(void* a0, void* a1, ulong a2) { }
   internal static int mff(void* a0, void* a1) { return default; }
   internal static int mfm(void* a0) { return default; }
@@ -2812,8 +2706,6 @@ internal unsafe partial class Module1 {
   internal static double mit(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static void* miz(global::H_PartsListInDGConfiguration* a0) { return (void*)NativeHeap.Block(8); }
   internal static void mjg(void* a0, global::H_PartsListInDGConfiguration* a1) { }
-  internal static string mn(long a0) { return default; }
-  internal static void mu(global::std.am* a0) { }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
   internal static void* mug(global::System.IntPtr a0) { return (void*)NativeHeap.Block(8); }
   internal static void muh(global::System.IntPtr a0, void* a1) { }
@@ -2825,7 +2717,6 @@ internal unsafe partial class Module1 {
   internal static byte* mvj(void* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static double mwj(void* a0) { return default; }
   internal static void mxr(void* a0) { }
-  internal static void my(global::std.am* a0) { }
   internal static bool mz() { return default; }
   internal static bool na() { return default; }
   internal static void ncd(global::H_Address* a0) { }
@@ -2966,19 +2857,15 @@ internal unsafe partial class Module1 {
   internal static void olw(global::H_TwoPanesModel* a0, int a1) { }
   internal static void oly(global::H_VerandaModel* a0, int a1) { }
   internal static void olz(global::H_VerandaModel* a0, int a1) { }
-  internal static void om(global::std.bn* a0) { }
   internal static void oma(global::H_VerandaModel* a0, int a1) { }
   internal static void omb(global::H_VerandaModel* a0, int a1) { }
   internal static void omd(global::H_WindowModel* a0, int a1) { }
   internal static void oob(global::H_CostType* a0, global::H_CostType* a1) { }
-  internal static void op(global::std.bp* a0) { }
-  internal static void os(global::std.bo* a0) { }
   internal static bool osa() { return default; }
   internal static void osh(void* a0, global::H_DbId* a1) { }
   internal static global::H_DbId* osi(void* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
-  internal static void ov(global::std.bn* a0) { }
   internal static global::std.da* ovy(void* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
   internal static global::std.da* ovz(void* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
@@ -2987,7 +2874,6 @@ internal unsafe partial class Module1 {
   internal static void owi(void* a0, global::H_OrderArticle* a1) { }
   internal static int owi(void* a0, int a1, int a2) { return default; }
   internal static void owj(void* a0) { }
-  internal static void ox(global::std.bp* a0) { }
   internal static void oxv(void* a0) { }
   internal static global::ORDER_TYPE_T oxx(void* a0) { return default; }
   internal static void* oyg(global::HP_Order* a0) { return (void*)NativeHeap.Block(8); }
@@ -2998,7 +2884,6 @@ internal unsafe partial class Module1 {
   internal static int oyx(global::H_OrderArticle* a0) { return default; }
   internal static void oyy(global::H_OrderArticle* a0, int a1) { }
   internal static int oyz(global::H_OrderArticle* a0) { return default; }
-  internal static void oz(global::std.bo* a0) { }
   internal static void oza(global::H_OrderArticle* a0, int a1) { }
   internal static int ozb(global::H_OrderArticle* a0) { return default; }
   internal static int ozc(global::H_OrderArticle* a0) { return default; }
@@ -3275,7 +3160,7 @@ internal unsafe partial class Module1 {
   internal static void* uzz(global::H_CalculationCoefficient* a0) { return (void*)NativeHeap.Block(8); }
   internal static double vaa(void* a0) { return default; }
   internal static double vab(global::H_CalculationCoefficient* a0) { return default; }
-  internal static void* vag(global::H_ConstructionCommand* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::ConstructionCommandType vag(global::H_ConstructionCommand* a0) { return default; }
   internal static void vaj(global::H_CalculationItem* a0) { }
   internal static void vaz(global::std.da* a0, global::std.da* a1) { }
   internal static global::CCS_pt_type vbc(global::H_DbTypeId* a0) { return default; }
@@ -4014,7 +3899,7 @@ internal static unsafe partial class ModelInterface {
   internal static int hfi(global::H_FrameworkTypeReference* a0, global::H_3DFramework* a1, global::H_Error* a2) { return default; }
   internal static uint hqt(global::H_PanePart* a0) { return default; }
   internal static uint hqu(global::H_PanePart* a0) { return default; }
-  internal static void* hqv(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::fixed_glazing_article hqv(global::H_PanePart* a0) { return default; }
   internal static int* hqw(void* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static void* hqy(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool hqz(void* a0) { return default; }
