@@ -35,5 +35,11 @@ namespace Kernel.dotnet.wrapper
             this._bmp = bmp;
         }
         #endregion
+
+        /// <summary>The native bitmap fitted into the field (twips), as the kernel draws it.</summary>
+        public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips)
+        {
+            return Module1.IH_Bitmap_ToImage(this._bmp, twips);
+        }
     }
 }
