@@ -20,6 +20,8 @@ namespace Kernel.dotnet
             return pointer;
         }
 
+        public virtual void Release() { GC.KeepAlive(this); }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool PointersAreEquals(OrderArticleBase another)
         {

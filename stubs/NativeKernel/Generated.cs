@@ -2932,8 +2932,8 @@ internal unsafe partial class Module1 {
   internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
-  internal static void* qhm(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static bool qkd(void* a0) { return default; }
+  internal static void* qhm(global::H_SpecificArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static bool qkd(global::H_SpecificArticle* a0) { return default; }
   internal static void qlm() { }
   internal static void qnt(global::H_CalculationSelection* a0, bool a1) { }
   internal static void qnu(global::H_Job* a0, bool a1) { }

@@ -17,6 +17,9 @@ internal static unsafe class NativeHeap
         return p;
     }
 
+    // The kernel's sized delete: the size is the block's, known here already.
+    internal static void Delete(void* p, ulong size) { Free(p); }
+
     internal static void Free(void* p)
     {
         lock (blocks)

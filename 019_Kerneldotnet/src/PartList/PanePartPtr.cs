@@ -29,6 +29,8 @@ namespace Kernel.dotnet.PartList
             return this.pointer;
         }
 
+        public virtual void Release() { GC.KeepAlive(this); }
+
         public virtual unsafe bool PointersAreEquals(PartPtr another)
         {
             bool p = (this.pointer == another.ToPointer());

@@ -34,6 +34,8 @@ namespace Kernel.dotnet.wrapper
         {
             this._bmp = bmp;
         }
+
+        public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips) { return Module1.RenderPicture(twips, Properties); }
         #endregion
     }
 }

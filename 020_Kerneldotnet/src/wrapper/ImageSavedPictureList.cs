@@ -57,6 +57,8 @@ namespace Kernel.dotnet.wrapper
             set { _properties = value; }
         }
 
+        public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips) { return Module1.RenderPicture(twips, Properties); }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsValid(SavedPictureType type)
         {

@@ -25,5 +25,7 @@ namespace Kernel.dotnet.wrapper
             get { return _properties; }
             set { _properties = value; }
         }
+
+        public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips) { return Module1.RenderPicture(twips, Properties); }
     }
 }

@@ -21,6 +21,7 @@ namespace Kernel.dotnet.wrapper
     public enum ImagePosition { CENTER, IMAGE_POSITION_CENTER, IMAGE_POSITION_RIGHT, RIGHT }
     public enum ImageSizingMode { NORMAL, SIZE_MODE_NORMAL, SIZE_MODE_ZOOM, STRETCH, ZOOMED }
     public enum InfillSubType {  }
+    public enum InfillType {  }
     public enum JobItemOutputStyle {  }
     public enum LegacyConstructionType {  }
     public enum LimitChannelDisplacementType { Mullions, Rafters, TransomsFacadeX, TransomsFacadeY, TransomsRoofX, TransomsRoofY }
@@ -34,6 +35,7 @@ namespace Kernel.dotnet.wrapper
     public enum PartListRelation {  }
     public enum PartType {  }
     public enum SavedPictureType { ContourPlot, DEFAULT, REALISTIC }
+    public enum ShapeType {  }
     public enum SectionMinMaxValuesType { LeanToRafter, Mullion, Rafter, Transom }
     public enum SolarFactorDetailLevel {  }
     public enum SolarFactorMethod {  }

@@ -14,6 +14,7 @@ namespace Kernel.dotnet.wrapper
 [ContextClass(TranslateID = 73, DefaultLabel = "Command Special Piece Article")]
 public class CommandSpecialPieceArticle: Command
 {
+    public unsafe CommandSpecialPieceArticle(H_ConstructionCommand* p) : base(p) { }
     private SurfaceFinish _surfaceFinish;
 
     /// <summary>
@@ -69,6 +70,7 @@ public class CommandSpecialPieceArticle: Command
 [ContextClass(TranslateID = 72, DefaultLabel = "Command Piece Article")]
 public class CommandPieceArticle: Command
 {
+    public unsafe CommandPieceArticle(H_ConstructionCommand* p) : base(p) { }
     private SurfaceFinish _surfaceFinish;
 
     [ContextProperty(TranslateID = 68, DefaultLabel = "Has to be printed?")]
@@ -102,6 +104,7 @@ public class CommandPieceArticle: Command
 [ContextClass(TranslateID = 70, DefaultLabel = "Command Length Article")]
 public class CommandLengthArticle: Command
 {
+    public unsafe CommandLengthArticle(H_ConstructionCommand* p) : base(p) { }
     private SurfaceFinish _surfaceFinish;
 
     [ContextProperty(TranslateID = 64, DefaultLabel = "Quantity")]
@@ -157,6 +160,7 @@ public class CommandLengthArticle: Command
 [ContextClass(TranslateID = 63, DefaultLabel = "Command Glass and Pane")]
 public class CommandGlassPane: Command
 {
+    public unsafe CommandGlassPane(H_ConstructionCommand* p) : base(p) { }
     [ContextProperty(TranslateID = 64, DefaultLabel = "Quantity")]
     public unsafe double Quantity
     {
@@ -234,6 +238,7 @@ public class CommandGlassPane: Command
 [ContextClass(TranslateID = 58, DefaultLabel = "Command Condition")]
 public class CommandCondition: Command
 {
+    public unsafe CommandCondition(H_ConstructionCommand* p) : base(p) { }
     private List<Command> _commands;
     public override void ReleaseComponents()
     {
@@ -259,6 +264,7 @@ public class CommandCondition: Command
 [ContextClass(TranslateID = 55, DefaultLabel = "Command Code Expression")]
 public class CommandCodeExpression: Command
 {
+    public unsafe CommandCodeExpression(H_ConstructionDefinitionDoubleTypeId* p) : base((H_ConstructionCommand*)p) { }
 
     [ContextProperty(TranslateID = 57, DefaultLabel = "Data type")]
     public unsafe ePermanentData DataType
@@ -282,6 +288,7 @@ public class CommandCodeExpression: Command
 [ContextClass(TranslateID = 61, DefaultLabel = "Command Construction Article")]
 public class CommandConstructionArticle: Command
 {
+    public unsafe CommandConstructionArticle(H_ConstructionDefinitionConstructionArticle* p) : base((H_ConstructionCommand*)p) { }
 
     [ContextProperty(TranslateID = 62, DefaultLabel = "Is using dimensions?")]
     public unsafe bool IsUsingDimensions
@@ -410,6 +417,7 @@ namespace Kernel.dotnet.wrapper
         /// This separator is a static field, so changing it affects every ImageDrawing at once.
         /// </summary>
         public static string DecimalSeparator = ".";
+        public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips) { return Module1.RenderPicture(twips, Properties); }
     }
 
 
@@ -973,6 +981,8 @@ public class FixationsHandle
         {
             return pointer;
         }
+
+        public virtual void Release() { GC.KeepAlive(this); }
         public virtual unsafe bool PointersAreEquals(PartHandle another)
         {
             var n_return_value = pointer == another.ToPointer();
@@ -994,6 +1004,8 @@ public class FixationsHandle
         {
             return pointer;
         }
+
+        public virtual void Release() { GC.KeepAlive(this); }
 
         public virtual unsafe bool PointersAreEquals(PartListHandle another)
         {
