@@ -37,11 +37,5 @@ namespace Kernel.dotnet.wrapper
 
         public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips) { return Module1.RenderPicture(twips, Properties); }
         #endregion
-
-        /// <summary>The native bitmap fitted into the field (twips), as the kernel draws it.</summary>
-        public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips)
-        {
-            return Module1.IH_Bitmap_ToImage(this._bmp, twips);
-        }
     }
 }
