@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using System.ComponentModel;
 using System.Reflection;
+using Velranex;
 
 namespace Ccs
 {
@@ -24,7 +25,7 @@ namespace Ccs
             _columns = new List<HN_PartList_Column>();
             // The row list is created before the sort properties are set, because their setters
             // pass straight through to it.
-            _dataRows = new SortableLengthArticles(defaultSortableColumn, sortAscendingDirection);
+            _dataRows = new SortableLengthArticles();
 
             _tableType = tableType;
             _defaultDisplayName = defaultDisplayName;
@@ -224,7 +225,7 @@ namespace Ccs
 
                 // Only length article parts are rounded, to two decimals; 12.345 becomes 12.34
                 // under the default banker's rounding, and 12.355 becomes 12.36.
-                if (HN_PartList_Part.PartsListDataTypeEnum.MemberHandlingLengthArticle == part.GetPartsListDataType())
+                if (piece_type.LENGTH == part.GetPartsListDataType())
                 {
                     // The cast relies on the data type check above; any other part is added
                     // unchanged.
@@ -286,7 +287,7 @@ namespace Ccs
             _columns = new List<HN_PartList_Column>();
             // The row list must exist before the property setters below run, since they pass
             // through to it.
-            _dataRows = new SortablePieceArticles(defaultSortableColumn, sortAscendingDirection);
+            _dataRows = new SortablePieceArticles();
 
             _tableType = tableType;
             _defaultDisplayName = defaultDisplayName;
@@ -461,7 +462,7 @@ namespace Ccs
             if (null != _dataRows)
             {
                 // Length article parts are rounded to two decimals before being added.
-                if (HN_PartList_Part.PartsListDataTypeEnum.MemberHandlingLengthArticle == part.GetPartsListDataType())
+                if (piece_type.LENGTH == part.GetPartsListDataType())
                 {
                     HN_PartList_LengthArticlePart lengthArticlePart = (HN_PartList_LengthArticlePart)part;
 
@@ -517,7 +518,7 @@ namespace Ccs
         {
             _columns = new List<HN_PartList_Column>();
             // The row list is created first, because the setters below write to it.
-            _dataRows = new SortableBoltArticles(defaultSortableColumn, sortAscendingDirection);
+            _dataRows = new rv();
 
             _tableType = tableType;
             _defaultDisplayName = defaultDisplayName;
@@ -659,7 +660,7 @@ namespace Ccs
             }
 
             // Only length article parts are rounded; every other part is added unchanged.
-            if (HN_PartList_Part.PartsListDataTypeEnum.MemberHandlingLengthArticle == part.GetPartsListDataType())
+            if (piece_type.LENGTH == part.GetPartsListDataType())
             {
                 HN_PartList_LengthArticlePart lengthPart = (HN_PartList_LengthArticlePart)part;
 
@@ -710,7 +711,7 @@ namespace Ccs
             _columns = new List<HN_PartList_Column>();
             // The row list exists before the sort setters below run, since they pass through to
             // it.
-            _dataRows = new SortableAccessoryArticles(defaultSortableColumn, sortAscendingDirection);
+            _dataRows = new rw();
 
             _tableType = tableType;
             _defaultDisplayName = defaultDisplayName;
@@ -853,7 +854,7 @@ namespace Ccs
 
             // Only length article parts are rounded to two decimals; every other part is added as
             // is.
-            if (HN_PartList_Part.PartsListDataTypeEnum.MemberHandlingLengthArticle == part.GetPartsListDataType())
+            if (piece_type.LENGTH == part.GetPartsListDataType())
             {
                 HN_PartList_LengthArticlePart lengthPart = (HN_PartList_LengthArticlePart)part;
 
@@ -992,7 +993,7 @@ namespace Ccs
                 List<HN_PartList_LengthArticlePart> li = (List<HN_PartList_LengthArticlePart>)this.Items;
                 if (li != null)
                 {
-                    SortHelperLengthArticles sorter = new SortHelperLengthArticles(_sortProperty.Name, _sortDirection);
+                    sa sorter = new sa(_sortProperty.Name, _sortDirection);
                     li.Sort(sorter);
 
                     _isSorted = true;
@@ -1015,7 +1016,7 @@ namespace Ccs
         {
             // Setting the name sorts at once, so rows already in the list are reordered when the
             // column changes.
-            _sortProperty = GetSortPropertyByName(propertyName);
+            _sortProperty = this.GetSortPropertyByName(propertyName);
             Sort();
         }
 
@@ -1143,7 +1144,7 @@ namespace Ccs
                 System.Collections.Generic.List<HN_PartList_PieceArticlePart> li = (System.Collections.Generic.List<HN_PartList_PieceArticlePart>)this.Items;
                 if (li != null)
                 {
-                    SortHelperPieceArticles sorter = new SortHelperPieceArticles(_sortProperty.Name, _sortDirection);
+                    rz sorter = new rz(_sortProperty.Name, _sortDirection);
                     li.Sort(sorter);
 
                     _isSorted = true;
@@ -1165,7 +1166,7 @@ namespace Ccs
         public virtual void SetSortablePropertyName(String propertyName)
         {
             // Changing the sort column reorders the existing rows straight away.
-            _sortProperty = GetSortPropertyByName(propertyName);
+            _sortProperty = this.GetSortPropertyByName(propertyName);
             Sort();
         }
 

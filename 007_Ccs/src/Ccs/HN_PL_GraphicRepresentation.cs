@@ -31,6 +31,24 @@ public class HN_PL_GraphicRepresentation
         return _parentIncludedParts;
     }
 
+    public void Select()
+    {
+        _selected = true;
+    }
+
+    /// <summary>
+    /// Deselects unless an included part that shows this object is still selected.
+    /// </summary>
+    public void TryDeselect()
+    {
+        foreach (HN_PL_IncludedPart parentItem in _parentIncludedParts)
+        {
+            if (parentItem.Selected())
+                return;
+        }
+        _selected = false;
+    }
+
     public bool Selected()
     {
         return _selected;

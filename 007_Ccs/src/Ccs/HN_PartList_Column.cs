@@ -10,6 +10,14 @@ public class HN_PartList_Column
 	string defaultDisplayName;
 	int translationId;
 	bool visible;
+	public HN_PartList_Column(string propertyName, string displayName, int translationId, bool visible)
+	{
+		this.propertyName = propertyName;
+		this.displayName = displayName;
+		defaultDisplayName = displayName;
+		this.translationId = translationId;
+		this.visible = visible;
+	}
 	/// <summary>
 	/// The translation id is not copied, so the copy keeps 0.
 	/// </summary>

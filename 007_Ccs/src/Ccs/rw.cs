@@ -1,3 +1,4 @@
+using Velranex;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

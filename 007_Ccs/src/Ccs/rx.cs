@@ -1,3 +1,4 @@
+using Velranex;
 using System.Collections.Generic;
 using System.Collections;
 using System.ComponentModel;

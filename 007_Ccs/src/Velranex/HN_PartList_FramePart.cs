@@ -1,3 +1,4 @@
+using Ccs;
 namespace Velranex
 {
 	/// <summary>
@@ -8,6 +9,10 @@ namespace Velranex
 		string _name;
 		string _infillsIds;
 		string hashOfPart;
+
+		public HN_PartList_FramePart() : base(piece_type.FRAME)
+		{
+		}
 
 		public HN_PartList_FramePart(HN_PartList_FramePart src) : base(src)
 		{

@@ -1,3 +1,4 @@
+using Ccs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +28,11 @@ namespace Velranex
 		string hashOfPart;
 		List<string> lengthPieceIds;
 		E_PartListTable partsListTable;
+
+		public HN_PartList_LengthArticlePart() : base(piece_type.LENGTH)
+		{
+			lengthPieceIds = new List<string>();
+		}
 
 		/// <summary>
 		/// Copy constructor. The piece-id list is copied element by element, so a duplicate can
@@ -183,6 +189,19 @@ namespace Velranex
 			}
 			else
 				return false;
+		}
+
+		static bool LengthEqual(double a, double b, double tolerance)
+		{
+			return Math.Abs(a - b) < tolerance;
+		}
+
+		/// <summary>
+		/// The price with two decimals, or empty when the article has none.
+		/// </summary>
+		string GetPrice()
+		{
+			return _isPriceExists ? _price.ToString("0.00") : "";
 		}
 
 		public string Article { get { return this._article; } set { this._article = value; } }

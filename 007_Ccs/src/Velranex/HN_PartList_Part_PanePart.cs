@@ -1,3 +1,4 @@
+using Ccs;
 using System;
 using System.Collections.Generic;
 
@@ -82,6 +83,10 @@ namespace Velranex
 		/// <summary>
 		/// Width and height objects are shared with the source, not copied.
 		/// </summary>
+		public HN_PartList_PanePart() : base(piece_type.PANE)
+		{
+		}
+
 		public HN_PartList_PanePart(HN_PartList_PanePart src) : base(src)
 		{
 			_Description = src._Description;

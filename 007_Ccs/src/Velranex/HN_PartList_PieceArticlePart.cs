@@ -1,3 +1,4 @@
+using Ccs;
 using System;
 using System.Collections.Generic;
 
@@ -22,6 +23,18 @@ namespace Velranex
 		}
 		string hashOfPart;
 		E_PartListTable partsListTable;
+
+		public HN_PartList_PieceArticlePart() : base(piece_type.PIECE)
+		{
+		}
+
+		/// <summary>
+		/// The total price with two decimals.
+		/// </summary>
+		string GetPrice()
+		{
+			return _price.ToString("0.00");
+		}
 
 		public HN_PartList_PieceArticlePart(HN_PartList_PieceArticlePart src) : base(src)
 		{

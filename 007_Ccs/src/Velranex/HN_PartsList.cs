@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Ccs;
 
 namespace Velranex
 {
@@ -54,7 +55,7 @@ namespace Velranex
 			HN_PartList_Column allocationsColumn;
 
 			// Profiles
-			perfilesTable = new HN_PartList_LengthArticleTable(E_PartListTable.Profiles, "Profiles", 36, "Article", true);
+			perfilesTable = new HN_PartList_TableWithLengthValues(E_PartListTable.Profiles, "Profiles", 36, "Article", true);
 			// Column names must match the property names of HN_PartList_LengthArticlePart, such as
 			// Article, Length, Price and Allocations.
 			articleColumn = new HN_PartList_Column("Article", "Article", 11, true);
@@ -87,7 +88,7 @@ namespace Velranex
 
 			// Same columns as Profiles, because both tables hold HN_PartList_LengthArticlePart
 			// lines.
-			accesoriosLongitudTable = new HN_PartList_LengthArticleTable(E_PartListTable.LengthArticlesPart, "Length accessories", 38, "Article", true);
+			accesoriosLongitudTable = new HN_PartList_TableWithLengthValues(E_PartListTable.LengthArticlesPart, "Length accessories", 38, "Article", true);
 			accesoriosLongitudArticleColumn = new HN_PartList_Column("Article", "Article", 11, true);
 			accesoriosLongitudDescriptionColumn = new HN_PartList_Column("Description", "Description", 12, true);
 			accesoriosLongitudLengthColumn = new HN_PartList_Column("Length", "Length", 13, true);
@@ -115,7 +116,7 @@ namespace Velranex
 			HN_PartList_Column accesoriosPiezaAvailabilityColumn;
 			HN_PartList_Column accesoriosPiezaInfillsColumn;
 
-			accesoriosPiezaTable = new HN_PartList_PieceArticleTable(E_PartListTable.PieceArticlesPart, "Piece accessories", 37, "Article", true);
+			accesoriosPiezaTable = new HN_PartList_TableWithCountValues(E_PartListTable.PieceArticlesPart, "Piece accessories", 37, "Article", true);
 			// Column names match the keys produced by
 			// HN_PartList_PieceArticlePart.GetListOfValues. Total price and availability are
 			// created with false.
@@ -147,7 +148,7 @@ namespace Velranex
 
 			// Same layout as Piece accessories, so the same piece-article line type fills both
 			// tables.
-			accesoriosHerrajesTable = new HN_PartList_PieceArticleTable(E_PartListTable.HardwareArticlesPart, "Fittings", 41, "Article", true);
+			accesoriosHerrajesTable = new HN_PartList_TableWithCountValues(E_PartListTable.HardwareArticlesPart, "Fittings", 41, "Article", true);
 			accesoriosHerrajesArticleColumn = new HN_PartList_Column("Article", "Article", 21, true);
 			accesoriosHerrajesDescriptionColumn = new HN_PartList_Column("Description", "Description", 22, true);
 			accesoriosHerrajesQuantityColumn = new HN_PartList_Column("Quantity", "Quantity", 23, true);
@@ -168,7 +169,7 @@ namespace Velranex
 			BRANEREN_PartList_Table framesTable;
 			HN_PartList_Column frameArticleColumn;
 
-			framesTable = new HN_PartList_FrameTable(E_PartListTable.Frames, "Frames", 39, "Article", true);
+			framesTable = new HN_PartList_TableWithBoltValues(E_PartListTable.Frames, "Frames", 39, "Article", true);
 			frameArticleColumn = new HN_PartList_Column("Article", "Article", 21, true);
 			framesTable.Columns.Add(frameArticleColumn);
 			#endregion
@@ -184,7 +185,7 @@ namespace Velranex
 
 			// Infills is the key column, and its column is added last even though it is created
 			// first.
-			glassesTable = new HN_PartList_PaneTable(E_PartListTable.Glasses, "Glasses", 40, "Infills", true);
+			glassesTable = new HN_PartList_TableWithAccessoryValues(E_PartListTable.Glasses, "Glasses", 40, "Infills", true);
 			glassesCodeColumn = new HN_PartList_Column("Infills", "Infills", 42, true);
 			glassesDescriptionColumn = new HN_PartList_Column("Description", "Description", 31, true);
 			glassesCompositionColumn = new HN_PartList_Column("Composition", "Composition", 32, true);

@@ -1,0 +1,13 @@
+// Stands in for the native enums of the C++ kernel that the parts list of 007_Ccs (and 019's part
+// wrappers) read: the kind of a part, in the order of Kernel.dotnet.PartList.part_type, which the
+// wrappers cast it to.
+#pragma warning disable
+
+public enum piece_type { LENGTH, PANE, PIECE, FRAME, INFILL }
+
+internal static unsafe partial class NativeMethods
+{
+    // The text of a native infill id (the parts list compares infills by it); the opaque id
+    // carries none here.
+    internal static string hom_infill_id_string(H_InfillId* a0) { return default; }
+}

@@ -1,0 +1,63 @@
+using System.Collections;
+using System.Linq;
+using Ccs;
+using Velranex;
+using Xunit;
+
+namespace Tests.Ccs
+{
+    public class PartListTests
+    {
+        static HN_PartList_LengthArticlePart Bar(string article, double length, int quantity = 1)
+        {
+            return new HN_PartList_LengthArticlePart { Article = article, Description = "", Length = length, Quantity = quantity, SurfaceFinish = "", Availability = "", Allocations = "" };
+        }
+
+        static double[] Lengths(BRANEREN_PartList_Table table)
+        {
+            return ((IEnumerable)table.GetDataRows()).Cast<HN_PartList_LengthArticlePart>().Select(p => p.Length).ToArray();
+        }
+
+        // The profiles table of a new parts list takes bars rounded to two decimals, sorted by its
+        // sort column, and sorts again when the direction changes.
+        [Fact]
+        public void ProfilesTableRoundsAndSortsItsBars()
+        {
+            var tables = new HN_PartsListTablesModel(new HN_PartsList().GetTables());
+            BRANEREN_PartList_Table profiles = tables.GetTableByType(E_PartListTable.Profiles);
+            profiles.ColumnUsedToSort = "Length";
+
+            profiles.AddRow(null, Bar("P1", 2500.456));
+            profiles.AddRow(null, Bar("P2", 1200));
+            profiles.AddRow(null, Bar("P3", 1800));
+            profiles.SortRows();
+            Assert.Equal(new[] { 1200, 1800, 2500.46 }, Lengths(profiles));
+
+            profiles.SortInAscDirection = false;
+            Assert.Equal(new[] { 2500.46, 1800, 1200 }, Lengths(profiles));
+            Assert.False(profiles.SortInAscDirection);
+        }
+
+        // The window's short names reach the same tables; a table type that the list lacks gives null.
+        [Fact]
+        public void TablesAreFoundByType()
+        {
+            var tables = new HN_PartsListTablesModel(new HN_PartsList().GetTables());
+
+            Assert.Same(tables.GetTableByType(E_PartListTable.LengthArticlesPart), tables.GetTableByType(E_PartListTable.LengthArt));
+            Assert.Equal(E_PartListTable.Glasses, tables.GetTableByType(E_PartListTable.Tables).GetTableType());
+            Assert.Null(tables.GetTableByType(E_PartListTable.ConstructionArticle));
+        }
+
+        // Accumulated mode sums equal bars; another length stays a line of its own.
+        [Fact]
+        public void EqualBarsAccumulate()
+        {
+            var first = Bar("P1", 1200, 2);
+
+            Assert.True(first.TryAcumulatePart(Bar("P1", 1200.0004, 3)));
+            Assert.False(first.TryAcumulatePart(Bar("P1", 1300)));
+            Assert.Equal(5, first.Quantity);
+        }
+    }
+}
