@@ -1399,7 +1399,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CWnd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Dlg_LengtharticleFasteningDirSaw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FacadeArticlePriceList { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FranceECSnowZone { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
@@ -1882,13 +1881,16 @@ internal unsafe partial class Module1 {
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
-  internal static global::DbId* CreateDbId() { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
+  internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
+  internal static bool DbId_OpenPicker(global::DbId* a0, global::CCS_pt_type a1, global::DbId* a2, sbyte** a3) { return default; }
+  internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
+  internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
+  internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
-  internal static void DestroyCrossSection3DInfo(global::H_CrossSection3DInfo* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
   internal static void DestroyExcelIO(global::H_ExcelIO* a0) { }
   internal static void DestroyFrameworkTypeClipboard(global::H_FrameworkTypeClipboard* a0) { }
@@ -1939,7 +1941,6 @@ internal unsafe partial class Module1 {
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetJobOptiData() { return (void*)NativeHeap.Block(8); }
   internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -2000,12 +2001,12 @@ internal unsafe partial class Module1 {
   internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static sbyte* H_Choice8_GetCurrentValueDescription(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_Choice8_GetSpecificValue(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static sbyte* H_Choice8_GetValueCode(global::H_Choice8* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static int H_Choice8_GetValueCount(global::H_Choice8* a0) { return default; }
-  internal static sbyte* H_Choice8_GetValueDescription(global::H_Choice8* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static int H_Choice8_GetValueId(global::H_Choice8* a0, int a1) { return default; }
   internal static void H_Choice8_SetSpecificValue(global::H_Choice8* a0, sbyte* a1) { }
   internal static void H_Choice8_SetValue(global::H_Choice8* a0, int a1, sbyte* a2) { }
+  internal static global::System.IntPtr H_Choice8_ValueArticle(global::H_Choice8* a0, int a1) { return default; }
+  internal static int H_Choice8_ValueCount(global::H_Choice8* a0) { return default; }
+  internal static int H_Choice8_ValueIndex(global::H_Choice8* a0, int a1) { return default; }
+  internal static global::System.IntPtr H_Choice8_ValueText(global::H_Choice8* a0, int a1) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
   internal static sbyte* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2013,12 +2014,6 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
   internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static sbyte* H_DbId_AsText(global::DbId* a0, sbyte* a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static sbyte* H_DbId_GetCode(global::DbId* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static bool H_DbId_OpenPicker(global::DbId* a0, int a1, global::DbId* a2, sbyte** a3) { return default; }
-  internal static bool H_DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
-  internal static bool H_DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
-  internal static void H_DbId_SetCode(global::DbId* a0, sbyte* a1) { }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
@@ -2162,11 +2157,6 @@ internal unsafe partial class Module1 {
   internal static void TidyXz(global::std.xz* a0) { }
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
-  internal static global::System.IntPtr TypeReference_GetDescription(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static global::System.IntPtr TypeReference_GetIDCode(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static global::System.IntPtr TypeReference_GetName(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static int TypeReference_GetSubType(global::H_FrameworkTypeReference* a0) { return default; }
-  internal static bool TypeReference_IsEditable(global::H_FrameworkTypeReference* a0) { return default; }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void UnlockDB<T0>(T0 a0) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
@@ -2215,7 +2205,6 @@ internal unsafe partial class Module1 {
   internal static int fxo(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static global::H_ExcelHeaderEntry.EntryType fxp(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static int fxq(global::H_ExcelHeaderEntry* a0) { return default; }
-  internal static void* fxr(global::H_ExcelHeader* a0) { return (void*)NativeHeap.Block(8); }
   internal static void fxu(global::H_ExcelHeader* a0, bool a1) { }
   internal static bool fxv(global::H_ExcelHeader* a0) { return default; }
   internal static void fxw(global::H_ExcelHeader* a0, bool a1) { }
@@ -2267,8 +2256,6 @@ internal unsafe partial class Module1 {
   internal static double* grr(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void grt() { }
   internal static void* gru(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* grx(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* gry(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gsa(global::H_3DFramework* a0, float a1) { }
   internal static float gsb(global::H_3DFramework* a0) { return default; }
   internal static void gsg(global::H_3DFramework* a0, double a1) { }

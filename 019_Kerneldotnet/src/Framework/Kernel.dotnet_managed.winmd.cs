@@ -749,6 +749,24 @@ namespace Kernel.dotnet
             }
         }
 
+        /// <summary>The cell's text; setting it writes the native cell and tells the change.</summary>
+        public unsafe string Value
+        {
+            get
+            {
+                string value = Marshal.PtrToStringAnsi((IntPtr)Module1.GetCellValue(ToPointer())) ?? "";
+                GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                IntPtr text = Marshal.StringToHGlobalAnsi(value);
+                Module1.SetCellValue(ToPointer(), (sbyte*)text);
+                Marshal.FreeHGlobal(text);
+                raise_PropertyChanged(this, new PropertyChangedEventArgs("Value"));
+            }
+        }
+
         /// <summary>
         /// Indicates whether the cell has a value as a number or not
         /// </summary>
