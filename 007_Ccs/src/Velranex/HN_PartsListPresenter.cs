@@ -1,3 +1,4 @@
+using Ccs;
 namespace Velranex
 {
     using System;
