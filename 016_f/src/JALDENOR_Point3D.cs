@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 24)]
 [NativeCppClass]
-internal struct JALDENOR_Point3D
+public struct JALDENOR_Point3D
 {
   private double _storage;
 }

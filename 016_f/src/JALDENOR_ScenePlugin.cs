@@ -3,11 +3,10 @@ using System.Runtime.InteropServices;
 
 #nullable disable
 /// <summary>
-/// Opaque 32-byte native plugin object.
+/// Native plugin object; the scene tools of 011 derive from it.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 32)]
-[NativeCppClass]
-internal struct JALDENOR_ScenePlugin
+internal partial class JALDENOR_ScenePlugin
 {
   private long _storage;
 }

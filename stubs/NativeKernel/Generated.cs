@@ -37,13 +37,10 @@ public enum DRAWING_TYPES_INFORMATION { PLAN_DRAWING, SECTION_DRAWING }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DiameterDistancePluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DimensionHotPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DimensionSet { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DistancePluginNative {
-  public enum DIMENSION_STYLE { SELECTED }
-}
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DoubleAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DoubleRange { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DoubleRangeIterator { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DrawAluminiumSheetPluginNative { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DrawingPropertiesEditPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynSelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarPointer { }
@@ -1399,7 +1396,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CWnd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Dlg_LengtharticleFasteningDirSaw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FacadeArticlePriceList { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FranceECSnowZone { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
@@ -1962,7 +1958,6 @@ internal unsafe partial class Module1 {
   internal static global::H_IFCCuttingPlan* GetPlanV2(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static int GetPrefixSelectionMode(void* a0) { return default; }
   internal static short* GetRank(global::H_CrossSectionDimensionConfig* a0) { return (short*)NativeHeap.Block(sizeof(short)); }
-  internal static void* GetSceneCamera<T0>(T0 a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_SpecificArticleItem* GetSurfaceFinish(global::H_SpecificArticleLength* a0) { return (global::H_SpecificArticleItem*)NativeHeap.Block(sizeof(global::H_SpecificArticleItem)); }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemArticleVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemBooleanVariableDefinitionList<T0>(T0 a0) { return default; }
@@ -2089,10 +2084,9 @@ internal unsafe partial class Module1 {
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
-  internal static global::GroupFrame MapCameraPoint(void* a0, global::Vector3 a1) { return default; }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
-  internal static void OnPropertyValueChanged(void* a0, byte a1, double a2) { }
+  internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static int PartnerType(string a0) { return default; }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 namespace ScenePlugins
 {
-	using Scene;
 
 	public partial class DrawAluminiumSheetPlugin : global::ScenePlugins.ScenePlugin, IDisposable
 	{

@@ -6,7 +6,6 @@ namespace ScenePlugins
 {
 	using System.Runtime;
 	using HGraphicsViewer;
-	using Scene;
 	using System;
 
 	internal class DrawingPropertyField : IDisposable

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 namespace ScenePlugins
 {
-	using Scene;
 
 	public partial class MoveWithSnapPointsPlugin : global::ScenePlugins.ScenePlugin, IDisposable
 	{

@@ -31,4 +31,12 @@ namespace HDrawingGeneratorContainer
     {
         private long data;
     }
+
+    /// <summary>
+    /// The base that the drawing generator's presenter derives from; the scene tools hold the
+    /// presenter under this name.
+    /// </summary>
+    public abstract class BRANEREN_DrawingGeneratorPresenter
+    {
+    }
 }

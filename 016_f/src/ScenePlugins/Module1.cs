@@ -165,7 +165,14 @@ namespace ScenePlugins
         {
         }
 
-        protected virtual void OnManagerSet()
+        public virtual void OnManagerSet()
+        {
+        }
+
+        /// <summary>
+        /// Each tool releases its native part here.
+        /// </summary>
+        public virtual void Dispose()
         {
         }
     }
