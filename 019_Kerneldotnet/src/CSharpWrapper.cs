@@ -1246,7 +1246,7 @@ public class EndInfillTypeModelParameter
     }
 } // EndInfillTypeModelParameter
 
-public class InheritedInterface
+public partial class InheritedInterface
 {
     public static string GetRENDERAPI()
     {

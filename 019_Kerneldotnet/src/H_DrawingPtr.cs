@@ -6,6 +6,15 @@ namespace Kernel.dotnet
   public class H_DrawingPtr : DrawingBase
   {
       public unsafe H_DrawingPtr(H_Drawing* t) : base(t) { }
+
+    /// <summary>True once the drawing has been released (or was never made).</summary>
+    public unsafe bool is_nullptr()
+    {
+      bool result = this.pointer == null;
+      GC.KeepAlive((object) this);
+      return result;
+    }
+
     /// <summary>
     /// Removes the element from the native drawing only; the element wrapper keeps its own pointer.
     /// </summary>

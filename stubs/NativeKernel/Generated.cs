@@ -25,7 +25,7 @@ public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPO
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
 public enum COMPONENT_EXTENSION_TYPE { CET_CAP, CET_INSIDE, CET_INSULATION, CET_NONE, CET_OUTSIDE, InsideOnly, InsulationOnly, OutsideOnly }
-public enum COMPRESS_TYPE { COMPRESS_TYPE_4, XXHASH__READONLY, ZSTD }
+public enum COMPRESS_TYPE { COMPRESS_TYPE_4 }
 public enum COPY_PASTER_OPERATION { COPY, CUT, NONE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CStringList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CView3D { }
@@ -2049,6 +2049,19 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
+  internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
+  internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
+  internal static double HM_EndEdgeType_GetDrawingAngle(global::HM_EndEdgeType* a0, sbyte* a1) { return default; }
+  internal static bool HM_EndEdgeType_Getd(global::HM_EndEdgeType* a0, sbyte* a1, double* a2) { return default; }
+  internal static void HM_EndEdgeType_InfillOffset(global::HM_EndEdgeType* a0, bool a1, double* a2, double* a3) { }
+  internal static void HM_EndInfillType_Delete(global::HM_EndInfillType* a0) { }
+  internal static int HM_EndInfillType_GetSymbol(global::HM_EndInfillType* a0, int a1) { return default; }
+  internal static int HM_EndInfillType_GetSymbolCount(global::HM_EndInfillType* a0) { return default; }
+  internal static int HM_EndInfillType_GetSymbolType(global::HM_EndInfillType* a0) { return default; }
+  internal static bool HM_EndInfillType_GetTechnicalData(global::HM_EndInfillType* a0, sbyte** a1, sbyte** a2, sbyte** a3, byte* a4) { return default; }
+  internal static double HM_EndInfillType_GetThickness(global::HM_EndInfillType* a0) { return default; }
+  internal static bool HM_EndInfillType_Getd(global::HM_EndInfillType* a0, sbyte* a1, double* a2) { return default; }
+  internal static sbyte* HM_EndInfillType_Gets(global::HM_EndInfillType* a0, sbyte* a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void HM_EndNodeType_Delete(global::HM_EndNodeType* a0) { }
   internal static double HM_EndNodeType_GetOffsetVariable(global::HM_EndNodeType* a0) { return default; }
   internal static int HM_EndNodeType_GetVariable(global::HM_EndNodeType* a0, sbyte* a1) { return default; }
@@ -2147,6 +2160,11 @@ internal unsafe partial class Module1 {
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static int InfillSymbol_GetLineCount(int a0, int a1) { return default; }
+  internal static int InfillSymbol_GetLineType(int a0, int a1, int a2) { return default; }
+  internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
+  internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
+  internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
@@ -2369,8 +2387,6 @@ internal unsafe partial class Module1 {
   internal static double* grr(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void grt() { }
   internal static void* gru(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* grx(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* gry(global::H_3DFramework* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gsa(global::H_3DFramework* a0, float a1) { }
   internal static float gsb(global::H_3DFramework* a0) { return default; }
   internal static void gsg(global::H_3DFramework* a0, double a1) { }
@@ -4006,22 +4022,6 @@ internal static unsafe partial class H_StaticUserConfiguration {
   internal static void SetFlag(void* a0, int a1) { }
   internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
   internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
-}
-internal static unsafe partial class ModelInterface {
-  internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
-  internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
-  internal static int hfi(global::H_FrameworkTypeReference* a0, global::H_3DFramework* a1, global::H_Error* a2) { return default; }
-  internal static uint hqt(global::H_PanePart* a0) { return default; }
-  internal static uint hqu(global::H_PanePart* a0) { return default; }
-  internal static void* hqv(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static int* hqw(void* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static void* hqy(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static bool hqz(void* a0) { return default; }
-  internal static global::H_Drawing* hra(global::H_PanePart* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static double hrb(global::H_PanePart* a0) { return default; }
-  internal static void hrg(global::H_PanePart* a0, double* a1, double* a2) { }
-  internal static void* hrh(global::H_Part* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
 }
 internal static unsafe partial class H_UserPerferenceConfiguration {
   internal static global::H_DimensioningConfig* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_DimensioningConfig*)NativeHeap.Block(sizeof(global::H_DimensioningConfig)); }

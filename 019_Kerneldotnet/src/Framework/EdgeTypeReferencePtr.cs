@@ -16,6 +16,7 @@ namespace Kernel.dotnet.Framework
     private PositionEnum alignementInfillR;
     private PositionEnum alignementInfillL;
     private bool isModelObjectValid;
+    private EndEdgeType mEndType;
 
     /// <summary>
     /// Starts with an Undefined angle type and disposes the base if UpdateData throws.
@@ -168,8 +169,13 @@ namespace Kernel.dotnet.Framework
 
     public EndEdgeType EndType
     {
+      get
+      {
+        return this.mEndType;
+      }
       set
       {
+        this.mEndType = value;
       }
     }
 

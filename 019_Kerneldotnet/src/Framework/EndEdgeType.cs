@@ -1,3 +1,5 @@
+using Kernel.dotnet.MathUtils.Geometry;
+using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.SceneGraph;
 using System;
 using System.Runtime.InteropServices;
@@ -7,6 +9,94 @@ namespace Kernel.dotnet.Framework
   public class EndEdgeType : EndEdgeTypeBase
   {
     private H_DrawingPtr _drawing;
+
+    public unsafe EndEdgeType(HM_EndEdgeType* t) : base(t)
+    {
+    }
+
+    public EndEdgeType()
+    {
+    }
+
+    /// <summary>
+    /// The value of the named variable of the end type (a profile width, a dimension delta);
+    /// false, with 0, when there is no native end type or it has no such variable.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool Getd(string name, out double value)
+    {
+      value = 0.0;
+      if ((IntPtr) this.pointer == IntPtr.Zero)
+        return false;
+      IntPtr text = Marshal.StringToHGlobalAnsi(name);
+      try
+      {
+        double result = 0.0;
+        bool found = Module1.HM_EndEdgeType_Getd(this.pointer, (sbyte*) text, &result);
+        if (found)
+          value = result;
+        GC.KeepAlive((object) this);
+        return found;
+      }
+      finally
+      {
+        Marshal.FreeHGlobal(text);
+      }
+    }
+
+    /// <summary>The drawing angle of the named variable (in degrees); 0 without a native end type.</summary>
+    public unsafe double GetDrawingAngle(string name)
+    {
+      if ((IntPtr) this.pointer == IntPtr.Zero)
+        return 0.0;
+      IntPtr text = Marshal.StringToHGlobalAnsi(name);
+      try
+      {
+        double angle = Module1.HM_EndEdgeType_GetDrawingAngle(this.pointer, (sbyte*) text);
+        GC.KeepAlive((object) this);
+        return angle;
+      }
+      finally
+      {
+        Marshal.FreeHGlobal(text);
+      }
+    }
+
+    /// <summary>The code name of the edge's profile; empty without a native end type.</summary>
+    public unsafe void GetEdgeCodeName(out string codeName)
+    {
+      codeName = string.Empty;
+      if ((IntPtr) this.pointer == IntPtr.Zero)
+        return;
+      codeName = Marshal.PtrToStringAnsi((IntPtr) Module1.HM_EndEdgeType_GetCodeName(this.pointer)) ?? string.Empty;
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Offset of the infill on the given side of the edge: x along the infill plane, y across it;
+    /// (0, 0) without a native end type.
+    /// </summary>
+    public unsafe Vect2 InfillOffset(Side side)
+    {
+      if ((IntPtr) this.pointer == IntPtr.Zero)
+        return new Vect2(0.0, 0.0);
+      double x = 0.0;
+      double y = 0.0;
+      Module1.HM_EndEdgeType_InfillOffset(this.pointer, side == Side.Left, &x, &y);
+      GC.KeepAlive((object) this);
+      return new Vect2(x, y);
+    }
+
+    /// <summary>Frees the cached drawing and the native end type; a second call does nothing.</summary>
+    public unsafe void Release()
+    {
+      if (this._drawing != null)
+        this._drawing.Release();
+      this._drawing = (H_DrawingPtr) null;
+      if ((IntPtr) this.pointer != IntPtr.Zero)
+        Module1.HM_EndEdgeType_Delete(this.pointer);
+      this.pointer = null;
+    }
 
     public unsafe H_DrawingPtr Drawing
     {

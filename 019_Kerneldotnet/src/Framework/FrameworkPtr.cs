@@ -166,7 +166,7 @@ namespace Kernel.dotnet.Framework
         public unsafe void SetWriter(HN_MemoryBufferWriter writer)
         {
             H_Blob* frameworkData = Module1.grx(pointer);
-            writer.CompressTo(new HN_Blob(frameworkData), COMPRESS_TYPE.ZSTD);
+            writer.CompressTo(new HN_Blob(frameworkData), MemoryBuffer.COMPRESS_TYPE.ZSTD);
             GC.KeepAlive(this);
         }
         public unsafe HN_MemoryBufferReader GetTempReader()
@@ -182,7 +182,7 @@ namespace Kernel.dotnet.Framework
         public unsafe void SetTempWriter(HN_MemoryBufferWriter writer)
         {
             H_Blob* a = Module1.gry(pointer);
-            writer.CompressTo(new HN_Blob(a), COMPRESS_TYPE.XXHASH__READONLY);
+            writer.CompressTo(new HN_Blob(a), MemoryBuffer.COMPRESS_TYPE.XXHASH__READONLY);
             GC.KeepAlive(this);
         }
         public unsafe bool SameEdgeDir
