@@ -1399,7 +1399,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CWnd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Dlg_LengtharticleFasteningDirSaw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FacadeArticlePriceList { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FranceECSnowZone { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
@@ -1981,6 +1980,19 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
+  internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
+  internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
+  internal static double HM_EndEdgeType_GetDrawingAngle(global::HM_EndEdgeType* a0, sbyte* a1) { return default; }
+  internal static bool HM_EndEdgeType_Getd(global::HM_EndEdgeType* a0, sbyte* a1, double* a2) { return default; }
+  internal static void HM_EndEdgeType_InfillOffset(global::HM_EndEdgeType* a0, bool a1, double* a2, double* a3) { }
+  internal static void HM_EndInfillType_Delete(global::HM_EndInfillType* a0) { }
+  internal static int HM_EndInfillType_GetSymbol(global::HM_EndInfillType* a0, int a1) { return default; }
+  internal static int HM_EndInfillType_GetSymbolCount(global::HM_EndInfillType* a0) { return default; }
+  internal static int HM_EndInfillType_GetSymbolType(global::HM_EndInfillType* a0) { return default; }
+  internal static bool HM_EndInfillType_GetTechnicalData(global::HM_EndInfillType* a0, sbyte** a1, sbyte** a2, sbyte** a3, byte* a4) { return default; }
+  internal static double HM_EndInfillType_GetThickness(global::HM_EndInfillType* a0) { return default; }
+  internal static bool HM_EndInfillType_Getd(global::HM_EndInfillType* a0, sbyte* a1, double* a2) { return default; }
+  internal static sbyte* HM_EndInfillType_Gets(global::HM_EndInfillType* a0, sbyte* a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void HM_EndNodeType_Delete(global::HM_EndNodeType* a0) { }
   internal static double HM_EndNodeType_GetOffsetVariable(global::HM_EndNodeType* a0) { return default; }
   internal static int HM_EndNodeType_GetVariable(global::HM_EndNodeType* a0, sbyte* a1) { return default; }
@@ -2079,6 +2091,11 @@ internal unsafe partial class Module1 {
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static int InfillSymbol_GetLineCount(int a0, int a1) { return default; }
+  internal static int InfillSymbol_GetLineType(int a0, int a1, int a2) { return default; }
+  internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
+  internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
+  internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }

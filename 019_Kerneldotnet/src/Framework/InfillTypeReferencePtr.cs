@@ -90,32 +90,6 @@ namespace Kernel.dotnet.Framework
       return this.UpdateModelObjectChildren(framework, this.Errors);
     }
 
-    /// <summary>
-    /// Brings the node, edge and infill types under this infill up to date in turn; true only
-    /// when every one of them succeeded. A failing child's messages are added to errors.
-    /// </summary>
-    private bool UpdateModelObjectChildren(FrameworkPtr framework, M_Error errors)
-    {
-      bool succeeded = true;
-      System.Collections.Generic.List<TypeReferencePtr> children = new System.Collections.Generic.List<TypeReferencePtr>();
-      if (this.nodeTypeReferenceList != null)
-        children.AddRange(this.nodeTypeReferenceList);
-      if (this.edgeTypeReferenceList != null)
-        children.AddRange(this.edgeTypeReferenceList);
-      if (this.infillTypeReferenceList != null)
-        children.AddRange(this.infillTypeReferenceList);
-      foreach (TypeReferencePtr child in children)
-      {
-        bool childSucceeded = child is NodeTypeReferencePtr node ? node.UpdateModelObject(framework)
-          : child is EdgeTypeReferencePtr edge ? edge.UpdateModelObject(framework)
-          : ((InfillTypeReferencePtr) child).UpdateModelObject(framework);
-        if (!childSucceeded)
-          errors.AppendErrors(child.Errors.GetErrors());
-        succeeded &= childSucceeded;
-      }
-      return succeeded;
-    }
-
     public double Offset
     {
       get
