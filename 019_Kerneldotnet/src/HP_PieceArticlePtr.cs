@@ -5,7 +5,7 @@ using Kernel.dotnet;
 
 namespace Kernel.dotnet
 {
-    public class HP_PieceArticlePtr : PieceArticlePtrBase
+    public partial class HP_PieceArticlePtr : PieceArticlePtrBase
     {
         public unsafe HP_PieceArticlePtr(HP_PieceArticle* t) : base(t) { }
         /// <summary>

@@ -476,8 +476,8 @@ namespace Presentation.WPF.VariableExpression
 
             if (Reference.Value.DbId
                          .OpenPicker(type: ePermanentData.ChoiceValuesRef,
-                                     from: null as H_DbIdPtr,
-                                     returnCode: ref code))
+                                     groupName: null as H_DbIdPtr,
+                                     error: ref code))
             {
                 updateCode();
 
@@ -529,9 +529,9 @@ namespace Presentation.WPF.VariableExpression
             // A separate DbId state is created for the viewer from the current code and released
             // after the dialog closes.
             var state = H_DbIdPtr.Create(code: Reference.Value.DbId.Code);
-            var dlg = new Dlg_WPF_ChoiceViewer(state: state);
+            var dlg = new Dlg_WPF_ChoiceViewer(dbId: state);
 
-            dlg.SelectChoiceID(id: Reference.Value.CurrentIndex);
+            dlg.SelectChoiceID(index: Reference.Value.CurrentIndex);
 
             if (dlg.ShowDialog() == true)
             {

@@ -1994,11 +1994,21 @@ internal unsafe partial class Module1 {
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
+  internal static global::HP_PieceArticle* HP_PieceArticle_Get(sbyte* a0) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
+  internal static global::H_Image* HP_PieceArticle_GetImage(global::HP_PieceArticle* a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
+  internal static global::System.IntPtr HP_PieceArticle_GetTechnicalText(global::HP_PieceArticle* a0) { return default; }
+  internal static bool HP_PieceArticle_IsAvailableForCurrentCountry(global::HP_PieceArticle* a0) { return default; }
   internal static global::HP_Surface* HP_Surface_Get(sbyte* a0) { return (global::HP_Surface*)NativeHeap.Block(sizeof(global::HP_Surface)); }
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
   internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
+  internal static global::System.IntPtr H_Choice8_Article(global::H_Choice8* a0, int a1, int a2, int a3) { return default; }
+  internal static int H_Choice8_ArticleCount(global::H_Choice8* a0, int a1, int a2) { return default; }
+  internal static global::H_Choice8* H_Choice8_Create(global::DbId* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
+  internal static int H_Choice8_FullListCount(global::H_Choice8* a0) { return default; }
+  internal static int H_Choice8_FullListIndex(global::H_Choice8* a0, int a1) { return default; }
+  internal static global::System.IntPtr H_Choice8_FullListText(global::H_Choice8* a0, int a1) { return default; }
   internal static sbyte* H_Choice8_GetCurrentValueDescription(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_Choice8_GetSpecificValue(global::H_Choice8* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_Choice8_SetSpecificValue(global::H_Choice8* a0, sbyte* a1) { }
@@ -2932,8 +2942,8 @@ internal unsafe partial class Module1 {
   internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
-  internal static void* qhm(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static bool qkd(void* a0) { return default; }
+  internal static void* qhm(global::H_SpecificArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static bool qkd(global::H_SpecificArticle* a0) { return default; }
   internal static void qlm() { }
   internal static void qnt(global::H_CalculationSelection* a0, bool a1) { }
   internal static void qnu(global::H_Job* a0, bool a1) { }
