@@ -65,10 +65,6 @@ public unsafe struct DrawAluminiumSheetPluginNative
 
 internal unsafe partial class Module1
 {
-    // The kernel's sized delete while 023_vc/src/Module1.cs, which holds it, is out of the build;
-    // once that file is in, its delete(void*, ulong) is the one the calls take.
-    internal static void delete(void* p, ulong size, int whileVcIsOut = 0) => NativeHeap.Free(p);
-
     // The native tool hears which input field has the focus; the stand-in's tools type nothing.
     internal static void OnPropertyFocusChanged(DrawingPropertiesEditPluginNative* plugin, bool focused, byte id) { }
 }
