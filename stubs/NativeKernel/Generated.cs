@@ -3696,6 +3696,100 @@ internal static unsafe partial class Native {
   internal static void SetArticleCaseDrawing(void* a0, void* a1) { }
   internal static void SetSubArticleId(global::H_SubPieceArticle* a0, int a1) { }
 }
+internal static unsafe partial class NativeMethods {
+  internal static global::SelectionValue* ConstructSelectionValue(global::SelectionValue* a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
+  internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
+  internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
+  internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
+  internal static void Delete(void* a0, ulong a1) { }
+  internal static void Delete(global::H_Image* a0, ulong a1) { }
+  internal static void DestroyContext(global::PrivateImplementation* a0) { }
+  internal static void DestroyImage(global::H_Image* a0) { }
+  internal static void DestroyPanelCompound(global::H_PanelCompound* a0) { }
+  internal static void DestroySupportsFixations(global::H_SupportsFixations* a0) { }
+  internal static void DestroyTypeClasses(global::NativeTypeInfo* a0) { }
+  internal static void* GetArticleDefinition(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetArticleEditMode(void* a0) { return default; }
+  internal static void* GetConstructionArticleDefinition(global::H_ConstructionDefinitionConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetExpressionValue(void* a0) { return default; }
+  internal static void* GetExtraPaneHeight1(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetExtraPaneHeight2(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetExtraPanePrinted(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
+  internal static double GetExtraPaneQuantity(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
+  internal static int GetExtraPaneSurrounding(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
+  internal static void* GetExtraPaneWidth(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetInfillPartInfill(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetInfillPartSubType(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetInfillSubTypeId(void* a0) { return default; }
+  internal static void* GetInfillType(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetInfillUValue(void* a0) { return default; }
+  internal static double GetLengthArticleLength(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static int GetLengthArticlePrinted(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static double GetLengthArticleQuantity(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static int GetLengthArticleSurrounding(global::H_ConstructionExtraLengthArticle* a0) { return default; }
+  internal static void* GetLicenseManager() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_LocalSourcing* GetLocalSourcing(global::HP_LocalSourcing* a0) { return (global::H_LocalSourcing*)NativeHeap.Block(sizeof(global::H_LocalSourcing)); }
+  internal static void GetMaterialFlags(global::HP_Material* a0, void* a1) { }
+  internal static global::H_Gaz* GetMaterialGaz(global::HP_Material* a0) { return (global::H_Gaz*)NativeHeap.Block(sizeof(global::H_Gaz)); }
+  internal static void* GetMaterialId(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetMaterialType(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetMaterialWeight(global::H_MaterialItem* a0) { return default; }
+  internal static void* GetNativeArticle(global::H_ConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetPartApplicationPurpose(global::H_Part* a0) { return default; }
+  internal static int GetPartDepth(global::H_Part* a0) { return default; }
+  internal static double? GetPartListArticleWeight(global::H_PartList* a0, bool a1) { return default; }
+  internal static double? GetPartListGlassWeight(global::H_PartList* a0) { return default; }
+  internal static double? GetPartListTotalWeight(global::H_PartList* a0) { return default; }
+  internal static int GetPartPrinted(global::H_Part* a0) { return default; }
+  internal static void* GetPartType(global::H_Part* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPermanentDataId(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPermanentDataType(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetPieceArticlePrinted(global::H_ConstructionExtraPieceArticle* a0) { return default; }
+  internal static int GetPieceArticleSurrounding(global::H_ConstructionExtraPieceArticle* a0) { return default; }
+  internal static int GetShapeType(global::H_ShapeModel* a0) { return default; }
+  internal static int GetSpecialPieceArticlePrinted(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
+  internal static double GetSpecialPieceArticleQuantity(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
+  internal static int GetSpecialPieceArticleSurrounding(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
+  internal static int GetSystemMetrics(int a0) { return default; }
+  internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetUsesDimensions(void* a0) { return default; }
+  internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
+  internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
+  internal static int* HR_Currency_getNumbersAfterDecimal(global::H_Currency* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
+  internal static global::std.HG_Block* HR_DxfInformation_getBlock(global::H_DxfInformation* a0) { return (global::std.HG_Block*)NativeHeap.Block(sizeof(global::std.HG_Block)); }
+  internal static global::H_Drawing* HR_DxfInformation_getDrawing(global::H_DxfInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static void* HR_Layer_getColor(global::H_Layer* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int HR_Layer_getVisible(global::H_Layer* a0) { return default; }
+  internal static uint HSR_Settings_getRGB(void* a0, void* a1) { return default; }
+  internal static void* HSR_Settings_instance() { return (void*)NativeHeap.Block(8); }
+  internal static void H_Currency_destruct(global::H_Currency* a0) { }
+  internal static void H_DimensioningConfig_destruct(global::H_DimensioningConfig* a0) { }
+  internal static bool HasLicensedModule(void* a0, int a1) { return default; }
+  internal static void InitFlags32(void* a0, uint a1) { }
+  internal static void InitPoint3D(global::H_Point3D* a0, double a1, double a2, double a3) { }
+  internal static void InitializeFramePosition(void* a0) { }
+  internal static void NativeScene_destruct(global::std.NativeScene* a0) { }
+  internal static void OperatorDelete(void* a0, ulong a1) { }
+  internal static void PrepareProfileList(global::PrivateImplementation* a0, int a1) { }
+  internal static void RenderScene(global::PrivateImplementation* a0) { }
+  internal static void ResizeViewport(global::PrivateImplementation* a0, int a1, int a2) { }
+  internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
+  internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
+  internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static bool cp_HG_ConstructionPickerClient_disableExitForDorretecLogicNG(void* a0) { return default; }
+  internal static void* cp_HG_ConstructionPickerClient_getInstance() { return (void*)NativeHeap.Block(8); }
+  internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
+  internal static void delete(void* a0, ulong a1) { }
+  internal static void delete(global::H_Statics3DViewGenerator* a0, ulong a1) { }
+  internal static void hom_copy_list_cnc_CAHvAHAivAHvAH(global::HG_List* a0, global::HG_List* a1) { }
+  internal static int hom_select_CAbORSC(global::H_GraphicObject* a0) { return default; }
+  internal static global::SelectionValue* @new(ulong a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
+  internal static void surf_CreateMaterialList(global::H_Job* a0) { }
+  internal static void surf_DeleteMaterialList(global::H_Job* a0) { }
+  internal static void surf_JobItem_CreateMaterialList(global::H_JobItem* a0) { }
+  internal static void surf_JobItem_DeleteMaterialList(global::H_JobItem* a0) { }
+}
 internal static unsafe partial class ProjectLink {
   internal static void* Application_GetInstance() { return (void*)NativeHeap.Block(8); }
   internal static void* Application_GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }

@@ -12,7 +12,7 @@ using Microsoft.CodeAnalysis.CSharp.Syntax;
 static class Gen
 {
     static readonly HashSet<string> NativeRoots = new() { "std", "boost", "ATL", "msclr", "Native", "NativeLayouts", "HLicenseManager", "stdext", "Concurrency", "SceneGraph" };
-    static readonly HashSet<string> FunctionHosts = new() { "Module1", "Native" };
+    static readonly HashSet<string> FunctionHosts = new() { "Module1", "Native", "NativeMethods" };
 
     class TStub
     {
