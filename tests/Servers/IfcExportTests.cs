@@ -30,7 +30,8 @@ namespace Tests.Servers
                 new ApplicationInfo { ApplicationName = "Tests", ApplicationOrganization = "Tests", ApplicationVersion = "1" },
                 new UserAndOrganizationInfo { UserName = "tester", OrganizationName = "Tests" }, folder);
 
-            string text = File.ReadAllText(Path.Combine(folder, "Window 1.ifc"));
+            // The exporter joins folder and file with a backslash, as on Windows.
+            string text = File.ReadAllText(folder + "\\" + "Window 1.ifc");
             Func<string, int> count = entity => Regex.Matches(text, @"^#\d+\s*=\s*" + entity + @"\(", RegexOptions.Multiline).Count;
             Assert.StartsWith("ISO-10303-21;", text);
             Assert.Equal(1, count("IFCBUILDING"));
