@@ -219,9 +219,11 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
       y = -y;
       z = -z;
     }
+    /// <summary>Normalizes in place; a zero vector stays zero (callers test Length == 0 afterwards).</summary>
     public void Normalize()
     {
       double len = Length;
+      if (len == 0) return;
       len = 1.0 / len;
       x *= len;
       y *= len;
