@@ -1,0 +1,40 @@
+using System.Linq;
+using Kernel.dotnet.MathUtils.LinearAlgebra;
+using Kernel.dotnet.MemoryBuffer;
+using Kernel.dotnet.Wireframe;
+using Xunit;
+
+namespace Tests.Wire
+{
+    public class WireframeSerializationTests
+    {
+        [Fact]
+        public void AWrittenStructureIsReadBackThroughTheMemoryBuffer()
+        {
+            var source = new Structure();
+            WireframeModel model = source.Wireframe;
+            model.BeginOperation();
+            WireframeVertex corner = model.AddVertex(new Vect3(0, 0, 0));
+            model.AddEdge(corner, model.AddVertex(new Vect3(0, 0, 1000)));
+            model.AddEdge(corner, model.AddVertex(new Vect3(1000, 0, 0)));
+            model.EndOperation();
+            corner.UpdateNumbering();
+
+            var sizer = new HN_MemorySizer();
+            Assert.True(source.Write(sizer));
+            var writer = new HN_MemoryBufferWriter(sizer.getSize());
+            Assert.True(source.Write(writer));
+            var reader = new HN_MemoryBufferReader(writer, false);
+            var copy = new Structure();
+            Assert.True(copy.Read(reader));
+
+            Assert.Equal(3, copy.Wireframe.Verts.Count());
+            Assert.Equal(2, copy.Wireframe.Edges.Count());
+            WireframeVertex readCorner = copy.Wireframe.Verts.Single(v => v.Coords.Length == 0);
+            Assert.Equal(2, readCorner.Degree);
+            var numbered = Enumerable.Range(0, 8).Select(i => readCorner.EndEdges[i]).Where(e => e != null).ToList();
+            Assert.Equal(2, numbered.Count);
+            Assert.All(numbered, e => Assert.Contains(e, readCorner.Edges));
+        }
+    }
+}
