@@ -22,6 +22,8 @@ namespace Framework3D
 	{
 		public const double LARGE_EPSILON = 0.001; //UNITS S.I.
 
+		public static bool NearEqual(double value1, double value2, double precision) => Kernel.dotnet.Wireframe.Utility.NearEqual(value1, value2, precision);
+
 		public static bool AreEqual(List<Vect3> poly1, List<Vect3> poly2)
 		{
 			if (poly1.Count != poly2.Count) return false;

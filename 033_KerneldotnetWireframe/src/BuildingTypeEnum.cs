@@ -10,6 +10,11 @@ namespace Kernel.dotnet.Wireframe
         Pergola,
         InfillGrid,
         Window,
-        FullAccessWindow
+        FullAccessWindow,
+
+        // The kinds that the 3D framework and its static calculation name.
+        CASE, Canopy, CanopyPillar, DOOR, EurocodeCurtainWall, EurocodeFAW, Facade2d, GenericInfill, INFILL_GRID,
+        Mansard, PARAMETRIC_DOOR, Patate, PlanarOuter, Polybloc, ROOF, STAIR, Sawtooth, Sloped, StructuralGlazing,
+        Vehicul, VerticalWall, Wall, oldAppartment2D
     }
 }

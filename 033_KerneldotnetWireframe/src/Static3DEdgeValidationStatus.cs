@@ -8,6 +8,13 @@ namespace Kernel.dotnet.Wireframe
         NotValidated,
         Ok,
         ProfileToWeak,
-        ProfileBarelyStrongEnough
+        ProfileBarelyStrongEnough,
+
+        // The states that the 3D framework's static calculation names.
+        NotCalculated,
+        NeedsProfileIncrease,
+        NeedsProfileIncreaseAndReinforcement,
+        UnAllowable,
+        OK = Ok
     }
 }

@@ -24,6 +24,14 @@ namespace Kernel.dotnet.Wireframe
 		/// No support at the node
 		/// </summary>
 		None,
-		NONE = None
+		NONE = None,
+
+		// The support kinds that the 3D framework names.
+		OneD,
+		TwoD,
+		FourD,
+		x_with_normal,
+		Positive,
+		Stiff
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using GlmSharp;
 using Kernel.dotnet;
+using Kernel.dotnet.Wireframe;
 
 namespace Kernel.dotnet.wrapper
 {
