@@ -476,7 +476,7 @@ namespace Kernel.dotnet.ParametricBlocks
 		{
 			// Only the width dimension updates the slope, because the roof slopes run across the
 			// width.
-			mWidthDimension.UpdateDeltas(setSlope: true);
+			mWidthDimension.UpdateDeltas(true);
 			mDepthDimension.UpdateDeltas();
 			ShapeReference.ComputeSymetricShapeFromW();
 		}

@@ -475,7 +475,7 @@ namespace Kernel.dotnet.ParametricBlocks
         /// <param name="pNewLength">New length</param>
         /// <param name="pUseLock">true - do not move edges, which are locked</param>
         /// <returns></returns>
-        public bool RebuildContour(ObjectParameter pParameter, double pNewLength, bool pUseLock)
+        public bool RebuildContour(ObjectParameter pParameter, double pNewLength, bool pUseLock = false)
         {
             // Locates the resized side and the sides that will absorb the change.
             var stretchingGroup = GetStretchingGroup(pParameter, pUseLock);

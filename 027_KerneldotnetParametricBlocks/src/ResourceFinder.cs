@@ -128,10 +128,10 @@ namespace Kernel.dotnet.ParametricBlocks
                         switch (r.Parameter)
                         {
                             case eBlockDimentionCotationTypeParameter.Width_L:
-                                edge.EndEdgeType.Getd("WIDTH_L", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_L", out width);
                                 break;
                             case eBlockDimentionCotationTypeParameter.Width_ML:
-                                edge.EndEdgeType.Getd("WIDTH_ML", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_ML", out width);
                                 // Middle widths are negated, and with only90 they count only at
                                 // right-angled edges.
                                 width = -width;
@@ -141,10 +141,10 @@ namespace Kernel.dotnet.ParametricBlocks
                                 }
                                 break;
                             case eBlockDimentionCotationTypeParameter.Width_R:
-                                edge.EndEdgeType.Getd("WIDTH_R", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_R", out width);
                                 break;
                             case eBlockDimentionCotationTypeParameter.Width_MR:
-                                edge.EndEdgeType.Getd("WIDTH_MR", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_MR", out width);
                                 width = -width;
                                 if (only90 && !is90Angle(edge))
                                 {
@@ -158,10 +158,10 @@ namespace Kernel.dotnet.ParametricBlocks
                         switch (r.Parameter)
                         {
                             case eBlockDimentionCotationTypeParameter.Width_L:
-                                edge.EndEdgeType.Getd("WIDTH_R", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_R", out width);
                                 break;
                             case eBlockDimentionCotationTypeParameter.Width_ML:
-                                edge.EndEdgeType.Getd("WIDTH_MR", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_MR", out width);
                                 width = -width;
                                 if (only90 && !is90Angle(edge))
                                 {
@@ -169,10 +169,10 @@ namespace Kernel.dotnet.ParametricBlocks
                                 }
                                 break;
                             case eBlockDimentionCotationTypeParameter.Width_R:
-                                edge.EndEdgeType.Getd("WIDTH_L", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_L", out width);
                                 break;
                             case eBlockDimentionCotationTypeParameter.Width_MR:
-                                edge.EndEdgeType.Getd("WIDTH_ML", ref width);
+                                edge.EndEdgeType.Getd("WIDTH_ML", out width);
                                 width = -width;
                                 if (only90 && !is90Angle(edge))
                                 {
