@@ -82,6 +82,17 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             return face.ConnectionSide == ConnectionSide.PergolaRight;
         }
+
+        /// <summary>
+        /// The connection face on the given side; null when the block has none there.
+        /// </summary>
+        protected ConnectionFace SideFace(ConnectionSide side)
+        {
+            foreach (ConnectionFace face in ConnectionFaces)
+                if (face.ConnectionSide == side)
+                    return face;
+            return null;
+        }
         #endregion OffsetParameters
 
         #region Overrides

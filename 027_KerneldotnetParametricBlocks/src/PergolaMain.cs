@@ -282,10 +282,10 @@ namespace Kernel.dotnet.ParametricBlocks
 
 			// ConnectionFaces is indexed by the ConnectionSide value, so the faces must be stored
 			// in that order.
-			Connection leftConnection = GetConnection( ConnectionFaces[(int) ConnectionSide.PergolaLeft] );
-			Connection rightConnection = GetConnection( ConnectionFaces[(int) ConnectionSide.PergolaRight] );
-			Connection frontConnection = GetConnection( ConnectionFaces[(int) ConnectionSide.PergolaFront] );
-			Connection backConnection = GetConnection( ConnectionFaces[(int) ConnectionSide.PergolaBack] );
+			Connection leftConnection = GetConnection( SideFace(ConnectionSide.PergolaLeft) );
+			Connection rightConnection = GetConnection( SideFace(ConnectionSide.PergolaRight) );
+			Connection frontConnection = GetConnection( SideFace(ConnectionSide.PergolaFront) );
+			Connection backConnection = GetConnection( SideFace(ConnectionSide.PergolaBack) );
 
 			// Base edges
 			AddEdge( vertexList[0], vertexList[1], ConnectionFaceEdgeType.GroundEdge, leftConnection, wireframe );
@@ -306,12 +306,12 @@ namespace Kernel.dotnet.ParametricBlocks
 			AddEdge( vertexList[3], vertexList[7], ConnectionFaceEdgeType.WallEdge, rightConnection ?? backConnection, wireframe );
 
 			// Faces
-			if ( ConnectionFaces[ (int) ConnectionSide.PergolaLeft].ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 0, 1, 5, 4 } ).BlockFaceID = ID * 100;
-			if ( ConnectionFaces[ (int) ConnectionSide.PergolaRight].ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 2, 3, 7, 6 } ).BlockFaceID = ID * 100 + 1;
-			if ( ConnectionFaces[ (int) ConnectionSide.PergolaFront].ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 1, 2, 6, 5 } ).BlockFaceID = ID * 100 + 2;
+			if ( SideFace(ConnectionSide.PergolaLeft).ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 0, 1, 5, 4 } ).BlockFaceID = ID * 100;
+			if ( SideFace(ConnectionSide.PergolaRight).ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 2, 3, 7, 6 } ).BlockFaceID = ID * 100 + 1;
+			if ( SideFace(ConnectionSide.PergolaFront).ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 1, 2, 6, 5 } ).BlockFaceID = ID * 100 + 2;
 			/* Part Wall */ CreateFace( wireframe, vertexList, new[] { 5, 6, 7, 4 } ).BlockFaceID = ID * 100 + 3;
 			/* Ground    */ CreateFace( wireframe, vertexList, new[] { 3, 2, 1, 0 } ).BlockFaceID = ID * 100 + 4;
-			if ( ConnectionFaces[ (int) ConnectionSide.PergolaBack].ConnectedBuildingBlock == null   ) CreateFace( wireframe, vertexList, new[] { 3, 0, 4, 7 } ).BlockFaceID = ID * 100 + 5;
+			if ( SideFace(ConnectionSide.PergolaBack).ConnectedBuildingBlock == null   ) CreateFace( wireframe, vertexList, new[] { 3, 0, 4, 7 } ).BlockFaceID = ID * 100 + 5;
 
 			wireframe.EndOperation( EndOperationTasks.ResetCamera );
 		}
@@ -331,10 +331,10 @@ namespace Kernel.dotnet.ParametricBlocks
 		/// </summary>
 		private void InitIndices( PergolaBlock block )
 		{
-			Connection leftConnection = GetConnection( ConnectionFaces[ (int) ConnectionSide.PergolaLeft ] );
-			Connection rightConnection = GetConnection( ConnectionFaces[ (int) ConnectionSide.PergolaRight ] );
-			Connection frontConnection = GetConnection( ConnectionFaces[ (int) ConnectionSide.PergolaFront ] );
-			Connection backConnection = GetConnection( ConnectionFaces[ (int) ConnectionSide.PergolaBack ] );
+			Connection leftConnection = GetConnection( SideFace(ConnectionSide.PergolaLeft) );
+			Connection rightConnection = GetConnection( SideFace(ConnectionSide.PergolaRight) );
+			Connection frontConnection = GetConnection( SideFace(ConnectionSide.PergolaFront) );
+			Connection backConnection = GetConnection( SideFace(ConnectionSide.PergolaBack) );
 
 			//////////////
 			// Vertical //
@@ -365,16 +365,16 @@ namespace Kernel.dotnet.ParametricBlocks
 		/// </summary>
 		public override void InitConnectionFaceOffset()
 		{
-			ConnectionFaces[(int)ConnectionSide.PergolaFront].NumericId = (int)ConnectionSide.PergolaFront;
-			ConnectionFaces[(int)ConnectionSide.PergolaBack].NumericId = (int)ConnectionSide.PergolaBack;
-			ConnectionFaces[(int)ConnectionSide.PergolaLeft].NumericId = (int)ConnectionSide.PergolaLeft;
-			ConnectionFaces[(int)ConnectionSide.PergolaRight].NumericId = (int)ConnectionSide.PergolaRight;
+			SideFace(ConnectionSide.PergolaFront).NumericId = (int)ConnectionSide.PergolaFront;
+			SideFace(ConnectionSide.PergolaBack).NumericId = (int)ConnectionSide.PergolaBack;
+			SideFace(ConnectionSide.PergolaLeft).NumericId = (int)ConnectionSide.PergolaLeft;
+			SideFace(ConnectionSide.PergolaRight).NumericId = (int)ConnectionSide.PergolaRight;
 
 			mOffsetCalculators.Clear();
-			mOffsetCalculators.Add(ConnectionFaces[(int)ConnectionSide.PergolaLeft], LeftTrapezoidFaceOrigo);
-			mOffsetCalculators.Add(ConnectionFaces[(int)ConnectionSide.PergolaRight], RightTrapezoidFaceOrigo);
-			mOffsetCalculators.Add(ConnectionFaces[(int)ConnectionSide.PergolaFront], FrontTrapezoidFaceOrigo);
-			mOffsetCalculators.Add(ConnectionFaces[(int)ConnectionSide.PergolaBack], BackTrapezoidFaceOrigo);
+			mOffsetCalculators.Add(SideFace(ConnectionSide.PergolaLeft), LeftTrapezoidFaceOrigo);
+			mOffsetCalculators.Add(SideFace(ConnectionSide.PergolaRight), RightTrapezoidFaceOrigo);
+			mOffsetCalculators.Add(SideFace(ConnectionSide.PergolaFront), FrontTrapezoidFaceOrigo);
+			mOffsetCalculators.Add(SideFace(ConnectionSide.PergolaBack), BackTrapezoidFaceOrigo);
 		}
 
 		/// <summary>

@@ -167,8 +167,8 @@ namespace Kernel.dotnet.ParametricBlocks
 
 			// Only left and right can connect, so the front, back and top edges are added without
 			// a connection.
-			Connection leftConnection = GetConnection( ConnectionFaces[(int) ConnectionSide.PergolaLeft] );
-			Connection rightConnection = GetConnection( ConnectionFaces[(int) ConnectionSide.PergolaRight] );
+			Connection leftConnection = GetConnection( SideFace(ConnectionSide.PergolaLeft) );
+			Connection rightConnection = GetConnection( SideFace(ConnectionSide.PergolaRight) );
 
 			/* Wall */
 			AddEdge( vertexList[0], vertexList[1], ConnectionFaceEdgeType.GroundEdge, leftConnection, wireframe );
@@ -188,8 +188,8 @@ namespace Kernel.dotnet.ParametricBlocks
 			AddEdge( vertexList[2], vertexList[6], ConnectionFaceEdgeType.WallEdge, rightConnection, wireframe );
 			var backRightEdge = AddEdge( vertexList[3], vertexList[7], ConnectionFaceEdgeType.BackEdge, rightConnection, wireframe );
 
-			/* Wall */ if ( ConnectionFaces[(int) ConnectionSide.PergolaLeft].ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 0, 1, 5, 4 } ).BlockFaceID = ID * 100;
-			/* Wall */ if ( ConnectionFaces[(int) ConnectionSide.PergolaRight].ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 2, 3, 7, 6 } ).BlockFaceID = ID * 100 + 1;
+			/* Wall */ if ( SideFace(ConnectionSide.PergolaLeft).ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 0, 1, 5, 4 } ).BlockFaceID = ID * 100;
+			/* Wall */ if ( SideFace(ConnectionSide.PergolaRight).ConnectedBuildingBlock == null ) CreateFace( wireframe, vertexList, new[] { 2, 3, 7, 6 } ).BlockFaceID = ID * 100 + 1;
 			/* Wall */ CreateFace( wireframe, vertexList, new[] { 1, 2, 6, 5 } ).BlockFaceID = ID * 100 + 2;
 			/* Part Wall */ CreateFace( wireframe, vertexList, new[] { 5, 6, 7, 4 } ).BlockFaceID = ID * 100 + 3;
 			/* Ground */ CreateFace( wireframe, vertexList, new[] { 3, 2, 1, 0 } ).BlockFaceID = ID * 100 + 4;
@@ -207,8 +207,8 @@ namespace Kernel.dotnet.ParametricBlocks
 			ConnectionFaces[1].NumericId = (int)ConnectionSide.PergolaRight;
 
 			mOffsetCalculators.Clear();
-			mOffsetCalculators.Add(ConnectionFaces[(int)ConnectionSide.PergolaLeft], LeftTrapezoidFaceOrigo);
-			mOffsetCalculators.Add(ConnectionFaces[(int)ConnectionSide.PergolaRight], RightTrapezoidFaceOrigo);
+			mOffsetCalculators.Add(SideFace(ConnectionSide.PergolaLeft), LeftTrapezoidFaceOrigo);
+			mOffsetCalculators.Add(SideFace(ConnectionSide.PergolaRight), RightTrapezoidFaceOrigo);
 		}
 
 		public override byte GetTypeID()
