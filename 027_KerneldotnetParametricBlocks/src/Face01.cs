@@ -70,14 +70,21 @@ namespace Kernel.dotnet.ParametricBlocks
                     Width = (double)paramValue;
                     break;
                 case ObjectParameter.ConnectionWidth:
+                case ObjectParameter.Depth:
                     Width = (double)paramValue;
                     break;
                 // The back roof height sets the ridge height and the front roof height sets the
-                // eave height; other parameters are ignored.
+                // eave height, as do the blocks' own height names; other parameters are ignored.
                 case ObjectParameter.RoofHeightBack:
+                case ObjectParameter.RidgeHeight:
+                case ObjectParameter.RIDGE_HEIGHT:
+                case ObjectParameter.HeightRidge:
                     RidgeHeight = (double)paramValue;
                     break;
                 case ObjectParameter.RoofHeightFront:
+                case ObjectParameter.EveHeight:
+                case ObjectParameter.EVE_HEIGHT:
+                case ObjectParameter.HeightEve:
                     EveHeight = (double)paramValue;
                     break;
             }

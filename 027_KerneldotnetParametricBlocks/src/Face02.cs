@@ -64,12 +64,19 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 // Unlike Face01, Length and ConnectionWidth do not change the width here.
                 case ObjectParameter.Width:
+                case ObjectParameter.Depth:
                     Width = (double)paramValue;
                     break;
                 case ObjectParameter.RoofHeightBack:
+                case ObjectParameter.RidgeHeight:
+                case ObjectParameter.RIDGE_HEIGHT:
+                case ObjectParameter.HeightRidge:
                     RidgeHeight = (double)paramValue;
                     break;
                 case ObjectParameter.RoofHeightFront:
+                case ObjectParameter.EveHeight:
+                case ObjectParameter.EVE_HEIGHT:
+                case ObjectParameter.HeightEve:
                     EveHeight = (double)paramValue;
                     break;
             }

@@ -83,6 +83,22 @@ namespace Tests.Blocks
         }
 
         [Fact]
+        public void ADeeperBlockCarriesItsNeighboursUpToTheLargestDepth()
+        {
+            var structure = NewStructure();
+            BuildingBlock first = Place(structure, "PB001");
+            BuildingBlock second = Place(structure, "PB001", first);
+
+            Update(structure, first, ObjectParameter.Depth, 4000.0);
+            Assert.Equal(4000.0, second.GetParameter(ObjectParameter.Depth));
+
+            // Past the configured maximum, the neighbour is clamped and carries the block back.
+            Update(structure, first, ObjectParameter.Depth, 50000.0);
+            Assert.Equal(BuildingBlockConfiguration.Instance.MaximumDepth, second.GetParameter(ObjectParameter.Depth));
+            Assert.Equal(BuildingBlockConfiguration.Instance.MaximumDepth, first.GetParameter(ObjectParameter.Depth));
+        }
+
+        [Fact]
         public void APlacedBlockIsReadBackThroughTheMemoryBuffer()
         {
             var structure = NewStructure();
