@@ -171,15 +171,23 @@ namespace Kernel.dotnet.ParametricBlocks
                     // shown to the user.
                     return Math.Round(calculator.GetMin(paramType));
                 case ObjectParameter.EVE_HEIGHT:
+                case ObjectParameter.EveHeight:
+                case ObjectParameter.PB_EveHeight:
                     return BuildingBlockConfiguration.Instance.MinimumEveHeight;
                 case ObjectParameter.RIDGE_HEIGHT:
                 case ObjectParameter.TOTAL_HEIGHT:
+                case ObjectParameter.RidgeHeight:
+                case ObjectParameter.PB_RidgeHeight:
                     // The ridge minimum keeps the ridge at least RidgeEveMinimumDifference above
                     // the current eave, e.g. eave 2500 and difference 500 give at least 3000.
                     return Math.Max(BuildingBlockConfiguration.Instance.MinimumRidgeHeight, EveHeight + BuildingBlock.RidgeEveMinimumDifference);
                 case ObjectParameter.SEGMENTSNUMBER:
                     return (int)segmentsMinVal;
             }
+
+            // Any other side of the contour has the limits that the calculator finds for it.
+            if (calculator.GetParameter(paramType) != null)
+                return Math.Round(calculator.GetMin(paramType));
 
             // Parameters without a limit here return null.
             return null;
@@ -200,15 +208,22 @@ namespace Kernel.dotnet.ParametricBlocks
                 case ObjectParameter.FACADEWIDTH7:
                     return Math.Round(calculator.GetMax(paramType));
                 case ObjectParameter.EVE_HEIGHT:
+                case ObjectParameter.EveHeight:
+                case ObjectParameter.PB_EveHeight:
                     // The eave maximum mirrors the ridge minimum, so the eave stays at least
                     // RidgeEveMinimumDifference below the current ridge.
                     return Math.Min(BuildingBlockConfiguration.Instance.MaximumEveHeight, RidgeHeight - BuildingBlock.RidgeEveMinimumDifference);
                 case ObjectParameter.RIDGE_HEIGHT:
                 case ObjectParameter.TOTAL_HEIGHT:
+                case ObjectParameter.RidgeHeight:
+                case ObjectParameter.PB_RidgeHeight:
                     return BuildingBlockConfiguration.Instance.MaximumRidgeHeight;
                 case ObjectParameter.SEGMENTSNUMBER:
                     return (int)segmentsMaxVal;
             }
+
+            if (calculator.GetParameter(paramType) != null)
+                return Math.Round(calculator.GetMax(paramType));
 
             return null;
         }

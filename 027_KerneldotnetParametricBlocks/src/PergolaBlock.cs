@@ -109,9 +109,11 @@ namespace Kernel.dotnet.ParametricBlocks
                 case ObjectParameter.Width:
                     return BuildingBlockConfiguration.Instance.MinimumWidth;
                 case ObjectParameter.HeightEve:
+                case ObjectParameter.EveHeight:
                     return BuildingBlockConfiguration.Instance.MinimumEveHeight;
                 case ObjectParameter.HeightRidge:
                 case ObjectParameter.TotalHeight:
+                case ObjectParameter.RidgeHeight:
                     return BuildingBlockConfiguration.Instance.MinimumRidgeHeight;
                 case ObjectParameter.HorizontalConnectionSpacing:
                 case ObjectParameter.VerticalConnectionSpacing:
@@ -135,6 +137,8 @@ namespace Kernel.dotnet.ParametricBlocks
                 case ObjectParameter.HeightEve:
                 case ObjectParameter.HeightRidge:
                 case ObjectParameter.TotalHeight:
+                case ObjectParameter.EveHeight:
+                case ObjectParameter.RidgeHeight:
                     return BuildingBlockConfiguration.Instance.MaximumRidgeHeight;
                 case ObjectParameter.HorizontalConnectionSpacing:
                 case ObjectParameter.VerticalConnectionSpacing:

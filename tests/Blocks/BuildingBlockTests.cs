@@ -99,6 +99,20 @@ namespace Tests.Blocks
         }
 
         [Fact]
+        public void AnOutlinedBlockTakesTheDepthOfItsNeighbourOnItsContour()
+        {
+            var structure = NewStructure();
+            BuildingBlock outlined = Place(structure, "PB019");
+            BuildingBlock neighbour = Place(structure, "PB001", outlined);
+
+            // The outlined block checks the new side and heights against its contour's limits.
+            Update(structure, neighbour, ObjectParameter.Depth, 5000.0);
+
+            Assert.Equal(5000.0, (double)outlined.GetParameter(ObjectParameter.Width), 6);
+            Assert.Equal(2200.0, outlined.EveHeight);
+        }
+
+        [Fact]
         public void APlacedBlockIsReadBackThroughTheMemoryBuffer()
         {
             var structure = NewStructure();
