@@ -15,6 +15,12 @@ namespace Kernel.dotnet.Wireframe
         // The kinds that the 3D framework and its static calculation name.
         CASE, Canopy, CanopyPillar, DOOR, EurocodeCurtainWall, EurocodeFAW, Facade2d, GenericInfill, INFILL_GRID,
         Mansard, PARAMETRIC_DOOR, Patate, PlanarOuter, Polybloc, ROOF, STAIR, Sawtooth, Sloped, StructuralGlazing,
-        Vehicul, VerticalWall, Wall, oldAppartment2D
+        Vehicul, VerticalWall, Wall, oldAppartment2D,
+
+        // The kinds that the editor's screens and the wireframe classifiers name.
+        ArtificialShade, Awning, BT3, BT4, Building, CarPort, Ceiling, Corridor, Curtainwall, Door, EBuiltUp, External,
+        Fence, Floor, FullAccess, GV, General, HangingLine, Header, Hull, INVALID, Infill, Internal, Jambs, Louver,
+        Machinery, MetalWindow, Mullion, NaturalShade, PergolaBlock, Picture, PictureAndSlidingWindow, RECT, Shutter,
+        SlidingWindow, Veranda, VerandaBlock, WASABE, WindowBascule, fullacces, gBeam, pergola, verandadecroissant
     }
 }
