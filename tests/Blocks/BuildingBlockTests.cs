@@ -142,5 +142,21 @@ namespace Tests.Blocks
             Assert.Equal(new[] { 3, 4, 5, 6 }, pergola.ConnectionFaces.Select(f => f.NumericId).OrderBy(i => i));
             Assert.All(pergola.ConnectionFaces, f => Assert.Equal((int)f.ConnectionSide, f.NumericId));
         }
+
+        [Fact]
+        public void AFullAccessWindowBuildsItsSashesIntoTheStructure()
+        {
+            Structure structure = StructureFactory.CreateStructure(BuildingTypeEnum.fullacces);
+            var window = (FullAccessWindow)ParametricFactory.Instance.CreateClassInstance("FullAccessWindowMain");
+            window.Direction = true;
+
+            structure.AddObject(window);
+
+            // Two sashes side by side: three upright edges, split at the sash width.
+            Assert.Equal(6, structure.Wireframe.Verts.Count());
+            Assert.Equal(2, structure.Wireframe.Faces.Count());
+            Assert.Equal(new[] { 0.0, window.SashWidth, window.Width }, structure.Wireframe.Verts.Select(v => v.Coords.x).Distinct().OrderBy(x => x));
+            Assert.Equal(window.Height, structure.Wireframe.Verts.Max(v => v.Coords.z));
+        }
     }
 }
