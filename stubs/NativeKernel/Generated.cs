@@ -122,16 +122,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration {
-  internal static int GetClientModeType(global::HP_UserConfiguration* a0) { return default; }
-  internal static void* GetCurrentUserConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetDataLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
-  internal static void* GetProgramLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
-  internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
- }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
@@ -2256,11 +2246,9 @@ internal unsafe partial class Module1 {
   internal static void gej(global::HM_EndEdgeType* a0, global::H_Drawing* a1, byte a2, bool a3, void* a4) { }
   internal static void gej(global::HM_EndEdgeType* a0, global::H_Drawing* a1, byte a2, bool a3, float a4, bool a5, void* a6) { }
   internal static global::H_Drawing* ges(global::H_Drawing* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* gfc(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gjn(void* a0, void* a1) { }
   internal static global::H_VariableList* gkd(global::H_Construction* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static void glViewport(int a0, int a1, int a2, int a3) { }
-  internal static void* gni() { return (void*)NativeHeap.Block(8); }
   internal static void gnk(global::H_Error* a0) { }
   internal static void gny(void* a0) { }
   internal static void gnz(global::H_Point3D* a0, void* a1) { }
@@ -2317,7 +2305,6 @@ internal unsafe partial class Module1 {
   internal static void gzn(global::H_ProfileGroupIdealOrderLength* a0) { }
   internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
   internal static global::H_ProfileGroupIdealOrderLength* gzp(global::H_LengthPart* a0) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
-  internal static void* gzs(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* gzv(global::H_LengthArticleSet* a0) { return (void*)NativeHeap.Block(8); }
   internal static void gzz(global::H_LengthArticleSet* a0, bool a1) { }
   internal static void hab(global::H_LengthArticleSet* a0, int a1) { }
@@ -2518,7 +2505,6 @@ internal unsafe partial class Module1 {
   internal static int* hsa(global::H_NodeTypeTreatmentExpression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int* hsc(global::H_NodeTypeTreatmentExpression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int hsd(global::H_TreatmentInformationExpression* a0) { return default; }
-  internal static void* hsg(global::H_TreatmentInformationExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* hsq(global::H_VariableActionExpression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static byte* hsr(global::H_ActionInformation* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static bool hss(global::H_ActionInformation* a0) { return default; }
@@ -2526,7 +2512,6 @@ internal unsafe partial class Module1 {
   internal static global::H_LengthPart* hsu(global::H_TreatmentInformationExpression* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
   internal static long* hsv(global::H_ActionExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
   internal static sbyte* hsw(long a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static void* htb(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* htc(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::HM_SurfaceFinish* htg(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::HM_SurfaceFinish* hth(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
@@ -2601,7 +2586,6 @@ internal unsafe partial class Module1 {
   internal static global::H_Choice8* ixl(global::H_Value* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
-  internal static void* jaldenor(global::H_Address* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::CDlgConstrTabFramework3D* jxl(global::CDlgConstrTabFramework3D* a0, global::H_Construction* a1, uint a2, global::CWnd* a3) { return (global::CDlgConstrTabFramework3D*)NativeHeap.Block(sizeof(global::CDlgConstrTabFramework3D)); }
   internal static void jyq(global::std.awq* a0, global::std.awr* a1) { }
   internal static void jyy(global::std.awv* a0) { }
@@ -3103,7 +3087,6 @@ internal unsafe partial class Module1 {
   internal static int u_cli_lca_transport_get_type(global::H_LCATransport* a0) { return default; }
   internal static double u_cli_length_article_get_length(global::H_LengthArticle* a0) { return default; }
   internal static int u_cli_length_article_get_quantity(global::H_LengthArticle* a0) { return default; }
-  internal static void* u_cli_length_article_get_surface_finish(global::H_LengthArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static int u_cli_length_article_hastobeprinted(global::H_LengthArticleSet* a0) { return default; }
   internal static int u_cli_length_article_hastobesaw(global::H_LengthArticleSet* a0) { return default; }
   internal static void* u_cli_length_article_set_get_article_label(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -3127,12 +3110,10 @@ internal unsafe partial class Module1 {
   internal static int u_cli_rod_part_get_count_before_cut(global::H_RodPart* a0) { return default; }
   internal static double u_cli_rod_part_get_external_cutting_length(global::H_RodPart* a0) { return default; }
   internal static double u_cli_rod_part_get_internal_cutting_length(global::H_RodPart* a0) { return default; }
-  internal static void* u_cli_rod_part_get_job_item(global::H_RodPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_ArticleEnd* u_cli_rod_part_get_left_angle(global::H_RodPart* a0) { return (global::H_ArticleEnd*)NativeHeap.Block(sizeof(global::H_ArticleEnd)); }
   internal static double u_cli_rod_part_get_length_after_cut(global::H_RodPart* a0) { return default; }
   internal static double u_cli_rod_part_get_length_before_cut(global::H_RodPart* a0) { return default; }
   internal static global::H_LengthPart* u_cli_rod_part_get_length_part(global::H_RodPart* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
-  internal static void* u_cli_rod_part_get_length_part_on_frame_location(global::H_RodPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static int u_cli_rod_part_get_number(global::H_RodPart* a0) { return default; }
   internal static int u_cli_rod_part_get_piece_count(global::H_RodPart* a0) { return default; }
   internal static ushort u_cli_rod_part_get_quantity(global::H_RodPart* a0) { return default; }
@@ -3188,7 +3169,6 @@ internal unsafe partial class Module1 {
   internal static bool? vev(global::H_Construction* a0) { return default; }
   internal static bool? vew(global::H_Construction* a0) { return default; }
   internal static void* vex(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vey(global::H_Construction* a0, void* a1) { return (void*)NativeHeap.Block(8); }
   internal static void vfn(global::H_Construction* a0, bool a1) { }
   internal static bool vfo(global::H_Construction* a0) { return default; }
   internal static void* vfp(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
@@ -3269,25 +3249,6 @@ internal unsafe partial class Module1 {
   internal static void vku(global::H_WindLoadResultSerializer* a0) { }
   internal static void vkw(global::H_LimitChannelDisplacement* a0, int a1) { }
   internal static void vkx(global::H_LimitChannelDisplacement* a0, double a1) { }
-  internal static void* vkz(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vla(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlb(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlc(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vld(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vle(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlf(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlg(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlh(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vli(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlj(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlk(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vll(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlm(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vln(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlo(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlp(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlq(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vlr(global::H_GlassConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* vlv(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* vly(global::HM_ModelType* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableList* vlz(void* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
@@ -3336,9 +3297,6 @@ internal unsafe partial class Module1 {
   internal static bool vwu(void* a0) { return default; }
   internal static bool vwx(void* a0) { return default; }
   internal static uint vwy(void* a0) { return default; }
-  internal static void* vwz(global::H_LimitChannelDisplacement* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vxa(global::H_LimitChannelDisplacement* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vxb(global::H_LimitChannelDisplacement* a0) { return (void*)NativeHeap.Block(8); }
   internal static void vxj(global::ResultSheetDetail* a0) { }
   internal static void vxk(global::ResultCutDetail* a0) { }
   internal static void vxl(global::MetalSheetCuttingDetail* a0) { }
@@ -3403,9 +3361,7 @@ internal unsafe partial class Module1 {
   internal static void wjh(global::glm.Vector3* a0, global::glm.Vector3* a1) { }
   internal static int* wjj(global::H_GeorgianBarDataHolder* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static bool wjn(global::H_OrderFixedGlazing* a0) { return default; }
-  internal static bool wjq(void* a0) { return default; }
   internal static bool wjq(global::H_GeorgianBarDataHolder* a0) { return default; }
-  internal static void* wjr(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
   internal static int wjs(global::H_OrderFixedGlazing* a0) { return default; }
   internal static void* wjt(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* wju(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
@@ -3419,7 +3375,6 @@ internal unsafe partial class Module1 {
   internal static double wkc(global::H_OrderFixedGlazing* a0) { return default; }
   internal static double wkd(global::H_OrderFixedGlazing* a0) { return default; }
   internal static double wke(global::H_OrderFixedGlazing* a0) { return default; }
-  internal static void* wli(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* wlj(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
   internal static int wlk(global::H_PanePart* a0) { return default; }
   internal static int wll(global::H_PanePart* a0) { return default; }
@@ -3428,7 +3383,6 @@ internal unsafe partial class Module1 {
   internal static global::DbIdHandle* wlp(global::H_PanePart* a0) { return (global::DbIdHandle*)NativeHeap.Block(sizeof(global::DbIdHandle)); }
   internal static bool wlq(global::H_PanePart* a0) { return default; }
   internal static void wls(global::H_PanePart* a0) { }
-  internal static void* wmb(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
   internal static double wmc(global::H_PanePart* a0) { return default; }
   internal static double wmd(global::H_PanePart* a0) { return default; }
   internal static double wme(global::H_PanePart* a0) { return default; }
@@ -3449,10 +3403,7 @@ internal unsafe partial class Module1 {
   internal static global::H_InfillPart* wms(global::H_Part* a0) { return (global::H_InfillPart*)NativeHeap.Block(sizeof(global::H_InfillPart)); }
   internal static double wmt(global::H_PanePart* a0) { return default; }
   internal static double wmu(global::H_PanePart* a0) { return default; }
-  internal static void* wmz(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wna(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
   internal static void wnj(global::FirstObjectToSnap* a0) { }
-  internal static void* woy(global::H_UCombination* a0) { return (void*)NativeHeap.Block(8); }
   internal static double woz(global::H_UCombination* a0) { return default; }
   internal static int wpa(global::H_UCombination* a0) { return default; }
   internal static double wpc(global::H_UCombination* a0) { return default; }
@@ -3497,7 +3448,6 @@ internal unsafe partial class Module1 {
   internal static void* wsd(global::H_StaticPointLoad* a0) { return (void*)NativeHeap.Block(8); }
   internal static double wse(void* a0) { return default; }
   internal static double wsf(global::H_StaticPointLoad* a0) { return default; }
-  internal static void* wsg(global::H_StaticItem* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* wsp(global::H_StaticLineLoad* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* wsq(global::H_StaticLineLoad* a0) { return (void*)NativeHeap.Block(8); }
   internal static double wsr(global::H_StaticLineLoad* a0) { return default; }
@@ -3526,12 +3476,9 @@ internal unsafe partial class Module1 {
   internal static int wud(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wue(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wuf(global::H_StaticResourcesProfileData* a0) { return default; }
-  internal static void* wug(global::H_StaticResourcesProfileData* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wuh(global::H_StaticResourcesProfileData* a0) { return (void*)NativeHeap.Block(8); }
   internal static double wve(global::H_StaticSupport* a0) { return default; }
   internal static double wvf(global::H_StaticSupport* a0) { return default; }
   internal static double wvg(global::H_StaticSupport* a0) { return default; }
-  internal static void* wvh(global::H_StaticSupport* a0) { return (void*)NativeHeap.Block(8); }
   internal static void wwd(global::H_SumListCategoryItem* a0) { }
   internal static bool wwe(global::H_SumListCategory* a0) { return default; }
   internal static double wwp(global::H_SurfacePrice* a0) { return default; }
@@ -3539,8 +3486,6 @@ internal unsafe partial class Module1 {
   internal static uint wwq(global::HM_SurfaceFinish* a0) { return default; }
   internal static void* wwr(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* wws(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wwu(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wwv(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
   internal static int* wxh(global::H_TreatmentInformation* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static double* wxi(global::H_TreatmentInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void* wxo(global::H_Variable* a0) { return (void*)NativeHeap.Block(8); }
@@ -3557,17 +3502,11 @@ internal unsafe partial class Module1 {
   internal static double wyo(global::HWindAndSnowResultsZone* a0) { return default; }
   internal static double wyp(global::HWindAndSnowResultsZone* a0) { return default; }
   internal static sbyte wyq(global::HWindAndSnowResultsZone* a0) { return default; }
-  internal static void* wyr(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::E_CPE_TYPE wys(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static int wyt(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static int wzd(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static void wzl(global::WindLoad.H_WindLoadZoneResult* a0) { }
   internal static long* wzt(global::H_WindLoadResultSerializer* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
-  internal static void* wzu(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wzv(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wzw(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wzx(global::H_WindLoadResultSerializer* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* xan(global::WindLoad.H_WindLoadZoneResult* a0) { return (void*)NativeHeap.Block(8); }
   internal static double* xap(global::WindLoad.H_WindLoadZoneResult* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double xaq(global::WindLoad.H_WindLoadZoneResult* a0) { return default; }
   internal static double xar(global::WindLoad.H_WindLoadZoneResult* a0) { return default; }
@@ -3719,9 +3658,7 @@ internal static unsafe partial class NativeMethods {
   internal static int GetExtraPaneSurrounding(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
   internal static void* GetExtraPaneWidth(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetInfillPartInfill(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetInfillPartSubType(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetInfillSubTypeId(void* a0) { return default; }
-  internal static void* GetInfillType(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static double GetInfillUValue(void* a0) { return default; }
   internal static double GetLengthArticleLength(global::H_ConstructionExtraLengthArticle* a0) { return default; }
   internal static int GetLengthArticlePrinted(global::H_ConstructionExtraLengthArticle* a0) { return default; }
@@ -3732,7 +3669,6 @@ internal static unsafe partial class NativeMethods {
   internal static void GetMaterialFlags(global::HP_Material* a0, void* a1) { }
   internal static global::H_Gaz* GetMaterialGaz(global::HP_Material* a0) { return (global::H_Gaz*)NativeHeap.Block(sizeof(global::H_Gaz)); }
   internal static void* GetMaterialId(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetMaterialType(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
   internal static double GetMaterialWeight(global::H_MaterialItem* a0) { return default; }
   internal static void* GetNativeArticle(global::H_ConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetPartApplicationPurpose(global::H_Part* a0) { return default; }
@@ -3741,9 +3677,7 @@ internal static unsafe partial class NativeMethods {
   internal static double? GetPartListGlassWeight(global::H_PartList* a0) { return default; }
   internal static double? GetPartListTotalWeight(global::H_PartList* a0) { return default; }
   internal static int GetPartPrinted(global::H_Part* a0) { return default; }
-  internal static void* GetPartType(global::H_Part* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetPermanentDataId(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPermanentDataType(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetPieceArticlePrinted(global::H_ConstructionExtraPieceArticle* a0) { return default; }
   internal static int GetPieceArticleSurrounding(global::H_ConstructionExtraPieceArticle* a0) { return default; }
   internal static int GetShapeType(global::H_ShapeModel* a0) { return default; }
@@ -3878,31 +3812,6 @@ internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
 }
-internal static unsafe partial class H_StaticUserConfiguration {
-  internal static bool GetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0) { return default; }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForFramework(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill1(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill2(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static double* GetDistance1Standard(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance2CornerMullion(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4bDrawing(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4wWorld(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineInside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineOutside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLines(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static int GetFlag(void* a0) { return default; }
-  internal static bool GetPrintInColor(global::H_PrinterSetupConfiguration* a0) { return default; }
-  internal static void* GetShowGlassThickness(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithBackground(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithGlassDimension(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionLeft(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionRight(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void SetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0, bool a1) { }
-  internal static void SetFlag(void* a0, int a1) { }
-  internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
-  internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
-}
 internal static unsafe partial class ModelInterface {
   internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
   internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
@@ -3919,38 +3828,12 @@ internal static unsafe partial class ModelInterface {
   internal static global::piece_type hrh(global::H_Part* a0) { return default; }
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
 }
-internal static unsafe partial class H_UserPerferenceConfiguration {
-  internal static global::H_DimensioningConfig* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_DimensioningConfig*)NativeHeap.Block(sizeof(global::H_DimensioningConfig)); }
-  internal static global::H_DxfConfig* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
-  internal static void* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::H_PrinterSetupConfiguration* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_PrinterSetupConfiguration*)NativeHeap.Block(sizeof(global::H_PrinterSetupConfiguration)); }
-  internal static global::IH_StaticsGlobalConfig* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (global::IH_StaticsGlobalConfig*)NativeHeap.Block(sizeof(global::IH_StaticsGlobalConfig)); }
-  internal static global::H_TitleBlockConfiguration* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_TitleBlockConfiguration*)NativeHeap.Block(sizeof(global::H_TitleBlockConfiguration)); }
-}
 internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
   internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
   internal static void ClearParameters(global::H_OtherConfiguration* a0) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
   internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
-}
-internal static unsafe partial class H_DxfUserConfiguration {
-  internal static bool GetBatchDwgFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDwgOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDxfOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchPdfFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchTxtFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetDrawing2DOrN3D(global::H_DxfConfig* a0) { return default; }
-  internal static void* GetTextMode(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetVersionOfDwg(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void SetBatchDwgFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDwgOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDxfOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchPdfFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchTxtFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetDrawing2DOrN3D(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetTextMode(global::H_DxfConfig* a0, byte a1) { }
-  internal static void SetVersionOfDwg(global::H_DxfConfig* a0, byte a1) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
   internal static void Release(global::H_TitleBlockConfiguration* a0) { }

@@ -394,6 +394,9 @@ static class Gen
     static void Function(string key, InvocationExpressionSyntax inv, SemanticModel model)
     {
         var node = inv;
+        // a site that now binds to a function written by hand (not in Generated.cs) needs none
+        if (model.GetSymbolInfo(inv).Symbol is IMethodSymbol bound && bound.DeclaringSyntaxReferences.Length > 0
+            && bound.DeclaringSyntaxReferences.All(r => Path.GetFileName(r.SyntaxTree.FilePath) != "Generated.cs")) return;
         var args = inv.ArgumentList.Arguments;
         var site = new Site { Args = new string[args.Count], Soft = new bool[args.Count], Refs = new RefKind[args.Count], Where = Part(node.SyntaxTree) };
         for (int i = 0; i < args.Count; i++)

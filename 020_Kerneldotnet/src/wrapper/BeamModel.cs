@@ -9,6 +9,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 35, DefaultLabel = "Beam Model")]
     public class BeamModel : ShapeModel
     {
+        public unsafe BeamModel(H_ShapeModel* t) : base(t) { }
         private List<double> _supports;
 
         private List<BeamLoad> _loads;

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 150, DefaultLabel = "Facade Model")]
     public class FacadeModel : ShapeModel
     {
+        public unsafe FacadeModel(H_ShapeModel* t) : base(t) { }
         private SupportsFixations _supportsFixations;
 
         private unsafe global::H_FacadeModel* FacadeModelPointer()

@@ -35,6 +35,14 @@ namespace Kernel.dotnet.wrapper
             this._bmp = bmp;
         }
 
+        /// <summary>
+        /// The bitmap belongs to the native object that handed it out: only the reference is dropped.
+        /// </summary>
+        public virtual void Release()
+        {
+            this._bmp = null;
+        }
+
         public virtual System.Drawing.Image CastTo(System.Drawing.SizeF twips) { return Module1.RenderPicture(twips, Properties); }
         #endregion
     }

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
   [ContextClass(TranslateID = 600, DefaultLabel = "Slopped Facade Model")]
   public class SloppedFacadeModel : ShapeModel
   {
+      public unsafe SloppedFacadeModel(H_ShapeModel* t) : base(t) { }
     private SupportsFixations _supportsFixations;
     private unsafe H_SloppedFacadeModel* SloppedFacadeModelPointer()
     {

@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
   [ContextClass(TranslateID = 817, DefaultLabel = "Two Panes Model")]
   public class TwoPanesModel : ShapeModel
   {
+      public unsafe TwoPanesModel(H_ShapeModel* t) : base(t) { }
     private SupportsFixations _supportsFixations;
     private unsafe H_TwoPanesModel* TwoPanesModelPointer()
     {

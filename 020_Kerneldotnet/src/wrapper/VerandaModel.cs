@@ -6,6 +6,7 @@ namespace Kernel.dotnet.wrapper
   [ContextClass(TranslateID = 826, DefaultLabel = "Veranda Model")]
   public class VerandaModel : ShapeModel
   {
+      public unsafe VerandaModel(H_ShapeModel* t) : base(t) { }
     private SupportsFixations _supportsFixations;
     private unsafe H_VerandaModel* VerandaModelPointer()
     {

@@ -387,6 +387,14 @@ namespace Kernel.dotnet.wrapper
            }
         }
 
+        /// <summary>
+        /// The drawing caches no child wrappers (its custom graphic list is never set), so there is
+        /// nothing of its own to free before the drawing handle.
+        /// </summary>
+        public virtual void ReleaseComponents()
+        {
+        }
+
         public virtual void Release()
         {
            ReleaseComponents();
@@ -851,6 +859,7 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 74, DefaultLabel = "Composite Construction Model")]
     public class CompositeConstructionModel: ShapeModel
     {
+        public unsafe CompositeConstructionModel(H_ShapeModel* t) : base(t) { }
         /// <summary>
         /// The shape model pointer is reinterpreted as a composite construction model. This assumes
         /// the object was created from that native type.
@@ -1027,6 +1036,14 @@ public class FixationsHandle
         public virtual unsafe H_MaterialItem* ToPointer()
         {
             return pointer;
+        }
+
+        /// <summary>
+        /// The material item belongs to the part's native list: only the reference is dropped.
+        /// </summary>
+        public virtual unsafe void Release()
+        {
+            pointer = null;
         }
 
         public virtual unsafe bool PointersAreEquals(MaterialHandle another)

@@ -1,0 +1,99 @@
+// Stand-in for the native kernel (020_Kerneldotnet and 019's configuration wrappers): the kernel
+// functions whose type the generator cannot read from their callers (the result goes into a `var`
+// or a cast), declared as the wrappers take them. Like the generated ones they hold no CAD data:
+// a new zeroed block where an object is asked for, the type's default elsewhere.
+using System.Runtime.InteropServices;
+
+// The user preferences of the kernel. The stand-in has one empty set: no special rights or
+// licences, not a client, language 0.
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration
+{
+  internal static int GetClientModeType(global::HP_UserConfiguration* a0) { return default; }
+  internal static void* GetCurrentUserConfig() { return (void*)NativeHeap.Block(8); }
+  internal static int GetDataLanguage(global::HP_UserConfiguration* a0) { return default; }
+  internal static bool GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return false; }
+  internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
+  internal static int GetProgramLanguage(global::HP_UserConfiguration* a0) { return default; }
+  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
+}
+
+internal unsafe partial class Module1
+{
+  internal static global::H_Job* gfc(global::H_JobItem* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
+  internal static global::H_DebugCtrl* gni() { return (global::H_DebugCtrl*)NativeHeap.Block(sizeof(global::H_DebugCtrl)); }
+  internal static global::std.ye* gzs(global::H_LengthPart* a0) { return (global::std.ye*)NativeHeap.Block(sizeof(global::std.ye)); }
+  internal static global::std.dq* hsg(global::H_TreatmentInformationExpression* a0) { return (global::std.dq*)NativeHeap.Block(sizeof(global::std.dq)); }
+  internal static global::std.dq* htb(global::H_TreatmentInformation* a0) { return (global::std.dq*)NativeHeap.Block(sizeof(global::std.dq)); }
+  internal static global::DbId* jaldenor(global::H_Address* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
+  internal static global::HM_SurfaceFinish* u_cli_length_article_get_surface_finish(global::H_LengthArticle* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
+  internal static global::H_JobItem* u_cli_rod_part_get_job_item(global::H_RodPart* a0) { return (global::H_JobItem*)NativeHeap.Block(sizeof(global::H_JobItem)); }
+  internal static int vey(global::H_Construction* a0, void* a1) { return default; }
+  internal static double vkz(global::H_GlassConfig* a0) { return default; }
+  internal static double vla(global::H_GlassConfig* a0) { return default; }
+  internal static double vlb(global::H_GlassConfig* a0) { return default; }
+  internal static double vlc(global::H_GlassConfig* a0) { return default; }
+  internal static double vld(global::H_GlassConfig* a0) { return default; }
+  internal static double vle(global::H_GlassConfig* a0) { return default; }
+  internal static double vlf(global::H_GlassConfig* a0) { return default; }
+  internal static double vlg(global::H_GlassConfig* a0) { return default; }
+  internal static double vlh(global::H_GlassConfig* a0) { return default; }
+  internal static double vli(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlj(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlk(global::H_GlassConfig* a0) { return default; }
+  internal static bool vll(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlm(global::H_GlassConfig* a0) { return default; }
+  internal static bool vln(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlo(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlp(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlq(global::H_GlassConfig* a0) { return default; }
+  internal static bool vlr(global::H_GlassConfig* a0) { return default; }
+  internal static int vwz(global::H_LimitChannelDisplacement* a0) { return default; }
+  internal static double vxa(global::H_LimitChannelDisplacement* a0) { return default; }
+  internal static int vxb(global::H_LimitChannelDisplacement* a0) { return default; }
+  internal static global::H_GeorgianBarDataHolder* wjr(global::H_OrderFixedGlazing* a0) { return (global::H_GeorgianBarDataHolder*)NativeHeap.Block(sizeof(global::H_GeorgianBarDataHolder)); }
+  internal static global::H_PanelCompound* wli(void* a0) { return (global::H_PanelCompound*)NativeHeap.Block(sizeof(global::H_PanelCompound)); }
+  internal static global::H_GeorgianBarDataHolder* wmb(global::H_PanePart* a0) { return (global::H_GeorgianBarDataHolder*)NativeHeap.Block(sizeof(global::H_GeorgianBarDataHolder)); }
+  internal static int wmz(global::H_PanePart* a0) { return default; }
+  internal static int wna(global::H_PanePart* a0) { return default; }
+  internal static int woy(global::H_UCombination* a0) { return default; }
+  internal static int wsg(global::H_StaticItem* a0) { return default; }
+  internal static double wug(global::H_StaticResourcesProfileData* a0) { return default; }
+  internal static int wuh(global::H_StaticResourcesProfileData* a0) { return default; }
+  internal static int wvh(global::H_StaticSupport* a0) { return default; }
+  internal static global::HM_SurfaceFinish* wwu(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
+  internal static global::HM_SurfaceFinish* wwv(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
+  internal static int wyr(global::H_WindLoadResultSerializer* a0) { return default; }
+  internal static double wzu(global::H_WindLoadResultSerializer* a0) { return default; }
+  internal static double wzv(global::H_WindLoadResultSerializer* a0) { return default; }
+  internal static double wzw(global::H_WindLoadResultSerializer* a0) { return default; }
+  internal static bool wzx(global::H_WindLoadResultSerializer* a0) { return default; }
+  internal static int xan(global::WindLoad.H_WindLoadZoneResult* a0) { return default; }
+}
+internal static unsafe partial class NativeMethods
+{
+  internal static int GetInfillPartSubType(global::H_InfillPart* a0) { return default; }
+  internal static int GetInfillType(void* a0) { return default; }
+  internal static int GetMaterialType(global::H_MaterialItem* a0) { return default; }
+  internal static int GetPartType(global::H_Part* a0) { return default; }
+  internal static int GetPermanentDataType(void* a0) { return default; }
+}
+internal static unsafe partial class H_StaticUserConfiguration
+{
+  internal static int GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return default; }
+}
+internal static unsafe partial class H_UserPerferenceConfiguration
+{
+  internal static global::H_OtherConfiguration* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_OtherConfiguration*)NativeHeap.Block(sizeof(global::H_OtherConfiguration)); }
+}
+internal static unsafe partial class H_DxfUserConfiguration
+{
+  internal static int GetTextMode(global::H_DxfConfig* a0) { return default; }
+  internal static int GetVersionOfDwg(global::H_DxfConfig* a0) { return default; }
+}
+internal unsafe partial class Module1
+{
+  // The stand-in's surface finish table is empty: no finish is found by id, and a finish has no code.
+  internal static global::HM_SurfaceFinish* HM_SurfaceFinish_Retrieve(global::DbIdHandle* a0) { return null; }
+  internal static sbyte* HM_SurfaceFinish_GetIDCode(global::HM_SurfaceFinish* a0) { return null; }
+}
