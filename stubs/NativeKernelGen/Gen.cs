@@ -138,6 +138,11 @@ static class Gen
                 if (!m.Success) break;
                 var host = Strip(m.Groups[1].Value.TrimEnd('*'));
                 var member = m.Groups[2].Value;
+                // a native class that a hand-written stand-in file opens (for typed functions) stays a host
+                if (!FunctionHosts.Contains(host) && Regex.IsMatch(host, "^(H[A-Z]?_|ProjectLink$|ModelInterface$)") && !host.EndsWith("Ptr")
+                    && model.Compilation.GetTypeByMetadataName(host) is INamedTypeSymbol hs && hs.TypeKind == TypeKind.Class
+                    && hs.DeclaringSyntaxReferences.All(r => r.SyntaxTree.FilePath.Replace('\\', '/').Contains("/stubs/NativeKernel/")))
+                    FunctionHosts.Add(host);
                 if (FunctionHosts.Contains(host)) { Function(host, member, node, model); break; }
                 if (Types.TryGetValue(host, out var ts))
                 {
