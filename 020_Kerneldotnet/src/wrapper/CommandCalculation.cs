@@ -7,6 +7,8 @@ namespace Kernel.dotnet.wrapper
 	[ContextClass(TranslateID = 53, DefaultLabel = "Command Calculation")]
 	public class CommandCalculation : Command
 	{
+		public unsafe CommandCalculation(H_ConstructionCommand* p) : base(p) { }
+
 		private List<CostHour> _costsHours;
 
 		/// <summary>
