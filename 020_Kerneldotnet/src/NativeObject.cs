@@ -1,5 +1,6 @@
 using Kernel.dotnet;
 using System;
+using static Module1;
 
 namespace Kernel.dotnet.wrapper
 {

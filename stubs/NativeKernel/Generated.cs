@@ -534,7 +534,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadZoneResult { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindowModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HatchModelRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HatchPlugin { }
@@ -3331,7 +3330,7 @@ internal unsafe partial class Module1 {
   internal static int vzf(global::H_PriceTableInformation* a0) { return default; }
   internal static int vzg(global::H_PriceTableInformation* a0) { return default; }
   internal static void vzj(global::H_CcsVersion* a0) { }
-  internal static void* waw(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_UMethod waw(void* a0) { return default; }
   internal static void wcg(global::H_PhaseItem* a0) { }
   internal static void wch(global::H_PieceArticle* a0) { }
   internal static void wdl(global::H_CalculationSelection* a0) { }
@@ -3405,6 +3404,7 @@ internal unsafe partial class Module1 {
   internal static double wmt(global::H_PanePart* a0) { return default; }
   internal static double wmu(global::H_PanePart* a0) { return default; }
   internal static void wnj(global::FirstObjectToSnap* a0) { }
+  internal static double wox(global::H_UCombination* a0, global::E_UMethod a1) { return default; }
   internal static double woz(global::H_UCombination* a0) { return default; }
   internal static int wpa(global::H_UCombination* a0) { return default; }
   internal static double wpc(global::H_UCombination* a0) { return default; }
@@ -3468,11 +3468,6 @@ internal unsafe partial class Module1 {
   internal static double wtk(global::H_StaticPanel* a0) { return default; }
   internal static double wtm(global::H_StaticPanel* a0) { return default; }
   internal static double wtn(global::H_StaticPanel* a0) { return default; }
-  internal static void* wto(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wtp(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wtq(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wtr(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wts(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
   internal static int wuc(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wud(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wue(global::H_StaticResourcesProfileData* a0) { return default; }
@@ -3769,8 +3764,6 @@ internal static unsafe partial class ProjectLink {
   internal static void* UserPref_GetShowSummaryCumulateThermalBreak(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* UserPref_GetShowSummaryDatas(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int UserPref_GetShowSummaryLevel(void* a0) { return default; }
-  internal static void* UserPref_GetSolarFactorMethod(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_GetUValueMethod(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool? UserPref_GetUse_UValue(void* a0) { return default; }
   internal static void delete(global::H_PieceArticle* a0, ulong a1) { }
   internal static void delete(global::H_PhaseItem* a0, ulong a1) { }

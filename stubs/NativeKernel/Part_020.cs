@@ -56,7 +56,7 @@ internal unsafe partial class Module1
   internal static global::H_GeorgianBarDataHolder* wmb(global::H_PanePart* a0) { return (global::H_GeorgianBarDataHolder*)NativeHeap.Block(sizeof(global::H_GeorgianBarDataHolder)); }
   internal static int wmz(global::H_PanePart* a0) { return default; }
   internal static int wna(global::H_PanePart* a0) { return default; }
-  internal static int woy(global::H_UCombination* a0) { return default; }
+  internal static global::E_UMethod woy(global::H_UCombination* a0) { return default; }
   internal static int wsg(global::H_StaticItem* a0) { return default; }
   internal static double wug(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wuh(global::H_StaticResourcesProfileData* a0) { return default; }
@@ -96,4 +96,57 @@ internal unsafe partial class Module1
   // The stand-in's surface finish table is empty: no finish is found by id, and a finish has no code.
   internal static global::HM_SurfaceFinish* HM_SurfaceFinish_Retrieve(global::DbIdHandle* a0) { return null; }
   internal static sbyte* HM_SurfaceFinish_GetIDCode(global::HM_SurfaceFinish* a0) { return null; }
+}
+
+// The kernel's U value and solar factor methods (E_UNKNOWN: the combination has none of its own).
+public enum E_UMethod { E_UNKNOWN, uM_DIN10077_1, uM_DIN10077_2 }
+public enum E_SolarFactorMethod { }
+
+internal static unsafe partial class ProjectLink
+{
+  internal static global::E_UMethod UserPref_GetUValueMethod(void* a0) { return default; }
+  internal static global::E_SolarFactorMethod UserPref_GetSolarFactorMethod(void* a0) { return default; }
+  // The version record of the running program: a new zeroed block.
+  internal static global::H_CcsVersion* Software_GetCurrent(void* a0) { return (global::H_CcsVersion*)NativeHeap.Block(sizeof(global::H_CcsVersion)); }
+  // The stand-in's choice table is empty: no choice is found by name.
+  internal static global::HP_Choice* Choice_GetByName(sbyte* a0) { return null; }
+  internal static int Choice_GetValueCount(global::HP_Choice* a0) { return 0; }
+  internal static int Choice_GetValueId(global::HP_Choice* a0, int a1) { return 0; }
+  internal static sbyte* Choice_GetValueDescription(global::HP_Choice* a0, int a1) { return null; }
+  internal static sbyte* Choice_GetValueAlphaDescription(global::HP_Choice* a0, int a1) { return null; }
+  internal static int Choice_GetValueAlphaLanguage(global::HP_Choice* a0, int a1) { return 0; }
+}
+
+// The kind of record in the wind load results: pressures or coefficients.
+public enum E_Type_Record { TYPE_PRESSURE, TYPE_COEFFICIENT }
+
+internal unsafe partial class Module1
+{
+  // The stand-in's wind load results hold no zones.
+  internal static int wzs(global::H_WindLoadResultSerializer* a0, global::E_Type_Record a1) { return 0; }
+  internal static global::WindLoad.H_WindLoadZoneResult* wzr(global::H_WindLoadResultSerializer* a0, global::E_Type_Record a1, global::E_ELEVATION_NAME a2, int a3) { return null; }
+}
+
+internal unsafe partial class Module1
+{
+  // A section's limit values (020's SectionMinMaxValues calls them unqualified).
+  internal static int H_StaticSectionMinMaxValues_getType(global::H_StaticSectionMinMaxValues* a0) { return default; }
+  internal static double H_StaticSectionMinMaxValues_getMaxIX(global::H_StaticSectionMinMaxValues* a0) { return default; }
+  internal static double H_StaticSectionMinMaxValues_getMaxIY(global::H_StaticSectionMinMaxValues* a0) { return default; }
+  internal static double H_StaticSectionMinMaxValues_getMaxWX(global::H_StaticSectionMinMaxValues* a0) { return default; }
+  internal static void H_StaticSectionMinMaxValues_delete(global::H_StaticSectionMinMaxValues* a0) { }
+}
+
+// A native list of profile data of the static resources; the stand-in's lists are empty.
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticResourcesProfileDataList { }
+
+internal unsafe partial class Module1
+{
+  internal static global::H_StaticResourcesProfileDataList* wto(global::H_StaticResources* a0) { return (global::H_StaticResourcesProfileDataList*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileDataList)); }
+  internal static global::H_StaticResourcesProfileDataList* wtp(global::H_StaticResources* a0) { return (global::H_StaticResourcesProfileDataList*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileDataList)); }
+  internal static global::H_StaticResourcesProfileDataList* wtq(global::H_StaticResources* a0) { return (global::H_StaticResourcesProfileDataList*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileDataList)); }
+  internal static global::H_StaticResourcesProfileDataList* wtr(global::H_StaticResources* a0) { return (global::H_StaticResourcesProfileDataList*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileDataList)); }
+  internal static global::H_StaticResourcesProfileDataList* wts(global::H_StaticResources* a0) { return (global::H_StaticResourcesProfileDataList*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileDataList)); }
+  internal static int StaticResourcesProfileDataList_Count(global::H_StaticResourcesProfileDataList* a0) { return 0; }
+  internal static global::H_StaticResourcesProfileData* StaticResourcesProfileDataList_At(global::H_StaticResourcesProfileDataList* a0, int a1) { return null; }
 }

@@ -234,6 +234,37 @@ namespace Kernel.dotnet.wrapper
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// Adds the values of the kernel's choice named in the configuration file, each ID once.
+        /// </summary>
+        private unsafe void fillCostsHours(List<Choice> costsHours, string choiceName)
+        {
+            IntPtr name = Marshal.StringToHGlobalAnsi(choiceName);
+            try
+            {
+                HP_Choice* choice = ProjectLink.Choice_GetByName((sbyte*)name);
+                if (choice == null)
+                {
+                    return;
+                }
+                int count = ProjectLink.Choice_GetValueCount(choice);
+                for (int i = 0; i < count; i++)
+                {
+                    int id = ProjectLink.Choice_GetValueId(choice, i);
+                    if (!containsCostHour(costsHours, id))
+                    {
+                        costsHours.Add(Choice.CreateFrom(id, new string(ProjectLink.Choice_GetValueDescription(choice, i)),
+                            new string(ProjectLink.Choice_GetValueAlphaDescription(choice, i)), (eLanguageCode)ProjectLink.Choice_GetValueAlphaLanguage(choice, i)));
+                    }
+                }
+                Module1.destroy_PtObject((PtObject*)choice, 0L);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(name);
+            }
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         private bool containsCostHour(List<Choice> costsHours, int id)
         {

@@ -6,6 +6,8 @@ namespace Kernel.dotnet.wrapper {
 	/// </summary>
 	[ContextClass(TranslateID = 906, DefaultLabel = "Length Article")]
 	public partial class LengthArticle : Kernel.dotnet.LengthArticleHandle {
+		public unsafe LengthArticle(H_LengthArticle* t) : base(t) { }
+
 		private SurfaceFinish _surfaceFinish;
 
 		/// <summary>

@@ -95,6 +95,20 @@ namespace Kernel.dotnet.wrapper {
 			}
 		}
 
+		public unsafe LengthArticleSet(H_LengthArticleSet* t) : base(t) { }
+
+		/// <summary>
+		/// Releases the wrappers that were built lazily; those never read stay null.
+		/// </summary>
+		public void ReleaseComponents()
+		{
+			if (_supplierAddress != null) _supplierAddress.Release();
+			if (_surfaceFinish != null) _surfaceFinish.Release();
+			if (_sumBars != null) { foreach (Rod rod in _sumBars) { rod.Release(); } }
+			if (_detailedList != null) { foreach (RodPart rodPart in _detailedList) { rodPart.Release(); } }
+			if (_crossSectionList != null) { foreach (CrossSection crossSection in _crossSectionList) { crossSection.Release(); } }
+		}
+
 		/// <summary>
 		/// Component wrappers are released before the base frees the native set they came from.
 		/// </summary>

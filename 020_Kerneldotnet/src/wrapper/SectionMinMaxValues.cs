@@ -1,5 +1,6 @@
 using Kernel.dotnet;
 using System;
+using static Module1;
 
 namespace Kernel.dotnet.wrapper
 {
@@ -9,6 +10,8 @@ namespace Kernel.dotnet.wrapper
   [ContextClass(TranslateID = 594, DefaultLabel = "Section Min Max Values")]
   public class SectionMinMaxValues : NativeObject
   {
+    public unsafe SectionMinMaxValues(H_StaticSectionMinMaxValues* t) : base(t) { }
+
     [ContextProperty(TranslateID = 51, DefaultLabel = "Type")]public unsafe SectionMinMaxValuesType Type => (SectionMinMaxValuesType) H_StaticSectionMinMaxValues_getType(pointer); 
 
     [ContextProperty(TranslateID = 595, DefaultLabel = "Max IX")]public unsafe double MaxIX => H_StaticSectionMinMaxValues_getMaxIX(pointer); 

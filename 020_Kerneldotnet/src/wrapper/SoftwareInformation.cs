@@ -10,6 +10,14 @@ namespace Kernel.dotnet.wrapper
     public class SoftwareInformation : CcsVersionBase
     {
         public unsafe SoftwareInformation(H_CcsVersion* t) : base(t) { }
+
+        /// <summary>
+        /// The version record of the running program, as the kernel gives it.
+        /// </summary>
+        public unsafe static SoftwareInformation GetCurrentSoftwareInformation()
+        {
+            return new SoftwareInformation(ProjectLink.Software_GetCurrent(ProjectLink.Application_GetInstance()));
+        }
         /// <summary>
         /// -1 means not yet read and -2 means the language configuration could not be obtained, so
         /// a failed read is cached and never retried.

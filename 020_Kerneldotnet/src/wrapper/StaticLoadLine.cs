@@ -9,6 +9,8 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 677, DefaultLabel = "Static Load Line")]
     public class StaticLoadLine : StaticLoad
     {
+        public unsafe StaticLoadLine(H_StaticLineLoad* t) : base((H_StaticLoad*)t) { }
+
         [ContextProperty(TranslateID = 678, DefaultLabel = "Safety Factor")]
         public unsafe double SafetyFactor
         {

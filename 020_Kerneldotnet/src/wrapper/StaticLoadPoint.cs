@@ -10,6 +10,8 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 690, DefaultLabel = "Static Load Point")]
     public class StaticLoadPoint : StaticLoad
     {
+        public unsafe StaticLoadPoint(H_StaticPointLoad* t) : base((H_StaticLoad*)t) { }
+
         [ContextProperty(TranslateID = 678, DefaultLabel = "Safety Factor")]
         public unsafe double SafetyFactor
         {

@@ -7,6 +7,21 @@ namespace Kernel.dotnet.wrapper
     public partial class StaticResources : NativeStaticResourcesBase
     {
         public unsafe StaticResources(H_StaticResources* t) : base(t) { }
+
+        /// <summary>
+        /// One wrapper for each profile of the native list, in its order.
+        /// </summary>
+        private unsafe List<StaticResourcesProfileData> createListFromNative(H_StaticResourcesProfileDataList* list)
+        {
+            List<StaticResourcesProfileData> result = new List<StaticResourcesProfileData>();
+            int count = Module1.StaticResourcesProfileDataList_Count(list);
+            for (int i = 0; i < count; i++)
+            {
+                result.Add(new StaticResourcesProfileData(Module1.StaticResourcesProfileDataList_At(list, i)));
+            }
+            GC.KeepAlive(this);
+            return result;
+        }
         /// <summary>
         /// The profile lists are built lazily and their items own native parts that
         /// ReleaseComponents frees.

@@ -7,6 +7,21 @@ namespace Kernel.dotnet.wrapper
     public partial class StaticResourcesCalculated : NativeStaticResourcesBase
     {
         public unsafe StaticResourcesCalculated(H_StaticResources* t) : base(t) { }
+
+        /// <summary>
+        /// One wrapper for each profile of the native list, in its order.
+        /// </summary>
+        private unsafe List<StaticResourcesSummedValues> createListFromNative(H_StaticResourcesProfileDataList* list)
+        {
+            List<StaticResourcesSummedValues> result = new List<StaticResourcesSummedValues>();
+            int count = Module1.StaticResourcesProfileDataList_Count(list);
+            for (int i = 0; i < count; i++)
+            {
+                result.Add(new StaticResourcesSummedValues(Module1.StaticResourcesProfileDataList_At(list, i)));
+            }
+            GC.KeepAlive(this);
+            return result;
+        }
         /// <summary>
         /// Each list is built on first read and then cached. A later native change is not seen
         /// until the field is reset.

@@ -13,7 +13,16 @@ namespace Kernel.dotnet.wrapper
     [ContextClass(TranslateID = 855, DefaultLabel = "Wind Load Results Zone")]
     public unsafe class WindLoadResultsZone : NativePointerBase
     {
-        public unsafe WindLoadResultsZone(H_WindLoadZoneResult* t) : base(t) { }
+        public unsafe WindLoadResultsZone(WindLoad.H_WindLoadZoneResult* t) : base(t) { }
+
+        /// <summary>
+        /// A zone of the given results, of the kind (pressure or coefficient) that they hold.
+        /// </summary>
+        public unsafe WindLoadResultsZone(WindLoad.H_WindLoadZoneResult* t, WindLoadResults result, WindLoadZoneType zoneType) : base(t)
+        {
+            _result = result;
+            _zoneType = zoneType;
+        }
         #region Static Attribute / Accessors
         ImageBitmap _drawing = null;
         WindLoadZoneType _zoneType;
