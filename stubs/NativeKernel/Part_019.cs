@@ -130,3 +130,10 @@ internal unsafe partial class Module1
     internal static H_FrameworkTypeReferenceList* GetTypeReferenceList(H_FrameworkTypeClipboard* a0, CCS_pt_type a1, eSubType a2) { return (H_FrameworkTypeReferenceList*)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList)); }
     internal static void RemoveTypeReference(H_FrameworkTypeReferenceList* a0, H_FrameworkTypeReference* a1) { }
 }
+
+internal unsafe partial class Module1
+{
+  // The native background event keeps the worker's progress and cancel callbacks; the stand-in's
+  // kernel runs no work that would call them.
+  internal static void H_K_BackgroundWorkerEvent_SetCallbacks(global::H_K_BackgroundWorkerEvent* a0, global::System.IntPtr a1, global::System.IntPtr a2) { }
+}

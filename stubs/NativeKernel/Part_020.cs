@@ -57,7 +57,7 @@ internal unsafe partial class Module1
   internal static int wmz(global::H_PanePart* a0) { return default; }
   internal static int wna(global::H_PanePart* a0) { return default; }
   internal static global::E_UMethod woy(global::H_UCombination* a0) { return default; }
-  internal static int wsg(global::H_StaticItem* a0) { return default; }
+  internal static global::E_StaticTypes wsg(global::H_StaticItem* a0) { return default; }
   internal static double wug(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wuh(global::H_StaticResourcesProfileData* a0) { return default; }
   internal static int wvh(global::H_StaticSupport* a0) { return default; }
@@ -150,3 +150,14 @@ internal unsafe partial class Module1
   internal static int StaticResourcesProfileDataList_Count(global::H_StaticResourcesProfileDataList* a0) { return 0; }
   internal static global::H_StaticResourcesProfileData* StaticResourcesProfileDataList_At(global::H_StaticResourcesProfileDataList* a0, int a1) { return null; }
 }
+
+// Native enums of the kernel that the wrappers read and cast to their own report enums (the
+// values are the kernel's; the stand-in names only those that the wrappers name).
+public enum E_StaticTypes { E_STATIC_LINE_LOAD, E_STATIC_POINT_LOAD }
+public enum NodeIndex { Left, Right }
+public enum HEdgePosition { }
+public enum ArticleType1Type { }
+public enum ArticleType3Type { }
+public enum E_SolarFactorDetailLevel { }
+public enum E_ConstructionType { }
+public enum E_InfillType { }

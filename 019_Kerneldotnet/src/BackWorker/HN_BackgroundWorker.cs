@@ -20,6 +20,28 @@ namespace Kernel.dotnet.BackWorker
 
 		private IsCanceledHandler m_IsCanceledHandler;
 
+		/// <summary>
+		/// The native entry of ReportProgress, valid while the worker lives (Init pins its delegate).
+		/// </summary>
+		protected IntPtr m_ReportProgressCallBack;
+
+		/// <summary>
+		/// Hands the native event this worker's progress report and cancel test, so that the kernel
+		/// work run by the worker reports through ReportProgress and stops when CancelAsync was
+		/// called. The delegates are pinned until ReleaseNativeResources. WorkerReportsProgress
+		/// must be set first.
+		/// </summary>
+		protected unsafe void Init()
+		{
+			this.m_ReportProgressHandler = new ReportProgressHandler(this.ReportProgress);
+			this.m_gc_progress_handle = GCHandle.Alloc(this.m_ReportProgressHandler);
+			this.m_ReportProgressCallBack = Marshal.GetFunctionPointerForDelegate(this.m_ReportProgressHandler);
+			this.m_IsCanceledHandler = new IsCanceledHandler(this.IsCanceled);
+			this.m_gc_iscanceled_handle = GCHandle.Alloc(this.m_IsCanceledHandler);
+			Module1.H_K_BackgroundWorkerEvent_SetCallbacks(this.m_event, this.m_ReportProgressCallBack, Marshal.GetFunctionPointerForDelegate(this.m_IsCanceledHandler));
+			GC.KeepAlive(this);
+		}
+
 		public unsafe HN_BackgroundWorker()
 		{
 			bool flag = false;
