@@ -2191,6 +2191,7 @@ internal unsafe partial class Module1 {
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
   internal static void acis(global::H_ThermalData* a0, global::fixed_glazing_article a1) { }
   internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
+  internal static int ahwj(void* a0) { return default; }
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
   internal static void alfp(global::H_Image* a0) { }
@@ -3168,10 +3169,10 @@ internal unsafe partial class Module1 {
   internal static void veu(global::H_Infill* a0) { }
   internal static bool? vev(global::H_Construction* a0) { return default; }
   internal static bool? vew(global::H_Construction* a0) { return default; }
-  internal static void* vex(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_ConstructionType vex(global::H_Construction* a0) { return default; }
   internal static void vfn(global::H_Construction* a0, bool a1) { }
   internal static bool vfo(global::H_Construction* a0) { return default; }
-  internal static void* vfp(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_SolarFactorDetailLevel vfp(global::H_Construction* a0) { return default; }
   internal static double vfq(global::H_Construction* a0) { return default; }
   internal static double vfr(global::H_Construction* a0) { return default; }
   internal static double vfs(global::H_Construction* a0) { return default; }
@@ -3242,9 +3243,9 @@ internal unsafe partial class Module1 {
   internal static void vkm(global::H_BeamModel* a0) { }
   internal static void vkn(void* a0) { }
   internal static int vko(void* a0) { return default; }
-  internal static void* vkp(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::ArticleType1Type vkp(void* a0) { return default; }
   internal static int vkq(void* a0) { return default; }
-  internal static void* vkr(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HEdgePosition vkr(void* a0) { return default; }
   internal static void vkt(global::H_StaticResourcesProfileData* a0) { }
   internal static void vku(global::H_WindLoadResultSerializer* a0) { }
   internal static void vkw(global::H_LimitChannelDisplacement* a0, int a1) { }
@@ -3257,7 +3258,7 @@ internal unsafe partial class Module1 {
   internal static int vmp(void* a0) { return default; }
   internal static double vmq(void* a0) { return default; }
   internal static short vmw(void* a0) { return default; }
-  internal static void* vmy(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_InfillType vmy(void* a0) { return default; }
   internal static global::H_Edge* vna(global::H_InfillEdgeInfo* a0) { return (global::H_Edge*)NativeHeap.Block(sizeof(global::H_Edge)); }
   internal static double vnb(global::H_InfillEdgeInfo* a0) { return default; }
   internal static double vnc(global::H_InfillEdgeInfo* a0) { return default; }
@@ -3267,8 +3268,8 @@ internal unsafe partial class Module1 {
   internal static global::H_SurfacePrice* vsh(global::HM_SurfaceFinish* a0) { return (global::H_SurfacePrice*)NativeHeap.Block(sizeof(global::H_SurfacePrice)); }
   internal static void* vsi(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
   internal static byte vsp(void* a0) { return default; }
-  internal static void* vsq(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vsr(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::ArticleType1Type vsq(void* a0) { return default; }
+  internal static global::ArticleType3Type vsr(void* a0) { return default; }
   internal static int vss(void* a0) { return default; }
   internal static double vst(void* a0) { return default; }
   internal static double vsu(void* a0) { return default; }
@@ -3281,6 +3282,7 @@ internal unsafe partial class Module1 {
   internal static int vtr(global::H_LengthPart* a0) { return default; }
   internal static bool vts(global::H_LengthPart* a0) { return default; }
   internal static int vtt(void* a0) { return default; }
+  internal static global::H_EndInformation* vuq(global::H_LengthPart* a0, global::NodeIndex a1) { return (global::H_EndInformation*)NativeHeap.Block(sizeof(global::H_EndInformation)); }
   internal static double vus(global::H_LengthPart* a0) { return default; }
   internal static double vut(global::H_LengthPart* a0) { return default; }
   internal static double? vuu(global::H_LengthPart* a0) { return default; }
@@ -3291,6 +3293,10 @@ internal unsafe partial class Module1 {
   internal static void* vvs() { return (void*)NativeHeap.Block(8); }
   internal static int vvt(void* a0) { return default; }
   internal static void* vvu(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vwd(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double vwf(global::H_LengthPartComponents* a0, global::NodeIndex a1) { return default; }
+  internal static int vwg(void* a0) { return default; }
+  internal static void* vwm(global::H_LengthPartComponents* a0, global::NodeIndex a1) { return (void*)NativeHeap.Block(8); }
   internal static void* vwq() { return (void*)NativeHeap.Block(8); }
   internal static void* vwr(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool vwt(void* a0) { return default; }
