@@ -3770,7 +3770,6 @@ internal static unsafe partial class ProjectLink {
   internal static void* UserPref_GetShowSummaryCumulateThermalBreak(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* UserPref_GetShowSummaryDatas(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int UserPref_GetShowSummaryLevel(void* a0) { return default; }
-  internal static bool? UserPref_GetUse_UValue(void* a0) { return default; }
   internal static void delete(global::H_PieceArticle* a0, ulong a1) { }
   internal static void delete(global::H_PhaseItem* a0, ulong a1) { }
 }

@@ -104,6 +104,8 @@ public enum E_SolarFactorMethod { }
 
 internal static unsafe partial class ProjectLink
 {
+  // The stand-in's preferences do not use U values.
+  internal static bool? UserPref_GetUse_UValue(void* a0) { return false; }
   internal static global::E_UMethod UserPref_GetUValueMethod(void* a0) { return default; }
   internal static global::E_SolarFactorMethod UserPref_GetSolarFactorMethod(void* a0) { return default; }
   // The version record of the running program: a new zeroed block.
