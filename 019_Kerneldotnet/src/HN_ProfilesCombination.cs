@@ -53,6 +53,45 @@ public partial class HN_ProfilesCombination : UCombinationPointerBase
 
 			}
 		}
+		/// <summary>
+		/// The formula of the combination's thermal value, kept by the native combination.
+		/// </summary>
+		public unsafe string Formula
+		{
+			get
+			{
+				string value = new string(Module1.H_UCombination_GetFormula(this.pointer));
+				GC.KeepAlive(this);
+				return value;
+			}
+			set
+			{
+				IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value ?? "");
+				try
+				{
+					Module1.H_UCombination_SetFormula(this.pointer, (sbyte*)text);
+				}
+				finally
+				{
+					System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+				}
+				GC.KeepAlive(this);
+			}
+		}
+
+		/// <summary>
+		/// The combination's id in the source its thermal value came from ("???" when unknown).
+		/// </summary>
+		public unsafe string IdFromOrigin
+		{
+			get
+			{
+				string value = new string(Module1.H_UCombination_GetIdFromOrigin(this.pointer));
+				GC.KeepAlive(this);
+				return value;
+			}
+		}
+
 		public List<Tuple<string,string>> ProfilesList
 		{
 			get

@@ -33,7 +33,41 @@ public class UCombinationListHandle
 
 public partial class HN_ProfilesCombinationsList : UCombinationListHandle, IDisposable
 	{
-		public unsafe HN_ProfilesCombinationsList(H_UCombinationList* t) : base(t) { }
+		/// <summary>
+		/// Wraps the native combinations, and a native copy of them that keeps their unmodified
+		/// state for Restore and ModifiedCombinations.
+		/// </summary>
+		public unsafe HN_ProfilesCombinationsList(H_UCombinationList* t) : base(t)
+		{
+			this.m_NativeCopiedList = Module1.H_UCombinationList_Copy(t);
+			this.m_CombinationsList = CreateList(t);
+			this.m_CopiedCombinationsList = CreateList(this.m_NativeCopiedList);
+		}
+
+		private static unsafe List<HN_ProfilesCombination> CreateList(H_UCombinationList* list)
+		{
+			List<HN_ProfilesCombination> result = new List<HN_ProfilesCombination>();
+			int count = Module1.H_UCombinationList_Count(list);
+			for (int i = 0; i < count; i++)
+			{
+				result.Add(new HN_ProfilesCombination(Module1.H_UCombinationList_At(list, i)));
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Frees the native copy; the list itself belongs to whoever handed it in. A second call
+		/// does nothing.
+		/// </summary>
+		private unsafe void Destroy()
+		{
+			if (this.m_NativeCopiedList != null)
+			{
+				Module1.H_UCombinationList_Delete(this.m_NativeCopiedList);
+				this.m_NativeCopiedList = null;
+			}
+			GC.KeepAlive(this);
+		}
 	/// <summary>
 	/// The copied lists hold the unmodified state; Restore and ModifiedCombinations index both
 	/// lists the same way, so they must stay the same length.

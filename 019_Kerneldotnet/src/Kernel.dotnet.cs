@@ -169,6 +169,19 @@ namespace Kernel.dotnet
     public partial class HN_ProfileGroupIdealOrderLengthPtr : IdealOrderLengthPointerBase, IDisposable
     {
         public unsafe HN_ProfileGroupIdealOrderLengthPtr(H_ProfileGroupIdealOrderLength* t) : base(t) { }
+
+        /// <summary>
+        /// A wrapper on native settings that it does not own (it never frees them).
+        /// </summary>
+        public unsafe HN_ProfileGroupIdealOrderLengthPtr(IntPtr t) : this(t, false) { }
+
+        /// <summary>
+        /// With delPointerOnDestroy the wrapper owns the native settings and frees them on Dispose.
+        /// </summary>
+        public unsafe HN_ProfileGroupIdealOrderLengthPtr(IntPtr t, bool delPointerOnDestroy) : base((H_ProfileGroupIdealOrderLength*)t)
+        {
+            _delPointerOnDestroy = delPointerOnDestroy;
+        }
         private bool _delPointerOnDestroy;
 
         private void DisposeFromFinalizer()
@@ -1005,6 +1018,20 @@ namespace Kernel.dotnet
         /// Hides the base indexer with a read-only one; writing by index still works through a List
         /// reference.
         /// </summary>
+        /// <summary>
+        /// Reads the native list again: one wrapper for each length article set, in its order.
+        /// </summary>
+        public unsafe void update()
+        {
+            base.Clear();
+            int count = Module1.H_List_Count(native);
+            for (int i = 0; i < count; i++)
+            {
+                base.Add(new HN_LengthArticleSet((H_LengthArticleSet*)Module1.H_List_At(native, i)));
+            }
+            GC.KeepAlive(this);
+        }
+
         public new HN_LengthArticleSet this[int index]
         {
             get

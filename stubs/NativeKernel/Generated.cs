@@ -2305,7 +2305,7 @@ internal unsafe partial class Module1 {
   internal static void gzn(global::H_ProfileGroupIdealOrderLength* a0) { }
   internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
   internal static global::H_ProfileGroupIdealOrderLength* gzp(global::H_LengthPart* a0) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
-  internal static void* gzv(global::H_LengthArticleSet* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::Ideal_Optimization_Type gzv(global::H_LengthArticleSet* a0) { return default; }
   internal static void gzz(global::H_LengthArticleSet* a0, bool a1) { }
   internal static void hab(global::H_LengthArticleSet* a0, int a1) { }
   internal static void had(global::H_LengthArticleSet* a0, int a1) { }
@@ -2345,7 +2345,8 @@ internal unsafe partial class Module1 {
   internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static void* hdk(global::H_UCombination* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void hdj(global::H_UCombination* a0, global::E_CombinationThermalValueOrigin a1) { }
+  internal static global::E_CombinationThermalValueOrigin hdk(global::H_UCombination* a0) { return default; }
   internal static void hdl(global::H_UCombinationList* a0, void* a1) { }
   internal static double hdp(global::NativeRod* a0) { return default; }
   internal static double hdq(global::NativeRod* a0) { return default; }

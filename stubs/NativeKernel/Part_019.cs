@@ -137,3 +137,37 @@ internal unsafe partial class Module1
   // kernel runs no work that would call them.
   internal static void H_K_BackgroundWorkerEvent_SetCallbacks(global::H_K_BackgroundWorkerEvent* a0, global::System.IntPtr a1, global::System.IntPtr a2) { }
 }
+
+// The kernel's optimisation kinds for ideal order lengths.
+public enum Ideal_Optimization_Type { }
+
+internal unsafe partial class Module1
+{
+  // A native list of kernel objects; the stand-in's lists are empty.
+  internal static int H_List_Count(global::H_List* a0) { return 0; }
+  internal static void* H_List_At(global::H_List* a0, int a1) { return null; }
+  // Compares two ideal order length settings: -1 when they differ. The stand-in's settings hold
+  // nothing, so two of them are equal.
+  internal static int hcx(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { return 0; }
+}
+
+// Where a profile combination's thermal value comes from (the kernel's numbering, which 047's
+// eCombinationThermalValueOrigin follows).
+public enum E_CombinationThermalValueOrigin { NotExtracted, FullCombination, ReducedCombination, RegressionLine }
+
+internal unsafe partial class Module1
+{
+  // The stand-in's combinations keep no formula and no origin id (empty text).
+  internal static sbyte* H_UCombination_GetFormula(global::H_UCombination* a0) { return null; }
+  internal static void H_UCombination_SetFormula(global::H_UCombination* a0, sbyte* a1) { }
+  internal static sbyte* H_UCombination_GetIdFromOrigin(global::H_UCombination* a0) { return null; }
+}
+
+internal unsafe partial class Module1
+{
+  // A native list of profile combinations: the stand-in's lists are empty, a copy is a new empty list.
+  internal static global::H_UCombinationList* H_UCombinationList_Copy(global::H_UCombinationList* a0) { return (global::H_UCombinationList*)NativeHeap.Block(sizeof(global::H_UCombinationList)); }
+  internal static int H_UCombinationList_Count(global::H_UCombinationList* a0) { return 0; }
+  internal static global::H_UCombination* H_UCombinationList_At(global::H_UCombinationList* a0, int a1) { return null; }
+  internal static void H_UCombinationList_Delete(global::H_UCombinationList* a0) { }
+}
