@@ -109,10 +109,10 @@ namespace Kernel.dotnet.ParametricBlocks
       {
         foreach (var block in chain.Blocks)
         {
-          var bb = block as IBlock;
-          if (bb != null)
+          // A block without a slope shape (Shape is null) takes no part in the choice.
+          var shape = (block as IBlock)?.Shape;
+          if (shape != null)
           {
-            var shape = bb.Shape;
             shape.EveHeight.W = e;
             shape.RidgeHeight.W = r;
             shape.SymmetricRidgeHeight.W = sr;

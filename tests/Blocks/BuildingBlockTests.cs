@@ -113,6 +113,19 @@ namespace Tests.Blocks
         }
 
         [Fact]
+        public void AChainRefreshPassesOverABlockWithoutASlopeShape()
+        {
+            var structure = NewStructure();
+            var block = (IBlock)Place(structure, "PB022");
+            block.InitDimensions();
+
+            BlockUpdater.UpdateShapeReference(((BuildingBlock)block).Chain);
+
+            Assert.Null(block.Shape);
+            Assert.Null(block.ShapeReference);
+        }
+
+        [Fact]
         public void APlacedBlockIsReadBackThroughTheMemoryBuffer()
         {
             var structure = NewStructure();
