@@ -23,7 +23,7 @@ namespace Presentation.Winforms.ReportGenerator
         private Container _components = null;
         private Label _goToWhatLabel;
         private Label _whatLabel;
-        private ListBox _pageListBox;
+        private System.Windows.Forms.ListBox _pageListBox;
         private TextBox _numberTextBox;
         private Button _goButton;
         private FlowLayoutPanel _buttonsPanel;

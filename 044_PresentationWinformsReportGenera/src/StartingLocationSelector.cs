@@ -12,7 +12,7 @@ namespace Presentation.Winforms.ReportGenerator
     /// </summary>
     public class StartingLocationSelector : Form
     {
-        private readonly ListBox _list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly System.Windows.Forms.ListBox _list = new System.Windows.Forms.ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
 
         private StartingLocationSelector(TextStructure structure)
         {

@@ -17,6 +17,9 @@ namespace Kernel.dotnet.Error
     /// </summary>
     public class ObjectId : IComparable<ObjectId>
     {
+        /// <summary>The empty path: names no element (the error panel's "all objects").</summary>
+        public static readonly ObjectId Null = new ObjectId();
+
         public int[] Id { get; set; }
 
         public int Size
@@ -93,6 +96,9 @@ namespace Kernel.dotnet.Error
         public object Source { get; private set; }
 
         public ObjectId OId { get; private set; }
+
+        /// <summary>The picture that the error panel shows for the error's kind.</summary>
+        public System.Drawing.Image Icon { get; set; }
 
         public Error(string message, ErrorType type, object source, ObjectId oid)
         {

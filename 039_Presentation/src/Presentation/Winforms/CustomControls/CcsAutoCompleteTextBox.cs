@@ -19,7 +19,7 @@ namespace Presentation.Winforms.CustomControls
         /// </summary>
         BindingList<CcsAutoCompleteTextBoxItem> _autoCompleteList;
         BindingList<CcsAutoCompleteTextBoxItem> _internalAutoCompleteList;
-        readonly ListBox _autoCompleteListBox = new ListBox() { Visible = false, TabStop = false };
+        readonly System.Windows.Forms.ListBox _autoCompleteListBox = new System.Windows.Forms.ListBox() { Visible = false, TabStop = false };
 
         Color _foreColorTextBackup;
         Color _defaultForeColorText;
