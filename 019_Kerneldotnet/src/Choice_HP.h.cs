@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 
@@ -39,6 +40,21 @@ namespace Kernel.dotnet
 	public partial class HP_ChoicePtr : ChoicePointerBase
 	{
 		public unsafe HP_ChoicePtr(HP_Choice* t) : base(t) { }
+
+		/// <summary>The choice list of the given code, null when the kernel holds none.</summary>
+		public static unsafe HP_ChoicePtr Get(string code)
+		{
+			IntPtr text = Marshal.StringToHGlobalAnsi(code ?? string.Empty);
+			try
+			{
+				HP_Choice* choice = Module1.HP_Choice_getByCode((sbyte*)text);
+				return choice == null ? null : new HP_ChoicePtr(choice);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(text);
+			}
+		}
 		public unsafe HM_LanguageTextPtr GetLanguageText()
 		{
 			// The returned wrapper shares native memory owned by the choice and is invalid after

@@ -18,5 +18,23 @@ namespace Kernel.dotnet
             GC.KeepAlive(this);
             return result;
         }
+
+        /// <summary>
+        /// The entries of a choice list in the given language: its text, its alpha text (the text
+        /// of the list's alpha language) and its ID, in the kernel's order.
+        /// </summary>
+        public unsafe System.Collections.Generic.List<Tuple<string, string, int>> GetChoices(int language)
+        {
+            var result = new System.Collections.Generic.List<Tuple<string, string, int>>();
+            int count = Module1.HM_LanguageText_getChoiceCount(pointer);
+            for (int i = 0; i < count; i++)
+            {
+                sbyte* text = Module1.HM_LanguageText_getChoiceText(pointer, i, language);
+                sbyte* alpha = Module1.HM_LanguageText_getChoiceAlphaText(pointer, i);
+                result.Add(Tuple.Create(text == null ? string.Empty : new string(text), alpha == null ? string.Empty : new string(alpha), Module1.HM_LanguageText_getChoiceID(pointer, i)));
+            }
+            GC.KeepAlive(this);
+            return result;
+        }
     }
 }

@@ -1856,6 +1856,7 @@ internal unsafe partial class Module1 {
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
   internal static void CWYSIWYGData_copyTo(global::WysiwygData* a0, global::WysiwygData* a1) { }
+  internal static global::H_CcsVersion* CcsVersion_GetCurrent() { return (global::H_CcsVersion*)NativeHeap.Block(sizeof(global::H_CcsVersion)); }
   internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
   internal static void ClearMq(global::std.mq* a0) { }
@@ -3362,7 +3363,7 @@ internal unsafe partial class Module1 {
   internal static int vzf(global::H_PriceTableInformation* a0) { return default; }
   internal static int vzg(global::H_PriceTableInformation* a0) { return default; }
   internal static void vzj(global::H_CcsVersion* a0) { }
-  internal static void* waw(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_UMethod waw(void* a0) { return default; }
   internal static void wcg(global::H_PhaseItem* a0) { }
   internal static void wch(global::H_PieceArticle* a0) { }
   internal static void wdl(global::H_CalculationSelection* a0) { }
@@ -3442,7 +3443,8 @@ internal unsafe partial class Module1 {
   internal static void* wmz(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* wna(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
   internal static void wnj(global::FirstObjectToSnap* a0) { }
-  internal static void* woy(global::H_UCombination* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double wox(global::H_UCombination* a0, global::E_UMethod a1) { return default; }
+  internal static global::E_UMethod woy(global::H_UCombination* a0) { return default; }
   internal static double woz(global::H_UCombination* a0) { return default; }
   internal static int wpa(global::H_UCombination* a0) { return default; }
   internal static double wpc(global::H_UCombination* a0) { return default; }
@@ -3824,8 +3826,8 @@ internal static unsafe partial class ProjectLink {
   internal static void* UserPref_GetShowSummaryCumulateThermalBreak(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* UserPref_GetShowSummaryDatas(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int UserPref_GetShowSummaryLevel(void* a0) { return default; }
-  internal static void* UserPref_GetSolarFactorMethod(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_GetUValueMethod(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::E_SolarFactorMethod UserPref_GetSolarFactorMethod(void* a0) { return default; }
+  internal static global::E_UMethod UserPref_GetUValueMethod(void* a0) { return default; }
   internal static bool? UserPref_GetUse_UValue(void* a0) { return default; }
   internal static void delete(global::H_PieceArticle* a0, ulong a1) { }
   internal static void delete(global::H_PhaseItem* a0, ulong a1) { }

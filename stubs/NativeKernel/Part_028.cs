@@ -31,3 +31,19 @@ internal unsafe partial class Module1
     internal static sbyte* Address_GetFirstnamePartner(H_Address* a0) { return null; }
     internal static sbyte* Address_GetLastnamePartner(H_Address* a0) { return null; }
 }
+
+// The kernel's U value and solar factor methods (native enums that 020's Global reads from the
+// user's preferences and 014 compares); the stand-in's preferences give the first of each.
+public enum E_UMethod { E_UNKNOWN, uM_DIN10077_1, uM_DIN10077_2 }
+public enum E_SolarFactorMethod { E_UNKNOWN }
+
+// The stand-in holds no choice lists (the cost and hour choices of a report's Global): a code
+// names none, and a language text lists no entries.
+internal unsafe partial class Module1
+{
+    internal static HP_Choice* HP_Choice_getByCode(sbyte* a0) { return null; }
+    internal static int HM_LanguageText_getChoiceCount(HM_LanguageText* a0) { return 0; }
+    internal static sbyte* HM_LanguageText_getChoiceText(HM_LanguageText* a0, int a1, int a2) { return null; }
+    internal static sbyte* HM_LanguageText_getChoiceAlphaText(HM_LanguageText* a0, int a1) { return null; }
+    internal static int HM_LanguageText_getChoiceID(HM_LanguageText* a0, int a1) { return -1; }
+}

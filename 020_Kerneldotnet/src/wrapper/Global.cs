@@ -234,6 +234,24 @@ namespace Kernel.dotnet.wrapper
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// Adds the entries of the choice list that the configuration names (in the data language),
+        /// leaving out IDs that the list already holds.
+        /// </summary>
+        private void fillCostsHours(List<Choice> costsHours, string choiceCode)
+        {
+            HP_ChoicePtr choice = HP_ChoicePtr.Get(choiceCode);
+            if (choice == null)
+                return;
+            eLanguageCode language = HN_UserConfiguration.GetInstance().GetDataLanguage();
+            foreach (Tuple<string, string, int> entry in choice.GetLanguageText().GetChoices((int)language))
+            {
+                if (!containsCostHour(costsHours, entry.Item3))
+                    costsHours.Add(Choice.CreateFrom(entry.Item3, entry.Item1, entry.Item2, language));
+            }
+            choice.Release();
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         private bool containsCostHour(List<Choice> costsHours, int id)
         {

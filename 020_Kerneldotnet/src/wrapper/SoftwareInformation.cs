@@ -10,6 +10,13 @@ namespace Kernel.dotnet.wrapper
     public class SoftwareInformation : CcsVersionBase
     {
         public unsafe SoftwareInformation(H_CcsVersion* t) : base(t) { }
+
+        /// <summary>The version record of the running program.</summary>
+        public static unsafe SoftwareInformation GetCurrentSoftwareInformation()
+        {
+            return new SoftwareInformation(Module1.CcsVersion_GetCurrent());
+        }
+
         /// <summary>
         /// -1 means not yet read and -2 means the language configuration could not be obtained, so
         /// a failed read is cached and never retried.
