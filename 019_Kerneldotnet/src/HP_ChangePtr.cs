@@ -23,6 +23,14 @@ namespace Kernel.dotnet
                 (int)Module1.hty(Module1.htz(Module1.hts(pointer))),
                 (int)Module1.hua(Module1.htz(Module1.hts(pointer))));
 				System.GC.KeepAlive(this); return res; 
+        }
+
+        /// <summary>What the change was, as its author explained it.</summary>
+        public unsafe string Description()
+        {
+            sbyte* text = Module1.HP_Change_getDescription(pointer);
+            System.GC.KeepAlive(this);
+            return text == null ? null : new string(text);
         }}
     
 

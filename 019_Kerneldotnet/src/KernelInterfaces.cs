@@ -83,5 +83,7 @@ namespace Kernel.dotnet.wrapper
     /// <summary>An object a report script can start from (job, order, global data, drawing).</summary>
     public interface IEntryPoint
     {
+        /// <summary>Releases the native objects that the entry point has handed out.</summary>
+        void ReleaseComponents();
     }
 }

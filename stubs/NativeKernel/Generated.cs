@@ -1855,7 +1855,6 @@ internal unsafe partial class Module1 {
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
-  internal static void CWYSIWYGData_copyTo(global::WysiwygData* a0, global::WysiwygData* a1) { }
   internal static global::H_CcsVersion* CcsVersion_GetCurrent() { return (global::H_CcsVersion*)NativeHeap.Block(sizeof(global::H_CcsVersion)); }
   internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
@@ -1991,14 +1990,30 @@ internal unsafe partial class Module1 {
   internal static global::H_ColorRGBA* HM_SurfaceFinish_CreateColor(global::HM_SurfaceFinish* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
   internal static sbyte* HM_SurfaceFinish_GetDescription(global::HM_SurfaceFinish* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HM_SurfaceFinish_IsDualColor(global::HM_SurfaceFinish* a0) { return default; }
+  internal static global::HP_Change* HP_Basis_getChange(global::HP_Basis* a0, int a1) { return (global::HP_Change*)NativeHeap.Block(sizeof(global::HP_Change)); }
+  internal static int HP_Basis_getChangeCount(global::HP_Basis* a0) { return default; }
+  internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static bool HP_FormLanguageText_compressAndStore(global::HP_FormLanguageText* a0, sbyte* a1) { return default; }
+  internal static sbyte* HP_FormLanguageText_editDescriptions(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool HP_FormLanguageText_editHistory(global::HP_FormLanguageText* a0) { return default; }
+  internal static global::HP_FormLanguageText* HP_FormLanguageText_get(sbyte* a0) { return (global::HP_FormLanguageText*)NativeHeap.Block(sizeof(global::HP_FormLanguageText)); }
+  internal static sbyte* HP_FormLanguageText_getCode(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* HP_FormLanguageText_getDescription(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static global::HP_Basis* HP_FormLanguageText_getHistory(global::HP_FormLanguageText* a0) { return (global::HP_Basis*)NativeHeap.Block(sizeof(global::HP_Basis)); }
   internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static sbyte* HP_FormLanguageText_getLastHistory(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
+  internal static void HP_FormLanguageText_setDescription(global::HP_FormLanguageText* a0, sbyte* a1, bool a2) { }
   internal static global::HP_PieceArticle* HP_PieceArticle_Get(sbyte* a0) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static global::H_Image* HP_PieceArticle_GetImage(global::HP_PieceArticle* a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static global::System.IntPtr HP_PieceArticle_GetTechnicalText(global::HP_PieceArticle* a0) { return default; }
   internal static bool HP_PieceArticle_IsAvailableForCurrentCountry(global::HP_PieceArticle* a0) { return default; }
   internal static global::HP_Surface* HP_Surface_Get(sbyte* a0) { return (global::HP_Surface*)NativeHeap.Block(sizeof(global::HP_Surface)); }
+  internal static sbyte* HP_UserConfiguration_GetCode(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static global::HP_UserConfiguration* HP_UserConfiguration_GetDefaultUser() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  internal static global::HP_UserConfiguration* HP_UserConfiguration_GetUserByID(string a0) { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  internal static sbyte* HP_UserConfiguration_GetUsername(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
@@ -2030,6 +2045,7 @@ internal unsafe partial class Module1 {
   internal static void H_DblExpressionList_InsertPointer(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static void H_DblExpressionList_RemoveAt(global::NativeListHandle* a0, int a1) { }
   internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
+  internal static sbyte* H_GetPathJobDirectory() { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }

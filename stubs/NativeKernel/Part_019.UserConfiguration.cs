@@ -15,7 +15,9 @@ using System.Runtime.InteropServices;
   internal static bool GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return false; }
   internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
   internal static int GetProgramLanguage(global::HP_UserConfiguration* a0) { return 0; }
-  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  // The current user's preferences: one record for the whole run.
+  private static global::HP_UserConfiguration* currentUser;
+  internal static global::HP_UserConfiguration* GetUserPerferences() { if (currentUser == null) currentUser = (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); return currentUser; }
   internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
  }
 internal static unsafe partial class H_StaticUserConfiguration {

@@ -1,0 +1,66 @@
+// Stand-in for the native kernel's report records (the WYSIWYG data of 019's WYSIWYGDataPtr, which
+// the report generator's window 044 fills and reads back), the report parameters that a user keeps
+// per starting location, and the lists of stored objects. The records hold what is written into
+// them; the stand-in has no database, so it lists no stored objects and stores no user.
+using System;
+using System.Collections.Generic;
+
+internal unsafe partial class Module1
+{
+    private class WysiwygRecord
+    {
+        public readonly byte[][] Buffers = new byte[4][];
+        public string StartingLocation;
+    }
+
+    private static readonly Dictionary<IntPtr, WysiwygRecord> wysiwygRecords = new Dictionary<IntPtr, WysiwygRecord>();
+
+    private static WysiwygRecord wysiwygRecord(WysiwygData* data)
+    {
+        WysiwygRecord record;
+        if (!wysiwygRecords.TryGetValue((IntPtr)data, out record))
+            wysiwygRecords[(IntPtr)data] = record = new WysiwygRecord();
+        return record;
+    }
+
+    internal static WysiwygData* CWYSIWYGData_create() { return (WysiwygData*)NativeHeap.Block(sizeof(WysiwygData)); }
+    internal static void CWYSIWYGData_release(WysiwygData* a0) { wysiwygRecords.Remove((IntPtr)a0); }
+    internal static byte[] CWYSIWYGData_getBuffer(WysiwygData* a0, int part) { return wysiwygRecord(a0).Buffers[part]; }
+    internal static void CWYSIWYGData_setBuffer(WysiwygData* a0, int part, byte[] value) { wysiwygRecord(a0).Buffers[part] = value; }
+    internal static string CWYSIWYGData_getStartingLocation(WysiwygData* a0) { return wysiwygRecord(a0).StartingLocation; }
+    internal static void CWYSIWYGData_setStartingLocation(WysiwygData* a0, string name) { wysiwygRecord(a0).StartingLocation = name; }
+
+    internal static void CWYSIWYGData_copyTo(WysiwygData* from, WysiwygData* to)
+    {
+        WysiwygRecord source = wysiwygRecord(from), target = wysiwygRecord(to);
+        for (int i = 0; i < source.Buffers.Length; i++)
+            target.Buffers[i] = source.Buffers[i] == null ? null : (byte[])source.Buffers[i].Clone();
+        target.StartingLocation = source.StartingLocation;
+    }
+
+    private static readonly Dictionary<IntPtr, Dictionary<string, byte[]>> locationParameters = new Dictionary<IntPtr, Dictionary<string, byte[]>>();
+
+    internal static byte[] HP_UserConfiguration_GetLocationParameter(HP_UserConfiguration* user, string location)
+    {
+        Dictionary<string, byte[]> parameters;
+        byte[] data;
+        return locationParameters.TryGetValue((IntPtr)user, out parameters) && parameters.TryGetValue(location, out data) ? data : null;
+    }
+
+    internal static void HP_UserConfiguration_SetLocationParameter(HP_UserConfiguration* user, string location, byte[] data)
+    {
+        Dictionary<string, byte[]> parameters;
+        if (!locationParameters.TryGetValue((IntPtr)user, out parameters))
+            locationParameters[(IntPtr)user] = parameters = new Dictionary<string, byte[]>();
+        if (data == null)
+            parameters.Remove(location);
+        else
+            parameters[location] = data;
+    }
+
+    // No database: a user is never written to it.
+    internal static bool HP_UserConfiguration_CompressAndStore(HP_UserConfiguration* user) { return false; }
+
+    internal static List<Tuple<string, string>> PermanentData_GetAllObjectsByType(int type) { return new List<Tuple<string, string>>(); }
+    internal static void PermanentData_Delete(string code, int type) { }
+}
