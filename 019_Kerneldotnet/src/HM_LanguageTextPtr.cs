@@ -19,6 +19,14 @@ namespace Kernel.dotnet
             return result;
         }
 
+        /// <summary>The text of the given language as RTF, null when the language has none.</summary>
+        public unsafe string GetRTFText(int language)
+        {
+            sbyte* text = Module1.HM_LanguageText_getRTFText(pointer, language);
+            GC.KeepAlive(this);
+            return text == null ? null : new string(text);
+        }
+
         /// <summary>
         /// The entries of a choice list in the given language: its text, its alpha text (the text
         /// of the list's alpha language) and its ID, in the kernel's order.

@@ -64,3 +64,9 @@ internal unsafe partial class Module1
     internal static List<Tuple<string, string>> PermanentData_GetAllObjectsByType(int type) { return new List<Tuple<string, string>>(); }
     internal static void PermanentData_Delete(string code, int type) { }
 }
+
+// The stand-in's language texts hold no text in any language.
+internal unsafe partial class Module1
+{
+    internal static sbyte* HM_LanguageText_getRTFText(HM_LanguageText* a0, int a1) { return null; }
+}
