@@ -37,6 +37,12 @@ namespace Kernel.dotnet
             return Module1.PermanentData_GetAllObjectsByType((int)type) ?? new List<Tuple<string, string>>();
         }
 
+        /// <summary>The codes of the stored objects that belong to the group.</summary>
+        public static List<string> GetAllObjectsByGroupID(H_DbIdPtr group)
+        {
+            return Module1.PermanentData_GetAllObjectsByGroupID(group.AsText()) ?? new List<string>();
+        }
+
         /// <summary>Code and description of every stored text that the report generator opens.</summary>
         public static List<Tuple<string, string>> GetWYSIWYGTexts()
         {

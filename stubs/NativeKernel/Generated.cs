@@ -2012,6 +2012,7 @@ internal unsafe partial class Module1 {
   internal static global::HP_Surface* HP_Surface_Get(sbyte* a0) { return (global::HP_Surface*)NativeHeap.Block(sizeof(global::HP_Surface)); }
   internal static sbyte* HP_UserConfiguration_GetCode(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HP_UserConfiguration* HP_UserConfiguration_GetDefaultUser() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  internal static sbyte* HP_UserConfiguration_GetShortname(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HP_UserConfiguration* HP_UserConfiguration_GetUserByID(string a0) { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
   internal static sbyte* HP_UserConfiguration_GetUsername(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }

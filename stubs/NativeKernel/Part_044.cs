@@ -58,10 +58,34 @@ internal unsafe partial class Module1
             parameters[location] = data;
     }
 
+    internal static Dictionary<string, byte[]> HP_UserConfiguration_GetLocationParameters(HP_UserConfiguration* user)
+    {
+        Dictionary<string, byte[]> parameters;
+        return locationParameters.TryGetValue((IntPtr)user, out parameters) ? new Dictionary<string, byte[]>(parameters) : new Dictionary<string, byte[]>();
+    }
+
+    private static readonly Dictionary<IntPtr, Dictionary<string, string>> defaultReports = new Dictionary<IntPtr, Dictionary<string, string>>();
+
+    internal static string HP_UserConfiguration_GetDefaultReport(HP_UserConfiguration* user, string kind)
+    {
+        Dictionary<string, string> reports;
+        string code;
+        return defaultReports.TryGetValue((IntPtr)user, out reports) && reports.TryGetValue(kind, out code) ? code : null;
+    }
+
+    internal static void HP_UserConfiguration_SetDefaultReport(HP_UserConfiguration* user, string kind, string code)
+    {
+        Dictionary<string, string> reports;
+        if (!defaultReports.TryGetValue((IntPtr)user, out reports))
+            defaultReports[(IntPtr)user] = reports = new Dictionary<string, string>();
+        reports[kind] = code;
+    }
+
     // No database: a user is never written to it.
     internal static bool HP_UserConfiguration_CompressAndStore(HP_UserConfiguration* user) { return false; }
 
     internal static List<Tuple<string, string>> PermanentData_GetAllObjectsByType(int type) { return new List<Tuple<string, string>>(); }
+    internal static List<string> PermanentData_GetAllObjectsByGroupID(string group) { return new List<string>(); }
     internal static void PermanentData_Delete(string code, int type) { }
 }
 

@@ -17,7 +17,7 @@ namespace Presentation.Winforms
         private object _type;
 
         private IContainer components;
-        private VelranexAutoCompleteCombobox velranexAutoCompleteCombobox;
+        private CcsAutoCompleteCombobox velranexAutoCompleteCombobox;
         private Button btnClear;
         private Button btnSearch;
         private TableLayoutPanel tlpMain;
@@ -61,7 +61,7 @@ namespace Presentation.Winforms
             bool m_result = idPtr.OpenPicker((ePermanentData)_type, GroupName);
             if (m_result && idPtr.IsValid())
             {
-                (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).SetSelectedItem(idPtr.AsText());
+                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem(idPtr.AsText());
             }
             // Called on both the confirmed and the cancelled path.
             idPtr.Release();
@@ -69,7 +69,7 @@ namespace Presentation.Winforms
 
         private void onBtnClearClear(object sender, EventArgs e)
         {
-            (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).SetSelectedItem("");
+            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem("");
         }
 
         public string GetText()
@@ -83,8 +83,8 @@ namespace Presentation.Winforms
             // rather than append.
             _type = type;
 
-            (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).Items.Clear();
-            (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).AutoCompleteListSource.Clear();
+            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).Items.Clear();
+            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).AutoCompleteListSource.Clear();
 
             if (fields == null)
             {
@@ -105,24 +105,24 @@ namespace Presentation.Winforms
 
             foreach (Tuple<string, string> field in fields)
             {
-                var comboboxItem = new VelranexAutoCompleteComboboxItem();
+                var comboboxItem = new CcsAutoCompleteComboboxItem();
                 comboboxItem.Id = field.Item1;
                 comboboxItem.Description = field.Item2;
-                (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).Items.Add(comboboxItem);
-                (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).AutoCompleteListSource.Add(comboboxItem);
+                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).Items.Add(comboboxItem);
+                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).AutoCompleteListSource.Add(comboboxItem);
             }
 
             // The default is applied only when it is non-empty and HN_PermanentDataId.IsNot
             // returns false for it.
             if (!string.IsNullOrEmpty(defaultValue) && !HN_PermanentDataId.IsNot(defaultValue))
             {
-                (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).SetSelectedItem(defaultValue);
+                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem(defaultValue);
             }
         }
 
         public void SetDefaultValue(string value)
         {
-            (velranexAutoCompleteCombobox as VelranexAutoCompleteCombobox).SetSelectedItem(value);
+            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem(value);
         }
 
         protected override void Dispose(bool disposing)
@@ -139,7 +139,7 @@ namespace Presentation.Winforms
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SelectIDUserControl));
             this.btnClear = new Button();
             this.btnSearch = new Button();
-            this.velranexAutoCompleteCombobox = new VelranexAutoCompleteCombobox();
+            this.velranexAutoCompleteCombobox = new CcsAutoCompleteCombobox();
             this.tlpMain = new TableLayoutPanel();
             this.tlpMain.SuspendLayout();
             this.SuspendLayout();

@@ -24,6 +24,21 @@ namespace Presentation.Winforms.CustomControls
         public int MaxAutoCompleteListItems { get; set; } = -1;
         public bool AlwaysSelectedFirst { get; set; }
 
+        /// <summary>Selects the entry of Items whose id is the given one; any other id clears the choice and shows the id.</summary>
+        public void SetSelectedItem(string id)
+        {
+            foreach (object item in Items)
+            {
+                if (item is CcsAutoCompleteComboboxItem entry && entry.Id == id)
+                {
+                    SelectedItem = item;
+                    return;
+                }
+            }
+            SelectedIndex = -1;
+            Text = id ?? "";
+        }
+
         /// <summary>The entries of AutoCompleteListSource that hold the text, in their order.</summary>
         public List<CcsAutoCompleteComboboxItem> FindCompletions(string text)
         {
