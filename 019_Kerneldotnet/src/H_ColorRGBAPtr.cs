@@ -24,5 +24,10 @@ namespace Kernel.dotnet
         {
             return ((float*)pointer)[2];
         }
+
+        public unsafe float GetAlpha()
+        {
+            return ((float*)pointer)[3];
+        }
     }
 }

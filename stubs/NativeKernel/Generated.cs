@@ -2101,6 +2101,9 @@ internal unsafe partial class Module1 {
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
+  internal static global::H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int a0) { return (global::H_WinFormPickerParameters*)NativeHeap.Block(sizeof(global::H_WinFormPickerParameters)); }
+  internal static void H_WinFormPickerParameters_SetAllowCreation(global::H_WinFormPickerParameters* a0, bool a1) { }
+  internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
   internal static int InfillSymbol_GetLineCount(int a0, int a1) { return default; }
