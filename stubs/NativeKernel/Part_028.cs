@@ -32,11 +32,6 @@ internal unsafe partial class Module1
     internal static sbyte* Address_GetLastnamePartner(H_Address* a0) { return null; }
 }
 
-// The kernel's U value and solar factor methods (native enums that 020's Global reads from the
-// user's preferences and 014 compares); the stand-in's preferences give the first of each.
-public enum E_UMethod { E_UNKNOWN, uM_DIN10077_1, uM_DIN10077_2 }
-public enum E_SolarFactorMethod { E_UNKNOWN }
-
 // The stand-in holds no choice lists (the cost and hour choices of a report's Global): a code
 // names none, and a language text lists no entries.
 internal unsafe partial class Module1

@@ -235,21 +235,34 @@ namespace Kernel.dotnet.wrapper
         }
 
         /// <summary>
-        /// Adds the entries of the choice list that the configuration names (in the data language),
-        /// leaving out IDs that the list already holds.
+        /// Adds the values of the kernel's choice named in the configuration file, each ID once.
         /// </summary>
-        private void fillCostsHours(List<Choice> costsHours, string choiceCode)
+        private unsafe void fillCostsHours(List<Choice> costsHours, string choiceName)
         {
-            HP_ChoicePtr choice = HP_ChoicePtr.Get(choiceCode);
-            if (choice == null)
-                return;
-            eLanguageCode language = HN_UserConfiguration.GetInstance().GetDataLanguage();
-            foreach (Tuple<string, string, int> entry in choice.GetLanguageText().GetChoices((int)language))
+            IntPtr name = Marshal.StringToHGlobalAnsi(choiceName);
+            try
             {
-                if (!containsCostHour(costsHours, entry.Item3))
-                    costsHours.Add(Choice.CreateFrom(entry.Item3, entry.Item1, entry.Item2, language));
+                HP_Choice* choice = ProjectLink.Choice_GetByName((sbyte*)name);
+                if (choice == null)
+                {
+                    return;
+                }
+                int count = ProjectLink.Choice_GetValueCount(choice);
+                for (int i = 0; i < count; i++)
+                {
+                    int id = ProjectLink.Choice_GetValueId(choice, i);
+                    if (!containsCostHour(costsHours, id))
+                    {
+                        costsHours.Add(Choice.CreateFrom(id, new string(ProjectLink.Choice_GetValueDescription(choice, i)),
+                            new string(ProjectLink.Choice_GetValueAlphaDescription(choice, i)), (eLanguageCode)ProjectLink.Choice_GetValueAlphaLanguage(choice, i)));
+                    }
+                }
+                Module1.destroy_PtObject((PtObject*)choice, 0L);
             }
-            choice.Release();
+            finally
+            {
+                Marshal.FreeHGlobal(name);
+            }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
