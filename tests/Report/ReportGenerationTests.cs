@@ -78,6 +78,21 @@ namespace Tests.Report
             Assert.Equal(string.Empty, generate(s, errors).Trim());
         }
 
+        /// <summary>The report parameters a user saves for a starting location: written, read back and
+        /// merged into the stored ones; without special rights a protected parameter is not overwritten.</summary>
+        [Fact]
+        public void SavedUserParametersMergeButKeepProtectedOnes()
+        {
+            var locked = param("Locked", Parameter.eParameterType.Integer, 1);
+            locked.IsProtected = true;
+            var saved = Parameter.ReadUserParameters(Parameter.WriteUserParameters(new SortedDictionary<string, Parameter>
+                { { "Client", param("Client", Parameter.eParameterType.String, "ACME") }, { "Locked", locked } }));
+            var stored = new SortedDictionary<string, Parameter> { { "Locked", param("Locked", Parameter.eParameterType.Integer, 7) } };
+            Parameter.MergeUserParameters(saved, stored);
+            Assert.Equal("ACME", stored["Client"].Value);
+            Assert.Equal(7, stored["Locked"].Value);
+        }
+
         [Fact]
         public void MalformedTemplateTextLeavesNoDocument()
         {
