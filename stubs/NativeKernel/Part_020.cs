@@ -14,7 +14,8 @@ using System.Runtime.InteropServices;
   internal static bool GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return false; }
   internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
   internal static int GetProgramLanguage(global::HP_UserConfiguration* a0) { return default; }
-  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  private static global::HP_UserConfiguration* current;
+  internal static global::HP_UserConfiguration* GetUserPerferences() { if (current == null) current = (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); return current; }
   internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
 }
 
