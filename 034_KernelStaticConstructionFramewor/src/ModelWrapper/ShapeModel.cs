@@ -107,14 +107,14 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 
 		protected unsafe int GetDimension(Dimension dimension)
 		{
-			int value = StaticCalcModule.Shape.Get(GetShapeModel(), (int)dimension);
+			int value = global::StaticCalcModule.Shape.Get(GetShapeModel(), (int)dimension);
 			System.GC.KeepAlive(this);
 			return value;
 		}
 
 		protected unsafe void SetDimension(Dimension dimension, int value)
 		{
-			StaticCalcModule.Shape.Set(GetShapeModel(), (int)dimension, value);
+			global::StaticCalcModule.Shape.Set(GetShapeModel(), (int)dimension, value);
 			System.GC.KeepAlive(this);
 		}
 	}

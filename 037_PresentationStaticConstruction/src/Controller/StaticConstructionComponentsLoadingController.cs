@@ -11,7 +11,7 @@ namespace Presentation.StaticConstruction.Controller
     /// Loads the wizard step forms on a background task while every UI change runs on the main
     /// form's thread through Invoke.
     /// </summary>
-    public class StaticConstructionComponentsLoadingController : IDisposable, Kernel.FrameworkHelper.Utilities.CancelRequestHandle
+    public class StaticConstructionComponentsLoadingController : IDisposable, CancelRequestHandle
     {
         private Task _componentsLoader;
         private bool _componentsLoaderFinished = false;

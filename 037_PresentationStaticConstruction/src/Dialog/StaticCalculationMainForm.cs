@@ -39,7 +39,7 @@ namespace Presentation.StaticConstruction.Dialog
         /// <summary>
         /// Property for wizard content panel
         /// </summary>
-        public virtual Control WizardContentPanel => contentPanel;
+        public virtual System.Windows.Forms.Control WizardContentPanel => contentPanel;
 
         /// <summary>
         /// Property for viewer ViewToolsManager

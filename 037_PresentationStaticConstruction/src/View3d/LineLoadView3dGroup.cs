@@ -1,4 +1,3 @@
-using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.Control;
 using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D;
 using Presentation.StaticConstruction.Dialog.Interface;
 using Kernel.dotnet.ParametricBlocks;
