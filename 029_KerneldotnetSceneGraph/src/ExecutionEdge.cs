@@ -109,7 +109,7 @@ namespace Kernel.dotnet.SceneGraph
 	}
 
 	/// <summary>A profile edge of the editor's model.</summary>
-	public class Edge : Mesh
+	public partial class Edge : Mesh
 	{
 		public Edge()
 		{

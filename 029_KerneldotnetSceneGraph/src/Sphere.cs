@@ -4,7 +4,7 @@ namespace Kernel.dotnet.SceneGraph
 	using System.Collections.Generic;
 	using GlmSharp;
 
-	public class Sphere : Mesh
+	public partial class Sphere : Mesh
 	{
 		/// <summary>
 		/// A sphere of the given radius around the origin, as a grid of latitude and longitude

@@ -6,7 +6,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// Shape model for a one-pane construction; the native model pointer is borrowed and never
 	/// freed here.
 	/// </summary>
-	public class OnePaneModel : ShapeModel
+	public partial class OnePaneModel : ShapeModel
 	{
 		private unsafe H_OnePaneModel* _nativeOnePaneModel;
 
@@ -48,5 +48,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
 		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
 		public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
-	}
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> RaftersDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsDistances { get; set; }
+    }
 }

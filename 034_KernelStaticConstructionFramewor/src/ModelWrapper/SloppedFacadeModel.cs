@@ -5,7 +5,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// <summary>
 	/// Handle to SloppedFacadeModel Object.
 	/// </summary>
-    public class SloppedFacadeModel : ShapeModel
+    public partial class SloppedFacadeModel : ShapeModel
     {
         private unsafe H_SloppedFacadeModel* _nativeSloppedFacadeModel;
 
@@ -84,5 +84,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         public int H1 { get { return GetDimension(Dimension.H1); } set { SetDimension(Dimension.H1, value); } }
         public int H2 { get { return GetDimension(Dimension.H2); } set { SetDimension(Dimension.H2, value); } }
         public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> RaftersDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsTopDistances { get; set; }
+        public System.Collections.Generic.List<int> MullionsDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsDistances { get; set; }
     }
 }

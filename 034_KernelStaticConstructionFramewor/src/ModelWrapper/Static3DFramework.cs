@@ -490,7 +490,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
             foreach (WireframeVertex vertex in _wireframe.Verts)
             {
                 // Each node is drawn as a sphere of radius 50 in model units.
-                Sphere graphSphere = new Sphere(50f, 1u);
+                Kernel.dotnet.SceneGraph.Sphere graphSphere = new Kernel.dotnet.SceneGraph.Sphere(50f, 1u);
                 Vect3 coords = vertex.Coords;
                 Vect3 coords2 = vertex.Coords;
                 Vect3 coords3 = vertex.Coords;

@@ -5,7 +5,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// <summary>
 	/// Handle to Two Panes Model object.
 	/// </summary>
-    public class TwoPanesModel : ShapeModel
+    public partial class TwoPanesModel : ShapeModel
     {
         private unsafe H_TwoPanesModel* _nativeTwoPanesModel;
 
@@ -69,5 +69,12 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         public int H2 { get { return GetDimension(Dimension.H2); } set { SetDimension(Dimension.H2, value); } }
         public int B1 { get { return GetDimension(Dimension.B1); } set { SetDimension(Dimension.B1, value); } }
         public int B2 { get { return GetDimension(Dimension.B2); } set { SetDimension(Dimension.B2, value); } }
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> RaftersDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsLeftDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsRightDistances { get; set; }
     }
 }

@@ -38,5 +38,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
             }
         }
 
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> VentDistances { get; set; }
     }
 }

@@ -557,6 +557,33 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
         }
 
         /// <summary>
+        /// Puts the ends in order, then takes the beam out of the framework when its ends have
+        /// come together or when an earlier beam already joins the same two nodes.
+        /// </summary>
+        internal void Update(Static3DFramework framework)
+        {
+            UpdateNodeOrder();
+            bool remove = ApproximateEquals(_begin.GetPosition(), _end.GetPosition());
+            foreach (StaticBeam other in framework.Beams)
+            {
+                if (other == this)
+                    break;
+                if ((other._begin == _begin && other._end == _end) || (other._begin == _end && other._end == _begin))
+                {
+                    remove = true;
+                    break;
+                }
+            }
+            if (remove)
+            {
+                framework.Beams.Remove(this);
+                _begin.ConnectedBeams.Remove(this);
+                _end.ConnectedBeams.Remove(this);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
         /// Each edge is drawn as wireframe edge "edge&lt;ID&gt;". allNodes must hold both end node
         /// IDs, or the lookup throws.
         /// </summary>
