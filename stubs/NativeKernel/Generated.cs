@@ -2613,7 +2613,6 @@ internal unsafe partial class Module1 {
   internal static void kdl(global::std.CDlgLengthArticle* a0, int a1) { }
   internal static int kdp(global::std.CDlgLengthArticle* a0) { return default; }
   internal static void kef(global::std.CDlgLengthArticle* a0) { }
-  internal static void ket(void* a0) { }
   internal static void kff(global::std.CDlgLengthArticle* a0) { }
   internal static bool kfm(global::std.CDlgLengthArticle* a0) { return default; }
   internal static global::std.AFX_MSGMAP* kge() { return (global::std.AFX_MSGMAP*)NativeHeap.Block(sizeof(global::std.AFX_MSGMAP)); }
@@ -2766,8 +2765,6 @@ internal unsafe partial class Module1 {
   internal static void nvl(global::H_CsysOn3D* a0, global::H_CsysOn3D* a1) { }
   internal static void nxg(global::CWnd* a0, int a1) { }
   internal static void nxo(global::PtObject* a0, long a1) { }
-  internal static void nxs(global::H_OnePaneModel* a0, int a1) { }
-  internal static void nxt(global::H_OnePaneModel* a0, int a1) { }
   internal static bool nya(global::H_CrossSectionSelectionImplementation* a0) { return default; }
   internal static void nyb(global::H_CrossSectionSelectionImplementation* a0) { }
   internal static global::HWindAndSnowResults* nyb(global::HWindAndSnowResults* a0) { return (global::HWindAndSnowResults*)NativeHeap.Block(sizeof(global::HWindAndSnowResults)); }
@@ -2824,24 +2821,15 @@ internal unsafe partial class Module1 {
   internal static global::ENFORCEMENT_LEVEL ofv(global::H_Job* a0) { return default; }
   internal static void* ofw(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ofx(global::H_Job* a0, global::H_Price* a1) { }
-  internal static void ofx(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void ofy(global::H_Job* a0, global::H_Price* a1) { }
-  internal static void ofy(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void ofz(global::H_Job* a0, byte a1) { }
-  internal static void ofz(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void oga(global::H_Job* a0, byte a1) { }
-  internal static void oga(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void ogb(global::H_Job* a0, int a1) { }
   internal static global::H_DbIdList* ogd(global::H_Job* a0) { return (global::H_DbIdList*)NativeHeap.Block(sizeof(global::H_DbIdList)); }
   internal static int ogf(global::H_Job* a0) { return default; }
   internal static void ogu(global::H_Job* a0, global::H_DxfConfig* a1) { }
   internal static void oh(object a0) { }
   internal static object oi() { return default; }
-  internal static void* oic(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oid(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oie(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oif(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oig(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
   internal static void oiq(global::HP_Job* a0, global::H_Job* a1) { }
   internal static void oj() { }
   internal static void oja(global::H_Job* a0) { }
@@ -2861,15 +2849,6 @@ internal unsafe partial class Module1 {
   internal static global::H_FrameworkInfillRow* okh(global::H_Framework* a0) { return (global::H_FrameworkInfillRow*)NativeHeap.Block(sizeof(global::H_FrameworkInfillRow)); }
   internal static void* okk(global::H_FrameworkTypeReference* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool ola(global::H_StaticResources* a0) { return default; }
-  internal static void olb(global::H_StaticResources* a0) { }
-  internal static void olu(global::H_TwoPanesModel* a0, int a1) { }
-  internal static void olv(global::H_TwoPanesModel* a0, int a1) { }
-  internal static void olw(global::H_TwoPanesModel* a0, int a1) { }
-  internal static void oly(global::H_VerandaModel* a0, int a1) { }
-  internal static void olz(global::H_VerandaModel* a0, int a1) { }
-  internal static void oma(global::H_VerandaModel* a0, int a1) { }
-  internal static void omb(global::H_VerandaModel* a0, int a1) { }
-  internal static void omd(global::H_WindowModel* a0, int a1) { }
   internal static void oob(global::H_CostType* a0, global::H_CostType* a1) { }
   internal static bool osa() { return default; }
   internal static void osh(void* a0, global::H_DbId* a1) { }
@@ -3080,7 +3059,6 @@ internal unsafe partial class Module1 {
   internal static void tw(global::CView3D* a0) { }
   internal static void tx(global::CView3D* a0, global::HWND__* a1, bool a2) { }
   internal static void ty(global::CView3D* a0) { }
-  internal static void tyb(void* a0, void* a1) { }
   internal static void tz(global::CView3D* a0) { }
   internal static double u_cli_double_to_euro_value(void* a0) { return default; }
   internal static void* u_cli_epd_get_accessories(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }

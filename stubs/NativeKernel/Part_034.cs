@@ -5,11 +5,52 @@
 // that module and is not rebuilt. The shape models keep their dimensions (millimetres) in the first
 // words of their native block (StaticCalcModule.Shape). The zone loads that the wind module writes
 // into its result serializer (WindLoadResultZones) are that module's work: none are stored here.
+// The member counts that the shape models' setters hand to the native model are kept in the words
+// after the dimensions. The geometry that ShapeGeometryHelper builds for a shape is held in native
+// records (StaticCalcModule.Statics): nodes, beams and panels, and the statics object that lists
+// them, as the managed wrappers read them back.
 #pragma warning disable
 using System;
+using System.Collections.Generic;
 
 internal unsafe partial class Module1
 {
+    // Member counts of the shape models, in the words after the dimensions (see ShapeModel.Count).
+    internal static void omd(H_WindowModel* m, int value) { ((int*)m)[8] = value; }
+    internal static void nxt(H_OnePaneModel* m, int value) { ((int*)m)[9] = value; }
+    internal static void nxs(H_OnePaneModel* m, int value) { ((int*)m)[10] = value; }
+    internal static void olw(H_TwoPanesModel* m, int value) { ((int*)m)[9] = value; }
+    internal static void olv(H_TwoPanesModel* m, int value) { ((int*)m)[10] = value; }
+    internal static void olu(H_TwoPanesModel* m, int value) { ((int*)m)[12] = value; }
+    internal static void oga(H_SloppedFacadeModel* m, int value) { ((int*)m)[8] = value; }
+    internal static void ofz(H_SloppedFacadeModel* m, int value) { ((int*)m)[9] = value; }
+    internal static void ofy(H_SloppedFacadeModel* m, int value) { ((int*)m)[10] = value; }
+    internal static void ofx(H_SloppedFacadeModel* m, int value) { ((int*)m)[11] = value; }
+    internal static void omb(H_VerandaModel* m, int value) { ((int*)m)[8] = value; }
+    internal static void oma(H_VerandaModel* m, int value) { ((int*)m)[9] = value; }
+    internal static void olz(H_VerandaModel* m, int value) { ((int*)m)[10] = value; }
+    internal static void oly(H_VerandaModel* m, int value) { ((int*)m)[11] = value; }
+
+    // The five profile lists of the static resources (rafters, mullions, facade transoms, roof
+    // transoms, purlins), kept in the first words of its block; olb empties them.
+    private static void* ResourceList(H_StaticResources* r, int index)
+    {
+        void** lists = (void**)r;
+        if (lists[index] == null)
+            lists[index] = NativeHeap.Block(8);
+        return lists[index];
+    }
+    internal static void* oig(H_StaticResources* r) { return ResourceList(r, 0); }
+    internal static void* oif(H_StaticResources* r) { return ResourceList(r, 1); }
+    internal static void* oie(H_StaticResources* r) { return ResourceList(r, 2); }
+    internal static void* oid(H_StaticResources* r) { return ResourceList(r, 3); }
+    internal static void* oic(H_StaticResources* r) { return ResourceList(r, 4); }
+    internal static void olb(H_StaticResources* r)
+    {
+        for (int i = 0; i < 5; i++)
+            StaticCalcModule.ProfileList.Items(ResourceList(r, i)).Clear();
+    }
+
     // Frees the wind-and-snow results block (HWindLoadResultManage, StaticWindAndSnowResults).
     internal static void delete(HWindAndSnowResults* p, ulong size) { NativeHeap.Free(p); }
 }
@@ -80,8 +121,93 @@ namespace StaticCalcModule
         internal static H_Drawing* GetActiveDrawing() { return activeDrawing; }
         internal static void SetActiveDrawing(H_Drawing* drawing) { activeDrawing = drawing; }
 
+        // Scenes of the native renderer, which is not rebuilt: a scene block is made, and what is
+        // handed to it for drawing is not drawn.
+        internal static NativeScene* NewScene() { return (NativeScene*)NativeHeap.Block(16); }
+        internal static void DrawStatics(NativeScene* scene, H_StaticsObject* staticsObject) { }
+        internal static void DrawArticle(NativeScene* scene, string articleId) { }
+        internal static void DrawArticle(NativeScene* scene, HP_Article* article) { }
+
         // The limit id of a native beam is kept in its first word.
         internal static void SetLimitChannelDisplacement(H_StaticBeam* beam, int limitType) { *(int*)beam = limitType; }
+    }
+
+    // Records of the statics geometry. A node: its id and position. A beam: its limit type
+    // (first word, as SetLimitChannelDisplacement writes it), id, end nodes, beam type, panel, turn
+    // angle and limit ids. A panel: its id, dead load and four corner nodes. A line load: its id,
+    // direction, distances and forces. A point: its coordinates.
+    internal struct NodeRecord { public int Id; public double X, Y, Z; }
+    internal unsafe struct BeamRecord { public int LimitType; public int Id; public H_StaticNode* Begin; public H_StaticNode* End; public int BeamType; public int PanelId; public double TurnAngle; public int AbsX, RelX, AbsY, RelY; }
+    internal unsafe struct PanelRecord { public int Id; public double DeadLoad; public H_StaticNode* C0, C1, C2, C3; }
+    internal struct LineLoadRecord { public int Id; public int Trapezoidal; public double DirX, DirY, DirZ, Distance1, Distance2, Force1, Force2; }
+    internal struct PointRecord { public double X, Y, Z; }
+
+    internal static unsafe class Statics
+    {
+        // What each statics object lists: its nodes, beams and panels, in the order they were made.
+        private static readonly Dictionary<IntPtr, List<IntPtr>[]> objects = new Dictionary<IntPtr, List<IntPtr>[]>();
+
+        internal static H_StaticsObject* NewObject()
+        {
+            H_StaticsObject* o = (H_StaticsObject*)NativeHeap.Block(64);
+            objects[(IntPtr)o] = new[] { new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>() };
+            return o;
+        }
+
+        internal static void ReleaseObject(H_StaticsObject* o)
+        {
+            List<IntPtr>[] lists;
+            if (o == null || !objects.TryGetValue((IntPtr)o, out lists))
+                return;
+            foreach (List<IntPtr> list in lists)
+                foreach (IntPtr p in list)
+                    NativeHeap.Free((void*)p);
+            objects.Remove((IntPtr)o);
+            NativeHeap.Free(o);
+        }
+
+        internal static H_StaticNode* NewNode(H_StaticsObject* o, int id, double x, double y, double z)
+        {
+            NodeRecord* n = (NodeRecord*)NativeHeap.Block(64);
+            n->Id = id; n->X = x; n->Y = y; n->Z = z;
+            objects[(IntPtr)o][0].Add((IntPtr)n);
+            return (H_StaticNode*)n;
+        }
+
+        internal static H_StaticBeam* NewBeam(H_StaticsObject* o, int id, H_StaticNode* begin, H_StaticNode* end, int beamType, int panelId, double turnAngle)
+        {
+            BeamRecord* b = (BeamRecord*)NativeHeap.Block(64);
+            b->Id = id; b->Begin = begin; b->End = end; b->BeamType = beamType; b->PanelId = panelId; b->TurnAngle = turnAngle;
+            b->AbsX = b->RelX = b->AbsY = b->RelY = -1;
+            objects[(IntPtr)o][1].Add((IntPtr)b);
+            return (H_StaticBeam*)b;
+        }
+
+        internal static H_StaticPanel* NewPanel(H_StaticsObject* o, int id, double deadLoad, H_StaticNode* c0, H_StaticNode* c1, H_StaticNode* c2, H_StaticNode* c3)
+        {
+            PanelRecord* p = (PanelRecord*)NativeHeap.Block(64);
+            p->Id = id; p->DeadLoad = deadLoad; p->C0 = c0; p->C1 = c1; p->C2 = c2; p->C3 = c3;
+            objects[(IntPtr)o][2].Add((IntPtr)p);
+            return (H_StaticPanel*)p;
+        }
+
+        internal static List<IntPtr> Nodes(H_StaticsObject* o) { return objects[(IntPtr)o][0]; }
+        internal static List<IntPtr> Beams(H_StaticsObject* o) { return objects[(IntPtr)o][1]; }
+        internal static List<IntPtr> Panels(H_StaticsObject* o) { return objects[(IntPtr)o][2]; }
+    }
+
+    // The profile data of a native profile list.
+    internal static unsafe class ProfileList
+    {
+        private static readonly Dictionary<IntPtr, List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData>> lists = new Dictionary<IntPtr, List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData>>();
+
+        internal static List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData> Items(void* list)
+        {
+            List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData> items;
+            if (!lists.TryGetValue((IntPtr)list, out items))
+                lists[(IntPtr)list] = items = new List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData>();
+            return items;
+        }
     }
 
     internal static unsafe class Shape

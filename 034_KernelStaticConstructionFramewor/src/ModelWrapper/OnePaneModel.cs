@@ -22,10 +22,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		}
 
 		/// <summary>
-		/// Write-only counts; they are passed to the native model without any range check.
+		/// Counts kept by the native model; they are passed to it without any range check.
 		/// </summary>
 		public unsafe int Rafters
 		{
+			get { return GetCount(Count.Rafters); }
 			set
 			{
 				Module1.nxt(_nativeOnePaneModel, value);
@@ -35,6 +36,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 
 		public unsafe int Transoms
 		{
+			get { return GetCount(Count.Transoms); }
 			set
 			{
 				Module1.nxs(_nativeOnePaneModel, value);

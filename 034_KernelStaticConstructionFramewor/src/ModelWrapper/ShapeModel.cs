@@ -117,5 +117,28 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			global::StaticCalcModule.Shape.Set(GetShapeModel(), (int)dimension, value);
 			System.GC.KeepAlive(this);
 		}
+
+		/// <summary>
+		/// Where the native model keeps the member counts that the count setters hand to it.
+		/// </summary>
+		protected enum Count { Mullions = 8, Rafters = 9, Transoms = 10, TransomsTop = 11, TransomsRight = 12 }
+
+		protected unsafe int GetCount(Count count)
+		{
+			int value = global::StaticCalcModule.Shape.Get(GetShapeModel(), (int)count);
+			System.GC.KeepAlive(this);
+			return value;
+		}
+
+		protected unsafe void SetCount(Count count, int value)
+		{
+			global::StaticCalcModule.Shape.Set(GetShapeModel(), (int)count, value);
+			System.GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The dimension and count words of the native model, for the geometry helper.
+		/// </summary>
+		internal int GetDimensionValue(int slot) { return slot >= (int)Count.Mullions ? GetCount((Count)slot) : GetDimension((Dimension)slot); }
 	}
 }

@@ -25,8 +25,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
 		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
 
-		public int Mullions { get; set; }
-		public int Transoms { get; set; }
+		public int Mullions { get { return GetCount(Count.Mullions); } set { SetCount(Count.Mullions, value); } }
+		public int Transoms { get { return GetCount(Count.Transoms); } set { SetCount(Count.Transoms, value); } }
 
 		public List<int> MullionsDistances { get; set; }
 		public List<int> TransomsDistances { get; set; }
@@ -56,8 +56,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public int Width { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
 		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
 
-		public int Mullions { get; set; }
-		public int Transoms { get; set; }
+		public int Mullions { get { return GetCount(Count.Mullions); } set { SetCount(Count.Mullions, value); } }
+		public int Transoms { get { return GetCount(Count.Transoms); } set { SetCount(Count.Transoms, value); } }
 
 		public List<int> MullionsDistances { get; set; }
 		public List<int> TransomsDistances { get; set; }

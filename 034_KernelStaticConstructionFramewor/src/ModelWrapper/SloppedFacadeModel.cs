@@ -33,6 +33,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Mullions
         {
+            get { return GetCount(Count.Mullions); }
             set
             {
                 Module1.oga(_nativeSloppedFacadeModel, value);
@@ -46,6 +47,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Rafters
         {
+            get { return GetCount(Count.Rafters); }
             set
             {
                 Module1.ofz(_nativeSloppedFacadeModel, value);
@@ -58,6 +60,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Transoms
         {
+            get { return GetCount(Count.Transoms); }
             set
             {
                 Module1.ofy(_nativeSloppedFacadeModel, value);
@@ -70,6 +73,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int TransomsTop
         {
+            get { return GetCount(Count.TransomsTop); }
             set
             {
                 Module1.ofx(_nativeSloppedFacadeModel, value);

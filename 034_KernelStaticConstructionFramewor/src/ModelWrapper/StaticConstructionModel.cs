@@ -30,6 +30,25 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		private unsafe void qva()
 		{
 			hStaticConstruction = null;
+			SetGeometry(null);
+		}
+
+		/// <summary>
+		/// The native geometry of the shape (nodes, beams and panels) that ShapeGeometryHelper
+		/// built; the construction owns it and frees it when it is replaced.
+		/// </summary>
+		private unsafe H_StaticsObject* hGeometry;
+
+		internal unsafe H_StaticsObject* GetGeometry()
+		{
+			return hGeometry;
+		}
+
+		internal unsafe void SetGeometry(H_StaticsObject* geometry)
+		{
+			if (hGeometry != null && hGeometry != geometry)
+				global::StaticCalcModule.Statics.ReleaseObject(hGeometry);
+			hGeometry = geometry;
 		}
 
 		public ShapeModel ShapeModel { get; set; }

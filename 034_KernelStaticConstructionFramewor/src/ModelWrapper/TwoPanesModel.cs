@@ -28,6 +28,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Rafters
         {
+            get { return GetCount(Count.Rafters); }
             set
             {
                 Module1.olw(_nativeTwoPanesModel, value);
@@ -41,6 +42,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int TransomsLeft
         {
+            get { return GetCount(Count.Transoms); }
             set
             {
                 Module1.olv(_nativeTwoPanesModel, value);
@@ -53,6 +55,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int TransomsRight
         {
+            get { return GetCount(Count.TransomsRight); }
             set
             {
                 Module1.olu(_nativeTwoPanesModel, value);

@@ -32,6 +32,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Mullions
         {
+            get { return GetCount(Count.Mullions); }
             set
             {
                 Module1.omb(_nativeVerandaModel, value);
@@ -45,6 +46,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Rafters
         {
+            get { return GetCount(Count.Rafters); }
             set
             {
                 Module1.oma(_nativeVerandaModel, value);
@@ -57,6 +59,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Transoms
         {
+            get { return GetCount(Count.Transoms); }
             set
             {
                 Module1.olz(_nativeVerandaModel, value);
@@ -69,6 +72,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int TransomsTop
         {
+            get { return GetCount(Count.TransomsTop); }
             set
             {
                 Module1.oly(_nativeVerandaModel, value);

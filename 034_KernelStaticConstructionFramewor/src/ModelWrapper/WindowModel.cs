@@ -6,7 +6,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// <summary>
 	/// Handle to WindowModel Object.
 	/// </summary>
-    public class WindowModel : ShapeModel
+    public partial class WindowModel : ShapeModel
     {
         private unsafe H_WindowModel* _nativeWindowModel;
 
@@ -29,6 +29,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int NumberOfVents
         {
+            get { return GetCount(Count.Mullions); }
             set
             {
                 Module1.omd(_nativeWindowModel, value);

@@ -1,0 +1,51 @@
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
+{
+	// The shape models that the geometry step makes for a new shape: each takes a native shape
+	// block of its own, which holds its dimensions and member counts as the native model does.
+
+	public partial class WindowModel
+	{
+		public unsafe WindowModel()
+			: this((H_WindowModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
+		{
+		}
+
+		/// <summary>
+		/// Dimensions in millimetres.
+		/// </summary>
+		public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
+		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
+	}
+
+	public partial class OnePaneModel
+	{
+		public unsafe OnePaneModel()
+			: this((H_OnePaneModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
+		{
+		}
+	}
+
+	public partial class TwoPanesModel
+	{
+		public unsafe TwoPanesModel()
+			: this((H_TwoPanesModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
+		{
+		}
+	}
+
+	public partial class SloppedFacadeModel
+	{
+		public unsafe SloppedFacadeModel()
+			: this((H_SloppedFacadeModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
+		{
+		}
+	}
+
+	public partial class VerandaModel
+	{
+		public unsafe VerandaModel()
+			: this((H_VerandaModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
+		{
+		}
+	}
+}
