@@ -110,7 +110,21 @@ namespace Kernel.dotnet.SceneGraph
 
 		public vec3 Position => VisionCenter + Backward * DistFromVisionCenter;
 
-		public vec3 LookDirection => -Backward;
+		/// <summary>
+		/// Direction the camera looks in; setting it turns the camera about its vision centre.
+		/// </summary>
+		public vec3 LookDirection
+		{
+			get { return -Backward; }
+			set
+			{
+				vec3 b = -value.NormalizedSafe;
+				SetAngles((float)Math.Asin(Math.Max(-1f, Math.Min(1f, b.z))), (float)Math.Atan2(b.x, -b.y));
+			}
+		}
+
+		/// <summary>Whether the grid slides along with the camera when it pans.</summary>
+		public bool GridSlide { get; set; }
 
 		private vec3 RightVector => new vec3((float)Math.Cos(AngleZ), (float)Math.Sin(AngleZ), 0f);
 

@@ -34,7 +34,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// A group anchored at a point whose children turn about Axis to face the viewer; with
 	/// PixelsPerMetreWhenBillboard set, they keep that screen size however far the camera is.
 	/// </summary>
-	public class Billboard : GraphElement
+	public partial class Billboard : GraphElement
 	{
 		public Billboard(vec3 axis, vec3 position, float PixelsPerMetreWhenBillboard = 0f)
 		{

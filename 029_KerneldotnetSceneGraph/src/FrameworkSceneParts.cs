@@ -7,7 +7,7 @@ namespace Kernel.dotnet.SceneGraph
 
 	// The scene parts that the static 3D framework (034) draws its wireframe with: an infill made
 	// from a face outline, an edge extruded from its cross section, and the scene calls that mark
-	// what changed.
+	// what changed; and those that the static construction view (037) names.
 
 	public partial class Scene
 	{
@@ -117,6 +117,78 @@ namespace Kernel.dotnet.SceneGraph
 	{
 		public Sphere(float radius, uint level) : this(radius, (int)level)
 		{
+		}
+	}
+
+	public partial class Sphere
+	{
+		public Sphere(float radius) : this(radius, 1)
+		{
+		}
+	}
+
+	public partial class Cylinder
+	{
+		public Cylinder(float radius, float length, int amountOfPoints) : this(radius, length, (uint)amountOfPoints)
+		{
+		}
+	}
+
+	public partial class Billboard
+	{
+		/// <summary>Whether the children keep the world's up direction while they turn to the viewer.</summary>
+		public bool AlwaysUpward { get; set; } = true;
+	}
+
+	public partial class GraphElement
+	{
+		/// <summary>Elements of a higher priority are drawn over those of a lower one.</summary>
+		public int DisplayPriority { get; set; }
+
+		/// <summary>Gives the element and everything under it the display priority.</summary>
+		public void RecursiveDisplayPriority(int priority)
+		{
+			foreach (GraphElement element in DeepEnumerator)
+				element.DisplayPriority = priority;
+		}
+	}
+
+	public static class GraphElementCollectionExtensions
+	{
+		/// <summary>Takes the element out of the children without releasing it.</summary>
+		public static void Extract(this System.Collections.ObjectModel.Collection<GraphElement> children, GraphElement element)
+		{
+			children.Remove(element);
+		}
+
+		/// <summary>Takes the child at the index out without releasing it.</summary>
+		public static void ExtractAt(this System.Collections.ObjectModel.Collection<GraphElement> children, int index)
+		{
+			children.RemoveAt(index);
+		}
+	}
+}
+
+namespace Kernel.dotnet.SceneGraph
+{
+	using System;
+	using System.Drawing;
+	using Presentation.Winforms.GraphicPanel;
+
+	/// <summary>
+	/// Pictures of a scene for reports. Drawing is the native renderer's work, which is not
+	/// rebuilt: the picture comes back blank, in the asked size.
+	/// </summary>
+	public static class RenderUtil
+	{
+		public static Bitmap RenderToBitmapGL(Scene scene, IntPtr hdc, IntPtr hglrc, int width, int height, int maxTriangles = int.MaxValue)
+		{
+			return new Bitmap(width, height);
+		}
+
+		public static Bitmap RenderToBitmapDX(Scene scene, DxContext context, int width, int height)
+		{
+			return new Bitmap(width, height);
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// A node of the scene graph: a transform relative to its parent, a material, flags, and the
 	/// children below it. Visitors walk it through accept, picking through Intersect.
 	/// </summary>
-	public class GraphElement
+	public partial class GraphElement
 	{
 		protected internal unsafe global::SceneGraph.GraphElement* pointer;
 
@@ -105,7 +105,7 @@ namespace Kernel.dotnet.SceneGraph
 		}
 
 		/// <summary>Moves the element to a position, keeping its rotation and scale.</summary>
-		public void SetPosition(vec3 position)
+		public virtual void SetPosition(vec3 position)
 		{
 			mat4 t = Transform;
 			t.m30 = position.x;

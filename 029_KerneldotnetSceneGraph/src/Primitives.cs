@@ -3,7 +3,7 @@ namespace Kernel.dotnet.SceneGraph
 	using GlmSharp;
 
 	/// <summary>A round bar of the given radius along local Z from 0 to length.</summary>
-	public class Cylinder : Mesh
+	public partial class Cylinder : Mesh
 	{
 		public Cylinder(float radius, float length, uint amountOfPoints)
 		{

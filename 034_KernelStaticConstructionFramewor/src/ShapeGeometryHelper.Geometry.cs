@@ -200,6 +200,36 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
 
     //--------------------------------------------------------------------------
     /// <summary>
+    /// Writes the construction's 3D framework, as edited, back as its native geometry: its
+    /// nodes, its beams with their limits and its panels.
+    /// </summary>
+    public static unsafe void Internal3DFrameworkToNative(ModelWrapper.StaticConstruction staticConstruction) {
+      Static3DFramework framework = staticConstruction.Framework;
+      if(framework == null)
+        return;
+      H_StaticsObject* geometry = Statics.NewObject();
+      Dictionary<StaticNode, IntPtr> nodes = new Dictionary<StaticNode, IntPtr>();
+      foreach(StaticNode node in framework.Nodes)
+        nodes[node] = (IntPtr)Statics.NewNode(geometry, node.ID, node.PositionX, node.PositionY, node.PositionZ);
+      foreach(StaticBeam beam in framework.Beams) {
+        BeamRecord* b = (BeamRecord*)Statics.NewBeam(geometry, beam.ID, (H_StaticNode*)nodes[beam._begin], (H_StaticNode*)nodes[beam._end], (int)beam._beamType, beam._panelID, beam._turnAngle);
+        b->LimitType = beam._limitType;
+        b->AbsX = beam._limitAbsoluteXId;
+        b->RelX = beam._limitRelativeXId;
+        b->AbsY = beam._limitAbsoluteYId;
+        b->RelY = beam._limitRelativeYId;
+      }
+      foreach(StaticPanel panel in framework.Panels) {
+        if(panel.Corners.Count != 4)
+          continue;
+        Statics.NewPanel(geometry, panel.ID, panel.DeadLoad, (H_StaticNode*)nodes[panel.Corners[0]], (H_StaticNode*)nodes[panel.Corners[1]],
+                         (H_StaticNode*)nodes[panel.Corners[2]], (H_StaticNode*)nodes[panel.Corners[3]]);
+      }
+      staticConstruction.SetGeometry(geometry);
+    }
+
+    //--------------------------------------------------------------------------
+    /// <summary>
     /// The fixations of one panel's support rows. A row given by two nodes puts a fixation on
     /// every node of the framework between them; a row given by a distance lies across the panel
     /// at that distance from its second edge (c2-c3) towards its first, with a fixation where it

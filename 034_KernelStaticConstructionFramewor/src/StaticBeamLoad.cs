@@ -1,7 +1,24 @@
 using System.Collections.Generic;
 
-namespace Kernel.StaticConstruction.FrameworkHelper
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 {
+	/// <summary>
+	/// Support of a beam end or of a fixation row, as the native calculation codes it.
+	/// </summary>
+	public enum BeamLoadSupportType
+	{
+		None = 0,
+		BLST_FIXED = 1,
+		BLST_PINNED = 2,
+		BLST_MOVE = 3,
+
+		Fixed = BLST_FIXED,
+		Pinned = BLST_PINNED,
+		Type1 = BLST_PINNED,
+		BarVertical = BLST_PINNED,
+		BarAxial = BLST_MOVE,
+	}
+
 	/// <summary>
 	/// Kind of a load case of the one-beam calculation.
 	/// </summary>

@@ -1,25 +1,8 @@
 using System.Collections.Generic;
 using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D;
 
-namespace Kernel.StaticConstruction.FrameworkHelper
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 {
-	/// <summary>
-	/// Support of a beam end or of a fixation row, as the native calculation codes it.
-	/// </summary>
-	public enum BeamLoadSupportType
-	{
-		None = 0,
-		BLST_FIXED = 1,
-		BLST_PINNED = 2,
-		BLST_MOVE = 3,
-
-		Fixed = BLST_FIXED,
-		Pinned = BLST_PINNED,
-		Type1 = BLST_PINNED,
-		BarVertical = BLST_PINNED,
-		BarAxial = BLST_MOVE,
-	}
-
 	/// <summary>
 	/// Support of the native calculation; the codes are those of BeamLoadSupportType.
 	/// </summary>
@@ -106,7 +89,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 
 		public BeamLoadSupportType BottomSupportsType { get; set; }
 	}
+}
 
+namespace Kernel.StaticConstruction.FrameworkHelper
+{
 	/// <summary>
 	/// Names that the support files take in through "using static".
 	/// </summary>

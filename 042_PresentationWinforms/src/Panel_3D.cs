@@ -54,6 +54,9 @@ namespace Presentation.Winforms
                 }
             }
 
+            /// <summary>The panel's tools, in the order they were added.</summary>
+            public List<Tool> Tools => tools;
+
             public void AddTool(Tool tool)
             {
                 if (tool != null && !tools.Contains(tool))

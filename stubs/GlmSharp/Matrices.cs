@@ -18,6 +18,21 @@ namespace GlmSharp
             m10 = c1.x; m11 = c1.y; m12 = c1.z;
             m20 = c2.x; m21 = c2.y; m22 = c2.z;
         }
+
+        /// <summary>The upper left 3x3 part of a 4x4 matrix.</summary>
+        public mat3(mat4 m)
+        {
+            m00 = m.m00; m01 = m.m01; m02 = m.m02;
+            m10 = m.m10; m11 = m.m11; m12 = m.m12;
+            m20 = m.m20; m21 = m.m21; m22 = m.m22;
+        }
+
+        public static mat3 Identity => new mat3(new vec3(1f, 0f, 0f), new vec3(0f, 1f, 0f), new vec3(0f, 0f, 1f));
+
+        public static vec3 operator *(mat3 m, vec3 v) => new vec3(
+            m.m00 * v.x + m.m10 * v.y + m.m20 * v.z,
+            m.m01 * v.x + m.m11 * v.y + m.m21 * v.z,
+            m.m02 * v.x + m.m12 * v.y + m.m22 * v.z);
     }
 
     [Serializable]

@@ -1,5 +1,14 @@
 namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 {
+	/// <summary>
+	/// How the vents of a window open.
+	/// </summary>
+	public enum StaticInfillType
+	{
+		CASEMENT,
+		SLIDER,
+	}
+
 	// The shape models that the geometry step makes for a new shape: each takes a native shape
 	// block of its own, which holds its dimensions and member counts as the native model does.
 
@@ -15,6 +24,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		/// </summary>
 		public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
 		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
+
+		public StaticInfillType InfillType { get; set; }
 	}
 
 	public partial class OnePaneModel
@@ -23,6 +34,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			: this((H_OnePaneModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
 		}
+
+		/// <summary>
+		/// Slope of the roof pane, in degrees, as the geometry step entered it.
+		/// </summary>
+		public double Alpha { get; set; }
 	}
 
 	public partial class TwoPanesModel
@@ -31,6 +47,12 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			: this((H_TwoPanesModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
 		}
+
+		/// <summary>
+		/// Slope of the roof pane, in degrees, as the geometry step entered it.
+		/// </summary>
+		public double Alpha1 { get; set; }
+		public double Alpha2 { get; set; }
 	}
 
 	public partial class SloppedFacadeModel
@@ -39,6 +61,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			: this((H_SloppedFacadeModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
 		}
+
+		/// <summary>
+		/// Slope of the roof pane, in degrees, as the geometry step entered it.
+		/// </summary>
+		public double Alpha { get; set; }
 	}
 
 	public partial class VerandaModel
@@ -47,5 +74,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			: this((H_VerandaModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
 		}
+
+		/// <summary>
+		/// Slope of the roof pane, in degrees, as the geometry step entered it.
+		/// </summary>
+		public double Alpha { get; set; }
 	}
 }

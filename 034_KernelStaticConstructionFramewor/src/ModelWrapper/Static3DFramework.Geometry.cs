@@ -1,3 +1,4 @@
+using GlmSharp;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D;
 
@@ -9,6 +10,21 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// True when the point lies on the beam between its ends: the distances to both ends add
         /// up to the beam's length within 0.1, the tolerance of the framework.
         /// </summary>
+        /// <summary>
+        /// The rotation that turns the z axis, along which the scene's cylinders and prisms are
+        /// built, onto the direction.
+        /// </summary>
+        public static mat4 Orientation(vec3 direction)
+        {
+            vec3 z = new vec3(0f, 0f, 1f);
+            vec3 d = direction.NormalizedSafe;
+            vec3 axis = vec3.Cross(z, d);
+            float sin = axis.Length, cos = vec3.Dot(z, d);
+            if (sin < 1e-6f)
+                return cos >= 0 ? mat4.Identity : mat4.RotateX((float)System.Math.PI);
+            return mat4.Rotate((float)System.Math.Atan2(sin, cos), axis / sin);
+        }
+
         private static bool IsPointOnBeam(Vect3 point, StaticBeam beam)
         {
             Vect3 begin = beam.BeginNode.GetPosition();

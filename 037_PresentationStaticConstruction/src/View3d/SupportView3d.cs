@@ -45,7 +45,7 @@ namespace Presentation.StaticConstruction.View3d
                 {
                     // The arguments 18 and 60 are passed as they stand. The same list is handed to
                     // every pyramid, so changing it changes every support shape.
-                    _baseCircuit = Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.StructureHelper.CreateCirclePrismBase(18, 60);
+                    _baseCircuit = StructureHelper.CreateCirclePrismBase(18, 60);
                 }
                 return _baseCircuit;
             }

@@ -49,3 +49,18 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
         }
     }
 }
+
+namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
+{
+    public partial class StaticNode
+    {
+        /// <summary>
+        /// The node's coordinates, under the names that the view reads them by.
+        /// </summary>
+        public double x { get { return _position.x; } }
+
+        public double y { get { return _position.y; } }
+
+        public double z { get { return _position.z; } }
+    }
+}

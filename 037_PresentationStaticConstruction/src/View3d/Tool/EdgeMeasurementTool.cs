@@ -180,7 +180,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
 			// The segment runs from the ray origin to a point far along the ray, so the plane hit
 			// is found as a line-plane intersection; a NaN result means no hit and the move is
 			// skipped.
-			Intersection.Line2Plane(SConv.Vect(mouseRay.Origin), SConv.Vect(mouseRay.Origin + Scene.Camera.LookDirection + 1e6f * mouseRay.Direction), ref moveAreaPlane, ref planeHitPoint, ref ac);
+			Kernel.dotnet.MathUtils.Intersection.Intersection.Line2Plane(SConv.Vect(mouseRay.Origin), SConv.Vect(mouseRay.Origin + Scene.Camera.LookDirection + 1e6f * mouseRay.Direction), ref moveAreaPlane, out planeHitPoint, ref ac);
 
 			if (Vect3F.IsNaN(planeHitPoint))
 				return false;
