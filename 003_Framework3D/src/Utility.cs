@@ -23,6 +23,12 @@ namespace Framework3D
 		public const double LARGE_EPSILON = 0.001; //UNITS S.I.
 
 		public static bool NearEqual(double value1, double value2, double precision) => Kernel.dotnet.Wireframe.Utility.NearEqual(value1, value2, precision);
+		public static bool NearEqual(double value1, double value2) => Kernel.dotnet.Wireframe.Utility.NearEqual(value1, value2);
+		public static double EnclosingAngle(Vect3 v1, Vect3 v2) => Kernel.dotnet.Wireframe.Utility.EnclosingAngle(v1, v2);
+		public static bool NearEqual(Vect3 p1, Vect3 p2) => Kernel.dotnet.Wireframe.Utility.NearEqual(p1, p2);
+		public static Matrix4x4 GetMatrixCoordinateSystemFromNormal(Vect3 normal, Vect3 orig) => Kernel.dotnet.Wireframe.Utility.GetMatrixCoordinateSystemFromNormal(normal, orig);
+		public static List<WireframeEdge> GetColinearEdges(WireframeEdge edge) => Kernel.dotnet.Wireframe.Utility.GetColinearEdges(edge);
+		public static List<WireframeVertex> GetVertexContainedIntoEdgesList(List<WireframeEdge> listEdges) => Kernel.dotnet.Wireframe.Utility.GetVertexContainedIntoEdgesList(listEdges);
 
 		public static bool AreEqual(List<Vect3> poly1, List<Vect3> poly2)
 		{
@@ -54,7 +60,7 @@ namespace Framework3D
 			foreach (WireframeEdge edge1 in vertex.Edges)
 			{
 				if (edge1.EqualsUndirectedByCoords(edge)) continue;
-				if (edge1.IsCollinear(edge, ApproximateComparer.LargeTolerance))
+				if (edge1.IsCollinear(edge, ref ApproximateComparer.LargeTolerance))
 				{
 					if (dir == 1) list.Add(edge1);
 					else list.Insert(0, edge1);
@@ -71,7 +77,7 @@ namespace Framework3D
 			bool colinear = false;
 			foreach (WireframeEdge edge1 in edgelist)
 			{
-				if (edge1.IsCollinear(edge, ApproximateComparer.LargeTolerance))
+				if (edge1.IsCollinear(edge, ref ApproximateComparer.LargeTolerance))
 				{
 					colinear = true;
 					break;
@@ -86,7 +92,7 @@ namespace Framework3D
 			
 			foreach (WireframeEdge edge1 in edgelist)
 			{
-				if (! edge1.IsCollinear(edge, ApproximateComparer.LargeTolerance))
+				if (! edge1.IsCollinear(edge, ref ApproximateComparer.LargeTolerance))
 				{
 					return false ;
 				}
@@ -178,7 +184,7 @@ namespace Framework3D
 							else
 							{
 								if (edge.Direction.Normalized.IsParallelTo(edgeList[0].Direction.Normalized,
-									ApproximateComparer.LargeTolerance))
+									ref ApproximateComparer.LargeTolerance))
 								{
 									//Si es paralelo pero no colineal creamos la lista y lo añadimos
 									listOfCollinearEdges.Add(edge, new List<WireframeEdge>());
@@ -268,8 +274,8 @@ namespace Framework3D
 					{
 						if (!pairPlane.Item2.ContainsPoint(checkStart) || !pairPlane.Item2.ContainsPoint(checkEnd))
 						{
-							if (pairPlane.Item1.ContainsPoint(checkStart, ApproximateComparer.LargeTolerance)
-							    && pairPlane.Item2.ContainsPoint(checkEnd, ApproximateComparer.LargeTolerance))
+							if (pairPlane.Item1.ContainsPoint(checkStart, ref ApproximateComparer.LargeTolerance)
+							    && pairPlane.Item2.ContainsPoint(checkEnd, ref ApproximateComparer.LargeTolerance))
 							{
 								resultFaces.Add(checkFace);
 							}
@@ -335,8 +341,8 @@ namespace Framework3D
 					{
 						if (!pairPlane.Item2.ContainsPoint(checkStart) || !pairPlane.Item2.ContainsPoint(checkEnd))
 						{
-							if (pairPlane.Item1.ContainsPoint(checkStart, ApproximateComparer.LargeTolerance)
-							    && pairPlane.Item2.ContainsPoint(checkEnd, ApproximateComparer.LargeTolerance))
+							if (pairPlane.Item1.ContainsPoint(checkStart, ref ApproximateComparer.LargeTolerance)
+							    && pairPlane.Item2.ContainsPoint(checkEnd, ref ApproximateComparer.LargeTolerance))
 							{
 								resultFaces.Add(checkFace);
 							}
@@ -465,11 +471,11 @@ namespace Framework3D
 				if ((edge.Direction.Normalized).ApproximateEquals(edgeFilterDirection)
 				    || (edge.Direction.Normalized.ApproximateEquals(-edgeFilterDirection)))
 				{
-					if (edge.Line.ContainsPoint(point, ApproximateComparer.LargeTolerance)
+					if (edge.Line.ContainsPoint(point, ref ApproximateComparer.LargeTolerance)
 					    && edge.EndEdgeType != null)
 					{
 						double value = 0.0;
-						if (edge.EndEdgeType.Getd("WIDTH_ML", ref value) && value > overlap)
+						if (edge.EndEdgeType.Getd("WIDTH_ML", out value) && value > overlap)
 						{
 							overlap = value;
 						}

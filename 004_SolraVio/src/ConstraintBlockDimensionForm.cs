@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Wireframe;
 using Kernel.dotnet.Framework;
+using Kernel.dotnet;
 
 namespace SolraVio {
     public partial class ConstraintBlockDimensionForm : Form {

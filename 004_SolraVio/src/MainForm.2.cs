@@ -25,8 +25,6 @@ using Framework3D.ScreenPrintsGeneration;
 using Framework3D.VirtualDatabase.Dimensions;
 using static Framework3D.Utility;
 using Framework3D.VirtualDatabase.Colors;
-using static SolraVio.CameraPositionHelper;
-using static SolraVio.FwkEditorHelper.ModelObjectHelper;
 using Framework3D;
 using Kernel.dotnet.Framework;
 using Framework3D.CornerCalc;

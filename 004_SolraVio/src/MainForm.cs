@@ -50,7 +50,6 @@ using Framework3D.Static3D;
 using SolraVio.Tools.Modeler;
 using Presentation.Winforms.Framework.Tools.Hint.HintPreconditions;
 using Framework3D.Shape;
-using static Kernel.dotnet.Wireframe.Nodes.WireframeNode;
 
 namespace SolraVio
 {

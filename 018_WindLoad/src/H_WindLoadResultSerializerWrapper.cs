@@ -10,7 +10,7 @@ namespace WindLoad
     /// Owns one native result serializer and frees it on Dispose; every call after that reads
     /// through a null pointer.
     /// </summary>
-    public class H_WindLoadResultSerializerWrapper : IDisposable
+    public partial class H_WindLoadResultSerializerWrapper : IDisposable
     {
         unsafe private H_WindLoadResultSerializer* _serializer;
 

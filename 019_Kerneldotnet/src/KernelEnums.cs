@@ -1,7 +1,7 @@
 // Kinds that the kernel's wrappers hand over as numbers; the members are the names the callers use.
 namespace Kernel.dotnet
 {
-    public enum BladeOrientationEnum { NONE }
+    public enum BladeOrientationEnum { NONE, X, _X, Y, _Y }
     public enum EdgeAngleTypeEnum { ASYMMETRIC_DORMER, DOUBLE_ANGLE, INFILL, NORMAL, SIMPLE_ANGLE, Undefined }
     public enum EdgeEndEnum { END, End, MIDDLE, NONE, START, Start }
     public enum EdgePositionEnum { FIXED_BAR_MULLION, FIXED_BAR_TRANSOM, FIXED_JOINT, FIXED_TRANSOM, LOAD_BARING_JOINT, LOAD_BARING_TRANSOM }

@@ -93,7 +93,12 @@ namespace Kernel.dotnet.ParametricBlocks
         L7Dale = 1284,
         L7Toiture = 1285,
         Ridge7 = 1286,
-        Gutter7 = 1287
+        Gutter7 = 1287,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        __ENUM__COTATION_RIFLARD = 512,
+        __ENUM__COTATION_STRINGERING = 513,
+        __ENUM__COTATION_JACK_JOIST = 514,
+        __ENUM__COTATION_RAFTER_SNIP = 515
     }
 
     public enum eBlockDimentionCotationTypeParameter : int

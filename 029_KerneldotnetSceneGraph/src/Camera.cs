@@ -25,7 +25,9 @@ namespace Kernel.dotnet.SceneGraph
 		back_isometric = PerspectiveInversed,
 		top = Top,
 		bottom = Bottom,
-		isometric = Isometric
+		isometric = Isometric,
+		// The names that the other files of the framework editor and its Static3D calculation use.
+		Above = Top
 	}
 
 	/// <summary>

@@ -15,6 +15,8 @@ namespace Kernel.dotnet.Wireframe
 
 	    TeeButtJointWithLeftEdge = 23,
 	    TeeButtJointWithRightEdge = 24,
-	    TeeButJointWithLeftAndRightEdge = 25
+	    TeeButJointWithLeftAndRightEdge = 25,
+	    // The names that the other files of the framework editor and its Static3D calculation use.
+	    FRAME = 30
     }
 }

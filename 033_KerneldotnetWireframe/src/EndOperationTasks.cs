@@ -45,6 +45,13 @@ namespace Kernel.dotnet.Wireframe
         ComputeTriangulation = UpdateQueryExecutor,
         Closed = UpdateQueryExecutor,
         Cleanup = UpdateQueryExecutor,
-	    All = (int) ~0
+	    All = (int) ~0,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        APPLYODE = UpdateQueryExecutor,
+        GEOM_CHANGES = UpdateQueryExecutor,
+        OperationGroup = UpdateQueryExecutor,
+        SPLITFACE_UPDATE = UpdateQueryExecutor,
+        VALIDATE = UpdateQueryExecutor,
+        lUpdateWorkGridAndRedo = UpdateQueryExecutor
     }
 }

@@ -952,7 +952,7 @@ namespace Kernel.dotnet.Wireframe
         /// Parallel within a dot product of 0.99999, and the start of edge lies on root's line (or
         /// coincides with root's start).
         /// </summary>
-        public static bool IsAligned(WireframeEdge root, WireframeEdge edge)
+        public static bool IsAligned(this WireframeEdge root, WireframeEdge edge)
         {
             Vect3 V1 = root.EndVertex.Coords - root.StartVertex.Coords;
             V1.Normalize();
@@ -970,7 +970,7 @@ namespace Kernel.dotnet.Wireframe
             }
             return false;
         }
-        public static int CountContains(List<WireframeEdge> edges, WireframeVertex vertex)
+        public static int CountContains(this List<WireframeEdge> edges, WireframeVertex vertex)
         {
             int num = 0;
             foreach (WireframeEdge edge in edges)
@@ -1968,7 +1968,7 @@ namespace Kernel.dotnet.Wireframe
         /// Grows in both directions through vertices, via IsCollinearDependingOnAngle. Edges on the
         /// start side are added at the front, so the list runs from the start end to the end end.
         /// </summary>
-        public static List<WireframeEdge> GetColinearEdges(WireframeEdge edge)
+        public static List<WireframeEdge> GetColinearEdges(this WireframeEdge edge)
         {
             List<WireframeEdge> result = new List<WireframeEdge>() { edge };
             HashSet<WireframeVertex> parsedVertices = new HashSet<WireframeVertex>();
@@ -2166,7 +2166,7 @@ namespace Kernel.dotnet.Wireframe
         /// <summary>
         /// The projection parameter is clamped to the segment, unlike pointLineDistanceSquared.
         /// </summary>
-        public static double PointSegmentDistanceSquared(Vect3 point, Vect3 start, Vect3 end)
+        public static double PointSegmentDistanceSquared(this Vect3 point, Vect3 start, Vect3 end)
         {
             double l2 = (end - start).LengthSquared;
             if (l2 == 0)

@@ -18,7 +18,10 @@ namespace Kernel.dotnet.Wireframe
         {
             None,
             PointLoad,
-            LineLoad
+            LineLoad,
+            // The names that the other files of the framework editor and its Static3D calculation use.
+            Point = PointLoad,
+            Line = LineLoad
         }
         private double _sizeFactor = 1;
 

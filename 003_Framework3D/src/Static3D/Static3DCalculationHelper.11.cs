@@ -47,7 +47,7 @@ namespace Framework3D.Static3D
             foreach (var keyVal in facesAndSupports)
             {
                 // Search for face reaction, add a new one if missing
-                var reactionFace = model.Reactions.FirstOrDefault(x => x.FaceId == keyVal.Key.ID);
+                var reactionFace = model.Reactions.FirstOrDefault(x => x.Face == keyVal.Key);
                 if (reactionFace == null)
                 {
                     reactionFace = new Static3DReactionsFace(keyVal.Key);
@@ -59,7 +59,7 @@ namespace Framework3D.Static3D
 
                 foreach (var row in supportRows)
                 {
-                    var reactionRow = reactionFace.Reactions.FirstOrDefault(x => x.RowIndex == row.Item2);
+                    var reactionRow = reactionFace.Reactions.FirstOrDefault(x => x.Distance == row.Item2);
                     if (reactionRow == null)
                     {
                         reactionRow = new Static3DReactionsRow(row.Item2);

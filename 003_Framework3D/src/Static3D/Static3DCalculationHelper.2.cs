@@ -23,8 +23,8 @@ namespace Framework3D.Static3D
             var maxX = 0.0;
             var maxY = 0.0;
 
-            var point = new MathUtils.LinearAlgebra.Vect3();
-            var transform2D = new List<Tuple<WireframeVertex, MathUtils.LinearAlgebra.Vect3>>();
+            var point = new Kernel.dotnet.MathUtils.LinearAlgebra.Vect3();
+            var transform2D = new List<Tuple<WireframeVertex, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3>>();
 
             foreach (var edge in frameEdges)
             {
@@ -40,7 +40,7 @@ namespace Framework3D.Static3D
                     maxX = Math.Max(maxX, point.x);
                     maxY = Math.Max(maxY, point.y);
 
-                    transform2D.Add(new Tuple<WireframeVertex, MathUtils.LinearAlgebra.Vect3>(edge.StartVertex, point));
+                    transform2D.Add(new Tuple<WireframeVertex, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3>(edge.StartVertex, point));
                 }
 
                 if (!transform2D.Any(x => x.Item1 == edge.EndVertex))
@@ -53,7 +53,7 @@ namespace Framework3D.Static3D
                     maxX = Math.Max(maxX, point.x);
                     maxY = Math.Max(maxY, point.y);
 
-                    transform2D.Add(new Tuple<WireframeVertex, MathUtils.LinearAlgebra.Vect3>(edge.EndVertex, point));
+                    transform2D.Add(new Tuple<WireframeVertex, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3>(edge.EndVertex, point));
                 }
             }
 

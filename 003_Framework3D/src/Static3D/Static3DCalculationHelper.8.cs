@@ -497,11 +497,11 @@ namespace Framework3D.Static3D
 							// Segment IDs count downward from beam.ID, so beam.ID must leave room
 							// for Nodes.Count - 1 IDs below it without clashing with another beam.
 							facadeSystem.AddTransom(beam.ID - i, idBegin, idEnd, beam.Gamma);
-							SVGMakeBeam(beam.ID - i, idBegin, idEnd, nodes, createdNodes, isMullion: false);
+							SVGMakeBeam(beam.ID - i, idBegin, idEnd, nodes, createdNodes, mullion: false);
 							break;
 						case Static3DBeam.Static3DBeamType.MULLION:
 							facadeSystem.AddMullion(beam.ID - i, idBegin, idEnd, beam.Gamma);
-							SVGMakeBeam(beam.ID - i, idBegin, idEnd, nodes, createdNodes, isMullion: true);
+							SVGMakeBeam(beam.ID - i, idBegin, idEnd, nodes, createdNodes, mullion: true);
 							break;
 					}
 

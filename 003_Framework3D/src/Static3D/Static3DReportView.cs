@@ -9,6 +9,11 @@ namespace Framework3D.Static3D
         CorrectEdges = 2,
         Results = 4,
         Executed = 8,
-        Supports = 16
+        Supports = 16,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        CorrectEdgesView = CorrectEdges,
+        StaticResult = 32,
+        Factor = 64,
+        ViewF40 = 128
     }
 }

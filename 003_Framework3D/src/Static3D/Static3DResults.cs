@@ -10,7 +10,9 @@ namespace Framework3D.Static3D
     /// </summary>
     public class Static3DResults
     {
-        public enum ResultType { DisplacementIX, DisplacementIY, StressIX, StressIY }
+        public enum ResultType { DisplacementIX, DisplacementIY, StressIX, StressIY,
+            // The names that the other files of the framework editor and its Static3D calculation use.
+            DeflectionX = DisplacementIX, DeflectionY = DisplacementIY, ConstraintX = StressIX, ConstraintY = StressIY }
         public Static3DResults.ResultType Type;
         public string Units;
         public double Value;

@@ -9,6 +9,10 @@ namespace Framework3D.Static3D
         SS_Unverified = 0,
         SS_OK = 1,
         SS_OK_POSSIBLE = 2,
-        SS_FAIL = 3
+        SS_FAIL = 3,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        AnalyticalStatic = 4,
+        AnalyticalStatic_WithWarnings = 5,
+        CalculationError = 6
     }
 }

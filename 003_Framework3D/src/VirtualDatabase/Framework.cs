@@ -2451,9 +2451,9 @@ namespace Framework3D.VirtualDatabase
         {
             edge.EndEdgeType.Release();
             WireframeVertex vertex = (WireframeVertex)edge.OrientedStartVertex;
-            ((WireframeElement)vertex).Unlink(edge);
+            vertex.Unlink(edge);
             vertex = (WireframeVertex)edge.OrientedEndVertex;
-            ((WireframeElement)vertex).Unlink(edge);
+            vertex.Unlink(edge);
         }
 
         private void OnFaceChanged(WireframeFace face)
@@ -2730,7 +2730,7 @@ namespace Framework3D.VirtualDatabase
                             double length = 0.0;
                             double h1 = 0.0;
                             double h2 = 0.0;
-                            if (pBlock.GetTiranVariables(ref length, ref h1, ref h2))
+                            if (pBlock.GetTiranVariables(out length, out h1, out h2))
                             {
                                 strapLength.Add(length);
                                 strapH1.Add(h1);
@@ -3169,7 +3169,7 @@ namespace Framework3D.VirtualDatabase
             {
                 WireframeFace rootFace = this.Wireframe.RootFaces.First();
 
-                List<Utility.OrderedEdgeInfo> edges = Utility.OrderEdges(this.Wireframe.RootEdges.ToList(), rootFace.Normal);
+                List<Kernel.dotnet.Wireframe.Utility.OrderedEdgeInfo> edges = Kernel.dotnet.Wireframe.Utility.OrderEdges(this.Wireframe.RootEdges.ToList(), rootFace.Normal);
 
                 Vect3 edgeHDirection = edges[0].EndVertex.Coords - edges[0].StartVertex.Coords;
                 double diffH = Width - edgeHDirection.Length;
@@ -3213,7 +3213,7 @@ namespace Framework3D.VirtualDatabase
             {
                 WireframeFace rootFace = this.Wireframe.RootFaces.First();
 
-                List<Utility.OrderedEdgeInfo> edges = Utility.OrderEdges(this.Wireframe.RootEdges.ToList(), rootFace.Normal);
+                List<Kernel.dotnet.Wireframe.Utility.OrderedEdgeInfo> edges = Kernel.dotnet.Wireframe.Utility.OrderEdges(this.Wireframe.RootEdges.ToList(), rootFace.Normal);
 
                 Vect3 edgeVDirection = edges[1].EndVertex.Coords - edges[1].StartVertex.Coords;
                 double diffV = Height - edgeVDirection.Length;

@@ -29,6 +29,7 @@ namespace Kernel.dotnet.Framework
       {
         this.isModelObjectValid = false;
         this.mEdgeAngleType = EdgeAngleTypeEnum.Undefined;
+        this.mEndType = new EndEdgeType();
         this.UpdateData();
         flag = true;
       }
@@ -65,6 +66,8 @@ namespace Kernel.dotnet.Framework
       {
         this.Errors.Clear();
         flag = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == (byte) 1;
+        // The type's end type is the model object the kernel has just built for it.
+        this.mEndType = new EndEdgeType(Module1.TypeReference_GetEndEdgeType(this.pointer));
         this.UpdateData();
         this.isModelObjectValid = true;
       }

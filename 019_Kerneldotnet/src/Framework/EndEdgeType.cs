@@ -18,6 +18,29 @@ namespace Kernel.dotnet.Framework
     {
     }
 
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool is_nullptr()
+    {
+      return (IntPtr) this.pointer == IntPtr.Zero;
+    }
+
+    /// <summary>
+    /// The offset at which the end type's dimensions (cotations) are drawn; value is left as it
+    /// was, and false returned, without a native end type.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool GetCotationOffsetd(ref double value)
+    {
+      if ((IntPtr) this.pointer == IntPtr.Zero)
+        return false;
+      double result = 0.0;
+      bool found = Module1.HM_EndEdgeType_GetCotationOffsetd(this.pointer, &result);
+      GC.KeepAlive((object) this);
+      if (found)
+        value = result;
+      return found;
+    }
+
     /// <summary>
     /// The value of the named variable of the end type (a profile width, a dimension delta);
     /// false, with 0, when there is no native end type or it has no such variable.

@@ -79,6 +79,20 @@ namespace Kernel.dotnet.Framework
     }
 
     /// <summary>The thickness of the infill; 0 without a native end type.</summary>
+    /// <summary>The infill's weight per square metre; value is left as it was, and false returned, when the kernel has none.</summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool GetWeight(ref double value)
+    {
+      if ((IntPtr) this.pointer == IntPtr.Zero)
+        return false;
+      double result = 0.0;
+      bool found = Module1.HM_EndInfillType_GetWeight(this.pointer, &result);
+      GC.KeepAlive((object) this);
+      if (found)
+        value = result;
+      return found;
+    }
+
     public unsafe double GetThickness()
     {
       if ((IntPtr) this.pointer == IntPtr.Zero)

@@ -8,7 +8,7 @@ namespace Kernel.dotnet.Framework
     /// Frame wrapper; every getter and setter forwards to the native kernel, followed by
     /// GC.KeepAlive so the wrapper stays alive until the native call returns.
     /// </summary>
-    public class FrameworkPtr : Framework3DPtrBase
+    public partial class FrameworkPtr : Framework3DPtrBase
     {
         public unsafe FrameworkPtr(H_3DFramework* t) : base(t) { }
         /// <summary>

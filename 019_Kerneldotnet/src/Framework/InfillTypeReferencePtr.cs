@@ -25,6 +25,7 @@ namespace Kernel.dotnet.Framework
     private string mEdgeRightName;
     private string mEdgeTopName;
     private string mEdgeLeftName;
+    private EndInfillType mEndType;
 
     /// <summary>
     /// If UpdateData throws, the base is disposed so the error list is not left without an owner.
@@ -164,8 +165,13 @@ namespace Kernel.dotnet.Framework
 
     public EndInfillType EndType
     {
+      get
+      {
+        return this.mEndType;
+      }
       set
       {
+        this.mEndType = value;
       }
     }
 

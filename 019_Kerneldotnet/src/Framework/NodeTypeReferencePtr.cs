@@ -6,7 +6,7 @@ namespace Kernel.dotnet.Framework
     /// Wraps a native node type reference and caches whether its model object has been rebuilt
     /// since the last invalidation.
     /// </summary>
-    public class NodeTypeReferencePtr : TypeReferencePtr
+    public partial class NodeTypeReferencePtr : TypeReferencePtr
     {
         private NodeNumberingMode mNodeNumMode;
         

@@ -25,7 +25,12 @@ namespace Kernel.dotnet.wrapper
             displacementX,
             displacementY,
             stressX = 2,
-            stressY
+            stressY,
+            // The names that the other files of the framework editor and its Static3D calculation use.
+            DisplacementX = displacementX,
+            DisplacementY = displacementY,
+            StressX = stressX,
+            StressY = stressY
         }
         #endregion
         #region Constructors

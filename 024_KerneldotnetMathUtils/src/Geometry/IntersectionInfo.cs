@@ -39,5 +39,8 @@ namespace Kernel.dotnet.MathUtils.Geometry
         Circle = 5,
         Arc = 6,
         Plane = 7,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        SINGLEPOINT = Point,
+        Vector = Point
     }
 }

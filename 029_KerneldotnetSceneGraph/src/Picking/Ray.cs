@@ -32,6 +32,21 @@ namespace Kernel.dotnet.SceneGraph.Picking
 
 		public unsafe vec3 Direction => ToPointer()->Direction;
 
+		/// <summary>
+		/// Where the ray meets the plane (a, b, c, d: ax + by + cz + d = 0); false, with the point
+		/// left as it was, when the ray runs parallel to the plane.
+		/// </summary>
+		public bool IntersectPlane(vec4 plane, ref vec3 intersection)
+		{
+			vec3 normal = new vec3(plane.x, plane.y, plane.z);
+			float denominator = vec3.Dot(normal, Direction);
+			if (Math.Abs(denominator) < 1e-9f)
+				return false;
+			float t = -(vec3.Dot(normal, Origin) + plane.w) / denominator;
+			intersection = Origin + Direction * t;
+			return true;
+		}
+
 		/// <summary>Möller-Trumbore: whether the ray hits triangle abc, and at which distance.</summary>
 		internal static unsafe bool HitsTriangle(global::SceneGraph.Picking.Ray* ray, vec3 a, vec3 b, vec3 c, out float t)
 		{

@@ -9,6 +9,22 @@ namespace Kernel.dotnet.Wireframe.LockDimension
         Down,
         Left,
         Right,
-        Both
+        Both,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        INWARD,
+        OUTWARD,
+        RightObtuse,
+        Wrong,
+        XMinus,
+        XPlus,
+        YMinus,
+        YPlus,
+        bottom,
+        inf,
+        left,
+        middle,
+        right,
+        sup,
+        top
     }
 }

@@ -1145,7 +1145,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
                     {
                         // Only globals are checked. For this reason buildGlobalSashDimension must
                         // run before this method.
-                        if (glDim.dimensions.Exists(vinfo => vinfo.isGlobal && vinfo.isEqual(dim)))
+                        if (glDim.dimensions.Exists(vinfo => vinfo is DimensionItemInfoList item && item.isGlobal && vinfo.isEqual(dim)))
                         {
                             alreadyExist = true;
                             break;

@@ -95,9 +95,9 @@ namespace Framework3D.VirtualDatabase.Dimensions
                     // The face side decides which half-width key of the vertical edge's end type
                     // is read. If neither face holds the vertical edge, the ML value is used.
                     if ((face != null) && (face.IsOnLeftOfEdge(verticalEdge)))
-                        verticalEdge.EndEdgeType.Getd("WIDTH_MR", ref offset);
+                        verticalEdge.EndEdgeType.Getd("WIDTH_MR", out offset);
                     else
-                        verticalEdge.EndEdgeType.Getd("WIDTH_ML", ref offset);
+                        verticalEdge.EndEdgeType.Getd("WIDTH_ML", out offset);
                 }
             }
             return offset;
@@ -585,19 +585,19 @@ namespace Framework3D.VirtualDatabase.Dimensions
 
                     if (face2.IsOnLeftOfEdge(horEdgen))	// look where is the mass
                     {
-                        horEdgen.EndEdgeType.Getd("ABREITE_L", ref offset1);
-                        horEdgen.EndEdgeType.Getd("ABREITE_ML", ref offset2);
+                        horEdgen.EndEdgeType.Getd("ABREITE_L", out offset1);
+                        horEdgen.EndEdgeType.Getd("ABREITE_ML", out offset2);
                     }
                     else
                     {
-                        horEdgen.EndEdgeType.Getd("ABREITE_R", ref offset1);
-                        horEdgen.EndEdgeType.Getd("ABREITE_MR", ref offset2);
+                        horEdgen.EndEdgeType.Getd("ABREITE_R", out offset1);
+                        horEdgen.EndEdgeType.Getd("ABREITE_MR", out offset2);
                     }
                 }
                 else
                 {
                     horEdge.EndEdgeType.GetCotationOffsetd(ref offset1);
-                    horEdge.EndEdgeType.Getd("ABREITE_MR", ref offset2);
+                    horEdge.EndEdgeType.Getd("ABREITE_MR", out offset2);
                 }
             }
         }

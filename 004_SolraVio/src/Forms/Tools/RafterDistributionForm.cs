@@ -125,7 +125,11 @@ namespace SolraVio.Forms.Tools
         public enum Direction
         {
             Vertical,
-            Horizontal
+            Horizontal,
+            // The names that the other files of the framework editor and its Static3D calculation use.
+            Cov_Verti = Vertical,
+            Cov_Horiz = Horizontal,
+            None
         }
 
         public enum Mode

@@ -7,7 +7,9 @@ namespace SolraVio.Tools.Modeler
     {
         Horizontal = 0,
         Vertical = 1,
-        Free = 2
+        Free = 2,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        DepthLevel = 3
     }
 
     /// <summary>
@@ -16,6 +18,9 @@ namespace SolraVio.Tools.Modeler
     public enum ModelerSegmentDepth
     {
         Innermost = 0,
-        Current = 1
+        Current = 1,
+        // The names that the other files of the framework editor and its Static3D calculation use.
+        OnlyFirstLevel = 2,
+        Boardway = 3
     }
 }

@@ -1,0 +1,82 @@
+// Stand-in for the native kernel's frame and framework type references, as far as the 3D
+// framework (003_Framework3D) uses them. A frame record holds what the framework writes into it
+// (sash count, edge type indexes) and nothing else: no construction type (0) and no text
+// variables. A type reference keeps the element classes set for it. A type reference's model
+// object is a new empty block of the kernel's end type.
+using System;
+using System.Collections.Generic;
+
+internal unsafe partial class Module1
+{
+    private sealed class FrameRecord
+    {
+        internal int SashNumber;
+        internal readonly List<int> EdgeTypeIndexes = new List<int>();
+    }
+
+    private static readonly Dictionary<IntPtr, FrameRecord> frameRecords = new Dictionary<IntPtr, FrameRecord>();
+
+    private static FrameRecord Frame(H_3DFramework* frame)
+    {
+        lock (frameRecords)
+        {
+            FrameRecord record;
+            if (!frameRecords.TryGetValue((IntPtr)frame, out record))
+                frameRecords[(IntPtr)frame] = record = new FrameRecord();
+            return record;
+        }
+    }
+
+    internal static int Framework_GetConstructionType(H_3DFramework* frame) { return 0; }
+    internal static void Framework_SetSashNumber(H_3DFramework* frame, int count) { Frame(frame).SashNumber = count; }
+    internal static void Framework_ClearEdgeTypeIndexes(H_3DFramework* frame) { Frame(frame).EdgeTypeIndexes.Clear(); }
+    internal static void Framework_AddEdgeTypeIndex(H_3DFramework* frame, int index) { Frame(frame).EdgeTypeIndexes.Add(index); }
+    internal static sbyte* Framework_Gets(H_3DFramework* frame, sbyte* name) { return null; }
+
+    internal static HM_EndNodeType* TypeReference_GenerateEndNodeType(H_FrameworkTypeReference* type, H_3DFramework* frame, int edgeEnds)
+    {
+        return (HM_EndNodeType*)NativeHeap.Block(sizeof(HM_EndNodeType));
+    }
+    internal static HM_EndEdgeType* TypeReference_GenerateEndEdgeType(H_FrameworkTypeReference* type, H_3DFramework* frame)
+    {
+        return (HM_EndEdgeType*)NativeHeap.Block(sizeof(HM_EndEdgeType));
+    }
+    internal static HM_EndInfillType* TypeReference_GenerateEndInfillType(H_FrameworkTypeReference* type, H_3DFramework* frame)
+    {
+        return (HM_EndInfillType*)NativeHeap.Block(sizeof(HM_EndInfillType));
+    }
+    internal static HM_EndEdgeType* TypeReference_GetEndEdgeType(H_FrameworkTypeReference* type)
+    {
+        return (HM_EndEdgeType*)NativeHeap.Block(sizeof(HM_EndEdgeType));
+    }
+
+    private static readonly Dictionary<IntPtr, List<int>> typeClasses = new Dictionary<IntPtr, List<int>>();
+
+    private static List<int> Classes(H_FrameworkTypeReference* type)
+    {
+        lock (typeClasses)
+        {
+            List<int> classes;
+            if (!typeClasses.TryGetValue((IntPtr)type, out classes))
+                typeClasses[(IntPtr)type] = classes = new List<int>();
+            return classes;
+        }
+    }
+
+    internal static void TypeReference_ClearClasses(H_FrameworkTypeReference* type) { Classes(type).Clear(); }
+    internal static void TypeReference_AddClass(H_FrameworkTypeReference* type, int value) { Classes(type).Add(value); }
+    internal static int TypeReference_GetClassCount(H_FrameworkTypeReference* type) { return Classes(type).Count; }
+    internal static int TypeReference_GetClass(H_FrameworkTypeReference* type, int index) { return Classes(type)[index]; }
+
+    // The stand-in's end types hold no variables, so no dimension offset either.
+    internal static bool HM_EndEdgeType_GetCotationOffsetd(HM_EndEdgeType* endType, double* value) { return false; }
+
+    // The stand-in holds no profile catalogue: no static data and no message.
+    internal static bool TypeReference_GetStaticsData(H_FrameworkTypeReference* type, double length, double* values, sbyte** message1, sbyte** message2) { return false; }
+    // An infill's weight is that of its glass: 2.5 kg/m2 for each millimetre of its thickness.
+    internal static bool HM_EndInfillType_GetWeight(HM_EndInfillType* endType, double* value)
+    {
+        *value = 2.5 * HM_EndInfillType_GetThickness(endType);
+        return true;
+    }
+}
