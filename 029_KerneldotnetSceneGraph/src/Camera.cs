@@ -124,6 +124,9 @@ namespace Kernel.dotnet.SceneGraph
 		/// <summary>When set, dragging does not lift or lower the camera.</summary>
 		public bool PitchLocked { get; set; }
 
+		/// <summary>The camera slides over the grid (panning keeps the height) instead of turning about the vision centre.</summary>
+		public bool GridSlide { get; set; }
+
 		/// <summary>World to camera: the eye at the origin looking down -Z, up along +Y.</summary>
 		public mat4 ViewMatrix
 		{

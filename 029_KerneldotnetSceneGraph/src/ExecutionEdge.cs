@@ -70,7 +70,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// One pane of an infill as produced: a flat polygon in its XY plane with a thickness along
 	/// local Z; getID is the glass reference, getPanelComponentID the pane's visual ID.
 	/// </summary>
-	public class ExecutionInfill : Mesh
+	public partial class ExecutionInfill : Mesh
 	{
 		private readonly uint id;
 		private readonly uint panelComponentID;
@@ -109,7 +109,7 @@ namespace Kernel.dotnet.SceneGraph
 	}
 
 	/// <summary>A profile edge of the editor's model.</summary>
-	public class Edge : Mesh
+	public partial class Edge : Mesh
 	{
 		public Edge()
 		{

@@ -4,7 +4,7 @@ namespace Kernel.dotnet.SceneGraph
 
 	using System.Runtime.InteropServices;
 
-	public class Infill : Mesh
+	public partial class Infill : Mesh
 	{
 
 		/// <summary>

@@ -4,7 +4,7 @@ namespace Kernel.dotnet.SceneGraph
 
 	using System.Runtime.InteropServices;
 
-	public class Node : GraphElement
+	public partial class Node : GraphElement
 	{
 		private GraphElement mEdgeIDRoot;
 

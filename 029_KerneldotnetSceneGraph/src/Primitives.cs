@@ -49,5 +49,8 @@ namespace Kernel.dotnet.SceneGraph
 		public float Width => Text.Length * CharWidth;
 
 		public float Height => CharHeight;
+
+		/// <summary>The size of the text's box: width and height.</summary>
+		public vec2 BoundingRect => new vec2(Width, Height);
 	}
 }

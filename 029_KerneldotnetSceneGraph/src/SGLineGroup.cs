@@ -2,7 +2,7 @@ namespace Kernel.dotnet.SceneGraph
 {
 	using System;
 
-	public class SGLineGroup : GraphElement
+	public partial class SGLineGroup : GraphElement
 	{
 		/// <summary>
 		/// Wraps a native line group through the GraphElement base pointer.

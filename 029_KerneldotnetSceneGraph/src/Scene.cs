@@ -32,6 +32,20 @@ namespace Kernel.dotnet.SceneGraph
 			return DistPick(ray).ConvertAll(t => t.Item1);
 		}
 
+		/// <summary>Whether the skybox is mirrored in the materials (saved pictures have none).</summary>
+		public bool ReflectSkybox { get; private set; } = true;
+
+		public void SetReflectSkybox(bool reflect)
+		{
+			ReflectSkybox = reflect;
+		}
+
+		// The renderer keeps its own copies of the elements (and the scene's bounding box) and
+		// refreshes them from these calls; the stand-in draws nothing, so there is nothing to do.
+		public void Invalidate(GraphElement element) { }
+		public void Invalidate() { }
+		public void updateBB() { }
+
 		public void PrerenderGL() { }
 		public void RenderGL() { }
 		public void SetDevicePtr(object device) { }

@@ -60,6 +60,13 @@ namespace GlmSharp
 
         public static mat4 Identity => new mat4(1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f, 0f, 0f, 0f, 0f, 1f);
 
+        /// <summary>The values one after the other, column by column.</summary>
+        public float this[int index]
+        {
+            get { return this[index / 4, index % 4]; }
+            set { this[index / 4, index % 4] = value; }
+        }
+
         public float this[int column, int row]
         {
             get { return Values[column, row]; }

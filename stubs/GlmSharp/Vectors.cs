@@ -12,6 +12,8 @@ namespace GlmSharp
 
         public vec2(float x, float y) { this.x = x; this.y = y; }
         public vec2(float v) : this(v, v) { }
+        public vec2(vec2 v) : this(v.x, v.y) { }
+        public vec2(vec3 v) : this(v.x, v.y) { }
 
         public static vec2 Zero => new vec2(0f, 0f);
 

@@ -75,7 +75,7 @@ namespace Framework3D.Static3D
                         var pos = sup.Item1.Vertex.Coords + sup.Item1.Translate;
                         // Reuses an existing support with the same position, so calling this again
                         // updates values instead of adding duplicates.
-                        var reactionSup = reactionRow.Supports.FirstOrDefault(x => x.PositionRowMin == pos);
+                        var reactionSup = reactionRow.Supports.FirstOrDefault(x => x.Position == pos);
                         if (reactionSup == null)
                         {
                             reactionSup = new Static3DReactionsSupport(pos, sup.Item1.Type);

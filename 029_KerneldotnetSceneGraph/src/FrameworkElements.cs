@@ -1,0 +1,205 @@
+namespace Kernel.dotnet.SceneGraph
+{
+	using System;
+	using System.Collections.Generic;
+	using GlmSharp;
+
+	// The scene elements of the 3D framework editor's model: its edges (profiles extruded along
+	// the edge), infills (flat polygons), nodes, the numbered ends of the edges at a node and the
+	// angle labels of the blocks. Each keeps the wireframe element it shows (WireframeRef) and
+	// the triangles that picking tests; drawing is left to the native renderer.
+
+	public partial class Edge
+	{
+		private readonly List<List<vec2>> crossSection = new List<List<vec2>>();
+		private readonly float length;
+
+		/// <summary>
+		/// The edge's profile (cross-section polygons in the edge's XY plane) extruded along the
+		/// local Z axis over the length, placed by the matrix; the cut planes at both ends are kept
+		/// for the renderer.
+		/// </summary>
+		public Edge(object wireframeEdge, List<List<vec2>> crossSection, mat4 matrix, float length,
+			List<Tuple<vec3, vec3>> startCutPlanes, List<Tuple<vec3, vec3>> endCutPlanes, bool startRunningThrough, bool endRunningThrough)
+		{
+			mWireframeRef = wireframeEdge;
+			this.crossSection.AddRange(crossSection);
+			this.length = length;
+			StartCutPlanes = startCutPlanes;
+			EndCutPlanes = endCutPlanes;
+			StartRunningThrough = startRunningThrough;
+			EndRunningThrough = endRunningThrough;
+			Transform = matrix;
+
+			var vertexList = new List<vertex>();
+			var indexList = new List<uint>();
+			foreach (List<vec2> polygon in crossSection)
+			{
+				for (int i = 0; i < polygon.Count; i++)
+				{
+					vec2 a = polygon[i];
+					vec2 b = polygon[(i + 1) % polygon.Count];
+					vec3 normal = new vec3(b.y - a.y, a.x - b.x, 0f).Normalized;
+					uint first = (uint)vertexList.Count;
+					vertexList.Add(new vertex(new vec3(a.x, a.y, 0f), normal));
+					vertexList.Add(new vertex(new vec3(b.x, b.y, 0f), normal));
+					vertexList.Add(new vertex(new vec3(b.x, b.y, length), normal));
+					vertexList.Add(new vertex(new vec3(a.x, a.y, length), normal));
+					indexList.AddRange(new[] { first, first + 1, first + 2, first, first + 2, first + 3 });
+				}
+			}
+			SetMesh(vertexList, indexList);
+		}
+
+		public List<Tuple<vec3, vec3>> StartCutPlanes { get; private set; }
+
+		public List<Tuple<vec3, vec3>> EndCutPlanes { get; private set; }
+
+		public bool StartRunningThrough { get; private set; }
+
+		public bool EndRunningThrough { get; private set; }
+
+		/// <summary>Drawn as a plain shape (an edge without a profile).</summary>
+		public bool IsBasic { get; private set; }
+
+		/// <summary>An arrow shows the edge's direction.</summary>
+		public bool IsDirectionDisplayed { get; private set; }
+
+		public void Basic(bool basic)
+		{
+			IsBasic = basic;
+		}
+
+		public void DisplayDir(bool display)
+		{
+			IsDirectionDisplayed = display;
+		}
+
+		/// <summary>The middle of the profile halfway along the edge, in the edge's own axes.</summary>
+		public vec3 Center()
+		{
+			vec2 sum = vec2.Zero;
+			int count = 0;
+			foreach (List<vec2> polygon in crossSection)
+				foreach (vec2 point in polygon)
+				{
+					sum += point;
+					count++;
+				}
+			vec2 middle = count == 0 ? vec2.Zero : sum / count;
+			return new vec3(middle.x, middle.y, length / 2f);
+		}
+	}
+
+	public partial class Infill
+	{
+		private List<vec2> polygon = new List<vec2>();
+
+		/// <summary>The infill of a face (or an add-on infill) over its polygon in its own plane.</summary>
+		public Infill(object wireframeFace, List<vec2> polygon)
+		{
+			mWireframeRef = wireframeFace;
+			Polygon = polygon;
+		}
+
+		/// <summary>The outline in the infill's plane (z 0), counterclockwise; setting it remakes the triangles.</summary>
+		public List<vec2> Polygon
+		{
+			get { return new List<vec2>(polygon); }
+			set
+			{
+				polygon = new List<vec2>(value);
+				var vertexList = new List<vertex>();
+				var indexList = new List<uint>();
+				foreach (vec2 point in polygon)
+					vertexList.Add(new vertex(new vec3(point.x, point.y, 0f), new vec3(0f, 0f, 1f)));
+				// A fan from the first corner.
+				for (int i = 1; i + 1 < polygon.Count; i++)
+					indexList.AddRange(new[] { 0u, (uint)i, (uint)(i + 1) });
+				SetMesh(vertexList, indexList);
+			}
+		}
+
+		/// <summary>The lines of the infill's symbol, their lengths and whether each depends on the side seen from.</summary>
+		public List<List<vec2>> SymbolLines { get; private set; } = new List<List<vec2>>();
+
+		public List<int> SymbolLengths { get; private set; } = new List<int>();
+
+		public List<bool> SymbolSideDependencies { get; private set; } = new List<bool>();
+
+		public void SetSymbolLines(List<List<vec2>> lines, List<int> lengths, List<bool> sideDependencies)
+		{
+			SymbolLines = lines;
+			SymbolLengths = lengths;
+			SymbolSideDependencies = sideDependencies;
+		}
+
+		/// <summary>The indicators shown on the infill (flags of the framework's InfillIndicatorsEnum).</summary>
+		public byte Indicators { get; set; }
+
+		/// <summary>For each edge of the infill, the direction to it and the width of its profile over the infill.</summary>
+		public List<Tuple<vec2, float>> IndicatorsOffset { get; set; } = new List<Tuple<vec2, float>>();
+
+		/// <summary>Marks the infill for drawing again; the scene is not told.</summary>
+		public void InvalidateWithoutScene()
+		{
+			IsInvalid = true;
+		}
+
+		public bool IsInvalid { get; private set; }
+	}
+
+	public partial class ExecutionInfill
+	{
+		public unsafe void LoadIndicators()
+		{
+			Module1.ixw((global::SceneGraph.InfillBase*)pointer);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>Marks the pane for drawing again; the scene is not told.</summary>
+		public void InvalidateWithoutScene()
+		{
+			IsInvalid = true;
+		}
+
+		public bool IsInvalid { get; private set; }
+	}
+
+	public partial class Node
+	{
+		/// <summary>The node of a wireframe vertex, placed at its position.</summary>
+		public Node(object wireframeVertex, vec3 position)
+		{
+			mWireframeRef = wireframeVertex;
+			Transform = mat4.Translate(position);
+		}
+	}
+
+	public partial class SGLineGroup
+	{
+		public SGLineGroup()
+		{
+		}
+	}
+
+	/// <summary>The numbered end of an edge at a node (a small cylinder along the edge).</summary>
+	public class EndEdge : Mesh
+	{
+		public EndEdge(object wireframeEndEdge)
+		{
+			mWireframeRef = wireframeEndEdge;
+		}
+	}
+
+	/// <summary>The label of an angle dimension of a block, in degrees.</summary>
+	public class AngleDimLabel : Label
+	{
+		public AngleDimLabel(string text, object dimension) : base(text)
+		{
+			Dimension = dimension;
+		}
+
+		public object Dimension { get; private set; }
+	}
+}
