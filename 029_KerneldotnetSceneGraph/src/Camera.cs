@@ -25,7 +25,9 @@ namespace Kernel.dotnet.SceneGraph
 		back_isometric = PerspectiveInversed,
 		top = Top,
 		bottom = Bottom,
-		isometric = Isometric
+		isometric = Isometric,
+		// The names that the other files of the framework editor and its Static3D calculation use.
+		Above = Top
 	}
 
 	/// <summary>
@@ -135,6 +137,9 @@ namespace Kernel.dotnet.SceneGraph
 
 		/// <summary>When set, dragging does not lift or lower the camera.</summary>
 		public bool PitchLocked { get; set; }
+
+		/// <summary>The camera slides over the grid (panning keeps the height) instead of turning about the vision centre.</summary>
+		public bool GridSlide { get; set; }
 
 		/// <summary>World to camera: the eye at the origin looking down -Z, up along +Y.</summary>
 		public mat4 ViewMatrix

@@ -70,7 +70,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// One pane of an infill as produced: a flat polygon in its XY plane with a thickness along
 	/// local Z; getID is the glass reference, getPanelComponentID the pane's visual ID.
 	/// </summary>
-	public class ExecutionInfill : Mesh
+	public partial class ExecutionInfill : Mesh
 	{
 		private readonly uint id;
 		private readonly uint panelComponentID;
