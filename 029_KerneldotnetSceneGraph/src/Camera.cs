@@ -125,9 +125,6 @@ namespace Kernel.dotnet.SceneGraph
 			}
 		}
 
-		/// <summary>Whether the grid slides along with the camera when it pans.</summary>
-		public bool GridSlide { get; set; }
-
 		private vec3 RightVector => new vec3((float)Math.Cos(AngleZ), (float)Math.Sin(AngleZ), 0f);
 
 		private vec3 UpVector => vec3.Cross(RightVector, LookDirection).Normalized;

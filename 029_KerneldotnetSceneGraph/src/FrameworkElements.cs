@@ -65,9 +65,9 @@ namespace Kernel.dotnet.SceneGraph
 		/// <summary>An arrow shows the edge's direction.</summary>
 		public bool IsDirectionDisplayed { get; private set; }
 
-		public void Basic(bool basic)
+		public void Basic(bool value)
 		{
-			IsBasic = basic;
+			IsBasic = value;
 		}
 
 		public void DisplayDir(bool display)
