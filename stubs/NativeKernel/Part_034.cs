@@ -196,6 +196,15 @@ namespace StaticCalcModule
         internal static List<IntPtr> Panels(H_StaticsObject* o) { return objects[(IntPtr)o][2]; }
     }
 
+    // The native calculation module, which is not rebuilt: it reports no calculation, no check and
+    // no article values.
+    internal static unsafe class Calculation
+    {
+        internal static bool Calculate(H_StaticConstruction* construction, H_StaticsObject* geometry, out string report) { report = string.Empty; return false; }
+        internal static bool VerifyProfiles(H_StaticConstruction* construction, H_StaticsObject* geometry, bool detailed, out string report) { report = string.Empty; return false; }
+        internal static void ReadArticleProfile(string articleId, Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData data) { }
+    }
+
     // The profile data of a native profile list.
     internal static unsafe class ProfileList
     {
