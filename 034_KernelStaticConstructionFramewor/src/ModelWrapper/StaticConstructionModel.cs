@@ -22,6 +22,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			SnowLoads = new double[0];
 			HighestWindLoad = -1;
 			HighestSnowLoad = -1;
+			ValidationResults = string.Empty;
+			CalculationResults = string.Empty;
 		}
 
 		/// <summary>

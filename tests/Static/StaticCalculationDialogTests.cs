@@ -1,0 +1,64 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Kernel.StaticConstruction.FrameworkHelper;
+using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper;
+using Presentation.StaticConstruction;
+using Presentation.StaticConstruction.Controller;
+using Presentation.StaticConstruction.Dialog;
+using Xunit;
+
+namespace Tests.Static
+{
+    [Collection("WinForms")]
+    public class StaticCalculationDialogTests
+    {
+        private class NoCcs : ICcsCaller
+        {
+            public void CreateNewStaticConstruction() { }
+            public string OpenLengthArticlePickerAndGetSelectedItem(double maxIX, double maxIY, double maxWX, double maxWY) { return null; }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>
+        /// The wizard of a one-pane roof (10 m long, 20 m high and deep) as the program builds it:
+        /// on the parameters step, "configure" opens the wind module; saved with its defaults it
+        /// gives the roof's highest wind load, 998.27 N/m2 (worked out by hand in
+        /// WindLoadFormTests), which the step shows in kN/m2 x 100.
+        /// </summary>
+        [Fact]
+        public unsafe void ParametersStepOpensTheWindModuleAndTakesItsLoads()
+        {
+            var roof = new OnePaneModel { Length = 10000, Height = 20000, B = 20000, Rafters = 1, Transoms = 1 };
+            var construction = new StaticConstruction((H_StaticConstruction*)null) { ShapeModel = roof };
+            using (var helper = new ShapeGeometryHelper())
+                helper.UpdateGeometry(construction);
+
+            var factory = new StaticConstructionInterfaceFactory(construction, new NoCcs());
+            StaticConstructionMainController main = factory.MainController;
+            using (Form host = new Form())
+            {
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                // The step forms are built in the background, on the window's thread.
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (main.IsDuringFormInitialization() && DateTime.Now < end)
+                    Application.DoEvents();
+
+                main.StepChange(StaticConstructionWizardStep.Parameters);
+                var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();
+                WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
+                wind.Shown += (s, e) => Field<Button>(wind, "btnSave").PerformClick();
+                Field<Button>(parameters, "btnWindConfigure").PerformClick();
+
+                Assert.Equal(DialogResult.OK, wind.DialogResult);
+                Assert.Equal((998.27 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
+                factory.CloseApplication();
+            }
+        }
+    }
+}
