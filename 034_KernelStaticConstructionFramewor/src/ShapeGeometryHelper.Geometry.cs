@@ -42,7 +42,16 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
     private static readonly MemberKind EaveTransom = new MemberKind(H_StaticBeam.BeamType.La, LimitChannelDisplacementType.EaveTransomIX | LimitChannelDisplacementType.EaveTransomIY);
 
     //--------------------------------------------------------------------------
+    /// <summary>
+    /// The node at the position: one made before within 0.1 of it (where panels meet), else a new
+    /// one.
+    /// </summary>
     internal unsafe H_StaticNode* MakeNode(double posX, double posY, double posZ) {
+      foreach(IntPtr p in Statics.Nodes(CurrentObject())) {
+        NodeRecord* n = (NodeRecord*)p;
+        if(new Vect3(n->X - posX, n->Y - posY, n->Z - posZ).Length < 0.1)
+          return (H_StaticNode*)n;
+      }
       return Statics.NewNode(CurrentObject(), nodeId++, posX, posY, posZ);
     }
 

@@ -34,5 +34,48 @@ namespace Tests.Static
             Assert.Equal(new List<int> { 1333, 1334 }, roof.RaftersDistances);
             Assert.Equal(new List<int> { 2500 }, roof.TransomsDistances);
         }
+
+        [Fact]
+        public void SpacingsAreKeptOnlyWithOneValuePerMember()
+        {
+            var roof = new OnePaneModel { Length = 4000, Height = 3000, B = 4000, Rafters = 2, Transoms = 0, RaftersDistances = new List<int> { 1000, 2000 } };
+            StaticConstruction construction = Build(roof);
+            ShapeGeometryHelper.UpdateModelDistances(construction);
+            Assert.Equal(new List<int> { 1000, 2000 }, roof.RaftersDistances);
+
+            roof.RaftersDistances = new List<int> { 500 };
+            construction = Build(roof);
+            ShapeGeometryHelper.UpdateModelDistances(construction);
+            Assert.Equal(new List<int> { 1333, 1334 }, roof.RaftersDistances);
+        }
+
+        /// <summary>
+        /// Both panes end on the ridge, whose nodes they share.
+        /// </summary>
+        [Fact]
+        public void TwoPanesShareTheirRidge()
+        {
+            var roof = new TwoPanesModel { Length = 4000, H1 = 2000, B1 = 2000, H2 = 2000, B2 = 2000 };
+            var framework = Build(roof).Framework;
+
+            Assert.Equal(2, framework.Panels.Count);
+            Assert.Equal(6, framework.Nodes.Count);
+        }
+
+        /// <summary>
+        /// A support row 1000 down the 5000 long slope from the top edge of a roof rising 3000
+        /// over 4000 lies at a height of 3000 - 600, where it meets each rafter.
+        /// </summary>
+        [Fact]
+        public void SupportRowLiesAcrossThePanelAtItsDistance()
+        {
+            var roof = new OnePaneModel { Length = 4000, Height = 3000, B = 4000, Rafters = 1, Transoms = 0 };
+            roof.SupportFixation.Panel1InternalSupports.Add(new StaticInternalSupportFixation(BeamLoadSupportType.BLST_PINNED, 1000, 1));
+            var framework = Build(roof).Framework;
+
+            Assert.Equal(3, framework.Supports.Count);
+            Assert.All(framework.Supports, s => Assert.Equal(2400, s.Node.PositionY, 3));
+            Assert.All(framework.Supports, s => Assert.Equal(StaticSupportDisplayType.SSDT_PINNED, s.Type));
+        }
     }
 }
