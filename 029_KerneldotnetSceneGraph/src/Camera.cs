@@ -25,7 +25,9 @@ namespace Kernel.dotnet.SceneGraph
 		back_isometric = PerspectiveInversed,
 		top = Top,
 		bottom = Bottom,
-		isometric = Isometric
+		isometric = Isometric,
+		// The names that the other files of the framework editor and its Static3D calculation use.
+		Above = Top
 	}
 
 	/// <summary>
@@ -110,7 +112,18 @@ namespace Kernel.dotnet.SceneGraph
 
 		public vec3 Position => VisionCenter + Backward * DistFromVisionCenter;
 
-		public vec3 LookDirection => -Backward;
+		/// <summary>
+		/// Direction the camera looks in; setting it turns the camera about its vision centre.
+		/// </summary>
+		public vec3 LookDirection
+		{
+			get { return -Backward; }
+			set
+			{
+				vec3 b = -value.NormalizedSafe;
+				SetAngles((float)Math.Asin(Math.Max(-1f, Math.Min(1f, b.z))), (float)Math.Atan2(b.x, -b.y));
+			}
+		}
 
 		private vec3 RightVector => new vec3((float)Math.Cos(AngleZ), (float)Math.Sin(AngleZ), 0f);
 
@@ -121,6 +134,9 @@ namespace Kernel.dotnet.SceneGraph
 
 		/// <summary>When set, dragging does not lift or lower the camera.</summary>
 		public bool PitchLocked { get; set; }
+
+		/// <summary>The camera slides over the grid (panning keeps the height) instead of turning about the vision centre.</summary>
+		public bool GridSlide { get; set; }
 
 		/// <summary>World to camera: the eye at the origin looking down -Z, up along +Y.</summary>
 		public mat4 ViewMatrix

@@ -3,7 +3,7 @@ namespace Kernel.dotnet.SceneGraph
 	using GlmSharp;
 
 	/// <summary>A round bar of the given radius along local Z from 0 to length.</summary>
-	public class Cylinder : Mesh
+	public partial class Cylinder : Mesh
 	{
 		public Cylinder(float radius, float length, uint amountOfPoints)
 		{
@@ -49,5 +49,8 @@ namespace Kernel.dotnet.SceneGraph
 		public float Width => Text.Length * CharWidth;
 
 		public float Height => CharHeight;
+
+		/// <summary>The size of the text's box: width and height.</summary>
+		public vec2 BoundingRect => new vec2(Width, Height);
 	}
 }

@@ -8,7 +8,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// A scene: the root of its graph and the camera that looks at it. Picking walks the graph;
 	/// drawing is left to the native renderer, which the stand-in does not rebuild.
 	/// </summary>
-	public class Scene
+	public partial class Scene
 	{
 		private readonly GraphElement root = new GraphElement();
 
@@ -31,6 +31,20 @@ namespace Kernel.dotnet.SceneGraph
 		{
 			return DistPick(ray).ConvertAll(t => t.Item1);
 		}
+
+		/// <summary>Whether the skybox is mirrored in the materials (saved pictures have none).</summary>
+		public bool ReflectSkybox { get; private set; } = true;
+
+		public void SetReflectSkybox(bool reflect)
+		{
+			ReflectSkybox = reflect;
+		}
+
+		// The renderer keeps its own copies of the elements (and the scene's bounding box) and
+		// refreshes them from these calls; the stand-in draws nothing, so there is nothing to do.
+		public void Invalidate(GraphElement element) { }
+		public void Invalidate() { }
+		public void updateBB() { }
 
 		public void PrerenderGL() { }
 		public void RenderGL() { }

@@ -47,7 +47,7 @@ namespace Framework3D.Static3D
             foreach (var keyVal in facesAndSupports)
             {
                 // Search for face reaction, add a new one if missing
-                var reactionFace = model.Reactions.FirstOrDefault(x => x.FaceId == keyVal.Key.ID);
+                var reactionFace = model.Reactions.FirstOrDefault(x => x.Face == keyVal.Key);
                 if (reactionFace == null)
                 {
                     reactionFace = new Static3DReactionsFace(keyVal.Key);
@@ -59,7 +59,7 @@ namespace Framework3D.Static3D
 
                 foreach (var row in supportRows)
                 {
-                    var reactionRow = reactionFace.Reactions.FirstOrDefault(x => x.RowIndex == row.Item2);
+                    var reactionRow = reactionFace.Reactions.FirstOrDefault(x => x.Distance == row.Item2);
                     if (reactionRow == null)
                     {
                         reactionRow = new Static3DReactionsRow(row.Item2);
@@ -75,7 +75,7 @@ namespace Framework3D.Static3D
                         var pos = sup.Item1.Vertex.Coords + sup.Item1.Translate;
                         // Reuses an existing support with the same position, so calling this again
                         // updates values instead of adding duplicates.
-                        var reactionSup = reactionRow.Supports.FirstOrDefault(x => x.PositionRowMin == pos);
+                        var reactionSup = reactionRow.Supports.FirstOrDefault(x => x.Position == pos);
                         if (reactionSup == null)
                         {
                             reactionSup = new Static3DReactionsSupport(pos, sup.Item1.Type);

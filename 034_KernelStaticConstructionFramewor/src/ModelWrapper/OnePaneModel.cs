@@ -6,7 +6,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// Shape model for a one-pane construction; the native model pointer is borrowed and never
 	/// freed here.
 	/// </summary>
-	public class OnePaneModel : ShapeModel
+	public partial class OnePaneModel : ShapeModel
 	{
 		private unsafe H_OnePaneModel* _nativeOnePaneModel;
 
@@ -22,10 +22,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		}
 
 		/// <summary>
-		/// Write-only counts; they are passed to the native model without any range check.
+		/// Counts kept by the native model; they are passed to it without any range check.
 		/// </summary>
 		public unsafe int Rafters
 		{
+			get { return GetCount(Count.Rafters); }
 			set
 			{
 				Module1.nxt(_nativeOnePaneModel, value);
@@ -35,6 +36,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 
 		public unsafe int Transoms
 		{
+			get { return GetCount(Count.Transoms); }
 			set
 			{
 				Module1.nxs(_nativeOnePaneModel, value);
@@ -48,5 +50,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public int Length { get { return GetDimension(Dimension.Length); } set { SetDimension(Dimension.Length, value); } }
 		public int Height { get { return GetDimension(Dimension.Height); } set { SetDimension(Dimension.Height, value); } }
 		public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
-	}
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> RaftersDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsDistances { get; set; }
+    }
 }

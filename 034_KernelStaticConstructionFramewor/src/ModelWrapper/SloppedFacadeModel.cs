@@ -5,7 +5,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// <summary>
 	/// Handle to SloppedFacadeModel Object.
 	/// </summary>
-    public class SloppedFacadeModel : ShapeModel
+    public partial class SloppedFacadeModel : ShapeModel
     {
         private unsafe H_SloppedFacadeModel* _nativeSloppedFacadeModel;
 
@@ -33,6 +33,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Mullions
         {
+            get { return GetCount(Count.Mullions); }
             set
             {
                 Module1.oga(_nativeSloppedFacadeModel, value);
@@ -46,6 +47,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Rafters
         {
+            get { return GetCount(Count.Rafters); }
             set
             {
                 Module1.ofz(_nativeSloppedFacadeModel, value);
@@ -58,6 +60,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Transoms
         {
+            get { return GetCount(Count.Transoms); }
             set
             {
                 Module1.ofy(_nativeSloppedFacadeModel, value);
@@ -70,6 +73,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int TransomsTop
         {
+            get { return GetCount(Count.TransomsTop); }
             set
             {
                 Module1.ofx(_nativeSloppedFacadeModel, value);
@@ -84,5 +88,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         public int H1 { get { return GetDimension(Dimension.H1); } set { SetDimension(Dimension.H1, value); } }
         public int H2 { get { return GetDimension(Dimension.H2); } set { SetDimension(Dimension.H2, value); } }
         public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> RaftersDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsTopDistances { get; set; }
+        public System.Collections.Generic.List<int> MullionsDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsDistances { get; set; }
     }
 }
