@@ -32,12 +32,6 @@ namespace Kernel.dotnet.Error
             Id = new int[0];
         }
 
-        /// <summary>The empty path, which names no element.</summary>
-        public static ObjectId Null
-        {
-            get { return new ObjectId(); }
-        }
-
         public ObjectId(int id)
         {
             Id = new int[] { id };
