@@ -252,6 +252,13 @@ namespace Kernel.dotnet
     {
         public unsafe HN_LayerPtr(H_Layer* t) : base(t) { }
 
+        public unsafe String GetName()
+        {
+            String result = new String(NativeMethods.HR_Layer_getName(ToPointer()));
+            GC.KeepAlive(this);
+            return result;
+        }
+
         public unsafe System.ValueType GetColor()
         {
             uint rgb = NativeMethods.HSR_Settings_getRGB(NativeMethods.HSR_Settings_instance(), NativeMethods.HR_Layer_getColor(ToPointer()));

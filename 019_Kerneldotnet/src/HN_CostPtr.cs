@@ -52,5 +52,16 @@ namespace Kernel.dotnet
                 return ret_;
             }
         }
+
+        /// <summary>The cost's name, read from the native cost on each call.</summary>
+        unsafe public string Name
+        {
+            get
+            {
+                string ret_ = new string(Module1.Cost_GetName((H_Cost*)this.ToPointer()));
+                GC.KeepAlive(this);
+                return ret_;
+            }
+        }
     }
 }

@@ -41,6 +41,24 @@ namespace Kernel.dotnet
     {
         public unsafe HN_ExcelHeaderPtr(H_ExcelHeader* t) : base(t) { }
 
+        /// <summary>The header's name, as the cost views list it.</summary>
+        unsafe public string Title
+        {
+            get
+            {
+                string ret_ = new string(Module1.ExcelHeader_GetTitle((H_ExcelHeader*)this.ToPointer()));
+                GC.KeepAlive(this);
+                return ret_;
+            }
+            set
+            {
+                IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
+                Module1.ExcelHeader_SetTitle((H_ExcelHeader*)this.ToPointer(), (sbyte*)text);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+                GC.KeepAlive(this);
+            }
+        }
+
         /// <summary>
         /// Each property reads or writes the native header directly, with no local caching, so
         /// values always reflect the native state.

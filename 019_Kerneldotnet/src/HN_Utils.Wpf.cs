@@ -19,6 +19,43 @@ namespace Kernel.dotnet
             return icon;
         }
 
+        /// <summary>
+        /// The brand colour of the title and menu bars. The commit holds no brand art, so the
+        /// system's highlight colour stands as the placeholder.
+        /// </summary>
+        public static System.Drawing.Color GetBrandColor()
+        {
+            return System.Drawing.SystemColors.Highlight;
+        }
+
+        /// <summary>The folder the program runs from, where its own data folders lie.</summary>
+        public static string GetCcsDirectory()
+        {
+            return System.AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        /// <summary>
+        /// Lets the user pick a folder, starting at the given one, in a dialog owned by the given
+        /// window; on OK the path holds the chosen folder and true is returned.
+        /// </summary>
+        public static bool OpenBrowseFolderDialog(ref string path, System.IntPtr owner)
+        {
+            using (var dialog = new System.Windows.Forms.FolderBrowserDialog())
+            {
+                dialog.SelectedPath = path ?? "";
+                if (dialog.ShowDialog(new OwnerWindow(owner)) != System.Windows.Forms.DialogResult.OK)
+                    return false;
+                path = dialog.SelectedPath;
+                return true;
+            }
+        }
+
+        private class OwnerWindow : System.Windows.Forms.IWin32Window
+        {
+            public OwnerWindow(System.IntPtr handle) { Handle = handle; }
+            public System.IntPtr Handle { get; private set; }
+        }
+
         /// <summary>The first column of each row that the query reads from the program's database.</summary>
         public static List<string> ExecuteQueryStrList(string query)
         {

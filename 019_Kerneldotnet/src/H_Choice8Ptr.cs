@@ -79,6 +79,14 @@ namespace Kernel.dotnet
       }
     }
 
+    /// <summary>The text of the value with the given index in the given language; null when there is none.</summary>
+    public unsafe string GetText(eLanguageCode language, int index)
+    {
+      string text = Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_GetText(this.pointer, language, index));
+      GC.KeepAlive((object) this);
+      return text;
+    }
+
     public unsafe bool HasArticles
     {
       [return: MarshalAs(UnmanagedType.U1)] get

@@ -53,7 +53,7 @@ namespace Presentation.WPF.UserControls
             Point position = e.GetPosition(null);
             // Both points are in window coordinates, so the difference is the distance moved since
             // the button went down.
-            Vector diff = _dragStartPoint - position;
+            System.Windows.Vector diff = _dragStartPoint - position;
             bool hDragValue =  Math.Abs(diff.X) > SystemParameters.MinimumHorizontalDragDistance;
             bool vDragValue = Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance;
             if (e.LeftButton == MouseButtonState.Pressed && ( hDragValue || vDragValue ) ) 
