@@ -40,6 +40,24 @@ namespace Kernel.dotnet
         /// <summary>
         /// 璺濈鏍囨敞绾块暱
         /// </summary>
+        /// <summary>The name of the font the dimensions are written in.</summary>
+        public unsafe string FontName
+        {
+            get
+            {
+                string name = new string(Module1.GetDimensioningFontName(ToPointer()));
+                GC.KeepAlive(this);
+                return name;
+            }
+            set
+            {
+                IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
+                Module1.SetDimensioningFontName(ToPointer(), (sbyte*)text);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+                GC.KeepAlive(this);
+            }
+        }
+
         public unsafe double DistanceDimensionLineOutside
         {
             // The getter returns a pointer into native memory, so the getter reads the live value

@@ -28,6 +28,11 @@ internal unsafe partial class Module1
     internal static sbyte* ExcelHeader_GetTitle(H_ExcelHeader* header) { return RecordText(header); }
     internal static void ExcelHeader_SetTitle(H_ExcelHeader* header, sbyte* title) { SetRecordText(header, title); }
 
+    internal static sbyte* GetDimensionPrefix(H_CrossSectionDimensionConfig* config) { return RecordText(config); }
+    internal static void SetDimensionPrefix(H_CrossSectionDimensionConfig* config, sbyte* prefix) { SetRecordText(config, prefix); }
+    internal static sbyte* GetDimensioningFontName(H_DimensioningConfig* config) { return RecordText(config); }
+    internal static void SetDimensioningFontName(H_DimensioningConfig* config, sbyte* name) { SetRecordText(config, name); }
+
     // A choice has one text per value; the stand-in keeps no translations, so each language reads it.
     internal static IntPtr H_Choice8_GetText(H_Choice8* choice, Kernel.dotnet.eLanguageCode language, int index)
     {

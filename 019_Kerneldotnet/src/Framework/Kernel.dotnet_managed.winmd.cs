@@ -435,6 +435,27 @@ namespace Kernel.dotnet
         }
 
         /// <summary>
+        /// Gets or sets the text written before the dimension value.
+        /// </summary>
+        public unsafe string Prefix
+        {
+            get
+            {
+                string prefix = new string(Module1.GetDimensionPrefix(pointer));
+                GC.KeepAlive(this);
+                return prefix;
+            }
+
+            set
+            {
+                IntPtr text = Marshal.StringToHGlobalAnsi(value);
+                Module1.SetDimensionPrefix(pointer, (sbyte*)text);
+                Marshal.FreeHGlobal(text);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// Gets or sets the distance.
         /// </summary>
         /// <value>
