@@ -354,6 +354,30 @@ namespace Kernel.dotnet
         public void SetScaleFromSoftware(int scale) { _scale = scale; }
 
         /// <summary>
+        /// The scene that shows the drawing; a new one replaces the scene made before, which is
+        /// disposed with the DXF information.
+        /// </summary>
+        public HN_Scene MakeSceneFrom()
+        {
+            DisposeScene();
+            _scene = new HN_Scene();
+            GC.KeepAlive(this);
+            return _scene;
+        }
+
+        /// <summary>The layers of the drawing's block, in the kernel's order.</summary>
+        public unsafe List<HN_LayerPtr> GetLayerList()
+        {
+            HG_Block* block = NativeMethods.HR_DxfInformation_getBlock(ToPointer());
+            List<HN_LayerPtr> layers = new List<HN_LayerPtr>();
+            int count = NativeMethods.HG_Block_getLayerCount(block);
+            for (int i = 0; i < count; i++)
+                layers.Add(new HN_LayerPtr(NativeMethods.HG_Block_getLayerAt(block, i)));
+            GC.KeepAlive(this);
+            return layers;
+        }
+
+        /// <summary>
         /// Returns true whenever the layer yields at least one polygon, not only when it yields
         /// exactly one.
         /// </summary>

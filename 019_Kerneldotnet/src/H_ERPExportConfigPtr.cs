@@ -14,6 +14,12 @@ namespace Kernel.dotnet
         /// Raised by most property setters after the native value is written, so bound views can
         /// refresh. ExportType and the read-only module checks do not raise it.
         /// </summary>
+        /// <summary>The export kinds that ExportType holds.</summary>
+        public enum H_ErpTypes { TypeLegacy, TypeErpPlusXml, TypeErpOverview }
+
+        /// <summary>The views of the construction that ElevationView holds.</summary>
+        public enum H_ConstructionViewTypes { TypeErpInteriorView, TypeErpExteriorView, TypeErpStored }
+
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>

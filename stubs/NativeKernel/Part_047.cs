@@ -46,6 +46,8 @@ internal unsafe partial class Module1
 
 internal static unsafe partial class NativeMethods
 {
-    // The stand-in reads no drawing, so its layers have no name.
+    // The stand-in reads no drawing: a block has no layer, and a layer no name.
+    internal static int HG_Block_getLayerCount(std.HG_Block* block) { return 0; }
+    internal static H_Layer* HG_Block_getLayerAt(std.HG_Block* block, int index) { return null; }
     internal static sbyte* HR_Layer_getName(H_Layer* layer) { return null; }
 }

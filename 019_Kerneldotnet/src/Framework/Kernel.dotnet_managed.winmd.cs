@@ -1150,7 +1150,7 @@ namespace Kernel.dotnet.GlassIO
         public enum ExitCode : int
         {
             succes = 0,
-            error = 1
+            Error = 1
         }
     }
     /// <summary>Classe Glass4Export</summary>
