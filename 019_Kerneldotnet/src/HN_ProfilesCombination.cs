@@ -53,6 +53,43 @@ public partial class HN_ProfilesCombination : UCombinationPointerBase
 
 			}
 		}
+		/// <summary>The combination's formula, as the kernel holds it.</summary>
+		public unsafe string Formula
+		{
+			get
+			{
+				string sValue = new string(Module1.UCombination_GetFormula(this.pointer));
+				GC.KeepAlive(this);
+				return sValue;
+			}
+			set
+			{
+				IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
+				Module1.UCombination_SetFormula(this.pointer, (sbyte*)text);
+				System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+				GC.KeepAlive(this);
+			}
+		}
+		/// <summary>The id of the combination in the database.</summary>
+		public unsafe string Id
+		{
+			get
+			{
+				string sValue = new string(Module1.UCombination_GetId(this.pointer));
+				GC.KeepAlive(this);
+				return sValue;
+			}
+		}
+		/// <summary>The id that the origin of its thermal value gives it ("???" when unknown).</summary>
+		public unsafe string IdFromOrigin
+		{
+			get
+			{
+				string sValue = new string(Module1.UCombination_GetIdFromOrigin(this.pointer));
+				GC.KeepAlive(this);
+				return sValue;
+			}
+		}
 		public List<Tuple<string,string>> ProfilesList
 		{
 			get

@@ -33,7 +33,29 @@ public class UCombinationListHandle
 
 public partial class HN_ProfilesCombinationsList : UCombinationListHandle, IDisposable
 	{
-		public unsafe HN_ProfilesCombinationsList(H_UCombinationList* t) : base(t) { }
+		/// <summary>
+		/// Wraps the kernel's list and keeps an unmodified copy of it, for Restore and
+		/// ModifiedCombinations.
+		/// </summary>
+		public unsafe HN_ProfilesCombinationsList(H_UCombinationList* t) : base(t)
+		{
+			this.m_NativeCopiedList = Module1.UCombinationList_Copy(t);
+			this.m_CombinationsList = new List<HN_ProfilesCombination>();
+			this.m_CopiedCombinationsList = new List<HN_ProfilesCombination>();
+			for (int i = 0; i < Module1.UCombinationList_Count(t); i++)
+				this.m_CombinationsList.Add(new HN_ProfilesCombination(Module1.UCombinationList_At(t, i)));
+			for (int i = 0; i < Module1.UCombinationList_Count(this.m_NativeCopiedList); i++)
+				this.m_CopiedCombinationsList.Add(new HN_ProfilesCombination(Module1.UCombinationList_At(this.m_NativeCopiedList, i)));
+		}
+
+		/// <summary>Frees the unmodified copy; the kernel's own list stays the kernel's.</summary>
+		private unsafe void Destroy()
+		{
+			if (this.m_NativeCopiedList != null)
+				Module1.UCombinationList_Delete(this.m_NativeCopiedList);
+			this.m_NativeCopiedList = null;
+			GC.KeepAlive(this);
+		}
 	/// <summary>
 	/// The copied lists hold the unmodified state; Restore and ModifiedCombinations index both
 	/// lists the same way, so they must stay the same length.

@@ -42,7 +42,7 @@ namespace Kernel.dotnet
     /// Checked and the article and weight fields are held only on the managed side and are never
     /// written to native code.
     /// </summary>
-    public class HN_LengthPartPtr : LengthPartPointerBase
+    public partial class HN_LengthPartPtr : LengthPartPointerBase
     {
         public unsafe HN_LengthPartPtr(H_LengthPart* t) : base(t) { }
         public bool Checked

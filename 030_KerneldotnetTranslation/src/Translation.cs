@@ -79,7 +79,7 @@ namespace Kernel.dotnet.Translation
             return "oups";
         }
 
-        public string Get(int id, string _default, string[] parameters)
+        public string Get(int id, string _default, params string[] parameters)
         {
             IntPtr p = GetTranslation(Section, id);
             if (p != IntPtr.Zero)

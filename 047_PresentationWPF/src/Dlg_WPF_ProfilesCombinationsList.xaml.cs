@@ -197,7 +197,7 @@ namespace Presentation.WPF
                     if (PreviousValue > 0.1)
                     {
                         MessageBox.Show(m_Translation.Get(104, "__This reduced combination had the value @(1). |Overwritting it to the value @(2).",
-                            PreviousValue.ToString("N2"), item.Uf.ToString("N2")), "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);                                
+                            PreviousValue.ToString("N2"), item.Uncertainty.ToString("N2")), "Warning", MessageBoxButton.OK, MessageBoxImage.Warning);                                
                     }                   
                 }
 

@@ -676,7 +676,7 @@ public enum TITLE_CORNER { BOTTOM_LEFT, BOTTOM_RIGHT, TITLE_CORNER_BOTTOM_LEFT, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct UlongFromUlong { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct UlongTuple { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct VCDlgConstrTabFramework3D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector { public sbyte X; public sbyte Y; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector3 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct W_ZOOM_FRAME { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct WysiwygData { }
@@ -2318,7 +2318,7 @@ internal unsafe partial class Module1 {
   internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
   internal static global::H_ProfileGroupIdealOrderLength* gzp(global::H_LengthPart* a0) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static void* gzs(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* gzv(global::H_LengthArticleSet* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::Ideal_Optimization_Type gzv(global::H_LengthArticleSet* a0) { return default; }
   internal static void gzz(global::H_LengthArticleSet* a0, bool a1) { }
   internal static void hab(global::H_LengthArticleSet* a0, int a1) { }
   internal static void had(global::H_LengthArticleSet* a0, int a1) { }
@@ -2358,7 +2358,8 @@ internal unsafe partial class Module1 {
   internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static void* hdk(global::H_UCombination* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void hdj(global::H_UCombination* a0, global::E_CombinationThermalValueOrigin a1) { }
+  internal static global::E_CombinationThermalValueOrigin hdk(global::H_UCombination* a0) { return default; }
   internal static void hdl(global::H_UCombinationList* a0, void* a1) { }
   internal static double hdp(global::NativeRod* a0) { return default; }
   internal static double hdq(global::NativeRod* a0) { return default; }
@@ -3753,6 +3754,8 @@ internal static unsafe partial class NativeMethods {
   internal static int GetSystemMetrics(int a0) { return default; }
   internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetUsesDimensions(void* a0) { return default; }
+  internal static global::H_Layer* HG_Block_getLayerAt(global::std.HG_Block* a0, int a1) { return (global::H_Layer*)NativeHeap.Block(sizeof(global::H_Layer)); }
+  internal static int HG_Block_getLayerCount(global::std.HG_Block* a0) { return default; }
   internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }

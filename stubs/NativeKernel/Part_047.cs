@@ -7,21 +7,74 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    private static readonly Dictionary<IntPtr, IntPtr> recordTexts = new Dictionary<IntPtr, IntPtr>();
+    // A record's texts and fields, by record and field name; each field is one block that stays
+    // the record's, so what is written into it is read back.
+    private static readonly Dictionary<Tuple<IntPtr, string>, IntPtr> recordFields = new Dictionary<Tuple<IntPtr, string>, IntPtr>();
 
-    private static sbyte* RecordText(void* record)
+    private static sbyte* RecordText(void* record, string field = "")
     {
-        lock (recordTexts) { IntPtr t; return recordTexts.TryGetValue((IntPtr)record, out t) ? (sbyte*)t : null; }
+        lock (recordFields) { IntPtr t; return recordFields.TryGetValue(Tuple.Create((IntPtr)record, field), out t) ? (sbyte*)t : null; }
     }
 
-    private static void SetRecordText(void* record, sbyte* text)
+    private static void SetRecordText(void* record, sbyte* text, string field = "")
     {
-        lock (recordTexts)
+        lock (recordFields)
         {
+            var key = Tuple.Create((IntPtr)record, field);
             IntPtr old;
-            if (recordTexts.TryGetValue((IntPtr)record, out old)) Marshal.FreeHGlobal(old);
-            recordTexts[(IntPtr)record] = Marshal.StringToHGlobalAnsi(text == null ? "" : new string(text));
+            if (recordFields.TryGetValue(key, out old)) Marshal.FreeHGlobal(old);
+            recordFields[key] = Marshal.StringToHGlobalAnsi(text == null ? "" : new string(text));
         }
+    }
+
+    private static void* RecordField(void* record, string field, int size)
+    {
+        lock (recordFields)
+        {
+            var key = Tuple.Create((IntPtr)record, "#" + field);
+            IntPtr block;
+            if (!recordFields.TryGetValue(key, out block))
+                recordFields[key] = block = (IntPtr)NativeHeap.Block(size);
+            return (void*)block;
+        }
+    }
+
+    // Ideal order length settings: the two switches are the settings' own fields; the stand-in
+    // knows no currency and no job, so the lists are empty and the length list editor shows nothing.
+    internal static bool* IdealOrderLength_OptiMultiLength(H_ProfileGroupIdealOrderLength* s) { return (bool*)RecordField(s, "OptiMultiLength", 1); }
+    internal static bool* IdealOrderLength_UseList(H_ProfileGroupIdealOrderLength* s) { return (bool*)RecordField(s, "UseList", 1); }
+    internal static int IdealOrderLength_CurrencyCount(H_ProfileGroupIdealOrderLength* s) { return 0; }
+    internal static sbyte* IdealOrderLength_CurrencyName(H_ProfileGroupIdealOrderLength* s, int i) { return null; }
+    internal static sbyte* IdealOrderLength_CurrencySymbol(H_ProfileGroupIdealOrderLength* s, int i) { return null; }
+    internal static int IdealOrderLength_CurrencyDecimals(H_ProfileGroupIdealOrderLength* s, int i) { return 0; }
+    internal static sbyte* IdealOrderLength_Currency(H_ProfileGroupIdealOrderLength* s) { return RecordText(s, "Currency"); }
+    internal static int IdealOrderLength_ArticleCount(H_ProfileGroupIdealOrderLength* s) { return 0; }
+    internal static H_LengthPart* IdealOrderLength_ArticleAt(H_ProfileGroupIdealOrderLength* s, int i) { return null; }
+    internal static void IdealOrderLength_EditLengthList(H_ProfileGroupIdealOrderLength* s) { }
+    internal static void LengthPart_ApplyChanges(H_LengthPart* part) { }
+    internal static int LengthArticleSetList_Count(H_List* list) { return 0; }
+    internal static H_LengthArticleSet* LengthArticleSetList_At(H_List* list, int i) { return null; }
+
+    // Profile combinations: the stand-in's lists are empty; a combination keeps the formula
+    // written into it, and its ids are empty.
+    internal static H_UCombinationList* UCombinationList_Copy(H_UCombinationList* list) { return (H_UCombinationList*)NativeHeap.Block(sizeof(H_UCombinationList)); }
+    internal static void UCombinationList_Delete(H_UCombinationList* list) { NativeHeap.Free(list); }
+    internal static int UCombinationList_Count(H_UCombinationList* list) { return 0; }
+    internal static H_UCombination* UCombinationList_At(H_UCombinationList* list, int i) { return null; }
+    internal static sbyte* UCombination_GetFormula(H_UCombination* c) { return RecordText(c, "Formula"); }
+    internal static void UCombination_SetFormula(H_UCombination* c, sbyte* formula) { SetRecordText(c, formula, "Formula"); }
+    internal static sbyte* UCombination_GetId(H_UCombination* c) { return RecordText(c, "Id"); }
+    internal static sbyte* UCombination_GetIdFromOrigin(H_UCombination* c) { return RecordText(c, "IdFromOrigin"); }
+
+    // Two settings are equal (0) when their blocks hold the same bytes, else -1.
+    internal static int hcx(H_ProfileGroupIdealOrderLength* a, H_ProfileGroupIdealOrderLength* b)
+    {
+        if (a == b) return 0;
+        if (a == null || b == null) return -1;
+        byte* x = (byte*)a, y = (byte*)b;
+        for (int i = 0; i < sizeof(H_ProfileGroupIdealOrderLength); i++)
+            if (x[i] != y[i]) return -1;
+        return 0;
     }
 
     internal static sbyte* Cost_GetName(H_Cost* cost) { return RecordText(cost); }
@@ -46,8 +99,13 @@ internal unsafe partial class Module1
 
 internal static unsafe partial class NativeMethods
 {
-    // The stand-in reads no drawing: a block has no layer, and a layer no name.
-    internal static int HG_Block_getLayerCount(std.HG_Block* block) { return 0; }
-    internal static H_Layer* HG_Block_getLayerAt(std.HG_Block* block, int index) { return null; }
+    // The stand-in reads no drawing, so its layers have no name.
     internal static sbyte* HR_Layer_getName(H_Layer* layer) { return null; }
 }
+
+// The kernel's origin of a combination's thermal value, in the order of
+// Kernel.dotnet.eCombinationThermalValueOrigin (the wrapper casts one into the other).
+public enum E_CombinationThermalValueOrigin { NotExtracted, FullCombination, ReducedCombination, RegressionLine }
+
+// The kernel's kind of ideal order length optimisation (its number is what GetOptiType returns).
+public enum Ideal_Optimization_Type { }

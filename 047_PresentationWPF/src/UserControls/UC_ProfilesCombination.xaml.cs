@@ -200,7 +200,7 @@ namespace Presentation.WPF.UserControls
 			// If parsing fails, Uf is left unchanged and the box keeps what was typed.
 			if (double.TryParse(sValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var dValue))
 			{
-				m_Combination.Uf = dValue;
+				m_Combination.Uncertainty = dValue;
 				// Redisplays Uf with two decimals, so 1.2345 is shown as "1.23" while the stored
 				// value keeps all its digits.
 				Update_UI();
@@ -239,7 +239,7 @@ namespace Presentation.WPF.UserControls
 		{
 			// "N2" in the invariant culture gives two decimals, "." as the decimal point and ","
 			// as the group separator.
-			this.TextBox_Uf.Text = m_Combination.Uf.ToString("N2", CultureInfo.InvariantCulture);
+			this.TextBox_Uf.Text = m_Combination.Uncertainty.ToString("N2", CultureInfo.InvariantCulture);
 			this.TextBox_Formula.Text = m_Combination.Formula.ToString();
 
 			// Never editable for the not-in-database configuration, even in edit mode.
