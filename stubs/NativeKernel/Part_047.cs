@@ -99,6 +99,18 @@ internal unsafe partial class Module1
 
 internal static unsafe partial class NativeMethods
 {
+    // The construction picker's client: the stand-in has no master group and loads no construction.
+    internal static std.H_GroupElement* cp_HG_ConstructionPickerClient_getMasterGroup(void* client) { return null; }
+    internal static std.NativeConstructionContent* cp_HG_ConstructionPickerClient_loadConstruction(void* client, sbyte* id) { return null; }
+    internal static sbyte* cp_GroupElement_getDescription(std.H_GroupElement* e) { return null; }
+    internal static sbyte* cp_GroupElement_getId(std.H_GroupElement* e) { return null; }
+    internal static sbyte* cp_GroupElement_getLastModification(std.H_GroupElement* e) { return null; }
+    internal static int cp_GroupElement_getChildCount(std.H_GroupElement* e) { return 0; }
+    internal static std.H_GroupElement* cp_GroupElement_getChildAt(std.H_GroupElement* e, int i) { return null; }
+    internal static bool cp_GroupElement_isGroup(std.H_GroupElement* e) { return false; }
+    internal static sbyte* cp_ConstructionContent_getHelpDescription(std.NativeConstructionContent* c) { return null; }
+    internal static void* cp_ConstructionContent_getScene(std.NativeConstructionContent* c) { return null; }
+
     // The stand-in reads no drawing, so its layers have no name.
     internal static sbyte* HR_Layer_getName(H_Layer* layer) { return null; }
 }

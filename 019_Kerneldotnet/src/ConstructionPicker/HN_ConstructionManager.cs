@@ -4,7 +4,7 @@ using GlmSharp;
 
 namespace Kernel.dotnet.ConstructionPicker
 {
-    public class HN_ConstructionManager
+    public partial class HN_ConstructionManager
     {
         HN_CacheManager _cacheManager;
         unsafe std.NativeConstructionContent* _constructionContent;
