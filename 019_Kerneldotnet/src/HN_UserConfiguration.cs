@@ -110,6 +110,23 @@ namespace Kernel.dotnet
         }
 
         /// <summary>
+        /// The mail server and sender that the user's e-mails go out through.
+        /// </summary>
+        unsafe public HN_SmtpConfiguration GetSmtpConfiguration()
+        {
+            HN_SmtpConfiguration smtp = new HN_SmtpConfiguration
+            {
+                Host = Marshal.PtrToStringAnsi((IntPtr)HP_UserConfiguration.GetSmtpHost(pointer)),
+                Port = HP_UserConfiguration.GetSmtpPort(pointer),
+                EmailUser = Marshal.PtrToStringAnsi((IntPtr)HP_UserConfiguration.GetSmtpSender(pointer)),
+                Account = Marshal.PtrToStringAnsi((IntPtr)HP_UserConfiguration.GetSmtpAccount(pointer)),
+                UserPassword = Marshal.PtrToStringAnsi((IntPtr)HP_UserConfiguration.GetSmtpPassword(pointer))
+            };
+            GC.KeepAlive(this);
+            return smtp;
+        }
+
+        /// <summary>
         /// H_Other_Configuration
         /// </summary>
         public unsafe H_OtherConfigurationPtr GetOtherConfiguration()

@@ -122,17 +122,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration {
-  internal static int GetClientModeType(global::HP_UserConfiguration* a0) { return default; }
-  internal static void* GetCurrentUserConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetDataLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
-  internal static void* GetProgramLanguage(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
-  internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
- }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsDirection { }
@@ -155,6 +144,7 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
+  internal static global::H_CADStyleConfiguration* CreateCopy(global::H_CADStyleConfiguration* a0) { return (global::H_CADStyleConfiguration*)NativeHeap.Block(sizeof(global::H_CADStyleConfiguration)); }
   internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
   internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
  }
@@ -3780,6 +3770,12 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
+  internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
+  internal static sbyte* cp_GroupElement_getDescription(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* cp_GroupElement_getId(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* cp_GroupElement_getLastModification(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool cp_GroupElement_isGroup(global::std.H_GroupElement* a0) { return default; }
   internal static bool cp_HG_ConstructionPickerClient_disableExitForDorretecLogicNG(void* a0) { return default; }
   internal static void* cp_HG_ConstructionPickerClient_getInstance() { return (void*)NativeHeap.Block(8); }
   internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
@@ -3921,14 +3917,6 @@ internal static unsafe partial class ModelInterface {
   internal static void hrg(global::H_PanePart* a0, double* a1, double* a2) { }
   internal static global::piece_type hrh(global::H_Part* a0) { return default; }
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
-}
-internal static unsafe partial class H_UserPerferenceConfiguration {
-  internal static global::H_DimensioningConfig* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_DimensioningConfig*)NativeHeap.Block(sizeof(global::H_DimensioningConfig)); }
-  internal static global::H_DxfConfig* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
-  internal static void* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::H_PrinterSetupConfiguration* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_PrinterSetupConfiguration*)NativeHeap.Block(sizeof(global::H_PrinterSetupConfiguration)); }
-  internal static global::IH_StaticsGlobalConfig* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (global::IH_StaticsGlobalConfig*)NativeHeap.Block(sizeof(global::IH_StaticsGlobalConfig)); }
-  internal static global::H_TitleBlockConfiguration* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_TitleBlockConfiguration*)NativeHeap.Block(sizeof(global::H_TitleBlockConfiguration)); }
 }
 internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
   internal static void ClearLabels(global::H_OtherConfiguration* a0) { }

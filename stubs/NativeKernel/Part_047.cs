@@ -27,7 +27,7 @@ internal unsafe partial class Module1
         }
     }
 
-    private static void* RecordField(void* record, string field, int size)
+    internal static void* RecordField(void* record, string field, int size)
     {
         lock (recordFields)
         {
@@ -66,6 +66,10 @@ internal unsafe partial class Module1
     internal static sbyte* UCombination_GetId(H_UCombination* c) { return RecordText(c, "Id"); }
     internal static sbyte* UCombination_GetIdFromOrigin(H_UCombination* c) { return RecordText(c, "IdFromOrigin"); }
 
+    // A background worker's event keeps the progress and cancel callbacks it is given; the
+    // stand-in kernel runs no work that calls them.
+    internal static void BackgroundWorkerEvent_SetCallbacks(H_K_BackgroundWorkerEvent* e, IntPtr reportProgress, IntPtr isCanceled) { }
+
     // Two settings are equal (0) when their blocks hold the same bytes, else -1.
     internal static int hcx(H_ProfileGroupIdealOrderLength* a, H_ProfileGroupIdealOrderLength* b)
     {
@@ -102,12 +106,6 @@ internal static unsafe partial class NativeMethods
     // The construction picker's client: the stand-in has no master group and loads no construction.
     internal static std.H_GroupElement* cp_HG_ConstructionPickerClient_getMasterGroup(void* client) { return null; }
     internal static std.NativeConstructionContent* cp_HG_ConstructionPickerClient_loadConstruction(void* client, sbyte* id) { return null; }
-    internal static sbyte* cp_GroupElement_getDescription(std.H_GroupElement* e) { return null; }
-    internal static sbyte* cp_GroupElement_getId(std.H_GroupElement* e) { return null; }
-    internal static sbyte* cp_GroupElement_getLastModification(std.H_GroupElement* e) { return null; }
-    internal static int cp_GroupElement_getChildCount(std.H_GroupElement* e) { return 0; }
-    internal static std.H_GroupElement* cp_GroupElement_getChildAt(std.H_GroupElement* e, int i) { return null; }
-    internal static bool cp_GroupElement_isGroup(std.H_GroupElement* e) { return false; }
     internal static sbyte* cp_ConstructionContent_getHelpDescription(std.NativeConstructionContent* c) { return null; }
     internal static void* cp_ConstructionContent_getScene(std.NativeConstructionContent* c) { return null; }
 
@@ -121,3 +119,65 @@ public enum E_CombinationThermalValueOrigin { NotExtracted, FullCombination, Red
 
 // The kernel's kind of ideal order length optimisation (its number is what GetOptiType returns).
 public enum Ideal_Optimization_Type { }
+
+// The kernel's database update manager (a C++ class, 184 bytes). The update server is not had
+// here: the stand-in finds no patch, forces none and cleans no group.
+[StructLayout(LayoutKind.Sequential, Size = 184)]
+public unsafe struct HUpdateManager
+{
+    public void Init(sbyte* versionExe, bool allowTestPatches) { }
+    public int GetPatchCount() { return 0; }
+    public sbyte* GetPatchName(int index) { return null; }
+    public sbyte* GetPatchDescription(int index) { return null; }
+    public sbyte* GetPatchDescriptionRTF(int index) { return null; }
+    public bool DoCleanUpGroup() { return false; }
+    public void ClearUpdates() { }
+    public void Dispose() { }
+    public static bool getStartDirectlyUpdate() { return false; }
+    public static bool forceUpdateApply() { return false; }
+    public static void SetDisplayMenu(bool value) { }
+}
+
+// The kernel's user preferences: one block for the session. The stand-in grants no special
+// licence and no special right (licence checks stay in force), is no client, speaks the first
+// language, and takes the mail server from the [SMTP] category of Ccs.ini (HOST, PORT, SENDER,
+// ACCOUNT, PASSWORD), so a setting points the e-mail at a server.
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+public unsafe struct HP_UserConfiguration
+{
+    private static HP_UserConfiguration* preferences;
+    private static H_CADStyleConfiguration* cadStyles;
+
+    internal static HP_UserConfiguration* GetUserPerferences()
+    {
+        if (preferences == null) preferences = (HP_UserConfiguration*)NativeHeap.Block(sizeof(HP_UserConfiguration));
+        return preferences;
+    }
+    internal static HP_UserConfiguration* GetCurrentUserConfig() { return GetUserPerferences(); }
+    internal H_CADStyleConfiguration* getCadStyleConfiguration()
+    {
+        if (cadStyles == null) cadStyles = (H_CADStyleConfiguration*)NativeHeap.Block(sizeof(H_CADStyleConfiguration));
+        return cadStyles;
+    }
+    internal static void ReleaseObject(PtObject* a0, void* a1) { }
+    internal static int GetClientModeType(HP_UserConfiguration* a0) { return 0; }
+    internal static int GetIfHasSpecialRights(HP_UserConfiguration* a0) { return 0; }
+    internal static bool GetIfBeSpecialLicenses(HP_UserConfiguration* a0) { return false; }
+    internal static int GetProgramLanguage(HP_UserConfiguration* a0) { return 0; }
+    internal static int GetDataLanguage(HP_UserConfiguration* a0) { return 0; }
+    internal static sbyte* GetSmtpHost(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "HOST"); }
+    internal static sbyte* GetSmtpSender(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "SENDER"); }
+    internal static sbyte* GetSmtpAccount(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "ACCOUNT"); }
+    internal static sbyte* GetSmtpPassword(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "PASSWORD"); }
+    internal static int GetSmtpPort(HP_UserConfiguration* a0)
+    {
+        sbyte* port = ConfigurationFileStandIn.Get("SMTP", "PORT");
+        int value;
+        return port != null && int.TryParse(new string(port), out value) ? value : 0;
+    }
+}
+
+internal static unsafe partial class H_UserPerferenceConfiguration
+{
+    internal static H_OtherConfiguration* GetOtherConfigPtr(HP_UserConfiguration* a0) { return (H_OtherConfiguration*)Module1.RecordField(a0, "OtherConfiguration", sizeof(H_OtherConfiguration)); }
+}

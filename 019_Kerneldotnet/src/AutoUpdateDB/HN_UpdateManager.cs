@@ -11,7 +11,7 @@ namespace Kernel.dotnet.AutoUpdateDB
     /// Owns a native HUpdateManager in unmanaged memory. Dispose or the finalizer destroys and
     /// frees it.
     /// </summary>
-    public class HN_UpdateManager : IDisposable
+    public partial class HN_UpdateManager : IDisposable
     {
         private unsafe HUpdateManager* _manager;
 

@@ -6,7 +6,7 @@ using Microsoft.VisualC;
 
 namespace Kernel.dotnet.BackWorker
 {
-	public class HN_BackgroundWorker : BackgroundWorker
+	public partial class HN_BackgroundWorker : BackgroundWorker
 	{
 		public unsafe H_K_BackgroundWorkerEvent* m_event;
 
