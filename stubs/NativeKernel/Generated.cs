@@ -3877,31 +3877,6 @@ internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
 }
-internal static unsafe partial class H_StaticUserConfiguration {
-  internal static bool GetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0) { return default; }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForFramework(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill1(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill2(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static double* GetDistance1Standard(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance2CornerMullion(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4bDrawing(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4wWorld(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineInside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineOutside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLines(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static int GetFlag(void* a0) { return default; }
-  internal static bool GetPrintInColor(global::H_PrinterSetupConfiguration* a0) { return default; }
-  internal static void* GetShowGlassThickness(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithBackground(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithGlassDimension(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionLeft(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionRight(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void SetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0, bool a1) { }
-  internal static void SetFlag(void* a0, int a1) { }
-  internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
-  internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
-}
 internal static unsafe partial class ModelInterface {
   internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
   internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
@@ -3924,24 +3899,6 @@ internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration 
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
   internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
-}
-internal static unsafe partial class H_DxfUserConfiguration {
-  internal static bool GetBatchDwgFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDwgOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDxfOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchPdfFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchTxtFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetDrawing2DOrN3D(global::H_DxfConfig* a0) { return default; }
-  internal static void* GetTextMode(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetVersionOfDwg(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void SetBatchDwgFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDwgOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDxfOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchPdfFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchTxtFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetDrawing2DOrN3D(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetTextMode(global::H_DxfConfig* a0, byte a1) { }
-  internal static void SetVersionOfDwg(global::H_DxfConfig* a0, byte a1) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
   internal static void Release(global::H_TitleBlockConfiguration* a0) { }

@@ -176,8 +176,3 @@ public unsafe struct HP_UserConfiguration
         return port != null && int.TryParse(new string(port), out value) ? value : 0;
     }
 }
-
-internal static unsafe partial class H_UserPerferenceConfiguration
-{
-    internal static H_OtherConfiguration* GetOtherConfigPtr(HP_UserConfiguration* a0) { return (H_OtherConfiguration*)Module1.RecordField(a0, "OtherConfiguration", sizeof(H_OtherConfiguration)); }
-}
