@@ -70,6 +70,18 @@ internal unsafe partial class Module1
     // stand-in kernel runs no work that calls them.
     internal static void BackgroundWorkerEvent_SetCallbacks(H_K_BackgroundWorkerEvent* e, IntPtr reportProgress, IntPtr isCanceled) { }
 
+    // Glass Excel export and import: the stand-in kernel holds no glass, so it lists none and adds
+    // no data to an export; an imported row's values are taken and the row raises no error.
+    internal static int GlassIO_GlassCount() { return 0; }
+    internal static sbyte* GlassIO_GlassId(int i) { return null; }
+    internal static sbyte* GlassIO_GlassError(int i) { return null; }
+    internal static sbyte* GlassIO_GlassDescription(int i) { return null; }
+    internal static sbyte* GlassIO_GlassSupplier(int i) { return null; }
+    internal static H_ExcelIO* GlassIO_NewExport() { return (H_ExcelIO*)NativeHeap.Block(408); }
+    internal static void GlassIO_AddGlass(H_ExcelIO* export, sbyte* glassId, int languageId) { }
+    internal static void GlassIO_SetImportValue(sbyte* column, sbyte* value) { }
+    internal static sbyte* GlassIO_ImportRow() { return null; }
+
     // Two settings are equal (0) when their blocks hold the same bytes, else -1.
     internal static int hcx(H_ProfileGroupIdealOrderLength* a, H_ProfileGroupIdealOrderLength* b)
     {

@@ -1211,7 +1211,7 @@ namespace Kernel.dotnet.GlassIO
     /// <summary>
     ///   Classe HN_GlassIO
     /// </summary>
-    public class HN_GlassIO : IDisposable
+    public partial class HN_GlassIO : IDisposable
     {
         private unsafe H_ExcelIO* m_melbetro;
         /// <summary>Libère l'objet natif.</summary>
