@@ -2304,8 +2304,6 @@ internal unsafe partial class Module1 {
   internal static void gyw(void* a0, bool a1) { }
   internal static void gza(void* a0) { }
   internal static void gzk(global::std.sd* a0) { }
-  internal static void gzn(global::H_ProfileGroupIdealOrderLength* a0) { }
-  internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
   internal static global::H_ProfileGroupIdealOrderLength* gzp(global::H_LengthPart* a0) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static void* gzs(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::Ideal_Optimization_Type gzv(global::H_LengthArticleSet* a0) { return default; }
@@ -2326,25 +2324,11 @@ internal unsafe partial class Module1 {
   internal static global::H_PriceInfo* hca(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
   internal static double hcb(global::H_PriceInfo* a0) { return default; }
   internal static void hcc(global::std.ta* a0) { }
-  internal static double* hcc(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcd(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void hce(global::std.tc* a0) { }
-  internal static void* hce(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hcf(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hcg(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hch(global::std.td* a0) { }
-  internal static void* hch(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hci(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hcj(global::std.te* a0) { }
-  internal static void* hcj(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hck(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hcl(global::std.tf* a0) { }
-  internal static double* hcl(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcm(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcn(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hco(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_PriceInfo* hcu(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
-  internal static global::H_ProfileGroupIdealOrderLength* hcz(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }

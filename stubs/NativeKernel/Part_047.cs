@@ -27,6 +27,8 @@ internal unsafe partial class Module1
         }
     }
 
+    private static readonly Dictionary<Tuple<IntPtr, string>, int> fieldSizes = new Dictionary<Tuple<IntPtr, string>, int>();
+
     internal static void* RecordField(void* record, string field, int size)
     {
         lock (recordFields)
@@ -34,9 +36,52 @@ internal unsafe partial class Module1
             var key = Tuple.Create((IntPtr)record, "#" + field);
             IntPtr block;
             if (!recordFields.TryGetValue(key, out block))
+            {
                 recordFields[key] = block = (IntPtr)NativeHeap.Block(size);
+                fieldSizes[key] = size;
+            }
             return (void*)block;
         }
+    }
+
+    // Copies every field of one record into another (the record's copy constructor and assignment).
+    private static void CopyRecord(void* from, void* to)
+    {
+        lock (recordFields)
+            foreach (var key in new List<Tuple<IntPtr, string>>(fieldSizes.Keys))
+                if (key.Item1 == (IntPtr)from)
+                {
+                    byte* source = (byte*)recordFields[key];
+                    byte* target = (byte*)RecordField(to, key.Item2.Substring(1), fieldSizes[key]);
+                    for (int i = 0; i < fieldSizes[key]; i++) target[i] = source[i];
+                }
+    }
+
+    // Whether two records hold the same fields; a field only one of them has counts as zeros.
+    private static bool SameRecord(void* a, void* b)
+    {
+        lock (recordFields)
+            foreach (var key in new List<Tuple<IntPtr, string>>(fieldSizes.Keys))
+                if (key.Item1 == (IntPtr)a || key.Item1 == (IntPtr)b)
+                {
+                    byte* x = (byte*)RecordField(a, key.Item2.Substring(1), fieldSizes[key]);
+                    byte* y = (byte*)RecordField(b, key.Item2.Substring(1), fieldSizes[key]);
+                    for (int i = 0; i < fieldSizes[key]; i++)
+                        if (x[i] != y[i]) return false;
+                }
+        return true;
+    }
+
+    private static void DropRecord(void* record)
+    {
+        lock (recordFields)
+            foreach (var key in new List<Tuple<IntPtr, string>>(fieldSizes.Keys))
+                if (key.Item1 == (IntPtr)record)
+                {
+                    NativeHeap.Free((void*)recordFields[key]);
+                    recordFields.Remove(key);
+                    fieldSizes.Remove(key);
+                }
     }
 
     // Ideal order length settings: the two switches are the settings' own fields; the stand-in
@@ -82,16 +127,27 @@ internal unsafe partial class Module1
     internal static void GlassIO_SetImportValue(sbyte* column, sbyte* value) { }
     internal static sbyte* GlassIO_ImportRow() { return null; }
 
-    // Two settings are equal (0) when their blocks hold the same bytes, else -1.
-    internal static int hcx(H_ProfileGroupIdealOrderLength* a, H_ProfileGroupIdealOrderLength* b)
-    {
-        if (a == b) return 0;
-        if (a == null || b == null) return -1;
-        byte* x = (byte*)a, y = (byte*)b;
-        for (int i = 0; i < sizeof(H_ProfileGroupIdealOrderLength); i++)
-            if (x[i] != y[i]) return -1;
-        return 0;
-    }
+    // The ideal order length settings: each value is a field of the settings' record, so a clone
+    // (hcz) and SetFrom (gzo) copy them, and two settings are equal (0, else -1) when their fields are.
+    internal static uint* SettingUInt(H_ProfileGroupIdealOrderLength* s, string name) { return (uint*)RecordField(s, name, sizeof(uint)); }
+    internal static double* SettingDouble(H_ProfileGroupIdealOrderLength* s, string name) { return (double*)RecordField(s, name, sizeof(double)); }
+    internal static void* hck(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "SearchRangeMin"); }
+    internal static void* hcj(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "SearchRangeMax"); }
+    internal static void* hci(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "SearchRangeFrom"); }
+    internal static void* hch(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "SearchRangeTo"); }
+    internal static void* hcg(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "Step"); }
+    internal static void* hcf(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "AlternativeLength"); }
+    internal static void* hce(H_ProfileGroupIdealOrderLength* s) { return SettingUInt(s, "MinWaste"); }
+    internal static double* hcc(H_ProfileGroupIdealOrderLength* s) { return SettingDouble(s, "hcc"); }
+    internal static double* hcd(H_ProfileGroupIdealOrderLength* s) { return SettingDouble(s, "hcd"); }
+    internal static double* hcl(H_ProfileGroupIdealOrderLength* s) { return SettingDouble(s, "hcl"); }
+    internal static double* hcm(H_ProfileGroupIdealOrderLength* s) { return SettingDouble(s, "hcm"); }
+    internal static double* hcn(H_ProfileGroupIdealOrderLength* s) { return SettingDouble(s, "hcn"); }
+    internal static double* hco(H_ProfileGroupIdealOrderLength* s) { return SettingDouble(s, "hco"); }
+    internal static H_ProfileGroupIdealOrderLength* hcz(H_ProfileGroupIdealOrderLength* copy, H_ProfileGroupIdealOrderLength* from) { CopyRecord(from, copy); return copy; }
+    internal static void gzo(H_ProfileGroupIdealOrderLength* to, H_ProfileGroupIdealOrderLength* from) { CopyRecord(from, to); }
+    internal static void gzn(H_ProfileGroupIdealOrderLength* s) { DropRecord(s); }
+    internal static int hcx(H_ProfileGroupIdealOrderLength* a, H_ProfileGroupIdealOrderLength* b) { return a == b || SameRecord(a, b) ? 0 : -1; }
 
     internal static sbyte* Cost_GetName(H_Cost* cost) { return RecordText(cost); }
     internal static sbyte* ExcelHeader_GetTitle(H_ExcelHeader* header) { return RecordText(header); }
