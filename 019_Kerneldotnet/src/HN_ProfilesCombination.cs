@@ -53,43 +53,56 @@ public partial class HN_ProfilesCombination : UCombinationPointerBase
 
 			}
 		}
-		/// <summary>The combination's formula, as the kernel holds it.</summary>
+		/// <summary>
+		/// The formula of the combination's thermal value, kept by the native combination.
+		/// </summary>
 		public unsafe string Formula
 		{
 			get
 			{
-				string sValue = new string(Module1.UCombination_GetFormula(this.pointer));
+				string value = new string(Module1.H_UCombination_GetFormula(this.pointer));
 				GC.KeepAlive(this);
-				return sValue;
+				return value;
 			}
 			set
 			{
-				IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
-				Module1.UCombination_SetFormula(this.pointer, (sbyte*)text);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+				IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value ?? "");
+				try
+				{
+					Module1.H_UCombination_SetFormula(this.pointer, (sbyte*)text);
+				}
+				finally
+				{
+					System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+				}
 				GC.KeepAlive(this);
 			}
 		}
+
+		/// <summary>
+		/// The combination's id in the source its thermal value came from ("???" when unknown).
+		/// </summary>
+		public unsafe string IdFromOrigin
+		{
+			get
+			{
+				string value = new string(Module1.H_UCombination_GetIdFromOrigin(this.pointer));
+				GC.KeepAlive(this);
+				return value;
+			}
+		}
+
 		/// <summary>The id of the combination in the database.</summary>
 		public unsafe string Id
 		{
 			get
 			{
-				string sValue = new string(Module1.UCombination_GetId(this.pointer));
+				string value = new string(Module1.UCombination_GetId(this.pointer));
 				GC.KeepAlive(this);
-				return sValue;
+				return value;
 			}
 		}
-		/// <summary>The id that the origin of its thermal value gives it ("???" when unknown).</summary>
-		public unsafe string IdFromOrigin
-		{
-			get
-			{
-				string sValue = new string(Module1.UCombination_GetIdFromOrigin(this.pointer));
-				GC.KeepAlive(this);
-				return sValue;
-			}
-		}
+
 		public List<Tuple<string,string>> ProfilesList
 		{
 			get

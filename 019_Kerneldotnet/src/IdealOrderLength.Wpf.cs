@@ -8,15 +8,6 @@ namespace Kernel.dotnet
     // beside Kernel.dotnet.cs.
     public partial class HN_ProfileGroupIdealOrderLengthPtr
     {
-        /// <summary>A wrapper on settings that it does not own (a part's own settings).</summary>
-        public unsafe HN_ProfileGroupIdealOrderLengthPtr(IntPtr t) : this((H_ProfileGroupIdealOrderLength*)t) { }
-
-        /// <summary>With deletePointer set, Dispose frees the native settings (a clone's copy).</summary>
-        public unsafe HN_ProfileGroupIdealOrderLengthPtr(IntPtr t, bool deletePointer) : this((H_ProfileGroupIdealOrderLength*)t)
-        {
-            _delPointerOnDestroy = deletePointer;
-        }
-
         /// <summary>Whether the optimisation may order several lengths of one profile.</summary>
         public unsafe bool OptiMultiLength
         {
@@ -82,14 +73,4 @@ namespace Kernel.dotnet
         }
     }
 
-    public partial class LengthArticleSetListBase
-    {
-        private unsafe void update()
-        {
-            Clear();
-            int count = Module1.LengthArticleSetList_Count(native);
-            for (int i = 0; i < count; i++)
-                base.Add(new HN_LengthArticleSet(Module1.LengthArticleSetList_At(native, i)));
-        }
-    }
 }

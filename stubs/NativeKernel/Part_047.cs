@@ -97,23 +97,9 @@ internal unsafe partial class Module1
     internal static H_LengthPart* IdealOrderLength_ArticleAt(H_ProfileGroupIdealOrderLength* s, int i) { return null; }
     internal static void IdealOrderLength_EditLengthList(H_ProfileGroupIdealOrderLength* s) { }
     internal static void LengthPart_ApplyChanges(H_LengthPart* part) { }
-    internal static int LengthArticleSetList_Count(H_List* list) { return 0; }
-    internal static H_LengthArticleSet* LengthArticleSetList_At(H_List* list, int i) { return null; }
 
-    // Profile combinations: the stand-in's lists are empty; a combination keeps the formula
-    // written into it, and its ids are empty.
-    internal static H_UCombinationList* UCombinationList_Copy(H_UCombinationList* list) { return (H_UCombinationList*)NativeHeap.Block(sizeof(H_UCombinationList)); }
-    internal static void UCombinationList_Delete(H_UCombinationList* list) { NativeHeap.Free(list); }
-    internal static int UCombinationList_Count(H_UCombinationList* list) { return 0; }
-    internal static H_UCombination* UCombinationList_At(H_UCombinationList* list, int i) { return null; }
-    internal static sbyte* UCombination_GetFormula(H_UCombination* c) { return RecordText(c, "Formula"); }
-    internal static void UCombination_SetFormula(H_UCombination* c, sbyte* formula) { SetRecordText(c, formula, "Formula"); }
-    internal static sbyte* UCombination_GetId(H_UCombination* c) { return RecordText(c, "Id"); }
-    internal static sbyte* UCombination_GetIdFromOrigin(H_UCombination* c) { return RecordText(c, "IdFromOrigin"); }
-
-    // A background worker's event keeps the progress and cancel callbacks it is given; the
-    // stand-in kernel runs no work that calls them.
-    internal static void BackgroundWorkerEvent_SetCallbacks(H_K_BackgroundWorkerEvent* e, IntPtr reportProgress, IntPtr isCanceled) { }
+    // A profile combination's id in the database: the stand-in's combinations have none.
+    internal static sbyte* UCombination_GetId(H_UCombination* c) { return null; }
 
     // Glass Excel export and import: the stand-in kernel holds no glass, so it lists none and adds
     // no data to an export; an imported row's values are taken and the row raises no error.
@@ -180,13 +166,6 @@ internal static unsafe partial class NativeMethods
     // The stand-in reads no drawing, so its layers have no name.
     internal static sbyte* HR_Layer_getName(H_Layer* layer) { return null; }
 }
-
-// The kernel's origin of a combination's thermal value, in the order of
-// Kernel.dotnet.eCombinationThermalValueOrigin (the wrapper casts one into the other).
-public enum E_CombinationThermalValueOrigin { NotExtracted, FullCombination, ReducedCombination, RegressionLine }
-
-// The kernel's kind of ideal order length optimisation (its number is what GetOptiType returns).
-public enum Ideal_Optimization_Type { }
 
 // The kernel's database update manager (a C++ class, 184 bytes). The update server is not had
 // here: the stand-in finds no patch, forces none and cleans no group.

@@ -138,6 +138,11 @@ static class Gen
                 if (!m.Success) break;
                 var host = Strip(m.Groups[1].Value.TrimEnd('*'));
                 var member = m.Groups[2].Value;
+                // a native class that a hand-written stand-in file opens (for typed functions) stays a host
+                if (!FunctionHosts.Contains(host) && Regex.IsMatch(host, "^(H[A-Z]?_|ProjectLink$|ModelInterface$)") && !host.EndsWith("Ptr")
+                    && model.Compilation.GetTypeByMetadataName(host) is INamedTypeSymbol hs && hs.TypeKind == TypeKind.Class
+                    && hs.DeclaringSyntaxReferences.All(r => r.SyntaxTree.FilePath.Replace('\\', '/').Contains("/stubs/NativeKernel/")))
+                    FunctionHosts.Add(host);
                 if (FunctionHosts.Contains(host)) { Function(host, member, node, model); break; }
                 if (Types.TryGetValue(host, out var ts))
                 {
@@ -394,6 +399,9 @@ static class Gen
     static void Function(string key, InvocationExpressionSyntax inv, SemanticModel model)
     {
         var node = inv;
+        // a site that now binds to a function written by hand (not in Generated.cs) needs none
+        if (model.GetSymbolInfo(inv).Symbol is IMethodSymbol bound && bound.DeclaringSyntaxReferences.Length > 0
+            && bound.DeclaringSyntaxReferences.All(r => Path.GetFileName(r.SyntaxTree.FilePath) != "Generated.cs")) return;
         var args = inv.ArgumentList.Arguments;
         var site = new Site { Args = new string[args.Count], Soft = new bool[args.Count], Refs = new RefKind[args.Count], Where = Part(node.SyntaxTree) };
         for (int i = 0; i < args.Count; i++)

@@ -43,27 +43,3 @@ namespace Kernel.dotnet.AutoUpdateDB
     }
 }
 
-namespace Kernel.dotnet.BackWorker
-{
-    using System;
-    using System.Runtime.InteropServices;
-
-    public partial class HN_BackgroundWorker
-    {
-        /// <summary>
-        /// Hands the native event the worker's progress report and cancel check, each kept alive
-        /// (pinned) until the native resources are released.
-        /// </summary>
-        public unsafe void Init()
-        {
-            this.m_ReportProgressHandler = new ReportProgressHandler(this.ReportProgress);
-            this.m_IsCanceledHandler = new IsCanceledHandler(this.IsCanceled);
-            this.m_gc_progress_handle = GCHandle.Alloc(this.m_ReportProgressHandler);
-            this.m_gc_iscanceled_handle = GCHandle.Alloc(this.m_IsCanceledHandler);
-            Module1.BackgroundWorkerEvent_SetCallbacks(this.m_event,
-                Marshal.GetFunctionPointerForDelegate(this.m_ReportProgressHandler),
-                Marshal.GetFunctionPointerForDelegate(this.m_IsCanceledHandler));
-            GC.KeepAlive(this);
-        }
-    }
-}
