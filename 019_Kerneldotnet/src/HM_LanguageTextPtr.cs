@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace Kernel.dotnet
 {
     /// <summary>The texts of one language of a report form.</summary>
-    public class HM_LanguageTextPtr : LanguageTextPointerBase
+    public partial class HM_LanguageTextPtr : LanguageTextPointerBase
     {
         public unsafe HM_LanguageTextPtr(HM_LanguageText* t) : base(t)
         {

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Kernel.dotnet
 {
 
-public class H_AddressPtr
+public partial class H_AddressPtr
 	{
 	/// <summary>
 	/// Both fields start out equal; Init copies hAddressPointer back into pointer.
@@ -174,6 +174,11 @@ public class H_AddressPtr
 			GC.KeepAlive(this);
 
 				return Return_0;
+			}
+			set
+			{
+				Module1.hhw(this.pointer, value.ToPointer());
+				GC.KeepAlive(this);
 			}
 		}
 		public unsafe int BrandID

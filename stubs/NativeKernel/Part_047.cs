@@ -101,6 +101,25 @@ internal unsafe partial class Module1
     // A profile combination's id in the database: the stand-in's combinations have none.
     internal static sbyte* UCombination_GetId(H_UCombination* c) { return null; }
 
+    // Addresses: a native address keeps the texts written into it; the stand-in's database holds
+    // no address, brand, country or contact type, and its address picker picks none.
+    internal static sbyte* H_Address_GetText(H_Address* a, int field) { return RecordText(a, "Text" + field); }
+    internal static void H_Address_SetText(H_Address* a, int field, sbyte* text) { SetRecordText(a, text, "Text" + field); }
+    internal static sbyte* H_Address_GetBrand(H_Address* a) { return null; }
+    internal static bool H_Address_IdExists(sbyte* id) { return false; }
+    internal static H_Address* H_Address_Select(H_Address* a) { return null; }
+    internal static sbyte* H_Address_GetCountryCode(sbyte* countryChoiceId, short countryIndex) { return null; }
+    internal static int H_Address_GetDefaultCountry(H_Address* a) { return 0; }
+    internal static int H_Address_TypeCount() { return 0; }
+    internal static int H_Address_TypeId(int i) { return 0; }
+    internal static sbyte* H_Address_TypeText(int i) { return null; }
+    internal static HP_Choice* HP_Choice_Get(sbyte* dbId) { return null; }
+    internal static int HM_LanguageText_ChoiceCount(HM_LanguageText* t) { return 0; }
+    internal static sbyte* HM_LanguageText_ChoiceText(HM_LanguageText* t, int language, int i) { return null; }
+    internal static sbyte* HM_LanguageText_ChoiceShortText(HM_LanguageText* t, int language, int i) { return null; }
+    internal static int HM_LanguageText_ChoiceId(HM_LanguageText* t, int i) { return -1; }
+    internal static sbyte* HM_LanguageText_TextOf(HM_LanguageText* t, int language, int id) { return null; }
+
     // Glass Excel export and import: the stand-in kernel holds no glass, so it lists none and adds
     // no data to an export; an imported row's values are taken and the row raises no error.
     internal static int GlassIO_GlassCount() { return 0; }
@@ -216,6 +235,8 @@ public unsafe struct HP_UserConfiguration
     internal static sbyte* GetSmtpSender(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "SENDER"); }
     internal static sbyte* GetSmtpAccount(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "ACCOUNT"); }
     internal static sbyte* GetSmtpPassword(HP_UserConfiguration* a0) { return ConfigurationFileStandIn.Get("SMTP", "PASSWORD"); }
+    internal static int GetFabricatorCount(HP_UserConfiguration* a0) { return 0; }
+    internal static sbyte* GetFabricator(HP_UserConfiguration* a0, int i) { return null; }
     internal static int GetSmtpPort(HP_UserConfiguration* a0)
     {
         sbyte* port = ConfigurationFileStandIn.Get("SMTP", "PORT");
