@@ -120,6 +120,54 @@ internal unsafe partial class Module1
     internal static int HM_LanguageText_ChoiceId(HM_LanguageText* t, int i) { return -1; }
     internal static sbyte* HM_LanguageText_TextOf(HM_LanguageText* t, int language, int id) { return null; }
 
+    // The price details' Excel document: a cell's style is fields of its record (visible unless
+    // hidden, size 10, black on white until set); the stand-in kernel builds a document with no
+    // cell, and its header lists are empty until a header is added.
+    internal static bool* ExcelCell_Bold(H_ExcelCell* c) { return (bool*)RecordField(c, "Bold", sizeof(bool)); }
+    internal static bool* ExcelCell_Italic(H_ExcelCell* c) { return (bool*)RecordField(c, "Italic", sizeof(bool)); }
+    internal static bool* ExcelCell_Visible(H_ExcelCell* c)
+    {
+        bool fresh = RecordText(c, "VisibleSet") == null;
+        bool* visible = (bool*)RecordField(c, "Visible", sizeof(bool));
+        if (fresh) { *visible = true; SetRecordText(c, null, "VisibleSet"); }
+        return visible;
+    }
+    internal static int* ExcelCell_Size(H_ExcelCell* c)
+    {
+        bool fresh = RecordText(c, "SizeSet") == null;
+        int* size = (int*)RecordField(c, "Size", sizeof(int));
+        if (fresh) { *size = 10; SetRecordText(c, null, "SizeSet"); }
+        return size;
+    }
+    internal static int* ExcelCell_Alignment(H_ExcelCell* c) { return (int*)RecordField(c, "Alignment", sizeof(int)); }
+    internal static int* ExcelCell_Decimals(H_ExcelCell* c) { return (int*)RecordField(c, "Decimals", sizeof(int)); }
+    internal static sbyte* ExcelCell_GetColor(H_ExcelCell* c, bool fill) { return RecordText(c, fill ? "FillColor" : "Color"); }
+    internal static void ExcelCell_SetColor(H_ExcelCell* c, bool fill, sbyte* color) { SetRecordText(c, color, fill ? "FillColor" : "Color"); }
+    internal static H_ExcelDocument* ExcelDocument_Build(H_ExcelHeader* header, int layout) { return (H_ExcelDocument*)NativeHeap.Block(sizeof(H_ExcelDocument)); }
+    internal static int ExcelDocument_RowCount(H_ExcelDocument* d) { return 0; }
+    internal static int ExcelDocument_CellCount(H_ExcelDocument* d, int row) { return 0; }
+    internal static H_ExcelCell* ExcelDocument_CellAt(H_ExcelDocument* d, int row, int cell) { return null; }
+    internal static void ExcelDocument_Delete(H_ExcelDocument* d) { NativeHeap.Free(d); }
+    internal static int ExcelHeader_EntryCount(H_ExcelHeader* h) { return 0; }
+    internal static H_ExcelHeaderEntry* ExcelHeader_EntryAt(H_ExcelHeader* h, int i) { return null; }
+    internal static void ExcelHeaderEntry_SetStyles(H_ExcelHeaderEntry* e, H_ExcelCellStyle* text, H_ExcelCellStyle* number, H_ExcelCellStyle* sum) { }
+    internal static sbyte* ExcelHeaderEntry_GetDescription(H_ExcelHeaderEntry* e) { return null; }
+    private static readonly Dictionary<IntPtr, List<IntPtr>> headerLists = new Dictionary<IntPtr, List<IntPtr>>();
+    private static List<IntPtr> Headers(H_ExcelHeaderList* l)
+    {
+        List<IntPtr> headers;
+        if (!headerLists.TryGetValue((IntPtr)l, out headers)) headerLists[(IntPtr)l] = headers = new List<IntPtr>();
+        return headers;
+    }
+    internal static int ExcelHeaderList_Count(H_ExcelHeaderList* l) { lock (headerLists) return Headers(l).Count; }
+    internal static H_ExcelHeader* ExcelHeaderList_At(H_ExcelHeaderList* l, int i) { lock (headerLists) return (H_ExcelHeader*)Headers(l)[i]; }
+    internal static H_ExcelHeader* ExcelHeaderList_Add(H_ExcelHeaderList* l)
+    {
+        H_ExcelHeader* header = (H_ExcelHeader*)NativeHeap.Block(160);
+        lock (headerLists) Headers(l).Add((IntPtr)header);
+        return header;
+    }
+
     // Glass Excel export and import: the stand-in kernel holds no glass, so it lists none and adds
     // no data to an export; an imported row's values are taken and the row raises no error.
     internal static int GlassIO_GlassCount() { return 0; }

@@ -693,7 +693,7 @@ namespace Kernel.dotnet
         }
     }
     /// <summary>Classe HN_ExcelCellPtr</summary>
-    public sealed class HN_ExcelCellPtr : ExcelCellHandle, INotifyPropertyChanged
+    public sealed partial class HN_ExcelCellPtr : ExcelCellHandle, INotifyPropertyChanged
     {
         public unsafe HN_ExcelCellPtr(H_ExcelCell* t) : base(t) { }
         private unsafe H_ExcelDocument* m_doc;
@@ -848,7 +848,7 @@ namespace Kernel.dotnet
     /// <summary>
     ///   Classe HN_ExcelDocumentPtr
     /// </summary>
-    public sealed class HN_ExcelDocumentPtr : ExcelDocumentHandle
+    public sealed partial class HN_ExcelDocumentPtr : ExcelDocumentHandle
     {
         public unsafe HN_ExcelDocumentPtr(H_ExcelDocument* t) : base(t) { }
         private ExcelRowCollection m_Cells;
@@ -1000,7 +1000,7 @@ namespace Kernel.dotnet
     /// <summary>
     ///   Classe HN_ExcelHeaderListPtr
     /// </summary>
-    public class HN_ExcelHeaderListPtr : ExcelHeaderListHandle
+    public partial class HN_ExcelHeaderListPtr : ExcelHeaderListHandle
     {
         public unsafe HN_ExcelHeaderListPtr(H_ExcelHeaderList* t) : base(t) { }
         /// <summary>Supprime un element de type HN_ExcelHeader de la liste</summary>
@@ -1282,13 +1282,15 @@ namespace Kernel.dotnet
     /// <summary>
     ///   Classe HN_ExcelIO
     /// </summary>
-    public sealed class HN_H_ExcelDocumentBuilder
+    public sealed partial class HN_H_ExcelDocumentBuilder
     {
         /// <summary>Enum Layout</summary>
         public enum Layout : sbyte
         {
             Horizontal = 0,
-            Vertical = 1
+            Vertical = 1,
+            // One row a cost, the layout that the price details window builds first.
+            LYT_COST_BY_ROW = Vertical
         }
     }
     /// <summary>Classe H_IFCCuttingPtr</summary>
