@@ -92,6 +92,17 @@ public partial class HN_ProfilesCombination : UCombinationPointerBase
 			}
 		}
 
+		/// <summary>The id of the combination in the database.</summary>
+		public unsafe string Id
+		{
+			get
+			{
+				string value = new string(Module1.UCombination_GetId(this.pointer));
+				GC.KeepAlive(this);
+				return value;
+			}
+		}
+
 		public List<Tuple<string,string>> ProfilesList
 		{
 			get

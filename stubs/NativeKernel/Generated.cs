@@ -122,7 +122,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsDirection { }
@@ -145,6 +144,7 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
+  internal static global::H_CADStyleConfiguration* CreateCopy(global::H_CADStyleConfiguration* a0) { return (global::H_CADStyleConfiguration*)NativeHeap.Block(sizeof(global::H_CADStyleConfiguration)); }
   internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
   internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
  }
@@ -665,7 +665,7 @@ public enum TITLE_CORNER { BOTTOM_LEFT, BOTTOM_RIGHT, TITLE_CORNER_BOTTOM_LEFT, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct UlongFromUlong { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct UlongTuple { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct VCDlgConstrTabFramework3D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector { public sbyte X; public sbyte Y; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector3 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct W_ZOOM_FRAME { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct WysiwygData { }
@@ -2322,8 +2322,6 @@ internal unsafe partial class Module1 {
   internal static void gyw(void* a0, bool a1) { }
   internal static void gza(void* a0) { }
   internal static void gzk(global::std.sd* a0) { }
-  internal static void gzn(global::H_ProfileGroupIdealOrderLength* a0) { }
-  internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
   internal static global::H_ProfileGroupIdealOrderLength* gzp(global::H_LengthPart* a0) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static global::Ideal_Optimization_Type gzv(global::H_LengthArticleSet* a0) { return default; }
   internal static void gzz(global::H_LengthArticleSet* a0, bool a1) { }
@@ -2343,25 +2341,11 @@ internal unsafe partial class Module1 {
   internal static global::H_PriceInfo* hca(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
   internal static double hcb(global::H_PriceInfo* a0) { return default; }
   internal static void hcc(global::std.ta* a0) { }
-  internal static double* hcc(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcd(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void hce(global::std.tc* a0) { }
-  internal static void* hce(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hcf(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hcg(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hch(global::std.td* a0) { }
-  internal static void* hch(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hci(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hcj(global::std.te* a0) { }
-  internal static void* hcj(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hck(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hcl(global::std.tf* a0) { }
-  internal static double* hcl(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcm(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcn(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hco(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_PriceInfo* hcu(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
-  internal static global::H_ProfileGroupIdealOrderLength* hcz(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
@@ -3688,6 +3672,8 @@ internal static unsafe partial class NativeMethods {
   internal static int GetSystemMetrics(int a0) { return default; }
   internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetUsesDimensions(void* a0) { return default; }
+  internal static global::H_Layer* HG_Block_getLayerAt(global::std.HG_Block* a0, int a1) { return (global::H_Layer*)NativeHeap.Block(sizeof(global::H_Layer)); }
+  internal static int HG_Block_getLayerCount(global::std.HG_Block* a0) { return default; }
   internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
@@ -3712,6 +3698,12 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
+  internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
+  internal static sbyte* cp_GroupElement_getDescription(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* cp_GroupElement_getId(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* cp_GroupElement_getLastModification(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool cp_GroupElement_isGroup(global::std.H_GroupElement* a0) { return default; }
   internal static bool cp_HG_ConstructionPickerClient_disableExitForDorretecLogicNG(void* a0) { return default; }
   internal static void* cp_HG_ConstructionPickerClient_getInstance() { return (void*)NativeHeap.Block(8); }
   internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
@@ -3810,30 +3802,6 @@ internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
 }
-internal static unsafe partial class H_StaticUserConfiguration {
-  internal static bool GetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0) { return default; }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForFramework(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill1(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill2(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static double* GetDistance1Standard(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance2CornerMullion(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4bDrawing(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4wWorld(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineInside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineOutside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLines(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static int GetFlag(void* a0) { return default; }
-  internal static bool GetPrintInColor(global::H_PrinterSetupConfiguration* a0) { return default; }
-  internal static void* GetShowGlassThickness(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithBackground(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithGlassDimension(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionLeft(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionRight(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void SetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0, bool a1) { }
-  internal static void SetFlag(void* a0, int a1) { }
-  internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
-  internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
-}
 internal static unsafe partial class ModelInterface {
   internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
   internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
@@ -3850,35 +3818,12 @@ internal static unsafe partial class ModelInterface {
   internal static global::piece_type hrh(global::H_Part* a0) { return default; }
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
 }
-internal static unsafe partial class H_UserPerferenceConfiguration {
-  internal static global::H_DimensioningConfig* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_DimensioningConfig*)NativeHeap.Block(sizeof(global::H_DimensioningConfig)); }
-  internal static global::H_DxfConfig* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
-  internal static global::H_PrinterSetupConfiguration* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_PrinterSetupConfiguration*)NativeHeap.Block(sizeof(global::H_PrinterSetupConfiguration)); }
-  internal static global::IH_StaticsGlobalConfig* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (global::IH_StaticsGlobalConfig*)NativeHeap.Block(sizeof(global::IH_StaticsGlobalConfig)); }
-  internal static global::H_TitleBlockConfiguration* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_TitleBlockConfiguration*)NativeHeap.Block(sizeof(global::H_TitleBlockConfiguration)); }
-}
 internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
   internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
   internal static void ClearParameters(global::H_OtherConfiguration* a0) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
   internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
-}
-internal static unsafe partial class H_DxfUserConfiguration {
-  internal static bool GetBatchDwgFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDwgOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDxfOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchPdfFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchTxtFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetDrawing2DOrN3D(global::H_DxfConfig* a0) { return default; }
-  internal static void SetBatchDwgFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDwgOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDxfOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchPdfFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchTxtFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetDrawing2DOrN3D(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetTextMode(global::H_DxfConfig* a0, byte a1) { }
-  internal static void SetVersionOfDwg(global::H_DxfConfig* a0, byte a1) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
   internal static void Release(global::H_TitleBlockConfiguration* a0) { }

@@ -146,9 +146,7 @@ internal unsafe partial class Module1
   // A native list of kernel objects; the stand-in's lists are empty.
   internal static int H_List_Count(global::H_List* a0) { return 0; }
   internal static void* H_List_At(global::H_List* a0, int a1) { return null; }
-  // Compares two ideal order length settings: -1 when they differ. The stand-in's settings hold
-  // nothing, so two of them are equal.
-  internal static int hcx(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { return 0; }
+  // hcx (two ideal order length settings compared) is in Part_047.cs, over the settings' record.
 }
 
 // Where a profile combination's thermal value comes from (the kernel's numbering, which 047's

@@ -4,20 +4,7 @@
 // a new zeroed block where an object is asked for, the type's default elsewhere.
 using System.Runtime.InteropServices;
 
-// The user preferences of the kernel. The stand-in has one empty set: no special rights or
-// licences, not a client, language 0.
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration
-{
-  internal static int GetClientModeType(global::HP_UserConfiguration* a0) { return default; }
-  internal static void* GetCurrentUserConfig() { return (void*)NativeHeap.Block(8); }
-  internal static int GetDataLanguage(global::HP_UserConfiguration* a0) { return default; }
-  internal static bool GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return false; }
-  internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
-  internal static int GetProgramLanguage(global::HP_UserConfiguration* a0) { return default; }
-  private static global::HP_UserConfiguration* current;
-  internal static global::HP_UserConfiguration* GetUserPerferences() { if (current == null) current = (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); return current; }
-  internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
-}
+// The user preferences (HP_UserConfiguration) are in Part_047.cs, one record for the session.
 
 internal unsafe partial class Module1
 {
@@ -79,19 +66,8 @@ internal static unsafe partial class NativeMethods
   internal static int GetPartType(global::H_Part* a0) { return default; }
   internal static int GetPermanentDataType(void* a0) { return default; }
 }
-internal static unsafe partial class H_StaticUserConfiguration
-{
-  internal static int GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return default; }
-}
-internal static unsafe partial class H_UserPerferenceConfiguration
-{
-  internal static global::H_OtherConfiguration* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_OtherConfiguration*)NativeHeap.Block(sizeof(global::H_OtherConfiguration)); }
-}
-internal static unsafe partial class H_DxfUserConfiguration
-{
-  internal static int GetTextMode(global::H_DxfConfig* a0) { return default; }
-  internal static int GetVersionOfDwg(global::H_DxfConfig* a0) { return default; }
-}
+// The user settings' configurations (H_StaticUserConfiguration, H_UserPerferenceConfiguration,
+// H_DxfUserConfiguration) are records in Part_047.Settings.cs.
 internal unsafe partial class Module1
 {
   // The stand-in's surface finish table is empty: no finish is found by id, and a finish has no code.
