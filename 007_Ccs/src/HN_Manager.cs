@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Ccs;
 using DevComponents.AdvTree;
 
-public unsafe class HN_Manager
+public unsafe class HN_Manager : IDisposable
 {
     private Dlg_WF_Main m_pDlgMain;
     private HN_EditedObject m_pCurrentEditedObject;
@@ -28,6 +28,17 @@ public unsafe class HN_Manager
         SaveShowModeType = ShowModeType;
         EventOnCurrentObject = true;
         m_pCurrentList = new HN_List(this);
+    }
+
+    /// <summary>Leaves the edited object without saving and releases the lists (the main window does this on closing).</summary>
+    public void Dispose()
+    {
+        m_pCurrentEditedObject = null;
+        EmbededForm = null;
+        m_pCopyPaster?.Reset();
+        m_pCurrentList?.Dispose();
+        m_pTranslation?.Dispose();
+        m_pTranslation = null;
     }
 
     // ---------------------------------------------------------------- window and its parts
@@ -79,7 +90,6 @@ public unsafe class HN_Manager
     public bool DoNotAskToSavePD { get; set; }
     public bool CollapseStarted { get; set; }
     public bool ShouldRefreshListView { get; set; }
-    public bool ShouldPasteInsideGroup { get; set; }
     public bool MultiSelectionEnabled { get; set; }
     public bool JobItemDescriptionFirst { get; set; }
     public string LastJob { get; set; }
@@ -181,16 +191,31 @@ public unsafe class HN_Manager
 
     public void ClickOnPreviousNode(HN_TreeNode node) { SelectNode(node); }
 
-    public List<HN_TreeNode> GetSelection()
+    private List<HN_TreeNode> SelectedNodes()
     {
         var list = TreeViewGroup == null ? new List<HN_TreeNode>() : AllNodes(TreeViewGroup.Nodes).Where(n => n.Selected).ToList();
         if (list.Count == 0 && TreeViewGroup?.SelectedNode is HN_TreeNode sel) list.Add(sel);
         return list;
     }
 
+    /// <summary>The selected objects, each under the group whose node holds its node (the root group at the top).</summary>
+    public Dictionary<HN_Group, List<HN_EditedObject>> GetSelection()
+    {
+        var selection = new Dictionary<HN_Group, List<HN_EditedObject>>();
+        foreach (var node in SelectedNodes())
+        {
+            HN_Group group = (node.Parent as HN_TreeNode)?.ItemData as HN_Group ?? m_pRootGroup;
+            if (group == null || node.ItemData == null) continue;
+            List<HN_EditedObject> items;
+            if (!selection.TryGetValue(group, out items)) selection[group] = items = new List<HN_EditedObject>();
+            if (!items.Contains(node.ItemData)) items.Add(node.ItemData);
+        }
+        return selection;
+    }
+
     public IEnumerable<HN_TreeNode> GetSelectionNodes(NodeCollection nodes) { return AllNodes(nodes).Where(n => n.Selected); }
-    public List<HN_EditedObject> GetSelectionAsFlatList() { return GetSelection().Select(n => n.ItemData).Distinct().ToList(); }
-    public int CountSelectNodesSelection() { return GetSelection().Count; }
+    public List<HN_EditedObject> GetSelectionAsFlatList() { return SelectedNodes().Select(n => n.ItemData).Distinct().ToList(); }
+    public int CountSelectNodesSelection() { return SelectedNodes().Count; }
     public void CheckAllNodes() { CheckUncheckSelection(TreeViewGroup.Nodes, true); }
 
     public void CheckUncheckSelection(NodeCollection nodes, bool value)
@@ -342,10 +367,53 @@ public unsafe class HN_Manager
         EditCurrentObject();
     }
 
-    public void CreateNewFrom() { CopyPaster.NewFromCopy(); }
-    public void Copy() { CopyPaster.Copy(); }
-    public void Cut() { CopyPaster.Cut(); }
-    public void PasteLink() { CopyPaster.PasteLink(); }
+    /// <summary>Paste: new objects copied from the clipboard, into the edited job (and the selected phase) at the selection.</summary>
+    public void CreateNewFrom()
+    {
+        var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
+        var job = GetCurrentEditedJob();
+        if (job == null || node == null) return;
+        var phase = node.ItemData as HN_Phase ?? (node.Parent as HN_TreeNode)?.ItemData as HN_Phase;
+        int index = node.ItemData is HN_Phase || node.ItemData is HN_Job ? 0 : node.Index + 1;
+        CopyPaster.NewFromCopy(job, phase, index);
+    }
+
+    public void Copy() { CopyPaster.Copy(GetSelection()); }
+
+    public void Cut()
+    {
+        CopyPaster.Cut(GetSelection());
+        StrikeNodes();
+    }
+
+    /// <summary>Paste link: the clipboard's objects are linked (or, after a cut, moved) into the selected group, after the selected node.</summary>
+    public void PasteLink()
+    {
+        var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
+        if (node == null) return;
+        bool inside = ShouldPasteInsideGroup(node);
+        var group = inside ? (HN_Group)node.ItemData : (node.Parent as HN_TreeNode)?.ItemData as HN_Group ?? m_pRootGroup;
+        if (group == null) return;
+        CopyPaster.Paste(group, inside ? 0 : node.Index + 1);
+        UnStrikeNodes();
+    }
+
+    /// <summary>A group node takes the paste inside it when it is expanded or has no children.</summary>
+    public static bool ShouldPasteInsideGroup(HN_TreeNode node) { return node != null && node.ItemData is HN_Group && (node.Expanded || node.Nodes.Count == 0); }
+
+    /// <summary>The nodes of the objects being cut are shown in the window's cut style until the cut ends.</summary>
+    public void StrikeNodes()
+    {
+        if (TreeViewGroup == null || m_pDlgMain == null) return;
+        var cut = CopyPaster.ObjectsToCopyWithParents.Values.SelectMany(v => v).ToList();
+        foreach (var n in AllNodes(TreeViewGroup.Nodes).Where(n => cut.Contains(n.ItemData))) n.Style = m_pDlgMain.GetCutStyle();
+    }
+
+    public void UnStrikeNodes()
+    {
+        if (TreeViewGroup == null || m_pDlgMain == null) return;
+        foreach (var n in AllNodes(TreeViewGroup.Nodes).Where(n => n.Style == m_pDlgMain.GetCutStyle())) n.Style = null;
+    }
 
     public void DeleteObject(HN_EditedObject item)
     {
@@ -382,7 +450,11 @@ public unsafe class HN_Manager
         target.Nodes.Add(node);
     }
 
-    public void SendToRecycleBin(List<HN_TreeNode> nodes) { foreach (var n in nodes) MoveToGroup(n, m_pRecycleBinGroup); }
+    public void SendToRecycleBin(Dictionary<HN_Group, List<HN_EditedObject>> selection)
+    {
+        foreach (var pair in selection)
+            foreach (var n in Members(pair.Key).Where(n => pair.Value.Contains(n.ItemData)).ToList()) MoveToGroup(n, m_pRecycleBinGroup);
+    }
     public void SendToRecycleBinFromRoot() { SendToRecycleBin(GetSelection()); }
     public void RestoreLinks(List<HN_EditedObject> items) { foreach (var n in Members(m_pRecycleBinGroup).Where(n => items.Contains(n.ItemData))) MoveToGroup(n, m_pRootGroup); }
     public void RestoreAllFromBin() { foreach (var n in Members(m_pRecycleBinGroup)) MoveToGroup(n, m_pRootGroup); }
@@ -390,6 +462,8 @@ public unsafe class HN_Manager
     public void DeleteLinkFromRecycleBin(List<HN_EditedObject> items) { foreach (var n in Members(m_pRecycleBinGroup).Where(n => items.Contains(n.ItemData))) n.Remove(); }
     public void EmptyRecycleBin() { foreach (var n in Members(m_pRecycleBinGroup)) DeleteObject(n.ItemData); }
     public void DeleteExistingLinks(HN_Group group) { foreach (var n in Members(group)) n.Remove(); }
+    /// <summary>Removes from the group the links of its objects (its sub-groups stay).</summary>
+    public void CleanUpGroupOfNotUserData(HN_Group group) { foreach (var n in Members(group).Where(n => !(n.ItemData is HN_Group)).ToList()) n.Remove(); }
     public void CleanUpGroupOfNotUserData(bool doIt) { if (doIt) foreach (var n in Members(m_pUserGroup).Where(n => !(n.ItemData is HN_Group))) n.Remove(); }
 
     public void SortGroupById(HN_TreeNode node) { node?.Nodes.Sort(); }
@@ -417,10 +491,10 @@ public unsafe class HN_Manager
     public void NewPhase() { GetCurrentEditedJob()?.NewPhase(); }
     public void ReplaceJobItem(HN_EditedObject model, E_OBJECT_CREATION_MODE mode) { GetCurrentEditedJob()?.ReplaceJobItem(model, mode); }
     public void ReplaceJobItemFromFile(HN_EditedObject model) { GetCurrentEditedJob()?.ReplaceJobItemFromFile(model); }
-    public HN_EditedObject FindJobItemByNumber(string jobNumber, string itemNumber)
+    public HN_Item FindJobItemByNumber(string jobNumber, string itemNumber)
     {
         var job = m_pCurrentList[jobNumber] as HN_Job;
-        return job?.JobItemList[itemNumber];
+        return job?.JobItemList[itemNumber] as HN_Item;
     }
 
     /// <summary>F7: the job being edited runs its construction.</summary>

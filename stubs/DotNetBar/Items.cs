@@ -34,6 +34,7 @@ namespace DevComponents.DotNetBar
         public void Insert(int index, BaseItem item) => List.Insert(index, item);
         public void Remove(BaseItem item) => List.Remove(item);
         public void Remove(int index) => List.RemoveAt(index);
+        public void Remove(string name) { BaseItem item = this[name]; if (item != null) List.Remove(item); }
         public bool Contains(BaseItem item) => List.Contains(item);
         public bool Contains(string name) => this[name] != null;
         public int IndexOf(BaseItem item) => List.IndexOf(item);

@@ -206,14 +206,14 @@ namespace Ccs
         {
             this.SaveWindowPosition();
             Manager.ClearTreeView();
-            if (this.m_pManager != null)
+            if (m_pManager != null)
             {
-                HN_Manager hn_Manager = this.m_pManager;
+                HN_Manager hn_Manager = m_pManager;
                 if (hn_Manager != null)
                 {
                     hn_Manager.Dispose();
                 }
-                this.m_pManager = null;
+                m_pManager = null;
             }
             HN_SelectItemList pLibrairieList = this.m_pLibrairieList;
             if (pLibrairieList != null)

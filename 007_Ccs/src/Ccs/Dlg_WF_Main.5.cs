@@ -546,7 +546,7 @@ namespace Ccs
 				{
 					HN_SelectItemList hN_SelectItemList = new HN_SelectItemList();
 					this.m_pLibrairieList = hN_SelectItemList;
-					HelperScenegraph.PopulateWithFabricatorPrefixForPermanentData(hN_SelectItemList, false);
+					Module1.PopulateWithFabricatorPrefixForPermanentData(hN_SelectItemList, false);
 				}
 				return this.m_pLibrairieList;
 			}

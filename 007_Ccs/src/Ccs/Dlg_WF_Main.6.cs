@@ -203,7 +203,7 @@ public partial class Dlg_WF_Main : RibbonForm
             // that type's nodes.
             if (type == CCS_pt_type.PT_MACHINES)
             {
-                MI_MachineManagement_Click(sender, evArgs);
+                MI_JobMachineManagement_Click(sender, evArgs);
             }
             else
             {

@@ -212,7 +212,7 @@ namespace Ccs
         /// Runs after the tab change. A page whose Tag holds an ID reopens that record; a page
         /// without an ID selects the whole data type and clears the current object.
         /// </summary>
-        private void evSelectedPermanentDataTab(object sender, TabControlEventArgs e)
+        private unsafe void evSelectedPermanentDataTab(object sender, TabControlEventArgs e)
         {
             TabPage tabPage = e.TabPage;
             if (!Manager.EventOnCurrentObject)
@@ -270,7 +270,7 @@ namespace Ccs
         /// is reset instead, so a later leave runs it again and the routine is not executed twice
         /// for one event.
         /// </summary>
-        private void PreventInterCallsWith_Dlg_WU_Leave()
+        private unsafe void PreventInterCallsWith_Dlg_WU_Leave()
         {
             HN_Job currentEditedJob = Manager.CurrentEditedJob;
             Dlg_WU_Job dlgWuJob = null;
@@ -289,7 +289,7 @@ namespace Ccs
             GC.KeepAlive(this);
         }
 
-        private void ClearDataGrig_Dlg_WU_Leave()
+        private unsafe void ClearDataGrig_Dlg_WU_Leave()
         {
             HN_Job currentEditedJob = Manager.CurrentEditedJob;
             Dlg_WU_Job dlgWuJob = null;
