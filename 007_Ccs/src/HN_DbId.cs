@@ -242,6 +242,20 @@ public partial class HN_DbId : IDisposable
     }
 
     
+    public string Prefix
+    {
+        set
+        {
+            m_sPrefix = value;
+            m_bIsUpToDate = false;
+        }
+        get
+        {
+            return m_sPrefix;
+        }
+    }
+
+    
     public string Separator
     {
         set

@@ -16,6 +16,13 @@ internal partial class HN_IPAExpressionDouble : Expression
         _variableList = (H_VariableList*)null;
     }
 
+    /// <summary>A plain number, with no variable list behind it.</summary>
+    public unsafe HN_IPAExpressionDouble(double value)
+        : base(value.ToString(), value)
+    {
+        _variableList = (H_VariableList*)null;
+    }
+
     public unsafe HN_IPAExpressionDouble(H_VariableList* variableList, string expr, double value)
         : base(expr, value)
     {

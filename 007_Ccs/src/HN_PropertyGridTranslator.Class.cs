@@ -42,6 +42,12 @@ public partial class HN_PropertyGridTranslator
         return value;
     }
 
+    /// <summary>The text of the id in the current language's section of the translation tables.</summary>
+    private static string GetTranslationFromDataBase(int id, string defaultText)
+    {
+        return Kernel.dotnet.Translation.Translation.Get(_currentTranslation.languageTextName, id, defaultText);
+    }
+
     [return: MarshalAs(UnmanagedType.U1)]
     private static bool ResolveCurrentTranslation(string languageTextName)
     {
