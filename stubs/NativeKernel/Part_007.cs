@@ -40,3 +40,13 @@ public enum fixed_glazing_article { FROMFFT_GLASS, FROMFFT_PANEL, FROMFFT_COMPOS
 
 // The renderer that a drawing view of the kernel draws with.
 public enum E_RendererType { E_RenderType_DirectX }
+
+// The kernel's colour conversion that the two-colour control (Dlg_WU_DualColorCtrl) calls: the
+// native colour block is opaque here, so it converts to the default colour value (black).
+namespace HT
+{
+    public static unsafe class _CNV
+    {
+        public static int SAR_RGBtoInt32(MAT_RGBA_COLOR* color) { return default(int); }
+    }
+}
