@@ -5,6 +5,6 @@ using Kernel.dotnet;
 /// <summary>
 /// Holds no members; present only as a type.
 /// </summary>
-public class HN_EditedObjectFactory
+public partial class HN_EditedObjectFactory
 {
 }
