@@ -59,6 +59,13 @@ namespace DevComponents.DotNetBar
         }
     }
 
+    /// <summary>The arguments of an item's click: where it came from (the mouse, the keyboard, code).</summary>
+    public class EventSourceArgs : EventArgs
+    {
+        public EventSourceArgs(eEventSource source) { Source = source; }
+        public eEventSource Source { get; }
+    }
+
     public class ShortcutsCollection : CollectionBase
     {
         public int Add(eShortcut key) => List.Add(key);
@@ -166,7 +173,7 @@ namespace DevComponents.DotNetBar
 
         protected virtual void OnClick()
         {
-            Click?.Invoke(this, EventArgs.Empty);
+            Click?.Invoke(this, new EventSourceArgs(eEventSource.Mouse));
         }
 
         /// <summary>Re-renders the control that shows this item after its items changed.</summary>

@@ -50,3 +50,13 @@ namespace HT
         public static int SAR_RGBtoInt32(MAT_RGBA_COLOR* color) { return default(int); }
     }
 }
+
+// The kernel's global of the job that the permanent data tabs are tied to (the main window clears
+// it when another tab is selected): a value held here.
+namespace HN
+{
+    public static class CurrentJob
+    {
+        public static int Value;
+    }
+}

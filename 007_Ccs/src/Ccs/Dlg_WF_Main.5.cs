@@ -185,7 +185,7 @@ namespace Ccs
 
                 if ( Manager.CurrentEditedObject.TypeObject == CCS_pt_type.eItem )
                 {
-                    Manager.DeleteObject( ( ( Ccs.HN_Item ) ( Manager.CurrentEditedObject ) ) );
+                    Manager.DeleteObject( ( ( HN_Item ) ( Manager.CurrentEditedObject ) ) );
                 }
                 else
                 {
