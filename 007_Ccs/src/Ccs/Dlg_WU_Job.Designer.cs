@@ -225,6 +225,7 @@ namespace Ccs
         private DataGridView dataGridViewAddCosts;
         private ContextMenuStrip contextMenuRests;
         private ContextMenuStrip contextMenuDefaultValues;
+        private ImageList imageListPanelButtons;
         private FlowLayoutPanel flowButtons;
         private FlowLayoutPanel flowGeneral;
         private FlowLayoutPanel flowContact;
@@ -449,6 +450,7 @@ namespace Ccs
             this.dataGridViewAddCosts = new DataGridView();
             this.contextMenuRests = new ContextMenuStrip(this.components);
             this.contextMenuDefaultValues = new ContextMenuStrip(this.components);
+            this.imageListPanelButtons = new ImageList(this.components);
             this.flowButtons = new FlowLayoutPanel();
             this.flowGeneral = new FlowLayoutPanel();
             this.flowContact = new FlowLayoutPanel();
@@ -967,6 +969,21 @@ namespace Ccs
             this.flowStaticClimatic.AutoSize = true;
             this.flowStaticClimatic.Dock = DockStyle.Top;
             this.PNL_Remarks.Dock = DockStyle.Fill;
+            // The panel buttons show an enabled image (the index in Tag) or the disabled one after it;
+            // the pictures are blank placeholders.
+            this.imageListPanelButtons.ImageSize = new Size(24, 24);
+            for (int i = 0; i < 10; i++)
+                this.imageListPanelButtons.Images.Add(new Bitmap(24, 24));
+            this.btnContact.ImageList = this.imageListPanelButtons;
+            this.btnContact.Tag = "0";
+            this.btnDates.ImageList = this.imageListPanelButtons;
+            this.btnDates.Tag = "2";
+            this.btnOptions.ImageList = this.imageListPanelButtons;
+            this.btnOptions.Tag = "4";
+            this.btnPrice.ImageList = this.imageListPanelButtons;
+            this.btnPrice.Tag = "6";
+            this.btnComments.ImageList = this.imageListPanelButtons;
+            this.btnComments.Tag = "8";
             this.TAB_Comments.Height = 200;
             this.dataGridViewRests.ContextMenuStrip = this.contextMenuRests;
             this.gpDefaultValues.ContextMenuStrip = this.contextMenuDefaultValues;
