@@ -497,8 +497,8 @@ public unsafe class HN_Manager : IDisposable
         return job?.JobItemList[itemNumber] as HN_Item;
     }
 
-    /// <summary>F7: the job being edited runs its construction.</summary>
-    public void ExecuteConstruction() { GetCurrentEditedJob()?.ExecuteConstruction(); }
+    /// <summary>F7: the job item being edited runs its construction, as its form's construction button does.</summary>
+    public void ExecuteConstruction() { (EmbededForm as Dlg_WU_Item)?.OnExecuteButtonClick(this, EventArgs.Empty); }
 
     /// <summary>Exports each item of the job to IFC, under the job's number.</summary>
     public void IfcExportJob(HN_Job job)
