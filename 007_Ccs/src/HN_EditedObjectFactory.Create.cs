@@ -1,5 +1,7 @@
 // The factory's one job (HN_EditedObjectFactory.cs holds only its type): the empty object of a type
 // that a copy starts from, for the copy-paster's job items and phases.
+using Ccs;
+
 public partial class HN_EditedObjectFactory
 {
     /// <summary>A new empty job item or phase for the manager; null for a type it does not make.</summary>

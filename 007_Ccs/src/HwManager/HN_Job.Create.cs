@@ -1,0 +1,70 @@
+// The job's own creation commands that the manager passes on from the main window (new job item,
+// new phase, replace an item): each new object is made empty by HN_EditedObjectFactory, numbered
+// from the job's list, put at the end of the job, written to the job's record and opened for
+// editing, where the user chooses its construction. A replacement keeps the replaced item's
+// number and place.
+namespace Ccs
+{
+    public partial class HN_Job
+    {
+        public void NewJobItem(E_OBJECT_CREATION_MODE mode)
+        {
+            HN_Item item = (HN_Item)HN_EditedObjectFactory.CreateInstance(CCS_pt_type.CCS_PT_JOB_ITEM, m_pManager);
+            item.JobParent = this;
+            item.ItemNumber = JobItemList.GetMaxJobItemNumber();
+            Append(item, GetLastChildIndex() + 1);
+            item.WritePropertyToCCSObject();
+            m_pManager.CurrentEditedObjectIsNew = true;
+            m_pManager.SelectNodeFromObject(item, true);
+        }
+
+        public void NewPhase()
+        {
+            HN_Phase phase = (HN_Phase)HN_EditedObjectFactory.CreateInstance(CCS_pt_type.CCS_PT_PHASE, m_pManager);
+            phase.JobParent = this;
+            phase.PhaseNumber = JobItemList.GetMaxPhaseItemNumber();
+            Append(phase, GetLastChildIndex() + 1);
+            phase.WritePropertyToCCSObject();
+            m_pManager.CurrentEditedObjectIsNew = true;
+            m_pManager.SelectNodeFromObject(phase, true);
+        }
+
+        /// <summary>
+        /// The item is replaced at its place and under its number by a new one: with OCM_COPY a
+        /// copy of the job item on the clipboard, otherwise an empty item whose construction the
+        /// user then chooses in its form.
+        /// </summary>
+        public void ReplaceJobItem(HN_EditedObject model, E_OBJECT_CREATION_MODE mode)
+        {
+            HN_Item old = model as HN_Item;
+            if (old == null)
+                return;
+            HN_Item item = (HN_Item)HN_EditedObjectFactory.CreateInstance(CCS_pt_type.CCS_PT_JOB_ITEM, m_pManager);
+            item.JobParent = this;
+            if (mode == E_OBJECT_CREATION_MODE.OCM_COPY)
+            {
+                HN_Item copied = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<HN_Item>(System.Linq.Enumerable.SelectMany(m_pManager.CopyPaster.ObjectsToCopyWithParents.Values, v => v)));
+                if (copied == null)
+                    return;
+                item.CopyFrom(copied, false);
+            }
+            item.ItemNumber = old.ItemNumber;
+            int place = GetChildIndex(old);
+            m_pManager.DeleteObject(old);
+            Insert(item, place);
+            item.WritePropertyToCCSObject();
+            m_pManager.SelectNodeFromObject(item, true);
+        }
+
+        /// <summary>The construction of the item is replaced by one read from a file (after the user confirms).</summary>
+        public void ReplaceJobItemFromFile(HN_EditedObject model)
+        {
+            HN_Construction construction = model as HN_Construction;
+            if (construction != null && construction.LoadItemFromFile(true))
+            {
+                construction.WritePropertyToCCSObject();
+                m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, construction);
+            }
+        }
+    }
+}
