@@ -1763,8 +1763,8 @@ namespace Ccs
             this.MI_NewPermanentData_OCM_ASCII_TEXT.Click += new EventHandler(this.New_Data_ASCII_Click);
             this.MI_NewJobByDefault.Click += new EventHandler(this.New_Data_FromDefault_Click);
             this.MI_NewJobFromFile.Click += new EventHandler(this.New_Data_FromFile_Click);
-            this.MI_NewJobItemFromFile.Click += new EventHandler(this.New_Data_FromFile_Click);
-            this.MI_ReplaceJobItemFromFile.Click += new EventHandler(this.New_Data_FromFile_Click);
+            this.MI_NewJobItemFromFile.Click += new EventHandler(this.New_JobItem_FromFile_Click);
+            this.MI_ReplaceJobItemFromFile.Click += new EventHandler(this.ReplaceFromFile_Click);
             this.MI_NewPermanentData.Click += new EventHandler(this.New_Data_Standard_Click);
             this.MI_NewJob.Click += new EventHandler(this.New_Data_Standard_Click);
             this.MI_New.Click += new EventHandler(this.New_Data_Standard_Click);
@@ -1772,11 +1772,11 @@ namespace Ccs
             this.MI_NewGlassTable.Click += new EventHandler(this.New_GlassTable_Click);
             this.MI_NewGroup.Click += new EventHandler(this.New_Group_Click);
             this.MI_NewJobItemByCopy.Click += new EventHandler(this.New_JobItem_ByCopy_Click);
-            this.MI_ReplaceJobItemByCopy.Click += new EventHandler(this.New_JobItem_ByCopy_Click);
+            this.MI_ReplaceJobItemByCopy.Click += new EventHandler(this.ReplaceByCopy_Click);
             this.MI_NewJobItemEmpty.Click += new EventHandler(this.New_JobItem_Empty_Click);
             this.RB_MI_JobItemEmpty.Click += new EventHandler(this.New_JobItem_Empty_Click);
             this.MI_NewJobItemByGeneral.Click += new EventHandler(this.New_JobItem_StandardConstructionByGeneral_Click);
-            this.MI_ReplaceJobItemByGeneral.Click += new EventHandler(this.New_JobItem_StandardConstructionByGeneral_Click);
+            this.MI_ReplaceJobItemByGeneral.Click += new EventHandler(this.ReplaceStandardConstructionByGeneral_Click);
             this.MI_NewJobItemBySequence.Click += new EventHandler(this.New_JobItem_StandardConstructionBySequence_Click);
             this.MI_MenuEditPasteLink.Click += new EventHandler(this.PasteLinkObject_Click);
             this.MI_MenuEditPasteLink_RB.Click += new EventHandler(this.PasteLinkObject_Click);
@@ -1787,7 +1787,7 @@ namespace Ccs
             this.MI_MenuEditSaveToFile.Click += new EventHandler(this.SaveJobToFile_Click);
             this.MI_MenuEditSaveToFile_RB.Click += new EventHandler(this.SaveJobToFile_Click);
             this.MI_MenuEditSendToRecycleBin.Click += new EventHandler(this.SendToRecycleBin);
-            this.MI_MenuEditDelete.Click += new EventHandler(this.SendToRecycleBin);
+            this.MI_MenuEditDelete.Click += new EventHandler(this.Delete_ClickObject);
             this._RB_Btn_Tools_Delete.Click += new EventHandler(this.SendToRecycleBin);
             this.TrwGroup.KeyDown += this.TrwGroup_KeyDown;
             this._RB_Btn_AddMacroConstruction.Click += new EventHandler(this._RB_Btn_AddMacroConstruction_Click);
@@ -1824,6 +1824,14 @@ namespace Ccs
             this.Deactivate += new EventHandler(this.Dlg_WF_Main_Deactivate);
             this.pb_search.Click += new EventHandler(this.pb_search_Click);
             this.MI_PopUpMenuTreeView.PopupOpen += this.MI_PopUpMenuTreeView__PopupOpen;
+            this.BTN_SortGroup.Click += new EventHandler(this.BTN_SortGroup_Click);
+            this.MI_MenuEditCut.Click += new EventHandler(this.CutObject_Click);
+            this.MI_MenuEditCut_RB.Click += new EventHandler(this.CutObject_Click);
+            this.MI_MenuEditCleanUpGroup.Click += new EventHandler(this.CleanUpGroupOfNotUserData);
+            this.MI_MenuEditCleanUpGroup_RB.Click += new EventHandler(this.CleanUpGroupOfNotUserData);
+            this.MI_MenuEditDeleteFromRecycleBin.Click += new EventHandler(this.DeleteFromRecycleBin_Click);
+            this.MI_MenuEditEmptyRecycleBin.Click += new EventHandler(this.EmptyRecycleBin);
+            this.MI_MenuEditRestoreLink.Click += new EventHandler(this.RestoreLink_Click);
 
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.PNL_BottomBar);
