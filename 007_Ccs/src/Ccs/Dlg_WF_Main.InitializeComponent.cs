@@ -15,6 +15,10 @@ namespace Ccs
             m_pManager = aManager;
             InitializeComponent();
             aManager.DlgMain = this;
+            // The start-up of the window's data: the shown permanent data type, the crash restore,
+            // the ribbon, the auto-save backups, the database updates and the licence check (which
+            // closes the window when the program must exit).
+            InitData();
         }
 
         private void InitializeComponent()
