@@ -34,6 +34,7 @@ namespace DevComponents.DotNetBar
         public void Insert(int index, BaseItem item) => List.Insert(index, item);
         public void Remove(BaseItem item) => List.Remove(item);
         public void Remove(int index) => List.RemoveAt(index);
+        public void Remove(string name) { BaseItem item = this[name]; if (item != null) List.Remove(item); }
         public bool Contains(BaseItem item) => List.Contains(item);
         public bool Contains(string name) => this[name] != null;
         public int IndexOf(BaseItem item) => List.IndexOf(item);
@@ -56,6 +57,13 @@ namespace DevComponents.DotNetBar
         {
             if (owner != null) owner.Refresh(); else Changed?.Invoke();
         }
+    }
+
+    /// <summary>The arguments of an item's click: where it came from (the mouse, the keyboard, code).</summary>
+    public class EventSourceArgs : EventArgs
+    {
+        public EventSourceArgs(eEventSource source) { Source = source; }
+        public eEventSource Source { get; }
     }
 
     public class ShortcutsCollection : CollectionBase
@@ -165,7 +173,7 @@ namespace DevComponents.DotNetBar
 
         protected virtual void OnClick()
         {
-            Click?.Invoke(this, EventArgs.Empty);
+            Click?.Invoke(this, new EventSourceArgs(eEventSource.Mouse));
         }
 
         /// <summary>Re-renders the control that shows this item after its items changed.</summary>
