@@ -45,6 +45,7 @@ public partial class H_DoubleVariableExpressionPtr : DoubleVariableExpressionHan
 
 public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExpressionPtr
 	{
+		public unsafe H_DoubleVariableDistanceExpressionPtr(H_DoubleVariableDistanceExpression* t) : base((H_DoubleVariableExpression*)t) { }
 
 		/* public members */
 		public unsafe int FirstNodeType
@@ -72,6 +73,7 @@ public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExp
 
 public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpressionPtr
 	{
+		public unsafe H_DoubleVariableAngleExpressionPtr(H_DoubleVariableAngleExpression* t) : base((H_DoubleVariableExpression*)t) { }
 
 		/* public members */
 		public unsafe int FirstNodeType

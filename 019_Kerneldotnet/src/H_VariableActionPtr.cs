@@ -11,6 +11,8 @@ namespace Kernel.dotnet
     {
         
         H_DoubleVariableExpressionPtr _realExpression;
+
+        public unsafe H_VariableActionPtr(H_VariableActionExpression* t) : base(t) { }
         
         public unsafe int Type
         {

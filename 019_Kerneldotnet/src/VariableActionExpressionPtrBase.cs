@@ -13,6 +13,11 @@ namespace Kernel.dotnet
     {
 		protected unsafe H_VariableActionExpression* pointer;
 
+        public unsafe VariableActionExpressionPtrBase(H_VariableActionExpression* t)
+        {
+            pointer = t;
+        }
+
         public virtual unsafe H_VariableActionExpression* ToPointer()
         {
             return pointer;

@@ -21,6 +21,8 @@ internal unsafe partial class Module1
     internal static int TypeReferenceList_Count(NativeTypeReferenceListHandle* a0) { return 0; }
     internal static H_FrameworkTypeReference* TypeReferenceList_At(NativeTypeReferenceListHandle* a0, int a1) { return null; }
     internal static void DestroyCrossSection3DInfo(H_CrossSection3DInfo* a0) { }
+  // A new empty type reference: a zeroed block.
+  internal static H_FrameworkTypeReference* TypeReference_Create() { return (H_FrameworkTypeReference*)NativeHeap.Block(sizeof(H_FrameworkTypeReference)); }
 }
 
 internal static unsafe class ConfigurationFileStandIn

@@ -21,6 +21,13 @@ namespace Kernel.dotnet.Framework
     /// <summary>
     /// Starts with an Undefined angle type and disposes the base if UpdateData throws.
     /// </summary>
+    /// <summary>
+    /// A new empty type reference, which the clipboard factory creates before the pasted data fills it.
+    /// </summary>
+    public unsafe EdgeTypeReferencePtr() : this(Module1.TypeReference_Create())
+    {
+    }
+
     public unsafe EdgeTypeReferencePtr(H_FrameworkTypeReference* A_0)
       : base(A_0)
     {

@@ -29,6 +29,13 @@ namespace Kernel.dotnet.Framework
     /// <summary>
     /// If UpdateData throws, the base is disposed so the error list is not left without an owner.
     /// </summary>
+    /// <summary>
+    /// A new empty type reference, which the clipboard factory creates before the pasted data fills it.
+    /// </summary>
+    public unsafe InfillTypeReferencePtr() : this(Module1.TypeReference_Create())
+    {
+    }
+
     public unsafe InfillTypeReferencePtr(H_FrameworkTypeReference* A_0)
       : base(A_0)
     {

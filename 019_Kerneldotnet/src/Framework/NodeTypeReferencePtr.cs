@@ -12,6 +12,13 @@ namespace Kernel.dotnet.Framework
         
         private Boolean isModelObjectValid;
 
+        /// <summary>
+        /// A new empty type reference, which the clipboard factory creates before the pasted data fills it.
+        /// </summary>
+        public unsafe NodeTypeReferencePtr() : this(Module1.TypeReference_Create())
+        {
+        }
+
         public unsafe NodeTypeReferencePtr(H_FrameworkTypeReference* ph) : base (ph)
         {
             isModelObjectValid = false;
