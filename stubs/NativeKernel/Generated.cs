@@ -3115,7 +3115,6 @@ internal unsafe partial class Module1 {
   internal static double u_cli_rod_part_get_length_after_cut(global::H_RodPart* a0) { return default; }
   internal static double u_cli_rod_part_get_length_before_cut(global::H_RodPart* a0) { return default; }
   internal static global::H_LengthPart* u_cli_rod_part_get_length_part(global::H_RodPart* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
-  internal static void* u_cli_rod_part_get_length_part_on_frame_location(global::H_RodPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static int u_cli_rod_part_get_number(global::H_RodPart* a0) { return default; }
   internal static int u_cli_rod_part_get_piece_count(global::H_RodPart* a0) { return default; }
   internal static ushort u_cli_rod_part_get_quantity(global::H_RodPart* a0) { return default; }

@@ -163,3 +163,15 @@ public enum ArticleType3Type { }
 public enum E_SolarFactorDetailLevel { }
 public enum E_ConstructionType { }
 public enum E_InfillType { }
+
+internal unsafe partial class Module1
+{
+  // H_FramePosition is declared by 020's WrapperMaster.cs (its 16-byte layout), which the build holds.
+  internal static global::H_FramePosition* u_cli_rod_part_get_length_part_on_frame_location(global::H_RodPart* a0) { return (global::H_FramePosition*)NativeHeap.Block(sizeof(global::H_FramePosition)); }
+}
+
+internal unsafe partial class Module1
+{
+  // New profile data of an article for a length: a zeroed block (no section values).
+  internal static global::H_StaticResourcesProfileData* H_StaticResourcesProfileData_Create(global::HM_EndLengthArticle* a0, double a1) { return (global::H_StaticResourcesProfileData*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileData)); }
+}

@@ -12,6 +12,12 @@ namespace Kernel.dotnet.wrapper
     public class StaticResourcesProfileData : NativeProfileHandleBase
     {
         public unsafe StaticResourcesProfileData(H_StaticResourcesProfileData* t) : base(t) { }
+
+        /// <summary>
+        /// The section values of an article's profile for a beam of the given length (mm), as the
+        /// kernel works them out.
+        /// </summary>
+        public unsafe StaticResourcesProfileData(HM_EndLengthArticle* article, double length) : base(Module1.H_StaticResourcesProfileData_Create(article, length)) { }
         #region Attributes
 
         ImageDrawing _drawing;
