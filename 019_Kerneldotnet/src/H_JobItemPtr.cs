@@ -29,6 +29,19 @@ namespace Kernel.dotnet
     public partial class H_JobItemPtr:JobItemBase
     {
         public unsafe H_JobItemPtr(H_JobItem* t) : base(t) { }
+
+        /// <summary>
+        /// The id under which the item's files are stored in the cloud (empty when it has none).
+        /// </summary>
+        unsafe public string QRCodeID
+        {
+            get
+            {
+                string id = new string(Module1.H_JobItem_GetQRCodeID(pointer));
+                GC.KeepAlive(this);
+                return id;
+            }
+        }
         /// <summary>
         /// Returns null when the item has no job; otherwise each read makes a new wrapper over the
         /// same native job.

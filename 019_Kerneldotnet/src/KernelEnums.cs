@@ -23,5 +23,4 @@ namespace Kernel.dotnet
     // The kind of a value that a variable expression made; "no value" stands under several names.
     public enum eDataType { Unknown, Int32, Double, Bool, String, _Choice, eMDBTypeId, Article, FixedGlazing, DoubleArray, eDT_MemoryBuffer,
         Undefined = Unknown, eDT_None = Unknown, eT_Anything = Unknown, Invaild = Unknown, DataVoid = Unknown }
-    public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }
 }

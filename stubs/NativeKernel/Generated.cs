@@ -2932,7 +2932,7 @@ internal unsafe partial class Module1 {
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static bool pzf(global::GroupFrame* a0, global::GroupFrame* a1) { return default; }
   internal static void* pzv(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void qax<T1>(global::H_StaticConfig* a0, T1 a1) { }
+  internal static void qax(global::H_StaticConfig* a0, global::language_type a1) { }
   internal static global::H_StaticConfig* qay(void* a0) { return (global::H_StaticConfig*)NativeHeap.Block(sizeof(global::H_StaticConfig)); }
   internal static void qaz(global::H_StaticsConfigList* a0, int a1) { }
   internal static void* qbb(global::H_StaticsConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -3121,7 +3121,6 @@ internal unsafe partial class Module1 {
   internal static global::H_ArticleEnd* u_cli_rod_part_get_right_angle(global::H_RodPart* a0) { return (global::H_ArticleEnd*)NativeHeap.Block(sizeof(global::H_ArticleEnd)); }
   internal static void u_cli_rod_part_release(global::H_RodPart* a0) { }
   internal static void u_cli_rod_release(global::NativeRod* a0) { }
-  internal static void* u_cli_to_material_list(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* u_cli_world() { return (void*)NativeHeap.Block(8); }
   internal static global::HP_LengthArticle* u_cli_world_get_length_article_from_label(void* a0, void* a1, void* a2) { return (global::HP_LengthArticle*)NativeHeap.Block(sizeof(global::HP_LengthArticle)); }
   internal static void ua(global::CView3D* a0) { }
@@ -3250,7 +3249,7 @@ internal unsafe partial class Module1 {
   internal static void vku(global::H_WindLoadResultSerializer* a0) { }
   internal static void vkw(global::H_LimitChannelDisplacement* a0, int a1) { }
   internal static void vkx(global::H_LimitChannelDisplacement* a0, double a1) { }
-  internal static void* vlv(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::language_type vlv(void* a0) { return default; }
   internal static void* vly(global::HM_ModelType* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableList* vlz(void* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HM_ModelType* vmc(void* a0) { return (global::HM_ModelType*)NativeHeap.Block(sizeof(global::HM_ModelType)); }

@@ -173,3 +173,6 @@ internal unsafe partial class Module1
   internal static global::H_UCombination* H_UCombinationList_At(global::H_UCombinationList* a0, int a1) { return null; }
   internal static void H_UCombinationList_Delete(global::H_UCombinationList* a0) { }
 }
+
+// The kernel's language numbering (HERROR_getLanguage, the variable lists' languages).
+public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }

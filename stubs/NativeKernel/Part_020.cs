@@ -175,3 +175,34 @@ internal unsafe partial class Module1
   // New profile data of an article for a length: a zeroed block (no section values).
   internal static global::H_StaticResourcesProfileData* H_StaticResourcesProfileData_Create(global::HM_EndLengthArticle* a0, double a1) { return (global::H_StaticResourcesProfileData*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileData)); }
 }
+
+internal unsafe partial class Module1
+{
+  // A job item's cloud id: the stand-in's items have none.
+  internal static sbyte* H_JobItem_GetQRCodeID(global::H_JobItem* a0) { return null; }
+  // Variables of a native list (its count is hzc): the stand-in's lists are empty; a variable's
+  // copy is a new zeroed block, its name empty, and a name is translated as itself (the stand-in
+  // holds no translation of variable names).
+  internal static global::H_Variable* H_VariableList_At(global::H_VariableList* a0, int a1) { return null; }
+  internal static sbyte* H_Variable_GetName(global::H_Variable* a0) { return null; }
+  internal static global::H_Variable* H_Variable_Copy(global::H_Variable* a0) { return (global::H_Variable*)NativeHeap.Block(sizeof(global::H_Variable)); }
+  internal static sbyte* H_Variable_TranslateName(sbyte* a0, int a1, int a2) { return a0; }
+}
+
+internal unsafe partial class Module1
+{
+  // The materials of an EPD group (Material is declared by 020's WrapperMaster.cs, which the build
+  // holds): the stand-in's groups have none.
+  internal static global::System.Collections.Generic.List<global::Kernel.dotnet.wrapper.Material> u_cli_to_material_list(void* a0) { return new global::System.Collections.Generic.List<global::Kernel.dotnet.wrapper.Material>(); }
+}
+
+internal unsafe partial class Module1
+{
+  // The LCA indicators of an EPD (code or name, value): the stand-in's EPDs have none.
+  internal static int u_cli_epd_lca_material_indicator_count(global::H_EPD_Collection* a0) { return 0; }
+  internal static sbyte* u_cli_epd_lca_material_indicator_name(global::H_EPD_Collection* a0, int a1) { return null; }
+  internal static double u_cli_epd_lca_material_indicator_value(global::H_EPD_Collection* a0, int a1) { return 0; }
+  internal static int u_cli_epd_lca_recycling_indicator_count(global::H_EPD_Collection* a0) { return 0; }
+  internal static sbyte* u_cli_epd_lca_recycling_indicator_name(global::H_EPD_Collection* a0, int a1) { return null; }
+  internal static double u_cli_epd_lca_recycling_indicator_value(global::H_EPD_Collection* a0, int a1) { return 0; }
+}

@@ -127,5 +127,5 @@ internal unsafe partial class Module1
     internal static bool H_SfDbInfo_isDualColor(H_SfDbInfo* p) { return false; }
     internal static bool H_VariableChoice8Expression_GetAllowInsert(H_VariableChoice8Expression* p) { return false; }
     internal static int H_VariableInt32Expression_GetValue(H_VariableInt32Expression* p) { return *H_VariableInt32Expression_Value(p); }
-    internal static Kernel.dotnet.language_type HERROR_getLanguage(void* error) { return Kernel.dotnet.language_type.Lang_NULL; }
+    internal static global::language_type HERROR_getLanguage(void* error) { return global::language_type.Lang_NULL; }
 }

@@ -126,7 +126,7 @@ namespace Kernel.dotnet.wrapper
                     H_VariableList* variables = Module1.vdw(pointer);
                     // The data language is read only when the list is first built. A later change
                     // to the configuration does not rebuild a list that is already cached.
-                    dataLanguage = HN_UserConfiguration.GetInstance().GetDataLanguage();
+                    dataLanguage = (language_type)HN_UserConfiguration.GetInstance().GetDataLanguage();
                     // The data language is passed as both original and translation language, and
                     // NONE as the destination.
                     _variables = TranslatedVariable.CreateFromHPVariableList(variables, dataLanguage, language_type.NONE, dataLanguage);

@@ -138,7 +138,7 @@ namespace Kernel.dotnet.wrapper
         /// <summary>
         /// Both constructors pass the same native object on as a construction.
         /// </summary>
-        public unsafe JobItem(H_JobItemPtr c) : base((H_Construction*)((JobItemPtrBase)c).ToPointer())
+        public unsafe JobItem(H_JobItemPtr c) : base((H_Construction*)((JobItemBase)c).ToPointer())
         {
             GC.KeepAlive(this);
         }
@@ -183,6 +183,19 @@ namespace Kernel.dotnet.wrapper
         /// Both branches make the same call, so any index, -1 included, is passed straight to
         /// GetDirectLink.
         /// </summary>
+        /// <summary>
+        /// The id under which the item's files are stored in the cloud (empty when it has none).
+        /// </summary>
+        public unsafe string QRCodeID
+        {
+            get
+            {
+                string id = new string(Module1.H_JobItem_GetQRCodeID(JobItemPointer()));
+                GC.KeepAlive(this);
+                return id;
+            }
+        }
+
         public string GetQRCodeLink(int index)
         {
             if (index == -1)

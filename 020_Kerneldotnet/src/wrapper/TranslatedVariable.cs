@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Kernel.dotnet.wrapper
 {
@@ -88,6 +89,44 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 return _variable;
+            }
+        }
+
+        /// <summary>
+        /// One translated variable for each variable of the native list, holding its own copy of
+        /// the variable: the name in the destination language (the name itself when that is NONE)
+        /// and in the translation language.
+        /// </summary>
+        public static unsafe List<TranslatedVariable> CreateFromHPVariableList(H_VariableList* variables, language_type original, language_type destination, language_type translation)
+        {
+            List<TranslatedVariable> result = new List<TranslatedVariable>();
+            int count = variables == null ? 0 : Module1.hzc((gv*)variables);
+            for (int i = 0; i < count; i++)
+            {
+                H_Variable* variable = Module1.H_VariableList_At(variables, i);
+                string name = new string(Module1.H_Variable_GetName(variable));
+                TranslatedVariable item = new TranslatedVariable();
+                item._variable = new Variable(Module1.H_Variable_Copy(variable));
+                item._languageOriginal = (eLanguageCode)original;
+                item._languageDestination = (eLanguageCode)destination;
+                item._languageTranslation = (eLanguageCode)translation;
+                item._destination = destination == language_type.NONE ? name : TranslateName(name, original, destination);
+                item._translation = TranslateName(name, original, translation);
+                result.Add(item);
+            }
+            return result;
+        }
+
+        private static unsafe string TranslateName(string name, language_type from, language_type to)
+        {
+            IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(name);
+            try
+            {
+                return new string(Module1.H_Variable_TranslateName((sbyte*)text, (int)from, (int)to));
+            }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
             }
         }
 
