@@ -8,7 +8,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// A scene: the root of its graph and the camera that looks at it. Picking walks the graph;
 	/// drawing is left to the native renderer, which the stand-in does not rebuild.
 	/// </summary>
-	public class Scene
+	public class Scene : SceneDisposer
 	{
 		private readonly GraphElement root = new GraphElement();
 
