@@ -200,7 +200,6 @@ public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHAS
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Date { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexText { }
@@ -285,7 +284,6 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
   internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
@@ -1412,7 +1410,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GridValue { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElement { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Hatch { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Layer { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MachineRankingElementList { }

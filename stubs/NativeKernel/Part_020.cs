@@ -206,3 +206,9 @@ internal unsafe partial class Module1
   internal static sbyte* u_cli_epd_lca_recycling_indicator_name(global::H_EPD_Collection* a0, int a1) { return null; }
   internal static double u_cli_epd_lca_recycling_indicator_value(global::H_EPD_Collection* a0, int a1) { return 0; }
 }
+
+// A job of the kernel, with the fields that the wrappers read (the generator types a field it
+// cannot see through as long; the dates and amounts are records of their own).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public global::H_Date creationDate; public global::H_Date customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public global::H_Amount exclTaxesAmount; public global::H_Amount inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public global::H_Date orderDate; public global::H_Date productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
+[StructLayout(LayoutKind.Sequential)] public struct H_Date { public sbyte days; public sbyte months; public short years; }
+[StructLayout(LayoutKind.Sequential)] public struct H_Amount { public double d; }
