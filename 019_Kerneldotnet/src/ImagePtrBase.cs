@@ -18,6 +18,13 @@ namespace Kernel.dotnet
             pointer = t; 
         }
         
+        /// <summary>True when the wrapper holds no native image, as for DrawingBase.</summary>
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public unsafe bool is_nullptr()
+        {
+            return (System.IntPtr)this.pointer == System.IntPtr.Zero;
+        }
+
         public virtual unsafe H_Image* ToPointer()
         {
             return pointer;

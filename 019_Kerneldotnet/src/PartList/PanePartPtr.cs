@@ -217,6 +217,20 @@ namespace Kernel.dotnet
         /// The managed list is filled from the native list once, at construction.
         /// </summary>
         public unsafe PartPtrList(H_List* n) {native = n; update(); }
+
+        /// <summary>
+        /// Reads the native list again: one part wrapper for each part, in its order.
+        /// </summary>
+        public unsafe void update()
+        {
+            base.Clear();
+            int count = Module1.H_List_Count(native);
+            for (int i = 0; i < count; i++)
+            {
+                base.Add(new Kernel.dotnet.PartList.PartPtr((H_Part*)Module1.H_List_At(native, i)));
+            }
+            GC.KeepAlive(this);
+        }
         public Kernel.dotnet.PartList.PartPtr this[int index]
         {
             get
