@@ -176,3 +176,11 @@ internal unsafe partial class Module1
 
 // The kernel's language numbering (HERROR_getLanguage, the variable lists' languages).
 public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }
+
+internal unsafe partial class Module1
+{
+  // A length part's automatic and manual treatments (vectors of shared records): the stand-in's
+  // parts have none.
+  internal static void* H_LengthPart_GetAutomaticTreatments(global::H_LengthPart* a0) { return null; }
+  internal static void* H_LengthPart_GetManualTreatments(global::H_LengthPart* a0) { return null; }
+}

@@ -37,6 +37,36 @@ namespace Kernel.dotnet.PartList
             this.UpdateManualTreatmentListSimplified();
         }
 
+        /// <summary>
+        /// Reads the part's automatic treatments again from the kernel's vector of shared records.
+        /// </summary>
+        private unsafe void UpdateAutomaticTreatmentListSimplified()
+        {
+            this._automaticTreatmentListSimplified.Clear();
+            foreach (IntPtr element in Kernel.dotnet.Treatment.NativeSharedVector.Elements(Module1.H_LengthPart_GetAutomaticTreatments(this.GetHLengthPartPtr())))
+            {
+                HN_Telrivia_Simplified treatment = new HN_Telrivia_Simplified();
+                treatment.Attach((void*)element);
+                this._automaticTreatmentListSimplified.Add(treatment);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Reads the part's manual treatments (macros) again from the kernel's vector of shared records.
+        /// </summary>
+        private unsafe void UpdateManualTreatmentListSimplified()
+        {
+            this._manualTreatmentListSimplified.Clear();
+            foreach (IntPtr element in Kernel.dotnet.Treatment.NativeSharedVector.Elements(Module1.H_LengthPart_GetManualTreatments(this.GetHLengthPartPtr())))
+            {
+                HN_Type_Makro_Simplified treatment = new HN_Type_Makro_Simplified();
+                treatment.Attach((void*)element);
+                this._manualTreatmentListSimplified.Add(treatment);
+            }
+            GC.KeepAlive(this);
+        }
+
         private unsafe H_LengthPart* GetHLengthPartPtr()
         {
             return (H_LengthPart*) base.pointer;
