@@ -71,6 +71,23 @@ namespace Kernel.dotnet.ConstructionPicker
         }
 
         /// <summary>
+        /// True when the cached row (creationDate as InsertObjectCache writes it, day.month.year
+        /// hours:minutes:seconds in UTC) was made before the object's last modification. A
+        /// modification date that cannot be read leaves the row in place.
+        /// </summary>
+        private static bool isCreationOlder(string creationDate, string lastModification)
+        {
+            DateTime created, modified;
+            if (!DateTime.TryParseExact(creationDate, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture,
+                    System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out created))
+                return true;
+            if (string.IsNullOrEmpty(lastModification) || !DateTime.TryParse(lastModification, System.Globalization.CultureInfo.CurrentCulture,
+                    System.Globalization.DateTimeStyles.AssumeLocal | System.Globalization.DateTimeStyles.AdjustToUniversal, out modified))
+                return false;
+            return created < modified;
+        }
+
+        /// <summary>
         /// Returns null both when nothing is cached and when the cached entry is older than
         /// lastModification; in the stale case every row for id/type is deleted first.
         /// </summary>
