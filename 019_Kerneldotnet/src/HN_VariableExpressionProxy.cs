@@ -74,6 +74,18 @@ public partial class HN_VariableExpressionProxy : INotifyPropertyChanged
 				raise_PropertyChanged(this, new PropertyChangedEventArgs(PropName));
 			}
 		}
+		/// <summary>
+		/// Reads the variable's name and expression, and the proxy's value text, again from the
+		/// native objects; each property raises PropertyChanged.
+		/// </summary>
+		public unsafe void UpdateCliObj()
+		{
+			this.Name = new string(Module1.H_VariableExpression_GetName(this._varExpr));
+			this.Expression = new string(Module1.H_VariableExpression_GetExpression(this._varExpr));
+			this.Value = new string(Module1.H_VariableExpressionProxy_GetValueText(this._varExprProxy));
+			GC.KeepAlive(this);
+		}
+
 		public unsafe bool IsCustomerVariable()
 		{
 			bool bValue = (Module1.hgi(this._varExprProxy) == H_VariableExpressionProxy.SourceList.Customer);

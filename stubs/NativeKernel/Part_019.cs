@@ -184,3 +184,17 @@ internal unsafe partial class Module1
   internal static void* H_LengthPart_GetAutomaticTreatments(global::H_LengthPart* a0) { return null; }
   internal static void* H_LengthPart_GetManualTreatments(global::H_LengthPart* a0) { return null; }
 }
+
+internal unsafe partial class Module1
+{
+  // The value text a variable proxy shows: the stand-in's proxies hold no value (empty text).
+  internal static sbyte* H_VariableExpressionProxy_GetValueText(global::H_VariableExpressionProxy* a0) { return null; }
+}
+
+internal unsafe partial class Module1
+{
+  // The kernel's transport kinds for EPDs: the stand-in knows none, and a job keeps no distances.
+  internal static int EPD_TransportCount() { return 0; }
+  internal static sbyte* EPD_TransportName(int a0) { return null; }
+  internal static void EPD_SetTransportDistance(global::H_Job* a0, sbyte* a1, double a2) { }
+}
