@@ -198,3 +198,23 @@ internal unsafe partial class Module1
   internal static sbyte* EPD_TransportName(int a0) { return null; }
   internal static void EPD_SetTransportDistance(global::H_Job* a0, sbyte* a1, double a2) { }
 }
+
+internal unsafe partial class Module1
+{
+  // The kernel's sum list categories: the stand-in's management holds none.
+  internal static int H_SumListManagement_CategoryCount(global::H_SumListManagement* a0) { return 0; }
+  internal static global::H_SumListCategory* H_SumListManagement_Category(global::H_SumListManagement* a0, int a1) { return null; }
+  internal static void H_SumListManagement_destructor_native(global::H_SumListManagement* a0) { }
+  internal static sbyte* H_SumListCategory_GetName(global::H_SumListCategory* a0) { return null; }
+  internal static sbyte* H_SumListCategory_GetDescription(global::H_SumListCategory* a0) { return null; }
+  internal static sbyte* H_SumListCategory_GetIdCode(global::H_SumListCategory* a0) { return null; }
+  internal static sbyte* H_SumListCategory_GetIdName(global::H_SumListCategory* a0) { return null; }
+  internal static bool H_SumListCategory_IsReference(global::H_SumListCategory* a0) { return false; }
+  internal static sbyte* H_SumListCategory_GetBaseSqlRequest(global::H_SumListCategory* a0) { return null; }
+  internal static int H_SumListCategory_AttributeCount(global::H_SumListCategory* a0) { return 0; }
+  internal static sbyte* H_SumListCategory_GetAttributeName(global::H_SumListCategory* a0, int a1) { return null; }
+  internal static sbyte* H_SumListCategory_GetAttributeDisplayedName(global::H_SumListCategory* a0, int a1) { return null; }
+  internal static bool H_SumListCategory_IsAttributeEditable(global::H_SumListCategory* a0, int a1) { return false; }
+  internal static bool H_SumListCategory_IsAttributeInternal(global::H_SumListCategory* a0, int a1) { return false; }
+  internal static int H_SumListCategory_GetAttributeDisplayIndex(global::H_SumListCategory* a0, int a1) { return 0; }
+}
