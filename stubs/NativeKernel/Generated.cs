@@ -200,7 +200,6 @@ public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHAS
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Date { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexText { }
@@ -285,7 +284,6 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
   internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
@@ -1412,7 +1410,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GridValue { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElement { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Hatch { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Layer { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MachineRankingElementList { }
@@ -2915,7 +2912,7 @@ internal unsafe partial class Module1 {
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static bool pzf(global::GroupFrame* a0, global::GroupFrame* a1) { return default; }
   internal static void* pzv(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void qax<T1>(global::H_StaticConfig* a0, T1 a1) { }
+  internal static void qax(global::H_StaticConfig* a0, global::language_type a1) { }
   internal static global::H_StaticConfig* qay(void* a0) { return (global::H_StaticConfig*)NativeHeap.Block(sizeof(global::H_StaticConfig)); }
   internal static void qaz(global::H_StaticsConfigList* a0, int a1) { }
   internal static void* qbb(global::H_StaticsConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -3097,14 +3094,12 @@ internal unsafe partial class Module1 {
   internal static double u_cli_rod_part_get_length_after_cut(global::H_RodPart* a0) { return default; }
   internal static double u_cli_rod_part_get_length_before_cut(global::H_RodPart* a0) { return default; }
   internal static global::H_LengthPart* u_cli_rod_part_get_length_part(global::H_RodPart* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
-  internal static void* u_cli_rod_part_get_length_part_on_frame_location(global::H_RodPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static int u_cli_rod_part_get_number(global::H_RodPart* a0) { return default; }
   internal static int u_cli_rod_part_get_piece_count(global::H_RodPart* a0) { return default; }
   internal static ushort u_cli_rod_part_get_quantity(global::H_RodPart* a0) { return default; }
   internal static global::H_ArticleEnd* u_cli_rod_part_get_right_angle(global::H_RodPart* a0) { return (global::H_ArticleEnd*)NativeHeap.Block(sizeof(global::H_ArticleEnd)); }
   internal static void u_cli_rod_part_release(global::H_RodPart* a0) { }
   internal static void u_cli_rod_release(global::NativeRod* a0) { }
-  internal static void* u_cli_to_material_list(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* u_cli_world() { return (void*)NativeHeap.Block(8); }
   internal static global::HP_LengthArticle* u_cli_world_get_length_article_from_label(void* a0, void* a1, void* a2) { return (global::HP_LengthArticle*)NativeHeap.Block(sizeof(global::HP_LengthArticle)); }
   internal static void ua(global::CView3D* a0) { }
@@ -3233,7 +3228,7 @@ internal unsafe partial class Module1 {
   internal static void vku(global::H_WindLoadResultSerializer* a0) { }
   internal static void vkw(global::H_LimitChannelDisplacement* a0, int a1) { }
   internal static void vkx(global::H_LimitChannelDisplacement* a0, double a1) { }
-  internal static void* vlv(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::language_type vlv(void* a0) { return default; }
   internal static void* vly(global::HM_ModelType* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableList* vlz(void* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HM_ModelType* vmc(void* a0) { return (global::HM_ModelType*)NativeHeap.Block(sizeof(global::HM_ModelType)); }

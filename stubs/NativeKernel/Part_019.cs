@@ -21,6 +21,8 @@ internal unsafe partial class Module1
     internal static int TypeReferenceList_Count(NativeTypeReferenceListHandle* a0) { return 0; }
     internal static H_FrameworkTypeReference* TypeReferenceList_At(NativeTypeReferenceListHandle* a0, int a1) { return null; }
     internal static void DestroyCrossSection3DInfo(H_CrossSection3DInfo* a0) { }
+  // A new empty type reference: a zeroed block.
+  internal static H_FrameworkTypeReference* TypeReference_Create() { return (H_FrameworkTypeReference*)NativeHeap.Block(sizeof(H_FrameworkTypeReference)); }
 }
 
 internal static unsafe class ConfigurationFileStandIn
@@ -168,4 +170,49 @@ internal unsafe partial class Module1
   internal static int H_UCombinationList_Count(global::H_UCombinationList* a0) { return 0; }
   internal static global::H_UCombination* H_UCombinationList_At(global::H_UCombinationList* a0, int a1) { return null; }
   internal static void H_UCombinationList_Delete(global::H_UCombinationList* a0) { }
+}
+
+// The kernel's language numbering (HERROR_getLanguage, the variable lists' languages).
+public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }
+
+internal unsafe partial class Module1
+{
+  // A length part's automatic and manual treatments (vectors of shared records): the stand-in's
+  // parts have none.
+  internal static void* H_LengthPart_GetAutomaticTreatments(global::H_LengthPart* a0) { return null; }
+  internal static void* H_LengthPart_GetManualTreatments(global::H_LengthPart* a0) { return null; }
+}
+
+internal unsafe partial class Module1
+{
+  // The value text a variable proxy shows: the stand-in's proxies hold no value (empty text).
+  internal static sbyte* H_VariableExpressionProxy_GetValueText(global::H_VariableExpressionProxy* a0) { return null; }
+}
+
+internal unsafe partial class Module1
+{
+  // The kernel's transport kinds for EPDs: the stand-in knows none, and a job keeps no distances.
+  internal static int EPD_TransportCount() { return 0; }
+  internal static sbyte* EPD_TransportName(int a0) { return null; }
+  internal static void EPD_SetTransportDistance(global::H_Job* a0, sbyte* a1, double a2) { }
+}
+
+internal unsafe partial class Module1
+{
+  // The kernel's sum list categories: the stand-in's management holds none.
+  internal static int H_SumListManagement_CategoryCount(global::H_SumListManagement* a0) { return 0; }
+  internal static global::H_SumListCategory* H_SumListManagement_Category(global::H_SumListManagement* a0, int a1) { return null; }
+  internal static void H_SumListManagement_destructor_native(global::H_SumListManagement* a0) { }
+  internal static sbyte* H_SumListCategory_GetName(global::H_SumListCategory* a0) { return null; }
+  internal static sbyte* H_SumListCategory_GetDescription(global::H_SumListCategory* a0) { return null; }
+  internal static sbyte* H_SumListCategory_GetIdCode(global::H_SumListCategory* a0) { return null; }
+  internal static sbyte* H_SumListCategory_GetIdName(global::H_SumListCategory* a0) { return null; }
+  internal static bool H_SumListCategory_IsReference(global::H_SumListCategory* a0) { return false; }
+  internal static sbyte* H_SumListCategory_GetBaseSqlRequest(global::H_SumListCategory* a0) { return null; }
+  internal static int H_SumListCategory_AttributeCount(global::H_SumListCategory* a0) { return 0; }
+  internal static sbyte* H_SumListCategory_GetAttributeName(global::H_SumListCategory* a0, int a1) { return null; }
+  internal static sbyte* H_SumListCategory_GetAttributeDisplayedName(global::H_SumListCategory* a0, int a1) { return null; }
+  internal static bool H_SumListCategory_IsAttributeEditable(global::H_SumListCategory* a0, int a1) { return false; }
+  internal static bool H_SumListCategory_IsAttributeInternal(global::H_SumListCategory* a0, int a1) { return false; }
+  internal static int H_SumListCategory_GetAttributeDisplayIndex(global::H_SumListCategory* a0, int a1) { return 0; }
 }
