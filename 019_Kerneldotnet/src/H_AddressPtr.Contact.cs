@@ -131,40 +131,8 @@ namespace Kernel.dotnet
         }
     }
 
-    public partial class HP_ChoicePtr
-    {
-        /// <summary>The choice with the given id in the database; null when there is none.</summary>
-        public static unsafe HP_ChoicePtr Get(string dbId)
-        {
-            IntPtr text = Marshal.StringToHGlobalAnsi(dbId);
-            try
-            {
-                HP_Choice* choice = Module1.HP_Choice_Get((sbyte*)text);
-                return choice == null ? null : new HP_ChoicePtr(choice);
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(text);
-            }
-        }
-    }
-
     public partial class HM_LanguageTextPtr
     {
-        /// <summary>The values of the choice in the given language: text, short text and id.</summary>
-        public unsafe List<Tuple<string, string, int>> GetChoices(int language)
-        {
-            var choices = new List<Tuple<string, string, int>>();
-            int count = Module1.HM_LanguageText_ChoiceCount(pointer);
-            for (int i = 0; i < count; i++)
-                choices.Add(new Tuple<string, string, int>(
-                    Marshal.PtrToStringAnsi((IntPtr)Module1.HM_LanguageText_ChoiceText(pointer, language, i)) ?? "",
-                    Marshal.PtrToStringAnsi((IntPtr)Module1.HM_LanguageText_ChoiceShortText(pointer, language, i)) ?? "",
-                    Module1.HM_LanguageText_ChoiceId(pointer, i)));
-            GC.KeepAlive(this);
-            return choices;
-        }
-
         /// <summary>The text of the value with the given id in the given language.</summary>
         public unsafe string GetTextfromLanguageAndId(int language, int id)
         {

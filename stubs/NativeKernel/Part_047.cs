@@ -113,11 +113,6 @@ internal unsafe partial class Module1
     internal static int H_Address_TypeCount() { return 0; }
     internal static int H_Address_TypeId(int i) { return 0; }
     internal static sbyte* H_Address_TypeText(int i) { return null; }
-    internal static HP_Choice* HP_Choice_Get(sbyte* dbId) { return null; }
-    internal static int HM_LanguageText_ChoiceCount(HM_LanguageText* t) { return 0; }
-    internal static sbyte* HM_LanguageText_ChoiceText(HM_LanguageText* t, int language, int i) { return null; }
-    internal static sbyte* HM_LanguageText_ChoiceShortText(HM_LanguageText* t, int language, int i) { return null; }
-    internal static int HM_LanguageText_ChoiceId(HM_LanguageText* t, int i) { return -1; }
     internal static sbyte* HM_LanguageText_TextOf(HM_LanguageText* t, int language, int id) { return null; }
 
     // The price details' Excel document: a cell's style is fields of its record (visible unless

@@ -81,23 +81,4 @@ namespace Kernel.dotnet.ConstructionPicker
             return img;
         }
     }
-
-    public partial class HN_CacheManager
-    {
-        /// <summary>
-        /// Whether the cache entry, made at creationDate (day.month.year hours:minutes:seconds, UTC),
-        /// is older than the construction's last modification. A last modification that is no
-        /// date leaves the entry as it is.
-        /// </summary>
-        private static bool isCreationOlder(string creationDate, string lastModification)
-        {
-            DateTime created, modified;
-            if (!DateTime.TryParseExact(creationDate, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out created))
-                return true;
-            if (!DateTime.TryParseExact(lastModification, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out modified)
-                && !DateTime.TryParse(lastModification, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal, out modified))
-                return false;
-            return created < modified;
-        }
-    }
 }

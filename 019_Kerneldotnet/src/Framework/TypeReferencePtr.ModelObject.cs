@@ -61,11 +61,6 @@ namespace Kernel.dotnet.Framework
     public partial class InfillTypeReferencePtr
     {
 
-        /// <summary>A reference to no native type (the infill type of an element that has none yet).</summary>
-        public unsafe InfillTypeReferencePtr() : this((H_FrameworkTypeReference*) null)
-        {
-        }
-
         public unsafe EndInfillType GenerateModelObject(FrameworkPtr framework, EndInfillTypeModelParameter parameter, ObjectId editId, H_ErrorPtr error)
         {
             HM_EndInfillType* result = Module1.TypeReference_GenerateEndInfillType(this.pointer, framework.ToPointer());
