@@ -16,3 +16,6 @@ namespace HPreConfigSystem { }
 namespace HControlLibrary { }
 namespace HCoreUtility { }
 namespace HC_BasicDataType { }
+namespace HAlgorithm { }
+namespace HGraphNetwork { }
+namespace HPreConfigSystem.PreConfigurator.ArticleLayer { }

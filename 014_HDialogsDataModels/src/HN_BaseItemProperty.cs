@@ -4,8 +4,6 @@ using HCoreUtility;
 using HGraphNetwork;
 using Kernel.dotnet;
 using Presentation.Winforms.Translation;
-using static HAlgorithm.HN_GeoDefinitions;
-using static HGraphNetwork.HN_Define;
 
 /// <summary>
 /// Base for a dialog panel that edits one scene item through the command manager.

@@ -10,6 +10,11 @@ using System.Windows.Forms;
 public class JALDENOR_ViewProperty : HDrawingGeneratorContainer.HN_Property
 {
 
+    public override string GetPropertyName()
+    {
+        return "View";
+    }
+
     public string m_Name;
     public double m_Scale;
     public double m_Rotate;

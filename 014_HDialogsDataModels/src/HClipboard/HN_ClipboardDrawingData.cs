@@ -76,7 +76,7 @@ namespace HClipboard
 		/// These getters hand out the held native pointers themselves, not copies.
 		/// </summary>
 		public unsafe NativeRecord84* GetViews() {return _views;}
-		public unsafe NativeRecord79* GetDxfs() {return _dxfs;}
+		internal unsafe NativeRecord79* GetDxfs() {return _dxfs;}
 		public unsafe NativeRecord83* GetTexts() {return _texts;}
 		public unsafe NativeRecord74* GetBitmaps() {return _bitmaps;}
 		public unsafe NativeRecord76* GetPartsLists() {return _partsLists;}

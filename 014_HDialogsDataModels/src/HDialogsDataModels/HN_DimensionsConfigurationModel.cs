@@ -75,25 +75,25 @@ namespace HDialogsDataModels
             set { *_distance4wWorld = value; }
         }
 
-        public unsafe H_Bool WithSideDimensionLeft
+        internal unsafe H_Bool WithSideDimensionLeft
         {
             get { return *_withSideDimensionsLeft; }
             set { *_withSideDimensionsLeft = value; }
         }
 
-        public unsafe H_Bool WithSideDimensionRight
+        internal unsafe H_Bool WithSideDimensionRight
         {
             get { return *_withSideDimensionsRight; }
             set { *_withSideDimensionsRight = value; }
         }
 
-        public unsafe H_Bool WithGlassDimension
+        internal unsafe H_Bool WithGlassDimension
         {
             get { return *_withGlassDimension; }
             set { *_withGlassDimension = value; }
         }
 
-        public unsafe H_Bool WithBackground
+        internal unsafe H_Bool WithBackground
         {
             get { return *_withBackground; }
             set { *_withBackground = value; }

@@ -31,6 +31,14 @@ namespace HDrawingGeneratorContainer
             }
         }
 
+        /// <summary>
+        /// Name of the kind of item the property edits; the editor lists the selected kinds by it.
+        /// </summary>
+        public virtual string GetPropertyName()
+        {
+            return string.Empty;
+        }
+
         #region INotifyPropertyChanged Members
 
         /// <summary>
