@@ -51,6 +51,17 @@ public partial class JALDENOR_CadModuleSceneProperty : HN_Property
     /// <param name="isTitleBlock">         True if is title block, false if not. </param>
     ////////////////////////////////////////////////////////////////////////////////////////////////
 
+    public unsafe JALDENOR_CadModuleSceneProperty(H_DrawingInformation* drawingInformation, JALDENOR_Scene* activeScene)
+    {
+        _drawingInformation = drawingInformation;
+        _activeScene = activeScene;
+        translations = new TitleBlocksTranslations();
+        UpperLeftCorner = "Upper Left Corner";
+        UpperRightCorner = "Upper Right Corner";
+        BotttomRightCorner = "Bottom Right Corner";
+        BottomLeftCorner = "Bottom Left Corner";
+    }
+
     public void SaveDrawingTypeInformation(string aId, bool isTitleBlock)
     {
     }

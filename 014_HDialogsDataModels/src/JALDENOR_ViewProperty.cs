@@ -10,6 +10,14 @@ using System.Windows.Forms;
 public class JALDENOR_ViewProperty : HDrawingGeneratorContainer.HN_Property
 {
 
+    /// <summary>
+    /// The scene that the view's texts are redrawn on: the drawing generator model's active scene.
+    /// </summary>
+    private unsafe JALDENOR_Scene* GetScene()
+    {
+        return (JALDENOR_Scene*)Module1.GetActiveScene(_dgModel);
+    }
+
     public override string GetPropertyName()
     {
         return "View";

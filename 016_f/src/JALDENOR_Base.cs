@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 440)]
 [NativeCppClass]
 [UnsafeValueType]
-internal struct JALDENOR_Base
+internal partial struct JALDENOR_Base
 {
   private long _storage;
 }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential, Size = 1216)]
 [UnsafeValueType]
 [NativeCppClass]
-internal struct JALDENOR_Group
+internal partial struct JALDENOR_Group
 {
   private long _storage;
 }

@@ -535,6 +535,8 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
   internal static void setShowOpeningWidth(global::H_ViewInformation* a0, bool a1) { }
   internal static void setShowTotalOpeningWidth(global::H_ViewInformation* a0, bool a1) { }
   internal static double* topTextHeight(global::H_ViewInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static void updateBottomTextSize(global::H_ViewInformation* a0, void* a1, void* a2) { }
+  internal static void updateTopTextSize(global::H_ViewInformation* a0, void* a1, void* a2) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewRenderer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewWnd {
@@ -1922,6 +1924,7 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }

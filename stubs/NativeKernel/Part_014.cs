@@ -23,3 +23,133 @@ internal static unsafe partial class tortoise_modules
     internal static void delete(NativeSceneBase* scene) => NativeHeap.Free(scene);
     internal static void delete(std.H_Hatch* hatch) => NativeHeap.Free(hatch);
 }
+
+internal static unsafe partial class NativeApi
+{
+    internal static void DeleteArray(void* p) => NativeHeap.Free(p);
+}
+
+/// <summary>
+/// The kernel's vector of pointers that it hands out (the title-block positions) and its delete.
+/// </summary>
+internal static unsafe class IntPtr_Vector
+{
+    internal static void deleteVector(void* vector) => NativeHeap.Free(vector);
+}
+
+/// <summary>
+/// The kernel's accessors that the drawing generator's property panels read and write. Each value
+/// sits at a fixed place in the item's zeroed block: the transformation's scale and rotation as the
+/// first two doubles of a group, a format's size and margins as its first four doubles, a flag as
+/// the first byte, a name or path from the start of its record.
+/// </summary>
+internal static unsafe class jaldenor_p
+{
+    internal static sbyte* BitmapInformation_GetPath(H_BitmapInformation* info) => (sbyte*)info;
+    internal static sbyte* TextInformation_GetText(H_TextInformation* info) => (sbyte*)info;
+    internal static double Base_GetCurrentScale(JALDENOR_Group* group) => ((double*)group)[0];
+    internal static double Base_GetCurrentRotation(JALDENOR_Group* group) => ((double*)group)[1];
+    internal static bool Drawing_CanMirrorElements(JALDENOR_Group* group) => group != null;
+    internal static void* operator_new(int size) => NativeHeap.Block(size);
+    internal static void put_new(void* memory, int size) => NativeHeap.Free(memory);
+    internal static H_CmdMirroring* HCmdMirroring_new(H_CmdMirroring* memory, JALDENOR_Group* group, bool horizontally, bool vertically, int flags) => memory;
+    internal static void H_CommandManager_Execute(H_CommandManager* manager, IH_Command* command) { }
+    internal static double* HSize_DrawingItemInformation(H_DrawingItemInformation* info) => (double*)info;
+    internal static double* TextInformation_GetTextFormatInformation(H_DGPartsListInformation* info) => (double*)info;
+    internal static double TextFormatInformation_GetSize(double* format) => format[0];
+    internal static void TextFormatInformation_SetSize(double* format, double value) => format[0] = value;
+    internal static double PartListInformation_GetCellHorizontMargin(double* format) => format[1];
+    internal static void PartListInformation_SetCellHorizontMargin(double* format, double value) => format[1] = value;
+    internal static double PartListInformation_GetCellVerticalMargin(double* format) => format[2];
+    internal static void PartListInformation_SetCellVerticalMargin(double* format, double value) => format[2] = value;
+    internal static double PartListInformation_GetTableMargin(double* format) => format[3];
+    internal static void PartListInformation_SetTableMargin(double* format, double value) => format[3] = value;
+    internal static void HasTextInformation_UpdateText(JALDENOR_Group* group, JALDENOR_Scene* scene, H_DGPartsListInformation* info) { }
+}
+
+internal static unsafe class drawingfunc
+{
+    internal static bool DrawingTypeInformation_ShowID(H_DrawingTypeInformation* info) => *(byte*)info != 0;
+}
+
+/// <summary>The kernel's title-block and frame drawing of a drawing's sheet; the stand-in draws nothing.</summary>
+internal static unsafe class LibMisc3
+{
+    internal static void A1_UpdateTitleBlockOnScene(H_DrawingInformation* info, JALDENOR_Scene* scene) { }
+    internal static void A2_UpdateFrameOnScene(H_DrawingInformation* info, JALDENOR_Scene* scene) { }
+}
+
+/// <summary>A line's start and end x, the first two floats of its block.</summary>
+internal static unsafe class JALDENOR_LineNative
+{
+    internal static float* aktf(JALDENOR_Line* line) => (float*)line;
+    internal static float* akte(JALDENOR_Line* line) => (float*)line + 1;
+}
+
+/// <summary>A circle's radius, the first float of its block.</summary>
+internal static unsafe class JALDENOR_CircleNative
+{
+    internal static float aksx(JALDENOR_Circle* circle) => *(float*)circle;
+    internal static void alna(JALDENOR_Circle* circle, float radius) => *(float*)circle = radius;
+}
+
+/// <summary>Whether a polyline is closed, the first byte of its block.</summary>
+internal static unsafe class JALDENOR_PolylineNative
+{
+    internal static class swig
+    {
+        internal static bool akuh(JALDENOR_Polyline* polyline) => *(byte*)polyline != 0;
+        internal static void akug(JALDENOR_Polyline* polyline, bool closed) => *(byte*)polyline = (byte)(closed ? 1 : 0);
+    }
+}
+
+/// <summary>Whether an aluminium sheet shows its dimensions, the first byte of its block.</summary>
+internal static unsafe class JALDENOR_AluminiumSheetNative
+{
+    internal static class swig
+    {
+        internal static bool almx(JALDENOR_AluminiumSheet* sheet) => *(byte*)sheet != 0;
+        internal static void almw(JALDENOR_AluminiumSheet* sheet, bool show) => *(byte*)sheet = (byte)(show ? 1 : 0);
+    }
+}
+
+/// <summary>A DXF item's entity and that entity's name, from the start of its record.</summary>
+internal static unsafe class JALDENOR_DxfEntityNative
+{
+    internal static class swig
+    {
+        internal static void* aklo(H_DxfInformation* info) => info;
+        internal static sbyte* ajtg(void* entity) => (sbyte*)entity;
+    }
+}
+
+/// <summary>An item's transformation: scale and rotation as its first two doubles.</summary>
+internal static unsafe class JALDENOR_BaseNative
+{
+    internal static class swig
+    {
+        internal static double* ajsb(JALDENOR_Base* item) => (double*)item;
+    }
+}
+
+internal static unsafe class JALDENOR_TransformationNative
+{
+    internal static class swig
+    {
+        internal static double ajrz(double* transformation) => transformation[0];
+        internal static double ajrx(double* transformation) => transformation[1];
+    }
+}
+
+/// <summary>An item's scale factor and rotation, the first two doubles of its block.</summary>
+internal unsafe partial struct JALDENOR_Base
+{
+    internal static double getScaleFactor(JALDENOR_Base* item) => ((double*)item)[0];
+    internal static double getAngleRotation(JALDENOR_Base* item) => ((double*)item)[1];
+}
+
+/// <summary>A view's caption texts are redrawn by the kernel; the stand-in draws nothing.</summary>
+internal unsafe partial struct JALDENOR_Group
+{
+    internal static void updateViewText(JALDENOR_Group* group, JALDENOR_Scene* scene, H_ViewInformation* view) { }
+}

@@ -20,7 +20,7 @@ namespace HCadModulePlugins
 			try
 			{
 				this.InitializeComponent();
-				this.Initialize();
+				this.Translate();
 				this.Translate();
 				flag = true;
 			}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace HDialogsDataModels
@@ -29,6 +30,23 @@ namespace HDialogsDataModels
 		public virtual Bitmap CreateImageByDrawingId(uint drawingId)
 		{
 			return null;
+		}
+
+		/// <summary>
+		/// The hatches of the permanent data that the hatch galleries offer; none unless a
+		/// subclass overrides it.
+		/// </summary>
+		public virtual List<HN_HatchItem> CreateListOfHatches()
+		{
+			return new List<HN_HatchItem>();
+		}
+
+		/// <summary>
+		/// The ids of the hatches that CreateListOfHatches gives, for the hatch property's pattern list.
+		/// </summary>
+		public virtual List<string> CreateListOfHatchesIds()
+		{
+			return new List<string>();
 		}
 	}
 }
