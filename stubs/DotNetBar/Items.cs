@@ -298,6 +298,7 @@ namespace DevComponents.DotNetBar
         }
         public bool AutoCheckOnClick { get; set; }
         public bool AutoExpandOnClick { get; set; }
+        public int PopupWidth { get; set; }
         public string OptionGroup { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
         public eImagePosition ImagePosition { get; set; }
@@ -626,6 +627,7 @@ namespace DevComponents.DotNetBar
         public eOrientation Orientation { get { return LayoutOrientation; } set { LayoutOrientation = value; } }
         public bool StretchGallery { get; set; }
         public int DefaultSize { get; set; }
+        public bool PopupUsesStandardScrollbars { get; set; } = true;
     }
 
     /// <summary>A button that opens a colour choice; the chosen colour is SelectedColor.</summary>

@@ -6,7 +6,7 @@ namespace MelneRen
     /// Grid of the dialogs (surcharge levels, price tables): a DataGridView set up by the dialogs'
     /// own designer code.
     /// </summary>
-    public class CcsDataGridView : DataGridView
+    public class CcsDataGridView : DevComponents.DotNetBar.Controls.DataGridViewX
     {
     }
 }

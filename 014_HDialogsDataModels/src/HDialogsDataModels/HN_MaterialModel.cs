@@ -127,6 +127,23 @@ namespace HDialogsDataModels
 
         #region IDisposable
 
+        /// <summary>
+        /// The model owns its picture and its copy of the native material.
+        /// </summary>
+        private unsafe void ReleaseResources()
+        {
+            if (_image != null)
+            {
+                _image.Dispose();
+                _image = null;
+            }
+            if (_nativeMaterial != null)
+            {
+                Module1.delete(_nativeMaterial, (ulong)sizeof(H_MaterialItem));
+                _nativeMaterial = null;
+            }
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {

@@ -141,6 +141,14 @@ namespace Layer
             {
                 return _name;
             }
+            set
+            {
+                if (_name != value)
+                {
+                    _name = value;
+                    raise_PropertyChanged(this, new PropertyChangedEventArgs("Name"));
+                }
+            }
         }
 
         public string ExportName
@@ -160,6 +168,11 @@ namespace Layer
             get
             {
                 return _color;
+            }
+            set
+            {
+                _color = value;
+                raise_PropertyChanged(this, new PropertyChangedEventArgs("Color"));
             }
         }
 
