@@ -153,3 +153,25 @@ internal unsafe partial struct JALDENOR_Group
 {
     internal static void updateViewText(JALDENOR_Group* group, JALDENOR_Scene* scene, H_ViewInformation* view) { }
 }
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// The kernel reads a hatch pattern file (.pat) into the hatch; the stand-in keeps no lines
+    /// and accepts a readable file that names a pattern (a line starting with '*').
+    /// </summary>
+    internal static bool LoadHatchFromFile(std.H_Hatch* hatch, sbyte* path)
+    {
+        string file = new string(path);
+        if (hatch == null || !System.IO.File.Exists(file))
+            return false;
+        foreach (string line in System.IO.File.ReadLines(file))
+            if (line.TrimStart().StartsWith("*"))
+                return true;
+        return false;
+    }
+
+    // The kernel lays the hatch's lines over the area and draws its thumbnail; the stand-in draws none.
+    internal static bool ReloadHatchLines(std.H_Hatch* hatch, int xSize, int ySize, double scale) => false;
+    internal static void CreateHatchPreview(std.H_Hatch* hatch, int xSize, int ySize, double scale) { }
+}

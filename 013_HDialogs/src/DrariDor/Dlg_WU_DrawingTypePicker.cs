@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
 
-using DrariDorDataModels;
+using HDialogsDataModels;
 
 using Kernel.dotnet.Translation;
 

@@ -1,4 +1,5 @@
 using DevComponents.DotNetBar;
+using DrariDor;
 using HDialogsDataModels;
 using System.Collections.Generic;
 

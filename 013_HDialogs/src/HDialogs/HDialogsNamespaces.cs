@@ -4,3 +4,4 @@ namespace HComp.Parameter { }
 namespace HComp.PlugIn.Parameters { }
 namespace Parameters { }
 namespace Controls { }
+namespace HDialogs.PLANSETUP_3_Bodenplatte.PropertyGrid { }

@@ -1,9 +1,9 @@
 #region Using Directives
 
-using DrariDor.Interfaces;
-using DrariDorControllers;
-using DrariDorDataModels;
-using DrariDorView;
+using HDialogs.Interfaces;
+using HDialogsControllers;
+using HDialogsDataModels;
+using HDialogsView;
 using Presentation.Winforms.Translation;
 using System;
 using System.Collections.Generic;
@@ -100,6 +100,11 @@ namespace DrariDor.Hatch
                 DataSourceUpdateMode.OnPropertyChanged);
             tbCode.DataBindings.Add("text", _model, "Code", true,
                 DataSourceUpdateMode.OnPropertyChanged);
+        }
+
+        void IDlg_WU_HatchEditor.BindToModel(BRANEREN_HatchModel model)
+        {
+            BindToModel((HN_HatchModel)model);
         }
 
         private void bLoadHatch_Click(object sender, EventArgs e)
