@@ -24,7 +24,7 @@ namespace Tests.Dialogs
 
         private static HN_Layer NewLayer(string name)
         {
-            return new HN_Layer { Name = name, Visible = true };
+            return new HN_Layer { Name = name, Visible = true, Color = System.Drawing.Color.Black };
         }
 
         [Fact]
