@@ -162,7 +162,7 @@ namespace DrariDor.Hatch
             // bLoadHatch
             // 
             this.bLoadHatch.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.bLoadHatch.Image = global::DrariDor.Properties.Resources.OpenHatch;
+            this.bLoadHatch.Image = global::HDialogs.Properties.Resources.OpenHatch;
             this.bLoadHatch.Location = new System.Drawing.Point(583, 3);
             this.bLoadHatch.Name = "bLoadHatch";
             this._generalSettingsTableLayoutPanel.SetRowSpan(this.bLoadHatch, 2);
