@@ -175,3 +175,13 @@ internal unsafe partial class Module1
     internal static bool ReloadHatchLines(std.H_Hatch* hatch, int xSize, int ySize, double scale) => false;
     internal static void CreateHatchPreview(std.H_Hatch* hatch, int xSize, int ySize, double scale) { }
 }
+
+internal unsafe partial class Module1
+{
+    // The glass table's price grid lives in the kernel's glass table; the stand-in's tables have none.
+    internal static int GetPriceTableColumnCount(HM_GlassTable* table) => 0;
+    internal static int GetPriceTableColumn(HM_GlassTable* table, int column) => 0;
+    internal static int GetPriceTableRowCount(HM_GlassTable* table) => 0;
+    internal static int GetPriceTableRowName(HM_GlassTable* table, int row) => 0;
+    internal static double GetPriceTableCell(HM_GlassTable* table, int row, int column) => 0;
+}
