@@ -185,3 +185,10 @@ internal unsafe partial class Module1
     internal static int GetPriceTableRowName(HM_GlassTable* table, int row) => 0;
     internal static double GetPriceTableCell(HM_GlassTable* table, int row, int column) => 0;
 }
+
+internal unsafe partial class Module1
+{
+    // The fabricators of the database ids are the kernel's permanent data; the stand-in holds none.
+    internal static int GetFabricatorCount() => 0;
+    internal static sbyte* GetFabricatorPrefix(int index) => (sbyte*)NativeHeap.Block(8);
+}

@@ -14,5 +14,18 @@ namespace HManageDialogHelper
         public HComboBoxLists()
         {
         }
+
+        /// <summary>
+        /// The fabricator prefixes of the database ids that the kernel knows, for the prefix
+        /// combo boxes of the editors.
+        /// </summary>
+        public static unsafe System.Collections.Generic.List<HDialogsDataModels.HN_DbIdFabricator> GetFabricatorList()
+        {
+            var fabricators = new System.Collections.Generic.List<HDialogsDataModels.HN_DbIdFabricator>();
+            int count = Module1.GetFabricatorCount();
+            for (int i = 0; i < count; i++)
+                fabricators.Add(new HDialogsDataModels.HN_DbIdFabricator(new string(Module1.GetFabricatorPrefix(i))));
+            return fabricators;
+        }
     }
 }
