@@ -192,3 +192,15 @@ internal unsafe partial class Module1
     internal static int GetFabricatorCount() => 0;
     internal static sbyte* GetFabricatorPrefix(int index) => (sbyte*)NativeHeap.Block(8);
 }
+
+internal unsafe partial class Module1
+{
+    // A glass's extra information (noise reduction, fire resistance, safety class and whether
+    // each applies) is kept by the kernel; the stand-in's records hold none.
+    internal static sbyte* GetGlassExtraInfoNoiseReduction(H_GlassExtraInfo* info) => (sbyte*)NativeHeap.Block(8);
+    internal static sbyte* GetGlassExtraInfoFireResistance(H_GlassExtraInfo* info) => (sbyte*)NativeHeap.Block(8);
+    internal static sbyte* GetGlassExtraInfoSafetyClass(H_GlassExtraInfo* info) => (sbyte*)NativeHeap.Block(8);
+    internal static bool GetGlassExtraInfoNoiseReductionCheck(H_GlassExtraInfo* info) => false;
+    internal static bool GetGlassExtraInfoFireResistanceCheck(H_GlassExtraInfo* info) => false;
+    internal static bool GetGlassExtraInfoSafetyClassCheck(H_GlassExtraInfo* info) => false;
+}
