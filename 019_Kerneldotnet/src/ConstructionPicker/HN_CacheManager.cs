@@ -81,8 +81,8 @@ namespace Kernel.dotnet.ConstructionPicker
             if (!DateTime.TryParseExact(creationDate, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture,
                     System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out created))
                 return true;
-            if (string.IsNullOrEmpty(lastModification) || !DateTime.TryParse(lastModification, System.Globalization.CultureInfo.CurrentCulture,
-                    System.Globalization.DateTimeStyles.AssumeLocal | System.Globalization.DateTimeStyles.AdjustToUniversal, out modified))
+            if (!DateTime.TryParseExact(lastModification, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal, out modified)
+                && !DateTime.TryParse(lastModification, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal, out modified))
                 return false;
             return created < modified;
         }
