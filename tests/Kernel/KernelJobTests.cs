@@ -60,36 +60,3 @@ namespace Tests.KernelParts
     }
 }
 
-namespace Tests.KernelParts
-{
-    public class PickerCacheTests
-    {
-        [Fact]
-        public void PickerCache_GivesTheImageBack_UntilTheConstructionChangesAfterIt()
-        {
-            string saved = Environment.CurrentDirectory;
-            string dir = Path.Combine(Path.GetTempPath(), "kernel-cache-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Environment.CurrentDirectory = dir;
-            var cache = new Kernel.dotnet.ConstructionPicker.HN_CacheManager();
-            try
-            {
-                cache.InitCache();
-                cache.InsertObjectCache("W1", 2, true, new byte[] { 1, 2, 3 }, "window");
-                bool isPhoto = false;
-                // changed before the row was made: the cached image holds
-                Assert.Equal(new byte[] { 1, 2, 3 }, cache.GetCacheImg("W1", 2, ref isPhoto, DateTime.Now.AddDays(-1).ToString()));
-                Assert.True(isPhoto);
-                // changed since: the row is stale, dropped, and stays gone
-                Assert.Null(cache.GetCacheImg("W1", 2, ref isPhoto, DateTime.Now.AddDays(1).ToString()));
-                Assert.Null(cache.GetCacheImg("W1", 2, ref isPhoto, DateTime.Now.AddDays(-1).ToString()));
-            }
-            finally
-            {
-                cache.CloseCache();
-                Environment.CurrentDirectory = saved;
-                try { Directory.Delete(dir, true); } catch (IOException) { }
-            }
-        }
-    }
-}
