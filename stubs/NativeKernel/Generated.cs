@@ -1850,9 +1850,14 @@ internal unsafe partial class Module1 {
   internal static void AssignFlags(void* a0, void* a1) { }
   internal static void AssignVector(void* a0, void* a1) { }
   internal static void AtlThrow(int a0) { }
+  internal static void BackupData() { }
+  internal static void BackupDataXML() { }
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
+  internal static void CallAlvetec() { }
+  internal static bool CheckDataBaseUpdates() { return default; }
+  internal static void CheckXML() { }
   internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
   internal static void ClearMq(global::std.mq* a0) { }
@@ -1889,6 +1894,8 @@ internal unsafe partial class Module1 {
   internal static void EditRTFString(void* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
+  internal static void ExportCountryCodes() { }
+  internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static void* FindCurrencyDecimalFromCombo(global::CWnd* a0, uint a1) { return (void*)NativeHeap.Block(8); }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
@@ -1930,6 +1937,7 @@ internal unsafe partial class Module1 {
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetLocalDatabaseName() { return default; }
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
@@ -2104,6 +2112,14 @@ internal unsafe partial class Module1 {
   internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static void ImportAscii() { }
+  internal static void ImportCountryCodes() { }
+  internal static void ImportGlassPriceUpdate() { }
+  internal static void ImportGlazings() { }
+  internal static void ImportPieceArticleImageForAllFabricators(string a0, string a1) { }
+  internal static void ImportPriceUpdate() { }
+  internal static void ImportStandardTexts() { }
+  internal static void ImportTexts() { }
   internal static int InfillSymbol_GetLineCount(int a0, int a1) { return default; }
   internal static int InfillSymbol_GetLineType(int a0, int a1, int a2) { return default; }
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
@@ -2121,6 +2137,13 @@ internal unsafe partial class Module1 {
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }
+  internal static void OpenASCIIInterface() { }
+  internal static void OpenCountryCodes() { }
+  internal static void OpenLORRETORViewer() { }
+  internal static void OpenMailJournal() { }
+  internal static void OpenReplace() { }
+  internal static void OpenStatistics() { }
+  internal static void OpenStockManagement() { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static int PartnerType(string a0) { return default; }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
@@ -2136,8 +2159,10 @@ internal unsafe partial class Module1 {
   internal static void ReleaseNativeScene(global::NativeSceneHandle* a0) { }
   internal static void ReleasePtObject(global::PtObject* a0, long a1) { }
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
+  internal static void ResetDatabase() { }
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
+  internal static void RestoreSessionJob(string a0) { }
   internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static bool SaveJob(void* a0) { return default; }
@@ -2149,6 +2174,7 @@ internal unsafe partial class Module1 {
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
+  internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
@@ -2189,6 +2215,7 @@ internal unsafe partial class Module1 {
   internal static void TidyXz(global::std.xz* a0) { }
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
+  internal static void TransferCountryCodes() { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void UnlockDB<T0>(T0 a0) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
