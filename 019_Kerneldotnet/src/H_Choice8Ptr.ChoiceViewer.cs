@@ -16,6 +16,14 @@ namespace Kernel.dotnet
             return choice;
         }
 
+        /// <summary>Frees a choice made by <see cref="Create"/>; a second call does nothing.</summary>
+        public unsafe void Release()
+        {
+            if (this.pointer != null)
+                Module1.H_Choice8_Delete(this.pointer);
+            this.pointer = null;
+        }
+
         /// <summary>Every value of the choice, its id to its text, in the kernel's order.</summary>
         public unsafe Dictionary<int, string> GetFullList()
         {

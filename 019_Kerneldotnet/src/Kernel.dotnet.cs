@@ -1099,6 +1099,18 @@ namespace Kernel.dotnet
             }
         }
 
+        /// <summary>
+        /// The order list part whose address the sum list's OrderListPointer column holds (the address as a decimal
+        /// number); null for a text that names none.
+        /// </summary>
+        public static unsafe HN_OrderListPartPtr GetOrderListPart(string address)
+        {
+            long value;
+            if (!long.TryParse(address, out value) || value == 0)
+                return null;
+            return new HN_OrderListPartPtr((H_OrderListPart*)new IntPtr(value).ToPointer());
+        }
+
         public unsafe H_DbIdPtr GetSpecificityCodeArticle()
         {
             H_DbIdPtr result = new H_DbIdPtr(Module1.hal(this.pointer));

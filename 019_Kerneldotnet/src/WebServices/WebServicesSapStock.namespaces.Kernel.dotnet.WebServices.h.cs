@@ -7,7 +7,7 @@ namespace Kernel.dotnet.WebServices
 	/// <summary>
 	/// Owns one native web service object, freed on Dispose.
 	/// </summary>
-	public class HN_SapStock : IDisposable
+	public partial class HN_SapStock : IDisposable
 	{
 		#region members
 		private unsafe H_WebServicesSapStock* webService;

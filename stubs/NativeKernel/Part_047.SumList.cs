@@ -1,0 +1,62 @@
+// Stand-in for the native kernel's sum list management (the part that 019's HN_SumListManagement hands the
+// categories to and reads the job's order list rows from), for the stock web service that the sum list asks
+// for availabilities, for the open job and for freeing a choice. The stand-in holds no job: it has no rows
+// and no texts for article types or calculation variables; the categories added to it are kept by name
+// (renamed as they are written) until deleted, and hold nothing else; the stock service can't be had here
+// and answers no line.
+using System;
+using System.Collections.Generic;
+
+internal unsafe partial class Module1
+{
+  private static readonly Dictionary<IntPtr, string> sumListCategoryNames = new Dictionary<IntPtr, string>();
+
+  internal static int H_SumListManagement_RowCount(global::H_SumListManagement* a0) { return 0; }
+  internal static sbyte* H_SumListManagement_GetRowValue(global::H_SumListManagement* a0, int a1, sbyte* a2) { return null; }
+  internal static global::H_SumListCategory* H_SumListManagement_FindCategory(global::H_SumListManagement* a0, sbyte* a1)
+  {
+    string name = a1 == null ? null : new string(a1);
+    foreach (var pair in sumListCategoryNames)
+      if (pair.Value == name)
+        return (global::H_SumListCategory*)pair.Key;
+    return null;
+  }
+  internal static global::H_SumListCategory* H_SumListManagement_AddCategory(global::H_SumListManagement* a0, sbyte* a1)
+  {
+    var category = (global::H_SumListCategory*)NativeHeap.Block(sizeof(global::H_SumListCategory));
+    sumListCategoryNames[(IntPtr)category] = a1 == null ? null : new string(a1);
+    return category;
+  }
+  internal static void H_SumListManagement_DeleteCategory(global::H_SumListManagement* a0, global::H_SumListCategory* a1) { sumListCategoryNames.Remove((IntPtr)a1); }
+  internal static void H_SumListManagement_FillCategoryItems(global::H_SumListManagement* a0, global::H_SumListCategory* a1) { }
+  internal static sbyte* H_SumListManagement_ArticleTypeText(global::H_SumListManagement* a0, int a1) { return null; }
+  internal static sbyte* H_SumListManagement_CalculationVariableText(global::H_SumListManagement* a0, sbyte* a1) { return null; }
+  internal static void H_SumListCategory_Set(global::H_SumListCategory* a0, sbyte* a1, sbyte* a2, sbyte* a3, sbyte* a4, bool a5, sbyte* a6)
+  {
+    if (sumListCategoryNames.ContainsKey((IntPtr)a0))
+      sumListCategoryNames[(IntPtr)a0] = a1 == null ? null : new string(a1);
+  }
+  internal static void H_SumListCategory_SetDisplayIndex(global::H_SumListCategory* a0, int a1) { }
+  internal static void H_SumListCategory_SetAttribute(global::H_SumListCategory* a0, sbyte* a1, bool a2, int a3) { }
+  internal static void H_SumListCategory_RemoveFilters(global::H_SumListCategory* a0, sbyte* a1) { }
+  internal static void H_SumListCategory_AddFilter(global::H_SumListCategory* a0, sbyte* a1, sbyte* a2, sbyte* a3) { }
+  internal static void H_SumListCategory_CopyDescription(global::H_SumListCategory* a0, global::H_SumListCategory* a1) { }
+  internal static bool H_SumListCategory_Save(global::H_SumListCategory* a0) { return sumListCategoryNames.ContainsKey((IntPtr)a0); }
+
+  internal static global::H_WebServicesSapStock* H_WebServicesSapStock_constructor(global::H_WebServicesSapStock* a0) { return a0; }
+  internal static void H_WebServicesSapStock_ClearParameters(global::H_WebServicesSapStock* a0, bool a1, bool a2) { }
+  internal static void H_WebServicesSapStock_AddOrderPointer(global::H_WebServicesSapStock* a0, sbyte* a1) { }
+  internal static int H_WebServicesSapStock_Execute(global::H_WebServicesSapStock* a0) { return 0; }
+  internal static sbyte* H_WebServicesSapStock_ResultOrderPointer(global::H_WebServicesSapStock* a0, int a1) { return null; }
+  internal static sbyte* H_WebServicesSapStock_ResultErrorCode(global::H_WebServicesSapStock* a0, int a1) { return null; }
+  internal static bool H_WebServicesSapStock_ResultIsBaseSF(global::H_WebServicesSapStock* a0, int a1) { return false; }
+
+  internal static global::H_Job* Current_Job() { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
+  internal static void H_Choice8_Delete(global::H_Choice8* a0) { }
+}
+
+internal unsafe partial class Module1
+{
+  // The EPD copy of a job that the report cleans up: the stand-in makes none.
+  internal static void Job_CleanEpd(global::H_Job* a0) { }
+}
