@@ -1,9 +1,9 @@
-// Stand-in for the native kernel's sum list management (the part that 019's HN_SumListManagement hands the
-// categories to and reads the job's order list rows from), for the stock web service that the sum list asks
-// for availabilities, for the open job and for freeing a choice. The stand-in holds no job: it has no rows
-// and no texts for article types or calculation variables; the categories added to it are kept by name
-// (renamed as they are written) until deleted, and hold nothing else; the stock service can't be had here
-// and answers no line.
+// Stand-in for the native kernel behind 047's sum list and EPD export windows: the sum list management (that
+// 019's HN_SumListManagement hands the categories to and reads the job's order list rows from), the stock web
+// service that the sum list asks for availabilities, the EPD items and material lists of a job, the open job
+// and freeing a choice. The stand-in holds no job: it has no rows, job items or material and no texts for
+// article types or calculation variables; the categories added to it are kept by name (renamed as they are
+// written) until deleted, and hold nothing else; the stock service can't be had here and answers no line.
 using System;
 using System.Collections.Generic;
 
@@ -59,4 +59,17 @@ internal unsafe partial class Module1
 {
   // The EPD copy of a job that the report cleans up: the stand-in makes none.
   internal static void Job_CleanEpd(global::H_Job* a0) { }
+}
+
+internal unsafe partial class Module1
+{
+  // The EPD of a job (019 HN_EPDManager): the stand-in's job has no selected job item and no material.
+  internal static int EPD_JobItemCount(global::H_Job* a0) { return 0; }
+  internal static global::H_JobItem* EPD_JobItem(global::H_Job* a0, int a1) { return null; }
+  internal static sbyte* EPD_JobItemFileName(global::H_JobItem* a0) { return null; }
+  internal static sbyte* EPD_JobNumber(global::H_Job* a0) { return null; }
+  internal static sbyte* EPD_JobItemNumber(global::H_JobItem* a0) { return null; }
+  internal static sbyte* EPD_JobItemDescription(global::H_JobItem* a0) { return null; }
+  internal static int EPD_MaterialCount(global::H_Job* a0) { return 0; }
+  internal static int EPD_JobItemMaterialCount(global::H_JobItem* a0) { return 0; }
 }

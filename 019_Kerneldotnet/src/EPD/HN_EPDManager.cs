@@ -6,7 +6,7 @@ using std;
 
 namespace Kernel.dotnet.EPD
 {
-    public class HN_EPDManager : IDisposable
+    public partial class HN_EPDManager : IDisposable
     {
         int MaterialCountForSum = 0;
 
