@@ -1,9 +1,10 @@
-// Stand-in for the native kernel behind 047's sum list and EPD export windows: the sum list management (that
-// 019's HN_SumListManagement hands the categories to and reads the job's order list rows from), the stock web
-// service that the sum list asks for availabilities, the EPD items and material lists of a job, the open job
-// and freeing a choice. The stand-in holds no job: it has no rows, job items or material and no texts for
-// article types or calculation variables; the categories added to it are kept by name (renamed as they are
-// written) until deleted, and hold nothing else; the stock service can't be had here and answers no line.
+// Stand-in for the native kernel behind 047's sum list, EPD export and sketch windows: the sum list management
+// (that 019's HN_SumListManagement hands the categories to and reads the job's order list rows from), the stock
+// web service that the sum list asks for availabilities, the EPD items and material lists of a job, the cut
+// sketches of a job, the open job and freeing a choice. The stand-in holds no job: it has no rows, job items,
+// material or sketches and no texts for article types or calculation variables; the categories added to it are
+// kept by name (renamed as they are written) until deleted, and hold nothing else; the stock service can't be
+// had here and answers no line.
 using System;
 using System.Collections.Generic;
 
@@ -72,4 +73,21 @@ internal unsafe partial class Module1
   internal static sbyte* EPD_JobItemDescription(global::H_JobItem* a0) { return null; }
   internal static int EPD_MaterialCount(global::H_Job* a0) { return 0; }
   internal static int EPD_JobItemMaterialCount(global::H_JobItem* a0) { return 0; }
+}
+
+internal unsafe partial class Module1
+{
+  // The cut sketches of a job (019 HN_SketchManager): the stand-in's job has none, reads no DXF head, draws
+  // nothing and writes no file.
+  internal static global::cSketch* Sketch_Create(global::H_Job* a0) { return (global::cSketch*)NativeHeap.Block(sizeof(global::cSketch)); }
+  internal static int Sketch_CutCount(global::cSketch* a0) { return 0; }
+  internal static global::cxSketch* Sketch_Cut(global::cSketch* a0, int a1) { return null; }
+  internal static sbyte* Sketch_CutText(global::cxSketch* a0, int a1) { return null; }
+  internal static int Sketch_CutQuantity(global::cxSketch* a0) { return 0; }
+  internal static global::NativeScene* Sketch_CreateScene() { return (global::NativeScene*)NativeHeap.Block(sizeof(global::NativeScene)); }
+  internal static void Sketch_DrawInScene(global::NativeScene* a0, global::H_Drawing* a1) { }
+  internal static global::H_Drawing* Sketch_LoadHeadDxf(sbyte* a0) { return null; }
+  internal static global::H_Drawing* Sketch_MakeDrawing(global::cxSketch* a0, global::H_Drawing* a1, bool a2) { return null; }
+  internal static void Sketch_SaveDxf(global::H_Drawing* a0, sbyte* a1) { }
+  internal static byte* Sketch_RenderDrawing(global::H_Drawing* a0, double a1, double a2, int* a3) { return null; }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace Kernel.dotnet.Sketch
 {
-    public class HN_SketchLengthPart : IDisposable
+    public partial class HN_SketchLengthPart : IDisposable
     {
         private string _id;
         private string _jobName;
