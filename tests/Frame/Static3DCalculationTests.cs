@@ -1,0 +1,39 @@
+using System.Linq;
+using Framework3D.Static3D;
+using Kernel.dotnet.MathUtils.LinearAlgebra;
+using Kernel.dotnet.Wireframe;
+using Xunit;
+
+namespace Tests.Frame
+{
+    public class Static3DCalculationTests
+    {
+        [Fact]
+        public void AFrameworkWithoutCoveringFacesIsRefusedForWantOfStaticProfiles()
+        {
+            var structure = new Structure();
+            WireframeModel model = structure.Wireframe;
+            model.BeginOperation();
+            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0));
+            WireframeVertex b = model.AddVertex(new Vect3(1000, 0, 0));
+            WireframeVertex c = model.AddVertex(new Vect3(1000, 0, 2000));
+            WireframeVertex d = model.AddVertex(new Vect3(0, 0, 2000));
+            model.AddEdge(a, b);
+            model.AddEdge(b, c);
+            model.AddEdge(c, d);
+            model.AddEdge(d, a);
+            model.EndOperation();
+            var staticModel = new Static3DModel(BuildingTypeEnum.VerticalWall);
+            int progressCalls = 0;
+
+            Static3DError error;
+            bool ok = Static3DCalculationHelper.CalculateStatic(model, staticModel, p => progressCalls++, out error);
+
+            Assert.Single(model.Faces);
+            Assert.False(ok);
+            Assert.Equal(507, error.ErrorCode);
+            Assert.False(staticModel.CalculationApproved);
+            Assert.Empty(staticModel.Reactions);
+        }
+    }
+}
