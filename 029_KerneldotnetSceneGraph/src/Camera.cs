@@ -49,6 +49,12 @@ namespace Kernel.dotnet.SceneGraph
 			Perspective = true;
 		}
 
+		/// <summary>A camera that looks at the vision centre from the default (perspective) direction.</summary>
+		public Camera(int width, int height, vec3 visionCenter, float distance)
+			: this(width, height, visionCenter, distance, (float)(Math.PI / 4d), (float)(Math.PI / 4d))
+		{
+		}
+
 		public int Width { get; private set; }
 
 		public int Height { get; private set; }
@@ -112,7 +118,19 @@ namespace Kernel.dotnet.SceneGraph
 
 		public vec3 Position => VisionCenter + Backward * DistFromVisionCenter;
 
-		public vec3 LookDirection => -Backward;
+		/// <summary>The direction the camera looks in; setting it turns the camera about the vision centre.</summary>
+		public vec3 LookDirection
+		{
+			get { return -Backward; }
+			set
+			{
+				vec3 backward = -value.Normalized;
+				SetAngles((float)Math.Asin(Math.Max(-1f, Math.Min(1f, backward.z))), (float)Math.Atan2(backward.x, -backward.y));
+			}
+		}
+
+		/// <summary>The camera's angle above the horizontal plane (its pitch).</summary>
+		public float AngleX => Phi;
 
 		private vec3 RightVector => new vec3((float)Math.Cos(AngleZ), (float)Math.Sin(AngleZ), 0f);
 
@@ -245,6 +263,12 @@ namespace Kernel.dotnet.SceneGraph
 		{
 			float perPixel = 2f * HalfHeight / Height;
 			VisionCenter = VisionCenter - RightVector * ((to.x - from.x) * perPixel) + UpVector * ((to.y - from.y) * perPixel);
+		}
+
+		/// <summary>Fits the camera to the whole scene.</summary>
+		public void Focus(Scene scene)
+		{
+			Focus(scene, scene.Root);
 		}
 
 		/// <summary>Centres the camera on an element's meshes and moves it back until they fit.</summary>

@@ -58,6 +58,17 @@ namespace Kernel.dotnet.SceneGraph
 		/// <summary>What the element shows (see SelectionTag); NoTag for a plain group.</summary>
 		public SelectionTag Tag { get; set; }
 
+		/// <summary>Drawn behind the model (greyed), as the elements outside the edited group are.</summary>
+		public bool IsBackground { get; set; }
+
+		/// <summary>Shows or hides this element and every element under it that carries the tag.</summary>
+		public void SetTagVisibility(SelectionTag tag, bool visible)
+		{
+			foreach (GraphElement e in DeepEnumerator)
+				if ((e.Tag & tag) != 0)
+					e.Visible = visible;
+		}
+
 		public Collection<GraphElement> Children => children;
 
 		public Material Material

@@ -43,6 +43,7 @@ namespace Kernel.dotnet.SceneGraph
 		// The renderer keeps its own copies of the elements (and the scene's bounding box) and
 		// refreshes them from these calls; the stand-in draws nothing, so there is nothing to do.
 		public void Invalidate(GraphElement element) { }
+		public void Invalidate(IEnumerable<GraphElement> elements) { }
 		public void Invalidate() { }
 		public void updateBB() { }
 
