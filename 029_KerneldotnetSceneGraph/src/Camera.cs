@@ -67,6 +67,9 @@ namespace Kernel.dotnet.SceneGraph
 
 		public float AngleZ { get; set; }
 
+		/// <summary>The camera's angle above the horizontal plane (its pitch).</summary>
+		public float AngleX => Phi;
+
 		public bool Perspective { get; set; }
 
 		public void SetAngles(float phi, float angleZ)
@@ -118,19 +121,7 @@ namespace Kernel.dotnet.SceneGraph
 
 		public vec3 Position => VisionCenter + Backward * DistFromVisionCenter;
 
-		/// <summary>The direction the camera looks in; setting it turns the camera about the vision centre.</summary>
-		public vec3 LookDirection
-		{
-			get { return -Backward; }
-			set
-			{
-				vec3 backward = -value.Normalized;
-				SetAngles((float)Math.Asin(Math.Max(-1f, Math.Min(1f, backward.z))), (float)Math.Atan2(backward.x, -backward.y));
-			}
-		}
-
-		/// <summary>The camera's angle above the horizontal plane (its pitch).</summary>
-		public float AngleX => Phi;
+		public vec3 LookDirection => -Backward;
 
 		private vec3 RightVector => new vec3((float)Math.Cos(AngleZ), (float)Math.Sin(AngleZ), 0f);
 

@@ -203,22 +203,3 @@ namespace Kernel.dotnet.SceneGraph
 		public object Dimension { get; private set; }
 	}
 }
-
-namespace Kernel.dotnet.SceneGraph
-{
-	using System.Collections.ObjectModel;
-
-	public static class GraphElementChildren
-	{
-		/// <summary>Takes an element out of the children without releasing it (it is still in use elsewhere).</summary>
-		public static bool Extract(this Collection<GraphElement> children, GraphElement element)
-		{
-			return children.Remove(element);
-		}
-
-		public static void ExtractAt(this Collection<GraphElement> children, int index)
-		{
-			children.RemoveAt(index);
-		}
-	}
-}

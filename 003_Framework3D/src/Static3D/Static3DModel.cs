@@ -52,6 +52,9 @@ namespace Framework3D.Static3D
         /// largest magnitude, keeping its sign. Example: forces of -1.2, 0.4 and 0.9 give -1.2,
         /// because |-1.2| &gt; |0.9|. With no zones it returns 0.
         /// </summary>
+        /// <summary>The wind pressure the zones give the framework (the default or worst zone's).</summary>
+        public double WindLoadPressure => WindLoadWorstPressureOrDefault;
+
         public double WindLoadWorstPressureOrDefault
         {
             get
@@ -314,8 +317,6 @@ namespace Framework3D.Static3D
             _windLoadZonesGenerated = zones;
             _windLoadZones = new List<Static3DWindZoneResult>(zones);
             _windLoadZones.AddRange(_windLoadZonesManual);
-            // Raises a notification under a name that is not a property of this class; listeners
-            // bound to that name still receive it.
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("WindLoadPressure"));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(WindLoadZones)));
         }
