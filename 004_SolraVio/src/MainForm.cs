@@ -259,6 +259,7 @@ namespace SolraVio
         private Presentation.Winforms.UserControls.TabControler tc_main;
         private System.Windows.Forms.RadioButton cbtnLassoSelectionPergolaBlocks;
         private System.Windows.Forms.Timer horibleTimerByFred;
+        private System.Windows.Forms.Timer horibleTimerBySolrenia;
         private System.Windows.Forms.Panel panelExecution;
         private System.Windows.Forms.Panel p_SelectionMode;
         private System.Windows.Forms.Panel p_undoRedo;

@@ -21,5 +21,11 @@ namespace Kernel.dotnet.SceneGraph
 		public vec3 End { get; set; }
 
 		public vec4 Color { get; set; }
+
+		public void SetLine(vec3 start, vec3 end)
+		{
+			Start = start;
+			End = end;
+		}
 	}
 }

@@ -28,6 +28,12 @@ namespace Kernel.dotnet.SceneGraph
 		}
 
 		public float PixelsPerMetreWhenBillboard { get; set; }
+
+		/// <summary>Moves the billboard (the point its children turn about) to a new place.</summary>
+		public void SetCenter(vec3 center)
+		{
+			SetPosition(center);
+		}
 	}
 
 	/// <summary>

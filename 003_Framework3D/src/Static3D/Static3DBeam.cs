@@ -13,12 +13,7 @@ namespace Framework3D.Static3D
         internal enum Static3DBeamType
         {
              TRANSOM,
-             MULLION,
-             // The names that the other files of the framework editor and its Static3D calculation use.
-             Transom = TRANSOM,
-             Mullion = MULLION,
-             Rafter,
-             TransomRoof
+             MULLION
         }
         public int ID;
         public List<int> Nodes;

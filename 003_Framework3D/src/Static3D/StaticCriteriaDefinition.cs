@@ -9,7 +9,12 @@ namespace Framework3D.Static3D
         MULLION = 1,
         TRANSOM = 2,
         RAFTER = 4,
-        TRANSOM_ROOF = 8
+        TRANSOM_ROOF = 8,
+        // The names that the editor's results form uses.
+        Mullion = MULLION,
+        Transom = TRANSOM,
+        Rafter = RAFTER,
+        TransomRoof = TRANSOM_ROOF
     }
 
     /// <summary>

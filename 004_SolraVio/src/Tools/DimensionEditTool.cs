@@ -354,9 +354,9 @@ namespace SolraVio.Tools
             {
                 // Each row is pushed one offset further out, but a row that starts with a global
                 // dimension does not advance the offset.
-                if (_dimList.dimensions.Count > 0 && !_dimList.dimensions[0].isGlobal)
+                if (_dimList.dimensions.Count > 0 && !((DimensionItemInfoList)_dimList.dimensions[0]).isGlobal)
                     currentOffset += offset;
-                foreach (DimensionInfoList _dim in _dimList.dimensions)
+                foreach (DimensionItemInfoList _dim in _dimList.dimensions)
                 {
                     dvec3 direction = new dvec3(_dim.direction.x, _dim.direction.y, _dim.direction.z);
                     dvec3 Start = new dvec3(_dim.points[0].x, _dim.points[0].y, _dim.points[0].z);
@@ -466,9 +466,9 @@ namespace SolraVio.Tools
             // The map is walked in reverse order, so the last entry is drawn nearest the face.
             foreach (var _dimList in dimensionInfoMap.Reverse())
             {
-                if (_dimList.Value.dimensions.Count > 0 && !_dimList.Value.dimensions[0].isGlobal)
+                if (_dimList.Value.dimensions.Count > 0 && !((DimensionItemInfoList)_dimList.Value.dimensions[0]).isGlobal)
                     currentOffset += offset;
-                foreach (DimensionInfoList _dim in _dimList.Value.dimensions)
+                foreach (DimensionItemInfoList _dim in _dimList.Value.dimensions)
                 {
                     dvec3 direction = new dvec3(_dim.direction.x, _dim.direction.y, _dim.direction.z);
                     dvec3 Start = new dvec3(_dim.points[0].x, _dim.points[0].y, _dim.points[0].z);
@@ -506,7 +506,7 @@ namespace SolraVio.Tools
             }
         }
 
-        private Dimension CreateDimensionFromDimensionItemInfoList(DimensionInfoList infos, dvec3 start, dvec3 end)
+        private Dimension CreateDimensionFromDimensionItemInfoList(DimensionItemInfoList infos, dvec3 start, dvec3 end)
         {
             Dimension _dimensionElement = new Dimension(start, end);
             _dimensionElement.IsItem = true;

@@ -12,7 +12,10 @@ namespace SolraVio.Tools
         /// <summary>
         /// Translate Node vertically
         /// </summary>
-        Vertical
+        Vertical,
+        // The directions of a covering face's dimensions, as the dimension tool names them.
+        Cov_Horiz = Horizontal,
+        Cov_Verti = Vertical
     }
     /// <summary>
     /// Kinds of wireframe element a tool acts on; Edge is the default value.

@@ -260,6 +260,9 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
     /// <summary>Transforms a point by the given <see cref="Matrix4x4"/>.</summary>
     public static Vect3 Transform(Vect3 v, Matrix4x4 m) { return m.HomogeneTransform(v); }
 
+    /// <summary>This point transformed by the given <see cref="Matrix4x4"/>.</summary>
+    public Vect3 Transformed(Matrix4x4 m) { return m.HomogeneTransform(this); }
+
     /// <summary>Transforms a direction: rotation and scale of the matrix, no translation.</summary>
     public static Vect3 TransformNormal(Vect3 v, Matrix4x4 m) { return m.AffineTransformWithoutTranslation(v); }
 
