@@ -79,7 +79,7 @@ namespace SolraVio.Forms
                 {
                     // Only the first colinear edge with an enclosing angle is kept, so each
                     // selected edge yields at most one folding entry.
-                    if (w.EnclosingAngleCounterClockWise(ref angle))
+                    if (w.EnclosingAngleCounterClockWise(out angle))
                     {
                         Framework3D.Virtual_Database.EdgeFold.FoldingInformation folding = new Framework3D.Virtual_Database.EdgeFold.FoldingInformation(w, angle, radioButtonLeft.Checked);
                         ListFoldingInformation.Add(folding);

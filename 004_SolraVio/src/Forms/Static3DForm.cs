@@ -417,7 +417,7 @@ namespace SolraVio.Forms
                 _updateWindSnowLoad++;
                 var errors = new M_Error();
                 Static3DErrorHelper error = default;
-                if (!Static3DCalculationHelper.CalculateWindSnowLoad(_MainForm.Framework3D.Wireframe, Model, ref error) && showErrors)
+                if (!Static3DCalculationHelper.CalculateWindSnowLoad(_MainForm.Framework3D.Wireframe, Model, out error) && showErrors)
                 {
                     errors.AppendError(error.ElementId, error.ErrorMessage);
                 }

@@ -495,10 +495,10 @@ namespace SolraVio.Tools
                     if (BlockToAdd != null)
                     {
                         var ray = Scene.Camera.Cast(e.Location);
-                        vec3 intersection;
+                        vec3 intersection = vec3.Zero;
                         // The cursor ray is intersected with the plane z = 0 (normal +Z, offset
                         // 0), so blocks are always placed at z = 0.
-                        if (ray.IntersectPlane(new vec4(0f, 0f, 1f, 0f), out intersection))
+                        if (ray.IntersectPlane(new vec4(0f, 0f, 1f, 0f), ref intersection))
                         {
                             BlockToAdd.Origo = new Vect3(intersection.x, intersection.y, 0.0);
                             Snap();
@@ -515,8 +515,8 @@ namespace SolraVio.Tools
                     if (BlockToAdd != null)
                     {
                         var ray = Scene.Camera.Cast(e.Location);
-                        vec3 intersection;
-                        if (ray.IntersectPlane(new vec4(0f, 0f, 1f, 0f), out intersection))
+                        vec3 intersection = vec3.Zero;
+                        if (ray.IntersectPlane(new vec4(0f, 0f, 1f, 0f), ref intersection))
                         {
                             BlockToAdd.Origo = new Vect3(intersection.x, intersection.y, 0.0);
                             Snap();

@@ -114,7 +114,7 @@ namespace SolraVio.Tools
 						var sash = infillGroup.Sashes.ElementAt(i);
 						// The overlap variables are reused across iterations. GetOverlap fills
 						// them for each sash in turn.
-						sash.GetOverlap(ref leftOverlap, ref rightOverlap, ref topOverlap, ref bottomOverlap);
+						sash.GetOverlap(out leftOverlap, out rightOverlap, out topOverlap, out bottomOverlap);
 						listOfOffsets.Add(leftOverlap + rightOverlap);
 						sumOfDimension += listOfSashInfo[i].Width + leftOverlap + rightOverlap;
 					}
@@ -751,7 +751,7 @@ namespace SolraVio.Tools
 			double rightOverlap = 0;
 			double topOverlap = 0;
 			double bottomOverlap = 0;
-			fc.GetAbreite(ref leftOverlap, ref rightOverlap, ref topOverlap, ref bottomOverlap);
+			fc.GetAbreite(out leftOverlap, out rightOverlap, out topOverlap, out bottomOverlap);
 			offset = leftOverlap + rightOverlap;
 			width = fc.BoundingBox2.Width - offset;
 		}
@@ -762,7 +762,7 @@ namespace SolraVio.Tools
 			double rightOverlap = 0;
 			double topOverlap = 0;
 			double bottomOverlap = 0;
-			fc.GetAbreite(ref leftOverlap, ref rightOverlap, ref topOverlap, ref bottomOverlap);
+			fc.GetAbreite(out leftOverlap, out rightOverlap, out topOverlap, out bottomOverlap);
 			offset = topOverlap + bottomOverlap;
 			height = fc.BoundingBox2.Height - offset;
 		}

@@ -202,7 +202,7 @@ namespace SolraVio.Tools
 								closestCoords = startCoords;
 							else if (Framework3D.Utility.GetPointToPlaneDistance(plane, endCoords) < 1e-5)
 								closestCoords = endCoords;
-							else if (!Framework3D.Utility.PlaneSegmentIntersection(plane, startCoords, endCoords, ref closestCoords))
+							else if (!Framework3D.Utility.PlaneSegmentIntersection(plane, startCoords, endCoords, out closestCoords))
 								continue;
 
 							newLineLoadsCoords.Add(new Tuple<vec3, WireframeEdge>(closestCoords, edge));

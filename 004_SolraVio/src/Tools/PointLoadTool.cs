@@ -134,7 +134,7 @@ namespace SolraVio.Tools
 						coveredEdges.Add(edge);
 						// Only parallel edges are followed, so the walk spreads only through faces
 						// reached by parallel edges.
-						if(edge.Segment.IsParallelTo(axis, in ApproximateComparer.LargeTolerance))
+						if(edge.Segment.IsParallelTo(axis, ref ApproximateComparer.LargeTolerance))
 						{
 							var edgeStartPosition = Utility.ToVec3(edge.StartVertex.Coords);
                             var edgeEndPosition = Utility.ToVec3(edge.EndVertex.Coords);
@@ -149,7 +149,7 @@ namespace SolraVio.Tools
 							{
 								intersection = edgeEndPosition;
                             } 
-							else if(!Framework3D.Utility.PlaneSegmentIntersection(newPlane, edgeStartPosition, edgeEndPosition, ref intersection))
+							else if(!Framework3D.Utility.PlaneSegmentIntersection(newPlane, edgeStartPosition, edgeEndPosition, out intersection))
 							{
 								// A parallel edge that misses the plane gets no load, and its
 								// faces are not queued.

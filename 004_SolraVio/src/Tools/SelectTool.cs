@@ -349,15 +349,15 @@ namespace SolraVio.Tools
                 // geometry.
                 Scene.updateBB();
                 picker.Pick(e.Location, Scene.Camera, Scene);
-                vec3 v;
-                var dimension = picker.RetrieveOne<Dimension>(out v);
+                vec3 v = vec3.Zero;
+                var dimension = picker.RetrieveOne<Dimension>(ref v);
                 if (dimension != null)
                 {
                     DimensionClicked.Invoke(dimension, (sender as Control).PointToScreen(new System.Drawing.Point(e.Location.X, e.Location.Y)), (sender as Control).RectangleToScreen((sender as Control).ClientRectangle));
                 }
                 else
                 {
-                    var dimensionLock = picker.RetrieveOne<DimensionLock>(out v);
+                    var dimensionLock = picker.RetrieveOne<DimensionLock>(ref v);
                     if (dimensionLock != null)
                     {
                         LockDimensionClicked.Invoke(dimensionLock.TargetDim);
@@ -369,7 +369,7 @@ namespace SolraVio.Tools
 
                         mRubberBand.InitRubberband(e.Location);
 
-                        var edge = picker.RetrieveOne<WireframeEdge>(out v);
+                        var edge = picker.RetrieveOne<WireframeEdge>(ref v);
                         if (edge != null)
                         {
                            // For a sash edge, no drag starts if any selected edge, including the

@@ -125,7 +125,7 @@ namespace SolraVio.Tools
                     if (visitedEdges.Contains(currentEdge)) continue;
                     visitedEdges.Add(currentEdge);
 
-                    if (currentEdge.Segment.IsParallelTo(inputLineSeg3, ApproximateComparer.LargeTolerance))
+                    if (currentEdge.Segment.IsParallelTo(inputLineSeg3, ref ApproximateComparer.LargeTolerance))
                     {
                         var currentVertex0 = currentEdge.StartVertex.Coords.ToVec3();
                         var currentVertex1 = currentEdge.EndVertex.Coords.ToVec3();
@@ -177,13 +177,13 @@ namespace SolraVio.Tools
             {
                 selectedEdge =
                     picker.RetrieveOneFiltered<WireframeEdge>(
-                        out point,
+                        ref point,
                         SelectionRestriction
                     );
             }
             else
             {
-                selectedEdge = picker.RetrieveOne<WireframeEdge>(out point);
+                selectedEdge = picker.RetrieveOne<WireframeEdge>(ref point);
             }
             if (selectedEdge != null)
             {

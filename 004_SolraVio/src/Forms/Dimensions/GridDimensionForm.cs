@@ -559,7 +559,7 @@ namespace SolraVio.Forms.Dimensions {
                 {
                     edges = SelectedCoveringFace.Edges;
                 }
-                dimensionsTree.Root.ComputeListNodesToResize(parentNode, ref listNodesResizable, edges);
+                dimensionsTree.Root.ComputeListNodesToResize(parentNode, out listNodesResizable, edges);
                 // The node itself counts as resizable when the tree holds an equal node.
                 if (dimensionsTree.getEqualNode(node) != null)
                 {

@@ -310,7 +310,7 @@ namespace SolraVio.Forms.Tools
                         secondEdgeOffsetData.Edge.EndVertex.Coords + secondEdgeOffset);
 
                     //Check whether they are collinear
-                    if (localLine.IsCollinearWith(lineO, ApproximateComparer.LargeTolerance))
+                    if (localLine.IsCollinearWith(lineO, ref ApproximateComparer.LargeTolerance))
                     {
                         return (i, indexSecond);
                     }

@@ -89,7 +89,7 @@ namespace SolraVio.Tools.Modeler
                 Vect2 _2DEndCoords = new Vect2(_3DEndCoords.x, _3DEndCoords.y);
 
                 Vect2 crossCoords = new Vect2(0, 0);
-                if (Framework3D.Utility.Intersect2D(start_2D, end_2D, _2DStartCoords, _2DEndCoords, ref crossCoords))
+                if (Framework3D.Utility.Intersect2D(start_2D, end_2D, _2DStartCoords, _2DEndCoords, out crossCoords))
                     return true;
             }
 
