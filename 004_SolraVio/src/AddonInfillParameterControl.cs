@@ -86,11 +86,11 @@ namespace SolraVio
             if (faceList.Count > 0)
             {
                 string current = Framework3D.SyrotecInterface.InterfClass.syrotecInterface.GetClassName(
-                    faceList[0].InfillClass, Kernel.dotnet.Framework.ElementTypeEnum.SECTION);
+                    (int)faceList[0].InfillClass, Kernel.dotnet.Framework.ElementTypeEnum.SECTION);
                 foreach (Kernel.dotnet.Wireframe.WireframeFace face in m_MainForm.selectTool.SelectedFaces)
                 {
                     if (current != Framework3D.SyrotecInterface.InterfClass.syrotecInterface.GetClassName(
-                        face.InfillClass, Kernel.dotnet.Framework.ElementTypeEnum.SECTION))
+                        (int)face.InfillClass, Kernel.dotnet.Framework.ElementTypeEnum.SECTION))
                     {
                         return "";
                     }

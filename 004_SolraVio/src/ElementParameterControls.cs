@@ -163,8 +163,8 @@ namespace SolraVio
         public void UpdateControl()
         {
             List<WireframeFace> faces = m_MainForm.selectTool.SelectedFaces;
-            string current = faces.Count > 0 ? InterfClass.syrotecInterface.GetClassName(faces[0].InfillClass, ElementTypeEnum.SECTION) : "";
-            lb_class.Text = faces.All(f => InterfClass.syrotecInterface.GetClassName(f.InfillClass, ElementTypeEnum.SECTION) == current) ? current : "";
+            string current = faces.Count > 0 ? InterfClass.syrotecInterface.GetClassName((int)faces[0].InfillClass, ElementTypeEnum.SECTION) : "";
+            lb_class.Text = faces.All(f => InterfClass.syrotecInterface.GetClassName((int)f.InfillClass, ElementTypeEnum.SECTION) == current) ? current : "";
         }
     }
 }

@@ -102,7 +102,7 @@ namespace Kernel.dotnet.Wireframe
         {
             return new dvec3(v.x, v.y, v.z);
         }
-        public static mat4 ToMat4(Matrix4x4 mat)
+        public static mat4 ToMat4(this Matrix4x4 mat)
         {
             return new mat4((float)mat.m11, (float)mat.m12, (float)mat.m13, (float)mat.m14, (float)mat.m21, (float)mat.m22, (float)mat.m23, (float)mat.m24, (float)mat.m31, (float)mat.m32, (float)mat.m33, (float)mat.m34, (float)mat.m41, (float)mat.m42, (float)mat.m43, (float)mat.m44);
         }

@@ -122,7 +122,7 @@ namespace SolraVio.Forms
                     {
                         // 2D coordinates are typed relative to the face's Min2D corner, so that
                         // corner is added back before mapping the full point into 3D.
-                        Trans += CurrentCoveringFace.Min2D;
+                        Trans += new Vect3(CurrentCoveringFace.Min2D, 0);
                         Trans = CurrentCoveringFace.Transform2Dto3D.AffineTransform(Trans);
                     }
                     else
