@@ -87,7 +87,7 @@ namespace Framework3D
 			return colinear;
 		}
 
-		public static bool areAllColinearToEdge(List<WireframeEdge> edgelist, WireframeEdge edge)
+		public static bool areAllColinearToEdge(this List<WireframeEdge> edgelist, WireframeEdge edge)
 		{
 			
 			foreach (WireframeEdge edge1 in edgelist)

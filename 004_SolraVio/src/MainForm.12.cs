@@ -124,7 +124,7 @@ namespace SolraVio
             else if (buttonExecCalcStatic.Checked)
             {
                 Phase = UIPhase.Static3DExecute;
-                ExecuteStatic();
+                ExecuteStatic(false);
             }
             else if (buttonExecResultStatic.Checked)
             {
@@ -296,7 +296,7 @@ namespace SolraVio
             if (Framework3D.Wireframe.StaticCalcRequired && !forceReset)
                 return;
             Framework3D.Wireframe.StaticCalcRequired = true;
-            TPFormStatic3D.UpdateResults(recalculateMaterials: false);
+            TPFormStatic3D.UpdateResults();
             if (Phase == UIPhase.Static3DResultView)
                 Phase = UIPhase.Static3DExecute;
             else
@@ -395,7 +395,7 @@ namespace SolraVio
                     this.Invalidate(true);
                     GridDimensionTool.InvalidateDimensions();
                     GridDimensionTool.InvalidateViews();
-                    GridDimensionTool.UpdateViews(recalculate: true);
+                    GridDimensionTool.UpdateViews();
                     _supportRowToolActive = false;
                 }
             };
@@ -429,7 +429,7 @@ namespace SolraVio
 
             GridDimensionTool.InvalidateDimensions();
             GridDimensionTool.InvalidateViews();
-            GridDimensionTool.UpdateViews(recalculate: true);
+            GridDimensionTool.UpdateViews();
             // Deferred through BeginInvoke so the edit starts after the current message, once the
             // rebuilt views are in place.
             BeginInvoke((MethodInvoker)(() => GridDimensionTool.EditSupport(supports.First())));
@@ -657,7 +657,7 @@ namespace SolraVio
             framework3D.UpdateWireframeModelObject(new M_Error());
             // Structural angles are inverted after the model update, on root edges only.
             framework3D.Wireframe.RootEdges.ToList().ForEach(edg => edg.InvertStructAngles());
-            GridDimensionTool.UpdateViews(recalculate: true);
+            GridDimensionTool.UpdateViews();
             OnWireframeChanged();
             mCamera.Focus(Scene, Scene.Root);
         }

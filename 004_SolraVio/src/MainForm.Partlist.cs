@@ -140,7 +140,7 @@ namespace SolraVio
 				}
 				// Runs after either branch, so the visibility always matches the current treatment
 				// list.
-				updateLORRETORVisibility(this.TPFormLORRETORTreatmentList.GetBewerkingsIDs(), includeEverything: true);
+				updateLORRETORVisibility(this.TPFormLORRETORTreatmentList.GetBewerkingsIDs(), showAllIfEmptyList: true);
 			}
 		}
 
