@@ -629,7 +629,7 @@ namespace SolraVio
             panel_3D1.Invalidate();
             GridDimensionTool.InvalidateViews();
             GridDimensionTool.InvalidateDimensions();
-            GridDimensionTool.UpdateViews(recalculate: false);
+            GridDimensionTool.UpdateViews(false);
         }
         #endregion
 
