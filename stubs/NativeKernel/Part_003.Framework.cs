@@ -1,6 +1,6 @@
 // Stand-in for the native kernel's frame and framework type references, as far as the 3D
 // framework (003_Framework3D) uses them. A frame record holds what the framework writes into it
-// (sash count, edge type indexes) and nothing else: no construction type (0) and no text
+// (sash count, edge type indexes, the place of its cross section) and nothing else: no construction type (0) and no text
 // variables. A type reference keeps the element classes set for it. A type reference's model
 // object is a new empty block of the kernel's end type.
 using System;
@@ -12,6 +12,7 @@ internal unsafe partial class Module1
     {
         internal int SashNumber;
         internal readonly List<int> EdgeTypeIndexes = new List<int>();
+        internal readonly float[][] CrossSectionVectors = { new[] { float.MaxValue, float.MaxValue, float.MaxValue }, new[] { float.MaxValue, float.MaxValue, float.MaxValue } };
     }
 
     private static readonly Dictionary<IntPtr, FrameRecord> frameRecords = new Dictionary<IntPtr, FrameRecord>();
@@ -32,6 +33,16 @@ internal unsafe partial class Module1
     internal static void Framework_ClearEdgeTypeIndexes(H_3DFramework* frame) { Frame(frame).EdgeTypeIndexes.Clear(); }
     internal static void Framework_AddEdgeTypeIndex(H_3DFramework* frame, int index) { Frame(frame).EdgeTypeIndexes.Add(index); }
     internal static sbyte* Framework_Gets(H_3DFramework* frame, sbyte* name) { return null; }
+    // The cross section's vectors: 0 its vertical position, 1 the normal of its covering face's plane.
+    internal static void Framework_GetCrossSectionVector(H_3DFramework* frame, int which, float* x, float* y, float* z)
+    {
+        float[] v = Frame(frame).CrossSectionVectors[which];
+        *x = v[0]; *y = v[1]; *z = v[2];
+    }
+    internal static void Framework_SetCrossSectionVector(H_3DFramework* frame, int which, float x, float y, float z)
+    {
+        Frame(frame).CrossSectionVectors[which] = new[] { x, y, z };
+    }
 
     internal static HM_EndNodeType* TypeReference_GenerateEndNodeType(H_FrameworkTypeReference* type, H_3DFramework* frame, int edgeEnds)
     {

@@ -7,7 +7,8 @@ namespace Kernel.dotnet.Framework
 {
     // What the 3D framework reads from and writes into the kernel's frame: its construction
     // (building) type, the sash count and the edge type indexes of a single rectangle, and the
-    // frame's text variables (the edge types of the sash sides).
+    // frame's text variables (the edge types of the sash sides), and where its cross section was
+// taken.
     public partial class FrameworkPtr
     {
         public unsafe BuildingTypeEnum FrameworkConstructionType
@@ -38,6 +39,40 @@ namespace Kernel.dotnet.Framework
                 if (value != null)
                     foreach (int index in value)
                         Module1.Framework_AddEdgeTypeIndex(pointer, index);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>Where the cross section of the frame was last placed (float.MaxValue when it never was).</summary>
+        public unsafe GlmSharp.vec3 CrossSectionVerticalPosition
+        {
+            get
+            {
+                GlmSharp.vec3 result;
+                Module1.Framework_GetCrossSectionVector(pointer, 0, &result.x, &result.y, &result.z);
+                GC.KeepAlive(this);
+                return result;
+            }
+            set
+            {
+                Module1.Framework_SetCrossSectionVector(pointer, 0, value.x, value.y, value.z);
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>The normal of the covering face's plane that the cross section was taken in.</summary>
+        public unsafe GlmSharp.vec3 CrossSectionCovFacePlaneNormVect
+        {
+            get
+            {
+                GlmSharp.vec3 result;
+                Module1.Framework_GetCrossSectionVector(pointer, 1, &result.x, &result.y, &result.z);
+                GC.KeepAlive(this);
+                return result;
+            }
+            set
+            {
+                Module1.Framework_SetCrossSectionVector(pointer, 1, value.x, value.y, value.z);
                 GC.KeepAlive(this);
             }
         }
