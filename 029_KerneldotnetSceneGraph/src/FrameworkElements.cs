@@ -203,3 +203,81 @@ namespace Kernel.dotnet.SceneGraph
 		public object Dimension { get; private set; }
 	}
 }
+
+namespace Kernel.dotnet.SceneGraph
+{
+	using System.Collections.Generic;
+	using GlmSharp;
+
+	// The feedback shapes of the framework editor's tools: polylines, dashed lines, points and
+	// the arrow heads of the move gizmo.
+
+	public partial class Polyline
+	{
+		/// <summary>A line through the points, one after the other, in one colour.</summary>
+		public Polyline(List<vec3> points, vec4 color)
+		{
+			Points = new List<vec3>(points);
+			Color = color;
+		}
+
+		public List<vec3> Points { get; private set; } = new List<vec3>();
+
+		public vec4 Color { get; set; }
+	}
+
+	/// <summary>A dashed line (drawn stippled) from start to end.</summary>
+	public class StippledLine : Line
+	{
+		public StippledLine(vec3 start, vec3 end, vec4 color) : base(start, end, color)
+		{
+		}
+	}
+
+	/// <summary>A point of the scene drawn as a dot in one colour.</summary>
+	public class Dot : GraphElement
+	{
+		public Dot(vec3 position, vec4 color)
+		{
+			Transform = mat4.Translate(position);
+			Color = color;
+		}
+
+		public vec4 Color { get; set; }
+	}
+
+	public partial class Pyramid
+	{
+		/// <summary>
+		/// A pyramid whose apex stands over the offset point of the base's plane; closed, it also
+		/// has the base's triangles.
+		/// </summary>
+		public Pyramid(List<vec2> basePolygon, float height, vec2 apexOffset, bool closed)
+		{
+			var verts = new List<vertex>();
+			var idx = new List<uint>();
+			vec3 apex = new vec3(apexOffset, height);
+			int n = basePolygon.Count;
+			for (int i = 0; i < n; i++)
+			{
+				vec3 a = new vec3(basePolygon[i], 0f);
+				vec3 b = new vec3(basePolygon[(i + 1) % n], 0f);
+				vec3 normal = vec3.Cross(b - a, apex - a).Normalized;
+				uint first = (uint)verts.Count;
+				verts.Add(new vertex(a, normal));
+				verts.Add(new vertex(b, normal));
+				verts.Add(new vertex(apex, normal));
+				idx.AddRange(new[] { first, first + 1, first + 2 });
+			}
+			if (closed)
+			{
+				uint baseStart = (uint)verts.Count;
+				foreach (vec2 p in basePolygon)
+					verts.Add(new vertex(new vec3(p, 0f), new vec3(0f, 0f, -1f)));
+				for (int i = 1; i + 1 < n; i++)
+					idx.AddRange(new[] { baseStart, baseStart + (uint)(i + 1), baseStart + (uint)i });
+			}
+			SetMesh(verts, idx);
+		}
+	}
+}

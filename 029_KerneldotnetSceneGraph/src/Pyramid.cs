@@ -3,7 +3,7 @@ namespace Kernel.dotnet.SceneGraph
 	using System.Collections.Generic;
 	using GlmSharp;
 
-	public class Pyramid : Mesh
+	public partial class Pyramid : Mesh
 	{
 		/// <summary>
 		/// A pyramid (a cone for a round base) over a polygon in the XY plane at z = 0, with its
