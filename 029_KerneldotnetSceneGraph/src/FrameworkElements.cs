@@ -281,3 +281,42 @@ namespace Kernel.dotnet.SceneGraph
 		}
 	}
 }
+
+namespace Kernel.dotnet.SceneGraph
+{
+	using System.Collections.Generic;
+	using GlmSharp;
+
+	/// <summary>
+	/// A chain of dimensions through points (a construction dimension): one dimension between each
+	/// point and the next, set off along the direction by the offset level.
+	/// </summary>
+	public class DimensionList : GraphElement
+	{
+		private double maxSize;
+
+		public DimensionList(dvec3 direction, uint offsetLevel, List<dvec3> points)
+		{
+			for (int i = 0; i + 1 < points.Count; i++)
+				Children.Add(new Dimension(points[i], points[i + 1], direction, offsetLevel, true, true));
+		}
+
+		/// <summary>Largest size of the texts and arrows of every dimension of the chain.</summary>
+		public double MaxSize
+		{
+			get { return maxSize; }
+			set
+			{
+				maxSize = value;
+				foreach (GraphElement child in Children)
+					if (child is Dimension dimension)
+						dimension.MaxSize = value;
+			}
+		}
+	}
+
+	/// <summary>A group that keeps its place and size on the screen (the axes of the treatments view).</summary>
+	public class ScreenLockedNode : GraphElement
+	{
+	}
+}
