@@ -548,7 +548,7 @@ namespace SolraVio
             p_errors.Objects = Framework3D.GetObjectsIds();
 
             global::Framework3D.ProgressBarThreadHandleData PBthreadHandleData = new global::Framework3D.ProgressBarThreadHandleData();
-            Presentation.Winforms.ProgressBarThreadHandle PBthreadHandle = new ProgressBarThreadHandle(this.Parent, PBthreadHandleData);
+            ProgressBarThreadHandle PBthreadHandle = new ProgressBarThreadHandle(this.Parent, PBthreadHandleData);
             // The progress bar runs on its own STA thread so it can show a window while this
             // thread executes.
             var myThread = new System.Threading.Thread(PBthreadHandle.DoWork);
