@@ -763,7 +763,7 @@ namespace SolraVio
                 // The edge centre is projected into the panel and turned into screen coordinates,
                 // 2 pixels inside. For example, a panel at screen 100,50 and a centre at 30,40
                 // give 132,92.
-                enterEdgeMovementTool(new Point(2 + panelRect.X + (int)center.x, 2 + panelRect.Y + (int)center.y));
+                enterEdgeMovementTool(new System.Drawing.Point(2 + panelRect.X + (int)center.x, 2 + panelRect.Y + (int)center.y));
             }
         }
 

@@ -339,7 +339,7 @@ namespace SolraVio
                 // Fold is enabled only when every selected element is an edge and FoldCanBeDone
                 // gives a non-null result. With nothing selected it is always disabled.
                 var numberEdges = graphElements.Count == selectedEdges.Count;
-                bt_FoldEdge.Enabled = numberEdges && Utility.FoldCanBeDone(selectedEdges) != null;
+                bt_FoldEdge.Enabled = numberEdges && global::Framework3D.Utility.FoldCanBeDone(selectedEdges) != null;
             }
             else
             {
