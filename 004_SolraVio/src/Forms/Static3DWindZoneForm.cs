@@ -79,7 +79,7 @@ namespace SolraVio.Forms {
             if (!_manualSettings) {
                 this.Visualization.UpdateBuildingSize(_serializer);
                 this.Preview.Init(_serializer);
-                this.Preview.UpdateDrawing();
+                this.Preview.UpdateDrawing(null);
             }
 
             // The preview and its zoom button are shown only when visualization mode can be
@@ -131,7 +131,7 @@ namespace SolraVio.Forms {
                 return;
             }
             if (obj == null) {
-                Preview.UpdateDrawing();
+                Preview.UpdateDrawing(null);
                 return;
             }
             Preview.UpdateDrawing(obj.FullName);
@@ -142,7 +142,7 @@ namespace SolraVio.Forms {
             if (!_manualSettings) {
                 this.Visualization.UpdateBuildingSize(_serializer);
                 this.Preview.Init(_serializer);
-                this.Preview.UpdateDrawing();
+                this.Preview.UpdateDrawing(null);
             }
             // Reruns the current mode so the visible child view reloads its zones for the new
             // face.
