@@ -41,6 +41,20 @@ namespace WindLoad
             return zones;
         }
 
+        /// <summary>Whether the results text was calculated for the 3D framework (see the instance method).</summary>
+        public static bool IsCalculatedForFramework3D(string results)
+        {
+            using (var wrapper = new H_WindLoadResultSerializerWrapper(results))
+                return wrapper.IsCalculatedForFramework3D();
+        }
+
+        /// <summary>Whether the results text was calculated under the Italian rules.</summary>
+        unsafe public static bool IsItalySelected(string results)
+        {
+            using (var wrapper = new H_WindLoadResultSerializerWrapper(results))
+                return NativeSerializer.GetCountry(wrapper._serializer) == E_COUNTRY_NAME.CN_ITALY;
+        }
+
         public static void GetZoneID(string results, ref int windZoneId, ref int snowZoneId)
         {
             windZoneId = (int)GetDoubleValueByCode(results, "WindZoneVALUE");

@@ -18,6 +18,7 @@ internal unsafe partial class Module1
 internal enum E_COUNTRY_NAME
 {
     CN_FRANCE = 0,
+    CN_ITALY = 18,
 }
 
 internal static unsafe partial class NativeModule
