@@ -12,6 +12,11 @@ namespace Kernel.dotnet
         {
         }
 
+        public unsafe bool is_nullptr()
+        {
+            return pointer == null;
+        }
+
         /// <summary>The picture, read from the image file the native image holds; null when it holds none.</summary>
         public unsafe Bitmap BitmapImage
         {

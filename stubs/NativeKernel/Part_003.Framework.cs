@@ -90,4 +90,8 @@ internal unsafe partial class Module1
         *value = 2.5 * HM_EndInfillType_GetThickness(endType);
         return true;
     }
+
+    // The stand-in's parts lists are empty.
+    internal static int PartList_Count(H_List* list) { return 0; }
+    internal static H_Part* PartList_At(H_List* list, int index) { return null; }
 }
