@@ -82,6 +82,17 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             return face.ConnectionSide == ConnectionSide.PergolaRight;
         }
+
+        /// <summary>
+        /// The connection face on the given side; null when the block has none there.
+        /// </summary>
+        protected ConnectionFace SideFace(ConnectionSide side)
+        {
+            foreach (ConnectionFace face in ConnectionFaces)
+                if (face.ConnectionSide == side)
+                    return face;
+            return null;
+        }
         #endregion OffsetParameters
 
         #region Overrides
@@ -98,9 +109,11 @@ namespace Kernel.dotnet.ParametricBlocks
                 case ObjectParameter.Width:
                     return BuildingBlockConfiguration.Instance.MinimumWidth;
                 case ObjectParameter.HeightEve:
+                case ObjectParameter.EveHeight:
                     return BuildingBlockConfiguration.Instance.MinimumEveHeight;
                 case ObjectParameter.HeightRidge:
                 case ObjectParameter.TotalHeight:
+                case ObjectParameter.RidgeHeight:
                     return BuildingBlockConfiguration.Instance.MinimumRidgeHeight;
                 case ObjectParameter.HorizontalConnectionSpacing:
                 case ObjectParameter.VerticalConnectionSpacing:
@@ -124,6 +137,8 @@ namespace Kernel.dotnet.ParametricBlocks
                 case ObjectParameter.HeightEve:
                 case ObjectParameter.HeightRidge:
                 case ObjectParameter.TotalHeight:
+                case ObjectParameter.EveHeight:
+                case ObjectParameter.RidgeHeight:
                     return BuildingBlockConfiguration.Instance.MaximumRidgeHeight;
                 case ObjectParameter.HorizontalConnectionSpacing:
                 case ObjectParameter.VerticalConnectionSpacing:

@@ -122,7 +122,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HUpdateManager { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResultsDirection { }
@@ -145,6 +144,7 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
+  internal static global::H_CADStyleConfiguration* CreateCopy(global::H_CADStyleConfiguration* a0) { return (global::H_CADStyleConfiguration*)NativeHeap.Block(sizeof(global::H_CADStyleConfiguration)); }
   internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
   internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
  }
@@ -200,7 +200,6 @@ public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHAS
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Date { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexText { }
@@ -285,7 +284,6 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public long creationDate; public long customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public long exclTaxesAmount; public long inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public long orderDate; public long productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
   internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
@@ -525,6 +523,8 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
   internal static void setShowOpeningWidth(global::H_ViewInformation* a0, bool a1) { }
   internal static void setShowTotalOpeningWidth(global::H_ViewInformation* a0, bool a1) { }
   internal static double* topTextHeight(global::H_ViewInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static void updateBottomTextSize(global::H_ViewInformation* a0, void* a1, void* a2) { }
+  internal static void updateTopTextSize(global::H_ViewInformation* a0, void* a1, void* a2) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewRenderer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewWnd {
@@ -665,7 +665,7 @@ public enum TITLE_CORNER { BOTTOM_LEFT, BOTTOM_RIGHT, TITLE_CORNER_BOTTOM_LEFT, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct UlongFromUlong { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct UlongTuple { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct VCDlgConstrTabFramework3D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector { public sbyte X; public sbyte Y; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Vector3 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct W_ZOOM_FRAME { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct WysiwygData { }
@@ -1412,7 +1412,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GridValue { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElement { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Hatch { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Job { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Layer { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MachineRankingElementList { }
@@ -1851,10 +1850,14 @@ internal unsafe partial class Module1 {
   internal static void AssignFlags(void* a0, void* a1) { }
   internal static void AssignVector(void* a0, void* a1) { }
   internal static void AtlThrow(int a0) { }
+  internal static void BackupData() { }
+  internal static void BackupDataXML() { }
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
-  internal static void CWYSIWYGData_copyTo(global::WysiwygData* a0, global::WysiwygData* a1) { }
+  internal static void CallAlvetec() { }
+  internal static bool CheckDataBaseUpdates() { return default; }
+  internal static void CheckXML() { }
   internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
   internal static void ClearMq(global::std.mq* a0) { }
@@ -1891,6 +1894,8 @@ internal unsafe partial class Module1 {
   internal static void EditRTFString(void* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
+  internal static void ExportCountryCodes() { }
+  internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static void* FindCurrencyDecimalFromCombo(global::CWnd* a0, uint a1) { return (void*)NativeHeap.Block(8); }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
@@ -1911,6 +1916,7 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
@@ -1931,6 +1937,7 @@ internal unsafe partial class Module1 {
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetLocalDatabaseName() { return default; }
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
@@ -1989,14 +1996,31 @@ internal unsafe partial class Module1 {
   internal static global::H_ColorRGBA* HM_SurfaceFinish_CreateColor(global::HM_SurfaceFinish* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
   internal static sbyte* HM_SurfaceFinish_GetDescription(global::HM_SurfaceFinish* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HM_SurfaceFinish_IsDualColor(global::HM_SurfaceFinish* a0) { return default; }
+  internal static global::HP_Change* HP_Basis_getChange(global::HP_Basis* a0, int a1) { return (global::HP_Change*)NativeHeap.Block(sizeof(global::HP_Change)); }
+  internal static int HP_Basis_getChangeCount(global::HP_Basis* a0) { return default; }
+  internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static bool HP_FormLanguageText_compressAndStore(global::HP_FormLanguageText* a0, sbyte* a1) { return default; }
+  internal static sbyte* HP_FormLanguageText_editDescriptions(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool HP_FormLanguageText_editHistory(global::HP_FormLanguageText* a0) { return default; }
+  internal static global::HP_FormLanguageText* HP_FormLanguageText_get(sbyte* a0) { return (global::HP_FormLanguageText*)NativeHeap.Block(sizeof(global::HP_FormLanguageText)); }
+  internal static sbyte* HP_FormLanguageText_getCode(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* HP_FormLanguageText_getDescription(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static global::HP_Basis* HP_FormLanguageText_getHistory(global::HP_FormLanguageText* a0) { return (global::HP_Basis*)NativeHeap.Block(sizeof(global::HP_Basis)); }
   internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static sbyte* HP_FormLanguageText_getLastHistory(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
+  internal static void HP_FormLanguageText_setDescription(global::HP_FormLanguageText* a0, sbyte* a1, bool a2) { }
   internal static global::HP_PieceArticle* HP_PieceArticle_Get(sbyte* a0) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static global::H_Image* HP_PieceArticle_GetImage(global::HP_PieceArticle* a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static global::System.IntPtr HP_PieceArticle_GetTechnicalText(global::HP_PieceArticle* a0) { return default; }
   internal static bool HP_PieceArticle_IsAvailableForCurrentCountry(global::HP_PieceArticle* a0) { return default; }
   internal static global::HP_Surface* HP_Surface_Get(sbyte* a0) { return (global::HP_Surface*)NativeHeap.Block(sizeof(global::HP_Surface)); }
+  internal static sbyte* HP_UserConfiguration_GetCode(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static global::HP_UserConfiguration* HP_UserConfiguration_GetDefaultUser() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  internal static sbyte* HP_UserConfiguration_GetShortname(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static global::HP_UserConfiguration* HP_UserConfiguration_GetUserByID(string a0) { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
+  internal static sbyte* HP_UserConfiguration_GetUsername(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
@@ -2028,6 +2052,7 @@ internal unsafe partial class Module1 {
   internal static void H_DblExpressionList_InsertPointer(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static void H_DblExpressionList_RemoveAt(global::NativeListHandle* a0, int a1) { }
   internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
+  internal static sbyte* H_GetPathJobDirectory() { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
@@ -2082,8 +2107,19 @@ internal unsafe partial class Module1 {
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
+  internal static global::H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int a0) { return (global::H_WinFormPickerParameters*)NativeHeap.Block(sizeof(global::H_WinFormPickerParameters)); }
+  internal static void H_WinFormPickerParameters_SetAllowCreation(global::H_WinFormPickerParameters* a0, bool a1) { }
+  internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static void ImportAscii() { }
+  internal static void ImportCountryCodes() { }
+  internal static void ImportGlassPriceUpdate() { }
+  internal static void ImportGlazings() { }
+  internal static void ImportPieceArticleImageForAllFabricators(string a0, string a1) { }
+  internal static void ImportPriceUpdate() { }
+  internal static void ImportStandardTexts() { }
+  internal static void ImportTexts() { }
   internal static int InfillSymbol_GetLineCount(int a0, int a1) { return default; }
   internal static int InfillSymbol_GetLineType(int a0, int a1, int a2) { return default; }
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
@@ -2101,6 +2137,13 @@ internal unsafe partial class Module1 {
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }
+  internal static void OpenASCIIInterface() { }
+  internal static void OpenCountryCodes() { }
+  internal static void OpenLORRETORViewer() { }
+  internal static void OpenMailJournal() { }
+  internal static void OpenReplace() { }
+  internal static void OpenStatistics() { }
+  internal static void OpenStockManagement() { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static int PartnerType(string a0) { return default; }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
@@ -2116,8 +2159,10 @@ internal unsafe partial class Module1 {
   internal static void ReleaseNativeScene(global::NativeSceneHandle* a0) { }
   internal static void ReleasePtObject(global::PtObject* a0, long a1) { }
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
+  internal static void ResetDatabase() { }
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
+  internal static void RestoreSessionJob(string a0) { }
   internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static bool SaveJob(void* a0) { return default; }
@@ -2129,6 +2174,7 @@ internal unsafe partial class Module1 {
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
+  internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
@@ -2169,6 +2215,7 @@ internal unsafe partial class Module1 {
   internal static void TidyXz(global::std.xz* a0) { }
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
+  internal static void TransferCountryCodes() { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void UnlockDB<T0>(T0 a0) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
@@ -2302,8 +2349,6 @@ internal unsafe partial class Module1 {
   internal static void gyw(void* a0, bool a1) { }
   internal static void gza(void* a0) { }
   internal static void gzk(global::std.sd* a0) { }
-  internal static void gzn(global::H_ProfileGroupIdealOrderLength* a0) { }
-  internal static void gzo(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { }
   internal static global::H_ProfileGroupIdealOrderLength* gzp(global::H_LengthPart* a0) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static global::Ideal_Optimization_Type gzv(global::H_LengthArticleSet* a0) { return default; }
   internal static void gzz(global::H_LengthArticleSet* a0, bool a1) { }
@@ -2323,25 +2368,11 @@ internal unsafe partial class Module1 {
   internal static global::H_PriceInfo* hca(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
   internal static double hcb(global::H_PriceInfo* a0) { return default; }
   internal static void hcc(global::std.ta* a0) { }
-  internal static double* hcc(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcd(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void hce(global::std.tc* a0) { }
-  internal static void* hce(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hcf(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hcg(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hch(global::std.td* a0) { }
-  internal static void* hch(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hci(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hcj(global::std.te* a0) { }
-  internal static void* hcj(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hck(global::H_ProfileGroupIdealOrderLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static void hcl(global::std.tf* a0) { }
-  internal static double* hcl(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcm(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hcn(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* hco(global::H_ProfileGroupIdealOrderLength* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_PriceInfo* hcu(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
-  internal static global::H_ProfileGroupIdealOrderLength* hcz(global::H_ProfileGroupIdealOrderLength* a0, global::H_ProfileGroupIdealOrderLength* a1) { return (global::H_ProfileGroupIdealOrderLength*)NativeHeap.Block(sizeof(global::H_ProfileGroupIdealOrderLength)); }
   internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
@@ -2598,7 +2629,6 @@ internal unsafe partial class Module1 {
   internal static void kdl(global::std.CDlgLengthArticle* a0, int a1) { }
   internal static int kdp(global::std.CDlgLengthArticle* a0) { return default; }
   internal static void kef(global::std.CDlgLengthArticle* a0) { }
-  internal static void ket(void* a0) { }
   internal static void kff(global::std.CDlgLengthArticle* a0) { }
   internal static bool kfm(global::std.CDlgLengthArticle* a0) { return default; }
   internal static global::std.AFX_MSGMAP* kge() { return (global::std.AFX_MSGMAP*)NativeHeap.Block(sizeof(global::std.AFX_MSGMAP)); }
@@ -2751,8 +2781,6 @@ internal unsafe partial class Module1 {
   internal static void nvl(global::H_CsysOn3D* a0, global::H_CsysOn3D* a1) { }
   internal static void nxg(global::CWnd* a0, int a1) { }
   internal static void nxo(global::PtObject* a0, long a1) { }
-  internal static void nxs(global::H_OnePaneModel* a0, int a1) { }
-  internal static void nxt(global::H_OnePaneModel* a0, int a1) { }
   internal static bool nya(global::H_CrossSectionSelectionImplementation* a0) { return default; }
   internal static void nyb(global::H_CrossSectionSelectionImplementation* a0) { }
   internal static global::HWindAndSnowResults* nyb(global::HWindAndSnowResults* a0) { return (global::HWindAndSnowResults*)NativeHeap.Block(sizeof(global::HWindAndSnowResults)); }
@@ -2809,24 +2837,15 @@ internal unsafe partial class Module1 {
   internal static global::ENFORCEMENT_LEVEL ofv(global::H_Job* a0) { return default; }
   internal static void* ofw(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ofx(global::H_Job* a0, global::H_Price* a1) { }
-  internal static void ofx(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void ofy(global::H_Job* a0, global::H_Price* a1) { }
-  internal static void ofy(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void ofz(global::H_Job* a0, byte a1) { }
-  internal static void ofz(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void oga(global::H_Job* a0, byte a1) { }
-  internal static void oga(global::H_SloppedFacadeModel* a0, int a1) { }
   internal static void ogb(global::H_Job* a0, int a1) { }
   internal static global::H_DbIdList* ogd(global::H_Job* a0) { return (global::H_DbIdList*)NativeHeap.Block(sizeof(global::H_DbIdList)); }
   internal static int ogf(global::H_Job* a0) { return default; }
   internal static void ogu(global::H_Job* a0, global::H_DxfConfig* a1) { }
   internal static void oh(object a0) { }
   internal static object oi() { return default; }
-  internal static void* oic(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oid(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oie(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oif(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oig(global::H_StaticResources* a0) { return (void*)NativeHeap.Block(8); }
   internal static void oiq(global::HP_Job* a0, global::H_Job* a1) { }
   internal static void oj() { }
   internal static void oja(global::H_Job* a0) { }
@@ -2846,15 +2865,6 @@ internal unsafe partial class Module1 {
   internal static global::H_FrameworkInfillRow* okh(global::H_Framework* a0) { return (global::H_FrameworkInfillRow*)NativeHeap.Block(sizeof(global::H_FrameworkInfillRow)); }
   internal static void* okk(global::H_FrameworkTypeReference* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool ola(global::H_StaticResources* a0) { return default; }
-  internal static void olb(global::H_StaticResources* a0) { }
-  internal static void olu(global::H_TwoPanesModel* a0, int a1) { }
-  internal static void olv(global::H_TwoPanesModel* a0, int a1) { }
-  internal static void olw(global::H_TwoPanesModel* a0, int a1) { }
-  internal static void oly(global::H_VerandaModel* a0, int a1) { }
-  internal static void olz(global::H_VerandaModel* a0, int a1) { }
-  internal static void oma(global::H_VerandaModel* a0, int a1) { }
-  internal static void omb(global::H_VerandaModel* a0, int a1) { }
-  internal static void omd(global::H_WindowModel* a0, int a1) { }
   internal static void oob(global::H_CostType* a0, global::H_CostType* a1) { }
   internal static bool osa() { return default; }
   internal static void osh(void* a0, global::H_DbId* a1) { }
@@ -2932,7 +2942,7 @@ internal unsafe partial class Module1 {
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static bool pzf(global::GroupFrame* a0, global::GroupFrame* a1) { return default; }
   internal static void* pzv(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void qax<T1>(global::H_StaticConfig* a0, T1 a1) { }
+  internal static void qax(global::H_StaticConfig* a0, global::language_type a1) { }
   internal static global::H_StaticConfig* qay(void* a0) { return (global::H_StaticConfig*)NativeHeap.Block(sizeof(global::H_StaticConfig)); }
   internal static void qaz(global::H_StaticsConfigList* a0, int a1) { }
   internal static void* qbb(global::H_StaticsConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -3065,7 +3075,6 @@ internal unsafe partial class Module1 {
   internal static void tw(global::CView3D* a0) { }
   internal static void tx(global::CView3D* a0, global::HWND__* a1, bool a2) { }
   internal static void ty(global::CView3D* a0) { }
-  internal static void tyb(void* a0, void* a1) { }
   internal static void tz(global::CView3D* a0) { }
   internal static double u_cli_double_to_euro_value(void* a0) { return default; }
   internal static void* u_cli_epd_get_accessories(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
@@ -3115,14 +3124,12 @@ internal unsafe partial class Module1 {
   internal static double u_cli_rod_part_get_length_after_cut(global::H_RodPart* a0) { return default; }
   internal static double u_cli_rod_part_get_length_before_cut(global::H_RodPart* a0) { return default; }
   internal static global::H_LengthPart* u_cli_rod_part_get_length_part(global::H_RodPart* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
-  internal static void* u_cli_rod_part_get_length_part_on_frame_location(global::H_RodPart* a0) { return (void*)NativeHeap.Block(8); }
   internal static int u_cli_rod_part_get_number(global::H_RodPart* a0) { return default; }
   internal static int u_cli_rod_part_get_piece_count(global::H_RodPart* a0) { return default; }
   internal static ushort u_cli_rod_part_get_quantity(global::H_RodPart* a0) { return default; }
   internal static global::H_ArticleEnd* u_cli_rod_part_get_right_angle(global::H_RodPart* a0) { return (global::H_ArticleEnd*)NativeHeap.Block(sizeof(global::H_ArticleEnd)); }
   internal static void u_cli_rod_part_release(global::H_RodPart* a0) { }
   internal static void u_cli_rod_release(global::NativeRod* a0) { }
-  internal static void* u_cli_to_material_list(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* u_cli_world() { return (void*)NativeHeap.Block(8); }
   internal static global::HP_LengthArticle* u_cli_world_get_length_article_from_label(void* a0, void* a1, void* a2) { return (global::HP_LengthArticle*)NativeHeap.Block(sizeof(global::HP_LengthArticle)); }
   internal static void ua(global::CView3D* a0) { }
@@ -3251,7 +3258,7 @@ internal unsafe partial class Module1 {
   internal static void vku(global::H_WindLoadResultSerializer* a0) { }
   internal static void vkw(global::H_LimitChannelDisplacement* a0, int a1) { }
   internal static void vkx(global::H_LimitChannelDisplacement* a0, double a1) { }
-  internal static void* vlv(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::language_type vlv(void* a0) { return default; }
   internal static void* vly(global::HM_ModelType* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableList* vlz(void* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HM_ModelType* vmc(void* a0) { return (global::HM_ModelType*)NativeHeap.Block(sizeof(global::HM_ModelType)); }
@@ -3690,6 +3697,8 @@ internal static unsafe partial class NativeMethods {
   internal static int GetSystemMetrics(int a0) { return default; }
   internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetUsesDimensions(void* a0) { return default; }
+  internal static global::H_Layer* HG_Block_getLayerAt(global::std.HG_Block* a0, int a1) { return (global::H_Layer*)NativeHeap.Block(sizeof(global::H_Layer)); }
+  internal static int HG_Block_getLayerCount(global::std.HG_Block* a0) { return default; }
   internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
@@ -3714,6 +3723,12 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
+  internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
+  internal static sbyte* cp_GroupElement_getDescription(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* cp_GroupElement_getId(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static sbyte* cp_GroupElement_getLastModification(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static bool cp_GroupElement_isGroup(global::std.H_GroupElement* a0) { return default; }
   internal static bool cp_HG_ConstructionPickerClient_disableExitForDorretecLogicNG(void* a0) { return default; }
   internal static void* cp_HG_ConstructionPickerClient_getInstance() { return (void*)NativeHeap.Block(8); }
   internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
@@ -3812,30 +3827,6 @@ internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
 }
-internal static unsafe partial class H_StaticUserConfiguration {
-  internal static bool GetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0) { return default; }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForFramework(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill1(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static global::H_CrossSectionDimensionConfigList* GetCrossSectionDimConfigForInfill2(global::H_DimensioningConfig* a0) { return (global::H_CrossSectionDimensionConfigList*)NativeHeap.Block(sizeof(global::H_CrossSectionDimensionConfigList)); }
-  internal static double* GetDistance1Standard(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance2CornerMullion(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4bDrawing(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistance4wWorld(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineInside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLineOutside(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static double* GetDistanceDimensionLines(global::H_DimensioningConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static int GetFlag(void* a0) { return default; }
-  internal static bool GetPrintInColor(global::H_PrinterSetupConfiguration* a0) { return default; }
-  internal static void* GetShowGlassThickness(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithBackground(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithGlassDimension(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionLeft(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetWithSideDimensionRight(global::H_DimensioningConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void SetAvoidTitleBlockAndFrame(global::H_TitleBlockConfiguration* a0, bool a1) { }
-  internal static void SetFlag(void* a0, int a1) { }
-  internal static void SetPrintInColor(global::H_PrinterSetupConfiguration* a0, bool a1) { }
-  internal static void SetTitleBlockCorner(global::H_TitleBlockConfiguration* a0, global::TITLE_CORNER a1) { }
-}
 internal static unsafe partial class ModelInterface {
   internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
   internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
@@ -3852,35 +3843,12 @@ internal static unsafe partial class ModelInterface {
   internal static global::piece_type hrh(global::H_Part* a0) { return default; }
   internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
 }
-internal static unsafe partial class H_UserPerferenceConfiguration {
-  internal static global::H_DimensioningConfig* GetDimensionConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_DimensioningConfig*)NativeHeap.Block(sizeof(global::H_DimensioningConfig)); }
-  internal static global::H_DxfConfig* GetDxfConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
-  internal static global::H_PrinterSetupConfiguration* GetPrinterConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_PrinterSetupConfiguration*)NativeHeap.Block(sizeof(global::H_PrinterSetupConfiguration)); }
-  internal static global::IH_StaticsGlobalConfig* GetStaticConfigPtr(global::H_OtherConfiguration* a0) { return (global::IH_StaticsGlobalConfig*)NativeHeap.Block(sizeof(global::IH_StaticsGlobalConfig)); }
-  internal static global::H_TitleBlockConfiguration* GetTitleBlockConfigPtr(global::H_OtherConfiguration* a0) { return (global::H_TitleBlockConfiguration*)NativeHeap.Block(sizeof(global::H_TitleBlockConfiguration)); }
-}
 internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
   internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
   internal static void ClearParameters(global::H_OtherConfiguration* a0) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
   internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
-}
-internal static unsafe partial class H_DxfUserConfiguration {
-  internal static bool GetBatchDwgFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDwgOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchDxfOutWithBlocks(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchPdfFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetBatchTxtFlag(global::H_DxfConfig* a0) { return default; }
-  internal static bool GetDrawing2DOrN3D(global::H_DxfConfig* a0) { return default; }
-  internal static void SetBatchDwgFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDwgOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchDxfOutWithBlocks(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchPdfFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetBatchTxtFlag(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetDrawing2DOrN3D(global::H_DxfConfig* a0, bool a1) { }
-  internal static void SetTextMode(global::H_DxfConfig* a0, byte a1) { }
-  internal static void SetVersionOfDwg(global::H_DxfConfig* a0, byte a1) { }
 }
 internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
   internal static void Release(global::H_TitleBlockConfiguration* a0) { }

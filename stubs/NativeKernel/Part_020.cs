@@ -4,19 +4,7 @@
 // a new zeroed block where an object is asked for, the type's default elsewhere.
 using System.Runtime.InteropServices;
 
-// The user preferences of the kernel. The stand-in has one empty set: no special rights or
-// licences, not a client, language 0.
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_UserConfiguration
-{
-  internal static int GetClientModeType(global::HP_UserConfiguration* a0) { return default; }
-  internal static void* GetCurrentUserConfig() { return (void*)NativeHeap.Block(8); }
-  internal static int GetDataLanguage(global::HP_UserConfiguration* a0) { return default; }
-  internal static bool GetIfBeSpecialLicenses(global::HP_UserConfiguration* a0) { return false; }
-  internal static int GetIfHasSpecialRights(global::HP_UserConfiguration* a0) { return default; }
-  internal static int GetProgramLanguage(global::HP_UserConfiguration* a0) { return default; }
-  internal static global::HP_UserConfiguration* GetUserPerferences() { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
-  internal static void ReleaseObject(global::PtObject* a0, void* a1) { }
-}
+// The user preferences (HP_UserConfiguration) are in Part_047.cs, one record for the session.
 
 internal unsafe partial class Module1
 {
@@ -78,19 +66,8 @@ internal static unsafe partial class NativeMethods
   internal static int GetPartType(global::H_Part* a0) { return default; }
   internal static int GetPermanentDataType(void* a0) { return default; }
 }
-internal static unsafe partial class H_StaticUserConfiguration
-{
-  internal static int GetTitleBlockCorner(global::H_TitleBlockConfiguration* a0) { return default; }
-}
-internal static unsafe partial class H_UserPerferenceConfiguration
-{
-  internal static global::H_OtherConfiguration* GetOtherConfigPtr(global::HP_UserConfiguration* a0) { return (global::H_OtherConfiguration*)NativeHeap.Block(sizeof(global::H_OtherConfiguration)); }
-}
-internal static unsafe partial class H_DxfUserConfiguration
-{
-  internal static int GetTextMode(global::H_DxfConfig* a0) { return default; }
-  internal static int GetVersionOfDwg(global::H_DxfConfig* a0) { return default; }
-}
+// The user settings' configurations (H_StaticUserConfiguration, H_UserPerferenceConfiguration,
+// H_DxfUserConfiguration) are records in Part_047.Settings.cs.
 internal unsafe partial class Module1
 {
   // The stand-in's surface finish table is empty: no finish is found by id, and a finish has no code.
@@ -163,3 +140,52 @@ public enum ArticleType3Type { }
 public enum E_SolarFactorDetailLevel { }
 public enum E_ConstructionType { }
 public enum E_InfillType { }
+
+internal unsafe partial class Module1
+{
+  // H_FramePosition is declared by 020's WrapperMaster.cs (its 16-byte layout), which the build holds.
+  internal static global::H_FramePosition* u_cli_rod_part_get_length_part_on_frame_location(global::H_RodPart* a0) { return (global::H_FramePosition*)NativeHeap.Block(sizeof(global::H_FramePosition)); }
+}
+
+internal unsafe partial class Module1
+{
+  // New profile data of an article for a length: a zeroed block (no section values).
+  internal static global::H_StaticResourcesProfileData* H_StaticResourcesProfileData_Create(global::HM_EndLengthArticle* a0, double a1) { return (global::H_StaticResourcesProfileData*)NativeHeap.Block(sizeof(global::H_StaticResourcesProfileData)); }
+}
+
+internal unsafe partial class Module1
+{
+  // A job item's cloud id: the stand-in's items have none.
+  internal static sbyte* H_JobItem_GetQRCodeID(global::H_JobItem* a0) { return null; }
+  // Variables of a native list (its count is hzc): the stand-in's lists are empty; a variable's
+  // copy is a new zeroed block, its name empty, and a name is translated as itself (the stand-in
+  // holds no translation of variable names).
+  internal static global::H_Variable* H_VariableList_At(global::H_VariableList* a0, int a1) { return null; }
+  internal static sbyte* H_Variable_GetName(global::H_Variable* a0) { return null; }
+  internal static global::H_Variable* H_Variable_Copy(global::H_Variable* a0) { return (global::H_Variable*)NativeHeap.Block(sizeof(global::H_Variable)); }
+  internal static sbyte* H_Variable_TranslateName(sbyte* a0, int a1, int a2) { return a0; }
+}
+
+internal unsafe partial class Module1
+{
+  // The materials of an EPD group (Material is declared by 020's WrapperMaster.cs, which the build
+  // holds): the stand-in's groups have none.
+  internal static global::System.Collections.Generic.List<global::Kernel.dotnet.wrapper.Material> u_cli_to_material_list(void* a0) { return new global::System.Collections.Generic.List<global::Kernel.dotnet.wrapper.Material>(); }
+}
+
+internal unsafe partial class Module1
+{
+  // The LCA indicators of an EPD (code or name, value): the stand-in's EPDs have none.
+  internal static int u_cli_epd_lca_material_indicator_count(global::H_EPD_Collection* a0) { return 0; }
+  internal static sbyte* u_cli_epd_lca_material_indicator_name(global::H_EPD_Collection* a0, int a1) { return null; }
+  internal static double u_cli_epd_lca_material_indicator_value(global::H_EPD_Collection* a0, int a1) { return 0; }
+  internal static int u_cli_epd_lca_recycling_indicator_count(global::H_EPD_Collection* a0) { return 0; }
+  internal static sbyte* u_cli_epd_lca_recycling_indicator_name(global::H_EPD_Collection* a0, int a1) { return null; }
+  internal static double u_cli_epd_lca_recycling_indicator_value(global::H_EPD_Collection* a0, int a1) { return 0; }
+}
+
+// A job of the kernel, with the fields that the wrappers read (the generator types a field it
+// cannot see through as long; the dates and amounts are records of their own).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public global::H_Date creationDate; public global::H_Date customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public global::H_Amount exclTaxesAmount; public global::H_Amount inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public global::H_Date orderDate; public global::H_Date productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
+[StructLayout(LayoutKind.Sequential)] public struct H_Date { public sbyte days; public sbyte months; public short years; }
+[StructLayout(LayoutKind.Sequential)] public struct H_Amount { public double d; }

@@ -59,3 +59,4 @@ namespace Tests.KernelParts
         }
     }
 }
+

@@ -5,7 +5,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// <summary>
 	/// Handle to VerandaModel Object.
 	/// </summary>
-    public class VerandaModel : ShapeModel
+    public partial class VerandaModel : ShapeModel
     {
         private unsafe H_VerandaModel* _nativeVerandaModel;
 
@@ -32,6 +32,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Mullions
         {
+            get { return GetCount(Count.Mullions); }
             set
             {
                 Module1.omb(_nativeVerandaModel, value);
@@ -45,6 +46,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Rafters
         {
+            get { return GetCount(Count.Rafters); }
             set
             {
                 Module1.oma(_nativeVerandaModel, value);
@@ -57,6 +59,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int Transoms
         {
+            get { return GetCount(Count.Transoms); }
             set
             {
                 Module1.olz(_nativeVerandaModel, value);
@@ -69,6 +72,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         /// </summary>
         public unsafe int TransomsTop
         {
+            get { return GetCount(Count.TransomsTop); }
             set
             {
                 Module1.oly(_nativeVerandaModel, value);
@@ -84,5 +88,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         public int H1 { get { return GetDimension(Dimension.H1); } set { SetDimension(Dimension.H1, value); } }
         public int H2 { get { return GetDimension(Dimension.H2); } set { SetDimension(Dimension.H2, value); } }
         public int B { get { return GetDimension(Dimension.B); } set { SetDimension(Dimension.B, value); } }
+
+        /// <summary>
+        /// Spacings (millimetres) between the inner members, read from the built framework.
+        /// </summary>
+        public System.Collections.Generic.List<int> RaftersDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsTopDistances { get; set; }
+        public System.Collections.Generic.List<int> MullionsDistances { get; set; }
+        public System.Collections.Generic.List<int> TransomsDistances { get; set; }
     }
 }
