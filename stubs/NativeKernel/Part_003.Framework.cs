@@ -91,11 +91,5 @@ internal unsafe partial class Module1
         return true;
     }
 
-    // The stand-in's parts lists are empty.
-    internal static int PartList_Count(H_List* list) { return 0; }
-    internal static H_Part* PartList_At(H_List* list, int index) { return null; }
 
-    // A length part of the stand-in has no treatments: no vector.
-    internal static void* LengthPart_AutomaticTreatments(H_LengthPart* part) { return null; }
-    internal static void* LengthPart_ManualTreatments(H_LengthPart* part) { return null; }
 }
