@@ -70,7 +70,6 @@ public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMB
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EightByteBlock14 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsIntPair { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsUlongPair { }
-public enum FIXED_GLAZING_ARTICLE_TYPE { C_GLASS, C_STICK, COMPOSITE, Mirrors, PreStopSet, THERMAL_INSULATING_GLASS, WATER_SOLUTION }
 public enum FORM_STATE { FORM_NEW_ITEM, FORM_READ_ONLY }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FilletPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FirstObjectToSnap { }
@@ -431,7 +430,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ShapeModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SimpleTree { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SloppedFacadeModel { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SolarFactorUw { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
@@ -472,7 +470,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurchargeLevel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurfacePrice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TextInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ThermalData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TitleBlockConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TranslatedDescription { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Treatment2Information { }
@@ -632,7 +629,7 @@ public enum ORDER_PRICES_T { GROSS_PRICE, NET_PRICE }
 public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlCanvas { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
-public enum PANEL_IMAGE_SIDE { PIS_OUTSIDE }
+public enum PANEL_IMAGE_SIDE { PIS_INSIDE, PIS_OUTSIDE }
 public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
@@ -1843,6 +1840,8 @@ namespace u {
 internal unsafe partial class Module1 {
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
   internal static void AddIconToNode(global::System.Windows.Forms.ImageList a0, global::DevComponents.AdvTree.Node a1, uint a2) { }
+  internal static void AddMaterialHatchToCube(global::JALDENOR_Cube* a0, string a1, long a2) { }
+  internal static global::JALDENOR_Cube* AddSceneCube(global::NativeSceneHandle2* a0, double a1, double a2) { return (global::JALDENOR_Cube*)NativeHeap.Block(sizeof(global::JALDENOR_Cube)); }
   internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -2171,6 +2170,8 @@ internal unsafe partial class Module1 {
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
   internal static void SetBoolean(void* a0, int a1) { }
   internal static bool SetCalculationVariable(global::H_SpecificArticleLength* a0, global::H_DbId* a1, bool a2, bool a3) { return default; }
+  internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
+  internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
@@ -2236,8 +2237,6 @@ internal unsafe partial class Module1 {
   internal static void abfg(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { }
   internal static void abfh(global::H_GlassExtraInfo* a0) { }
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
-  internal static void acis(global::H_ThermalData* a0, global::fixed_glazing_article a1) { }
-  internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
   internal static int ahwj(void* a0) { return default; }
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
@@ -3650,6 +3649,7 @@ internal static unsafe partial class NativeMethods {
   internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
   internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
+  internal static global::H_Image* CreateImageFromFile(string a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void Delete(void* a0, ulong a1) { }
   internal static void Delete(global::H_Image* a0, ulong a1) { }
   internal static void DestroyContext(global::PrivateImplementation* a0) { }

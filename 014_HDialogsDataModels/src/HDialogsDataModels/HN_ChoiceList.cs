@@ -9,6 +9,21 @@ namespace HDialogsDataModels
     public class HN_ChoiceList : BRANEREN_ChoiceList
     {
         private List<BRANEREN_ChoiceItem> _choices = null;
+
+        /// <summary>
+        /// Reads the kernel's choice list of the given code; with the flag set, each description starts with
+        /// its value ("4 - Float glass").
+        /// </summary>
+        public unsafe HN_ChoiceList(string choiceCode, bool withDescriptionContaindedValue)
+        {
+            this._choices = new List<BRANEREN_ChoiceItem>();
+            for (int i = 0; i < NativeApi.GetChoiceCount(choiceCode); i++)
+            {
+                string value = NativeApi.GetChoiceValue(choiceCode, i);
+                string description = NativeApi.GetChoiceDescription(choiceCode, i);
+                this._choices.Add(new HN_ChoiceItem { ChoiceIndex = i, Value = value, Description = withDescriptionContaindedValue ? value + " - " + description : description });
+            }
+        }
         /// <summary>
         /// The setter replaces the list reference and raises no PropertyChanged, so bound views do
         /// not refresh on reassignment.

@@ -82,6 +82,18 @@ namespace HDialogsDataModels
             this._currencies.Add(currency);
         }
 
+        /// <summary>
+        /// The kernel's materials of one kind (PARENT_MATERIAL_TYPE: glass, glass gap, panel, panel gap).
+        /// </summary>
+        public unsafe List<BRANEREN_MaterialModel> GetMaterialListByParentType(byte type)
+        {
+            List<BRANEREN_MaterialModel> materials = new List<BRANEREN_MaterialModel>();
+            H_MaterialList* list = NativeApi.GetMaterialList(NativeApi.GetApplicationContext(), (PARENT_MATERIAL_TYPE)type);
+            for (uint i = 0; list != null && i < NativeApi.GetMaterialCount(list); i++)
+                materials.Add(new HN_MaterialModel(NativeApi.GetMaterialItem(list, i)));
+            return materials;
+        }
+
         public void SetVariablesList(List<string> variables)
         {
             this._variablesList = variables;

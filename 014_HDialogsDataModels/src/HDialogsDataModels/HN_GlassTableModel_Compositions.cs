@@ -264,12 +264,12 @@ namespace HDialogsDataModels
         {
             H_Translate h_tr = new H_Translate("GLASS_TAB");
             String translatedLabel;
-            String interspacelabel = h_tr.TranslateMessage("GLASS_TAB", 201, "Intermediate space [mm]:");
+            String interspacelabel = h_tr.Get(201, "Intermediate space [mm]:");
 
             // Only article 1 uses the plain interspace text; every other article uses the
             // panel-space text.
             if (this._fixedGlazingArticle != 1)
-                interspacelabel = h_tr.TranslateMessage("GLASS_TAB", 199, "Intermediate panel space[mm]:");
+                interspacelabel = h_tr.Get(199, "Intermediate panel space[mm]:");
 
             List<BRANEREN_GlassTableModel_Component> flatList = this.GetFlatComponentsList();
             int i = 1;
@@ -285,19 +285,19 @@ namespace HDialogsDataModels
                     {
                         case 1:
                             // Für Glas, Aufbau im Dialog umbenennen in: "xy. Scheibe":
-                            translatedLabel = h_tr.TranslateMessageWithValues("GLASS_TAB", 198, "@(1). glass thickness [mm]:", j.ToString());
+                            translatedLabel = h_tr.Get(198, "@(1). glass thickness [mm]:", j.ToString());
                             break;
                         case 2:
                             // Für Schaufenster, Aufbau im Dialog umbenennen in: "xy. Scheibe":
-                            translatedLabel = h_tr.TranslateMessageWithValues("GLASS_TAB", 200, "@(1). pane thickness [mm]:", j.ToString());
+                            translatedLabel = h_tr.Get(200, "@(1). pane thickness [mm]:", j.ToString());
                             break;
                         case 3:
                             // Für Tür, Aufbau im Dialog umbenennen in: "xy. Begrenzungsplatte":
-                            translatedLabel = h_tr.TranslateMessageWithValues("GLASS_TAB", 649, "@(1). door panel thickness [mm]:", j.ToString());
+                            translatedLabel = h_tr.Get(649, "@(1). door panel thickness [mm]:", j.ToString());
                             break;
                         case 4:
                             // Für die Produktart Blech, Aufbau im Dialog umbenennen in: "xy. Blech":
-                            translatedLabel = h_tr.TranslateMessageWithValues("GLASS_TAB", 206, "@(1). sheet thickness [mm]:", j.ToString());
+                            translatedLabel = h_tr.Get(206, "@(1). sheet thickness [mm]:", j.ToString());
                             break;
                     }
                 }
@@ -648,6 +648,14 @@ namespace HDialogsDataModels
             get
             {
                 return _amountPanes;
+            }
+            set
+            {
+                if (_amountPanes != value)
+                {
+                    _amountPanes = value;
+                    OnPropertyChanged("AmountPanes");
+                }
             }
         }
 

@@ -4,7 +4,7 @@ using HGraphicsViewer.DrawingTools;
 using Kernel.dotnet;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms.Translation;
-using Presentation.Winforms.Utils;
+using static Presentation.Winforms.Utils;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,0 +1,212 @@
+// Stand-in for the native kernel's glass-table records that 014_HDialogsDataModels' models read and
+// write: the solar factor / Uw and thermal records with their values as plain fields, the choice-code
+// texts, the application context's U-value settings and material lists, the panel build-up (compounds
+// of layers) and the price column list of the palette prices. The kernel itself is not rebuilt: the
+// lists start empty and the settings at their zero values.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+/// <summary>A native choice-list code: a short text.</summary>
+public unsafe struct H_ChoiceCode
+{
+    public fixed sbyte Text[32];
+
+    public sbyte* GetText()
+    {
+        fixed (sbyte* text = Text)
+            return text;
+    }
+}
+
+/// <summary>The kernel's solar factor / Uw record of a glazing.</summary>
+public unsafe struct H_SolarFactorUw
+{
+    private H_ChoiceCode _psiTableChoiceCode;
+    private H_ChoiceCode _ugTableChoiceCode;
+    private int _psiSelIndex, _ugSelIndex, _alphaSelIndex;
+    private double _psi, _ug, _tI, _g, _alpha;
+    private fixed_glazing_article _fixedGlazingType;
+
+    public H_SolarFactorUw(H_SolarFactorUw* source, fixed_glazing_article fixedGlazingType)
+    {
+        this = *source;
+        _fixedGlazingType = fixedGlazingType;
+    }
+
+    public void Update(H_SolarFactorUw* source) => this = *source;
+    public H_ChoiceCode* GetPsiTableChoiceCode() { fixed (H_ChoiceCode* c = &_psiTableChoiceCode) return c; }
+    public H_ChoiceCode* GetUgTableChoiceCode() { fixed (H_ChoiceCode* c = &_ugTableChoiceCode) return c; }
+    public int GetPsiSelIndex() => _psiSelIndex;
+    public int GetUgSelIndex() => _ugSelIndex;
+    public int GetAlphaSelIndex() => _alphaSelIndex;
+    public void SetPsiSelIndex(int value) => _psiSelIndex = value;
+    public void SetUgSelIndex(int value) => _ugSelIndex = value;
+    public void SetAlphaSelIndex(int value) => _alphaSelIndex = value;
+    public double GetPsi() => _psi;
+    public double GetUg() => _ug;
+    public double GetTI() => _tI;
+    public double GetG() => _g;
+    public double GetAlpha() => _alpha;
+    public void SetPsi(double value) => _psi = value;
+    public void SetUg(double value) => _ug = value;
+    public void SetTI(double value) => _tI = value;
+    public void SetG(double value) => _g = value;
+    public void SetAlpha(double value) => _alpha = value;
+    public fixed_glazing_article GetFixedGlazingType() => _fixedGlazingType;
+    public void SetFixedGlazingType(fixed_glazing_article value) => _fixedGlazingType = value;
+}
+
+/// <summary>The application's U-value settings record.</summary>
+public unsafe struct H_UValueConfig
+{
+    private H_ChoiceCode _alphaChoiceCode;
+
+    public H_ChoiceCode* GetAlphaChoiceCode() { fixed (H_ChoiceCode* c = &_alphaChoiceCode) return c; }
+}
+
+/// <summary>The kernel's solar factor module: its one U-value settings record.</summary>
+internal static unsafe class SolarFactorUw
+{
+    private static readonly H_UValueConfig* config = (H_UValueConfig*)NativeHeap.Block(sizeof(H_UValueConfig));
+
+    internal static H_UValueConfig* UValueConfig() => config;
+}
+
+/// <summary>The kernel's thermal record of a glass or panel.</summary>
+public unsafe struct H_ThermalData
+{
+    public int GlazingLayersAmount;
+    public bool PanelHasFrame;
+    public int PsiChoiceIndex;
+    public fixed sbyte PsiSpacerName[64];
+    public double GeneralPsi, FassadePsi, CustomPsi;
+    public bool UseCustomPsi, UserDefinedPsi;
+    public double Ug, TL, G, Alpha;
+    public fixed_glazing_article FixedGlazingType;
+    public int UgSelIndex;
+    public H_ChoiceCode UgTableChoiceCode;
+    public bool SimpleSolarFactor;
+    public double Ugh, Sg1, Sg2C, Sg2E;
+}
+
+internal static unsafe partial class Module1
+{
+    /// <summary>Copies a thermal record.</summary>
+    internal static void acju(H_ThermalData* target, H_ThermalData* source) => *target = *source;
+
+    /// <summary>Sets a thermal record's glazing type.</summary>
+    internal static void acis(H_ThermalData* thermalData, fixed_glazing_article type) => thermalData->FixedGlazingType = type;
+}
+
+internal static unsafe partial class NativeApi
+{
+    private static readonly void* applicationContext = NativeHeap.Block(64);
+
+    internal static void* GetApplicationContext() => applicationContext;
+    internal static int GetSpecialRightsFlag(void* context) => ((int*)context)[0];
+    internal static void* GetUValueConfig(void* context) => (byte*)context + 8;
+    internal static int GetUMethodCode(void* config) => *(int*)config;
+    internal static E_UMethod ToUMethod(int code) => (E_UMethod)code;
+
+    /// <summary>The material list of one kind; the stand-in kernel holds none.</summary>
+    internal static H_MaterialList* GetMaterialList(void* context, PARENT_MATERIAL_TYPE type) => null;
+    internal static uint GetMaterialCount(H_MaterialList* list) => 0;
+    internal static H_MaterialItem* GetMaterialItem(H_MaterialList* list, uint index) => null;
+
+    /// <summary>A material's name and id sit as texts at the start of its record.</summary>
+    internal static sbyte* GetMaterialName(H_MaterialItem* material) => (sbyte*)material;
+    internal static sbyte* GetMaterialIdText(H_MaterialItem* material) => (sbyte*)material + 32;
+
+    /// <summary>A glass table's build-up: the stand-in's tables hold an empty one.</summary>
+    internal static H_PanelCompounds* GetPanelCompounds(HM_GlassTable* glassTable) => (H_PanelCompounds*)glassTable;
+    internal static uint GetCompoundCount(H_PanelCompounds* compounds) => 0;
+    internal static void* GetCompound(H_PanelCompounds* compounds, uint index) => null;
+    internal static uint GetCompoundComponentCount(void* compound) => 0;
+    internal static H_MaterialItem* GetCompoundComponent(void* compound, uint index) => null;
+    internal static double GetComponentThickness(H_MaterialItem* component) => 0;
+    internal static byte GetFixedGlazingArticle(HM_GlassTable* glassTable) => ((byte*)glassTable)[0];
+}
+
+/// <summary>
+/// The kernel's price records and price column lists of the model-manage dialogs. A price column list
+/// is a table: package-unit column ids, rows of palettes, a price for each row and column; the tables
+/// are held here by the list's address.
+/// </summary>
+internal static unsafe class HModelManageDialogNative
+{
+    internal static class swig
+    {
+        private sealed class PriceTable
+        {
+            public readonly List<uint> Columns = new List<uint>();
+            public readonly List<string> Palettes = new List<string>();
+            public readonly Dictionary<(uint, uint), double> Prices = new Dictionary<(uint, uint), double>();
+        }
+
+        private static readonly Dictionary<IntPtr, PriceTable> tables = new Dictionary<IntPtr, PriceTable>();
+
+        private static PriceTable Table(H_PriceColumnList* list)
+        {
+            if (!tables.TryGetValue((IntPtr)list, out PriceTable table))
+                tables[(IntPtr)list] = table = new PriceTable();
+            return table;
+        }
+
+        internal static void* @new(int size) => NativeHeap.Block(size);
+        internal static void delete(void* p, int size) => NativeHeap.Free(p);
+
+        /// <summary>Copies a price record.</summary>
+        internal static void akjj(H_Price* target, H_Price* source)
+        {
+            if (target != null && source != null)
+                Buffer.MemoryCopy(source, target, 168, 168);
+        }
+
+        internal static int NoError() => 0;
+
+        /// <summary>Adds a package-unit column (once per id).</summary>
+        internal static void alkp(H_PriceColumnList* list, uint columnId, int error)
+        {
+            if (!Table(list).Columns.Contains(columnId))
+                Table(list).Columns.Add(columnId);
+        }
+
+        internal static uint alkr(H_PriceColumnList* list) => (uint)Table(list).Columns.Count;
+        internal static uint alkq(H_PriceColumnList* list, uint column) => Table(list).Columns[(int)column];
+        internal static uint alkw(H_PriceColumnList* list) => (uint)Table(list).Palettes.Count;
+        internal static string alkv(H_PriceColumnList* list, uint column, uint row) => Table(list).Palettes[(int)row];
+
+        internal static double GetPrice(H_PriceColumnList* list, uint column, uint row)
+            => Table(list).Prices.TryGetValue((column, row), out double price) ? price : 0.0;
+
+        internal static void SetPrice(H_PriceColumnList* list, uint column, uint row, double price) => Table(list).Prices[(column, row)] = price;
+
+        internal static void AddRow(H_PriceColumnList* list, string paletteId)
+        {
+            if (!Table(list).Palettes.Contains(paletteId))
+                Table(list).Palettes.Add(paletteId);
+        }
+
+        internal static uint FindRow(H_PriceColumnList* list, string paletteId) => (uint)Table(list).Palettes.IndexOf(paletteId);
+
+        /// <summary>The palettes of the current user; the stand-in kernel's database holds none.</summary>
+        internal static uint PaletteCount() => 0;
+        internal static string PaletteId(uint index) => null;
+        internal static string PaletteName(uint index) => null;
+    }
+}
+
+/// <summary>The kernel's price record constructor.</summary>
+internal static unsafe class MNH_Price
+{
+    internal static H_Price* akjk(H_Price* price) => price;
+}
+
+internal static unsafe partial class NativeApi
+{
+    /// <summary>The kernel's choice lists (value and description by code); the stand-in's database holds none.</summary>
+    internal static int GetChoiceCount(string choiceCode) => 0;
+    internal static string GetChoiceValue(string choiceCode, int index) => null;
+    internal static string GetChoiceDescription(string choiceCode, int index) => null;
+}
