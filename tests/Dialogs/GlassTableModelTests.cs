@@ -61,5 +61,31 @@ namespace Tests.Dialogs
             technical.UseColorId = false;
             Assert.False(technical.UseSurfaceFinish);
         }
+        [Fact]
+        public void BuildUpThicknessIsSummedAndBadLayersAreRefused()
+        {
+            var compositions = new HN_GlassTableModel_Compositions(1, false, true);
+            var compound = new HN_GlassTableModel_Compound();
+            foreach (var thickness in new[] { "4", "16", "4" })
+                compound.Components.Add(new HN_GlassTableModel_Component(thickness, double.Parse(thickness), null));
+            compositions.Compounds.Add(compound);
+
+            Assert.True(compositions.CalculateThicknessExpression(true));
+            Assert.Equal("24.0", compositions.TotalThicknessForExpression);
+            Assert.Equal(24, compositions.TotalThickness);
+
+            // An automatic layer ("@") keeps a larger total but never a smaller one.
+            compound.Components[1].ThicknessExpression = "@";
+            compositions.TotalThicknessForExpression = "30";
+            Assert.True(compositions.CalculateThicknessExpression(true));
+            Assert.Equal("30", compositions.TotalThicknessForExpression);
+            compositions.TotalThicknessForExpression = "5";
+            Assert.True(compositions.CalculateThicknessExpression(true));
+            Assert.Equal("8.0", compositions.TotalThicknessForExpression);
+
+            compound.Components[0].ThicknessExpression = "abc";
+            Assert.False(compositions.CalculateThicknessExpression(true));
+            Assert.Equal("8.0", compositions.TotalThicknessForExpression);
+        }
     }
 }
