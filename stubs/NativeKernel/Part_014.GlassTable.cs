@@ -205,8 +205,16 @@ internal static unsafe class MNH_Price
 
 internal static unsafe partial class NativeApi
 {
-    /// <summary>The kernel's choice lists (value and description by code); the stand-in's database holds none.</summary>
-    internal static int GetChoiceCount(string choiceCode) => 0;
-    internal static string GetChoiceValue(string choiceCode, int index) => null;
-    internal static string GetChoiceDescription(string choiceCode, int index) => null;
+    /// <summary>The kernel's choice lists: entries of value and description by list code, kept here.</summary>
+    private static readonly Dictionary<string, List<KeyValuePair<string, string>>> choiceLists = new Dictionary<string, List<KeyValuePair<string, string>>>();
+
+    private static List<KeyValuePair<string, string>> ChoiceList(string choiceCode)
+        => choiceCode != null && choiceLists.TryGetValue(choiceCode, out var list) ? list : new List<KeyValuePair<string, string>>();
+
+    internal static int GetChoiceCount(string choiceCode) => ChoiceList(choiceCode).Count;
+    internal static string GetChoiceValue(string choiceCode, int index) => ChoiceList(choiceCode)[index].Key;
+    internal static string GetChoiceDescription(string choiceCode, int index) => ChoiceList(choiceCode)[index].Value;
+
+    /// <summary>Replaces a choice list's entries (value, description).</summary>
+    internal static void SetChoiceList(string choiceCode, List<KeyValuePair<string, string>> entries) => choiceLists[choiceCode] = entries;
 }

@@ -21,4 +21,3 @@ namespace HDialogs.SurfaceFinishPicker { }
 namespace HDialogsControllers.GlassPanelTable { }
 namespace HGraphicsViewer.Connector { }
 namespace HGraphicsViewer.DrawingTools { }
-namespace HCadModulePlugins.Dialogs { }

@@ -149,7 +149,7 @@ namespace HDialogs.CommonControls
                 this.comboBox_Ug.DataSource = table.Choices;
                 this.comboBox_Ug.DisplayMember = "Description";
                 this.comboBox_Ug.ValueMember = "Value";
-                HN_ChoiceItem selItem = table.Choices.Find(x => Convert.ToDouble(x.Value.ToString()) == _model.Ug);
+                BRANEREN_ChoiceItem selItem = table.Choices.Find(x => Convert.ToDouble(x.Value.ToString()) == _model.Ug);
                 if (selItem != null)
                     this.comboBox_Ug.SelectedItem = selItem;
                 else
