@@ -101,7 +101,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Change { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Choice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Construction { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Drawing { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_DynamicSelection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EdgeType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EmptyDataType { }
@@ -142,11 +141,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamLoadCase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
-  internal static global::H_CADStyleConfiguration* CreateCopy(global::H_CADStyleConfiguration* a0) { return (global::H_CADStyleConfiguration*)NativeHeap.Block(sizeof(global::H_CADStyleConfiguration)); }
-  internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
-  internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
- }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCoefficient { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCostValueLink { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationItem { public int* iDigit; public long* sName; }
@@ -219,7 +213,6 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing {
   internal static void Destructor(global::H_Drawing* a0) { }
  }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingItemInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingTypeInformation { }
@@ -401,7 +394,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PricePerQty { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceTableInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrintAllDocuments { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrinterSetupConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileGroupIdealOrderLength { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformationList { }
@@ -470,7 +462,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurchargeLevel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurfacePrice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TextInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TitleBlockConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TranslatedDescription { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Treatment2Information { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TreatmentInformation { }
@@ -956,7 +947,6 @@ namespace NativeLayouts {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct zu { }
 }
 namespace SceneGraph {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndPart { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
@@ -1385,7 +1375,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Drawing { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_FormLanguageText { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Group { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_LengthArticle { }

@@ -190,6 +190,29 @@ internal static unsafe class HModelManageDialogNative
 
         internal static uint FindRow(H_PriceColumnList* list, string paletteId) => (uint)Table(list).Palettes.IndexOf(paletteId);
 
+        /// <summary>The copied drawing data's containers: emptied, then destroyed before their block is freed; the
+        /// stand-in's containers hold no elements of their own.</summary>
+        internal static void aigx(NativeRecord75* objects) { }
+        internal static void aije(NativeRecord75* objects) { }
+        internal static void aigv(NativeRecord84* objects) { }
+        internal static void aijb(NativeRecord84* objects) { }
+        internal static void aigt(NativeRecord79* objects) { }
+        internal static void aiiy(NativeRecord79* objects) { }
+        internal static void aigr(NativeRecord83* objects) { }
+        internal static void aiiv(NativeRecord83* objects) { }
+        internal static void aigp(NativeRecord74* objects) { }
+        internal static void aiis(NativeRecord74* objects) { }
+        internal static void aign(NativeRecord76* objects) { }
+        internal static void aiip(NativeRecord76* objects) { }
+        internal static void aigl(NativeRecord78* objects) { }
+        internal static void aiim(NativeRecord78* objects) { }
+        internal static void aigj(NativeRecord81* objects) { }
+        internal static void aiij(NativeRecord81* objects) { }
+        internal static void aigh(NativeRecord82* objects) { }
+        internal static void aiig(NativeRecord82* objects) { }
+        internal static void aigf(NativeRecord80* objects) { }
+        internal static void aiid(NativeRecord80* objects) { }
+
         /// <summary>The palettes of the current user; the stand-in kernel's database holds none.</summary>
         internal static uint PaletteCount() => 0;
         internal static string PaletteId(uint index) => null;
