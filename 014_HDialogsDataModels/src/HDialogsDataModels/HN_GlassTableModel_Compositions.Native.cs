@@ -161,7 +161,7 @@ namespace HDialogsDataModels
         {
             _sidesColorsFromExternalSource = true;
             List<BRANEREN_GlassTableModel_Component> components = GetFlatComponentsList();
-            if (components.Count == 0)
+            if (components.Count == 0 || surfaceFinishId == null)
                 return;
             components[0].ColorDbId = surfaceFinishId;
             components[components.Count - 1].ColorDbId = surfaceFinishId;

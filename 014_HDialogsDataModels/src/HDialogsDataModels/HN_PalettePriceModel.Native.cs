@@ -20,7 +20,7 @@ namespace HDialogsDataModels
             {
                 foreach (DataColumn column in priceTable.Columns)
                 {
-                    if (IsPackageUnitColumn(column) && double.TryParse(Convert.ToString(row[column], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double price))
+                    if (IsPackageUnitColumn(column) && double.TryParse(Convert.ToString(row[column], System.Globalization.CultureInfo.CurrentCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out double price))
                         row[column] = Math.Round(price, currency.DigitsAfterDot);
                 }
             }
@@ -69,7 +69,7 @@ namespace HDialogsDataModels
             for (uint column = 0; column < HModelManageDialogNative.swig.alkr(pPriceTable); column++)
             {
                 string header = HModelManageDialogNative.swig.alkq(pPriceTable, column).ToString();
-                if (srcPriceTable.Columns.Contains(header) && double.TryParse(Convert.ToString(row[header], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double price))
+                if (srcPriceTable.Columns.Contains(header) && double.TryParse(Convert.ToString(row[header], System.Globalization.CultureInfo.CurrentCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.CurrentCulture, out double price))
                     HModelManageDialogNative.swig.SetPrice(pPriceTable, column, nativeRow, price);
             }
         }
