@@ -1,8 +1,9 @@
 // Stand-in for the native kernel's glass-table records that 014_HDialogsDataModels' models read and
 // write: the solar factor / Uw and thermal records with their values as plain fields, the choice-code
 // texts, the application context's U-value settings and material lists, the panel build-up (compounds
-// of layers) and the price column list of the palette prices. The kernel itself is not rebuilt: the
-// lists start empty and the settings at their zero values.
+// of layers), the price column list of the palette prices, the choice lists, and the copied drawing
+// data's containers of the clipboard. The kernel itself is not rebuilt: the lists start empty and the
+// settings at their zero values.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
