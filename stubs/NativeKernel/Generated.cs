@@ -70,7 +70,6 @@ public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMB
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EightByteBlock14 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsIntPair { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsUlongPair { }
-public enum FIXED_GLAZING_ARTICLE_TYPE { C_GLASS, C_STICK, COMPOSITE, Mirrors, PreStopSet, THERMAL_INSULATING_GLASS, WATER_SOLUTION }
 public enum FORM_STATE { FORM_NEW_ITEM, FORM_READ_ONLY }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FilletPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FirstObjectToSnap { }
@@ -102,7 +101,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Change { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Choice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Construction { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Drawing { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_DynamicSelection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EdgeType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EmptyDataType { }
@@ -143,11 +141,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamLoadCase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
-  internal static global::H_CADStyleConfiguration* CreateCopy(global::H_CADStyleConfiguration* a0) { return (global::H_CADStyleConfiguration*)NativeHeap.Block(sizeof(global::H_CADStyleConfiguration)); }
-  internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
-  internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
- }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCoefficient { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCostValueLink { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationItem { public int* iDigit; public long* sName; }
@@ -220,7 +213,6 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing {
   internal static void Destructor(global::H_Drawing* a0) { }
  }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingItemInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingTypeInformation { }
@@ -402,7 +394,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PricePerQty { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceTableInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrintAllDocuments { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrinterSetupConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileGroupIdealOrderLength { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformationList { }
@@ -431,7 +422,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ShapeModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SimpleTree { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SloppedFacadeModel { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SolarFactorUw { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
@@ -472,8 +462,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurchargeLevel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurfacePrice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TextInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ThermalData { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TitleBlockConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TranslatedDescription { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Treatment2Information { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TreatmentInformation { }
@@ -632,7 +620,7 @@ public enum ORDER_PRICES_T { GROSS_PRICE, NET_PRICE }
 public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlCanvas { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
-public enum PANEL_IMAGE_SIDE { PIS_OUTSIDE }
+public enum PANEL_IMAGE_SIDE { PIS_INSIDE, PIS_OUTSIDE }
 public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
@@ -959,7 +947,6 @@ namespace NativeLayouts {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct zu { }
 }
 namespace SceneGraph {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndPart { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
@@ -1388,7 +1375,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Drawing { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_FormLanguageText { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Group { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_LengthArticle { }
@@ -1843,6 +1829,8 @@ namespace u {
 internal unsafe partial class Module1 {
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
   internal static void AddIconToNode(global::System.Windows.Forms.ImageList a0, global::DevComponents.AdvTree.Node a1, uint a2) { }
+  internal static void AddMaterialHatchToCube(global::JALDENOR_Cube* a0, string a1, long a2) { }
+  internal static global::JALDENOR_Cube* AddSceneCube(global::NativeSceneHandle2* a0, double a1, double a2) { return (global::JALDENOR_Cube*)NativeHeap.Block(sizeof(global::JALDENOR_Cube)); }
   internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -2171,6 +2159,8 @@ internal unsafe partial class Module1 {
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
   internal static void SetBoolean(void* a0, int a1) { }
   internal static bool SetCalculationVariable(global::H_SpecificArticleLength* a0, global::H_DbId* a1, bool a2, bool a3) { return default; }
+  internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
+  internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
@@ -2236,8 +2226,6 @@ internal unsafe partial class Module1 {
   internal static void abfg(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { }
   internal static void abfh(global::H_GlassExtraInfo* a0) { }
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
-  internal static void acis(global::H_ThermalData* a0, global::fixed_glazing_article a1) { }
-  internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
   internal static int ahwj(void* a0) { return default; }
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
@@ -3650,6 +3638,7 @@ internal static unsafe partial class NativeMethods {
   internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
   internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
+  internal static global::H_Image* CreateImageFromFile(string a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void Delete(void* a0, ulong a1) { }
   internal static void Delete(global::H_Image* a0, ulong a1) { }
   internal static void DestroyContext(global::PrivateImplementation* a0) { }
