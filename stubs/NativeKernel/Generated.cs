@@ -197,7 +197,6 @@ public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHAS
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSectionInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSectionSelectionImplementation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CsysOn3D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
@@ -324,7 +323,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ObjectFile { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OnePaneModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OptimizationData { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderArticle { public int packageUnit; public long price; public int quantityPackaged; public int quantityPackageUnit; public int quantityToOrder; public int quantityWanted; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderFixedGlazing { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderLengthArticle { }
@@ -332,15 +330,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderMetalSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderOriginEntity { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderPieceArticle {
-  internal static void* GetArticleId() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPackUnit() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSurfaceFinish() { return (void*)NativeHeap.Block(8); }
-  internal static int IsArticleIdEmpty() { return default; }
-  internal static int IsPackUnitEmpty() { return default; }
-  internal static int IsSfIdEmpty() { return default; }
-  internal static void SetSinglePackUnit(bool a0) { }
- public static readonly H_OrderPieceArticle eField; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderVulcanizedFrame { public double dQuantToOrder; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OtherConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PVariableList { }
@@ -1398,7 +1387,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionInsertDXF { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbConditionC { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DefinitionType { }
@@ -1416,7 +1404,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Layer { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MachineRankingElementList { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OptimizationData { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderArticle { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point2D { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price { }
@@ -3394,7 +3381,7 @@ internal unsafe partial class Module1 {
   internal static int wll(global::H_PanePart* a0) { return default; }
   internal static int wlm(global::H_PanePart* a0) { return default; }
   internal static int wlo(global::H_PanePart* a0) { return default; }
-  internal static global::DbIdHandle* wlp(global::H_PanePart* a0) { return (global::DbIdHandle*)NativeHeap.Block(sizeof(global::DbIdHandle)); }
+  internal static long wlp(global::H_PanePart* a0) { return default; }
   internal static bool wlq(global::H_PanePart* a0) { return default; }
   internal static void wls(global::H_PanePart* a0) { }
   internal static double wmc(global::H_PanePart* a0) { return default; }
@@ -3702,7 +3689,6 @@ internal static unsafe partial class NativeMethods {
   internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
-  internal static int* HR_Currency_getNumbersAfterDecimal(global::H_Currency* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static global::std.HG_Block* HR_DxfInformation_getBlock(global::H_DxfInformation* a0) { return (global::std.HG_Block*)NativeHeap.Block(sizeof(global::std.HG_Block)); }
   internal static global::H_Drawing* HR_DxfInformation_getDrawing(global::H_DxfInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* HR_Layer_getColor(global::H_Layer* a0) { return (void*)NativeHeap.Block(8); }

@@ -189,3 +189,136 @@ internal unsafe partial class Module1
 [StructLayout(LayoutKind.Sequential)] public unsafe struct H_Job { public double adjustmentTotal; public global::H_Address* architectAddress; public long architectAddressGid; public global::H_Address* buildingOwnerAddress; public long buildingOwnerAddressGid; public global::H_Date creationDate; public global::H_Date customDate2; public global::H_Address* customerAddress; public long customerAddressGid; public double discount; public global::H_Amount exclTaxesAmount; public global::H_Amount inclTaxesAmount; public int isToBeSpread; public global::H_Address* jobAddress; public long jobAddressGid; public uint jobNumber; public global::H_Need* need; public uint oBatchNumber; public global::H_Date orderDate; public global::H_Date productionDate; public long responsibleAddressGid; public long salesManGid; public int surfaceCalculationTableType; public double totalArea; public int uValueActivation; public double uValueAverage; }
 [StructLayout(LayoutKind.Sequential)] public struct H_Date { public sbyte days; public sbyte months; public short years; }
 [StructLayout(LayoutKind.Sequential)] public struct H_Amount { public double d; }
+
+// An order article of the kernel with the fields that the wrappers read (its prices by kind).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_OrderArticle { public int packageUnit; public H_OrderArticlePrice price; public int quantityPackaged; public int quantityPackageUnit; public int quantityToOrder; public int quantityWanted; }
+public enum PriceType { Gross, Net }
+[StructLayout(LayoutKind.Sequential)] public struct H_OrderArticlePrice
+{
+  public double gross; public double net;
+  public double getValue(PriceType type) { return type == PriceType.Net ? net : gross; }
+}
+// A piece article of an order: the order article, then the prospect part it was ordered for and
+// the index of the chosen surface finish in the part's finish table.
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_OrderPieceArticle
+{
+  public H_OrderArticle _h_orderArticle; public H_ProspectPart* _h_prospectPart; public int selectedSurfaceFinishIndex;
+  internal static void* GetArticleId() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPackUnit() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetSurfaceFinish() { return (void*)NativeHeap.Block(8); }
+  internal static int IsArticleIdEmpty() { return default; }
+  internal static int IsPackUnitEmpty() { return default; }
+  internal static int IsSfIdEmpty() { return default; }
+  internal static void SetSinglePackUnit(bool a0) { }
+  public static readonly H_OrderPieceArticle eField;
+}
+[StructLayout(LayoutKind.Sequential)] public struct H_ProspectPart { public H_PartRecord _h_part; }
+[StructLayout(LayoutKind.Sequential)] public struct H_PartRecord { public H_GId surfaceFinishGId; }
+[StructLayout(LayoutKind.Sequential)] public struct H_GId { public int tabId; public int recId; }
+
+// The administration (the firm's settings) and the cache of its default values: the number of
+// decimals that prices are rounded to. The stand-in has one administration with two decimals.
+public unsafe class Administration
+{
+  static Administration _instance;
+  public void* _wrapped;
+  public static Administration getInstance() { return _instance ?? (_instance = new Administration { _wrapped = NativeHeap.Block(8) }); }
+}
+public struct H_DefaultValues { public int nbDigitsAfterComma; }
+public static unsafe class DefaultValuesCache
+{
+  public static H_DefaultValues get(void* administration) { return new H_DefaultValues { nbDigitsAfterComma = 2 }; }
+}
+
+// The values of an article's permanent data (HP), read by the order articles and the parts.
+[StructLayout(LayoutKind.Sequential)] public unsafe struct HP_ArticleData
+{
+  public sbyte* description; public sbyte* calculationVariable; public sbyte* serieCode; public sbyte* supplierReference; public sbyte* orderNumber;
+  public int packageType; public int packageUnit; public int articleType; public int offerLevel; public byte isAdditionalSupplier;
+  public double weight; public double grossPrice; public double discount; public double margin; public int materialType; public int constructionDisplayGroup;
+  public double defaultLength; public int brandId; public byte isConfigurable; public byte isAluminiumSheet; public int nbPaintedFaces;
+}
+[StructLayout(LayoutKind.Sequential)] public struct H_DateTime { public int year; public int month; public int day; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public struct H_OrderCosts { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public struct H_OrderWeightCosts { }
+
+internal unsafe partial class Module1
+{
+  // Orders (020's Order, OrderArticle and the parts call these unqualified). The stand-in's orders
+  // and parts hold no data: zero values, empty texts and lists, no stored address.
+  internal static global::DbId* H_OrderNew_getSupplierAddressId(global::H_OrderNew* a0) { return (global::DbId*)NativeHeap.Block(sizeof(long)); }
+  internal static global::DbId* H_OrderNew_getDelivryAddressId(global::H_OrderNew* a0) { return (global::DbId*)NativeHeap.Block(sizeof(long)); }
+  internal static global::H_Address* H_OrderNew_getDeliveryAddress(global::H_OrderNew* a0) { return (global::H_Address*)NativeHeap.Block(sizeof(global::H_Address)); }
+  internal static int H_OrderNew_getArticleCount(global::H_OrderNew* a0, global::H_ResultType a1) { return 0; }
+  internal static global::H_OrderArticle* H_OrderNew_getArticle(global::H_OrderNew* a0, global::H_ResultType a1, int a2) { return null; }
+  internal static int H_OrderNew_getType(global::H_OrderNew* a0) { return 0; }
+  internal static double H_OrderNew_getPrice(global::H_OrderNew* a0, int a1) { return 0; }
+  internal static double H_OrderNew_getProfileWeight(global::H_OrderNew* a0) { return 0; }
+  internal static double H_OrderNew_getTotalWeight(global::H_OrderNew* a0) { return 0; }
+  internal static int H_OrderNew_getNumberOfBars(global::H_OrderNew* a0) { return 0; }
+  internal static int H_OrderNew_getLinesCount(global::H_OrderNew* a0) { return 0; }
+  // The stand-in's orders are created on the day they are read.
+  internal static global::H_DateTime* H_OrderNew_getCreationDate(global::H_OrderNew* a0)
+  {
+    var d = (global::H_DateTime*)NativeHeap.Block(sizeof(global::H_DateTime));
+    System.DateTime now = System.DateTime.Today;
+    d->year = now.Year; d->month = now.Month; d->day = now.Day;
+    return d;
+  }
+  internal static int* H_DateTime_getYear(global::H_DateTime* a0) { return &a0->year; }
+  internal static int* H_DateTime_getMonth(global::H_DateTime* a0) { return &a0->month; }
+  internal static int* H_DateTime_getDay(global::H_DateTime* a0) { return &a0->day; }
+  internal static global::H_OrderCosts* H_OrderNew_getCosts(global::H_OrderNew* a0) { return (global::H_OrderCosts*)NativeHeap.Block(sizeof(global::H_OrderCosts)); }
+  internal static global::H_OrderWeightCosts* H_OrderNew_getWeightCosts(global::H_OrderNew* a0) { return (global::H_OrderWeightCosts*)NativeHeap.Block(sizeof(global::H_OrderWeightCosts)); }
+  internal static double H_OrderNew_getSetupCostSurcharge(global::H_OrderCosts* a0) { return 0; }
+  internal static double H_OrderNew_getAdditionalPricePerWeight(global::H_OrderCosts* a0) { return 0; }
+  internal static double H_OrderNew_getWeightSetupCostSurcharge(global::H_OrderWeightCosts* a0) { return 0; }
+
+  internal static int HP_OrderArticle_getQuantity(global::HP_OrderArticle* a0) { return 0; }
+  internal static double* HP_OrderArticle_getPrice(global::HP_OrderArticle* a0, int a1) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static double HP_Util_Price2Double(double* a0) { return *a0; }
+  internal static global::HP_ArticleData* HP_OrderArticle_getArticleData(global::HP_OrderArticle* a0) { return (global::HP_ArticleData*)NativeHeap.Block(sizeof(global::HP_ArticleData)); }
+  // The system currency: a new record with two decimals.
+  internal static global::Kernel.dotnet.CurrencyPtr H_Util_getSystemCurrency()
+  {
+    var c = (global::H_Currency*)NativeHeap.Block(sizeof(global::H_Currency));
+    c->decimalCount = 2;
+    return new global::Kernel.dotnet.CurrencyPtr(c);
+  }
+  internal static global::HM_SurfaceFinish* H_OrderLengthArticle_getSurfaceFinish(global::H_OrderLengthArticle* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
+  internal static global::DbIdHandle* H_SurfaceFinish_getId(global::HM_SurfaceFinish* a0) { return (global::DbIdHandle*)NativeHeap.Block(sizeof(long)); }
+  internal static bool H_OrderLengthArticle_isInsideSurfaceFirst(global::H_OrderLengthArticle* a0) { return false; }
+  internal static double H_OrderLengthArticle_getLength(global::H_OrderLengthArticle* a0) { return 0; }
+  internal static double H_OrderLengthArticle_getWeightBarLM(global::H_OrderLengthArticle* a0) { return 0; }
+  internal static double H_OrderLengthArticle_getAluWeightBarLM(global::H_OrderLengthArticle* a0) { return 0; }
+  internal static bool H_OrderLengthArticle_isForAluminiumWeight(global::H_OrderLengthArticle* a0) { return false; }
+  internal static double H_OrderVulcanizedFrame_getWidth(global::H_OrderVulcanizedFrame* a0) { return 0; }
+  internal static double H_OrderVulcanizedFrame_getHeight(global::H_OrderVulcanizedFrame* a0) { return 0; }
+  internal static double H_OrderConstructionArticle_getWidth(global::H_OrderConstructionArticle* a0) { return 0; }
+  internal static double H_OrderConstructionArticle_getHeight(global::H_OrderConstructionArticle* a0) { return 0; }
+
+  internal static double H_Part_getQuantity(global::H_Part* a0) { return 0; }
+  internal static global::HP_ArticleData* H_PiecePart_getArticleData(global::H_PiecePart* a0) { return (global::HP_ArticleData*)NativeHeap.Block(sizeof(global::HP_ArticleData)); }
+  internal static int H_PiecePart_getTimeCount(global::H_PiecePart* a0) { return 0; }
+  internal static global::H_ArticleAdditionalTimes* H_PiecePart_getTime(global::H_PiecePart* a0, int a1) { return null; }
+  internal static int H_PiecePart_getMaterialCount(global::H_PiecePart* a0) { return 0; }
+  internal static global::H_MaterialItem* H_PiecePart_getMaterial(global::H_PiecePart* a0, int a1) { return null; }
+  internal static double H_PanePart_getHeight(global::H_PanePart* a0) { return 0; }
+  internal static double H_PanePart_getWidth(global::H_PanePart* a0) { return 0; }
+  internal static double H_PanePart_getVisibleHeight(global::H_PanePart* a0) { return 0; }
+  internal static double H_PanePart_getVisibleWidth(global::H_PanePart* a0) { return 0; }
+  internal static global::HP_ArticleData* H_PanePart_getArticleData(global::H_PanePart* a0) { return (global::HP_ArticleData*)NativeHeap.Block(sizeof(global::HP_ArticleData)); }
+  internal static global::H_PartList* H_CompositePart_getPartList(global::H_CompositePart* a0) { return (global::H_PartList*)NativeHeap.Block(sizeof(global::H_PartList)); }
+  internal static global::HP_ArticleData* H_FramePart_getArticleData(global::H_FramePart* a0, int a1) { return (global::HP_ArticleData*)NativeHeap.Block(sizeof(global::HP_ArticleData)); }
+  internal static int H_FramePart_getArticleMaterialCount(global::H_FramePart* a0, int a1) { return 0; }
+  internal static global::H_MaterialItem* H_FramePart_getArticleMaterial(global::H_FramePart* a0, int a1, int a2) { return null; }
+  internal static double H_FramePart_getMargin(global::H_FramePart* a0) { return 0; }
+  internal static double H_FramePart_getDiscount(global::H_FramePart* a0) { return 0; }
+}
+
+// A currency of the kernel: the number of decimals that its amounts show.
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { public int decimalCount; }
+internal static unsafe partial class NativeMethods
+{
+  internal static int* HR_Currency_getNumbersAfterDecimal(global::H_Currency* a0) { return &a0->decimalCount; }
+}

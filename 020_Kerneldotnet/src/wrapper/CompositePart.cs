@@ -27,6 +27,14 @@ namespace Kernel.dotnet.wrapper
         /// <summary>
         /// This hides the base PanePartPointer; calls made inside PanePart still use the pane cast.
         /// </summary>
+        /// <summary>
+        /// Wraps the list of the parts that the composite is made of.
+        /// </summary>
+        private unsafe void init(global::H_CompositePart* p)
+        {
+            compositeList = new PartList(Module1.H_CompositePart_getPartList(p));
+        }
+
         unsafe private H_CompositePart* PanePartPointer()
         {
             return (global::H_CompositePart*)pointer;

@@ -271,6 +271,43 @@ namespace Kernel.dotnet.wrapper
 		/// <summary>
 		/// Casts the pointer to a H_FramePart*
 		/// </summary>
+		private void updateArticle2IfNecessary()
+		{
+			if (_article2Price == null)
+				readArticle(2, out _article2Price, out _article2CV, out _article2Weight, out _article2MaterialType, out _article2ConstructionDisplayGroup, out _article2Materials);
+		}
+
+		private void updateArticle3IfNecessary()
+		{
+			if (_article3Price == null)
+				readArticle(3, out _article3Price, out _article3CV, out _article3Weight, out _article3MaterialType, out _article3ConstructionDisplayGroup, out _article3Materials);
+		}
+
+		/// <summary>
+		/// Reads the values of the frame's article 2 or 3 from the kernel.
+		/// </summary>
+		private unsafe void readArticle(int article, out double? price, out string cv, out double weight, out MaterialType? materialType, out ConstructionDisplayGroup? group, out List<Material> materials)
+		{
+			HP_ArticleData* data = Module1.H_FramePart_getArticleData(FramePartPointer(), article);
+			price = data->grossPrice;
+			cv = new string(data->calculationVariable);
+			weight = data->weight;
+			materialType = (MaterialType)data->materialType;
+			group = (ConstructionDisplayGroup)data->constructionDisplayGroup;
+			materials = new List<Material>();
+			for (int i = 0; i < Module1.H_FramePart_getArticleMaterialCount(FramePartPointer(), article); i++)
+				materials.Add(new Material(Module1.H_FramePart_getArticleMaterial(FramePartPointer(), article, i)));
+		}
+
+		private unsafe void updateDiscountMargin()
+		{
+			if (_margin == null || _discount == null)
+			{
+				_margin = Module1.H_FramePart_getMargin(FramePartPointer());
+				_discount = Module1.H_FramePart_getDiscount(FramePartPointer());
+			}
+		}
+
 		private unsafe H_FramePart* FramePartPointer()
 		{
 			// This cast is valid only because the constructor accepts an H_FramePart* and passes

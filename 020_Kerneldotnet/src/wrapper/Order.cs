@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using static Module1;
 
 namespace Kernel.dotnet.wrapper
 {
@@ -110,6 +111,31 @@ namespace Kernel.dotnet.wrapper
       // Destroy all lengths in list
       if (list != null)
         foreach (OrderLengthArticle item in list) item.Release();
+    }
+
+    /// <summary>
+    /// Fills the cache field with the order's articles of one result type on the first read.
+    /// </summary>
+    private unsafe List<OrderPieceArticle> getPieceArticles(ref List<OrderPieceArticle> list, H_ResultType type)
+    {
+      if (list == null)
+      {
+        list = new List<OrderPieceArticle>();
+        int count = H_OrderNew_getArticleCount(pointer, type);
+        for (int i = 0; i < count; i++) list.Add(new OrderPieceArticle(H_OrderNew_getArticle(pointer, type, i)));
+      }
+      return list;
+    }
+
+    private unsafe List<OrderLengthArticle> getLengthArticles(ref List<OrderLengthArticle> list, H_ResultType type)
+    {
+      if (list == null)
+      {
+        list = new List<OrderLengthArticle>();
+        int count = H_OrderNew_getArticleCount(pointer, type);
+        for (int i = 0; i < count; i++) list.Add(new OrderLengthArticle(H_OrderNew_getArticle(pointer, type, i)));
+      }
+      return list;
     }
 
     public unsafe Order(H_OrderNew* p)

@@ -1,4 +1,5 @@
 using System;
+using static Module1;
 
 namespace Kernel.dotnet.wrapper
 {
@@ -132,6 +133,30 @@ namespace Kernel.dotnet.wrapper
     {
       _surfaceFinish?.Release();
     }
+    public unsafe OrderLengthArticle(H_OrderArticle* t) : base(t) { }
+
+    /// <summary>
+    /// Whether the inside surface of the article comes first in its surface finish.
+    /// </summary>
+    public unsafe bool IsInsideSurfaceFirst => H_OrderLengthArticle_isInsideSurfaceFirst(OrderLengthArticlePointer());
+
+    /// <summary>
+    /// Reads the values of the article's permanent data (HP) once into the cache fields.
+    /// </summary>
+    private unsafe void initHP()
+    {
+      HP_ArticleData* data = HP_OrderArticle_getArticleData((HP_OrderArticle*)pointer);
+      _offerLevel = data->offerLevel;
+      _defaultLength = data->defaultLength;
+      _orderNumber = new string(data->orderNumber);
+      _supplierReference = new string(data->supplierReference);
+      _packageType = (PackageType)data->packageType;
+      _brandId = data->brandId;
+      _isConfigurable = data->isConfigurable != 0;
+      _isAluminiumSheet = data->isAluminiumSheet != 0;
+      _nbPaintedFaces = data->nbPaintedFaces;
+    }
+
     private unsafe H_OrderLengthArticle* OrderLengthArticlePointer()
     {
       return (H_OrderLengthArticle*)pointer;
@@ -165,6 +190,8 @@ namespace Kernel.dotnet.wrapper
 
     [ContextProperty(TranslateID = 517, DefaultLabel = "Unit Net Price")]
     public unsafe double UnitNetPrice => Math.Round(HP_Util_Price2Double(HP_OrderArticle_getPrice((HP_OrderArticle*)pointer, (int)ARTICLE_PRICES_T.UNIT_NET_PRICE)), H_Util_getSystemCurrency().ToPointer()->decimalCount); 
+
+    public unsafe OrderVulcanizedFrameArticle(H_OrderArticle* t) : base(t) { }
 
     private unsafe H_OrderVulcanizedFrame* OrderVulcanizedFrameArticlePointer()
     {

@@ -1,4 +1,5 @@
 using System;
+using static Module1;
 
 namespace Kernel.dotnet.wrapper
 {
@@ -37,6 +38,8 @@ namespace Kernel.dotnet.wrapper
 
     [ContextProperty(TranslateID = 517, DefaultLabel = "Unit Net Price")]
     public unsafe double UnitNetPrice => Math.Round(HP_Util_Price2Double(HP_OrderArticle_getPrice((HP_OrderArticle*)pointer, (int)ARTICLE_PRICES_T.UNIT_NET_PRICE)), H_Util_getSystemCurrency().ToPointer()->decimalCount); 
+
+    public unsafe OrderConstructionArticle(H_OrderArticle* t) : base(t) { }
 
     private unsafe H_OrderConstructionArticle* OrderConstructionArticlePointer()
     {

@@ -307,6 +307,10 @@ namespace Kernel.dotnet.wrapper
             GC.KeepAlive(this);
         }
 
+        public unsafe OrderFixedGlazingArticle(H_OrderFixedGlazing* p) : base((H_OrderArticle*)p)
+        {
+        }
+
         private unsafe H_OrderFixedGlazing* OrderFixedGlazingArticlePointer()
         {
             return (H_OrderFixedGlazing*)pointer;

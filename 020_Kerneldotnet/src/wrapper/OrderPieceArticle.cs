@@ -285,6 +285,26 @@ namespace Kernel.dotnet.wrapper
             GC.KeepAlive(this);
         }
 
+        public unsafe OrderPieceArticle(H_OrderArticle* t) : base(t)
+        {
+        }
+
+        /// <summary>
+        /// Reads the values of the article's permanent data (HP) once into the cache fields.
+        /// </summary>
+        private unsafe void initHP()
+        {
+            HP_ArticleData* data = Module1.HP_OrderArticle_getArticleData((HP_OrderArticle*) this.pointer);
+            this._offerLevel = data->offerLevel;
+            this._orderNumber = new string(data->orderNumber);
+            this._supplierReference = new string(data->supplierReference);
+            this._packageType = (PackageType) data->packageType;
+            this._brandId = data->brandId;
+            this._isConfigurable = data->isConfigurable != 0;
+            this._isAluminiumSheet = data->isAluminiumSheet != 0;
+            this._nbPaintedFaces = data->nbPaintedFaces;
+        }
+
         private unsafe H_OrderPieceArticle* OrderPieceArticlePointer() => 
             ((H_OrderPieceArticle*) this.pointer);
     }

@@ -248,6 +248,22 @@ namespace Kernel.dotnet.wrapper
             if (_steppedGlassDimensionDrawing != null) _steppedGlassDimensionDrawing.Release();
         }
 
+        /// <summary>
+        /// Reads the pane's sizes and its article's price values into the fields.
+        /// </summary>
+        private void init()
+        {
+            _height = Module1.H_PanePart_getHeight(PanePartPointer());
+            _width = Module1.H_PanePart_getWidth(PanePartPointer());
+            _visibleHeight = Module1.H_PanePart_getVisibleHeight(PanePartPointer());
+            _visibleWidth = Module1.H_PanePart_getVisibleWidth(PanePartPointer());
+            HP_ArticleData* data = Module1.H_PanePart_getArticleData(PanePartPointer());
+            _grossPrice = data->grossPrice;
+            _discount = data->discount;
+            _margin = data->margin;
+            _calculationVariable = new string(data->calculationVariable);
+        }
+
         unsafe private H_PanePart* PanePartPointer()
         {
             return (global::H_PanePart*)pointer;

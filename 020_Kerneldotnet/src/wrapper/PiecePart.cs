@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using static Module1;
 
 namespace Kernel.dotnet.wrapper
 {
@@ -115,6 +116,37 @@ namespace Kernel.dotnet.wrapper
       foreach(ArticleAdditionalTime t in _times) t.Release();
       foreach (Material m in _materials) m.Release();
     }
+    /// <summary>
+    /// Reads the part's article values, its additional times and its materials into the fields.
+    /// </summary>
+    private unsafe void init()
+    {
+      HP_ArticleData* data = H_PiecePart_getArticleData(PiecePartPointer());
+      _description = new string(data->description);
+      _calculationVariable = new string(data->calculationVariable);
+      _serieCode = new string(data->serieCode);
+      _supplierReference = new string(data->supplierReference);
+      _orderNumber = new string(data->orderNumber);
+      _packageType = (PackageType)data->packageType;
+      _packageUnit = data->packageUnit;
+      _articleType = data->articleType;
+      _offerLevel = data->offerLevel;
+      _isAdditionalSupplier = data->isAdditionalSupplier != 0;
+      _weightPerPiece = data->weight;
+      _grossPricePerPiece = data->grossPrice;
+      _discount = data->discount;
+      _margin = data->margin;
+      _material = (MaterialType)data->materialType;
+      _brandId = data->brandId;
+      _isConfigurable = data->isConfigurable != 0;
+      _isAluminiumSheet = data->isAluminiumSheet != 0;
+      _nbPaintedFaces = data->nbPaintedFaces;
+      _times = new List<ArticleAdditionalTime>();
+      for (int i = 0; i < H_PiecePart_getTimeCount(PiecePartPointer()); i++) _times.Add(new ArticleAdditionalTime(H_PiecePart_getTime(PiecePartPointer(), i)));
+      _materials = new List<Material>();
+      for (int i = 0; i < H_PiecePart_getMaterialCount(PiecePartPointer()); i++) _materials.Add(new Material(H_PiecePart_getMaterial(PiecePartPointer(), i)));
+    }
+
     private unsafe H_PiecePart* PiecePartPointer()
     {
       return (H_PiecePart*)pointer;

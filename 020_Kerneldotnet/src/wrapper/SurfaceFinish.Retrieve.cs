@@ -38,6 +38,14 @@ namespace Kernel.dotnet.wrapper
 		/// exchanges the internal and external sides, the one-surface flag marks a part that shows
 		/// one side only.
 		/// </summary>
+		/// <summary>
+		/// Looks a finish up by its id as a number (the handle of an id is the address of its value).
+		/// </summary>
+		public unsafe static SurfaceFinish RetrieveSurfaceFinish(long surfaceFinishId)
+		{
+			return RetrieveSurfaceFinish((DbIdHandle*)&surfaceFinishId, false, false);
+		}
+
 		public unsafe static SurfaceFinish RetrieveSurfaceFinish(DbIdHandle* surfaceFinishId, [MarshalAs(UnmanagedType.U1)] bool switchInternalExternal, [MarshalAs(UnmanagedType.U1)] bool isOnlyOneSurface)
 		{
 			HM_SurfaceFinish* ptr = Module1.HM_SurfaceFinish_Retrieve(surfaceFinishId);
