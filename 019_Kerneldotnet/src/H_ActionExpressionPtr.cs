@@ -14,6 +14,51 @@ namespace Kernel.dotnet
         private unsafe List<H_VariableActionPtr> _variableList;
         
         H_VariableArticleExpressionPtr _articleVariableExpression;
+
+        /// <summary>
+        /// A new native action, with no variables.
+        /// </summary>
+        public unsafe H_ActionExpressionPtr() : this(Module1.H_ActionExpression_New()) { }
+
+        /// <summary>
+        /// Wraps a native action: its variables are tracked in the order of the native list.
+        /// </summary>
+        public unsafe H_ActionExpressionPtr(H_ActionExpression* t) : base(t)
+        {
+            _variableList = new List<H_VariableActionPtr>();
+            pf* list = (pf*)Module1.iwy(pointer);
+            int count = Module1.H_VariableActionList_Count(list);
+            for (int i = 0; i < count; i++)
+                _variableList.Add(new H_VariableActionPtr(Module1.H_VariableActionList_At(list, i)));
+            _articleVariableExpression = new H_VariableArticleExpressionPtr(Module1.H_ActionExpression_GetArticleVariableExpression(pointer));
+        }
+
+        /// <summary>
+        /// Removes the variable from the native list and from the tracked ones.
+        /// </summary>
+        public unsafe void SuppressVariable(H_VariableActionPtr variable)
+        {
+            Module1.H_VariableActionList_Remove((pf*)Module1.iwy(pointer), variable.ToPointer());
+            _variableList.Remove(variable);
+            System.GC.KeepAlive(this);
+        }
+
+        public unsafe string Comment
+        {
+            get { string res = new string(Module1.H_ActionExpression_GetComment(pointer)); System.GC.KeepAlive(this); return res; }
+            set { Module1.H_ActionExpression_SetComment(pointer, value); System.GC.KeepAlive(this); }
+        }
+
+        public unsafe int InsertionPointType
+        {
+            get { int res = Module1.H_ActionExpression_GetInsertionPointType(pointer); System.GC.KeepAlive(this); return res; }
+            set { Module1.H_ActionExpression_SetInsertionPointType(pointer, value); System.GC.KeepAlive(this); }
+        }
+
+        // The kernel's editors of the side plane, the row and the insertion point.
+        public unsafe void EditSideP() { Module1.H_ActionExpression_EditSideP(pointer); System.GC.KeepAlive(this); }
+        public unsafe void EditRowType() { Module1.H_ActionExpression_EditRowType(pointer); System.GC.KeepAlive(this); }
+        public unsafe void EditInsP() { Module1.H_ActionExpression_EditInsP(pointer); System.GC.KeepAlive(this); }
         
         
         /// <summary>
@@ -113,6 +158,11 @@ namespace Kernel.dotnet
             // Reads a 64-bit handle from native code and then one signed byte through it.
             int res = *(sbyte*)Module1.hsw(*(long*)Module1.hsv(pointer ));
                 System.GC.KeepAlive(this); return res; 
+            }
+            set
+            {
+                *(sbyte*)Module1.hsw(*(long*)Module1.hsv(pointer)) = (sbyte)value;
+                System.GC.KeepAlive(this);
             }
             
         }

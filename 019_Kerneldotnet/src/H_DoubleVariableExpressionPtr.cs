@@ -47,6 +47,10 @@ public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExp
 	{
 		public unsafe H_DoubleVariableDistanceExpressionPtr(H_DoubleVariableDistanceExpression* t) : base((H_DoubleVariableExpression*)t) { }
 
+		// The kernel's editor of the first node.
+		public unsafe void EditFirstNode() { Module1.H_DoubleVariableDistanceExpression_EditFirstNode((H_DoubleVariableDistanceExpression*)this.pointer); GC.KeepAlive(this); }
+		// The kernel's editor of the second node.
+		public unsafe void EditSecondNode() { Module1.H_DoubleVariableDistanceExpression_EditSecondNode((H_DoubleVariableDistanceExpression*)this.pointer); GC.KeepAlive(this); }
 		/* public members */
 		public unsafe int FirstNodeType
 		{
@@ -58,6 +62,11 @@ public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExp
 
 				return Return_0;
 			}
+			set
+			{
+				 Module1.H_DoubleVariableDistanceExpression_SetFirstNodeType((H_DoubleVariableDistanceExpression*)this.pointer, value);
+				 GC.KeepAlive(this);
+			}
 		}
 		public unsafe int SecondNodeType
 		{
@@ -68,6 +77,11 @@ public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExp
 
 				return Return_0;
 			}
+			set
+			{
+				 Module1.H_DoubleVariableDistanceExpression_SetSecondNodeType((H_DoubleVariableDistanceExpression*)this.pointer, value);
+				 GC.KeepAlive(this);
+			}
 		}
 	}
 
@@ -75,6 +89,12 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 	{
 		public unsafe H_DoubleVariableAngleExpressionPtr(H_DoubleVariableAngleExpression* t) : base((H_DoubleVariableExpression*)t) { }
 
+		// The kernel's editor of the first node.
+		public unsafe void EditFirstNode() { Module1.H_DoubleVariableAngleExpression_EditFirstNode((H_DoubleVariableAngleExpression*)this.pointer); GC.KeepAlive(this); }
+		// The kernel's editor of the second node.
+		public unsafe void EditSecondNode() { Module1.H_DoubleVariableAngleExpression_EditSecondNode((H_DoubleVariableAngleExpression*)this.pointer); GC.KeepAlive(this); }
+		// The kernel's editor of the third node.
+		public unsafe void EditThirdNode() { Module1.H_DoubleVariableAngleExpression_EditThirdNode((H_DoubleVariableAngleExpression*)this.pointer); GC.KeepAlive(this); }
 		/* public members */
 		public unsafe int FirstNodeType
 		{
@@ -84,6 +104,11 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 				 GC.KeepAlive(this);
 
 				return Return_0;
+			}
+			set
+			{
+				 Module1.H_DoubleVariableAngleExpression_SetFirstNodeType((H_DoubleVariableAngleExpression*)this.pointer, value);
+				 GC.KeepAlive(this);
 			}
 		}
 		public unsafe int SecondNodeType
@@ -95,6 +120,11 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 
 				return Return_0;
 			}
+			set
+			{
+				 Module1.H_DoubleVariableAngleExpression_SetSecondNodeType((H_DoubleVariableAngleExpression*)this.pointer, value);
+				 GC.KeepAlive(this);
+			}
 		}
 		public unsafe int ThirdNodeType
 		{
@@ -104,6 +134,11 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 				 GC.KeepAlive(this);
 
 				return Return_0;
+			}
+			set
+			{
+				 Module1.H_DoubleVariableAngleExpression_SetThirdNodeType((H_DoubleVariableAngleExpression*)this.pointer, value);
+				 GC.KeepAlive(this);
 			}
 		}
 	}

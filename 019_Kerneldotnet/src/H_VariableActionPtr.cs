@@ -12,7 +12,20 @@ namespace Kernel.dotnet
         
         H_DoubleVariableExpressionPtr _realExpression;
 
-        public unsafe H_VariableActionPtr(H_VariableActionExpression* t) : base(t) { }
+        /// <summary>
+        /// The variable's double expression is wrapped as the kind it is: a distance (type 0), an
+        /// angle (type 1) or another double expression.
+        /// </summary>
+        public unsafe H_VariableActionPtr(H_VariableActionExpression* t) : base(t)
+        {
+            H_DoubleVariableExpression* expression = Module1.H_VariableActionExpression_GetDoubleExpression(t);
+            _realExpression = new H_DoubleVariableExpressionPtr(expression);
+            switch (_realExpression.GetType())
+            {
+                case 0: _realExpression = new H_DoubleVariableDistanceExpressionPtr((H_DoubleVariableDistanceExpression*)expression); break;
+                case 1: _realExpression = new H_DoubleVariableAngleExpressionPtr((H_DoubleVariableAngleExpression*)expression); break;
+            }
+        }
         
         public unsafe int Type
         {

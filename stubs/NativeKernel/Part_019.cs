@@ -216,3 +216,41 @@ internal unsafe partial class Module1
   internal static bool H_SumListCategory_IsAttributeInternal(global::H_SumListCategory* a0, int a1) { return false; }
   internal static int H_SumListCategory_GetAttributeDisplayIndex(global::H_SumListCategory* a0, int a1) { return 0; }
 }
+
+internal unsafe partial class Module1
+{
+  // Macro actions (H_ActionExpressionPtr, H_VariableActionPtr): a new action is a zeroed block; the
+  // stand-in's variable lists are empty, and removing from them does nothing.
+  internal static global::H_ActionExpression* H_ActionExpression_New() { return (global::H_ActionExpression*)NativeHeap.Block(sizeof(global::H_ActionExpression)); }
+  internal static int H_VariableActionList_Count(global::pf* a0) { return 0; }
+  internal static global::H_VariableActionExpression* H_VariableActionList_At(global::pf* a0, int a1) { return null; }
+  internal static void H_VariableActionList_Remove(global::pf* a0, global::H_VariableActionExpression* a1) { }
+  internal static global::H_VariableArticleExpression* H_ActionExpression_GetArticleVariableExpression(global::H_ActionExpression* a0) { return (global::H_VariableArticleExpression*)NativeHeap.Block(sizeof(global::H_VariableArticleExpression)); }
+  internal static global::H_DoubleVariableExpression* H_VariableActionExpression_GetDoubleExpression(global::H_VariableActionExpression* a0) { return (global::H_DoubleVariableExpression*)NativeHeap.Block(sizeof(global::H_DoubleVariableExpression)); }
+  // The comment and the insertion point kept by the stand-in for each action.
+  static readonly System.Collections.Generic.Dictionary<System.IntPtr, string> actionComments = new System.Collections.Generic.Dictionary<System.IntPtr, string>();
+  static readonly System.Collections.Generic.Dictionary<System.IntPtr, int> actionInsertionPoints = new System.Collections.Generic.Dictionary<System.IntPtr, int>();
+  internal static sbyte* H_ActionExpression_GetComment(global::H_ActionExpression* a0)
+  {
+    string c;
+    return actionComments.TryGetValue((System.IntPtr)a0, out c) ? (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(c) : null;
+  }
+  internal static void H_ActionExpression_SetComment(global::H_ActionExpression* a0, string a1) { actionComments[(System.IntPtr)a0] = a1; }
+  internal static int H_ActionExpression_GetInsertionPointType(global::H_ActionExpression* a0) { int t; return actionInsertionPoints.TryGetValue((System.IntPtr)a0, out t) ? t : 0; }
+  internal static void H_ActionExpression_SetInsertionPointType(global::H_ActionExpression* a0, int a1) { actionInsertionPoints[(System.IntPtr)a0] = a1; }
+  // The kernel's own editors (a native window each) are not part of the stand-in: they return at once.
+  internal static void H_ActionExpression_EditSideP(global::H_ActionExpression* a0) { }
+  internal static void H_ActionExpression_EditRowType(global::H_ActionExpression* a0) { }
+  internal static void H_ActionExpression_EditInsP(global::H_ActionExpression* a0) { }
+  internal static void H_DoubleVariableDistanceExpression_EditFirstNode(global::H_DoubleVariableDistanceExpression* a0) { }
+  internal static void H_DoubleVariableDistanceExpression_EditSecondNode(global::H_DoubleVariableDistanceExpression* a0) { }
+  internal static void H_DoubleVariableAngleExpression_EditFirstNode(global::H_DoubleVariableAngleExpression* a0) { }
+  internal static void H_DoubleVariableAngleExpression_EditSecondNode(global::H_DoubleVariableAngleExpression* a0) { }
+  internal static void H_DoubleVariableAngleExpression_EditThirdNode(global::H_DoubleVariableAngleExpression* a0) { }
+  // Node types are set on the kernel's node holders, which the stand-in does not keep.
+  internal static void H_DoubleVariableDistanceExpression_SetFirstNodeType(global::H_DoubleVariableDistanceExpression* a0, int a1) { }
+  internal static void H_DoubleVariableDistanceExpression_SetSecondNodeType(global::H_DoubleVariableDistanceExpression* a0, int a1) { }
+  internal static void H_DoubleVariableAngleExpression_SetFirstNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
+  internal static void H_DoubleVariableAngleExpression_SetSecondNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
+  internal static void H_DoubleVariableAngleExpression_SetThirdNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
+}
