@@ -254,3 +254,10 @@ internal unsafe partial class Module1
   internal static void H_DoubleVariableAngleExpression_SetSecondNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
   internal static void H_DoubleVariableAngleExpression_SetThirdNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
 }
+
+internal unsafe partial class Module1
+{
+  // The memory image of a kernel item (ClipboardBuffer): its bytes as they stand in memory.
+  internal static void H_MemoryItem_WriteToBuffer(global::H_MemoryItem* a0, byte* a1, uint a2) { System.Buffer.MemoryCopy(a0, a1, a2, a2); }
+  internal static void H_MemoryItem_ReadFromBuffer(global::H_MemoryItem* a0, byte* a1, uint a2) { if (a0 != null) System.Buffer.MemoryCopy(a1, a0, a2, a2); }
+}
