@@ -261,3 +261,18 @@ internal unsafe partial class Module1
   internal static void H_MemoryItem_WriteToBuffer(global::H_MemoryItem* a0, byte* a1, uint a2) { System.Buffer.MemoryCopy(a0, a1, a2, a2); }
   internal static void H_MemoryItem_ReadFromBuffer(global::H_MemoryItem* a0, byte* a1, uint a2) { if (a0 != null) System.Buffer.MemoryCopy(a1, a0, a2, a2); }
 }
+
+// One length part of a job's sketch as the kernel lists it (HN_SketchManager).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_SketchLengthPartData
+{
+  public sbyte* id; public sbyte* jobName; public sbyte* barName; public sbyte* length; public sbyte* angle; public sbyte* works; public int quantity; public global::cxSketch* cutSketch;
+}
+
+internal unsafe partial class Module1
+{
+  // A job's sketch: a zeroed block; the stand-in's sketches have no length parts.
+  internal static global::cSketch* CreateSketch(void* a0) { return (global::cSketch*)NativeHeap.Block(sizeof(global::cSketch)); }
+  internal static int Sketch_GetLengthPartCount(global::cSketch* a0) { return 0; }
+  internal static global::H_SketchLengthPartData* Sketch_GetLengthPart(global::cSketch* a0, int a1) { return null; }
+  internal static global::NativeScene* Sketch_CreateScene(global::cSketch* a0) { return (global::NativeScene*)NativeHeap.Block(sizeof(global::NativeScene)); }
+}

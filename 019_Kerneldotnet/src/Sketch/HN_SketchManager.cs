@@ -38,6 +38,40 @@ namespace Kernel.dotnet.Sketch
             this.CreateScene();
         }
 
+        /// <summary>
+        /// Makes the job's sketch and lists its length parts (ids, bar, length, angle, works and
+        /// quantity as the kernel gives them), each with its cut sketch.
+        /// </summary>
+        unsafe private void InitializeSketchCollection()
+        {
+            this._pSketch = Module1.CreateSketch((void*)this._pJob);
+            int count = Module1.Sketch_GetLengthPartCount(this._pSketch);
+            for (int i = 0; i < count; i++)
+            {
+                H_SketchLengthPartData* data = Module1.Sketch_GetLengthPart(this._pSketch, i);
+                this._sketchLengthPartList.Add(new HN_SketchLengthPart
+                {
+                    Id = new string(data->id),
+                    Job_Name = new string(data->jobName),
+                    sBarName = new string(data->barName),
+                    Length = new string(data->length),
+                    Angle = new string(data->angle),
+                    Works = new string(data->works),
+                    Quantity = data->quantity,
+                    pCutSketch = data->cutSketch
+                });
+            }
+        }
+
+        /// <summary>
+        /// The native scene of the sketch and the viewer's scene over it.
+        /// </summary>
+        unsafe private void CreateScene()
+        {
+            this._nativeScene = Module1.Sketch_CreateScene(this._pSketch);
+            this._scene = new HN_Scene();
+        }
+
         private void Destruct()
         {
             this.ReleaseManagedResources();
