@@ -322,3 +322,16 @@ internal static unsafe partial class NativeMethods
 {
   internal static int* HR_Currency_getNumbersAfterDecimal(global::H_Currency* a0) { return &a0->decimalCount; }
 }
+
+// A cost of a job's supplier as the kernel lists it (Job.CostSuppliers).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_CostData { public sbyte* name; public sbyte* unit; public double value; public sbyte* description; public sbyte* formula; public int nbDecimals; }
+
+internal unsafe partial class Module1
+{
+  // The stand-in's jobs have no cost suppliers and no EPD data to drop.
+  internal static int H_Job_getCostSupplierCount(global::H_Job* a0) { return 0; }
+  internal static sbyte* H_Job_getCostSupplierName(global::H_Job* a0, int a1) { return null; }
+  internal static int H_Job_getCostCount(global::H_Job* a0, int a1) { return 0; }
+  internal static global::H_CostData* H_Job_getCost(global::H_Job* a0, int a1, int a2) { return null; }
+  internal static void H_Job_CleanEpd(global::H_Job* a0) { }
+}

@@ -78,5 +78,15 @@ namespace Kernel.dotnet.wrapper
 
         public Cost()
         { }
+
+        internal Cost(string name, string unit, double value, string description, string formula, int nbDecimals)
+        {
+            _name = name;
+            _unit = unit;
+            _value = value;
+            _description = description;
+            _formula = formula;
+            _nbDecimals = nbDecimals;
+        }
     }
 }

@@ -70,6 +70,11 @@ namespace Kernel.dotnet.wrapper
             GC.KeepAlive(this);
         }
 
+        internal CostSupplier(string supplier) : this()
+        {
+            this._supplier = supplier;
+        }
+
         public CostSupplier()
         {
             this._supplier = null;

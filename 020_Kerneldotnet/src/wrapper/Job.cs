@@ -642,6 +642,42 @@ namespace Kernel.dotnet.wrapper
         /// Returns the value of the first cost named name for the given supplier. With no match it
         /// returns 0.0.
         /// </summary>
+        /// <summary>
+        /// The job's cost suppliers with their costs, read from the kernel on the first use.
+        /// </summary>
+        public unsafe List<CostSupplier> CostSuppliers
+        {
+            get
+            {
+                if (this._costSuppliers == null)
+                {
+                    this._costSuppliers = new List<CostSupplier>();
+                    int count = Module1.H_Job_getCostSupplierCount(this.pointer);
+                    for (int s = 0; s < count; s++)
+                    {
+                        CostSupplier supplier = new CostSupplier(new string(Module1.H_Job_getCostSupplierName(this.pointer, s)));
+                        int costs = Module1.H_Job_getCostCount(this.pointer, s);
+                        for (int c = 0; c < costs; c++)
+                        {
+                            H_CostData* cost = Module1.H_Job_getCost(this.pointer, s, c);
+                            supplier.Costs.Add(new Cost(new string(cost->name), new string(cost->unit), cost->value, new string(cost->description), new string(cost->formula), cost->nbDecimals));
+                        }
+                        this._costSuppliers.Add(supplier);
+                    }
+                }
+                GC.KeepAlive(this);
+                return this._costSuppliers;
+            }
+        }
+
+        /// <summary>
+        /// Has the kernel drop the environmental data (EPD) computed for the job.
+        /// </summary>
+        private unsafe void _getCleanEpd(H_Job* job)
+        {
+            Module1.H_Job_CleanEpd(job);
+        }
+
         private double getCostValue(int supplierIndex, string name)
         {
             // The last supplier is never searched: with two suppliers, only index 0 qualifies.
