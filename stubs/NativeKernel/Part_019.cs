@@ -276,3 +276,60 @@ internal unsafe partial class Module1
   internal static global::H_SketchLengthPartData* Sketch_GetLengthPart(global::cSketch* a0, int a1) { return null; }
   internal static global::NativeScene* Sketch_CreateScene(global::cSketch* a0) { return (global::NativeScene*)NativeHeap.Block(sizeof(global::NativeScene)); }
 }
+
+// A machine's settings and a machine length article as the kernel gives them (019's Machine).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_MachineData
+{
+  public sbyte* id; public sbyte* description; public sbyte* name; public sbyte* manufacturer; public double minimumLength; public byte doAllArticles; public int machineType;
+  public byte canExportCutsWithoutWorks; public int fileType; public sbyte* fileName; public sbyte* filePath; public sbyte* labelFile; public sbyte* labelPath; public int etkFileType;
+  public byte etkBarcodeForAllPieces; public sbyte* dxfPath; public sbyte* fileNameTelriVia; public sbyte* filePathTelriVia; public sbyte* dxfPathTelriVia; public byte withDxf; public byte withSide7;
+  public byte separateFiles; public byte withTreatments; public byte withActions; public byte withCrimpingActions; public byte framePosition; public byte exportSingleBars; public int barCodeLength;
+  public byte jobItemNumberingStyle; public byte jobNumberStyle; public sbyte* telriviaCode; public byte runInTelrivia;
+}
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_MachineLengthArticleData { public sbyte* id; public sbyte* description; public byte isForLorretorEnabled; }
+
+internal unsafe partial class Module1
+{
+  // The stand-in's machines and articles hold zeroed settings; a machine allows every article;
+  // article collections are empty; a short text has no text; the kernel's editors return at once,
+  // having changed nothing; a profile is drawn as a blank white picture of the asked size.
+  internal static global::H_MachineData* H_Machine_getData(global::H_Machine* a0) { return (global::H_MachineData*)NativeHeap.Block(sizeof(global::H_MachineData)); }
+  internal static global::H_TranslatedDescription* H_Machine_getShortText(global::H_Machine* a0) { return (global::H_TranslatedDescription*)NativeHeap.Block(sizeof(global::H_TranslatedDescription)); }
+  internal static global::H_TranslatedDescription* H_TranslatedDescription_Copy(global::H_TranslatedDescription* a0)
+  {
+    var copy = (global::H_TranslatedDescription*)NativeHeap.Block(sizeof(global::H_TranslatedDescription));
+    if (a0 != null) System.Buffer.MemoryCopy(a0, copy, sizeof(global::H_TranslatedDescription), sizeof(global::H_TranslatedDescription));
+    return copy;
+  }
+  internal static void H_TranslatedDescription_Edit(global::H_TranslatedDescription* a0) { }
+  internal static sbyte* H_TranslatedDescription_GetText(global::H_TranslatedDescription* a0) { return null; }
+  internal static void H_TranslatedDescription_Delete(global::H_TranslatedDescription* a0) { }
+  internal static int ArticleCollection_Count(global::ArticleCollection* a0) { return 0; }
+  internal static void* ArticleCollection_At(global::ArticleCollection* a0, int a1) { return null; }
+  internal static bool H_Machine_isArticleNotAllowed(global::H_Machine* a0, void* a1) { return false; }
+  internal static global::H_MachineLengthArticleData* H_MachineLengthArticle_getData(void* a0) { return (global::H_MachineLengthArticleData*)NativeHeap.Block(sizeof(global::H_MachineLengthArticleData)); }
+  internal static System.Drawing.Image H_MachineLengthArticle_DrawProfile(void* a0, int a1, int a2, int a3)
+  {
+    var picture = new System.Drawing.Bitmap(System.Math.Max(a2, 1), System.Math.Max(a3, 1));
+    using (var g = System.Drawing.Graphics.FromImage(picture)) g.Clear(System.Drawing.Color.White);
+    return picture;
+  }
+  internal static bool H_MachineLengthArticle_Edit(void* a0) { return false; }
+  internal static void H_OptimizationData_Delete(global::H_OptimizationData* a0) { }
+  internal static void H_MachineRankingElementList_Delete(global::std.H_MachineRankingElementList* a0) { }
+  internal static void H_Blob_Delete(global::H_Blob* a0) { }
+  internal static void NativeMachineList_Delete(global::NativeMachineList* a0) { }
+}
+
+internal static unsafe partial class NativeModule
+{
+  // Two language lists are equal when their records hold the same bytes.
+  internal static bool LanguageItemListsAreEqual(global::H_LanguageItemList* a0, global::H_LanguageItemList* a1)
+  {
+    if (a0 == a1) return true;
+    if (a0 == null || a1 == null) return false;
+    byte* x = (byte*)a0, y = (byte*)a1;
+    for (int i = 0; i < sizeof(global::H_LanguageItemList); i++) if (x[i] != y[i]) return false;
+    return true;
+  }
+}
