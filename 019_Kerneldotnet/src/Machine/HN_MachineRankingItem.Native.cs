@@ -6,6 +6,14 @@ namespace Kernel.dotnet.Machine
     public partial class HN_MachineRankingItem
     {
         /// <summary>
+        /// A machine of the ranking, read from the kernel's machine.
+        /// </summary>
+        public unsafe HN_MachineRankingItem(H_Machine* pHMachine, bool machineIsInUse, int ranking, bool isADefaultMachine, ArticleCollection* allMachineLengthArticles, H_Error* error)
+        {
+            IntializeMachineRankingItem(pHMachine, machineIsInUse, ranking, isADefaultMachine, allMachineLengthArticles, error);
+        }
+
+        /// <summary>
         /// Reads the machine's settings from the kernel's machine, its short text (with a copy kept
         /// as the initial state) and the articles it may not cut (picked out of all the machines'
         /// articles, with the loaded list kept as the initial state).

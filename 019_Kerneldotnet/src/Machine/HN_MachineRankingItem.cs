@@ -1019,7 +1019,7 @@ namespace Kernel.dotnet.Machine
             for (int propertyIndex = 0; (propertyIndex < publicProperties.Length); propertyIndex = (propertyIndex + 1))
             {
                 System.Reflection.PropertyInfo currentProperty = publicProperties[propertyIndex];
-                object propValue = currentProperty.GetValue(this, null);
+                object propValue = currentProperty.GetGetMethod(true).Invoke(this, null); // through the getter: a pointer-typed property (ShortText) is then read under Mono too
                 this._backingStore[currentProperty.Name] = propValue;
                 this._changes[currentProperty.Name] = true;
             }
