@@ -50,5 +50,19 @@ namespace Tests.KernelParts
             Assert.Empty(frame.Article3Materials);
             Assert.Equal(0, frame.Margin);
         }
+    
+        [Fact]
+        public unsafe void Job_ReadsItsCostSuppliersOnce()
+        {
+            H_Job* native = Zeroed<H_Job>();
+            native->totalArea = 12.5;
+            var job = new Job(new Kernel.dotnet.HN_JobPtr(native));
+            Assert.Equal(12.5, job.TotalArea);
+            // the stand-in's jobs have no cost suppliers: no discount is found among their costs
+            Assert.Empty(job.CostSuppliers);
+            Assert.Same(job.CostSuppliers, job.CostSuppliers);
+            Assert.Equal(0.0, job.DiscountPercent);
+            job.ReleaseComponents();
+        }
     }
 }
