@@ -49,6 +49,12 @@ namespace Kernel.dotnet.SceneGraph
 			Perspective = true;
 		}
 
+		/// <summary>A camera that looks at the vision centre from the default (perspective) direction.</summary>
+		public Camera(int width, int height, vec3 visionCenter, float distance)
+			: this(width, height, visionCenter, distance, (float)(Math.PI / 4d), (float)(Math.PI / 4d))
+		{
+		}
+
 		public int Width { get; private set; }
 
 		public int Height { get; private set; }
@@ -60,6 +66,9 @@ namespace Kernel.dotnet.SceneGraph
 		public float Phi { get; set; }
 
 		public float AngleZ { get; set; }
+
+		/// <summary>The camera's angle above the horizontal plane (its pitch).</summary>
+		public float AngleX => Phi;
 
 		public bool Perspective { get; set; }
 
@@ -256,6 +265,12 @@ namespace Kernel.dotnet.SceneGraph
 		{
 			float perPixel = 2f * HalfHeight / Height;
 			VisionCenter = VisionCenter - RightVector * ((to.x - from.x) * perPixel) + UpVector * ((to.y - from.y) * perPixel);
+		}
+
+		/// <summary>Fits the camera to the whole scene.</summary>
+		public void Focus(Scene scene)
+		{
+			Focus(scene, scene.Root);
 		}
 
 		/// <summary>Centres the camera on an element's meshes and moves it back until they fit.</summary>
