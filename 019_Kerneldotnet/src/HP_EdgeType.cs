@@ -32,6 +32,15 @@ namespace Kernel.dotnet.Trims {
     public class HP_EdgeTypePtr : EdgeTypePtrBase, IDisposable
     {
         public unsafe HP_EdgeTypePtr(HP_EdgeType* t) : base(t) { }
+
+        /// <summary>
+        /// Opens the edge type of the permanent data by its reference; null when there is none.
+        /// </summary>
+        public static unsafe HP_EdgeTypePtr OpenHP(string reference)
+        {
+            HP_EdgeType* edge = Module1.HP_EdgeType_Open(reference);
+            return edge != null ? new HP_EdgeTypePtr(edge) : null;
+        }
         void finalize()
         {
         }

@@ -333,3 +333,35 @@ internal static unsafe partial class NativeModule
     return true;
   }
 }
+
+internal unsafe partial class Module1
+{
+  // Trims (HN_TrimsScene, HN_TrimsPreview, JALDENOR_TrimsGroupPtr, HP_EdgeTypePtr.OpenHP). The
+  // stand-in's permanent data holds no edge type, so the trims viewer reports the generic edge type
+  // as not found; its scenes are zeroed blocks with no edges and no articles, and a group keeps the
+  // values written into it.
+  internal static global::std.NativeScene* H_TrimsScene_new() { return (global::std.NativeScene*)NativeHeap.Block(sizeof(global::std.NativeScene)); }
+  internal static global::std.NativeScene* H_TrimsScene_newPreview() { return (global::std.NativeScene*)NativeHeap.Block(sizeof(global::std.NativeScene)); }
+  internal static void H_TrimsScene_SetEvent(global::std.NativeScene* a0, System.IntPtr a1, global::H_K_BackgroundWorkerEvent* a2) { }
+  internal static bool H_TrimsScene_Initialize(global::std.NativeScene* a0, global::HP_EdgeType* a1, global::H_VariableExpressionList* a2) { return a1 != null; }
+  internal static int H_TrimsScene_GetArticleCount(global::std.NativeScene* a0, int a1) { return 0; }
+  internal static sbyte* H_TrimsScene_GetArticleId(global::std.NativeScene* a0, int a1, int a2) { return null; }
+  internal static sbyte* H_TrimsScene_GetArticleDescription(global::std.NativeScene* a0, int a1, int a2) { return null; }
+  internal static int H_TrimsScene_GetItemCount(global::std.NativeScene* a0) { return 0; }
+  internal static global::JALDENOR_TrimsGroup* H_TrimsScene_GetItem(global::std.NativeScene* a0, int a1) { return null; }
+  internal static bool H_TrimsGroup_IsSelected(global::JALDENOR_TrimsGroup* a0) { return false; }
+  internal static void H_TrimsScene_RefreshItem(global::std.NativeScene* a0, global::JALDENOR_TrimsGroup* a1) { }
+  internal static void H_TrimsScene_GenerateItem(global::std.NativeScene* a0, global::JALDENOR_TrimsGroup* a1) { }
+  internal static void H_TrimsScene_SaveValue(global::H_VariableExpressionList* a0, global::JALDENOR_TrimsGroup* a1, int a2, string a3) { }
+  internal static void H_TrimsPreview_Show(global::std.NativeScene* a0, string a1) { }
+  internal static sbyte* H_Trims_GetVariableValue(string a0) { return null; }
+  static readonly System.Collections.Generic.Dictionary<(System.IntPtr, int), string> trimsValues = new System.Collections.Generic.Dictionary<(System.IntPtr, int), string>();
+  internal static sbyte* H_TrimsGroup_GetValue(global::JALDENOR_TrimsGroup* a0, int a1)
+  {
+    string v;
+    return trimsValues.TryGetValue(((System.IntPtr)a0, a1), out v) ? (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(v) : null;
+  }
+  internal static void H_TrimsGroup_SetValue(global::JALDENOR_TrimsGroup* a0, int a1, string a2) { trimsValues[((System.IntPtr)a0, a1)] = a2; }
+  internal static int H_TrimsGroup_GetSide(global::JALDENOR_TrimsGroup* a0) { return 0; }
+  internal static global::HP_EdgeType* HP_EdgeType_Open(string a0) { return null; }
+}

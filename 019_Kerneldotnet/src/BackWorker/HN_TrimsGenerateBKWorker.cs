@@ -55,6 +55,15 @@ namespace Kernel.dotnet.BackWorker
         }
 
         /// <summary>
+        /// Generates the trims of the items.
+        /// </summary>
+        public override void Run(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            _scene.Generate(_items);
+            base.Run(sender, e);
+        }
+
+        /// <summary>
         /// Destructor of the worker
         /// </summary>
         private void InternalDispose()

@@ -92,6 +92,23 @@ namespace Kernel.dotnet.BackWorker
         }
 
         /// <summary>
+        /// Builds the trims scene, then lists the articles of each kind of trims.
+        /// </summary>
+        public override void Run(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            _resultInitialization = _trims.Initialize(_edge, _veList);
+            if (_resultInitialization)
+            {
+                CoversList.AddRange(_trims.GetArticles(eTrimsType.Cover));
+                FlashingsList.AddRange(_trims.GetArticles(eTrimsType.Flashing));
+                WindowCillsList.AddRange(_trims.GetArticles(eTrimsType.WindowCill));
+                MiddleTrimsList.AddRange(_trims.GetArticles(eTrimsType.MiddleTrims));
+                WallsList.AddRange(_trims.GetArticles(eTrimsType.Wall));
+            }
+            base.Run(sender, e);
+        }
+
+        /// <summary>
         /// Retrieve the state of the initialization
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]

@@ -8,7 +8,7 @@ namespace Kernel.dotnet.Trims
 	/// <summary>
 	/// Owns a native drawing and a native scene and frees both on Dispose.
 	/// </summary>
-	public class HN_TrimsPreview : IDisposable
+	public partial class HN_TrimsPreview : IDisposable
 	{
 		#region members
 		private HN_Scene _scene;

@@ -13,6 +13,8 @@ using ScenePlugins;
 
 namespace Presentation.Winforms.Forms
 {
+    using ListBox = System.Windows.Forms.ListBox;
+
     public partial class TrimsViewer : Form
     {
         HN_TrimsPreview _preview = new HN_TrimsPreview();
