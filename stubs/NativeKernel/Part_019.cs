@@ -216,3 +216,152 @@ internal unsafe partial class Module1
   internal static bool H_SumListCategory_IsAttributeInternal(global::H_SumListCategory* a0, int a1) { return false; }
   internal static int H_SumListCategory_GetAttributeDisplayIndex(global::H_SumListCategory* a0, int a1) { return 0; }
 }
+
+internal unsafe partial class Module1
+{
+  // Macro actions (H_ActionExpressionPtr, H_VariableActionPtr): a new action is a zeroed block; the
+  // stand-in's variable lists are empty, and removing from them does nothing.
+  internal static global::H_ActionExpression* H_ActionExpression_New() { return (global::H_ActionExpression*)NativeHeap.Block(sizeof(global::H_ActionExpression)); }
+  internal static int H_VariableActionList_Count(global::pf* a0) { return 0; }
+  internal static global::H_VariableActionExpression* H_VariableActionList_At(global::pf* a0, int a1) { return null; }
+  internal static void H_VariableActionList_Remove(global::pf* a0, global::H_VariableActionExpression* a1) { }
+  internal static global::H_VariableArticleExpression* H_ActionExpression_GetArticleVariableExpression(global::H_ActionExpression* a0) { return (global::H_VariableArticleExpression*)NativeHeap.Block(sizeof(global::H_VariableArticleExpression)); }
+  internal static global::H_DoubleVariableExpression* H_VariableActionExpression_GetDoubleExpression(global::H_VariableActionExpression* a0) { return (global::H_DoubleVariableExpression*)NativeHeap.Block(sizeof(global::H_DoubleVariableExpression)); }
+  // The comment and the insertion point kept by the stand-in for each action.
+  static readonly System.Collections.Generic.Dictionary<System.IntPtr, string> actionComments = new System.Collections.Generic.Dictionary<System.IntPtr, string>();
+  static readonly System.Collections.Generic.Dictionary<System.IntPtr, int> actionInsertionPoints = new System.Collections.Generic.Dictionary<System.IntPtr, int>();
+  internal static sbyte* H_ActionExpression_GetComment(global::H_ActionExpression* a0)
+  {
+    string c;
+    return actionComments.TryGetValue((System.IntPtr)a0, out c) ? (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(c) : null;
+  }
+  internal static void H_ActionExpression_SetComment(global::H_ActionExpression* a0, string a1) { actionComments[(System.IntPtr)a0] = a1; }
+  internal static int H_ActionExpression_GetInsertionPointType(global::H_ActionExpression* a0) { int t; return actionInsertionPoints.TryGetValue((System.IntPtr)a0, out t) ? t : 0; }
+  internal static void H_ActionExpression_SetInsertionPointType(global::H_ActionExpression* a0, int a1) { actionInsertionPoints[(System.IntPtr)a0] = a1; }
+  // The kernel's own editors (a native window each) are not part of the stand-in: they return at once.
+  internal static void H_ActionExpression_EditSideP(global::H_ActionExpression* a0) { }
+  internal static void H_ActionExpression_EditRowType(global::H_ActionExpression* a0) { }
+  internal static void H_ActionExpression_EditInsP(global::H_ActionExpression* a0) { }
+  internal static void H_DoubleVariableDistanceExpression_EditFirstNode(global::H_DoubleVariableDistanceExpression* a0) { }
+  internal static void H_DoubleVariableDistanceExpression_EditSecondNode(global::H_DoubleVariableDistanceExpression* a0) { }
+  internal static void H_DoubleVariableAngleExpression_EditFirstNode(global::H_DoubleVariableAngleExpression* a0) { }
+  internal static void H_DoubleVariableAngleExpression_EditSecondNode(global::H_DoubleVariableAngleExpression* a0) { }
+  internal static void H_DoubleVariableAngleExpression_EditThirdNode(global::H_DoubleVariableAngleExpression* a0) { }
+  // Node types are set on the kernel's node holders, which the stand-in does not keep.
+  internal static void H_DoubleVariableDistanceExpression_SetFirstNodeType(global::H_DoubleVariableDistanceExpression* a0, int a1) { }
+  internal static void H_DoubleVariableDistanceExpression_SetSecondNodeType(global::H_DoubleVariableDistanceExpression* a0, int a1) { }
+  internal static void H_DoubleVariableAngleExpression_SetFirstNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
+  internal static void H_DoubleVariableAngleExpression_SetSecondNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
+  internal static void H_DoubleVariableAngleExpression_SetThirdNodeType(global::H_DoubleVariableAngleExpression* a0, int a1) { }
+}
+
+internal unsafe partial class Module1
+{
+  // The memory image of a kernel item (ClipboardBuffer): its bytes as they stand in memory.
+  internal static void H_MemoryItem_WriteToBuffer(global::H_MemoryItem* a0, byte* a1, uint a2) { System.Buffer.MemoryCopy(a0, a1, a2, a2); }
+  internal static void H_MemoryItem_ReadFromBuffer(global::H_MemoryItem* a0, byte* a1, uint a2) { if (a0 != null) System.Buffer.MemoryCopy(a1, a0, a2, a2); }
+}
+
+// One length part of a job's sketch as the kernel lists it (HN_SketchManager).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_SketchLengthPartData
+{
+  public sbyte* id; public sbyte* jobName; public sbyte* barName; public sbyte* length; public sbyte* angle; public sbyte* works; public int quantity; public global::cxSketch* cutSketch;
+}
+
+internal unsafe partial class Module1
+{
+  // A job's sketch: a zeroed block; the stand-in's sketches have no length parts.
+  internal static global::cSketch* CreateSketch(void* a0) { return (global::cSketch*)NativeHeap.Block(sizeof(global::cSketch)); }
+  internal static int Sketch_GetLengthPartCount(global::cSketch* a0) { return 0; }
+  internal static global::H_SketchLengthPartData* Sketch_GetLengthPart(global::cSketch* a0, int a1) { return null; }
+  internal static global::NativeScene* Sketch_CreateScene(global::cSketch* a0) { return (global::NativeScene*)NativeHeap.Block(sizeof(global::NativeScene)); }
+}
+
+// A machine's settings and a machine length article as the kernel gives them (019's Machine).
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_MachineData
+{
+  public sbyte* id; public sbyte* description; public sbyte* name; public sbyte* manufacturer; public double minimumLength; public byte doAllArticles; public int machineType;
+  public byte canExportCutsWithoutWorks; public int fileType; public sbyte* fileName; public sbyte* filePath; public sbyte* labelFile; public sbyte* labelPath; public int etkFileType;
+  public byte etkBarcodeForAllPieces; public sbyte* dxfPath; public sbyte* fileNameTelriVia; public sbyte* filePathTelriVia; public sbyte* dxfPathTelriVia; public byte withDxf; public byte withSide7;
+  public byte separateFiles; public byte withTreatments; public byte withActions; public byte withCrimpingActions; public byte framePosition; public byte exportSingleBars; public int barCodeLength;
+  public byte jobItemNumberingStyle; public byte jobNumberStyle; public sbyte* telriviaCode; public byte runInTelrivia;
+}
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_MachineLengthArticleData { public sbyte* id; public sbyte* description; public byte isForLorretorEnabled; }
+
+internal unsafe partial class Module1
+{
+  // The stand-in's machines and articles hold zeroed settings; a machine allows every article;
+  // article collections are empty; a short text has no text; the kernel's editors return at once,
+  // having changed nothing; a profile is drawn as a blank white picture of the asked size.
+  internal static global::H_MachineData* H_Machine_getData(global::H_Machine* a0) { return (global::H_MachineData*)NativeHeap.Block(sizeof(global::H_MachineData)); }
+  internal static global::H_TranslatedDescription* H_Machine_getShortText(global::H_Machine* a0) { return (global::H_TranslatedDescription*)NativeHeap.Block(sizeof(global::H_TranslatedDescription)); }
+  internal static global::H_TranslatedDescription* H_TranslatedDescription_Copy(global::H_TranslatedDescription* a0)
+  {
+    var copy = (global::H_TranslatedDescription*)NativeHeap.Block(sizeof(global::H_TranslatedDescription));
+    if (a0 != null) System.Buffer.MemoryCopy(a0, copy, sizeof(global::H_TranslatedDescription), sizeof(global::H_TranslatedDescription));
+    return copy;
+  }
+  internal static void H_TranslatedDescription_Edit(global::H_TranslatedDescription* a0) { }
+  internal static sbyte* H_TranslatedDescription_GetText(global::H_TranslatedDescription* a0) { return null; }
+  internal static void H_TranslatedDescription_Delete(global::H_TranslatedDescription* a0) { }
+  internal static int ArticleCollection_Count(global::ArticleCollection* a0) { return 0; }
+  internal static void* ArticleCollection_At(global::ArticleCollection* a0, int a1) { return null; }
+  internal static bool H_Machine_isArticleNotAllowed(global::H_Machine* a0, void* a1) { return false; }
+  internal static global::H_MachineLengthArticleData* H_MachineLengthArticle_getData(void* a0) { return (global::H_MachineLengthArticleData*)NativeHeap.Block(sizeof(global::H_MachineLengthArticleData)); }
+  internal static System.Drawing.Image H_MachineLengthArticle_DrawProfile(void* a0, int a1, int a2, int a3)
+  {
+    var picture = new System.Drawing.Bitmap(System.Math.Max(a2, 1), System.Math.Max(a3, 1));
+    using (var g = System.Drawing.Graphics.FromImage(picture)) g.Clear(System.Drawing.Color.White);
+    return picture;
+  }
+  internal static bool H_MachineLengthArticle_Edit(void* a0) { return false; }
+  internal static void H_OptimizationData_Delete(global::H_OptimizationData* a0) { }
+  internal static void H_MachineRankingElementList_Delete(global::std.H_MachineRankingElementList* a0) { }
+  internal static void H_Blob_Delete(global::H_Blob* a0) { }
+  internal static void NativeMachineList_Delete(global::NativeMachineList* a0) { }
+}
+
+internal static unsafe partial class NativeModule
+{
+  // Two language lists are equal when their records hold the same bytes.
+  internal static bool LanguageItemListsAreEqual(global::H_LanguageItemList* a0, global::H_LanguageItemList* a1)
+  {
+    if (a0 == a1) return true;
+    if (a0 == null || a1 == null) return false;
+    byte* x = (byte*)a0, y = (byte*)a1;
+    for (int i = 0; i < sizeof(global::H_LanguageItemList); i++) if (x[i] != y[i]) return false;
+    return true;
+  }
+}
+
+internal unsafe partial class Module1
+{
+  // Trims (HN_TrimsScene, HN_TrimsPreview, JALDENOR_TrimsGroupPtr, HP_EdgeTypePtr.OpenHP). The
+  // stand-in's permanent data holds no edge type, so the trims viewer reports the generic edge type
+  // as not found; its scenes are zeroed blocks with no edges and no articles, and a group keeps the
+  // values written into it.
+  internal static global::std.NativeScene* H_TrimsScene_new() { return (global::std.NativeScene*)NativeHeap.Block(sizeof(global::std.NativeScene)); }
+  internal static global::std.NativeScene* H_TrimsScene_newPreview() { return (global::std.NativeScene*)NativeHeap.Block(sizeof(global::std.NativeScene)); }
+  internal static void H_TrimsScene_SetEvent(global::std.NativeScene* a0, System.IntPtr a1, global::H_K_BackgroundWorkerEvent* a2) { }
+  internal static bool H_TrimsScene_Initialize(global::std.NativeScene* a0, global::HP_EdgeType* a1, global::H_VariableExpressionList* a2) { return a1 != null; }
+  internal static int H_TrimsScene_GetArticleCount(global::std.NativeScene* a0, int a1) { return 0; }
+  internal static sbyte* H_TrimsScene_GetArticleId(global::std.NativeScene* a0, int a1, int a2) { return null; }
+  internal static sbyte* H_TrimsScene_GetArticleDescription(global::std.NativeScene* a0, int a1, int a2) { return null; }
+  internal static int H_TrimsScene_GetItemCount(global::std.NativeScene* a0) { return 0; }
+  internal static global::JALDENOR_TrimsGroup* H_TrimsScene_GetItem(global::std.NativeScene* a0, int a1) { return null; }
+  internal static bool H_TrimsGroup_IsSelected(global::JALDENOR_TrimsGroup* a0) { return false; }
+  internal static void H_TrimsScene_RefreshItem(global::std.NativeScene* a0, global::JALDENOR_TrimsGroup* a1) { }
+  internal static void H_TrimsScene_GenerateItem(global::std.NativeScene* a0, global::JALDENOR_TrimsGroup* a1) { }
+  internal static void H_TrimsScene_SaveValue(global::H_VariableExpressionList* a0, global::JALDENOR_TrimsGroup* a1, int a2, string a3) { }
+  internal static void H_TrimsPreview_Show(global::std.NativeScene* a0, string a1) { }
+  internal static sbyte* H_Trims_GetVariableValue(string a0) { return null; }
+  static readonly System.Collections.Generic.Dictionary<(System.IntPtr, int), string> trimsValues = new System.Collections.Generic.Dictionary<(System.IntPtr, int), string>();
+  internal static sbyte* H_TrimsGroup_GetValue(global::JALDENOR_TrimsGroup* a0, int a1)
+  {
+    string v;
+    return trimsValues.TryGetValue(((System.IntPtr)a0, a1), out v) ? (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(v) : null;
+  }
+  internal static void H_TrimsGroup_SetValue(global::JALDENOR_TrimsGroup* a0, int a1, string a2) { trimsValues[((System.IntPtr)a0, a1)] = a2; }
+  internal static int H_TrimsGroup_GetSide(global::JALDENOR_TrimsGroup* a0) { return 0; }
+  internal static global::HP_EdgeType* HP_EdgeType_Open(string a0) { return null; }
+}
