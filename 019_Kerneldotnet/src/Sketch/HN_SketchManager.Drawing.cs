@@ -10,34 +10,6 @@ namespace Kernel.dotnet.Sketch
     /// </summary>
     public partial class HN_SketchManager
     {
-        private unsafe void InitializeSketchCollection()
-        {
-            if (_pJob == IntPtr.Zero)
-                return;
-            _pSketch = Module1.Sketch_Create((H_Job*)_pJob.ToPointer());
-            int count = _pSketch == null ? 0 : Module1.Sketch_CutCount(_pSketch);
-            for (int i = 0; i < count; i++)
-            {
-                cxSketch* cut = Module1.Sketch_Cut(_pSketch, i);
-                HN_SketchLengthPart part = new HN_SketchLengthPart();
-                part.pCutSketch = cut;
-                part.Id = HN_SketchLengthPart.Text(cut, HN_SketchLengthPart.TextId);
-                part.Job_Name = HN_SketchLengthPart.Text(cut, HN_SketchLengthPart.TextJobName);
-                part.Length = HN_SketchLengthPart.Text(cut, HN_SketchLengthPart.TextLength);
-                part.Angle = HN_SketchLengthPart.Text(cut, HN_SketchLengthPart.TextAngle);
-                part.Works = HN_SketchLengthPart.Text(cut, HN_SketchLengthPart.TextWorks);
-                part.sBarName = HN_SketchLengthPart.Text(cut, HN_SketchLengthPart.TextBarName);
-                part.Quantity = Module1.Sketch_CutQuantity(cut);
-                _sketchLengthPartList.Add(part);
-            }
-        }
-
-        private unsafe void CreateScene()
-        {
-            _nativeScene = Module1.Sketch_CreateScene();
-            _scene = new HN_Scene();
-        }
-
         /// <summary>Shows the part's drawing in the profile preview.</summary>
         public unsafe void DrawProfilePreviewFrom(HN_SketchLengthPart part)
         {
