@@ -337,7 +337,7 @@ namespace Ccs
                 LicenseGeneration.ExtractedData extractedData = null;
 
                 // used to see if the serial key is valid
-                if (LicenseGeneration.IsSerialKeyValid(productKey, tbComputerID.Text, ref extractedData))
+                if (LicenseGeneration.IsSerialKeyValid(productKey, tbComputerID.Text, out extractedData))
                 {
                     // Setting Checked raises OnInstallLicenseChanged, which shows or hides the
                     // server group and fills or clears its fields.

@@ -11,6 +11,17 @@ namespace Ccs
 {
 	public class Dlg_WF_Disclaimer : Form
 	{
+		/// <summary>The disclaimer whose text is the given entry of its translation table (WF_DISCLAI).</summary>
+		public Dlg_WF_Disclaimer(int iTexteIndex, HN_Manager aManager)
+		{
+			m_iTexteIndex = iTexteIndex;
+			m_pManager = aManager;
+			InitializeComponent();
+			Translate();
+			using (HN_Translation translation = new HN_Translation("WF_DISCLAI"))
+				TXT_Message.Text = translation.Get(m_iTexteIndex, TXT_Message.Text);
+		}
+
 		private void CHK_Understanding_CheckedChanged(object sender, EventArgs e)
 		{
 			// OK follows the check box on every change, so unticking disables it again.

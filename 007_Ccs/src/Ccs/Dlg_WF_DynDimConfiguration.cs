@@ -1,4 +1,5 @@
 using Kernel.dotnet;
+using MelneRen;
 using Kernel.dotnet.Setting;
 using Kernel.dotnet.Translation;
 using System;

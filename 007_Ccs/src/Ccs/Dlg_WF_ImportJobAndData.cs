@@ -24,6 +24,13 @@ namespace Ccs
         unsafe private PtLockSpec* m_lock;
         unsafe private Vector* m_ObjectsToUnlock;
 
+        public Dlg_WF_ImportJobAndData(HN_Manager aManager)
+        {
+            m_pManager = aManager;
+            InitializeComponent();
+            Translate();
+        }
+
         /// <summary>
         /// Locked articles are unlocked before the extracted files are removed, on every close path
         /// including Cancel.

@@ -17,6 +17,12 @@ namespace Ccs
             InitializeComponent();
         }
 
+        /// <summary>The dialog with its caption read from the given translation section.</summary>
+        public Dlg_WF_InterfacePLM(string aTranslationSection) : this()
+        {
+            Text = new HN_Translation(aTranslationSection).Get(0, Text);
+        }
+
         private void m_btnOK_Click(object sender, EventArgs e)
         {
             HN_SelectItem oBojectBox = (HN_SelectItem)m_cbFabricator.SelectedItem;

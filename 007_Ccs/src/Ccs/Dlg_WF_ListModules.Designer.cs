@@ -3,11 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using Kernel.dotnet;
 using System.Runtime.ExceptionServices;
-using DLL_Imports;
 using Presentation.Winforms;
 
 using static System.Windows.Forms.Keys;
-using static DLL_Imports.MKernel;
 
 namespace Ccs
 {

@@ -139,7 +139,7 @@ namespace Ccs
             GC.KeepAlive(this);
         }
 
-        private void UpdateSizeOfBackups()
+        private unsafe void UpdateSizeOfBackups()
         {
             // Resetting lJobs to its translated caption first is what stops " (x MB)" from piling
             // up on repeated calls, since the size is appended to the label's current text.

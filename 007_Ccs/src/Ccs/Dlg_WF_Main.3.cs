@@ -6,6 +6,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using Microsoft.Win32;
 using DevComponents.AdvTree;
+using Node = DevComponents.AdvTree.Node;
 using DevComponents.DotNetBar;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Error;

@@ -43,7 +43,7 @@ namespace Ccs
                     if (hn_Item != null)
                     {
                         hn_Item.AddArticleCommand(ptr, type, null, false, null);
-                        hn_Item.CheckJobItemIcon(false);
+                        hn_Item.CheckJobItemIcon();
                     }
                 }
             }

@@ -1762,6 +1762,9 @@ namespace Ccs
             this.MI_ThermalStandaloneSolarProtections.Click += new EventHandler(this.MI_ThermalStandaloneSolarProtections_Click);
             this.MI_TransferCountryCodes.Click += new EventHandler(this.MI_TransferCountryCodes_Click);
             this.MI_UnSplitOrder.Click += new EventHandler(this.MI_UnSplitOrder_Click);
+            this.MI_MenuOutputPrint.Click += new EventHandler(this.MI_MenuOutputPrint_Click);
+            this.MI_MenuOutputSendEMail.Click += new EventHandler(this.MI_MenuOutputSendEMail_Click);
+            this.MI_MenuOutputSendAlvetec.Click += new EventHandler(this.MI_MenuOutputSendAlvetec_Click);
             this.MI_NewPhase.Click += new EventHandler(this.NewPhase_Click);
             this.MI_NewAccumulatedOrder.Click += new EventHandler(this.New_Accumulated_Order_Click);
             this.MI_NewPermanentData_OCM_ASCII_TEXT.Click += new EventHandler(this.New_Data_ASCII_Click);

@@ -329,5 +329,25 @@ namespace Ccs
         private void MI_TransferCountryCodes_DoClick() { if (InvokeValidation()) Module1.TransferCountryCodes(); }
         private void MI_MailJournal_DoClick() { if (InvokeValidation()) Module1.OpenMailJournal(); }
         private void MI_CallAlvetec_DoClick() { if (InvokeValidation()) Module1.CallAlvetec(); }
+
+        // ------------------------------------------------------------------ job tab and order output
+
+        /// <summary>The job form enables the job tab's spreading enforcement as its calculation table allows.</summary>
+        public void DisableEnableSpreadEnforcement(bool enable)
+        {
+            MI_JobSpreadingEnforcement.Enabled = enable;
+        }
+
+        // The pop-up menu's output of the edited order (the order list puts its own handlers in their
+        // place while one of its rows is selected); the output itself is the native kernel's.
+        internal void MI_MenuOutputPrint_Click(object sender, EventArgs e) { OutputOrderResult(H_ResultDestination.PRINTER); }
+        internal void MI_MenuOutputSendEMail_Click(object sender, EventArgs e) { OutputOrderResult(H_ResultDestination.EMAIL); }
+        internal void MI_MenuOutputSendAlvetec_Click(object sender, EventArgs e) { OutputOrderResult(H_ResultDestination.ALVETEC); }
+
+        private unsafe void OutputOrderResult(H_ResultDestination destination)
+        {
+            if (InvokeValidation() && Manager.CurrentEditedObject is HN_Order order)
+                Module1.OutputOrderResult(order.HPOrder, destination);
+        }
     }
 }

@@ -1,0 +1,12 @@
+// The constructor of the licence's module list (Module1.OpenWFViewModules), which the first commit
+// lacks: the window is built by its designer half.
+namespace Ccs
+{
+	public partial class Dlg_WF_ListModules
+	{
+		public Dlg_WF_ListModules()
+		{
+			InitializeComponent();
+		}
+	}
+}
