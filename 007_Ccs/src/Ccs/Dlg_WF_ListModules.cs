@@ -8,5 +8,10 @@ namespace Ccs
 		{
 			InitializeComponent();
 		}
+
+		private void OnOkClicked(object sender, System.EventArgs e)
+		{
+			Close();
+		}
 	}
 }

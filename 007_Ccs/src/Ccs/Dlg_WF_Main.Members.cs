@@ -260,7 +260,7 @@ namespace Ccs
         {
             if (InvokeValidation())
             {
-                using (Dlg_WF_ExportAscii dlg = new Dlg_WF_ExportAscii())
+                using (Dlg_WF_ExportAscii dlg = new Dlg_WF_ExportAscii(Manager))
                     dlg.ShowDialog();
             }
         }

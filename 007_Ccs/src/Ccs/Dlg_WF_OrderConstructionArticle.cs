@@ -17,6 +17,15 @@ namespace Ccs
         private int m_bNewArticle;
         private unsafe H_OrderConstructionArticle* m_pOriginalArticleCopy;
 
+        /// <summary>The order's construction article (a new one when aNewArticle) in the order's article list.</summary>
+        public Dlg_WF_OrderConstructionArticle(HN_Manager aManager, HN_OrderConstructionArticle aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
+        {
+            m_pOrderConstructionArticle = aArticle;
+            m_pOrderArticleList = aArticleList;
+            m_bNewArticle = aNewArticle ? 1 : 0;
+            InitializeComponent();
+        }
+
         private void DisposeManaged()
         {
             if (components != null)

@@ -31,6 +31,15 @@ namespace Ccs
 		private int m_bIsOrderAlreadyProcessed;
 		private int m_bNewArticle;
 
+		/// <summary>The order's length article (a new one when aNewArticle) in the order's article list.</summary>
+		public Dlg_WF_OrderLengthArticle(HN_Manager aManager, HN_OrderLengthArticle aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
+		{
+			m_pOrderArticle = aArticle;
+			m_pOrderArticleList = aArticleList;
+			m_bNewArticle = aNewArticle ? 1 : 0;
+			InitializeComponent();
+		}
+
 		// Disattiva le gestioni degli evnt combobox.
 		private int m_bNotEventOnCmbArtPrefix;
 		private int m_bNotEventOnCmbSfPrefix;

@@ -19,6 +19,15 @@ public partial class Dlg_WF_OrderPieceArticle : System.Windows.Forms.Form, IDlg_
 
     private HN_OrderArticleList m_pOrderArticleList = null;
 
+    /// <summary>The order's piece article (a new one when aNewArticle) in the order's article list.</summary>
+    public Dlg_WF_OrderPieceArticle(HN_Manager aManager, HN_OrderPieceArticle aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
+    {
+        m_pOrderArticle = aArticle;
+        m_pOrderArticleList = aArticleList;
+        m_bNewArticle = aNewArticle;
+        InitializeComponent();
+    }
+
     private bool m_bNewArticle;
 
     private bool m_bIsOrderAlreadyProcessed;

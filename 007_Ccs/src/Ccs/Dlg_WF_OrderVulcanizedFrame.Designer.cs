@@ -598,6 +598,15 @@ namespace Ccs
         private int m_bIsOrderAlreadyProcessed;
         private int m_bNewArticle;
         private unsafe H_OrderVulcanizedFrame* m_pOriginalArticleCopy;
+
+        /// <summary>The order's vulcanized frame (a new one when aNewArticle) in the order's article list.</summary>
+        public Dlg_WF_OrderVulcanizedFrame(HN_Manager aManager, HN_OrderVulcanizedFrame aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
+        {
+            m_pOrderVulcanizedFrame = aArticle;
+            m_pOrderArticleList = aArticleList;
+            m_bNewArticle = aNewArticle ? 1 : 0;
+            InitializeComponent();
+        }
         private MelneRen.CcsComboBox CBX_PrefixVfList;
         private MelneRen.CcsNumericTextBox TXT_QuantToOrder;
         private System.Windows.Forms.PictureBox PB_MODIF_QUANT_TO_ORDER;

@@ -22,6 +22,17 @@ public class Dlg_WF_SplitOrderCriteria : Form
 
 	private System.ComponentModel.IContainer components;
 
+	/// <summary>Edits the split criteria in place, in the criteria control that fills the window.</summary>
+	public unsafe Dlg_WF_SplitOrderCriteria(H_SplitOrderCriteria* aSplitOrderCriteria, HN_Manager aManager)
+	{
+		m_pManager = aManager;
+		InitializeComponent();
+		m_rDlg_WU_SplitOrderCriteria = new Dlg_WU_SplitOrderCriteria(aSplitOrderCriteria, aManager);
+		m_rDlg_WU_SplitOrderCriteria.Dock = DockStyle.Fill;
+		PNL_ReceptorCriteria.Controls.Add(m_rDlg_WU_SplitOrderCriteria);
+		Translate();
+	}
+
 	private void Translate()
 	{
 		HN_Translation translation = new HN_Translation("WF_SPLITOR");

@@ -12,7 +12,6 @@ using TXTextControl.DocumentServer;
 using TXTextControl.DocumentServer.PDF;
 using TXTextControl.Resources.Server.MailMerge;
 using TelneTixVersionPagePlugin;
-using Utils;
 using HEDLib.BaseData.R3D;
 namespace Ccs
 {
