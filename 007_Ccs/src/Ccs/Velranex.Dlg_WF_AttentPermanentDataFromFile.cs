@@ -55,6 +55,13 @@ namespace Ccs
 			InitializeComponent();			
 		}
 
+		/// <summary>Changes the database IDs of the given permanent data type from a file.</summary>
+		public Dlg_WF_AttentPermanentDataFromFile(HN_Manager aManager, CCS_pt_type aCurrentObjectType) : this()
+		{
+			m_Manager = aManager;
+			m_CurrentObjectType = aCurrentObjectType;
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
