@@ -1879,6 +1879,8 @@ internal unsafe partial class Module1 {
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
+  internal static void DeleteAutoSaveJob(void* a0, string a1) { }
+  internal static void DeleteOlderAutoSaveBackups(void* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
   internal static void DestroyExcelIO(global::H_ExcelIO* a0) { }
@@ -1894,6 +1896,7 @@ internal unsafe partial class Module1 {
   internal static void EditRTFString(void* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
+  internal static void ExportAsciiPermanentData(global::CCS_pt_type a0, string a1) { }
   internal static void ExportCountryCodes() { }
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
@@ -1920,6 +1923,8 @@ internal unsafe partial class Module1 {
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
+  internal static global::System.DateTime[] GetAutoSaveDates(void* a0, string a1) { return default; }
+  internal static string[] GetAutoSaveJobs(void* a0) { return default; }
   internal static int GetBoolean(void* a0) { return default; }
   internal static global::H_ExcelCellStyle* GetCellStyle(global::H_ExcelDocument* a0, global::H_ExcelCellStyle* a1, void* a2) { return (global::H_ExcelCellStyle*)NativeHeap.Block(sizeof(global::H_ExcelCellStyle)); }
   internal static void* GetDBManager() { return (void*)NativeHeap.Block(8); }
@@ -2132,6 +2137,7 @@ internal unsafe partial class Module1 {
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
@@ -2145,6 +2151,7 @@ internal unsafe partial class Module1 {
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
+  internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }

@@ -38,7 +38,8 @@ namespace Ccs
         private unsafe void FillListView_Job()
         {
             listView_Job.Items.Clear();
-            foreach (string job in Module1.GetAutoSaveJobs(Module1.neo()) ?? new string[0])
+            string[] jobs = Module1.GetAutoSaveJobs(Module1.neo());
+            foreach (string job in jobs ?? new string[0])
                 listView_Job.Items.Add(job);
         }
 
@@ -47,7 +48,8 @@ namespace Ccs
         {
             if (listView_Job.SelectedItems.Count != 1)
                 return;
-            foreach (DateTime saved in Module1.GetAutoSaveDates(Module1.neo(), listView_Job.SelectedItems[0].Text) ?? new DateTime[0])
+            DateTime[] dates = Module1.GetAutoSaveDates(Module1.neo(), listView_Job.SelectedItems[0].Text);
+            foreach (DateTime saved in dates ?? new DateTime[0])
                 listView_DateTime.Items.Add(new ListViewItem(new[] { saved.ToShortDateString(), saved.ToLongTimeString(), saved.ToString("s") }));
         }
 
