@@ -11,3 +11,6 @@ internal static unsafe partial class NativeMethods
     // carries none here.
     internal static string hom_infill_id_string(H_InfillId* a0) { return default; }
 }
+
+// The state of a job item's LORRETOR calculation that Dlg_WU_Item sends to the main window.
+public enum ePSLorretorStatus { }

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using TXBarcode;
 using System.Data;
 using DevComponents.AdvTree;
+using Velranex;
 
 namespace Ccs
 {

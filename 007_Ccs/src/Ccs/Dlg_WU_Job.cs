@@ -30,7 +30,6 @@ using System.Drawing.Printing;
 
 using _3DFramework;
 using _3DfwkEditor;
-using HRect3D = Kernel.dotnet.MathUtils.HRect3D;
 
 using System.Data;
 using Kernel.StaticConstruction.FrameworkHelper;

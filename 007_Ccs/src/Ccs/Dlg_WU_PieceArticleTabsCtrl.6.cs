@@ -18,7 +18,6 @@ using Kernel.dotnet.WireframeModel.Parsers.Dxf;
 
 using Presentation.Winforms.SceneGraphViewer;
 
-using Environment = Kernel.dotnet.Environment;
 #endregion
 
 namespace Ccs

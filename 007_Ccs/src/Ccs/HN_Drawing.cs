@@ -1,6 +1,6 @@
 using Kernel;
 using LibraryWU;
-using MemoryBuffer;
+using Kernel.dotnet.MemoryBuffer;
 using Ccs;
 using System;
 using System.Drawing;

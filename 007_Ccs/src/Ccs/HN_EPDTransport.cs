@@ -1,4 +1,3 @@
-using HSMfc = M_HNormCp;
 using Kernel.dotnet.Translation;
 using Kernel.dotnet.Database;
 using Kernel.dotnet;
@@ -7,7 +6,6 @@ using Kernel.dotnet.MemoryBuffer;
 using System;
 
 using System.Windows.Forms;
-using HPDF = Kernel.Core;
 using System.Security.Cryptography;
 
 namespace Ccs {
@@ -17,7 +15,7 @@ namespace Ccs {
     public partial class HN_EPDTransport : HN_EditedObject {
         //------------------------------------------------------------------------
         //Attributy
-        private unsafe HPDF.HP_EPDTransport* _pEPDTransport;
+        private unsafe HP_EPDTransport* _pEPDTransport;
         
         /// <summary>
         /// Values copied out of the native record; the editing dialog reads and writes these and
@@ -161,7 +159,7 @@ namespace Ccs {
         ///<param name="ccs"> Datova struktura. </param>
         ///<returns> </returns>
         public override unsafe void SetHPObject(PermanentData* ccs) {
-            _pEPDTransport = (HPDF.HP_EPDTransport*)ccs;
+            _pEPDTransport = (HP_EPDTransport*)ccs;
         }
 
         //---------------------------------------------------------------------------------------------

@@ -1,11 +1,12 @@
 using Kernel;
 using LibraryWU;
-using MemoryBuffer;
+using Kernel.dotnet.MemoryBuffer;
 using System;
 using System.Windows.Forms;
 using HDialogsControllers;
 using HDialogs.Hatch;
 using HDialogs;
+using DrariDor.Hatch;
 
 namespace Ccs
 {

@@ -10,6 +10,7 @@ using Kernel.dotnet.Translation;
 using Kernel.dotnet.SSL.Documents;
 using Kernel.dotnet.SSL.PID;
 using Kernel.dotnet;
+using Ccs;
 
 namespace Velranex
 {
@@ -26,8 +27,8 @@ namespace Velranex
         private string m_sFileName = System.Environment.MachineName.ToString() + "_permanent.txt";
         /// <summary> Current object type
         /// </summary>
-        private VELRANEX_pt_type m_CurrentObjectType = VELRANEX_pt_type.void_pt;
-        private VELRANEX_pt_type m_SaveCurrentObjectType = VELRANEX_pt_type.void_pt;
+        private CCS_pt_type m_CurrentObjectType = CCS_pt_type.void_pt;
+        private CCS_pt_type m_SaveCurrentObjectType = CCS_pt_type.void_pt;
         /// <summary> Refresh browser flag
         /// </summary>
         private bool m_bRefreshBrowser = false;
@@ -453,7 +454,7 @@ namespace Velranex
 
         /// <summary> Current object type
         /// </summary>
-        public VELRANEX_pt_type CurrentObjectType
+        public CCS_pt_type CurrentObjectType
         {
             get
             {

@@ -10,6 +10,7 @@ namespace Velranex {
     using System.Windows.Forms;
     using MelneRen;
     using Kernel.dotnet.Translation;
+using Ccs;
 
     public partial class Dlg_WF_OrderFixedGlazing : Form {
         #region Attributes

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
+using Ccs;
 
 namespace Velranex
 {
@@ -22,7 +23,7 @@ namespace Velranex
         /// <summary>
         /// 찾고자 하는 Object의 타입
         /// </summary>
-        protected VELRANEX_pt_type m_eObjectType;
+        protected CCS_pt_type m_eObjectType;
 
         private Panel velranexPanelV21;
         private Button bt_OK;
@@ -80,7 +81,7 @@ namespace Velranex
             GC.KeepAlive(this);
         }
 
-        public VELRANEX_pt_type ObjectType
+        public CCS_pt_type ObjectType
         {
             get { return m_eObjectType; }
         }

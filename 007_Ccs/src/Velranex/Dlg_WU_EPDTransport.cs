@@ -5,6 +5,7 @@ using static MelneRen.PermanentDataTabControl;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms;
 using Presentation.Winforms.Translation;
+using Ccs;
 namespace Velranex
 {
     public partial class Dlg_WU_EPDTransport : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor

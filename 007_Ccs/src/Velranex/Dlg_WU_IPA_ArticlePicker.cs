@@ -38,7 +38,7 @@ namespace Velranex
         private AdvTree treeViewArticles;
         private DevComponents.DotNetBar.ElementStyle defaultElementStyle;
         private DevComponents.DotNetBar.ElementStyle selectedElementStyle;
-        private VelranexAutoCompleteTextBox searchTextBox;
+        private CcsAutoCompleteTextBox searchTextBox;
         private TableLayoutPanel tableLayoutPanelRightHorizontal;
         private Panel panelButtons;
         private Button buttonOK;
@@ -344,7 +344,7 @@ namespace Velranex
             this.checkBoxWithDrawingFilter = new System.Windows.Forms.CheckBox();
             this.checkBoxWithPictureFilter = new System.Windows.Forms.CheckBox();
             this.labelSearch = new System.Windows.Forms.Label();
-            this.searchTextBox = new VelranexAutoCompleteTextBox();
+            this.searchTextBox = new CcsAutoCompleteTextBox();
             this.tableLayoutPanelTreeView = new System.Windows.Forms.TableLayoutPanel();
             this.treeViewArticles = new DevComponents.AdvTree.AdvTree();
             this.selectedElementStyle = new DevComponents.DotNetBar.ElementStyle();
@@ -665,12 +665,12 @@ namespace Velranex
 
         private void searchText_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            VelranexAutoCompleteTextBox search = (VelranexAutoCompleteTextBox) sender;
+            CcsAutoCompleteTextBox search = (CcsAutoCompleteTextBox) sender;
             if (null != search)
             {
                 // The tree is searched by the suggestion's Name, which holds the article code, and
                 // the first matching leaf is selected.
-                VelranexAutoCompleteTextBoxItem item = search.AutoCompleteSuggestionList[search.SelectIndex];
+                CcsAutoCompleteTextBoxItem item = search.AutoCompleteSuggestionList[search.SelectIndex];
                 if ((null != item) && ("" != item.Name))
                 {
                     foreach (HN_TreeNode node in this.treeViewArticles.Nodes)
@@ -684,7 +684,7 @@ namespace Velranex
 
         private void searchText_AutoCompleteUpdate(object sender, System.EventArgs e)
         {
-             VelranexAutoCompleteTextBox search = (VelranexAutoCompleteTextBox)sender;
+             CcsAutoCompleteTextBox search = (CcsAutoCompleteTextBox)sender;
              if (null != search)
              {
                  // The suggestion list is rebuilt only for non-empty text and a filled tree;
@@ -706,7 +706,7 @@ namespace Velranex
         /// stops. Nodes of type ep_ipa_paArticle with children are searched through; all others are
         /// matched on their own code.
         /// </summary>
-        private bool searchText_AutoCompleteUpdateInTreeNodes(HN_TreeNode treeNode,VelranexAutoCompleteTextBox searchbox)
+        private bool searchText_AutoCompleteUpdateInTreeNodes(HN_TreeNode treeNode,CcsAutoCompleteTextBox searchbox)
         {
             if (searchbox.AutoCompleteSuggestionList.Count >= searchbox.MaxSuggestItems)
             {
@@ -716,7 +716,7 @@ namespace Velranex
             HN_EditedObject itemData = treeNode.ItemData;
             if (itemData != null)
             {
-                if (treeNode.Nodes.Count > 0 && itemData.TypeObject == VELRANEX_pt_type.ep_ipa_paArticle)
+                if (treeNode.Nodes.Count > 0 && itemData.TypeObject == CCS_pt_type.ep_ipa_paArticle)
                 {
                     foreach (HN_TreeNode node in treeNode.Nodes)
                     {
@@ -734,7 +734,7 @@ namespace Velranex
                     if (itemData.Code.Contains(searchbox.Text))
                     {
                         bool exist = false;
-                        foreach (VelranexAutoCompleteTextBoxItem listitem in searchbox.AutoCompleteSuggestionList)
+                        foreach (CcsAutoCompleteTextBoxItem listitem in searchbox.AutoCompleteSuggestionList)
                         {
                             if (listitem.Name == itemData.Code)
                             {
@@ -752,7 +752,7 @@ namespace Velranex
                             {
                                 text = text.Substring(0,40) + "...";
                             }
-                            VelranexAutoCompleteTextBoxItem newItem = new VelranexAutoCompleteTextBoxItem(itemData.Code,
+                            CcsAutoCompleteTextBoxItem newItem = new CcsAutoCompleteTextBoxItem(itemData.Code,
                                                                                                  text,
                                                                                                  -1,
                                                                                                  false);

@@ -17,6 +17,7 @@ namespace Ccs
     using Presentation.Winforms.CustomControls;
     using Presentation.WPF;
     using Presentation.WPF.VariableExpression;
+    using Kernel.dotnet.wrapper;
 
 public partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
     {
@@ -30,7 +31,7 @@ private bool ValidateEdvNo()
             bool flag = true;
             HN_Translation t = new HN_Translation("WU_JOBITEM");
             // Folders carry no item number, so they always pass this check.
-            if (this.CurrentItem.TypeObject != VELRANEX_pt_type.PT_FOLDER)
+            if (this.CurrentItem.TypeObject != CCS_pt_type.PT_FOLDER)
             {
                 char[] invalidChars = new char[] { 
                     '?', '*', '\\', '.', ',', ';', ':', '|', '[', ']', 

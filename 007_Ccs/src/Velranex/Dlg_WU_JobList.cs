@@ -11,6 +11,7 @@ using Presentation.Winforms.Translation;
 using System.Collections.Generic;
 using static MelneRen.PermanentDataTabControl;
 using DevComponents.DotNetBar;
+using Ccs;
 #nullable enable
 namespace Velranex
 {
@@ -212,7 +213,7 @@ namespace Velranex
             HN_TreeNode? ClickNode;
             // For a group, the current node is the target; for a job, the target is found among
             // the current node's children.
-            if (i_Obj.TypeObject == VELRANEX_pt_type.locPtType_JobGroup)
+            if (i_Obj.TypeObject == CCS_pt_type.locPtType_JobGroup)
             {
                 ClickNode = m_pCurrentNode;
             }
@@ -280,9 +281,9 @@ namespace Velranex
                 base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
                 // The icon is cloned so this control holds its own image, separate from the shared
                 // icon list.
-                this.m_ImageGroup = (System.Drawing.Image)this.Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(VELRANEX_pt_type.locPtType_JobGroup)].Clone();
+                this.m_ImageGroup = (System.Drawing.Image)this.Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.locPtType_JobGroup)].Clone();
                 TranslationControlEvents.AddMouseTranslationEvent(this);
-                this.PermanentDataTypeImage = VELRANEX_pt_type.locPtType_Job;
+                this.PermanentDataTypeImage = CCS_pt_type.locPtType_Job;
                 this.InitPricingDisplay();
                 this.Resize += new System.EventHandler(OnResize);
                 this.L_JobList.MultiSelect = true;
@@ -390,7 +391,7 @@ namespace Velranex
             }
         }
 
-        public virtual void E_SearchData_TextChanged(string aCode, BindingList<VelranexAutoCompleteTextBoxItem> List, ImageList imageList)
+        public virtual void E_SearchData_TextChanged(string aCode, BindingList<CcsAutoCompleteTextBoxItem> List, ImageList imageList)
         {
             // An empty search clears the selection and returns without adding anything to the
             // suggestion list.
@@ -409,7 +410,7 @@ namespace Velranex
                 this.UnSelectRows();
                 // Each call appends another copy of the job icon, and every suggestion from this
                 // call uses that last index.
-                imageList.Images.Add(this.Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(VELRANEX_pt_type.locPtType_Job)]);
+                imageList.Images.Add(this.Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.locPtType_Job)]);
 
                 int imageIndex = imageList.Images.Count - 1;
                 int firstSelectedLine = -1;
@@ -425,7 +426,7 @@ namespace Velranex
                     string addressName;
                     // Only jobs carry a customer address name; groups and jobs without one are
                     // searched against an empty string, which never matches a non-empty search.
-                    if (dataGridViewData.TypeObject == VELRANEX_pt_type.locPtType_Job && ((HN_Job)dataGridViewData).CustomerAddressName != null)
+                    if (dataGridViewData.TypeObject == CCS_pt_type.locPtType_Job && ((HN_Job)dataGridViewData).CustomerAddressName != null)
                         addressName = ((HN_Job)dataGridViewData).CustomerAddressName;
                     else
                         addressName = "";
@@ -457,7 +458,7 @@ namespace Velranex
 
                     row.Selected = true;
                     corresponding = code + " " + corresponding;
-                    var ee = new VelranexAutoCompleteTextBoxItem(code, corresponding, imageIndex, false);
+                    var ee = new CcsAutoCompleteTextBoxItem(code, corresponding, imageIndex, false);
                     List.Add(ee);
                     if (firstSelectedLine == -1)
                         firstSelectedLine = row.Index;
@@ -565,7 +566,7 @@ namespace Velranex
                 return m_ImagePermanentData;
             }
         }
-        public VELRANEX_pt_type PermanentDataTypeImage
+        public CCS_pt_type PermanentDataTypeImage
         {
             set
             {
@@ -711,7 +712,7 @@ namespace Velranex
                 var ee = RetrieveDataFromRow(viewrow);
                 // Groups are skipped, so a group whose code equals the searched text is never
                 // selected here. Blank or whitespace input returns false right away.
-                if (ee.Code == aCode && ee.TypeObject != VELRANEX_pt_type.locPtType_JobGroup)
+                if (ee.Code == aCode && ee.TypeObject != CCS_pt_type.locPtType_JobGroup)
                 {
                     this.UnSelectRows();
                     viewrow.Selected = true;

@@ -15,6 +15,7 @@ using Presentation.Winforms.Velranex;
 using Presentation.Winforms;
 using System.Windows.Interop;
 using TXTextControl;
+using Ccs;
 
 
 #pragma warning disable 108

@@ -10,6 +10,7 @@ using Presentation.Winforms.Collection;
 using Kernel.dotnet.Translation;
 using Kernel.dotnet.Database;
 using Presentation.Winforms.Translation;
+using Ccs;
 
 namespace Velranex
 {
@@ -47,10 +48,10 @@ namespace Velranex
 			toolTip1.SetToolTip(BTN_RemoveSupplier, translator.Get(15,"__Remove current supplier"));
 
 			// icons
-			m_ImagePieceArticle = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(VELRANEX_pt_type.C_T_PT_PIECE)]).Clone();	
-			m_ImageLengthArticle = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(VELRANEX_pt_type.C_T_PT_IUD)]).Clone();
-			m_ImageGlassTable = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(VELRANEX_pt_type.C_T_PT_GTABLE)]).Clone();
-			m_ImageSupplier = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(VELRANEX_pt_type.C_T_PT_EP_DIRECT)]).Clone();
+			m_ImagePieceArticle = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.C_T_PT_PIECE)]).Clone();	
+			m_ImageLengthArticle = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.C_T_PT_IUD)]).Clone();
+			m_ImageGlassTable = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.C_T_PT_GTABLE)]).Clone();
+			m_ImageSupplier = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.C_T_PT_EP_DIRECT)]).Clone();
 
 			// save memory
 			IDisposable disposableTranslator = translator as IDisposable;
@@ -69,15 +70,15 @@ namespace Velranex
 			// and description are still filled.
 			switch(rListObject.Type)
 			{
-				case VELRANEX_pt_type.C_T_PT_IUD :
+				case CCS_pt_type.C_T_PT_IUD :
 					newRow["DS_ImageArticleColumn"] = m_ImageLengthArticle;
 					break;
 
-				case VELRANEX_pt_type.C_T_PT_PIECE :
+				case CCS_pt_type.C_T_PT_PIECE :
 					newRow["DS_ImageArticleColumn"] = m_ImagePieceArticle;
 					break;
 
-				case VELRANEX_pt_type.C_T_PT_GTABLE :
+				case CCS_pt_type.C_T_PT_GTABLE :
 					newRow["DS_ImageArticleColumn"] = m_ImageGlassTable;					
 					break;
 
@@ -144,7 +145,7 @@ namespace Velranex
 		{			
 			// Suppliers go into the set's supplier list, apart from the exclusion list filled by
 			// the article buttons.
-			AddNewData(VELRANEX_pt_type.C_T_PT_EP_DIRECT,m_SplitOrderCriteriaItemSet->m_pListSupplier);
+			AddNewData(CCS_pt_type.C_T_PT_EP_DIRECT,m_SplitOrderCriteriaItemSet->m_pListSupplier);
 
 			GC.KeepAlive(this);
 		}
@@ -166,21 +167,21 @@ namespace Velranex
 		{			
 			// Glass tables, piece articles and length articles all go into the same exclusion
 			// list; only the type passed differs.
-			AddNewData(VELRANEX_pt_type.C_T_PT_GTABLE,m_SplitOrderCriteriaItemSet->m_pListExcludeArticle);
+			AddNewData(CCS_pt_type.C_T_PT_GTABLE,m_SplitOrderCriteriaItemSet->m_pListExcludeArticle);
 
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void BTN_AddPieceArticle_Click(object sender, EventArgs e)
 		{
-			AddNewData(VELRANEX_pt_type.C_T_PT_PIECE,m_SplitOrderCriteriaItemSet->m_pListExcludeArticle);
+			AddNewData(CCS_pt_type.C_T_PT_PIECE,m_SplitOrderCriteriaItemSet->m_pListExcludeArticle);
 
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void BTN_AddLengthArticle_Click(object sender, EventArgs e)
 		{				
-			AddNewData(VELRANEX_pt_type.C_T_PT_IUD,m_SplitOrderCriteriaItemSet->m_pListExcludeArticle);
+			AddNewData(CCS_pt_type.C_T_PT_IUD,m_SplitOrderCriteriaItemSet->m_pListExcludeArticle);
 
 			GC.KeepAlive(this);
 		}

@@ -6,6 +6,7 @@ using VELRANEXInterface;
 using Kernel.dotnet;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms.Translation;
+using Ccs;
 
 namespace Velranex
 {
