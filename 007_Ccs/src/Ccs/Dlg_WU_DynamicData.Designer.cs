@@ -500,6 +500,13 @@ namespace Ccs
         {
         }
 
+        // The dynamic selection takes any input; its entries are checked as they are typed.
+        [return: MarshalAs(UnmanagedType.U1)]
+        virtual public bool CheckValidityOfDialogInputData()
+        {
+            return true;
+        }
+
         virtual public void InsertFormInPanel()
         {
             Panel mSplitContainer = this.m_psplitContainer;

@@ -376,6 +376,7 @@ namespace Ccs
                 GC.KeepAlive(this);
                 return _v;
             }
+            set { CurrentJob.Optimized = value; }
         }
 
 

@@ -33,6 +33,7 @@ using _3DfwkEditor;
 
 using System.Data;
 using Kernel.StaticConstruction.FrameworkHelper;
+using cscc;
 
 namespace Ccs
 {

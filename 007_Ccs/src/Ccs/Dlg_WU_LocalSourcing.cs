@@ -131,6 +131,16 @@ namespace Ccs
 			GC.KeepAlive(this);
 		}
 
+		public virtual void SaveControlsToObjects()
+		{
+			// Only the description is edited here; the code stays as the record holds it.
+			if (this.CurrentLocalSourcing != null)
+			{
+				this.CurrentLocalSourcing.Description = this.E_Description.Text;
+			}
+			GC.KeepAlive(this);
+		}
+
 		public virtual void EnabledDisabledControls(bool aEnabled)
 		{
 			// Code stays disabled even when everything else is enabled, so an existing record's

@@ -79,6 +79,15 @@ namespace Ccs
 		{
 		}
 
+		// The embedded native dialog keeps its own data, so the managed side has nothing to write.
+		public virtual void SaveControlsToObjects()
+		{
+		}
+
+		public virtual void SaveBackupState(MelneRen.PermanentDataTabControl.BackupState state)
+		{
+		}
+
 		public virtual void EnabledDisabledControls(bool aEnabled)
 		{
 		}

@@ -91,6 +91,33 @@ namespace Ccs
             }
         }
 
+        /// <summary>
+        /// Shows the shading object: code, description, type, and the blade measures that the
+        /// type handler shows only for types with blades. Events are held while the fields fill.
+        /// </summary>
+        public virtual unsafe void InitControlsFromObject()
+        {
+            if (m_SolarProtection != null)
+            {
+                m_BlockEvent = true;
+                TextBox_Code.Text = m_SolarProtection.Code;
+                TextBox_Description.Text = m_SolarProtection.Description;
+                ComboBox_Type.SelectedIndex = (int)Module1.SolarProtection_GetType(m_SolarProtection.NativeSolarProtection);
+                TextBox_Thickness.Text = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection).ToString("N3");
+                TextBox_BladesSpacing.Text = Module1.SolarProtection_GetBladesSpacing(m_SolarProtection.NativeSolarProtection).ToString("N3");
+                m_BlockEvent = false;
+                bool flag = Module1.SolarProtection_HasBlades(m_SolarProtection.NativeSolarProtection);
+                TextBox_BladesSpacing.Visible = flag;
+                Label_BladesSpacing.Visible = flag;
+                label_BladesSpacing_mm.Visible = flag;
+                TextBox_Thickness.Visible = flag;
+                Label_Thickness.Visible = flag;
+                Label_Thickness_mm.Visible = flag;
+                m_ThermalData?.DiffuseLightTransmission_IsVisible(flag);
+            }
+            GC.KeepAlive(this);
+        }
+
         public virtual void SaveControlsToObjects()
         {
             if (m_SolarProtection != null)

@@ -591,6 +591,39 @@ namespace Ccs
         {
         }
 
+        public virtual unsafe void InitControlsFromObject()
+        {
+            // The job's totals as stored; m_bNoEvent keeps the Leave handlers of the totals from
+            // recalculating while they are filled.
+            this.m_bNoEvent = true;
+            this.TXT_Description.Text = this.m_Job.Description;
+            this.CBX_AdjustmentSpread.Checked = this.m_Job.IsDiscountSpread;
+            this.TXT_TotalPrice.SetNumericValue(this.m_Job.TotalCalculatedIncludingVat());
+            this.TXT_TotalEnforcement.SetNumericValue(this.m_Job.TotalEnforcement());
+            this.TXT_AdjustmentAmount.SetNumericValue(this.m_Job.GetAdjustmentAmount());
+            this.TXT_FinalTotalPrice.SetNumericValue(this.m_Job.GetTotalFinalPrice());
+            this.TXT_TotalDiscounted.SetNumericValue(Module1.ldi(this.m_Job.TotalPriceWithoutVAT));
+            this.TXT_TotalJobPrice.SetNumericValue(Module1.ldi(this.m_Job.TotalPriceIncludingVAT));
+            this.TXT_VATPrice.SetNumericValue(Module1.round(this.GetVatAmount(), this.m_iNbrDecimal));
+            this.SetEnableControlOnEnforcementLevel();
+            this.CheckPriceValue();
+            this.m_bNoEvent = false;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// The job's totals are typed in unless the price is enforced on phases or job items.
+        /// </summary>
+        public virtual void SetEnableControlOnEnforcementLevel()
+        {
+            ENFORCEMENT_LEVEL level = this.m_Job.EnforcementLevel;
+            bool enable = level != ENFORCEMENT_LEVEL.EL_PHASE_LEVEL && level != ENFORCEMENT_LEVEL.EL_ITEM_LEVEL;
+            this.TXT_TotalDiscounted.Enabled = enable;
+            this.TXT_TotalJobPrice.Enabled = enable;
+            this.TXT_DiscountAmount.Enabled = enable;
+            GC.KeepAlive(this);
+        }
+
         public virtual unsafe void SaveControlsToObjects()
         {
             this.m_Job.IsDiscountSpread = this.CBX_AdjustmentSpread.Checked;

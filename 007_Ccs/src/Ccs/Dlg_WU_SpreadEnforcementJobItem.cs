@@ -473,6 +473,21 @@ namespace Ccs
 			GC.KeepAlive(this);
 		}
 
+		/// <summary>
+		/// A job item's price is enforced here unless the job or its phases carry the
+		/// enforcement; the enforced price is typed in only while enforcement is checked.
+		/// </summary>
+		public virtual void SetEnableControlOnEnforcementLevel()
+		{
+			HN_Job job = this.m_Manager?.CurrentEditedJob;
+			ENFORCEMENT_LEVEL level = job != null ? job.EnforcementLevel : ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_NONE;
+			bool enable = level != ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_JOB && level != ENFORCEMENT_LEVEL.EL_PHASE_LEVEL;
+			this.CHK_Enforcement.Enabled = enable;
+			this.TXT_UnitEnforced.Enabled = enable && this.CHK_Enforcement.Checked;
+			this.TXT_TotalEnforced.Enabled = enable && this.CHK_Enforcement.Checked;
+			GC.KeepAlive(this);
+		}
+
 		public virtual void SaveControlsToObjects()
 		{
 			this.m_Item.IsSpread = this.CHK_Spread.Checked;

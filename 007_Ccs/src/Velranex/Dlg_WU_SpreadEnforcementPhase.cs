@@ -78,6 +78,20 @@ namespace Velranex
             CheckPriceValue();
         }
 
+        /// <summary>
+        /// A phase's price is enforced here unless the job or its job items carry the
+        /// enforcement; the enforced total is typed in only while enforcement is checked.
+        /// </summary>
+        public virtual void SetEnableControlOnEnforcementLevel()
+        {
+            HN_Job job = this.m_Manager?.CurrentEditedJob;
+            ENFORCEMENT_LEVEL level = job != null ? job.EnforcementLevel : ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_NONE;
+            bool enable = level != ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_JOB && level != ENFORCEMENT_LEVEL.EL_ITEM_LEVEL;
+            CHK_Enforcement.Enabled = enable;
+            TXT_TotalEnforced.Enabled = enable && CHK_Enforcement.Checked;
+            GC.KeepAlive(this);
+        }
+
         public void Collapse()
         {
             // Index 0 is the expand image, shown while collapsed.

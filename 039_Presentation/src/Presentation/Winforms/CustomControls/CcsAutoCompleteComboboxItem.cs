@@ -10,6 +10,7 @@ namespace Presentation.Winforms.CustomControls
     {
         public string Id { get; set; } = "";
         public string Description { get; set; } = "";
+        public object Tag { get; set; }
 
         public CcsAutoCompleteComboboxItem()
         {
