@@ -48,6 +48,23 @@ namespace Ccs
 
 		private IContainer components;
 
+		/// <summary>
+		/// The edit form of a local sourcing record (HN_LocalSourcing.LocalForm): it sits in the
+		/// manager's edit panel, with the specific articles of the record listed below its fields.
+		/// </summary>
+		public Dlg_WU_LocalSourcing(HN_LocalSourcing aLocalSourcing, HN_Manager aManager)
+		{
+			this.m_pManager = aManager;
+			this.m_pCurrentLocalSourcing = aLocalSourcing;
+			this.m_psplitContainer = aManager?.PanelEditListContainer;
+			this.InitializeComponent();
+			this.Translate();
+			this.m_SpecArticleList = new Dlg_WU_SpecArticleList(aManager);
+			this.m_SpecArticleList.Dock = DockStyle.Fill;
+			this.PNL_ListReceptor.Controls.Add(this.m_SpecArticleList);
+			this.InitControlsFromObject();
+		}
+
 		private void Dlg_WF_LocalSourcing_Load(object sender, EventArgs e)
 		{
 			InitControlsFromObject();

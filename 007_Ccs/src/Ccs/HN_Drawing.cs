@@ -101,7 +101,7 @@ namespace Ccs
     /// <summary>
     /// Hands the native text to the rich text editor, which works on it in place.
     /// </summary>
-    protected unsafe void EditCurrentText(da* currText)
+    protected unsafe void EditCurrentText(std.da* currText)
     {
       // Call method in HForms
       Module1.EditRTFString(currText);
