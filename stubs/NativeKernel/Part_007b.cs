@@ -14,3 +14,6 @@ internal static unsafe partial class NativeMethods
 
 // The state of a job item's LORRETOR calculation that Dlg_WU_Item sends to the main window.
 public enum ePSLorretorStatus { }
+
+// The native EPD transport record that HN_EPDTransport edits.
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EPDTransport { }

@@ -240,6 +240,26 @@ namespace Ccs
             this._tableModel.ApplyConfiguration(Module1.miz(configuration));
         }
         
+        /// <summary>
+        /// A new native copy of the configuration the parts list uses; the caller destroys and
+        /// frees it (see HN_PartsListPresenter).
+        /// </summary>
+        public virtual unsafe H_PartsListInDGConfiguration* GetConfigurationCopy()
+        {
+            H_PartsListInDGConfiguration* copy = (H_PartsListInDGConfiguration*)Module1.@new((ulong)sizeof(H_PartsListInDGConfiguration));
+            Module1.mjg(copy, (H_PartsListInDGConfiguration*)Module1.pdu(this._partsListInformation));
+            return copy;
+        }
+
+        /// <summary>
+        /// Writes the parts list information, with its configuration, back to the construction
+        /// it was read from.
+        /// </summary>
+        public virtual unsafe void Save()
+        {
+            Module1.H_Construction_SetPartsListInformation(this._construction, this._partsListInformation);
+        }
+
         public virtual HN_PartsListTablesModel GetTablesModel()
         {
             return this._tableModel;

@@ -70,6 +70,20 @@ namespace Ccs
 
 
 		/// <summary>
+		/// Shows the zones again with selectedZone highlighted; the volumes stay as drawn.
+		/// </summary>
+		public override unsafe void UpdateDrawing(string selectedZone)
+		{
+			if (_view != null)
+			{
+				NativeMethods.Statics3DViewGenerator_UpdateZones(_view, _serializer, selectedZone);
+			}
+			Invalidate();
+			GC.KeepAlive(this);
+		}
+
+
+		/// <summary>
 		/// Null or empty text is ignored. Otherwise the text is split on single spaces: token 1
 		/// must parse as an int and token 6 is passed on as the zone label. Fewer than 7 tokens
 		/// throws IndexOutOfRangeException, and a non-numeric token 1 throws FormatException.

@@ -360,6 +360,19 @@ public unsafe partial class Dlg_WF_PartsList : Form, BRANEREN_PartsListView
   }
 
   /// <summary>
+  /// Marks the construction's graphic objects as the presenter has them selected and redraws the
+  /// view; the view's own selection event is not raised, so the choice does not come back.
+  /// </summary>
+  public virtual unsafe void UpdateSelectionOnConstructionView(List<HN_PL_GraphicRepresentation> graphicRepresentations)
+  {
+    if (drawingPartMFC == null)
+      return;
+    foreach (HN_PL_GraphicRepresentation graphic in graphicRepresentations)
+      Module1.HG_Base_SetSelected(graphic.GetNativeGraphObject(), graphic.Selected());
+    drawingPartMFC.RefreshView();
+  }
+
+  /// <summary>
   /// The flag stops the checked-changed handler from raising the event back to the presenter while
   /// the view is being set from outside.
   /// </summary>
