@@ -37,7 +37,6 @@ namespace Kernel.dotnet.SceneGraph.Nodes.Interfaces { }
 namespace Kernel.dotnet.SceneGraph.Nodes.ManagedNodes { }
 namespace Kernel.dotnet.Service { }
 namespace Kernel.dotnet.Undo { }
-namespace Kernel.dotnet.WireframeModel.Parsers.Dxf { }
 namespace Kernel.dotnet.ccscode { }
 namespace Kernel.dotnet.htexteditexpr { }
 namespace Kernel.dotnet.hxml.hxe { }
@@ -52,7 +51,6 @@ namespace Presentation.Model.Velranex.PermanentDataTabControlModel { }
 namespace Presentation.Model.Velranex.PropertiesControl { }
 namespace Presentation.StaticConstruction.Frame.Piece { }
 namespace Presentation.StaticConstruction.ModelImporters { }
-namespace Presentation.Translation { }
 namespace Presentation.WinForms.Base.PropertiesControl { }
 namespace Presentation.WinForms.Ccs { }
 namespace Presentation.WinForms.HGraphicView { }
@@ -63,7 +61,6 @@ namespace Presentation.Winforms.Collection.Base { }
 namespace Presentation.Winforms.ExtendedButton { }
 namespace Presentation.Winforms.Variables { }
 namespace Presentation.Winforms.Velranex { }
-namespace Presentation.Winforms.WireframeModel { }
 namespace PresentationHC.Presentation.Components.Ccs { }
 namespace VELRANEXInterface { }
 namespace Velranex.Properties { }

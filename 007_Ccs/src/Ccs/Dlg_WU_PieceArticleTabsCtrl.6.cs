@@ -14,7 +14,6 @@ using Kernel.dotnet.SceneGraph.Nodes.Interfaces;
 using Kernel.dotnet.SceneGraph.Nodes.ManagedNodes;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Database.dsProductionPrepTableAdapters;
-using Kernel.dotnet.WireframeModel.Parsers.Dxf;
 
 using Presentation.Winforms.SceneGraphViewer;
 

@@ -41,7 +41,6 @@ using Presentation.Winforms.ReportGenerator;
 using Presentation.Winforms.SceneGraphViewer;
 using Presentation.Winforms.Translation;
 using Presentation.Winforms.Variables;
-using Presentation.Winforms.WireframeModel;
 using static Ccs.VariableUtilities;
 
 namespace Ccs

@@ -20,7 +20,7 @@ using Ccs;
 
 #pragma warning disable 108
 
-namespace Velranex
+namespace Ccs
 {
 	public partial class Dlg_WU_PieceArticleTabsCtrl : System.Windows.Forms.UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_SaveControlsConfiguration
     {

@@ -1,5 +1,4 @@
 using System;
-using Presentation.Translation;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
