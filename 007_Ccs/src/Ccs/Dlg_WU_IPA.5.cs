@@ -5,6 +5,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 using Kernel.dotnet;
+using Velranex;
 
 namespace Ccs;
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Windows.Media;
 using System.Runtime.ExceptionServices;
+using Velranex;
 
 namespace Ccs
 {

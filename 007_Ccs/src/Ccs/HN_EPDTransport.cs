@@ -7,6 +7,7 @@ using System;
 
 using System.Windows.Forms;
 using System.Security.Cryptography;
+using Velranex;
 
 namespace Ccs {
     //------------------------------------------------------------------------

@@ -1,5 +1,6 @@
 using Presentation.StaticConstruction;
 using System;
+using Velranex;
 
 namespace Ccs
 {

@@ -147,7 +147,7 @@ private void InitAutoCompleteListCombobox()
             this.cb_SurfaceFinish.ImageCompletion = this.imageList16x16.Images["Unlink"];
             this.cb_SurfaceFinish.ImageItems = this.imageList16x16.Images["Link"];
             /* glass */
-            this.cb_Glass.Items.Add(new VelranexAutoCompleteComboboxItemSeparator());
+            this.cb_Glass.Items.Add(new CcsAutoCompleteComboboxItemSeparator());
             VelranexAutoCompleteComboboxItemMenu menu = new VelranexAutoCompleteComboboxItemMenu();
             menu.type = 2;
             menu.Description = trans.Get(0x5D, "_Create from..");
@@ -173,7 +173,7 @@ private void InitAutoCompleteListCombobox()
             menu3.getDescription = new functionGetStringPtr(this.GetGlassDescription);
             menu3.Tag = false;
             this.cb_Glass.Items.Add(menu3);
-            this.cb_Glass.Items.Add(new VelranexAutoCompleteComboboxItemSeparator());
+            this.cb_Glass.Items.Add(new CcsAutoCompleteComboboxItemSeparator());
             this.cb_Glass.AutoCompleteListSource.AddRange(this.m_pCompletionGlassTable.CompletionList.ToArray());
             this.cb_Glass.ImageCompletion = this.imageList16x16.Images["GlassTable"];
             this.cb_Glass.ImageItems = this.imageList16x16.Images["Link"];

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using Ccs;
 
 namespace Velranex
 {
