@@ -126,8 +126,9 @@ namespace Ccs
             if (CurrentJob == null)
                 return;
             string currency = Module1.CalculationSelection_Currency(Module1.nru(CurrentJob.GetJob()));
-            if (!string.IsNullOrEmpty(currency))
-                Module1.SelectComboBoxItemByID(cbCurrency, currency);
+            int index = string.IsNullOrEmpty(currency) ? -1 : cbCurrency.FindStringExact(currency);
+            if (index >= 0)
+                cbCurrency.SelectedIndex = index;
             cbCurrency.Enabled = !IsSetCalculationTable;
         }
 

@@ -448,7 +448,7 @@ namespace Ccs
 		/// check on the job reports true, both Optimized and PricesCalculated are reset first, so
 		/// the work is redone even when bCheckOptimize is set.
 		/// </summary>
-		private bool ExecuteAndOptimise(bool bHaveToCalculateAllJobItemsBecauseSpreadEnforcement,
+		private unsafe bool ExecuteAndOptimise(bool bHaveToCalculateAllJobItemsBecauseSpreadEnforcement,
 										bool bHaveToCalculatePrice, bool bCheckOptimize)
 		{
 			if (Module1.qkd(Module1.ldv(CurrentJob.GetJob())))
