@@ -17,3 +17,6 @@ public enum ePSLorretorStatus { }
 
 // The native EPD transport record that HN_EPDTransport edits.
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EPDTransport { }
+
+// The kind of a solar protection (Dlg_WU_SolarProtection's type choice, in the kernel's order).
+public enum E_SolarProtectionType { }

@@ -83,6 +83,27 @@ namespace Ccs
             }
         }
 
+        private void Translate()
+        {
+            using (HN_Translation translation = new HN_Translation("WU_SOLPROT"))
+            {
+                translation.Translate(GroupBox_GeneralData, 0);
+                translation.Translate(Label_DbId, 1);
+                translation.Translate(Label_Description, 2);
+                translation.Translate(GroupBox_Placement, 3);
+                translation.Translate(Label_Type, 4);
+                translation.Translate(Label_Thickness, 5);
+                translation.Translate(Label_BladesSpacing, 6);
+            }
+            GC.KeepAlive(this);
+        }
+
+        private void Button_History_Click(object sender, EventArgs e)
+        {
+            m_SolarProtection?.EditObjectInfo();
+            GC.KeepAlive(this);
+        }
+
         public HN_SolarProtection SolarProtection
         {
             get
@@ -102,7 +123,9 @@ namespace Ccs
                 m_BlockEvent = true;
                 TextBox_Code.Text = m_SolarProtection.Code;
                 TextBox_Description.Text = m_SolarProtection.Description;
-                ComboBox_Type.SelectedIndex = (int)Module1.SolarProtection_GetType(m_SolarProtection.NativeSolarProtection);
+                int type = (int)Module1.SolarProtection_GetType(m_SolarProtection.NativeSolarProtection);
+                if (type < ComboBox_Type.Items.Count)
+                    ComboBox_Type.SelectedIndex = type;
                 TextBox_Thickness.Text = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection).ToString("N3");
                 TextBox_BladesSpacing.Text = Module1.SolarProtection_GetBladesSpacing(m_SolarProtection.NativeSolarProtection).ToString("N3");
                 m_BlockEvent = false;
