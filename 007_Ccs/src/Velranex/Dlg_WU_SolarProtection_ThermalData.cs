@@ -401,6 +401,71 @@ namespace Velranex
             base.PerformLayout();
         }
 
+        /// <summary>The thermal values of the record, in the kernel's order.</summary>
+        private enum E_ThermalValue
+        {
+            SolarTransmission, ThermalTransmission, Emissivity_SROD, Emissivity_SRD, SolarReflection_SROD,
+            SolarReflection_SRD, LightReflection_SROD, LightReflection_SRD, DiffuseLightTransmission, GlobalLightTransmission
+        }
+
+        private unsafe double* Value(E_ThermalValue value)
+        {
+            return Module1.SolarProtection_ThermalValue(this.m_SolarProtection.ThermalData, (int)value);
+        }
+
+        private void Translate()
+        {
+            using (HN_Translation translation = new HN_Translation("WU_SOLPROT"))
+            {
+                translation.Translate(this.GroupBox_SolarProtectionThermals, 10);
+                translation.Translate(this.GroupBox_OtherTransmissions, 11);
+                translation.Translate(this.Label_SolarTransmission, 12);
+                translation.Translate(this.Label_ThermalTransmission, 13);
+                translation.Translate(this.GroupBox_Emissivity, 14);
+                translation.Translate(this.GroupBox_SolarReflection, 15);
+                translation.Translate(this.GroupBox_LightReflection, 16);
+                translation.Translate(this.GroupBox_LightTransmission, 17);
+                translation.Translate(this.Label_DiffuseLightTransmission, 18);
+                translation.Translate(this.Label_GlobalLightTransmission, 19);
+                foreach (Label label in new[] { this.Label_Emissivity_SROD, this.Label_SolarReflection_SROD, this.Label_LightReflection_SROD })
+                    translation.Translate(label, 20);
+                foreach (Label label in new[] { this.Label_Emissivity_SRD, this.Label_SolarReflection_SRD, this.Label_LightReflection_SRD })
+                    translation.Translate(label, 21);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>Shows the record's values with three decimals, as the Leave handlers do.</summary>
+        private unsafe void InitValuesFromData()
+        {
+            // Thermal data exists only while the record's database object is open.
+            if (this.m_SolarProtection == null || this.m_SolarProtection.ThermalData == null)
+                return;
+            this.m_BlockEvent = true;
+            TextBox[] boxes = this.ValueBoxes();
+            for (int i = 0; i < boxes.Length; i++)
+                boxes[i].Text = (*this.Value((E_ThermalValue)i)).ToString("N3");
+            this.m_BlockEvent = false;
+        }
+
+        private TextBox[] ValueBoxes()
+        {
+            return new[] { this.TextBox_SolarTransmission, this.TextBox_ThermalTransmission, this.TextBox_Emissivity_SROD, this.TextBox_Emissivity_SRD,
+                           this.TextBox_SolarReflection_SROD, this.TextBox_SolarReflection_SRD, this.TextBox_LightReflection_SROD,
+                           this.TextBox_LightReflection_SRD, this.TextBox_DiffuseLightTransmission, this.TextBox_GlobalLightTransmission };
+        }
+
+        private unsafe void TextBox_SolarTransmission_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_SolarTransmission, this.Value(E_ThermalValue.SolarTransmission)); }
+        private unsafe void TextBox_ThermalTransmission_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_ThermalTransmission, this.Value(E_ThermalValue.ThermalTransmission)); }
+        private unsafe void TextBox_Emissivity_SROD_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_Emissivity_SROD, this.Value(E_ThermalValue.Emissivity_SROD)); }
+        private unsafe void TextBox_Emissivity_SRD_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_Emissivity_SRD, this.Value(E_ThermalValue.Emissivity_SRD)); }
+        private unsafe void TextBox_SolarReflection_SROD_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_SolarReflection_SROD, this.Value(E_ThermalValue.SolarReflection_SROD)); }
+        private unsafe void TextBox_SolarReflection_SRD_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_SolarReflection_SRD, this.Value(E_ThermalValue.SolarReflection_SRD)); }
+        private unsafe void TextBox_LightReflection_SROD_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_LightReflection_SROD, this.Value(E_ThermalValue.LightReflection_SROD)); }
+        private unsafe void TextBox_LightReflection_SRD_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_LightReflection_SRD, this.Value(E_ThermalValue.LightReflection_SRD)); }
+        private unsafe void TextBox_DiffuseLightTransmission_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_DiffuseLightTransmission, this.Value(E_ThermalValue.DiffuseLightTransmission)); }
+        private unsafe void TextBox_GlobalLightTransmission_Leave(object sender, EventArgs e) { this.TextBoxLeave_UpdateValue(this.TextBox_GlobalLightTransmission, this.Value(E_ThermalValue.GlobalLightTransmission)); }
+
         /// <summary>
         /// Shared Leave handler logic: accepts text only if it parses as a number in the closed
         /// range 0 to 1, otherwise the stored value is kept and the box is rewritten from it, so
