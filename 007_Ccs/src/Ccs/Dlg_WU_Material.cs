@@ -20,7 +20,6 @@ using Presentation.Winforms.Ccs.PermanentDataTabControl;
 using Presentation.Winforms.Translation;
 using Kernel.dotnet;
 using Kernel.dotnet.Database.DrawingContainer;
-using Language = HColorSetting.Language;
 
 namespace Ccs
 {
@@ -477,7 +476,7 @@ namespace Ccs
       // Translate runs from the constructor, so the material passed in must be non-null with a
       // non-empty Code. Substring(0, 1) throws on an empty code. Description editing is disabled
       // when the language setting is 0 or when the code starts with "K".
-      if (Language.Default.HN_UsedLanguage == 0 || _material.Code.Substring(0, 1) == "K")
+      if (HColorSetting.Language.Default.HN_UsedLanguage == 0 || _material.Code.Substring(0, 1) == "K")
       {
         _editDescriptionButton.Enabled = false;
       }
