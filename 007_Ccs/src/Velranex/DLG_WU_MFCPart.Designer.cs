@@ -16,6 +16,17 @@ namespace Velranex
         
         private unsafe H_SelectionPartsOfWindowView* selectionPartsOfWindowView;
         
+        /// <summary>
+        /// The native view of the parts of a construction, in which edges or infills are picked;
+        /// it is shown on the construction once the control is created.
+        /// </summary>
+        public unsafe DLG_WU_MFCPart(H_Construction* construction)
+        {
+            this.pConstruction = construction;
+            this.selectionPartsOfWindowView = H_SelectionPartsOfWindowView.Create();
+            this.ControlInitialized = this.selectionPartsOfWindowView != null;
+        }
+
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] System.Boolean A_0)
         {
