@@ -20,6 +20,22 @@ namespace Ccs
         #region Constructor / Destructor
 
         /// <summary>
+        /// The edit form of a dynamic selection (HN_DynamicSelection.LocalForm), placed in the
+        /// manager's edit panel; its controller collects the selection's data.
+        /// </summary>
+        public Dlg_WU_DynamicData(HN_DynamicSelection aDynSel, HN_Manager aManager)
+        {
+            this.m_DynSelData = aDynSel;
+            this.m_pManager = aManager;
+            this.m_psplitContainer = aManager?.PanelEditListContainer;
+            this.m_DynCntrlr = new HN_DynSelCntrlr();
+            this.InitializeComponent();
+            this.Translate();
+            this.m_bEvent = true;
+            this.InitControlsFromObject();
+        }
+
+        /// <summary>
         /// The nested finally blocks make sure the native release, the base dispose and the
         /// controller dispose each run even if an earlier step throws.
         /// </summary>
