@@ -429,6 +429,24 @@ namespace Ccs
 
 		//------------------------------
 		
+		/// <summary>
+		/// The edit form of a job item (HN_Item.LocalForm), placed in the manager's edit panel:
+		/// built, translated and filled from the item.
+		/// </summary>
+		public Dlg_WU_Item(HN_Construction aCurrentItem, HN_Manager aManager)
+		{
+			this.m_pManager = aManager;
+			this.m_psplitContainer = aManager?.PanelEditListContainer;
+			this.fCurrentItem = aCurrentItem;
+			this.InitializeComponent();
+			this.InitializeSurfaceGlassCompletion();
+			this.SetIcons();
+			this.Translate();
+			this.ReadIniFile();
+			this.Init(aCurrentItem);
+			this.InitControlsFromObject();
+		}
+
 		public void Init(HN_Construction aCurrentItem)
 		{
 			this.fCurrentItem = aCurrentItem;
