@@ -213,6 +213,54 @@ namespace Ccs
 	private void evFormLoaded(object sender, EventArgs e)
 	{
 	}
+
+		// The native dialogs this container embeds, in the kernel's order.
+		private enum E_GenericDialog { Surface, Drawing, Hatch, Scene, Layout, Don, Profile }
+
+		public void PrepareSurfaceDialog() { this.Prepare(E_GenericDialog.Surface); }
+		public void PrepareDrawingDialog() { this.Prepare(E_GenericDialog.Drawing); }
+		public void PrepareHatchDialog() { this.Prepare(E_GenericDialog.Hatch); }
+		public void PrepareSceneDialog() { this.Prepare(E_GenericDialog.Scene); }
+		public void PrepareLayoutDialog() { this.Prepare(E_GenericDialog.Layout); }
+		public void PrepareDonDialog() { this.Prepare(E_GenericDialog.Don); }
+		public void PrepareProfileDialog() { this.Prepare(E_GenericDialog.Profile); }
+
+		/// <summary>Creates the native dialog of the object; it is shown the first time this control is.</summary>
+		private unsafe void Prepare(E_GenericDialog kind)
+		{
+			this.ReleaseNativeResources();
+			this.m_DlgGenericContainer = Module1.GenericContainer_Create((int)kind, this._currentObject.GetHPObject());
+		}
+
+		private unsafe void evVisibleChanged(object sender, EventArgs e)
+		{
+			if (base.Visible && !this._isShown && this.m_DlgGenericContainer != null)
+			{
+				this._wnd = Module1.GenericContainer_Show(this.m_DlgGenericContainer, (Kernel.dotnet.HWND__*)(void*)base.Handle);
+				this._isShown = true;
+				this.RefreshEmbeddedSize();
+			}
+		}
+
+		/// <summary>The embedded native window fills this control.</summary>
+		private unsafe void RefreshEmbeddedSize()
+		{
+			if (this._wnd != null)
+			{
+				Module1.CWnd_MoveWindow(this._wnd, 0, 0, base.ClientSize.Width, base.ClientSize.Height);
+			}
+		}
+
+		private unsafe void ReleaseNativeResources()
+		{
+			if (this.m_DlgGenericContainer != null)
+			{
+				Module1.GenericContainer_Destroy(this.m_DlgGenericContainer);
+				this.m_DlgGenericContainer = null;
+				this._wnd = null;
+				this._isShown = false;
+			}
+		}
 		private IContainer components;
 		private HN_Manager m_pManager;
 		private HN_GenericObject _currentObject;
