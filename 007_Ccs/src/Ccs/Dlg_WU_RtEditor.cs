@@ -128,7 +128,7 @@ namespace Ccs
             toolTip1.SetToolTip(btnItalic, tsmiItalic.Text);
             toolTip1.SetToolTip(btnUnderline, tsmiUnderline.Text);
             toolTip1.SetToolTip(btnColor, tsmiColor.Text);
-            toolTip1.SetToolTip(btnEditor, translation.Get(Convert.ToUInt32(0), "__Text Editor"));
+            toolTip1.SetToolTip(btnEditor, translation.Get(0, "__Text Editor"));
             toolTip1.SetToolTip(btnHistory, translation.Get(14, "__History"));
 			toolTip1.SetToolTip(btnDescription, translation.Get(15, "__Descriptions"));
 			toolTip1.SetToolTip(btnImportText, translation.Get(9, "__Import existing text"));
@@ -526,6 +526,129 @@ namespace Ccs
 
         private void tvn()
         {
+        }
+
+        private void tvm()
+        {
+            if (this.components != null)
+            {
+                this.components.Dispose();
+            }
+            this.tvn();
+        }
+
+        /// <summary>Shows the comment in the box; changes count from here on.</summary>
+        private void init()
+        {
+            this.m_bSet_RT_CommentsChanged = false;
+            string comment = this.m_sComment ?? "";
+            if (comment.StartsWith(@"{\rtf"))
+                this.RT_Comments.Rtf = ConvertRtfFromMfcToWf(comment);
+            else
+                this.RT_Comments.Text = comment;
+            this.m_bRT_CommentsChanged = false;
+            this.m_bSet_RT_CommentsChanged = true;
+            this.refreshToolsState();
+        }
+
+        /// <summary>Hands a new text (the native one and its managed copy) to the editor.</summary>
+        public unsafe void SetTexts(void* sCommentMFC, string sComment)
+        {
+            if (this.m_sCommentMFC != null && sCommentMFC != null)
+            {
+                Module1.gqs(this.m_sCommentMFC, (da*)sCommentMFC);
+            }
+            this.m_sComment = sComment;
+            this.init();
+        }
+
+        /// <summary>The bold, italic and underline buttons and menus follow the selection.</summary>
+        private void refreshToolsState()
+        {
+            System.Drawing.Font font = this.RT_Comments.SelectionFont;
+            this.tsmiBold.Checked = font != null && font.Bold;
+            this.tsmiItalic.Checked = font != null && font.Italic;
+            this.tsmiUnderline.Checked = font != null && font.Underline;
+            this.btnBold.FlatStyle = this.tsmiBold.Checked ? FlatStyle.Standard : FlatStyle.Flat;
+            this.btnItalic.FlatStyle = this.tsmiItalic.Checked ? FlatStyle.Standard : FlatStyle.Flat;
+            this.btnUnderline.FlatStyle = this.tsmiUnderline.Checked ? FlatStyle.Standard : FlatStyle.Flat;
+            this.btnUndo.Enabled = this.tsmiUndo.Enabled = this.RT_Comments.CanUndo;
+            this.btnRedo.Enabled = this.tsmiRedo.Enabled = this.RT_Comments.CanRedo;
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Keeps the text typed in: the managed copy, and the native text in the form the kernel
+        /// stores. Reads neither argument (validation passes null for both).
+        /// </summary>
+        private unsafe void RT_Comments_Leave(object sender, EventArgs e)
+        {
+            if (!this.m_bRT_CommentsChanged)
+                return;
+            this.m_sComment = ConvertRtfFromWfToMfc(this.RT_Comments.Rtf);
+            if (this.m_sCommentMFC != null)
+            {
+                Module1.DaSetText(this.m_sCommentMFC, this.m_sComment);
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>Opens the text in the full text editor and takes back what it returns.</summary>
+        private unsafe void editor()
+        {
+            this.RT_Comments_Leave(null, null);
+            using (var dialog = new Dlg_WF_RtfEditor((SelectionValue*)this.m_sCommentMFC, this.m_sComment, this.m_pManager))
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    this.m_sComment = ConvertRtfFromWfToMfc(dialog.GetRemark());
+                    this.init();
+                    this.m_bRT_CommentsChanged = true;
+                }
+            }
+        }
+
+        /// <summary>Inserts an existing text (a text or rich text file) at the caret.</summary>
+        private void evImportText(object sender, EventArgs e)
+        {
+            using (var dialog = new OpenFileDialog { Filter = "Rich text (*.rtf)|*.rtf|Text (*.txt)|*.txt" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                string text = System.IO.File.ReadAllText(dialog.FileName);
+                if (text.StartsWith(@"{\rtf"))
+                    this.RT_Comments.SelectedRtf = text;
+                else
+                    this.RT_Comments.SelectedText = text;
+            }
+        }
+
+        /// <summary>Shows the text in the chosen language of the form language text.</summary>
+        private unsafe void evLanguageChanged(object sender, EventArgs e)
+        {
+            if (this._language != null && this.cbLanguages.SelectedIndex >= 0)
+            {
+                this.m_sComment = Module1.FormLanguageText_Text(this._language, this.cbLanguages.SelectedIndex);
+                this.init();
+            }
+        }
+
+        private unsafe void evHistory(object sender, EventArgs e)
+        {
+            if (this._language != null)
+                Module1.FormLanguageText_EditHistory(this._language);
+        }
+
+        /// <summary>Shows or hides the description of the text.</summary>
+        private void evDescription(object sender, EventArgs e)
+        {
+            this.pDescription.Visible = !this.pDescription.Visible;
+        }
+
+        private unsafe void evDescriptionChanged(object sender, EventArgs e)
+        {
+            if (this._language != null)
+                Module1.FormLanguageText_SetDescription(this._language, this.tbDescription.Text);
         }
 
         /// <summary>
