@@ -7,7 +7,7 @@ using Kernel.dotnet.wrapper;
 
 namespace Ccs
 {
-    public partial class Dlg_WU_Item : System.Windows.Forms.UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
+    public unsafe partial class Dlg_WU_Item : System.Windows.Forms.UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
     {
         private HN_CompletionListSurfaceFinishList m_pCompletionSurfaceFinish;
         private HN_CompletionList m_pCompletionGlassTable;

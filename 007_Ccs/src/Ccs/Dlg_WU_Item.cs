@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 namespace Ccs
 {
-	public partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
+	public unsafe partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
 	{
 
         public Dlg_WU_DrawView userControl1 { get { return (Dlg_WU_DrawView) (object) (Drawing); } }

@@ -11,7 +11,7 @@ namespace Ccs
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 
-	public partial class Dlg_WU_SpreadEnforcementJobItem : UserControl, IDlg_WU_SpreadEnforcementAncestor
+	public unsafe partial class Dlg_WU_SpreadEnforcementJobItem : UserControl, IDlg_WU_SpreadEnforcementAncestor
 	{
 		private HN_Phase m_Phase;
 

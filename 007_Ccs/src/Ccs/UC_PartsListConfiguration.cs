@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Ccs
 {
-    public partial class UC_PartsListConfiguration : UserControl
+    public unsafe partial class UC_PartsListConfiguration : UserControl
     {
      
         #region variables

@@ -19,7 +19,7 @@ namespace Ccs
     using Presentation.WPF.VariableExpression;
     using Kernel.dotnet.wrapper;
 
-public partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
+public unsafe partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
     {
         /// <summary>
         /// Returns true only when the number is non-empty, free of the listed characters and not

@@ -10,7 +10,7 @@ using Ccs;
 
 namespace Velranex
 {
-    public partial class Dlg_WU_SpreadEnforcementPhase : UserControl, IDlg_WU_SpreadEnforcementAncestor
+    public unsafe partial class Dlg_WU_SpreadEnforcementPhase : UserControl, IDlg_WU_SpreadEnforcementAncestor
     {
         private HN_Phase m_Phase;
         private Boolean m_JobItemExpanded;
