@@ -43,7 +43,7 @@ namespace Ccs
                 // Item is cast to the native piece-article type, so this wrapper must hold that
                 // kind of native object. The KeepAlive that follows keeps the wrapper reachable
                 // until the native call has returned.
-                int lRet = Ccs.NativeMethods.HN_OrderPieceArticle_IsModifiedArticleId_get((H_OrderPieceArticle*)Item);
+                int lRet = NativeMethods.HN_OrderPieceArticle_IsModifiedArticleId_get((H_OrderPieceArticle*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
@@ -51,7 +51,7 @@ namespace Ccs
              {
                 // The flag is written straight into the native object. Nothing is cached in the
                 // wrapper, so the getter always reads the current native value.
-                Ccs.NativeMethods.HN_OrderPieceArticle_IsModifiedArticleId_set((H_OrderPieceArticle*)Item, value);
+                NativeMethods.HN_OrderPieceArticle_IsModifiedArticleId_set((H_OrderPieceArticle*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -62,7 +62,7 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderPieceArticle_IsModifiedSfId_get((H_OrderPieceArticle*)Item);
+                int lRet = NativeMethods.HN_OrderPieceArticle_IsModifiedSfId_get((H_OrderPieceArticle*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
@@ -70,7 +70,7 @@ namespace Ccs
              {
                 // Unlike the other setters in this class, this one calls no GC.KeepAlive after the
                 // native call.
-                Ccs.NativeMethods.HN_OrderPieceArticle_IsModifiedSfId_set((H_OrderPieceArticle*)Item, value);
+                NativeMethods.HN_OrderPieceArticle_IsModifiedSfId_set((H_OrderPieceArticle*)Item, value);
              }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderPieceArticle_IsModifiedPackUnit_get((H_OrderPieceArticle*)Item);
+                int lRet = NativeMethods.HN_OrderPieceArticle_IsModifiedPackUnit_get((H_OrderPieceArticle*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
@@ -88,7 +88,7 @@ namespace Ccs
              {
                 // Unlike the other setters in this class, this one calls no GC.KeepAlive after the
                 // native call.
-                Ccs.NativeMethods.HN_OrderPieceArticle_IsModifiedPackUnit_set((H_OrderPieceArticle*)Item, value);
+                NativeMethods.HN_OrderPieceArticle_IsModifiedPackUnit_set((H_OrderPieceArticle*)Item, value);
              }
         }
         /// <summary>
@@ -158,13 +158,13 @@ namespace Ccs
              get
              {
                 // Item must point to a native length article for this cast to be valid.
-                int lRet = Ccs.NativeMethods.HN_OrderLengthArticle_IsModifiedArticleId_get((H_OrderLengthArticle*)Item);
+                int lRet = NativeMethods.HN_OrderLengthArticle_IsModifiedArticleId_get((H_OrderLengthArticle*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderLengthArticle_IsModifiedArticleId_set((H_OrderLengthArticle*)Item, value);
+                NativeMethods.HN_OrderLengthArticle_IsModifiedArticleId_set((H_OrderLengthArticle*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -175,13 +175,13 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderLengthArticle_IsModifiedSfId_get((H_OrderLengthArticle*)Item);
+                int lRet = NativeMethods.HN_OrderLengthArticle_IsModifiedSfId_get((H_OrderLengthArticle*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderLengthArticle_IsModifiedSfId_set((H_OrderLengthArticle*)Item, value);
+                NativeMethods.HN_OrderLengthArticle_IsModifiedSfId_set((H_OrderLengthArticle*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -435,13 +435,13 @@ namespace Ccs
              {
                 // The native functions take the fixed-glazing pointer type, so Item is cast to
                 // H_OrderFixedGlazing and not to a glass-table type.
-                int lRet = Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedArticleId_get((H_OrderFixedGlazing*)Item);
+                int lRet = NativeMethods.HN_OrderGlassTable_IsModifiedArticleId_get((H_OrderFixedGlazing*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedArticleId_set((H_OrderFixedGlazing*)Item, value);
+                NativeMethods.HN_OrderGlassTable_IsModifiedArticleId_set((H_OrderFixedGlazing*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -452,13 +452,13 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedWidth_get((H_OrderFixedGlazing*)Item);
+                int lRet = NativeMethods.HN_OrderGlassTable_IsModifiedWidth_get((H_OrderFixedGlazing*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedWidth_set((H_OrderFixedGlazing*)Item, value);
+                NativeMethods.HN_OrderGlassTable_IsModifiedWidth_set((H_OrderFixedGlazing*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -469,13 +469,13 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedHeight1_get((H_OrderFixedGlazing*)Item);
+                int lRet = NativeMethods.HN_OrderGlassTable_IsModifiedHeight1_get((H_OrderFixedGlazing*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedHeight1_set((H_OrderFixedGlazing*)Item, value);
+                NativeMethods.HN_OrderGlassTable_IsModifiedHeight1_set((H_OrderFixedGlazing*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -486,13 +486,13 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedHeight2_get((H_OrderFixedGlazing*)Item);
+                int lRet = NativeMethods.HN_OrderGlassTable_IsModifiedHeight2_get((H_OrderFixedGlazing*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedHeight2_set((H_OrderFixedGlazing*)Item, value);
+                NativeMethods.HN_OrderGlassTable_IsModifiedHeight2_set((H_OrderFixedGlazing*)Item, value);
                 GC.KeepAlive(this);
              }
         }
@@ -503,13 +503,13 @@ namespace Ccs
         {
              get
              {
-                int lRet = Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedLettering_get((H_OrderFixedGlazing*)Item);
+                int lRet = NativeMethods.HN_OrderGlassTable_IsModifiedLettering_get((H_OrderFixedGlazing*)Item);
                 GC.KeepAlive(this);
                 return lRet;
              }
              set
              {
-                Ccs.NativeMethods.HN_OrderGlassTable_IsModifiedLettering_set((H_OrderFixedGlazing*)Item, value);
+                NativeMethods.HN_OrderGlassTable_IsModifiedLettering_set((H_OrderFixedGlazing*)Item, value);
                 GC.KeepAlive(this);
              }
         }

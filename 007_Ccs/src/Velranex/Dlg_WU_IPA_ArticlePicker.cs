@@ -97,13 +97,13 @@ namespace Velranex
                 // The piece-article drawing is created in both modes, because the constructor
                 // always hosts it in the lower preview panel; ReleaseResources frees it with ljd
                 // followed by delete.
-                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Kernel.dotnet.Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
+                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
                 try
                 {
                     H_Profiles16.H_Profiles.H_Drawing* H_Drawing2;
                     if (H_Drawing != null)
                     {
-                        H_Drawing2 = Kernel.dotnet.Module1.lyp(H_Drawing);
+                        H_Drawing2 = Module1.lyp(H_Drawing);
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace Velranex
                     // handler.
                     if (H_Drawing != null)
                     {
-                        Kernel.dotnet.Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                        Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                     }
                     throw;
                 }
@@ -177,8 +177,8 @@ namespace Velranex
                 // Each native drawing is released with ljd and then its memory is freed with
                 // delete using the same size it was allocated with; the pointer is then set to
                 // null so a second call does nothing.
-                Kernel.dotnet.Module1.ljd(pProfileDrawing);
-                Kernel.dotnet.Module1.delete(((void*)pProfileDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                Module1.ljd(pProfileDrawing);
+                Module1.delete(((void*)pProfileDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                 this.m_pProfileDrawing = null;
             }
             Dlg_WU_DrawView profileDrawing = this.m_ProfileDrawing;
@@ -193,8 +193,8 @@ namespace Velranex
             H_Profiles16.H_Profiles.H_Drawing* pPieceArticleDrawing = this.m_pPieceArticleDrawing;
             if (pPieceArticleDrawing != null)
             {
-                Kernel.dotnet.Module1.ljd(pPieceArticleDrawing);
-                Kernel.dotnet.Module1.delete(((void*)pPieceArticleDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                Module1.ljd(pPieceArticleDrawing);
+                Module1.delete(((void*)pPieceArticleDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                 this.m_pPieceArticleDrawing = null;
             }
         }
@@ -225,14 +225,14 @@ namespace Velranex
             {
                 // Length articles show a profile drawing in the upper panel in place of a picture;
                 // the same allocate, lyp and free-on-failure pattern as the constructor applies.
-                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Kernel.dotnet.Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
+                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
                 H_Profiles16.H_Profiles.H_Drawing* H_Drawing2;
                 try
                 {
                     H_Profiles16.H_Profiles.H_Drawing* H_Drawing3;
                     if (H_Drawing != null)
                     {
-                        H_Drawing3 = Kernel.dotnet.Module1.lyp(H_Drawing);
+                        H_Drawing3 = Module1.lyp(H_Drawing);
                     }
                     else
                     {
@@ -244,7 +244,7 @@ namespace Velranex
                 {
                     if (H_Drawing != null)
                     {
-                        Kernel.dotnet.Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                        Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                     }
                     throw;
                 }

@@ -140,7 +140,7 @@ private void SetVat()
 /// </summary>
 private void InitAutoCompleteListCombobox()
         {
-            HN_Translation trans = new Kernel.dotnet.HN_Translation("WU_JOBITEM");
+            HN_Translation trans = new HN_Translation("WU_JOBITEM");
             /* surface */
             this.cb_SurfaceFinish.Items.AddRange(this.m_pCompletionSurfaceFinish.VariableList.ToArray());
             this.cb_SurfaceFinish.AutoCompleteListSource.AddRange(this.m_pCompletionSurfaceFinish.CompletionList.ToArray());
