@@ -35,7 +35,9 @@ namespace Ccs
             SaveControlsToObjects();
             if (bNeedsPrices && !CheckDiscountAndMultiVatForExecution(CurrentJob.IsDiscountSpread))
                 return false;
-            if (!ExecuteAndOptimise(CurrentJob.IsDiscountSpread, bNeedsPrices, true))
+            // An already optimised job is taken as it is, unless prices are needed: the check of an
+            // optimised job would skip the pricing.
+            if (!ExecuteAndOptimise(CurrentJob.IsDiscountSpread, bNeedsPrices, !bNeedsPrices))
                 return false;
             Manager.CursorWait();
             bool done;
@@ -125,14 +127,14 @@ namespace Ccs
             if (CurrentJob != null && CheckDiscountAndMultiVatForExecution(CurrentJob.IsDiscountSpread))
             {
                 PricesCalculated = false;
-                ExecuteAndOptimise(CurrentJob.IsDiscountSpread, true, true);
+                ExecuteAndOptimise(CurrentJob.IsDiscountSpread, true, false);
                 RefreshPricingJobDialog();
             }
         }
 
         public void MI_JobSpreadingEnforcement_Click(object sender, EventArgs e)
         {
-            if (CurrentJob == null || !ExecuteAndOptimise(true, true, true))
+            if (CurrentJob == null || !ExecuteAndOptimise(true, true, false))
                 return;
             using (var dlg = new Dlg_WF_SpreadEnforcement(Manager, CurrentJob))
                 dlg.ShowDialog(this);
