@@ -108,11 +108,18 @@ namespace Ccs
         {
             if (!CheckDiscountAndMultiVatForExecution(CurrentJob.IsDiscountSpread, !bFromMainDlg))
                 return false;
+            SaveControlsToObjects();
+            if (!ExecuteAndOptimise(CurrentJob.IsDiscountSpread, true, false))
+                return false;
             bool done = true;
-            foreach (E_JOB_OUTPUT output in new[] { E_JOB_OUTPUT.CalculationPrint, E_JOB_OUTPUT.Estimate, E_JOB_OUTPUT.PartList,
-                                                    E_JOB_OUTPUT.GlassPerItem, E_JOB_OUTPUT.CuttingList, E_JOB_OUTPUT.SumList,
-                                                    E_JOB_OUTPUT.CostListSupplier, E_JOB_OUTPUT.CostListSupplierPerItem })
-                done &= RunJobOutput(output, true);
+            unsafe
+            {
+                foreach (E_JOB_OUTPUT output in new[] { E_JOB_OUTPUT.CalculationPrint, E_JOB_OUTPUT.Estimate, E_JOB_OUTPUT.PartList,
+                                                        E_JOB_OUTPUT.GlassPerItem, E_JOB_OUTPUT.CuttingList, E_JOB_OUTPUT.SumList,
+                                                        E_JOB_OUTPUT.CostListSupplier, E_JOB_OUTPUT.CostListSupplierPerItem })
+                    done &= Module1.JobOutput(CurrentJob.GetJob(), (int)output);
+            }
+            RefreshPricingJobDialog();
             return done;
         }
 
