@@ -57,3 +57,30 @@ internal static unsafe class CCS
     internal static bool ExistSpecificLength(H_SpecificArticle* article, H_DbId* articleId) { return false; }
     internal static bool ExistSpecificLength(H_SpecificArticle* article, H_DbId* articleId, H_DbId* surfaceId, E_SEARCH_SPECIFIC_LENGTH typeSearch) { return false; }
 }
+
+// The kernel's bridge for the order form (Dlg_WU_Order): the calculation table of an order, its
+// sub-orders by supplier and surface, and the setup cost and surcharge of its profiles. The
+// kernel holds the orders, so the stand-in finds no sub-order, reads no table and counts no cost.
+namespace CcsMFC2CLR
+{
+    internal static unsafe class Api
+    {
+        internal static H_CalculationSelection* GetCalculationSelection(H_OrderNew* order) { return (H_CalculationSelection*)NativeHeap.Block(64); }
+        internal static void SetUsingOptimalCalculationTable(H_CalculationSelection* selection, int optimal) { }
+        internal static bool Delete_CalcTable_Code_rTable_In_COrder(H_CalculationSelection* selection, bool deleted) { return false; }
+        internal static int ValidateCalculationTable(H_CalculationSelection* selection, int mode, void* error) { return -1; }
+        internal static void SetCalculationMode(H_CalculationSelection* selection, int mode) { }
+        internal static void ReadCalculationTable(H_CalculationSelection* selection) { }
+        internal static void SetCalculationTableChanged(H_CalculationSelection* selection, bool changed) { }
+        internal static void* GetChildOrders(H_OrderNew* order) { return null; }
+        internal static H_OrderNew* FindSubOrderBySupplierAndSurface(void* childOrders, H_DbId* supplierId, int surfaceType) { return null; }
+        internal static DbIdHandle* GetSubOrder(H_OrderNew* subOrder) { return null; }
+        internal static int GetSurfaceType(H_OrderNew* subOrder) { return 0; }
+        internal static void* GetListArticleProfile(H_OrderNew* order) { return null; }
+        internal static void* GetListWeightArticleProfile(H_OrderNew* order) { return null; }
+        internal static double SetupCost(void* profiles) { return 0; }
+        internal static double TotalBarsWeight(void* profiles) { return 0; }
+        internal static double SurchargeForProfileUnitOfMeasure(void* profiles) { return 0; }
+        internal static void WriteLogFile(H_OrderNew* order) { }
+    }
+}

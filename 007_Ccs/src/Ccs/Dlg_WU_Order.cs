@@ -569,7 +569,7 @@ namespace Ccs
                     // The table is only read when validation does not return -1. Calculation mode
                     // is switched to 1 just for the read and set back to 0 afterwards, then the
                     // table is flagged as changed so later pricing picks it up.
-                    if (CcsMFC2CLR.Api.ValidateCalculationTable(OCaSel, 0, Global.Api.NoError()) != -1)
+                    if (CcsMFC2CLR.Api.ValidateCalculationTable(OCaSel, 0, Module1.NoError()) != -1)
                     {
                         CcsMFC2CLR.Api.SetCalculationMode(OCaSel, 1);
                         CcsMFC2CLR.Api.ReadCalculationTable(OCaSel);
