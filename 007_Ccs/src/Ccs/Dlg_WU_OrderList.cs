@@ -714,6 +714,20 @@ namespace Ccs
             EditObject();
         }
 
+        /// <summary>
+        /// The document of each selected order to the printer, by mail, or to the supplier's
+        /// portal (the output items of the main window act on this list's selection).
+        /// </summary>
+        private unsafe void OutputResult(H_ResultDestination destination)
+        {
+            foreach (DataGridViewRow row in this.GetListView().SelectedRows)
+            {
+                if (row.Cells[0].Value is HN_Order order)
+                    Module1.OrderOutputResult(order.GetOrder(), destination);
+            }
+            GC.KeepAlive(this);
+        }
+
         private void MI_MenuOutputPrint_Click(object sender, EventArgs e)
         {
             this.OutputResult(H_ResultDestination.PRINTER);
