@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 namespace Ccs
 {
-	public partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
+	public unsafe partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
 	{
 
         public Dlg_WU_DrawView userControl1 { get { return (Dlg_WU_DrawView) (object) (Drawing); } }
@@ -429,6 +429,24 @@ namespace Ccs
 
 		//------------------------------
 		
+		/// <summary>
+		/// The edit form of a job item (HN_Item.LocalForm), placed in the manager's edit panel:
+		/// built, translated and filled from the item.
+		/// </summary>
+		public Dlg_WU_Item(HN_Construction aCurrentItem, HN_Manager aManager)
+		{
+			this.m_pManager = aManager;
+			this.m_psplitContainer = aManager?.PanelEditListContainer;
+			this.fCurrentItem = aCurrentItem;
+			this.InitializeComponent();
+			this.InitializeSurfaceGlassCompletion();
+			this.SetIcons();
+			this.Translate();
+			this.ReadIniFile();
+			this.Init(aCurrentItem);
+			this.InitControlsFromObject();
+		}
+
 		public void Init(HN_Construction aCurrentItem)
 		{
 			this.fCurrentItem = aCurrentItem;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Velranex;
 
 namespace Ccs
 {
@@ -82,12 +83,62 @@ namespace Ccs
             }
         }
 
+        private void Translate()
+        {
+            using (HN_Translation translation = new HN_Translation("WU_SOLPROT"))
+            {
+                translation.Translate(GroupBox_GeneralData, 0);
+                translation.Translate(Label_DbId, 1);
+                translation.Translate(Label_Description, 2);
+                translation.Translate(GroupBox_Placement, 3);
+                translation.Translate(Label_Type, 4);
+                translation.Translate(Label_Thickness, 5);
+                translation.Translate(Label_BladesSpacing, 6);
+            }
+            GC.KeepAlive(this);
+        }
+
+        private void Button_History_Click(object sender, EventArgs e)
+        {
+            m_SolarProtection?.EditObjectInfo();
+            GC.KeepAlive(this);
+        }
+
         public HN_SolarProtection SolarProtection
         {
             get
             {
                 return m_SolarProtection;
             }
+        }
+
+        /// <summary>
+        /// Shows the shading object: code, description, type, and the blade measures that the
+        /// type handler shows only for types with blades. Events are held while the fields fill.
+        /// </summary>
+        public virtual unsafe void InitControlsFromObject()
+        {
+            if (m_SolarProtection != null)
+            {
+                m_BlockEvent = true;
+                TextBox_Code.Text = m_SolarProtection.Code;
+                TextBox_Description.Text = m_SolarProtection.Description;
+                int type = (int)Module1.SolarProtection_GetType(m_SolarProtection.NativeSolarProtection);
+                if (type < ComboBox_Type.Items.Count)
+                    ComboBox_Type.SelectedIndex = type;
+                TextBox_Thickness.Text = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection).ToString("N3");
+                TextBox_BladesSpacing.Text = Module1.SolarProtection_GetBladesSpacing(m_SolarProtection.NativeSolarProtection).ToString("N3");
+                m_BlockEvent = false;
+                bool flag = Module1.SolarProtection_HasBlades(m_SolarProtection.NativeSolarProtection);
+                TextBox_BladesSpacing.Visible = flag;
+                Label_BladesSpacing.Visible = flag;
+                label_BladesSpacing_mm.Visible = flag;
+                TextBox_Thickness.Visible = flag;
+                Label_Thickness.Visible = flag;
+                Label_Thickness_mm.Visible = flag;
+                m_ThermalData?.DiffuseLightTransmission_IsVisible(flag);
+            }
+            GC.KeepAlive(this);
         }
 
         public virtual void SaveControlsToObjects()

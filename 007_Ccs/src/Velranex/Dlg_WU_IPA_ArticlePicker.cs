@@ -38,7 +38,7 @@ namespace Velranex
         private AdvTree treeViewArticles;
         private DevComponents.DotNetBar.ElementStyle defaultElementStyle;
         private DevComponents.DotNetBar.ElementStyle selectedElementStyle;
-        private VelranexAutoCompleteTextBox searchTextBox;
+        private CcsAutoCompleteTextBox searchTextBox;
         private TableLayoutPanel tableLayoutPanelRightHorizontal;
         private Panel panelButtons;
         private Button buttonOK;
@@ -97,13 +97,13 @@ namespace Velranex
                 // The piece-article drawing is created in both modes, because the constructor
                 // always hosts it in the lower preview panel; ReleaseResources frees it with ljd
                 // followed by delete.
-                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Kernel.dotnet.Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
+                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
                 try
                 {
                     H_Profiles16.H_Profiles.H_Drawing* H_Drawing2;
                     if (H_Drawing != null)
                     {
-                        H_Drawing2 = Kernel.dotnet.Module1.lyp(H_Drawing);
+                        H_Drawing2 = Module1.lyp(H_Drawing);
                     }
                     else
                     {
@@ -118,7 +118,7 @@ namespace Velranex
                     // handler.
                     if (H_Drawing != null)
                     {
-                        Kernel.dotnet.Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                        Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                     }
                     throw;
                 }
@@ -177,8 +177,8 @@ namespace Velranex
                 // Each native drawing is released with ljd and then its memory is freed with
                 // delete using the same size it was allocated with; the pointer is then set to
                 // null so a second call does nothing.
-                Kernel.dotnet.Module1.ljd(pProfileDrawing);
-                Kernel.dotnet.Module1.delete(((void*)pProfileDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                Module1.ljd(pProfileDrawing);
+                Module1.delete(((void*)pProfileDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                 this.m_pProfileDrawing = null;
             }
             Dlg_WU_DrawView profileDrawing = this.m_ProfileDrawing;
@@ -193,8 +193,8 @@ namespace Velranex
             H_Profiles16.H_Profiles.H_Drawing* pPieceArticleDrawing = this.m_pPieceArticleDrawing;
             if (pPieceArticleDrawing != null)
             {
-                Kernel.dotnet.Module1.ljd(pPieceArticleDrawing);
-                Kernel.dotnet.Module1.delete(((void*)pPieceArticleDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                Module1.ljd(pPieceArticleDrawing);
+                Module1.delete(((void*)pPieceArticleDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                 this.m_pPieceArticleDrawing = null;
             }
         }
@@ -225,14 +225,14 @@ namespace Velranex
             {
                 // Length articles show a profile drawing in the upper panel in place of a picture;
                 // the same allocate, lyp and free-on-failure pattern as the constructor applies.
-                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Kernel.dotnet.Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
+                H_Profiles16.H_Profiles.H_Drawing* H_Drawing = (H_Profiles16.H_Profiles.H_Drawing*)Module1.@new((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing));
                 H_Profiles16.H_Profiles.H_Drawing* H_Drawing2;
                 try
                 {
                     H_Profiles16.H_Profiles.H_Drawing* H_Drawing3;
                     if (H_Drawing != null)
                     {
-                        H_Drawing3 = Kernel.dotnet.Module1.lyp(H_Drawing);
+                        H_Drawing3 = Module1.lyp(H_Drawing);
                     }
                     else
                     {
@@ -244,7 +244,7 @@ namespace Velranex
                 {
                     if (H_Drawing != null)
                     {
-                        Kernel.dotnet.Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                        Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                     }
                     throw;
                 }
@@ -344,7 +344,7 @@ namespace Velranex
             this.checkBoxWithDrawingFilter = new System.Windows.Forms.CheckBox();
             this.checkBoxWithPictureFilter = new System.Windows.Forms.CheckBox();
             this.labelSearch = new System.Windows.Forms.Label();
-            this.searchTextBox = new VelranexAutoCompleteTextBox();
+            this.searchTextBox = new CcsAutoCompleteTextBox();
             this.tableLayoutPanelTreeView = new System.Windows.Forms.TableLayoutPanel();
             this.treeViewArticles = new DevComponents.AdvTree.AdvTree();
             this.selectedElementStyle = new DevComponents.DotNetBar.ElementStyle();
@@ -665,12 +665,12 @@ namespace Velranex
 
         private void searchText_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            VelranexAutoCompleteTextBox search = (VelranexAutoCompleteTextBox) sender;
+            CcsAutoCompleteTextBox search = (CcsAutoCompleteTextBox) sender;
             if (null != search)
             {
                 // The tree is searched by the suggestion's Name, which holds the article code, and
                 // the first matching leaf is selected.
-                VelranexAutoCompleteTextBoxItem item = search.AutoCompleteSuggestionList[search.SelectIndex];
+                CcsAutoCompleteTextBoxItem item = search.AutoCompleteSuggestionList[search.SelectIndex];
                 if ((null != item) && ("" != item.Name))
                 {
                     foreach (HN_TreeNode node in this.treeViewArticles.Nodes)
@@ -684,7 +684,7 @@ namespace Velranex
 
         private void searchText_AutoCompleteUpdate(object sender, System.EventArgs e)
         {
-             VelranexAutoCompleteTextBox search = (VelranexAutoCompleteTextBox)sender;
+             CcsAutoCompleteTextBox search = (CcsAutoCompleteTextBox)sender;
              if (null != search)
              {
                  // The suggestion list is rebuilt only for non-empty text and a filled tree;
@@ -706,7 +706,7 @@ namespace Velranex
         /// stops. Nodes of type ep_ipa_paArticle with children are searched through; all others are
         /// matched on their own code.
         /// </summary>
-        private bool searchText_AutoCompleteUpdateInTreeNodes(HN_TreeNode treeNode,VelranexAutoCompleteTextBox searchbox)
+        private bool searchText_AutoCompleteUpdateInTreeNodes(HN_TreeNode treeNode,CcsAutoCompleteTextBox searchbox)
         {
             if (searchbox.AutoCompleteSuggestionList.Count >= searchbox.MaxSuggestItems)
             {
@@ -716,7 +716,7 @@ namespace Velranex
             HN_EditedObject itemData = treeNode.ItemData;
             if (itemData != null)
             {
-                if (treeNode.Nodes.Count > 0 && itemData.TypeObject == VELRANEX_pt_type.ep_ipa_paArticle)
+                if (treeNode.Nodes.Count > 0 && itemData.TypeObject == CCS_pt_type.ep_ipa_paArticle)
                 {
                     foreach (HN_TreeNode node in treeNode.Nodes)
                     {
@@ -734,7 +734,7 @@ namespace Velranex
                     if (itemData.Code.Contains(searchbox.Text))
                     {
                         bool exist = false;
-                        foreach (VelranexAutoCompleteTextBoxItem listitem in searchbox.AutoCompleteSuggestionList)
+                        foreach (CcsAutoCompleteTextBoxItem listitem in searchbox.AutoCompleteSuggestionList)
                         {
                             if (listitem.Name == itemData.Code)
                             {
@@ -752,7 +752,7 @@ namespace Velranex
                             {
                                 text = text.Substring(0,40) + "...";
                             }
-                            VelranexAutoCompleteTextBoxItem newItem = new VelranexAutoCompleteTextBoxItem(itemData.Code,
+                            CcsAutoCompleteTextBoxItem newItem = new CcsAutoCompleteTextBoxItem(itemData.Code,
                                                                                                  text,
                                                                                                  -1,
                                                                                                  false);

@@ -17,8 +17,9 @@ namespace Ccs
     using Presentation.Winforms.CustomControls;
     using Presentation.WPF;
     using Presentation.WPF.VariableExpression;
+    using Kernel.dotnet.wrapper;
 
-public partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
+public unsafe partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor
     {
         /// <summary>
         /// Returns true only when the number is non-empty, free of the listed characters and not
@@ -30,7 +31,7 @@ private bool ValidateEdvNo()
             bool flag = true;
             HN_Translation t = new HN_Translation("WU_JOBITEM");
             // Folders carry no item number, so they always pass this check.
-            if (this.CurrentItem.TypeObject != VELRANEX_pt_type.PT_FOLDER)
+            if (this.CurrentItem.TypeObject != CCS_pt_type.PT_FOLDER)
             {
                 char[] invalidChars = new char[] { 
                     '?', '*', '\\', '.', ',', ';', ':', '|', '[', ']', 
@@ -139,14 +140,14 @@ private void SetVat()
 /// </summary>
 private void InitAutoCompleteListCombobox()
         {
-            HN_Translation trans = new Kernel.dotnet.HN_Translation("WU_JOBITEM");
+            HN_Translation trans = new HN_Translation("WU_JOBITEM");
             /* surface */
             this.cb_SurfaceFinish.Items.AddRange(this.m_pCompletionSurfaceFinish.VariableList.ToArray());
             this.cb_SurfaceFinish.AutoCompleteListSource.AddRange(this.m_pCompletionSurfaceFinish.CompletionList.ToArray());
             this.cb_SurfaceFinish.ImageCompletion = this.imageList16x16.Images["Unlink"];
             this.cb_SurfaceFinish.ImageItems = this.imageList16x16.Images["Link"];
             /* glass */
-            this.cb_Glass.Items.Add(new VelranexAutoCompleteComboboxItemSeparator());
+            this.cb_Glass.Items.Add(new CcsAutoCompleteComboboxItemSeparator());
             VelranexAutoCompleteComboboxItemMenu menu = new VelranexAutoCompleteComboboxItemMenu();
             menu.type = 2;
             menu.Description = trans.Get(0x5D, "_Create from..");
@@ -172,7 +173,7 @@ private void InitAutoCompleteListCombobox()
             menu3.getDescription = new functionGetStringPtr(this.GetGlassDescription);
             menu3.Tag = false;
             this.cb_Glass.Items.Add(menu3);
-            this.cb_Glass.Items.Add(new VelranexAutoCompleteComboboxItemSeparator());
+            this.cb_Glass.Items.Add(new CcsAutoCompleteComboboxItemSeparator());
             this.cb_Glass.AutoCompleteListSource.AddRange(this.m_pCompletionGlassTable.CompletionList.ToArray());
             this.cb_Glass.ImageCompletion = this.imageList16x16.Images["GlassTable"];
             this.cb_Glass.ImageItems = this.imageList16x16.Images["Link"];
