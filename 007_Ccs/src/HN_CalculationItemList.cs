@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
+using cscc;
 
 /// <summary>
 /// List of calculation items; disposing it disposes each item and empties the list.

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using MelneRen.PropertyGrid;
+using pr = HN_IPAExpressionDouble;
 
 #endregion
 

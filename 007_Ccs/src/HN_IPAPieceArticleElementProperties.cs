@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using MelneRen.PropertyGrid;
+using DoubleExpressionDouble = HN_IPAExpressionDouble;
+using DoubleExpressionBool = IPAExpressionBoolean;
 
 partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
 {

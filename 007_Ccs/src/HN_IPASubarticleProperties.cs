@@ -6,6 +6,8 @@ using System.Globalization;
 using System.Runtime.CompilerServices;
 using MelneRen.PropertyGrid;
 using Kernel.dotnet;
+using pr = HN_IPAExpressionDouble;
+using ps = IPAExpressionBoolean;
 
 /// <summary>
 /// Property-grid model for one sub-article: each editable value is written straight back into the

@@ -77,3 +77,6 @@ public partial class HN_JobItemInfillTypeChoiceRow : HN_JobItemInfillTypeOptionR
 		}
 	}
 }
+
+/// <summary>The handler of a row's selection change (OnDynamicChanged): the event's arguments and the row's value.</summary>
+public delegate void OnSelection(EventArgs e, object value);

@@ -3,10 +3,10 @@ using Kernel.dotnet;
 /// <summary>
 /// Init registers this instance as the kernel's shared interface.
 /// </summary>
-public class HN_KernelDotNetVelranexInterface : HN_IKernelDotNetVelranexInterface
+public class HN_KernelDotNetCcsInterface : HN_IKernelDotNetCcsInterface
 {
 	public static void Init()
 	{
-		HN_IKernelDotNetVelranexInterface.initializeInterface(new HN_KernelDotNetVelranexInterface());
+		HN_IKernelDotNetCcsInterface.initializeInterface(new HN_KernelDotNetCcsInterface());
 	}
 }

@@ -6,7 +6,7 @@ using DevComponents.DotNetBar;
 using kernel;
 using boost;
 
-public partial class HN_SolarProtection : Ccs.HN_EditedObject
+public partial class HN_SolarProtection : HN_EditedObject
 {
 
 }

@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using IPAExpressionDouble = HN_IPAExpressionDouble;
 
 /// <summary>
 /// PropertyGridに様々な付加価値を付けるためのモジュールです。
@@ -270,7 +271,7 @@ internal class HN_Variable
         /// <param name="culture">使用する CultureInfo</param>
         /// <param name="value">変換する文字列値オブジェクト</param>
         /// <returns>変換された値オブジェクト。</returns>
-        public override Object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, Object value)
+        public override unsafe Object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, Object value)
         {
             if (value.GetType() == typeof(string))
             {
@@ -344,7 +345,7 @@ internal class HN_Variable
         /// <param name="culture">使用する CultureInfo</param>
         /// <param name="value">変換する文字列値オブジェクト</param>
         /// <returns>変換された値オブジェクト。</returns>
-        public override Object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, Object value)
+        public override unsafe Object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, Object value)
         {
             if (value.GetType() == typeof(string))
             {

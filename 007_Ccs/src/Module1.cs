@@ -17,6 +17,14 @@ using Presentation.WPF;
 using Kernel.dotnet.Database;
 using HDrawingGeneratorContainer;
 using glm;
+using GraphElement = Kernel.dotnet.SceneGraph.GraphElement;
+using aad = std.aad;
+using aae = std.aae;
+using aaf = std.aaf;
+using aag = std.aag;
+using aah = std.aah;
+using abq = std.abq;
+using _Container_base0 = std._Container_base0;
 
 internal unsafe partial class Module1
 {

@@ -37,7 +37,6 @@ internal static ulong grl(std.da* self){return 9223372036854775807ul;}
 /// 4095 allocates 4096 bytes through gru. There is no overflow guard on the increment.
 /// </summary>
 internal static sbyte* grv(std.gf* _Al,ulong* _Capacity){*_Capacity=*_Capacity+1;ulong count=*_Capacity;void* buffer;if(count>=4096ul)buffer=gru(count);else if(count!=0ul)buffer=@new(count);else buffer=null;*_Capacity=*_Capacity-1;return(sbyte*)buffer;}
-internal static void delete(void* ptr,void* place,u.__clr_placement_new_t tag){return;}
 internal static void gsc(CObject* self){}
 internal static void gsd(void* p){delete(p);}
 static internal void gsg(){_atexit_m((delegate*<void>)(&gsh));}
@@ -67,7 +66,6 @@ internal static void delete(void* ptr,void* place,g.__clr_placement_new_t tag){r
 /// called on it. CY, CZ and -CZ share light pink.
 /// </summary>
 internal static System.Drawing.Color ColorOfSide(string side){ if (side.Equals("--"))return System.Drawing.Color.Gray;if (side.Equals(" X"))return System.Drawing.Color.Blue;if (side.Equals("-X"))return System.Drawing.Color.SpringGreen;if (side.Equals(" Y"))return System.Drawing.Color.Violet;if (side.Equals("-Y"))return System.Drawing.Color.Orange;if (side.Equals(" Z"))return System.Drawing.Color.Red;if (side.Equals("-Z"))return System.Drawing.Color.Yellow;if (side.Equals("CX"))return System.Drawing.Color.LightBlue;if (side.Equals("-CX"))return System.Drawing.Color.LightGreen;if (side.Equals("CY"))return System.Drawing.Color.LightPink;if (side.Equals("-CY"))return System.Drawing.Color.LightSalmon;if (side.Equals("CZ"))return System.Drawing.Color.LightPink;if (side.Equals("-CZ"))return System.Drawing.Color.LightPink;return System.Drawing.Color.Black;}
-internal static void delete(void* ptr,void* place,q.__clr_placement_new_t tag){return;}
 internal static void gxa(PermanentData**_First,PermanentData**_Last,std.qo* _Al){}
 /// <summary>
 /// 56-byte elements; the limit is the floor of 2^64 divided by 56, so the product cannot wrap.

@@ -55,7 +55,7 @@ public partial class HN_LanguageItemList : Presentation.Winforms.Translation.Lan
         GC.KeepAlive(this); // finalizer could be called as native method calling.
     }
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         // Dispose(true) is being called by the user, so clean up both managed
         // and unmanaged resources
@@ -65,6 +65,11 @@ public partial class HN_LanguageItemList : Presentation.Winforms.Translation.Lan
         GC.KeepAlive(this); // finalizer could be called as native method calling.
     }
 }
+
+/// <summary>
+/// The mode of a copy on the clipboard (ClipBoardGlobal.Mode); no file names one of its values.
+/// </summary>
+public enum HN_CP_MODE { }
 
 /// <summary>
 /// ClipBoardGlobal class

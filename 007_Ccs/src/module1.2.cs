@@ -725,7 +725,7 @@ internal unsafe partial class Module1
 	/// Disposes each locked object and clears its slot before emptying the list, so no slot keeps a
 	/// disposed object.
 	/// </summary>
-	internal static void UnlockDB(LockedObjectList locked)
+	internal static void UnlockDB(HN_PtObjectList locked)
 	{
 		int num = 0;
 		if (num < locked.size())
@@ -1191,10 +1191,6 @@ internal unsafe partial class Module1
 		return (std.db*)ptr;
 	}
 
-	internal static unsafe void delete(void* A_0, void* A_1, aa.__clr_placement_new_t A_2)
-	{
-	}
-
 	internal static unsafe void DestroySystemErrorCategory(std._System_error_category* a)
 	{
 	}
@@ -1271,10 +1267,6 @@ internal unsafe partial class Module1
 		nint num = (nint)System.Runtime.InteropServices.GCHandle.Alloc(gCHandle.Target);
 		*(long*)a = (long)num;
 		return a;
-	}
-
-	internal static unsafe void delete(void* A_0, void* A_1, ae.__clr_placement_new_t A_2)
-	{
 	}
 
 	/// <summary>

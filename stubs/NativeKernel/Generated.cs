@@ -18,7 +18,6 @@ public enum BUTT_TXT { CONST_BTN_OK }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ByteVector { }
 public enum CAD_OBJECT_TYPE { CIRCLE, GROUP, HATCH, LINE, LINE_DIMENSION, POINT }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CCSSuppNameList { }
-public enum CCS_pt_type { C_pt_item, C_pt_phase, CCS_COLORS_RAL, CCS_EPD_TRANSPORT, CCS_FORMLANGUAGE_PT, CCS_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE, CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE, CCS_MANAGEMENT_TYPE_SURFACES, CCS_ORDER_TYPE, CCS_OT_GROUP_ITEM, CCS_OT_JOB, CCS_OT_JOB_ITEM, CCS_OT_JOB_PART_LIST, CCS_OT_LENGTH, CCS_PERMANENT_DATA, CCS_PT_ANGLE_BEAD, CCS_PT_BBDD_LINKER, CCS_PT_BISEL, CCS_PT_EMPTY_DATA_TYPE, CCS_PT_FILE, CCS_PT_FOLDER, CCS_PT_GLASS_BEAD, CCS_PT_GLASS_COMP, CCS_PT_GLASS_TABLE, CCS_pt_Hatch, CCS_PT_INFILL_POINT, CCS_PT_ITEM, CCS_pt_job, CCS_PT_JOB_ITEM, CCS_PT_LENGTH_ARTICLE, CCS_PT_NONE, CCS_PT_PHASE, CCS_PT_PIECE, CCS_PT_PIECE_ARTICLE, CCS_PT_PROFIL, CCS_PT_SCOP_SWITCHER, CCS_PT_SERIES, CCS_PT_SPECIAL_OPENING, CCS_PT_TECHNICAL_GROUP, CCS_pt_type_AccessKey, CCS_pt_type_Group, CCS_pt_type_InsertPoint, CCS_pt_type_Item, CCS_pt_type_Job, CCS_pt_type_KitDef_Articles, CCS_pt_type_Phase, CCS_structure_type, CCS_SUPP_GLASS_ADDRESS, CCS_SURFACE_FINISH, ccsJobItemCode, ccsPerma_PhaseCode, ccsPhaseCode, CCSPT_UNKNOWN, DRAWING, E_GRP, E_ITM, E_PHA, E_SCL, EdgeType, eDonType, eDrawingInformationType, eDrawingType, eDynamicSelectionListType, eEmptyDataType, eGroup, eHatchInformationType, eHatchType, eItem, EL_PT_drawing_list, EL_PT_dynamic_selection_list, EL_PT_glass_table_list, eLayoutType, ePhase, eProfileType, ePT_JobItem, ePT_Phase, eSceneType, eSolProtListType, eSurfaceInformationType, eSurfaceType, Fabricator, FabricatorSystem, GlassTable, HD_PT_ACTION, InfillType, kLBC_3DFRAMEWORK, Layer, LOCALSOURCING_CCS, MACHINE_CCS, MaterialsList, mph_material, NodeType, none, order_object, OrderList, PieceArticleList, PRODUCTION_DATA_AREA_ARTICLE, PRODUCTION_DATA_GLASS_TABLE, PRODUCTION_DATA_LENGTH_ARTICLE, pt_AccidentalLoad, pt_AccumulatableParameters, pt_actionList, PT_ADRESS, pt_article, pt_AssemblyStandard, pt_BucklingLength, pt_CalculationTable, pt_Choice, pt_Construction, pt_ConstructionMacro, pt_Currency, pt_DataIntegration, pt_DefaultForceUnit, pt_DefaultLengthUnit, pt_DefaultSectionAssembly, pt_DeformationLimitCombination, PT_DIRECTORY, PT_DWGDIRECTORY, pt_DynamicSelection, pt_EdgeTypeMacro, pt_FatigueLoadCombination, pt_formLanguageText, pt_formLanguageTextGroup, PT_FORMULAS, pt_GapMethod, pt_glass_composite, pt_glass_flat, pt_glass_pane, pt_group, pt_Group, PT_GROUP, pt_Help, PT_HTMLDIRECTORY, PT_IMGDIRECTORY, pt_InfillTypeMacro, pt_IrregularShapedGlassTable, pt_Item, PT_ITEM, pt_job, pt_Job, PT_JOB_DIRECTORY, PT_JOBLIB_DIRECTORY, pt_JobRelatedArticleSet, pt_ListVulcanizedFrames, PT_MACHINES, pt_MaterialConcrete, pt_MaterialFoundationConcrête, pt_MaterialFoundationSteel, pt_MaterialParameter, pt_MaterialSteel, pt_MemberPositionReferenceFactor, pt_metalsheet, pt_NodeTypeMacro, pt_OCMText, pt_order, pt_Order, PT_ORDER, pt_OrderConfiguration, pt_OrderNumberConfiguration, pt_Others, pt_Palette, pt_PartLengthArticle, PT_PERMANENT_GLAZING_TABLES, PT_PERMANENT_SAVE_PROTECTION, pt_Phase, PT_PHASE, pt_PieceArticle, pt_product_trader_list, pt_ProfileCombination, pt_PushoverAnalysis, pt_RegressionLine, PT_ROOT_DIRECTORY, pt_RotationalConstraintOfUnitaryElement, pt_RulesDefinition, pt_RWOToHollow, pt_RWOToThinWalled, pt_Section, pt_setup, pt_SoftwareConfiguration, pt_SpectralsAnalysis, pt_StandardRWOAsym, pt_StrengthLimitCombination, PT_STRUCTURE, PT_SYSTEM_DIRECTORY, pt_TextData, pt_TimeHistoryAnalysis, PT_TXTDIRECTORY, pt_type_group, pt_type_permanentdata, pt_type_size, pt_TypeParameter, pt_TypesMacro, PT_UNDEFINED, pt_UnitInformation, pt_unknown, PT_USER_DIRECTORY, pt_UserConfiguration, ptOrderArticle, ptOrderMetalSheet, ptOrderPort, ptTransport, SolarProtection, STCO, SurfaceFinish, User }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgConstrTabFramework3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgWait { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CModel { }
@@ -168,7 +167,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositeConstructionModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositePart { }
-public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHASE_PT_TYPE, SURFACE_FINISH_PT_TYPE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { public long WsParameter; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticlePart { }
@@ -964,14 +962,7 @@ namespace SceneGraph {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndPart { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SimpleSceneGraphGenerator { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Container_base0 { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aad { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aae { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aaf { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aag { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aah { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aai { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abq { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abs { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abu { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abw { }
@@ -1371,20 +1362,7 @@ namespace q {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 namespace std {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AFX_MSGMAP { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDialog { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgConstrTabFramework3D { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgFrameworkTab { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgJobExecute { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgJobItemLoop { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgLengthArticle { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgLengthArticle1 { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgLengthArticleComplete { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CDlgLengthArticleFasteningDirection { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CObject { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct CWnd { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Dlg_LengtharticleFasteningDirSaw { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FacadeArticlePriceList { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
@@ -1394,7 +1372,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_LengthArticle { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Order { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWindAndSnowResults { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticlePrice { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionInsertDXF { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType { }
@@ -1409,7 +1386,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Error { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_FrameworkTypeReference { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GenFramework { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GridValue { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElement { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Hatch { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { }
@@ -1420,16 +1396,12 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point2D { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectButton { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectButtonAddress { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteria { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticReportData { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticResources { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TranslationDlg { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableChoice8Expression { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_VariableExpression { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LanguageSupport { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeCellRowVector { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeCellVector { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeConstructionContent { }
@@ -1509,24 +1481,12 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct al { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct am { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ank { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ans { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct anw { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct anx { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct anz { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aoa { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aob { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aol { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awn { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awq { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awr { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awt { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct awv { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aww { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axd { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axe { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axf { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axm { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct axz { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ay { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ba { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct bb { }
@@ -1897,12 +1857,10 @@ internal unsafe partial class Module1 {
   internal static void ExportCountryCodes() { }
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
-  internal static void* FindCurrencyDecimalFromCombo(global::CWnd* a0, uint a1) { return (void*)NativeHeap.Block(8); }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
   internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
   internal static string FirstArticleFabricatorPrefix(global::H_CcsObjectHandler* a0, bool a1) { return default; }
   internal static string FirstArticlePartnerPrefix() { return default; }
-  internal static void FormatPriceWithDecimalRealDigits(global::CWnd* a0, uint a1, void* a2) { }
   internal static void FreeAadNodes(global::std.aad* a0, global::std.aaf* a1) { }
   internal static void FreeBlock(ulong a0) { }
   internal static void FreeHkNodes(global::std.hk* a0, global::std.hl* a1) { }
@@ -2217,12 +2175,9 @@ internal unsafe partial class Module1 {
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void TransferCountryCodes() { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void UnlockDB<T0>(T0 a0) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
-  internal static void ___CxxCallUnwindDelDtor(void* a0, global::std.CDlgLengthArticleFasteningDirection* a1) { }
-  internal static void ___CxxCallUnwindDelDtor(void* a0, global::std.Dlg_LengtharticleFasteningDirSaw* a1) { }
   internal static void __ehvec_dtor(void* a0, ulong a1, ulong a2, void* a3) { }
   internal static sbyte* __std_find_trivial_1(void* a0, void* a1, byte a2) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int* __std_find_trivial_4(void* a0, void* a1, uint a2) { return (int*)NativeHeap.Block(sizeof(int)); }
@@ -2619,34 +2574,6 @@ internal unsafe partial class Module1 {
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
   internal static global::CDlgConstrTabFramework3D* jxl(global::CDlgConstrTabFramework3D* a0, global::H_Construction* a1, uint a2, global::CWnd* a3) { return (global::CDlgConstrTabFramework3D*)NativeHeap.Block(sizeof(global::CDlgConstrTabFramework3D)); }
-  internal static void jyq(global::std.awq* a0, global::std.awr* a1) { }
-  internal static void jyy(global::std.awv* a0) { }
-  internal static global::std.AFX_MSGMAP* kac() { return (global::std.AFX_MSGMAP*)NativeHeap.Block(sizeof(global::std.AFX_MSGMAP)); }
-  internal static bool kbb(global::std.CDlgJobItemLoop* a0) { return default; }
-  internal static void kbs(global::std.axd* a0) { }
-  internal static void kbu(global::std.ans* a0) { }
-  internal static global::std.AFX_MSGMAP* kdc() { return (global::std.AFX_MSGMAP*)NativeHeap.Block(sizeof(global::std.AFX_MSGMAP)); }
-  internal static void kdl(global::std.CDlgLengthArticle* a0, int a1) { }
-  internal static int kdp(global::std.CDlgLengthArticle* a0) { return default; }
-  internal static void kef(global::std.CDlgLengthArticle* a0) { }
-  internal static void kff(global::std.CDlgLengthArticle* a0) { }
-  internal static bool kfm(global::std.CDlgLengthArticle* a0) { return default; }
-  internal static global::std.AFX_MSGMAP* kge() { return (global::std.AFX_MSGMAP*)NativeHeap.Block(sizeof(global::std.AFX_MSGMAP)); }
-  internal static void kgi(global::std.CDlgLengthArticle1* a0, int a1) { }
-  internal static bool khs(global::std.CDlgLengthArticle1* a0) { return default; }
-  internal static global::std.AFX_MSGMAP* kkf() { return (global::std.AFX_MSGMAP*)NativeHeap.Block(sizeof(global::std.AFX_MSGMAP)); }
-  internal static void kkn(global::std.CDlgLengthArticleComplete* a0) { }
-  internal static void kko(global::std.CDlgLengthArticleComplete* a0) { }
-  internal static void kkp(global::std.CDlgLengthArticleComplete* a0) { }
-  internal static void kkq(global::std.CDlgLengthArticleComplete* a0) { }
-  internal static void kmm(object a0) { }
-  internal static object kmn() { return default; }
-  internal static void kmo() { }
-  internal static bool knf() { return default; }
-  internal static bool kng() { return default; }
-  internal static void knj() { }
-  internal static void knx(global::std.LanguageSupport* a0) { }
-  internal static void koa() { }
   internal static char* kot(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void kpn(global::H_DbId* a0, global::H_DbId* a1) { }
@@ -2658,7 +2585,6 @@ internal unsafe partial class Module1 {
   internal static char* kra(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void* krj() { return (void*)NativeHeap.Block(8); }
   internal static int krk(void* a0) { return default; }
-  internal static void ksq(global::std.H_TranslationDlg* a0) { }
   internal static void ksx(void* a0) { }
   internal static void ksy(void* a0, void* a1) { }
   internal static void kud(global::H_Point3D* a0, double a1, double a2, double a3) { }
@@ -2706,15 +2632,10 @@ internal unsafe partial class Module1 {
   internal static void* lnc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* lny(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
   internal static void lsr(void* a0) { }
-  internal static void* lut(global::CWnd* a0, int a1) { return (void*)NativeHeap.Block(8); }
   internal static void* lwu() { return (void*)NativeHeap.Block(8); }
   internal static bool lwv(void* a0, int a1) { return default; }
   internal static void lxk(global::H_ViewWnd* a0, global::E_RendererType a1) { }
-  internal static void mao(global::CWnd* a0, int a1) { }
-  internal static void mao(void* a0, int a1) { }
-  internal static long mbo(global::std.H_TranslationDlg* a0) { return default; }
   internal static void mbx(void* a0, global::H_DxfConfig* a1) { }
-  internal static void mcd(global::CWnd* a0) { }
   internal static void mch(global::H_DimConfigurations* a0, global::H_DimConfigurations* a1) { }
   internal static global::H_DimConfigurations* mci(void* a0) { return (global::H_DimConfigurations*)NativeHeap.Block(sizeof(global::H_DimConfigurations)); }
   internal static void memmove(void* a0, void* a1, ulong a2) { }
@@ -2779,8 +2700,8 @@ internal unsafe partial class Module1 {
   internal static void ntc(void* a0, bool a1) { }
   internal static void nu() { }
   internal static void nvl(global::H_CsysOn3D* a0, global::H_CsysOn3D* a1) { }
-  internal static void nxg(global::CWnd* a0, int a1) { }
   internal static void nxo(global::PtObject* a0, long a1) { }
+  internal static bool nxr(global::HG_Edge* a0, global::E_ViewCrossSectionDirection a1) { return default; }
   internal static bool nya(global::H_CrossSectionSelectionImplementation* a0) { return default; }
   internal static void nyb(global::H_CrossSectionSelectionImplementation* a0) { }
   internal static global::HWindAndSnowResults* nyb(global::HWindAndSnowResults* a0) { return (global::HWindAndSnowResults*)NativeHeap.Block(sizeof(global::HWindAndSnowResults)); }
@@ -2963,13 +2884,6 @@ internal unsafe partial class Module1 {
   internal static global::HP_Article* qtj(global::H_SpecificArticlePiece* a0) { return (global::HP_Article*)NativeHeap.Block(sizeof(global::HP_Article)); }
   internal static void quz(ulong a0) { }
   internal static void qwf() { }
-  internal static void qwr(global::std.CDialog* a0) { }
-  internal static void qyv(void* a0, int a1) { }
-  internal static void* rfc(global::std.H_ArticlePrice* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* rfc(global::std.H_ArticlePrice* a0, global::std.H_ArticlePrice* a1) { return (void*)NativeHeap.Block(8); }
-  internal static void rft(global::std.H_SelectButton* a0) { }
-  internal static global::std.Dlg_LengtharticleFasteningDirSaw* rhk(global::std.Dlg_LengtharticleFasteningDirSaw* a0, global::CWnd* a1) { return (global::std.Dlg_LengtharticleFasteningDirSaw*)NativeHeap.Block(sizeof(global::std.Dlg_LengtharticleFasteningDirSaw)); }
-  internal static global::std.CDlgLengthArticleFasteningDirection* rhl(global::std.CDlgLengthArticleFasteningDirection* a0, global::CWnd* a1) { return (global::std.CDlgLengthArticleFasteningDirection*)NativeHeap.Block(sizeof(global::std.CDlgLengthArticleFasteningDirection)); }
   internal static void rk(global::SQLiteManager* a0) { }
   internal static void rp(global::SQLiteManager* a0) { }
   internal static void rrt(ulong a0) { }
@@ -3792,17 +3706,11 @@ internal static unsafe partial class ProjectLink {
 internal static unsafe partial class HN_ClipboardDrawingInformation {
   internal static string GetKey() { return default; }
 }
-internal static unsafe partial class HN_IKernelDotNetVelranexInterface {
-  internal static void initializeInterface<T0>(T0 a0) { }
-}
 internal static unsafe partial class H_Export {
   internal static void delete(global::H_DbId* a0, long a1) { }
   internal static char* kot(global::H_DbId* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static global::H_DbId* @new(long a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-}
-internal static unsafe partial class HN_KernelDotNetCcsInterface {
-  internal static void Init() { }
 }
 internal static unsafe partial class H_WindString {
   internal static void ToString(long a0, out string a1) { a1 = default; }
