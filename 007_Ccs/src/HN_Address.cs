@@ -94,8 +94,8 @@ public class HN_Address : HN_EditedObject
 
 	public unsafe void Reload()
 	{
-		this.WritePropertyToVELRANEXObject();
-		this.ReadPropertyFromVELRANEXObject();
+		this.WritePropertyToCCSObject();
+		this.ReadPropertyFromCCSObject();
 	}
 
 	public unsafe void RefreshName(string aCode, [MarshalAs(UnmanagedType.U1)] bool bRefreshJobRootList)
@@ -103,8 +103,8 @@ public class HN_Address : HN_EditedObject
 		// The old name is saved to detect a change after the reload.
 		string name = this.m_sName;
 		this.Code = aCode;
-		this.WritePropertyToVELRANEXObject();
-		this.ReadPropertyFromVELRANEXObject();
+		this.WritePropertyToCCSObject();
+		this.ReadPropertyFromCCSObject();
 		// The job list is refreshed only when a manager exists, the caller asked for it, and the
 		// name was null before or has changed.
 		if (this.m_pManager != null && bRefreshJobRootList && (name == null || name != this.m_sName))

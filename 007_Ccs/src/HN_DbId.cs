@@ -283,6 +283,14 @@ public partial class HN_DbId : IDisposable
             GC.KeepAlive(this);
             return m_sSubCode;
         }
+        set
+        {
+            // As in SetFields: the text set here is the sub-code, so a native id is released
+            // rather than read over it.
+            m_sSubCode = value;
+            m_bIsUpToDate = false;
+            DeleteDbId();
+        }
     }
 
     public string Code

@@ -245,18 +245,10 @@ public partial class HN_EditedObject : IDisposable
 
     private void DisposeEnd()
     {
-        if (m_Flags != null )
-            m_Flags.Dispose();
-        // Fields are nulled after dispose so a repeated Dispose call skips them. Note that
-        // HasImage and HasDrawing then throw, because m_Flags is null.
-        m_Flags = null;
-
-
-        if (m_pLockSpec != null)
-            m_pLockSpec.Dispose();
-        m_pLockSpec = null;
-
-
+        // The flags and the lock spec are native values held in the object itself: disposing
+        // resets them.
+        m_Flags = default;
+        m_pLockSpec = default;
     } // DisposeEnd()
 
     /// METHODES

@@ -177,7 +177,7 @@ public partial class HN_Item : HN_Construction
         {
             (*JobItem).readHPfromBuffer();
             GC.KeepAlive(this);
-            ReadPropertyFromVELRANEXObject();
+            ReadPropertyFromCCSObject();
             // The native record gets the parent's job only when the construction update reports
             // failure.
             if (!UpdateConstruction())
@@ -701,7 +701,7 @@ public partial class HN_Item : HN_Construction
         m_rJobParent.JobItemList.Remove(this);
         return true;
     }
-    public unsafe void ReadEnforcementPropertyFromVELRANEXObject()
+    public unsafe void ReadEnforcementPropertyFromCCSObject()
     {
         // The IsSpread and IsForced setters run here and clear the local amounts. The amounts are
         // read again at the end, after the enforced price is set.
@@ -729,9 +729,9 @@ public partial class HN_Item : HN_Construction
     }
     /// <summary>
     /// Spread and forced are stored as 1 or 0, the same values
-    /// ReadEnforcementPropertyFromVELRANEXObject compares against.
+    /// ReadEnforcementPropertyFromCCSObject compares against.
     /// </summary>
-    public unsafe void WriteEnforcementPropertyToVELRANEXObject()
+    public unsafe void WriteEnforcementPropertyToCCSObject()
     {
         ((H_JobItem *)m_pConstruction)->JobItem_SetFamilySpread((m_bIsSpread) ? 1 : 0);
         ((H_JobItem *)m_pConstruction)->JobItem_SetFamilyForced((m_bIsForced) ? 1 : 0);

@@ -10,6 +10,26 @@ public struct H_Flags32
 {
 	private long _Bits;
 
+	public H_Flags32(int bits)
+	{
+		_Bits = bits;
+	}
+
+	/// <summary>The value (0 or 1) of the given bit.</summary>
+	public int Get(int bit)
+	{
+		return (int)((_Bits >> bit) & 1);
+	}
+
+	/// <summary>Sets the given bit to 1 when value is not 0, else to 0.</summary>
+	public void Put(int bit, int value)
+	{
+		if (value != 0)
+			_Bits |= 1L << bit;
+		else
+			_Bits &= ~(1L << bit);
+	}
+
 	[SpecialName]
 	public static unsafe void Assign(H_Flags32* A_0, H_Flags32* A_1)
 	{

@@ -25,6 +25,19 @@ using aag = std.aag;
 using aah = std.aah;
 using abq = std.abq;
 using _Container_base0 = std._Container_base0;
+using Line = Kernel.dotnet.SceneGraph.Line;
+using Mesh = Kernel.dotnet.SceneGraph.Mesh;
+using Polyline = Kernel.dotnet.SceneGraph.Polyline;
+using SGLineGroup = Kernel.dotnet.SceneGraph.SGLineGroup;
+using SGShape = Kernel.dotnet.SceneGraph.SGShape;
+using abs = std.abs;
+using abu = std.abu;
+using abw = std.abw;
+using abz = std.abz;
+using acd = std.acd;
+using ace = std.ace;
+using acj = std.acj;
+using adv = std.adv;
 
 internal unsafe partial class Module1
 {

@@ -56,6 +56,25 @@ namespace Ccs
 		protected bool m_bNeedToUpdate3DFramework;
 
 		/// <summary>
+		/// A new construction of the given kind, with no native construction yet; value is its
+		/// sort id (a new job item is made with 0).
+		/// </summary>
+		protected HN_Construction(int value, CCS_pt_type aTypeObject, HN_Manager aManager)
+			: base("", null, "", aTypeObject, aManager, value)
+		{
+			m_pConstruction = null;
+		}
+
+		/// <summary>
+		/// The construction that wraps a native one of the kernel (a job item read from its job).
+		/// </summary>
+		protected HN_Construction(H_Construction* pConstruction, HN_Manager aManager)
+			: base(aManager)
+		{
+			m_pConstruction = pConstruction;
+		}
+
+		/// <summary>
 		/// Allocates the three native comment strings and the two-slot edge and node arrays. All
 		/// command pointers start as null until the command list is searched.
 		/// </summary>
