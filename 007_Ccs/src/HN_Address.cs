@@ -16,6 +16,18 @@ public class HN_Address : HN_EditedObject
 
 	private string m_sNameFirstName;
 
+	/// <summary>
+	/// An address record of the manager: its reference in the address table is a new native
+	/// type id (72 bytes, freed with the same size), set through DbTypeId or Code.
+	/// </summary>
+	public unsafe HN_Address(HN_Manager aManager)
+		: base("", null, "", CCS_pt_type.PT_ADRESS, aManager)
+	{
+		m_pAddressDbTypeIdReference = (H_DbTypeId*)global::Module1.@new(72UL);
+		m_sName = "";
+		m_sNameFirstName = "";
+	}
+
 	private unsafe void ReleaseOnFinalize()
 	{
 		// The size passed here must match the one used when the reference was allocated.

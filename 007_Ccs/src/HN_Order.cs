@@ -1357,6 +1357,13 @@ public partial class HN_Order : HN_EditedObject
     /// Resets every owned field. Both comment buffers are 32-byte blocks set up by gqs; if the
     /// allocation fails the field is null. The split type starts as NOT_TO_SPLIT.
     /// </summary>
+    /// <summary>The supplier and the delivery address of the order (the local delivery address is set apart).</summary>
+    private void CreateObjectFields()
+    {
+        m_SupplierAddress = new HN_Address(m_pManager);
+        m_DeliveryAddress = new HN_Address(m_pManager);
+    }
+
     private unsafe void Init()
     {
         m_pPOrder = null;

@@ -175,6 +175,17 @@ namespace Ccs
             m_JobItemCompletionGlassTable = null;
         }
 
+        /// <summary>The six addresses of the job (job, building owner, architect, customer, responsible, salesman).</summary>
+        private void CreateObjectFields()
+        {
+            m_rJobAddress = new HN_Address(m_pManager);
+            m_rBuildingOwnerAddress = new HN_Address(m_pManager);
+            m_rArchitectAddress = new HN_Address(m_pManager);
+            m_rCustomerAddress = new HN_Address(m_pManager);
+            m_rResponsibleAddress = new HN_Address(m_pManager);
+            m_rSalesmanAddress = new HN_Address(m_pManager);
+        }
+
         protected override void InitLocalForm()
         {
             base.InitLocalForm();
