@@ -170,6 +170,12 @@ public partial class HN_DbId : IDisposable
 
     
     [return: MarshalAs(UnmanagedType.U1)]
+    /// <summary>The native id of the code; null when the code is held as text only.</summary>
+    unsafe public H_DbId* GetDbId()
+    {
+        return m_pDbId;
+    }
+
     public bool isInitialized()
     {
         bool isInitialized;

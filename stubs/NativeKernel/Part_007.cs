@@ -353,3 +353,8 @@ namespace glm
 {
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 24)] public struct gz { }
 }
+
+// The kernel's result of comparing two ids: the order list reads 0 as "the first comes first",
+// 2 as "the second comes first" and eEqu (1) as equal; the order dialogs name equal Equal and
+// CMP_EQUAL.
+public enum cmp_type { eEqu = 1, Equal = eEqu, CMP_EQUAL = eEqu }

@@ -54,7 +54,7 @@ namespace CCSComp
 
     public class H_ReverserClass_ListOrder_Dll  : Comparer<HN_EditedObject>
     {
-        public override int Compare(HN_EditedObject x, HN_EditedObject y)
+        public override unsafe int Compare(HN_EditedObject x, HN_EditedObject y)
         {
             bool A1, A2, A3, A4;
             A1 = A2 = A3 = A4 = true;
@@ -64,12 +64,12 @@ namespace CCSComp
             if (((HN_Order)x)==null ||
                 ((HN_Order)x).IdCodeP() == null || 
                 ((HN_Order)x).IdCodeP().GetDbId()==null || 
-                ((HN_Order)x).IdCodeP().GetDbId().GetCppPointer()==new IntPtr(0))
+                new IntPtr(((HN_Order)x).IdCodeP().GetDbId()) == IntPtr.Zero)
                 A1 = (false);
             if (((HN_Order)y)==null ||
                 ((HN_Order)y).IdCodeP() == null || 
                 ((HN_Order)y).IdCodeP().GetDbId() == null || 
-                ((HN_Order)y).IdCodeP().GetDbId().GetCppPointer()==new IntPtr(0))
+                new IntPtr(((HN_Order)y).IdCodeP().GetDbId()) == IntPtr.Zero)
                 A2 = (false);
             // Orders without a code sort after those with one, and two such orders compare equal.
             int F_Result = 0;
@@ -98,11 +98,11 @@ namespace CCSComp
             // x and y are known to be non-null here, so only the parent codes need checking.
             if (((HN_Order)x).ParentIdCodeP()==null ||
                 ((HN_Order)x).ParentIdCodeP().GetDbId()==null ||
-                ((HN_Order)x).ParentIdCodeP().GetDbId().GetCppPointer() == new IntPtr(0))
+                new IntPtr(((HN_Order)x).ParentIdCodeP().GetDbId()) == IntPtr.Zero)
                 A3 = (false);
             if (((HN_Order)y).ParentIdCodeP()==null ||
                 ((HN_Order)y).ParentIdCodeP().GetDbId()==null ||
-                ((HN_Order)y).ParentIdCodeP().GetDbId().GetCppPointer() == new IntPtr(0))
+                new IntPtr(((HN_Order)y).ParentIdCodeP().GetDbId()) == IntPtr.Zero)
                 A4 = (false);
             if (A3)
             {
