@@ -497,6 +497,12 @@ public partial class HN_Order : HN_EditedObject
         }
     }
 
+    /// <summary>The order data of the native record; null when no native order is open.</summary>
+    public unsafe H_OrderNew* GetOrder()
+    {
+        return m_pPOrder != null ? (H_OrderNew*)Module1.oyg(m_pPOrder) : null;
+    }
+
     unsafe public void CloseCalcTable()
     {
         if (GetOrder() != null)

@@ -358,3 +358,12 @@ namespace glm
 // 2 as "the second comes first" and eEqu (1) as equal; the order dialogs name equal Equal and
 // CMP_EQUAL.
 public enum cmp_type { eEqu = 1, Equal = eEqu, CMP_EQUAL = eEqu }
+
+// The kernel's globals of the job, the job item and the order being edited, as the imported
+// addresses that HN_Job and HN_Order read and clear: each a pointer-sized slot held here.
+internal unsafe partial class Module1
+{
+    internal static readonly void** __imp_CurrentJob = (void**)NativeHeap.Block(8);
+    internal static readonly void** __imp_CurrentJobItem = (void**)NativeHeap.Block(8);
+    internal static readonly H_OrderNew** __imp_CurrentOrder = (H_OrderNew**)NativeHeap.Block(8);
+}
