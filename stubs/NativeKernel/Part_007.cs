@@ -367,3 +367,18 @@ internal unsafe partial class Module1
     internal static readonly void** __imp_CurrentJobItem = (void**)NativeHeap.Block(8);
     internal static readonly H_OrderNew** __imp_CurrentOrder = (H_OrderNew**)NativeHeap.Block(8);
 }
+
+// The kernel's global operator new and delete as HN_PtObject and HN_Group call them: blocks of
+// the native heap stand-in.
+internal static unsafe class operatorIndirect
+{
+    internal static void* @new(uint size) { return NativeHeap.Block(size); }
+    internal static void deleteGlobal(void* block, uint size) { NativeHeap.Free(block); }
+}
+
+// The kernel's string constructor from a wide text, built in the given place (HN_Group's remark);
+// the native string is opaque here, so the place is handed back as it is.
+internal static unsafe class build
+{
+    internal static H_String* String_constructor1_wchar_t_new_(char* text, H_String* place) { return place; }
+}
