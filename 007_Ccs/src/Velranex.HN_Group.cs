@@ -59,6 +59,23 @@ public partial class HN_Group : HN_EditedObject
 		ReleaseUnmanaged();
 	}
 
+	/// <summary>Frees the native remark string that the constructor allocated (32 bytes).</summary>
+	private unsafe void ReleaseUnmanaged()
+	{
+		if (m_sRemarkMFC != null)
+			operatorIndirect.deleteGlobal(m_sRemarkMFC, 32u);
+		m_sRemarkMFC = null;
+	}
+
+	/// <summary>
+	/// Stores the group without going through its form: its properties are written to the native
+	/// group, which the kernel keeps, and the tree is not refreshed.
+	/// </summary>
+	public void InternalSave()
+	{
+		SaveCCSObjectToDB(false);
+	}
+
 	public override E_DB_ACCESS LockDB(int mode, HN_PtObjectList locked) // virtual
 	{
 		return base.LockDB(mode, locked);
@@ -295,7 +312,7 @@ public partial class HN_Group : HN_EditedObject
 	{
 		string szId = new string(sId);
 		Code = szId;
-		E_DB_ACCESS eReturnValue = OpenCCSObjectFromDB(bOpenModeReadOnly == false, Error.HError());
+		E_DB_ACCESS eReturnValue = OpenCCSObjectFromDB(bOpenModeReadOnly == false, default(H_Error));
 		if (eReturnValue != E_DB_ACCESS.OK )
 		{
 			if ( bOpenModeReadOnly == false ||

@@ -42,7 +42,7 @@ public class HN_GroupList : HN_List
 	
 	public void SaveAllGroup()
 	{
-		using (IEnumerator enumerator = base.GetEnumerator())
+		IEnumerator enumerator = base.GetEnumerator();
 		{
 			while (enumerator.MoveNext())
 			{
@@ -59,12 +59,12 @@ public class HN_GroupList : HN_List
 	public unsafe E_DB_ACCESS OpenAllGroup()
 	{
 		E_DB_ACCESS eReturnValue = E_DB_ACCESS.OK;
-		using (IEnumerator enumerator = base.GetEnumerator())
+		IEnumerator enumerator = base.GetEnumerator();
 		{
 			while (enumerator.MoveNext())
 			{
 				HN_Group arg = (HN_Group)enumerator.Current;
-				eReturnValue = arg.OpenCCSObjectFromDB(true, Error.NoError());
+				eReturnValue = arg.OpenCCSObjectFromDB(true, default(H_Error));
 				if (eReturnValue != E_DB_ACCESS.OK)
 				{
 					break;
@@ -78,7 +78,7 @@ public class HN_GroupList : HN_List
 
 	public void CloseAllGroup()
 	{
-		using (IEnumerator enumerator = base.GetEnumerator())
+		IEnumerator enumerator = base.GetEnumerator();
 		{
 			while (enumerator.MoveNext())
 			{
@@ -105,7 +105,7 @@ public class HN_GroupList : HN_List
 
 	public bool ContainsDataInGroups(string sCode)
 	{
-			using (IEnumerator enumerator = base.GetEnumerator())
+			IEnumerator enumerator = base.GetEnumerator();
 			{
 				while (enumerator.MoveNext())
 				{
