@@ -3,6 +3,12 @@ using System.Runtime.InteropServices;
 
 public partial class HN_JobItemInfillTypeFixedGlazingRow : HN_JobItemInfillTypeOptionRow
 {
+	/// <summary>The option row of one variable of the infill type (made by CreateJobItemInfillOption).</summary>
+	public unsafe HN_JobItemInfillTypeFixedGlazingRow(H_GenFramework* ConstrFramework, H_FrameworkTypeReference* FrameworkTypeRef, HN_JobItemInfillTypeRow InfillParent, HN_JobItemOptionRowList ParentList, H_VariableExpression* VarExpr)
+		: base(ConstrFramework, FrameworkTypeRef, InfillParent, ParentList, VarExpr)
+	{
+	}
+
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{

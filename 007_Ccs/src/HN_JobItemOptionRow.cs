@@ -56,6 +56,23 @@ public class HN_JobItemOptionRow : HN_JobItemOptionRowBase
         m_pDefTyp = null;
     }
 
+    /// <summary>
+    /// A row of the given kind on a framework's type reference and variable expression, under its
+    /// work parent (the infill row of an infill option; null for a top row). The pointers are the
+    /// caller's, as in the constructor above.
+    /// </summary>
+    public unsafe HN_JobItemOptionRow(H_GenFramework* ConstrFramework, H_FrameworkTypeReference* FrameworkTypeRef, JobItemOptionRowType Type, HN_JobItemOptionRowList ParentList, HN_JobItemOptionRow WorkParent, H_VariableExpression* VarExpr)
+        : base(Type, ParentList)
+    {
+        m_pConstrDefFramework = ConstrFramework;
+        m_pFrameworkTypeRef = FrameworkTypeRef;
+        m_pWorkParent = WorkParent;
+        m_pVariableExpression = VarExpr;
+        m_Lang = language_type.LanguageN_A;
+        m_ExprLang = language_type.LanguageN_A;
+        m_pDefTyp = null;
+    }
+
     #region Object methods
     // Update all data from the construction value(s).
     public virtual void UpdateData()
