@@ -140,7 +140,7 @@ public unsafe class HN_Manager : IDisposable
         }
     }
 
-    public HN_TreeNode SearchNode(NodeCollection nodes, HN_EditedObject item, HN_TreeNode exclude)
+    public HN_TreeNode SearchNode(NodeCollection nodes, HN_EditedObject item, HN_TreeNode exclude = null)
     {
         return AllNodes(nodes).FirstOrDefault(n => n.ItemData == item && n != exclude);
     }
