@@ -127,10 +127,10 @@ public class HN_ItemList : HN_List
 				HN_TreeNode parent = hn_TreeNode.Parent;
 				if (parent != null && parent.TypeObject == CCS_pt_type.PT_PHASE)
 				{
-					HN_Item itemData = hn_TreeNode.ItemData;
+					HN_Item itemData = (HN_Item)hn_TreeNode.ItemData;
 					if (itemData != null)
 					{
-						itemData.Phase = parent.ItemData;
+						itemData.Phase = (HN_Phase)parent.ItemData;
 					}
 				}
 				// Items are added even when their ItemData is null; only phases and other
