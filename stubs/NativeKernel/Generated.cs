@@ -963,19 +963,11 @@ namespace SceneGraph {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SimpleSceneGraphGenerator { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct aai { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abs { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abu { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abw { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct abz { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct acd { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ace { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct acj { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct acv { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adf { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adh { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adn { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adu { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct adv { }
 }
 namespace SnapPointVisualizer {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SnapPointsGroup { }
@@ -2015,6 +2007,11 @@ internal unsafe partial class Module1 {
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
+  internal static global::H_List* H_OrderNew_GetArticles(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static global::H_List* H_OrderNew_GetCd23_arts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static global::H_List* H_OrderNew_GetOrderPorts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static global::H_List* H_OrderNew_GetServices(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static global::H_List* H_OrderNew_GetTransports(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static void H_PricePerQty_Destruct(global::H_PricePerQty* a0) { }
   internal static void H_PricePerQty_SetQuantity(global::H_PricePerQty* a0, double a1) { }
   internal static void H_Price_SetPrice(global::H_Price* a0, double a1) { }
@@ -2541,11 +2538,11 @@ internal unsafe partial class Module1 {
   internal static void iak(global::std.abe* a0) { }
   internal static void ial(global::std.abn* a0) { }
   internal static void iam(global::std.abo* a0) { }
-  internal static void iaz(void* a0, void* a1) { }
-  internal static void ibc(void* a0, void* a1) { }
-  internal static void ibh(void* a0, void* a1) { }
-  internal static void ibi(void* a0, long a1) { }
-  internal static long ibo(void* a0) { return default; }
+  internal static void iaz(global::std.abs* a0, global::std.abw* a1) { }
+  internal static void ibc(global::std.abu* a0, global::std.abz* a1) { }
+  internal static void ibh(global::std.acd* a0, global::std.ace* a1) { }
+  internal static void ibi(global::std.acj* a0, long a1) { }
+  internal static long ibo(global::std.ace* a0) { return default; }
   internal static void ica(global::SceneGraph.acv* a0) { }
   internal static void icg(ulong a0) { }
   internal static void icj(global::H_K_BackgroundWorkerEvent* a0) { }
@@ -2554,7 +2551,7 @@ internal unsafe partial class Module1 {
   internal static void idk(global::SceneGraph.adh* a0) { }
   internal static void iec(global::SceneGraph.adn* a0) { }
   internal static void ieg(global::std.ij* a0) { }
-  internal static void iet(void* a0) { }
+  internal static void iet(global::std.adv* a0) { }
   internal static void ifu(global::std.adz* a0) { }
   internal static int* iig(global::H_OptimizationData* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int* iih(global::H_OptimizationData* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
@@ -2652,6 +2649,7 @@ internal unsafe partial class Module1 {
   internal static double mit(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static void* miz(global::H_PartsListInDGConfiguration* a0) { return (void*)NativeHeap.Block(8); }
   internal static void mjg(void* a0, global::H_PartsListInDGConfiguration* a1) { }
+  internal static int mmg(global::H_DbId* a0) { return default; }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
   internal static void* mug(global::System.IntPtr a0) { return (void*)NativeHeap.Block(8); }
   internal static void muh(global::System.IntPtr a0, void* a1) { }
@@ -2787,21 +2785,25 @@ internal unsafe partial class Module1 {
   internal static void* okk(global::H_FrameworkTypeReference* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool ola(global::H_StaticResources* a0) { return default; }
   internal static void oob(global::H_CostType* a0, global::H_CostType* a1) { }
+  internal static global::HP_Order* oqm(void* a0, global::H_DbId* a1, void* a2) { return (global::HP_Order*)NativeHeap.Block(sizeof(global::HP_Order)); }
   internal static bool osa() { return default; }
   internal static void osh(void* a0, global::H_DbId* a1) { }
   internal static global::H_DbId* osi(void* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
-  internal static global::std.da* ovy(void* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
-  internal static global::std.da* ovz(void* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
+  internal static global::std.da* ovy(global::H_OrderNew* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
+  internal static global::std.da* ovz(global::H_OrderNew* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owf(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owg(global::HP_Order* a0, global::H_DbId* a1) { }
-  internal static void owi(void* a0, global::H_OrderArticle* a1) { }
-  internal static int owi(void* a0, int a1, int a2) { return default; }
-  internal static void owj(void* a0) { }
-  internal static void oxv(void* a0) { }
-  internal static global::ORDER_TYPE_T oxx(void* a0) { return default; }
+  internal static void owi(global::H_OrderNew* a0, global::H_OrderArticle* a1) { }
+  internal static int owi(global::H_OrderNew* a0, int a1, int a2) { return default; }
+  internal static void owj(global::H_OrderNew* a0) { }
+  internal static int owp(global::H_OrderNew* a0, int a1) { return default; }
+  internal static void owq(global::H_OrderNew* a0) { }
+  internal static void oxv(global::H_OrderNew* a0) { }
+  internal static int oxw(global::H_DbId* a0, global::H_DbId* a1) { return default; }
+  internal static global::ORDER_TYPE_T oxx(global::H_OrderNew* a0) { return default; }
   internal static void* oyg(global::HP_Order* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyo(global::H_OrderLengthArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyp(void* a0) { return (void*)NativeHeap.Block(8); }
