@@ -16,6 +16,18 @@ public class HN_Address : HN_EditedObject
 
 	private string m_sNameFirstName;
 
+	/// <summary>
+	/// An address record of the manager: its reference in the address table is a new native
+	/// type id (72 bytes, freed with the same size), set through DbTypeId or Code.
+	/// </summary>
+	public unsafe HN_Address(HN_Manager aManager)
+		: base("", null, "", CCS_pt_type.PT_ADRESS, aManager)
+	{
+		m_pAddressDbTypeIdReference = (H_DbTypeId*)global::Module1.@new(72UL);
+		m_sName = "";
+		m_sNameFirstName = "";
+	}
+
 	private unsafe void ReleaseOnFinalize()
 	{
 		// The size passed here must match the one used when the reference was allocated.
@@ -94,8 +106,8 @@ public class HN_Address : HN_EditedObject
 
 	public unsafe void Reload()
 	{
-		this.WritePropertyToVELRANEXObject();
-		this.ReadPropertyFromVELRANEXObject();
+		this.WritePropertyToCCSObject();
+		this.ReadPropertyFromCCSObject();
 	}
 
 	public unsafe void RefreshName(string aCode, [MarshalAs(UnmanagedType.U1)] bool bRefreshJobRootList)
@@ -103,8 +115,8 @@ public class HN_Address : HN_EditedObject
 		// The old name is saved to detect a change after the reload.
 		string name = this.m_sName;
 		this.Code = aCode;
-		this.WritePropertyToVELRANEXObject();
-		this.ReadPropertyFromVELRANEXObject();
+		this.WritePropertyToCCSObject();
+		this.ReadPropertyFromCCSObject();
 		// The job list is refreshed only when a manager exists, the caller asked for it, and the
 		// name was null before or has changed.
 		if (this.m_pManager != null && bRefreshJobRootList && (name == null || name != this.m_sName))

@@ -170,6 +170,12 @@ public partial class HN_DbId : IDisposable
 
     
     [return: MarshalAs(UnmanagedType.U1)]
+    /// <summary>The native id of the code; null when the code is held as text only.</summary>
+    unsafe public H_DbId* GetDbId()
+    {
+        return m_pDbId;
+    }
+
     public bool isInitialized()
     {
         bool isInitialized;
@@ -282,6 +288,14 @@ public partial class HN_DbId : IDisposable
             }
             GC.KeepAlive(this);
             return m_sSubCode;
+        }
+        set
+        {
+            // As in SetFields: the text set here is the sub-code, so a native id is released
+            // rather than read over it.
+            m_sSubCode = value;
+            m_bIsUpToDate = false;
+            DeleteDbId();
         }
     }
 

@@ -1,3 +1,7 @@
+// VELRANEX_pt_type is the kernel's CCS_pt_type under the other prefix: the files compare one with
+// the other (HN_Item is made a VELRANEX_pt_type.PTJOBITEM and HN_Job reads its TypeObject, a
+// CCS_pt_type), so the one name stands for the other.
+global using VELRANEX_pt_type = CCS_pt_type;
 // Stands in for the native parts of the C++ kernel that 007_Ccs (the main program) reaches: the
 // object lock of the permanent-data store (HEXAGON.Path.lockcreate) and the native namespaces that
 // its files import while naming no type of them. The kernel itself is not rebuilt: a lock spec is
@@ -59,4 +63,322 @@ namespace HN
     {
         public static int Value;
     }
+}
+
+// The kernel's kind of a persistent object (pt type). The files name one kind under several names
+// (a job item is JOBITEM_PT_TYPE to HN_Job, PTJOBITEM to HN_Item, C_pt_item to HN_Phase, ...): those
+// names share one value, so what one file makes another recognises. The other kinds are distinct.
+public enum CCS_pt_type
+{
+    PT_UNDEFINED,
+    CCS_COLORS_RAL,
+    CCS_EPD_TRANSPORT,
+    CCS_FORMLANGUAGE_PT,
+    CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE,
+    CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE,
+    CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE,
+    CCS_MANAGEMENT_TYPE_SURFACES,
+    CCS_ORDER_TYPE,
+    CCS_OT_GROUP_ITEM,
+    CCS_OT_JOB,
+    CCS_OT_JOB_ITEM,
+    CCS_OT_JOB_PART_LIST,
+    CCS_OT_LENGTH,
+    CCS_PERMANENT_DATA,
+    CCS_PT_ANGLE_BEAD,
+    CCS_PT_BBDD_LINKER,
+    CCS_PT_BISEL,
+    CCS_PT_EMPTY_DATA_TYPE,
+    CCS_PT_FILE,
+    CCS_PT_FOLDER,
+    CCS_PT_GLASS_BEAD,
+    CCS_PT_GLASS_COMP,
+    CCS_pt_Hatch,
+    CCS_PT_INFILL_POINT,
+    CCS_PT_LENGTH_ARTICLE,
+    CCS_PT_NONE,
+    CCS_PT_PIECE,
+    CCS_PT_PIECE_ARTICLE,
+    CCS_PT_PROFIL,
+    CCS_PT_SCOP_SWITCHER,
+    CCS_PT_SERIES,
+    CCS_PT_SPECIAL_OPENING,
+    CCS_PT_TECHNICAL_GROUP,
+    CCS_pt_type_AccessKey,
+    CCS_pt_type_Group,
+    CCS_pt_type_InsertPoint,
+    CCS_pt_type_KitDef_Articles,
+    CCS_structure_type,
+    CCS_SUPP_GLASS_ADDRESS,
+    ccsJobItemCode,
+    ccsPerma_PhaseCode,
+    ccsPhaseCode,
+    CCSPT_UNKNOWN,
+    DRAWING,
+    E_GRP,
+    E_SCL,
+    EdgeType,
+    eDonType,
+    eDrawingInformationType,
+    eDrawingType,
+    eDynamicSelectionListType,
+    eEmptyDataType,
+    eGroup,
+    eHatchInformationType,
+    eHatchType,
+    EL_PT_drawing_list,
+    EL_PT_dynamic_selection_list,
+    EL_PT_glass_table_list,
+    eLayoutType,
+    eProfileType,
+    eSceneType,
+    eSolProtListType,
+    eSurfaceInformationType,
+    eSurfaceType,
+    Fabricator,
+    FabricatorSystem,
+    HD_PT_ACTION,
+    InfillType,
+    kLBC_3DFRAMEWORK,
+    Layer,
+    LOCALSOURCING_CCS,
+    MACHINE_CCS,
+    MaterialsList,
+    mph_material,
+    NodeType,
+    none,
+    order_object,
+    OrderList,
+    PieceArticleList,
+    PRODUCTION_DATA_AREA_ARTICLE,
+    PRODUCTION_DATA_GLASS_TABLE,
+    PRODUCTION_DATA_LENGTH_ARTICLE,
+    pt_AccidentalLoad,
+    pt_AccumulatableParameters,
+    pt_actionList,
+    PT_ADRESS,
+    pt_article,
+    pt_AssemblyStandard,
+    pt_BucklingLength,
+    pt_CalculationTable,
+    pt_Choice,
+    pt_Construction,
+    pt_ConstructionMacro,
+    pt_Currency,
+    pt_DataIntegration,
+    pt_DefaultForceUnit,
+    pt_DefaultLengthUnit,
+    pt_DefaultSectionAssembly,
+    pt_DeformationLimitCombination,
+    PT_DIRECTORY,
+    PT_DWGDIRECTORY,
+    pt_DynamicSelection,
+    pt_EdgeTypeMacro,
+    pt_FatigueLoadCombination,
+    pt_formLanguageText,
+    pt_formLanguageTextGroup,
+    PT_FORMULAS,
+    pt_GapMethod,
+    pt_glass_composite,
+    pt_glass_flat,
+    pt_glass_pane,
+    pt_group,
+    pt_Group,
+    PT_GROUP,
+    pt_Help,
+    PT_HTMLDIRECTORY,
+    PT_IMGDIRECTORY,
+    pt_InfillTypeMacro,
+    pt_IrregularShapedGlassTable,
+    PT_JOB_DIRECTORY,
+    PT_JOBLIB_DIRECTORY,
+    pt_JobRelatedArticleSet,
+    pt_ListVulcanizedFrames,
+    PT_MACHINES,
+    pt_MaterialConcrete,
+    pt_MaterialFoundationConcrête,
+    pt_MaterialFoundationSteel,
+    pt_MaterialParameter,
+    pt_MaterialSteel,
+    pt_MemberPositionReferenceFactor,
+    pt_metalsheet,
+    pt_NodeTypeMacro,
+    pt_OCMText,
+    pt_order,
+    pt_Order,
+    PT_ORDER,
+    pt_OrderConfiguration,
+    pt_OrderNumberConfiguration,
+    pt_Others,
+    pt_Palette,
+    pt_PartLengthArticle,
+    PT_PERMANENT_GLAZING_TABLES,
+    PT_PERMANENT_SAVE_PROTECTION,
+    pt_PieceArticle,
+    pt_product_trader_list,
+    pt_ProfileCombination,
+    pt_PushoverAnalysis,
+    pt_RegressionLine,
+    PT_ROOT_DIRECTORY,
+    pt_RotationalConstraintOfUnitaryElement,
+    pt_RulesDefinition,
+    pt_RWOToHollow,
+    pt_RWOToThinWalled,
+    pt_Section,
+    pt_setup,
+    pt_SoftwareConfiguration,
+    pt_SpectralsAnalysis,
+    pt_StandardRWOAsym,
+    pt_StrengthLimitCombination,
+    PT_STRUCTURE,
+    PT_SYSTEM_DIRECTORY,
+    pt_TextData,
+    pt_TimeHistoryAnalysis,
+    PT_TXTDIRECTORY,
+    pt_type_group,
+    pt_type_permanentdata,
+    pt_type_size,
+    pt_TypeParameter,
+    pt_TypesMacro,
+    pt_UnitInformation,
+    pt_unknown,
+    PT_USER_DIRECTORY,
+    pt_UserConfiguration,
+    ptOrderArticle,
+    ptOrderMetalSheet,
+    ptOrderPort,
+    ptTransport,
+    SolarProtection,
+    STCO,
+    User,
+    VELRANEX_PT_BALCONYWALL,
+    VELRANEX_PT_BALCONYWALLELEMENTS,
+    VELRANEX_PT_BALLUST,
+    VELRANEX_PT_BALUSTRADEELEMENTS,
+    VELRANEX_PT_BASEMENTWALL,
+    VELRANEX_PT_BONDSTRUT,
+    VELRANEX_PT_BRACINGELEMENTS,
+    VELRANEX_PT_CEILING,
+    VELRANEX_PT_COMPONENT,
+    VELRANEX_PT_CONSOLE,
+    VELRANEX_PT_COVERINGLOWER,
+    VELRANEX_PT_COVERINGUPPER,
+    VELRANEX_PT_COVERINGUPPERPIRHFLAT,
+    VELRANEX_PT_COVERINGUPPERPIRLFLAT,
+    VELRANEX_PT_CUTBACK,
+    VELRANEX_PT_DENSEFRAME,
+    VELRANEX_PT_DENSEFRAMEELEMENTS,
+    VELRANEX_PT_DGOPTIONMARK,
+    VELRANEX_PT_FENCE,
+    VELRANEX_PT_FOUNDATION,
+    VELRANEX_PT_FRAMEELEMENTS,
+    VELRANEX_PT_FRAMEWORK,
+    VELRANEX_PT_FRAMEWORK_OLD,
+    VELRANEX_PT_GENERICFRAME,
+    VELRANEX_PT_GENERICFRAMEELEMENTS,
+    VELRANEX_PT_INFILL,
+    VELRANEX_PT_INFILLELEMENT,
+    VELRANEX_PT_MANSARDROOF,
+    VELRANEX_PT_MANSARDROOFBUILDING,
+    VELRANEX_PT_MULLION,
+    VELRANEX_PT_PARAPET,
+    VELRANEX_PT_PLATFORM,
+    VELRANEX_PT_PORCHLOWER,
+    VELRANEX_PT_PORCHUPPER,
+    VELRANEX_PT_PUMPCELL,
+    VELRANEX_PT_RIDGECAPPING,
+    VELRANEX_PT_ROOF,
+    VELRANEX_PT_ROOF3D,
+    VELRANEX_PT_ROOFHATCH,
+    VELRANEX_PT_ROOFOBJECT,
+    VELRANEX_PT_ROOFTRUSS,
+    VELRANEX_PT_ROOFTRUSSBAR,
+    VELRANEX_PT_RVKELEMENT,
+    VELRANEX_PT_SHEETING,
+    VELRANEX_PT_SIDECANOPY,
+    VELRANEX_PT_STAIR,
+    VELRANEX_PT_STOREY,
+    VELRANEX_PT_STRUCTURE,
+    VELRANEX_PT_SUPPORT,
+    VELRANEX_PT_SWIRLLARMFRAME,
+    VELRANEX_PT_TOW,
+    VELRANEX_PT_UPPERFLAT,
+    VELRANEX_PT_UPPERFLATPIRH,
+    VELRANEX_PT_UPPERFLATPIRL,
+    VELRANEX_PT_INFILLPIECES,
+    VELRANEX_PT_LEG,
+    locPtType_JobGroup,
+    C_T_PT_PIECE,
+    C_T_PT_IUD,
+    C_T_PT_EP_DIRECT,
+    ep_ipa_paArticle,
+    PT_FOLDER,
+    void_pt,
+    JOB_PT_TYPE,
+    CCS_pt_type_Job = JOB_PT_TYPE, CCS_pt_job = JOB_PT_TYPE, pt_Job = JOB_PT_TYPE, pt_job = JOB_PT_TYPE, VELRANEX_PT_JOB = JOB_PT_TYPE, locPtType_Job = JOB_PT_TYPE,
+    JOBITEM_PT_TYPE,
+    PTJOBITEM = JOBITEM_PT_TYPE, CCS_PT_JOB_ITEM = JOBITEM_PT_TYPE, PT_ITEM = JOBITEM_PT_TYPE, CCS_pt_type_Item = JOBITEM_PT_TYPE, C_pt_item = JOBITEM_PT_TYPE, E_ITM = JOBITEM_PT_TYPE, eItem = JOBITEM_PT_TYPE, pt_Item = JOBITEM_PT_TYPE, ePT_JobItem = JOBITEM_PT_TYPE, CCS_PT_ITEM = JOBITEM_PT_TYPE,
+    PHASE_PT_TYPE,
+    C_pt_phase = PHASE_PT_TYPE, PTPHASE = PHASE_PT_TYPE, CCS_PT_PHASE = PHASE_PT_TYPE, PT_PHASE = PHASE_PT_TYPE, CCS_pt_type_Phase = PHASE_PT_TYPE, E_PHA = PHASE_PT_TYPE, ePhase = PHASE_PT_TYPE, pt_Phase = PHASE_PT_TYPE, ePT_Phase = PHASE_PT_TYPE,
+    GLASS_TABLE_PT_TYPE,
+    CCS_PT_GLASS_TABLE = GLASS_TABLE_PT_TYPE, CCS_GLASS_TABLE = GLASS_TABLE_PT_TYPE, C_T_PT_GTABLE = GLASS_TABLE_PT_TYPE, GlassTable = GLASS_TABLE_PT_TYPE,
+    SURFACE_FINISH_PT_TYPE,
+    CCS_SURFACE_FINISH = SURFACE_FINISH_PT_TYPE, SurfaceFinish = SURFACE_FINISH_PT_TYPE
+}
+
+// The kernel's constants of the pt types of a job, a job item, a phase, a glass table and a surface
+// finish (HN_Job makes and tests its objects with them).
+public static class H_Constant
+{
+    public const CCS_pt_type JOB_PT_TYPE = CCS_pt_type.JOB_PT_TYPE;
+    public const CCS_pt_type JOBITEM_PT_TYPE = CCS_pt_type.JOBITEM_PT_TYPE;
+    public const CCS_pt_type PHASE_PT_TYPE = CCS_pt_type.PHASE_PT_TYPE;
+    public const CCS_pt_type GLASS_TABLE_PT_TYPE = CCS_pt_type.GLASS_TABLE_PT_TYPE;
+    public const CCS_pt_type SURFACE_FINISH_PT_TYPE = CCS_pt_type.SURFACE_FINISH_PT_TYPE;
+}
+
+// Native enums of the kernel that 007's views and conversions name, with the members they use:
+// the transform state of a drawing view, the direction and the dimensions of a cross section, the
+// prefix of a permanent-data code, the kind of a drawing job and of a material.
+public enum modif_type { MODIF_NOTHING, MODIF_3DZOOM_SECTION }
+public enum E_ViewCrossSectionDirection { S_NONE, S_HORIZONTAL_TO_TOP, S_HORIZONTAL_TO_BOTTOM, e_unknown, e_horizontal, e_vertical }
+public enum E_CrossSectionDimensionsType { e_unknown, e_external, e_internal }
+public enum ePrefix { None, NoPrefix, A, B, C, D, AS, BS, CS, DS, AE, BE, CE, DE }
+public enum HG_JOB_TYPE { }
+public enum material_type { }
+
+// The kernel's glm vector that the drawing generators of Module1 take by value (an insert point);
+// opaque here.
+namespace glm
+{
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 24)] public struct gz { }
+}
+
+// The kernel's result of comparing two ids: the order list reads 0 as "the first comes first",
+// 2 as "the second comes first" and eEqu (1) as equal; the order dialogs name equal Equal and
+// CMP_EQUAL.
+public enum cmp_type { eEqu = 1, Equal = eEqu, CMP_EQUAL = eEqu }
+
+// The kernel's globals of the job, the job item and the order being edited, as the imported
+// addresses that HN_Job and HN_Order read and clear: each a pointer-sized slot held here.
+internal unsafe partial class Module1
+{
+    internal static readonly void** __imp_CurrentJob = (void**)NativeHeap.Block(8);
+    internal static readonly void** __imp_CurrentJobItem = (void**)NativeHeap.Block(8);
+    internal static readonly H_OrderNew** __imp_CurrentOrder = (H_OrderNew**)NativeHeap.Block(8);
+}
+
+// The kernel's global operator new and delete as HN_PtObject and HN_Group call them: blocks of
+// the native heap stand-in.
+internal static unsafe class operatorIndirect
+{
+    internal static void* @new(uint size) { return NativeHeap.Block(size); }
+    internal static void deleteGlobal(void* block, uint size) { NativeHeap.Free(block); }
+}
+
+// The kernel's string constructor from a wide text, built in the given place (HN_Group's remark);
+// the native string is opaque here, so the place is handed back as it is.
+internal static unsafe class build
+{
+    internal static H_String* String_constructor1_wchar_t_new_(char* text, H_String* place) { return place; }
 }
