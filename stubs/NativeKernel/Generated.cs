@@ -340,6 +340,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedVisualPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
   internal static int GetNumber(global::H_PhaseItem* a0) { return default; }
+  internal static double getPrice() { return default; }
   internal static global::H_PhaseItem* mig(global::H_Job* a0) { return (global::H_PhaseItem*)NativeHeap.Block(sizeof(global::H_PhaseItem)); }
   internal static short oef() { return default; }
   internal static double ofo() { return default; }
@@ -374,6 +375,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
   internal static double i_dinput_value() { return default; }
   internal static global::H_Price* ldx() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
   internal static double ofk() { return default; }
+  internal static void set(double a0) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceColumnList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceGridData { }
@@ -397,6 +399,7 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SearchAndReplaceDataResult { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectItemList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectionPartsOfWindowView {
+  internal static global::H_SelectionPartsOfWindowView* Create() { return (global::H_SelectionPartsOfWindowView*)NativeHeap.Block(sizeof(global::H_SelectionPartsOfWindowView)); }
   internal static global::HG_List* GetSelectedObjects(global::H_SelectionPartsOfWindowView* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
   internal static void RefreshView(global::H_SelectionPartsOfWindowView* a0) { }
   internal static void ReleaseConstruction(global::H_SelectionPartsOfWindowView* a0) { }
@@ -1377,6 +1380,7 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct NativeWindLoadData { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtObject { }
+  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct SelectionValue { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Container_base0 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Generic_error_category { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct _Iterator_base0 { }
@@ -1782,6 +1786,17 @@ internal unsafe partial class Module1 {
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
+  internal static void CWnd_MoveWindow(global::CWnd* a0, int a1, int a2, int a3, int a4) { }
+  internal static global::H_CalculationItem* CalculationItemList_At(global::H_CalculationItemList* a0, int a1) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
+  internal static int CalculationItemList_Count(global::H_CalculationItemList* a0) { return default; }
+  internal static string CalculationSelection_Code(global::H_CalculationSelection* a0) { return default; }
+  internal static string CalculationSelection_Currency(global::H_CalculationSelection* a0) { return default; }
+  internal static string CalculationSelection_Description(global::H_CalculationSelection* a0) { return default; }
+  internal static bool CalculationSelection_FromDb(global::H_CalculationSelection* a0) { return default; }
+  internal static void CalculationSelection_SetCode(global::H_CalculationSelection* a0, string a1) { }
+  internal static int CalculationTable_Count() { return default; }
+  internal static string CalculationTable_DescriptionAt(int a0) { return default; }
+  internal static string CalculationTable_IdAt(int a0) { return default; }
   internal static void CallAlvetec() { }
   internal static bool CheckDataBaseUpdates() { return default; }
   internal static void CheckXML() { }
@@ -1796,11 +1811,14 @@ internal unsafe partial class Module1 {
   internal static void CloseMyHandle(long a0) { }
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
+  internal static void Construction_AddMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
+  internal static void Construction_DeleteMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
+  internal static void DaSetText(global::std.da* a0, string a1) { }
   internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
   internal static bool DbId_OpenPicker(global::DbId* a0, global::CCS_pt_type a1, global::DbId* a2, sbyte** a3) { return default; }
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
@@ -1820,7 +1838,7 @@ internal unsafe partial class Module1 {
   internal static void DisplayOpeningWidth(global::H_Construction* a0) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
   internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void EditRTFString(void* a0) { }
+  internal static void EditRTFString(global::std.da* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
   internal static void ExportAsciiPermanentData(global::CCS_pt_type a0, string a1) { }
@@ -1831,6 +1849,9 @@ internal unsafe partial class Module1 {
   internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
   internal static string FirstArticleFabricatorPrefix(global::H_CcsObjectHandler* a0, bool a1) { return default; }
   internal static string FirstArticlePartnerPrefix() { return default; }
+  internal static void FormLanguageText_EditHistory(global::std.HP_FormLanguageText* a0) { }
+  internal static void FormLanguageText_SetDescription(global::std.HP_FormLanguageText* a0, string a1) { }
+  internal static string FormLanguageText_Text(global::std.HP_FormLanguageText* a0, int a1) { return default; }
   internal static void FreeAadNodes(global::std.aad* a0, global::std.aaf* a1) { }
   internal static void FreeBlock(ulong a0) { }
   internal static void FreeHkNodes(global::std.hk* a0, global::std.hl* a1) { }
@@ -1844,6 +1865,9 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static global::ADlgGenericContainer* GenericContainer_Create(int a0, global::PermanentData* a1) { return (global::ADlgGenericContainer*)NativeHeap.Block(sizeof(global::ADlgGenericContainer)); }
+  internal static void GenericContainer_Destroy(global::ADlgGenericContainer* a0) { }
+  internal static global::CWnd* GenericContainer_Show(global::ADlgGenericContainer* a0, global::Kernel.dotnet.HWND__* a1) { return (global::CWnd*)NativeHeap.Block(sizeof(global::CWnd)); }
   internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
@@ -1906,6 +1930,7 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
+  internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
   internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
   internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
   internal static double HM_EndEdgeType_GetDrawingAngle(global::HM_EndEdgeType* a0, sbyte* a1) { return default; }
@@ -1951,6 +1976,9 @@ internal unsafe partial class Module1 {
   internal static sbyte* HP_UserConfiguration_GetShortname(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HP_UserConfiguration* HP_UserConfiguration_GetUserByID(string a0) { return (global::HP_UserConfiguration*)NativeHeap.Block(sizeof(global::HP_UserConfiguration)); }
   internal static sbyte* HP_UserConfiguration_GetUsername(global::HP_UserConfiguration* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_Address_Count() { return default; }
+  internal static string H_Address_IdAt(int a0) { return default; }
+  internal static string H_Address_NameAt(int a0) { return default; }
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
@@ -1969,6 +1997,7 @@ internal unsafe partial class Module1 {
   internal static int H_Choice8_ValueCount(global::H_Choice8* a0) { return default; }
   internal static int H_Choice8_ValueIndex(global::H_Choice8* a0, int a1) { return default; }
   internal static global::System.IntPtr H_Choice8_ValueText(global::H_Choice8* a0, int a1) { return default; }
+  internal static void H_Construction_SetPartsListInformation(global::H_Construction* a0, global::H_DGPartsListInformation* a1) { }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
   internal static sbyte* H_CurrentFixedGlazingValue_get_DataTypePtr(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2067,8 +2096,19 @@ internal unsafe partial class Module1 {
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
+  internal static bool JobOptimize(global::H_Job* a0) { return default; }
+  internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
+  internal static void* JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }
+  internal static void* JobProfileStock_Length(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* JobProfileStock_OptiNumber(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
+  internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
@@ -2080,6 +2120,9 @@ internal unsafe partial class Module1 {
   internal static void OpenReplace() { }
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
+  internal static void OrderOutputResult(global::H_OrderNew* a0, global::H_ResultDestination a1) { }
+  internal static void OrderXmlExport(global::H_OrderNew* a0, string a1) { }
+  internal static void OrderXmlImport(global::H_OrderNew* a0, string a1) { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
@@ -2119,9 +2162,12 @@ internal unsafe partial class Module1 {
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static double SolarProtection_GetBladesSpacing(global::boost.H_SolarProtection* a0) { return default; }
   internal static double SolarProtection_GetThickness(global::boost.H_SolarProtection* a0) { return default; }
+  internal static int SolarProtection_GetType(global::boost.H_SolarProtection* a0) { return default; }
   internal static bool SolarProtection_HasBlades(global::boost.H_SolarProtection* a0) { return default; }
   internal static void SolarProtection_SetBladesSpacing(global::boost.H_SolarProtection* a0, double a1) { }
   internal static void SolarProtection_SetThickness(global::boost.H_SolarProtection* a0, double a1) { }
+  internal static void SolarProtection_SetType(global::boost.H_SolarProtection* a0, global::E_SolarProtectionType a1) { }
+  internal static double* SolarProtection_ThermalValue(global::boost.H_SolarProtection_ThermalData* a0, int a1) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static bool StringToDouble(string a0, double* a1) { return default; }
   internal static void SwapBuffers(void* a0) { }
   internal static void ThrowBadArrayNewLength() { }
@@ -2553,7 +2599,7 @@ internal unsafe partial class Module1 {
   internal static global::H_DbTypeId* ixm(global::H_Value* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void ixr(void* a0) { }
   internal static global::CDlgConstrTabFramework3D* jxl(global::CDlgConstrTabFramework3D* a0, global::H_Construction* a1, uint a2, global::CWnd* a3) { return (global::CDlgConstrTabFramework3D*)NativeHeap.Block(sizeof(global::CDlgConstrTabFramework3D)); }
-  internal static char* kot(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
+  internal static char* kot(global::H_LocalSourcing* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void kpn(global::H_DbId* a0, global::H_DbId* a1) { }
   internal static void kpn(global::DbIdHandle* a0, global::DbIdHandle* a1) { }
@@ -2561,7 +2607,7 @@ internal unsafe partial class Module1 {
   internal static void kpq(global::PtObject* a0, long a1) { }
   internal static void* kpu() { return (void*)NativeHeap.Block(8); }
   internal static void kqn(long a0) { }
-  internal static char* kra(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
+  internal static char* kra(global::H_LocalSourcing* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void* krj() { return (void*)NativeHeap.Block(8); }
   internal static int krk(void* a0) { return default; }
   internal static void ksx(void* a0) { }
@@ -2604,6 +2650,7 @@ internal unsafe partial class Module1 {
   internal static void lhl(global::H_List* a0, global::H_CalculationTablePieceArticleDiscount* a1) { }
   internal static global::HG_List* lib(void* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
   internal static global::H_Drawing* lid(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static void ljd(global::H_Profiles16.H_Profiles.H_Drawing* a0) { }
   internal static void ljd(global::H_Drawing* a0) { }
   internal static void* llc() { return (void*)NativeHeap.Block(8); }
   internal static void lld(void* a0, global::H_Construction* a1) { }
@@ -2614,6 +2661,7 @@ internal unsafe partial class Module1 {
   internal static void* lwu() { return (void*)NativeHeap.Block(8); }
   internal static bool lwv(void* a0, int a1) { return default; }
   internal static void lxk(global::H_ViewWnd* a0, global::E_RendererType a1) { }
+  internal static global::H_Profiles16.H_Profiles.H_Drawing* lyp(global::H_Profiles16.H_Profiles.H_Drawing* a0) { return (global::H_Profiles16.H_Profiles.H_Drawing*)NativeHeap.Block(sizeof(global::H_Profiles16.H_Profiles.H_Drawing)); }
   internal static void mbx(void* a0, global::H_DxfConfig* a1) { }
   internal static void mch(global::H_DimConfigurations* a0, global::H_DimConfigurations* a1) { }
   internal static global::H_DimConfigurations* mci(void* a0) { return (global::H_DimConfigurations*)NativeHeap.Block(sizeof(global::H_DimConfigurations)); }
@@ -2631,6 +2679,7 @@ internal unsafe partial class Module1 {
   internal static double mit(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static void* miz(global::H_PartsListInDGConfiguration* a0) { return (void*)NativeHeap.Block(8); }
   internal static void mjg(void* a0, global::H_PartsListInDGConfiguration* a1) { }
+  internal static void mjg(global::H_PartsListInDGConfiguration* a0, global::H_PartsListInDGConfiguration* a1) { }
   internal static int mmg(global::H_DbId* a0) { return default; }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
   internal static void* mug(global::System.IntPtr a0) { return (void*)NativeHeap.Block(8); }
@@ -2799,6 +2848,7 @@ internal unsafe partial class Module1 {
   internal static int ozc(global::H_OrderArticle* a0) { return default; }
   internal static void ozd(global::H_OrderArticle* a0, int a1) { }
   internal static int oze(global::H_OrderArticle* a0) { return default; }
+  internal static void* ozo(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::Construction_I.HP_PieceArticle* pPieceArticle(global::Construction_I.H_ConstructionSpecialPieceArticle* a0) { return (global::Construction_I.HP_PieceArticle*)NativeHeap.Block(sizeof(global::Construction_I.HP_PieceArticle)); }
   internal static void pcg(global::H_PartsList_SelectedVisualPart* a0) { }
   internal static void pck(global::H_DGPartsListInformation* a0, global::H_PartsList_SelectedParts* a1) { }
@@ -2835,6 +2885,7 @@ internal unsafe partial class Module1 {
   internal static void* pmd(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static double pmp(void* a0) { return default; }
   internal static char* pqc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
+  internal static void pqe(global::HP_PieceArticleRoot* a0, bool a1) { }
   internal static bool psm(global::CCS_pt_type a0) { return default; }
   internal static void ptObject_DecrementLockLevel(global::PtObject* a0, void* a1) { }
   internal static void ptObject_ReleaseWithLock(global::PtObject* a0, global::PtLockSpec a1) { }
@@ -2842,6 +2893,9 @@ internal unsafe partial class Module1 {
   internal static void ptg(global::H_OrderArticle* a0, double a1, int a2) { }
   internal static double pth(global::H_OrderArticle* a0) { return default; }
   internal static double pti(global::H_OrderArticle* a0) { return default; }
+  internal static void* ptm(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ptn(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pto(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::InterfaceSapaLogic.InterfaceSPL* ptrSPL() { return (global::InterfaceSapaLogic.InterfaceSPL*)NativeHeap.Block(sizeof(global::InterfaceSapaLogic.InterfaceSPL)); }
   internal static void pul() { }
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -2855,7 +2909,7 @@ internal unsafe partial class Module1 {
   internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
-  internal static void* qhm(global::H_SpecificArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_LocalSourcing* qhm(global::H_SpecificArticle* a0) { return (global::H_LocalSourcing*)NativeHeap.Block(sizeof(global::H_LocalSourcing)); }
   internal static bool qkd(global::H_SpecificArticle* a0) { return default; }
   internal static void qlm() { }
   internal static void qnt(global::H_CalculationSelection* a0, bool a1) { }
@@ -3600,6 +3654,26 @@ internal static unsafe partial class NativeMethods {
   internal static int HG_Block_getLayerCount(global::std.HG_Block* a0) { return default; }
   internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
+  internal static int HN_OrderGlassTable_IsModifiedArticleId_get(global::H_OrderFixedGlazing* a0) { return default; }
+  internal static void HN_OrderGlassTable_IsModifiedArticleId_set(global::H_OrderFixedGlazing* a0, int a1) { }
+  internal static int HN_OrderGlassTable_IsModifiedHeight1_get(global::H_OrderFixedGlazing* a0) { return default; }
+  internal static void HN_OrderGlassTable_IsModifiedHeight1_set(global::H_OrderFixedGlazing* a0, int a1) { }
+  internal static int HN_OrderGlassTable_IsModifiedHeight2_get(global::H_OrderFixedGlazing* a0) { return default; }
+  internal static void HN_OrderGlassTable_IsModifiedHeight2_set(global::H_OrderFixedGlazing* a0, int a1) { }
+  internal static int HN_OrderGlassTable_IsModifiedLettering_get(global::H_OrderFixedGlazing* a0) { return default; }
+  internal static void HN_OrderGlassTable_IsModifiedLettering_set(global::H_OrderFixedGlazing* a0, int a1) { }
+  internal static int HN_OrderGlassTable_IsModifiedWidth_get(global::H_OrderFixedGlazing* a0) { return default; }
+  internal static void HN_OrderGlassTable_IsModifiedWidth_set(global::H_OrderFixedGlazing* a0, int a1) { }
+  internal static int HN_OrderLengthArticle_IsModifiedArticleId_get(global::H_OrderLengthArticle* a0) { return default; }
+  internal static void HN_OrderLengthArticle_IsModifiedArticleId_set(global::H_OrderLengthArticle* a0, int a1) { }
+  internal static int HN_OrderLengthArticle_IsModifiedSfId_get(global::H_OrderLengthArticle* a0) { return default; }
+  internal static void HN_OrderLengthArticle_IsModifiedSfId_set(global::H_OrderLengthArticle* a0, int a1) { }
+  internal static int HN_OrderPieceArticle_IsModifiedArticleId_get(global::H_OrderPieceArticle* a0) { return default; }
+  internal static void HN_OrderPieceArticle_IsModifiedArticleId_set(global::H_OrderPieceArticle* a0, int a1) { }
+  internal static int HN_OrderPieceArticle_IsModifiedPackUnit_get(global::H_OrderPieceArticle* a0) { return default; }
+  internal static void HN_OrderPieceArticle_IsModifiedPackUnit_set(global::H_OrderPieceArticle* a0, int a1) { }
+  internal static int HN_OrderPieceArticle_IsModifiedSfId_get(global::H_OrderPieceArticle* a0) { return default; }
+  internal static void HN_OrderPieceArticle_IsModifiedSfId_set(global::H_OrderPieceArticle* a0, int a1) { }
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
   internal static global::std.HG_Block* HR_DxfInformation_getBlock(global::H_DxfInformation* a0) { return (global::std.HG_Block*)NativeHeap.Block(sizeof(global::std.HG_Block)); }
   internal static global::H_Drawing* HR_DxfInformation_getDrawing(global::H_DxfInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
@@ -3621,6 +3695,7 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static void Statics3DViewGenerator_UpdateZones(global::H_Statics3DViewGenerator* a0, global::H_WindLoadResultSerializer* a1, string a2) { }
   internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
   internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
   internal static sbyte* cp_GroupElement_getDescription(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
