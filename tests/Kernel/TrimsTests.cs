@@ -16,12 +16,16 @@ namespace Tests.KernelParts
             using (var scene = new HN_TrimsScene())
             {
                 var worker = new HN_TrimsInitBKWorker(scene, new HP_EdgeTypePtr((HP_EdgeType*)edge), null);
+                var context = System.Threading.SynchronizationContext.Current;
+                // the worker reports back through the window's message loop, as on the program's UI thread
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
                 using (var dlg = new Dlg_WF_ProgressBar())
                 {
                     dlg.Worker = worker;
                     dlg.SetMaximum(100);
                     dlg.ShowDialog();
                 }
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 Assert.True(worker.GetResultInitialization());
                 Assert.Empty(worker.CoversList);
                 Assert.NotNull(scene.GetScene());
