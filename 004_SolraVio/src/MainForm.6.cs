@@ -15,6 +15,7 @@ using Kernel.dotnet.SceneGraph.EffectShaders.HatchPattern;
 using Kernel.dotnet.ParametricBlocks;
 using Kernel.dotnet.ParametricBlocks.Commands;
 using Command = Kernel.dotnet.Utils.Commands.Command;
+using Infill = Kernel.dotnet.SceneGraph.Infill;
 
 using Presentation.Winforms;
 using Presentation.Winforms.GraphicPanel;

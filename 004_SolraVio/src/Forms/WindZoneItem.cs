@@ -9,6 +9,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ListBox = Presentation.Winforms.ListBox;
 
 namespace SolraVio.Forms
 {
@@ -357,6 +358,32 @@ namespace SolraVio.Forms
             // The edit action is posted to run after the current click or double-click handling
             // has finished.
             BeginInvoke(new ClickDelegate(safe_bt_edit_Click), new object[] { sender, e });
+        }
+
+        private void safe_bt_edit_Click(object sender, EventArgs e)
+        {
+            // A wind zone has no edit dialog of its own: editing selects it in the owning list.
+            ListBox box = Parent.Parent.Parent as ListBox;
+            if (box != null)
+            {
+                box.SelectItem(this, true, false, false);
+                box.Parent.Focus();
+            }
+        }
+
+        private void pb_redDelete_Click(object sender, EventArgs e)
+        {
+            // The row's index among its siblings is its index in the list's objects.
+            ListBox box = Parent.Parent.Parent as ListBox;
+            if (box != null)
+            {
+                ((System.Collections.IList)box.Objects).RemoveAt(Parent.Controls.IndexOf(this));
+            }
+        }
+
+        private void pb_error_Click(object sender, EventArgs e)
+        {
+            OnShowLinked?.Invoke(WindZone);
         }
 
         private void bt_edit_EnabledChanged(object sender, EventArgs e)

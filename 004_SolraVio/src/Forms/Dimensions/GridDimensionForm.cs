@@ -18,12 +18,12 @@ using Presentation.Winforms.Translation;
 using Framework3D.VirtualDatabase;
 using Edge = Kernel.dotnet.Wireframe.WireframeEdge;
 using Plane = Kernel.dotnet.MathUtils.Geometry.Plane3;
-using Vector = GlmSharp.dvec3;
 using Rectangle = System.Drawing.Rectangle;
 using LockDimension = Kernel.dotnet.Wireframe.LockDimension;
 
 
 namespace SolraVio.Forms.Dimensions {
+    using Vector = GlmSharp.dvec3;
 
     public class GridDimensionForm : AbstractDimensionForm
     {

@@ -206,9 +206,9 @@ namespace SolraVio.Tools.Modeler
             {
                 Vect3 vect3_2 = selectedEdge.StartVertex.Coords + transformationVect;
                 Vect3 vect3_3 = selectedEdge.EndVertex.Coords + transformationVect;
-                this.AddFeedback((GraphElement)new Line((ValueType)Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.StartVertex.Coords), (ValueType)Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), (ValueType)this.feedbackLineColor));
-                this.AddFeedback((GraphElement)new Line((ValueType)Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), (ValueType)Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), (ValueType)this.feedbackLineColor));
-                this.AddFeedback((GraphElement)new Line((ValueType)Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), (ValueType)Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.EndVertex.Coords), (ValueType)this.feedbackLineColor));
+                this.AddFeedback((GraphElement)new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.StartVertex.Coords), Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), this.feedbackLineColor));
+                this.AddFeedback((GraphElement)new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), this.feedbackLineColor));
+                this.AddFeedback((GraphElement)new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.EndVertex.Coords), this.feedbackLineColor));
             }
             // RefreshScene is called without a null check, so it must be assigned before the
             // dialog opens.

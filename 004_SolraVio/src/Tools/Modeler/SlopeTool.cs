@@ -227,13 +227,13 @@ namespace SolraVio.Tools.Modeler
                             WireframeVertex wireframeVertex = edge.StartVertex == possibleVertex ? edge.EndVertex : edge.StartVertex;
                             vec3 point1 = new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z);
                             vec3 point2 = new vec3((float)wireframeVertex.Coords.x, (float)wireframeVertex.Coords.y, (float)wireframeVertex.Coords.z);
-                            this.AddFeedback((GraphElement)new Line((ValueType)point1, (ValueType)point2, (ValueType)this.feedbackLineColor));
+                            this.AddFeedback((GraphElement)new Line(point1, point2, this.feedbackLineColor));
                         }
                     }
                 }
                 // Joins consecutive moved vertices in sorted order to show the tilted run.
                 if (vect3_1 != Vect3.NaN)
-                    this.AddFeedback((GraphElement)new Line((ValueType)new vec3((float)vect3_1.x, (float)vect3_1.y, (float)vect3_1.z), (ValueType)new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z), (ValueType)this.feedbackLineColor));
+                    this.AddFeedback((GraphElement)new Line(new vec3((float)vect3_1.x, (float)vect3_1.y, (float)vect3_1.z), new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z), this.feedbackLineColor));
                 vect3_1 = vect3_2;
             }
             this.RefreshScene();
