@@ -2,6 +2,7 @@ namespace Kernel.dotnet.SceneGraph
 {
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 	using System.Drawing;
 	using GlmSharp;
 	using Kernel.dotnet.SceneGraph.Picking;
@@ -242,6 +243,14 @@ namespace Kernel.dotnet.SceneGraph
 			DistFromVisionCenter *= factor;
 		}
 
+		/// <summary>Centres on the given point and zooms so the lasso rectangle (in pixels) fills the view.</summary>
+		public void ZoomWithLassoIn(Point start, Point end, vec3 center)
+		{
+			float fraction = Math.Max(Math.Abs(end.X - start.X) / (float)Width, Math.Abs(end.Y - start.Y) / (float)Height);
+			VisionCenter = center;
+			Zoom(Math.Max(fraction, 0.001f));
+		}
+
 		/// <summary>Turns the camera about the vision centre by a mouse drag.</summary>
 		public void Rotate(vec2 from, vec2 to)
 		{
@@ -276,9 +285,15 @@ namespace Kernel.dotnet.SceneGraph
 		/// <summary>Centres the camera on an element's meshes and moves it back until they fit.</summary>
 		public void Focus(Scene scene, GraphElement element)
 		{
+			Focus(scene, new List<GraphElement> { element });
+		}
+
+		/// <summary>Centres the camera on the meshes of all the elements and moves it back until they fit.</summary>
+		public void Focus(Scene scene, List<GraphElement> elements)
+		{
 			vec3 min = new vec3(float.MaxValue), max = new vec3(float.MinValue);
 			bool any = false;
-			foreach (GraphElement e in element.DeepEnumerator)
+			foreach (GraphElement e in elements.SelectMany(x => x.DeepEnumerator))
 			{
 				Mesh mesh = e as Mesh;
 				if (mesh == null)

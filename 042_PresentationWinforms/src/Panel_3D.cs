@@ -165,9 +165,23 @@ namespace Presentation.Winforms
             protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); Dispatch(t => t.OnMouseEnter(this, e)); }
             protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); Dispatch(t => t.OnMouseLeave(this, e)); }
 
+            private Keys handedKey = Keys.None;
+
+            /// <summary>Hands a key that the owning form caught first to the tools; its KeyDown is then not dispatched again.</summary>
+            public void KeyHandle(Keys keyData)
+            {
+                handedKey = keyData & Keys.KeyCode;
+                Dispatch(t => t.OnKeyPress(this, handedKey));
+            }
+
             protected override void OnKeyDown(KeyEventArgs e)
             {
                 base.OnKeyDown(e);
+                if (e.KeyCode == handedKey)
+                {
+                    handedKey = Keys.None;
+                    return;
+                }
                 Dispatch(t => t.OnKeyPress(this, e.KeyCode));
             }
         }

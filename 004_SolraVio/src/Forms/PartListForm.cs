@@ -374,6 +374,26 @@ namespace SolraVio.Forms
       tree.Nodes.Clear();
     }
 
+    /// <summary>
+    /// One node a part, its line text (tabs widened) as text and the part as tag; a composite
+    /// pane's children hang below it.
+    /// </summary>
+    void createNode(NodeCollection nodes, PartPtr part)
+    {
+      Node node = new Node(part.Text.Replace("\t", "    "));
+      node.Tag = part;
+      node.Tooltip = node.Text;
+      nodes.Add(node);
+      CompositePanePartPtr composite = part as CompositePanePartPtr;
+      if (composite != null)
+      {
+        foreach (PartPtr child in composite.Children)
+        {
+          createNode(node.Nodes, child);
+        }
+      }
+    }
+
     #endregion VisualElements
 
     /// <summary>

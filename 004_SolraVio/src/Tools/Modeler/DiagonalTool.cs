@@ -166,6 +166,28 @@ namespace SolraVio.Tools.Modeler
             return commonFaces.FirstOrDefault();
         }
 
+        /// <summary>
+        /// Adds the edge between two neighbouring nodes of the diagonal and splits the face it
+        /// slides on. False when both already share an edge, share no face, or an edge of that
+        /// face crosses the segment.
+        /// </summary>
+        private bool AddDiagonalBetweenNearNodes(WireframeVertex node1, WireframeVertex node2)
+        {
+            if (node1.Edges.Any(x => x.StartVertex == node2 || x.EndVertex == node2))
+                return false;
+
+            WireframeFace face = GetSplitFaceFromList(node1, node2, node1.Faces.Intersect(node2.Faces));
+            if (face == null || SameFaceDiagonalBlockedByEdge(node1, node2, face))
+                return false;
+
+            WireframeEdge edge = Framework.Wireframe.CreateEdgeAndSplitFace(node1, node2, face);
+            if (edge == null)
+                return false;
+
+            createdEdges.Add(edge);
+            return true;
+        }
+
         public bool AddDiagonal(WireframeVertex node1, WireframeVertex node2)
         {
             // The diagonal is only allowed when both nodes share a covering face; the first shared
