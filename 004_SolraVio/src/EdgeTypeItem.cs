@@ -356,7 +356,7 @@ namespace SolraVio
             var listbox = Parent.Parent.Parent as ListBox;
             if (listbox != null)
             {
-                listbox.UpdateCheckVisibility();
+                listbox.UpdateCheckVisibility(false);
             }
         }
 

@@ -53,12 +53,12 @@ namespace SolraVio
 					// each selected in addition to the current 3D selection.
 					foreach (var id in l.IDs.Where(id => id != 0))
 						updateRequired |= selectExecutionTool.executionEdgesMap.TryGetValue(id, out var executions) &&
-															selectExecutionTool.Select(executions.SelectMany(x => x.Value), unselectFirst: false, includeSelection: false);
+															selectExecutionTool.Select(executions.SelectMany(x => x.Value), selectPartList: false);
 					break;
 				case part_type.Pane:
 					var p = node.Tag as PanePartPtr;
 					updateRequired |= selectExecutionTool.executionInfillsMap.TryGetValue(p.ID, out var infills) &&
-														selectExecutionTool.Select(infills.SelectMany(x => x.Value), unselectFirst: false, includeSelection: false);
+														selectExecutionTool.Select(infills.SelectMany(x => x.Value), selectPartList: false);
 					break;
 				case part_type.Heel:
 					break;

@@ -465,7 +465,7 @@ namespace SolraVio.Forms
 
 		private void cms_menu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			MainForm.CheckContextMenuStrip(this, cms_menu);
+			MainForm.CheckContextMenuStrip(this, cms_menu, null);
 			tsmi_copy.Enabled = lb_edges.SelectedItem.Count > 0;
 			tsmi_cut.Enabled = tsmi_copy.Enabled;
 			tsmi_paste.Enabled = Clipboard.ContainsData("Boxit") || Clipboard.ContainsData("ListBoxit");

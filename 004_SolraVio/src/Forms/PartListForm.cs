@@ -128,7 +128,7 @@ namespace SolraVio.Forms
         PartDetailsControlFactory();
     }
 
-    public bool SelectInPartListFromDrawing(part_type partType, uint ID, uint subID)
+    public bool SelectInPartListFromDrawing(part_type partType, uint ID, uint subID = 0)
     {
       return SelectNodeWithID(partType, ID, subID, atv_partslist.Nodes);
     }

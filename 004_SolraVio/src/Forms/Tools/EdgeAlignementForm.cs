@@ -105,8 +105,8 @@ namespace SolraVio.Forms.Tools
             edgesSelectable.ForEach(elem => mSelectEdgeReferenceTool.AddElementSelectable(elem.Item1));
             if (edgesSelectable.Count > 0)
             {
-                mainForm.ShowGroup(null, showTransom:false);
-                mainForm.ShowElements(edgesToAlign.Union(mSelectEdgeReferenceTool.ElementsSelectables.Cast<WireframeEdge>()), show:true);
+                mainForm.ShowGroup(null, visible: false);
+                mainForm.ShowElements(edgesToAlign.Union(mSelectEdgeReferenceTool.ElementsSelectables.Cast<WireframeEdge>()), visible:true);
                 mainForm.Scene.Update();
                 mainForm.panel_3D1.Invalidate();
                 mainForm.UserTool = mSelectEdgeReferenceTool;
