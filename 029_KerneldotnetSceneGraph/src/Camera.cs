@@ -213,6 +213,12 @@ namespace Kernel.dotnet.SceneGraph
 			return new Ray(LookDirection, origin);
 		}
 
+		/// <summary>The volume that a rubber band from one corner to the other sweeps through the world.</summary>
+		public Picking.Pyramid Cast(Point start, Point end)
+		{
+			return new Picking.Pyramid(new[] { Cast(start), Cast(new Point(end.X, start.Y)), Cast(end), Cast(new Point(start.X, end.Y)) });
+		}
+
 		/// <summary>
 		/// The cut drawn on the screen from one point to another, at the depth of the vision
 		/// centre: where the picking rays through the two points cross the plane that faces the

@@ -2,6 +2,7 @@ namespace Kernel.dotnet.SceneGraph
 {
 	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 	using Kernel.dotnet.SceneGraph.Picking;
 
 	/// <summary>
@@ -30,6 +31,31 @@ namespace Kernel.dotnet.SceneGraph
 		public List<GraphElement> Pick(Ray ray)
 		{
 			return DistPick(ray).ConvertAll(t => t.Item1);
+		}
+
+		/// <summary>
+		/// The visible meshes inside a rubber band's volume: with whole, only those lying wholly
+		/// inside; otherwise those with any vertex inside.
+		/// </summary>
+		public List<GraphElement> Pick(Picking.Pyramid lasso, bool whole)
+		{
+			List<GraphElement> picked = new List<GraphElement>();
+			foreach (GraphElement e in root.DeepEnumerator)
+			{
+				Mesh mesh = e as Mesh;
+				if (mesh == null || !mesh.Visible)
+					continue;
+				vertex[] verts = null;
+				int[] idx = null;
+				mesh.GetMesh(ref verts, ref idx);
+				if (verts == null || verts.Length == 0)
+					continue;
+				GlmSharp.mat4 world = mesh.WorldTransform;
+				System.Func<vertex, bool> inside = v => lasso.Contains(new GlmSharp.vec3(world * new GlmSharp.vec4(v.coords, 1f)));
+				if (whole ? verts.All(inside) : verts.Any(inside))
+					picked.Add(mesh);
+			}
+			return picked;
 		}
 
 		/// <summary>Whether the skybox is mirrored in the materials (saved pictures have none).</summary>

@@ -5,6 +5,7 @@ using GlmSharp;
 using Kernel.dotnet.SceneGraph;
 using Kernel.dotnet.SceneGraph.Ascii;
 using Kernel.dotnet.SceneGraph.Picking;
+using Pyramid = Kernel.dotnet.SceneGraph.Pyramid;
 using System;
 using System.Windows.Forms;
 using Framework3D.Controllers;
