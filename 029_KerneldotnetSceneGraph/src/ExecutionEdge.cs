@@ -38,6 +38,28 @@ namespace Kernel.dotnet.SceneGraph
 
 		public List<ExtrusionCut> Cuts => cuts;
 
+		/// <summary>The edge belongs to a length worked by the LORRETOR (selected together with its run).</summary>
+		public bool IsForLORRETOR { get; set; }
+
+		/// <summary>Whether its outline is drawn even while it lies in the background (set while selected).</summary>
+		public bool DrawsLinesInBackground { get; private set; }
+
+		public void DrawLinesEvenInBackground(bool draw)
+		{
+			DrawsLinesInBackground = draw;
+		}
+
+		/// <summary>A copy of the edge: same ids, profile, length, cuts, placement and material, no children.</summary>
+		public ExecutionEdge Clone()
+		{
+			ExecutionEdge copy = new ExecutionEdge(id, subID, profile, Length);
+			copy.cuts.AddRange(cuts);
+			copy.IsForLORRETOR = IsForLORRETOR;
+			copy.Transform = Transform;
+			copy.SetMaterial(GetMaterial());
+			return copy;
+		}
+
 		public override void accept(SceneGraphVisitor visitor)
 		{
 			visitor.visiting(this);
@@ -74,6 +96,7 @@ namespace Kernel.dotnet.SceneGraph
 	{
 		private readonly uint id;
 		private readonly uint panelComponentID;
+		private readonly uint subID;
 		private readonly List<vec2> polygon = new List<vec2>();
 		private readonly float thickness;
 
@@ -81,9 +104,10 @@ namespace Kernel.dotnet.SceneGraph
 		{
 		}
 
-		public ExecutionInfill(uint id, uint panelComponentID, List<vec2> polygon, float thickness)
+		public ExecutionInfill(uint id, uint panelComponentID, List<vec2> polygon, float thickness, uint subID = 0)
 		{
 			this.id = id;
+			this.subID = subID;
 			this.panelComponentID = panelComponentID;
 			this.polygon.AddRange(polygon);
 			this.thickness = thickness;
@@ -95,6 +119,9 @@ namespace Kernel.dotnet.SceneGraph
 		public uint getID() => id;
 
 		public uint getPanelComponentID() => panelComponentID;
+
+		/// <summary>The pane's sub ID within its part (as a length edge has one).</summary>
+		public uint getSubID() => subID;
 
 		public List<vec2> GetPolygon() => new List<vec2>(polygon);
 

@@ -196,8 +196,18 @@ namespace Kernel.dotnet.SceneGraph
 			return new MathLayouts.ef { Transform = stack.Matrix * Transform, Set = true };
 		}
 
+		private bool released;
+
+		/// <summary>Frees what the element holds; afterwards it counts as a null element.</summary>
 		public virtual void Release()
 		{
+			released = true;
+		}
+
+		/// <summary>Whether the element was released (the native object it stood for is gone).</summary>
+		public bool is_nullptr()
+		{
+			return released;
 		}
 
 		private sealed class ChildCollection : Collection<GraphElement>

@@ -79,6 +79,11 @@ namespace Kernel.dotnet.SceneGraph
 		public void PrerenderDX() { }
 		public void RenderDX(object deviceContext) { }
 		public void Postrender() { }
-		public void Release() { }
+		private bool released;
+
+		public void Release() { released = true; }
+
+		/// <summary>Whether the scene was released.</summary>
+		public bool is_nullptr() => released;
 	}
 }
