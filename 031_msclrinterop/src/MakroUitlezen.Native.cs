@@ -10,6 +10,13 @@ namespace Kernel.dotnet.TelriviaTreatment
 {
 	public partial class HN_Telrivia_Simplified
 	{
+		/// <summary>What the record is: 0 a macro, 1 a treatment (kept in telriviaType).</summary>
+		public int TelriviaType
+		{
+			get { return telriviaType; }
+			set { telriviaType = value; }
+		}
+
 		internal unsafe void Attach(void* element)
 		{
 			Pointer = (std.i*)Module1.SharedPtrCopy(element);
