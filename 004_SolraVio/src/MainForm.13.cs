@@ -29,6 +29,7 @@ using Presentation.Winforms.GraphicPanel;
 using Presentation.Winforms.Translation;
 using Framework3D.Updater;
 using Kernel.dotnet.Parametrics_Blocks;
+using FullAccessWindow = Kernel.dotnet.ParametricBlocks.FullAccessWindow;
 using Kernel.dotnet.Framework;
 using Framework3D.Tools;
 using Kernel.dotnet.Drawing_Group.DrawingGrouping;
