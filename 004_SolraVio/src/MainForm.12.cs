@@ -302,7 +302,7 @@ namespace SolraVio
             else
             {
                 foreach (var edge in Framework3D.Wireframe.Edges)
-                    Scene.UpdateMaterial(edge, recursive: false);
+                    Scene.UpdateMaterial(edge, false);
                 this.Invalidate(true);
             }
         }

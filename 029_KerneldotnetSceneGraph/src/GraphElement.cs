@@ -102,6 +102,13 @@ namespace Kernel.dotnet.SceneGraph
 				e.SetMaterial(new Material(color));
 		}
 
+		/// <summary>The same with a colour that carries its opacity in w.</summary>
+		public void RecursiveColor(vec4 color)
+		{
+			foreach (GraphElement e in DeepEnumerator)
+				e.SetMaterial(new Material(new vec3(color), color.w));
+		}
+
 		/// <summary>
 		/// Frees what the renderer kept for this element after drawing it. The managed scene keeps
 		/// no device buffers, so there is nothing to free.

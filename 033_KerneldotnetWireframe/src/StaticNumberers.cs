@@ -15,7 +15,7 @@ namespace Kernel.dotnet.Wireframe
         /// <summary>
         /// Applies the heuristic in the Node heuristic case.
         /// </summary>
-        public static void SimpleNumberer(List<WireframeVertex> nodes, NumbererOrientation orientation)
+        public static void SimpleNumberer(this List<WireframeVertex> nodes, NumbererOrientation orientation)
         {
 
             foreach (var node in nodes)

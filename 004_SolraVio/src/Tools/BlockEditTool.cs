@@ -590,7 +590,7 @@ namespace SolraVio.Tools
                         result = System.Windows.Forms.DialogResult.Retry;
                         continue;
                     }
-                    if (value < dim.Object.GetMinValue(dim.Parameter) || value > dim.Object.GetMaxValue(dim.Parameter))
+                    if (value < Convert.ToDouble(dim.Object.GetMinValue(dim.Parameter)) || value > Convert.ToDouble(dim.Object.GetMaxValue(dim.Parameter)))
                     {
                         result = System.Windows.Forms.DialogResult.Retry;
                         continue;

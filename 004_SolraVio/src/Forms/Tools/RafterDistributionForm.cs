@@ -217,7 +217,7 @@ namespace SolraVio.Forms.Tools
 
                         for (double d = startPos; d < extent; d += distance)
                         {
-                            var p = new Plane3(d * rafterdir + bb.Min, rafterdir);
+                            var p = new Plane3(d * rafterdir + new Vect3(bb.Min), rafterdir);
                             rafterplanes.Add(p);
                         }
                         break;
@@ -231,7 +231,7 @@ namespace SolraVio.Forms.Tools
                         var rOffset = offset * rafterdir;
                         for (int i = 1; i <= amount; i++)
                         {
-                            var p = new Plane3(r * i + rOffset + bb.Min, rafterdir);
+                            var p = new Plane3(r * i + rOffset + new Vect3(bb.Min), rafterdir);
                             rafterplanes.Add(p);
                         }
                         break;
