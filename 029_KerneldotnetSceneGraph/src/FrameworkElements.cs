@@ -93,6 +93,12 @@ namespace Kernel.dotnet.SceneGraph
 
 	public partial class Infill
 	{
+		/// <summary>The pane's indicators (its letters and marks) are shown.</summary>
+		public bool ShowIndicators { get; set; }
+
+		/// <summary>The infill type's symbol is drawn on the pane.</summary>
+		public bool ShowSymbol { get; set; }
+
 		private List<vec2> polygon = new List<vec2>();
 
 		/// <summary>The infill of a face (or an add-on infill) over its polygon in its own plane.</summary>

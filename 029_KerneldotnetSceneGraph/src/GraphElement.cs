@@ -95,6 +95,33 @@ namespace Kernel.dotnet.SceneGraph
 
 		private static readonly Material DefaultMaterial = new Material();
 
+		/// <summary>The middle of the world box around the meshes at and below this element (the origin when there are none).</summary>
+		public vec3 Center()
+		{
+			vec3 min = new vec3(float.MaxValue), max = new vec3(float.MinValue);
+			bool any = false;
+			foreach (GraphElement e in DeepEnumerator)
+			{
+				Mesh mesh = e as Mesh;
+				if (mesh == null)
+					continue;
+				vertex[] verts = null;
+				int[] idx = null;
+				mesh.GetMesh(ref verts, ref idx);
+				if (verts == null)
+					continue;
+				mat4 world = mesh.WorldTransform;
+				foreach (vertex v in verts)
+				{
+					vec3 p = new vec3(world * new vec4(v.coords, 1f));
+					min = vec3.Min(min, p);
+					max = vec3.Max(max, p);
+					any = true;
+				}
+			}
+			return any ? (min + max) * 0.5f : vec3.Zero;
+		}
+
 		/// <summary>Gives this element and all below it one plain material of that colour.</summary>
 		public void RecursiveColor(vec3 color)
 		{
