@@ -140,7 +140,7 @@ namespace SolraVio
             tool.Segments.ForEach(seg => edgesToMove.Add(seg.Edge));
             // The first applied node is the reference, and the tool's orientation is mapped onto
             // the grid direction.
-            bool ret = GridDimensionTool.EditNodeDimBetweenEdges(tool.AppliedNodes[0], tool.AppliedEdgePair.Item1, tool.AppliedEdgePair.Item2, (tool.Orientation == Kernel.dotnet.Wireframe.Orientation.Horizontal) ? Direction.Horizontal : Direction.Vertical, edgesToMove);
+            bool ret = GridDimensionTool.EditNodeDimBetweenEdges(tool.AppliedNodes[0], tool.AppliedEdgePair.Item1, tool.AppliedEdgePair.Item2, (tool.Orientation == ModelerSegmentOrientation.Horizontal) ? Direction.Horizontal : Direction.Vertical, edgesToMove);
 
             // If the edit moved the selected covering face to a different one inside an infill
             // grid, selection goes back to the saved face and the modeler switches to the single
@@ -224,7 +224,7 @@ namespace SolraVio
                     var tool = Sender as JointNodeTool;
                     // With no direction there is nothing to measure, but the UI still returns to
                     // node selection below.
-                    if (tool.AppliedDirection != Direction.None)
+                    if (tool.AppliedDirection != JointNodeTool.NodeDirection.Undefined)
                     {
                         selectTool.DeselectAll();
                         selectTool.Select(tool.AppliedNodes.Select((vertex, index) => vertex.SceneNode).ToList());

@@ -59,7 +59,7 @@ namespace SolraVio
         private Bitmap gc(List<Tuple<List<WireframeEdge>, int>> listOfEdgesPerViews, Framework3D.Static3D.Static3DReportView v)
         {
             // Each tuple pairs a list of edges with an int and is passed through unchanged.
-            return global::Framework3D.Static3D.Static3DViewsHelper.GenerateViewBmp(listOfEdgesPerViews, v);
+            return GenerateViewBmp(listOfEdgesPerViews, v);
         }
 
         /// <summary>
