@@ -165,6 +165,26 @@ namespace SolraVio {
       panel_3D1.Invalidate();
     }
 
+    /// <summary>
+    /// The selected faces in groups of faces that join by a shared edge; each group gets one
+    /// add-on infill.
+    /// </summary>
+    private List<List<WireframeFace>> accumulateGroupedFaces(List<WireframeFace> faces) {
+      var groups = new List<List<WireframeFace>>();
+      var left = new List<WireframeFace>(faces);
+      while (left.Count > 0) {
+        var group = new List<WireframeFace> { left[0] };
+        left.RemoveAt(0);
+        for (int i = 0; i < group.Count; i++) {
+          var joined = left.Where(f => f.Edges.Intersect(group[i].Edges).Any()).ToList();
+          group.AddRange(joined);
+          left.RemoveAll(joined.Contains);
+        }
+        groups.Add(group);
+      }
+      return groups;
+    }
+
     private void CheckExecuteMenu() {
       // Both execution buttons are enabled only when the licence includes the EXECUTE module.
       bool enabled = (Kernel.dotnet.LicenseManager.HN_Manager.Instance.License.Modules.Contains(LicenseModule.EXECUTE));

@@ -17,10 +17,15 @@ namespace Framework3D.Static3D
     {
         public GraphElement MainGroup { get; } = new GraphElement();
 
+        /// <summary>The support reaction labels, a group of their own under MainGroup so the view can hide them.</summary>
+        public GraphElement Reactions { get; } = new GraphElement();
+
         public void Generate(IEnumerable<WireframeVertex> vertices, IEnumerable<WireframeEdge> edges, float labelSize,
             Action<int> setProgress, IEnumerable<Static3DReactionsFace> reactions)
         {
             MainGroup.Children.Clear();
+            Reactions.Children.Clear();
+            MainGroup.Children.Add(Reactions);
             List<WireframeEdge> calculated = edges.Where(edge => edge.Static3DResults != null).ToList();
             for (int i = 0; i < calculated.Count; i++)
             {
@@ -45,7 +50,7 @@ namespace Framework3D.Static3D
                     foreach (Static3DReactionsSupport support in row.Supports)
                     {
                         string text = string.Format("{0:0.0} .. {1:0.0}", support.ReactionMin.Length / 1000.0, support.ReactionMax.Length / 1000.0);
-                        MainGroup.Children.Add(Static3DUtilities.CreateTextLabel(text, support.Position.ToVec3(), labelSize));
+                        Reactions.Children.Add(Static3DUtilities.CreateTextLabel(text, support.Position.ToVec3(), labelSize));
                     }
         }
     }
