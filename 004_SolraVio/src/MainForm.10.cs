@@ -518,7 +518,7 @@ namespace SolraVio
                         var edgeSegmentOnWorkingPlane = planeOfWorkingFace.Project(edge.Segment);
                         // Edges that a selected edge already spans are skipped, because aligning
                         // them changes nothing.
-                        if (!edgesSelected.Exists(x => planeOfWorkingFace.Project(x.Segment).EnclosesSegment(edgeSegmentOnWorkingPlane)))
+                        if (!edgesSelected.Exists(x => planeOfWorkingFace.Project(x.Segment).ContainsSegment(edgeSegmentOnWorkingPlane)))
                         {
                             (int indexFrom, int _) = edgeOffsetsData.GetIndexAlignement(edge);
                             if (indexFrom != -1)
