@@ -70,7 +70,6 @@ public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMB
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EightByteBlock14 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsIntPair { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ExactArgsUlongPair { }
-public enum FIXED_GLAZING_ARTICLE_TYPE { C_GLASS, C_STICK, COMPOSITE, Mirrors, PreStopSet, THERMAL_INSULATING_GLASS, WATER_SOLUTION }
 public enum FORM_STATE { FORM_NEW_ITEM, FORM_READ_ONLY }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FilletPluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct FirstObjectToSnap { }
@@ -102,7 +101,6 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Change { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Choice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Construction { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Drawing { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_DynamicSelection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EdgeType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EmptyDataType { }
@@ -143,11 +141,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamLoadCase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BitmapInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CADStyleConfiguration {
-  internal static global::H_CADStyleConfiguration* CreateCopy(global::H_CADStyleConfiguration* a0) { return (global::H_CADStyleConfiguration*)NativeHeap.Block(sizeof(global::H_CADStyleConfiguration)); }
-  internal static global::NativeRecord10* getDimensionStyleList() { return (global::NativeRecord10*)NativeHeap.Block(sizeof(global::NativeRecord10)); }
-  internal static global::NativeRecord11* getTextStyleList() { return (global::NativeRecord11*)NativeHeap.Block(sizeof(global::NativeRecord11)); }
- }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCoefficient { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationCostValueLink { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CalculationItem { public int* iDigit; public long* sName; }
@@ -197,7 +190,6 @@ public enum H_Constant { GLASS_TABLE_PT_TYPE, JOB_PT_TYPE, JOBITEM_PT_TYPE, PHAS
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSectionInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSectionSelectionImplementation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CsysOn3D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
@@ -220,7 +212,6 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing {
   internal static void Destructor(global::H_Drawing* a0) { }
  }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingItemInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingTypeInformation { }
@@ -324,7 +315,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ObjectFile { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OnePaneModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OptimizationData { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderArticle { public int packageUnit; public long price; public int quantityPackaged; public int quantityPackageUnit; public int quantityToOrder; public int quantityWanted; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderFixedGlazing { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderLengthArticle { }
@@ -332,15 +322,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderMetalSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderOriginEntity { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderPieceArticle {
-  internal static void* GetArticleId() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPackUnit() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSurfaceFinish() { return (void*)NativeHeap.Block(8); }
-  internal static int IsArticleIdEmpty() { return default; }
-  internal static int IsPackUnitEmpty() { return default; }
-  internal static int IsSfIdEmpty() { return default; }
-  internal static void SetSinglePackUnit(bool a0) { }
- public static readonly H_OrderPieceArticle eField; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderVulcanizedFrame { public double dQuantToOrder; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OtherConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PVariableList { }
@@ -402,7 +383,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PricePerQty { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceTableInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrintAllDocuments { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrinterSetupConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileGroupIdealOrderLength { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformationList { }
@@ -431,7 +411,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ShapeModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SimpleTree { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SloppedFacadeModel { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SolarFactorUw { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
@@ -472,8 +451,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurchargeLevel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SurfacePrice { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TextInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ThermalData { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TitleBlockConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TranslatedDescription { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Treatment2Information { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_TreatmentInformation { }
@@ -632,7 +609,7 @@ public enum ORDER_PRICES_T { GROSS_PRICE, NET_PRICE }
 public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlCanvas { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
-public enum PANEL_IMAGE_SIDE { PIS_OUTSIDE }
+public enum PANEL_IMAGE_SIDE { PIS_INSIDE, PIS_OUTSIDE }
 public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
@@ -959,7 +936,6 @@ namespace NativeLayouts {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct zu { }
 }
 namespace SceneGraph {
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndPart { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ProfilePoint { }
@@ -1388,7 +1364,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_Block { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HG_PartsList_TableHeader { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Drawing { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_FormLanguageText { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Group { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_LengthArticle { }
@@ -1398,7 +1373,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionInsertDXF { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Currency { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbConditionC { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DefinitionType { }
@@ -1416,7 +1390,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Layer { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MachineRankingElementList { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OptimizationData { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderArticle { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point2D { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price { }
@@ -1843,6 +1816,8 @@ namespace u {
 internal unsafe partial class Module1 {
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
   internal static void AddIconToNode(global::System.Windows.Forms.ImageList a0, global::DevComponents.AdvTree.Node a1, uint a2) { }
+  internal static void AddMaterialHatchToCube(global::JALDENOR_Cube* a0, string a1, long a2) { }
+  internal static global::JALDENOR_Cube* AddSceneCube(global::NativeSceneHandle2* a0, double a1, double a2) { return (global::JALDENOR_Cube*)NativeHeap.Block(sizeof(global::JALDENOR_Cube)); }
   internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -1879,6 +1854,8 @@ internal unsafe partial class Module1 {
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
+  internal static void DeleteAutoSaveJob(void* a0, string a1) { }
+  internal static void DeleteOlderAutoSaveBackups(void* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
   internal static void DestroyExcelIO(global::H_ExcelIO* a0) { }
@@ -1894,6 +1871,7 @@ internal unsafe partial class Module1 {
   internal static void EditRTFString(void* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
+  internal static void ExportAsciiPermanentData(global::CCS_pt_type a0, string a1) { }
   internal static void ExportCountryCodes() { }
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
@@ -1920,6 +1898,8 @@ internal unsafe partial class Module1 {
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
+  internal static global::System.DateTime[] GetAutoSaveDates(void* a0, string a1) { return default; }
+  internal static string[] GetAutoSaveJobs(void* a0) { return default; }
   internal static int GetBoolean(void* a0) { return default; }
   internal static global::H_ExcelCellStyle* GetCellStyle(global::H_ExcelDocument* a0, global::H_ExcelCellStyle* a1, void* a2) { return (global::H_ExcelCellStyle*)NativeHeap.Block(sizeof(global::H_ExcelCellStyle)); }
   internal static void* GetDBManager() { return (void*)NativeHeap.Block(8); }
@@ -2132,6 +2112,7 @@ internal unsafe partial class Module1 {
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
@@ -2145,6 +2126,7 @@ internal unsafe partial class Module1 {
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
+  internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
@@ -2171,6 +2153,8 @@ internal unsafe partial class Module1 {
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
   internal static void SetBoolean(void* a0, int a1) { }
   internal static bool SetCalculationVariable(global::H_SpecificArticleLength* a0, global::H_DbId* a1, bool a2, bool a3) { return default; }
+  internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
+  internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
@@ -2236,8 +2220,6 @@ internal unsafe partial class Module1 {
   internal static void abfg(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { }
   internal static void abfh(global::H_GlassExtraInfo* a0) { }
   internal static global::H_GlassExtraInfo* abfi(global::H_GlassExtraInfo* a0, global::H_GlassExtraInfo* a1) { return (global::H_GlassExtraInfo*)NativeHeap.Block(sizeof(global::H_GlassExtraInfo)); }
-  internal static void acis(global::H_ThermalData* a0, global::fixed_glazing_article a1) { }
-  internal static void acju(global::H_ThermalData* a0, global::H_ThermalData* a1) { }
   internal static int ahwj(void* a0) { return default; }
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
@@ -3394,7 +3376,7 @@ internal unsafe partial class Module1 {
   internal static int wll(global::H_PanePart* a0) { return default; }
   internal static int wlm(global::H_PanePart* a0) { return default; }
   internal static int wlo(global::H_PanePart* a0) { return default; }
-  internal static global::DbIdHandle* wlp(global::H_PanePart* a0) { return (global::DbIdHandle*)NativeHeap.Block(sizeof(global::DbIdHandle)); }
+  internal static long wlp(global::H_PanePart* a0) { return default; }
   internal static bool wlq(global::H_PanePart* a0) { return default; }
   internal static void wls(global::H_PanePart* a0) { }
   internal static double wmc(global::H_PanePart* a0) { return default; }
@@ -3650,6 +3632,7 @@ internal static unsafe partial class NativeMethods {
   internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
   internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
+  internal static global::H_Image* CreateImageFromFile(string a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void Delete(void* a0, ulong a1) { }
   internal static void Delete(global::H_Image* a0, ulong a1) { }
   internal static void DestroyContext(global::PrivateImplementation* a0) { }
@@ -3702,7 +3685,6 @@ internal static unsafe partial class NativeMethods {
   internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
-  internal static int* HR_Currency_getNumbersAfterDecimal(global::H_Currency* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static global::std.HG_Block* HR_DxfInformation_getBlock(global::H_DxfInformation* a0) { return (global::std.HG_Block*)NativeHeap.Block(sizeof(global::std.HG_Block)); }
   internal static global::H_Drawing* HR_DxfInformation_getDrawing(global::H_DxfInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* HR_Layer_getColor(global::H_Layer* a0) { return (void*)NativeHeap.Block(8); }

@@ -14,11 +14,9 @@ using Kernel.dotnet.SceneGraph.Nodes.Interfaces;
 using Kernel.dotnet.SceneGraph.Nodes.ManagedNodes;
 using Kernel.dotnet.Database;
 using Kernel.dotnet.Database.dsProductionPrepTableAdapters;
-using Kernel.dotnet.WireframeModel.Parsers.Dxf;
 
 using Presentation.Winforms.SceneGraphViewer;
 
-using Environment = Kernel.dotnet.Environment;
 #endregion
 
 namespace Ccs

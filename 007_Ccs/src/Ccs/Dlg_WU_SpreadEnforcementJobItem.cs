@@ -11,7 +11,7 @@ namespace Ccs
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 
-	public partial class Dlg_WU_SpreadEnforcementJobItem : UserControl, IDlg_WU_SpreadEnforcementAncestor
+	public unsafe partial class Dlg_WU_SpreadEnforcementJobItem : UserControl, IDlg_WU_SpreadEnforcementAncestor
 	{
 		private HN_Phase m_Phase;
 
@@ -470,6 +470,21 @@ namespace Ccs
 			this.TXT_TotalEnforced.NumberDigit = this.m_iNbrDecimal;
 			this.TXT_FinalUnitPrice.NumberDigit = this.m_iNbrDecimal;
 			this.TXT_FinalTotalPrice.NumberDigit = this.m_iNbrDecimal;
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// A job item's price is enforced here unless the job or its phases carry the
+		/// enforcement; the enforced price is typed in only while enforcement is checked.
+		/// </summary>
+		public virtual void SetEnableControlOnEnforcementLevel()
+		{
+			HN_Job job = this.m_Manager?.CurrentEditedJob;
+			ENFORCEMENT_LEVEL level = job != null ? job.EnforcementLevel : ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_NONE;
+			bool enable = level != ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_JOB && level != ENFORCEMENT_LEVEL.EL_PHASE_LEVEL;
+			this.CHK_Enforcement.Enabled = enable;
+			this.TXT_UnitEnforced.Enabled = enable && this.CHK_Enforcement.Checked;
+			this.TXT_TotalEnforced.Enabled = enable && this.CHK_Enforcement.Checked;
 			GC.KeepAlive(this);
 		}
 

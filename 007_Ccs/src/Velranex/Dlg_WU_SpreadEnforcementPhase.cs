@@ -6,10 +6,11 @@ using VELRANEXInterface;
 using Kernel.dotnet;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms.Translation;
+using Ccs;
 
 namespace Velranex
 {
-    public partial class Dlg_WU_SpreadEnforcementPhase : UserControl, IDlg_WU_SpreadEnforcementAncestor
+    public unsafe partial class Dlg_WU_SpreadEnforcementPhase : UserControl, IDlg_WU_SpreadEnforcementAncestor
     {
         private HN_Phase m_Phase;
         private Boolean m_JobItemExpanded;
@@ -75,6 +76,20 @@ namespace Velranex
             TXT_FinalTotalPrice.SetNumericValue(m_Phase.GetTotalFinalPrice());
             SetEnableControlOnEnforcementLevel();
             CheckPriceValue();
+        }
+
+        /// <summary>
+        /// A phase's price is enforced here unless the job or its job items carry the
+        /// enforcement; the enforced total is typed in only while enforcement is checked.
+        /// </summary>
+        public virtual void SetEnableControlOnEnforcementLevel()
+        {
+            HN_Job job = this.m_Manager?.CurrentEditedJob;
+            ENFORCEMENT_LEVEL level = job != null ? job.EnforcementLevel : ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_NONE;
+            bool enable = level != ENFORCEMENT_LEVEL.ENFORCEMENT_LEVEL_JOB && level != ENFORCEMENT_LEVEL.EL_ITEM_LEVEL;
+            CHK_Enforcement.Enabled = enable;
+            TXT_TotalEnforced.Enabled = enable && CHK_Enforcement.Checked;
+            GC.KeepAlive(this);
         }
 
         public void Collapse()
