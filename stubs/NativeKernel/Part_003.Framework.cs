@@ -1,7 +1,7 @@
 // Stand-in for the native kernel's frame and framework type references, as far as the 3D
 // framework (003_Framework3D) uses them. A frame record holds what the framework writes into it
 // (sash count, edge type indexes, the place of its cross section) and nothing else: no construction type (0) and no text
-// variables. A type reference keeps the element classes set for it. A type reference's model
+// variables; its type lists are empty kernel lists, one of each kind. A type reference keeps the element classes set for it. A type reference's model
 // object is a new empty block of the kernel's end type.
 using System;
 using System.Collections.Generic;
@@ -12,10 +12,26 @@ internal unsafe partial class Module1
     {
         internal int SashNumber;
         internal readonly List<int> EdgeTypeIndexes = new List<int>();
+        // The frame's node, edge, infill, add-on infill and composition type lists.
+        internal readonly IntPtr[] TypeLists = new IntPtr[5];
         internal readonly float[][] CrossSectionVectors = { new[] { float.MaxValue, float.MaxValue, float.MaxValue }, new[] { float.MaxValue, float.MaxValue, float.MaxValue } };
     }
 
     private static readonly Dictionary<IntPtr, FrameRecord> frameRecords = new Dictionary<IntPtr, FrameRecord>();
+
+    private static H_FrameworkTypeReferenceList* FrameTypeList(H_3DFramework* frame, int kind)
+    {
+        FrameRecord record = Frame(frame);
+        if (record.TypeLists[kind] == IntPtr.Zero)
+            record.TypeLists[kind] = (IntPtr)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList));
+        return (H_FrameworkTypeReferenceList*)record.TypeLists[kind];
+    }
+
+    internal static H_FrameworkTypeReferenceList* Framework_NodeTypes(H_3DFramework* frame) { return FrameTypeList(frame, 0); }
+    internal static H_FrameworkTypeReferenceList* Framework_EdgeTypes(H_3DFramework* frame) { return FrameTypeList(frame, 1); }
+    internal static H_FrameworkTypeReferenceList* Framework_InfillTypes(H_3DFramework* frame) { return FrameTypeList(frame, 2); }
+    internal static H_FrameworkTypeReferenceList* Framework_AddonInfillTypes(H_3DFramework* frame) { return FrameTypeList(frame, 3); }
+    internal static H_FrameworkTypeReferenceList* Framework_CompositionTypes(H_3DFramework* frame) { return FrameTypeList(frame, 4); }
 
     private static FrameRecord Frame(H_3DFramework* frame)
     {

@@ -10,11 +10,17 @@ namespace Kernel.dotnet.Framework
     /// </summary>
     public partial class FrameworkPtr : Framework3DPtrBase
     {
-        public unsafe FrameworkPtr(H_3DFramework* t) : base(t) { }
         /// <summary>
-        /// These type-list fields are never assigned in the code shown, so the matching properties
-        /// return whatever was set elsewhere, possibly null.
+        /// The framework's type lists are read from the kernel's lists of the frame.
         /// </summary>
+        public unsafe FrameworkPtr(H_3DFramework* t) : base(t)
+        {
+            nodeTypeReferenceList = new NodeTypeReferenceList(Module1.Framework_NodeTypes(t));
+            edgeTypeReferenceList = new EdgeTypeReferenceList(Module1.Framework_EdgeTypes(t));
+            infillTypeReferenceList = new InfillTypeReferenceList(Module1.Framework_InfillTypes(t));
+            addonInfillTypeReferenceList = new InfillTypeReferenceList(Module1.Framework_AddonInfillTypes(t));
+            compositionTypeReferenceList = new CompositionTypeReferenceList(Module1.Framework_CompositionTypes(t));
+        }
         NodeTypeReferenceList nodeTypeReferenceList;
         EdgeTypeReferenceList edgeTypeReferenceList;
         InfillTypeReferenceList infillTypeReferenceList;
