@@ -95,11 +95,45 @@ namespace Kernel.dotnet.SceneGraph
 
 		private static readonly Material DefaultMaterial = new Material();
 
+		/// <summary>The middle of the world box around the meshes at and below this element (the origin when there are none).</summary>
+		public vec3 Center()
+		{
+			vec3 min = new vec3(float.MaxValue), max = new vec3(float.MinValue);
+			bool any = false;
+			foreach (GraphElement e in DeepEnumerator)
+			{
+				Mesh mesh = e as Mesh;
+				if (mesh == null)
+					continue;
+				vertex[] verts = null;
+				int[] idx = null;
+				mesh.GetMesh(ref verts, ref idx);
+				if (verts == null)
+					continue;
+				mat4 world = mesh.WorldTransform;
+				foreach (vertex v in verts)
+				{
+					vec3 p = new vec3(world * new vec4(v.coords, 1f));
+					min = vec3.Min(min, p);
+					max = vec3.Max(max, p);
+					any = true;
+				}
+			}
+			return any ? (min + max) * 0.5f : vec3.Zero;
+		}
+
 		/// <summary>Gives this element and all below it one plain material of that colour.</summary>
 		public void RecursiveColor(vec3 color)
 		{
 			foreach (GraphElement e in DeepEnumerator)
 				e.SetMaterial(new Material(color));
+		}
+
+		/// <summary>The same with a colour that carries its opacity in w.</summary>
+		public void RecursiveColor(vec4 color)
+		{
+			foreach (GraphElement e in DeepEnumerator)
+				e.SetMaterial(new Material(new vec3(color), color.w));
 		}
 
 		/// <summary>
@@ -196,8 +230,18 @@ namespace Kernel.dotnet.SceneGraph
 			return new MathLayouts.ef { Transform = stack.Matrix * Transform, Set = true };
 		}
 
+		private bool released;
+
+		/// <summary>Frees what the element holds; afterwards it counts as a null element.</summary>
 		public virtual void Release()
 		{
+			released = true;
+		}
+
+		/// <summary>Whether the element was released (the native object it stood for is gone).</summary>
+		public bool is_nullptr()
+		{
+			return released;
 		}
 
 		private sealed class ChildCollection : Collection<GraphElement>
