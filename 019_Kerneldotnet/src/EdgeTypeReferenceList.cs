@@ -69,7 +69,7 @@ namespace Kernel.dotnet
 
 namespace Kernel.dotnet.Framework
 {
-    public class EdgeTypeReferenceList : BindableEdgeTypeReferenceList
+    public partial class EdgeTypeReferenceList : BindableEdgeTypeReferenceList
     {
         public unsafe EdgeTypeReferenceList(H_FrameworkTypeReferenceList* n) : base(n) { }
         

@@ -50,7 +50,7 @@ namespace Kernel.dotnet
 
 namespace Kernel.dotnet
 {
-    public class CurrencyPtr : NativeCurrencyHandle
+    public partial class CurrencyPtr : NativeCurrencyHandle
     {
         public unsafe CurrencyPtr(H_Currency* t) : base(t) { }
 

@@ -3,7 +3,7 @@ using System;
 
 namespace Kernel.dotnet
 {
-  public class H_DrawingPtr : DrawingBase
+  public partial class H_DrawingPtr : DrawingBase
   {
       public unsafe H_DrawingPtr(H_Drawing* t) : base(t) { }
 

@@ -71,7 +71,7 @@ namespace Kernel.dotnet
 
 namespace Kernel.dotnet.Framework
 {
-    public class NodeTypeReferenceList : BindableNodeTypeReferenceList
+    public partial class NodeTypeReferenceList : BindableNodeTypeReferenceList
     {
         public unsafe NodeTypeReferenceList(H_FrameworkTypeReferenceList* n) : base(n) { }
         

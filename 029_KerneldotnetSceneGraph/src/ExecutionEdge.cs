@@ -9,7 +9,7 @@ namespace Kernel.dotnet.SceneGraph
 	/// a flag; a point repeated closes a loop) extruded along local Z over its length, trimmed by
 	/// its cuts; its mesh is the same solid as triangles.
 	/// </summary>
-	public class ExecutionEdge : Mesh
+	public partial class ExecutionEdge : Mesh
 	{
 		private readonly uint id;
 		private readonly uint subID;

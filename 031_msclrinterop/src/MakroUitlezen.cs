@@ -419,6 +419,11 @@ namespace Kernel.dotnet.MacroTreatment
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				Module1.StdStringAssign(*(long*)_InfoMacro + 112L, value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		/// <summary>
@@ -487,7 +492,7 @@ namespace Kernel.dotnet.MacroTreatment
 	/// The four child wrappers are held in fields, and Dispose here only forwards to the base
 	/// class; the children are not disposed by this override.
 	/// </summary>
-	public class HN_Type_Makro_Simplified : TelriviaTreatment.HN_Telrivia_Simplified
+	public partial class HN_Type_Makro_Simplified : TelriviaTreatment.HN_Telrivia_Simplified
 	{
 		public HN_Type_Treatments Bewerkingen
 		{
@@ -572,7 +577,7 @@ namespace Kernel.dotnet.Treatment
 		private unsafe std.al* _typeMacro_DepthTable;
 	}
 
-	public class HN_Type_Bewerking_Simplified : TelriviaTreatment.HN_Telrivia_Simplified
+	public partial class HN_Type_Bewerking_Simplified : TelriviaTreatment.HN_Telrivia_Simplified
 	{
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)

@@ -25,7 +25,7 @@ namespace Kernel.dotnet.Wireframe
     /// Der Kern unserer wirklich sehr fragwürdigen Rahmendatenstruktur besteht aus diesem ''Liniensegment'' mit
     /// Start- und Endvertex, sowie einer Liste (mehr wirds selten, außer komische Rahmenpläne) angrenzender Flächen
     /// </summary>
-    public class WireframeEdge : WireframeElement,
+    public partial class WireframeEdge : WireframeElement,
         IEdge3, IGraphEdge,
 #region Framework Interfaces
         IWireframeEdge

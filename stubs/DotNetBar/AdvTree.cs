@@ -388,6 +388,14 @@ namespace DevComponents.AdvTree
         public void Clear() => tree.ClearSelection(eTreeAction.Code);
         public IEnumerator<Node> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => list.GetEnumerator();
+
+        /// <summary>The selected nodes as a node collection (taken at the time of the call).</summary>
+        public static implicit operator NodeCollection(SelectedNodeCollection selected)
+        {
+            NodeCollection nodes = new NodeCollection();
+            foreach (Node n in selected.list) nodes.Add(n);
+            return nodes;
+        }
     }
 
     public class NodeConnector

@@ -21,6 +21,8 @@ internal static unsafe class NativeLicenseManager
     internal static bool IsSpecial(HLicenseManager.License* l) { return false; }
     internal static bool IsOffline(HLicenseManager.License* l) { return false; }
     internal static uint AvailableSeats(HLicenseManager.License* l) { return 0; }
+    internal static int ModuleCount(HLicenseManager.License* l) { return 0; }
+    internal static int ModuleAt(HLicenseManager.License* l, int index) { return -1; }
     internal static bool IsThermalStandalone(HLicenseManager.Manager* m) { return false; }
     internal static long AzureMaxFileSize(HLicenseManager.Manager* m) { return 0; }
     internal static long AzureMaxStorage(HLicenseManager.Manager* m) { return 0; }

@@ -10,9 +10,9 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    // A framework type reference of the stand-in holds no name, description or code (null text),
-    // subtype 0, and is not editable.
-    internal static sbyte* TypeReference_GetName(H_FrameworkTypeReference* a0) { return null; }
+    // A framework type reference of the stand-in holds the name given to it (Part_004.cs), no
+    // description or code (null text), subtype 0, and is not editable.
+    internal static sbyte* TypeReference_GetName(H_FrameworkTypeReference* a0) { return TypeReferenceName(a0); }
     internal static sbyte* TypeReference_GetDescription(H_FrameworkTypeReference* a0) { return null; }
     internal static sbyte* TypeReference_GetIDCode(H_FrameworkTypeReference* a0) { return null; }
     internal static int TypeReference_GetSubType(H_FrameworkTypeReference* a0) { return 0; }
@@ -177,10 +177,9 @@ public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Dan
 
 internal unsafe partial class Module1
 {
-  // A length part's automatic and manual treatments (vectors of shared records): the stand-in's
-  // parts have none.
+  // A length part's automatic treatments (a vector of shared records): the stand-in's parts have
+  // none. Its manual treatments are those added to it (Part_004.cs).
   internal static void* H_LengthPart_GetAutomaticTreatments(global::H_LengthPart* a0) { return null; }
-  internal static void* H_LengthPart_GetManualTreatments(global::H_LengthPart* a0) { return null; }
 }
 
 internal unsafe partial class Module1

@@ -36,9 +36,10 @@ internal unsafe partial class Module1
   internal static bool vlp(global::H_GlassConfig* a0) { return default; }
   internal static bool vlq(global::H_GlassConfig* a0) { return default; }
   internal static bool vlr(global::H_GlassConfig* a0) { return default; }
-  internal static int vwz(global::H_LimitChannelDisplacement* a0) { return default; }
-  internal static double vxa(global::H_LimitChannelDisplacement* a0) { return default; }
-  internal static int vxb(global::H_LimitChannelDisplacement* a0) { return default; }
+  // A limit channel's relative limit, absolute limit and id (its formula): as made (Part_004.cs).
+  internal static int vwz(global::H_LimitChannelDisplacement* a0) { return (int)Record_GetLong(a0, "Relative"); }
+  internal static double vxa(global::H_LimitChannelDisplacement* a0) { return Record_GetDouble(a0, "Absolute"); }
+  internal static int vxb(global::H_LimitChannelDisplacement* a0) { return (int)Record_GetLong(a0, "Formula"); }
   internal static global::H_GeorgianBarDataHolder* wjr(global::H_OrderFixedGlazing* a0) { return (global::H_GeorgianBarDataHolder*)NativeHeap.Block(sizeof(global::H_GeorgianBarDataHolder)); }
   internal static global::H_PanelCompound* wli(void* a0) { return (global::H_PanelCompound*)NativeHeap.Block(sizeof(global::H_PanelCompound)); }
   internal static global::H_GeorgianBarDataHolder* wmb(global::H_PanePart* a0) { return (global::H_GeorgianBarDataHolder*)NativeHeap.Block(sizeof(global::H_GeorgianBarDataHolder)); }

@@ -95,7 +95,7 @@ namespace SolraVio.Forms
 
 				if (null != linkedType)
 				{
-					this.lb_Infills.SelectObjectItem(linkedType, preventItemEvents: true);
+					this.lb_Infills.SelectObjectItem(linkedType, true);
 					this.lb_Infills.FocusOnItem(linkedType);
 				}
 			}

@@ -126,7 +126,7 @@ namespace SolraVio.Forms
 				EdgeTypeReferencePtr foundEdgeType = null;
 				// The list entry is matched by type name. If no name matches, the list selection
 				// is left unchanged.
-				foreach (EdgeTypeReferencePtr eType in lb_edges.Objects)
+				foreach (EdgeTypeReferencePtr eType in (System.Collections.IList)lb_edges.Objects)
 				{
 					if (eType.Name == wE.EdgeTypeName)
 					{

@@ -169,10 +169,10 @@ namespace SolraVio.Forms
 
                         foreach (WireframeEdge edge in vertex.Edges)
                         {
-                            if (edge.EdgeClass == (int)FrameClassEnum.EDGE_FRAME_FIRST ||
-                                edge.EdgeClass == (int)FrameClassEnum.EDGE_FRAME_INTERMEDIATE ||
-                                edge.EdgeClass == (int)FrameClassEnum.EDGE_FRAME_LAST ||
-                                edge.EdgeClass == (int)FrameClassEnum.EDGE_SHADOW)
+                            if ((int)edge.EdgeClass == (int)FrameClassEnum.EDGE_FRAME_FIRST ||
+                                (int)edge.EdgeClass == (int)FrameClassEnum.EDGE_FRAME_INTERMEDIATE ||
+                                (int)edge.EdgeClass == (int)FrameClassEnum.EDGE_FRAME_LAST ||
+                                (int)edge.EdgeClass == (int)FrameClassEnum.EDGE_SHADOW)
                             {
                                 bt_ApplyEnabled = false;
                                 break;

@@ -339,8 +339,8 @@ namespace SolraVio.Tools
                     vert,
                     axis,
                     to_support_start,
-                    orientation: TelterelStaticSupportType.Positive,
-                    contextDependant: true);
+                    TelterelStaticSupportType.Positive,
+                    true);
 
                 this._createdSupports.Add(supportProperty);
                 vert.SupportProperties.Add(supportProperty);

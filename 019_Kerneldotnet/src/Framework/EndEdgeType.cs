@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace Kernel.dotnet.Framework
 {
-  public class EndEdgeType : EndEdgeTypeBase
+  public partial class EndEdgeType : EndEdgeTypeBase
   {
     private H_DrawingPtr _drawing;
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Kernel.dotnet.Framework
 {
-    public class InfillTypeReferenceList : BindableInfillTypeReferenceList
+    public partial class InfillTypeReferenceList : BindableInfillTypeReferenceList
     {
         public unsafe InfillTypeReferenceList(H_FrameworkTypeReferenceList* n) : base(n)
         {

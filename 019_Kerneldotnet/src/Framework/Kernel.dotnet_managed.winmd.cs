@@ -242,7 +242,7 @@ namespace Kernel.dotnet
         }
     }
     /// <summary>Classe H_CrossSection3DInfoPtr</summary>
-    public class H_CrossSection3DInfoPtr : CrossSection3DInfoHandle
+    public partial class H_CrossSection3DInfoPtr : CrossSection3DInfoHandle
     {
         public unsafe H_CrossSection3DInfoPtr(H_CrossSection3DInfo* t) : base(t) { }
         private H_DrawingPtr _drawing;
@@ -1054,7 +1054,7 @@ namespace Kernel.dotnet
 namespace Kernel.dotnet.Framework
 {
     /// <summary>Classe HN_FrameworkTypeClipboardPtr</summary>
-    public class HN_FrameworkTypeClipboardPtr : FrameworkTypeClipboardHandle
+    public partial class HN_FrameworkTypeClipboardPtr : FrameworkTypeClipboardHandle
     {
         public unsafe HN_FrameworkTypeClipboardPtr(H_FrameworkTypeClipboard* t) : base(t) { }
         private EdgeTypeReferenceList edgeList;

@@ -9,7 +9,7 @@ namespace Kernel.dotnet.Framework
   /// Base for framework type references. It caches names and codes on the managed side and owns an
   /// error list that is released on dispose or finalize.
   /// </summary>
-  public class TypeReferencePtr : ClippableObject, IDisposable
+  public partial class TypeReferencePtr : ClippableObject, IDisposable
   {
     private string name;
     private string description;

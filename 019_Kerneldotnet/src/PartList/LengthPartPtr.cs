@@ -40,7 +40,7 @@ namespace Kernel.dotnet.PartList
         /// <summary>
         /// Reads the part's automatic treatments again from the kernel's vector of shared records.
         /// </summary>
-        private unsafe void UpdateAutomaticTreatmentListSimplified()
+        internal unsafe void UpdateAutomaticTreatmentListSimplified()
         {
             this._automaticTreatmentListSimplified.Clear();
             foreach (IntPtr element in Kernel.dotnet.Treatment.NativeSharedVector.Elements(Module1.H_LengthPart_GetAutomaticTreatments(this.GetHLengthPartPtr())))

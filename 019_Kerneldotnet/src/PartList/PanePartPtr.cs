@@ -10,7 +10,7 @@ namespace Kernel.dotnet.PartList
     /// Managed handle over a native part; a null pointer is allowed through the parameterless
     /// constructor.
     /// </summary>
-    public class PartPtr
+    public partial class PartPtr
     {
         protected unsafe H_Part* pointer;
 

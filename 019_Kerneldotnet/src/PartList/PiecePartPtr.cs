@@ -7,7 +7,7 @@ namespace Kernel.dotnet.PartList
     /// <summary>
     /// Piece-part view of a part; it keeps the image wrapper so later calls return the same one.
     /// </summary>
-    public class PiecePartPtr : PartPtr
+    public partial class PiecePartPtr : PartPtr
     {
         
         /// <summary>

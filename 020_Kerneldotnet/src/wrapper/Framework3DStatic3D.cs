@@ -11,7 +11,7 @@ namespace Kernel.dotnet.wrapper
     /// Entry point of the 3D framework static report. Almost all values are set by the caller.
     /// </summary>
     [ContextClass(TranslateID = 1105, DefaultLabel = "Framework3D")]
-    public class Framework3DStatic3D : IEntryPoint
+    public partial class Framework3DStatic3D : IEntryPoint
     {
         #region Attributes
 

@@ -10,7 +10,7 @@ namespace Kernel.dotnet.wrapper
     /// managed fields only.
     /// </summary>
     [ContextClass(TranslateID = 467, DefaultLabel = "Limit Channel Displacement")]
-    public class LimitChannelDisplacement : LimitChannelDisplacementBase
+    public partial class LimitChannelDisplacement : LimitChannelDisplacementBase
     {
         public unsafe LimitChannelDisplacement(H_LimitChannelDisplacement* t) : base(t) { }
         #region Attributes

@@ -9,7 +9,7 @@ namespace Kernel.dotnet.wrapper
     /// One checked value against its limit for an edge, together with the ratio and a status image.
     /// </summary>
     [ContextClass(TranslateID = 1122, DefaultLabel = "Result")]
-    public class StaticEdgeResultInfo
+    public partial class StaticEdgeResultInfo
     {
         #region Attributes
         double _Value;

@@ -10,7 +10,7 @@ namespace Kernel.dotnet.wrapper
     /// plus the edge numbers.
     /// </summary>
     [ContextClass(TranslateID = 1132, DefaultLabel = "StaticEdgesProfileData")]
-    public class StaticEdgesProfileData : StaticResourcesProfileData
+    public partial class StaticEdgesProfileData : StaticResourcesProfileData
     {
         #region Attributes
         StaticEdgeTypeInfo _parent;

@@ -11,7 +11,7 @@ namespace Kernel.dotnet.wrapper
     /// read.
     /// </summary>
     [ContextClass(TranslateID = 665, DefaultLabel = "Wind Load Results")]
-    public class WindLoadResults : NativeHandleBase
+    public partial class WindLoadResults : NativeHandleBase
     {
         public unsafe WindLoadResults(H_WindLoadResultSerializer* t) : base(t) { }
         #region Attributes
