@@ -262,3 +262,22 @@ internal unsafe partial class Module1
         return value is long ? (int)(long)value : System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Gray);
     }
 }
+
+internal unsafe partial class Module1
+{
+    // A framework's data blobs (0 its saved wireframe, 1 its temporary copy): one of each per
+    // framework, so what the editor writes into it is read back when it opens again.
+    private static readonly Dictionary<Tuple<IntPtr, int>, IntPtr> frameworkBlobs = new Dictionary<Tuple<IntPtr, int>, IntPtr>();
+
+    internal static H_Blob* FrameworkBlob(H_3DFramework* framework, int which)
+    {
+        lock (frameworkBlobs)
+        {
+            var key = Tuple.Create((IntPtr)framework, which);
+            IntPtr blob;
+            if (!frameworkBlobs.TryGetValue(key, out blob))
+                frameworkBlobs[key] = blob = (IntPtr)NativeHeap.Block(sizeof(H_Blob));
+            return (H_Blob*)blob;
+        }
+    }
+}

@@ -112,10 +112,10 @@ internal unsafe partial class Module1
         }
     }
 
-    // The framework's data blobs, the job's optimisation data and the Excel header's entry list,
+    // The framework's data blobs (one of each per framework, Part_004.cs), the job's optimisation data and the Excel header's entry list,
     // typed as their callers take them.
-    internal static H_Blob* grx(H_3DFramework* a0) { return (H_Blob*)NativeHeap.Block(sizeof(H_Blob)); }
-    internal static H_Blob* gry(H_3DFramework* a0) { return (H_Blob*)NativeHeap.Block(sizeof(H_Blob)); }
+    internal static H_Blob* grx(H_3DFramework* a0) { return FrameworkBlob(a0, 0); }
+    internal static H_Blob* gry(H_3DFramework* a0) { return FrameworkBlob(a0, 1); }
     internal static H_OptimizationData* GetJobOptiData() { return null; }
     internal static std.lc* fxr(H_ExcelHeader* a0) { return (std.lc*)NativeHeap.Block(sizeof(std.lc)); }
 }
