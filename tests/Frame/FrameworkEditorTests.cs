@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Framework3D.SyrotecInterface;
+using Framework3D.VirtualDatabase;
 using Kernel.dotnet;
 using Kernel.dotnet.Framework;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
@@ -10,24 +14,52 @@ using Xunit;
 
 namespace Tests.Frame
 {
+    [Collection("Dialogs")]
     public class FrameworkEditorTests
     {
-        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        // What the program that opens the editor hands in (the host's hooks): a wind zone preview
+        // and the native cross-section drawings of the editor's panels.
+        private class Preview : Framework3D.Static3D.StaticWindZonesVisualization
         {
-            foreach (Control child in c.Controls)
+            public override void Init(WindLoad.H_WindLoadResultSerializerWrapper serializer) { }
+            public override void UpdateDrawing(string selectedZone) { }
+        }
+
+        private unsafe class Host : InterfClass
+        {
+            public override Framework3D.Static3D.StaticWindZonesVisualization CreateStaticWindZonesVisualization() { return new Preview(); }
+
+            private static H_CrossSection3DInfoPtr Drawing()
+            {
+                var info = (H_CrossSection3DInfo*)Marshal.AllocHGlobal(sizeof(H_CrossSection3DInfo));
+                for (int i = 0; i < sizeof(H_CrossSection3DInfo); i++) ((byte*)info)[i] = 0;
+                return new H_CrossSection3DInfoPtr(info);
+            }
+
+            public override H_CrossSection3DInfoPtr getDrawingFromLengthEdges(IntPtr selection, bool shrink, CrossSectionDimensionsTypeEnum dimensions,
+                CrossSectionDirectionEnum direction, double position, Vect3 indicator, float planeDistance, Vect3 planeNormal) { return Drawing(); }
+
+            public override H_CrossSection3DInfoPtr displayCrossSectionBeforeExecution(IntPtr selection, List<CutEdge> edges, Matrix3x3 matrix, bool shrink,
+                CrossSectionDimensionsTypeEnum dimensions, CrossSectionDirectionEnum direction, double position, Vect3 indicator, float planeDistance, Vect3 planeNormal) { return Drawing(); }
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control child in parent.Controls)
             {
                 yield return child;
-                foreach (Control d in All(child)) yield return d;
+                foreach (Control c in All(child)) yield return c;
             }
         }
 
         [Fact]
-        public unsafe void TheEditorOpensOnASavedFrameworkAndGivesTheSelectedNodeAType()
+        public unsafe void TheEditorGivesTheSelectedNodeATypeAndOkSavesItIntoTheFramework()
         {
+            InterfClass.syrotecInterface = new Host();
             var block = (H_3DFramework*)Marshal.AllocHGlobal(sizeof(H_3DFramework));
             for (int i = 0; i < sizeof(H_3DFramework); i++) ((byte*)block)[i] = 0;
             var cFramework = new FrameworkPtr(block);
-            var framework = new Framework3D.VirtualDatabase.Framework(cFramework);
+            var framework = new Framework(cFramework);
             WireframeModel model = framework.Wireframe;
             model.BeginOperation();
             WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
@@ -40,19 +72,24 @@ namespace Tests.Frame
             corner.PtrName = "Corner";
             cFramework.NodeTypes.Add(corner);
 
-            using (var dlg = new SolraVioDlg(cFramework, new M_Error()))
+            SolraVioDlg dlg;
+            using (new Servers.Dialogs()) // no OpenGL under Xvfb: the editor says so and goes on
+                dlg = new SolraVioDlg(cFramework, new M_Error());
+            using (dlg)
             {
                 dlg.Show();
                 Application.DoEvents();
                 MainForm editor = All(dlg).OfType<MainForm>().Single();
                 WireframeVertex node = editor.Framework3D.Wireframe.Verts.First();
-                Assert.Equal(4, editor.Framework3D.Wireframe.Verts.Count());
-
                 editor.selectTool.Select(node.SceneNode);
-                All(editor.TPFormNode).OfType<NodeTypeItem>().Single(i => i.NodeType == corner).ApplyTypeOnSelection();
-
-                Assert.Same(corner, node.NodeType);
+                All(editor.TPFormNode).OfType<NodeTypeItem>().Single(item => item.NodeType == corner).ApplyTypeOnSelection();
+                dlg.DialogResult = DialogResult.OK;
+                dlg.Close();
             }
+
+            var reopened = new Framework(cFramework);
+            Assert.True(reopened.LoadWireframeFromSyrotec(new M_Error()));
+            Assert.Equal(new[] { "Corner", null, null, null }, reopened.Wireframe.Verts.Select(v => v.NodeType?.Name));
         }
     }
 }

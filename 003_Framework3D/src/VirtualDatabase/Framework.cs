@@ -1952,17 +1952,9 @@ namespace Framework3D.VirtualDatabase
                     }
                     else
                     {
-                        // Same type, but a block structure was read: only CASE and ROOF keep
-                        // blocks. Every other type is flattened into a plain structure.
-                        if (ifcStructure is BuildingBlockStructure && (this.BuildingType != BuildingTypeEnum.CASE && this.BuildingType != BuildingTypeEnum.ROOF))
-                        {
-                            loadedStructure = new Structure(new WireframeModel());
-                            loadedStructure.CopyFrom(ifcStructure);
-                        }
-                        else
-                        {
-                            loadedStructure = ifcStructure;
-                        }
+                        // Same type: the structure is kept as the factory made it for this type,
+                        // so the next save writes what the next load reads.
+                        loadedStructure = ifcStructure;
                     }
                 }
                 
