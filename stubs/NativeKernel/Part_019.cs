@@ -10,9 +10,9 @@ using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1
 {
-    // A framework type reference of the stand-in holds no name, description or code (null text),
-    // subtype 0, and is not editable.
-    internal static sbyte* TypeReference_GetName(H_FrameworkTypeReference* a0) { return null; }
+    // A framework type reference of the stand-in holds the name given to it (Part_004.cs), no
+    // description or code (null text), subtype 0, and is not editable.
+    internal static sbyte* TypeReference_GetName(H_FrameworkTypeReference* a0) { return TypeReferenceName(a0); }
     internal static sbyte* TypeReference_GetDescription(H_FrameworkTypeReference* a0) { return null; }
     internal static sbyte* TypeReference_GetIDCode(H_FrameworkTypeReference* a0) { return null; }
     internal static int TypeReference_GetSubType(H_FrameworkTypeReference* a0) { return 0; }
@@ -112,10 +112,10 @@ internal unsafe partial class Module1
         }
     }
 
-    // The framework's data blobs, the job's optimisation data and the Excel header's entry list,
+    // The framework's data blobs (one of each per framework, Part_004.cs), the job's optimisation data and the Excel header's entry list,
     // typed as their callers take them.
-    internal static H_Blob* grx(H_3DFramework* a0) { return (H_Blob*)NativeHeap.Block(sizeof(H_Blob)); }
-    internal static H_Blob* gry(H_3DFramework* a0) { return (H_Blob*)NativeHeap.Block(sizeof(H_Blob)); }
+    internal static H_Blob* grx(H_3DFramework* a0) { return FrameworkBlob(a0, 0); }
+    internal static H_Blob* gry(H_3DFramework* a0) { return FrameworkBlob(a0, 1); }
     internal static H_OptimizationData* GetJobOptiData() { return null; }
     internal static std.lc* fxr(H_ExcelHeader* a0) { return (std.lc*)NativeHeap.Block(sizeof(std.lc)); }
 }
@@ -177,10 +177,9 @@ public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Dan
 
 internal unsafe partial class Module1
 {
-  // A length part's automatic and manual treatments (vectors of shared records): the stand-in's
-  // parts have none.
+  // A length part's automatic treatments (a vector of shared records): the stand-in's parts have
+  // none. Its manual treatments are those added to it (Part_004.cs).
   internal static void* H_LengthPart_GetAutomaticTreatments(global::H_LengthPart* a0) { return null; }
-  internal static void* H_LengthPart_GetManualTreatments(global::H_LengthPart* a0) { return null; }
 }
 
 internal unsafe partial class Module1
