@@ -6,6 +6,8 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Velranex;
+using Ccs;
+using static HN_JobItemOtherArticleList;
 
     /// <summary>
     /// An extra-article row for a construction macro; its icon depends on whether a condition is to
@@ -179,6 +181,23 @@ using Velranex;
             {
                 base.Dispose(false);
             }
+        }
+    }
+
+    /// <summary>
+    /// The extra articles of a job item (additional piece, extra length, special piece articles,
+    /// construction macros and additional glass), each shown as one HN_JobItemOtherArticleRow.
+    /// </summary>
+    public class HN_JobItemOtherArticleList
+    {
+        /// <summary>The kind of an extra article, which picks its HN_JobItemOtherArticle subclass.</summary>
+        public enum JobItemAddArticleType
+        {
+            AdditionalPiece,
+            ExtraLength,
+            SpecialPiece,
+            ConstructionMacro,
+            AdditionalGlass,
         }
     }
 

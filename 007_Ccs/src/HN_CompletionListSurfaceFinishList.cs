@@ -4,7 +4,7 @@ using System.Runtime.ExceptionServices;
 /// Surface finish completion list; the show flags and order fields hold per-column display
 /// settings.
 /// </summary>
-public class HN_CompletionListSurfaceFinishList : HN_CompletionList
+public partial class HN_CompletionListSurfaceFinishList : HN_CompletionList
 {
     private bool m_bShow_Code;
 

@@ -15,6 +15,20 @@ public class HN_EditedInfill : HN_EditedObject
 	#region --Member functions
 
 	/// <summary>
+	/// An infill with no values yet: each dimension holds "-", the mark of an absent value.
+	/// </summary>
+	public HN_EditedInfill(HN_Manager aManager)
+		: base(aManager)
+	{
+		m_sNumber = "";
+		m_sTotalOpeningWidth = "-";
+		m_sMainSashOpeningWidth = "-";
+		m_sHandleHeight = "-";
+		m_sOpeningHeight = "-";
+		m_sFloorHeight = "-";
+	}
+
+	/// <summary>
 	/// IDispose implemetation
 	/// </summary>
 	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

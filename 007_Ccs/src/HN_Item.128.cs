@@ -827,4 +827,132 @@ public partial class HN_Item : HN_Construction
         return 46;
     }
 
+    /// <summary>
+    /// Frees the enforced price that EnforcedPrice allocated and the memory image of the
+    /// variables.
+    /// </summary>
+    private unsafe void ReleaseNativeResources()
+    {
+        if (m_pEnforcedPrice != null)
+        {
+            Marshal.FreeHGlobal((IntPtr)m_pEnforcedPrice);
+            m_pEnforcedPrice = null;
+        }
+        if (m_pBufVar != null)
+        {
+            Kernel.dotnet.MemoryBuffer.NativeMethods.ReleaseWriter(m_pBufVar);
+            m_pBufVar = null;
+        }
+    }
+
+    /// <summary>
+    /// An item without a description of its own takes the one of its construction.
+    /// </summary>
+    private unsafe void SetExistingDescription()
+    {
+        if (string.IsNullOrEmpty(Description) && m_pConstruction != null)
+        {
+            string description = Module1.GetConstructionDescription(m_pConstruction);
+            if (!string.IsNullOrEmpty(description))
+                Description = description;
+        }
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Makes this item a copy of the source: a copy of its construction in the kernel (for this
+    /// item's job), its texts, quantity and price adjustments. The item number is copied only with
+    /// bWithItemNumber; a copy pasted into a job gets a new number there.
+    /// </summary>
+    public unsafe void CopyFrom(HN_Item source, bool bWithItemNumber)
+    {
+        if (source.m_pConstruction != null)
+        {
+            m_pConstruction = (H_Construction*)Module1.CopyJobItem((H_JobItem*)source.m_pConstruction);
+            // The copy belongs to this item's job, not to the source's.
+            JobParent = m_rJobParent;
+            SearchObjectsInCommandList();
+        }
+        Description = source.Description;
+        Remark = source.Remark;
+        EstimateComment = source.EstimateComment;
+        FabricationComment = source.FabricationComment;
+        if (bWithItemNumber)
+            ItemNumber = source.ItemNumber;
+        JobNumber = source.JobNumber;
+        Quantity = source.Quantity;
+        m_bIsSpread = source.m_bIsSpread;
+        m_bIsForced = source.m_bIsForced;
+        m_dSpreadingAmount = source.m_dSpreadingAmount;
+        m_dEnforcementAmount = source.m_dEnforcementAmount;
+        EnforcedPrice->i_dinput_value(source.EnforcedPrice->i_dinput_value());
+        m_fCreationDate = DateTime.Now;
+        m_fLastModificationDate = DateTime.Now;
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Adds an additional article or cost command, made by the manager for the given kind, to
+    /// the item's construction; the commands of the item are looked up again and its form shows
+    /// them.
+    /// </summary>
+    public unsafe void AddArticleCommand(H_ConstructionCommand* command, ConstructionCommandType type, H_DbId* articleId, bool indicateCondition, Form parentDlg)
+    {
+        if (m_pConstruction == null || command == null)
+            return;
+        Module1.AppendConstructionCommand(m_pConstruction, command);
+        if (articleId != null)
+            Module1.SetConstructionCommandArticle(command, articleId);
+        SearchObjectsInCommandList();
+        if (m_LocalForm != null)
+            ((Dlg_WU_Item)m_LocalForm).InitControlsFromObject();
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Adds a new command of the given kind to the item's construction; articleReference names
+    /// its article (0 for none).
+    /// </summary>
+    public unsafe void AddArticleCommand(long articleReference, ConstructionCommandType type)
+    {
+        if (m_pConstruction == null)
+            return;
+        H_ConstructionCommand* command = Module1.AddConstructionCommand(m_pConstruction, type);
+        if (command != null && articleReference != 0L)
+            Module1.SetConstructionCommandArticleReference(command, articleReference);
+        SearchObjectsInCommandList();
+        if (m_LocalForm != null)
+            ((Dlg_WU_Item)m_LocalForm).InitControlsFromObject();
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>The item is chosen (or no longer) for the job's optimisation.</summary>
+    public unsafe void Select(bool selected)
+    {
+        m_bIsSelected = selected;
+        if (m_pConstruction != null)
+            Module1.JobItem_SetSelected((H_JobItem*)m_pConstruction, selected);
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>The code of the item's main surface finish; empty when it has none.</summary>
+    public unsafe string GetMainFinish()
+    {
+        if (SurfaceFinish == null)
+            return "";
+        string code = Module1.GetConstructionDbTypeIdCode(SurfaceFinish);
+        GC.KeepAlive(this);
+        return code ?? "";
+    }
+
+    /// <summary>The item's width and height, as "width x height"; empty without a construction.</summary>
+    public unsafe string GetDimensions()
+    {
+        if (m_pConstruction == null)
+            return "";
+        string dimensions = string.Format("{0} x {1}", Module1.GetConstructionDimension(m_pConstruction, 0), Module1.GetConstructionDimension(m_pConstruction, 1));
+        GC.KeepAlive(this);
+        return dimensions;
+    }
+
 }

@@ -230,6 +230,50 @@ public class HN_SelectItemList : List<HN_SelectItem>, IDisposable  //List of Sel
   if (transl is IDisposable)
    ((IDisposable)transl).Dispose();
  }
+ /// The entries of the choice table that the id names, each with its number and its text; with
+ /// bWithMinusItem a "-" entry (id -1) comes first.
+ public unsafe void PopulateWithChoice(HN_DbId ADI, bool bWithMinusItem)
+ {
+  if (bWithMinusItem)
+   Add(new HN_SelectItem(-1, "-"));
+  int count = Module1.GetChoiceCount(ADI.Code);
+  for (int i = 0; i < count; i++)
+   Add(new HN_SelectItem(Module1.GetChoiceNumber(ADI.Code, i), Module1.GetChoiceText(ADI.Code, i)));
+ }
+ /// The entries of the choice table that the id names, shown by their alphanumeric codes.
+ public unsafe void PopulateWithChoiceAlphaCode(HN_DbId ADI)
+ {
+  int count = Module1.GetChoiceCount(ADI.Code);
+  for (int i = 0; i < count; i++)
+   Add(new HN_SelectItem(Module1.GetChoiceNumber(ADI.Code, i), Module1.GetChoiceAlphaCode(ADI.Code, i)));
+ }
+ /// The prefixes of the partners (customers, suppliers, ...), numbered in the kernel's order;
+ /// with bWithMinusItem a "-" entry (id -1) comes first.
+ public unsafe void PopulateWithPartnerPrefix(bool bWithMinusItem)
+ {
+  if (bWithMinusItem)
+   Add(new HN_SelectItem(-1, "-"));
+  int count = Module1.GetPartnerPrefixCount();
+  for (int i = 0; i < count; i++)
+   Add(new HN_SelectItem(i, Module1.GetPartnerPrefix(i)));
+ }
+ /// The prefixes of the fabricators that a specificity can name; with bWithMinusItem a "-" entry
+ /// (id -1) comes first.
+ public unsafe void PopulateWithFabricatorPrefixForSpecificity(bool bWithMinusItem)
+ {
+  if (bWithMinusItem)
+   Add(new HN_SelectItem(-1, "-"));
+  int count = Module1.GetFabricatorPrefixCount();
+  for (int i = 0; i < count; i++)
+   Add(new HN_SelectItem(i, Module1.GetFabricatorPrefix(i)));
+ }
+ /// The currencies that the kernel knows, each with its id and its code.
+ public unsafe void PopulateWithCurrencies()
+ {
+  int count = Module1.GetCurrencyCount();
+  for (int i = 0; i < count; i++)
+   Add(new HN_SelectItem(Module1.GetCurrencyId(i), Module1.GetCurrencyCode(i)));
+ }
  public void AddLanguageText(string text,int iIndex)
  {
   Add(new HN_SelectItem(iIndex, text));

@@ -163,6 +163,26 @@ public class HN_ItemList : HN_List
 		this.Remove(AJobItem, true);
 	}
 
+	/// <summary>
+	/// Takes the phase out of the list; with bWriteList the kernel's lists of the job are
+	/// written again at once (a removal), without it they are left to the insertion that follows
+	/// (an extraction). The items of the phase stay where they are.
+	/// </summary>
+	public unsafe void Remove(HN_Phase APhaseItem, bool bWriteList)
+	{
+		base.Remove(APhaseItem);
+		if (bWriteList && this.m_pJobParent != null)
+			this.WriteListToCCSObject();
+		this.ReNumberPhase();
+	}
+
+	public unsafe void Remove(HN_Item AJobItem, bool bWriteList)
+	{
+		base.Remove(AJobItem);
+		if (bWriteList && this.m_pJobParent != null)
+			this.WriteListToCCSObject();
+	}
+
 	public unsafe HN_ItemList(HN_Manager aManager) : base(CCS_pt_type.PT_ITEM, aManager)
 	{
 		bool flag = false;

@@ -56,6 +56,11 @@ public class HN_JobItemConstructionArticleInterfaceRow : HN_JobItemOptionConstru
     unsafe H_ConstructionArticle* m_constart;
     protected System.Windows.Forms.Button m_InfoFormulaBtn;
 
+    /// <summary>An article row of the given kind; the parent list is set later, as for its base.</summary>
+    public HN_JobItemConstructionArticleInterfaceRow(HN_JobItemOptionRowList.JobItemOptionRowType Type) : base(Type)
+    {
+    }
+
     private void ReleaseManagedResources()
     {
         HN_Address dAddress = m_dAddress;

@@ -17,6 +17,11 @@ public class HN_JobItemDXFRow : HN_JobItemOptionDxfRow
 	unsafe std.da* m_dName;
     protected System.Windows.Forms.Button m_SelectBtn;
 
+    /// <summary>A DXF row of the given kind; the parent list is set later, as for its base.</summary>
+    public HN_JobItemDXFRow(HN_JobItemOptionRowList.JobItemOptionRowType Type) : base(Type)
+    {
+    }
+
     [HandleProcessCorruptedStateExceptions]
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {

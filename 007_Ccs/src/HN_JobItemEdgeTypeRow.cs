@@ -7,6 +7,32 @@ public partial class HN_JobItemEdgeTypeRow : HN_JobItemOptionRow
 
 	private System.Windows.Forms.Button m_TestBtn;
 
+	/// <summary>The row of an edge type of the framework, on its type reference and article variable.</summary>
+	public unsafe HN_JobItemEdgeTypeRow(H_GenFramework* ConstrFramework, H_FrameworkTypeReference* FrameworkTypeRef, HN_JobItemOptionRowList.JobItemOptionRowType Type, HN_JobItemOptionRowList ParentList, H_VariableExpression* VarExpr)
+		: base(ConstrFramework, FrameworkTypeRef, Type, ParentList, null, VarExpr)
+	{
+	}
+
+	/// <summary>
+	/// Runs on the interface thread through BeginInvoke from Test: the construction is refreshed,
+	/// then the kernel tests the edge type on the framework.
+	/// </summary>
+	public unsafe void DoTest()
+	{
+		UpdateConstruction();
+		Module1.TestFrameworkTypeReference(FrameworkTypeRef, ConstrFramework);
+	}
+
+	/// <summary>
+	/// Runs on the interface thread through BeginInvoke from PickFromDb: the kernel's database
+	/// picker sets the article of the variable, and the row shows it.
+	/// </summary>
+	public unsafe void DoPickFromDb()
+	{
+		Module1.PickArticleFromDb(VarExpr);
+		UpdateData();
+	}
+
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
@@ -20,7 +46,7 @@ public partial class HN_JobItemEdgeTypeRow : HN_JobItemOptionRow
 	public override unsafe void DoOpen()
 	{
 		UpdateConstruction();
-		int result = GlobalFunctions.EditFrameworkTypeReference((H_List*)GlobalFunctions.GetFrameworkTypeList(ConstrFramework), FrameworkTypeRef, ConstrFramework);
+		int result = Module1.EditFrameworkTypeReference((H_List*)Module1.GetFrameworkTypeList(ConstrFramework), FrameworkTypeRef, ConstrFramework);
 		Ccs.Dlg_WU_Item itemDialog = ParentList.Manager.EmbededForm as Ccs.Dlg_WU_Item;
 		if (itemDialog != null)
 		{

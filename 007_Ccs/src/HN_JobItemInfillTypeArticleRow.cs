@@ -24,6 +24,15 @@ public partial class HN_JobItemInfillTypeArticleRow : HN_JobItemInfillTypeOption
 	public unsafe H_VariableArticleExpression* VarExpr => (H_VariableArticleExpression*)base.VariableExpression;
 
 	/// <summary>
+	/// The kernel's database picker sets the article of the variable; the row then shows it.
+	/// </summary>
+	public unsafe void DoPickFromDb()
+	{
+		Module1.PickArticleFromDb(VarExpr);
+		UpdateData();
+	}
+
+	/// <summary>
 	/// The database picker runs later on the main form's thread, after this handler returns.
 	/// </summary>
 	public virtual void PickFromDb(object sender, EventArgs e)

@@ -34,6 +34,6 @@ public partial class HN_JobItemInfillTypeBoolRow : HN_JobItemInfillTypeOptionRow
 	public unsafe void ChangeValue(object sender, EventArgs e)
 	{
 		int value = sender.Equals(m_YesRadioButton) ? 1 : 0;
-		GlobalFunctions.SetBoolValue(VarExpr, value);
+		Module1.SetBoolValue(VarExpr, value);
 	}
 }

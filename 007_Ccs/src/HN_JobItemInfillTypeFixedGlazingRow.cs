@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using Kernel.dotnet.wrapper;
 
 public partial class HN_JobItemInfillTypeFixedGlazingRow : HN_JobItemInfillTypeOptionRow
 {
@@ -15,14 +16,28 @@ public partial class HN_JobItemInfillTypeFixedGlazingRow : HN_JobItemInfillTypeO
 		base.Dispose(disposing);
 	}
 
+	protected MelneRen.CcsComboBox m_ValueComboBox;
+
+	/// <summary>
+	/// The glazing types that the combo offers, each with its FixedGlazingType value as id and
+	/// its translated name.
+	/// </summary>
+	private void MakeGlassTypesLanguageItemList(HN_SelectItemList list)
+	{
+		HN_Translation t = new HN_Translation("WU_JOBITEM");
+		list.Add(new HN_SelectItem((int)FixedGlazingType.FIXED_GLAZING_TYPE_GLASSTABLE, t.Get(0x4e, "_Create/modify glass")));
+		list.Add(new HN_SelectItem((int)FixedGlazingType.FIXED_GLAZING_TYPE_PANEL, t.Get(0x4d, "_Create/modify panel")));
+		t.Dispose();
+	}
+
 	public unsafe H_VariableFixedGlazingExpression* VarExpr => (H_VariableFixedGlazingExpression*)base.VariableExpression;
 
 	public unsafe void ChangeValue(object sender, EventArgs e)
 	{
 		// The combo item ID is cast directly to FixedGlazingType, so the IDs in the list must
 		// match that enum.
-		FixedGlazingType glazingType = (FixedGlazingType)GlobalFunctions.GetIDFromComboBox(m_ValueComboBox);
-		GlobalFunctions.SetFixedGlazingType(VarExpr, glazingType, null);
+		FixedGlazingType glazingType = (FixedGlazingType)Module1.GetIDFromComboBox(m_ValueComboBox);
+		Module1.SetFixedGlazingType(VarExpr, glazingType, null);
 	}
 
 	/// <summary>
@@ -48,7 +63,7 @@ public partial class HN_JobItemInfillTypeFixedGlazingRow : HN_JobItemInfillTypeO
 	/// </summary>
 	public override unsafe void DoOpen()
 	{
-		GlobalFunctions.EditFixedGlazing(VarExpr);
+		Module1.EditFixedGlazing(VarExpr);
 		UpdateData();
 	}
 

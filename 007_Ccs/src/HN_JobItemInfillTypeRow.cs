@@ -77,7 +77,7 @@ public partial class HN_JobItemInfillTypeRow : HN_JobItemOptionRow
 	/// </summary>
 	public unsafe HN_JobItemInfillTypeOptionRow CreateJobItemInfillOption(H_VariableExpression* VarExpr)
 	{
-		switch (GlobalFunctions.GetExpressionType(VarExpr))
+		switch (Module1.GetExpressionType(VarExpr))
 		{
 		case E_ExpressionType.Int32:
 			return new HN_JobItemInfillTypeIntRow(ConstrFramework, FrameworkTypeRef, this, ParentList, VarExpr);
@@ -97,6 +97,40 @@ public partial class HN_JobItemInfillTypeRow : HN_JobItemOptionRow
 			return new HN_JobItemInfillTypeDbTypeIdRow(ConstrFramework, FrameworkTypeRef, this, ParentList, VarExpr);
 		}
 		return null;
+	}
+
+	/// <summary>
+	/// One option row for each variable of the infill type's definition, in the kernel's order;
+	/// variables of a kind that has no row are skipped. Choice rows report their selection to
+	/// DoOnSelection, which revalidates the dynamic selections.
+	/// </summary>
+	private unsafe void MakeInfillOptionsList()
+	{
+		m_pDefTyp = Module1.GetDefinitionType(FrameworkTypeRef);
+		m_DynCntrlr.Collect(m_pDefTyp);
+		int count = Module1.GetVariableCount(m_pDefTyp);
+		for (int i = 0; i < count; i++)
+		{
+			HN_JobItemInfillTypeOptionRow row = CreateJobItemInfillOption(Module1.GetVariable(m_pDefTyp, i));
+			if (row == null)
+				continue;
+			HN_JobItemInfillTypeChoiceRow choiceRow = row as HN_JobItemInfillTypeChoiceRow;
+			if (choiceRow != null)
+				choiceRow.OnDynamicChanged += DoOnSelection;
+			WorkTypeOptionRowList.Add(row);
+		}
+	}
+
+	/// <summary>
+	/// Hands the chosen value of a choice to the dynamic controller (none when choiceExpr is
+	/// null), validates all selections and enables the row only while they are valid.
+	/// </summary>
+	private unsafe void ValidateAndSetDynCntrlrStatus(H_VariableChoice8Expression* choiceExpr)
+	{
+		if (choiceExpr != null)
+			m_DynCntrlr.SetSelectedValue(Module1.GetChoice8SelectionValue(choiceExpr), Module1.GetChoice8Value(choiceExpr));
+		m_DynCntrlr.ValidateAll();
+		IsEnabled = m_DynCntrlr.AreSelectionsValid();
 	}
 
 	/// <summary>

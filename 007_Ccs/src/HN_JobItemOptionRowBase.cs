@@ -9,6 +9,7 @@ using Kernel.StaticConstruction.FrameworkHelper;
 using _3DfwkEditor;
 using Presentation.StaticConstruction;
 using static HN_JobItemOptionRowList;
+using Ccs;
 
 /// <summary>
 /// Base for one row of the job item option grid. It holds the owning list, the row type and an

@@ -1,4 +1,5 @@
 using std;
+using static HN_JobItemOptionRowList;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -47,9 +47,95 @@ public partial class HN_CleanUpGroup : IDisposable
 		{
 			// For permanent data, the global set is emptied after the run so it does not carry
 			// over to the next cleanup.
-			PermanentData.globalSet()->clear();
+			Module1.PermanentData_ClearGlobalSet();
 		}
 		GC.KeepAlive(this);
+	}
+
+	//! \brief	Cleans the groups of one type of data
+	//! \param	aManager	the manager of all group
+	public HN_CleanUpGroup(HN_Manager aManager, CCS_pt_type aType)
+	{
+		this.m_Manager = aManager;
+		this.locked = new HN_PtObjectList();
+		this.m_pCurrentGroupSet = new HashSet<string>();
+		this.m_PermanentDataSet = new HashSet<string>();
+		this.m_iDataTypeObjectComboIndex = CCS_pt_type.pt_type_size;
+		this.DataTypeObjectComboIndex = aType;
+		this.CleanUp();
+	}
+
+	//! \brief	Cleans the groups of every type of data, one type after the other
+	//! \param	aManager	the manager of all group
+	public HN_CleanUpGroup(HN_Manager aManager)
+	{
+		this.m_Manager = aManager;
+		this.locked = new HN_PtObjectList();
+		this.m_pCurrentGroupSet = new HashSet<string>();
+		this.m_PermanentDataSet = new HashSet<string>();
+		this.m_iDataTypeObjectComboIndex = CCS_pt_type.pt_type_size;
+		foreach (CCS_pt_type type in new HashSet<CCS_pt_type>((CCS_pt_type[])Enum.GetValues(typeof(CCS_pt_type))))
+		{
+			if (type == CCS_pt_type.pt_type_size)
+				continue;
+			this.DataTypeObjectComboIndex = type;
+			this.CleanUp();
+		}
+	}
+
+	//! \brief	Removes from each group the links that repeat an earlier one and the links to
+	//! 	records of another kind than the group's (links to groups stay)
+	unsafe private void DeleteDuplicationAndWrongItemTypes()
+	{
+		foreach (HN_Group group in this.m_pCurrentGroupList)
+		{
+			H_GroupElementList* elements = group.Group;
+			if (elements == null)
+				continue;
+			CCS_pt_type groupType = elements->getType();
+			HashSet<string> seen = new HashSet<string>();
+			int removed = 0;
+			for (int i = 0; i < elements->size();)
+			{
+				CCS_pt_type type = elements->getElementType(i);
+				bool wrongType = type != groupType && type != CCS_pt_type.E_GRP && type != CCS_pt_type.pt_type_group;
+				if (!seen.Add((int)type + "|" + elements->getCode(i)) || wrongType)
+				{
+					elements->removeAt(i);
+					removed++;
+				}
+				else
+				{
+					i++;
+				}
+			}
+			if (removed > 0)
+			{
+				this.m_iCleanedGroup++;
+				this.m_iCleanedData += removed;
+				this.m_pCurrentGroupSet.Add(group.Code);
+			}
+		}
+		GC.KeepAlive(this);
+	}
+
+	//! \brief	Saves the groups that were cleaned
+	private void SaveAllGroups()
+	{
+		foreach (HN_Group group in this.m_pCurrentGroupList)
+		{
+			if (this.m_pCurrentGroupSet.Contains(group.Code))
+				group.InternalSave();
+		}
+	}
+
+	//! \brief	Reads the list of the groups of the type of data to clean
+	private void UpdateCurrentGroupList()
+	{
+		if (this.m_pCurrentGroupList != null)
+			this.m_pCurrentGroupList.Dispose();
+		this.m_pCurrentGroupList = HN_GroupList.GetContent(this.m_Manager, this.m_iDataTypeObjectComboIndex);
+		this.m_pCurrentGroupSet.Clear();
 	}
 
 	//! \brief	Return the type if data CCS to clean

@@ -369,8 +369,8 @@ public partial class HN_Group : HN_EditedObject
 	{
 		if (this.m_pPGroup != null)
 		{
-			PtObject.unlock( (PtObject*)this.m_pPGroup, this.m_pLockSpec);
-			PtObject.close((PtObject*)this.m_pPGroup, null);
+			Module1.ptObject_ReleaseWithLock((PtObject*)this.m_pPGroup, this.m_pLockSpec);
+			Module1.ptObject_DecrementLockLevel((PtObject*)this.m_pPGroup, null);
 			this.m_pPGroup = null;
 		}
 	}
@@ -387,6 +387,14 @@ public partial class HN_Group : HN_EditedObject
 		a->set(0u);
 		GC.KeepAlive(this);
 		return a;
+	}
+
+	//! \brief	Sets the countries the open group is meant for.
+	public unsafe void SetHP_GroupCountryFlags(H_Flags32* a)
+	{
+		if (this.m_pPGroup != null)
+			this.m_pPGroup->setCountryFlags(a);
+		GC.KeepAlive(this);
 	}
 
 	public virtual bool Contains(HN_EditedObject @object, bool recursive, string sIgnoreThisGroup)
@@ -409,6 +417,91 @@ public partial class HN_Group : HN_EditedObject
 		bool result = this.Contains(@object.Code, @object.TypeObject, false, "");
 		GC.KeepAlive(this);
 		return result;
+	}
+
+	//! \brief	The kind of the records that the group holds; pt_type_size while no group is open.
+	public unsafe CCS_pt_type GetHP_GroupType0()
+	{
+		CCS_pt_type type = (this.Group != null) ? this.Group->getType() : CCS_pt_type.pt_type_size;
+		GC.KeepAlive(this);
+		return type;
+	}
+
+	//! \brief	True when the group links the record of that code and kind; recursive also looks
+	//! 	in the groups it links, except the one named sIgnoreThisGroup.
+	public virtual unsafe bool Contains(string aCode, CCS_pt_type aType, bool recursive, string sIgnoreThisGroup)
+	{
+		H_GroupElementList* group = this.Group;
+		if (group == null)
+			return false;
+		int count = group->size();
+		for (int i = 0; i < count; i++)
+		{
+			string code = group->getCode(i);
+			CCS_pt_type type = group->getElementType(i);
+			if (code == aCode && type == aType)
+				return true;
+			if (recursive && (type == CCS_pt_type.E_GRP || type == CCS_pt_type.pt_type_group) && code != sIgnoreThisGroup && code != this.Code)
+			{
+				using (HN_Group subGroup = new HN_Group(code, "", "", this.m_pManager))
+				{
+					bool found = subGroup.OpenCCSObjectFromDB(false, default(H_Error)) == E_DB_ACCESS.OK
+						&& subGroup.ReadPropertyFromCCSObject()
+						&& subGroup.Contains(aCode, aType, true, sIgnoreThisGroup);
+					subGroup.CloseCCSObject();
+					if (found)
+						return true;
+				}
+			}
+		}
+		GC.KeepAlive(this);
+		return false;
+	}
+
+	//! \brief	True when the group itself links the record of that code and kind.
+	public bool ContainsObject(string sCode, CCS_pt_type aType)
+	{
+		return this.Contains(sCode, aType, false, "");
+	}
+
+	//! \brief	Links the record at the index (the end when out of range); false when the group
+	//! 	is not open or already links it.
+	public unsafe bool InsertAt(HN_EditedObject aItem, int index, string sIgnoreThisGroup)
+	{
+		H_GroupElementList* group = this.Group;
+		if (group == null || this.Contains(aItem.Code, aItem.TypeObject, false, sIgnoreThisGroup))
+			return false;
+		if (index < 0 || index > group->size())
+			index = group->size();
+		group->insert(index, aItem.Code, aItem.TypeObject);
+		GC.KeepAlive(this);
+		return true;
+	}
+
+	//! \brief	Removes the group's link to the record.
+	public unsafe void DeleteLinkInGroup(HN_EditedObject aItem)
+	{
+		H_GroupElementList* group = this.Group;
+		if (group == null)
+			return;
+		for (int i = group->size() - 1; i >= 0; i--)
+		{
+			if (group->getCode(i) == aItem.Code && group->getElementType(i) == aItem.TypeObject)
+				group->removeAt(i);
+		}
+		GC.KeepAlive(this);
+	}
+
+	// The memory image of the permanent group, made by the kernel; opening from it reads the
+	// group's properties as after any open.
+	private unsafe H_MemoryBufferWriter* GenerateGroupMemoryBuffer(bool useCompare)
+	{
+		return (H_MemoryBufferWriter*)Module1.GeneratePermanentDataMemoryBuffer((PermanentData*)this.m_pPGroup, useCompare);
+	}
+
+	private unsafe E_DB_ACCESS OpenGroupFromMemory(H_Error* A_Error)
+	{
+		return base.OpenCCSObjectFromMemory(A_Error);
 	}
 
 	//! \brief	Sets the group type.

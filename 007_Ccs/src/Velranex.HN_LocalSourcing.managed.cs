@@ -337,6 +337,30 @@ public partial class HN_LocalSourcing : HN_EditedObject
 		}
 	}
 
+	/// <summary>
+	/// Frees the native remark that InitData made.
+	/// </summary>
+	private unsafe void Managed_Finalize()
+	{
+		if (m_sRemarkMFC != null)
+			NativeHeap.Free(m_sRemarkMFC);
+		m_sRemarkMFC = null;
+	}
+
+	/// <summary>
+	/// The memory image of the permanent local sourcing, made by the kernel; opening from it reads
+	/// the properties as after any open.
+	/// </summary>
+	private unsafe H_MemoryBufferWriter* GenerateLocalSourcingMemoryBuffer(bool useCompare)
+	{
+		return (H_MemoryBufferWriter*)Module1.GeneratePermanentDataMemoryBuffer((PermanentData*)m_pPLocalSourcing, useCompare);
+	}
+
+	private unsafe E_DB_ACCESS OpenLocalSourcingFromMemory(H_Error* A_Error)
+	{
+		return base.OpenCCSObjectFromMemory(A_Error);
+	}
+
 	protected unsafe HP_LocalSourcing* m_pPLocalSourcing;
 
 	// Remarks from Text control editor

@@ -543,6 +543,20 @@ public partial class HN_Material : HN_EditedObject
 	//
 	// Protected Data
 	//
+	/// <summary>
+	/// The memory image of the permanent material, made by the kernel; opening from it reads the
+	/// properties as after any open.
+	/// </summary>
+	private unsafe H_MemoryBufferWriter* GenerateMaterialMemoryBuffer(bool useCompare)
+	{
+		return (H_MemoryBufferWriter*)Module1.GeneratePermanentDataMemoryBuffer((PermanentData*)_pMaterial, useCompare);
+	}
+
+	private unsafe E_DB_ACCESS OpenMaterialFromMemory(H_Error* A_Error)
+	{
+		return base.OpenCCSObjectFromMemory(A_Error);
+	}
+
 	unsafe HP_Material* _pMaterial;
 
 	string _gabiCode;

@@ -61,14 +61,25 @@ public class HN_PtObject : IDisposable
 		// Unlocks before closing; the lock spec is freed even when no object is open.
 		if (this.m_ptObj != null)
 		{
-			PtObject.unlock((PtObject*)this.m_ptObj, this.m_pPLS);
-			PtObject.close((PtObject*)this.m_ptObj, null);
+			Module1.ptObject_ReleaseWithLock((PtObject*)this.m_ptObj, *this.m_pPLS);
+			Module1.ptObject_DecrementLockLevel((PtObject*)this.m_ptObj, null);
 			this.m_ptObj = null;
 		}
 #pragma warning disable 618
 		operatorIndirect.deleteGlobal( this.m_pPLS, 8u );
 #pragma warning restore 618
 		GC.KeepAlive(this);
+	}
+
+	//! \brief	Opens the record in the store under a lock of the given mode, with this object's
+	//! 	lock spec
+	//! \return	DB_AC_READ_WRITE when the record is now locked for this object, READ_ONLY when it
+	//! 	could not be
+	public unsafe E_DB_ACCESS Lock(int mode)
+	{
+		this.m_ptObj = Module1.ptObject_OpenWithLock(this.m_sCode, this.m_eType, mode, this.m_pPLS);
+		GC.KeepAlive(this);
+		return (this.m_ptObj != null) ? E_DB_ACCESS.DB_AC_READ_WRITE : E_DB_ACCESS.READ_ONLY;
 	}
 
 	//! \brief	Unlock a HN_PtObject
@@ -79,8 +90,8 @@ public class HN_PtObject : IDisposable
 		{
 			// Unlock and close leave the lock spec allocated, so the lock can be used again until
 			// Dispose.
-			PtObject.unlock((PtObject*)this.m_ptObj, this.m_pPLS);
-			PtObject.close((PtObject*)this.m_ptObj, null);
+			Module1.ptObject_ReleaseWithLock((PtObject*)this.m_ptObj, *this.m_pPLS);
+			Module1.ptObject_DecrementLockLevel((PtObject*)this.m_ptObj, null);
 			this.m_ptObj = null;
 			return true;
 		}

@@ -83,6 +83,22 @@ public class HN_List : IEnumerable, IDisposable
 	public virtual void InitList()
 	{
 	}
+	/// <summary>
+	/// Gives the record of the source code the target code, in this list and in the kernel's
+	/// store, where the links to it in the groups of that kind follow. An unknown code does
+	/// nothing.
+	/// </summary>
+	public void Rename(string source, string target, CCS_pt_type type)
+	{
+		HN_EditedObject item;
+		if (!_dictionary.TryGetValue(source, out item))
+			return;
+		_dictionary.Remove(source);
+		item.Code = target;
+		_dictionary[target] = item;
+		Module1.RenamePermanentData(source, target, type);
+		GC.KeepAlive(this);
+	}
 	public virtual void Insert(int index, HN_EditedObject aItem)
 	{
 		// The dictionary keeps one entry per Code, so a duplicate Code replaces the earlier entry
@@ -310,11 +326,24 @@ public class TranslationDialog : Presentation.Winforms.Translation.ITranslationD
     }
 }
 
+/// <summary>What a translation call looks up: here, a text by the text itself.</summary>
+public enum TranslateTypes { Text }
+
 public class HN_Translation : Presentation.Winforms.Translation.H_Translate, IDisposable
 {
     public HN_Translation(string psLanguageText)
         : base(psLanguageText)
     {
+    }
+
+    /// <summary>
+    /// Puts a text that the section translates by the text itself (a stored name such as the
+    /// recycle bin's) into the box. The tables of this build are kept by id only, so the text is
+    /// shown as it is stored.
+    /// </summary>
+    public void Translate(System.Windows.Forms.TextBox control, TranslateTypes type, string text)
+    {
+        control.Text = text;
     }
 
     // The forms release their translations when they are done with them; a translation holds
@@ -384,6 +413,12 @@ public unsafe partial class HN_VariableExpression : IDisposable
         // tell the edited copy from the original.
         m_pCopyVarExpr = NativeInterop.CopyVariableExpression(AVariableExpression);
 		GC.KeepAlive(this);
+	}
+	// Frees the copy that the constructor made; the source belongs to its owner.
+	private void ReleaseUnmanaged()
+	{
+		NativeHeap.Free(m_pCopyVarExpr);
+		m_pCopyVarExpr = null;
 	}
 	public H_VariableExpression* SourceVarExpr()
 	{

@@ -88,9 +88,6 @@ public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_ModelType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_SurfaceFinish { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_JobItemOtherArticleList {
-  public enum JobItemAddArticleType { AdditionalPiece, ExtraLength, SpecialPiece }
-}
 public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ViewProviderFactory { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Action { }
@@ -160,7 +157,7 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositeConstructionModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositePart { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { public long WsParameter; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticlePart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionCalculation { }
@@ -178,7 +175,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Cost { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType {
-  internal static void Assign(global::H_CostType* a0) { }
   internal static void CopyConstruct(global::H_CostType* a0, global::H_CostType* a1) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSection { }
@@ -341,18 +337,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
   internal static int GetNumber(global::H_PhaseItem* a0) { return default; }
   internal static double getPrice() { return default; }
-  internal static global::H_PhaseItem* mig(global::H_Job* a0) { return (global::H_PhaseItem*)NativeHeap.Block(sizeof(global::H_PhaseItem)); }
-  internal static short oef() { return default; }
-  internal static double ofo() { return default; }
-  internal static double pdw() { return default; }
-  internal static double pdx() { return default; }
-  internal static void* pdy() { return (void*)NativeHeap.Block(8); }
-  internal static void* pdz() { return (void*)NativeHeap.Block(8); }
-  internal static void pea(double a0) { }
-  internal static void peb(double a0) { }
-  internal static void pec(global::H_Price* a0) { }
-  internal static void ped(int a0) { }
-  internal static void pee(short a0) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItemList {
   internal static void Add(global::H_PhaseItemList* a0, global::H_PhaseItem* a1) { }
@@ -368,14 +352,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PolylineVertex { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PreDefPackUnitList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price {
-  internal static void Assign(global::H_Price* a0) { }
   internal static void CopyConstruct(global::H_Price* a0, global::H_Price* a1) { }
-  internal static global::H_Price* HPrice_H_Price() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
-  internal static void i_dinput_value(double a0) { }
-  internal static double i_dinput_value() { return default; }
-  internal static global::H_Price* ldx() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
-  internal static double ofk() { return default; }
-  internal static void set(double a0) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceColumnList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceGridData { }
@@ -401,6 +378,7 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SelectionPartsOfWindowView {
   internal static global::H_SelectionPartsOfWindowView* Create() { return (global::H_SelectionPartsOfWindowView*)NativeHeap.Block(sizeof(global::H_SelectionPartsOfWindowView)); }
   internal static global::HG_List* GetSelectedObjects(global::H_SelectionPartsOfWindowView* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
+  internal static global::HG_List* GetSelectedObjectsOfKind(global::H_SelectionPartsOfWindowView* a0, int a1) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
   internal static void RefreshView(global::H_SelectionPartsOfWindowView* a0) { }
   internal static void ReleaseConstruction(global::H_SelectionPartsOfWindowView* a0) { }
   internal static void ResetSelection(global::H_SelectionPartsOfWindowView* a0) { }
@@ -1770,6 +1748,8 @@ namespace u {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct __clr_placement_new_t { }
 }
 internal unsafe partial class Module1 {
+  internal static global::H_ConstructionCalculation* AddConstructionCalculation(global::H_Construction* a0) { return (global::H_ConstructionCalculation*)NativeHeap.Block(sizeof(global::H_ConstructionCalculation)); }
+  internal static global::H_ConstructionCommand* AddConstructionCommand(global::H_Construction* a0, global::ConstructionCommandType a1) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
   internal static void AddCutting(global::H_IFCMultipleCutting* a0, global::H_IFCCutting* a1) { }
   internal static void AddIconToNode(global::System.Windows.Forms.ImageList a0, global::DevComponents.AdvTree.Node a1, uint a2) { }
   internal static void AddMaterialHatchToCube(global::JALDENOR_Cube* a0, string a1, long a2) { }
@@ -1777,6 +1757,7 @@ internal unsafe partial class Module1 {
   internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
   internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void AppendConstructionCommand(global::H_Construction* a0, global::H_ConstructionCommand* a1) { }
   internal static void AssignCString(global::std.cf* a0, global::std.cf* a1) { }
   internal static void AssignFlags(void* a0, void* a1) { }
   internal static void AssignVector(void* a0, void* a1) { }
@@ -1811,12 +1792,21 @@ internal unsafe partial class Module1 {
   internal static void CloseMyHandle(long a0) { }
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
+  internal static void ConstructionNoSave_SetRenderingState<T1>(global::H_Construction* a0, T1 a1) { }
   internal static void Construction_AddMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
   internal static void Construction_DeleteMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
+  internal static bool Construction_HasStoredImage(global::H_Construction* a0) { return default; }
+  internal static void Construction_RemoveStoredImage(global::H_Construction* a0) { }
+  internal static void Construction_SaveView(global::H_Construction* a0) { }
+  internal static void Construction_SetRenderingState<T1>(global::H_Construction* a0, T1 a1) { }
+  internal static void Construction_SetStoredImage(global::H_Construction* a0, string a1) { }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
+  internal static global::H_ConstructionCommand* CopyConstructionCommand(global::H_ConstructionCommand* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
+  internal static global::H_Construction* CopyJobItem(global::H_JobItem* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
+  internal static global::H_ViewWnd* CreateViewWnd(global::E_RendererType a0) { return (global::H_ViewWnd*)NativeHeap.Block(sizeof(global::H_ViewWnd)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void DaSetText(global::std.da* a0, string a1) { }
   internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
@@ -1825,6 +1815,9 @@ internal unsafe partial class Module1 {
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
   internal static void DeleteAutoSaveJob(void* a0, string a1) { }
+  internal static void DeleteCalculationItem(global::H_ConstructionCalculation* a0, global::H_CalculationItem* a1) { }
+  internal static void DeleteConstructionCommand(global::H_Construction* a0, global::H_ConstructionCommand* a1) { }
+  internal static void DeleteCopiedConstructionCommand(global::H_ConstructionCommand* a0) { }
   internal static void DeleteOlderAutoSaveBackups(void* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
@@ -1835,13 +1828,29 @@ internal unsafe partial class Module1 {
   internal static void DestroyVector(void* a0) { }
   internal static void DestroyWindow(global::Kernel.dotnet.HWND__* a0) { }
   internal static void DisableDBCache(void* a0) { }
+  internal static void DisplayJobItemPartList(global::H_JobItem* a0, global::System.IntPtr a1) { }
   internal static void DisplayOpeningWidth(global::H_Construction* a0) { }
+  internal static void DisplayPieceArticleImage(global::Construction_I.HP_PieceArticle* a0, global::System.IntPtr a1) { }
+  internal static void DrawConstruction(global::H_ViewWnd* a0, global::H_Construction* a1, void* a2, global::System.IntPtr a3, int a4, int a5, bool a6) { }
+  internal static void DrawDrawing(global::H_ViewWnd* a0, global::H_Drawing* a1, void* a2, global::System.IntPtr a3, int a4, int a5, bool a6) { }
+  internal static void DrawDrawingInteractive(global::H_ViewWnd* a0, global::H_Drawing* a1, void* a2, global::System.IntPtr a3, int a4, int a5, void* a6, int a7, double a8) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
   internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void EditConstruction(global::H_Construction* a0, int a1, global::Kernel.dotnet.HWND__* a2) { }
+  internal static int EditConstructionCommand(global::H_ConstructionCommand* a0) { return default; }
+  internal static int EditConstructionGlass(global::H_ConstructionDefinitionPane* a0, int a1) { return default; }
+  internal static int EditCountryFlags(void* a0, global::HWND__* a1) { return default; }
+  internal static void EditFixedGlazing(global::H_VariableFixedGlazingExpression* a0) { }
+  internal static int EditFrameworkTypeReference(global::H_List* a0, global::H_FrameworkTypeReference* a1, global::H_GenFramework* a2) { return default; }
+  internal static void EditObjectInformation(global::PermanentData* a0) { }
+  internal static void EditObjectLanguages(global::PermanentData* a0) { }
   internal static void EditRTFString(global::std.da* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
+  internal static void ExportAdditionalArticlesToExcel(global::H_Construction* a0, string a1) { }
   internal static void ExportAsciiPermanentData(global::CCS_pt_type a0, string a1) { }
+  internal static void ExportConstructionToDAE(global::H_Construction* a0, string a1, bool a2) { }
+  internal static void ExportConstructionToXml(global::H_Construction* a0, string a1, bool a2) { }
   internal static void ExportCountryCodes() { }
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
@@ -1865,26 +1874,59 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static void* GeneratePermanentDataMemoryBuffer(global::PermanentData* a0, bool a1) { return (void*)NativeHeap.Block(8); }
   internal static global::ADlgGenericContainer* GenericContainer_Create(int a0, global::PermanentData* a1) { return (global::ADlgGenericContainer*)NativeHeap.Block(sizeof(global::ADlgGenericContainer)); }
   internal static void GenericContainer_Destroy(global::ADlgGenericContainer* a0) { }
   internal static global::CWnd* GenericContainer_Show(global::ADlgGenericContainer* a0, global::Kernel.dotnet.HWND__* a1) { return (global::CWnd*)NativeHeap.Block(sizeof(global::CWnd)); }
   internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
   internal static global::System.DateTime[] GetAutoSaveDates(void* a0, string a1) { return default; }
   internal static string[] GetAutoSaveJobs(void* a0) { return default; }
   internal static int GetBoolean(void* a0) { return default; }
+  internal static global::H_CalculationItem* GetCalculationItem(global::H_ConstructionCalculation* a0, int a1) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
+  internal static int GetCalculationItemCount(global::H_ConstructionCalculation* a0) { return default; }
   internal static global::H_ExcelCellStyle* GetCellStyle(global::H_ExcelDocument* a0, global::H_ExcelCellStyle* a1, void* a2) { return (global::H_ExcelCellStyle*)NativeHeap.Block(sizeof(global::H_ExcelCellStyle)); }
+  internal static global::SelectionValue* GetChoice8SelectionValue(global::H_VariableChoice8Expression* a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
+  internal static int GetChoice8Value(global::H_VariableChoice8Expression* a0) { return default; }
+  internal static global::H_ValueExpression* GetChoice8ValueExpression(global::H_VariableChoice8Expression* a0) { return (global::H_ValueExpression*)NativeHeap.Block(sizeof(global::H_ValueExpression)); }
+  internal static string GetChoiceAlphaCode(string a0, int a1) { return default; }
+  internal static int GetChoiceCount(string a0) { return default; }
+  internal static int GetChoiceNumber(string a0, int a1) { return default; }
+  internal static string GetChoiceText(string a0, int a1) { return default; }
+  internal static global::H_ConstructionCommand* GetCommand(global::Construction_I.H_ConstructionCommandList* a0, int a1) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
+  internal static int GetCommandCount(global::Construction_I.H_ConstructionCommandList* a0) { return default; }
+  internal static global::Construction_I.H_ConstructionCommandList* GetConstructionCommandList(global::H_Construction* a0) { return (global::Construction_I.H_ConstructionCommandList*)NativeHeap.Block(sizeof(global::Construction_I.H_ConstructionCommandList)); }
+  internal static string GetConstructionDbTypeIdCode(global::H_ConstructionDefinitionDoubleTypeId* a0) { return default; }
+  internal static string GetConstructionDescription(global::H_Construction* a0) { return default; }
+  internal static object GetConstructionDimension(global::H_Construction* a0, int a1) { return default; }
+  internal static string GetConstructionGlassDescription(global::H_ConstructionDefinitionPane* a0) { return default; }
+  internal static string GetConstructionPanelDescription(global::H_ConstructionDefinitionPane* a0) { return default; }
+  internal static global::H_VariableExpressionList* GetConstructionTrimsList(global::H_Construction* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
+  internal static string GetCurrencyCode(int a0) { return default; }
+  internal static int GetCurrencyCount() { return default; }
+  internal static int GetCurrencyId(int a0) { return default; }
   internal static void* GetDBManager() { return (void*)NativeHeap.Block(8); }
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static void* GetDbTypId(global::H_VariableDbTypIdExpression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_ValueExpression* GetDbTypIdValueExpression(global::H_VariableDbTypIdExpression* a0) { return (global::H_ValueExpression*)NativeHeap.Block(sizeof(global::H_ValueExpression)); }
+  internal static global::H_DefinitionType* GetDefinitionType(global::H_FrameworkTypeReference* a0) { return (global::H_DefinitionType*)NativeHeap.Block(sizeof(global::H_DefinitionType)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static global::H_Drawing* GetDrawingByCode(string a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
+  internal static global::H_FrameworkHorizontalEditEdge* GetEditColumn(global::H_FrameworkVerticalColumnsList* a0, int a1) { return (global::H_FrameworkHorizontalEditEdge*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditEdge)); }
+  internal static global::H_FrameworkVerticalColumnsList* GetEditColumnList(global::H_ConstructionCommand* a0) { return (global::H_FrameworkVerticalColumnsList*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalColumnsList)); }
+  internal static global::H_FrameworkVerticalEditEdge* GetEditRow(global::H_FrameworkHorizontalRowsList* a0, int a1) { return (global::H_FrameworkVerticalEditEdge*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditEdge)); }
+  internal static global::H_FrameworkHorizontalRowsList* GetEditRowList(global::H_ConstructionCommand* a0) { return (global::H_FrameworkHorizontalRowsList*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalRowsList)); }
+  internal static global::H_FrameworkHorizontalEditNode* GetEndNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
+  internal static global::H_FrameworkVerticalEditNode* GetEndNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
+  internal static int GetFabricatorPrefixCount() { return default; }
   internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_List* GetFrameworkTypeList(global::H_GenFramework* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
   internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -1903,13 +1945,22 @@ internal unsafe partial class Module1 {
   internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void* GetPartListRelation(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetPartnerPrefix(int a0) { return default; }
+  internal static int GetPartnerPrefixCount() { return default; }
+  internal static string GetPermanentDataCode(global::CCS_pt_type a0, long a1, int a2) { return default; }
+  internal static int GetPermanentDataCount(global::CCS_pt_type a0, long a1) { return default; }
+  internal static string GetPermanentDataDescription(global::CCS_pt_type a0, long a1, int a2) { return default; }
+  internal static string GetPermanentDataDescriptionByCode(global::CCS_pt_type a0, string a1) { return default; }
   internal static global::H_IFCCuttingPlan* GetPlan1(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlan2(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanH(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV1(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV2(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static int GetPrefixSelectionMode(void* a0) { return default; }
+  internal static global::CCS_pt_type GetPtType(void* a0) { return default; }
   internal static short* GetRank(global::H_CrossSectionDimensionConfig* a0) { return (short*)NativeHeap.Block(sizeof(short)); }
+  internal static global::H_FrameworkHorizontalEditNode* GetStartNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
+  internal static global::H_FrameworkVerticalEditNode* GetStartNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
   internal static global::H_SpecificArticleItem* GetSurfaceFinish(global::H_SpecificArticleLength* a0) { return (global::H_SpecificArticleItem*)NativeHeap.Block(sizeof(global::H_SpecificArticleItem)); }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemArticleVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemBooleanVariableDefinitionList<T0>(T0 a0) { return default; }
@@ -1921,6 +1972,8 @@ internal unsafe partial class Module1 {
   internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetTypeClass(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_TypeReference* GetTypeReference(global::H_FrameworkTypeReference* a0) { return (global::H_TypeReference*)NativeHeap.Block(sizeof(global::H_TypeReference)); }
+  internal static global::H_VariableExpression* GetVariable(global::H_DefinitionType* a0, int a1) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
+  internal static int GetVariableCount(global::H_DefinitionType* a0) { return default; }
   internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static uint GetYear(global::H_Date* a0) { return default; }
@@ -1931,6 +1984,8 @@ internal unsafe partial class Module1 {
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
+  internal static global::System.IntPtr HG_List_At(global::HG_List* a0, int a1) { return default; }
+  internal static int HG_List_Count(global::HG_List* a0) { return default; }
   internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
   internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
   internal static double HM_EndEdgeType_GetDrawingAngle(global::HM_EndEdgeType* a0, sbyte* a1) { return default; }
@@ -2014,6 +2069,7 @@ internal unsafe partial class Module1 {
   internal static sbyte* H_GetPathJobDirectory() { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
+  internal static void H_JobItem_UpdateQRCodeID(global::H_JobItem* a0) { }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
   internal static global::H_List* H_OrderNew_GetArticles(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
@@ -2076,6 +2132,7 @@ internal unsafe partial class Module1 {
   internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static bool ImportAdditionalArticlesFromExcel(global::H_Construction* a0, string a1) { return default; }
   internal static void ImportAscii() { }
   internal static void ImportCountryCodes() { }
   internal static void ImportGlassPriceUpdate() { }
@@ -2089,6 +2146,7 @@ internal unsafe partial class Module1 {
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
   internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
   internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
+  internal static global::H_CalculationItem* InsertCalculationItem(global::H_ConstructionCalculation* a0, int a1, global::H_CalculationItem* a2) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
@@ -2096,7 +2154,9 @@ internal unsafe partial class Module1 {
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static int IsVariable(global::H_ValueExpression* a0) { return default; }
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
+  internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
   internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
   internal static void* JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
@@ -2107,6 +2167,7 @@ internal unsafe partial class Module1 {
   internal static void* JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void* JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
+  internal static bool LoadConstructionFromFile(global::H_Construction* a0, string a1) { return default; }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
@@ -2126,6 +2187,13 @@ internal unsafe partial class Module1 {
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
+  internal static void PermanentData_ClearGlobalSet() { }
+  internal static void PickArticleFromDb(global::H_VariableArticleExpression* a0) { }
+  internal static string PickConstructionCode(string a0) { return default; }
+  internal static int PickConstructionGlassFromDb(global::H_ConstructionDefinitionPane* a0) { return default; }
+  internal static void PickDbTypIdFromDb(global::H_VariableDbTypIdExpression* a0) { }
+  internal static void PickSurfaceFinishFromDb(global::H_VariableDbTypIdExpression* a0) { }
+  internal static int PickSurfaceFinishFromDb(global::H_ConstructionDefinitionDoubleTypeId* a0) { return default; }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
@@ -2139,27 +2207,45 @@ internal unsafe partial class Module1 {
   internal static void ReleaseNativeScene(global::NativeSceneHandle* a0) { }
   internal static void ReleasePtObject(global::PtObject* a0, long a1) { }
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
+  internal static void RenamePermanentData(string a0, string a1, global::CCS_pt_type a2) { }
   internal static void ResetDatabase() { }
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RestoreSessionJob(string a0) { }
   internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
+  internal static void SaveConstructionToFile(global::H_Construction* a0, string a1) { }
   internal static bool SaveJob(void* a0) { return default; }
   internal static bool SaveJobItem(void* a0) { return default; }
+  internal static global::H_ConstructionDefinitionConstructionArticle* SearchConstructionArticle(global::H_Construction* a0) { return (global::H_ConstructionDefinitionConstructionArticle*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionConstructionArticle)); }
+  internal static global::H_ConstructionCalculation* SearchConstructionCalculation(global::H_Construction* a0) { return (global::H_ConstructionCalculation*)NativeHeap.Block(sizeof(global::H_ConstructionCalculation)); }
+  internal static global::H_ConstructionCommand* SearchConstructionFramework(global::H_Construction* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
+  internal static global::H_ConstructionDefinitionPane* SearchConstructionGlass(global::H_Construction* a0) { return (global::H_ConstructionDefinitionPane*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionPane)); }
+  internal static global::H_ConstructionInsertDXF* SearchConstructionInsertDXF(global::H_Construction* a0) { return (global::H_ConstructionInsertDXF*)NativeHeap.Block(sizeof(global::H_ConstructionInsertDXF)); }
+  internal static global::H_ConstructionDefinitionDoubleTypeId* SearchConstructionSurfaceFinish(global::H_Construction* a0) { return (global::H_ConstructionDefinitionDoubleTypeId*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionDoubleTypeId)); }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, uint a2, long a3) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
+  internal static void SetBoolValue(global::H_VariableBoolDefinition* a0, int a1) { }
   internal static void SetBoolean(void* a0, int a1) { }
+  internal static void SetCalculationCurrency(global::H_ConstructionCalculation* a0, int a1) { }
   internal static bool SetCalculationVariable(global::H_SpecificArticleLength* a0, global::H_DbId* a1, bool a2, bool a3) { return default; }
+  internal static void SetConstructionCommandArticle(global::H_ConstructionCommand* a0, global::H_DbId* a1) { }
+  internal static void SetConstructionCommandArticleReference(global::H_ConstructionCommand* a0, long a1) { }
+  internal static void SetConstructionDbTypeId(global::H_ConstructionDefinitionDoubleTypeId* a0, string a1) { }
+  internal static void SetConstructionDimension(global::H_Construction* a0, int a1, double a2) { }
+  internal static void SetConstructionGlassId(global::H_ConstructionDefinitionPane* a0, string a1) { }
   internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
   internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
+  internal static void SetFixedGlazingType<T1>(global::H_VariableFixedGlazingExpression* a0, T1 a1, void* a2) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
+  internal static void SetIsVariable(global::H_ValueExpression* a0, int a1) { }
   internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
+  internal static bool ShowIfcMetaDataSettings(global::H_Construction* a0, string a1, bool a2) { return default; }
   internal static double SolarProtection_GetBladesSpacing(global::boost.H_SolarProtection* a0) { return default; }
   internal static double SolarProtection_GetThickness(global::boost.H_SolarProtection* a0) { return default; }
   internal static int SolarProtection_GetType(global::boost.H_SolarProtection* a0) { return default; }
@@ -2170,6 +2256,7 @@ internal unsafe partial class Module1 {
   internal static double* SolarProtection_ThermalValue(global::boost.H_SolarProtection_ThermalData* a0, int a1) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static bool StringToDouble(string a0, double* a1) { return default; }
   internal static void SwapBuffers(void* a0) { }
+  internal static void TestFrameworkTypeReference(global::H_FrameworkTypeReference* a0, global::H_GenFramework* a1) { }
   internal static void ThrowBadArrayNewLength() { }
   internal static void ThrowLengthError() { }
   internal static void TidyCjState(global::std.cj* a0) { }
@@ -2202,6 +2289,7 @@ internal unsafe partial class Module1 {
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void TransferCountryCodes() { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
+  internal static bool UpdateConstruction(global::H_Construction* a0) { return default; }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
@@ -2859,7 +2947,6 @@ internal unsafe partial class Module1 {
   internal static void pdj(global::H_PartsList_SelectedVisualPart* a0, bool a1) { }
   internal static global::H_PartsList_SelectedVisualPart* pdk(global::H_PartsList_SelectedVisualPart* a0, global::HG_Base* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
   internal static void* pdu(global::H_DGPartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pfm(global::H_CalculationTablePieceArticleDiscount* a0) { return (void*)NativeHeap.Block(8); }
   internal static int pfo(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static object pfq(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static global::H_DbId* pjk(global::HP_Article* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
@@ -2888,6 +2975,7 @@ internal unsafe partial class Module1 {
   internal static void pqe(global::HP_PieceArticleRoot* a0, bool a1) { }
   internal static bool psm(global::CCS_pt_type a0) { return default; }
   internal static void ptObject_DecrementLockLevel(global::PtObject* a0, void* a1) { }
+  internal static global::PermanentData* ptObject_OpenWithLock(string a0, global::CCS_pt_type a1, int a2, global::PtLockSpec* a3) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static void ptObject_ReleaseWithLock(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void ptc() { }
   internal static void ptg(global::H_OrderArticle* a0, double a1, int a2) { }

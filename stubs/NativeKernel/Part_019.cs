@@ -173,7 +173,7 @@ internal unsafe partial class Module1
 }
 
 // The kernel's language numbering (HERROR_getLanguage, the variable lists' languages).
-public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian }
+public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian, LanguageN_A }
 
 internal unsafe partial class Module1
 {

@@ -79,6 +79,20 @@ namespace Ccs
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// Leaving the remarks writes the edited remarks into the phase, as the other fields do
+        /// when they are validated.
+        /// </summary>
+        private void GB_Remarks_Leave(object sender, System.EventArgs e)
+        {
+            if (m_pCurrentPhase != null && m_RichTextEditorRemarks != null)
+            {
+                CurrentPhase.Remarks = m_RichTextEditorRemarks.GetRemark();
+                CurrentPhase.WritePropertyToCCSObject();
+            }
+            GC.KeepAlive(this);
+        }
+
         private void TXT_PhaseNumber_Validating(object sender, CancelEventArgs e)
         {
             HN_Translation t = new HN_Translation("WU_PHASE");
@@ -240,9 +254,9 @@ namespace Ccs
 
                 pTranslation.Translate(GB_Remarks, 0);
                 pTranslation.Translate(GB_General, 1);
-                pTranslation.Translate((Control)LB_Description, 3);
-                pTranslation.Translate((Control)LBL_PhaseNumber, 5);
-                pTranslation.Translate((Control)LBL_Price, 9);
+                pTranslation.Translate(LB_Description, 3);
+                pTranslation.Translate(LBL_PhaseNumber, 5);
+                pTranslation.Translate(LBL_Price, 9);
                 m_RichTextEditorRemarks = null;
                 Presentation.Winforms.Translation.TranslationControlEvents.AddMouseTranslationEvent(this);
                 // The flag is set to true only after all translations succeed; if the constructor
@@ -540,6 +554,13 @@ public class HN_SpecificArticleDiscount : HN_EditedObject
 {
 
     unsafe H_CalculationTablePieceArticleDiscount* m_pCalculationTablePieceArticleDiscount;
+
+    /// <summary>A discount entry of a specific article's calculation table, wrapping the kernel's entry.</summary>
+    public unsafe HN_SpecificArticleDiscount(HN_Manager aManager, H_CalculationTablePieceArticleDiscount* aDiscount)
+        : base(aManager)
+    {
+        m_pCalculationTablePieceArticleDiscount = aDiscount;
+    }
 
     private void DisposeManagedResources()
     {

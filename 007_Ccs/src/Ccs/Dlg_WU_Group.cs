@@ -624,6 +624,66 @@ namespace Ccs
 	}
 	#endregion
 
+	/// <summary>
+	/// The form of a group (HN_Group.LocalForm), placed in the manager's edit panel and filled
+	/// from the group when it loads.
+	/// </summary>
+	public Dlg_WU_Group(HN_Group aCurrentGroup, HN_Manager aManager)
+	{
+		m_pManager = aManager;
+		m_pCurrentGroup = aCurrentGroup;
+		m_psplitContainer = aManager?.PanelEditListContainer;
+		InitializeComponent();
+	}
+
+	/// <summary>
+	/// The kernel's construction picker, opened on the group's example construction; the picked
+	/// construction becomes the group's example.
+	/// </summary>
+	private void button1_DoClick()
+	{
+		if (CurrentGroup == null)
+			return;
+		string code = Module1.PickConstructionCode(CurrentGroup.ConstructionCode ?? "");
+		if (!string.IsNullOrEmpty(code))
+		{
+			CurrentGroup.ConstructionCode = code;
+			CurrentGroup.ConstructionDescription = Module1.GetPermanentDataDescriptionByCode(CCS_pt_type.PT_STRUCTURE, code);
+			CurrentGroup.WritePropertyToCCSObject();
+			InitControlsFromObject();
+		}
+	}
+
+	/// <summary>
+	/// The sub code of the example construction may not hold the characters that codes exclude.
+	/// </summary>
+	private void textBox1_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+	{
+		if (textBox1.Text.IndexOfAny(new char[] { '?', '*', '\\', '.', ',', ';', ':', '|', '[', ']', '<', '>', '=', '+', '^', '@', '/', ' ' }) >= 0)
+		{
+			using (HN_Translation t = new HN_Translation("WU_GROUP"))
+				MessageBox.Show(t.Get(20, "Invalid code"), t.Get(21, "Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			e.Cancel = true;
+		}
+	}
+
+	/// <summary>
+	/// The kernel's editor of the countries that the group is meant for; the edited flags are
+	/// written back into the group.
+	/// </summary>
+	private unsafe void btnEditCountryFlags_click(object sender, EventArgs e)
+	{
+		if (CurrentGroup == null)
+			return;
+		H_Flags32 flags = new H_Flags32(0);
+		CurrentGroup.GetHP_GroupCountryFlags(&flags);
+		if (Module1.EditCountryFlags(&flags, (HWND__*)(void*)Handle) == 1)
+		{
+			CurrentGroup.SetHP_GroupCountryFlags(&flags);
+			CurrentGroup.WritePropertyToCCSObject();
+		}
+	}
+
 	private void E_Description_Validated(object sender, EventArgs e)
 	{
 		// Unlike the construction handlers, this only sets the property and does not call

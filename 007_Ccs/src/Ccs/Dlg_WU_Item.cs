@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using Microsoft.Win32;
+using Kernel.dotnet.wrapper;
 
 namespace Ccs
 {
@@ -536,7 +537,7 @@ namespace Ccs
 
         public unsafe void InitCsys(Construction_I.H_CsysOn3D* Csys)
         {
-            this.userControl1.InitCsys(Csys);
+            this.userControl1.InitCsys((H_CsysOn3D*)Csys);
             this.refreshLabelConstructionView();
         }
 

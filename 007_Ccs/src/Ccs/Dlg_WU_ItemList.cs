@@ -358,7 +358,7 @@ namespace Ccs
                             row["Modified"] = "";
                             // The price is only written when the job displays prices. Otherwise
                             // the cell stays unset.
-                            if (pPhase.JobParent.ExecutionPricingDisplay != Pricing.DisplayPricesEnum.DoNotDisplay)
+                            if (pPhase.JobParent.ExecutionPricingDisplay != E_JOB_EXECUTION.E_JOB_EXECUTION_NOT_STARTED)
                             {
                                 row["PricePricingDisplay"] = pPhase.PricePricingDisplay;
                             }
@@ -404,7 +404,7 @@ namespace Ccs
                             row["Object"] = pItem;
                             row["Created"] = pItem.CreationDateString;
                             row["Modified"] = pItem.LastModificationDateString;
-                            if (pItem.JobParent.ExecutionPricingDisplay != Pricing.DisplayPricesEnum.DoNotDisplay)
+                            if (pItem.JobParent.ExecutionPricingDisplay != E_JOB_EXECUTION.E_JOB_EXECUTION_NOT_STARTED)
                             {
                                 row["PricePricingDisplay"] = pItem.PricePricingDisplay;
                             }

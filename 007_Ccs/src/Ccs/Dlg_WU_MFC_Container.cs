@@ -205,6 +205,13 @@ namespace Ccs
 			base.ResumeLayout(false);
 		}
 
+		// The keys pressed in the container go to the embedded native dialog, the arrows and Tab
+		// included, instead of moving the focus between the form's controls.
+		private void OnPreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			e.IsInputKey = true;
+		}
+
 		private void evSizeChanged(object sender, EventArgs e)
 		{
 			this.RefreshEmbeddedSize();

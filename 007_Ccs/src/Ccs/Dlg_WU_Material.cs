@@ -408,6 +408,140 @@ namespace Ccs
     }
     #endregion
 
+    #region Material parts
+    /// <summary>
+    /// The materials that this one can be mapped to: none, then every other material of its kind
+    /// that the kernel holds.
+    /// </summary>
+    private void InitializeMaterialMappingComboBox()
+    {
+      _parentMaterialComboBox.Items.Clear();
+      _parentMaterialComboBox.Items.Add("");
+      if (_material == null)
+        return;
+      int count = Module1.GetPermanentDataCount(_material.TypeObject, 0L);
+      for (int i = 0; i < count; i++)
+      {
+        string code = Module1.GetPermanentDataCode(_material.TypeObject, 0L, i);
+        if (code != _material.Code)
+          _parentMaterialComboBox.Items.Add(code);
+      }
+    }
+
+    /// <summary>
+    /// The preview of the material's drawing, and the drawings it can take (none, then every
+    /// drawing that the kernel holds).
+    /// </summary>
+    private void InitializeMaterialPreview()
+    {
+      _dxfViewControl = new Dlg_WU_DrawView();
+      _dxfViewControl.Dock = DockStyle.Fill;
+      _materialPreviewGroupBox.Controls.Add(_dxfViewControl);
+      _drawingsComboBox.Items.Clear();
+      _drawingsComboBox.Items.Add("");
+      int count = Module1.GetPermanentDataCount(CCS_pt_type.DRAWING, 0L);
+      for (int i = 0; i < count; i++)
+        _drawingsComboBox.Items.Add(Module1.GetPermanentDataCode(CCS_pt_type.DRAWING, 0L, i));
+    }
+
+    /// <summary>The kinds of material, with the material's own kind chosen.</summary>
+    private void InitializeMaterialTypeComboBox()
+    {
+      _materialTypeComboBox.Items.Clear();
+      foreach (material_type type in Enum.GetValues(typeof(material_type)))
+        _materialTypeComboBox.Items.Add(type);
+      _materialTypeComboBox.SelectedItem = _material.GetMaterialType();
+    }
+
+    private void _drawingsComboBox_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      _materialDrawingId = _drawingsComboBox.Text;
+      if (_dxfViewControl != null)
+      {
+        unsafe
+        {
+          _dxfViewControl.SetDrawing(string.IsNullOrEmpty(_materialDrawingId) ? null : Module1.GetDrawingByCode(_materialDrawingId));
+        }
+        _dxfViewControl.Invalidate();
+      }
+    }
+
+    /// <summary>The thermal data of the material's gas, one box each.</summary>
+    private unsafe void InitializeThermalPart()
+    {
+      if (_material == null)
+        return;
+      H_Gaz* gaz = _material.GetGaz();
+      TextBox_VolumicMass.Text = Module1.Gaz_GetValue(gaz, 0).ToString();
+      TextBox_VolumicMassVariation.Text = Module1.Gaz_GetValue(gaz, 1).ToString();
+      TextBox_Viscosity.Text = Module1.Gaz_GetValue(gaz, 2).ToString();
+      TextBox_ViscosityVariation.Text = Module1.Gaz_GetValue(gaz, 3).ToString();
+      TextBox_Conductivity.Text = Module1.Gaz_GetValue(gaz, 4).ToString();
+      TextBox_ConductivityVariation.Text = Module1.Gaz_GetValue(gaz, 5).ToString();
+      TextBox_HeatMass.Text = Module1.Gaz_GetValue(gaz, 6).ToString();
+    }
+
+    // A thermal value left in its box goes into the material's gas when it is a number; any other
+    // text is marked and left out.
+    private unsafe void SetThermalValue(TextBox box, int index)
+    {
+      double value;
+      if (double.TryParse(box.Text, out value))
+      {
+        _errorProvider.SetError(box, "");
+        Module1.Gaz_SetValue(_material.GetGaz(), index, value);
+      }
+      else
+      {
+        _errorProvider.SetError(box, "?");
+      }
+    }
+
+    private void TextBox_VolumicMass_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_VolumicMass, 0); }
+    private void TextBox_VolumicMassVariation_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_VolumicMassVariation, 1); }
+    private void TextBox_Viscosity_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_Viscosity, 2); }
+    private void TextBox_ViscosityVariation_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_ViscosityVariation, 3); }
+    private void TextBox_Conductivity_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_Conductivity, 4); }
+    private void TextBox_ConductivityVariation_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_ConductivityVariation, 5); }
+    private void TextBox_HeatMass_Leave(object sender, EventArgs e) { SetThermalValue(TextBox_HeatMass, 6); }
+
+    // The number in a box; a box that holds no number keeps the material's value.
+    private static double ValueOf(TextBox box, double current)
+    {
+      double value;
+      return double.TryParse(box.Text, out value) ? value : current;
+    }
+
+    /// <summary>
+    /// Writes the controls into the material: description, static data, groups, index, kind,
+    /// mapping, drawing and the five parts of the environmental code joined by dashes.
+    /// </summary>
+    private void SaveMaterial()
+    {
+      if (_material == null)
+        return;
+      _material.Description = _descriptionTextBox.Text;
+      _material.SetYoungModulus(ValueOf(_youngModulesTextBox, _material.YoungModulus()));
+      _material.SetResistance(ValueOf(_resistanceTextBox, _material.Resistance()));
+      _material.SetThermalExpansion(ValueOf(_thermalExpansionTextBox, _material.ThermalExpansion()));
+      _material.SetDensity(ValueOf(_densityTextBox, _material.Density()));
+      _material.SetPoisson(ValueOf(_poissonTextBox, _material.Poisson()));
+      _material.SetIsMatGrpGlass(_glassCheckBox.Checked ? 1 : 0);
+      _material.SetIsMatGrpPanel(_panelCheckBox.Checked ? 1 : 0);
+      _material.SetIsMatGrpGlassGap(_glassGapCheckBox.Checked ? 1 : 0);
+      _material.SetIsMatGrpPanelGap(_panelGapCheckBox.Checked ? 1 : 0);
+      _material.SetIsMatGrpPieceArticle(_pieceArticleCheckBox.Checked ? 1 : 0);
+      _material.SetIsMatGrpLengthArticle(_lengthArticleCheckBox.Checked ? 1 : 0);
+      _material.SetMaterialIndex((int)_fieldIndexText.Value);
+      if (_materialTypeComboBox.SelectedItem is material_type)
+        _material.SetMaterialType((material_type)_materialTypeComboBox.SelectedItem);
+      _material.SetMappedToDbID(_parentMaterialComboBox.Text);
+      _material.SetMaterialDrawingId(_materialDrawingId);
+      string gabiCode = string.Join("-", new string[] { _gabiCodePart1TextBox.Text, _gabiCodePart2TextBox.Text, _gabiCodePart3TextBox.Text, _gabiCodePart4TextBox.Text, _gabiCodePart5TextBox.Text });
+      _material.SetGabiCode(gabiCode == "----" ? "" : gabiCode);
+    }
+    #endregion
+
     #region Translation
     /// <summary>
     /// translate all labels

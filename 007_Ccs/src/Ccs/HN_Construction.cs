@@ -356,6 +356,171 @@ namespace Ccs
 			return false;
 		}
 
+		/// <summary>
+		/// Brings the construction up to date in the kernel: the commands it points at are looked
+		/// up again and the kernel executes it. Returns false when there is no native construction
+		/// or the kernel could not execute it.
+		/// </summary>
+		public bool UpdateConstruction()
+		{
+			if (m_pConstruction == null)
+				return false;
+			SearchObjectsInCommandList();
+			m_bNeedToUpdate3DFramework = true;
+			bool done = Module1.UpdateConstruction(m_pConstruction);
+			GC.KeepAlive(this);
+			return done;
+		}
+
+		// The commands of the construction that the item dialog shows, each looked up in the
+		// kernel's command list of the construction; a command that is not there leaves null.
+		void SearchConstructionFramework()
+		{
+			m_pConstructionFramework = Module1.SearchConstructionFramework(m_pConstruction);
+		}
+
+		void SearchConstructionArticle()
+		{
+			m_pConstructionArticle = Module1.SearchConstructionArticle(m_pConstruction);
+		}
+
+		void SearchDxfDrawing()
+		{
+			m_pConstructionInsertDXF = Module1.SearchConstructionInsertDXF(m_pConstruction);
+		}
+
+		/// <summary>
+		/// The two width columns and two height rows of the framework's edit grid, with their end
+		/// nodes; with no framework the grid stays empty.
+		/// </summary>
+		void SearchDimensions()
+		{
+			m_pEditRowList = null;
+			m_pEditColumnList = null;
+			for (int i = 0; i < 2; i++)
+			{
+				m_pWidthColumn[i] = null; m_pWidthColumnNode1[i] = null; m_pWidthColumnNode2[i] = null;
+				m_pHeightRow[i] = null; m_pHeightRowNode1[i] = null; m_pHeightRowNode2[i] = null;
+			}
+			if (m_pConstructionFramework == null)
+				return;
+			m_pEditColumnList = Module1.GetEditColumnList(m_pConstructionFramework);
+			m_pEditRowList = Module1.GetEditRowList(m_pConstructionFramework);
+			for (int i = 0; i < 2; i++)
+			{
+				m_pWidthColumn[i] = Module1.GetEditColumn(m_pEditColumnList, i);
+				if (m_pWidthColumn[i] != null)
+				{
+					m_pWidthColumnNode1[i] = Module1.GetStartNode(m_pWidthColumn[i]);
+					m_pWidthColumnNode2[i] = Module1.GetEndNode(m_pWidthColumn[i]);
+				}
+				m_pHeightRow[i] = Module1.GetEditRow(m_pEditRowList, i);
+				if (m_pHeightRow[i] != null)
+				{
+					m_pHeightRowNode1[i] = Module1.GetStartNode(m_pHeightRow[i]);
+					m_pHeightRowNode2[i] = Module1.GetEndNode(m_pHeightRow[i]);
+				}
+			}
+		}
+
+		void SearchSurfaceFinish()
+		{
+			m_pSurface_finish = Module1.SearchConstructionSurfaceFinish(m_pConstruction);
+		}
+
+		void SearchGlass()
+		{
+			m_pGlass = Module1.SearchConstructionGlass(m_pConstruction);
+		}
+
+		public void SearchAddCostsAndHoursCommand()
+		{
+			m_pAddCostsAndHoursCommand = Module1.SearchConstructionCalculation(m_pConstruction);
+		}
+
+		/// <summary>The memory image of the permanent construction, made by the kernel.</summary>
+		H_MemoryBufferWriter* GenerateConstructionMemoryBuffer(bool useCompare)
+		{
+			return (H_MemoryBufferWriter*)Module1.GeneratePermanentDataMemoryBuffer((PermanentData*)m_pPConstruction, useCompare);
+		}
+
+		/// <summary>
+		/// The kernel has opened the permanent construction from its memory image; its properties
+		/// are read from it as after any open.
+		/// </summary>
+		E_DB_ACCESS OpenConstructionFromMemory(H_Error* A_Error)
+		{
+			return base.OpenCCSObjectFromMemory(A_Error);
+		}
+
+		/// <summary>
+		/// Writes the construction to a file that the user names; a cancelled dialog writes
+		/// nothing.
+		/// </summary>
+		public override void SaveConstructionToFile()
+		{
+			if (m_pConstruction == null)
+				return;
+			using (SaveFileDialog dialog = new SaveFileDialog())
+			{
+				dialog.Filter = ConstructionFileFilter;
+				dialog.FileName = Code;
+				if (dialog.ShowDialog() == DialogResult.OK)
+					Module1.SaveConstructionToFile(m_pConstruction, dialog.FileName);
+			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Reads the construction from a file that the user picks and updates it; false when the
+		/// dialog is cancelled or the kernel cannot read the file.
+		/// </summary>
+		bool LoadConstructionFromFile()
+		{
+			if (m_pConstruction == null)
+				return false;
+			using (OpenFileDialog dialog = new OpenFileDialog())
+			{
+				dialog.Filter = ConstructionFileFilter;
+				if (dialog.ShowDialog() != DialogResult.OK)
+					return false;
+				if (!Module1.LoadConstructionFromFile(m_pConstruction, dialog.FileName))
+					return false;
+			}
+			UpdateConstruction();
+			GC.KeepAlive(this);
+			return true;
+		}
+
+		const string ConstructionFileFilter = "Construction (*.con)|*.con|All files (*.*)|*.*";
+
+		/// <summary>Frees the three native comment strings that InitData allocated.</summary>
+		void ReleaseNativeData()
+		{
+			if (m_sRemarkMFC != null) operatorIndirect.deleteGlobal(m_sRemarkMFC, 32u);
+			if (m_sEstimateCommentMFC != null) operatorIndirect.deleteGlobal(m_sEstimateCommentMFC, 32u);
+			if (m_sFabricationCommentMFC != null) operatorIndirect.deleteGlobal(m_sFabricationCommentMFC, 32u);
+			m_sRemarkMFC = null;
+			m_sEstimateCommentMFC = null;
+			m_sFabricationCommentMFC = null;
+		}
+
+		/// <summary>
+		/// Opens the kernel's construction editor on the given tab (0 framework, 1 commands, 3
+		/// drawing generation, 4 machining), modal under the given window; the construction is
+		/// then brought up to date.
+		/// </summary>
+		public void EditConstruction(int iTab, IntPtr parentWindow)
+		{
+			if (m_pConstruction == null)
+				return;
+			PushCurrentItemOnItemStack();
+			Module1.EditConstruction(m_pConstruction, iTab, (Kernel.dotnet.HWND__*)(void*)parentWindow);
+			PopCurrentItemFromItemStack();
+			UpdateConstruction();
+			GC.KeepAlive(this);
+		}
+
 		public void PushCurrentItemOnItemStack()
 		{
 			Module1.lld(Module1.llc(), m_pConstruction);
@@ -389,6 +554,22 @@ namespace Ccs
 		{
 			get { return ConvertOldRtf(m_sFabricationComment); }
 			set { m_sFabricationComment = value; }
+		}
+
+		// The native comment strings that the item form's text editors write into.
+		public std.da* RemarkMFC
+		{
+			get { return m_sRemarkMFC; }
+		}
+
+		public std.da* EstimateCommentMFC
+		{
+			get { return m_sEstimateCommentMFC; }
+		}
+
+		public std.da* FabricationCommentMFC
+		{
+			get { return m_sFabricationCommentMFC; }
 		}
 
 		public H_ConstructionCommand* ConstructionFramework

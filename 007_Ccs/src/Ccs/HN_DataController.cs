@@ -12,7 +12,7 @@ namespace Ccs
 	/// Links, removes and moves job objects between groups, phases and the job, holding database
 	/// locks while a group is rewritten.
 	/// </summary>
-	class HN_DataController
+	partial class HN_DataController
 	{
 		/// <summary>
 		/// Returns false only when a group being linked cannot be locked or already contains the

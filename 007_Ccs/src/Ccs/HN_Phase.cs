@@ -57,8 +57,8 @@ namespace Ccs
                 m_pPhaseItem = null;
 
                 // A null allocation leaves the remark pointer null rather than throwing.
-                std.da* _d = (std.da*)OVR_global.@new(32);
-                m_sRemarkMFC = (_d != null) ? _d->gqs() : null;
+                std.da* _d = (std.da*)operatorIndirect.@new(32);
+                m_sRemarkMFC = (_d != null) ? Module1.gqs(_d) : null;
                 InitText();
 
                 //debut for scenario apply block price
@@ -126,7 +126,7 @@ namespace Ccs
             // The phase item is created once and reused; later calls return the same pointer.
             if (m_pPhaseItem == null)
             {
-                H_PhaseItem* _p = (H_PhaseItem*)OVR_global.@new(384);
+                H_PhaseItem* _p = (H_PhaseItem*)operatorIndirect.@new(384);
                 m_pPhaseItem = (_p != null) ? _p->mig(m_rJobParent.GetJob()) : null;
             }
 
@@ -314,7 +314,7 @@ namespace Ccs
             {
                 if (m_pEnforcedPrice == null)
                 {
-                    H_Price* _p = (H_Price*)OVR_global.@new(168);
+                    H_Price* _p = (H_Price*)operatorIndirect.@new(168);
                     m_pEnforcedPrice = (_p != null) ? _p->ldx() : null;
                 }
                 GC.KeepAlive(this);
@@ -550,6 +550,122 @@ namespace Ccs
             m_pPhaseItem->pea(m_dEnforcementAmount);
             GC.KeepAlive(this);
         }
+
+        #region copy and release
+
+        /// <summary>
+        /// Makes this phase a copy of the source: its texts, number, forced state, price and
+        /// amounts; the phase item is made for this phase's job.
+        /// </summary>
+        unsafe public void CopyFrom(HN_Phase source)
+        {
+            Description = source.Description;
+            m_sRemarks = source.m_sRemarks;
+            m_sPhaseNumber = source.m_sPhaseNumber;
+            m_bIsForced = source.m_bIsForced;
+            m_dSpreadingAmount = source.m_dSpreadingAmount;
+            m_dEnforcementAmount = source.m_dEnforcementAmount;
+            EnforcedPrice->mhb(source.EnforcedPrice->ofk());
+            m_sPricePricingDisplay = source.m_sPricePricingDisplay;
+            m_bPadLockPricingDisplay = source.m_bPadLockPricingDisplay;
+            if (m_rJobParent != null)
+            {
+                CreatePhaseItem();
+                WriteEnforcementPropertyToCCSObject();
+            }
+            GC.KeepAlive(this);
+        }
+
+        // Frees the native remark string, phase item and enforced price that this phase made.
+        unsafe private void syd()
+        {
+            if (m_sRemarkMFC != null) operatorIndirect.deleteGlobal(m_sRemarkMFC, 32u);
+            if (m_pPhaseItem != null) operatorIndirect.deleteGlobal(m_pPhaseItem, 384u);
+            if (m_pEnforcedPrice != null) operatorIndirect.deleteGlobal(m_pEnforcedPrice, 168u);
+            m_sRemarkMFC = null;
+            m_pPhaseItem = null;
+            m_pEnforcedPrice = null;
+        }
+
+        #endregion
+
+        #region spreading and enforcement
+
+        // The job items of this phase, in the job's order.
+        private List<HN_Item> ItemsOfPhase()
+        {
+            List<HN_Item> items = new List<HN_Item>();
+            if (m_rJobParent != null)
+            {
+                for (int i = 0; i < m_rJobParent.JobItemList.Count; i++)
+                {
+                    if (m_rJobParent.JobItemList[i].TypeObject == CCS_pt_type.C_pt_item)
+                    {
+                        HN_Item item = (HN_Item)m_rJobParent.JobItemList[i];
+                        if (item.Phase == this)
+                            items.Add(item);
+                    }
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// The price of the phase's spread items is shared out over its other priced items, in
+        /// proportion to their totals: each gets its share per unit as spreading amount.
+        /// </summary>
+        unsafe public void SpreadOnJobItems()
+        {
+            List<HN_Item> items = ItemsOfPhase();
+            double spreadTotal = 0.0;
+            double baseTotal = 0.0;
+            foreach (HN_Item item in items)
+            {
+                double total = item.JobItem->obo() * item.JobItem->oct();
+                if (item.IsSpread)
+                    spreadTotal += total;
+                else if (item.JobItem->obo() != 0)
+                    baseTotal += total;
+            }
+            foreach (HN_Item item in items)
+            {
+                if (item.IsSpread || item.JobItem->obo() == 0)
+                    continue;
+                item.SpreadingAmount = (baseTotal != 0.0) ? item.JobItem->obo() * spreadTotal / baseTotal : 0.0;
+                item.WriteEnforcementPropertyToCCSObject();
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// A forced phase shares the difference between its enforced price and the total of its
+        /// priced items (with their spreading) out over those items, in proportion to their
+        /// totals, as enforcement amount per unit; a phase that is not forced clears them.
+        /// </summary>
+        unsafe public void Spread_EnforcedAmount_OnJobItems()
+        {
+            List<HN_Item> items = ItemsOfPhase();
+            double total = 0.0;
+            foreach (HN_Item item in items)
+            {
+                if (!item.IsSpread && item.JobItem->obo() != 0)
+                    total += (item.JobItem->obo() + item.SpreadingAmount) * item.JobItem->oct();
+            }
+            double difference = m_bIsForced ? EnforcedPrice->ofk() - total : 0.0;
+            foreach (HN_Item item in items)
+            {
+                if (item.IsSpread || item.JobItem->obo() == 0)
+                    continue;
+                item.EnforcementAmount = (total != 0.0) ? (item.JobItem->obo() + item.SpreadingAmount) * difference / total : 0.0;
+                item.WriteEnforcementPropertyToCCSObject();
+            }
+            m_dEnforcementAmount = difference;
+            if (m_pPhaseItem != null)
+                WriteEnforcementPropertyToCCSObject();
+            GC.KeepAlive(this);
+        }
+
+        #endregion
 
         #region methods used to test project consistency
         public bool IsPossibleToEnforcePhasePrice()

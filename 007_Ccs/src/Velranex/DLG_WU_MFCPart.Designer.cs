@@ -136,8 +136,21 @@ namespace Velranex
             SelectedChangeHandler eh = OnSelectedChangedEvent;
             if ((eh != null))
             {
-                eh();
+                eh(SelectedObjectsOfKind(0), SelectedObjectsOfKind(1), SelectedObjectsOfKind(2));
             }
+        }
+
+        // The selected objects of one kind (0 the construction's edges, 1 the edges of its
+        // unloaded models, 2 its infills), as the kernel's selection lists them.
+        private unsafe System.Collections.Generic.List<IntPtr> SelectedObjectsOfKind(int kind)
+        {
+            System.Collections.Generic.List<IntPtr> objects = new System.Collections.Generic.List<IntPtr>();
+            HG_List* selected = H_SelectionPartsOfWindowView.GetSelectedObjectsOfKind(this.selectionPartsOfWindowView, kind);
+            int count = Module1.HG_List_Count(selected);
+            for (int i = 0; i < count; i++)
+                objects.Add((IntPtr)Module1.HG_List_At(selected, i));
+            GC.KeepAlive(this);
+            return objects;
         }
         
         public void SelectedChanged()

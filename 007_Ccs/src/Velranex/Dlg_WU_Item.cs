@@ -78,7 +78,7 @@ private void ExportCurrentItem()
             HN_Item currentItem = this.CurrentItem as HN_Item;
             if (currentItem != null)
             {
-                H_Construction construction = currentItem.Construction;
+                H_Construction* construction = currentItem.Construction;
                 if ((construction != null) && this.MetaDataShowSettings(construction, currentItem.Description, true))
                 {
                     this.m_pManager.IfcExportJobItem(currentItem);
@@ -93,20 +93,20 @@ private void ExportCurrentItem()
 /// </summary>
 private void SetVat()
         {
-            H_Job hJob;
+            H_Job* hJob;
             HN_Item currentItem = this.CurrentItem as HN_Item;
             if (currentItem != null)
             {
-                H_JobItem construction = (H_JobItem)currentItem.Construction;
+                H_JobItem* construction = (H_JobItem*)currentItem.Construction;
                 if (construction != null)
                 {
                     // The previous VAT type is kept so a change can be detected; the type is first
                     // reset to 0 so it stays 0 when VAT is not managed or no valid entry is
                     // selected.
-                    uint previousVatType = construction.GetVatType();
-                    construction.SetVatType(0);
-                    hJob = construction.GetJob();
-                    if ((hJob != null) && (hJob.GetProject().GetPriceList() != null) && hJob.GetProject().GetPriceList().GetPriceSettings().IsVatManaged())
+                    uint previousVatType = construction->GetVatType();
+                    construction->SetVatType(0);
+                    hJob = construction->GetJob();
+                    if ((hJob != null) && (hJob->GetProject()->GetPriceList() != null) && hJob->GetProject()->GetPriceList()->GetPriceSettings()->IsVatManaged())
                     {
                         int iDFromComboBox = Module1.GetIDFromComboBox(this.CBX_VAT);
                         // A negative id means no usable combo entry, and the VAT type then stays
@@ -126,7 +126,7 @@ private void SetVat()
                                 currentItem.JobParent.ResetPricingLabelAndSpreadingAndEnforcement();
                                 Manager.CursorDefault();
                             }
-                            construction.SetVatType((uint)iDFromComboBox);
+                            construction->SetVatType((uint)iDFromComboBox);
                         }
                     }
                 }
@@ -345,11 +345,11 @@ private void refreshLabelConstructionView()
                     index = 2;
                 }
             }
-            else if ((CurrentItem.Construction.WsParameter[6] == 0.0) && (CurrentItem.Construction.WsParameter[1] == 1.5707963267948966) && (CurrentItem.Construction.WsParameter[0] == 0.0))
+            else if ((Module1.GetWsParameter(CurrentItem.Construction, 6) == 0.0) && (Module1.GetWsParameter(CurrentItem.Construction, 1) == 1.5707963267948966) && (Module1.GetWsParameter(CurrentItem.Construction, 0) == 0.0))
             {
                 index = 1;
             }
-            else if ((CurrentItem.Construction.WsParameter[6] == 3.1415926535897931) && (CurrentItem.Construction.WsParameter[1] == 1.5707963267948966) && (CurrentItem.Construction.WsParameter[0] == 0.0))
+            else if ((Module1.GetWsParameter(CurrentItem.Construction, 6) == 3.1415926535897931) && (Module1.GetWsParameter(CurrentItem.Construction, 1) == 1.5707963267948966) && (Module1.GetWsParameter(CurrentItem.Construction, 0) == 0.0))
             {
                 index = 2;
             }
@@ -429,7 +429,7 @@ private void Dlg_WU_Item_Load(object sender, EventArgs e)
             this.dataGridViewAddCostsAndHours.CurrentCell = null;
             // The additional costs panel opens when there are articles or costs, or when the job
             // item itself is of the additional costs and hours type.
-            if (this.HasArticleAndAdditionalCost() || (((H_JobItem)fCurrentItem.Construction).GetConstructionType() == ConstructionCommandType.cmctAdditionalCostsAndHours))
+            if (this.HasArticleAndAdditionalCost() || (((H_JobItem*)fCurrentItem.Construction)->GetConstructionType() == ConstructionCommandType.cmctAdditionalCostsAndHours))
             {
                 this.expPanelAdditionalCost.Expand();
             }
@@ -646,7 +646,7 @@ private void Elevation_DoDoubleClick()
         {
             // A parametric construction opens the editor on tab 0; otherwise the construction
             // button action is run.
-            if (this.CurrentItem.Construction.GetParametricStructure() != null)
+            if (this.CurrentItem.Construction->GetParametricStructure() != null)
             {
                 GC.KeepAlive(this);
                 this.EditConstruction(0);
@@ -670,26 +670,26 @@ private void dataGridViewAddArticles_CellClick(object sender, DataGridViewCellEv
                     oarow.AddArticle.PrintedOnEstimate = oarow.PrintedEstimate;
                     if (oarow.AddArticle.ConstructionCommand != null)
                     {
-                        switch (oarow.AddArticle.ConstructionCommand.GetCommandType())
+                        switch (oarow.AddArticle.ConstructionCommand->GetCommandType())
                         {
                             case ConstructionCommandType.cmctSpecialPieceArticle:
-                                ((H_ConstructionSpecialPieceArticle)oarow.AddArticle.ConstructionCommand).SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
+                                ((H_ConstructionSpecialPieceArticle*)oarow.AddArticle.ConstructionCommand)->SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
                                 break;
 
                             case ConstructionCommandType.cmctExtraPieceArticle:
-                                ((H_ConstructionExtraPieceArticle)oarow.AddArticle.ConstructionCommand).SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
+                                ((H_ConstructionExtraPieceArticle*)oarow.AddArticle.ConstructionCommand)->SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
                                 break;
 
                             case ConstructionCommandType.cmctSetPieceArticle:
-                                ((H_ConstructionExtraPieceArticle)oarow.AddArticle.ConstructionCommand).SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
+                                ((H_ConstructionExtraPieceArticle*)oarow.AddArticle.ConstructionCommand)->SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
                                 break;
 
                             case ConstructionCommandType.cmctExtraLengthArticle:
-                                ((H_ConstructionExtraLengthArticle)oarow.AddArticle.ConstructionCommand).SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
+                                ((H_ConstructionExtraLengthArticle*)oarow.AddArticle.ConstructionCommand)->SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
                                 break;
 
                             case ConstructionCommandType.cmctExtraPane:
-                                ((H_ConstructionDefinitionExtraPane)oarow.AddArticle.ConstructionCommand).SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
+                                ((H_ConstructionDefinitionExtraPane*)oarow.AddArticle.ConstructionCommand)->SetPrintedOnEstimates(oarow.PrintedEstimate ? 1 : 0);
                                 break;
                         }
                     }
@@ -781,21 +781,21 @@ private void ExecuteConstruction()
             // Comments are stored before the construction runs so they are part of what is
             // executed.
             this.Set_Comments();
-            H_JobItem hCommand = null;
+            H_JobItem* hCommand = null;
             HN_Item currentItem = CurrentItem as HN_Item;
             if (currentItem != null)
             {
-                hCommand = (H_JobItem)currentItem.Construction;
+                hCommand = (H_JobItem*)currentItem.Construction;
                 if (hCommand != null)
                 {
-                    H_Job hJob = hCommand.GetJob();
+                    H_Job* hJob = hCommand->GetJob();
                     if (hJob != null)
                     {
                         // Room preload data is reset and the preloaded price list turned off
                         // before executing, so the run does not reuse cached prices.
-                        RoomPreloadInfo roomPreloadInfo = hJob.GetRoomPreloadInfo();
+                        RoomPreloadInfo roomPreloadInfo = hJob->GetRoomPreloadInfo();
                         roomPreloadInfo.ResetPreloadingInfo();
-                        hJob.SetPreloadPriceList(false);
+                        hJob->SetPreloadPriceList(false);
                     }
                 }
             }
@@ -803,7 +803,7 @@ private void ExecuteConstruction()
             if (hCommand != null)
             {
                 // After execution the recompute state of the job item is cleared.
-                hCommand.SetRecomputeState(0);
+                hCommand->SetRecomputeState(0);
             }
             GC.KeepAlive(this);
         }
@@ -822,7 +822,7 @@ private void OpenMachiningTab()
         {
             int tabToSelect = 4;
             // The machining tab is 4 when option 5 is active and 3 otherwise.
-            if (Module1.GetApplicationOptions().IsOptionActive(5))
+            if (Module1.GetApplicationOptions()->IsOptionActive(5))
             {
                 tabToSelect = 4;
             }

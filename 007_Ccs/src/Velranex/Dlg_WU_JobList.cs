@@ -370,6 +370,54 @@ namespace Velranex
             }
         }
         #region Create Row
+        /// <summary>
+        /// The images of the pricing columns (padlock, spreading, the empty cell) and of a job; the
+        /// art of the padlock and of the spreading mark is not in the commit, so they are blank.
+        /// </summary>
+        private void InitPricingDisplay()
+        {
+            this.m_ImagePadLock = new System.Drawing.Bitmap(16, 16);
+            this.m_ImageSpreading = new System.Drawing.Bitmap(16, 16);
+            this.m_ImageIconArr = new System.Drawing.Bitmap(16, 16);
+            this.m_JobIcon = (System.Drawing.Image)this.Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.locPtType_Job)].Clone();
+        }
+
+        /// <summary>
+        /// A row of the list: the object itself (column 0, read back by RetrieveDataFromRow), its
+        /// icon and texts, and for a job its dates, customer, pricing (when shown) and status
+        /// (when shown). Groups sort before jobs.
+        /// </summary>
+        private void FillRowWithData(DataRow row, HN_EditedObject data, bool displayPricing, bool displayJobStatus)
+        {
+            row[ColumnNameData] = data;
+            row[ColumnNameCode] = data.Code;
+            row[ColumnNameDescription] = data.Description;
+            HN_Job job = data as HN_Job;
+            if (job == null)
+            {
+                row[ColumnNameIcon] = this.m_ImageGroup;
+                row[ColumnNameObjectType] = "0";
+                return;
+            }
+            row[ColumnNameIcon] = this.m_JobIcon;
+            row[ColumnNameObjectType] = "1";
+            row[ColumnNameResponsible] = job.Responsible;
+            row[ColumnNameCreationDate] = job.CreationDateString;
+            row[ColumnNameModificationDate] = job.LastModificationDateString;
+            row[ColumnNameAddress] = job.CustomerAddressName ?? "";
+            row[ColumnNameAddressID] = (job.CustomerAddress != null) ? job.CustomerAddress.Code : "";
+            row[ColumnNameJobCustomerID] = job.JobCustomerID;
+            if (displayPricing)
+            {
+                row[ColumnNamePricePricingDisplay] = job.PricePricingDisplay;
+                row[ColumnNamePadLockPricingDisplay] = job.PadLockPricingDisplay ? this.m_ImagePadLock : this.m_ImageIconArr;
+                row[ColumnNameCalculationPricingDisplay] = job.ExecutionPricingDisplay.ToString();
+                row[ColumnNameSpreadEnfPricingDisplay] = job.SpreadingEnforcementPricingDisplay ? this.m_ImageSpreading : this.m_ImageIconArr;
+            }
+            if (displayJobStatus)
+                row[ColumnNameStatusPricingDisplay] = job.StatusPricingDisplay.ToString();
+        }
+
         private DataRow CreateRowFromData(DataTable table, HN_EditedObject data, bool displayPricing, bool displayJobStatus)
         {
             DataRow returnValue = table.NewRow();

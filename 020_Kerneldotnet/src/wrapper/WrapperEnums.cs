@@ -16,7 +16,7 @@ namespace Kernel.dotnet.wrapper
     public enum DrawingQuality { DEFAULT }
     public enum EdgePosition { unknown }
     public enum FixedGlazingArticle {  }
-    public enum FixedGlazingType {  }
+    public enum FixedGlazingType { FIXED_GLAZING_TYPE_GLASSTABLE, FIXED_GLAZING_TYPE_PANEL }
     public enum GlassShape {  }
     public enum ImagePosition { CENTER, IMAGE_POSITION_CENTER, IMAGE_POSITION_RIGHT, RIGHT }
     public enum ImageSizingMode { NORMAL, SIZE_MODE_NORMAL, SIZE_MODE_ZOOM, STRETCH, ZOOMED }
@@ -48,5 +48,5 @@ namespace Kernel.dotnet.wrapper
     public enum WindLoadTerrainCategory { I, III, Unknown, V }
     public enum WindLoadZoneDirection {  }
     public enum WindLoadZoneType { Coefficient, Pressure }
-    public enum eSavedPictureType {  }
+    public enum eSavedPictureType { ePIC_USE_SAVED_ALWAYS, ePIC_USE_WIREFRAME_ALWAYS, ePIC_USE_REALISTIC_ALWAYS, ePicture3D_RENDERING_MODE_EXT_POS_FRONT }
 }
