@@ -263,9 +263,9 @@ public class HN_SelectItemList : List<HN_SelectItem>, IDisposable  //List of Sel
  {
   if (bWithMinusItem)
    Add(new HN_SelectItem(-1, "-"));
-  int count = Module1.GetFabricatorPrefixCount();
+  int count = Module1.GetFabricatorCount();
   for (int i = 0; i < count; i++)
-   Add(new HN_SelectItem(i, Module1.GetFabricatorPrefix(i)));
+   Add(new HN_SelectItem(i, new string(Module1.GetFabricatorPrefix(i))));
  }
  /// The currencies that the kernel knows, each with its id and its code.
  public unsafe void PopulateWithCurrencies()
