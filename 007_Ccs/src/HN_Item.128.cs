@@ -36,6 +36,8 @@ public partial class HN_Item : HN_Construction
     {
 
         InitData();
+        // A new item gets a new job item of the kernel, which its job and its form write into.
+        m_pConstruction = (H_Construction*)Module1.NewJobItem();
         m_rJobParent = null;
         m_fCreationDate = DateTime.Now;
         m_fLastModificationDate = DateTime.Now;

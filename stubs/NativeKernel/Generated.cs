@@ -1923,7 +1923,6 @@ internal unsafe partial class Module1 {
   internal static global::H_FrameworkHorizontalEditNode* GetEndNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
   internal static global::H_FrameworkVerticalEditNode* GetEndNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
-  internal static int GetFabricatorPrefixCount() { return default; }
   internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static global::H_List* GetFrameworkTypeList(global::H_GenFramework* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
@@ -2171,6 +2170,7 @@ internal unsafe partial class Module1 {
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
+  internal static global::H_Construction* NewJobItem() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }

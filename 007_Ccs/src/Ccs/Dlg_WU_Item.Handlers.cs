@@ -270,10 +270,10 @@ namespace Ccs
 			GC.KeepAlive(this);
 		}
 
-		/// <summary>True when the item has additional cost or hour lines.</summary>
+		/// <summary>True when the item has additional articles or additional cost and hour lines.</summary>
 		private bool HasArticleAndAdditionalCost()
 		{
-			return bindingSourceAddCosts.Count != 0;
+			return bindingSourceAddArticles.Count != 0 || bindingSourceAddCosts.Count != 0;
 		}
 
 		#endregion
