@@ -439,8 +439,11 @@ namespace Ccs
 			m_RichTextEditorFabrication = InsertTextEditor(m_RichTextEditorFabrication, Tab_Item_Fabrication, CurrentItem.FabricationCommentMFC, CurrentItem.FabricationComment);
 		}
 
+		// A comment whose tab the form does not have gets no editor.
 		private Dlg_WU_RtEditor InsertTextEditor(Dlg_WU_RtEditor old, TabPage page, std.da* comment, string text)
 		{
+			if (page == null)
+				return null;
 			if (old != null)
 			{
 				page.Controls.Remove(old);

@@ -673,8 +673,28 @@ namespace Velranex
                 panelToFill.ResumeLayout();
             }
         }
+        /// <summary>
+        /// Fills the grid with one row for each group and job of the list (the object itself in
+        /// column 0), pricing and status shown when their columns are; the previous sort is kept.
+        /// </summary>
         public virtual void RebuildList(HN_List? pCurrentList)
         {
+            DataTable table = new DataTable();
+            table.Columns.Add(ColumnNameData, typeof(object));
+            table.Columns.Add(ColumnNameIcon, typeof(System.Drawing.Image));
+            foreach (string name in new string[] { ColumnNameCode, ColumnNameDescription, ColumnNameResponsible, ColumnNameCreationDate, ColumnNameModificationDate, ColumnNameAddress, ColumnNameAddressID, ColumnNamePricePricingDisplay, ColumnNameCalculationPricingDisplay, ColumnNameStatusPricingDisplay, ColumnNameObjectType, ColumnNameJobCustomerID })
+                table.Columns.Add(name, typeof(string));
+            table.Columns.Add(ColumnNamePadLockPricingDisplay, typeof(System.Drawing.Image));
+            table.Columns.Add(ColumnNameSpreadEnfPricingDisplay, typeof(System.Drawing.Image));
+            if (pCurrentList != null)
+            {
+                foreach (HN_EditedObject data in pCurrentList)
+                    table.Rows.Add(CreateRowFromData(table, data, this.PricePricingDisplay.Visible, this.StatusPricingDisplay.Visible));
+            }
+            DataTable previous = this.L_JobList.DataSource as DataTable;
+            if (previous != null)
+                table.DefaultView.Sort = previous.DefaultView.Sort;
+            this.L_JobList.DataSource = table;
         }
         public virtual bool CheckValidityOfDialogInputData()
         {
