@@ -72,6 +72,9 @@ namespace Ccs
 			: base(aManager)
 		{
 			m_pConstruction = pConstruction;
+			// The comment strings and the edit grid's arrays exist from the start, as for a new
+			// construction (whose derived constructor calls InitData itself).
+			InitData();
 		}
 
 		/// <summary>
