@@ -441,8 +441,8 @@ namespace Ccs
 			this.fCurrentItem = aCurrentItem;
 			this.InitializeComponent();
 			this.InitializeSurfaceGlassCompletion();
-			this.SetIcons();
-			this.Translate();
+			// The drawing view, the VAT and calculation variable lists, the icons and the texts.
+			this.InsertDrawing();
 			this.ReadIniFile();
 			this.Init(aCurrentItem);
 			this.InitControlsFromObject();
