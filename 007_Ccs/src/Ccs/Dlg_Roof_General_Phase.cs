@@ -461,6 +461,16 @@ namespace Ccs
                 TXT_PhaseNumber.Text = CurrentPhase.PhaseNumber;
                 E_Description.Text = CurrentPhase.Description;
                 TXT_Price.Text = CurrentPhase.PricePricingDisplay;
+                // The remarks editor is made once, in the remarks group, on the phase's remarks.
+                if (m_bCreateEmbededFormTextEditor && m_RichTextEditorRemarks == null)
+                {
+                    unsafe
+                    {
+                        m_RichTextEditorRemarks = new Dlg_WU_RtEditor(CurrentPhase.RemarkMFC, CurrentPhase.Remarks, m_pManager);
+                    }
+                    m_RichTextEditorRemarks.Dock = DockStyle.Fill;
+                    GB_Remarks.Controls.Add(m_RichTextEditorRemarks);
+                }
             }
             GC.KeepAlive(this);
         }

@@ -134,6 +134,12 @@ namespace Ccs
             return m_pPhaseItem;
         }
 
+        // The native remark string that the phase form's text editor writes into.
+        unsafe public std.da* RemarkMFC
+        {
+            get { return m_sRemarkMFC; }
+        }
+
         public String Remarks
         {
             // The stored remarks go through ConvertOldRtf on every read, while a write stores the
