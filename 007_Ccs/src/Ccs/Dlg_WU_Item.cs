@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 using Microsoft.Win32;
+using Kernel.dotnet.wrapper;
 
 namespace Ccs
 {
@@ -440,8 +441,8 @@ namespace Ccs
 			this.fCurrentItem = aCurrentItem;
 			this.InitializeComponent();
 			this.InitializeSurfaceGlassCompletion();
-			this.SetIcons();
-			this.Translate();
+			// The drawing view, the VAT and calculation variable lists, the icons and the texts.
+			this.InsertDrawing();
 			this.ReadIniFile();
 			this.Init(aCurrentItem);
 			this.InitControlsFromObject();
@@ -536,7 +537,7 @@ namespace Ccs
 
         public unsafe void InitCsys(Construction_I.H_CsysOn3D* Csys)
         {
-            this.userControl1.InitCsys(Csys);
+            this.userControl1.InitCsys((H_CsysOn3D*)Csys);
             this.refreshLabelConstructionView();
         }
 

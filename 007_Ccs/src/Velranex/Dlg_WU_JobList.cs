@@ -370,6 +370,54 @@ namespace Velranex
             }
         }
         #region Create Row
+        /// <summary>
+        /// The images of the pricing columns (padlock, spreading, the empty cell) and of a job; the
+        /// art of the padlock and of the spreading mark is not in the commit, so they are blank.
+        /// </summary>
+        private void InitPricingDisplay()
+        {
+            this.m_ImagePadLock = new System.Drawing.Bitmap(16, 16);
+            this.m_ImageSpreading = new System.Drawing.Bitmap(16, 16);
+            this.m_ImageIconArr = new System.Drawing.Bitmap(16, 16);
+            this.m_JobIcon = (System.Drawing.Image)this.Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.locPtType_Job)].Clone();
+        }
+
+        /// <summary>
+        /// A row of the list: the object itself (column 0, read back by RetrieveDataFromRow), its
+        /// icon and texts, and for a job its dates, customer, pricing (when shown) and status
+        /// (when shown). Groups sort before jobs.
+        /// </summary>
+        private void FillRowWithData(DataRow row, HN_EditedObject data, bool displayPricing, bool displayJobStatus)
+        {
+            row[ColumnNameData] = data;
+            row[ColumnNameCode] = data.Code;
+            row[ColumnNameDescription] = data.Description;
+            HN_Job job = data as HN_Job;
+            if (job == null)
+            {
+                row[ColumnNameIcon] = this.m_ImageGroup;
+                row[ColumnNameObjectType] = "0";
+                return;
+            }
+            row[ColumnNameIcon] = this.m_JobIcon;
+            row[ColumnNameObjectType] = "1";
+            row[ColumnNameResponsible] = job.Responsible;
+            row[ColumnNameCreationDate] = job.CreationDateString;
+            row[ColumnNameModificationDate] = job.LastModificationDateString;
+            row[ColumnNameAddress] = job.CustomerAddressName ?? "";
+            row[ColumnNameAddressID] = (job.CustomerAddress != null) ? job.CustomerAddress.Code : "";
+            row[ColumnNameJobCustomerID] = job.JobCustomerID;
+            if (displayPricing)
+            {
+                row[ColumnNamePricePricingDisplay] = job.PricePricingDisplay;
+                row[ColumnNamePadLockPricingDisplay] = job.PadLockPricingDisplay ? this.m_ImagePadLock : this.m_ImageIconArr;
+                row[ColumnNameCalculationPricingDisplay] = job.ExecutionPricingDisplay.ToString();
+                row[ColumnNameSpreadEnfPricingDisplay] = job.SpreadingEnforcementPricingDisplay ? this.m_ImageSpreading : this.m_ImageIconArr;
+            }
+            if (displayJobStatus)
+                row[ColumnNameStatusPricingDisplay] = job.StatusPricingDisplay.ToString();
+        }
+
         private DataRow CreateRowFromData(DataTable table, HN_EditedObject data, bool displayPricing, bool displayJobStatus)
         {
             DataRow returnValue = table.NewRow();
@@ -625,8 +673,28 @@ namespace Velranex
                 panelToFill.ResumeLayout();
             }
         }
+        /// <summary>
+        /// Fills the grid with one row for each group and job of the list (the object itself in
+        /// column 0), pricing and status shown when their columns are; the previous sort is kept.
+        /// </summary>
         public virtual void RebuildList(HN_List? pCurrentList)
         {
+            DataTable table = new DataTable();
+            table.Columns.Add(ColumnNameData, typeof(object));
+            table.Columns.Add(ColumnNameIcon, typeof(System.Drawing.Image));
+            foreach (string name in new string[] { ColumnNameCode, ColumnNameDescription, ColumnNameResponsible, ColumnNameCreationDate, ColumnNameModificationDate, ColumnNameAddress, ColumnNameAddressID, ColumnNamePricePricingDisplay, ColumnNameCalculationPricingDisplay, ColumnNameStatusPricingDisplay, ColumnNameObjectType, ColumnNameJobCustomerID })
+                table.Columns.Add(name, typeof(string));
+            table.Columns.Add(ColumnNamePadLockPricingDisplay, typeof(System.Drawing.Image));
+            table.Columns.Add(ColumnNameSpreadEnfPricingDisplay, typeof(System.Drawing.Image));
+            if (pCurrentList != null)
+            {
+                foreach (HN_EditedObject data in pCurrentList)
+                    table.Rows.Add(CreateRowFromData(table, data, this.PricePricingDisplay.Visible, this.StatusPricingDisplay.Visible));
+            }
+            DataTable previous = this.L_JobList.DataSource as DataTable;
+            if (previous != null)
+                table.DefaultView.Sort = previous.DefaultView.Sort;
+            this.L_JobList.DataSource = table;
         }
         public virtual bool CheckValidityOfDialogInputData()
         {
