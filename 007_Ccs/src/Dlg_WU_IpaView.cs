@@ -183,4 +183,78 @@ public partial class Dlg_WU_IpaView : System.Windows.Forms.UserControl
 	private bool m_bShowMouseAxisLines;
 	private unsafe PrivateImplementation* _openglContext;
 	private System.ComponentModel.Container components;
+
+	private Point m_LastMousePosition;
+
+	public Dlg_WU_IpaView()
+	{
+		InitializeComponent();
+	}
+
+	/// <summary>The native renderer's context is made for the window once it has a handle.</summary>
+	protected unsafe override void OnHandleCreated(EventArgs e)
+	{
+		base.OnHandleCreated(e);
+		if (this._openglContext == null)
+		{
+			this._openglContext = NativeMethods.CreateContext((void*)base.Handle);
+			NativeMethods.ResizeViewport(this._openglContext, base.Width, base.Height);
+		}
+	}
+
+	private void OnMouseDown(object sender, MouseEventArgs e)
+	{
+		m_LastMousePosition = e.Location;
+		m_RotationIsInit = m_bInRotateMode;
+		base.Focus();
+	}
+
+	private void OnMouseUp(object sender, MouseEventArgs e)
+	{
+		m_RotationIsInit = false;
+	}
+
+	/// <summary>
+	/// Dragging with a button down turns the scene in rotate mode and moves it in translate mode,
+	/// by the distance the mouse went since the last move.
+	/// </summary>
+	private unsafe void OnMouseMove(object sender, MouseEventArgs e)
+	{
+		if (e.Button != MouseButtons.None && this._openglContext != null && (m_bInRotateMode || m_bInTranslateMode))
+		{
+			int dx = e.X - m_LastMousePosition.X;
+			int dy = e.Y - m_LastMousePosition.Y;
+			if (m_bInRotateMode)
+				NativeMethods.RotateScene(this._openglContext, dx, dy);
+			else
+				NativeMethods.TranslateScene(this._openglContext, dx, dy);
+			NativeMethods.RenderScene(this._openglContext);
+		}
+		m_LastMousePosition = e.Location;
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>The wheel zooms in (forward) or out (backward) by a tenth a notch.</summary>
+	private unsafe void OnMouseWheel(object sender, MouseEventArgs e)
+	{
+		if (this._openglContext != null && e.Delta != 0)
+		{
+			NativeMethods.ZoomScene(this._openglContext, e.Delta > 0 ? 1.1 : 1.0 / 1.1);
+			NativeMethods.RenderScene(this._openglContext);
+		}
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>Drops any zoom window and shows the whole scene again.</summary>
+	public unsafe void ResetZoomState()
+	{
+		m_bSelectZoomFrame = false;
+		m_pZoomFrame = null;
+		if (this._openglContext != null)
+		{
+			NativeMethods.ResetView(this._openglContext);
+			NativeMethods.RenderScene(this._openglContext);
+		}
+		GC.KeepAlive(this);
+	}
 }

@@ -51,4 +51,21 @@ partial class HN_IPAMechanicalProperties : HN_IPAProperties
          return _description;
       }
    }
+
+   /// <summary>Reads the general mechanical property behind the sub-property, with its name.</summary>
+   unsafe protected override void UpdatePropertiesFromObject()
+   {
+      ResetProperties();
+      _pHMechanicalProperty = _pHSubMechanicalProperty->mechanicalProperty();
+   }
+
+   /// <summary>
+   /// Turns a direction text into the work direction of the mechanical property; the base sheet has
+   /// none, the rotation sheet sets its beta and gamma from it.
+   /// </summary>
+   protected virtual bool UpdateWorkDirection(string side)
+   {
+      double x, y, z;
+      return DirectionVector(side, out x, out y, out z);
+   }
 }

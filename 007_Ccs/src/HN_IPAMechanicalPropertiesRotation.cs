@@ -323,4 +323,27 @@ internal class HN_IPAMechanicalPropertiesRotation : HN_IPAMechanicalProperties
         }
     }
     #endregion
+
+    /// <summary>
+    /// Takes the work direction from an axis text: gamma is its angle in the XY plane and beta its
+    /// elevation out of that plane, both in degrees, written to the native rotation property.
+    /// </summary>
+    protected override unsafe bool UpdateWorkDirection(string side)
+    {
+        double x, y, z;
+        if (!DirectionVector(side, out x, out y, out z)) return false;
+        _workDirection = side;
+        double gamma = Math.Atan2(y, x) * 180.0 / Math.PI;
+        double beta = Math.Atan2(z, Math.Sqrt(x * x + y * y)) * 180.0 / Math.PI;
+        _workDirectionGamma.Set(gamma);
+        _workDirectionBeta.Set(beta);
+        _gammaValue = gamma.ToString();
+        _betaValue = beta.ToString();
+        if (_pHMechanicalProperty != null)
+        {
+            Set(Module1.kwk((H_RotationProperty*)_pHMechanicalProperty), _workDirectionGamma);
+            Set(Module1.kwj((H_RotationProperty*)_pHMechanicalProperty), _workDirectionBeta);
+        }
+        return true;
+    }
 }

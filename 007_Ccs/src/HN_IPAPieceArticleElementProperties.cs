@@ -668,4 +668,38 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
           }
       }
    }
+
+   unsafe public HN_IPAPieceArticleElementProperties(H_VariableList* variableList, H_PieceArticleElement* element, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, string>> choiceListDefinitions, H_ProfileInformationList* profileInformationList)
+      : base(2, variableList, choiceListDefinitions, profileInformationList)
+   {
+      _hPieceArticleElement = element;
+      ResetProperties();
+   }
+
+   /// <summary>Sets the orientation to the axis the side names; a text that names no axis is refused.</summary>
+   private bool UpdateOrientation(string side)
+   {
+      double x, y, z;
+      if (!DirectionVector(side, out x, out y, out z))
+         return false;
+      _orientationSide = side;
+      _orientationX.Set(x);
+      _orientationY.Set(y);
+      _orientationZ.Set(z);
+      return true;
+   }
+
+   /// <summary>Sets the insert direction to the axis the side names; a text that names no axis is refused.</summary>
+   private bool UpdateInsertDirection(string side)
+   {
+      double x, y, z;
+      if (!DirectionVector(side, out x, out y, out z))
+         return false;
+      _insertSide = side;
+      _insertDirectionString = side;
+      _insertDirectionX.Set(x);
+      _insertDirectionY.Set(y);
+      _insertDirectionZ.Set(z);
+      return true;
+   }
 }

@@ -667,4 +667,101 @@ internal class HN_IPASubarticleProperties : HN_IPAProperties
 		}
 		GC.KeepAlive(this);
 	}
+
+	/// <summary>
+	/// Reads every value of the panel from the native sub-article: the expressions with their
+	/// evaluated values, the sides derived from the direction vectors and the two action codes.
+	/// </summary>
+	protected override unsafe void UpdatePropertiesFromObject()
+	{
+		H_SubPieceArticle* p = _hSubPieceArticle;
+		_condition = new ps(_variableList, Module1.kun(Module1.kxl(p)) != 0.0 ? "1" : "0", Module1.kun(Module1.kxl(p)) != 0.0);
+		_insertPointX = Read(Module1.kxm(p));
+		_insertPointY = Read(Module1.kxn(p));
+		_insertPointZ = Read(Module1.kxo(p));
+		_insertDirectionX = Read(Module1.kxp(p));
+		_insertDirectionY = Read(Module1.kxq(p));
+		_insertDirectionZ = Read(Module1.kxr(p));
+		_orientationX = Read(Module1.kxs(p));
+		_orientationY = Read(Module1.kxt(p));
+		_orientationZ = Read(Module1.kxu(p));
+		_valueX = _insertPointX.Value.ToString("F2", CultureInfo.InvariantCulture);
+		_valueY = _insertPointY.Value.ToString("F2", CultureInfo.InvariantCulture);
+		_valueZ = _insertPointZ.Value.ToString("F2", CultureInfo.InvariantCulture);
+		_conditionValue = _condition.Value.ToString();
+		_insertSide = SideOf(_insertDirectionX.Value, _insertDirectionY.Value, _insertDirectionZ.Value) ?? " X";
+		_orientationSide = SideOf(_orientationX.Value, _orientationY.Value, _orientationZ.Value) ?? "-Y";
+		_actionMirror = GetActionMirror().Find(v => v.IntegerValue == *Module1.kxv(p));
+		_actionIO = GetActionIO().Find(v => v.IntegerValue == *Module1.kxw(p));
+	}
+
+	private unsafe HN_IPAColorExpressionDouble Read(void* expression)
+	{
+		double value = Module1.kun(expression);
+		return new HN_IPAColorExpressionDouble(_variableList, value.ToString(CultureInfo.InvariantCulture), value);
+	}
+
+	/// <summary>The direction text (" X", "-Y", ...) of an axis vector; null when it is no axis.</summary>
+	private static string SideOf(double x, double y, double z)
+	{
+		if (x != 0.0 && y == 0.0 && z == 0.0) return x > 0.0 ? " X" : "-X";
+		if (x == 0.0 && y != 0.0 && z == 0.0) return y > 0.0 ? " Y" : "-Y";
+		if (x == 0.0 && y == 0.0 && z != 0.0) return z > 0.0 ? " Z" : "-Z";
+		return null;
+	}
+
+	/// <summary>Sets the orientation to the axis the side names and writes it to the sub-article.</summary>
+	private unsafe bool UpdateOrientation(string side)
+	{
+		double x, y, z;
+		if (!DirectionVector(side, out x, out y, out z))
+			return false;
+		_orientationSide = side;
+		_orientationX.Set(x);
+		_orientationY.Set(y);
+		_orientationZ.Set(z);
+		if (_hSubPieceArticle != null)
+		{
+			Set(Module1.kxs(_hSubPieceArticle), _orientationX);
+			Set(Module1.kxt(_hSubPieceArticle), _orientationY);
+			Set(Module1.kxu(_hSubPieceArticle), _orientationZ);
+		}
+		return true;
+	}
+
+	/// <summary>Sets the insert direction to the axis the side names and writes it to the sub-article.</summary>
+	private unsafe bool UpdateInsertDirection(string side)
+	{
+		double x, y, z;
+		if (!DirectionVector(side, out x, out y, out z))
+			return false;
+		bool changed = side != _insertSide || _insertDirectionX.Value != x || _insertDirectionY.Value != y || _insertDirectionZ.Value != z;
+		_insertSide = side;
+		_insertDirectionX.Set(x);
+		_insertDirectionY.Set(y);
+		_insertDirectionZ.Set(z);
+		if (_hSubPieceArticle != null)
+		{
+			Set(Module1.kxp(_hSubPieceArticle), _insertDirectionX);
+			Set(Module1.kxq(_hSubPieceArticle), _insertDirectionY);
+			Set(Module1.kxr(_hSubPieceArticle), _insertDirectionZ);
+		}
+		return changed;
+	}
+
+	/// <summary>Re-evaluates every expression against the variable list after a variable changed.</summary>
+	public virtual void RefreshExpressions()
+	{
+		_condition.Reinterpret();
+		_insertPointX.Reinterpret();
+		_insertPointY.Reinterpret();
+		_insertPointZ.Reinterpret();
+		_insertDirectionX.Reinterpret();
+		_insertDirectionY.Reinterpret();
+		_insertDirectionZ.Reinterpret();
+		_orientationX.Reinterpret();
+		_orientationY.Reinterpret();
+		_orientationZ.Reinterpret();
+		GC.KeepAlive(this);
+	}
 }

@@ -1,0 +1,47 @@
+// Stands in for the native kernel's piece-article (IPA) objects that the 007 IPA dialog and its
+// property sheets reach: the member functions of the native structs (read here as extension methods
+// over the opaque blocks), the kernel's enums for mechanical properties, error handling and profile
+// instructions, and the expression slot writer. Plain stand-in: a new zeroed block where an object is
+// asked for, the type's default elsewhere.
+#pragma warning disable
+using System;
+
+/// <summary>How the native error object hands an error on: kept, shown, or passed out to the caller.</summary>
+public enum HandleType { handleIn, handleShow, handleOut }
+
+/// <summary>The kinds of mechanical property of a piece article.</summary>
+public enum MechanicalPropertyType { e_mpt_None, e_mpt_Rotational_Movement }
+
+/// <summary>The profile instructions (planes) of a piece article's profile information.</summary>
+public enum PArticleProfileInstruction { pt_P_None, pt_P_NormalPlaneXY, pt_P_NormalPlaneXZ, pt_P_NormalPlaneYZ }
+
+internal static unsafe class NativeIpaMembers
+{
+    internal static H_MechanicalProperty* mechanicalProperty(this ref H_SubMechanicalProperty p) { return (H_MechanicalProperty*)NativeHeap.Block(sizeof(H_MechanicalProperty)); }
+    internal static MechanicalPropertyType getType(this ref H_MechanicalProperty p) { return default; }
+    internal static H_SubMechanicalProperty* addNewMechanicalProperty(this ref HP_PieceArticleRoot p, MechanicalPropertyType type, int id) { return (H_SubMechanicalProperty*)NativeHeap.Block(sizeof(H_SubMechanicalProperty)); }
+    internal static H_ProfileInformationList* profileInformationList(this ref HP_PieceArticleRoot p) { return (H_ProfileInformationList*)NativeHeap.Block(sizeof(H_ProfileInformationList)); }
+    internal static void* articleObject(this ref HP_PieceArticleRoot p) { return NativeHeap.Block(8); }
+    internal static int type(this ref HP_PieceArticleRoot p) { return default; }
+    internal static H_ProfileInformation* searchId(this ref H_ProfileInformationList p, int id) { return null; }
+    internal static int id(this ref H_ProfileInformation p) { return default; }
+    internal static bool bMirror(this ref H_ProfileInformation p) { return default; }
+    internal static int* deactivated(this ref H_MetaData p) { return (int*)NativeHeap.Block(sizeof(int)); }
+    internal static int* autocalculation(this ref H_MetaData p) { return (int*)NativeHeap.Block(sizeof(int)); }
+    internal static HandleType getHandleType(this ref H_Error p) { return default; }
+    internal static void setHandleType(this ref H_Error p, HandleType type) { }
+    internal static void* ConditionRef(this ref H_PieceArticleElement p) { return NativeHeap.Block(8); }
+    internal static void* InsertPointXRef(this ref H_PieceArticleElement p) { return NativeHeap.Block(8); }
+    internal static void* InsertPointYRef(this ref H_PieceArticleElement p) { return NativeHeap.Block(8); }
+    internal static void* InsertPointZRef(this ref H_PieceArticleElement p) { return NativeHeap.Block(8); }
+    internal static H_Point3D* InsertPoint3DRef(this ref H_PieceArticleElement p) { return (H_Point3D*)NativeHeap.Block(sizeof(H_Point3D)); }
+    internal static void SetPoint(this ref H_Point3D p, double x, double y, double z) { fixed (H_Point3D* a = &p) Module1.kud(a, x, y, z); }
+}
+
+internal unsafe partial class Module1
+{
+    /// <summary>Writes an expression's text and evaluated value into its native slot.</summary>
+    internal static void IPA_SetExpression(void* expression, string text, object value) { }
+    /// <summary>The code of the plane a native plane reference points at.</summary>
+    internal static int IPA_PlaneReferenceCode(void* planeReference) { return default; }
+}
