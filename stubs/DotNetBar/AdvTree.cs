@@ -309,6 +309,8 @@ namespace DevComponents.AdvTree
             set { visible = value; }
         }
 
+        public bool IsSelected => Selected;
+
         public bool Selected
         {
             get { return TreeControl != null && TreeControl.SelectedNodes.Contains(this); }

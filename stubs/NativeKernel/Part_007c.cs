@@ -15,13 +15,26 @@ public enum MechanicalPropertyType { e_mpt_None, e_mpt_Rotational_Movement }
 /// <summary>The profile instructions (planes) of a piece article's profile information.</summary>
 public enum PArticleProfileInstruction { pt_P_None, pt_P_NormalPlaneXY, pt_P_NormalPlaneXZ, pt_P_NormalPlaneYZ }
 
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleObject { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticlePlacement { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public unsafe struct H_MechanicalPropertyList { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public unsafe struct H_Settings { }
+
 internal static unsafe class NativeIpaMembers
 {
+    internal static H_MechanicalPropertyList* mechanicalProperties(this ref HP_PieceArticleRoot p) { return (H_MechanicalPropertyList*)NativeHeap.Block(sizeof(H_MechanicalPropertyList)); }
+    internal static void InsertLast(this ref H_MechanicalPropertyList p, H_SubMechanicalProperty* item) { }
+    internal static H_ArticlePlacement* getArticlePlacement(this ref H_ArticleObject p) { return (H_ArticlePlacement*)NativeHeap.Block(sizeof(H_ArticlePlacement)); }
+    internal static H_CsysOn3D* getItsCsys(this ref H_ArticlePlacement p) { return (H_CsysOn3D*)NativeHeap.Block(sizeof(H_CsysOn3D)); }
+    internal static void copy(this ref H_CsysOn3D p, IntPtr target) { }
+    internal static int draw(this ref H_Settings p) { return default; }
+    internal static int getQuantity(this ref H_ArticleObject p) { return default; }
+    internal static H_PieceArticleElement* getInsertElement(this ref H_ArticleObject p) { return (H_PieceArticleElement*)NativeHeap.Block(sizeof(H_PieceArticleElement)); }
     internal static H_MechanicalProperty* mechanicalProperty(this ref H_SubMechanicalProperty p) { return (H_MechanicalProperty*)NativeHeap.Block(sizeof(H_MechanicalProperty)); }
     internal static MechanicalPropertyType getType(this ref H_MechanicalProperty p) { return default; }
     internal static H_SubMechanicalProperty* addNewMechanicalProperty(this ref HP_PieceArticleRoot p, MechanicalPropertyType type, int id) { return (H_SubMechanicalProperty*)NativeHeap.Block(sizeof(H_SubMechanicalProperty)); }
     internal static H_ProfileInformationList* profileInformationList(this ref HP_PieceArticleRoot p) { return (H_ProfileInformationList*)NativeHeap.Block(sizeof(H_ProfileInformationList)); }
-    internal static void* articleObject(this ref HP_PieceArticleRoot p) { return NativeHeap.Block(8); }
+    internal static H_ArticleObject* articleObject(this ref HP_PieceArticleRoot p) { return (H_ArticleObject*)NativeHeap.Block(sizeof(H_ArticleObject)); }
     internal static int type(this ref HP_PieceArticleRoot p) { return default; }
     internal static H_ProfileInformation* searchId(this ref H_ProfileInformationList p, int id) { return null; }
     internal static int id(this ref H_ProfileInformation p) { return default; }
@@ -44,4 +57,26 @@ internal unsafe partial class Module1
     internal static void IPA_SetExpression(void* expression, string text, object value) { }
     /// <summary>The code of the plane a native plane reference points at.</summary>
     internal static int IPA_PlaneReferenceCode(void* planeReference) { return default; }
+}
+
+/// <summary>The kernel's general helpers that the choice tree calls: a language's name as a C string.</summary>
+internal static unsafe partial class General
+{
+    private static readonly System.Collections.Generic.Dictionary<language_type, IntPtr> names = new System.Collections.Generic.Dictionary<language_type, IntPtr>();
+
+    internal static sbyte* LanguageTypeToString(language_type language)
+    {
+        IntPtr name;
+        if (!names.TryGetValue(language, out name))
+            names[language] = name = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(language.ToString());
+        return (sbyte*)name;
+    }
+}
+
+/// <summary>The dialogs' access to the kernel's 3D model; the stand-in model is a zeroed block.</summary>
+internal static unsafe partial class DialogUtil
+{
+    private static void* model;
+
+    internal static void* GetHoopsModel() { return model != null ? model : (model = NativeHeap.Block(64)); }
 }

@@ -54,7 +54,7 @@ public partial class Dlg_WU_IPA : UserControl
     private void ButtonSelectAlternative_Click(object sender, EventArgs e)
     {
         Manager.CursorWait();
-        Dlg_WU_IPA_ArticlePicker picker = new Dlg_WU_IPA_ArticlePicker(m_pManager, bUseFilters: true);
+        Dlg_WU_IPA_ArticlePicker picker = new Dlg_WU_IPA_ArticlePicker(m_pManager, bShowPieceArticles: true);
         picker.FillArticleTreeView();
         Manager.CursorDefault();
         // Only a Yes result with a selected node that has a code updates the text box; any other

@@ -107,7 +107,7 @@ namespace Ccs
         private H_GLList_ m_pDrawing3DGLList = H_GLList_.Zero;
         private H_GLList_ m_pDrawing3DRenderer = H_GLList_.Zero;
 
-        private Dictionary<string, Dictionary<string, string>> m_IPAChoiceListDefinitions;
+        private Dictionary<string, Dictionary<string, string>> m_IPAChoiceListDefinitions = new Dictionary<string, Dictionary<string, string>>();
 
         private Boolean m_bDefinitionZoomWindowMode = false;
         private Boolean m_bDefinitionHiddenMode = true;
@@ -168,7 +168,7 @@ namespace Ccs
 
         private System.Windows.Forms.TabControl tabControlMain;
 
-        private H_SubMechanicalProperty_ m_pCurrSubMechanicalProperty = H_SubMechanicalProperty_.Zero;
+        private unsafe H_SubMechanicalProperty* m_pCurrSubMechanicalProperty = null;
 
         private H_PieceArticleData_ m_pPieceArticleData = H_PieceArticleData_.Zero;
         private H_PieceArticleData_ m_pCurrSubArticleData = H_PieceArticleData_.Zero;
@@ -622,11 +622,11 @@ namespace Ccs
         /// <summary>
         /// Returns the variable list handle of the piece article currently being edited.
         /// </summary>
-        public unsafe H_VariableList_ VariableList()
+        public unsafe H_VariableList* VariableList()
         {
             // m_p_HN_PieceArticle must be set before this is called, otherwise dereferencing
             // PPieceArticle throws. The handle comes from the returned wrapper's Value.
-            return HNPieceArtUtils.PieceArticle_GetVariableListR(m_p_HN_PieceArticle.PPieceArticle).Value;
+            return (H_VariableList*)HNPieceArtUtils.PieceArticle_GetVariableListR(m_p_HN_PieceArticle.PPieceArticle).Value;
         }
 
         public unsafe H_SubPieceArticle_ CurrentSubArticle()
@@ -649,7 +649,7 @@ namespace Ccs
                 // A new properties wrapper is built on every call, using the current variable
                 // list, choice-list definitions and profile information list. Because of this, the
                 // grid always reflects the article state at the moment of selection.
-                m_subarticleProperties = new HN_IPASubarticleProperties(VariableList(), subarticle, m_IPAChoiceListDefinitions, profileInformationList);
+                m_subarticleProperties = new HN_IPASubarticleProperties(VariableList(), (H_SubPieceArticle*)subarticle, m_IPAChoiceListDefinitions, (H_ProfileInformationList*)profileInformationList);
                 // The handler is attached to the new wrapper. Any wrapper from an earlier call is
                 // only dereferenced here and is not unsubscribed.
                 m_subarticleProperties.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(OnSubarticlePropertyChanged);

@@ -127,7 +127,7 @@ namespace Velranex
 
                 Color white = System.Drawing.Color.White;
                 this.m_PieceArticleDrawingContainer.BackColor = white;
-                ((Dlg_WU_DrawView)this.m_PieceArticleDrawingContainer).SetDrawing(this.m_pPieceArticleDrawing);
+                ((Dlg_WU_DrawView)this.m_PieceArticleDrawingContainer).SetDrawing((H_Drawing*)this.m_pPieceArticleDrawing);
                 Color control = System.Drawing.SystemColors.Control;
                 this.m_PieceArticleDrawingContainer.BackColor = control;
                 this.m_PieceArticleDrawingContainer.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -254,7 +254,7 @@ namespace Velranex
                 this.labelPictureInsert.Visible = true;
                 this.labelDrawingInsert.Visible = true;
                 this.splitContainerDrawing.Panel1.Controls.Add(this.m_ProfileDrawing);
-                this.m_ProfileDrawing.SetDrawing(this.m_pProfileDrawing);
+                this.m_ProfileDrawing.SetDrawing((H_Drawing*)this.m_pProfileDrawing);
                 this.m_ProfileDrawing.Dock = System.Windows.Forms.DockStyle.Fill;
 
                 Color white = System.Drawing.Color.White;
@@ -288,7 +288,7 @@ namespace Velranex
         }
         public void FillNode(HN_TreeNode node)
         {
-            using (gp fillContext = new gp())
+            using (Ccs.GL fillContext = new Ccs.GL())
             {
                 this.FillNode(node, fillContext);
             }
