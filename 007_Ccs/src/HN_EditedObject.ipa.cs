@@ -1,15 +1,22 @@
 /// <summary>
-/// The object-info and translation commands of the edit windows (Dlg_WU_SolarProtection and the
-/// others) call these on the object they edit; the base object has no info or texts to edit, a
-/// class that has them overrides these, as HN_PieceArticleRoot does.
+/// The object-info and translation commands of the edit windows (Dlg_WU_SolarProtection,
+/// Dlg_WU_DynamicData and the others) call these on the object they edit. Both dialogs are the
+/// native kernel's, opened on the object's permanent data; a class that keeps these elsewhere
+/// overrides them, as HN_PieceArticleRoot does.
 /// </summary>
 public partial class HN_EditedObject
 {
-    public virtual void EditObjectInfo()
+    public virtual unsafe void EditObjectInfo()
     {
+        PermanentData* data = GetHPObject();
+        if (data != null)
+            Native.EditObjectInformation(data);
     }
 
-    public virtual void LanguageObjectInfo()
+    public virtual unsafe void LanguageObjectInfo()
     {
+        PermanentData* data = GetHPObject();
+        if (data != null)
+            Native.EditObjectLanguages(data);
     }
 }

@@ -80,3 +80,13 @@ internal static unsafe partial class DialogUtil
 
     internal static void* GetHoopsModel() { return model != null ? model : (model = NativeHeap.Block(64)); }
 }
+
+internal static unsafe partial class Native
+{
+    /// <summary>The kernel's evaluation of an IPA formula over the variables of the list.</summary>
+    internal static double EvaluateIPAExpression(H_VariableList* variableList, string expression) { return default; }
+
+    /// <summary>The kernel's dialogs on an object's information (creation, changes) and on its texts in every language.</summary>
+    internal static void EditObjectInformation(PermanentData* data) { }
+    internal static void EditObjectLanguages(PermanentData* data) { }
+}
