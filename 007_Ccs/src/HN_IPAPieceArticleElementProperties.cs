@@ -265,8 +265,10 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
 
       set
       {
-         // Writes the new expression into the native element's Z field first, so the next line
-         // reads the updated _insertPointZ.Value when it rebuilds the 3D insert point.
+         // The new expression is taken into _insertPointZ and written into the native element's Z
+         // field, so the next line reads the updated _insertPointZ.Value when it rebuilds the 3D
+         // insert point.
+         _insertPointZ.CopyFrom(value);
          Set(_hPieceArticleElement->InsertPointZRef() , (DoubleExpressionDouble)value);
          // The native 3D insert point is always rebuilt from all three axes, so changing one axis
          // never leaves it out of step with the other two.
@@ -364,6 +366,7 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
       {
          // Same order as InsertPointZ: the native Y field is written before the 3D point is
          // rebuilt from all three axes.
+         _insertPointY.CopyFrom(value);
          Set(_hPieceArticleElement->InsertPointYRef() , (DoubleExpressionDouble)value);
          _hPieceArticleElement->InsertPoint3DRef()->SetPoint(_insertPointX.Value, _insertPointY.Value,  _insertPointZ.Value);
          // The evaluated Y is formatted with "F2" and the invariant culture, so -0.5 shows as
@@ -458,6 +461,7 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
       {
          // Same order as the other axes: write the X expression natively, then rebuild the 3D
          // point from X, Y and Z.
+         _insertPointX.CopyFrom(value);
          Set(_hPieceArticleElement->InsertPointXRef() , (DoubleExpressionDouble)value);
          _hPieceArticleElement->InsertPoint3DRef()->SetPoint(_insertPointX.Value, _insertPointY.Value, _insertPointZ.Value);
 
