@@ -57,6 +57,7 @@ partial class HN_IPAMechanicalProperties : HN_IPAProperties
    {
       ResetProperties();
       _pHMechanicalProperty = _pHSubMechanicalProperty->mechanicalProperty();
+      _description = Native.GetMechanicalPropertyDescription(_pHSubMechanicalProperty);
    }
 
    /// <summary>

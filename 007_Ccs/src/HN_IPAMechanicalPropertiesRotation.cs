@@ -346,4 +346,34 @@ internal class HN_IPAMechanicalPropertiesRotation : HN_IPAMechanicalProperties
         }
         return true;
     }
+
+    /// <summary>
+    /// Reads the rotation from the native property: the axis point, the work direction angles
+    /// (with the axis text they point along, if any) and the turning sense.
+    /// </summary>
+    protected override unsafe void UpdatePropertiesFromObject()
+    {
+        base.UpdatePropertiesFromObject();
+        H_RotationProperty* rotation = (H_RotationProperty*)_pHMechanicalProperty;
+        if (rotation == null) return;
+        _rotationAxisPointX = new HN_IPAColorExpressionDouble(Module1.kun(Module1.kwl(rotation)));
+        _rotationAxisPointY = new HN_IPAColorExpressionDouble(Module1.kun(Module1.kwm(rotation)));
+        _rotationAxisPointZ = new HN_IPAColorExpressionDouble(Module1.kun(Module1.kwn(rotation)));
+        _valueX = _rotationAxisPointX.Value.ToString();
+        _valueY = _rotationAxisPointY.Value.ToString();
+        _valueZ = _rotationAxisPointZ.Value.ToString();
+        _workDirectionBeta = new pr(Module1.kun(Module1.kwj(rotation)));
+        _workDirectionGamma = new pr(Module1.kun(Module1.kwk(rotation)));
+        _betaValue = _workDirectionBeta.Value.ToString();
+        _gammaValue = _workDirectionGamma.Value.ToString();
+        foreach (string side in GetDirections())
+        {
+            double x, y, z;
+            DirectionVector(side, out x, out y, out z);
+            if (Math.Abs(Math.Atan2(y, x) * 180.0 / Math.PI - _workDirectionGamma.Value) < 1e-9
+                && Math.Abs(Math.Atan2(z, Math.Sqrt(x * x + y * y)) * 180.0 / Math.PI - _workDirectionBeta.Value) < 1e-9)
+                _workDirection = side;
+        }
+        _rotationDirection = *Module1.kwi(rotation);
+    }
 }

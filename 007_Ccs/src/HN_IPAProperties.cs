@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Reflection;
 
 /// <summary>
 /// Common base of the IPA property-grid sheets (sub-article, piece article element, mechanical
@@ -9,7 +8,7 @@ using System.Reflection;
 /// the choice lists that the dialog hands in (planes and variable names), the drop-down sources
 /// named by the GenericPropertyComboBox attributes, and the change notice the dialog listens to.
 /// </summary>
-internal class HN_IPAProperties : INotifyPropertyChanged
+internal class HN_IPAProperties : INotifyPropertyChanged, ICustomTypeDescriptor
 {
     /// <summary>Keys of the dialog's choice list definitions.</summary>
     internal const string PlaneDefinitionsKey = "PlaneDefinitions";
@@ -56,20 +55,43 @@ internal class HN_IPAProperties : INotifyPropertyChanged
     }
 
     /// <summary>
-    /// Turns the grid's read-only state of one property of this sheet on or off, by changing the
-    /// ReadOnlyAttribute that the property grid reads.
+    /// Turns the grid's read-only state of one property of this sheet on or off: the sheet
+    /// describes that property with a ReadOnlyAttribute of the given value from then on.
     /// </summary>
     protected void ChangePropertyReadOnly(string propertyName, bool readOnly)
     {
-        PropertyDescriptor descriptor = TypeDescriptor.GetProperties(GetType())[propertyName];
-        if (descriptor == null)
-            return;
-        ReadOnlyAttribute attribute = (ReadOnlyAttribute)descriptor.Attributes[typeof(ReadOnlyAttribute)];
-        FieldInfo field = typeof(ReadOnlyAttribute).GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance)
-            ?? typeof(ReadOnlyAttribute).GetField("_isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance);
-        if (attribute != null && field != null)
-            field.SetValue(attribute, readOnly);
+        _readOnlyProperties[propertyName] = readOnly;
     }
+
+    private readonly Dictionary<string, bool> _readOnlyProperties = new Dictionary<string, bool>();
+
+    public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+    {
+        PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(this, attributes, true);
+        if (_readOnlyProperties.Count == 0)
+            return properties;
+        PropertyDescriptor[] result = new PropertyDescriptor[properties.Count];
+        for (int i = 0; i < properties.Count; i++)
+        {
+            bool readOnly;
+            result[i] = _readOnlyProperties.TryGetValue(properties[i].Name, out readOnly)
+                ? TypeDescriptor.CreateProperty(GetType(), properties[i], new ReadOnlyAttribute(readOnly))
+                : properties[i];
+        }
+        return new PropertyDescriptorCollection(result);
+    }
+
+    public PropertyDescriptorCollection GetProperties() { return GetProperties(null); }
+    public AttributeCollection GetAttributes() { return TypeDescriptor.GetAttributes(this, true); }
+    public string GetClassName() { return TypeDescriptor.GetClassName(this, true); }
+    public string GetComponentName() { return TypeDescriptor.GetComponentName(this, true); }
+    public TypeConverter GetConverter() { return TypeDescriptor.GetConverter(this, true); }
+    public EventDescriptor GetDefaultEvent() { return TypeDescriptor.GetDefaultEvent(this, true); }
+    public PropertyDescriptor GetDefaultProperty() { return TypeDescriptor.GetDefaultProperty(this, true); }
+    public object GetEditor(Type editorBaseType) { return TypeDescriptor.GetEditor(this, editorBaseType, true); }
+    public EventDescriptorCollection GetEvents(Attribute[] attributes) { return TypeDescriptor.GetEvents(this, attributes, true); }
+    public EventDescriptorCollection GetEvents() { return TypeDescriptor.GetEvents(this, true); }
+    public object GetPropertyOwner(PropertyDescriptor pd) { return this; }
 
     /// <summary>
     /// Fills the plane list from the dialog's plane definitions and selects the entry whose code is

@@ -89,4 +89,7 @@ internal static unsafe partial class Native
     /// <summary>The kernel's dialogs on an object's information (creation, changes) and on its texts in every language.</summary>
     internal static void EditObjectInformation(PermanentData* data) { }
     internal static void EditObjectLanguages(PermanentData* data) { }
+
+    /// <summary>The description of a mechanical property as the grid and its sheet show it.</summary>
+    internal static string GetMechanicalPropertyDescription(H_SubMechanicalProperty* subProperty) { return default; }
 }
