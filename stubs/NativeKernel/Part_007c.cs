@@ -1,8 +1,10 @@
 // Stands in for the native kernel's piece-article (IPA) objects that the 007 IPA dialog and its
 // property sheets reach: the member functions of the native structs (read here as extension methods
 // over the opaque blocks), the kernel's enums for mechanical properties, error handling and profile
-// instructions, and the expression slot writer. Plain stand-in: a new zeroed block where an object is
-// asked for, the type's default elsewhere.
+// instructions, the expression slot writer, the few Native functions whose types the generator
+// can't read from their callers, and the kernel's General/DialogUtil helpers that the choice tree
+// calls. Plain stand-in: a new zeroed block where an object is asked for, the type's default
+// elsewhere; a language's name is its enum name.
 #pragma warning disable
 using System;
 
