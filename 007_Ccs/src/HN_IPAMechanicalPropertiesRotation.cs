@@ -323,4 +323,57 @@ internal class HN_IPAMechanicalPropertiesRotation : HN_IPAMechanicalProperties
         }
     }
     #endregion
+
+    /// <summary>
+    /// Takes the work direction from an axis text: gamma is its angle in the XY plane and beta its
+    /// elevation out of that plane, both in degrees, written to the native rotation property.
+    /// </summary>
+    protected override unsafe bool UpdateWorkDirection(string side)
+    {
+        double x, y, z;
+        if (!DirectionVector(side, out x, out y, out z)) return false;
+        _workDirection = side;
+        double gamma = Math.Atan2(y, x) * 180.0 / Math.PI;
+        double beta = Math.Atan2(z, Math.Sqrt(x * x + y * y)) * 180.0 / Math.PI;
+        _workDirectionGamma.Set(gamma);
+        _workDirectionBeta.Set(beta);
+        _gammaValue = gamma.ToString();
+        _betaValue = beta.ToString();
+        if (_pHMechanicalProperty != null)
+        {
+            Set(Module1.kwk((H_RotationProperty*)_pHMechanicalProperty), _workDirectionGamma);
+            Set(Module1.kwj((H_RotationProperty*)_pHMechanicalProperty), _workDirectionBeta);
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Reads the rotation from the native property: the axis point, the work direction angles
+    /// (with the axis text they point along, if any) and the turning sense.
+    /// </summary>
+    protected override unsafe void UpdatePropertiesFromObject()
+    {
+        base.UpdatePropertiesFromObject();
+        H_RotationProperty* rotation = (H_RotationProperty*)_pHMechanicalProperty;
+        if (rotation == null) return;
+        _rotationAxisPointX = new HN_IPAColorExpressionDouble(Module1.kun(Module1.kwl(rotation)));
+        _rotationAxisPointY = new HN_IPAColorExpressionDouble(Module1.kun(Module1.kwm(rotation)));
+        _rotationAxisPointZ = new HN_IPAColorExpressionDouble(Module1.kun(Module1.kwn(rotation)));
+        _valueX = _rotationAxisPointX.Value.ToString();
+        _valueY = _rotationAxisPointY.Value.ToString();
+        _valueZ = _rotationAxisPointZ.Value.ToString();
+        _workDirectionBeta = new pr(Module1.kun(Module1.kwj(rotation)));
+        _workDirectionGamma = new pr(Module1.kun(Module1.kwk(rotation)));
+        _betaValue = _workDirectionBeta.Value.ToString();
+        _gammaValue = _workDirectionGamma.Value.ToString();
+        foreach (string side in GetDirections())
+        {
+            double x, y, z;
+            DirectionVector(side, out x, out y, out z);
+            if (Math.Abs(Math.Atan2(y, x) * 180.0 / Math.PI - _workDirectionGamma.Value) < 1e-9
+                && Math.Abs(Math.Atan2(z, Math.Sqrt(x * x + y * y)) * 180.0 / Math.PI - _workDirectionBeta.Value) < 1e-9)
+                _workDirection = side;
+        }
+        _rotationDirection = *Module1.kwi(rotation);
+    }
 }
