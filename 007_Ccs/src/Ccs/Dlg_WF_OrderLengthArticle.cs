@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Reflection;
+using Module = global::Module1;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

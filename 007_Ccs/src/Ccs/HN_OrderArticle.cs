@@ -7,7 +7,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderPieceArticle.
     /// </summary>
-    public class HN_OrderPieceArticle : HN_OrderArticle
+    public partial class HN_OrderPieceArticle : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -125,7 +125,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderLengthArticle.
     /// </summary>
-    public class HN_OrderLengthArticle : HN_OrderArticle
+    public partial class HN_OrderLengthArticle : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -215,7 +215,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderSurfaceArticle.
     /// </summary>
-    public class HN_OrderSurfaceArticle : HN_OrderArticle
+    public partial class HN_OrderSurfaceArticle : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -286,7 +286,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderFixedGlazing.
     /// </summary>
-    public class HN_OrderFixedGlazing : HN_OrderArticle
+    public partial class HN_OrderFixedGlazing : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -351,7 +351,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderMetalSheet.
     /// </summary>
-    public class HN_OrderMetalSheet : HN_OrderFixedGlazing
+    public partial class HN_OrderMetalSheet : HN_OrderFixedGlazing
     {
         /// <summary>
         /// This field is never assigned in the code shown, so Code returns whatever it holds, which
@@ -402,7 +402,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderGlassTable.
     /// </summary>
-    public class HN_OrderGlassTable : HN_OrderFixedGlazing
+    public partial class HN_OrderGlassTable : HN_OrderFixedGlazing
     {
         /// <summary>
         /// Edits an article from article list.
@@ -555,7 +555,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderVulcanizedFrame.
     /// </summary>
-    public class HN_OrderVulcanizedFrame : HN_OrderArticle
+    public partial class HN_OrderVulcanizedFrame : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -610,7 +610,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderConstructionArticle.
     /// </summary>
-    public class HN_OrderConstructionArticle : HN_OrderArticle
+    public partial class HN_OrderConstructionArticle : HN_OrderArticle
     {
         /// <summary>
         /// Constructor for type HN_OrderConstructionArticle.

@@ -1,9 +1,10 @@
 using System;
 using Kernel.StaticConstruction.FrameworkHelper;
+using Ccs;
 
 namespace Presentation.StaticConstruction
 {
-    public class HN_OrderArticleList : HN_List
+    public partial class HN_OrderArticleList : HN_List
     {
         HN_Order m_pCurrentOrder;
         public HN_OrderArticleList(HN_Manager aManager, HN_Order aOrder)
