@@ -319,7 +319,7 @@ public partial class HN_Order : HN_EditedObject
     [return: MarshalAs(UnmanagedType.U1)]
     public bool EditSplitOrderArticleList(List<HN_ListObject> aSplittedOrdersArray, HN_Order pParentOrder)
     {
-        Ccs.Dlg_WF_SplitOrderArticleList dlg_WF_SplitOrderArticleList = new Ccs.Dlg_WF_SplitOrderArticleList(aSplittedOrdersArray, Ccs.Dlg_WF_Main.Manager, pParentOrder);
+        Velranex.Dlg_WF_SplitOrderArticleList dlg_WF_SplitOrderArticleList = new Velranex.Dlg_WF_SplitOrderArticleList(aSplittedOrdersArray, Ccs.Dlg_WF_Main.Manager, pParentOrder);
         System.Windows.Forms.DialogResult dialogResult = dlg_WF_SplitOrderArticleList.ShowDialog();
         if ((dlg_WF_SplitOrderArticleList != null))
         {

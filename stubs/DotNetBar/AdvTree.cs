@@ -334,6 +334,7 @@ namespace DevComponents.AdvTree
         }
 
         public void Expand() => Expanded = true;
+        public void Expand(eTreeAction action) => Expanded = true;
         public void Collapse() => Expanded = false;
         public void Toggle() => Expanded = !Expanded;
         public void ExpandAll() { Expanded = true; foreach (Node n in Nodes) n.ExpandAll(); }

@@ -86,7 +86,6 @@ public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_GlassTable { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_LanguageText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_ModelType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_SurfaceFinish { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_JobItemOtherArticleList {
   public enum JobItemAddArticleType { AdditionalPiece, ExtraLength, SpecialPiece }
@@ -190,8 +189,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CsysOn3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexTextList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbTypeId { }
@@ -331,6 +328,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Part { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsListInDGConfiguration {
+  internal static void ActualizeAllTypesVisibilities(global::H_PartsListInDGConfiguration* a0, global::H_PartsListTypeConfiguration* a1) { }
   internal static void Destroy(global::H_PartsListInDGConfiguration* a0) { }
   internal static void delete(global::H_PartsListInDGConfiguration* a0) { }
  }
@@ -417,7 +415,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticlePiece { public long Item; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteria { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteriaItemSet { public long m_pListExcludeArticle; public long m_pListSupplier; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticBeam {
   public enum BeamType { ES, La, LH, Lr, LV, LVL, Transversal, Unknown }
 }
@@ -1346,7 +1343,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionInsertDXF { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbConditionC { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DefinitionType { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DimensioningConfig { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing { }
@@ -1843,10 +1839,12 @@ internal unsafe partial class Module1 {
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
   internal static void ExportAsciiPermanentData(global::CCS_pt_type a0, string a1) { }
   internal static void ExportCountryCodes() { }
+  internal static int ExportPermanentData(global::CCS_pt_type a0, string[] a1, string a2, bool a3) { return default; }
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
   internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_DbId* FindSfDbIdByOrderCode(string a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static string FirstArticleFabricatorPrefix(global::H_CcsObjectHandler* a0, bool a1) { return default; }
   internal static string FirstArticlePartnerPrefix() { return default; }
   internal static void FormLanguageText_EditHistory(global::std.HP_FormLanguageText* a0) { }
@@ -1877,6 +1875,7 @@ internal unsafe partial class Module1 {
   internal static int GetBoolean(void* a0) { return default; }
   internal static global::H_ExcelCellStyle* GetCellStyle(global::H_ExcelDocument* a0, global::H_ExcelCellStyle* a1, void* a2) { return (global::H_ExcelCellStyle*)NativeHeap.Block(sizeof(global::H_ExcelCellStyle)); }
   internal static void* GetDBManager() { return (void*)NativeHeap.Block(8); }
+  internal static int GetDataIntegrity(global::H_OrderArticle* a0, int a1) { return default; }
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
@@ -1909,7 +1908,10 @@ internal unsafe partial class Module1 {
   internal static global::H_IFCCuttingPlan* GetPlanV1(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV2(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static int GetPrefixSelectionMode(void* a0) { return default; }
+  internal static double GetQuantCalc(global::H_OrderArticle* a0) { return default; }
+  internal static double GetQuantToOrder(global::H_OrderArticle* a0) { return default; }
   internal static short* GetRank(global::H_CrossSectionDimensionConfig* a0) { return (short*)NativeHeap.Block(sizeof(short)); }
+  internal static global::H_ResultType GetResultType(global::H_OrderArticle* a0) { return default; }
   internal static global::H_SpecificArticleItem* GetSurfaceFinish(global::H_SpecificArticleLength* a0) { return (global::H_SpecificArticleItem*)NativeHeap.Block(sizeof(global::H_SpecificArticleItem)); }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemArticleVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemBooleanVariableDefinitionList<T0>(T0 a0) { return default; }
@@ -1931,6 +1933,8 @@ internal unsafe partial class Module1 {
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
+  internal static global::H_Part* HG_List_At(global::HG_List* a0, int a1) { return (global::H_Part*)NativeHeap.Block(sizeof(global::H_Part)); }
+  internal static int HG_List_Count(global::HG_List* a0) { return default; }
   internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
   internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
   internal static double HM_EndEdgeType_GetDrawingAngle(global::HM_EndEdgeType* a0, sbyte* a1) { return default; }
@@ -1955,6 +1959,7 @@ internal unsafe partial class Module1 {
   internal static int HP_Basis_getChangeCount(global::HP_Basis* a0) { return default; }
   internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static sbyte* HP_EPDTransport_EditFuelType(global::HP_EPDTransport* a0, string a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HP_FormLanguageText_compressAndStore(global::HP_FormLanguageText* a0, sbyte* a1) { return default; }
   internal static sbyte* HP_FormLanguageText_editDescriptions(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HP_FormLanguageText_editHistory(global::HP_FormLanguageText* a0) { return default; }
@@ -1966,6 +1971,8 @@ internal unsafe partial class Module1 {
   internal static sbyte* HP_FormLanguageText_getLastHistory(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
   internal static void HP_FormLanguageText_setDescription(global::HP_FormLanguageText* a0, sbyte* a1, bool a2) { }
+  internal static sbyte* HP_PermanentData_EditLanguageDescription(global::PermanentData* a0, string a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void HP_PermanentData_EditObjectInfo(global::PermanentData* a0) { }
   internal static global::HP_PieceArticle* HP_PieceArticle_Get(sbyte* a0) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static global::H_Image* HP_PieceArticle_GetImage(global::HP_PieceArticle* a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static global::System.IntPtr HP_PieceArticle_GetTechnicalText(global::HP_PieceArticle* a0) { return default; }
@@ -1982,6 +1989,11 @@ internal unsafe partial class Module1 {
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
+  internal static int H_CalculationSelection_EditTable(global::H_CalculationSelection* a0) { return default; }
+  internal static sbyte* H_CalculationSelection_GetTableCode(global::H_CalculationSelection* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_CalculationSelection_IsTableSavedInOrder(global::H_CalculationSelection* a0) { return default; }
+  internal static int H_CalculationSelection_PickTable(global::H_CalculationSelection* a0) { return default; }
+  internal static void H_CalculationSelection_SetTableCode(global::H_CalculationSelection* a0, string a1, int a2) { }
   internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static global::System.IntPtr H_Choice8_Article(global::H_Choice8* a0, int a1, int a2, int a3) { return default; }
   internal static int H_Choice8_ArticleCount(global::H_Choice8* a0, int a1, int a2) { return default; }
@@ -1997,6 +2009,7 @@ internal unsafe partial class Module1 {
   internal static int H_Choice8_ValueCount(global::H_Choice8* a0) { return default; }
   internal static int H_Choice8_ValueIndex(global::H_Choice8* a0, int a1) { return default; }
   internal static global::System.IntPtr H_Choice8_ValueText(global::H_Choice8* a0, int a1) { return default; }
+  internal static int H_Construction_GetPartsListHash(global::H_Construction* a0) { return default; }
   internal static void H_Construction_SetPartsListInformation(global::H_Construction* a0, global::H_DGPartsListInformation* a1) { }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
@@ -2005,6 +2018,17 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
   internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_PartsList_SelectedParts* H_DGPartsListInformation_GetSelectedParts(global::H_DGPartsListInformation* a0) { return (global::H_PartsList_SelectedParts*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedParts)); }
+  internal static bool H_DGPartsListInformation_IsAccumulated(global::H_DGPartsListInformation* a0) { return default; }
+  internal static void H_DbIdList_Add(global::H_DbIdList* a0, global::H_DbId* a1, global::CCS_pt_type a2) { }
+  internal static global::H_DbId* H_DbIdList_At(global::H_DbIdList* a0, int a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static void H_DbIdList_Clear(global::H_DbIdList* a0) { }
+  internal static int H_DbIdList_Count(global::H_DbIdList* a0) { return default; }
+  internal static global::CCS_pt_type H_DbIdList_GetType(global::H_DbIdList* a0, int a1) { return default; }
+  internal static void H_DbIdList_RemoveAt(global::H_DbIdList* a0, int a1) { }
+  internal static global::H_DbIndexText* H_DbIndexTextList_At(global::H_DbIndexTextList* a0, int a1) { return (global::H_DbIndexText*)NativeHeap.Block(sizeof(global::H_DbIndexText)); }
+  internal static int H_DbIndexTextList_Count(global::H_DbIndexTextList* a0) { return default; }
+  internal static global::H_DbIndexTextList* H_DbIndexTextList_ForType(global::CCS_pt_type a0, bool a1) { return (global::H_DbIndexTextList*)NativeHeap.Block(sizeof(global::H_DbIndexTextList)); }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
@@ -2014,18 +2038,51 @@ internal unsafe partial class Module1 {
   internal static sbyte* H_GetPathJobDirectory() { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
+  internal static void H_List_Add(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
+  internal static void H_OrderArticle_SetArticleId(global::H_OrderArticle* a0, global::H_DbId* a1) { }
+  internal static void H_OrderNew_Accumulate(global::H_OrderNew* a0, global::H_OrderNew* a1) { }
+  internal static void H_OrderNew_DeleteDeliveryAddress(global::H_OrderNew* a0) { }
+  internal static int H_OrderNew_EditDeliveryAddress(global::H_OrderNew* a0) { return default; }
+  internal static int H_OrderNew_EditExchangeRates(global::H_OrderNew* a0) { return default; }
+  internal static int H_OrderNew_EditSupplierAddress(global::H_OrderNew* a0) { return default; }
   internal static global::H_List* H_OrderNew_GetArticles(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetCd23_arts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetOrderPorts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetServices(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static sbyte* H_OrderNew_GetSupplierName(global::H_OrderNew* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::H_List* H_OrderNew_GetTransports(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static void H_OrderNew_MakeSecondLevelOrders(global::H_OrderNew* a0, int a1) { }
+  internal static int H_OrderNew_SelectDeliveryAddress(global::H_OrderNew* a0) { return default; }
+  internal static int H_OrderNew_SelectSupplierAddress(global::H_OrderNew* a0) { return default; }
+  internal static void H_OrderNew_SetCustomNumber(global::H_OrderNew* a0, string a1) { }
+  internal static void H_OrderNew_SetDescription(global::H_OrderNew* a0, string a1) { }
+  internal static void H_OrderNew_SetTargetCurrency(global::H_OrderNew* a0, void* a1) { }
+  internal static void H_OrderVulcanizedFrame_Show(global::H_OrderVulcanizedFrame* a0) { }
+  internal static global::HG_List* H_Part_GetChildren(global::H_Part* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
+  internal static sbyte* H_Part_GetId(global::H_Part* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void H_PartsListInDGConfiguration_SetMarginH(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetMarginV(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetPartsListSize(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetShowWarningMessage(global::H_PartsListInDGConfiguration* a0, bool a1) { }
+  internal static void H_PartsListInDGConfiguration_SetSpaceBetweenTables(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetTypeVisible(global::H_PartsListInDGConfiguration* a0, int a1, bool a2) { }
+  internal static global::H_PartsListTypeConfiguration* H_PartsListTypeConfiguration_Create(int a0, bool a1) { return (global::H_PartsListTypeConfiguration*)NativeHeap.Block(sizeof(global::H_PartsListTypeConfiguration)); }
+  internal static void H_PartsList_SelectedParts_Add(global::H_PartsList_SelectedParts* a0, string a1) { }
+  internal static bool H_PartsList_SelectedParts_Contains(global::H_PartsList_SelectedParts* a0, string a1) { return default; }
+  internal static global::H_PartsList_SelectedParts* H_PartsList_SelectedParts_Create() { return (global::H_PartsList_SelectedParts*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedParts)); }
   internal static void H_PricePerQty_Destruct(global::H_PricePerQty* a0) { }
   internal static void H_PricePerQty_SetQuantity(global::H_PricePerQty* a0, double a1) { }
   internal static void H_Price_SetPrice(global::H_Price* a0, double a1) { }
   internal static void H_QUIT() { }
   internal static global::DbId* H_SfDbInfo_GetDbId(global::H_SfDbInfo* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
+  internal static sbyte* H_SplitOrderCriteriaItemSet_GetDescription(global::H_SplitOrderCriteriaItemSet* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void H_SplitOrderCriteriaItemSet_SetDescription(global::H_SplitOrderCriteriaItemSet* a0, string a1) { }
+  internal static global::H_SplitOrderCriteriaItemSet* H_SplitOrderCriteria_AddItemSet(global::H_SplitOrderCriteria* a0) { return (global::H_SplitOrderCriteriaItemSet*)NativeHeap.Block(sizeof(global::H_SplitOrderCriteriaItemSet)); }
+  internal static global::H_SplitOrderCriteriaItemSet* H_SplitOrderCriteria_GetItemSet(global::H_SplitOrderCriteria* a0, int a1) { return (global::H_SplitOrderCriteriaItemSet*)NativeHeap.Block(sizeof(global::H_SplitOrderCriteriaItemSet)); }
+  internal static int H_SplitOrderCriteria_GetItemSetCount(global::H_SplitOrderCriteria* a0) { return default; }
+  internal static void H_SplitOrderCriteria_RemoveItemSet(global::H_SplitOrderCriteria* a0, global::H_SplitOrderCriteriaItemSet* a1, bool a2) { }
   internal static global::H_SumListManagement* H_SumListManagement_constructor_native(global::H_SumListManagement* a0) { return (global::H_SumListManagement*)NativeHeap.Block(sizeof(global::H_SumListManagement)); }
   internal static void H_TrimsScene_delete(global::std.NativeScene* a0) { }
   internal static int H_Value_AsInteger(global::H_Value* a0) { return default; }
@@ -2089,13 +2146,18 @@ internal unsafe partial class Module1 {
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
   internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
   internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
+  internal static bool IsArticleInDb(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
+  internal static int IsDbIdValid(global::H_DbId* a0, int a1) { return default; }
+  internal static int IsDescriptionRow(global::H_OrderLengthArticle* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
   internal static int IsListViewOutside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static int IsSfDescriptionRow(global::H_OrderLengthArticle* a0) { return default; }
+  internal static int IsSurfaceFinishAllowed(global::H_OrderArticle* a0) { return default; }
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
@@ -2114,6 +2176,7 @@ internal unsafe partial class Module1 {
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }
   internal static void OpenASCIIInterface() { }
+  internal static void OpenArticleDatabase() { }
   internal static void OpenCountryCodes() { }
   internal static void OpenLORRETORViewer() { }
   internal static void OpenMailJournal() { }
@@ -2126,6 +2189,7 @@ internal unsafe partial class Module1 {
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
+  internal static global::H_DbId* PickArticleDbId(global::CCS_pt_type a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
@@ -2140,6 +2204,7 @@ internal unsafe partial class Module1 {
   internal static void ReleasePtObject(global::PtObject* a0, long a1) { }
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
   internal static void ResetDatabase() { }
+  internal static void ResetOrderArticleProperties(global::H_OrderArticle* a0) { }
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RestoreSessionJob(string a0) { }
@@ -2149,15 +2214,19 @@ internal unsafe partial class Module1 {
   internal static bool SaveJobItem(void* a0) { return default; }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, uint a2, long a3) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
+  internal static void SetArticleDbId(global::H_OrderArticle* a0, global::H_DbId* a1) { }
   internal static void SetBoolean(void* a0, int a1) { }
   internal static bool SetCalculationVariable(global::H_SpecificArticleLength* a0, global::H_DbId* a1, bool a2, bool a3) { return default; }
   internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
   internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
+  internal static void SetDataIntegrity(global::H_OrderArticle* a0, int a1, int a2) { }
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
+  internal static void SetInsideSurfaceFirst(global::H_OrderLengthArticle* a0, int a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
   internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
+  internal static void SetQuantToOrder(global::H_OrderArticle* a0, double a1, int a2) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static double SolarProtection_GetBladesSpacing(global::boost.H_SolarProtection* a0) { return default; }
@@ -2677,8 +2746,6 @@ internal unsafe partial class Module1 {
   internal static double mir(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static double mis(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static double mit(global::H_PartsListInDGConfiguration* a0) { return default; }
-  internal static void* miz(global::H_PartsListInDGConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void mjg(void* a0, global::H_PartsListInDGConfiguration* a1) { }
   internal static void mjg(global::H_PartsListInDGConfiguration* a0, global::H_PartsListInDGConfiguration* a1) { }
   internal static int mmg(global::H_DbId* a0) { return default; }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
@@ -2822,8 +2889,8 @@ internal unsafe partial class Module1 {
   internal static global::H_DbId* osi(void* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
-  internal static global::std.da* ovy(global::H_OrderNew* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
-  internal static global::std.da* ovz(global::H_OrderNew* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
+  internal static void* ovy(global::H_OrderNew* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ovz(global::H_OrderNew* a0) { return (void*)NativeHeap.Block(8); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owf(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owg(global::HP_Order* a0, global::H_DbId* a1) { }
@@ -2833,9 +2900,7 @@ internal unsafe partial class Module1 {
   internal static int owp(global::H_OrderNew* a0, int a1) { return default; }
   internal static void owq(global::H_OrderNew* a0) { }
   internal static void oxv(global::H_OrderNew* a0) { }
-  internal static int oxw(global::H_DbId* a0, global::H_DbId* a1) { return default; }
   internal static global::ORDER_TYPE_T oxx(global::H_OrderNew* a0) { return default; }
-  internal static void* oyg(global::HP_Order* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyo(global::H_OrderLengthArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyp(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int oyr(global::H_DbId* a0, int a1) { return default; }
@@ -2848,7 +2913,6 @@ internal unsafe partial class Module1 {
   internal static int ozc(global::H_OrderArticle* a0) { return default; }
   internal static void ozd(global::H_OrderArticle* a0, int a1) { }
   internal static int oze(global::H_OrderArticle* a0) { return default; }
-  internal static void* ozo(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::Construction_I.HP_PieceArticle* pPieceArticle(global::Construction_I.H_ConstructionSpecialPieceArticle* a0) { return (global::Construction_I.HP_PieceArticle*)NativeHeap.Block(sizeof(global::Construction_I.HP_PieceArticle)); }
   internal static void pcg(global::H_PartsList_SelectedVisualPart* a0) { }
   internal static void pck(global::H_DGPartsListInformation* a0, global::H_PartsList_SelectedParts* a1) { }
@@ -2858,7 +2922,7 @@ internal unsafe partial class Module1 {
   internal static global::H_PartsList_SelectedVisualPart* pdh(global::H_PartsList_SelectedIncludedPart* a0, global::H_PartsList_SelectedVisualPart* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
   internal static void pdj(global::H_PartsList_SelectedVisualPart* a0, bool a1) { }
   internal static global::H_PartsList_SelectedVisualPart* pdk(global::H_PartsList_SelectedVisualPart* a0, global::HG_Base* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
-  internal static void* pdu(global::H_DGPartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_PartsListInDGConfiguration* pdu(global::H_DGPartsListInformation* a0) { return (global::H_PartsListInDGConfiguration*)NativeHeap.Block(sizeof(global::H_PartsListInDGConfiguration)); }
   internal static void* pfm(global::H_CalculationTablePieceArticleDiscount* a0) { return (void*)NativeHeap.Block(8); }
   internal static int pfo(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static object pfq(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
@@ -2890,12 +2954,8 @@ internal unsafe partial class Module1 {
   internal static void ptObject_DecrementLockLevel(global::PtObject* a0, void* a1) { }
   internal static void ptObject_ReleaseWithLock(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void ptc() { }
-  internal static void ptg(global::H_OrderArticle* a0, double a1, int a2) { }
-  internal static double pth(global::H_OrderArticle* a0) { return default; }
-  internal static double pti(global::H_OrderArticle* a0) { return default; }
   internal static void* ptm(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* ptn(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pto(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::InterfaceSapaLogic.InterfaceSPL* ptrSPL() { return (global::InterfaceSapaLogic.InterfaceSPL*)NativeHeap.Block(sizeof(global::InterfaceSapaLogic.InterfaceSPL)); }
   internal static void pul() { }
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -3115,6 +3175,7 @@ internal unsafe partial class Module1 {
   internal static global::ConstructionCommandType vag(global::H_ConstructionCommand* a0) { return default; }
   internal static void vaj(global::H_CalculationItem* a0) { }
   internal static void vaz(global::std.da* a0, global::std.da* a1) { }
+  internal static void vaz(void* a0, global::std.da* a1) { }
   internal static global::CCS_pt_type vbc(global::H_DbTypeId* a0) { return default; }
   internal static void vbj(void* a0, void* a1) { }
   internal static double vbu(void* a0) { return default; }
@@ -3781,9 +3842,6 @@ internal static unsafe partial class H_Tree {
   internal static void SimpleTreeClear(global::H_SimpleTree* a0) { }
   internal static void SimpleTreeRemoveInt(global::H_SimpleTree* a0, uint a1) { }
   internal static void SimpleTreeSetInt(global::H_SimpleTree* a0, int a1, int a2) { }
-}
-internal static unsafe partial class HN_PartsList {
-  internal static void* GetDefaultTables() { return (void*)NativeHeap.Block(8); }
 }
 internal static unsafe partial class HN_FabricatorOptions {
 }

@@ -191,7 +191,7 @@ internal unsafe partial class Module1
 [StructLayout(LayoutKind.Sequential)] public struct H_Amount { public double d; }
 
 // An order article of the kernel with the fields that the wrappers read (its prices by kind).
-[StructLayout(LayoutKind.Sequential)] public unsafe struct H_OrderArticle { public int packageUnit; public H_OrderArticlePrice price; public int quantityPackaged; public int quantityPackageUnit; public int quantityToOrder; public int quantityWanted; }
+[StructLayout(LayoutKind.Sequential)] public unsafe partial struct H_OrderArticle { public int packageUnit; public H_OrderArticlePrice price; public int quantityPackaged; public int quantityPackageUnit; public int quantityToOrder; public int quantityWanted; }
 public enum PriceType { Gross, Net }
 [StructLayout(LayoutKind.Sequential)] public struct H_OrderArticlePrice
 {
@@ -200,17 +200,9 @@ public enum PriceType { Gross, Net }
 }
 // A piece article of an order: the order article, then the prospect part it was ordered for and
 // the index of the chosen surface finish in the part's finish table.
-[StructLayout(LayoutKind.Sequential)] public unsafe struct H_OrderPieceArticle
+[StructLayout(LayoutKind.Sequential)] public unsafe partial struct H_OrderPieceArticle
 {
   public H_OrderArticle _h_orderArticle; public H_ProspectPart* _h_prospectPart; public int selectedSurfaceFinishIndex;
-  internal static void* GetArticleId() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPackUnit() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSurfaceFinish() { return (void*)NativeHeap.Block(8); }
-  internal static int IsArticleIdEmpty() { return default; }
-  internal static int IsPackUnitEmpty() { return default; }
-  internal static int IsSfIdEmpty() { return default; }
-  internal static void SetSinglePackUnit(bool a0) { }
-  public static readonly H_OrderPieceArticle eField;
 }
 [StructLayout(LayoutKind.Sequential)] public struct H_ProspectPart { public H_PartRecord _h_part; }
 [StructLayout(LayoutKind.Sequential)] public struct H_PartRecord { public H_GId surfaceFinishGId; }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 namespace CCSComp
 {
-    public class HN_OrderList : HN_List
+    public partial class HN_OrderList : HN_List
     {
         public HN_OrderList(HN_Manager aManager)
             : base(CCS_pt_type.OrderList,aManager)

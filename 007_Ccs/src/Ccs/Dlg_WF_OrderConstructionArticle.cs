@@ -86,6 +86,7 @@ namespace Ccs
 
             // The description is set once here, because UpdCtrls does not refresh it.
             TXT_Description.Text = m_pOrderConstructionArticle.Description;
+            RememberOpeningQuantToOrder();
 
             // Must run after the captions are translated, so that the first TextChanged sees the
             // stored quantity and returns early.

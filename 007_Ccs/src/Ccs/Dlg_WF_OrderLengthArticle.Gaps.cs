@@ -150,7 +150,7 @@ namespace Ccs
         /// <summary>Ok is refused while a field holds a data integrity error.</summary>
         private void Dlg_WF_OrderLengthArticle_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DialogResult == DialogResult.OK && LBL_GeneralWng.Visible)
+            if (DialogResult == DialogResult.Yes && LBL_GeneralWng.Visible)
                 e.Cancel = true;
         }
     }

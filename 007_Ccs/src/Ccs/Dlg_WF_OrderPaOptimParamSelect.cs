@@ -8,7 +8,7 @@ using DevComponents.DotNetBar;
 
 namespace Ccs
 {
-	public class Dlg_WF_OrderPaOptimParamSelect : Form
+	public partial class Dlg_WF_OrderPaOptimParamSelect : Form
 	{
 		private int m_bNotEventOnChk;
 		private opti_krit_stueck m_PackUnitFittings;

@@ -8,6 +8,25 @@ namespace Ccs
     // The article list's own steps that its handlers call: editing, appending and refreshing one row.
     public partial class Dlg_WU_OrderArticleList
     {
+        /// <summary>
+        /// The list of aOrder's articles, shown in the order form aOrderForm (whose prices it
+        /// refreshes); a transfer list (the split) offers no editing.
+        /// </summary>
+        public Dlg_WU_OrderArticleList(HN_Manager aManager, HN_Order aOrder, UserControl aOrderForm, E_ORDER_LIST_TYPE aListType, bool aTransfer)
+        {
+            m_pManager = aManager;
+            m_pCurrentOrder = aOrder;
+            m_pDlg_WU_Order = aOrderForm;
+            m_eOrderArticleListType = aListType;
+            m_bListTransfert = aTransfer;
+            m_iColorColumnIndex = -1;
+            _currentIndexAvailabilities = -1;
+            InitializeComponent();
+            if (aOrder != null)
+                m_pOrderArticleList = new HN_OrderArticleList(aManager, aOrder);
+            Translate();
+        }
+
         /// <summary>Opens the selected article in its own order dialog and refreshes its row.</summary>
         private void EditArticle()
         {
@@ -29,7 +48,7 @@ namespace Ccs
             if (form == null)
                 return;
             HN_OrderArticle newArticle = null;
-            if (form.ShowDialog() == DialogResult.OK)
+            if (form.ShowDialog() == DialogResult.Yes)
             {
                 if (dlg is Dlg_WF_OrderLengthArticle lengthDlg) newArticle = lengthDlg.GetNewArticle();
                 else if (dlg is Dlg_WF_OrderPieceArticle pieceDlg) newArticle = pieceDlg.GetNewArticle();

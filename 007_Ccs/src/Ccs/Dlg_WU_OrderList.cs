@@ -1037,7 +1037,7 @@ namespace Ccs
         }
 
         // Refreshes data of a data row using the given object
-        public virtual void RefreshDataObject(System.Data.DataRow aDataRow, HN_EditedObject SelectedObject)
+        public virtual unsafe void RefreshDataObject(System.Data.DataRow aDataRow, HN_EditedObject SelectedObject)
         {
             HN_Order fOrder;
             HN_Group fGroup;

@@ -22,7 +22,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderPieceArticle(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -140,7 +140,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderLengthArticle(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -301,7 +301,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderFixedGlazing(m_pManager, this, aCurrentList);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -419,7 +419,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderGlassTable(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -570,7 +570,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderVulcanizedFrame(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -654,7 +654,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderConstructionArticle(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }

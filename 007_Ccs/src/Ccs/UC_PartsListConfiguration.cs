@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevComponents.AdvTree;
 using System.Collections.Generic;
+using Velranex;
 
 namespace Ccs
 {

@@ -1,0 +1,33 @@
+using System;
+
+// Members of HN_Manager that the order windows call (ccs-order).
+public partial class HN_Manager
+{
+    /// <summary>A node is in the recycle bin when its object is.</summary>
+    public bool IsInRecycleBin(HN_TreeNode node)
+    {
+        return node != null && IsInRecycleBin(node.ItemData);
+    }
+
+    /// <summary>
+    /// A new accumulated order made of the orders given (the main window's New accumulated order):
+    /// each order becomes part of it and its articles are added to it in the kernel.
+    /// </summary>
+    public unsafe HN_TreeNode CreatePermanentDataOrder(OrderList orders)
+    {
+        if (orders == null || orders.Count() == 0)
+            return null;
+        HN_TreeNode node = CreatePermanentData(CCS_pt_type.pt_order, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
+        HN_Order accumulated = node?.ItemData as HN_Order;
+        if (accumulated == null)
+            return node;
+        for (int i = 0; i < orders.Count(); i++)
+        {
+            HN_Order order = orders[i];
+            if (order.GetOrder() != null && accumulated.GetOrder() != null)
+                Module1.H_OrderNew_Accumulate(accumulated.GetOrder(), order.GetOrder());
+            order.IsPartOfAccumOrder = true;
+        }
+        return node;
+    }
+}
