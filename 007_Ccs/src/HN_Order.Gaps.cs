@@ -114,7 +114,7 @@ public partial class HN_Order
     {
         if (!IsSplitPossible())
             return;
-        if (OpenAndReadObjectForEdit(false) != E_DB_ACCESS.DB_AC_READ_WRITE)
+        if (OpenAndReadObjectForEdit(false) != E_DB_ACCESS.EDIT_RECORD)
             return;
         m_SplittedOrdersArray.Clear();
         HN_ListObject original = new HN_ListObject(Code, Description, CCS_pt_type.CCS_ORDER_TYPE);

@@ -57,12 +57,37 @@ namespace Ccs
                 dtpExpectedDepartureDate.Value = order.ExpectedDepartureDate;
             TXT_SupplierAddressDesc.Text = order.SupplierAddressName;
             TXT_DeliveryAddressDesc.Text = order.DeliveryAddress != null ? order.DeliveryAddress.Name : "";
+            InsertArticleLists();
             InsertTextEditor();
             UpdateBTN_Remarks();
             InitCalcTableFromObjects();
             order.ReadTotalValuesFromCCSObject();
             UpdCtrlsTotals();
             m_bEvent = true;
+        }
+
+        /// <summary>
+        /// The lists of the order: its articles in the panel that receives them (with the list of its
+        /// second-level orders' articles behind it), and its specific articles in the job related data.
+        /// </summary>
+        private void InsertArticleLists()
+        {
+            if (m_ArticleListForm == null)
+            {
+                m_ArticleListForm = new Dlg_WU_OrderArticleList(m_pManager, CurrentOrderDialog, this, E_ORDER_LIST_TYPE.HN_LIST_ORDER_TYPE, false);
+                m_SecondLevelArticleListForm = new Dlg_WU_OrderArticleList(m_pManager, null, this, E_ORDER_LIST_TYPE.HN_LIST_RECAP_TYPE, false);
+                m_ArticleListForm.SetSecondLevel_Dlg_WU_OrderArticleList(m_SecondLevelArticleListForm);
+                pnlArticlesReceptor1.Controls.Add(m_ArticleListForm);
+                m_ArticleListForm.Dock = DockStyle.Fill;
+            }
+            if (m_SpecificArticleListForm == null)
+            {
+                m_SpecificArticleListForm = new Dlg_WU_SpecArticleList(m_pManager);
+                expPanelJobRelatedData.Content.Controls.Add(m_SpecificArticleListForm);
+                m_SpecificArticleListForm.Dock = DockStyle.Fill;
+            }
+            m_ArticleListForm.ListAlreadyShown = false;
+            m_ArticleListForm.RebuildList();
         }
 
         /// <summary>Shows the calculation table of the order: from the database or kept in the order.</summary>
