@@ -3,12 +3,6 @@ using System;
 // Members of HN_Manager that the order windows call (ccs-order).
 public partial class HN_Manager
 {
-    /// <summary>A node is in the recycle bin when its object is.</summary>
-    public bool IsInRecycleBin(HN_TreeNode node)
-    {
-        return node != null && IsInRecycleBin(node.ItemData);
-    }
-
     /// <summary>
     /// A new accumulated order made of the orders given (the main window's New accumulated order):
     /// each order becomes part of it and its articles are added to it in the kernel.
