@@ -13,6 +13,13 @@ public unsafe abstract partial class HN_OrderArticle
         fTypeObject = a_TypeObject;
     }
 
+    /// <summary>A new line of the given kind in the order of aList (the user's own line, added to the order when accepted).</summary>
+    public static HN_OrderArticle CreateNew(CCS_pt_type a_CcsType, Presentation.StaticConstruction.HN_OrderArticleList aList, HN_Manager a_Manager)
+    {
+        H_OrderNew* order = aList != null ? aList.GetCurrOrderNewP() : null;
+        return Create(a_CcsType, Module1.H_OrderNew_NewArticle(order, a_CcsType), a_Manager);
+    }
+
     /// <summary>Puts a removed article back into the order.</summary>
     public void Activate()
     {

@@ -317,7 +317,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderMetalSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderOriginEntity { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderVulcanizedFrame { public double dQuantToOrder; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OtherConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PVariableList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PanePart { }
@@ -1971,8 +1970,6 @@ internal unsafe partial class Module1 {
   internal static sbyte* HP_FormLanguageText_getLastHistory(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
   internal static void HP_FormLanguageText_setDescription(global::HP_FormLanguageText* a0, sbyte* a1, bool a2) { }
-  internal static sbyte* HP_PermanentData_EditLanguageDescription(global::PermanentData* a0, string a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static void HP_PermanentData_EditObjectInfo(global::PermanentData* a0) { }
   internal static global::HP_PieceArticle* HP_PieceArticle_Get(sbyte* a0) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static global::H_Image* HP_PieceArticle_GetImage(global::HP_PieceArticle* a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static global::System.IntPtr HP_PieceArticle_GetTechnicalText(global::HP_PieceArticle* a0) { return default; }

@@ -178,3 +178,18 @@ internal unsafe partial class Module1
     internal static bool H_PartsListTypesConfiguration_IsVisible(H_PartsListTypesConfiguration* a0, int a1) { return true; }
     internal static bool H_PartsListInDGConfiguration_IsTypeVisible(H_PartsListInDGConfiguration* a0, int a1) { return true; }
 }
+
+internal unsafe partial class Module1
+{
+    // A new line of an order (of a piece, length or glass table article): a zeroed record large
+    // enough for each kind of line.
+    internal static H_OrderArticle* H_OrderNew_NewArticle(H_OrderNew* a0, CCS_pt_type a1) { return (H_OrderArticle*)NativeHeap.Block(64); }
+}
+
+// A vulcanized frame line of an order: an order line whose quantity to order the frame window
+// reads and writes as a number.
+[StructLayout(LayoutKind.Sequential)] public unsafe struct H_OrderVulcanizedFrame
+{
+    public H_OrderArticle _h_orderArticle;
+    public double dQuantToOrder { get { return _h_orderArticle.quantityToOrder; } set { _h_orderArticle.quantityToOrder = (int)value; } }
+}

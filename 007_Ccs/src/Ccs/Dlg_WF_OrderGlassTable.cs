@@ -26,7 +26,7 @@ namespace Ccs
 
         public Dlg_WF_OrderGlassTable(HN_Manager aManager, HN_OrderGlassTable aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
         {
-            m_pOrderArticle = aArticle;
+            m_pOrderArticle = aArticle ?? (HN_OrderGlassTable)HN_OrderArticle.CreateNew(CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE, aArticleList, aManager);
             m_pOrderArticleList = aArticleList;
             m_bNewArticle = aNewArticle;
             InitializeComponent();

@@ -35,7 +35,7 @@ namespace Ccs
 		/// <summary>The order's length article (a new one when aNewArticle) in the order's article list.</summary>
 		public Dlg_WF_OrderLengthArticle(HN_Manager aManager, HN_OrderLengthArticle aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
 		{
-			m_pOrderArticle = aArticle;
+			m_pOrderArticle = aArticle ?? (HN_OrderLengthArticle)HN_OrderArticle.CreateNew(CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, aArticleList, aManager);
 			m_pOrderArticleList = aArticleList;
 			m_bNewArticle = aNewArticle ? 1 : 0;
 			InitializeComponent();

@@ -8,13 +8,14 @@ namespace Ccs
     // buttons (the kernel's pickers and editors over the native order).
     public partial class Dlg_WU_Order
     {
-        /// <summary>The form of aOrder; a nonzero aSecondLevel shows a second-level (supplier) order.</summary>
-        public Dlg_WU_Order(HN_Order aOrder, HN_Manager aManager, int aSecondLevel)
+        /// <summary>The form of aOrder in the manager's edit panel (the order passes 0 as aFlags, which the form does not read).</summary>
+        public Dlg_WU_Order(HN_Order aOrder, HN_Manager aManager, int aFlags)
         {
             bool flag1 = false;
             try
             {
                 m_pManager = aManager;
+                m_psplitContainer = aManager?.PanelEditListContainer;
                 InitializeComponent();
                 m_CurrentOrder = aOrder;
                 m_CurrentSecondLevelOrder = null;
@@ -22,7 +23,6 @@ namespace Ccs
                 TXT_CodeCalcTableFromDb.MaxLength = 50;
                 dtpLastOrderDate.Value = DateTime.Now;
                 dtpExpectedDepartureDate.Value = DateTime.Now;
-                BTN_SplitOrder.Visible = aSecondLevel == 0;
                 m_bEvent = true;
                 flag1 = true;
             }

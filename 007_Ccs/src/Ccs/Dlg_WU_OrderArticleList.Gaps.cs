@@ -63,9 +63,12 @@ namespace Ccs
             }
         }
 
-        /// <summary>A new article is one the user added by hand, and is priced in the order.</summary>
-        private void UpdateNewArticle(HN_OrderArticle NewArticle)
+        /// <summary>A new article joins the native order as one the user added by hand, and is priced in the order.</summary>
+        private unsafe void UpdateNewArticle(HN_OrderArticle NewArticle)
         {
+            H_OrderNew* order = m_pOrderArticleList.GetCurrOrderNewP();
+            if (order != null && NewArticle.Item != null)
+                Module1.H_List_Add((H_List*)Module1.H_OrderNew_GetArticles(order), NewArticle.Item);
             NewArticle.IsManuallyAdded = 1;
             m_pCurrentOrder?.UpdatePrice(NewArticle);
         }

@@ -1,0 +1,84 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests.Ccs
+{
+    // The windows of an order's lines, over a line of the native order: a quantity typed in goes to
+    // the line and its prices follow; Cancel puts the line back as it was. The windows of 007_Ccs
+    // come into the build together, so until then the program holds no such type and the tests
+    // have nothing to run.
+    public unsafe class OrderArticleWindowTests
+    {
+        private static readonly Assembly Program = typeof(HN_PermanentDataListItem).Assembly;
+
+        [Fact]
+        public void GlassTableWindowTakesTheQuantityTypedIn()
+        {
+            Type articleType = Program.GetType("Ccs.HN_OrderGlassTable");
+            Type windowType = Program.GetType("Ccs.Dlg_WF_OrderGlassTable");
+            Type managerType = Program.GetType("HN_Manager");
+            if (articleType == null || windowType == null || managerType == null)
+                return;
+
+            H_OrderArticle* line = (H_OrderArticle*)Marshal.AllocHGlobal(64);
+            *line = default(H_OrderArticle);
+            line->quantityWanted = 3;
+            line->quantityToOrder = 3;
+            line->price.gross = 12;
+            line->price.net = 10;
+            object manager = Activator.CreateInstance(managerType);
+            object article = Activator.CreateInstance(articleType, Pointer.Box(line, typeof(H_OrderArticle*)), manager);
+            using (var window = (Form)Activator.CreateInstance(windowType, manager, article, null, false))
+            {
+                window.Show();
+                TextBox quantity = Field<TextBox>(window, "TXT_QuantToOrder");
+                Assert.Equal("3", quantity.Text);
+
+                quantity.Text = "5";
+                windowType.GetMethod("TXT_QuantToOrder_Validated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { quantity, EventArgs.Empty });
+                Assert.Equal(5, line->quantityToOrder);
+                Assert.Equal(60.ToString("F2", CultureInfo.CurrentCulture), Field<TextBox>(window, "TXT_PriceTotal").Text);
+
+                // A text that is no number leaves the line as it is and shows its quantity again.
+                quantity.Text = "x";
+                windowType.GetMethod("TXT_QuantToOrder_Validated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { quantity, EventArgs.Empty });
+                Assert.Equal(5, line->quantityToOrder);
+                Assert.Equal("5", quantity.Text);
+            }
+        }
+
+        [Fact]
+        public void VulcanizedFrameWindowPutsTheLineBackOnCancel()
+        {
+            Type articleType = Program.GetType("Ccs.HN_OrderVulcanizedFrame");
+            Type windowType = Program.GetType("Ccs.Dlg_WF_OrderVulcanizedFrame");
+            Type managerType = Program.GetType("HN_Manager");
+            if (articleType == null || windowType == null || managerType == null)
+                return;
+
+            var frame = (H_OrderVulcanizedFrame*)Marshal.AllocHGlobal(64);
+            *frame = default(H_OrderVulcanizedFrame);
+            frame->dQuantToOrder = 2;
+            object manager = Activator.CreateInstance(managerType);
+            object article = Activator.CreateInstance(articleType, Pointer.Box((H_OrderArticle*)frame, typeof(H_OrderArticle*)), manager);
+            var window = (Form)Activator.CreateInstance(windowType, manager, article, null, false);
+            window.Show();
+            Field<TextBox>(window, "TXT_QuantToOrder").Text = "7";
+            Assert.Equal(7, frame->dQuantToOrder);
+
+            window.DialogResult = DialogResult.Cancel;
+            window.Close();
+            Assert.Equal(2, frame->dQuantToOrder);
+            window.Dispose();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+    }
+}
