@@ -20,6 +20,15 @@ public unsafe abstract partial class HN_OrderArticle
         return Create(a_CcsType, Module1.H_OrderNew_NewArticle(order, a_CcsType), a_Manager);
     }
 
+    /// <summary>A copy of an order line (its order line fields), kept by a line's window to compare with and to put back on Cancel.</summary>
+    public static void* CopyLine(H_OrderArticle* a_pLine)
+    {
+        H_OrderArticle* copy = (H_OrderArticle*)NativeHeap.Block(64);
+        if (a_pLine != null)
+            *copy = *a_pLine;
+        return copy;
+    }
+
     /// <summary>Puts a removed article back into the order.</summary>
     public void Activate()
     {

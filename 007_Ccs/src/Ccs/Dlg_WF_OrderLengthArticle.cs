@@ -38,6 +38,7 @@ namespace Ccs
 			m_pOrderArticle = aArticle ?? (HN_OrderLengthArticle)HN_OrderArticle.CreateNew(CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE, aArticleList, aManager);
 			m_pOrderArticleList = aArticleList;
 			m_bNewArticle = aNewArticle ? 1 : 0;
+			m_pOriginalArticleCopy = (H_OrderLengthArticle*)HN_OrderArticle.CopyLine(m_pOrderArticle.Item);
 			InitializeComponent();
 		}
 

@@ -20,11 +20,12 @@ public partial class Dlg_WF_OrderPieceArticle : System.Windows.Forms.Form, IDlg_
     private HN_OrderArticleList m_pOrderArticleList = null;
 
     /// <summary>The order's piece article (a new one when aNewArticle) in the order's article list.</summary>
-    public Dlg_WF_OrderPieceArticle(HN_Manager aManager, HN_OrderPieceArticle aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
+    public unsafe Dlg_WF_OrderPieceArticle(HN_Manager aManager, HN_OrderPieceArticle aArticle, HN_OrderArticleList aArticleList, bool aNewArticle)
     {
         m_pOrderArticle = aArticle ?? (HN_OrderPieceArticle)HN_OrderArticle.CreateNew(CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE, aArticleList, aManager);
         m_pOrderArticleList = aArticleList;
         m_bNewArticle = aNewArticle;
+        m_pOriginalArticleCopy = (H_OrderPieceArticle*)HN_OrderArticle.CopyLine(m_pOrderArticle.Item);
         InitializeComponent();
     }
 

@@ -166,11 +166,13 @@ namespace Ccs
                 ApplySfDbId(Module1.MakeDbId(CMB_PrefixSf.Text, TXT_CodeSfFromDb.Text));
         }
 
-        /// <summary>Ok is refused while a field holds a data integrity error.</summary>
-        private void Dlg_WF_OrderPieceArticle_FormClosing(object sender, FormClosingEventArgs e)
+        /// <summary>Ok is refused while a field holds a data integrity error; Cancel puts the line back as it was when the window opened.</summary>
+        private unsafe void Dlg_WF_OrderPieceArticle_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (DialogResult == DialogResult.Yes && LBL_GeneralWng.Visible)
                 e.Cancel = true;
+            else if (DialogResult != DialogResult.Yes && m_pOriginalArticleCopy != null && m_pOrderArticle.Item != null)
+                *m_pOrderArticle.Item = *(H_OrderArticle*)m_pOriginalArticleCopy;
         }
     }
 }

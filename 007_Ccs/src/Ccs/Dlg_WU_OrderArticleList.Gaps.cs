@@ -118,7 +118,7 @@ namespace Ccs
             if (article == null)
                 return;
             aRow["Object"] = article;
-            aRow["Image"] = Manager.IconList16x16[article.GetIconIndex()];
+            aRow["Image"] = Manager.IconList22x20[article.GetIconIndex()];
             aRow["TypeObject"] = ((int)article.TypeObject).ToString();
             aRow["Name"] = article.Code;
             aRow["Description"] = article.Description;
