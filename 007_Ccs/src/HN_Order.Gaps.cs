@@ -108,7 +108,8 @@ public partial class HN_Order
 
     /// <summary>
     /// Splits the order: its articles are shared out among new orders in the split dialog. On Yes the
-    /// new orders are saved and the order becomes the original of the split; on No they are dropped.
+    /// new orders are saved and join the tree, the order becomes the original of the split and keeps
+    /// them in SplittedOrdersArray (which the unsplit deletes); on No they are dropped.
     /// </summary>
     public void SplitOrderFromOrderList()
     {
@@ -129,6 +130,8 @@ public partial class HN_Order
                     continue;
                 order.SplitOrderType = SPLIT_ORDER_TYPE_T.SPLITTED;
                 order.SaveCCSObjectToDB(true);
+                if (listObject.Created)
+                    m_pManager.CreatePermanentDataOrder(order);
             }
             SplitOrderType = SPLIT_ORDER_TYPE_T.ORIGINAL_TO_SPLIT;
             SaveCCSObjectToDB(true);
@@ -139,8 +142,8 @@ public partial class HN_Order
         else
         {
             DeleteChildObject();
+            DeleteChildList();
         }
-        DeleteChildList();
         CloseCCSObject();
         GC.KeepAlive(this);
     }
