@@ -1255,6 +1255,7 @@ namespace Ccs
           this.TXT_CustomNum.Name = "TXT_CustomNum";
           this.TXT_CustomNum.Size = new System.Drawing.Size(108, 20);
           this.TXT_CustomNum.TabIndex = 1;
+          this.TXT_CustomNum.Validated += new System.EventHandler(this.TXT_CustomNum_Validated);
           // 
           // LBL_Delivery_Modified_Date
           // 
@@ -1282,6 +1283,7 @@ namespace Ccs
           this.TXT_Description.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
           this.TXT_Description.TriggerOnDoubleClick = false;
           this.TXT_Description.TriggerOnRightClick = false;
+          this.TXT_Description.Validated += new System.EventHandler(this.TXT_Description_Validated);
           // 
           // buttonPrintExternalPainting
           // 
