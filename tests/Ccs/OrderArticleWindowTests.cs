@@ -31,7 +31,7 @@ namespace Tests.Ccs
             line->price.gross = 12;
             line->price.net = 10;
             object manager = Activator.CreateInstance(managerType);
-            object article = Activator.CreateInstance(articleType, Pointer.Box(line, typeof(H_OrderArticle*)), manager);
+            object article = Line(articleType, managerType, line, manager);
             using (var window = (Form)Activator.CreateInstance(windowType, manager, article, null, false))
             {
                 window.Show();
@@ -64,7 +64,7 @@ namespace Tests.Ccs
             *frame = default(H_OrderVulcanizedFrame);
             frame->dQuantToOrder = 2;
             object manager = Activator.CreateInstance(managerType);
-            object article = Activator.CreateInstance(articleType, Pointer.Box((H_OrderArticle*)frame, typeof(H_OrderArticle*)), manager);
+            object article = Line(articleType, managerType, (H_OrderArticle*)frame, manager);
             var window = (Form)Activator.CreateInstance(windowType, manager, article, null, false);
             window.Show();
             Field<TextBox>(window, "TXT_QuantToOrder").Text = "7";
@@ -74,6 +74,12 @@ namespace Tests.Ccs
             window.Close();
             Assert.Equal(2, frame->dQuantToOrder);
             window.Dispose();
+        }
+
+        // The program's wrapper of an order line, over the native line (Mono takes a pointer argument as an IntPtr).
+        private static object Line(Type articleType, Type managerType, H_OrderArticle* line, object manager)
+        {
+            return articleType.GetConstructor(new[] { typeof(H_OrderArticle*), managerType }).Invoke(new object[] { (IntPtr)line, manager });
         }
 
         private static T Field<T>(object owner, string name)
