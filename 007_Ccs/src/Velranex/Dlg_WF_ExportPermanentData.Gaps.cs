@@ -97,9 +97,9 @@ namespace Velranex
                 clearAFBtn_Click(sender, e);
                 return;
             }
-            string pattern = "^" + System.Text.RegularExpressions.Regex.Escape(filter).Replace("\\*", ".*") + (filter.Contains("*") ? "$" : "");
-            if (!filter.Contains("*"))
-                pattern = System.Text.RegularExpressions.Regex.Escape(filter);
+            string pattern = System.Text.RegularExpressions.Regex.Escape(filter);
+            if (filter.Contains("*"))
+                pattern = "^" + pattern.Replace("\\*", ".*") + "$";
             var regex = new System.Text.RegularExpressions.Regex(pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             UpdateContent(m_Content.Where(item => regex.IsMatch(item.DbId ?? "")).ToList(), FinishSettingFilter);
         }
