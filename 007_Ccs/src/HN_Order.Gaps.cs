@@ -63,6 +63,13 @@ public partial class HN_Order
             Module1.H_OrderNew_MakeSecondLevelOrders(GetOrder(), withQuestion ? 1 : 0);
     }
 
+    /// <summary>The second-level (supplier) orders are made when the order's children are saved.</summary>
+    public override void SaveChildObject(bool bUpdateListe)
+    {
+        CreateSecondLevelOrders();
+        base.SaveChildObject(bUpdateListe);
+    }
+
     /// <summary>Reads the totals (lines, prices, bars, weights) of the native order into their texts.</summary>
     public unsafe void ReadTotalValuesFromCCSObject()
     {

@@ -19,6 +19,23 @@ namespace Ccs
 			m_Order = aOrder;
 			m_iMode = aMode;
 			InitializeComponent();
+			OpenOrderInPanel();
+		}
+
+		/// <summary>
+		/// The order is opened for editing and its form fills the window's panel; the order then
+		/// knows that its edit comes from this window (its second-level orders are made without
+		/// asking when it is saved).
+		/// </summary>
+		private void OpenOrderInPanel()
+		{
+			if (m_Order.Edit() != E_DB_ACCESS.EDIT_RECORD)
+				return;
+			m_Order.SetEditCalledFromWfDialogue(true);
+			Control form = (Control)m_Order.LocalForm;
+			PNL_Main.Controls.Add(form);
+			form.Dock = DockStyle.Fill;
+			m_Order.InitControls();
 		}
 
 		private string WindowPositionFile()
