@@ -5,7 +5,8 @@ public partial class HN_Manager
 {
     /// <summary>
     /// A new accumulated order made of the orders given (the main window's New accumulated order):
-    /// each order becomes part of it and its articles are added to it in the kernel.
+    /// each order is read, becomes part of it and has its articles added to it in the kernel, then
+    /// the orders are closed again (HN_Order.CleanOrdersToAccumulate).
     /// </summary>
     public unsafe HN_TreeNode CreatePermanentDataOrder(OrderList orders)
     {
@@ -15,13 +16,16 @@ public partial class HN_Manager
         HN_Order accumulated = node?.ItemData as HN_Order;
         if (accumulated == null)
             return node;
+        HN_PtObjectList locked = new HN_PtObjectList();
         for (int i = 0; i < orders.Count(); i++)
         {
             HN_Order order = orders[i];
+            order.OpenCCSObjectFromDB(false);
             if (order.GetOrder() != null && accumulated.GetOrder() != null)
                 Module1.H_OrderNew_Accumulate(accumulated.GetOrder(), order.GetOrder());
             order.IsPartOfAccumOrder = true;
         }
+        HN_Order.CleanOrdersToAccumulate(orders, locked);
         return node;
     }
 }
