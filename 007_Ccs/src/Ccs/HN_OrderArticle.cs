@@ -7,7 +7,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderPieceArticle.
     /// </summary>
-    public class HN_OrderPieceArticle : HN_OrderArticle
+    public partial class HN_OrderPieceArticle : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -22,7 +22,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderPieceArticle(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -125,7 +125,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderLengthArticle.
     /// </summary>
-    public class HN_OrderLengthArticle : HN_OrderArticle
+    public partial class HN_OrderLengthArticle : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -140,7 +140,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderLengthArticle(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -215,7 +215,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderSurfaceArticle.
     /// </summary>
-    public class HN_OrderSurfaceArticle : HN_OrderArticle
+    public partial class HN_OrderSurfaceArticle : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -286,7 +286,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderFixedGlazing.
     /// </summary>
-    public class HN_OrderFixedGlazing : HN_OrderArticle
+    public partial class HN_OrderFixedGlazing : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -301,7 +301,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderFixedGlazing(m_pManager, this, aCurrentList);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -351,7 +351,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderMetalSheet.
     /// </summary>
-    public class HN_OrderMetalSheet : HN_OrderFixedGlazing
+    public partial class HN_OrderMetalSheet : HN_OrderFixedGlazing
     {
         /// <summary>
         /// This field is never assigned in the code shown, so Code returns whatever it holds, which
@@ -402,7 +402,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderGlassTable.
     /// </summary>
-    public class HN_OrderGlassTable : HN_OrderFixedGlazing
+    public partial class HN_OrderGlassTable : HN_OrderFixedGlazing
     {
         /// <summary>
         /// Edits an article from article list.
@@ -419,7 +419,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderGlassTable(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -555,7 +555,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderVulcanizedFrame.
     /// </summary>
-    public class HN_OrderVulcanizedFrame : HN_OrderArticle
+    public partial class HN_OrderVulcanizedFrame : HN_OrderArticle
     {
         /// <summary>
         /// Edits an article from article list.
@@ -570,7 +570,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderVulcanizedFrame(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
@@ -610,7 +610,7 @@ namespace Ccs
     /// <summary>
     /// Class HN_OrderConstructionArticle.
     /// </summary>
-    public class HN_OrderConstructionArticle : HN_OrderArticle
+    public partial class HN_OrderConstructionArticle : HN_OrderArticle
     {
         /// <summary>
         /// Constructor for type HN_OrderConstructionArticle.
@@ -654,7 +654,7 @@ namespace Ccs
             lDialog = new Dlg_WF_OrderConstructionArticle(m_pManager, this, aCurrentList, false);
             if (lDialog != null)
             {
-                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (lDialog.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                     lResult = 1;
                 lDialog.Dispose();
             }
