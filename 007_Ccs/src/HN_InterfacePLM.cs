@@ -1,6 +1,6 @@
 using System;
 
-public class HN_InterfacePLM
+public partial class HN_InterfacePLM
 {
     private HN_InterfacePLM()
     {

@@ -43,7 +43,7 @@ namespace Ccs
 
         private void BT_ChangeCodeNumberFromFile_Click(object sender, EventArgs e)
         {
-            if (CheckAloneOnDb())
+            if (AskAloneOnDB())
             {
                 // The dialog is disabled while the file-based renumbering dialog is open and
                 // re-enabled afterwards. The refresh flag is set whether or not anything was

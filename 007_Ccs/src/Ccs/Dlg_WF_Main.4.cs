@@ -168,10 +168,10 @@ namespace Ccs
             // Emptied here because the job "new item" submenu is not offered in this mode.
             this.MI_JobItemNew.SubItems.Clear();
 
-            this.MI_ThermalStandaloneGlassTables.Text = hn_Translation.Get(1471, "__Glass/Panel Tables", false);
-            this.MI_ThermalStandaloneAdresses.Text = hn_Translation.Get(1431, "__Addresses", false);
-            this.MI_ThermalStandaloneResults.Text = hn_Translation.Get(224, "__Thermal Results", false);
-            this.MI_ThermalStandaloneSolarProtections.Text = hn_Translation.Get(1707, "__Solar Protection", false);
+            this.MI_ThermalStandaloneGlassTables.Text = hn_Translation.Get(1471, "__Glass/Panel Tables");
+            this.MI_ThermalStandaloneAdresses.Text = hn_Translation.Get(1431, "__Addresses");
+            this.MI_ThermalStandaloneResults.Text = hn_Translation.Get(224, "__Thermal Results");
+            this.MI_ThermalStandaloneSolarProtections.Text = hn_Translation.Get(1707, "__Solar Protection");
 
             this.MI_ImportPriceUpdate.Visible = false;
             this.MI_ImportGlassPriceUpdate.Visible = false;

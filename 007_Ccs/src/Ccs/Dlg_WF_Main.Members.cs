@@ -241,7 +241,7 @@ namespace Ccs
         {
             if (InvokeValidation())
             {
-                using (Dlg_WF_ExportPermanentData dlg = new Dlg_WF_ExportPermanentData(Manager))
+                using (Velranex.Dlg_WF_ExportPermanentData dlg = new Velranex.Dlg_WF_ExportPermanentData(Manager))
                     dlg.ShowDialog();
             }
         }

@@ -227,7 +227,7 @@ namespace Ccs
 				if (iFactory != null)
 				{
 					controlRibbonVisible = true;
-					m_pManager.AddRibbonTab(iFactory.RibbonProvider);
+					m_pManager.AddRibbonTab(iFactory.RibbonProvider.GetRibbonTabItem());
 				}
 			}
 		}
@@ -241,7 +241,7 @@ namespace Ccs
 				if (iFactory != null)
 				{
 					controlRibbonVisible = false;
-					m_pManager.RemoveRibbonTab(iFactory.RibbonProvider);
+					m_pManager.RemoveRibbonTab(iFactory.RibbonProvider.GetRibbonTabItem());
 				}
 			}
 		}

@@ -38,7 +38,7 @@ namespace Ccs {
         }
 
         public virtual void EnabledDisabledControls(bool aEnabled) {
-            DialogHelpers.EnabledDisabledControlsForm(Controls, aEnabled);
+            Module1.EnabledDisabledControlsForm(Controls, aEnabled);
         }
 
         public virtual void InsertFormInPanel() {

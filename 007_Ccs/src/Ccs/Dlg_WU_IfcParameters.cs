@@ -45,7 +45,7 @@ namespace Ccs
       using (HN_Translation translation = new HN_Translation("IFCDAT_DLG"))
       {
         // The control's current text is passed as the fallback when no translation is found.
-        checkBoxHD.Text = translation.Get((uint)36, checkBoxHD.Text);
+        checkBoxHD.Text = translation.Get(36, checkBoxHD.Text);
         checkBoxTreatments.Text = translation.Get(37, checkBoxTreatments.Text);
         checkBoxSurfacic.Text = translation.Get(38, checkBoxSurfacic.Text);
       }

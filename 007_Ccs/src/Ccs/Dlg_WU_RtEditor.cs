@@ -597,7 +597,7 @@ namespace Ccs
         private unsafe void editor()
         {
             this.RT_Comments_Leave(null, null);
-            using (var dialog = new Dlg_WF_RtfEditor((SelectionValue*)this.m_sCommentMFC, this.m_sComment, this.m_pManager))
+            using (var dialog = new Dlg_WF_RtfEditor((global::SelectionValue*)this.m_sCommentMFC, this.m_sComment, this.m_pManager))
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {

@@ -2,7 +2,7 @@ using System;
 
 namespace Ccs
 {
-  public class HN_ListObject : IDisposable
+  public partial class HN_ListObject : IDisposable
   {
     private string m_sCode;
     private string m_sDescription;

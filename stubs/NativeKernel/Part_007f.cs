@@ -1,0 +1,195 @@
+// Native kernel stand-in (part of stubs/NativeKernel, see its README line): the native types of the
+// 007 main window's dialogs whose fields those dialogs read as typed values. Opaque as the others;
+// only the fields the dialogs use are laid out.
+using System.Runtime.InteropServices;
+
+/// The DXF/DWG/PDF export settings: the DWG version byte and the DXF parameter table.
+[StructLayout(LayoutKind.Sequential, Size = 128)] public unsafe struct H_DxfConfig { public byte* phn; public H_SMPTable tc_Parameters; }
+
+internal unsafe partial class Module1
+{
+    /// The list of dimension configurations of a target (0 ASCII, 1 parts lists, 2 construction).
+    internal static H_DimConfigurationDBList* pmb(H_DimConfigurations* configurations, int target) { return (H_DimConfigurationDBList*)NativeHeap.Block(sizeof(H_DimConfigurationDBList)); }
+    /// A slot of a target's list (0 the target itself, 1..7 the dimension kinds).
+    internal static void* plz(H_DimConfigurationDBList* list, int slot) { return (void*)NativeHeap.Block(64); }
+    internal static void* plz(H_DimConfigurationDBList* list, uint slot) { return (void*)NativeHeap.Block(64); }
+}
+
+/// The kernel's collection of option sets; the PLM dialog reads the fabricators' set from it.
+internal sealed class HN_OptionCollectionMngr
+{
+    private static readonly HN_OptionCollectionMngr s_Instance = new HN_OptionCollectionMngr();
+    private readonly HN_FabricatorOptions m_FabricatorsOptions = new HN_FabricatorOptions();
+    internal static HN_OptionCollectionMngr GetInstance() { return s_Instance; }
+    internal HN_FabricatorOptions GetFabricatorsOptions() { return m_FabricatorsOptions; }
+}
+
+/// The fabricators' options; the PLM settings name the fabricator whose articles the PLM search
+/// fills (none chosen: 0).
+internal sealed class HN_FabricatorOptions
+{
+    internal sealed class PLMSettings { internal readonly HN_IntOption FabricatorOption = new HN_IntOption(); }
+    private readonly PLMSettings m_PLM = new PLMSettings();
+    internal static HN_FabricatorOptions GetOptions(HN_FabricatorOptions options) { return options; }
+    internal PLMSettings HN_PLM_Settings() { return m_PLM; }
+}
+
+internal sealed class HN_IntOption { internal int Value; }
+
+/// The kernel's configuration as the general options dialog reads it. The automatic job numbering
+/// is a licensed module: the stand-in's licence manager grants no module, so it is off (0).
+internal static unsafe class CcsNative
+{
+    internal static void* GetConfig() { return (void*)NativeHeap.Block(64); }
+    internal static int GetAutomaticNumbering(void* config) { return 0; }
+}
+
+/// The parameters of the dialog that asks for a new data code: its layout mode.
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public E_INPUT_DATA_CODE_UI_TYPE eIdUIType; }
+
+/// The kernel's list helpers that the Excel headers dialog uses on its native header list.
+internal static unsafe class NativeHelpers
+{
+    /// Removes an element from a native list (the stand-in's lists are opaque blocks: nothing to unlink).
+    internal static void RemoveFromList(H_List* list, void* element) { }
+    /// Moves an element of a native array from one index to another (opaque here as well).
+    internal static void MoveInArray(H_Parray* array, int from, int to) { }
+}
+
+/// The kernel functions that the main window's dialogs (ccs-main) call. The kernel's database and
+/// documents are not rebuilt: a query answers "none" (false, 0, an empty block, null text), and a
+/// command that writes into the database or a document leaves it as it is.
+internal unsafe partial class Module1
+{
+    // ---- attend data (Dlg_WF_AttentPermanentData, Dlg_WF_AttentPermanentDataFromFile, Dlg_WF_Main)
+    internal static bool ChangePermanentDataCodeNumber(CCS_pt_type type, string currentObject) { return false; }
+    internal static bool ChangePermanentDataCode(CCS_pt_type type, string code, string newCode, bool duplicate) { return false; }
+    internal static bool PermanentDataCodeExists(CCS_pt_type type, string code) { return false; }
+    internal static void RefreshCustomerPalettes() { }
+    /// An empty job code: every job.
+    internal static void UpdateMaterialsInJobs(string jobCode) { }
+    internal static void ChangePermanentDataCurrency(bool allDataTypes, CCS_pt_type type, DbIdHandle* currency) { }
+    internal static void GenerateRealisticDrawings(CCS_pt_type type) { }
+    internal static void CalculateGlassTableStaticsData() { }
+    internal static void ExportDynamicSelectionGroups(CCS_pt_type type, string fileName) { }
+    internal static void UpdatePermanentDataType(bool lengthArticles, bool pieceArticles, bool glassTables, bool silent) { }
+    internal static int CCS3DGETIntoDB() { return 0; }
+    internal static bool IsWateringSystemInventoried() { return false; }
+    internal static string OpenPermanentDataPicker(CCS_pt_type type) { return null; }
+
+    // ---- batch export settings and drawing selection
+    internal static string GetDxfConfigFilesPath(H_DxfConfig* config) { return null; }
+    internal static void SetDxfConfigFilesPath(H_DxfConfig* config, string path) { }
+    internal static int JobItemDrawingCount(H_JobItemList* jobItems) { return 0; }
+    internal static string JobItemDrawingJobItemNumber(H_JobItemList* jobItems, int index) { return null; }
+    internal static string JobItemDrawingName(H_JobItemList* jobItems, int index) { return null; }
+    internal static bool PrintJobItemDrawing(H_JobItemList* jobItems, int index) { return false; }
+    internal static bool ExportJobItemDrawingDwg(H_JobItemList* jobItems, int index, string fileName, int version) { return false; }
+    internal static bool ExportJobItemDrawingDxf(H_JobItemList* jobItems, int index, string fileName, int textMode) { return false; }
+    internal static bool ExportJobItemDrawingPdf(H_JobItemList* jobItems, int index, string fileName) { return false; }
+
+    // ---- dimension configuration (a slot of a target's list)
+    internal static bool DimConfigIsActive(void* slot) { return false; }
+    internal static double DimConfigTextHeight(void* slot) { return 0; }
+    internal static double DimConfigArrowSize(void* slot) { return 0; }
+    internal static int DimConfigArrowStyle(void* slot) { return 0; }
+    internal static void DimConfigSetArrowStyle(void* slot, int style) { }
+    internal static int DimConfigColor(void* slot) { return 0; }
+    internal static bool DimConfigOffsetActive(void* slot) { return false; }
+    internal static bool DimConfigTotalActive(void* slot) { return false; }
+    internal static bool DimConfigAxisActive(void* slot) { return false; }
+    internal static bool DimConfigAngleActive(void* slot) { return false; }
+    internal static bool DimConfigProjectionActive(void* slot) { return false; }
+
+    // ---- Excel headers and export
+    internal static H_ExcelHeader* AddExcelHeader(H_ExcelHeaderList* headers) { return (H_ExcelHeader*)NativeHeap.Block(sizeof(H_ExcelHeader)); }
+    internal static H_ExcelHeader* ExcelHeaderAt(H_ExcelHeaderList* headers, int index) { return (H_ExcelHeader*)NativeHeap.Block(sizeof(H_ExcelHeader)); }
+    internal static string ExcelHeaderTitle(H_ExcelHeader* header) { return null; }
+    internal static string ExcelHeaderUser(H_ExcelHeader* header) { return null; }
+    internal static string ExcelHeaderComment(H_ExcelHeader* header) { return null; }
+    internal static void SetExcelHeaderTitle(H_ExcelHeader* header, string title) { }
+    internal static void SetExcelHeaderComment(H_ExcelHeader* header, string comment) { }
+    internal static int ExcelHeaderEntryCount(H_ExcelHeader* header) { return 0; }
+    internal static int ExcelHeaderEntryId(H_ExcelHeader* header, int index) { return 0; }
+    internal static void ClearExcelHeaderEntries(H_ExcelHeader* header) { }
+    internal static void AddExcelHeaderEntry(H_ExcelHeader* header, int id) { }
+    internal static int CostListCount(H_CostList* costList) { return 0; }
+    internal static string CostListLineText(H_CostList* costList, int index) { return null; }
+    internal static int CostListLineLevel(H_CostList* costList, int index) { return 0; }
+    internal static int CostListDiscountCount(H_CostList* costList) { return 0; }
+    internal static string CostListDiscountText(H_CostList* costList, int index) { return null; }
+    internal static void ExportJobCostsToExcel(Ccs.HN_Job job, int header, bool vertical, string fileName) { }
+
+    // ---- import of a job with its data, load of permanent data, local sourcing
+    internal static HN_ExchangeEntities* LoadExchangeEntities(string folder) { return (HN_ExchangeEntities*)NativeHeap.Block(sizeof(HN_ExchangeEntities)); }
+    internal static void FillListFromExchangeEntities(HN_ExchangeEntities* entities, HN_List list, PtLockSpec* locks) { }
+    internal static void ImportExchangeEntity(HN_ExchangeEntities* entities, CCS_pt_type type, string code) { }
+    internal static void UnlockExchangeEntities(PtLockSpec* locks) { }
+    internal static H_DbIndexTextList* ReadPermanentDataFile(CCS_pt_type type, string path) { return (H_DbIndexTextList*)NativeHeap.Block(sizeof(H_DbIndexTextList)); }
+    internal static int DbIndexTextListCount(H_DbIndexTextList* list) { return 0; }
+    internal static H_DbIndexText* DbIndexTextListAt(H_DbIndexTextList* list, int index) { return (H_DbIndexText*)NativeHeap.Block(sizeof(H_DbIndexText)); }
+    internal static void ReleaseDbIndexTextList(H_DbIndexTextList* list) { }
+    internal static bool ImportPermanentDataItem(CCS_pt_type type, H_DbIndexTextList* content, int index, PermanentData* merged) { return false; }
+    internal static PermanentData* MergePermanentData(CCS_pt_type type, H_DbIndexTextList* content, int index) { return null; }
+    internal static string LocalSourcingFileCode(string fileName) { return null; }
+    internal static string LocalSourcingFileDescription(string fileName) { return null; }
+    internal static bool ImportLocalSourcingFile(string fileName, bool deleteFirst) { return false; }
+
+    // ---- input of a data code, language texts
+    internal static void SetInputDataCodeResult(H_WinFormInputDataCode* parameters, int library, string code, string from) { }
+
+    // ---- general options
+    internal static int GetCurrentOrderNumber() { return 0; }
+    internal static int GetHighestOrderNumber() { return 0; }
+    internal static void SetCurrentOrderNumber(int number) { }
+    internal static int JobNumberingVariableCount() { return 0; }
+    internal static string JobNumberingVariableDescription(int index) { return null; }
+    internal static string JobNumberingVariableToken(int index) { return null; }
+    internal static bool GetAutomaticNumberingActive() { return false; }
+    internal static string GetAutomaticNumberingFormat() { return null; }
+    internal static int GetAutomaticNumberingNextNumber() { return 0; }
+    internal static void SetAutomaticNumbering(bool active, string format, int nextNumber) { }
+    internal static string MakeJobNumberExample(string format, int number) { return null; }
+    internal static string GetDefaultDocumentPath() { return null; }
+    internal static void SetDefaultDocumentPath(string path) { }
+    internal static bool GetRecycleBinDisabled() { return false; }
+    internal static void SetRecycleBinDisabled(bool disabled) { }
+    internal static double GetPricePerKg() { return 0; }
+    internal static int GetPricePerKgCurrency() { return 0; }
+    internal static void SetPricePerKg(double price, int currency) { }
+    internal static void SetPriceAndCurrency(H_Price* price, double value, int currency) { }
+
+    // ---- print all documents
+    internal static bool PrintAllDocuments_GetPrint(H_PrintAllDocuments* settings, int document) { return false; }
+    internal static bool PrintAllDocuments_GetPreview(H_PrintAllDocuments* settings, int document) { return false; }
+    internal static void PrintAllDocuments_SetPrint(H_PrintAllDocuments* settings, int document, bool print) { }
+    internal static void PrintAllDocuments_SetPreview(H_PrintAllDocuments* settings, int document, bool preview) { }
+    internal static string PrintAllDocuments_GetTextId(H_PrintAllDocuments* settings, int text) { return null; }
+    internal static void PrintAllDocuments_SetTextId(H_PrintAllDocuments* settings, int text, string id) { }
+
+    // ---- statics settings of a country
+    internal static double StaticConfig_GetValue(H_StaticConfig* config, int index) { return 0; }
+    internal static void StaticConfig_SetValue(H_StaticConfig* config, int index, double value) { }
+    internal static bool StaticConfig_GetVerticalCalculation(H_StaticConfig* config) { return false; }
+    internal static void StaticConfig_SetVerticalCalculation(H_StaticConfig* config, bool vertical) { }
+    internal static bool StaticConfig_GetGlazingPositionAbsolute(H_StaticConfig* config) { return false; }
+    internal static void StaticConfig_SetGlazingPositionAbsolute(H_StaticConfig* config, bool absolute) { }
+    internal static bool StaticConfig_GetMullionJointRigid(H_StaticConfig* config) { return false; }
+    internal static void StaticConfig_SetMullionJointRigid(H_StaticConfig* config, bool rigid) { }
+
+    // ---- balustrade segment
+    internal static string[] BalustradeEdgeTypes(H_Framework* framework) { return null; }
+    internal static string[] BalustradeInfillTypes(H_Framework* framework) { return null; }
+    internal static double BalustradeSegmentLength(H_BalustradeSegment* segment) { return 0; }
+    internal static double BalustradeSegmentSlabOffset(H_BalustradeSegment* segment) { return 0; }
+    internal static double BalustradeSegmentBalusterInteraxis(H_BalustradeSegment* segment) { return 0; }
+    internal static double BalustradeSegmentDrillingInteraxis(H_BalustradeSegment* segment) { return 0; }
+    internal static void SetBalustradeSegmentDimension(H_BalustradeSegment* segment, double length, bool slabDimension, double slabOffset, double balusterInteraxis, double drillingInteraxis, int frames, int alignment, string edgeType, string infillType) { }
+
+    // ---- main window, job items, PLM
+    internal static void RemoveHPObjectFromMemoryList(CCS_pt_type type, string code) { }
+    internal static void RemoveOriginalHPObjectFromMemoryList(CCS_pt_type type, string code) { }
+    internal static void CleanupMemoryLists() { }
+    internal static void AddJobItemArticleCommand(H_JobItem* jobItem, H_ConstructionCommand* command, ConstructionCommandType type, string article, bool edit) { }
+    internal static void SetPieceArticleTechnicalDescription(fabricator_type fabricator, string articleNumber, string isoCode, string text) { }
+}
