@@ -23,7 +23,7 @@ public partial class HN_InterfacePLM
                     continue;
                 string text = Convert.ToString(row[column]).Trim();
                 if (text != "")
-                    Module1.SetPieceArticleTechnicalDescription(fabricator, number, ParseIsoCode(column.ColumnName), text);
+                    Module1.SetPieceArticleTechnicalDescription((int)fabricator, number, ParseIsoCode(column.ColumnName), text);
             }
         }
     }

@@ -1,40 +1,9 @@
-// Native kernel stand-in (part of stubs/NativeKernel, see its README line): the native types of the
-// 007 main window's dialogs whose fields those dialogs read as typed values. Opaque as the others;
-// only the fields the dialogs use are laid out.
+// Native kernel stand-in (part of stubs/NativeKernel): what the 007 main window's dialogs (ccs-main)
+// call on the native kernel and that no file declares: the general options' licensed numbering flag,
+// the list helpers of the Excel headers and the kernel functions of the dialogs. The typed native
+// types and functions that replace entries of Generated.cs are in Part_007f.Typed.cs.pending (see
+// there). Opaque as the rest of the stand-in.
 using System.Runtime.InteropServices;
-
-/// The DXF/DWG/PDF export settings: the DWG version byte and the DXF parameter table.
-[StructLayout(LayoutKind.Sequential, Size = 128)] public unsafe struct H_DxfConfig { public byte* phn; public H_SMPTable tc_Parameters; }
-
-internal unsafe partial class Module1
-{
-    /// The list of dimension configurations of a target (0 ASCII, 1 parts lists, 2 construction).
-    internal static H_DimConfigurationDBList* pmb(H_DimConfigurations* configurations, int target) { return (H_DimConfigurationDBList*)NativeHeap.Block(sizeof(H_DimConfigurationDBList)); }
-    /// A slot of a target's list (0 the target itself, 1..7 the dimension kinds).
-    internal static void* plz(H_DimConfigurationDBList* list, int slot) { return (void*)NativeHeap.Block(64); }
-    internal static void* plz(H_DimConfigurationDBList* list, uint slot) { return (void*)NativeHeap.Block(64); }
-}
-
-/// The kernel's collection of option sets; the PLM dialog reads the fabricators' set from it.
-internal sealed class HN_OptionCollectionMngr
-{
-    private static readonly HN_OptionCollectionMngr s_Instance = new HN_OptionCollectionMngr();
-    private readonly HN_FabricatorOptions m_FabricatorsOptions = new HN_FabricatorOptions();
-    internal static HN_OptionCollectionMngr GetInstance() { return s_Instance; }
-    internal HN_FabricatorOptions GetFabricatorsOptions() { return m_FabricatorsOptions; }
-}
-
-/// The fabricators' options; the PLM settings name the fabricator whose articles the PLM search
-/// fills (none chosen: 0).
-internal sealed class HN_FabricatorOptions
-{
-    internal sealed class PLMSettings { internal readonly HN_IntOption FabricatorOption = new HN_IntOption(); }
-    private readonly PLMSettings m_PLM = new PLMSettings();
-    internal static HN_FabricatorOptions GetOptions(HN_FabricatorOptions options) { return options; }
-    internal PLMSettings HN_PLM_Settings() { return m_PLM; }
-}
-
-internal sealed class HN_IntOption { internal int Value; }
 
 /// The kernel's configuration as the general options dialog reads it. The automatic job numbering
 /// is a licensed module: the stand-in's licence manager grants no module, so it is off (0).
@@ -43,9 +12,6 @@ internal static unsafe class CcsNative
     internal static void* GetConfig() { return (void*)NativeHeap.Block(64); }
     internal static int GetAutomaticNumbering(void* config) { return 0; }
 }
-
-/// The parameters of the dialog that asks for a new data code: its layout mode.
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public E_INPUT_DATA_CODE_UI_TYPE eIdUIType; }
 
 /// The kernel's list helpers that the Excel headers dialog uses on its native header list.
 internal static unsafe class NativeHelpers
@@ -118,11 +84,11 @@ internal unsafe partial class Module1
     internal static int CostListLineLevel(H_CostList* costList, int index) { return 0; }
     internal static int CostListDiscountCount(H_CostList* costList) { return 0; }
     internal static string CostListDiscountText(H_CostList* costList, int index) { return null; }
-    internal static void ExportJobCostsToExcel(Ccs.HN_Job job, int header, bool vertical, string fileName) { }
+    internal static void ExportJobCostsToExcel(object job, int header, bool vertical, string fileName) { }
 
     // ---- import of a job with its data, load of permanent data, local sourcing
     internal static HN_ExchangeEntities* LoadExchangeEntities(string folder) { return (HN_ExchangeEntities*)NativeHeap.Block(sizeof(HN_ExchangeEntities)); }
-    internal static void FillListFromExchangeEntities(HN_ExchangeEntities* entities, HN_List list, PtLockSpec* locks) { }
+    internal static void FillListFromExchangeEntities(HN_ExchangeEntities* entities, object list, PtLockSpec* locks) { }
     internal static void ImportExchangeEntity(HN_ExchangeEntities* entities, CCS_pt_type type, string code) { }
     internal static void UnlockExchangeEntities(PtLockSpec* locks) { }
     internal static H_DbIndexTextList* ReadPermanentDataFile(CCS_pt_type type, string path) { return (H_DbIndexTextList*)NativeHeap.Block(sizeof(H_DbIndexTextList)); }
@@ -191,5 +157,5 @@ internal unsafe partial class Module1
     internal static void RemoveOriginalHPObjectFromMemoryList(CCS_pt_type type, string code) { }
     internal static void CleanupMemoryLists() { }
     internal static void AddJobItemArticleCommand(H_JobItem* jobItem, H_ConstructionCommand* command, ConstructionCommandType type, string article, bool edit) { }
-    internal static void SetPieceArticleTechnicalDescription(fabricator_type fabricator, string articleNumber, string isoCode, string text) { }
+    internal static void SetPieceArticleTechnicalDescription(int fabricator, string articleNumber, string isoCode, string text) { }
 }

@@ -1795,6 +1795,7 @@ namespace Ccs
             this.MI_MenuEditSaveToFile_RB.Click += new EventHandler(this.SaveJobToFile_Click);
             this.MI_MenuEditSendToRecycleBin.Click += new EventHandler(this.SendToRecycleBin);
             this.MI_MenuEditDelete.Click += new EventHandler(this.Delete_ClickObject);
+            this.MI_MenuEditExecute.Click += new EventHandler(this.BT_Construction_Click);
             this._RB_Btn_Tools_Delete.Click += new EventHandler(this.SendToRecycleBin);
             this.TrwGroup.KeyDown += this.TrwGroup_KeyDown;
             this._RB_Btn_AddMacroConstruction.Click += new EventHandler(this._RB_Btn_AddMacroConstruction_Click);
