@@ -153,9 +153,6 @@ internal unsafe partial class Module1
     internal static void SetBalustradeSegmentDimension(H_BalustradeSegment* segment, double length, bool slabDimension, double slabOffset, double balusterInteraxis, double drillingInteraxis, int frames, int alignment, string edgeType, string infillType) { }
 
     // ---- main window, job items, PLM
-    internal static void RemoveHPObjectFromMemoryList(CCS_pt_type type, string code) { }
-    internal static void RemoveOriginalHPObjectFromMemoryList(CCS_pt_type type, string code) { }
-    internal static void CleanupMemoryLists() { }
     internal static void AddJobItemArticleCommand(H_JobItem* jobItem, H_ConstructionCommand* command, ConstructionCommandType type, string article, bool edit) { }
     internal static void SetPieceArticleTechnicalDescription(int fabricator, string articleNumber, string isoCode, string text) { }
 }
