@@ -213,7 +213,6 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingItemInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingTypeInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfConfig { public byte* phn; public long tc_Parameters; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EPD_Collection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ERPExportConfig { }
@@ -393,7 +392,7 @@ public enum H_ResultDestination { ALVETEC, EMAIL, PRINTER }
 public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_ARTICLE_RESULT, ARTICLE, ARTICLE_SURFACE_FINISH, FITTINGS, HE_RESULT_DATA_TYPE_ERROR, HE_RESULT_FORMULA_ERROR, HE_RESULT_NO_ERRORS, HE_RESULT_NONE, LENGTH_ARTICLE_RESULT, NONE, olpSurfaceFinish, PIECE_ARTICLE_RESULT, PROFILES, SURFACE_FINISH }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RodPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RotationProperty { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SMPTable { public byte m_TextImageMode; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SMPTable { public int m_TextImageMode; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SUPPLIER { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SceneCallback { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SearchAndReplaceDataResult { }
@@ -509,7 +508,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
   internal static void* GetSelection(global::H_ViewWnd* a0) { return (void*)NativeHeap.Block(8); }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WebServicesSapStock { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindowModel { }
@@ -1837,7 +1835,7 @@ internal unsafe partial class Module1 {
   internal static void DisableDBCache(void* a0) { }
   internal static void DisplayOpeningWidth(global::H_Construction* a0) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
-  internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_DxfConfig* DxfConfig() { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
   internal static void EditRTFString(global::std.da* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
@@ -2662,7 +2660,7 @@ internal unsafe partial class Module1 {
   internal static bool lwv(void* a0, int a1) { return default; }
   internal static void lxk(global::H_ViewWnd* a0, global::E_RendererType a1) { }
   internal static global::H_Profiles16.H_Profiles.H_Drawing* lyp(global::H_Profiles16.H_Profiles.H_Drawing* a0) { return (global::H_Profiles16.H_Profiles.H_Drawing*)NativeHeap.Block(sizeof(global::H_Profiles16.H_Profiles.H_Drawing)); }
-  internal static void mbx(void* a0, global::H_DxfConfig* a1) { }
+  internal static void mbx(global::H_DxfConfig* a0, global::H_DxfConfig* a1) { }
   internal static void mch(global::H_DimConfigurations* a0, global::H_DimConfigurations* a1) { }
   internal static global::H_DimConfigurations* mci(void* a0) { return (global::H_DimConfigurations*)NativeHeap.Block(sizeof(global::H_DimConfigurations)); }
   internal static void memmove(void* a0, void* a1, ulong a2) { }
@@ -2863,10 +2861,10 @@ internal unsafe partial class Module1 {
   internal static int pfo(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static object pfq(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static global::H_DbId* pjk(global::HP_Article* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void* pko(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkp(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkq(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkr(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pko(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pkp(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pkq(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pkr(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void pks(void* a0, double a1) { }
   internal static void pkt(void* a0, double a1) { }
   internal static void pku(void* a0, bool a1) { }
@@ -2879,9 +2877,6 @@ internal unsafe partial class Module1 {
   internal static void plb(void* a0, int a1) { }
   internal static void plc(global::H_Construction* a0, bool a1) { }
   internal static void pld(void* a0, bool a1) { }
-  internal static void* plz(void* a0, int a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* plz(global::H_DimConfigurationDBList* a0, uint a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* pmb(global::H_DimConfigurations* a0, int a1) { return (void*)NativeHeap.Block(8); }
   internal static void* pmd(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static double pmp(void* a0) { return default; }
   internal static char* pqc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
@@ -3784,11 +3779,6 @@ internal static unsafe partial class H_Tree {
 }
 internal static unsafe partial class HN_PartsList {
   internal static void* GetDefaultTables() { return (void*)NativeHeap.Block(8); }
-}
-internal static unsafe partial class HN_FabricatorOptions {
-}
-internal static unsafe partial class HN_OptionCollectionMngr {
-  internal static void* GetInstance() { return (void*)NativeHeap.Block(8); }
 }
 internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }

@@ -1,8 +1,7 @@
 // Native kernel stand-in (part of stubs/NativeKernel): what the 007 main window's dialogs (ccs-main)
 // call on the native kernel and that no file declares: the general options' licensed numbering flag,
-// the list helpers of the Excel headers and the kernel functions of the dialogs. The typed native
-// types and functions that replace entries of Generated.cs are in Part_007f.Typed.cs.pending (see
-// there). Opaque as the rest of the stand-in.
+// the list helpers of the Excel headers and the kernel functions of the dialogs (the typed native
+// types in place of generated entries are in Part_007f.Typed.cs). Opaque as the rest of the stand-in.
 using System.Runtime.InteropServices;
 
 /// The kernel's configuration as the general options dialog reads it. The automatic job numbering

@@ -1,10 +1,8 @@
 // Native kernel stand-in (part of stubs/NativeKernel), typed pieces of the 007 main window's dialogs
-// (ccs-main) that replace entries the generator wrote untyped into Generated.cs: the fields of the
-// DXF settings and of the data-code dialog's parameters that the dialogs read as typed values, the
-// dimension configuration lists, and the fabricators' options of the PLM dialog. PENDING: rename to
-// Part_007f.Typed.cs and then rerun stubs/NativeKernelGen/gen.sh, which drops the untyped entries
-// (H_DxfConfig, H_WinFormInputDataCode, Module1.pmb/plz, HN_OptionCollectionMngr,
-// HN_FabricatorOptions) from Generated.cs; before that both would declare them.
+// (ccs-main) in place of entries that the generator wrote untyped into Generated.cs: the fields of
+// the DXF settings and of the data-code dialog's parameters that the dialogs read as typed values,
+// the dimension configuration lists, and the fabricators' options of the PLM dialog. The generator
+// (stubs/NativeKernelGen) leaves out what this file declares.
 using System.Runtime.InteropServices;
 
 /// The DXF/DWG/PDF export settings: the DWG version byte and the DXF parameter table.
