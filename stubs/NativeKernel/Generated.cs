@@ -86,7 +86,6 @@ public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_GlassTable { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_LanguageText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_ModelType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HM_SurfaceFinish { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
 public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ViewProviderFactory { }
@@ -186,8 +185,6 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CsysOn3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexTextList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbTypeId { }
@@ -209,7 +206,6 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingItemInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DrawingTypeInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfConfig { public byte* phn; public long tc_Parameters; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DxfInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EPD_Collection { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ERPExportConfig { }
@@ -316,7 +312,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderMetalSheet { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderNew { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderOriginEntity { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OrderVulcanizedFrame { public double dQuantToOrder; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_OtherConfiguration { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PVariableList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PanePart { }
@@ -327,6 +322,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Part { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsListInDGConfiguration {
+  internal static void ActualizeAllTypesVisibilities(global::H_PartsListInDGConfiguration* a0, global::H_PartsListTypeConfiguration* a1) { }
   internal static void Destroy(global::H_PartsListInDGConfiguration* a0) { }
   internal static void delete(global::H_PartsListInDGConfiguration* a0) { }
  }
@@ -370,7 +366,7 @@ public enum H_ResultDestination { ALVETEC, EMAIL, PRINTER }
 public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_ARTICLE_RESULT, ARTICLE, ARTICLE_SURFACE_FINISH, FITTINGS, HE_RESULT_DATA_TYPE_ERROR, HE_RESULT_FORMULA_ERROR, HE_RESULT_NO_ERRORS, HE_RESULT_NONE, LENGTH_ARTICLE_RESULT, NONE, olpSurfaceFinish, PIECE_ARTICLE_RESULT, PROFILES, SURFACE_FINISH }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RodPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RotationProperty { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SMPTable { public byte m_TextImageMode; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SMPTable { public int m_TextImageMode; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SUPPLIER { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SceneCallback { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SearchAndReplaceDataResult { }
@@ -395,7 +391,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticlePiece { public long Item; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteria { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteriaItemSet { public long m_pListExcludeArticle; public long m_pListSupplier; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticBeam {
   public enum BeamType { ES, La, LH, Lr, LV, LVL, Transversal, Unknown }
 }
@@ -487,7 +482,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
   internal static void* GetSelection(global::H_ViewWnd* a0) { return (void*)NativeHeap.Block(8); }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WebServicesSapStock { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindowModel { }
@@ -1324,7 +1318,6 @@ namespace std {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionInsertDXF { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbConditionC { }
-  [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DefinitionType { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DimensioningConfig { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Drawing { }
@@ -1835,7 +1828,7 @@ internal unsafe partial class Module1 {
   internal static void DrawDrawing(global::H_ViewWnd* a0, global::H_Drawing* a1, void* a2, global::System.IntPtr a3, int a4, int a5, bool a6) { }
   internal static void DrawDrawingInteractive(global::H_ViewWnd* a0, global::H_Drawing* a1, void* a2, global::System.IntPtr a3, int a4, int a5, void* a6, int a7, double a8) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
-  internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_DxfConfig* DxfConfig() { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
   internal static void EditConstruction(global::H_Construction* a0, int a1, global::Kernel.dotnet.HWND__* a2) { }
   internal static int EditConstructionCommand(global::H_ConstructionCommand* a0) { return default; }
   internal static int EditConstructionGlass(global::H_ConstructionDefinitionPane* a0, int a1) { return default; }
@@ -1852,10 +1845,12 @@ internal unsafe partial class Module1 {
   internal static void ExportConstructionToDAE(global::H_Construction* a0, string a1, bool a2) { }
   internal static void ExportConstructionToXml(global::H_Construction* a0, string a1, bool a2) { }
   internal static void ExportCountryCodes() { }
+  internal static int ExportPermanentData(global::CCS_pt_type a0, string[] a1, string a2, bool a3) { return default; }
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
   internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_DbId* FindSfDbIdByOrderCode(string a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static string FirstArticleFabricatorPrefix(global::H_CcsObjectHandler* a0, bool a1) { return default; }
   internal static string FirstArticlePartnerPrefix() { return default; }
   internal static void FormLanguageText_EditHistory(global::std.HP_FormLanguageText* a0) { }
@@ -1907,6 +1902,7 @@ internal unsafe partial class Module1 {
   internal static int GetCurrencyCount() { return default; }
   internal static int GetCurrencyId(int a0) { return default; }
   internal static void* GetDBManager() { return (void*)NativeHeap.Block(8); }
+  internal static int GetDataIntegrity(global::H_OrderArticle* a0, int a1) { return default; }
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
@@ -1957,7 +1953,10 @@ internal unsafe partial class Module1 {
   internal static global::H_IFCCuttingPlan* GetPlanV2(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static int GetPrefixSelectionMode(void* a0) { return default; }
   internal static global::CCS_pt_type GetPtType(void* a0) { return default; }
+  internal static double GetQuantCalc(global::H_OrderArticle* a0) { return default; }
+  internal static double GetQuantToOrder(global::H_OrderArticle* a0) { return default; }
   internal static short* GetRank(global::H_CrossSectionDimensionConfig* a0) { return (short*)NativeHeap.Block(sizeof(short)); }
+  internal static global::H_ResultType GetResultType(global::H_OrderArticle* a0) { return default; }
   internal static global::H_FrameworkHorizontalEditNode* GetStartNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
   internal static global::H_FrameworkVerticalEditNode* GetStartNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
   internal static global::H_SpecificArticleItem* GetSurfaceFinish(global::H_SpecificArticleLength* a0) { return (global::H_SpecificArticleItem*)NativeHeap.Block(sizeof(global::H_SpecificArticleItem)); }
@@ -1980,10 +1979,10 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
-  internal static void* HError() { return (void*)NativeHeap.Block(8); }
-  internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
+  internal static global::H_Error* HError() { return (global::H_Error*)NativeHeap.Block(sizeof(global::H_Error)); }
+  internal static void HFRAMEWORK_HandleErrors(void* a0, global::H_Error* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
-  internal static global::System.IntPtr HG_List_At(global::HG_List* a0, int a1) { return default; }
+  internal static global::H_Part* HG_List_At(global::HG_List* a0, int a1) { return (global::H_Part*)NativeHeap.Block(sizeof(global::H_Part)); }
   internal static int HG_List_Count(global::HG_List* a0) { return default; }
   internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
   internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
@@ -2009,6 +2008,7 @@ internal unsafe partial class Module1 {
   internal static int HP_Basis_getChangeCount(global::HP_Basis* a0) { return default; }
   internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
+  internal static sbyte* HP_EPDTransport_EditFuelType(global::HP_EPDTransport* a0, string a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HP_FormLanguageText_compressAndStore(global::HP_FormLanguageText* a0, sbyte* a1) { return default; }
   internal static sbyte* HP_FormLanguageText_editDescriptions(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HP_FormLanguageText_editHistory(global::HP_FormLanguageText* a0) { return default; }
@@ -2036,6 +2036,11 @@ internal unsafe partial class Module1 {
   internal static sbyte* H_ArticleExpression_GetFilter(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static sbyte* H_ArticleExpression_GetValue(global::H_ArticleExpression* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_ArticleExpression_SetFilter(global::H_ArticleExpression* a0, sbyte* a1) { }
+  internal static int H_CalculationSelection_EditTable(global::H_CalculationSelection* a0) { return default; }
+  internal static sbyte* H_CalculationSelection_GetTableCode(global::H_CalculationSelection* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static int H_CalculationSelection_IsTableSavedInOrder(global::H_CalculationSelection* a0) { return default; }
+  internal static int H_CalculationSelection_PickTable(global::H_CalculationSelection* a0) { return default; }
+  internal static void H_CalculationSelection_SetTableCode(global::H_CalculationSelection* a0, string a1, int a2) { }
   internal static global::H_Choice8* H_Choice8Handle_GetChoice8(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static global::System.IntPtr H_Choice8_Article(global::H_Choice8* a0, int a1, int a2, int a3) { return default; }
   internal static int H_Choice8_ArticleCount(global::H_Choice8* a0, int a1, int a2) { return default; }
@@ -2051,6 +2056,7 @@ internal unsafe partial class Module1 {
   internal static int H_Choice8_ValueCount(global::H_Choice8* a0) { return default; }
   internal static int H_Choice8_ValueIndex(global::H_Choice8* a0, int a1) { return default; }
   internal static global::System.IntPtr H_Choice8_ValueText(global::H_Choice8* a0, int a1) { return default; }
+  internal static int H_Construction_GetPartsListHash(global::H_Construction* a0) { return default; }
   internal static void H_Construction_SetPartsListInformation(global::H_Construction* a0, global::H_DGPartsListInformation* a1) { }
   internal static double H_CurrentFixedGlazingValue_get_Alpha(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_CustomPsi(void* a0) { return default; }
@@ -2059,6 +2065,17 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
   internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_PartsList_SelectedParts* H_DGPartsListInformation_GetSelectedParts(global::H_DGPartsListInformation* a0) { return (global::H_PartsList_SelectedParts*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedParts)); }
+  internal static bool H_DGPartsListInformation_IsAccumulated(global::H_DGPartsListInformation* a0) { return default; }
+  internal static void H_DbIdList_Add(global::H_DbIdList* a0, global::H_DbId* a1, global::CCS_pt_type a2) { }
+  internal static global::H_DbId* H_DbIdList_At(global::H_DbIdList* a0, int a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static void H_DbIdList_Clear(global::H_DbIdList* a0) { }
+  internal static int H_DbIdList_Count(global::H_DbIdList* a0) { return default; }
+  internal static global::CCS_pt_type H_DbIdList_GetType(global::H_DbIdList* a0, int a1) { return default; }
+  internal static void H_DbIdList_RemoveAt(global::H_DbIdList* a0, int a1) { }
+  internal static global::H_DbIndexText* H_DbIndexTextList_At(global::H_DbIndexTextList* a0, int a1) { return (global::H_DbIndexText*)NativeHeap.Block(sizeof(global::H_DbIndexText)); }
+  internal static int H_DbIndexTextList_Count(global::H_DbIndexTextList* a0) { return default; }
+  internal static global::H_DbIndexTextList* H_DbIndexTextList_ForType(global::CCS_pt_type a0, bool a1) { return (global::H_DbIndexTextList*)NativeHeap.Block(sizeof(global::H_DbIndexTextList)); }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
@@ -2069,18 +2086,51 @@ internal unsafe partial class Module1 {
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_JobItem_UpdateQRCodeID(global::H_JobItem* a0) { }
+  internal static void H_List_Add(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
+  internal static void H_OrderArticle_SetArticleId(global::H_OrderArticle* a0, global::H_DbId* a1) { }
+  internal static void H_OrderNew_Accumulate(global::H_OrderNew* a0, global::H_OrderNew* a1) { }
+  internal static void H_OrderNew_DeleteDeliveryAddress(global::H_OrderNew* a0) { }
+  internal static int H_OrderNew_EditDeliveryAddress(global::H_OrderNew* a0) { return default; }
+  internal static int H_OrderNew_EditExchangeRates(global::H_OrderNew* a0) { return default; }
+  internal static int H_OrderNew_EditSupplierAddress(global::H_OrderNew* a0) { return default; }
   internal static global::H_List* H_OrderNew_GetArticles(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetCd23_arts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetOrderPorts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetServices(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static sbyte* H_OrderNew_GetSupplierName(global::H_OrderNew* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::H_List* H_OrderNew_GetTransports(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
+  internal static void H_OrderNew_MakeSecondLevelOrders(global::H_OrderNew* a0, int a1) { }
+  internal static int H_OrderNew_SelectDeliveryAddress(global::H_OrderNew* a0) { return default; }
+  internal static int H_OrderNew_SelectSupplierAddress(global::H_OrderNew* a0) { return default; }
+  internal static void H_OrderNew_SetCustomNumber(global::H_OrderNew* a0, string a1) { }
+  internal static void H_OrderNew_SetDescription(global::H_OrderNew* a0, string a1) { }
+  internal static void H_OrderNew_SetTargetCurrency(global::H_OrderNew* a0, void* a1) { }
+  internal static void H_OrderVulcanizedFrame_Show(global::H_OrderVulcanizedFrame* a0) { }
+  internal static global::HG_List* H_Part_GetChildren(global::H_Part* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
+  internal static sbyte* H_Part_GetId(global::H_Part* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void H_PartsListInDGConfiguration_SetMarginH(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetMarginV(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetPartsListSize(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetShowWarningMessage(global::H_PartsListInDGConfiguration* a0, bool a1) { }
+  internal static void H_PartsListInDGConfiguration_SetSpaceBetweenTables(global::H_PartsListInDGConfiguration* a0, double a1) { }
+  internal static void H_PartsListInDGConfiguration_SetTypeVisible(global::H_PartsListInDGConfiguration* a0, int a1, bool a2) { }
+  internal static global::H_PartsListTypeConfiguration* H_PartsListTypeConfiguration_Create(int a0, bool a1) { return (global::H_PartsListTypeConfiguration*)NativeHeap.Block(sizeof(global::H_PartsListTypeConfiguration)); }
+  internal static void H_PartsList_SelectedParts_Add(global::H_PartsList_SelectedParts* a0, string a1) { }
+  internal static bool H_PartsList_SelectedParts_Contains(global::H_PartsList_SelectedParts* a0, string a1) { return default; }
+  internal static global::H_PartsList_SelectedParts* H_PartsList_SelectedParts_Create() { return (global::H_PartsList_SelectedParts*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedParts)); }
   internal static void H_PricePerQty_Destruct(global::H_PricePerQty* a0) { }
   internal static void H_PricePerQty_SetQuantity(global::H_PricePerQty* a0, double a1) { }
   internal static void H_Price_SetPrice(global::H_Price* a0, double a1) { }
   internal static void H_QUIT() { }
   internal static global::DbId* H_SfDbInfo_GetDbId(global::H_SfDbInfo* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
+  internal static sbyte* H_SplitOrderCriteriaItemSet_GetDescription(global::H_SplitOrderCriteriaItemSet* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void H_SplitOrderCriteriaItemSet_SetDescription(global::H_SplitOrderCriteriaItemSet* a0, string a1) { }
+  internal static global::H_SplitOrderCriteriaItemSet* H_SplitOrderCriteria_AddItemSet(global::H_SplitOrderCriteria* a0) { return (global::H_SplitOrderCriteriaItemSet*)NativeHeap.Block(sizeof(global::H_SplitOrderCriteriaItemSet)); }
+  internal static global::H_SplitOrderCriteriaItemSet* H_SplitOrderCriteria_GetItemSet(global::H_SplitOrderCriteria* a0, int a1) { return (global::H_SplitOrderCriteriaItemSet*)NativeHeap.Block(sizeof(global::H_SplitOrderCriteriaItemSet)); }
+  internal static int H_SplitOrderCriteria_GetItemSetCount(global::H_SplitOrderCriteria* a0) { return default; }
+  internal static void H_SplitOrderCriteria_RemoveItemSet(global::H_SplitOrderCriteria* a0, global::H_SplitOrderCriteriaItemSet* a1, bool a2) { }
   internal static global::H_SumListManagement* H_SumListManagement_constructor_native(global::H_SumListManagement* a0) { return (global::H_SumListManagement*)NativeHeap.Block(sizeof(global::H_SumListManagement)); }
   internal static void H_TrimsScene_delete(global::std.NativeScene* a0) { }
   internal static int H_Value_AsInteger(global::H_Value* a0) { return default; }
@@ -2146,13 +2196,18 @@ internal unsafe partial class Module1 {
   internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
   internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
   internal static global::H_CalculationItem* InsertCalculationItem(global::H_ConstructionCalculation* a0, int a1, global::H_CalculationItem* a2) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
+  internal static bool IsArticleInDb(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
+  internal static int IsDbIdValid(global::H_DbId* a0, int a1) { return default; }
+  internal static int IsDescriptionRow(global::H_OrderLengthArticle* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
   internal static int IsListViewOutside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static int IsSfDescriptionRow(global::H_OrderLengthArticle* a0) { return default; }
+  internal static int IsSurfaceFinishAllowed(global::H_OrderArticle* a0) { return default; }
   internal static int IsVariable(global::H_ValueExpression* a0) { return default; }
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
@@ -2175,6 +2230,7 @@ internal unsafe partial class Module1 {
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }
   internal static void OpenASCIIInterface() { }
+  internal static void OpenArticleDatabase() { }
   internal static void OpenCountryCodes() { }
   internal static void OpenLORRETORViewer() { }
   internal static void OpenMailJournal() { }
@@ -2188,6 +2244,7 @@ internal unsafe partial class Module1 {
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
   internal static void PermanentData_ClearGlobalSet() { }
+  internal static global::H_DbId* PickArticleDbId(global::CCS_pt_type a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void PickArticleFromDb(global::H_VariableArticleExpression* a0) { }
   internal static string PickConstructionCode(string a0) { return default; }
   internal static int PickConstructionGlassFromDb(global::H_ConstructionDefinitionPane* a0) { return default; }
@@ -2209,6 +2266,7 @@ internal unsafe partial class Module1 {
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
   internal static void RenamePermanentData(string a0, string a1, global::CCS_pt_type a2) { }
   internal static void ResetDatabase() { }
+  internal static void ResetOrderArticleProperties(global::H_OrderArticle* a0) { }
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RestoreSessionJob(string a0) { }
@@ -2225,6 +2283,7 @@ internal unsafe partial class Module1 {
   internal static global::H_ConstructionDefinitionDoubleTypeId* SearchConstructionSurfaceFinish(global::H_Construction* a0) { return (global::H_ConstructionDefinitionDoubleTypeId*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionDoubleTypeId)); }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, uint a2, long a3) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
+  internal static void SetArticleDbId(global::H_OrderArticle* a0, global::H_DbId* a1) { }
   internal static void SetBoolValue(global::H_VariableBoolDefinition* a0, int a1) { }
   internal static void SetBoolean(void* a0, int a1) { }
   internal static void SetCalculationCurrency(global::H_ConstructionCalculation* a0, int a1) { }
@@ -2236,13 +2295,16 @@ internal unsafe partial class Module1 {
   internal static void SetConstructionGlassId(global::H_ConstructionDefinitionPane* a0, string a1) { }
   internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
   internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
+  internal static void SetDataIntegrity(global::H_OrderArticle* a0, int a1, int a2) { }
   internal static void SetDistanceDimensionStyle(global::DistancePluginNative* a0, global::DistancePluginNative.DIMENSION_STYLE a1) { }
   internal static void SetFilletRadius(global::FilletPluginNative* a0, double a1) { }
-  internal static void SetFixedGlazingType<T1>(global::H_VariableFixedGlazingExpression* a0, T1 a1, void* a2) { }
+  internal static void SetFixedGlazingType(global::H_VariableFixedGlazingExpression* a0, global::FixedGlazingType a1, void* a2) { }
+  internal static void SetInsideSurfaceFirst(global::H_OrderLengthArticle* a0, int a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
   internal static void SetIsVariable(global::H_ValueExpression* a0, int a1) { }
   internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
+  internal static void SetQuantToOrder(global::H_OrderArticle* a0, double a1, int a2) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static bool ShowIfcMetaDataSettings(global::H_Construction* a0, string a1, bool a2) { return default; }
@@ -2441,7 +2503,7 @@ internal unsafe partial class Module1 {
   internal static void hcj(global::std.te* a0) { }
   internal static void hcl(global::std.tf* a0) { }
   internal static global::H_PriceInfo* hcu(global::H_ProfileGroupIdealOrderLength* a0) { return (global::H_PriceInfo*)NativeHeap.Block(sizeof(global::H_PriceInfo)); }
-  internal static bool hda(global::H_UCombination* a0, void* a1) { return default; }
+  internal static bool hda(global::H_UCombination* a0, global::H_Error* a1) { return default; }
   internal static void hdd(global::H_UCombination* a0, double a1) { }
   internal static double* hde(global::H_UCombination* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void hdj(global::H_UCombination* a0, global::E_CombinationThermalValueOrigin a1) { }
@@ -2750,7 +2812,7 @@ internal unsafe partial class Module1 {
   internal static bool lwv(void* a0, int a1) { return default; }
   internal static void lxk(global::H_ViewWnd* a0, global::E_RendererType a1) { }
   internal static global::H_Profiles16.H_Profiles.H_Drawing* lyp(global::H_Profiles16.H_Profiles.H_Drawing* a0) { return (global::H_Profiles16.H_Profiles.H_Drawing*)NativeHeap.Block(sizeof(global::H_Profiles16.H_Profiles.H_Drawing)); }
-  internal static void mbx(void* a0, global::H_DxfConfig* a1) { }
+  internal static void mbx(global::H_DxfConfig* a0, global::H_DxfConfig* a1) { }
   internal static void mch(global::H_DimConfigurations* a0, global::H_DimConfigurations* a1) { }
   internal static global::H_DimConfigurations* mci(void* a0) { return (global::H_DimConfigurations*)NativeHeap.Block(sizeof(global::H_DimConfigurations)); }
   internal static void memmove(void* a0, void* a1, ulong a2) { }
@@ -2765,8 +2827,6 @@ internal unsafe partial class Module1 {
   internal static double mir(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static double mis(global::H_PartsListInDGConfiguration* a0) { return default; }
   internal static double mit(global::H_PartsListInDGConfiguration* a0) { return default; }
-  internal static void* miz(global::H_PartsListInDGConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void mjg(void* a0, global::H_PartsListInDGConfiguration* a1) { }
   internal static void mjg(global::H_PartsListInDGConfiguration* a0, global::H_PartsListInDGConfiguration* a1) { }
   internal static int mmg(global::H_DbId* a0) { return default; }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
@@ -2910,8 +2970,8 @@ internal unsafe partial class Module1 {
   internal static global::H_DbId* osi(void* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
-  internal static global::std.da* ovy(global::H_OrderNew* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
-  internal static global::std.da* ovz(global::H_OrderNew* a0) { return (global::std.da*)NativeHeap.Block(sizeof(global::std.da)); }
+  internal static void* ovy(global::H_OrderNew* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ovz(global::H_OrderNew* a0) { return (void*)NativeHeap.Block(8); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owf(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owg(global::HP_Order* a0, global::H_DbId* a1) { }
@@ -2921,9 +2981,7 @@ internal unsafe partial class Module1 {
   internal static int owp(global::H_OrderNew* a0, int a1) { return default; }
   internal static void owq(global::H_OrderNew* a0) { }
   internal static void oxv(global::H_OrderNew* a0) { }
-  internal static int oxw(global::H_DbId* a0, global::H_DbId* a1) { return default; }
   internal static global::ORDER_TYPE_T oxx(global::H_OrderNew* a0) { return default; }
-  internal static void* oyg(global::HP_Order* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyo(global::H_OrderLengthArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* oyp(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int oyr(global::H_DbId* a0, int a1) { return default; }
@@ -2936,7 +2994,6 @@ internal unsafe partial class Module1 {
   internal static int ozc(global::H_OrderArticle* a0) { return default; }
   internal static void ozd(global::H_OrderArticle* a0, int a1) { }
   internal static int oze(global::H_OrderArticle* a0) { return default; }
-  internal static void* ozo(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::Construction_I.HP_PieceArticle* pPieceArticle(global::Construction_I.H_ConstructionSpecialPieceArticle* a0) { return (global::Construction_I.HP_PieceArticle*)NativeHeap.Block(sizeof(global::Construction_I.HP_PieceArticle)); }
   internal static void pcg(global::H_PartsList_SelectedVisualPart* a0) { }
   internal static void pck(global::H_DGPartsListInformation* a0, global::H_PartsList_SelectedParts* a1) { }
@@ -2946,14 +3003,14 @@ internal unsafe partial class Module1 {
   internal static global::H_PartsList_SelectedVisualPart* pdh(global::H_PartsList_SelectedIncludedPart* a0, global::H_PartsList_SelectedVisualPart* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
   internal static void pdj(global::H_PartsList_SelectedVisualPart* a0, bool a1) { }
   internal static global::H_PartsList_SelectedVisualPart* pdk(global::H_PartsList_SelectedVisualPart* a0, global::HG_Base* a1) { return (global::H_PartsList_SelectedVisualPart*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedVisualPart)); }
-  internal static void* pdu(global::H_DGPartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_PartsListInDGConfiguration* pdu(global::H_DGPartsListInformation* a0) { return (global::H_PartsListInDGConfiguration*)NativeHeap.Block(sizeof(global::H_PartsListInDGConfiguration)); }
   internal static int pfo(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static object pfq(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static global::H_DbId* pjk(global::HP_Article* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void* pko(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkp(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkq(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkr(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pko(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pkp(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pkq(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pkr(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void pks(void* a0, double a1) { }
   internal static void pkt(void* a0, double a1) { }
   internal static void pku(void* a0, bool a1) { }
@@ -2966,9 +3023,6 @@ internal unsafe partial class Module1 {
   internal static void plb(void* a0, int a1) { }
   internal static void plc(global::H_Construction* a0, bool a1) { }
   internal static void pld(void* a0, bool a1) { }
-  internal static void* plz(void* a0, int a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* plz(global::H_DimConfigurationDBList* a0, uint a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* pmb(global::H_DimConfigurations* a0, int a1) { return (void*)NativeHeap.Block(8); }
   internal static void* pmd(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static double pmp(void* a0) { return default; }
   internal static char* pqc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
@@ -2978,12 +3032,8 @@ internal unsafe partial class Module1 {
   internal static global::PermanentData* ptObject_OpenWithLock(string a0, global::CCS_pt_type a1, int a2, global::PtLockSpec* a3) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static void ptObject_ReleaseWithLock(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void ptc() { }
-  internal static void ptg(global::H_OrderArticle* a0, double a1, int a2) { }
-  internal static double pth(global::H_OrderArticle* a0) { return default; }
-  internal static double pti(global::H_OrderArticle* a0) { return default; }
   internal static void* ptm(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* ptn(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pto(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::InterfaceSapaLogic.InterfaceSPL* ptrSPL() { return (global::InterfaceSapaLogic.InterfaceSPL*)NativeHeap.Block(sizeof(global::InterfaceSapaLogic.InterfaceSPL)); }
   internal static void pul() { }
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
@@ -3203,6 +3253,7 @@ internal unsafe partial class Module1 {
   internal static global::ConstructionCommandType vag(global::H_ConstructionCommand* a0) { return default; }
   internal static void vaj(global::H_CalculationItem* a0) { }
   internal static void vaz(global::std.da* a0, global::std.da* a1) { }
+  internal static void vaz(void* a0, global::std.da* a1) { }
   internal static global::CCS_pt_type vbc(global::H_DbTypeId* a0) { return default; }
   internal static void vbj(void* a0, void* a1) { }
   internal static double vbu(void* a0) { return default; }
@@ -3652,44 +3703,78 @@ internal static unsafe partial class Native {
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Blob24Slot95 { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct xd { }
   [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ape { }
+  internal static void AddDrawingId(void* a0, int a1) { }
   internal static void AddElement(void* a0, global::H_PieceArticleElement* a1) { }
   internal static void AddSubArticle(void* a0, global::H_SubPieceArticle* a1) { }
+  internal static void CentreProfileReferencePoints(global::H_ProfileInformation* a0) { }
+  internal static void ClearErrors(global::H_Error* a0) { }
+  internal static void CompileSubArticleDrawing(void* a0, global::H_SubPieceArticle* a1) { }
   internal static global::H_PieceArticleElement* ConstructPieceArticleElement(global::H_PieceArticleElement* a0) { return (global::H_PieceArticleElement*)NativeHeap.Block(sizeof(global::H_PieceArticleElement)); }
   internal static global::H_SubPieceArticle* ConstructSubPieceArticle(global::H_SubPieceArticle* a0) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
+  internal static bool ContainsDrawingId(void* a0, int a1) { return default; }
   internal static void CopyMemoryItem(global::H_MemoryItem* a0, global::H_MemoryItem* a1) { }
+  internal static void DeleteGLList(void* a0) { }
   internal static sbyte* DisabledFlag(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
+  internal static void DrawCoordinateSystem(void* a0, void* a1) { }
+  internal static void DrawLengthArticleProfile(global::H_Drawing* a0, global::PermanentData* a1) { }
+  internal static void DrawPieceArticle(global::H_Drawing* a0, global::PermanentData* a1) { }
   internal static global::H_SubPieceArticle* FindSubArticleById(void* a0, short a1) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
   internal static void* GetArticleCase(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_Drawing* GetArticleCaseDrawing(void* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static global::H_PieceArticleElement* GetElementAt(void* a0, int a1) { return (global::H_PieceArticleElement*)NativeHeap.Block(sizeof(global::H_PieceArticleElement)); }
+  internal static int GetElementCount(void* a0) { return default; }
+  internal static object GetElementName(global::H_PieceArticleElement* a0) { return default; }
   internal static void* GetElementState(global::H_PieceArticleElement* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetErrorText(global::H_Error* a0) { return default; }
   internal static void* GetExpression(global::H_VariableExpressionProxy* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::E_ExpressionType GetExpressionType(void* a0) { return default; }
   internal static global::System.Windows.Forms.DataGridViewRow GetFirstSelectedRow(global::System.Windows.Forms.DataGridView a0) { return default; }
-  internal static void* GetGlobalSettings() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Settings* GetGlobalSettings() { return (global::H_Settings*)NativeHeap.Block(sizeof(global::H_Settings)); }
+  internal static global::H_SubMechanicalProperty* GetMechanicalPropertyAt(global::H_MechanicalPropertyList* a0, int a1) { return (global::H_SubMechanicalProperty*)NativeHeap.Block(sizeof(global::H_SubMechanicalProperty)); }
+  internal static int GetMechanicalPropertyCount(global::H_MechanicalPropertyList* a0) { return default; }
   internal static void* GetPieceArticle(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSubArticleDrawingId(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static double GetProfilePositionX(global::H_ProfileInformation* a0) { return default; }
+  internal static double GetProfilePositionY(global::H_ProfileInformation* a0) { return default; }
+  internal static double GetProfilePositionZ(global::H_ProfileInformation* a0) { return default; }
+  internal static global::H_VariableExpressionProxy* GetProxyAt(void* a0, int a1) { return (global::H_VariableExpressionProxy*)NativeHeap.Block(sizeof(global::H_VariableExpressionProxy)); }
+  internal static int GetProxyCount(void* a0) { return default; }
+  internal static global::H_SubPieceArticle* GetSubArticleAt(void* a0, int a1) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
+  internal static int GetSubArticleCount(void* a0) { return default; }
+  internal static string GetSubArticleDescription(global::H_SubPieceArticle* a0) { return default; }
+  internal static int GetSubArticleDrawingId(global::H_SubPieceArticle* a0) { return default; }
+  internal static int GetSubArticleId(global::H_SubPieceArticle* a0) { return default; }
   internal static void* GetSubArticleState(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetSubArticles(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static int IsProtectedModeActive(void* a0) { return default; }
+  internal static global::System.IntPtr GetVariableList(global::HP_PieceArticleRoot* a0) { return default; }
+  internal static bool InitializeProfileInformation(global::H_ProfileInformation* a0, global::HP_PieceArticleRoot* a1, global::H_Error* a2) { return default; }
+  internal static int IsProtectedModeActive(global::H_Settings* a0) { return default; }
   internal static void* MHLicenseManager_GetHLicense(global::HLicenseManager.Manager* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::HLicenseManager.Manager* MHLicenseManager_Instance() { return (global::HLicenseManager.Manager*)NativeHeap.Block(sizeof(global::HLicenseManager.Manager)); }
   internal static void MHLicenseManager_SetModuleFilter(global::HLicenseManager.Manager* a0, int a1, bool a2) { }
   internal static bool MHLicense_IsValid(void* a0) { return default; }
+  internal static void* NewGLList() { return (void*)NativeHeap.Block(8); }
   internal static void OperatorDelete(global::H_SubPieceArticle* a0, ulong a1) { }
   internal static void OperatorDelete(global::H_PieceArticleElement* a0, ulong a1) { }
   internal static global::H_SubPieceArticle* OperatorNew(ulong a0) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
   internal static sbyte* ProtectedFlag(void* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void RecalculateExpressions(global::System.IntPtr a0) { }
+  internal static void RemoveDrawingId(void* a0, int a1) { }
+  internal static void RemoveMechanicalProperty(global::H_MechanicalPropertyList* a0, global::H_SubMechanicalProperty* a1) { }
+  internal static void RemoveTreatment(global::HP_PieceArticleRoot* a0, int a1) { }
   internal static void ResetItemState(void* a0) { }
   internal static void SetArticleCaseDrawing(void* a0, void* a1) { }
+  internal static void SetProfilePosition(global::H_ProfileInformation* a0, double a1, double a2, double a3, bool a4, bool a5) { }
   internal static void SetSubArticleId(global::H_SubPieceArticle* a0, int a1) { }
+  internal static void SetViewDirection(void* a0, int a1) { }
+  internal static void UpdateDefinitionDrawing(void* a0, global::HP_PieceArticleRoot* a1, void* a2, void* a3, void* a4) { }
+  internal static void UpdateProfileCsys(global::H_ProfileInformation* a0, void* a1) { }
 }
 internal static unsafe partial class NativeMethods {
   internal static global::SelectionValue* ConstructSelectionValue(global::SelectionValue* a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
   internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
   internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
+  internal static global::PrivateImplementation* CreateContext(void* a0) { return (global::PrivateImplementation*)NativeHeap.Block(sizeof(global::PrivateImplementation)); }
   internal static global::H_Image* CreateImageFromFile(string a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void Delete(void* a0, ulong a1) { }
   internal static void Delete(global::H_Image* a0, ulong a1) { }
@@ -3779,11 +3864,15 @@ internal static unsafe partial class NativeMethods {
   internal static void OperatorDelete(void* a0, ulong a1) { }
   internal static void PrepareProfileList(global::PrivateImplementation* a0, int a1) { }
   internal static void RenderScene(global::PrivateImplementation* a0) { }
+  internal static void ResetView(global::PrivateImplementation* a0) { }
   internal static void ResizeViewport(global::PrivateImplementation* a0, int a1, int a2) { }
+  internal static void RotateScene(global::PrivateImplementation* a0, int a1, int a2) { }
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
   internal static void Statics3DViewGenerator_UpdateZones(global::H_Statics3DViewGenerator* a0, global::H_WindLoadResultSerializer* a1, string a2) { }
+  internal static void TranslateScene(global::PrivateImplementation* a0, int a1, int a2) { }
+  internal static void ZoomScene(global::PrivateImplementation* a0, double a1) { }
   internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
   internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
   internal static sbyte* cp_GroupElement_getDescription(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -3866,17 +3955,17 @@ internal static unsafe partial class H_ViewWndSelection {
   internal static void SetInfillIdDrawing(void* a0, byte a1) { }
 }
 internal static unsafe partial class H_Tree {
+  internal static int SimpleTreeChildCount(global::H_SimpleTree* a0, int a1) { return default; }
+  internal static int SimpleTreeChildId(global::H_SimpleTree* a0, int a1, int a2) { return default; }
   internal static void SimpleTreeClear(global::H_SimpleTree* a0) { }
+  internal static global::H_SimpleTree* SimpleTreeCreate(void* a0) { return (global::H_SimpleTree*)NativeHeap.Block(sizeof(global::H_SimpleTree)); }
+  internal static string SimpleTreeGetComment(global::H_SimpleTree* a0, int a1) { return default; }
+  internal static string SimpleTreeGetText(global::H_SimpleTree* a0, int a1, string a2) { return default; }
+  internal static void SimpleTreeInsert(global::H_SimpleTree* a0, int a1, int a2, int a3) { }
   internal static void SimpleTreeRemoveInt(global::H_SimpleTree* a0, uint a1) { }
+  internal static void SimpleTreeSave(global::H_SimpleTree* a0) { }
   internal static void SimpleTreeSetInt(global::H_SimpleTree* a0, int a1, int a2) { }
-}
-internal static unsafe partial class HN_PartsList {
-  internal static void* GetDefaultTables() { return (void*)NativeHeap.Block(8); }
-}
-internal static unsafe partial class HN_FabricatorOptions {
-}
-internal static unsafe partial class HN_OptionCollectionMngr {
-  internal static void* GetInstance() { return (void*)NativeHeap.Block(8); }
+  internal static void SimpleTreeSetText(global::H_SimpleTree* a0, int a1, string a2, string a3) { }
 }
 internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
