@@ -81,8 +81,15 @@ public unsafe struct H_CADStyleConfiguration
     {
         H_CADStyleConfiguration* copy = (H_CADStyleConfiguration*)NativeHeap.Block(sizeof(H_CADStyleConfiguration));
         if (source != null)
-            *copy = *source;
+            copy->CopyFrom(source);
         return copy;
+    }
+
+    /// <summary>Takes over the other configuration's styles as its own copies (the kernel's assignment).</summary>
+    internal void CopyFrom(H_CADStyleConfiguration* source)
+    {
+        CadStyleLists.Assign(getTextStyleList(), source->getTextStyleList());
+        CadStyleLists.Assign(getDimensionStyleList(), source->getDimensionStyleList());
     }
 
     internal NativeRecord11* getTextStyleList()
@@ -147,4 +154,58 @@ public unsafe struct H_NativeText
     private fixed sbyte _text[256];
 
     public sbyte* c_str() { fixed (sbyte* text = _text) return text; }
+}
+
+/// <summary>
+/// The entries of the kernel's style vectors: a text style is its name, size and font; a dimension
+/// style its name and the name of its text style. Each vector's entries are kept by its address.
+/// </summary>
+internal static unsafe class CadStyleLists
+{
+    private static readonly System.Collections.Generic.Dictionary<System.IntPtr, System.Collections.Generic.List<string[]>> entries =
+        new System.Collections.Generic.Dictionary<System.IntPtr, System.Collections.Generic.List<string[]>>();
+
+    private static System.Collections.Generic.List<string[]> Of(void* list)
+    {
+        System.Collections.Generic.List<string[]> items;
+        if (!entries.TryGetValue((System.IntPtr)list, out items))
+            entries[(System.IntPtr)list] = items = new System.Collections.Generic.List<string[]>();
+        return items;
+    }
+
+    internal static void Assign(void* target, void* source)
+    {
+        Of(target).Clear();
+        foreach (string[] item in Of(source)) Of(target).Add((string[])item.Clone());
+    }
+
+    internal static int Count(void* list) => Of(list).Count;
+    internal static string Field(void* list, int index, int field) => Of(list)[index][field];
+    internal static void Clear(void* list) => Of(list).Clear();
+    internal static void Add(void* list, params string[] fields) => Of(list).Add(fields);
+}
+
+/// <summary>
+/// The kernel's drawing list (permanent data): each drawing by its id, with the DXF/DWG file it was
+/// imported from. An import reads the file; a missing file is refused.
+/// </summary>
+internal static unsafe partial class NativeApi
+{
+    private static readonly System.Collections.Generic.SortedDictionary<string, string> drawings =
+        new System.Collections.Generic.SortedDictionary<string, string>(System.StringComparer.Ordinal);
+
+    internal static System.Collections.Generic.IEnumerable<string> DrawingList_GetIds() => new System.Collections.Generic.List<string>(drawings.Keys);
+
+    internal static bool DrawingList_ImportDxf(string path, string id)
+    {
+        if (string.IsNullOrEmpty(id) || !System.IO.File.Exists(path))
+            return false;
+        drawings[id] = path;
+        return true;
+    }
+
+    internal static bool DrawingList_Remove(string id) => id != null && drawings.Remove(id);
+
+    // The drawing editor is the kernel's window: the stand-in opens none.
+    internal static void DrawingList_Edit(string id) { }
 }

@@ -20,6 +20,19 @@ internal static unsafe partial class H_StaticUserConfiguration
     private static double* Distance(H_DimensioningConfig* a0, string name) { return (double*)Module1.RecordField(a0, name, sizeof(double)); }
     private static H_CrossSectionDimensionConfigList* List(H_DimensioningConfig* a0, string name) { return (H_CrossSectionDimensionConfigList*)Module1.RecordField(a0, name, sizeof(H_CrossSectionDimensionConfigList)); }
 
+    // A drawing id is a text field of the title block record (at most 255 characters, zero-ended).
+    private static sbyte* Text(void* record, string name) { return (sbyte*)Module1.RecordField(record, name, 256); }
+    private static void SetText(void* record, string name, string value)
+    {
+        sbyte* text = Text(record, name);
+        int i = 0;
+        for (; value != null && i < value.Length && i < 255; i++) text[i] = (sbyte)value[i];
+        text[i] = 0;
+    }
+    internal static sbyte* GetTitleBlockId(H_TitleBlockConfiguration* a0) { return Text(a0, "TitleBlockId"); }
+    internal static void SetTitleBlockId(H_TitleBlockConfiguration* a0, string a1) { SetText(a0, "TitleBlockId", a1); }
+    internal static sbyte* GetTitleBlockFrameId(H_TitleBlockConfiguration* a0) { return Text(a0, "TitleBlockFrameId"); }
+    internal static void SetTitleBlockFrameId(H_TitleBlockConfiguration* a0, string a1) { SetText(a0, "TitleBlockFrameId", a1); }
     internal static bool GetAvoidTitleBlockAndFrame(H_TitleBlockConfiguration* a0) { return *Bool(a0, "AvoidTitleBlockAndFrame"); }
     internal static void SetAvoidTitleBlockAndFrame(H_TitleBlockConfiguration* a0, bool a1) { *Bool(a0, "AvoidTitleBlockAndFrame") = a1; }
     internal static TITLE_CORNER GetTitleBlockCorner(H_TitleBlockConfiguration* a0) { return *(TITLE_CORNER*)Module1.RecordField(a0, "TitleBlockCorner", sizeof(TITLE_CORNER)); }

@@ -21,6 +21,40 @@ namespace HDialogControllers
             _dimensionStyleList = new BindingList<HN_DimensionStyleItem>();
         }
 
+        /// <summary>
+        /// Fills the binding lists from the configuration's text and dimension styles; a dimension
+        /// style is joined to its text style by name.
+        /// </summary>
+        public unsafe void BindStyleLists()
+        {
+            _textStyleList.Clear();
+            _dimensionStyleList.Clear();
+            NativeRecord11* textStyles = NativeTextStyleList();
+            for (int i = 0; i < CadStyleLists.Count(textStyles); i++)
+                _textStyleList.Add(new HN_TextStyleItem(CadStyleLists.Field(textStyles, i, 0),
+                    int.Parse(CadStyleLists.Field(textStyles, i, 1)), CadStyleLists.Field(textStyles, i, 2)));
+            NativeRecord10* dimensionStyles = NativeDimensionStyleList();
+            for (int i = 0; i < CadStyleLists.Count(dimensionStyles); i++)
+                _dimensionStyleList.Add(new HN_DimensionStyleItem(CadStyleLists.Field(dimensionStyles, i, 0),
+                    FindTextStyleItemByName(CadStyleLists.Field(dimensionStyles, i, 1))));
+        }
+
+        /// <summary>
+        /// Writes the edited lists into the configuration and makes it the user's CAD styles.
+        /// </summary>
+        public unsafe void SaveConfiguration()
+        {
+            NativeRecord11* textStyles = NativeTextStyleList();
+            CadStyleLists.Clear(textStyles);
+            foreach (var item in _textStyleList)
+                CadStyleLists.Add(textStyles, item.StyleName, item.Size.ToString(), item.FontName);
+            NativeRecord10* dimensionStyles = NativeDimensionStyleList();
+            CadStyleLists.Clear(dimensionStyles);
+            foreach (var item in _dimensionStyleList)
+                CadStyleLists.Add(dimensionStyles, item.StyleName, item.TextStyle?.StyleName);
+            HP_UserConfiguration.GetCurrentUserConfig()->getCadStyleConfiguration()->CopyFrom(_cadStyleConfiguration);
+        }
+
         private void DisposeList()
         {
         }

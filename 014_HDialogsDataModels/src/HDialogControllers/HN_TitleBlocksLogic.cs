@@ -1,7 +1,9 @@
 #region
 
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using Kernel.dotnet;
 
 #endregion
 
@@ -31,6 +33,61 @@ namespace HDialogControllers
             }
         }
 
+        private readonly bool _isUserConfiguration;
+
+        /// <summary>
+        /// Works on the settings' own title block record (the general settings' page): what the page
+        /// writes into the model is what SaveToUserConfiguration stores.
+        /// </summary>
+        public unsafe HN_TitleBlocksLogic(H_TitleBlockConfigurationPtr model)
+        {
+            _titleBlockConfiguration = model.ToPointer();
+            _isUserConfiguration = true;
+        }
+
+        /// <summary>
+        /// Fills the two lists with the title block and frame drawings of the kernel's drawing list:
+        /// the drawing's id (with its fabricator prefix) and its name after the kind.
+        /// </summary>
+        public void InitializeTitleBlocksAndTitleBlocksFramesComboLists(ref List<Tuple<string, string>> titleBlocks,
+            ref List<Tuple<string, string>> titleBlockFrames)
+        {
+            foreach (string id in NativeApi.DrawingList_GetIds())
+            {
+                string drawingId = id.Substring(id.IndexOf('/') + 1);
+                string name = drawingId.Substring(drawingId.IndexOf('_') + 1);
+                if (CheckIfDrawingIdIsTitleBlock(drawingId))
+                    titleBlocks.Add(new Tuple<string, string>(id, name));
+                else if (CheckIfDrawingIdIsTitleBlockFrame(drawingId))
+                    titleBlockFrames.Add(new Tuple<string, string>(id, name));
+            }
+        }
+
+        /// <summary>
+        /// Imports the DXF/DWG file as the drawing aId (a title block or a frame); false when the
+        /// kernel could not read it.
+        /// </summary>
+        public bool UpdateDrawingsList(string dxfPath, string aId, bool isTitleBlock)
+        {
+            if (!NativeApi.DrawingList_ImportDxf(dxfPath, aId))
+                return false;
+            SaveDrawingTypeInformation(aId, isTitleBlock);
+            return true;
+        }
+
+        public bool RemoveFromDrawingsList(string aId, bool isTitleBlock)
+        {
+            return NativeApi.DrawingList_Remove(aId);
+        }
+
+        /// <summary>
+        /// Opens the drawing aId in the kernel's drawing editor.
+        /// </summary>
+        public void EditDxfInsideTitleBlock(string aId)
+        {
+            NativeApi.DrawingList_Edit(aId);
+        }
+
         /// <summary>
         /// The copy is freed only on an explicit Dispose(). Nulling the field makes a repeated
         /// Dispose a no-op, but the corner setters and Save must not run afterwards.
@@ -42,7 +99,7 @@ namespace HDialogControllers
                 return;
             }
 
-            if (_titleBlockConfiguration != null)
+            if (_titleBlockConfiguration != null && !_isUserConfiguration)
             {
                 Marshal.FreeHGlobal((IntPtr)_titleBlockConfiguration);
                 _titleBlockConfiguration = null;
