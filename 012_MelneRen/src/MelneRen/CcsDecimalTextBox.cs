@@ -51,6 +51,26 @@ namespace MelneRen
             }
         }
 
+        /// <summary>
+        /// The Enter key validates the typed value at once (the Validating handlers run) instead of
+        /// waiting for the focus to leave.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool ValidateOnEnterKey { get; set; }
+
+        protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+        {
+            if (ValidateOnEnterKey && e.KeyCode == System.Windows.Forms.Keys.Enter)
+            {
+                CancelEventArgs validating = new CancelEventArgs();
+                OnValidating(validating);
+                if (!validating.Cancel)
+                    OnValidated(EventArgs.Empty);
+                e.Handled = true;
+            }
+            base.OnKeyDown(e);
+        }
+
         protected override void OnValidating(CancelEventArgs e)
         {
             Value = Value;

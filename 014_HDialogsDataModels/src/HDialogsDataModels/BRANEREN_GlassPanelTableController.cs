@@ -59,7 +59,42 @@ namespace HDialogsDataModels
         void OpenAsUserControl();
 
 
-        void EvaluateGlassSummary();
+        /// <summary>
+        /// Recalculates the summary; returns the number of glazing layers (panes).
+        /// </summary>
+        int EvaluateGlassSummary();
+
+        /// <summary>
+        /// False when the default surface finish of a sheet is in none of the palettes.
+        /// </summary>
+        bool ValidateDefaultSurfacefinish();
+
+        /// <summary>
+        /// A composite's panel: the user picks the glass or panel table the component stands for.
+        /// </summary>
+        void UpdatePanelDbId(BRANEREN_GlassTableModel_Component component, nint parentHandle);
+
+        /// <summary>
+        /// Recalculates a composite's thickness and weight from its panels.
+        /// </summary>
+        void UpdateCompisiteDetails();
+
+        /// <summary>
+        /// A new panel of a composite, picked by the user; null when nothing was picked.
+        /// </summary>
+        BRANEREN_GlassTableModel_Component CreateNewCompositeComponent(HN_DbIDModel panelId, nint parentHandle);
+
+        /// <summary>
+        /// A new layer following the given one (its material and thickness), or a default one.
+        /// </summary>
+        BRANEREN_GlassTableModel_Component CreateNewComponent(BRANEREN_GlassTableModel_Component previous);
+
+        /// <summary>
+        /// The total thickness typed by the user; false when it is not accepted.
+        /// </summary>
+        bool SetTotalThickness(double totalThickness);
+
+        void UpdateThermalDataAlphaFromSurfaceFinish();
 
         /// <summary>
         /// The parent handle is the native window handle the price dialog is owned by.

@@ -18,6 +18,9 @@ namespace HDialogsDataModels
         void OpenIrrShapedGlassPicker(HN_DbIDModel currentDbId,
             nint parentHandle);
 
+        void OpenPanelPicker(HN_DbIDModel currentDbId,
+            nint parentHandle);
+
         void OpenColorIdPicker(HN_DbIDModel currentDbId,
             nint parentHandle);
 

@@ -58,6 +58,12 @@ namespace HDialogsDataModels
         BRANEREN_CostType CostSurchargeIrregShapedGlass { get; set; }
         BRANEREN_CostType CostSurchargeOnSurface { get; set; }
         BRANEREN_CostType CostSurchargeHeightWidthRatio { get; set; }
+        BRANEREN_CostType CostSurchargeGeorgianBar { get; set; }
+        BRANEREN_CostType CostSurchargeDimMin { get; set; }
+        BRANEREN_CostType CostSurchargeDimMax { get; set; }
+
+        /*!The sheet metal's prices: one row a palette, size and number of painted faces*/
+        List<HN_MetalSheetPrice> MetalSheetPriceTable { get; set; }
 
         BRANEREN_PalettePriceModel PalettePrice { get; set; }
 

@@ -17,7 +17,20 @@ namespace HDialogsDataModels
         string Name { get; set; }
         double Thickness { get; set; }
 
-        BRANEREN_MaterialModel Material { get; set; }
+        string Material { get; set; }
+
+        BRANEREN_MaterialModel MaterialData { get; set; }
+
+        /// <summary>
+        /// In a composite, the glass or panel table this component stands for; Code is its code.
+        /// </summary>
+        HN_DbIDModel PanelId { get; set; }
+        string Code { get; }
+
+        /// <summary>
+        /// While suspended, the component raises no change notice.
+        /// </summary>
+        void SuspendNotification(bool suspend);
 
         double Weight { get; set; }
         Color ExternalColor { get; set; }

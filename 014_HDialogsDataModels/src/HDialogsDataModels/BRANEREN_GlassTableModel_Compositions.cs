@@ -62,6 +62,15 @@ namespace HDialogsDataModels
 
         HN_Scene PresentationScene { get; set; }
 
+        /// <summary>
+        /// The compound whose components the dialog lists and edits.
+        /// </summary>
+        BRANEREN_GlassTableModel_Compound Compound { get; }
+
+        bool ThicknessIsExpressions { get; }
+
+        void ReleaseScene();
+
         bool ThicknessAreExpressions { get; }
 
         byte FixedGlazingArticle { get; set; }

@@ -27,6 +27,9 @@ namespace HDialogsDataModels
 
         double? DeflectionAbsolute { get; set; }
 
+        /*!The article's sub type: the code of the chosen HN_ArtSubTypeElement*/
+        int ArtSubType { get; set; }
+
         double? DeflectionRelative { get; set; }
 
         bool? SawpingDimention { get; set; }

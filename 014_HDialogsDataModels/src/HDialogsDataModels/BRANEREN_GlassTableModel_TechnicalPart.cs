@@ -22,6 +22,9 @@ namespace HDialogsDataModels
 
         /*! Gets or sets surface finish*/
         HN_DbIdExpressionModel SurfaceFinish { get; set; }
+
+        /*!A glass's noise reduction, fire resistance and safety class*/
+        HN_GlassExtraInfoModel GlassExtraInfo { get; set; }
         /*! Gets or sets color Id*/
         HN_DbIDModel ColorId { get; set; }
 

@@ -14,5 +14,10 @@ namespace HDialogsDataModels
         double Weight { get; set; }
         
         Bitmap GetBitmap();
+
+        /// <summary>
+        /// A gas filling (a glass gap), whose concentration can be given.
+        /// </summary>
+        bool IsGaz();
     }
 }

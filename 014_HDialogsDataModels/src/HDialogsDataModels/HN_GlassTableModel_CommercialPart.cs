@@ -650,6 +650,15 @@ namespace HDialogsDataModels
 
         #region PropertyChanged implementation
         public virtual event PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+        /// Coût de revient surcharge petits bois, dimensions minimales et maximales
+        /// </summary>
+        public virtual BRANEREN_CostType CostSurchargeGeorgianBar { get; set; }
+        public virtual BRANEREN_CostType CostSurchargeDimMin { get; set; }
+        public virtual BRANEREN_CostType CostSurchargeDimMax { get; set; }
+
+        public virtual List<HN_MetalSheetPrice> MetalSheetPriceTable { get; set; } = new List<HN_MetalSheetPrice>();
+
         protected void OnPropertyChanged(string propertyName)
         {
 

@@ -16,7 +16,7 @@ namespace HDialogsDataModels
             _thickness = thickness;
             _extensionTypes = new System.Collections.Generic.Dictionary<COMPONENT_EXTENSION_TYPE, string>();
             if (material != null)
-                Material = material;
+                MaterialData = material;
         }
 
         /// <summary>The linked cube takes the layer's thickness as its depth.</summary>

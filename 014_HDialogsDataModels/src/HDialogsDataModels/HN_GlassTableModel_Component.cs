@@ -203,7 +203,51 @@ namespace HDialogsDataModels
             }
         }
 
-        public virtual BRANEREN_MaterialModel Material
+        /// <summary>
+        /// The id of the component's material: the material's own once one is set.
+        /// </summary>
+        public virtual string Material
+        {
+            get
+            {
+                return this._material != null ? this._material.MaterialId : this._materialId;
+            }
+
+            set
+            {
+                if (this.Material != value)
+                {
+                    this._materialId = value;
+                    this.OnPropertyChanged("Material");
+                }
+            }
+        }
+
+        private string _materialId;
+        private HN_DbIDModel _panelId;
+
+        public virtual HN_DbIDModel PanelId
+        {
+            get { return _panelId; }
+            set
+            {
+                _panelId = value;
+                OnPropertyChanged("Code");
+            }
+        }
+
+        public virtual string Code
+        {
+            get { return _panelId?.Code; }
+        }
+        private bool _notificationSuspended;
+
+        public virtual void SuspendNotification(bool suspend)
+        {
+            _notificationSuspended = suspend;
+        }
+
+        public virtual BRANEREN_MaterialModel MaterialData
         {
             get
             {
@@ -399,7 +443,7 @@ namespace HDialogsDataModels
                     if (_referenceToCube != null)
                     {
                         Module1.alem(_referenceToCube, (long)MATERIAL_HATCH_TYPE.MHT_SIMPLE, false, 0.0);
-                        AddHatchToCube(_referenceToCube, Material.MaterialId, (PARENT_MATERIAL_TYPE)Material.ParentType);
+                        AddHatchToCube(_referenceToCube, MaterialData.MaterialId, (PARENT_MATERIAL_TYPE)MaterialData.ParentType);
                     }
                 }             
             }
@@ -417,7 +461,7 @@ namespace HDialogsDataModels
             // Copying the handler to a local keeps the null check and the call on the same
             // delegate if a listener unsubscribes in between.
             var handler = PropertyChanged;
-            if (handler != null)
+            if (handler != null && !_notificationSuspended)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 

@@ -480,8 +480,8 @@ namespace HDialogsDataModels
             {
                 foreach (BRANEREN_GlassTableModel_Component _compo in _comp.Components)
                 {
-                    if (_compo.Material != null)
-                        _weight += _compo.Material.Weight * _compo.Thickness;
+                    if (_compo.MaterialData != null)
+                        _weight += _compo.MaterialData.Weight * _compo.Thickness;
                 }
             }
 
@@ -608,9 +608,9 @@ namespace HDialogsDataModels
                     foreach (BRANEREN_GlassTableModel_Component _component in this.GetFlatComponentsList())
                     {
                         if (paneComponent)
-                            _component.Material.ParentType = (byte)_materialType;
+                            _component.MaterialData.ParentType = (byte)_materialType;
                         else
-                            _component.Material.ParentType = (byte)_materialTypeGap;
+                            _component.MaterialData.ParentType = (byte)_materialTypeGap;
 
                         paneComponent = !paneComponent;
                     }
@@ -657,6 +657,33 @@ namespace HDialogsDataModels
                     OnPropertyChanged("AmountPanes");
                 }
             }
+        }
+
+        /// <summary>
+        /// The build-up the dialog edits: the first compound (a new empty one when there is none).
+        /// </summary>
+        public virtual BRANEREN_GlassTableModel_Compound Compound
+        {
+            get
+            {
+                if (_compounds.Count == 0)
+                    _compounds.Add(new HN_GlassTableModel_Compound());
+                return _compounds[0];
+            }
+        }
+
+        public virtual bool ThicknessIsExpressions
+        {
+            get { return ThicknessAreExpressions; }
+        }
+
+        /// <summary>
+        /// Lets go of the scene the build-up was shown in.
+        /// </summary>
+        public virtual void ReleaseScene()
+        {
+            (_presentationScene as IDisposable)?.Dispose();
+            _presentationScene = null;
         }
 
         public virtual HN_Scene PresentationScene

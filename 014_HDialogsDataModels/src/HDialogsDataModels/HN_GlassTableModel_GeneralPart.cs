@@ -214,6 +214,8 @@ namespace HDialogsDataModels
 
         #region PropertyChanged implementation
         public virtual event PropertyChangedEventHandler PropertyChanged;
+        public virtual int ArtSubType { get; set; }
+
         protected void OnPropertyChanged(string propertyName)
         {
 

@@ -280,6 +280,8 @@ namespace HDialogsDataModels
 
         #region PropertyChanged implementation
         public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        public virtual HN_GlassExtraInfoModel GlassExtraInfo { get; set; }
+
         protected void OnPropertyChanged(string propertyName)
         {
 

@@ -33,6 +33,11 @@ namespace HDialogsDataModels
         /// <summary>
         /// Copies this model's native material into the caller-supplied item.
         /// </summary>
+        public virtual bool IsGaz()
+        {
+            return _parentType == (byte)PARENT_MATERIAL_TYPE.E_MATERIAL_GLASS_GAP;
+        }
+
         public unsafe void ToNative(H_MaterialItem* material)
         {
             NativeMethods.CopyMaterialItem(material, this._nativeMaterial);

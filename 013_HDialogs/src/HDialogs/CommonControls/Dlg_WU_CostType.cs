@@ -15,5 +15,20 @@ namespace HDialogs.CommonControls
             Controls.Add(_text);
             Controls.Add(_edit);
         }
+
+        /// <summary>
+        /// Shows the cost type and writes what is typed back into it (none: the control is cleared).
+        /// </summary>
+        public void Bind(HDialogsDataModels.BRANEREN_CostType costType)
+        {
+            _text.DataBindings.Clear();
+            _edit.DataBindings.Clear();
+            _text.Text = "";
+            _edit.Text = "";
+            if (costType == null)
+                return;
+            _text.DataBindings.Add("Text", costType, "Text", false, DataSourceUpdateMode.OnPropertyChanged);
+            _edit.TextChanged += (sender, e) => costType.Edit = _edit.Text;
+        }
     }
 }

@@ -190,20 +190,20 @@ namespace HDialogs.GlassPanelTable
             if (_dataModel.FixedGlazingArticleType == HDialogsDataModels.FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_GLASS_TABLE)
             {
                 glastMaterialList.Add(new HDialogsDataModels.HN_MaterialModel("Glass types"));
-                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(2)); // Glass types
+                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(2).Cast<HDialogsDataModels.HN_MaterialModel>()); // Glass types
                 glastMaterialList.Add(new HDialogsDataModels.HN_MaterialModel("Glass gap types"));
-                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(4)); // Glass gap types
+                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(4).Cast<HDialogsDataModels.HN_MaterialModel>()); // Glass gap types
             }
             else if (_dataModel.FixedGlazingArticleType == HDialogsDataModels.FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_PANEL_TABLE)
             {
                 glastMaterialList.Add(new HDialogsDataModels.HN_MaterialModel("Panel types"));
-                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(3)); // Panel types
+                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(3).Cast<HDialogsDataModels.HN_MaterialModel>()); // Panel types
                 glastMaterialList.Add(new HDialogsDataModels.HN_MaterialModel("Panel gap types"));
-                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(5)); // Panel gap types
+                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(5).Cast<HDialogsDataModels.HN_MaterialModel>()); // Panel gap types
             }
             else if (_dataModel.FixedGlazingArticleType == HDialogsDataModels.FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_METAL_SHEET_TABLE)
             {
-                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(3)); // Panel types
+                glastMaterialList.AddRange(_initialData.GetMaterialListByParentType(3).Cast<HDialogsDataModels.HN_MaterialModel>()); // Panel types
             }
 
 
@@ -394,9 +394,9 @@ namespace HDialogs.GlassPanelTable
             }
         }
 
-        public bool CallCalculateThicknessExpression(bool noErrorMessages)
+        public bool CallCalculateThicknessExpression(bool runValidation)
         {
-            var result = _presenter.RecalculateThicknessExpression(noErrorMessages);
+            var result = _presenter.RecalculateThicknessExpression(runValidation);
             if (result) RefreshScene();
             return result;
         }

@@ -186,7 +186,7 @@ namespace HDialogs.GlassPanelTable
         /// </summary>
         public void ApplyPriceTableToModel()
         {
-            HN_PriceTableModel priceTable = _dataModel.CommercialPart.PriceTable;
+            HN_PriceTableModel priceTable = (HN_PriceTableModel)_dataModel.CommercialPart.PriceTable;
             // The model table is rebuilt from the grid each time, so deleted columns and rows
             // disappear from the model. Nothing is merged.
             priceTable.Columns.Clear();

@@ -556,7 +556,7 @@ namespace HDialogs.GlassPanelTable
 				if(cb.SelectedIndex > -1)
 				{
 					var model = (HN_MaterialModel)cb.Items[cb.SelectedIndex];
-					if(model.ParentType == MATERIAL_TYPE.UNKNOWN)
+					if((MATERIAL_TYPE)model.ParentType == MATERIAL_TYPE.UNKNOWN)
 					{
 						cb.SelectedIndex = this._lastSelectedIndex;
 					}

@@ -40,7 +40,7 @@ namespace HDialogs.GlassPanelTable
 
             // Group entries act as non-selectable headers: they are drawn bold and their children
             // are indented by two spaces so the hierarchy reads as a tree.
-            bool materialTypeGroup = comboBoxItem.ParentType == MATERIAL_TYPE.GROUP;
+            bool materialTypeGroup = (MATERIAL_TYPE)comboBoxItem.ParentType == MATERIAL_TYPE.GROUP;
 
             string labelCombobox = args.Index >= 0 ? senderComboBox.GetItemText(senderComboBox.Items[args.Index]) : "";
 
@@ -191,7 +191,7 @@ namespace HDialogs.GlassPanelTable
                 {
                     model = (HN_MaterialModel)senderComboBox.Items[index];
 
-                    if (model.ParentType != MATERIAL_TYPE.GROUP)
+                    if ((MATERIAL_TYPE)model.ParentType != MATERIAL_TYPE.GROUP)
                     {
                         _newSelectedIndex = index;
                         return;
@@ -208,7 +208,7 @@ namespace HDialogs.GlassPanelTable
                 {
                     model = (HN_MaterialModel)senderComboBox.Items[index];
 
-                    if (model.ParentType != MATERIAL_TYPE.GROUP)
+                    if ((MATERIAL_TYPE)model.ParentType != MATERIAL_TYPE.GROUP)
                     {
                         _newSelectedIndex = index;
                         return;
@@ -224,7 +224,7 @@ namespace HDialogs.GlassPanelTable
                     model = (HN_MaterialModel)senderComboBox.Items[index];
 
                     // Name[0] throws on an empty material name.
-                    if (model.ParentType != MATERIAL_TYPE.GROUP && model.Name[0] == e.KeyValue)
+                    if ((MATERIAL_TYPE)model.ParentType != MATERIAL_TYPE.GROUP && model.Name[0] == e.KeyValue)
                     {
                         _newSelectedIndex = index;
                         break;
@@ -240,7 +240,7 @@ namespace HDialogs.GlassPanelTable
                     {
                         model = (HN_MaterialModel)senderComboBox.Items[index];
 
-                        if (model.ParentType != MATERIAL_TYPE.GROUP && model.Name[0] == e.KeyValue)
+                        if ((MATERIAL_TYPE)model.ParentType != MATERIAL_TYPE.GROUP && model.Name[0] == e.KeyValue)
                         {
                             _newSelectedIndex = index;
                             return;
@@ -256,7 +256,7 @@ namespace HDialogs.GlassPanelTable
                 {
                     model = (HN_MaterialModel)senderComboBox.Items[index];
 
-                    if (model.ParentType != MATERIAL_TYPE.GROUP)
+                    if ((MATERIAL_TYPE)model.ParentType != MATERIAL_TYPE.GROUP)
                     {
                         _newSelectedIndex = index;
                         return;
@@ -271,7 +271,7 @@ namespace HDialogs.GlassPanelTable
                 {
                     model = (HN_MaterialModel)senderComboBox.Items[index];
 
-                    if (model.ParentType != MATERIAL_TYPE.GROUP)
+                    if ((MATERIAL_TYPE)model.ParentType != MATERIAL_TYPE.GROUP)
                     {
                         _wasKeyUsed = false;
 

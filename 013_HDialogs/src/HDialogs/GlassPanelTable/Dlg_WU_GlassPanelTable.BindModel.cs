@@ -1,0 +1,72 @@
+using System.Windows.Forms;
+using HDialogs.Utils;
+using HDialogsDataModels;
+
+namespace HDialogs.GlassPanelTable
+{
+    public partial class Dlg_WU_GlassPanelTable : UserControl
+    {
+        /// <summary>
+        /// Joins the dialog to a glass table: the model it shows and edits, the lists it chooses from
+        /// and the presenter it reports to. The controls are filled from the model and the page of the
+        /// table's kind is set up; DetachData undoes the joins.
+        /// </summary>
+        public void BindModel(BRANEREN_GlassTableModel model, HN_GlassTableInitialData initialData, BRANEREN_GlassPanelTableController presenter)
+        {
+            _dataModel = model;
+            _initialData = initialData;
+            _presenter = presenter;
+
+            _presenter.OpenView += OpenView;
+            _presenter.SetWeightControlEnable += SetWeightControlEnable;
+            _presenter.SelectComponent += SelectComponent;
+            _presenter.EnableImageModificationIcons += EnableImageModificationIcons;
+            _presenter.SetTotalThicknessVisibility += SetTotalThicknessVisibility;
+            _dataModel.CommercialPart.PropertyChanged += CommercialPart_PropertyChanged;
+            _dataModel.Compositions.PropertyChanged += Compositions_PropertyChanged;
+            if (_dataModel.TechnicalPart.SurfaceFinish != null)
+                _dataModel.TechnicalPart.SurfaceFinish.PropertyChanged += SurfaceFinish_PropertyChanged;
+
+            _blockEvent = true;
+            Translation(_translate);
+            if (_dataModel.Description != null)
+                tbDescription.Text = _dataModel.Description.GetTextInCurrentLanguage(_dataModel.DBFabricatorIsK);
+            UpdateDefaultDescription(false);
+
+            BRANEREN_GlassTableModel_CommercialPart commercialPart = _dataModel.CommercialPart;
+            ctCost.Bind(commercialPart.CostPrice);
+            ctSurface.Bind(commercialPart.CostSurface);
+            ctPerimeter.Bind(commercialPart.CostPerimeter);
+            ctWeight.Bind(commercialPart.CostWeight);
+            ctSurchShapedGlass.Bind(commercialPart.CostSurchargeIrregShapedGlass);
+            ctSurchSurface.Bind(commercialPart.CostSurchargeOnSurface);
+            ctSurchHWRatio.Bind(commercialPart.CostSurchargeHeightWidthRatio);
+            ctSurchGeorgianBar.Bind(commercialPart.CostSurchargeGeorgianBar);
+            ctSurchargeDimMin.Bind(commercialPart.CostSurchargeDimMin);
+            ctSurchargeDimMax.Bind(commercialPart.CostSurchargeDimMax);
+            dgvMetalSheetTable.DataSource = new SortableBindingList<HN_MetalSheetPrice>(commercialPart.MetalSheetPriceTable);
+            ModelToPriceTable(_dataModel);
+
+            FillCompositionsGrid(_dataModel.Compositions);
+            switch (_dataModel.FixedGlazingArticleType)
+            {
+                case FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_PANEL_TABLE:
+                    SwitchToPanelType(false);
+                    break;
+                case FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_METAL_SHEET_TABLE:
+                    SwitchToAluminiumSheetType(false, commercialPart, _dataModel.DBFabricatorIsK);
+                    MetalSheetGeneralTab();
+                    break;
+                case FIXED_GLAZING_ARTICLE_TYPE.COMPOSITE:
+                    SwitchToComposite();
+                    break;
+                default:
+                    SwitchToGlassType(false);
+                    break;
+            }
+            UpdatePaleteAndPriceTableVisibility();
+            UpdateGlassSummary();
+            _blockEvent = false;
+        }
+    }
+}
