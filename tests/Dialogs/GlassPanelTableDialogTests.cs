@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using HDialogControllers;
+using HDialogs.GlassPanelTable;
+using HDialogsDataModels;
+using Xunit;
+
+namespace Tests.Dialogs
+{
+    /// <summary>
+    /// The glass table dialog bound to a glass table model through its presenter, as the glass table
+    /// object joins them when its form is first shown.
+    /// </summary>
+    public class GlassPanelTableDialogTests
+    {
+        [Fact]
+        public void AddLayerButtonAddsADefaultLayerToTheBuildUp()
+        {
+            var model = new HN_GlassTableModel
+            {
+                FixedGlazingArticleType = FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_GLASS_TABLE,
+                GeneralPart = new HN_GlassTableModel_GeneralPart(),
+                CommercialPart = new HN_GlassTableModel_CommercialPart(),
+                TechnicalPart = new HN_GlassTableModel_TechnicalPart(),
+                Compositions = new HN_GlassTableModel_Compositions(0, false, true),
+            };
+            var initialData = new HN_GlassTableInitialData();
+            var presenter = new HN_GlassPanelTableController(model, initialData);
+            var dialog = new Dlg_WU_GlassPanelTable();
+            dialog.BindModel(model, initialData, presenter);
+            // Shown in a form as the program embeds it; not closed, since closing validates the new
+            // layer's (still empty) material with a message box.
+            var form = new Form();
+            form.Controls.Add(dialog);
+            form.Show();
+
+            ((Button)dialog.Controls.Find("addLayer", true)[0]).PerformClick();
+            form.Hide();
+
+            Assert.Single(model.Compositions.Compound.Components);
+            Assert.Equal(4.0, model.Compositions.Compound.Components[0].Thickness);
+            Assert.False(presenter.SetTotalThickness(-1));
+        }
+    }
+}
