@@ -21,7 +21,6 @@ using Presentation.Model.Velranex;
 using Presentation.Winforms.Translation;
 using Presentation.Model;
 
-using H_Bool = System.Byte;
 
 public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallback
 {
@@ -107,8 +106,7 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 		{
 			if (m_LocalForm == null)
 			{
-				// This assumes the view field has been set elsewhere by this point. It is
-				// initialised to null in the constructor, and BindModel is called on it.
+				// ReadPropertyFromCCSObject creates the view with the model; BindModel joins them.
 				if (_glassTableModel == null && !ReadPropertyFromCCSObject())
 					return null;
 
@@ -126,6 +124,45 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 			return m_LocalForm;
 		}
 	} 
+
+	/// <summary>
+	/// Reads the glass table's model from its native object, with the dialog's lists and this object
+	/// as the dialog's callback; false when there is no native object.
+	/// </summary>
+	public override unsafe bool ReadPropertyFromCCSObject()
+	{
+		if (this.m_pPGlassTable == null)
+			return false;
+		HN_GlassTableModel model = new HN_GlassTableModel
+		{
+			FixedGlazingArticleType = ModelArticleType(_fixedGlazingArticleType),
+			GeneralPart = new HN_GlassTableModel_GeneralPart(),
+			CommercialPart = new HN_GlassTableModel_CommercialPart(),
+			TechnicalPart = new HN_GlassTableModel_TechnicalPart(),
+		};
+		model.FromNative(Module1.HP_GlassTable_GetGlassTable(this.m_pPGlassTable));
+		_glassTableModel = model;
+		_initialData = new HN_GlassTableInitialData { GlassTableCallback = this };
+		if (_glassPanelTableView == null)
+			_glassPanelTableView = new Dlg_WU_GlassPanelTable();
+		return true;
+	}
+
+	private static FIXED_GLAZING_ARTICLE_TYPE ModelArticleType(fixed_glazing_article article)
+	{
+		switch (article)
+		{
+			case fixed_glazing_article.FROMFFT_PANEL:
+			case fixed_glazing_article.FROMFFT_DOOR_PANEL:
+				return FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_PANEL_TABLE;
+			case fixed_glazing_article.FROMFFT_METAL_SHEET:
+				return FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_METAL_SHEET_TABLE;
+			case fixed_glazing_article.FROMFFT_COMPOSITE:
+				return FIXED_GLAZING_ARTICLE_TYPE.COMPOSITE;
+			default:
+				return FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_GLASS_TABLE;
+		}
+	}
 
 	private void CloseOnDispose()
 	{
@@ -342,7 +379,7 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 	public override E_DB_ACCESS OpenAndReadObjectForEdit([MarshalAs(UnmanagedType.U1)] bool viewMode)
 	{
 	    // View mode opens without edit rights. Example: viewMode true gives editMode 0.
-	    H_Bool editMode = (H_Bool)(viewMode ? 0 : 1);
+	    byte editMode = (byte)(viewMode ? 0 : 1);
 		E_DB_ACCESS result = this.OpenCCSObjectFromDB(editMode != 0);
 		if (result == E_DB_ACCESS.CE_ACCESS_SUCCEEDED)
 		{
@@ -364,6 +401,17 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 	{
 		return this.rjb(useCompare);
 	} 
+
+	// The glass table's memory image, written and read back by the kernel.
+	private unsafe H_MemoryBufferWriter* rjb(bool useCompare)
+	{
+		return GenerateTypedMemoryBuffer(useCompare);
+	}
+
+	private unsafe E_DB_ACCESS rjc(H_Error* A_Error)
+	{
+		return OpenTypedCCSObjectFromMemory(A_Error);
+	}
 
 	public override unsafe E_DB_ACCESS OpenCCSObjectFromMemory(H_Error* A_Error)
 	{
@@ -445,6 +493,120 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 	    GC.KeepAlive(this);
 		return result;
 	}
+
+    /// <summary>
+    /// The kernel's picker of the records of the type, starting at the id; a pick writes the
+    /// picked record's prefix and code into the id.
+    /// </summary>
+    private void OpenDbPicker(HN_DbIDModel currentDbId, CCS_pt_type type)
+    {
+        var id = Kernel.dotnet.H_DbIdPtr.Create(currentDbId.Prefix != null && !string.IsNullOrEmpty(currentDbId.Prefix.Name)
+            ? currentDbId.Prefix.Name + "/" + currentDbId.Code : currentDbId.Code ?? "");
+        if (!id.OpenPicker((Kernel.dotnet.ePermanentData)type))
+            return;
+        string[] parts = id.AsText("/").Split('/');
+        if (parts.Length > 1 && currentDbId.Prefix != null)
+            currentDbId.Prefix.Name = parts[0];
+        currentDbId.Code = parts[parts.Length - 1];
+    }
+
+    public virtual void OpenGlassSupplierAddresPicker(HN_DbIDModel currentDbId, IntPtr parentHandle)
+    {
+        OpenDbPicker(currentDbId, CCS_pt_type.CCS_SUPP_GLASS_ADDRESS);
+    }
+
+    /// <summary>
+    /// The irregular shaped glass surcharges are one of the permanent glazing tables.
+    /// </summary>
+    public virtual void OpenIrrShapedGlassPicker(HN_DbIDModel currentDbId, IntPtr parentHandle)
+    {
+        OpenDbPicker(currentDbId, CCS_pt_type.PT_PERMANENT_GLAZING_TABLES);
+    }
+
+    public virtual void OpenColorIdPicker(HN_DbIDModel currentDbId, IntPtr parentHandle)
+    {
+        OpenDbPicker(currentDbId, CCS_pt_type.CCS_COLORS_RAL);
+    }
+
+    /// <summary>
+    /// A composite's panel is another glass or panel table.
+    /// </summary>
+    public virtual void OpenPanelPicker(HN_DbIDModel currentDbId, IntPtr parentHandle)
+    {
+        OpenDbPicker(currentDbId, CCS_pt_type.CCS_GLASS_TABLE);
+    }
+
+    /// <summary>
+    /// The surface finish picker; with dual colours the finishes show both sides' colours (the
+    /// kernel's picker shows them as it lists them).
+    /// </summary>
+    private void OpenDbSurfaceFinishPicker(HN_DbIDModel currentDbId, IntPtr parentHandle, bool displayDualColors, object filter)
+    {
+        OpenDbPicker(currentDbId, CCS_pt_type.CCS_SURFACE_FINISH);
+    }
+
+    /// <summary>
+    /// Opens the record of the id in the program's editor (from the tree, as the history does).
+    /// </summary>
+    private void EditObject(HN_DbIDModel currentDbId, CCS_pt_type type, IntPtr parentHandle, bool modal)
+    {
+        if (currentDbId == null || string.IsNullOrEmpty(currentDbId.Code) || m_pManager.TreeViewGroup == null)
+            return;
+        m_pManager.EditItemFromHistory(m_pManager.TreeViewGroup.Nodes, currentDbId.Code, type);
+    }
+
+    /// <summary>
+    /// The kernel works the prices of the glass table out again from the supplier's list (or, by
+    /// the inclusive price, from the comprehensive price); the model then reads them back.
+    /// </summary>
+    public virtual unsafe bool UpdatePricesInModel(BRANEREN_GlassTableModel model, IntPtr parentHandle)
+    {
+        HN_GlassTableModel glassTable = model as HN_GlassTableModel;
+        if (glassTable == null || !Module1.HM_GlassTable_UpdatePrices(glassTable.GetNativeGlassTable(), false))
+            return false;
+        glassTable.FromNative(glassTable.GetNativeGlassTable());
+        return true;
+    }
+
+    public virtual unsafe bool UpdatePricesInModelByInclusivePrice(BRANEREN_GlassTableModel model, IntPtr parentHandle)
+    {
+        HN_GlassTableModel glassTable = model as HN_GlassTableModel;
+        if (glassTable == null || !Module1.HM_GlassTable_UpdatePrices(glassTable.GetNativeGlassTable(), true))
+            return false;
+        glassTable.FromNative(glassTable.GetNativeGlassTable());
+        return true;
+    }
+
+    /// <summary>
+    /// The glass table's code and description.
+    /// </summary>
+    public virtual void EditBaseInformation()
+    {
+        System.Windows.Forms.MessageBox.Show(Code + Environment.NewLine + Description, TypeOfGlass ?? "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    /// <summary>
+    /// The complete description in the string editor; the edited text, or the input when cancelled.
+    /// </summary>
+    public virtual string EditCompleteDescription(string input)
+    {
+        var editor = new Presentation.WPF.Dlg_WPF_StringEditor(input, Description);
+        return editor.ShowDialog() == true ? editor.CurrentValue : input;
+    }
+
+    public virtual void EditCompleteDescription()
+    {
+        if (_glassTableModel != null)
+            _glassTableModel.CompleteDescription = EditCompleteDescription(_glassTableModel.CompleteDescription);
+    }
+
+    /// <summary>
+    /// The program's help, at the table's topic.
+    /// </summary>
+    public virtual void ShowHelpDialog(string tableName, IntPtr parentHandle)
+    {
+        Help.ShowHelp(null, System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Ccs.chm"), HelpNavigator.KeywordIndex, tableName);
+    }
 
     public virtual void EditGlassSupplierAddresPicker(HN_DbIDModel currentDbId, IntPtr parentHandle)
     {
