@@ -41,6 +41,13 @@ namespace Kernel.dotnet
                 GC.KeepAlive(this);
                 return id;
             }
+            set
+            {
+                IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value ?? "");
+                Module1.H_JobItem_SetQRCodeID(pointer, (sbyte*)text);
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
+                GC.KeepAlive(this);
+            }
         }
         /// <summary>
         /// Returns null when the item has no job; otherwise each read makes a new wrapper over the

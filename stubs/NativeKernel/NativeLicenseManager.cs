@@ -1,7 +1,7 @@
 // Stands in for the native licence manager (HLicenseManager) of the C++ kernel, like a licence
 // server's stand-in: it always refuses. The manager and its licence exist, but the licence grants
 // nothing: not special, not offline, no seats, no module, no thermal stand-alone mode, no cloud storage.
-internal static unsafe class NativeLicenseManager
+internal static unsafe partial class NativeLicenseManager
 {
     private static HLicenseManager.Manager* manager;
     private static HLicenseManager.License* license;

@@ -287,3 +287,22 @@ public unsafe struct HP_UserConfiguration
         return port != null && int.TryParse(new string(port), out value) ? value : 0;
     }
 }
+
+// The job's and job item's cloud ids (QR code), the job's code and the item's number that the QR code
+// files window tags its uploads with: texts of the records, empty until written.
+internal unsafe partial class Module1
+{
+    internal static sbyte* H_Job_GetQRCodeID(H_Job* job) { return RecordText(job, "QRCodeID"); }
+    internal static sbyte* H_Job_GetCode(H_Job* job) { return RecordText(job, "Code"); }
+    internal static sbyte* H_JobItem_GetItemNumber(H_JobItem* item) { return RecordText(item, "ItemNumber"); }
+    internal static void H_JobItem_SetQRCodeID(H_JobItem* item, sbyte* id) { SetRecordText(item, id, "QRCodeID"); }
+}
+
+// The licence's cloud access: the stand-in refuses, as for every licence question: no shared access
+// signature (no cloud storage), customer 0, no serial key.
+internal static unsafe partial class NativeLicenseManager
+{
+    internal static sbyte* AzureSASToken(HLicenseManager.Manager* m) { return null; }
+    internal static int CustomerID(HLicenseManager.Manager* m) { return 0; }
+    internal static sbyte* SerialKey(HLicenseManager.License* l) { return null; }
+}

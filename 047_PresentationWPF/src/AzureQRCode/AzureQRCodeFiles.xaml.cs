@@ -20,6 +20,9 @@ using Kernel.dotnet.ReportGenerator;
 
 namespace Presentation.WPF.AzureQRCode
 {
+  // The licence manager's (not the program's permanent-data manager, which stands in the global namespace).
+  using HN_Manager = Kernel.dotnet.LicenseManager.HN_Manager;
+
   public partial class AzureQRCodeFiles : Window
 	{
 

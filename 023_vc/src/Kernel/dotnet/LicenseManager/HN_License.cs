@@ -4,7 +4,7 @@ namespace Kernel.dotnet.LicenseManager
     /// Wraps a native licence pointer that it does not own and never frees; the pointer must stay
     /// valid for as long as this wrapper is used.
     /// </summary>
-    public class HN_License
+    public partial class HN_License
     {
         private unsafe HLicenseManager.License* _license;
 

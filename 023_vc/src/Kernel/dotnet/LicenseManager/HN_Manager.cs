@@ -4,7 +4,7 @@ namespace Kernel.dotnet.LicenseManager
     /// Every call to Instance returns a new wrapper, so the cached licence wrapper is per wrapper,
     /// not shared across instances.
     /// </summary>
-    public class HN_Manager
+    public partial class HN_Manager
     {
         private unsafe HLicenseManager.Manager* _manager;
 
