@@ -153,6 +153,14 @@ namespace Kernel.dotnet
         /// <param name="id">Id</param>
         /// <param name="defaultString">Default string if not found</param>
         /// <param name="args">Parameters to replace using place-holder in the format "{indice}"</param>
+        /// <summary>
+        /// The translation of the id, empty when there is none.
+        /// </summary>
+        public string Translate(int id)
+        {
+            return Translate(id, "");
+        }
+
         public string Translate(int id, string defaultString, params object[] args)
         {
             string result = translateId(_translations, _context, id, defaultString, args);

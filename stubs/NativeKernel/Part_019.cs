@@ -293,7 +293,7 @@ internal unsafe partial class Module1
   // The stand-in's machines and articles hold zeroed settings; a machine allows every article;
   // article collections are empty; a short text has no text; the kernel's editors return at once,
   // having changed nothing; a profile is drawn as a blank white picture of the asked size.
-  internal static global::H_MachineData* H_Machine_getData(global::H_Machine* a0) { return (global::H_MachineData*)NativeHeap.Block(sizeof(global::H_MachineData)); }
+  internal static global::H_MachineData* H_Machine_getData(global::H_Machine* a0) { return (global::H_MachineData*)RecordField(a0, "MachineData", sizeof(global::H_MachineData)); }
   internal static global::H_TranslatedDescription* H_Machine_getShortText(global::H_Machine* a0) { return (global::H_TranslatedDescription*)NativeHeap.Block(sizeof(global::H_TranslatedDescription)); }
   internal static global::H_TranslatedDescription* H_TranslatedDescription_Copy(global::H_TranslatedDescription* a0)
   {

@@ -306,3 +306,45 @@ internal static unsafe partial class NativeLicenseManager
     internal static int CustomerID(HLicenseManager.Manager* m) { return 0; }
     internal static sbyte* SerialKey(HLicenseManager.License* l) { return null; }
 }
+
+// The machine output formats of the kernel: a LORRETOR machine writes its standard, aluminium or
+// script file; a saw its standard or Telrivia file.
+public enum ENG_LORRETORFormat { ENG_LORRETORFormat_STANDARD, ENG_LORRETORFormat_ALU, ENG_LORRETORFormat_SCRIPT }
+public enum ENG_SAWFormat { ENG_SAWFormat_STANDARD, ENG_SAWFormat_TELRIVIA }
+
+// The kernel's machine configuration (the machine ranking of the optimisation data): its machines in
+// rank order, each with its settings record, and the length articles (none in the stand-in). A
+// machine is created empty of its type, or as a copy of another's settings; the DXF export is a
+// licensed module, which the stand-in, refusing every licence, does not grant.
+internal unsafe partial class Module1
+{
+    private static readonly List<IntPtr> configurationMachines = new List<IntPtr>();
+
+    internal static H_OptimizationData* H_OptimizationData_Create() { return (H_OptimizationData*)NativeHeap.Block(sizeof(H_OptimizationData)); }
+    internal static ArticleCollection* MachineConfiguration_GetArticles(H_OptimizationData* a0) { return (ArticleCollection*)RecordField(a0, "Articles", sizeof(ArticleCollection)); }
+    internal static int MachineConfiguration_GetMachineCount(H_OptimizationData* a0) { lock (configurationMachines) return configurationMachines.Count; }
+    internal static H_MachineRankingElement* MachineConfiguration_GetMachine(H_OptimizationData* a0, int index) { lock (configurationMachines) return (H_MachineRankingElement*)configurationMachines[index]; }
+    internal static H_Machine* H_MachineRankingElement_GetMachine(H_MachineRankingElement* a0) { return (H_Machine*)a0; }
+    internal static bool H_MachineRankingElement_IsInUse(H_MachineRankingElement* a0) { return true; }
+    internal static int H_MachineRankingElement_GetRanking(H_MachineRankingElement* a0) { lock (configurationMachines) return configurationMachines.IndexOf((IntPtr)a0) + 1; }
+    internal static bool H_MachineRankingElement_IsDefault(H_MachineRankingElement* a0) { return false; }
+    internal static void MachineConfiguration_AddMachine(H_OptimizationData* a0, H_Machine* machine) { lock (configurationMachines) if (!configurationMachines.Contains((IntPtr)machine)) configurationMachines.Add((IntPtr)machine); }
+    internal static void MachineConfiguration_RemoveMachine(H_OptimizationData* a0, H_Machine* machine) { lock (configurationMachines) configurationMachines.Remove((IntPtr)machine); }
+    internal static void MachineConfiguration_Save(H_OptimizationData* a0) { }
+    internal static bool MachineConfiguration_HasDxfModule(H_OptimizationData* a0) { return false; }
+    internal static bool H_Machine_ImportFromPermanentData(H_Machine* a0) { return a0 != null; }
+
+    internal static H_Machine* H_Machine_Create(int machineType)
+    {
+        H_Machine* machine = (H_Machine*)NativeHeap.Block(sizeof(H_Machine));
+        H_Machine_getData(machine)->machineType = machineType;
+        return machine;
+    }
+
+    internal static H_Machine* H_Machine_Copy(H_Machine* source)
+    {
+        H_Machine* machine = (H_Machine*)NativeHeap.Block(sizeof(H_Machine));
+        *H_Machine_getData(machine) = *H_Machine_getData(source);
+        return machine;
+    }
+}

@@ -10,6 +10,7 @@ namespace Kernel.dotnet.Machine
         /// </summary>
         public unsafe HN_MachineRankingItem(H_Machine* pHMachine, bool machineIsInUse, int ranking, bool isADefaultMachine, ArticleCollection* allMachineLengthArticles, H_Error* error)
         {
+            _pHMachine = pHMachine;
             IntializeMachineRankingItem(pHMachine, machineIsInUse, ranking, isADefaultMachine, allMachineLengthArticles, error);
         }
 

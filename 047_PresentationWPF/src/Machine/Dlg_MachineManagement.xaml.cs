@@ -16,6 +16,7 @@ using System.Windows.Input;
 using System.IO;
 using Kernel.dotnet;
 using Kernel.dotnet.Machine;
+using Presentation.WPF.ERPExport;
 
 namespace Presentation.WPF.Machine
 {
