@@ -204,3 +204,62 @@ internal unsafe partial class Module1
     internal static bool GetGlassExtraInfoFireResistanceCheck(H_GlassExtraInfo* info) => false;
     internal static bool GetGlassExtraInfoSafetyClassCheck(H_GlassExtraInfo* info) => false;
 }
+
+// The drawing editor's scene commands (the kernel's CAD engine, not rebuilt): the stand-in scene holds
+// no CAD object, so nothing is selected, and the commands on the selection find nothing to act on;
+// inserting, importing and pasting put no object in it. The snap lines' and points' visibility is kept
+// per scene; saving a hatch or a drawing is refused (no database behind the stand-in).
+internal static unsafe partial class NativeApi
+{
+    internal static int Scene_SelectedCount(JALDENOR_Scene* scene) => 0;
+    internal static bool Scene_SelectionIsGroup(JALDENOR_Scene* scene) => false;
+    internal static void Scene_GroupSelection(JALDENOR_Scene* scene) { }
+    internal static void Scene_UngroupSelection(JALDENOR_Scene* scene) { }
+    internal static void Scene_RotateSelection(JALDENOR_Scene* scene, double degrees) { }
+    internal static void Scene_MirrorSelection(JALDENOR_Scene* scene, bool horizontally) { }
+    internal static void Scene_CopySelection(JALDENOR_Scene* scene) { }
+    internal static void Scene_InsertRecord(JALDENOR_Scene* scene, string code, double x, double y) { }
+    internal static void Scene_ImportFile(JALDENOR_Scene* scene, string path, bool atPoint, double x, double y) { }
+    internal static void Scene_PasteDrawing(JALDENOR_Scene* scene, H_Drawing* drawing, bool atPoint, double x, double y) { }
+    internal static bool Scene_SaveSelectionAsDrawing(JALDENOR_Scene* scene, string name) => false;
+    internal static void Scene_RemoveCurrentLayer(JALDENOR_Scene* scene) { }
+    internal static bool Hatch_SaveToDatabase(std.H_Hatch* hatch) => false;
+    internal static void Scene_SetSnapLinesVisible(JALDENOR_Scene* scene, bool visible) => *(bool*)Module1.RecordField(scene, "SnapLinesVisible", sizeof(bool)) = visible;
+    internal static void Scene_SetSnapPointsVisible(JALDENOR_Scene* scene, bool visible) => *(bool*)Module1.RecordField(scene, "SnapPointsVisible", sizeof(bool)) = visible;
+    internal static bool Scene_GetSnapLinesVisible(JALDENOR_Scene* scene) => *(bool*)Module1.RecordField(scene, "SnapLinesVisible", sizeof(bool));
+    internal static bool Scene_GetSnapPointsVisible(JALDENOR_Scene* scene) => *(bool*)Module1.RecordField(scene, "SnapPointsVisible", sizeof(bool));
+}
+
+// The drawing generator's scenes (the kernel's): the model's active scene, its axes and its snap
+// lines and points, whose visibility each scene keeps; a copied group is the kernel's block.
+namespace HDrawingGeneratorContainer
+{
+    public unsafe partial struct H_DrawingGeneratorScene
+    {
+        public void SetIsAxesObjectVisible(bool visible)
+        {
+            fixed (H_DrawingGeneratorScene* self = &this) *(bool*)Module1.RecordField(self, "AxesVisible", sizeof(bool)) = visible;
+        }
+
+        public H_SnapCreator* GetSnapCreator()
+        {
+            fixed (H_DrawingGeneratorScene* self = &this) return (H_SnapCreator*)Module1.RecordField(self, "SnapCreator", sizeof(H_SnapCreator));
+        }
+    }
+
+    public unsafe struct H_SnapCreator
+    {
+        private bool _linesVisible;
+        private bool _pointsVisible;
+
+        public void ShowHideSnapLines(bool visible) { _linesVisible = visible; }
+        public void ShowHideSnapPoints(bool visible) { _pointsVisible = visible; }
+    }
+}
+
+internal static unsafe partial class NativeApi
+{
+    internal static HDrawingGeneratorContainer.H_DrawingGeneratorScene* DrawingGeneratorModel_GetActiveScene(void* model) =>
+        (HDrawingGeneratorContainer.H_DrawingGeneratorScene*)Module1.RecordField(model, "ActiveScene", sizeof(HDrawingGeneratorContainer.H_DrawingGeneratorScene));
+    internal static void Group_Delete(JALDENOR_Group* group) => NativeHeap.Free(group);
+}

@@ -654,15 +654,16 @@ namespace HDialogControllers
 
 		public virtual event Dlg_WU_DrawingEditor_SelectionWasChanged SelectionWasChanged;
 		/// <summary>
-		/// The seven flags are passed in the order of OnSelectionWasChanged's parameters: remove,
-		/// group, dissolve group, rotate, mirror, mirror vertically, mirror horizontally.
+		/// The seven flags come in the order of OnSelectionWasChanged's parameters: remove, group,
+		/// dissolve group, rotate, mirror, mirror vertically, mirror horizontally; the views take
+		/// the two mirror directions, not the general mirror flag.
 		/// </summary>
 		protected virtual void raise_SelectionWasChanged(bool value0, bool value1, bool value2, bool value3, bool value4, bool value5, bool value6)
 		{
 			Dlg_WU_DrawingEditor_SelectionWasChanged ev = SelectionWasChanged;
 			if (ev != null)
 			{
-				ev(value0, value1, value2, value3, value4, value5, value6);
+				ev(value0, value1, value2, value3, value5, value6);
 			}
 		}
 
@@ -670,7 +671,7 @@ namespace HDialogControllers
 		{
 		}
 
-		void OnSelectionWasChanged(bool canRemove, bool canGroup, bool canDisolveGroup, bool canRotate, bool canMirror, bool canMirrorVertically, bool canMirrorHorizontally)
+		void OnSelectionWasChanged(bool canRemove, bool canGroup, bool canDisolveGroup, bool canRotate, bool canMirrorVertically, bool canMirrorHorizontally)
 		{
 		}
 	}

@@ -27,7 +27,7 @@ namespace HDrawingGeneratorContainer
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     [NativeCppClass]
     [UnsafeValueType]
-    public struct H_DrawingGeneratorScene
+    public partial struct H_DrawingGeneratorScene
     {
         private long data;
     }
