@@ -21,6 +21,14 @@ namespace HDialogsDataModels
         private unsafe NativeSceneHandle2* _nativeScene;
         private HN_Scene _scene;
 
+        /// <summary>
+        /// An empty type list: the pickers' presenters add their types after creating it.
+        /// </summary>
+        public HN_DrawingTypesModel()
+        {
+            _dataTypes = new List<HN_DataType>();
+        }
+
         private unsafe void OnAfterNativeDispose()
         {
             // The field is nulled after release, so a second call finds null and does nothing.
