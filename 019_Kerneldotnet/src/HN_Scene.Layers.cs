@@ -12,5 +12,13 @@ namespace Kernel.dotnet
         {
             _layerList.Add(layer);
         }
+
+        /// <summary>
+        /// The layer new objects of the scene are drawn on.
+        /// </summary>
+        public void SetLayer(HN_Layer layer)
+        {
+            _currentLayer = layer;
+        }
     }
 }

@@ -263,3 +263,13 @@ internal static unsafe partial class NativeApi
         (HDrawingGeneratorContainer.H_DrawingGeneratorScene*)Module1.RecordField(model, "ActiveScene", sizeof(HDrawingGeneratorContainer.H_DrawingGeneratorScene));
     internal static void Group_Delete(JALDENOR_Group* group) => NativeHeap.Free(group);
 }
+
+// More of the drawing editor's scene commands: with no CAD object in the stand-in scene there is no
+// selection to delete and no custom snap point selected; an inserted picture is not drawn.
+internal static unsafe partial class NativeApi
+{
+    internal static void Scene_DeleteSelection(JALDENOR_Scene* scene) { }
+    internal static bool Scene_HasSelectedSnapPoint(JALDENOR_Scene* scene) => false;
+    internal static void Scene_RemoveSelectedSnapPoint(JALDENOR_Scene* scene) { }
+    internal static void Scene_InsertBitmap(JALDENOR_Scene* scene, string file, double x, double y) { }
+}

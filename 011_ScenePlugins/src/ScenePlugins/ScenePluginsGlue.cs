@@ -99,6 +99,16 @@ namespace ScenePlugins
             _nativePlugin = (global::EditObjectPluginNative*)NativeModule.New((ulong)sizeof(global::EditObjectPluginNative));
         }
 
+        /// <summary>
+        /// The edit tool of a drawing editor, whose controller shows the edited object's properties.
+        /// </summary>
+        public EditObjectPlugin(HDialogsDataModels.BRANEREN_DrawingController controller, bool active) : this(active)
+        {
+            _controller = controller;
+        }
+
+        private HDialogsDataModels.BRANEREN_DrawingController _controller;
+
         private unsafe void ReleaseNativePlugin()
         {
             if (_nativePlugin != null)

@@ -14,6 +14,16 @@ namespace ScenePlugins
         {
         }
 
+        /// <summary>
+        /// The kernel deletes the scene's selected objects; the selection is then empty.
+        /// </summary>
+        public unsafe void DeleteSelected(HDrawingPicker.HN_DrawingPickerController pickerController)
+        {
+            if (_scene != null)
+                NativeApi.Scene_DeleteSelection(_scene.GetNativeScene());
+            SelectionChanged();
+        }
+
         /// <summary>Tells the subscribers that the selection of the scene changed.</summary>
         public void SelectionChanged()
         {

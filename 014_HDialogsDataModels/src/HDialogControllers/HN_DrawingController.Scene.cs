@@ -172,6 +172,18 @@ namespace HDialogControllers
 			NativeApi.Scene_ImportFile(Scene, pathToFile, given, x, y);
 		}
 
+		public virtual void PasteImage(Image image, ValueType mousePosition)
+		{
+			if (image == null)
+				return;
+			bool given;
+			double x, y;
+			ToScenePoint(mousePosition, out given, out x, out y);
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+			image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+			NativeApi.Scene_InsertBitmap(Scene, file, x, y);
+		}
+
 		/// <summary>
 		/// The selected objects, copied by the kernel, handed to the clipboard on the invoker's
 		/// thread.

@@ -87,6 +87,11 @@ namespace HDialogsDataModels
         /// </summary>
         void PasteObjects(HN_ClipboardDrawingItems clipboardDrawingItems, ValueType mousePosition);
         void PasteFromFile(String pathToFile, ValueType mousePosition);
+
+        /// <summary>
+        /// A picture from the clipboard put into the drawing at the mouse position.
+        /// </summary>
+        void PasteImage(System.Drawing.Image image, ValueType mousePosition);
         /// <summary>
         /// The invoker lets the clipboard callback be marshalled onto the thread that owns the
         /// invoker instead of being called from the copy thread.

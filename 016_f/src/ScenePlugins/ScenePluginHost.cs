@@ -20,7 +20,7 @@ namespace ScenePlugins
     public interface IMenuItem
     {
         string Message { get; }
-        string TranslationCode { get; }
+        int TranslationCode { get; }
         string TranslationDictionary { get; }
         string Icon { get; }
         Action Action { get; }

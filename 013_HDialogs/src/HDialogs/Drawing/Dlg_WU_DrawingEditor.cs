@@ -21,6 +21,7 @@ using HDialogsDataModels;
 using TaskStatus = System.Threading.Tasks.TaskStatus;
 using HDialogs.Hatch;
 using HClipboard;
+using DrariDor.Hatch;
 using DevComponents.DotNetBar.Rendering;
 using Application = System.Windows.Forms.Application;
 
@@ -169,7 +170,7 @@ namespace HDialogs.Drawing
 
             var picker = new Dlg_WU_DrawingTypePicker_Impl(drawingTypePicker);
             picker.SetController(_controller.GetDrawingPickerController());
-            picker.BindToModel(_controller.GetDrawingPickerController().GetDrawingTypesModel());
+            picker.BindToModel((HN_DrawingTypesModel)_controller.GetDrawingPickerController().GetDrawingTypesModel());
             _controller.SetDrawingTypePickerView();
             _editObjectPlugin = new EditObjectPlugin(_controller, true);
             _editObjectPlugin.OnActiveStateChanged += _editObjectPlugin_OnActiveStateChanged;
@@ -2171,7 +2172,7 @@ namespace HDialogs.Drawing
         private void tabControl2_Selecting(object sender, TabControlCancelEventArgs e)
         {
 
-            TabPage tabPage = (sender as TabControl).SelectedTab;
+            TabPage tabPage = (sender as System.Windows.Forms.TabControl).SelectedTab;
             if(tabPage == tpProperties)
             {
                 if(_controller.GetIsTitleBlockOrFrame() && !_controller.CheckIfSomethingSelected())
@@ -2431,7 +2432,7 @@ namespace HDialogs.Drawing
         private System.Windows.Forms.TabPage tpProperties;
         private System.Windows.Forms.PropertyGrid propertyGrid;
         private System.Windows.Forms.TabPage tpDataTypes;
-        private Dlg_WU_DrawingTypePicker drawingTypePicker;
+        private DrariDor.Dlg_WU_DrawingTypePicker drawingTypePicker;
         private DevComponents.DotNetBar.RibbonControl drawingRibbonControl;
         private RibbonPanel ribbonPanel2;
         private RibbonTabItem rtiDrawing;
@@ -2520,7 +2521,7 @@ namespace HDialogs.Drawing
             this.propertyGrid = new System.Windows.Forms.PropertyGrid();
             this.selectedTypes = new System.Windows.Forms.ComboBox();
             this.tpDataTypes = new System.Windows.Forms.TabPage();
-            this.drawingTypePicker = new HDialogs.Drawing.Dlg_WU_DrawingTypePicker();
+            this.drawingTypePicker = new DrariDor.Dlg_WU_DrawingTypePicker();
             this.gvGraphics = new HGraphicsViewer.HGraphicsViewerControl();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.tssXCoord = new System.Windows.Forms.ToolStripStatusLabel();
