@@ -291,7 +291,7 @@ namespace Ccs
           Dlg_WU_DrawingEditor parent1stLevel = _drawingEditor;
           if (parent1stLevel != null)
           {
-            Ribbons.HWU_RibbonBaseTab parent2ndLevel = parent1stLevel.GetRibbonTab();
+            HDialogs.Drawing.IRibbonTab parent2ndLevel = parent1stLevel.GetRibbonTab();
             // The submenus are the items in the Panel
             Control.ControlCollection col = parent2ndLevel.GetRibbonTabItem().Panel.Controls;
             // The panel's child controls are cleared and the editor is unbound from its property
