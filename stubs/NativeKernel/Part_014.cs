@@ -273,3 +273,22 @@ internal static unsafe partial class NativeApi
     internal static void Scene_RemoveSelectedSnapPoint(JALDENOR_Scene* scene) { }
     internal static void Scene_InsertBitmap(JALDENOR_Scene* scene, string file, double x, double y) { }
 }
+
+// A drawing's scene: the kernel makes one for the drawing (the stand-in's holds no object).
+internal static unsafe partial class NativeApi
+{
+    internal static NativeSceneHandle2* Drawing_CreateScene(HP_Drawing* drawing) => (NativeSceneHandle2*)NativeHeap.Block(sizeof(NativeSceneHandle2));
+}
+
+// The kernel's side of the glass table, hatch and drawing records that 007 opens in the dialogs: a
+// record's native object (its glass table or hatch, kept with the record), its memory image (a new
+// buffer; reading one back finds the object as it is), and the supplier's price list, which the
+// stand-in does not have (prices are not updated).
+internal unsafe partial class Module1
+{
+    internal static HM_GlassTable* HP_GlassTable_GetGlassTable(HP_GlassTable* glassTable) => (HM_GlassTable*)RecordField(glassTable, "GlassTable", sizeof(HM_GlassTable));
+    internal static bool HM_GlassTable_UpdatePrices(HM_GlassTable* glassTable, bool byInclusivePrice) => false;
+    internal static std.H_Hatch* HP_Hatch_GetHatch(HP_Hatch* hatch) => (std.H_Hatch*)RecordField(hatch, "Hatch", sizeof(std.H_Hatch));
+    internal static H_MemoryBufferWriter* PermanentData_GenerateMemoryBuffer(PermanentData* data, bool useCompare) => (H_MemoryBufferWriter*)NativeHeap.Block(sizeof(H_MemoryBufferWriter));
+    internal static bool PermanentData_ReadFromMemory(PermanentData* data, H_Error* error) => data != null;
+}

@@ -178,6 +178,42 @@ namespace Ccs
     /// <summary>
     /// 
     /// </summary>
+    /// <summary>
+    /// The drawing's model: the native drawing with the scene it is edited in.
+    /// </summary>
+    public override unsafe bool ReadPropertyFromCCSObject()
+    {
+      if (m_PDrawing == null)
+        return false;
+      _drawingModel?.Dispose();
+      _drawingModel = new HDialogsDataModels.HN_DrawingModel(m_PDrawing);
+      return true;
+    }
+
+    /// <summary>
+    /// The editor made by InitLocalForm, joined to the drawing's model through a controller and
+    /// embedded in the manager's panel.
+    /// </summary>
+    public override unsafe IDlg_WU_ManagedAncestor LocalForm
+    {
+      get
+      {
+        if (m_LocalForm == null && _drawingEditor != null)
+        {
+          if (_drawingModel == null && !ReadPropertyFromCCSObject())
+            return null;
+          if (_drawingController == null)
+            _drawingController = new HN_DrawingController(_drawingModel, null);
+          _drawingController.SetIsTitleBlockOrFrame(_isTitleBlockOrFrame);
+          _drawingEditor.SetPresenter(_drawingController);
+          _drawingEditor.SetModel(_drawingModel);
+          _drawingEditor.BindToModel(_drawingModel);
+          m_LocalForm = new Dlg_WU_EmbededControl(m_pManager, _drawingEditor, "DRAWING_GENERATOR");
+        }
+        return m_LocalForm;
+      }
+    }
+
     public override void InitAndEnableLocalForm(bool enable)
     {
       InitLocalForm();

@@ -74,6 +74,18 @@ namespace Ccs
     #region Properties
 
     /// <summary>
+    /// The hatch's model: the kernel's hatch of the record, with its code.
+    /// </summary>
+    public override unsafe bool ReadPropertyFromCCSObject()
+    {
+      if (m_Hatch == null)
+        return false;
+      _hatchModel?.Dispose();
+      _hatchModel = new HDialogsDataModels.HN_HatchModel(Module1.HP_Hatch_GetHatch(m_Hatch), "", Code);
+      return true;
+    }
+
+    /// <summary>
     /// </summary>
         public override IDlg_WU_ManagedAncestor LocalForm 
     {

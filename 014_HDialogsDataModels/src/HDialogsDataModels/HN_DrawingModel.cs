@@ -28,6 +28,21 @@ namespace HDialogsDataModels
                 tortoise_modules.delete((NativeSceneBase*) _nativeScene);
         }
 
+        /// <summary>
+        /// A drawing of the kernel and the scene it is shown and edited in; the kernel puts the
+        /// drawing's objects into the scene it makes for it.
+        /// </summary>
+        public unsafe HN_DrawingModel(HP_Drawing* drawing)
+        {
+            _drawing = drawing;
+            _nativeScene = NativeApi.Drawing_CreateScene(drawing);
+            _scene = new HN_Scene();
+        }
+
+        public HN_DrawingModel()
+        {
+        }
+
         public unsafe HP_Drawing* GetDrawing()
         {
             return _drawing;

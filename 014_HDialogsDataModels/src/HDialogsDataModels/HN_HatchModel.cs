@@ -54,6 +54,24 @@ namespace HDialogsDataModels
         /// This returns the hatch this model owns and deletes on Dispose. Callers must not delete
         /// it, and it is invalid after Dispose.
         /// </summary>
+        /// <summary>
+        /// A hatch of the kernel (or a new one, when none is given) with its code, the scene it is
+        /// edited in and the scene of its thumbnail.
+        /// </summary>
+        public unsafe HN_HatchModel(H_Hatch* hatch, string fabricator, string code)
+        {
+            _hatch = hatch;
+            _fabricator = fabricator;
+            _code = code;
+            _thumbnailPatternScale = 1.0;
+            _scene = new HN_Scene();
+            _thumbnailScene = new HN_Scene();
+        }
+
+        public unsafe HN_HatchModel() : this(null, "", "")
+        {
+        }
+
         public unsafe H_Hatch* GetNativeHatch()
         {
             return _hatch;
