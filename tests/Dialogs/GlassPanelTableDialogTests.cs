@@ -40,5 +40,22 @@ namespace Tests.Dialogs
             Assert.Equal(4.0, model.Compositions.Compound.Components[0].Thickness);
             Assert.False(presenter.SetTotalThickness(-1));
         }
+    
+
+        [Fact]
+        public void TotalsAreShownForTheZonesTheLayersExtendInto()
+        {
+            var model = new HN_GlassTableModel { Compositions = new HN_GlassTableModel_Compositions(0, false, true) };
+            var layers = model.Compositions.Compound.Components;
+            layers.Add(new HN_GlassTableModel_Component("6", 6.0, null) { SelectedExtensionType = COMPONENT_EXTENSION_TYPE.OutsideOnly });
+            layers.Add(new HN_GlassTableModel_Component("4", 4.0, null) { SelectedExtensionType = COMPONENT_EXTENSION_TYPE.InsideOnly });
+            var presenter = new HN_GlassPanelTableController(model, null);
+            bool[] shown = null;
+            presenter.SetTotalThicknessVisibility += (inside, insulation, outside, input) => shown = new[] { inside, insulation, outside };
+
+            presenter.ValidateExtendFieldInComposition();
+
+            Assert.Equal(new[] { true, false, true }, shown);
+        }
     }
 }
