@@ -204,3 +204,91 @@ internal unsafe partial class Module1
     internal static bool GetGlassExtraInfoFireResistanceCheck(H_GlassExtraInfo* info) => false;
     internal static bool GetGlassExtraInfoSafetyClassCheck(H_GlassExtraInfo* info) => false;
 }
+
+// The drawing editor's scene commands (the kernel's CAD engine, not rebuilt): the stand-in scene holds
+// no CAD object, so nothing is selected, and the commands on the selection find nothing to act on;
+// inserting, importing and pasting put no object in it. The snap lines' and points' visibility is kept
+// per scene; saving a hatch or a drawing is refused (no database behind the stand-in).
+internal static unsafe partial class NativeApi
+{
+    internal static int Scene_SelectedCount(JALDENOR_Scene* scene) => 0;
+    internal static bool Scene_SelectionIsGroup(JALDENOR_Scene* scene) => false;
+    internal static void Scene_GroupSelection(JALDENOR_Scene* scene) { }
+    internal static void Scene_UngroupSelection(JALDENOR_Scene* scene) { }
+    internal static void Scene_RotateSelection(JALDENOR_Scene* scene, double degrees) { }
+    internal static void Scene_MirrorSelection(JALDENOR_Scene* scene, bool horizontally) { }
+    internal static void Scene_CopySelection(JALDENOR_Scene* scene) { }
+    internal static void Scene_InsertRecord(JALDENOR_Scene* scene, string code, double x, double y) { }
+    internal static void Scene_ImportFile(JALDENOR_Scene* scene, string path, bool atPoint, double x, double y) { }
+    internal static void Scene_PasteDrawing(JALDENOR_Scene* scene, H_Drawing* drawing, bool atPoint, double x, double y) { }
+    internal static bool Scene_SaveSelectionAsDrawing(JALDENOR_Scene* scene, string name) => false;
+    internal static void Scene_RemoveCurrentLayer(JALDENOR_Scene* scene) { }
+    internal static bool Hatch_SaveToDatabase(std.H_Hatch* hatch) => false;
+    internal static void Scene_SetSnapLinesVisible(JALDENOR_Scene* scene, bool visible) => *(bool*)Module1.RecordField(scene, "SnapLinesVisible", sizeof(bool)) = visible;
+    internal static void Scene_SetSnapPointsVisible(JALDENOR_Scene* scene, bool visible) => *(bool*)Module1.RecordField(scene, "SnapPointsVisible", sizeof(bool)) = visible;
+    internal static bool Scene_GetSnapLinesVisible(JALDENOR_Scene* scene) => *(bool*)Module1.RecordField(scene, "SnapLinesVisible", sizeof(bool));
+    internal static bool Scene_GetSnapPointsVisible(JALDENOR_Scene* scene) => *(bool*)Module1.RecordField(scene, "SnapPointsVisible", sizeof(bool));
+}
+
+// The drawing generator's scenes (the kernel's): the model's active scene, its axes and its snap
+// lines and points, whose visibility each scene keeps; a copied group is the kernel's block.
+namespace HDrawingGeneratorContainer
+{
+    public unsafe partial struct H_DrawingGeneratorScene
+    {
+        public void SetIsAxesObjectVisible(bool visible)
+        {
+            fixed (H_DrawingGeneratorScene* self = &this) *(bool*)Module1.RecordField(self, "AxesVisible", sizeof(bool)) = visible;
+        }
+
+        public H_SnapCreator* GetSnapCreator()
+        {
+            fixed (H_DrawingGeneratorScene* self = &this) return (H_SnapCreator*)Module1.RecordField(self, "SnapCreator", sizeof(H_SnapCreator));
+        }
+    }
+
+    public unsafe struct H_SnapCreator
+    {
+        private bool _linesVisible;
+        private bool _pointsVisible;
+
+        public void ShowHideSnapLines(bool visible) { _linesVisible = visible; }
+        public void ShowHideSnapPoints(bool visible) { _pointsVisible = visible; }
+    }
+}
+
+internal static unsafe partial class NativeApi
+{
+    internal static HDrawingGeneratorContainer.H_DrawingGeneratorScene* DrawingGeneratorModel_GetActiveScene(void* model) =>
+        (HDrawingGeneratorContainer.H_DrawingGeneratorScene*)Module1.RecordField(model, "ActiveScene", sizeof(HDrawingGeneratorContainer.H_DrawingGeneratorScene));
+    internal static void Group_Delete(JALDENOR_Group* group) => NativeHeap.Free(group);
+}
+
+// More of the drawing editor's scene commands: with no CAD object in the stand-in scene there is no
+// selection to delete and no custom snap point selected; an inserted picture is not drawn.
+internal static unsafe partial class NativeApi
+{
+    internal static void Scene_DeleteSelection(JALDENOR_Scene* scene) { }
+    internal static bool Scene_HasSelectedSnapPoint(JALDENOR_Scene* scene) => false;
+    internal static void Scene_RemoveSelectedSnapPoint(JALDENOR_Scene* scene) { }
+    internal static void Scene_InsertBitmap(JALDENOR_Scene* scene, string file, double x, double y) { }
+}
+
+// A drawing's scene: the kernel makes one for the drawing (the stand-in's holds no object).
+internal static unsafe partial class NativeApi
+{
+    internal static NativeSceneHandle2* Drawing_CreateScene(HP_Drawing* drawing) => (NativeSceneHandle2*)NativeHeap.Block(sizeof(NativeSceneHandle2));
+}
+
+// The kernel's side of the glass table, hatch and drawing records that 007 opens in the dialogs: a
+// record's native object (its glass table or hatch, kept with the record), its memory image (a new
+// buffer; reading one back finds the object as it is), and the supplier's price list, which the
+// stand-in does not have (prices are not updated).
+internal unsafe partial class Module1
+{
+    internal static HM_GlassTable* HP_GlassTable_GetGlassTable(HP_GlassTable* glassTable) => (HM_GlassTable*)RecordField(glassTable, "GlassTable", sizeof(HM_GlassTable));
+    internal static bool HM_GlassTable_UpdatePrices(HM_GlassTable* glassTable, bool byInclusivePrice) => false;
+    internal static std.H_Hatch* HP_Hatch_GetHatch(HP_Hatch* hatch) => (std.H_Hatch*)RecordField(hatch, "Hatch", sizeof(std.H_Hatch));
+    internal static H_MemoryBufferWriter* PermanentData_GenerateMemoryBuffer(PermanentData* data, bool useCompare) => (H_MemoryBufferWriter*)NativeHeap.Block(sizeof(H_MemoryBufferWriter));
+    internal static bool PermanentData_ReadFromMemory(PermanentData* data, H_Error* error) => data != null;
+}
