@@ -109,6 +109,43 @@ public class HN_CompletionList : IDisposable
 		m_ContentDictionary = new Dictionary<string, HN_CompletionItem>();
 	}
 
+	/// <summary>
+	/// The ids and texts of the stored records of the list's type, from the kernel's index, then the
+	/// variables of the default settings.
+	/// </summary>
+	public unsafe void InitializeDataList(H_VariableExpressionList* defaultSettings)
+	{
+		this.ClearList(this.m_pCompletionList);
+		this.m_ContentDictionary.Clear();
+		int count = Module1.DbIndex_Count(this.eCurrentObjectType);
+		for (int i = 0; i < count; i++)
+		{
+			HN_CompletionItem item = new HN_CompletionItem();
+			item.Id = Module1.DbIndex_GetId(this.eCurrentObjectType, i);
+			item.Description = Module1.DbIndex_GetText(this.eCurrentObjectType, i);
+			this.m_pCompletionList.Add(item);
+			this.m_ContentDictionary[item.Id] = item;
+		}
+		this.InitRessourcesVariableData(defaultSettings);
+	}
+
+	/// <summary>The variables of the default settings (name and value), that Search looks up.</summary>
+	public unsafe void InitRessourcesVariableData(H_VariableExpressionList* defaultSettings)
+	{
+		if (defaultSettings == null)
+		{
+			return;
+		}
+		int count = Module1.VariableExpressionList_Count(defaultSettings);
+		for (int i = 0; i < count; i++)
+		{
+			HN_CompletionItem item = new HN_CompletionItem();
+			item.Id = Module1.VariableExpressionList_GetName(defaultSettings, i);
+			item.Description = Module1.VariableExpressionList_GetValue(defaultSettings, i);
+			this.m_pVariableList.Add(item);
+		}
+	}
+
 	private void ReleaseManagedResources()
 	{
 		this.ClearList(this.m_pCompletionList);

@@ -37,6 +37,11 @@ public class HN_CompletionListSurfaceFinishList : HN_CompletionList
 		m_StrArray[4] = "";
 	}
 
+	public HN_CompletionListSurfaceFinishList(CCS_pt_type aCurrentObjectType, HN_Manager aManager)
+		: base(aCurrentObjectType, aManager)
+	{
+	}
+
 	private void ReleaseManagedResources()
 	{
 	}

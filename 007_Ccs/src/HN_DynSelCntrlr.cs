@@ -20,9 +20,9 @@ public partial class HN_DynSelCntrlr : IDisposable
 	    {
 		    // Both records are re-initialised before each collection, so values from an earlier
 		    // call do not carry over.
-		    Declares.I_RECORD_Init((DynVarPointer*)m_DynVar);
-		    Declares.I_RECORD_Init((InitValuePointer*)m_pInitValues);
-		    int iRet = CollectVariables(Declares.GetDefinitionRecord(pDefType));
+		    Module1.I_RECORD_Init((DynVarPointer*)m_DynVar);
+		    Module1.I_RECORD_Init((InitValuePointer*)m_pInitValues);
+		    int iRet = CollectVariables(Module1.GetDefinitionRecord(pDefType));
             // Keeps this instance, and so its native handles, from being finalized while the
             // native calls above still run.
             GC.KeepAlive(this);
@@ -30,6 +30,54 @@ public partial class HN_DynSelCntrlr : IDisposable
 	    }
         GC.KeepAlive(this);
         return -1;
+    }
+
+    /// <summary>The kernel's dynamic selection, its variables and their initial values; no selection yet.</summary>
+    public unsafe HN_DynSelCntrlr()
+    {
+        m_Selections = new Dictionary<string, Dictionary<string, Tuple<VelranexColoredComboBox, TextBox, int, IntPtr>>>();
+        m_DynSel = Module1.DynSel_Create();
+        m_DynVar = Module1.DynVar_Create();
+        m_pInitValues = Module1.InitValue_Create();
+        m_bAllSelectionsValid = true;
+    }
+
+    /// <summary>The kernel reads the variables of the definition record into the dynamic variables; their count, or -1.</summary>
+    private unsafe int CollectVariables(DefinitionRecord* pRecord)
+    {
+        return Module1.DynSel_CollectVariables(m_DynSel, (DynVarPointer*)m_DynVar, (InitValuePointer*)m_pInitValues, pRecord);
+    }
+
+    /// <summary>Forgets the selections built so far.</summary>
+    public void ResetData()
+    {
+        m_Selections.Clear();
+        m_SelectionData = null;
+        m_bAllSelectionsValid = true;
+        m_bTestMode = false;
+    }
+
+    /// <summary>Builds the dynamic selection from its filters (XML) in test mode, as the definition dialog tries it.</summary>
+    public unsafe void ConstructTestMode(string filters)
+    {
+        m_bTestMode = true;
+        Module1.DynSel_Construct(m_DynSel, (DynVarPointer*)m_DynVar, filters, m_bTestMode);
+    }
+
+    private void ReleaseManaged()
+    {
+        m_Selections.Clear();
+        ReleaseUnmanaged();
+    }
+
+    private unsafe void ReleaseUnmanaged()
+    {
+        if (m_DynSel != null) Module1.DynSel_Delete(m_DynSel);
+        if (m_DynVar != null) Module1.DynVar_Delete(m_DynVar);
+        if (m_pInitValues != null) Module1.InitValue_Delete(m_pInitValues);
+        m_DynSel = null;
+        m_DynVar = null;
+        m_pInitValues = null;
     }
 
     public int ValidateAll()

@@ -151,12 +151,12 @@ public partial class HN_EmptyDataType : HN_EditedObject
 
 	public override unsafe H_MemoryBufferWriter* GenerateMemoryBuffer([MarshalAs(UnmanagedType.U1)] bool useCompare)
 	{
-		return GenerateMemoryBufferFromObject(useCompare);
+		return GenerateTypedMemoryBuffer(useCompare);
 	}
 
 	public override unsafe E_DB_ACCESS OpenCCSObjectFromMemory(H_Error* A_Error)
 	{
-		return OpenObjectFromMemoryBuffer(A_Error);
+		return OpenTypedCCSObjectFromMemory(A_Error);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

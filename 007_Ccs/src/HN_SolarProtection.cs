@@ -126,7 +126,7 @@ public partial class HN_SolarProtection : HN_EditedObject
     /// </summary>
     public override E_DB_ACCESS Edit()
     {
-        E_DB_ACCESS result = OpenCCSObjectFromDB(editSession: true);
+        E_DB_ACCESS result = OpenCCSObjectFromDB(true);
         if (result == E_DB_ACCESS.Ok)
         {
             ReadPropertyFromCCSObject();
@@ -188,12 +188,12 @@ public partial class HN_SolarProtection : HN_EditedObject
 
     public override unsafe H_MemoryBufferWriter* GenerateMemoryBuffer([MarshalAs(UnmanagedType.I1)] bool useCompare)
     {
-        return rir(useCompare);
+        return GenerateTypedMemoryBuffer(useCompare);
     }
 
     public override unsafe E_DB_ACCESS OpenCCSObjectFromMemory(H_Error* A_Error)
     {
-        return ris(A_Error);
+        return OpenTypedCCSObjectFromMemory(A_Error);
     }
 
     /// <summary>
@@ -219,7 +219,7 @@ public partial class HN_SolarProtection : HN_EditedObject
 
     public override E_DB_ACCESS View()
     {
-        E_DB_ACCESS result = OpenCCSObjectFromDB(editSession: false);
+        E_DB_ACCESS result = OpenCCSObjectFromDB(false);
         if (result == E_DB_ACCESS.Ok)
         {
             ReadPropertyFromCCSObject();

@@ -365,7 +365,7 @@ internal partial class Module1
         }
         if (selectedNode.TypeObject == VELRANEX_pt_type.VELRANEX_PT_JOB)
         {
-            return selectedNode.ItemData;
+            return (HN_Job)selectedNode.ItemData;
         }
         return GetJobItemFromNode(selectedNode.Parent);
     }

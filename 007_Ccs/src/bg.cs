@@ -16,9 +16,24 @@ public partial class HN_LanguageItemList : Presentation.Winforms.Translation.Lan
     {
         // The argument's items are copied into this object's own native list, so the caller keeps
         // ownership of the pointer it passed in.
-        H_LanguageItemList_Copy(this.languageItemList, languageItemList);
+        Module1.H_LanguageItemList_Copy(this.languageItemList, languageItemList);
         GC.KeepAlive(this); // finalizer could be called as native method calling.
     }
+    public unsafe HN_LanguageItemList()
+    {
+        languageItemList = Module1.H_LanguageItemList_Create();
+    }
+
+    // Frees the native list, once.
+    private unsafe void languageItemList_free()
+    {
+        if (languageItemList != null)
+        {
+            Module1.H_LanguageItemList_Delete(languageItemList);
+            languageItemList = null;
+        }
+    }
+
     public unsafe H_LanguageItemList* GetLanguageItemList()
     {
         return languageItemList;
@@ -51,7 +66,7 @@ public partial class HN_LanguageItemList : Presentation.Winforms.Translation.Lan
     {
         // The argument must be an HN_LanguageItemList; any other wrapper type gives null from the
         // cast and throws before the native copy runs.
-        H_LanguageItemList_Copy(this.languageItemList, (languageItemList as HN_LanguageItemList).languageItemList);
+        Module1.H_LanguageItemList_Copy(this.languageItemList, (languageItemList as HN_LanguageItemList).languageItemList);
         GC.KeepAlive(this); // finalizer could be called as native method calling.
     }
 

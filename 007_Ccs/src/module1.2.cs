@@ -949,11 +949,11 @@ internal unsafe partial class Module1
 
 	internal static unsafe void ShowTypeRefClass(H_FrameworkTypeReference* pRef)
 	{
-		Dlg_WF_TypeRefClass dlg_WF_TypeRefClass;
+		Velranex.Dlg_WF_TypeRefClass dlg_WF_TypeRefClass;
 		H_TypeReference* intPtr = GetTypeReference(pRef);
 		if (intPtr != null)
 		{
-			dlg_WF_TypeRefClass = new Dlg_WF_TypeRefClass();
+			dlg_WF_TypeRefClass = new Velranex.Dlg_WF_TypeRefClass();
 			dlg_WF_TypeRefClass.ObjectType = GetObjectType(GetTypeReference(pRef));
 			dlg_WF_TypeRefClass.TypeClass = GetTypeClass(intPtr);
 			if (dlg_WF_TypeRefClass.IsReady && dlg_WF_TypeRefClass.ShowDialog() == System.Windows.Forms.DialogResult.OK)

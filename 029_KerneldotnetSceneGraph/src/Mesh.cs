@@ -60,6 +60,9 @@ namespace Kernel.dotnet.SceneGraph
 		/// <summary>Drawn in black and white (saved pictures without colours).</summary>
 		public bool RenderBlackAndWhite { get; set; }
 
+		/// <summary>Drawn from both sides: the renderer culls no face of it.</summary>
+		public bool DisableCullface { get; set; }
+
 		public int VertexCount => vertices.Length;
 
 		public int TriangleCount => indices.Length / 3;

@@ -8,7 +8,6 @@ public enum ARTICLE_PRICES_T { UNIT_NET_PRICE, UNIT_PRICE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AluminiumSheetHotPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AngleDistancePluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ArticleCollection { }
-public enum BUTT_TXT { CONST_BTN_OK }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_20 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_23 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_25 { }
@@ -43,7 +42,6 @@ public enum DRAWING_TYPES_INFORMATION { PLAN_DRAWING, SECTION_DRAWING }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynSelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarPointer { }
-public enum ENFORCEMENT_LEVEL { E_Job, E_Phase, EL_ITEM_LEVEL, EL_PHASE_LEVEL, ENFORCEMENT_LEVEL_JOB, ENFORCEMENT_LEVEL_NONE, NO_ENFORCEMENT, SEE_JOBITEMDETAILS, TOTAL_OFFER }
 public enum E_CPE_TYPE { CPE_OUTER_PRESSURES }
 public enum E_DB_ACCESS { ACCESS_OBJECT_FOUND, all_ok, CCS_DB_OK, CE_ACCESS_SUCCEEDED, DATABASE_FULL_ACCESS, DB_AC_READ_WRITE, DB_OK, DB_READ_OK, E_DB_ACCESS_OK, E_DB_ACCESS_READ_ONLY, E_DB_ACCESS_READ_WRITE, E_DBA_OPEN, EDIT_RECORD, EDITED, eOK, NONE, Ok, OK, READ_ONLY }
 public enum E_EDIT_VALID { EDIT_VALID_EXIT, EDIT_VALID_QUIT, EDIT_VALID_SAVE, EV_ERROR_ON_VALIDATION, ev_Invalid, VALID, VALID_CANCEL, VALID_ERROR, VALID_STANDARD }
@@ -105,7 +103,11 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_EmptyDataType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_FormLanguageText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_GlassTable { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Group { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Group {
+  public global::H_GroupElementList* get() { return (global::H_GroupElementList*)NativeHeap.Block(sizeof(global::H_GroupElementList)); }
+  public void getCountryFlags(void* a0) { }
+  public void setType(global::CCS_pt_type a0) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Hatch { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Job { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_LanguageConfiguration { }
@@ -116,7 +118,12 @@ public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_OrderNumberConfig { public double AutosaveMaximumSizeOnDiskInMegaByte; public double DeleteJobOlderThanDays; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticle { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_PieceArticleRoot {
+  public void* articleObject() { return (void*)NativeHeap.Block(8); }
+  public void* mechanicalProperties() { return (void*)NativeHeap.Block(8); }
+  public global::H_ProfileInformationList* profileInformationList() { return (global::H_ProfileInformationList*)NativeHeap.Block(sizeof(global::H_ProfileInformationList)); }
+  public int type() { return default; }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_StaticConstruction { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Surface { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HWND__ { }
@@ -133,7 +140,9 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleAdditionalTimes { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleEnd { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleExpression { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleId { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleId {
+  public void* mgd() { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ArticleValue { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BalustradeSegment { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_BeamLoad { }
@@ -160,7 +169,12 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositeConstructionModel { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CompositePart { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction { public long WsParameter; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Construction {
+  public bool hasBeenModifiedPropertiesGUI() { return default; }
+  public void i_pcExternalReference(void* a0) { }
+  public void popAllDone() { }
+  public void resetMainInputKeySent() { }
+ public long WsParameter; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionArticlePart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ConstructionCalculation { }
@@ -178,7 +192,7 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Cost { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CostType {
-  internal static void Assign(global::H_CostType* a0) { }
+  public void Assign(global::H_CostType* a0) { }
   internal static void CopyConstruct(global::H_CostType* a0, global::H_CostType* a1) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CrossSection { }
@@ -190,8 +204,12 @@ public enum H_ADDRESS_TYPE { ADDRESS_TYPE_JOBSITE, ADDRESS_TYPE_RESPONSIBLE, ADD
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_CsysOn3D { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DGPartsListInformation { }
 public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbId {
+  public int IsValid(int a0) { return default; }
+ }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIdList {
+  public bool IsEmpty() { return default; }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexText { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbIndexTextList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_DbTypeId { }
@@ -220,7 +238,9 @@ public enum H_DRAWING_TYPES { H_DRAWING, H_EDGE, H_LENGTH_ARTICLE, H_SURFACE }
 public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Edge { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_EndInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Error { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Error {
+  public void* getHandleType() { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ExcelCell { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ExcelCellStyle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ExcelDocument { }
@@ -257,7 +277,11 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GlassExtraInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GraphicObject { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GridValue { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElementList { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupElementList {
+  public global::CCS_pt_type getType() { return default; }
+  public void setType(global::CCS_pt_type a0) { }
+  public int size() { return default; }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_GroupInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Help { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_IFCCutting { }
@@ -273,7 +297,35 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillId { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem {
+  public global::H_Job GetJob() { return default; }
+  public uint GetVatType() { return default; }
+  public void* JobItem_GetCodeElement() { return (void*)NativeHeap.Block(8); }
+  public double JobItem_GetEnforcementAmount() { return default; }
+  public long JobItem_GetFamilyForced() { return default; }
+  public long JobItem_GetFamilySpread() { return default; }
+  public void* JobItem_GetForcedPrice() { return (void*)NativeHeap.Block(8); }
+  public int JobItem_GetPhase() { return default; }
+  public double JobItem_GetPrice() { return default; }
+  public double JobItem_GetSpreadingAmount() { return default; }
+  public double JobItem_GetUValue() { return default; }
+  public void JobItem_SetEnforcementAmount(double a0) { }
+  public void JobItem_SetFamilyForced(int a0) { }
+  public void JobItem_SetFamilySpread(int a0) { }
+  public void JobItem_SetForcedPrice(global::H_Price* a0) { }
+  public void JobItem_SetJob(global::H_Job* a0) { }
+  public void JobItem_SetJobParent(global::H_Job* a0) { }
+  public void JobItem_SetPhase(short a0) { }
+  public void JobItem_SetSpreadingAmount(double a0) { }
+  public void SetRecomputeState(int a0) { }
+  public void SetVatType(uint a0) { }
+  public int obo() { return default; }
+  public void ocl(short a0) { }
+  public double oct() { return default; }
+  public double ofj() { return default; }
+  public void readHPfromBuffer() { }
+  public void unsendLockType(int a0) { }
+ public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
   internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
   internal static void Clear(global::H_JobItemList* a0) { }
@@ -302,9 +354,14 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MachineRankingElement { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MaterialItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MaterialList { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MechanicalProperty { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MechanicalProperty {
+  public void* getType() { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MemoryItem { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MetaData { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MetaData {
+  public int* autocalculation() { return (int*)NativeHeap.Block(sizeof(int)); }
+  public int* deactivated() { return (int*)NativeHeap.Block(sizeof(int)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_MetalSheetResult { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ModuleProviderFactory { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Need { }
@@ -340,19 +397,18 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedVisualPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
   internal static int GetNumber(global::H_PhaseItem* a0) { return default; }
-  internal static double getPrice() { return default; }
-  internal static global::H_PhaseItem* mig(global::H_Job* a0) { return (global::H_PhaseItem*)NativeHeap.Block(sizeof(global::H_PhaseItem)); }
-  internal static short oef() { return default; }
-  internal static double ofo() { return default; }
-  internal static double pdw() { return default; }
-  internal static double pdx() { return default; }
-  internal static void* pdy() { return (void*)NativeHeap.Block(8); }
-  internal static void* pdz() { return (void*)NativeHeap.Block(8); }
-  internal static void pea(double a0) { }
-  internal static void peb(double a0) { }
-  internal static void pec(global::H_Price* a0) { }
-  internal static void ped(int a0) { }
-  internal static void pee(short a0) { }
+  public global::H_PhaseItem* mig(global::H_Job* a0) { return (global::H_PhaseItem*)NativeHeap.Block(sizeof(global::H_PhaseItem)); }
+  public short oef() { return default; }
+  public double ofo() { return default; }
+  public double pdw() { return default; }
+  public double pdx() { return default; }
+  public void* pdy() { return (void*)NativeHeap.Block(8); }
+  public void* pdz() { return (void*)NativeHeap.Block(8); }
+  public void pea(double a0) { }
+  public void peb(double a0) { }
+  public void pec(global::H_Price* a0) { }
+  public void ped(int a0) { }
+  public void pee(short a0) { }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItemList {
   internal static void Add(global::H_PhaseItemList* a0, global::H_PhaseItem* a1) { }
@@ -360,22 +416,30 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
   internal static global::H_PhaseItemList* FromJob(global::H_Job* a0) { return (global::H_PhaseItemList*)NativeHeap.Block(sizeof(global::H_PhaseItemList)); }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PieceArticle { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PieceArticleElement { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PieceArticleElement {
+  public void* ConditionRef() { return (void*)NativeHeap.Block(8); }
+  public void* InsertPoint3DRef() { return (void*)NativeHeap.Block(8); }
+  public void* InsertPointXRef() { return (void*)NativeHeap.Block(8); }
+  public void* InsertPointYRef() { return (void*)NativeHeap.Block(8); }
+  public void* InsertPointZRef() { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PiecePart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point2D { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point3D { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point3D {
+  public void SetPoint(double a0, double a1, double a2) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Point3F { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PolylineVertex { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PreDefPackUnitList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Price {
-  internal static void Assign(global::H_Price* a0) { }
+  public void Assign(global::H_Price* a0) { }
   internal static void CopyConstruct(global::H_Price* a0, global::H_Price* a1) { }
-  internal static global::H_Price* HPrice_H_Price() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
-  internal static void i_dinput_value(double a0) { }
-  internal static double i_dinput_value() { return default; }
-  internal static global::H_Price* ldx() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
-  internal static double ofk() { return default; }
-  internal static void set(double a0) { }
+  public global::H_Price* HPrice_H_Price() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
+  public void i_dinput_value(double a0) { }
+  public double i_dinput_value() { return default; }
+  public global::H_Price* ldx() { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
+  public void mhb(double a0) { }
+  public double ofk() { return default; }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceColumnList { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceGridData { }
@@ -384,8 +448,13 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PriceTableInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PrintAllDocuments { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileGroupIdealOrderLength { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformation { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformationList { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformation {
+  public bool bMirror() { return default; }
+  public int id() { return default; }
+ }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ProfileInformationList {
+  public global::H_ProfileInformation* searchId(int a0) { return (global::H_ProfileInformation*)NativeHeap.Block(sizeof(global::H_ProfileInformation)); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_Properties { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RatioForStress { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ResultContour { }
@@ -439,7 +508,9 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticsGlobalConfig { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticsObject { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_String { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SubMechanicalProperty { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SubMechanicalProperty {
+  public void* mechanicalProperty() { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SubPieceArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SumListCategory { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SumListCategoryItem { }
@@ -553,7 +624,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_SceneWeakPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TextGroup { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TrimsGroup { }
-public enum JOB_ENFORCED_PRICE { DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_JOB, JOB_ENFORCED_PRICE_NONE }
 public enum LABEL_POSITION { BOTTOM, LEFT, RIGHT, TOP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LineDistancePluginNative { }
 public enum MATERIAL_HATCH_TYPE { MHT_SIMPLE }
@@ -1786,6 +1856,9 @@ internal unsafe partial class Module1 {
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
+  internal static global::CDlgWait* CDlgWait_Create(int a0) { return (global::CDlgWait*)NativeHeap.Block(sizeof(global::CDlgWait)); }
+  internal static void CDlgWait_Destroy(global::CDlgWait* a0) { }
+  internal static void CDlgWait_StepIt(global::CDlgWait* a0) { }
   internal static void CWnd_MoveWindow(global::CWnd* a0, int a1, int a2, int a3, int a4) { }
   internal static global::H_CalculationItem* CalculationItemList_At(global::H_CalculationItemList* a0, int a1) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
   internal static int CalculationItemList_Count(global::H_CalculationItemList* a0) { return default; }
@@ -1809,14 +1882,19 @@ internal unsafe partial class Module1 {
   internal static void ClearVl(global::std.vl* a0) { }
   internal static void CloseLockedObject(global::HP_FormLanguageText* a0, global::PtLockSpec a1) { }
   internal static void CloseMyHandle(long a0) { }
+  internal static void Close__S_00020_Hpt_object__Refba(global::PtObject* a0, bool a1) { }
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void Construction_AddMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
   internal static void Construction_DeleteMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
+  internal static string CostList_GetVatLabel(global::H_CostList* a0) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
+  internal static global::HP_Job* Create__Pf_HP_Job__S(string a0) { return (global::HP_Job*)NativeHeap.Block(sizeof(global::HP_Job)); }
+  internal static global::H_JobItemList* Create__Pf_H_JobItemList__Ot_HP_Job(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
+  internal static global::PtLockSpec* Create__Pf_PtLockSpec__S_8() { return (global::PtLockSpec*)NativeHeap.Block(sizeof(global::PtLockSpec)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void DaSetText(global::std.da* a0, string a1) { }
   internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
@@ -1928,6 +2006,7 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
+  internal static global::H_Job* Get__Pf_H_Job__Ot_HP_Job(global::HP_Job* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
@@ -2106,6 +2185,7 @@ internal unsafe partial class Module1 {
   internal static void* JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void* JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void* JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static void Job_SetCustomerID(global::H_Job* a0, string a1) { }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
@@ -2120,6 +2200,7 @@ internal unsafe partial class Module1 {
   internal static void OpenReplace() { }
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
+  internal static global::HP_Job* Open__Pf_HP_Job__S_PtLockSpec(string a0, global::PtLockSpec* a1) { return (global::HP_Job*)NativeHeap.Block(sizeof(global::HP_Job)); }
   internal static void OrderOutputResult(global::H_OrderNew* a0, global::H_ResultDestination a1) { }
   internal static void OrderXmlExport(global::H_OrderNew* a0, string a1) { }
   internal static void OrderXmlImport(global::H_OrderNew* a0, string a1) { }
@@ -2147,6 +2228,7 @@ internal unsafe partial class Module1 {
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static bool SaveJob(void* a0) { return default; }
   internal static bool SaveJobItem(void* a0) { return default; }
+  internal static void Save__S_00020_Hpt_object(global::PtObject* a0) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, uint a2, long a3) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
   internal static void SetBoolean(void* a0, int a1) { }
@@ -2160,6 +2242,7 @@ internal unsafe partial class Module1 {
   internal static void SetOptionValue(void* a0, int a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
+  internal static void Set__S_00020HP_Job__Refa_H_Job(global::HP_Job* a0, global::H_Job* a1) { }
   internal static double SolarProtection_GetBladesSpacing(global::boost.H_SolarProtection* a0) { return default; }
   internal static double SolarProtection_GetThickness(global::boost.H_SolarProtection* a0) { return default; }
   internal static int SolarProtection_GetType(global::boost.H_SolarProtection* a0) { return default; }
@@ -2202,6 +2285,7 @@ internal unsafe partial class Module1 {
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void TransferCountryCodes() { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void Unlock__S_00020_Hpt_object__Refpf_PtLockSpec(global::PtObject* a0, global::PtLockSpec* a1) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
@@ -2234,6 +2318,7 @@ internal unsafe partial class Module1 {
   internal static void crr(void* a0) { }
   internal static void csj(void* a0, int a1, int a2) { }
   internal static void delete(long a0, ulong a1) { }
+  internal static void delete(void* a0, int a1) { }
   internal static void destroyDrawingHandle_native(global::H_Drawing* a0) { }
   internal static void destroy_PtObject(global::PtObject* a0, long a1) { }
   internal static void fck(void* a0) { }
@@ -2776,7 +2861,7 @@ internal unsafe partial class Module1 {
   internal static int oei(global::HP_Job* a0) { return default; }
   internal static void oej(global::HP_Job* a0, int a1) { }
   internal static global::H_DxfConfig* ofd(global::H_Job* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
-  internal static int ofj(global::H_JobItem* a0) { return default; }
+  internal static double ofj(global::H_JobItem* a0) { return default; }
   internal static double ofl(global::H_CostList* a0) { return default; }
   internal static int ofm(global::H_JobItem* a0) { return default; }
   internal static double ofo(global::H_PhaseItem* a0) { return default; }

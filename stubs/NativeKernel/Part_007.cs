@@ -382,3 +382,68 @@ internal static unsafe class build
 {
     internal static H_String* String_constructor1_wchar_t_new_(char* text, H_String* place) { return place; }
 }
+
+// The level at which a job's price is enforced, and whether its total with VAT is: the job, its
+// phases and its job items name one level under several names (the job's "see job item details"
+// is the job item level), so those names share one value.
+public enum ENFORCEMENT_LEVEL
+{
+    NO_ENFORCEMENT, ENFORCEMENT_LEVEL_NONE = NO_ENFORCEMENT,
+    TOTAL_OFFER, ENFORCEMENT_LEVEL_JOB = TOTAL_OFFER, E_Job = TOTAL_OFFER,
+    EL_PHASE_LEVEL, E_Phase = EL_PHASE_LEVEL,
+    EL_ITEM_LEVEL, SEE_JOBITEMDETAILS = EL_ITEM_LEVEL,
+}
+public enum JOB_ENFORCED_PRICE { DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_NONE = DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_JOB }
+
+// The kernel's record of the variables of a definition type, that a dynamic selection collects its
+// variables from (HN_DynSelCntrlr.Collect); opaque here.
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public struct DefinitionRecord { }
+
+// Functions of the kernel whose result type the generator cannot see through at every call: the
+// job's calculation selection, specific article and option flags (HN_Job.CalcTable, Dlg_WU_Job)
+// as blocks of their type, and the language of the application's configuration.
+internal unsafe partial class Module1
+{
+    internal static H_CalculationSelection* nru(H_Job* job) { return (H_CalculationSelection*)NativeHeap.Block(sizeof(H_CalculationSelection)); }
+    internal static H_SpecificArticle* ldv(H_Job* job) { return (H_SpecificArticle*)NativeHeap.Block(sizeof(H_SpecificArticle)); }
+    internal static int* nro(H_Job* job) { return (int*)NativeHeap.Block(8); }
+
+    // No configuration file is read: the language is the one of the user's interface culture.
+    internal static language_type GetLanguage(void* appConfig)
+    {
+        switch (System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
+        {
+            case "de": return language_type.German;
+            case "fr": return language_type.French;
+            case "nl": return language_type.Dutch;
+            case "it": return language_type.Italian;
+            case "es": return language_type.Spanish;
+            default: return language_type.EnglishUK;
+        }
+    }
+}
+
+// The standard library's kinds and flags of a node of a regular expression (Module1.cxx.cs builds
+// class and empty nodes), and the handler that Module1 registers to run at exit (gsg): the C runtime
+// is not rebuilt, so nothing is left to release then.
+namespace std
+{
+    public enum _Node_type { _N_class }
+    public enum _Node_flags { _Fl_none }
+}
+internal unsafe partial class Module1
+{
+    internal static void gsh() { }
+}
+
+// The kernel's answer to opening a record of the permanent-data store. The files name the one
+// success (opened, locked for writing) under many names, so those names share one value, the
+// kernel's "no error" 0; opened for reading only is another value, and nothing opened a third.
+public enum E_DB_ACCESS
+{
+    OK, Ok = OK, eOK = OK, DB_OK = OK, all_ok = OK, CCS_DB_OK = OK, E_DB_ACCESS_OK = OK, DB_AC_READ_WRITE = OK,
+    E_DB_ACCESS_READ_WRITE = OK, DATABASE_FULL_ACCESS = OK, CE_ACCESS_SUCCEEDED = OK, ACCESS_OBJECT_FOUND = OK,
+    E_DBA_OPEN = OK, EDIT_RECORD = OK, EDITED = OK, DB_READ_OK = OK,
+    READ_ONLY, E_DB_ACCESS_READ_ONLY = READ_ONLY,
+    NONE,
+}

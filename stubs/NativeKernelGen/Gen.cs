@@ -27,6 +27,7 @@ static class Gen
 
     static readonly Dictionary<string, TStub> Types = new();
     static readonly Dictionary<string, List<Site>> Funcs = new(); // key: host + "." + name
+    static readonly HashSet<string> Instance = new(); // keys of methods called on a value of a native type (p->f())
     static readonly Dictionary<string, HashSet<(SyntaxTree, Microsoft.CodeAnalysis.Text.TextSpan)>> FuncSites = new();
     static readonly HashSet<string> Namespaces = new();
     static readonly Dictionary<string, string> HostedFunctions = new();
@@ -143,10 +144,18 @@ static class Gen
                     && model.Compilation.GetTypeByMetadataName(host) is INamedTypeSymbol hs && hs.TypeKind == TypeKind.Class
                     && hs.DeclaringSyntaxReferences.All(r => r.SyntaxTree.FilePath.Replace('\\', '/').Contains("/stubs/NativeKernel/")))
                     FunctionHosts.Add(host);
-                if (FunctionHosts.Contains(host)) { Function(host, member, node, model); break; }
+                if (FunctionHosts.Contains(host))
+                {
+                    if (d.Id == "CS1061" && Types.ContainsKey(host) && !m.Groups[1].Value.EndsWith("*")) Instance.Add(host + "." + member);
+                    Function(host, member, node, model); break;
+                }
                 if (Types.TryGetValue(host, out var ts))
                 {
                     var ma = node.FirstAncestorOrSelf<ExpressionSyntax>(e => e is MemberAccessExpressionSyntax);
+                    // a method of the native class called on one of its objects: an instance method of the block
+                    if (d.Id == "CS1061" && ma is MemberAccessExpressionSyntax im0 && im0.Name.Identifier.Text == member && ma.Parent is InvocationExpressionSyntax
+                        && !m.Groups[1].Value.EndsWith("*") && !ts.Fields.ContainsKey(member))
+                    { Instance.Add(host + "." + member); Function(host, member, ma, model); break; }
                     if (d.Id == "CS0117" && !(ma?.Parent is InvocationExpressionSyntax)) { ts.EnumMembers.Add(member); ts.Enum = true; }
                     else if (d.Id == "CS1061" && ma != null && !(ma.Parent is InvocationExpressionSyntax) && !ts.Fields.ContainsKey(member))
                         ts.Fields[member] = Expected(ma, model, round) ?? (round > 3 ? "long" : null) ?? "?";
@@ -476,7 +485,7 @@ static class Gen
         }
         // functions
         funcSig = 0;
-        foreach (var host in FunctionHosts.ToList())
+        foreach (var host in FunctionHosts.Concat(Instance.Select(k => k.Substring(0, k.LastIndexOf('.')))).Distinct().ToList())
         {
             var fb = new StringBuilder();
             foreach (var kv in Funcs.Where(k => k.Key.StartsWith(host + ".")).OrderBy(k => k.Key, StringComparer.Ordinal))
@@ -515,7 +524,7 @@ static class Gen
                     if (ret == "void") body = "{" + outs + " }";
                     else if (ret.EndsWith("*")) body = "{" + outs + " return (" + ret + ")NativeHeap.Block(" + (ret == "void*" || ret.EndsWith("**") ? "8" : "sizeof(" + ret.Substring(0, ret.Length - 1) + ")") + "); }";
                     else body = "{" + outs + " return default; }";
-                    fb.AppendLine($"  internal static {ret} {name}{(tps.Count > 0 ? "<" + string.Join(", ", tps) + ">" : "")}({string.Join(", ", ps)}) {body}");
+                    fb.AppendLine($"  {(Instance.Contains(kv.Key) ? "public" : "internal static")} {ret} {name}{(tps.Count > 0 ? "<" + string.Join(", ", tps) + ">" : "")}({string.Join(", ", ps)}) {body}");
                 }
             }
             if (host == "Module1")
@@ -549,7 +558,7 @@ static class Gen
             return;
         }
         var inner = new StringBuilder();
-        if (HostedFunctions.TryGetValue(t.Full, out var hf) && hf.Length > 0) { inner.AppendLine(); inner.Append(hf.Replace("  internal static", ind + "  internal static")); t.Enum = false; }
+        if (HostedFunctions.TryGetValue(t.Full, out var hf) && hf.Length > 0) { inner.AppendLine(); inner.Append(Regex.Replace(hf, "(?m)^  ", ind + "  ")); t.Enum = false; }
         foreach (var f in t.Fields) inner.Append($" public {f.Value} {f.Key};");
         foreach (var m in t.EnumMembers.Where(m => !Types.ContainsKey(t.Full + "." + m))) inner.Append($" public static readonly {name}{tps} {m};");
         if (nestedIn.TryGetValue(t.Full, out var nl))

@@ -14,7 +14,10 @@ namespace Framework3D.VirtualDatabase
         Csd_Simple = Simple,
         simple = Simple,
         Csd_Detailed = Detailed,
-        detailed = Detailed
+        detailed = Detailed,
+        // the sides of a profile that the main program's cross-section dimensions are taken on
+        EXTERNAL = 2,
+        INTERNAL = 3
     }
 
     public enum CrossSectionDirectionEnum
@@ -26,6 +29,11 @@ namespace Framework3D.VirtualDatabase
         NONE = Undefined,
         None = Undefined,
         Longitudinal = 2,
-        Transversal = 3
+        Transversal = 3,
+        // the main program's names: the horizontal cut seen towards the top or the bottom
+        HORIZONTAL = Horizontal,
+        VERTICAL = Vertical,
+        VerticalUp = 4,
+        VerticalDown = 5
     }
 }

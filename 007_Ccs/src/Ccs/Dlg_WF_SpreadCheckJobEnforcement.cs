@@ -40,6 +40,37 @@ namespace Ccs
         private System.ComponentModel.IContainer components;
         #endregion
 
+        public Dlg_WF_SpreadCheckJobEnforcement(HN_Manager aManager, HN_Job aJob)
+        {
+            m_Manager = aManager;
+            m_CurrentJob = aJob;
+            m_iNbDec = 2;
+            InitializeComponent();
+            Translate();
+        }
+
+        /// <summary>
+        /// Shows the job's totals: the total with VAT as it was enforced, the calculated totals, the
+        /// enforcement, the discount and the total without VAT.
+        /// </summary>
+        private unsafe void Dlg_WF_SpreadCheckJobEnforcement_Load(object sender, EventArgs e)
+        {
+            double discountAmount = 0, vat = 0, vatAmount = 0;
+            bool discountExist = false, multiVat = false, vatExist = false;
+            string vatLabel = "";
+            double total = m_CurrentJob.GetTotalFinalPrice();
+            m_CurrentJob.GetVatValues(total, ref m_dDiscount, ref discountAmount, ref discountExist, ref vat, ref vatAmount, ref multiVat, ref vatLabel, ref vatExist, false);
+            foreach (MelneRen.CcsNumericTextBox box in new[] { TXT_PrviousTotalPrice, TXT_AdjustmentAmount, TXT_DiscountAmount, TXT_TotalPrice, TXT_TotalEnforcement, TXT_TotalDiscounted, TXT_FinalTotalPrice })
+                box.NumberDigit = m_iNbDec;
+            TXT_PrviousTotalPrice.SetNumericValue(Module1.ldi(m_CurrentJob.TotalPriceIncludingVAT));
+            TXT_TotalPrice.SetNumericValue(m_CurrentJob.TotalCalculatedIncludingVat());
+            TXT_TotalEnforcement.SetNumericValue(m_CurrentJob.TotalEnforcement());
+            TXT_FinalTotalPrice.SetNumericValue(total);
+            TXT_DiscountAmount.SetNumericValue(discountAmount);
+            TXT_AdjustmentAmount.SetNumericValue(m_CurrentJob.GetAdjustmentAmount());
+            TXT_TotalDiscounted.SetNumericValue(Module1.ldi(m_CurrentJob.TotalPriceWithoutVAT));
+        }
+
         /// <summary>
         /// Reset les enforcements et le spreading du job
         /// </summary>

@@ -10,6 +10,7 @@ using DevComponents.AdvTree;
 using Kernel.dotnet.Translation;
 using Presentation.Winforms;
 using Presentation.Winforms.Translation;
+using Velranex;
 
 
 namespace Ccs
@@ -53,8 +54,45 @@ namespace Ccs
 		#endregion
 
         #region Constructors-Destructor
-
+        public Dlg_WF_SpreadEnforcement(HN_Manager aManager, HN_Job aJob)
+        {
+            m_Manager = aManager;
+            m_CurrentJob = aJob;
+            // Amounts are shown with the two decimals of the currency, as the panels' designers set.
+            m_iNbDec = 2;
+            InitializeComponent();
+            Translate();
+        }
         #endregion Constructors-Destructor
+
+        /// <summary>
+        /// Builds the job's footer and a row for each phase and job item of the job's tree (the
+        /// kernel's wait dialog counts the rows), then fills them from the objects.
+        /// </summary>
+        private unsafe void Dlg_WF_SpreadEnforcement_Load(object sender, EventArgs e)
+        {
+            Dlg_WU_SpreadEnforcementJob job = new Dlg_WU_SpreadEnforcementJob(m_Manager, m_CurrentJob, m_iNbDec, this);
+            job.Dock = DockStyle.Fill;
+            PNL_JobFooterReceptor.Controls.Add(job);
+            m_DlgWait = Module1.CDlgWait_Create(m_Manager.TreeViewGroup.Nodes.Count);
+            try
+            {
+                BuildJobItemStructure(m_Manager.TreeViewGroup.Nodes, false, null);
+            }
+            finally
+            {
+                Module1.CDlgWait_Destroy(m_DlgWait);
+                m_DlgWait = null;
+            }
+            InitControlsFromObject();
+            CheckSpreadingIfDiscountAndMultiVat();
+        }
+
+        private unsafe void IncrementProgressBar()
+        {
+            if (m_DlgWait != null)
+                Module1.CDlgWait_StepIt(m_DlgWait);
+        }
 
         #region Properties
 

@@ -827,6 +827,86 @@ namespace Ccs
             return result;
         }
 
+        /// <summary>Wired to TextChanged: an entered total with VAT is enforced on the job and spread.</summary>
+        private void TXT_TotalJobPrice_Leave(object sender, EventArgs e)
+        {
+            if (!this.m_bNoEvent)
+            {
+                this.TXT_TotalJobPrice_Leave_MultiVatRate();
+            }
+        }
+
+        /// <summary>
+        /// Wired to TextChanged: an entered total without VAT becomes the total with the VAT of the
+        /// job items added at the rate they have now, which is then enforced as an entered total with
+        /// VAT is.
+        /// </summary>
+        private unsafe void TXT_TotalDiscounted_Leave(object sender, EventArgs e)
+        {
+            if (this.m_bNoEvent)
+            {
+                return;
+            }
+            double withoutVat = Module1.ldi(this.m_Job.TotalPriceWithoutVAT);
+            double vatRate = withoutVat != 0 ? this.GetVatAmount() / withoutVat : 0;
+            this.m_bNoEvent = true;
+            this.TXT_TotalJobPrice.SetNumericValue(this.TXT_TotalDiscounted.GetNumericValue() * (1 + vatRate));
+            this.m_bNoEvent = false;
+            this.TXT_TotalJobPrice_Leave_MultiVatRate();
+        }
+
+        /// <summary>
+        /// The discount line gives the gap between the job items' final total and the job's total
+        /// without VAT, as an amount and in percent of that final total.
+        /// </summary>
+        private unsafe void SetAdjustmentPercentage()
+        {
+            double total = this.m_Job.GetTotalFinalPrice();
+            double gap = total - Module1.ldi(this.m_Job.TotalPriceWithoutVAT);
+            bool noEvent = this.m_bNoEvent;
+            this.m_bNoEvent = true;
+            this.TXT_DiscountAmount.SetNumericValue(gap);
+            this.m_bNoEvent = noEvent;
+            using (HN_Translation translation = new HN_Translation("SPREADENFO"))
+            {
+                this.LBL_Discount.Text = translation.Get(13, "__Discount @(1) %", new string[] { Module1.round(total != 0 ? gap * 100.0 / total : 0, 2).ToString() });
+            }
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>The VAT of the job items, one line a rate: the rate and the VAT amount at that rate.</summary>
+        private unsafe void Fill_LBx_VatList()
+        {
+            SortedDictionary<double, double> amounts = new SortedDictionary<double, double>();
+            this.CumulVatByRate(this.m_Manager.TreeViewGroup.Nodes, amounts);
+            this.LBx_VatList.Items.Clear();
+            foreach (KeyValuePair<double, double> rate in amounts)
+            {
+                this.LBx_VatList.Items.Add(this.m_sVATLabel + " " + rate.Key + " % : " + Module1.round(rate.Value, this.m_iNbrDecimal).ToString("F" + this.m_iNbrDecimal));
+            }
+            this.LBL_VAT.Text = "@(2) @(1) %".Replace("@(2)", this.m_sVATLabel).Replace("@(1)", this.m_dVAT.ToString());
+            GC.KeepAlive(this);
+        }
+
+        private unsafe void CumulVatByRate(DevComponents.AdvTree.NodeCollection aCurrentCollection, SortedDictionary<double, double> amounts)
+        {
+            foreach (DevComponents.AdvTree.Node node in aCurrentCollection)
+            {
+                HN_TreeNode hN_TreeNode = (HN_TreeNode)node;
+                if (hN_TreeNode.TypeObject == CCS_pt_type.CCS_PT_ITEM)
+                {
+                    HN_Item hN_Item = (HN_Item)hN_TreeNode.ItemData;
+                    double rate = Module1.ofj(hN_Item.JobItem);
+                    double amount = rate * hN_Item.GetUnitFinalPrice() * Module1.oct(hN_Item.JobItem) / 100.0;
+                    amounts[rate] = (amounts.TryGetValue(rate, out double sum) ? sum : 0) + amount;
+                }
+                else if (hN_TreeNode.Nodes.Count > 0)
+                {
+                    this.CumulVatByRate(hN_TreeNode.Nodes, amounts);
+                }
+            }
+        }
+
         private unsafe void TXT_TotalJobPrice_Leave_MultiVatRate()
         {
             // The caret is saved before the value is reformatted, so it can be restored at the

@@ -125,10 +125,10 @@ namespace Ccs
 				{
 					// With spreading off, the enforced price drops back to the plain unit price
 					// before saving, so no spread share stays inside it.
-					this.m_Item.EnforcedPrice = this.m_Item.JobItem.UnitPriceValue;
-					this.TXT_UnitEnforced.SetNumericValue(this.m_Item.JobItem.UnitPriceValue);
-					double quantityValue = this.m_Item.JobItem.QuantityValue;
-					this.TXT_TotalEnforced.SetNumericValue(this.m_Item.JobItem.UnitPriceValue * quantityValue);
+					Module1.mhb(this.m_Item.EnforcedPrice, Module1.obo(this.m_Item.JobItem));
+					this.TXT_UnitEnforced.SetNumericValue(Module1.obo(this.m_Item.JobItem));
+					double quantityValue = Module1.oct(this.m_Item.JobItem);
+					this.TXT_TotalEnforced.SetNumericValue(Module1.obo(this.m_Item.JobItem) * quantityValue);
 				}
 				this.SaveControlsToObjects();
 				// A row that sits under a phase re-spreads over that phase and then refreshes the
@@ -158,7 +158,7 @@ namespace Ccs
 			// Only enforced rows are flagged. Both sides are rounded to the displayed decimals so
 			// a price equal on screen to cost plus spread is not flagged. Example: unit 10.004
 			// plus spread 1.001 rounds to 11.01, so 11.01 entered is not highlighted.
-			if (this.CHK_Enforcement.Checked && num < Math.Round(this.m_Item.JobItem.UnitPriceValue + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
+			if (this.CHK_Enforcement.Checked && num < Math.Round(Module1.obo(this.m_Item.JobItem) + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
 			{
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_UnitEnforced, eHighlightColor.Blue);
 			}
@@ -167,7 +167,7 @@ namespace Ccs
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_UnitEnforced, eHighlightColor.None);
 			}
 			num = Math.Round(this.TXT_FinalUnitPrice.GetNumericValue(), this.m_iNbrDecimal);
-			if (this.CHK_Enforcement.Checked && num < Math.Round(this.m_Item.JobItem.UnitPriceValue + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
+			if (this.CHK_Enforcement.Checked && num < Math.Round(Module1.obo(this.m_Item.JobItem) + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
 			{
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_FinalUnitPrice, eHighlightColor.Blue);
 			}
@@ -431,10 +431,10 @@ namespace Ccs
 		public virtual void InitControlsFromObject()
 		{
 			this.TXT_Description.Text = this.m_Item.ShortText();
-			this.TXT_UnitPrice.SetNumericValue(this.m_Item.JobItem.UnitPriceValue);
+			this.TXT_UnitPrice.SetNumericValue(Module1.obo(this.m_Item.JobItem));
 			// The quantity is shown truncated to an integer, while totals use the full quantity.
-			this.TXT_Quantity.SetNumericValue((int) this.m_Item.JobItem.QuantityValue);
-			this.TXT_TotalPrice.SetNumericValue(this.m_Item.JobItem.UnitPriceValue * this.m_Item.JobItem.QuantityValue);
+			this.TXT_Quantity.SetNumericValue((int) Module1.oct(this.m_Item.JobItem));
+			this.TXT_TotalPrice.SetNumericValue(Module1.obo(this.m_Item.JobItem) * Module1.oct(this.m_Item.JobItem));
 			this.CHK_Spread.Checked = this.m_Item.IsSpread;
 			if (this.CHK_Spread.Checked)
 			{
@@ -448,11 +448,11 @@ namespace Ccs
 			// or not spreading is on.
 			this.TXT_SpreadingValue.SetNumericValue(this.m_Item.SpreadingAmount);
 			this.CHK_Enforcement.Checked = this.m_Item.IsForced;
-			this.TXT_UnitEnforced.SetNumericValue(this.m_Item.EnforcedPrice);
-			double quantityValue = this.m_Item.JobItem.QuantityValue;
-			this.TXT_TotalEnforced.SetNumericValue(this.m_Item.EnforcedPrice * quantityValue);
+			this.TXT_UnitEnforced.SetNumericValue(Module1.ldi(this.m_Item.EnforcedPrice));
+			double quantityValue = Module1.oct(this.m_Item.JobItem);
+			this.TXT_TotalEnforced.SetNumericValue(Module1.ldi(this.m_Item.EnforcedPrice) * quantityValue);
 			this.TXT_FinalUnitPrice.SetNumericValue(this.m_Item.GetUnitFinalPrice());
-			double num2 = this.m_Item.JobItem.QuantityValue;
+			double num2 = Module1.oct(this.m_Item.JobItem);
 			this.TXT_FinalTotalPrice.SetNumericValue(this.m_Item.GetUnitFinalPrice() * num2);
 			this.SetEnableControlOnEnforcementLevel();
 			this.CheckPriceValue();
@@ -496,7 +496,7 @@ namespace Ccs
 			// is left unchanged.
 			if (this.CHK_Enforcement.Checked)
 			{
-				this.m_Item.EnforcedPrice = this.TXT_UnitEnforced.GetNumericValue();
+				Module1.mhb(this.m_Item.EnforcedPrice, this.TXT_UnitEnforced.GetNumericValue());
 			}
 			GC.KeepAlive(this);
 		}
@@ -541,7 +541,7 @@ namespace Ccs
 				// Restored after the value is rewritten below, so the caret stays where the user
 				// left it instead of jumping to the start.
 				int selectionStart = this.TXT_TotalEnforced.SelectionStart;
-				double quantityValue = this.m_Item.JobItem.QuantityValue;
+				double quantityValue = Module1.oct(this.m_Item.JobItem);
 				// The total is split back into a unit price, rounded to the configured decimals
 				// and multiplied again, so the two fields always agree. Example: total 100,
 				// quantity 3, 2 decimals gives 33.33 per unit and 99.99 as total. A quantity of
@@ -549,7 +549,7 @@ namespace Ccs
 				numericValue = this.TXT_TotalEnforced.GetNumericValue() / quantityValue;
 				numericValue = Math.Round(numericValue, this.m_iNbrDecimal);
 				this.TXT_UnitEnforced.SetNumericValue(numericValue);
-				this.TXT_TotalEnforced.SetNumericValue(this.m_Item.JobItem.QuantityValue * numericValue);
+				this.TXT_TotalEnforced.SetNumericValue(Module1.oct(this.m_Item.JobItem) * numericValue);
 				this.SaveControlsToObjects();
 				this.m_Item.JobParent.UpdateTotalPrices();
 				this.m_MainSpreadEnforcementDlg.InitControlsFromObject();
@@ -564,7 +564,7 @@ namespace Ccs
 			if (!this.m_bNoEvent)
 			{
 				int selectionStart = this.TXT_UnitEnforced.SelectionStart;
-				double quantityValue = this.m_Item.JobItem.QuantityValue;
+				double quantityValue = Module1.oct(this.m_Item.JobItem);
 				// Fires on every text change despite its name. The final total is shown from the
 				// typed unit price before the main dialog reloads.
 				this.TXT_FinalTotalPrice.SetNumericValue(this.TXT_UnitEnforced.GetNumericValue() * quantityValue);

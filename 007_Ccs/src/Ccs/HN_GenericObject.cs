@@ -151,6 +151,12 @@ namespace Ccs
       _ccs = ccs;
     }
 
+    /// <summary>The kernel's object of this wrapper's type over the stored one (_ccs).</summary>
+    private unsafe PermanentData* CreateTypedCCSPtObject()
+    {
+      return Module1.CreateTypedCCSPtObject(TypeObject, _ccs);
+    }
+
     public override unsafe H_MemoryBufferWriter* GenerateMemoryBuffer(bool useCompare)
     {
       // Buffers are built from a native object made for this wrapper's type, since the one field

@@ -34,17 +34,34 @@ namespace Ccs {
             this(dbIndexOther, 0) {
         }
 
+        /// <summary>
+        /// An entry of the import grid for a record of the other data base (its id, text and date
+        /// from the kernel's index entry), on the right; the left side is this data base's record,
+        /// empty until it is compared.
+        /// </summary>
+        public unsafe HN_GridItem(H_DbIndexText* dbIndexOther, int aState) {
+            leftData = new HN_GridItemData();
+            rightData = new HN_GridItemData();
+            if (dbIndexOther != null) {
+                rightData.ID = Module1.H_DbIndexText_GetId(dbIndexOther);
+                rightData.Description = Module1.H_DbIndexText_GetText(dbIndexOther);
+                rightData.ModificationDate = (DateTime)Module1.H_DbIndexText_GetDate(dbIndexOther);
+            }
+            state = aState;
+            BackgroundColor = Color.White;
+        }
+
         // free managed resources
         private unsafe void FreeManagedResources() {
             // Both release paths close the same DCL; the pointer is not reset to null here.
             if (mergeObject != null)
-                Lib.HDV_CloseDcl((PtObject*)mergeObject, 0);
+                Module1.HDV_CloseDcl((PtObject*)mergeObject, 0);
         }
 
         // free native resources
         private unsafe void FreeNativeResources() {
             if (mergeObject != null)
-                Lib.HDV_CloseDcl((PtObject*)mergeObject, 0);
+                Module1.HDV_CloseDcl((PtObject*)mergeObject, 0);
         }
 #region public methods
         /// <summary>
@@ -86,7 +103,7 @@ namespace Ccs {
                 // Sobald der Doppelpunkt in Rot angezeigt werden soll, kann die DCL 
                 // nicht immer freigegeben werden.
                 if (mergeObject != null)
-                    Lib.HDV_CloseDcl((PtObject*)mergeObject, 0);
+                    Module1.HDV_CloseDcl((PtObject*)mergeObject, 0);
                 mergeObject = value;
             }
         }

@@ -23,7 +23,7 @@ public partial class HN_JobHandler:IDisposable
 		m_bNewJob=false;
 		m_sJobId=sJobId;
 		m_pPtLockSpec=(PtLockSpec*)
-		 Create__Pf_PtLockSpec__S_8();
+		 Module1.Create__Pf_PtLockSpec__S_8();
 		m_pPoetJob=null;
 		m_pJob=null;
 	}
@@ -57,7 +57,7 @@ public partial class HN_JobHandler:IDisposable
 	/// Each read builds a new native item list from the job, opening or creating the job first if
 	/// needed. KeepAlive keeps this handler from being collected during the native call.
 	/// </summary>
-	public unsafe H_JobItemList* JobItems{get{H_JobItemList* _retval_=Create__Pf_H_JobItemList__Ot_HP_Job(JobP());GC.KeepAlive(this);return _retval_;}}
+	public unsafe H_JobItemList* JobItems{get{H_JobItemList* _retval_=Module1.Create__Pf_H_JobItemList__Ot_HP_Job(JobP());GC.KeepAlive(this);return _retval_;}}
 	
 	/// <summary>
 	/// Opens the job lazily on first use. If opening the stored job gives null, a new one is
@@ -88,8 +88,38 @@ public partial class HN_JobHandler:IDisposable
 	{
 		// Copies the working job back into the database object before that object is saved.
 		// Calling this before JobP has run leaves m_pPoetJob null.
-		Set__S_00020HP_Job__Refa_H_Job(m_pPoetJob,pJob);
+		Module1.Set__S_00020HP_Job__Refa_H_Job(m_pPoetJob,pJob);
 		Save(m_pPoetJob);
+	}
+	// The stored job of m_sJobId, opened through the kernel and locked with the handler's lock spec;
+	// null when the store holds none.
+	private unsafe HP_Job* OpenPoetJob()
+	{
+		return Module1.Open__Pf_HP_Job__S_PtLockSpec(m_sJobId, m_pPtLockSpec);
+	}
+	// A new stored job under m_sJobId, for a job that the store does not hold yet.
+	private unsafe HP_Job* OpenNewCreatedPoetJob()
+	{
+		m_bNewJob=true;
+		return Module1.Create__Pf_HP_Job__S(m_sJobId);
+	}
+	// The working job copied out of the stored one.
+	private unsafe H_Job* OpenJob(HP_Job* pPoetJob)
+	{
+		return Module1.Get__Pf_H_Job__Ot_HP_Job(pPoetJob);
+	}
+	private unsafe void Save(HP_Job* pPoetJob)
+	{
+		if (pPoetJob!=null)
+			Module1.Save__S_00020_Hpt_object((PtObject*)pPoetJob);
+	}
+	private unsafe void DeleteJob()
+	{
+		if (m_pJob!=null)
+		{
+			Module1.delete((void*)m_pJob, sizeof(H_Job));
+			m_pJob=null;
+		}
 	}
 	private void Cleanup()
 	{
@@ -108,7 +138,7 @@ public partial class HN_JobHandler:IDisposable
 		PtLockSpec* pPtLockSpec=m_pPtLockSpec;
 		if (pPtLockSpec!=null)
 		{
-			delete((void*)pPtLockSpec);
+			Module1.delete((void*)pPtLockSpec, 8);
 			m_pPtLockSpec=null;
 		}
 	}
@@ -124,11 +154,11 @@ public partial class HN_JobHandler:IDisposable
 		    {
 			    pPtLockSpec=m_pPtLockSpec;
 			    if (pPtLockSpec!=null)
-				    Unlock__S_00020_Hpt_object__Refpf_PtLockSpec((PtObject*)pPoetJob,pPtLockSpec);
+				    Module1.Unlock__S_00020_Hpt_object__Refpf_PtLockSpec((PtObject*)pPoetJob,pPtLockSpec);
 		    }
 		    // Closes the database object whether or not it was unlocked, then clears the field so
 		    // a second disposal skips it.
-		    Close__S_00020_Hpt_object__Refba((PtObject*)m_pPoetJob,false);
+		    Module1.Close__S_00020_Hpt_object__Refba((PtObject*)m_pPoetJob,false);
 		    m_pPoetJob=null;
 		}
 	}

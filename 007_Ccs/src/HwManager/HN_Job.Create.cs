@@ -46,7 +46,9 @@ namespace Ccs
                 HN_Item copied = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<HN_Item>(System.Linq.Enumerable.SelectMany(m_pManager.CopyPaster.ObjectsToCopyWithParents.Values, v => v)));
                 if (copied == null)
                     return;
-                item.CopyFrom(copied, false);
+                // the kernel copies the clipboard's job item into the new one, which reads it back
+                unsafe { Module1.JobItem_CopyFrom(item.JobItem, copied.JobItem); }
+                item.ReadPropertyFromCCSObject();
             }
             item.ItemNumber = old.ItemNumber;
             int place = GetChildIndex(old);

@@ -347,7 +347,7 @@ namespace Ccs
                         // Same paired size as the allocation in TotalPriceIncludingVAT.
                         Module1.delete(priceIncludingVAT, 168);
                     }
-                    syt();
+                    ReleaseNativeTexts();
                 }
                 finally
                 {
@@ -358,7 +358,7 @@ namespace Ccs
             {
                 try
                 {
-                    syt();
+                    ReleaseNativeTexts();
                 }
                 finally
                 {
@@ -716,12 +716,12 @@ namespace Ccs
 
         public override unsafe H_MemoryBufferWriter * GenerateMemoryBuffer([MarshalAs(UnmanagedType.U1)] bool useCompare)
         {
-            return rjh(useCompare);
+            return GenerateTypedMemoryBuffer(useCompare);
         }
 
         public override unsafe E_DB_ACCESS OpenCCSObjectFromMemory(H_Error * A_Error)
         {
-            return rji(A_Error);
+            return OpenTypedCCSObjectFromMemory(A_Error);
         }
 
         public unsafe string Responsible
@@ -2092,6 +2092,239 @@ namespace Ccs
                 return access;
             }
             return access;
+        }
+
+        /// <summary>The four native text buffers that InitData allocates (32 bytes each).</summary>
+        private unsafe void ReleaseNativeTexts()
+        {
+            if (m_sAccLetterMFC != null) Module1.delete(m_sAccLetterMFC, 32);
+            if (m_sCommBeforeMFC != null) Module1.delete(m_sCommBeforeMFC, 32);
+            if (m_sCommAfterMFC != null) Module1.delete(m_sCommAfterMFC, 32);
+            if (m_sRemarksMFC != null) Module1.delete(m_sRemarksMFC, 32);
+            m_sAccLetterMFC = m_sCommBeforeMFC = m_sCommAfterMFC = m_sRemarksMFC = null;
+        }
+
+        /// <summary>The job's spreading or enforcement is in use: a spread discount, an enforced level or a spread item.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool UseSpreadingAndEnforcement()
+        {
+            return m_bDiscountSpread || m_bEnforcementLevel != ENFORCEMENT_LEVEL.NO_ENFORCEMENT || IsThereOneSpreadJobItem();
+        }
+
+        /// <summary>Takes the spreading off every job item and phase and off the job's discount.</summary>
+        public unsafe void ResetSpreading()
+        {
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject == H_Constant.JOBITEM_PT_TYPE)
+                {
+                    HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                    item.IsSpread = false;
+                    item.SpreadingAmount = 0;
+                }
+                else if (JobItemList.op_Subscript(i).TypeObject == H_Constant.PHASE_PT_TYPE)
+                {
+                    ((HN_Phase) JobItemList.op_Subscript(i)).SpreadingAmount = 0;
+                }
+            }
+            m_bDiscountSpread = false;
+            ResetSpreadValues();
+            UpdateTotalPrices();
+        }
+
+        /// <summary>Takes the enforced prices off every job item and phase (each falls back to its base price) and off the job.</summary>
+        public unsafe void ResetEnforcement()
+        {
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject == H_Constant.JOBITEM_PT_TYPE)
+                {
+                    HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                    item.IsForced = false;
+                    Module1.mhb(item.EnforcedPrice, Module1.obo(item.JobItem) + item.SpreadingAmount);
+                    item.EnforcementAmount = 0;
+                }
+                else if (JobItemList.op_Subscript(i).TypeObject == H_Constant.PHASE_PT_TYPE)
+                {
+                    HN_Phase phase = (HN_Phase) JobItemList.op_Subscript(i);
+                    phase.IsForced = false;
+                    Module1.mhb(phase.EnforcedPrice, Module1.ofo(phase.GetPhaseItem()) + phase.SpreadingAmount);
+                    phase.EnforcementAmount = 0;
+                }
+            }
+            m_bEnforcementLevel = ENFORCEMENT_LEVEL.NO_ENFORCEMENT;
+            m_bEnforcedPrice = JOB_ENFORCED_PRICE.DONT_FORCE_INCL_VAT;
+            ResetEnforcementValues();
+            UpdateTotalPrices();
+        }
+
+        /// <summary>
+        /// The discount and the VAT of the job for a total price: the discount rate of the job's cost
+        /// list and its amount on the total, the VAT rate of the job items (multiVatRate when they
+        /// differ) and its amount on the discounted prices. With updateTotals the job's totals without
+        /// and with VAT follow.
+        /// </summary>
+        public unsafe void GetVatValues(double totalPrice, ref double discount, ref double discountAmount, ref bool discountExist, ref double vat, ref double vatAmount, ref bool multiVatRate, ref string vatLabel, ref bool vatExist, [MarshalAs(UnmanagedType.U1)] bool updateTotals)
+        {
+            H_CostList * costList = Module1.nrr(Module1.nru(m_pJob));
+            discount = costList != null ? Module1.ofl(costList) : 0;
+            discountExist = discount != 0;
+            discountAmount = totalPrice * discount / 100;
+            vatAmount = 0;
+            vatExist = false;
+            multiVatRate = false;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                if (Module1.ofm(item.JobItem) == 0)
+                    continue;
+                double rate = Module1.ofj(item.JobItem);
+                vatAmount += item.GetUnitFinalPrice() * Module1.oct(item.JobItem) * (1 - discount / 100) * rate / 100;
+                if (rate == 0)
+                    continue;
+                if (vatExist && rate != vat)
+                    multiVatRate = true;
+                vat = rate;
+                vatExist = true;
+            }
+            if (vatExist && costList != null)
+                vatLabel = Module1.CostList_GetVatLabel(costList);
+            if (updateTotals)
+            {
+                Module1.mhb(TotalPriceWithoutVAT, totalPrice - discountAmount);
+                Module1.mhb(TotalPriceIncludingVAT, totalPrice - discountAmount + vatAmount);
+            }
+        }
+
+        /// <summary>
+        /// Spreads the gap between the job's total without VAT and the items' calculated total over
+        /// the spread job items and phases, each after its share of that total; with no spread
+        /// discount the gap is taken off the spread shares instead.
+        /// </summary>
+        public unsafe void Spread_EnforcedAmount_OnJobItems()
+        {
+            double spreadTotal = 0;
+            for (int i = 0; i < JobItemList.Count; i++)
+                spreadTotal += SpreadBase(JobItemList.op_Subscript(i));
+            double gap = m_bDiscountSpread ? Module1.ldi(TotalPriceWithoutVAT) - (GetTotalFinalPrice() - TotalSpreading()) : 0;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                HN_EditedObject child = JobItemList.op_Subscript(i);
+                double share = spreadTotal != 0 ? SpreadBase(child) / spreadTotal : 0;
+                if (child.TypeObject == H_Constant.JOBITEM_PT_TYPE && ((HN_Item) child).Phase == null)
+                {
+                    HN_Item item = (HN_Item) child;
+                    double quantity = Module1.oct(item.JobItem);
+                    item.SpreadingAmount = item.IsSpread && quantity != 0 ? gap * share / quantity : 0;
+                }
+                else if (child.TypeObject == H_Constant.PHASE_PT_TYPE)
+                {
+                    HN_Phase phase = (HN_Phase) child;
+                    phase.SpreadingAmount = gap * share;
+                    phase.SpreadOnJobItems();
+                }
+            }
+        }
+
+        /// <summary>
+        /// As Spread_EnforcedAmount_OnJobItems, from an entered total with VAT: the total without VAT
+        /// is that total less the VAT of the job items at their rates.
+        /// </summary>
+        public unsafe void Spread_EnforcedAmount_OnJobItemsCalculatedOnTotalIncludingVat(double totalIncludingVat)
+        {
+            double calculated = TotalCalculatedIncludingVat();
+            double withoutVat = 0;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                if (!item.IsSpread)
+                    withoutVat += (Module1.obo(item.JobItem) + item.SpreadingAmount) * Module1.oct(item.JobItem);
+            }
+            // The entered total keeps the ratio between prices with and without VAT.
+            Module1.mhb(TotalPriceWithoutVAT, calculated != 0 ? totalIncludingVat * withoutVat / calculated : 0);
+            Module1.mhb(TotalPriceIncludingVAT, totalIncludingVat);
+            Spread_EnforcedAmount_OnJobItems();
+        }
+
+        /// <summary>Spreads the job's spreading again over its items (the job's share is its spread discount).</summary>
+        public void SpreadOnJobItems()
+        {
+            Spread_EnforcedAmount_OnJobItems();
+            UpdateTotalPrices();
+        }
+
+        /// <summary>
+        /// The price the spreading goes by: quantity times unit price of a spread item, the price of a
+        /// phase that spreads (the items of a phase take their share from the phase).
+        /// </summary>
+        private unsafe double SpreadBase(HN_EditedObject child)
+        {
+            if (child.TypeObject == H_Constant.JOBITEM_PT_TYPE)
+            {
+                HN_Item item = (HN_Item) child;
+                return item.IsSpread && item.Phase == null ? Module1.obo(item.JobItem) * Module1.oct(item.JobItem) : 0;
+            }
+            if (child.TypeObject == H_Constant.PHASE_PT_TYPE && ((HN_Phase) child).IsPossibleToApplySpreadingOnPhase())
+                return Module1.ofo(((HN_Phase) child).GetPhaseItem());
+            return 0;
+        }
+
+        private unsafe double TotalSpreading()
+        {
+            double total = 0;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                HN_EditedObject child = JobItemList.op_Subscript(i);
+                if (child.TypeObject == H_Constant.JOBITEM_PT_TYPE)
+                    total += ((HN_Item) child).SpreadingAmount * Module1.oct(((HN_Item) child).JobItem);
+                else if (child.TypeObject == H_Constant.PHASE_PT_TYPE)
+                    total += ((HN_Phase) child).SpreadingAmount;
+            }
+            return total;
+        }
+
+        /// <summary>
+        /// After the enforcement dialog: when the job's total without VAT falls below its reference
+        /// price, the checking dialog shows the totals and lets the user reset the enforcement.
+        /// </summary>
+        public unsafe void CheckJobTotalPriceOnEnforcement()
+        {
+            if (UseSpreadingAndEnforcement() && Module1.round(Module1.ldi(TotalPriceWithoutVAT), 2) < Module1.round(Module1.ofp(m_pJob), 2))
+            {
+                using (Dlg_WF_SpreadCheckJobEnforcement dlg = new Dlg_WF_SpreadCheckJobEnforcement(m_pManager, this))
+                    dlg.ShowDialog();
+            }
+        }
+
+        /// <summary>The job calculation takes the spreading and enforcement in: the spread is spread again and the totals written to the kernel's job.</summary>
+        public void ApplySpreadingEnforcementForJobCalculation()
+        {
+            if (!UseSpreadingAndEnforcement())
+                return;
+            ReadEnforcementPropertyFromCCSObjectForAllJob();
+            if (CheckJobItemQuantityGreaterThanZero())
+            {
+                Spread_EnforcedAmount_OnJobItems();
+                UpdateTotalPrices();
+                WriteEnforcementPropertyToCCSObjectForAll();
+            }
+        }
+
+        /// <summary>The customer address chosen on the job's form goes into the kernel's job.</summary>
+        public unsafe void WriteCustomerAddressToCCSObject()
+        {
+            if (m_pJob != null)
+                m_pJob->customerAddress = m_rCustomerAddress.GetAddressFromDb();
+        }
+
+        public unsafe void WriteJobCustomerIDToCCSObject()
+        {
+            if (m_pJob != null)
+                Module1.Job_SetCustomerID(m_pJob, m_JobCustomerID);
         }
     }
 }

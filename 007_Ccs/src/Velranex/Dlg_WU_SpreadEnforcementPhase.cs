@@ -60,7 +60,7 @@ namespace Velranex
             m_Phase.IsForced = CHK_Enforcement.Checked;
             if (CHK_Enforcement.Checked)
             {
-                m_Phase.EnforcedPrice.set(this.TXT_TotalEnforced.GetNumericValue());
+                Module1.mhb(m_Phase.EnforcedPrice, this.TXT_TotalEnforced.GetNumericValue());
             }
 
             GC.KeepAlive(this);
@@ -69,10 +69,10 @@ namespace Velranex
         public virtual void InitControlsFromObject()
         {
             TXT_Description.Text = m_Phase.NodeText();
-            TXT_TotalPrice.SetNumericValue(m_Phase.GetPhaseItem().getPrice());
+            TXT_TotalPrice.SetNumericValue(Module1.ofo(m_Phase.GetPhaseItem()));
             TXT_SpreadingValue.SetNumericValue(m_Phase.SpreadingAmount);
             CHK_Enforcement.Checked = m_Phase.IsForced;
-            TXT_TotalEnforced.SetNumericValue(m_Phase.EnforcedPrice.getPriceByCurrency(this.m_Manager.ProjectManager.CurrentCurrency));
+            TXT_TotalEnforced.SetNumericValue(Module1.ldi(m_Phase.EnforcedPrice));
             TXT_FinalTotalPrice.SetNumericValue(m_Phase.GetTotalFinalPrice());
             SetEnableControlOnEnforcementLevel();
             CheckPriceValue();
@@ -246,10 +246,10 @@ namespace Velranex
         /// </summary>
         private void CheckPriceValue()
         {
-            Double lValue = Utility.Utility.Round(this.TXT_FinalTotalPrice.GetNumericValue(), this.m_iNbrDecimal);
+            Double lValue = Module1.round(this.TXT_FinalTotalPrice.GetNumericValue(), this.m_iNbrDecimal);
             // Red only when enforcement is on and the final total is below the phase price; an
             // equal value clears it.
-            if (this.CHK_Enforcement.Checked && lValue < Utility.Utility.Round(this.m_Phase.GetPhaseItem().getPrice(), this.m_iNbrDecimal))
+            if (this.CHK_Enforcement.Checked && lValue < Module1.round(this.Module1.ofo(m_Phase.GetPhaseItem()), this.m_iNbrDecimal))
             {
                 this.HL_WarningPrice.SetHighlightColor(this.TXT_FinalTotalPrice, DevComponents.DotNetBar.Validator.eHighlightColor.Red);
                 this.HL_WarningPrice.SetHighlightColor(this.TXT_TotalEnforced, DevComponents.DotNetBar.Validator.eHighlightColor.Red);
