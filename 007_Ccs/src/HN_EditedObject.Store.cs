@@ -109,6 +109,11 @@ public partial class HN_EditedObject
         return true;
     }   //  DeleteDatabase
 
+    /// Edits the record in its editor of the kernel; a record that has one overrides it.
+    public virtual void EditMfcObject()
+    {
+    }   //  EditMfcObject
+
     /// The history of opened records belongs to the native shell, which is not rebuilt.
     public virtual void AddMfcObjectInHistory()
     {

@@ -24,6 +24,28 @@ public partial class HN_FormLanguageText : HN_EditedObject
     return E_DB_ACCESS.E_DB_ACCESS_READ_WRITE;
   }
 
+  /// <summary>
+  /// A WYSIWYG report is edited in the report generator's window, opened on the report's id; the
+  /// record counts as edited when the window closes.
+  /// </summary>
+  private E_DB_ACCESS EditWYSIWYGReport()
+  {
+    using (Kernel.dotnet.H_DbIdPtr id = new Kernel.dotnet.H_DbIdPtr(Code))
+    using (Presentation.Winforms.ReportGenerator.MainForm editor = new Presentation.Winforms.ReportGenerator.MainForm(id))
+    {
+      editor.ShowDialog();
+    }
+    GC.KeepAlive(this);
+    return E_DB_ACCESS.E_DB_ACCESS_READ_WRITE;
+  }
+
+  /// <summary>The text of an ASCII form is edited in the kernel's text editor of form texts.</summary>
+  public override unsafe void EditMfcObject()
+  {
+    if (_pFormLanguageText != null && Module1.EditLanguageFormText(_pFormLanguageText))
+      SaveCCSObjectToDB();
+  }
+
   public HN_FormLanguageText(string code, string parentCode, string description, [MarshalAs(UnmanagedType.U1)] bool IsWYSIWYGReport, HN_Manager manager) :
     base(code, parentCode, description, CCS_pt_type.CCS_FORMLANGUAGE_PT, manager)
   {

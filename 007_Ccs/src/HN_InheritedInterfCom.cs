@@ -130,7 +130,7 @@ public class HN_InheritedInterfCom : InterfClass
 
 	public override StaticWindZonesVisualization CreateStaticWindZonesVisualization()
 	{
-		return new Dlg_WU_StaticWindZonesVisualization();
+		return new Ccs.Dlg_WU_StaticWindZonesVisualization();
 	}
 
 	public unsafe override bool UserHasSpecialRights()

@@ -43,7 +43,6 @@ public enum DRAWING_TYPES_INFORMATION { PLAN_DRAWING, SECTION_DRAWING }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarPointer { }
 public enum E_CPE_TYPE { CPE_OUTER_PRESSURES }
-public enum E_DB_ACCESS { ACCESS_OBJECT_FOUND, all_ok, CCS_DB_OK, CE_ACCESS_SUCCEEDED, DATABASE_FULL_ACCESS, DB_AC_READ_WRITE, DB_OK, DB_READ_OK, E_DB_ACCESS_OK, E_DB_ACCESS_READ_ONLY, E_DB_ACCESS_READ_WRITE, E_DBA_OPEN, EDIT_RECORD, EDITED, eOK, NONE, Ok, OK, READ_ONLY }
 public enum E_EDIT_VALID { EDIT_VALID_EXIT, EDIT_VALID_QUIT, EDIT_VALID_SAVE, EV_ERROR_ON_VALIDATION, ev_Invalid, VALID, VALID_CANCEL, VALID_ERROR, VALID_STANDARD }
 public enum E_ELEVATION_NAME { Walls }
 public enum E_INPUT_DATA_CODE_UI_TYPE { E_INPUT_DATA_CODE_UI_NEW_AND_APPEND_IN_PROPERTIES_MANAGER, E_INPUT_DATA_CODE_UI_REPLACE_WITH_EXISTING_DATA, E_INPUT_DATA_CODE_UI_TYPE_COMPLETE_WITH_FROM, E_INPUT_DATA_CODE_UI_TYPE_UPDATE_WITH_LIST_DATA, E_INPUT_DATA_CODE_UI_TYPE_UPDATE_WITH_PICKER }
@@ -91,7 +90,6 @@ public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, 
 }
 public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ViewProviderFactory { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Action { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Address { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Basis { }
@@ -1891,6 +1889,7 @@ internal unsafe partial class Module1 {
   internal static string CostList_GetVatLabel(global::H_CostList* a0) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
+  internal static global::PermanentData* CreateTypedCCSPtObject(global::CCS_pt_type a0, global::PermanentData* a1) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HP_Job* Create__Pf_HP_Job__S(string a0) { return (global::HP_Job*)NativeHeap.Block(sizeof(global::HP_Job)); }
   internal static global::H_JobItemList* Create__Pf_H_JobItemList__Ot_HP_Job(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
@@ -1902,6 +1901,9 @@ internal unsafe partial class Module1 {
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
+  internal static int DbIndex_Count(global::CCS_pt_type a0) { return default; }
+  internal static string DbIndex_GetId(global::CCS_pt_type a0, int a1) { return default; }
+  internal static string DbIndex_GetText(global::CCS_pt_type a0, int a1) { return default; }
   internal static void DeleteAutoSaveJob(void* a0, string a1) { }
   internal static void DeleteOlderAutoSaveBackups(void* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
@@ -1916,6 +1918,12 @@ internal unsafe partial class Module1 {
   internal static void DisplayOpeningWidth(global::H_Construction* a0) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
   internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
+  internal static int DynSel_CollectVariables(global::DynSelHandle* a0, global::DynVarPointer* a1, global::InitValuePointer* a2, global::DefinitionRecord* a3) { return default; }
+  internal static void DynSel_Construct(global::DynSelHandle* a0, global::DynVarPointer* a1, string a2, bool a3) { }
+  internal static global::DynSelHandle* DynSel_Create() { return (global::DynSelHandle*)NativeHeap.Block(sizeof(global::DynSelHandle)); }
+  internal static void DynSel_Delete(global::DynSelHandle* a0) { }
+  internal static global::DynVarHandle* DynVar_Create() { return (global::DynVarHandle*)NativeHeap.Block(sizeof(global::DynVarHandle)); }
+  internal static void DynVar_Delete(global::DynVarHandle* a0) { }
   internal static void EditRTFString(global::std.da* a0) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
@@ -1943,6 +1951,7 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static void GenerateConstructionScene<T1>(global::H_Construction* a0, T1 a1) { }
   internal static global::ADlgGenericContainer* GenericContainer_Create(int a0, global::PermanentData* a1) { return (global::ADlgGenericContainer*)NativeHeap.Block(sizeof(global::ADlgGenericContainer)); }
   internal static void GenericContainer_Destroy(global::ADlgGenericContainer* a0) { }
   internal static global::CWnd* GenericContainer_Show(global::ADlgGenericContainer* a0, global::Kernel.dotnet.HWND__* a1) { return (global::CWnd*)NativeHeap.Block(sizeof(global::CWnd)); }
@@ -1958,6 +1967,7 @@ internal unsafe partial class Module1 {
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static global::DefinitionRecord* GetDefinitionRecord(global::H_DefinitionType* a0) { return (global::DefinitionRecord*)NativeHeap.Block(sizeof(global::DefinitionRecord)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
@@ -1965,7 +1975,6 @@ internal unsafe partial class Module1 {
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -1973,14 +1982,13 @@ internal unsafe partial class Module1 {
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* GetObjectType(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::CCS_pt_type GetObjectType(global::H_TypeReference* a0) { return default; }
   internal static void* GetOptimisationConfig(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetOptionValue(void* a0) { return default; }
   internal static void* GetOrderConfig(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetPackUnitOption(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void* GetPartListRelation(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_IFCCuttingPlan* GetPlan1(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlan2(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanH(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
@@ -2007,6 +2015,9 @@ internal unsafe partial class Module1 {
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Job* Get__Pf_H_Job__Ot_HP_Job(global::HP_Job* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
+  internal static void GroupElementList_InsertAt(global::H_GroupElementList* a0, global::CCS_pt_type a1, string a2, string a3, int a4) { }
+  internal static bool GroupElementList_Remove(global::H_GroupElementList* a0, global::CCS_pt_type a1, string a2) { return default; }
+  internal static void HDV_CloseDcl(global::PtObject* a0, int a1) { }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
@@ -2030,6 +2041,8 @@ internal unsafe partial class Module1 {
   internal static global::H_ColorRGBA* HM_SurfaceFinish_CreateColor(global::HM_SurfaceFinish* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
   internal static sbyte* HM_SurfaceFinish_GetDescription(global::HM_SurfaceFinish* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HM_SurfaceFinish_IsDualColor(global::HM_SurfaceFinish* a0) { return default; }
+  internal static void HPObjectList_Clear(global::std.pv* a0) { }
+  internal static void HPObjectList_Remove(global::std.pv* a0, global::CCS_pt_type a1, string a2) { }
   internal static global::HP_Change* HP_Basis_getChange(global::HP_Basis* a0, int a1) { return (global::HP_Change*)NativeHeap.Block(sizeof(global::HP_Change)); }
   internal static int HP_Basis_getChangeCount(global::HP_Basis* a0) { return default; }
   internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2084,6 +2097,9 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
   internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::System.DateTime H_DbIndexText_GetDate(global::H_DbIndexText* a0) { return default; }
+  internal static string H_DbIndexText_GetId(global::H_DbIndexText* a0) { return default; }
+  internal static string H_DbIndexText_GetText(global::H_DbIndexText* a0) { return default; }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
@@ -2093,6 +2109,9 @@ internal unsafe partial class Module1 {
   internal static sbyte* H_GetPathJobDirectory() { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
+  internal static void H_LanguageItemList_Copy(global::H_LanguageItemList* a0, global::H_LanguageItemList* a1) { }
+  internal static global::H_LanguageItemList* H_LanguageItemList_Create() { return (global::H_LanguageItemList*)NativeHeap.Block(sizeof(global::H_LanguageItemList)); }
+  internal static void H_LanguageItemList_Delete(global::H_LanguageItemList* a0) { }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
   internal static global::H_List* H_OrderNew_GetArticles(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
@@ -2155,6 +2174,8 @@ internal unsafe partial class Module1 {
   internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static void I_RECORD_Init(global::DynVarPointer* a0) { }
+  internal static void I_RECORD_Init(global::InitValuePointer* a0) { }
   internal static void ImportAscii() { }
   internal static void ImportCountryCodes() { }
   internal static void ImportGlassPriceUpdate() { }
@@ -2168,6 +2189,8 @@ internal unsafe partial class Module1 {
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
   internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
   internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
+  internal static global::InitValueHandle* InitValue_Create() { return (global::InitValueHandle*)NativeHeap.Block(sizeof(global::InitValueHandle)); }
+  internal static void InitValue_Delete(global::InitValueHandle* a0) { }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
@@ -2176,19 +2199,21 @@ internal unsafe partial class Module1 {
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
+  internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
-  internal static void* JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }
-  internal static void* JobProfileStock_Length(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_OptiNumber(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static double JobProfileStock_Length(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static int JobProfileStock_OptiNumber(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static int JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static string JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static string JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static void Job_SetCustomerID(global::H_Job* a0, string a1) { }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
+  internal static global::E_DB_ACCESS LockPtObject(global::PtObject* a0, global::PtLockSpec* a1, int a2) { return default; }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
@@ -2197,6 +2222,7 @@ internal unsafe partial class Module1 {
   internal static void OpenCountryCodes() { }
   internal static void OpenLORRETORViewer() { }
   internal static void OpenMailJournal() { }
+  internal static global::PermanentData* OpenPtObject(global::CCS_pt_type a0, string a1) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static void OpenReplace() { }
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
@@ -2206,9 +2232,17 @@ internal unsafe partial class Module1 {
   internal static void OrderXmlImport(global::H_OrderNew* a0, string a1) { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
+  internal static void OwnerTreeControlsCaches_Clear(global::std.pw* a0) { }
+  internal static global::std.pw* OwnerTreeControlsCaches_Create() { return (global::std.pw*)NativeHeap.Block(sizeof(global::std.pw)); }
+  internal static global::std.pz* OwnerTreeControlsCaches_Get(global::std.pw* a0, global::PermanentData* a1, global::std.da* a2) { return (global::std.pz*)NativeHeap.Block(sizeof(global::std.pz)); }
   internal static int PartnerType(string a0) { return default; }
+  internal static void PopulateWithChoice<T0, T1>(T0 a0, T1 a1) { }
+  internal static void PopulateWithChoiceAlphaCode<T0, T1>(T0 a0, T1 a1) { }
+  internal static void PopulateWithCurrencies<T0>(T0 a0) { }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
+  internal static void PopulateWithFabricatorPrefixForSpecificity<T0>(T0 a0) { }
+  internal static void PopulateWithPartnerPrefix<T0>(T0 a0) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
   internal static void PopulateWithPartnerPrefixForPermanentData<T0>(T0 a0, global::CCS_pt_type a1) { }
   internal static void PopulateWithUserPrefix<T0>(T0 a0) { }
@@ -2251,6 +2285,9 @@ internal unsafe partial class Module1 {
   internal static void SolarProtection_SetThickness(global::boost.H_SolarProtection* a0, double a1) { }
   internal static void SolarProtection_SetType(global::boost.H_SolarProtection* a0, global::E_SolarProtectionType a1) { }
   internal static double* SolarProtection_ThermalValue(global::boost.H_SolarProtection_ThermalData* a0, int a1) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static int StaticsCountry_Count() { return default; }
+  internal static int StaticsCountry_GetId(int a0) { return default; }
+  internal static string StaticsCountry_GetName(int a0) { return default; }
   internal static bool StringToDouble(string a0, double* a1) { return default; }
   internal static void SwapBuffers(void* a0) { }
   internal static void ThrowBadArrayNewLength() { }
@@ -2287,6 +2324,9 @@ internal unsafe partial class Module1 {
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void Unlock__S_00020_Hpt_object__Refpf_PtLockSpec(global::PtObject* a0, global::PtLockSpec* a1) { }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
+  internal static int VariableExpressionList_Count(global::H_VariableExpressionList* a0) { return default; }
+  internal static string VariableExpressionList_GetName(global::H_VariableExpressionList* a0, int a1) { return default; }
+  internal static string VariableExpressionList_GetValue(global::H_VariableExpressionList* a0, int a1) { return default; }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
   internal static void __ehvec_dtor(void* a0, ulong a1, ulong a2, void* a3) { }
@@ -2627,6 +2667,8 @@ internal unsafe partial class Module1 {
   internal static global::HM_SurfaceFinish* huo(global::HP_Surface* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::CCS_pt_type hus(global::H_ArticleExpression* a0) { return default; }
   internal static void hut(global::H_ArticleExpression* a0, global::CCS_pt_type a1) { }
+  internal static global::std.yz* hvj(global::std.yz* a0, global::std._Node_type a1, global::std._Node_flags a2) { return (global::std.yz*)NativeHeap.Block(sizeof(global::std.yz)); }
+  internal static global::std.zh* hvk(global::std.zh* a0, global::std._Node_flags a1) { return (global::std.zh*)NativeHeap.Block(sizeof(global::std.zh)); }
   internal static bool hvk(global::H_Choice8* a0) { return default; }
   internal static void hvm(global::H_Choice8* a0, int a1) { }
   internal static global::DbId* hvo(global::H_Choice8* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
@@ -2728,7 +2770,6 @@ internal unsafe partial class Module1 {
   internal static void* kze(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
   internal static double ldi(void* a0) { return default; }
   internal static double ldi(global::H_Price* a0) { return default; }
-  internal static void* ldv(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_Price* ldx(global::H_Price* a0) { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
   internal static void ler(global::H_DefinitionType* a0) { }
   internal static void lfh(global::std.H_DynamicSelection* a0) { }
@@ -2804,12 +2845,10 @@ internal unsafe partial class Module1 {
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
   internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
-  internal static void* nro(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void nrq(global::H_CalculationSelection* a0, bool a1) { }
   internal static global::H_CostList* nrr(global::H_CalculationSelection* a0) { return (global::H_CostList*)NativeHeap.Block(sizeof(global::H_CostList)); }
   internal static void nrs(global::H_CalculationSelection* a0, int a1) { }
   internal static int nrt(global::H_CalculationSelection* a0, int a1, void* a2) { return default; }
-  internal static void* nru(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool nsu(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static void ntc(void* a0, bool a1) { }
   internal static void nu() { }
@@ -2994,7 +3033,6 @@ internal unsafe partial class Module1 {
   internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
-  internal static global::H_LocalSourcing* qhm(global::H_SpecificArticle* a0) { return (global::H_LocalSourcing*)NativeHeap.Block(sizeof(global::H_LocalSourcing)); }
   internal static bool qkd(global::H_SpecificArticle* a0) { return default; }
   internal static void qlm() { }
   internal static void qnt(global::H_CalculationSelection* a0, bool a1) { }

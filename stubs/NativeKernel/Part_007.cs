@@ -447,3 +447,19 @@ public enum E_DB_ACCESS
     READ_ONLY, E_DB_ACCESS_READ_ONLY = READ_ONLY,
     NONE,
 }
+
+// The kernel's global flag that a pricing run of the job's documents is under way (Dlg_WU_Job sets
+// it around the calculation), and the local sourcing of a job's specific article as its block.
+internal unsafe partial class Module1
+{
+    internal static int PrintAllDocumentsProcessing;
+    internal static H_LocalSourcing* qhm(H_SpecificArticle* specificArticle) { return (H_LocalSourcing*)NativeHeap.Block(sizeof(H_LocalSourcing)); }
+}
+
+// The relation that a printed part list is grouped by, a number of the kernel's part list
+// information (Module1.printPartListConfiguration); a block's first int here.
+internal unsafe partial class Module1
+{
+    internal static int GetPartListRelation(H_PartsListInformation* info) { return info == null ? 0 : *(int*)info; }
+    internal static void SetPartListRelation(H_PartsListInformation* info, int relation) { if (info != null) *(int*)info = relation; }
+}

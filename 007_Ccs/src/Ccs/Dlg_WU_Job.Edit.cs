@@ -48,6 +48,12 @@ namespace Ccs
 		}
 
 		/// <summary>Places the form in the manager's edit panel, out of any panel it was in.</summary>
+		/// <summary>A job opens on its general tab.</summary>
+		public void SetGeneralTab()
+		{
+			tabControlJob.SelectedTab = tabitemGeneral;
+		}
+
 		public virtual void InsertFormInPanel()
 		{
 			Panel container = Manager.PanelEditListContainer;

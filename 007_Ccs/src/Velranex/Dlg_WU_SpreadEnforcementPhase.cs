@@ -249,7 +249,7 @@ namespace Velranex
             Double lValue = Module1.round(this.TXT_FinalTotalPrice.GetNumericValue(), this.m_iNbrDecimal);
             // Red only when enforcement is on and the final total is below the phase price; an
             // equal value clears it.
-            if (this.CHK_Enforcement.Checked && lValue < Module1.round(this.Module1.ofo(m_Phase.GetPhaseItem()), this.m_iNbrDecimal))
+            if (this.CHK_Enforcement.Checked && lValue < Module1.round(Module1.ofo(m_Phase.GetPhaseItem()), this.m_iNbrDecimal))
             {
                 this.HL_WarningPrice.SetHighlightColor(this.TXT_FinalTotalPrice, DevComponents.DotNetBar.Validator.eHighlightColor.Red);
                 this.HL_WarningPrice.SetHighlightColor(this.TXT_TotalEnforced, DevComponents.DotNetBar.Validator.eHighlightColor.Red);

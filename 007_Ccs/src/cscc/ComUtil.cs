@@ -1,4 +1,4 @@
-namespace Ccs
+namespace cscc
 {
     /// <summary>Helpers of the calculation items for strings that the kernel's records give with a fixed length.</summary>
     internal static class ComUtil
