@@ -21,7 +21,8 @@ namespace Ccs
             CuttingList2D, CuttingList, SawExport, JobPartList, LorretorExport, LorretorResult,
             LorretorCreate, ProfileDrawings, LabelsMachiningData, MachineLabels, ErpSettings,
             ErpExport, ErpSqlExport, InstallationOverview, Epd, StaticsResult, Fwk3DStaticsResult,
-            UVResult, CEDeclaration, CELabels, MachineManagement, OptimizeMachineManagement, CreateOrder
+            UVResult, CEDeclaration, CELabels, MachineManagement, OptimizeMachineManagement, CreateOrder,
+            PriceDetails, CarbonFootprint
         }
 
         /// <summary>
@@ -121,6 +122,44 @@ namespace Ccs
             }
             RefreshPricingJobDialog();
             return done;
+        }
+
+        public void MI_JobPriceDetails_Click(object sender, EventArgs e) { RunJobOutput(E_JOB_OUTPUT.PriceDetails, true); }
+        public void MI_JobCarbonFootprint_Click(object sender, EventArgs e) { RunJobOutput(E_JOB_OUTPUT.CarbonFootprint, false); }
+
+        /// <summary>The quick pricing of the job: calculated again and its pricing shown.</summary>
+        public void BTN_QuickPricing_Click(object sender, EventArgs e)
+        {
+            MI_JobCalculationJob_Click(sender, e);
+        }
+
+        private bool m_bJobLeaveHasBeenCalled;
+
+        /// <summary>Leaving the job's form: what is typed goes into the job and its record.</summary>
+        public void JobLeaveRoutine()
+        {
+            if (CurrentJob == null)
+                return;
+            SaveControlsToObjects();
+            CurrentJob.WritePropertyToCCSObject();
+        }
+
+        public bool HasJobLeaveBeenCalled() { return m_bJobLeaveHasBeenCalled; }
+        public void SetJobLeaveHasBeenCalled(bool value) { m_bJobLeaveHasBeenCalled = value; }
+
+        // The form runs the leave routine itself when the focus leaves it; the main window then
+        // skips its own call once (PreventInterCallsWith_Dlg_WU_Leave).
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            JobLeaveRoutine();
+            SetJobLeaveHasBeenCalled(true);
+        }
+
+        /// <summary>The rests of the optimisation are shown again only once the job is optimised anew.</summary>
+        public void ClearSourceRest()
+        {
+            bindingSourceRests.DataSource = null;
         }
 
         public void MI_JobOptimization_Click(object sender, EventArgs e)
