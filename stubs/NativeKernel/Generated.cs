@@ -576,7 +576,7 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
   internal static void* GetSelection(global::H_ViewWnd* a0) { return (void*)NativeHeap.Block(8); }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WebServicesSapStock { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public long eIdUIType; }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormInputDataCode { public global::E_INPUT_DATA_CODE_UI_TYPE eIdUIType; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindLoadResultSerializer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WindowModel { }
@@ -3017,7 +3017,7 @@ internal unsafe partial class Module1 {
   internal static double pti(global::H_OrderArticle* a0) { return default; }
   internal static void* ptm(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* ptn(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pto(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::GEOM_SHAPE_TYPE_T pto(global::H_OrderArticle* a0) { return default; }
   internal static global::InterfaceSapaLogic.InterfaceSPL* ptrSPL() { return (global::InterfaceSapaLogic.InterfaceSPL*)NativeHeap.Block(sizeof(global::InterfaceSapaLogic.InterfaceSPL)); }
   internal static void pul() { }
   internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }

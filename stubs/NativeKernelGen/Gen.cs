@@ -348,6 +348,12 @@ static class Gen
                 if (m is PropertyDeclarationSyntax pr) return TypeName(model.GetTypeInfo(pr.Type).Type);
                 return null;
             }
+            case SwitchStatementSyntax sw when sw.Expression == e:
+            {
+                // a switch over the result: the type of its case labels
+                var label = sw.Sections.SelectMany(x => x.Labels).OfType<CaseSwitchLabelSyntax>().FirstOrDefault();
+                return label == null ? null : TypeName(model.GetTypeInfo(label.Value).Type);
+            }
             case IfStatementSyntax:
             case WhileStatementSyntax:
             case DoStatementSyntax:
