@@ -678,7 +678,9 @@ public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
 public enum PANEL_IMAGE_SIDE { PIS_INSIDE, PIS_OUTSIDE }
 public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData {
+  internal static void* globalSet() { return (void*)NativeHeap.Block(8); }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DVector { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PolylineVertexAllocator { }
@@ -686,7 +688,11 @@ public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PrivateImplementation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtDate { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtLockSpec { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtObject { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PtObject {
+  internal static void close(global::PtObject* a0, void* a1) { }
+  internal static void unlock(global::PtObject* a0, global::PtLockSpec* a1) { }
+  internal static void unlock(global::PtObject* a0, global::PtLockSpec a1) { }
+ }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct RadiusDistancePluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct RawBuffer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct RawIterator { }

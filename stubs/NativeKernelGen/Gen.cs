@@ -28,6 +28,7 @@ static class Gen
     static readonly Dictionary<string, TStub> Types = new();
     static readonly Dictionary<string, List<Site>> Funcs = new(); // key: host + "." + name
     static readonly HashSet<string> Instance = new(); // keys of methods called on a value of a native type (p->f())
+    static readonly HashSet<string> TypeHosted = new(); // native types whose static functions are called (T.f())
     static readonly Dictionary<string, HashSet<(SyntaxTree, Microsoft.CodeAnalysis.Text.TextSpan)>> FuncSites = new();
     static readonly HashSet<string> Namespaces = new();
     static readonly Dictionary<string, string> HostedFunctions = new();
@@ -156,6 +157,10 @@ static class Gen
                     if (d.Id == "CS1061" && ma is MemberAccessExpressionSyntax im0 && im0.Name.Identifier.Text == member && ma.Parent is InvocationExpressionSyntax
                         && !m.Groups[1].Value.EndsWith("*") && !ts.Fields.ContainsKey(member))
                     { Instance.Add(host + "." + member); Function(host, member, ma, model); break; }
+                    // a static function of the native class: T.f(...)
+                    if (d.Id == "CS0117" && ma is MemberAccessExpressionSyntax sm0 && sm0.Name.Identifier.Text == member && ma.Parent is InvocationExpressionSyntax
+                        && !ts.Enum && !ts.Fields.ContainsKey(member))
+                    { TypeHosted.Add(host); Function(host, member, ma, model); break; }
                     if (d.Id == "CS0117" && !(ma?.Parent is InvocationExpressionSyntax)) { ts.EnumMembers.Add(member); ts.Enum = true; }
                     else if (d.Id == "CS1061" && ma != null && !(ma.Parent is InvocationExpressionSyntax) && !ts.Fields.ContainsKey(member))
                         ts.Fields[member] = Expected(ma, model, round) ?? (round > 3 ? "long" : null) ?? "?";
@@ -491,7 +496,7 @@ static class Gen
         }
         // functions
         funcSig = 0;
-        foreach (var host in FunctionHosts.Concat(Instance.Select(k => k.Substring(0, k.LastIndexOf('.')))).Distinct().ToList())
+        foreach (var host in FunctionHosts.Concat(Instance.Select(k => k.Substring(0, k.LastIndexOf('.')))).Concat(TypeHosted).Distinct().ToList())
         {
             var fb = new StringBuilder();
             foreach (var kv in Funcs.Where(k => k.Key.StartsWith(host + ".")).OrderBy(k => k.Key, StringComparer.Ordinal))
