@@ -6,7 +6,7 @@ using System.Runtime.ExceptionServices;
 /// Holds completion entries plus variable entries; the dictionary gives lookup by id for use
 /// marking.
 /// </summary>
-public class HN_CompletionList : IDisposable
+public partial class HN_CompletionList : IDisposable
 {
     protected CCS_pt_type eCurrentObjectType;
 

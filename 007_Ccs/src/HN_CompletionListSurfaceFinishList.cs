@@ -4,7 +4,7 @@ using System.Runtime.ExceptionServices;
 /// Surface finish completion list; the show flags and order fields hold per-column display
 /// settings.
 /// </summary>
-public class HN_CompletionListSurfaceFinishList : HN_CompletionList
+public partial class HN_CompletionListSurfaceFinishList : HN_CompletionList
 {
     private bool m_bShow_Code;
 
@@ -35,11 +35,6 @@ public class HN_CompletionListSurfaceFinishList : HN_CompletionList
 		m_StrArray[2] = "";
 		m_StrArray[3] = "";
 		m_StrArray[4] = "";
-	}
-
-	public HN_CompletionListSurfaceFinishList(CCS_pt_type aCurrentObjectType, HN_Manager aManager)
-		: base(aCurrentObjectType, aManager)
-	{
 	}
 
 	private void ReleaseManagedResources()

@@ -20,9 +20,9 @@ public partial class HN_DynSelCntrlr : IDisposable
 	    {
 		    // Both records are re-initialised before each collection, so values from an earlier
 		    // call do not carry over.
-		    Module1.I_RECORD_Init((DynVarPointer*)m_DynVar);
-		    Module1.I_RECORD_Init((InitValuePointer*)m_pInitValues);
-		    int iRet = CollectVariables(Module1.GetDefinitionRecord(pDefType));
+		    Declares.I_RECORD_Init((DynVarPointer*)m_DynVar);
+		    Declares.I_RECORD_Init((InitValuePointer*)m_pInitValues);
+		    int iRet = CollectVariables(Declares.GetDefinitionRecord(pDefType));
             // Keeps this instance, and so its native handles, from being finalized while the
             // native calls above still run.
             GC.KeepAlive(this);
@@ -46,22 +46,6 @@ public partial class HN_DynSelCntrlr : IDisposable
     private unsafe int CollectVariables(DefinitionRecord* pRecord)
     {
         return Module1.DynSel_CollectVariables(m_DynSel, (DynVarPointer*)m_DynVar, (InitValuePointer*)m_pInitValues, pRecord);
-    }
-
-    /// <summary>Forgets the selections built so far.</summary>
-    public void ResetData()
-    {
-        m_Selections.Clear();
-        m_SelectionData = null;
-        m_bAllSelectionsValid = true;
-        m_bTestMode = false;
-    }
-
-    /// <summary>Builds the dynamic selection from its filters (XML) in test mode, as the definition dialog tries it.</summary>
-    public unsafe void ConstructTestMode(string filters)
-    {
-        m_bTestMode = true;
-        Module1.DynSel_Construct(m_DynSel, (DynVarPointer*)m_DynVar, filters, m_bTestMode);
     }
 
     private void ReleaseManaged()

@@ -20,44 +20,21 @@ public partial class HN_EditedObject
         return PostOpenCCSObject(A_Error) ? E_DB_ACCESS.DB_AC_READ_WRITE : E_DB_ACCESS.READ_ONLY;
     }   //  OpenCCSObjectFromMemory
 
-    /// The memory image of the record's native object (the bytes of its block), kept in a memory
-    /// buffer of the kernel until the record is opened from it again.
-    private Kernel.dotnet.MemoryBuffer.HN_MemoryBufferWriter m_MemoryImage;
-
+    /// The memory image of a native object of the record's type (HN_GenericObject makes one for
+    /// its type): the kernel writes the object into a buffer, and reads it back into the object,
+    /// which the record then holds and reads its properties from.
     protected unsafe H_MemoryBufferWriter* GenerateMemoryBuffer(PermanentData* ccs, bool useCompare)
     {
-        if (ccs == null)
-            return null;
-        m_MemoryImage = new Kernel.dotnet.MemoryBuffer.HN_MemoryBufferWriter((uint)sizeof(PermanentData));
-        for (int i = 0; i < sizeof(PermanentData); i++)
-            m_MemoryImage.writeByte(((byte*)ccs)[i], null);
-        return m_MemoryImage.ToPointer();
+        return Module1.PermanentData_GenerateMemoryBuffer(ccs, useCompare);
     }   //  GenerateMemoryBuffer
 
-    /// Fills the native object from the record's memory image and reads the record from it.
     protected unsafe E_DB_ACCESS OpenCCSObjectFromMemory(PermanentData* ccs, H_Error* A_Error)
     {
-        if (ccs == null || m_MemoryImage == null)
+        if (!Module1.PermanentData_ReadFromMemory(ccs, A_Error))
             return E_DB_ACCESS.READ_ONLY;
-        var reader = new Kernel.dotnet.MemoryBuffer.HN_MemoryBufferReader(m_MemoryImage, true, 0);
-        for (int i = 0; i < sizeof(PermanentData); i++)
-            ((byte*)ccs)[i] = reader.readByte(null);
-        reader.Release();
         SetHPObject(ccs);
         return PostOpenCCSObject(A_Error) ? E_DB_ACCESS.DB_AC_READ_WRITE : E_DB_ACCESS.READ_ONLY;
     }   //  OpenCCSObjectFromMemory
-
-    /// The memory image of the native object that the record wraps (GetHPObject).
-    protected unsafe H_MemoryBufferWriter* GenerateTypedMemoryBuffer(bool useCompare)
-    {
-        return GenerateMemoryBuffer(GetHPObject(), useCompare);
-    }   //  GenerateTypedMemoryBuffer
-
-    protected unsafe E_DB_ACCESS OpenTypedCCSObjectFromMemory(H_Error* A_Error)
-    {
-        PermanentData* ccs = GetHPObject();
-        return OpenCCSObjectFromMemory(ccs != null ? ccs : (PermanentData*)Module1.@new((ulong)sizeof(PermanentData)), A_Error);
-    }   //  OpenTypedCCSObjectFromMemory
 
     public virtual unsafe bool PostOpenCCSObject(H_Error* A_Error)
     {

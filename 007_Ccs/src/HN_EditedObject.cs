@@ -40,6 +40,12 @@ public partial class HN_EditedObject : IDisposable
 
     /// CONSTRUCTEUR ET DESTRUCTEUR
 
+    /// A record whose constructor names no manager or code yet: the record types that fill them
+    /// themselves (order articles, specific articles, edited infills, ...) start from it.
+    protected HN_EditedObject() : this((HN_Manager)null)
+    {
+    }  // HN_EditedObject  constructor
+
     public HN_EditedObject(HN_Manager apManager)
     {
         fTypeObject = CCS_pt_type.PT_UNDEFINED;

@@ -185,7 +185,7 @@ public class HN_SelectCalcVar : HN_SelectItem
  public string AlphaDiscount{get { return m_AlphaCode; } set { m_AlphaCode = value; }}
 }
 
-public partial class HN_SelectItemList : List<HN_SelectItem>, IDisposable  //List of Select_Item
+public class HN_SelectItemList : List<HN_SelectItem>, IDisposable  //List of Select_Item
 {
 	public HN_SelectItemList()
 	{

@@ -11,7 +11,7 @@ using Path=HEXAGON.Path;
 // 
 //! 	Class contennat un pointeur sur un groupe et un pointeur contenant les information du lock. Cela permet de closer ces pointeurs à la destruction de la classe
 //! 	pour ne pas avoir de groupe toujours lock, ce qui peut être une source d'erreur
-public partial class HN_PtObject : IDisposable
+public class HN_PtObject : IDisposable
 {
 	/// <summary>
 	/// Holds a native lock spec for one object. The spec is released on Dispose or by the

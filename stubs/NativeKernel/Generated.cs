@@ -1893,7 +1893,6 @@ internal unsafe partial class Module1 {
   internal static string CostList_GetVatLabel(global::H_CostList* a0) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static void CreateStaticStringManager() { }
-  internal static global::PermanentData* CreateTypedCCSPtObject(global::CCS_pt_type a0, global::PermanentData* a1) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HP_Job* Create__Pf_HP_Job__S(string a0) { return (global::HP_Job*)NativeHeap.Block(sizeof(global::HP_Job)); }
   internal static global::H_JobItemList* Create__Pf_H_JobItemList__Ot_HP_Job(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
@@ -1923,7 +1922,6 @@ internal unsafe partial class Module1 {
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
   internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
   internal static int DynSel_CollectVariables(global::DynSelHandle* a0, global::DynVarPointer* a1, global::InitValuePointer* a2, global::DefinitionRecord* a3) { return default; }
-  internal static void DynSel_Construct(global::DynSelHandle* a0, global::DynVarPointer* a1, string a2, bool a3) { }
   internal static global::DynSelHandle* DynSel_Create() { return (global::DynSelHandle*)NativeHeap.Block(sizeof(global::DynSelHandle)); }
   internal static void DynSel_Delete(global::DynSelHandle* a0) { }
   internal static global::DynVarHandle* DynVar_Create() { return (global::DynVarHandle*)NativeHeap.Block(sizeof(global::DynVarHandle)); }
@@ -1971,7 +1969,6 @@ internal unsafe partial class Module1 {
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static global::DefinitionRecord* GetDefinitionRecord(global::H_DefinitionType* a0) { return (global::DefinitionRecord*)NativeHeap.Block(sizeof(global::DefinitionRecord)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
@@ -2178,8 +2175,6 @@ internal unsafe partial class Module1 {
   internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
-  internal static void I_RECORD_Init(global::DynVarPointer* a0) { }
-  internal static void I_RECORD_Init(global::InitValuePointer* a0) { }
   internal static void ImportAscii() { }
   internal static void ImportCountryCodes() { }
   internal static void ImportGlassPriceUpdate() { }
@@ -3897,6 +3892,11 @@ internal static unsafe partial class H_Export {
   internal static char* kot(global::H_DbId* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static global::H_DbId* @new(long a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+}
+internal static unsafe partial class Declares {
+  internal static global::DefinitionRecord* GetDefinitionRecord(global::H_DefinitionType* a0) { return (global::DefinitionRecord*)NativeHeap.Block(sizeof(global::DefinitionRecord)); }
+  internal static void I_RECORD_Init(global::DynVarPointer* a0) { }
+  internal static void I_RECORD_Init(global::InitValuePointer* a0) { }
 }
 internal static unsafe partial class H_WindString {
   internal static void ToString(long a0, out string a1) { a1 = default; }

@@ -463,3 +463,36 @@ internal unsafe partial class Module1
     internal static int GetPartListRelation(H_PartsListInformation* info) { return info == null ? 0 : *(int*)info; }
     internal static void SetPartListRelation(H_PartsListInformation* info, int relation) { if (info != null) *(int*)info = relation; }
 }
+
+// The kernel's memory image of a record's native object (HN_EditedObject's memory buffers): the
+// bytes of the object's block, written into a memory buffer and kept for that object; reading it
+// back fills the object again from the last image made of it. A typed object over a stored one is
+// the stored object itself here.
+internal unsafe partial class Module1
+{
+    private static readonly System.Collections.Generic.Dictionary<IntPtr, byte[]> memoryImages = new System.Collections.Generic.Dictionary<IntPtr, byte[]>();
+
+    internal static H_MemoryBufferWriter* PermanentData_GenerateMemoryBuffer(PermanentData* ccs, bool useCompare)
+    {
+        if (ccs == null) return null;
+        byte[] bytes = new byte[sizeof(PermanentData)];
+        System.Runtime.InteropServices.Marshal.Copy((IntPtr)ccs, bytes, 0, bytes.Length);
+        memoryImages[(IntPtr)ccs] = bytes;
+        H_MemoryBufferWriter* writer = Kernel.dotnet.MemoryBuffer.NativeMethods.CreateWriter((uint)bytes.Length);
+        fixed (byte* p = bytes) Kernel.dotnet.MemoryBuffer.NativeMethods.Write(writer, p, bytes.Length);
+        return writer;
+    }
+
+    internal static bool PermanentData_ReadFromMemory(PermanentData* ccs, H_Error* error)
+    {
+        byte[] bytes;
+        if (ccs == null || !memoryImages.TryGetValue((IntPtr)ccs, out bytes)) return false;
+        System.Runtime.InteropServices.Marshal.Copy(bytes, 0, (IntPtr)ccs, bytes.Length);
+        return true;
+    }
+
+    internal static PermanentData* CreateTypedCCSPtObject(CCS_pt_type type, PermanentData* ccs)
+    {
+        return ccs != null ? ccs : (PermanentData*)NativeHeap.Block(sizeof(PermanentData));
+    }
+}

@@ -173,7 +173,7 @@ static class Gen
             {
                 var nm = Arg(msg, 0);
                 if (node.Parent is MemberAccessExpressionSyntax hm && hm.Expression == node && hm.Parent is InvocationExpressionSyntax
-                    && Regex.IsMatch(nm, "^(H[A-Z]?_|ProjectLink$|ModelInterface$|NativeMethods$)") && !nm.EndsWith("Ptr"))
+                    && Regex.IsMatch(nm, "^(H[A-Z]?_|ProjectLink$|ModelInterface$|NativeMethods$|Declares$)") && !nm.EndsWith("Ptr"))
                 {
                     if (FunctionHosts.Add(nm)) { }
                     Function(nm, hm.Name.Identifier.Text, hm.Name, model);
