@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Resources;
@@ -2199,92 +2200,88 @@ namespace Ccs
         }
 
         /// <summary>
-        /// Spreads the gap between the job's total without VAT and the items' calculated total over
-        /// the spread job items and phases, each after its share of that total; with no spread
-        /// discount the gap is taken off the spread shares instead.
+        /// With the job's discount spread, the gap between the job's total without VAT and the total
+        /// of its priced items (price and spreading, times quantity) is shared out over those items in
+        /// proportion to their totals, as enforcement amount per unit; otherwise the gap stays on the
+        /// job and the items carry none. Spread items (whose price is carried by others) take no share.
         /// </summary>
         public unsafe void Spread_EnforcedAmount_OnJobItems()
         {
-            double spreadTotal = 0;
-            for (int i = 0; i < JobItemList.Count; i++)
-                spreadTotal += SpreadBase(JobItemList.op_Subscript(i));
-            double gap = m_bDiscountSpread ? Module1.ldi(TotalPriceWithoutVAT) - (GetTotalFinalPrice() - TotalSpreading()) : 0;
-            for (int i = 0; i < JobItemList.Count; i++)
+            List<HN_Item> items = PricedItems();
+            double total = 0;
+            foreach (HN_Item item in items)
+                total += (Module1.obo(item.JobItem) + item.SpreadingAmount) * Module1.oct(item.JobItem);
+            double difference = m_bDiscountSpread ? Module1.ldi(TotalPriceWithoutVAT) - total : 0;
+            foreach (HN_Item item in items)
             {
-                HN_EditedObject child = JobItemList.op_Subscript(i);
-                double share = spreadTotal != 0 ? SpreadBase(child) / spreadTotal : 0;
-                if (child.TypeObject == H_Constant.JOBITEM_PT_TYPE && ((HN_Item) child).Phase == null)
-                {
-                    HN_Item item = (HN_Item) child;
-                    double quantity = Module1.oct(item.JobItem);
-                    item.SpreadingAmount = item.IsSpread && quantity != 0 ? gap * share / quantity : 0;
-                }
-                else if (child.TypeObject == H_Constant.PHASE_PT_TYPE)
-                {
-                    HN_Phase phase = (HN_Phase) child;
-                    phase.SpreadingAmount = gap * share;
-                    phase.SpreadOnJobItems();
-                }
+                item.EnforcementAmount = total != 0 ? (Module1.obo(item.JobItem) + item.SpreadingAmount) * difference / total : 0;
+                item.WriteEnforcementPropertyToCCSObject();
             }
         }
 
         /// <summary>
-        /// As Spread_EnforcedAmount_OnJobItems, from an entered total with VAT: the total without VAT
-        /// is that total less the VAT of the job items at their rates.
+        /// As Spread_EnforcedAmount_OnJobItems, from an entered total with VAT: every priced item's
+        /// price with spreading is scaled by one factor so that, with the VAT of each item at its own
+        /// rate, the job comes to that total; the total without VAT follows.
         /// </summary>
         public unsafe void Spread_EnforcedAmount_OnJobItemsCalculatedOnTotalIncludingVat(double totalIncludingVat)
         {
             double calculated = TotalCalculatedIncludingVat();
+            double factor = calculated != 0 ? totalIncludingVat / calculated : 1;
             double withoutVat = 0;
+            foreach (HN_Item item in PricedItems())
+                withoutVat += (Module1.obo(item.JobItem) + item.SpreadingAmount) * Module1.oct(item.JobItem) * factor;
+            Module1.mhb(TotalPriceWithoutVAT, withoutVat);
+            Module1.mhb(TotalPriceIncludingVAT, totalIncludingVat);
+            Spread_EnforcedAmount_OnJobItems();
+        }
+
+        /// <summary>
+        /// The price of the job's spread items that are in no phase is shared out over its other
+        /// priced items in no phase, in proportion to their totals: each gets its share per unit as
+        /// spreading amount (a phase shares out its own items). The job's totals follow.
+        /// </summary>
+        public unsafe void SpreadOnJobItems()
+        {
+            double spreadTotal = 0;
+            double baseTotal = 0;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE || ((HN_Item) JobItemList.op_Subscript(i)).Phase != null)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                double total = Module1.obo(item.JobItem) * Module1.oct(item.JobItem);
+                if (item.IsSpread)
+                    spreadTotal += total;
+                else if (Module1.obo(item.JobItem) != 0)
+                    baseTotal += total;
+            }
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE || ((HN_Item) JobItemList.op_Subscript(i)).Phase != null)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                if (item.IsSpread || Module1.obo(item.JobItem) == 0)
+                    continue;
+                item.SpreadingAmount = baseTotal != 0 ? Module1.obo(item.JobItem) * spreadTotal / baseTotal : 0;
+                item.WriteEnforcementPropertyToCCSObject();
+            }
+            UpdateTotalPrices();
+        }
+
+        /// <summary>The job items that keep a price of their own: not spread, with a price.</summary>
+        private unsafe List<HN_Item> PricedItems()
+        {
+            List<HN_Item> items = new List<HN_Item>();
             for (int i = 0; i < JobItemList.Count; i++)
             {
                 if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE)
                     continue;
                 HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
-                if (!item.IsSpread)
-                    withoutVat += (Module1.obo(item.JobItem) + item.SpreadingAmount) * Module1.oct(item.JobItem);
+                if (!item.IsSpread && Module1.obo(item.JobItem) != 0)
+                    items.Add(item);
             }
-            // The entered total keeps the ratio between prices with and without VAT.
-            Module1.mhb(TotalPriceWithoutVAT, calculated != 0 ? totalIncludingVat * withoutVat / calculated : 0);
-            Module1.mhb(TotalPriceIncludingVAT, totalIncludingVat);
-            Spread_EnforcedAmount_OnJobItems();
-        }
-
-        /// <summary>Spreads the job's spreading again over its items (the job's share is its spread discount).</summary>
-        public void SpreadOnJobItems()
-        {
-            Spread_EnforcedAmount_OnJobItems();
-            UpdateTotalPrices();
-        }
-
-        /// <summary>
-        /// The price the spreading goes by: quantity times unit price of a spread item, the price of a
-        /// phase that spreads (the items of a phase take their share from the phase).
-        /// </summary>
-        private unsafe double SpreadBase(HN_EditedObject child)
-        {
-            if (child.TypeObject == H_Constant.JOBITEM_PT_TYPE)
-            {
-                HN_Item item = (HN_Item) child;
-                return item.IsSpread && item.Phase == null ? Module1.obo(item.JobItem) * Module1.oct(item.JobItem) : 0;
-            }
-            if (child.TypeObject == H_Constant.PHASE_PT_TYPE && ((HN_Phase) child).IsPossibleToApplySpreadingOnPhase())
-                return Module1.ofo(((HN_Phase) child).GetPhaseItem());
-            return 0;
-        }
-
-        private unsafe double TotalSpreading()
-        {
-            double total = 0;
-            for (int i = 0; i < JobItemList.Count; i++)
-            {
-                HN_EditedObject child = JobItemList.op_Subscript(i);
-                if (child.TypeObject == H_Constant.JOBITEM_PT_TYPE)
-                    total += ((HN_Item) child).SpreadingAmount * Module1.oct(((HN_Item) child).JobItem);
-                else if (child.TypeObject == H_Constant.PHASE_PT_TYPE)
-                    total += ((HN_Phase) child).SpreadingAmount;
-            }
-            return total;
+            return items;
         }
 
         /// <summary>
@@ -2308,6 +2305,17 @@ namespace Ccs
             ReadEnforcementPropertyFromCCSObjectForAllJob();
             if (CheckJobItemQuantityGreaterThanZero())
             {
+                // the prices are new: the spread items are shared out again (the job's, then each
+                // phase's), then the enforced prices of the phases and the job
+                SpreadOnJobItems();
+                for (int i = 0; i < JobItemList.Count; i++)
+                {
+                    if (JobItemList.op_Subscript(i).TypeObject == H_Constant.PHASE_PT_TYPE)
+                    {
+                        ((HN_Phase) JobItemList.op_Subscript(i)).SpreadOnJobItems();
+                        ((HN_Phase) JobItemList.op_Subscript(i)).Spread_EnforcedAmount_OnJobItems();
+                    }
+                }
                 Spread_EnforcedAmount_OnJobItems();
                 UpdateTotalPrices();
                 WriteEnforcementPropertyToCCSObjectForAll();
