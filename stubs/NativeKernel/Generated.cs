@@ -2016,8 +2016,6 @@ internal unsafe partial class Module1 {
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Job* Get__Pf_H_Job__Ot_HP_Job(global::HP_Job* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
-  internal static void GroupElementList_InsertAt(global::H_GroupElementList* a0, global::CCS_pt_type a1, string a2, string a3, int a4) { }
-  internal static bool GroupElementList_Remove(global::H_GroupElementList* a0, global::CCS_pt_type a1, string a2) { return default; }
   internal static void HDV_CloseDcl(global::PtObject* a0, int a1) { }
   internal static void* HError() { return (void*)NativeHeap.Block(8); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, void* a1, bool a2, double a3) { }
@@ -2212,7 +2210,6 @@ internal unsafe partial class Module1 {
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
-  internal static global::E_DB_ACCESS LockPtObject(global::PtObject* a0, global::PtLockSpec* a1, int a2) { return default; }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
@@ -2221,7 +2218,6 @@ internal unsafe partial class Module1 {
   internal static void OpenCountryCodes() { }
   internal static void OpenLORRETORViewer() { }
   internal static void OpenMailJournal() { }
-  internal static global::PermanentData* OpenPtObject(global::CCS_pt_type a0, string a1) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static void OpenReplace() { }
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
@@ -2235,13 +2231,8 @@ internal unsafe partial class Module1 {
   internal static global::std.pw* OwnerTreeControlsCaches_Create() { return (global::std.pw*)NativeHeap.Block(sizeof(global::std.pw)); }
   internal static global::std.pz* OwnerTreeControlsCaches_Get(global::std.pw* a0, global::PermanentData* a1, global::std.da* a2) { return (global::std.pz*)NativeHeap.Block(sizeof(global::std.pz)); }
   internal static int PartnerType(string a0) { return default; }
-  internal static void PopulateWithChoice<T0, T1>(T0 a0, T1 a1) { }
-  internal static void PopulateWithChoiceAlphaCode<T0, T1>(T0 a0, T1 a1) { }
-  internal static void PopulateWithCurrencies<T0>(T0 a0) { }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
-  internal static void PopulateWithFabricatorPrefixForSpecificity<T0>(T0 a0) { }
-  internal static void PopulateWithPartnerPrefix<T0>(T0 a0) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
   internal static void PopulateWithPartnerPrefixForPermanentData<T0>(T0 a0, global::CCS_pt_type a1) { }
   internal static void PopulateWithUserPrefix<T0>(T0 a0) { }
