@@ -2191,7 +2191,7 @@ namespace Ccs
                 vatExist = true;
             }
             if (vatExist && costList != null)
-                vatLabel = Module1.CostList_GetVatLabel(costList);
+                vatLabel = Module1.CostList_GetVatLabel(costList) ?? vatLabel;
             if (updateTotals)
             {
                 Module1.mhb(TotalPriceWithoutVAT, totalPrice - discountAmount);
