@@ -32,6 +32,38 @@ public partial class HN_DynSelCntrlr : IDisposable
         return -1;
     }
 
+    /// <summary>The kernel's dynamic selection, its variables and their initial values; no selection yet.</summary>
+    public unsafe HN_DynSelCntrlr()
+    {
+        m_Selections = new Dictionary<string, Dictionary<string, Tuple<VelranexColoredComboBox, TextBox, int, IntPtr>>>();
+        m_DynSel = Module1.DynSel_Create();
+        m_DynVar = Module1.DynVar_Create();
+        m_pInitValues = Module1.InitValue_Create();
+        m_bAllSelectionsValid = true;
+    }
+
+    /// <summary>The kernel reads the variables of the definition record into the dynamic variables; their count, or -1.</summary>
+    private unsafe int CollectVariables(DefinitionRecord* pRecord)
+    {
+        return Module1.DynSel_CollectVariables(m_DynSel, (DynVarPointer*)m_DynVar, (InitValuePointer*)m_pInitValues, pRecord);
+    }
+
+    private void ReleaseManaged()
+    {
+        m_Selections.Clear();
+        ReleaseUnmanaged();
+    }
+
+    private unsafe void ReleaseUnmanaged()
+    {
+        if (m_DynSel != null) Module1.DynSel_Delete(m_DynSel);
+        if (m_DynVar != null) Module1.DynVar_Delete(m_DynVar);
+        if (m_pInitValues != null) Module1.InitValue_Delete(m_pInitValues);
+        m_DynSel = null;
+        m_DynVar = null;
+        m_pInitValues = null;
+    }
+
     public int ValidateAll()
     {
         return 1;

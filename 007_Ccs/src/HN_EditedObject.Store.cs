@@ -20,6 +20,22 @@ public partial class HN_EditedObject
         return PostOpenCCSObject(A_Error) ? E_DB_ACCESS.DB_AC_READ_WRITE : E_DB_ACCESS.READ_ONLY;
     }   //  OpenCCSObjectFromMemory
 
+    /// The memory image of a native object of the record's type (HN_GenericObject makes one for
+    /// its type): the kernel writes the object into a buffer, and reads it back into the object,
+    /// which the record then holds and reads its properties from.
+    protected unsafe H_MemoryBufferWriter* GenerateMemoryBuffer(PermanentData* ccs, bool useCompare)
+    {
+        return Module1.PermanentData_GenerateMemoryBuffer(ccs, useCompare);
+    }   //  GenerateMemoryBuffer
+
+    protected unsafe E_DB_ACCESS OpenCCSObjectFromMemory(PermanentData* ccs, H_Error* A_Error)
+    {
+        if (!Module1.PermanentData_ReadFromMemory(ccs, A_Error))
+            return E_DB_ACCESS.READ_ONLY;
+        SetHPObject(ccs);
+        return PostOpenCCSObject(A_Error) ? E_DB_ACCESS.DB_AC_READ_WRITE : E_DB_ACCESS.READ_ONLY;
+    }   //  OpenCCSObjectFromMemory
+
     public virtual unsafe bool PostOpenCCSObject(H_Error* A_Error)
     {
         return ReadPropertyFromCCSObject();
@@ -69,6 +85,11 @@ public partial class HN_EditedObject
         m_pManager.CurrentList.Remove(this);
         return true;
     }   //  DeleteDatabase
+
+    /// Edits the record in its editor of the kernel; a record that has one overrides it.
+    public virtual void EditMfcObject()
+    {
+    }   //  EditMfcObject
 
     /// The history of opened records belongs to the native shell, which is not rebuilt.
     public virtual void AddMfcObjectInHistory()

@@ -27,6 +27,8 @@ static class Gen
 
     static readonly Dictionary<string, TStub> Types = new();
     static readonly Dictionary<string, List<Site>> Funcs = new(); // key: host + "." + name
+    static readonly HashSet<string> Instance = new(); // keys of methods called on a value of a native type (p->f())
+    static readonly HashSet<string> TypeHosted = new(); // native types whose static functions are called (T.f())
     static readonly Dictionary<string, HashSet<(SyntaxTree, Microsoft.CodeAnalysis.Text.TextSpan)>> FuncSites = new();
     static readonly HashSet<string> Namespaces = new();
     static readonly Dictionary<string, string> HostedFunctions = new();
@@ -143,10 +145,22 @@ static class Gen
                     && model.Compilation.GetTypeByMetadataName(host) is INamedTypeSymbol hs && hs.TypeKind == TypeKind.Class
                     && hs.DeclaringSyntaxReferences.All(r => r.SyntaxTree.FilePath.Replace('\\', '/').Contains("/stubs/NativeKernel/")))
                     FunctionHosts.Add(host);
-                if (FunctionHosts.Contains(host)) { Function(host, member, node, model); break; }
+                if (FunctionHosts.Contains(host))
+                {
+                    if (d.Id == "CS1061" && Types.ContainsKey(host) && !m.Groups[1].Value.EndsWith("*")) Instance.Add(host + "." + member);
+                    Function(host, member, node, model); break;
+                }
                 if (Types.TryGetValue(host, out var ts))
                 {
                     var ma = node.FirstAncestorOrSelf<ExpressionSyntax>(e => e is MemberAccessExpressionSyntax);
+                    // a method of the native class called on one of its objects: an instance method of the block
+                    if (d.Id == "CS1061" && ma is MemberAccessExpressionSyntax im0 && im0.Name.Identifier.Text == member && ma.Parent is InvocationExpressionSyntax
+                        && !m.Groups[1].Value.EndsWith("*") && !ts.Fields.ContainsKey(member))
+                    { Instance.Add(host + "." + member); Function(host, member, ma, model); break; }
+                    // a static function of the native class: T.f(...)
+                    if (d.Id == "CS0117" && ma is MemberAccessExpressionSyntax sm0 && sm0.Name.Identifier.Text == member && ma.Parent is InvocationExpressionSyntax
+                        && !ts.Enum && !ts.Fields.ContainsKey(member))
+                    { TypeHosted.Add(host); Function(host, member, ma, model); break; }
                     if (d.Id == "CS0117" && !(ma?.Parent is InvocationExpressionSyntax)) { ts.EnumMembers.Add(member); ts.Enum = true; }
                     else if (d.Id == "CS1061" && ma != null && !(ma.Parent is InvocationExpressionSyntax) && !ts.Fields.ContainsKey(member))
                         ts.Fields[member] = Expected(ma, model, round) ?? (round > 3 ? "long" : null) ?? "?";
@@ -159,7 +173,7 @@ static class Gen
             {
                 var nm = Arg(msg, 0);
                 if (node.Parent is MemberAccessExpressionSyntax hm && hm.Expression == node && hm.Parent is InvocationExpressionSyntax
-                    && Regex.IsMatch(nm, "^(H[A-Z]?_|ProjectLink$|ModelInterface$|NativeMethods$)") && !nm.EndsWith("Ptr"))
+                    && Regex.IsMatch(nm, "^(H[A-Z]?_|ProjectLink$|ModelInterface$|NativeMethods$|Declares$)") && !nm.EndsWith("Ptr"))
                 {
                     if (FunctionHosts.Add(nm)) { }
                     Function(nm, hm.Name.Identifier.Text, hm.Name, model);
@@ -339,6 +353,12 @@ static class Gen
                 if (m is PropertyDeclarationSyntax pr) return TypeName(model.GetTypeInfo(pr.Type).Type);
                 return null;
             }
+            case SwitchStatementSyntax sw when sw.Expression == e:
+            {
+                // a switch over the result: the type of its case labels
+                var label = sw.Sections.SelectMany(x => x.Labels).OfType<CaseSwitchLabelSyntax>().FirstOrDefault();
+                return label == null ? null : TypeName(model.GetTypeInfo(label.Value).Type);
+            }
             case IfStatementSyntax:
             case WhileStatementSyntax:
             case DoStatementSyntax:
@@ -476,7 +496,7 @@ static class Gen
         }
         // functions
         funcSig = 0;
-        foreach (var host in FunctionHosts.ToList())
+        foreach (var host in FunctionHosts.Concat(Instance.Select(k => k.Substring(0, k.LastIndexOf('.')))).Concat(TypeHosted).Distinct().ToList())
         {
             var fb = new StringBuilder();
             foreach (var kv in Funcs.Where(k => k.Key.StartsWith(host + ".")).OrderBy(k => k.Key, StringComparer.Ordinal))
@@ -515,7 +535,7 @@ static class Gen
                     if (ret == "void") body = "{" + outs + " }";
                     else if (ret.EndsWith("*")) body = "{" + outs + " return (" + ret + ")NativeHeap.Block(" + (ret == "void*" || ret.EndsWith("**") ? "8" : "sizeof(" + ret.Substring(0, ret.Length - 1) + ")") + "); }";
                     else body = "{" + outs + " return default; }";
-                    fb.AppendLine($"  internal static {ret} {name}{(tps.Count > 0 ? "<" + string.Join(", ", tps) + ">" : "")}({string.Join(", ", ps)}) {body}");
+                    fb.AppendLine($"  {(Instance.Contains(kv.Key) ? "public" : "internal static")} {ret} {name}{(tps.Count > 0 ? "<" + string.Join(", ", tps) + ">" : "")}({string.Join(", ", ps)}) {body}");
                 }
             }
             if (host == "Module1")
@@ -549,7 +569,7 @@ static class Gen
             return;
         }
         var inner = new StringBuilder();
-        if (HostedFunctions.TryGetValue(t.Full, out var hf) && hf.Length > 0) { inner.AppendLine(); inner.Append(hf.Replace("  internal static", ind + "  internal static")); t.Enum = false; }
+        if (HostedFunctions.TryGetValue(t.Full, out var hf) && hf.Length > 0) { inner.AppendLine(); inner.Append(Regex.Replace(hf, "(?m)^  ", ind + "  ")); t.Enum = false; }
         foreach (var f in t.Fields) inner.Append($" public {f.Value} {f.Key};");
         foreach (var m in t.EnumMembers.Where(m => !Types.ContainsKey(t.Full + "." + m))) inner.Append($" public static readonly {name}{tps} {m};");
         if (nestedIn.TryGetValue(t.Full, out var nl))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Resources;
@@ -347,7 +348,7 @@ namespace Ccs
                         // Same paired size as the allocation in TotalPriceIncludingVAT.
                         Module1.delete(priceIncludingVAT, 168);
                     }
-                    syt();
+                    ReleaseNativeTexts();
                 }
                 finally
                 {
@@ -358,7 +359,7 @@ namespace Ccs
             {
                 try
                 {
-                    syt();
+                    ReleaseNativeTexts();
                 }
                 finally
                 {
@@ -716,12 +717,12 @@ namespace Ccs
 
         public override unsafe H_MemoryBufferWriter * GenerateMemoryBuffer([MarshalAs(UnmanagedType.U1)] bool useCompare)
         {
-            return rjh(useCompare);
+            return GenerateTypedMemoryBuffer(useCompare);
         }
 
         public override unsafe E_DB_ACCESS OpenCCSObjectFromMemory(H_Error * A_Error)
         {
-            return rji(A_Error);
+            return OpenTypedCCSObjectFromMemory(A_Error);
         }
 
         public unsafe string Responsible
@@ -2092,6 +2093,246 @@ namespace Ccs
                 return access;
             }
             return access;
+        }
+
+        /// <summary>The four native text buffers that InitData allocates (32 bytes each).</summary>
+        private unsafe void ReleaseNativeTexts()
+        {
+            if (m_sAccLetterMFC != null) Module1.delete(m_sAccLetterMFC, 32);
+            if (m_sCommBeforeMFC != null) Module1.delete(m_sCommBeforeMFC, 32);
+            if (m_sCommAfterMFC != null) Module1.delete(m_sCommAfterMFC, 32);
+            if (m_sRemarksMFC != null) Module1.delete(m_sRemarksMFC, 32);
+            m_sAccLetterMFC = m_sCommBeforeMFC = m_sCommAfterMFC = m_sRemarksMFC = null;
+        }
+
+        /// <summary>The job's spreading or enforcement is in use: a spread discount, an enforced level or a spread item.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool UseSpreadingAndEnforcement()
+        {
+            return m_bDiscountSpread || m_bEnforcementLevel != ENFORCEMENT_LEVEL.NO_ENFORCEMENT || IsThereOneSpreadJobItem();
+        }
+
+        /// <summary>Takes the spreading off every job item and phase and off the job's discount.</summary>
+        public unsafe void ResetSpreading()
+        {
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject == H_Constant.JOBITEM_PT_TYPE)
+                {
+                    HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                    item.IsSpread = false;
+                    item.SpreadingAmount = 0;
+                }
+                else if (JobItemList.op_Subscript(i).TypeObject == H_Constant.PHASE_PT_TYPE)
+                {
+                    ((HN_Phase) JobItemList.op_Subscript(i)).SpreadingAmount = 0;
+                }
+            }
+            m_bDiscountSpread = false;
+            ResetSpreadValues();
+            UpdateTotalPrices();
+        }
+
+        /// <summary>Takes the enforced prices off every job item and phase (each falls back to its base price) and off the job.</summary>
+        public unsafe void ResetEnforcement()
+        {
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject == H_Constant.JOBITEM_PT_TYPE)
+                {
+                    HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                    item.IsForced = false;
+                    Module1.mhb(item.EnforcedPrice, Module1.obo(item.JobItem) + item.SpreadingAmount);
+                    item.EnforcementAmount = 0;
+                }
+                else if (JobItemList.op_Subscript(i).TypeObject == H_Constant.PHASE_PT_TYPE)
+                {
+                    HN_Phase phase = (HN_Phase) JobItemList.op_Subscript(i);
+                    phase.IsForced = false;
+                    Module1.mhb(phase.EnforcedPrice, Module1.ofo(phase.GetPhaseItem()) + phase.SpreadingAmount);
+                    phase.EnforcementAmount = 0;
+                }
+            }
+            m_bEnforcementLevel = ENFORCEMENT_LEVEL.NO_ENFORCEMENT;
+            m_bEnforcedPrice = JOB_ENFORCED_PRICE.DONT_FORCE_INCL_VAT;
+            ResetEnforcementValues();
+            UpdateTotalPrices();
+        }
+
+        /// <summary>
+        /// The discount and the VAT of the job for a total price: the discount rate of the job's cost
+        /// list and its amount on the total, the VAT rate of the job items (multiVatRate when they
+        /// differ) and its amount on the discounted prices. With updateTotals the job's totals without
+        /// and with VAT follow.
+        /// </summary>
+        public unsafe void GetVatValues(double totalPrice, ref double discount, ref double discountAmount, ref bool discountExist, ref double vat, ref double vatAmount, ref bool multiVatRate, ref string vatLabel, ref bool vatExist, [MarshalAs(UnmanagedType.U1)] bool updateTotals)
+        {
+            H_CostList * costList = Module1.nrr(Module1.nru(m_pJob));
+            discount = costList != null ? Module1.ofl(costList) : 0;
+            discountExist = discount != 0;
+            discountAmount = totalPrice * discount / 100;
+            vatAmount = 0;
+            vatExist = false;
+            multiVatRate = false;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                if (Module1.ofm(item.JobItem) == 0)
+                    continue;
+                double rate = Module1.ofj(item.JobItem);
+                vatAmount += item.GetUnitFinalPrice() * Module1.oct(item.JobItem) * (1 - discount / 100) * rate / 100;
+                if (rate == 0)
+                    continue;
+                if (vatExist && rate != vat)
+                    multiVatRate = true;
+                vat = rate;
+                vatExist = true;
+            }
+            if (vatExist && costList != null)
+                vatLabel = Module1.CostList_GetVatLabel(costList) ?? vatLabel;
+            if (updateTotals)
+            {
+                Module1.mhb(TotalPriceWithoutVAT, totalPrice - discountAmount);
+                Module1.mhb(TotalPriceIncludingVAT, totalPrice - discountAmount + vatAmount);
+            }
+        }
+
+        /// <summary>
+        /// With the job's discount spread, the gap between the job's total without VAT and the total
+        /// of its priced items (price and spreading, times quantity) is shared out over those items in
+        /// proportion to their totals, as enforcement amount per unit; otherwise the gap stays on the
+        /// job and the items carry none. Spread items (whose price is carried by others) take no share.
+        /// </summary>
+        public unsafe void Spread_EnforcedAmount_OnJobItems()
+        {
+            List<HN_Item> items = PricedItems();
+            double total = 0;
+            foreach (HN_Item item in items)
+                total += (Module1.obo(item.JobItem) + item.SpreadingAmount) * Module1.oct(item.JobItem);
+            double difference = m_bDiscountSpread ? Module1.ldi(TotalPriceWithoutVAT) - total : 0;
+            foreach (HN_Item item in items)
+            {
+                item.EnforcementAmount = total != 0 ? (Module1.obo(item.JobItem) + item.SpreadingAmount) * difference / total : 0;
+                item.WriteEnforcementPropertyToCCSObject();
+            }
+        }
+
+        /// <summary>
+        /// As Spread_EnforcedAmount_OnJobItems, from an entered total with VAT: every priced item's
+        /// price with spreading is scaled by one factor so that, with the VAT of each item at its own
+        /// rate, the job comes to that total; the total without VAT follows.
+        /// </summary>
+        public unsafe void Spread_EnforcedAmount_OnJobItemsCalculatedOnTotalIncludingVat(double totalIncludingVat)
+        {
+            double calculated = TotalCalculatedIncludingVat();
+            double factor = calculated != 0 ? totalIncludingVat / calculated : 1;
+            double withoutVat = 0;
+            foreach (HN_Item item in PricedItems())
+                withoutVat += (Module1.obo(item.JobItem) + item.SpreadingAmount) * Module1.oct(item.JobItem) * factor;
+            Module1.mhb(TotalPriceWithoutVAT, withoutVat);
+            Module1.mhb(TotalPriceIncludingVAT, totalIncludingVat);
+            Spread_EnforcedAmount_OnJobItems();
+        }
+
+        /// <summary>
+        /// The price of the job's spread items that are in no phase is shared out over its other
+        /// priced items in no phase, in proportion to their totals: each gets its share per unit as
+        /// spreading amount (a phase shares out its own items). The job's totals follow.
+        /// </summary>
+        public unsafe void SpreadOnJobItems()
+        {
+            double spreadTotal = 0;
+            double baseTotal = 0;
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE || ((HN_Item) JobItemList.op_Subscript(i)).Phase != null)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                double total = Module1.obo(item.JobItem) * Module1.oct(item.JobItem);
+                if (item.IsSpread)
+                    spreadTotal += total;
+                else if (Module1.obo(item.JobItem) != 0)
+                    baseTotal += total;
+            }
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE || ((HN_Item) JobItemList.op_Subscript(i)).Phase != null)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                if (item.IsSpread || Module1.obo(item.JobItem) == 0)
+                    continue;
+                item.SpreadingAmount = baseTotal != 0 ? Module1.obo(item.JobItem) * spreadTotal / baseTotal : 0;
+                item.WriteEnforcementPropertyToCCSObject();
+            }
+            UpdateTotalPrices();
+        }
+
+        /// <summary>The job items that keep a price of their own: not spread, with a price.</summary>
+        private unsafe List<HN_Item> PricedItems()
+        {
+            List<HN_Item> items = new List<HN_Item>();
+            for (int i = 0; i < JobItemList.Count; i++)
+            {
+                if (JobItemList.op_Subscript(i).TypeObject != H_Constant.JOBITEM_PT_TYPE)
+                    continue;
+                HN_Item item = (HN_Item) JobItemList.op_Subscript(i);
+                if (!item.IsSpread && Module1.obo(item.JobItem) != 0)
+                    items.Add(item);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// After the enforcement dialog: when the job's total without VAT falls below its reference
+        /// price, the checking dialog shows the totals and lets the user reset the enforcement.
+        /// </summary>
+        public unsafe void CheckJobTotalPriceOnEnforcement()
+        {
+            if (UseSpreadingAndEnforcement() && Module1.round(Module1.ldi(TotalPriceWithoutVAT), 2) < Module1.round(Module1.ofp(m_pJob), 2))
+            {
+                using (Dlg_WF_SpreadCheckJobEnforcement dlg = new Dlg_WF_SpreadCheckJobEnforcement(m_pManager, this))
+                    dlg.ShowDialog();
+            }
+        }
+
+        /// <summary>The job calculation takes the spreading and enforcement in: the spread is spread again and the totals written to the kernel's job.</summary>
+        public void ApplySpreadingEnforcementForJobCalculation()
+        {
+            if (!UseSpreadingAndEnforcement())
+                return;
+            ReadEnforcementPropertyFromCCSObjectForAllJob();
+            if (CheckJobItemQuantityGreaterThanZero())
+            {
+                // the prices are new: the spread items are shared out again (the job's, then each
+                // phase's), then the enforced prices of the phases and the job
+                SpreadOnJobItems();
+                for (int i = 0; i < JobItemList.Count; i++)
+                {
+                    if (JobItemList.op_Subscript(i).TypeObject == H_Constant.PHASE_PT_TYPE)
+                    {
+                        ((HN_Phase) JobItemList.op_Subscript(i)).SpreadOnJobItems();
+                        ((HN_Phase) JobItemList.op_Subscript(i)).Spread_EnforcedAmount_OnJobItems();
+                    }
+                }
+                Spread_EnforcedAmount_OnJobItems();
+                UpdateTotalPrices();
+                WriteEnforcementPropertyToCCSObjectForAll();
+            }
+        }
+
+        /// <summary>The customer address chosen on the job's form goes into the kernel's job.</summary>
+        public unsafe void WriteCustomerAddressToCCSObject()
+        {
+            if (m_pJob != null)
+                m_pJob->customerAddress = m_rCustomerAddress.GetAddressFromDb();
+        }
+
+        public unsafe void WriteJobCustomerIDToCCSObject()
+        {
+            if (m_pJob != null)
+                Module1.Job_SetCustomerID(m_pJob, m_JobCustomerID);
         }
     }
 }
