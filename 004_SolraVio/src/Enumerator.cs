@@ -34,6 +34,8 @@ namespace SolraVio
         Right,
         Top,
         Bottom,
+        Isometric,
+        CameraViewFrontOrBack,
     }
     public delegate void ClickDelegate(object sender, EventArgs e);
     /// <summary>

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Ccs;
 using DevComponents.AdvTree;
 
-public unsafe class HN_Manager : IDisposable
+public unsafe partial class HN_Manager : IDisposable
 {
     private Dlg_WF_Main m_pDlgMain;
     private HN_EditedObject m_pCurrentEditedObject;

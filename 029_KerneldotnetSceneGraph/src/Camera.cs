@@ -28,7 +28,14 @@ namespace Kernel.dotnet.SceneGraph
 		bottom = Bottom,
 		isometric = Isometric,
 		// The names that the other files of the framework editor and its Static3D calculation use.
-		Above = Top
+		Above = Top,
+		// The names of the piece article's drawing views (front/back, left/right, top/bottom, isometric, all).
+		kBitFrontBackView = Front,
+		kBitLeftRightView = Left,
+		kBitTopBottomView = Top,
+		kBitISO = Isometric,
+		Iso = Isometric,
+		DV_ViewAll = PerspectiveInversed + 1
 	}
 
 	/// <summary>

@@ -415,7 +415,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticlePiece { public long Item; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteria { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteriaItemSet { public long m_pListExcludeArticle; public long m_pListSupplier; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticBeam {

@@ -1,4 +1,4 @@
-#pragma warning disable CA1806
+﻿#pragma warning disable CA1806
 
 using System;
 using System.Collections.Generic;
@@ -26,6 +26,7 @@ namespace Ccs
 			// Required for the Windows Forms Designer support.
 			//
 			InitializeComponent();
+			FillSupplierCheckBoxes();
 		}
 
 		#endregion Constructor

@@ -409,7 +409,7 @@ namespace Ccs
         #endregion
     }
 
-    public class Dlg_WF_PieceArticleTabsCtrl : Form
+    public partial class Dlg_WF_PieceArticleTabsCtrl : Form
     {
         private Dlg_WU_PieceArticleTabsCtrl m_PieceArticleTabsCtrl;
         private Button BT_Cancel;

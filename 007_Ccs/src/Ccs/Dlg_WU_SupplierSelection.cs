@@ -1,4 +1,4 @@
-namespace Ccs {
+﻿namespace Ccs {
 
 	using System;
 	using System.ComponentModel;
@@ -7,6 +7,8 @@ namespace Ccs {
 	using System.Windows.Forms;
 
 	using MelneRen;
+	// The functions that these files call GlobalFunctions stand in Module1.
+	using GlobalFunctions = global::Module1;
 
 	public partial class Dlg_WU_SupplierSelection : UserControl, IDlg_WU_ManagedAncestorEdit, IDlg_WU_ManagedAncestor {
 		private int m_bDeactivateSelectedIndexChanged;

@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+﻿using System.Collections.Generic;
 using Ccs;
 
 namespace Ccs
@@ -80,6 +80,12 @@ namespace Ccs
 		public unsafe bool ExistPiece(H_DbId* aArticleId)
 		{
 			return CCS.ExistSpecificPiece(this.m_pCurrentSpecificArticle, aArticleId);
+		}
+
+		/// <summary>The job's entry for that piece article in the given specific article.</summary>
+		public unsafe H_SpecificArticlePiece* RetrievePiece(H_SpecificArticle* aSpecificArticle, H_DbId* aArticleId)
+		{
+			return Module1.RetrieveSpecificPiece(aSpecificArticle, aArticleId);
 		}
 
         /// <summary>

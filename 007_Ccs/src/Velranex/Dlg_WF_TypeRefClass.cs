@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -84,6 +84,7 @@ namespace Velranex
         public CCS_pt_type ObjectType
         {
             get { return m_eObjectType; }
+            set { m_eObjectType = value; FillTypeClasses(); }
         }
 
         public bool IsReady

@@ -1,0 +1,19 @@
+// The half of the piece article that its memory image (the history of edited objects, undo) uses
+// and the first commit lacks: the kernel writes the native article into a memory buffer and reads
+// it back from there.
+namespace Ccs
+{
+    public partial class HN_PieceArticle
+    {
+        private unsafe H_MemoryBufferWriter* GeneratePieceArticleMemoryBuffer(bool useCompare)
+        {
+            return m_pPieceArticle == null ? null : Module1.GeneratePieceArticleMemoryBuffer(m_pPieceArticle, useCompare);
+        }
+
+        private unsafe E_DB_ACCESS OpenPieceArticleFromMemory(H_Error* A_Error)
+        {
+            m_pPieceArticle = Module1.OpenPieceArticleFromMemory(m_pPieceArticle, A_Error);
+            return base.OpenCCSObjectFromMemory(A_Error);
+        }
+    }
+}
