@@ -250,6 +250,8 @@ namespace DevComponents.AdvTree
         public string Tooltip { get { return View.ToolTipText; } set { View.ToolTipText = value; } }
         public Image Image { get { return Cells[0].Images.Image; } set { Cells[0].Images.Image = value; } }
         public int ImageIndex { get { return View.ImageIndex; } set { View.ImageIndex = value; View.SelectedImageIndex = value; } }
+        // the image of an expanded node; the tree view underneath shows one image per node
+        public int ImageExpandedIndex { get; set; } = -1;
         public bool Editable { get; set; } = true;
         public bool FullRowBackground { get; set; }
         public eCellLayout CellLayout { get; set; }

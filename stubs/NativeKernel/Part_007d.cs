@@ -80,3 +80,9 @@ public unsafe struct H_SpecificArticlePiece
     public override bool Equals(object o) { return o is H_SpecificArticlePiece p && this == p; }
     public override int GetHashCode() { return 0; }
 }
+
+/// <summary>The kernel's sized free of a block it handed out (the picker's drawing and ids).</summary>
+internal static unsafe class Memory
+{
+    internal static void Free(void* block, ulong size) { NativeHeap.Free(block); }
+}

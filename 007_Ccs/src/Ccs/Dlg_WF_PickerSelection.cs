@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -9,6 +9,8 @@ using System.Runtime.ExceptionServices;
 
 using Presentation.Winforms;
 using MelneRen;
+// The functions that this picker calls PresentationUtility stand in Module1.
+using PresentationUtility = global::Module1;
 
 namespace Ccs
 

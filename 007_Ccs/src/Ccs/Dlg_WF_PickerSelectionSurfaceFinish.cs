@@ -1,4 +1,4 @@
-using Presentation.Winforms;
+﻿using Presentation.Winforms;
 using Presentation.Winforms.Translation;
 using MelneRen;
 using DevComponents.AdvTree;
@@ -20,6 +20,8 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Label = System.Windows.Forms.Label;
+// The tree's nodes are the AdvTree's (the scene graph's Node is another class).
+using Node = DevComponents.AdvTree.Node;
 namespace Ccs
 {
     public partial class Dlg_WF_PickerSelectionSurfaceFinish : Form
