@@ -1785,6 +1785,10 @@ internal unsafe partial class Module1 {
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
+  internal static int CCSSuppNameList_Count(global::CCSSuppNameList* a0) { return default; }
+  internal static bool CCSSuppNameList_IsSelected(global::CCSSuppNameList* a0, int a1) { return default; }
+  internal static string CCSSuppNameList_NameAt(global::CCSSuppNameList* a0, int a1) { return default; }
+  internal static void CCSSuppNameList_SetSelected(global::CCSSuppNameList* a0, int a1, bool a2) { }
   internal static void CWnd_MoveWindow(global::CWnd* a0, int a1, int a2, int a3, int a4) { }
   internal static global::H_CalculationItem* CalculationItemList_At(global::H_CalculationItemList* a0, int a1) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
   internal static int CalculationItemList_Count(global::H_CalculationItemList* a0) { return default; }
@@ -1797,7 +1801,12 @@ internal unsafe partial class Module1 {
   internal static string CalculationTable_DescriptionAt(int a0) { return default; }
   internal static string CalculationTable_IdAt(int a0) { return default; }
   internal static void CallAlvetec() { }
+  internal static void CheckArticleSupplier(global::std.aol* a0, int a1, bool a2, string a3, string a4) { }
   internal static bool CheckDataBaseUpdates() { return default; }
+  internal static void CheckLengthArticleIntegrity(global::std.aol* a0, bool a1, bool a2, bool a3, bool a4, bool a5, bool a6, bool a7, bool a8, bool a9, string a10) { }
+  internal static void CheckPieceArticleIntegrity(global::std.aol* a0, bool a1, bool a2, bool a3, bool a4, bool a5, bool a6, bool a7, string a8) { }
+  internal static void CheckSurfFinishMonoColorsIdUnity(global::std.aol* a0) { }
+  internal static void CheckSurfaceReferenceInAllDualPalettes(global::std.aol* a0, bool a1, bool a2) { }
   internal static void CheckXML() { }
   internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
@@ -1814,6 +1823,7 @@ internal unsafe partial class Module1 {
   internal static void Construction_DeleteMacroCall(global::H_Job* a0, global::PermanentData* a1) { }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Drawing* CreateDrawingWithCoordSys(global::H_DrawingList* a0, int a1, bool a2) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
@@ -1824,6 +1834,7 @@ internal unsafe partial class Module1 {
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
   internal static void DeleteAutoSaveJob(void* a0, string a1) { }
+  internal static void DeleteDrawingList(global::H_DrawingList* a0) { }
   internal static void DeleteOlderAutoSaveBackups(void* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
@@ -1837,7 +1848,9 @@ internal unsafe partial class Module1 {
   internal static void DisplayOpeningWidth(global::H_Construction* a0) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
   internal static void* DxfConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void EditLengthArticle<T0>(T0 a0, string a1) { }
   internal static void EditRTFString(global::std.da* a0) { }
+  internal static void EditSurfaceFinish<T0>(T0 a0, string a1) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
   internal static void ExportAsciiPermanentData(global::CCS_pt_type a0, string a1) { }
@@ -1864,11 +1877,16 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static void* GeneratePieceArticleMemoryBuffer(global::HP_PieceArticle* a0, bool a1) { return (void*)NativeHeap.Block(8); }
+  internal static void GenerateZonesOfLengthArticleParts(global::std.aol* a0) { }
+  internal static void GenerateZonesOfLengthArticles(global::std.aol* a0, bool a1, bool a2) { }
   internal static global::ADlgGenericContainer* GenericContainer_Create(int a0, global::PermanentData* a1) { return (global::ADlgGenericContainer*)NativeHeap.Block(sizeof(global::ADlgGenericContainer)); }
   internal static void GenericContainer_Destroy(global::ADlgGenericContainer* a0) { }
   internal static global::CWnd* GenericContainer_Show(global::ADlgGenericContainer* a0, global::Kernel.dotnet.HWND__* a1) { return (global::CWnd*)NativeHeap.Block(sizeof(global::CWnd)); }
   internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetAddressDescription(string a0, string a1) { return default; }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* GetApplicationOptions() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
   internal static global::System.DateTime[] GetAutoSaveDates(void* a0, string a1) { return default; }
@@ -1879,14 +1897,18 @@ internal unsafe partial class Module1 {
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
+  internal static global::H_CalculationTablePieceArticleDiscountList* GetDiscountListOfSpecificPiece(global::H_SpecificArticlePiece* a0) { return (global::H_CalculationTablePieceArticleDiscountList*)NativeHeap.Block(sizeof(global::H_CalculationTablePieceArticleDiscountList)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HP_PieceArticleRoot* GetFamilyOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::HP_PieceArticleRoot*)NativeHeap.Block(sizeof(global::HP_PieceArticleRoot)); }
   internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
   internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetLengthArticleCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
+  internal static double GetLengthArticlePrice(global::H_SpecificArticleLength* a0) { return default; }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -1894,7 +1916,7 @@ internal unsafe partial class Module1 {
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* GetObjectType(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::CCS_pt_type GetObjectType(global::H_TypeReference* a0) { return default; }
   internal static void* GetOptimisationConfig(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetOptionValue(void* a0) { return default; }
   internal static void* GetOrderConfig(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -1902,14 +1924,26 @@ internal unsafe partial class Module1 {
   internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void* GetPartListRelation(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetPieceArticleCode(global::HP_PieceArticleRoot* a0) { return default; }
+  internal static global::H_DrawingList* GetPieceArticleDrawing(void* a0, int a1) { return (global::H_DrawingList*)NativeHeap.Block(sizeof(global::H_DrawingList)); }
+  internal static global::H_ArticleId* GetPieceArticleId(global::HP_Article* a0) { return (global::H_ArticleId*)NativeHeap.Block(sizeof(global::H_ArticleId)); }
+  internal static global::H_PriceColumnList* GetPieceArticlePriceTable(global::HP_PieceArticleRoot* a0) { return (global::H_PriceColumnList*)NativeHeap.Block(sizeof(global::H_PriceColumnList)); }
   internal static global::H_IFCCuttingPlan* GetPlan1(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlan2(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanH(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV1(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV2(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static int GetPrefixSelectionMode(void* a0) { return default; }
+  internal static void GetPrimaryDrawingInfoOfPieceArticle(global::H_DbId* a0, global::HP_PieceArticleRoot* a1) { }
   internal static short* GetRank(global::H_CrossSectionDimensionConfig* a0) { return (short*)NativeHeap.Block(sizeof(short)); }
+  internal static string GetSpecificArticleCode(global::H_SpecificArticleItem* a0) { return default; }
+  internal static string GetSpecificCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
+  internal static string GetSpecificOrderCode(global::H_SpecificArticleItem* a0) { return default; }
+  internal static double GetSpecificPrice(global::H_SpecificArticleLength* a0) { return default; }
   internal static global::H_SpecificArticleItem* GetSurfaceFinish(global::H_SpecificArticleLength* a0) { return (global::H_SpecificArticleItem*)NativeHeap.Block(sizeof(global::H_SpecificArticleItem)); }
+  internal static string GetSurfaceFinishDescription(string a0) { return default; }
+  internal static string GetSurfaceFinishOrderCode(global::H_DbId* a0) { return default; }
+  internal static string[] GetSurfaceFinishesOfPalette(string a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemArticleVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemBooleanVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemChoiceVariableDefinitionList<T0>(T0 a0) { return default; }
@@ -1918,8 +1952,9 @@ internal unsafe partial class Module1 {
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemIntegerVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemRealVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetTypeClass(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::H_TypeReference* GetTypeReference(global::H_FrameworkTypeReference* a0) { return (global::H_TypeReference*)NativeHeap.Block(sizeof(global::H_TypeReference)); }
+  internal static global::NativeTypeInfo* GetTypeClass(global::H_TypeReference* a0) { return (global::NativeTypeInfo*)NativeHeap.Block(sizeof(global::NativeTypeInfo)); }
+  internal static void* GetTypeReference(global::H_FrameworkTypeReference* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_VariableExpressionList* GetVariableExprListOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
   internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static uint GetYear(global::H_Date* a0) { return default; }
@@ -2071,10 +2106,19 @@ internal unsafe partial class Module1 {
   internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static global::H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int a0) { return (global::H_WinFormPickerParameters*)NativeHeap.Block(sizeof(global::H_WinFormPickerParameters)); }
+  internal static bool H_WinFormPickerParameters_GetAllowCreation(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static string H_WinFormPickerParameters_GetSelectionQuery(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static bool H_WinFormPickerParameters_GetShowDualColor(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static global::CCS_pt_type H_WinFormPickerParameters_GetType(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static bool H_WinFormPickerParameters_IsFlat(global::H_WinFormPickerParameters* a0) { return default; }
   internal static void H_WinFormPickerParameters_SetAllowCreation(global::H_WinFormPickerParameters* a0, bool a1) { }
+  internal static void H_WinFormPickerParameters_SetSelectedCode(global::H_WinFormPickerParameters* a0, string a1) { }
+  internal static void H_WinFormPickerParameters_SetSelectedInternalCode(global::H_WinFormPickerParameters* a0, string a1) { }
   internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static bool HasOwnCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
+  internal static bool HasOwnPrice(global::H_SpecificArticleLength* a0) { return default; }
   internal static void ImportAscii() { }
   internal static void ImportCountryCodes() { }
   internal static void ImportGlassPriceUpdate() { }
@@ -2088,6 +2132,10 @@ internal unsafe partial class Module1 {
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
   internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
   internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
+  internal static string IntegrityResults_Cell(global::std.aol* a0, int a1, int a2) { return default; }
+  internal static int IntegrityResults_Count(global::std.aol* a0) { return default; }
+  internal static void IntegrityResults_Delete(global::std.aol* a0) { }
+  internal static global::std.aol* IntegrityResults_New() { return (global::std.aol*)NativeHeap.Block(sizeof(global::std.aol)); }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
   internal static bool IsForReal(void* a0) { return default; }
   internal static int IsListViewInside(global::H_CrossSectionDimensionConfigList* a0) { return default; }
@@ -2095,6 +2143,7 @@ internal unsafe partial class Module1 {
   internal static bool IsNameUnique(global::H_FrameworkTypeClipboard* a0, global::H_FrameworkTypeReference* a1, bool a2) { return default; }
   internal static int IsOptionSet(void* a0) { return default; }
   internal static bool IsSPLExported(global::InterfaceSapaLogic.InterfaceSPL* a0) { return default; }
+  internal static int IsVirtual(void* a0) { return default; }
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
@@ -2105,9 +2154,11 @@ internal unsafe partial class Module1 {
   internal static void* JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void* JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
   internal static void* JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static int LengthArticleCount() { return default; }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
+  internal static void MirrorPieceArticleView(void* a0, int a1, bool a2) { }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
@@ -2116,6 +2167,7 @@ internal unsafe partial class Module1 {
   internal static void OpenCountryCodes() { }
   internal static void OpenLORRETORViewer() { }
   internal static void OpenMailJournal() { }
+  internal static global::HP_PieceArticle* OpenPieceArticleFromMemory(global::HP_PieceArticle* a0, global::H_Error* a1) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static void OpenReplace() { }
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
@@ -2125,6 +2177,15 @@ internal unsafe partial class Module1 {
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
   internal static int PartnerType(string a0) { return default; }
+  internal static string PickAddress<T0>(T0 a0, string a1, string a2) { return default; }
+  internal static string PickLengthArticle<T0>(T0 a0, string a1) { return default; }
+  internal static string PickPalette<T0>(T0 a0, string a1) { return default; }
+  internal static string PickPieceArticle<T0>(T0 a0, string a1, bool a2) { return default; }
+  internal static string PickSurfaceFinish<T0>(T0 a0, string a1, string a2) { return default; }
+  internal static int PieceArticleCount() { return default; }
+  internal static int PieceArticleGetType(global::HP_Article* a0) { return default; }
+  internal static void PieceArticleSetType(global::HP_Article* a0, byte a1) { }
+  internal static void PopulatePaletteListOfLengthArticle<T0>(T0 a0, global::H_DbId* a1) { }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
@@ -2142,6 +2203,7 @@ internal unsafe partial class Module1 {
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RestoreSessionJob(string a0) { }
+  internal static global::H_SpecificArticlePiece* RetrieveSpecificPiece(global::H_SpecificArticle* a0, global::H_DbId* a1) { return (global::H_SpecificArticlePiece*)NativeHeap.Block(sizeof(global::H_SpecificArticlePiece)); }
   internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static bool SaveJob(void* a0) { return default; }
@@ -2157,6 +2219,18 @@ internal unsafe partial class Module1 {
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
   internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
+  internal static void SetPieceArticleDescription(global::HP_PieceArticleRoot* a0, string a1) { }
+  internal static void SetPieceArticleMesh(global::HP_PieceArticleRoot* a0, string a1) { }
+  internal static void SetPieceArticleWeight(global::HP_PieceArticleRoot* a0, double a1) { }
+  internal static void SetPriceOfPalette(global::H_PriceColumnList* a0, string a1, string a2, double a3) { }
+  internal static void SetSpecificCalculationVariable(global::H_SpecificArticleLength* a0, bool a1, string a2) { }
+  internal static string SetSpecificLengthArticle(global::H_SpecificArticleLength* a0, string a1) { return default; }
+  internal static void SetSpecificOrderCode(global::H_SpecificArticleItem* a0, string a1) { }
+  internal static void SetSpecificPalette(global::H_SpecificArticleLength* a0, int a1) { }
+  internal static string SetSpecificPieceArticle(global::H_SpecificArticlePiece* a0, string a1) { return default; }
+  internal static void SetSpecificPrice(global::H_SpecificArticleLength* a0, bool a1, double a2) { }
+  internal static string SetSpecificSurfaceFinish(global::H_SpecificArticleLength* a0, string a1) { return default; }
+  internal static void SetTypeClass(global::H_TypeReference* a0, global::NativeTypeInfo* a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static double SolarProtection_GetBladesSpacing(global::boost.H_SolarProtection* a0) { return default; }
@@ -2200,6 +2274,7 @@ internal unsafe partial class Module1 {
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void TransferCountryCodes() { }
+  internal static void TransformPieceArticleView(void* a0, int a1, double a2, double a3, double a4) { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -3686,6 +3761,7 @@ internal static unsafe partial class NativeMethods {
   internal static void InitFlags32(void* a0, uint a1) { }
   internal static void InitPoint3D(global::H_Point3D* a0, double a1, double a2, double a3) { }
   internal static void InitializeFramePosition(void* a0) { }
+  internal static bool IsTypeClass(global::NativeTypeInfo* a0, int a1) { return default; }
   internal static void NativeScene_destruct(global::std.NativeScene* a0) { }
   internal static void OperatorDelete(void* a0, ulong a1) { }
   internal static void PrepareProfileList(global::PrivateImplementation* a0, int a1) { }
@@ -3694,7 +3770,11 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static void SetTypeClass(global::NativeTypeInfo* a0, int a1, bool a2) { }
   internal static void Statics3DViewGenerator_UpdateZones(global::H_Statics3DViewGenerator* a0, global::H_WindLoadResultSerializer* a1, string a2) { }
+  internal static int TypeClassCount(global::CCS_pt_type a0) { return default; }
+  internal static int TypeClassNumber(global::CCS_pt_type a0, int a1) { return default; }
+  internal static string TypeClassText(global::CCS_pt_type a0, int a1) { return default; }
   internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
   internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
   internal static sbyte* cp_GroupElement_getDescription(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }

@@ -86,3 +86,10 @@ internal static unsafe class Memory
 {
     internal static void Free(void* block, ulong size) { NativeHeap.Free(block); }
 }
+
+internal unsafe partial class Module1
+{
+    // The kernel's information window of an object (its creation and changes); the stand-in has no
+    // history to show.
+    internal static void EditObjectInfo(PermanentData* data) { }
+}

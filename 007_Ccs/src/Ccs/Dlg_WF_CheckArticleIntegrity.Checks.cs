@@ -14,7 +14,8 @@ namespace Ccs
 	{
 		private unsafe void CheckLengthArticleIntegrity(std.aol* A_0)
 		{
-			OpenProgressBar(Math.Max(1, Module1.LengthArticleCount()));
+			int count = Module1.LengthArticleCount();
+			OpenProgressBar(Math.Max(1, count));
 			Module1.CheckLengthArticleIntegrity(A_0, cbSFDefined.Checked, cbSFInDB.Checked, cbSFInPalettes.Checked, cbPaletteDefined.Checked, cbPaletteInDB.Checked,
 				mArtDualColorNotUniqueCheckBox.Checked, mUniquenessColorInMonoPalCheckBox.Checked, mMissingColorInMonoPalCheckBox.Checked, cbOnStockColors.Checked, ConfigurablePalette());
 			CloseProgressBar();
@@ -22,7 +23,8 @@ namespace Ccs
 
 		private unsafe void CheckPieceArticleIntegrity(std.aol* A_0)
 		{
-			OpenProgressBar(Math.Max(1, Module1.PieceArticleCount()));
+			int count = Module1.PieceArticleCount();
+			OpenProgressBar(Math.Max(1, count));
 			Module1.CheckPieceArticleIntegrity(A_0, cbSFDefined.Checked, cbSFInDB.Checked, cbSFInPalettes.Checked, cbPaletteDefined.Checked, cbPaletteInDB.Checked,
 				mArtPalIsDualColCheckBox.Checked, mUniquenessColorInMonoPalCheckBox.Checked, ConfigurablePalette());
 			CloseProgressBar();
@@ -109,8 +111,13 @@ namespace Ccs
 				int count = Module1.IntegrityResults_Count(results);
 				for (int i = 0; i < count; i++)
 				{
-					dataGridViewResult.Rows.Add(Module1.IntegrityResults_Cell(results, i, 0), Module1.IntegrityResults_Cell(results, i, 1),
-						Module1.IntegrityResults_Cell(results, i, 2), Module1.IntegrityResults_Cell(results, i, 3), Module1.IntegrityResults_Cell(results, i, 4));
+					string[] cells = new string[5];
+					for (int c = 0; c < cells.Length; c++)
+					{
+						string cell = Module1.IntegrityResults_Cell(results, i, c);
+						cells[c] = cell;
+					}
+					dataGridViewResult.Rows.Add(cells);
 				}
 			}
 			finally

@@ -354,6 +354,10 @@ namespace Ccs
             if (main.Rows.Count == 0)
                 main.Rows.Add(main.NewRow());
             m_CurrentMainTableRow = main.Rows[0];
+            bindingSource1.DataSource = dataSet1;
+            bindingSource1.DataMember = "MainDataTable";
+            bindingSourceTimeTable.DataSource = bindingSource1;
+            bindingSourceMaterialTable.DataSource = bindingSource1;
         }
         #endregion
 
@@ -366,9 +370,13 @@ namespace Ccs
                 HP_Article* article = (HP_Article*)m_p_HN_PieceArticle.PPieceArticle;
                 m_CurrentMainTableRow["artID"] = m_p_HN_PieceArticle.Code;
                 m_CurrentMainTableRow["description"] = m_p_HN_PieceArticle.Description;
+                TXT_ArticleNumber.Text = m_p_HN_PieceArticle.Code;
+                TXT_Description.Text = m_p_HN_PieceArticle.Description;
                 if (article != null)
                 {
-                    m_CurrentMainTableRow["artID"] = new string(Module1.pqc(article));
+                    string artID = new string(Module1.pqc(article));
+                    if (artID != "")
+                        m_CurrentMainTableRow["artID"] = artID;
                     SetView(GetActiveDXFDrawing());
                     UpdateDXFViewControl();
                 }
@@ -388,7 +396,8 @@ namespace Ccs
         {
             Validate();
             bindingSource1.EndEdit();
-            m_p_HN_PieceArticle.Description = m_CurrentMainTableRow["description"].ToString();
+            m_CurrentMainTableRow["description"] = TXT_Description.Text;
+            m_p_HN_PieceArticle.Description = TXT_Description.Text;
             HP_PieceArticleRoot* article = m_p_HN_PieceArticle.PPieceArticle;
             if (article == null)
                 return;

@@ -7,7 +7,10 @@ namespace Ccs
     {
         private unsafe H_MemoryBufferWriter* GeneratePieceArticleMemoryBuffer(bool useCompare)
         {
-            return m_pPieceArticle == null ? null : Module1.GeneratePieceArticleMemoryBuffer(m_pPieceArticle, useCompare);
+            if (m_pPieceArticle == null)
+                return null;
+            H_MemoryBufferWriter* buffer = (H_MemoryBufferWriter*)Module1.GeneratePieceArticleMemoryBuffer(m_pPieceArticle, useCompare);
+            return buffer;
         }
 
         private unsafe E_DB_ACCESS OpenPieceArticleFromMemory(H_Error* A_Error)
