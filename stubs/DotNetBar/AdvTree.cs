@@ -249,9 +249,11 @@ namespace DevComponents.AdvTree
         public object ContextMenu { get; set; }
         public string Tooltip { get { return View.ToolTipText; } set { View.ToolTipText = value; } }
         public Image Image { get { return Cells[0].Images.Image; } set { Cells[0].Images.Image = value; } }
-        public int ImageIndex { get { return View.ImageIndex; } set { View.ImageIndex = value; View.SelectedImageIndex = value; } }
-        // the image of an expanded node; the tree view underneath shows one image per node
-        public int ImageExpandedIndex { get; set; } = -1;
+        public int ImageIndex { get { return imageIndex; } set { imageIndex = value; ShowImage(); } }
+        /// <summary>The image shown while the node is expanded (-1: its ImageIndex).</summary>
+        public int ImageExpandedIndex { get { return imageExpandedIndex; } set { imageExpandedIndex = value; ShowImage(); } }
+        private int imageIndex = -1, imageExpandedIndex = -1;
+        private void ShowImage() { View.ImageIndex = View.SelectedImageIndex = expanded && imageExpandedIndex >= 0 ? imageExpandedIndex : imageIndex; }
         public bool Editable { get; set; } = true;
         public bool FullRowBackground { get; set; }
         public eCellLayout CellLayout { get; set; }
@@ -284,6 +286,7 @@ namespace DevComponents.AdvTree
             {
                 expanded = value;
                 if (value) View.Expand(); else View.Collapse();
+                ShowImage();
             }
         }
 
@@ -368,7 +371,7 @@ namespace DevComponents.AdvTree
             if (View.Text != s) View.Text = s;
         }
 
-        internal void SyncExpanded(bool value) => expanded = value;
+        internal void SyncExpanded(bool value) { expanded = value; ShowImage(); }
     }
 
     /// <summary>The selected nodes of a tree: adding or removing a node selects or deselects it.</summary>
