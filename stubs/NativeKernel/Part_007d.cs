@@ -1,8 +1,9 @@
 // Stands in for the native parts of the C++ kernel that 007_Ccs's piece article windows reach: the
 // fabricator of an article id, the licence configuration's kind of installation (Hpubl4, which like
-// every licence stand-in answers "no"), and the article database's drawing views (HArticleDB). The
-// kernel is not rebuilt: a view is the DXF text that was imported into the article, kept per article
-// while the program runs, and exported as it was imported.
+// every licence stand-in answers "no"), the article database's drawing views (HArticleDB), a job's
+// specific piece article record, the kernel's sized free (Memory) and its object information window.
+// The kernel is not rebuilt: a view is the DXF text that was imported into the article, kept per
+// article while the program runs, and exported as it was imported.
 #pragma warning disable
 using System;
 using System.Collections.Generic;
