@@ -1953,7 +1953,6 @@ internal unsafe partial class Module1 {
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemRealVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::NativeTypeInfo* GetTypeClass(global::H_TypeReference* a0) { return (global::NativeTypeInfo*)NativeHeap.Block(sizeof(global::NativeTypeInfo)); }
-  internal static void* GetTypeReference(global::H_FrameworkTypeReference* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableExpressionList* GetVariableExprListOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
   internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }

@@ -93,4 +93,8 @@ internal unsafe partial class Module1
     // The kernel's information window of an object (its creation and changes); the stand-in has no
     // history to show.
     internal static void EditObjectInfo(PermanentData* data) { }
+
+    // The type reference of a framework's type reference, which the TypeRef class window edits: a
+    // new zeroed block, as every object the stand-in kernel hands out.
+    internal static H_TypeReference* GetTypeReference(H_FrameworkTypeReference* reference) { return (H_TypeReference*)NativeHeap.Block(sizeof(H_TypeReference)); }
 }
