@@ -173,14 +173,10 @@ internal unsafe partial class Module1
 }
 
 // The kernel's language numbering (HERROR_getLanguage, the variable lists' languages).
-<<<<<<< HEAD
-public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian, LanguageN_A }
-=======
-public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian,
+public enum language_type { Belarusian, Bosnian, Bulgarian, Croatian, Czech, Danish, Dutch, EnglishUK, EnglishUS, Finnish, French, German, Greek, Hungarian, Italian, Lang_ESHARED, Lang_KW, Lang_NULL, Lang_RO, Lang_RU, Lang_VESTEUROPA, NONE, Norwegian, Polish, Portuguese, PortugueseBrazil, Romanian, Russian, Serbian, Slovak, Slovenian, Spanish, Swedish, Ukrainian, LanguageN_A,
   // The names of the article texts' languages, numbered in the order of the piece article's
   // technical data menu, which keeps one text row per language at its number.
   english = 0, deutsch = 1, francais = 2, japanese = 3, chinese_ = 4, russian = 5, italiano = 6, portugues = 7, spanish_ = 8, bosnian_ = 9, korean_ = 10, slovenian_ = 11, finnish_ = 12, swedish_ = 13, norwegian_ = 14, dutch_ = 15, polish_ = 16, czech_ = 17, hungarian_ = 18, danish_ = 19, turkish_ = 20, croatian_ = 21, slovak = 22, greek_ = 23, estonian_ = 24, thai = 26 }
->>>>>>> h2-pa
 
 internal unsafe partial class Module1
 {
