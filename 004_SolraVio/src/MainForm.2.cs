@@ -220,7 +220,7 @@ namespace SolraVio
                             break;
                         case UIPhase.Executed:
                             showCrossSectionTools();
-                            if (!HN_Manager.Instance.IsThermalStandalone)
+                            if (!Kernel.dotnet.LicenseManager.HN_Manager.Instance.IsThermalStandalone)
                             {
                                 tc_main.SelectedTab = TPFormPartList;
                             }

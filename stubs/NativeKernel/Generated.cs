@@ -8,7 +8,6 @@ public enum ARTICLE_PRICES_T { UNIT_NET_PRICE, UNIT_PRICE }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AluminiumSheetHotPoint { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct AngleDistancePluginNative { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct ArticleCollection { }
-public enum BUTT_TXT { CONST_BTN_OK }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_20 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_23 { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Block24_25 { }
@@ -43,14 +42,10 @@ public enum DRAWING_TYPES_INFORMATION { PLAN_DRAWING, SECTION_DRAWING }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynSelHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct DynVarPointer { }
-public enum ENFORCEMENT_LEVEL { E_Job, E_Phase, EL_ITEM_LEVEL, EL_PHASE_LEVEL, ENFORCEMENT_LEVEL_JOB, ENFORCEMENT_LEVEL_NONE, NO_ENFORCEMENT, SEE_JOBITEMDETAILS, TOTAL_OFFER }
 public enum E_CPE_TYPE { CPE_OUTER_PRESSURES }
-public enum E_DB_ACCESS { ACCESS_OBJECT_FOUND, all_ok, CCS_DB_OK, CE_ACCESS_SUCCEEDED, DATABASE_FULL_ACCESS, DB_AC_READ_WRITE, DB_OK, DB_READ_OK, E_DB_ACCESS_OK, E_DB_ACCESS_READ_ONLY, E_DB_ACCESS_READ_WRITE, E_DBA_OPEN, EDIT_RECORD, EDITED, eOK, NONE, Ok, OK, READ_ONLY }
-public enum E_EDIT_VALID { EDIT_VALID_EXIT, EDIT_VALID_QUIT, EDIT_VALID_SAVE, EV_ERROR_ON_VALIDATION, ev_Invalid, VALID, VALID_CANCEL, VALID_ERROR, VALID_STANDARD }
 public enum E_ELEVATION_NAME { Walls }
 public enum E_INPUT_DATA_CODE_UI_TYPE { E_INPUT_DATA_CODE_UI_NEW_AND_APPEND_IN_PROPERTIES_MANAGER, E_INPUT_DATA_CODE_UI_REPLACE_WITH_EXISTING_DATA, E_INPUT_DATA_CODE_UI_TYPE_COMPLETE_WITH_FROM, E_INPUT_DATA_CODE_UI_TYPE_UPDATE_WITH_LIST_DATA, E_INPUT_DATA_CODE_UI_TYPE_UPDATE_WITH_PICKER }
 public enum E_JOB_EXECUTION { E_JOB_EXECUTION_NOT_STARTED }
-public enum E_OBJECT_CREATION_MODE { E_OBJECT_CREATION_MODE_SELECTED, E_OCM_ASCII, E_OCM_COPY, E_OCM_DEFAULT, E_OCM_EMPTY, E_OCM_FROMFILE, E_OCM_PASTE, E_OCM_WYSIWYG, OCM_COPY, OCM_FROM_FILE, OCM_GENERATION, OCM_STANDARD_FROM_SEQUENCE }
 public enum E_ORDER_LIST_TYPE { HN_LIST_ORDER_TYPE, HN_LIST_RECAP_TYPE }
 public enum E_SEARCH_SPECIFIC_LENGTH { E_SEARCH_SPECIFIC_LENGTH_PALETTE, E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH }
 public enum E_SHOW_MODE_TYPE { E_SHOW_MODE_TYPE_ALL, E_SHOW_MODE_TYPE_EDIT_DATA, E_SMT_NULL, E_SMT_READ_WRITE, em_EditingData, eNORMAL, eShowMode_Trash, SMT_EMBEDDED, SMT_MULTIVIEW, SMT_SINGLEVIEW }
@@ -89,7 +84,6 @@ public enum GEOM_SHAPE_TYPE_T { IRREGULAR_TYPE, RECTANGULAR_TYPE, TRAPEZE_TYPE, 
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ExchangeEntities { }
 public enum HN_MachineType { M_LORRETOR, M_SAW }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HN_ViewProviderFactory { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Action { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Address { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Article { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct HP_Basis { }
@@ -332,7 +326,6 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PartsList_SelectedVisualPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItem {
   internal static int GetNumber(global::H_PhaseItem* a0) { return default; }
-  internal static double getPrice() { return default; }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_PhaseItemList {
   internal static void Add(global::H_PhaseItemList* a0, global::H_PhaseItem* a1) { }
@@ -389,7 +382,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleItem { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticleLength { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SpecificArticlePiece { public long Item; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteria { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_StaticBeam {
   public enum BeamType { ES, La, LH, Lr, LV, LVL, Transversal, Unknown }
@@ -525,7 +517,6 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_SceneWeakPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TextGroup { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct JALDENOR_TrimsGroup { }
-public enum JOB_ENFORCED_PRICE { DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_JOB, JOB_ENFORCED_PRICE_NONE }
 public enum LABEL_POSITION { BOTTOM, LEFT, RIGHT, TOP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct LineDistancePluginNative { }
 public enum MATERIAL_HATCH_TYPE { MHT_SIMPLE }
@@ -1760,6 +1751,13 @@ internal unsafe partial class Module1 {
   internal static long BuyAafHeadNode(global::std.aaf* a0) { return default; }
   internal static long BuyPjHeadNode(global::std.pj* a0) { return default; }
   internal static long BuySmHeadNode(global::std.sm* a0) { return default; }
+  internal static int CCSSuppNameList_Count(global::CCSSuppNameList* a0) { return default; }
+  internal static bool CCSSuppNameList_IsSelected(global::CCSSuppNameList* a0, int a1) { return default; }
+  internal static string CCSSuppNameList_NameAt(global::CCSSuppNameList* a0, int a1) { return default; }
+  internal static void CCSSuppNameList_SetSelected(global::CCSSuppNameList* a0, int a1, bool a2) { }
+  internal static global::CDlgWait* CDlgWait_Create(int a0) { return (global::CDlgWait*)NativeHeap.Block(sizeof(global::CDlgWait)); }
+  internal static void CDlgWait_Destroy(global::CDlgWait* a0) { }
+  internal static void CDlgWait_StepIt(global::CDlgWait* a0) { }
   internal static void CWnd_MoveWindow(global::CWnd* a0, int a1, int a2, int a3, int a4) { }
   internal static global::H_CalculationItem* CalculationItemList_At(global::H_CalculationItemList* a0, int a1) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
   internal static int CalculationItemList_Count(global::H_CalculationItemList* a0) { return default; }
@@ -1772,7 +1770,12 @@ internal unsafe partial class Module1 {
   internal static string CalculationTable_DescriptionAt(int a0) { return default; }
   internal static string CalculationTable_IdAt(int a0) { return default; }
   internal static void CallAlvetec() { }
+  internal static void CheckArticleSupplier(global::std.aol* a0, int a1, bool a2, string a3, string a4) { }
   internal static bool CheckDataBaseUpdates() { return default; }
+  internal static void CheckLengthArticleIntegrity(global::std.aol* a0, bool a1, bool a2, bool a3, bool a4, bool a5, bool a6, bool a7, bool a8, bool a9, string a10) { }
+  internal static void CheckPieceArticleIntegrity(global::std.aol* a0, bool a1, bool a2, bool a3, bool a4, bool a5, bool a6, bool a7, string a8) { }
+  internal static void CheckSurfFinishMonoColorsIdUnity(global::std.aol* a0) { }
+  internal static void CheckSurfaceReferenceInAllDualPalettes(global::std.aol* a0, bool a1, bool a2) { }
   internal static void CheckXML() { }
   internal static double Clamp(float a0, double a1, double a2) { return default; }
   internal static void ClearGuardTarget(ulong a0) { }
@@ -1783,6 +1786,7 @@ internal unsafe partial class Module1 {
   internal static void ClearVl(global::std.vl* a0) { }
   internal static void CloseLockedObject(global::HP_FormLanguageText* a0, global::PtLockSpec a1) { }
   internal static void CloseMyHandle(long a0) { }
+  internal static void Close__S_00020_Hpt_object__Refba(global::PtObject* a0, bool a1) { }
   internal static bool CompareCString(global::std.cf* a0, sbyte* a1) { return default; }
   internal static global::H_Image* ConstructImage(global::H_Image* a0, byte* a1, uint a2, uint a3, uint a4, uint a5) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void ConstructionNoSave_SetRenderingState<T1>(global::H_Construction* a0, T1 a1) { }
@@ -1796,10 +1800,15 @@ internal unsafe partial class Module1 {
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
   internal static global::H_ConstructionCommand* CopyConstructionCommand(global::H_ConstructionCommand* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
   internal static global::H_Construction* CopyJobItem(global::H_JobItem* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
+  internal static string CostList_GetVatLabel(global::H_CostList* a0) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
+  internal static global::H_Drawing* CreateDrawingWithCoordSys(global::H_DrawingList* a0, int a1, bool a2) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::H_ViewWnd* CreateViewWnd(global::E_RendererType a0) { return (global::H_ViewWnd*)NativeHeap.Block(sizeof(global::H_ViewWnd)); }
+  internal static global::HP_Job* Create__Pf_HP_Job__S(string a0) { return (global::HP_Job*)NativeHeap.Block(sizeof(global::HP_Job)); }
+  internal static global::H_JobItemList* Create__Pf_H_JobItemList__Ot_HP_Job(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
+  internal static global::PtLockSpec* Create__Pf_PtLockSpec__S_8() { return (global::PtLockSpec*)NativeHeap.Block(sizeof(global::PtLockSpec)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void DaSetText(global::std.da* a0, string a1) { }
   internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
@@ -1807,10 +1816,14 @@ internal unsafe partial class Module1 {
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
+  internal static int DbIndex_Count(global::CCS_pt_type a0) { return default; }
+  internal static string DbIndex_GetId(global::CCS_pt_type a0, int a1) { return default; }
+  internal static string DbIndex_GetText(global::CCS_pt_type a0, int a1) { return default; }
   internal static void DeleteAutoSaveJob(void* a0, string a1) { }
   internal static void DeleteCalculationItem(global::H_ConstructionCalculation* a0, global::H_CalculationItem* a1) { }
   internal static void DeleteConstructionCommand(global::H_Construction* a0, global::H_ConstructionCommand* a1) { }
   internal static void DeleteCopiedConstructionCommand(global::H_ConstructionCommand* a0) { }
+  internal static void DeleteDrawingList(global::H_DrawingList* a0) { }
   internal static void DeleteOlderAutoSaveBackups(void* a0) { }
   internal static void DeleteWithSetNULL(ref global::HP_FormLanguageText* a0) { }
   internal static void DestroyCrossSectionDimensionConfig(global::H_CrossSectionDimensionConfig* a0) { }
@@ -1829,15 +1842,22 @@ internal unsafe partial class Module1 {
   internal static void DrawDrawingInteractive(global::H_ViewWnd* a0, global::H_Drawing* a1, void* a2, global::System.IntPtr a3, int a4, int a5, void* a6, int a7, double a8) { }
   internal static void Drw_SetH_Point2D(global::H_Point2D* a0, float a1, float a2) { }
   internal static global::H_DxfConfig* DxfConfig() { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
+  internal static int DynSel_CollectVariables(global::DynSelHandle* a0, global::DynVarPointer* a1, global::InitValuePointer* a2, global::DefinitionRecord* a3) { return default; }
+  internal static global::DynSelHandle* DynSel_Create() { return (global::DynSelHandle*)NativeHeap.Block(sizeof(global::DynSelHandle)); }
+  internal static void DynSel_Delete(global::DynSelHandle* a0) { }
+  internal static global::DynVarHandle* DynVar_Create() { return (global::DynVarHandle*)NativeHeap.Block(sizeof(global::DynVarHandle)); }
+  internal static void DynVar_Delete(global::DynVarHandle* a0) { }
   internal static void EditConstruction(global::H_Construction* a0, int a1, global::Kernel.dotnet.HWND__* a2) { }
   internal static int EditConstructionCommand(global::H_ConstructionCommand* a0) { return default; }
   internal static int EditConstructionGlass(global::H_ConstructionDefinitionPane* a0, int a1) { return default; }
   internal static int EditCountryFlags(void* a0, global::HWND__* a1) { return default; }
   internal static void EditFixedGlazing(global::H_VariableFixedGlazingExpression* a0) { }
   internal static int EditFrameworkTypeReference(global::H_List* a0, global::H_FrameworkTypeReference* a1, global::H_GenFramework* a2) { return default; }
+  internal static void EditLengthArticle<T0>(T0 a0, string a1) { }
   internal static void EditObjectInformation(global::PermanentData* a0) { }
   internal static void EditObjectLanguages(global::PermanentData* a0) { }
   internal static void EditRTFString(global::std.da* a0) { }
+  internal static void EditSurfaceFinish<T0>(T0 a0, string a1) { }
   internal static void EnableDBCache(void* a0) { }
   internal static void EraseIcTree(global::std.ic* a0, long a1) { }
   internal static void ExportAdditionalArticlesToExcel(global::H_Construction* a0, string a1) { }
@@ -1869,12 +1889,18 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
+  internal static void GenerateConstructionScene<T1>(global::H_Construction* a0, T1 a1) { }
   internal static void* GeneratePermanentDataMemoryBuffer(global::PermanentData* a0, bool a1) { return (void*)NativeHeap.Block(8); }
+  internal static void* GeneratePieceArticleMemoryBuffer(global::HP_PieceArticle* a0, bool a1) { return (void*)NativeHeap.Block(8); }
+  internal static void GenerateZonesOfLengthArticleParts(global::std.aol* a0) { }
+  internal static void GenerateZonesOfLengthArticles(global::std.aol* a0, bool a1, bool a2) { }
   internal static global::ADlgGenericContainer* GenericContainer_Create(int a0, global::PermanentData* a1) { return (global::ADlgGenericContainer*)NativeHeap.Block(sizeof(global::ADlgGenericContainer)); }
   internal static void GenericContainer_Destroy(global::ADlgGenericContainer* a0) { }
   internal static global::CWnd* GenericContainer_Show(global::ADlgGenericContainer* a0, global::Kernel.dotnet.HWND__* a1) { return (global::CWnd*)NativeHeap.Block(sizeof(global::CWnd)); }
   internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetAddressDescription(string a0, string a1) { return default; }
   internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
   internal static global::System.DateTime[] GetAutoSaveDates(void* a0, string a1) { return default; }
   internal static string[] GetAutoSaveJobs(void* a0) { return default; }
@@ -1909,6 +1935,7 @@ internal unsafe partial class Module1 {
   internal static void* GetDbTypId(global::H_VariableDbTypIdExpression* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_ValueExpression* GetDbTypIdValueExpression(global::H_VariableDbTypIdExpression* a0) { return (global::H_ValueExpression*)NativeHeap.Block(sizeof(global::H_ValueExpression)); }
   internal static global::H_DefinitionType* GetDefinitionType(global::H_FrameworkTypeReference* a0) { return (global::H_DefinitionType*)NativeHeap.Block(sizeof(global::H_DefinitionType)); }
+  internal static global::H_CalculationTablePieceArticleDiscountList* GetDiscountListOfSpecificPiece(global::H_SpecificArticlePiece* a0) { return (global::H_CalculationTablePieceArticleDiscountList*)NativeHeap.Block(sizeof(global::H_CalculationTablePieceArticleDiscountList)); }
   internal static double* GetDistance(global::H_CrossSectionDimensionConfig* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static global::H_Drawing* GetDrawing(global::H_CrossSectionInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static global::H_Drawing* GetDrawingByCode(string a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
@@ -1919,12 +1946,14 @@ internal unsafe partial class Module1 {
   internal static global::H_FrameworkHorizontalEditNode* GetEndNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
   internal static global::H_FrameworkVerticalEditNode* GetEndNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
   internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::HP_PieceArticleRoot* GetFamilyOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::HP_PieceArticleRoot*)NativeHeap.Block(sizeof(global::HP_PieceArticleRoot)); }
   internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
   internal static global::H_List* GetFrameworkTypeList(global::H_GenFramework* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static string GetLengthArticleCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
+  internal static double GetLengthArticlePrice(global::H_SpecificArticleLength* a0) { return default; }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
   internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
@@ -1932,34 +1961,45 @@ internal unsafe partial class Module1 {
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* GetObjectType(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::CCS_pt_type GetObjectType(global::H_TypeReference* a0) { return default; }
   internal static void* GetOptimisationConfig(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetOptionValue(void* a0) { return default; }
   internal static void* GetOrderConfig(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetPackUnitOption(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void* GetPartListRelation(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static string GetPartnerPrefix(int a0) { return default; }
   internal static int GetPartnerPrefixCount() { return default; }
   internal static string GetPermanentDataCode(global::CCS_pt_type a0, long a1, int a2) { return default; }
   internal static int GetPermanentDataCount(global::CCS_pt_type a0, long a1) { return default; }
   internal static string GetPermanentDataDescription(global::CCS_pt_type a0, long a1, int a2) { return default; }
   internal static string GetPermanentDataDescriptionByCode(global::CCS_pt_type a0, string a1) { return default; }
+  internal static string GetPieceArticleCode(global::HP_PieceArticleRoot* a0) { return default; }
+  internal static global::H_DrawingList* GetPieceArticleDrawing(void* a0, int a1) { return (global::H_DrawingList*)NativeHeap.Block(sizeof(global::H_DrawingList)); }
+  internal static global::H_ArticleId* GetPieceArticleId(global::HP_Article* a0) { return (global::H_ArticleId*)NativeHeap.Block(sizeof(global::H_ArticleId)); }
+  internal static global::H_PriceColumnList* GetPieceArticlePriceTable(global::HP_PieceArticleRoot* a0) { return (global::H_PriceColumnList*)NativeHeap.Block(sizeof(global::H_PriceColumnList)); }
   internal static global::H_IFCCuttingPlan* GetPlan1(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlan2(global::H_IFCCuttingDoublePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanH(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV1(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static global::H_IFCCuttingPlan* GetPlanV2(global::H_IFCCuttingTriplePlan* a0) { return (global::H_IFCCuttingPlan*)NativeHeap.Block(sizeof(global::H_IFCCuttingPlan)); }
   internal static int GetPrefixSelectionMode(void* a0) { return default; }
+  internal static void GetPrimaryDrawingInfoOfPieceArticle(global::H_DbId* a0, global::HP_PieceArticleRoot* a1) { }
   internal static global::CCS_pt_type GetPtType(void* a0) { return default; }
   internal static double GetQuantCalc(global::H_OrderArticle* a0) { return default; }
   internal static double GetQuantToOrder(global::H_OrderArticle* a0) { return default; }
   internal static short* GetRank(global::H_CrossSectionDimensionConfig* a0) { return (short*)NativeHeap.Block(sizeof(short)); }
   internal static global::H_ResultType GetResultType(global::H_OrderArticle* a0) { return default; }
+  internal static string GetSpecificArticleCode(global::H_SpecificArticleItem* a0) { return default; }
+  internal static string GetSpecificCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
+  internal static string GetSpecificOrderCode(global::H_SpecificArticleItem* a0) { return default; }
+  internal static double GetSpecificPrice(global::H_SpecificArticleLength* a0) { return default; }
   internal static global::H_FrameworkHorizontalEditNode* GetStartNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
   internal static global::H_FrameworkVerticalEditNode* GetStartNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
   internal static global::H_SpecificArticleItem* GetSurfaceFinish(global::H_SpecificArticleLength* a0) { return (global::H_SpecificArticleItem*)NativeHeap.Block(sizeof(global::H_SpecificArticleItem)); }
+  internal static string GetSurfaceFinishDescription(string a0) { return default; }
+  internal static string GetSurfaceFinishOrderCode(global::H_DbId* a0) { return default; }
+  internal static string[] GetSurfaceFinishesOfPalette(string a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemArticleVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemBooleanVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemChoiceVariableDefinitionList<T0>(T0 a0) { return default; }
@@ -1968,10 +2008,10 @@ internal unsafe partial class Module1 {
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemIntegerVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemRealVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetTypeClass(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::H_TypeReference* GetTypeReference(global::H_FrameworkTypeReference* a0) { return (global::H_TypeReference*)NativeHeap.Block(sizeof(global::H_TypeReference)); }
+  internal static global::NativeTypeInfo* GetTypeClass(global::H_TypeReference* a0) { return (global::NativeTypeInfo*)NativeHeap.Block(sizeof(global::NativeTypeInfo)); }
   internal static global::H_VariableExpression* GetVariable(global::H_DefinitionType* a0, int a1) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
   internal static int GetVariableCount(global::H_DefinitionType* a0) { return default; }
+  internal static global::H_VariableExpressionList* GetVariableExprListOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
   internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static uint GetYear(global::H_Date* a0) { return default; }
@@ -1979,6 +2019,8 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
+  internal static global::H_Job* Get__Pf_H_Job__Ot_HP_Job(global::HP_Job* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
+  internal static void HDV_CloseDcl(global::PtObject* a0, int a1) { }
   internal static global::H_Error* HError() { return (global::H_Error*)NativeHeap.Block(sizeof(global::H_Error)); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, global::H_Error* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
@@ -2004,6 +2046,8 @@ internal unsafe partial class Module1 {
   internal static global::H_ColorRGBA* HM_SurfaceFinish_CreateColor(global::HM_SurfaceFinish* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
   internal static sbyte* HM_SurfaceFinish_GetDescription(global::HM_SurfaceFinish* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HM_SurfaceFinish_IsDualColor(global::HM_SurfaceFinish* a0) { return default; }
+  internal static void HPObjectList_Clear(global::std.pv* a0) { }
+  internal static void HPObjectList_Remove(global::std.pv* a0, global::CCS_pt_type a1, string a2) { }
   internal static global::HP_Change* HP_Basis_getChange(global::HP_Basis* a0, int a1) { return (global::HP_Change*)NativeHeap.Block(sizeof(global::HP_Change)); }
   internal static int HP_Basis_getChangeCount(global::HP_Basis* a0) { return default; }
   internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
@@ -2076,6 +2120,9 @@ internal unsafe partial class Module1 {
   internal static global::H_DbIndexText* H_DbIndexTextList_At(global::H_DbIndexTextList* a0, int a1) { return (global::H_DbIndexText*)NativeHeap.Block(sizeof(global::H_DbIndexText)); }
   internal static int H_DbIndexTextList_Count(global::H_DbIndexTextList* a0) { return default; }
   internal static global::H_DbIndexTextList* H_DbIndexTextList_ForType(global::CCS_pt_type a0, bool a1) { return (global::H_DbIndexTextList*)NativeHeap.Block(sizeof(global::H_DbIndexTextList)); }
+  internal static global::System.DateTime H_DbIndexText_GetDate(global::H_DbIndexText* a0) { return default; }
+  internal static string H_DbIndexText_GetId(global::H_DbIndexText* a0) { return default; }
+  internal static string H_DbIndexText_GetText(global::H_DbIndexText* a0) { return default; }
   internal static global::H_DbTypeId* H_DbTypId_handle_Get_Value(void* a0) { return (global::H_DbTypeId*)NativeHeap.Block(sizeof(global::H_DbTypeId)); }
   internal static void H_DblExpressionList_AddPointer(global::NativeListHandle* a0, void* a1) { }
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
@@ -2086,6 +2133,9 @@ internal unsafe partial class Module1 {
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_JobItem_UpdateQRCodeID(global::H_JobItem* a0) { }
+  internal static void H_LanguageItemList_Copy(global::H_LanguageItemList* a0, global::H_LanguageItemList* a1) { }
+  internal static global::H_LanguageItemList* H_LanguageItemList_Create() { return (global::H_LanguageItemList*)NativeHeap.Block(sizeof(global::H_LanguageItemList)); }
+  internal static void H_LanguageItemList_Delete(global::H_LanguageItemList* a0) { }
   internal static void H_List_Add(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
@@ -2177,10 +2227,20 @@ internal unsafe partial class Module1 {
   internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
   internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static global::H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int a0) { return (global::H_WinFormPickerParameters*)NativeHeap.Block(sizeof(global::H_WinFormPickerParameters)); }
+  internal static bool H_WinFormPickerParameters_GetAllowCreation(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static string H_WinFormPickerParameters_GetSelectionQuery(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static bool H_WinFormPickerParameters_GetShowDualColor(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static global::CCS_pt_type H_WinFormPickerParameters_GetType(global::H_WinFormPickerParameters* a0) { return default; }
+  internal static bool H_WinFormPickerParameters_IsFlat(global::H_WinFormPickerParameters* a0) { return default; }
   internal static void H_WinFormPickerParameters_SetAllowCreation(global::H_WinFormPickerParameters* a0, bool a1) { }
+  internal static void H_WinFormPickerParameters_SetSelectedCode(global::H_WinFormPickerParameters* a0, string a1) { }
+  internal static void H_WinFormPickerParameters_SetSelectedInternalCode(global::H_WinFormPickerParameters* a0, string a1) { }
   internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
+  internal static bool HasOwnCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
+  internal static bool HasOwnPrice(global::H_SpecificArticleLength* a0) { return default; }
+  internal static string Help_GetText(global::H_Help* a0) { return default; }
   internal static bool ImportAdditionalArticlesFromExcel(global::H_Construction* a0, string a1) { return default; }
   internal static void ImportAscii() { }
   internal static void ImportCountryCodes() { }
@@ -2195,7 +2255,13 @@ internal unsafe partial class Module1 {
   internal static void InfillSymbol_GetPoint(int a0, int a1, int a2, int a3, double* a4, double* a5) { }
   internal static int InfillSymbol_GetPointCount(int a0, int a1, int a2) { return default; }
   internal static bool InfillSymbol_IsSideDependent(int a0, int a1, int a2) { return default; }
+  internal static global::InitValueHandle* InitValue_Create() { return (global::InitValueHandle*)NativeHeap.Block(sizeof(global::InitValueHandle)); }
+  internal static void InitValue_Delete(global::InitValueHandle* a0) { }
   internal static global::H_CalculationItem* InsertCalculationItem(global::H_ConstructionCalculation* a0, int a1, global::H_CalculationItem* a2) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
+  internal static string IntegrityResults_Cell(global::std.aol* a0, int a1, int a2) { return default; }
+  internal static int IntegrityResults_Count(global::std.aol* a0) { return default; }
+  internal static void IntegrityResults_Delete(global::std.aol* a0) { }
+  internal static global::std.aol* IntegrityResults_New() { return (global::std.aol*)NativeHeap.Block(sizeof(global::std.aol)); }
   internal static bool IsArticleInDb(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static bool IsCellANumber(global::H_ExcelCell* a0) { return default; }
   internal static int IsDbIdValid(global::H_DbId* a0, int a1) { return default; }
@@ -2209,21 +2275,26 @@ internal unsafe partial class Module1 {
   internal static int IsSfDescriptionRow(global::H_OrderLengthArticle* a0) { return default; }
   internal static int IsSurfaceFinishAllowed(global::H_OrderArticle* a0) { return default; }
   internal static int IsVariable(global::H_ValueExpression* a0) { return default; }
+  internal static int IsVirtual(void* a0) { return default; }
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
+  internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
   internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
-  internal static void* JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }
-  internal static void* JobProfileStock_Length(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_OptiNumber(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return (void*)NativeHeap.Block(8); }
+  internal static double JobProfileStock_Length(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static int JobProfileStock_OptiNumber(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static int JobProfileStock_Quantity(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static string JobProfileStock_Status(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static string JobProfileStock_SurfaceFinish(global::H_Job* a0, bool a1, int a2) { return default; }
+  internal static void Job_SetCustomerID(global::H_Job* a0, string a1) { }
+  internal static int LengthArticleCount() { return default; }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
   internal static bool LoadConstructionFromFile(global::H_Construction* a0, string a1) { return default; }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
+  internal static void MirrorPieceArticleView(void* a0, int a1, bool a2) { }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static global::H_Construction* NewJobItem() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void* NoError() { return (void*)NativeHeap.Block(8); }
@@ -2234,23 +2305,37 @@ internal unsafe partial class Module1 {
   internal static void OpenCountryCodes() { }
   internal static void OpenLORRETORViewer() { }
   internal static void OpenMailJournal() { }
+  internal static global::HP_PieceArticle* OpenPieceArticleFromMemory(global::HP_PieceArticle* a0, global::H_Error* a1) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static void OpenReplace() { }
   internal static void OpenStatistics() { }
   internal static void OpenStockManagement() { }
+  internal static global::HP_Job* Open__Pf_HP_Job__S_PtLockSpec(string a0, global::PtLockSpec* a1) { return (global::HP_Job*)NativeHeap.Block(sizeof(global::HP_Job)); }
   internal static void OrderOutputResult(global::H_OrderNew* a0, global::H_ResultDestination a1) { }
   internal static void OrderXmlExport(global::H_OrderNew* a0, string a1) { }
   internal static void OrderXmlImport(global::H_OrderNew* a0, string a1) { }
   internal static void OrphanIjIterator(global::std.ij* a0) { }
   internal static void OutputOrderResult(global::HP_Order* a0, global::H_ResultDestination a1) { }
+  internal static void OwnerTreeControlsCaches_Clear(global::std.pw* a0) { }
+  internal static global::std.pw* OwnerTreeControlsCaches_Create() { return (global::std.pw*)NativeHeap.Block(sizeof(global::std.pw)); }
+  internal static global::std.pz* OwnerTreeControlsCaches_Get(global::std.pw* a0, global::PermanentData* a1, global::std.da* a2) { return (global::std.pz*)NativeHeap.Block(sizeof(global::std.pz)); }
   internal static int PartnerType(string a0) { return default; }
   internal static void PermanentData_ClearGlobalSet() { }
+  internal static string PickAddress<T0>(T0 a0, string a1, string a2) { return default; }
   internal static global::H_DbId* PickArticleDbId(global::CCS_pt_type a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void PickArticleFromDb(global::H_VariableArticleExpression* a0) { }
   internal static string PickConstructionCode(string a0) { return default; }
   internal static int PickConstructionGlassFromDb(global::H_ConstructionDefinitionPane* a0) { return default; }
   internal static void PickDbTypIdFromDb(global::H_VariableDbTypIdExpression* a0) { }
+  internal static string PickLengthArticle<T0>(T0 a0, string a1) { return default; }
+  internal static string PickPalette<T0>(T0 a0, string a1) { return default; }
+  internal static string PickPieceArticle<T0>(T0 a0, string a1, bool a2) { return default; }
+  internal static string PickSurfaceFinish<T0>(T0 a0, string a1, string a2) { return default; }
   internal static void PickSurfaceFinishFromDb(global::H_VariableDbTypIdExpression* a0) { }
   internal static int PickSurfaceFinishFromDb(global::H_ConstructionDefinitionDoubleTypeId* a0) { return default; }
+  internal static int PieceArticleCount() { return default; }
+  internal static int PieceArticleGetType(global::HP_Article* a0) { return default; }
+  internal static void PieceArticleSetType(global::HP_Article* a0, byte a1) { }
+  internal static void PopulatePaletteListOfLengthArticle<T0>(T0 a0, global::H_DbId* a1) { }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
   internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
@@ -2270,11 +2355,13 @@ internal unsafe partial class Module1 {
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RestoreSessionJob(string a0) { }
+  internal static global::H_SpecificArticlePiece* RetrieveSpecificPiece(global::H_SpecificArticle* a0, global::H_DbId* a1) { return (global::H_SpecificArticlePiece*)NativeHeap.Block(sizeof(global::H_SpecificArticlePiece)); }
   internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void SaveConstructionToFile(global::H_Construction* a0, string a1) { }
   internal static bool SaveJob(void* a0) { return default; }
   internal static bool SaveJobItem(void* a0) { return default; }
+  internal static void Save__S_00020_Hpt_object(global::PtObject* a0) { }
   internal static global::H_ConstructionDefinitionConstructionArticle* SearchConstructionArticle(global::H_Construction* a0) { return (global::H_ConstructionDefinitionConstructionArticle*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionConstructionArticle)); }
   internal static global::H_ConstructionCalculation* SearchConstructionCalculation(global::H_Construction* a0) { return (global::H_ConstructionCalculation*)NativeHeap.Block(sizeof(global::H_ConstructionCalculation)); }
   internal static global::H_ConstructionCommand* SearchConstructionFramework(global::H_Construction* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
@@ -2304,9 +2391,22 @@ internal unsafe partial class Module1 {
   internal static void SetIsVariable(global::H_ValueExpression* a0, int a1) { }
   internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
+  internal static void SetPieceArticleDescription(global::HP_PieceArticleRoot* a0, string a1) { }
+  internal static void SetPieceArticleMesh(global::HP_PieceArticleRoot* a0, string a1) { }
+  internal static void SetPieceArticleWeight(global::HP_PieceArticleRoot* a0, double a1) { }
+  internal static void SetPriceOfPalette(global::H_PriceColumnList* a0, string a1, string a2, double a3) { }
   internal static void SetQuantToOrder(global::H_OrderArticle* a0, double a1, int a2) { }
+  internal static void SetSpecificCalculationVariable(global::H_SpecificArticleLength* a0, bool a1, string a2) { }
+  internal static string SetSpecificLengthArticle(global::H_SpecificArticleLength* a0, string a1) { return default; }
+  internal static void SetSpecificOrderCode(global::H_SpecificArticleItem* a0, string a1) { }
+  internal static void SetSpecificPalette(global::H_SpecificArticleLength* a0, int a1) { }
+  internal static string SetSpecificPieceArticle(global::H_SpecificArticlePiece* a0, string a1) { return default; }
+  internal static void SetSpecificPrice(global::H_SpecificArticleLength* a0, bool a1, double a2) { }
+  internal static string SetSpecificSurfaceFinish(global::H_SpecificArticleLength* a0, string a1) { return default; }
+  internal static void SetTypeClass(global::H_TypeReference* a0, global::NativeTypeInfo* a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
+  internal static void Set__S_00020HP_Job__Refa_H_Job(global::HP_Job* a0, global::H_Job* a1) { }
   internal static bool ShowIfcMetaDataSettings(global::H_Construction* a0, string a1, bool a2) { return default; }
   internal static double SolarProtection_GetBladesSpacing(global::boost.H_SolarProtection* a0) { return default; }
   internal static double SolarProtection_GetThickness(global::boost.H_SolarProtection* a0) { return default; }
@@ -2316,6 +2416,9 @@ internal unsafe partial class Module1 {
   internal static void SolarProtection_SetThickness(global::boost.H_SolarProtection* a0, double a1) { }
   internal static void SolarProtection_SetType(global::boost.H_SolarProtection* a0, global::E_SolarProtectionType a1) { }
   internal static double* SolarProtection_ThermalValue(global::boost.H_SolarProtection_ThermalData* a0, int a1) { return (double*)NativeHeap.Block(sizeof(double)); }
+  internal static int StaticsCountry_Count() { return default; }
+  internal static int StaticsCountry_GetId(int a0) { return default; }
+  internal static string StaticsCountry_GetName(int a0) { return default; }
   internal static bool StringToDouble(string a0, double* a1) { return default; }
   internal static void SwapBuffers(void* a0) { }
   internal static void TestFrameworkTypeReference(global::H_FrameworkTypeReference* a0, global::H_GenFramework* a1) { }
@@ -2350,9 +2453,14 @@ internal unsafe partial class Module1 {
   internal static void TidyYq(global::std.yq* a0) { }
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void TransferCountryCodes() { }
+  internal static void TransformPieceArticleView(void* a0, int a1, double a2, double a3, double a4) { }
   internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void Unlock__S_00020_Hpt_object__Refpf_PtLockSpec(global::PtObject* a0, global::PtLockSpec* a1) { }
   internal static bool UpdateConstruction(global::H_Construction* a0) { return default; }
   internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
+  internal static int VariableExpressionList_Count(global::H_VariableExpressionList* a0) { return default; }
+  internal static string VariableExpressionList_GetName(global::H_VariableExpressionList* a0, int a1) { return default; }
+  internal static string VariableExpressionList_GetValue(global::H_VariableExpressionList* a0, int a1) { return default; }
   internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
   internal static void __ehvec_dtor(void* a0, ulong a1, ulong a2, void* a3) { }
@@ -2384,6 +2492,7 @@ internal unsafe partial class Module1 {
   internal static void crr(void* a0) { }
   internal static void csj(void* a0, int a1, int a2) { }
   internal static void delete(long a0, ulong a1) { }
+  internal static void delete(void* a0, int a1) { }
   internal static void destroyDrawingHandle_native(global::H_Drawing* a0) { }
   internal static void destroy_PtObject(global::PtObject* a0, long a1) { }
   internal static void fck(void* a0) { }
@@ -2692,6 +2801,8 @@ internal unsafe partial class Module1 {
   internal static global::HM_SurfaceFinish* huo(global::HP_Surface* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::CCS_pt_type hus(global::H_ArticleExpression* a0) { return default; }
   internal static void hut(global::H_ArticleExpression* a0, global::CCS_pt_type a1) { }
+  internal static global::std.yz* hvj(global::std.yz* a0, global::std._Node_type a1, global::std._Node_flags a2) { return (global::std.yz*)NativeHeap.Block(sizeof(global::std.yz)); }
+  internal static global::std.zh* hvk(global::std.zh* a0, global::std._Node_flags a1) { return (global::std.zh*)NativeHeap.Block(sizeof(global::std.zh)); }
   internal static bool hvk(global::H_Choice8* a0) { return default; }
   internal static void hvm(global::H_Choice8* a0, int a1) { }
   internal static global::DbId* hvo(global::H_Choice8* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
@@ -2793,7 +2904,6 @@ internal unsafe partial class Module1 {
   internal static void* kze(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
   internal static double ldi(void* a0) { return default; }
   internal static double ldi(global::H_Price* a0) { return default; }
-  internal static void* ldv(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_Price* ldx(global::H_Price* a0) { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
   internal static void ler(global::H_DefinitionType* a0) { }
   internal static void lfh(global::std.H_DynamicSelection* a0) { }
@@ -2867,12 +2977,10 @@ internal unsafe partial class Module1 {
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
   internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
-  internal static void* nro(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static void nrq(global::H_CalculationSelection* a0, bool a1) { }
   internal static global::H_CostList* nrr(global::H_CalculationSelection* a0) { return (global::H_CostList*)NativeHeap.Block(sizeof(global::H_CostList)); }
   internal static void nrs(global::H_CalculationSelection* a0, int a1) { }
   internal static int nrt(global::H_CalculationSelection* a0, int a1, void* a2) { return default; }
-  internal static void* nru(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
   internal static bool nsu(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static void ntc(void* a0, bool a1) { }
   internal static void nu() { }
@@ -2924,7 +3032,7 @@ internal unsafe partial class Module1 {
   internal static int oei(global::HP_Job* a0) { return default; }
   internal static void oej(global::HP_Job* a0, int a1) { }
   internal static global::H_DxfConfig* ofd(global::H_Job* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }
-  internal static int ofj(global::H_JobItem* a0) { return default; }
+  internal static double ofj(global::H_JobItem* a0) { return default; }
   internal static double ofl(global::H_CostList* a0) { return default; }
   internal static int ofm(global::H_JobItem* a0) { return default; }
   internal static double ofo(global::H_PhaseItem* a0) { return default; }
@@ -3047,7 +3155,6 @@ internal unsafe partial class Module1 {
   internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
-  internal static global::H_LocalSourcing* qhm(global::H_SpecificArticle* a0) { return (global::H_LocalSourcing*)NativeHeap.Block(sizeof(global::H_LocalSourcing)); }
   internal static bool qkd(global::H_SpecificArticle* a0) { return default; }
   internal static void qlm() { }
   internal static void qnt(global::H_CalculationSelection* a0, bool a1) { }
@@ -3860,6 +3967,7 @@ internal static unsafe partial class NativeMethods {
   internal static void InitFlags32(void* a0, uint a1) { }
   internal static void InitPoint3D(global::H_Point3D* a0, double a1, double a2, double a3) { }
   internal static void InitializeFramePosition(void* a0) { }
+  internal static bool IsTypeClass(global::NativeTypeInfo* a0, int a1) { return default; }
   internal static void NativeScene_destruct(global::std.NativeScene* a0) { }
   internal static void OperatorDelete(void* a0, ulong a1) { }
   internal static void PrepareProfileList(global::PrivateImplementation* a0, int a1) { }
@@ -3870,8 +3978,12 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
+  internal static void SetTypeClass(global::NativeTypeInfo* a0, int a1, bool a2) { }
   internal static void Statics3DViewGenerator_UpdateZones(global::H_Statics3DViewGenerator* a0, global::H_WindLoadResultSerializer* a1, string a2) { }
   internal static void TranslateScene(global::PrivateImplementation* a0, int a1, int a2) { }
+  internal static int TypeClassCount(global::CCS_pt_type a0) { return default; }
+  internal static int TypeClassNumber(global::CCS_pt_type a0, int a1) { return default; }
+  internal static string TypeClassText(global::CCS_pt_type a0, int a1) { return default; }
   internal static void ZoomScene(global::PrivateImplementation* a0, double a1) { }
   internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
   internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
@@ -3939,8 +4051,10 @@ internal static unsafe partial class ProjectLink {
   internal static void delete(global::H_PieceArticle* a0, ulong a1) { }
   internal static void delete(global::H_PhaseItem* a0, ulong a1) { }
 }
-internal static unsafe partial class HN_ClipboardDrawingInformation {
-  internal static string GetKey() { return default; }
+internal static unsafe partial class Declares {
+  internal static global::DefinitionRecord* GetDefinitionRecord(global::H_DefinitionType* a0) { return (global::DefinitionRecord*)NativeHeap.Block(sizeof(global::DefinitionRecord)); }
+  internal static void I_RECORD_Init(global::DynVarPointer* a0) { }
+  internal static void I_RECORD_Init(global::InitValuePointer* a0) { }
 }
 internal static unsafe partial class H_Export {
   internal static void delete(global::H_DbId* a0, long a1) { }

@@ -156,8 +156,8 @@ internal unsafe partial class Module1
 // A set of split criteria: the articles it excludes and the suppliers it sends to.
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SplitOrderCriteriaItemSet { public H_DbIdList* m_pListExcludeArticle; public H_DbIdList* m_pListSupplier; }
 
-// The kind of a fixed glazing line: a glass, a metal sheet, or not yet known.
-public enum FixedGlazingType { UNDEFINED, GLASS, METAL_SHEET }
+// The kind of a fixed glazing: a glass (of a glass table), a metal sheet, a panel, or not yet known.
+public enum FixedGlazingType { UNDEFINED, GLASS, METAL_SHEET, FIXED_GLAZING_TYPE_PANEL, FIXED_GLAZING_TYPE_GLASSTABLE = GLASS }
 
 internal unsafe partial class Module1
 {

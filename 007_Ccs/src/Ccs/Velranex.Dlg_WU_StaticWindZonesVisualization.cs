@@ -151,5 +151,12 @@ namespace Ccs
 		{
 			Managed_Finalize();
 		}
+		// Frees the native view generator with the byte count it was made with.
+		private unsafe void Managed_Finalize()
+		{
+			if (_view != null)
+				NativeMethods.delete(_view, 116632ul);
+			_view = null;
+		}
 	}
 }
