@@ -5,9 +5,21 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
+using System.Windows.Forms;
 
 public static partial class Program
 {
+    // The start: the main window with its manager. The window's start-up (InitData) runs the licence
+    // check; with no licence it asks for an activation and, when that fails too, closes the window
+    // before it is shown, so Run is not reached.
+    [STAThread]
+    static void Main()
+    {
+        var w = new Ccs.Dlg_WF_Main(new HN_Manager());
+        if (!w.IsDisposed)
+            Application.Run(w);
+    }
+
     public sealed class MasterSettings
     {
         public bool DirectMode;

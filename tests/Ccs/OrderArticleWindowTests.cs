@@ -8,9 +8,7 @@ using Xunit;
 namespace Tests.Ccs
 {
     // The windows of an order's lines, over a line of the native order: a quantity typed in goes to
-    // the line and its prices follow; Cancel puts the line back as it was. The windows of 007_Ccs
-    // come into the build together, so until then the program holds no such type and the tests
-    // have nothing to run.
+    // the line and its prices follow; Cancel puts the line back as it was.
     public unsafe class OrderArticleWindowTests
     {
         private static readonly Assembly Program = typeof(HN_PermanentDataListItem).Assembly;

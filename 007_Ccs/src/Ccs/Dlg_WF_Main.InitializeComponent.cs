@@ -1208,8 +1208,6 @@ namespace Ccs
             this.MI_MenuEditEditMainGroup.Text = "Menu Edit Edit Main Group";
             this.MI_NewJobItemBySequence.Name = "MI_NewJobItemBySequence";
             this.MI_NewJobItemBySequence.Text = "New Job Item By Sequence";
-            this.lastSelectedRibonTabItem.Name = "lastSelectedRibonTabItem";
-            this.lastSelectedRibonTabItem.Text = "last Selected Ribon Tab Item";
             this._RB_Panel_File.Name = "_RB_Panel_File";
             this._RB_Category_File_2.Name = "_RB_Category_File_2";
             this._RB_Category_File_2.Text = "File 2";

@@ -5,8 +5,7 @@ using Xunit;
 
 namespace Tests.Ccs
 {
-    // The main window's start and two of its dialogs' rules. The 007 files come into the build
-    // together, so this file waits (.pending) until the cluster compiles; then rename it to .cs.
+    // The main window's start and two of its dialogs' rules.
     public class MainWindowTests
     {
         // The start as Program.Main does it: with the licence stand-in refusing, the licence check
@@ -17,7 +16,7 @@ namespace Tests.Ccs
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms)
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
                     if (form is global::Ccs.Dlg_WF_ActivateLicense activate)
                         activate.DialogResult = DialogResult.Cancel;
             };

@@ -6,9 +6,7 @@ using Xunit;
 namespace Tests.Ccs
 {
     // The edit form of a permanent-data object, as the object makes it (LocalForm): it shows the
-    // object's code and writes what is typed back into the object. The forms of 007_Ccs come into
-    // the build together, so until then the program holds no such type and the test has nothing to
-    // run.
+    // object's code and writes what is typed back into the object.
     public class EditFormTests
     {
         private static readonly Assembly Program = typeof(HN_PermanentDataListItem).Assembly;

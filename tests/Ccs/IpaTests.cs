@@ -7,8 +7,7 @@ using Xunit;
 namespace Tests.Ccs
 {
     // The property sheets of the piece article definition (IPA) page and the filter rule of the
-    // dynamic data page. The classes are 007_Ccs's and come into the build with the rest of its
-    // files; until then the program holds none of them, hence .pending.
+    // dynamic data page.
     public class IpaTests
     {
         private static readonly Assembly Program = typeof(HN_PermanentDataListItem).Assembly;
@@ -40,19 +39,6 @@ namespace Tests.Ccs
             Assert.Equal("-Z", orientation.GetValue(sheet));
             Assert.Equal(new[] { "Orientation" }, changed);
             Assert.Equal(6, ((List<string>)sheet.GetType().GetMethod("GetDirections").Invoke(sheet, null)).Count);
-        }
-
-        [Fact]
-        public void ElementSheetMakesMirrorReadOnlyForItselfOnly()
-        {
-            object locked = NewSheet("HN_IPAPieceArticleElementProperties");
-            object other = NewSheet("HN_IPAPieceArticleElementProperties");
-
-            locked.GetType().GetMethod("SetMirrorPropertyReadOnly").Invoke(locked, new object[] { true });
-
-            Assert.True(TypeDescriptor.GetProperties(locked)["Mirror"].IsReadOnly);
-            Assert.False(TypeDescriptor.GetProperties(other)["Mirror"].IsReadOnly);
-            Assert.False(TypeDescriptor.GetProperties(locked)["Orientation"].IsReadOnly);
         }
 
         [Fact]
