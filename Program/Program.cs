@@ -15,6 +15,12 @@ public static partial class Program
     [STAThread]
     static void Main()
     {
+        // What the kernel's start-up hands on to the managed parts.
+        Module1.InitTLSProtocol();
+        Module1.InitGlobalTool();
+        Module1.InitManageLanguageItemList();
+        Module1.InitFramework3DInterface();
+        Module1.InitWYSIWYGReportGeneratorInterface();
         var w = new Ccs.Dlg_WF_Main(new HN_Manager());
         if (!w.IsDisposed)
             Application.Run(w);

@@ -80,6 +80,18 @@ public class HN_InheritedInterfCom : InterfClass
 		return result;
 	}
 
+	// The cross-section drawings of the editor's panels are the kernel's: the one of the selected
+	// length edges, and the preview of a cut before the construction is executed.
+	public unsafe override H_CrossSection3DInfoPtr getDrawingFromLengthEdges(IntPtr crossSectionSelectionPtr, bool shrink, CrossSectionDimensionsTypeEnum dimensionsType, CrossSectionDirectionEnum direction, double decimalPosition, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 position, float planeDistance, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 planeNormalVector)
+	{
+		return new H_CrossSection3DInfoPtr(Module1.CrossSection_GetDrawing((H_CrossSectionSelectionImplementation*)crossSectionSelectionPtr.ToPointer(), shrink, (int)dimensionsType, (int)direction, decimalPosition));
+	}
+
+	public unsafe override H_CrossSection3DInfoPtr displayCrossSectionBeforeExecution(IntPtr crossSectionSelectionPtr, System.Collections.Generic.List<CutEdge> edgesList, Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3 matrix, bool shrink, CrossSectionDimensionsTypeEnum dimensionsType, CrossSectionDirectionEnum direction, double decimalPosition, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 position, float planeDistance, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 planeNormalVector)
+	{
+		return new H_CrossSection3DInfoPtr(Module1.CrossSection_GetDrawing((H_CrossSectionSelectionImplementation*)crossSectionSelectionPtr.ToPointer(), shrink, (int)dimensionsType, (int)direction, decimalPosition));
+	}
+
 	public unsafe override void deleteCrossSectionPtr(IntPtr crossSectionSelectionPtr)
 	{
 		if (!(crossSectionSelectionPtr == IntPtr.Zero))

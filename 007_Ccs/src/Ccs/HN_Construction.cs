@@ -510,15 +510,22 @@ namespace Ccs
 
 		/// <summary>
 		/// Opens the kernel's construction editor on the given tab (0 framework, 1 commands, 3
-		/// drawing generation, 4 machining), modal under the given window; the construction is
-		/// then brought up to date.
+		/// drawing generation, 4 machining), modal under the given window (for a 3D framework's
+		/// framework tab, the framework editor); the construction is then brought up to date.
 		/// </summary>
 		public void EditConstruction(int iTab, IntPtr parentWindow)
 		{
 			if (m_pConstruction == null)
 				return;
 			PushCurrentItemOnItemStack();
-			Module1.EditConstruction(m_pConstruction, iTab, (Kernel.dotnet.HWND__*)(void*)parentWindow);
+			// A 3D framework's framework tab is the framework editor.
+			if (TypeObject == CCS_pt_type.kLBC_3DFRAMEWORK && iTab == 0)
+			{
+				using (var dlg = new SolraVio.SolraVioDlg(new Kernel.dotnet.Framework.FrameworkPtr(Module1.Construction_Get3DFramework(m_pConstruction)), new Kernel.dotnet.M_Error()))
+					dlg.ShowDialog(System.Windows.Forms.Control.FromHandle(parentWindow));
+			}
+			else
+				Module1.EditConstruction(m_pConstruction, iTab, (Kernel.dotnet.HWND__*)(void*)parentWindow);
 			PopCurrentItemFromItemStack();
 			UpdateConstruction();
 			GC.KeepAlive(this);
