@@ -2961,7 +2961,6 @@ internal unsafe partial class Module1 {
   internal static char* nco(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void nd() { }
   internal static global::H_VariableExpressionList* ndh(global::H_Job* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
-  internal static bool nef(global::H_Construction* a0) { return default; }
   internal static void* neo() { return (void*)NativeHeap.Block(8); }
   internal static void nep(void* a0, bool a1) { }
   internal static void* @new(ulong a0) { return (void*)NativeHeap.Block(8); }

@@ -284,7 +284,9 @@ internal unsafe partial class Module1
 
 internal unsafe partial class Module1
 {
-    // The 3D framework of a construction: one block per construction, kept with it.
+    // The 3D framework of a construction: one block per construction, kept with it, so every
+    // construction of the stand-in has one.
+    internal static bool nef(H_Construction* construction) => construction != null;
     internal static H_3DFramework* Construction_Get3DFramework(H_Construction* construction) => (H_3DFramework*)RecordField(construction, "3DFramework", sizeof(H_3DFramework));
     // A cross-section drawing of the editor's panels: the stand-in has no profiles, so it is empty.
     internal static H_CrossSection3DInfo* CrossSection_GetDrawing(H_CrossSectionSelectionImplementation* selection, bool shrink, int dimensionsType, int direction, double decimalPosition) => (H_CrossSection3DInfo*)NativeHeap.Block(sizeof(H_CrossSection3DInfo));

@@ -510,16 +510,17 @@ namespace Ccs
 
 		/// <summary>
 		/// Opens the kernel's construction editor on the given tab (0 framework, 1 commands, 3
-		/// drawing generation, 4 machining), modal under the given window (for a 3D framework's
-		/// framework tab, the framework editor); the construction is then brought up to date.
+		/// drawing generation, 4 machining), modal under the given window (the framework tab of a
+		/// construction with a 3D framework is the framework editor); the construction is then
+		/// brought up to date.
 		/// </summary>
 		public void EditConstruction(int iTab, IntPtr parentWindow)
 		{
 			if (m_pConstruction == null)
 				return;
 			PushCurrentItemOnItemStack();
-			// A 3D framework's framework tab is the framework editor.
-			if (TypeObject == CCS_pt_type.kLBC_3DFRAMEWORK && iTab == 0)
+			// The framework tab of a construction with a 3D framework is the framework editor.
+			if (iTab == 0 && ExistsFramework())
 			{
 				using (var dlg = new SolraVio.SolraVioDlg(new Kernel.dotnet.Framework.FrameworkPtr(Module1.Construction_Get3DFramework(m_pConstruction)), new Kernel.dotnet.M_Error()))
 					dlg.ShowDialog(System.Windows.Forms.Control.FromHandle(parentWindow));

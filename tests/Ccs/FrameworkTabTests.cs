@@ -1,0 +1,34 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests.Ccs
+{
+    // The framework tab of a job item whose construction has a 3D framework: the item opens the
+    // framework editor (SolraVio) over that framework, modal, and takes the construction back.
+    [Collection("Dialogs")]
+    public class FrameworkTabTests
+    {
+        [Fact]
+        public void FrameworkTabOfAJobItemOpensTheFrameworkEditor()
+        {
+            HN_InheritedInterfCom.Init();
+            // The new item's framework is empty, and the editor's cross-section indicators of an
+            // empty model fail in its Load (a cylinder of no segments); the window opens all the same.
+            ThreadExceptionEventHandler ignore = (s, e) => { };
+            Application.ThreadException += ignore;
+            var item = new HN_Item(0, new HN_Manager());
+            Type shown = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => shown = shown ?? Application.OpenForms.Cast<Form>().Select(f => f.GetType()).FirstOrDefault(t => t == typeof(SolraVio.SolraVioDlg));
+            timer.Start();
+            using (new Servers.Dialogs())
+                item.EditConstruction(0, IntPtr.Zero);
+            timer.Stop();
+            Application.ThreadException -= ignore;
+            Assert.Equal(typeof(SolraVio.SolraVioDlg), shown);
+        }
+    }
+}
