@@ -10,7 +10,7 @@ using IPAExpressionDouble = HN_IPAExpressionDouble;
 /// PropertyGridに様々な付加価値を付けるためのモジュールです。
 /// </summary>
 /// <remarks>このファイルの文字コードはShift-JIS(MS932)に設定してください。</remarks>
-internal class HN_Variable
+public class HN_Variable
 {
     /// <summary>整数値。</summary>
     private int _integerValue;

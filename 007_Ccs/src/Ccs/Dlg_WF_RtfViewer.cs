@@ -13,7 +13,7 @@ namespace Ccs
     /// <summary>
     /// Dialogo per visualizzazione messaggi rtf con interfaccia comune
     /// </summary>
-    public class Dlg_WF_RtfViewer : Form
+    public partial class Dlg_WF_RtfViewer : Form
     {
 
         private Button _saveButton;

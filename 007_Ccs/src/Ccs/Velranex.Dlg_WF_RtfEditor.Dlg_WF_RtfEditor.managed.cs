@@ -12,7 +12,7 @@ using Kernel.dotnet.Translation;
 
 namespace Ccs
 {
-	public class Dlg_WF_RtfEditor : System.Windows.Forms.Form
+	public partial class Dlg_WF_RtfEditor : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// The success flag lets the finally block dispose the partly built form when any step
