@@ -2240,7 +2240,6 @@ internal unsafe partial class Module1 {
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
   internal static bool HasOwnCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
   internal static bool HasOwnPrice(global::H_SpecificArticleLength* a0) { return default; }
-  internal static string Help_GetText(global::H_Help* a0) { return default; }
   internal static bool ImportAdditionalArticlesFromExcel(global::H_Construction* a0, string a1) { return default; }
   internal static void ImportAscii() { }
   internal static void ImportCountryCodes() { }

@@ -34,13 +34,6 @@ namespace Ccs
         [return: MarshalAs(UnmanagedType.Bool)]
         private static extern bool HideCaret(IntPtr hWnd);
 
-        /// <summary>Shows the kernel's help text (RTF or plain).</summary>
-        public unsafe Dlg_WF_RtfViewer(H_Help* help)
-        {
-            InitializeComponent();
-            SetText(Module1.Help_GetText(help) ?? string.Empty);
-        }
-
         public string MergeRTFStrings(List<string> rtfStrings)
         {
             _richTextBox.Clear();

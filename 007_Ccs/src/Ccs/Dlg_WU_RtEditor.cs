@@ -20,7 +20,6 @@ namespace Ccs
         private bool m_bRT_CommentsChanged;
         private bool m_bSet_RT_CommentsChanged;
         private unsafe HP_FormLanguageText* _language;
-        internal unsafe HP_FormLanguageText* LanguageText { set { _language = value; } }
         private HN_Manager m_pManager;
         private Panel m_psplitContainer;
         private bool m_bEvent;

@@ -42,13 +42,6 @@ namespace Ccs
 		}
 
 
-		/// <summary>Edits a form's text in the languages of the kernel's language text.</summary>
-		public unsafe Dlg_WF_RtfEditor(HP_FormLanguageText* languageText) : this(null, Module1.FormLanguageText_Text((std.HP_FormLanguageText*)languageText, 0), null)
-		{
-			wuRtEditor.LanguageText = (std.HP_FormLanguageText*)languageText;
-		}
-
-
 		public string GetRemark()
 		{
 			string result = wuRtEditor.GetRemark();
