@@ -2007,6 +2007,7 @@ internal unsafe partial class Module1 {
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemRealVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetTypeClass(global::H_TypeReference* a0) { return (void*)NativeHeap.Block(8); }
+  internal static global::H_TypeReference* GetTypeReference(global::H_FrameworkTypeReference* a0) { return (global::H_TypeReference*)NativeHeap.Block(sizeof(global::H_TypeReference)); }
   internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
   internal static uint GetYear(global::H_Date* a0) { return default; }

@@ -497,12 +497,6 @@ internal unsafe partial class Module1
     }
 }
 
-// The type reference of a framework's type reference (Module1.ShowTypeRefClass) as its block.
-internal unsafe partial class Module1
-{
-    internal static H_TypeReference* GetTypeReference(H_FrameworkTypeReference* frameworkTypeReference) { return (H_TypeReference*)NativeHeap.Block(sizeof(H_TypeReference)); }
-}
-
 // The title and text of a help of the kernel (the RTF viewer shows them), and the native text of a
 // form language text with its value (the RTF editor edits it): the native texts are opaque here,
 // so a help has no title or text and a form text's value is empty.
