@@ -151,5 +151,17 @@ namespace Ccs
 		{
 			Managed_Finalize();
 		}
+		// The view generator goes with the block it was built in (the size given to new); the
+		// serializer belongs to its wrapper.
+		private unsafe void Managed_Finalize()
+		{
+			if (_view != null)
+			{
+				NativeMethods.delete(_view, 116632ul);
+				_view = null;
+			}
+			_serializer = null;
+			_wSerializer = null;
+		}
 	}
 }
