@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -15,20 +14,23 @@ namespace Tests.Ccs
         public void FrameworkTabOfAJobItemOpensTheFrameworkEditor()
         {
             HN_InheritedInterfCom.Init();
+            var item = new HN_Item(0, new HN_Manager());
             // The new item's framework is empty, and the editor's cross-section indicators of an
             // empty model fail in its Load (a cylinder of no segments); the window opens all the same.
             ThreadExceptionEventHandler ignore = (s, e) => { };
             Application.ThreadException += ignore;
-            var item = new HN_Item(0, new HN_Manager());
-            Type shown = null;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) => shown = shown ?? Application.OpenForms.Cast<Form>().Select(f => f.GetType()).FirstOrDefault(t => t == typeof(SolraVio.SolraVioDlg));
-            timer.Start();
-            using (new Servers.Dialogs())
-                item.EditConstruction(0, IntPtr.Zero);
-            timer.Stop();
-            Application.ThreadException -= ignore;
-            Assert.Equal(typeof(SolraVio.SolraVioDlg), shown);
+            try
+            {
+                using (var dialogs = new Servers.Dialogs())
+                {
+                    item.EditConstruction(0, IntPtr.Zero);
+                    Assert.Contains("__Infill 3DFramework", dialogs.Texts);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= ignore;
+            }
         }
     }
 }
