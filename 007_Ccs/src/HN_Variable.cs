@@ -477,6 +477,16 @@ public class HN_Variable
         {
             _variableList = variableList;
         }
+        /// <summary>A condition's value is a bool: "0"/"1" or true/false as written, any other text a
+        /// formula over the IPA variables that the kernel evaluates (not zero is true).</summary>
+        protected override unsafe object Interpret(string input)
+        {
+            bool value;
+            if (bool.TryParse(input, out value)) return value;
+            if (input == "0" || input == "1") return input == "1";
+            if (_variableList != null && input != null) return Native.EvaluateIPAExpression(_variableList, input) != 0.0;
+            return _value is bool ? _value : false;
+        }
     }
     #endregion
 

@@ -54,6 +54,18 @@ namespace Tests.Ccs
             Assert.Equal(2.5, value.GetValue(expression));
         }
 
+        [Fact]
+        public void ConditionExpressionReadsItsTextAsABool()
+        {
+            object condition = Activator.CreateInstance(Program.GetType("IPAExpressionBoolean", true));
+            PropertyInfo value = condition.GetType().GetProperty("Value", typeof(bool));
+
+            condition.GetType().GetMethod("SetAndInterpret").Invoke(condition, new object[] { "1" });
+            Assert.True((bool)value.GetValue(condition));
+            condition.GetType().GetProperty("Text").SetValue(condition, "false");
+            Assert.False((bool)value.GetValue(condition));
+        }
+
         [Theory]
         [InlineData("", true)]
         [InlineData("1,3-5;8", true)]
