@@ -332,6 +332,11 @@ namespace Ccs
             m_DxfViewControl.Dock = DockStyle.Fill;
             m_DxfViewControl.Click += DxfViewControl_Click;
             panel2DDXF.Controls.Add(m_DxfViewControl);
+            // The article's definition page: panel_IPA holds it, and its tab pages join the article's tabs.
+            Dlg_WU_IPA ipa = new Dlg_WU_IPA(m_p_HN_PieceArticle, m_pManager) { Dock = DockStyle.Fill };
+            panel_IPA.Controls.Add(ipa);
+            while (ipa.MainTabPages().Count > 0)
+                tabControl2.TabPages.Add(ipa.MainTabPages()[0]);
         }
 
         /// <summary>The technical data's edit menu takes the rich text editor's captions.</summary>
@@ -816,6 +821,7 @@ namespace Ccs
         {
             DisposeUnmanagedResources();
             m_ImagePreview?.Dispose();
+            panel_IPA.Dispose();
             components?.Dispose();
         }
 
