@@ -15,7 +15,6 @@ namespace Ccs
             m_p_HN_PieceArticle = aPieceArticle;
             m_pManager = aManager;
             InitializeComponent();
-            Translate();
             H_Error* error = HError();
             if (InitializeDefinitionTabPageElements(error) == -1)
                 ShowIpaErrors(error);
@@ -1881,6 +1880,9 @@ namespace Ccs
             this.dataGridViewTextBoxColumn5.DataPropertyName = "Expression";
             this.dataGridViewTextBoxColumn6.DataPropertyName = "Value";
             this.dataGridViewTextBoxColumn6.ReadOnly = true;
+            this.dataGridViewDefinitionMechanicalProperties.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewDefinitionTreatments.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewPieceArticleElements.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewDefinitionVariables.ContextMenuStrip = this.contextMenuStripDefinitionVariables;
             this.dataGridViewDefinitionMechanicalProperties.ContextMenuStrip = this.contextMenuStripMechanicalProperties;
             this.dataGridViewPieceArticleElements.ContextMenuStrip = this.contextMenuStripElement;
