@@ -338,11 +338,6 @@ namespace Ccs
             this.contextMenuStripTreatment.SuspendLayout();
             this.SuspendLayout();
             //
-            // this
-            //
-            this.Controls.Add(this.Content);
-            this.Controls.Add(this.Header);
-            //
             // tabControlMain
             //
             this.tabControlMain.Name = "tabControlMain";
@@ -464,7 +459,6 @@ namespace Ccs
             //
             this.tableLayoutPanelIPAVariablesSecondary.Name = "tableLayoutPanelIPAVariablesSecondary";
             this.tableLayoutPanelIPAVariablesSecondary.Dock = DockStyle.Fill;
-            this.tableLayoutPanelIPAVariablesSecondary.AutoSize = true;
             this.tableLayoutPanelIPAVariablesSecondary.Controls.Add(this.tableLayoutPanelBlocks);
             //
             // panelTemplate
@@ -750,7 +744,6 @@ namespace Ccs
             //
             this.tableLayoutPanelProfileConfigurationMain.Name = "tableLayoutPanelProfileConfigurationMain";
             this.tableLayoutPanelProfileConfigurationMain.Dock = DockStyle.Fill;
-            this.tableLayoutPanelProfileConfigurationMain.AutoSize = true;
             this.tableLayoutPanelProfileConfigurationMain.Controls.Add(this.tableLayoutPanelProfConf);
             this.tableLayoutPanelProfileConfigurationMain.Controls.Add(this.tableLayoutPanelProfileConfigurationFrame);
             this.tableLayoutPanelProfileConfigurationMain.Controls.Add(this.tableLayoutPanelProfileConfigurationSash);
@@ -761,7 +754,7 @@ namespace Ccs
             //
             this.tableLayoutPanelProfileConfigurationFrame.Name = "tableLayoutPanelProfileConfigurationFrame";
             this.tableLayoutPanelProfileConfigurationFrame.Dock = DockStyle.Fill;
-            this.tableLayoutPanelProfileConfigurationFrame.AutoSize = true;
+            this.tableLayoutPanelProfileConfigurationFrame.ColumnCount = 4;
             this.tableLayoutPanelProfileConfigurationFrame.Controls.Add(this.frameLeftSide);
             this.tableLayoutPanelProfileConfigurationFrame.Controls.Add(this.frameTopSide);
             this.tableLayoutPanelProfileConfigurationFrame.Controls.Add(this.frameRightSide);
@@ -771,7 +764,7 @@ namespace Ccs
             //
             this.tableLayoutPanelProfileConfigurationSash.Name = "tableLayoutPanelProfileConfigurationSash";
             this.tableLayoutPanelProfileConfigurationSash.Dock = DockStyle.Fill;
-            this.tableLayoutPanelProfileConfigurationSash.AutoSize = true;
+            this.tableLayoutPanelProfileConfigurationSash.ColumnCount = 4;
             this.tableLayoutPanelProfileConfigurationSash.Controls.Add(this.sashLeftSide);
             this.tableLayoutPanelProfileConfigurationSash.Controls.Add(this.sashTopSide);
             this.tableLayoutPanelProfileConfigurationSash.Controls.Add(this.sashRightSide);
@@ -950,7 +943,7 @@ namespace Ccs
             //
             this.tableLayoutPanelProfConf.Name = "tableLayoutPanelProfConf";
             this.tableLayoutPanelProfConf.Dock = DockStyle.Fill;
-            this.tableLayoutPanelProfConf.AutoSize = true;
+            this.tableLayoutPanelProfConf.ColumnCount = 2;
             this.tableLayoutPanelProfConf.Controls.Add(this.labelProfileId);
             this.tableLayoutPanelProfConf.Controls.Add(this.panelProfileId);
             this.tableLayoutPanelProfConf.Controls.Add(this.labelSelectedProfileId);
@@ -1100,7 +1093,6 @@ namespace Ccs
             //
             this.tableLayoutPanelBlocks.Name = "tableLayoutPanelBlocks";
             this.tableLayoutPanelBlocks.Dock = DockStyle.Fill;
-            this.tableLayoutPanelBlocks.AutoSize = true;
             this.tableLayoutPanelBlocks.Controls.Add(this.appendLine);
             this.tableLayoutPanelBlocks.Controls.Add(this.insertLine);
             this.tableLayoutPanelBlocks.Controls.Add(this.deleteLine);
@@ -1198,7 +1190,6 @@ namespace Ccs
             //
             this.tableLayoutPanelTreatments.Name = "tableLayoutPanelTreatments";
             this.tableLayoutPanelTreatments.Dock = DockStyle.Fill;
-            this.tableLayoutPanelTreatments.AutoSize = true;
             this.tableLayoutPanelTreatments.Controls.Add(this.dataGridViewDefinitionTreatments);
             this.tableLayoutPanelTreatments.Controls.Add(this.buttonShowAllTreatments);
             this.tableLayoutPanelTreatments.Controls.Add(this.buttonHideAllTreatments);
@@ -1231,7 +1222,6 @@ namespace Ccs
             //
             this.tableLayoutPanelSubArticles.Name = "tableLayoutPanelSubArticles";
             this.tableLayoutPanelSubArticles.Dock = DockStyle.Fill;
-            this.tableLayoutPanelSubArticles.AutoSize = true;
             this.tableLayoutPanelSubArticles.Controls.Add(this.treeViewDefinitionSubArticles);
             this.tableLayoutPanelSubArticles.Controls.Add(this.buttonShowAllSubArticles);
             this.tableLayoutPanelSubArticles.Controls.Add(this.buttonHideAllSubArticles);
@@ -1253,6 +1243,7 @@ namespace Ccs
             this.tableLayoutPanelGeneralProperties.Name = "tableLayoutPanelGeneralProperties";
             this.tableLayoutPanelGeneralProperties.Dock = DockStyle.Top;
             this.tableLayoutPanelGeneralProperties.AutoSize = true;
+            this.tableLayoutPanelGeneralProperties.ColumnCount = 2;
             this.tableLayoutPanelGeneralProperties.Controls.Add(this.tableLayoutPanelQuantity);
             this.tableLayoutPanelGeneralProperties.Controls.Add(this.groupBoxDefinitionTreatmentInsertDirection);
             //
@@ -1555,7 +1546,7 @@ namespace Ccs
             //
             this.tableLayoutPanelQuantity.Name = "tableLayoutPanelQuantity";
             this.tableLayoutPanelQuantity.Dock = DockStyle.Fill;
-            this.tableLayoutPanelQuantity.AutoSize = true;
+            this.tableLayoutPanelQuantity.ColumnCount = 2;
             this.tableLayoutPanelQuantity.Controls.Add(this.labelQuatity);
             this.tableLayoutPanelQuantity.Controls.Add(this.textBoxQuantity);
             //
@@ -1667,7 +1658,6 @@ namespace Ccs
             //
             this.tableLayoutPanelDxfVariables.Name = "tableLayoutPanelDxfVariables";
             this.tableLayoutPanelDxfVariables.Dock = DockStyle.Fill;
-            this.tableLayoutPanelDxfVariables.AutoSize = true;
             this.tableLayoutPanelDxfVariables.Controls.Add(this.tableLayoutPanelLoadDXF);
             this.tableLayoutPanelDxfVariables.Controls.Add(this.dataGridViewDefinitionVariables);
             this.tableLayoutPanelDxfVariables.Controls.Add(this.panelButtonsIPAVariable);
@@ -1781,7 +1771,7 @@ namespace Ccs
             //
             this.tableLayoutPanelAlternative.Name = "tableLayoutPanelAlternative";
             this.tableLayoutPanelAlternative.Dock = DockStyle.Fill;
-            this.tableLayoutPanelAlternative.AutoSize = true;
+            this.tableLayoutPanelAlternative.ColumnCount = 2;
             this.tableLayoutPanelAlternative.Controls.Add(this.textBoxMirroredAlternative);
             this.tableLayoutPanelAlternative.Controls.Add(this.ButtonSelectAlternative);
             this.tableLayoutPanelAlternative.Controls.Add(this.labelLoadAlterArt);
@@ -1837,7 +1827,7 @@ namespace Ccs
             //
             this.tableLayoutPanelLoadDXF.Name = "tableLayoutPanelLoadDXF";
             this.tableLayoutPanelLoadDXF.Dock = DockStyle.Fill;
-            this.tableLayoutPanelLoadDXF.AutoSize = true;
+            this.tableLayoutPanelLoadDXF.ColumnCount = 2;
             this.tableLayoutPanelLoadDXF.Controls.Add(this.textBoxDxfFileName);
             this.tableLayoutPanelLoadDXF.Controls.Add(this.buttonLoadDxf);
             //
@@ -1845,7 +1835,6 @@ namespace Ccs
             //
             this.tableLayoutPanelButtonsIPAVariable.Name = "tableLayoutPanelButtonsIPAVariable";
             this.tableLayoutPanelButtonsIPAVariable.Dock = DockStyle.Fill;
-            this.tableLayoutPanelButtonsIPAVariable.AutoSize = true;
             this.tableLayoutPanelButtonsIPAVariable.Controls.Add(this.buttonResetAllVariables);
             //
             // contextMenuStripSubArticle
@@ -1911,6 +1900,8 @@ namespace Ccs
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.Name = "Dlg_WU_IPA";
             this.Size = new Size(1034, 701);
+            this.Controls.Add(this.Content);
+            this.Controls.Add(this.Header);
             this.contextMenuStripTreatment.ResumeLayout(false);
             this.contextMenuStripSubArticle.ResumeLayout(false);
             this.tableLayoutPanelButtonsIPAVariable.ResumeLayout(false);
