@@ -1535,6 +1535,11 @@ namespace Ccs
             this.IL30x28.ImageSize = new Size(30, 28);
             this.IL30x28.ColorDepth = ColorDepth.Depth32Bit;
             this.PermanentDataIcons.ColorDepth = ColorDepth.Depth32Bit;
+            // Blank placeholders: the art of the window's image lists is not in the commit (the
+            // program reads up to index 77).
+            foreach (ImageList list in new[] { IL16x16, IL20x20, IL22x20, IL24x24, IL30x28, PermanentDataIcons })
+                for (int i = 0; i < 80; i++)
+                    list.Images.Add(new Bitmap(list.ImageSize.Width, list.ImageSize.Height));
 
             // handlers
             // The permanent-data buttons: each Tag holds its CCS_pt_type as an integer string, which
