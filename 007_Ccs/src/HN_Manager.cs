@@ -159,6 +159,7 @@ public unsafe partial class HN_Manager : IDisposable
 
     public void SelectNodeFromObject(HN_EditedObject item, bool edit)
     {
+        if (TreeViewGroup == null) return;
         var node = SearchNode(TreeViewGroup.Nodes, item, null);
         SelectNode(node);
         if (node != null && edit) EditCurrentObject();
@@ -425,16 +426,20 @@ public unsafe partial class HN_Manager : IDisposable
 
     public void DeleteSelectedPD() { foreach (var item in GetSelectionAsFlatList()) DeleteObject(item); }
 
-    /// <summary>Deletes the orders; with unsplit, a split order's sub-orders go and the order stays.</summary>
+    /// <summary>Deletes the orders; with unsplit, a split order's sub-orders go and the order stays, no longer split (an order that can't be unsplit stays as it is).</summary>
     public void DeleteOrders(OrderList orders, bool unsplit)
     {
         var list = new List<HN_Order>();
         for (int i = 0; i < orders.Count(); i++) list.Add(orders[i]);
         foreach (HN_Order order in list)
         {
-            if (unsplit && order.IsUnSplitPossible())
-                foreach (var sub in order.SplittedOrdersArray.Select(o => o.Order).Where(o => o != null).ToList()) DeleteObject(sub);
-            else DeleteObject(order);
+            if (!unsplit) DeleteObject(order);
+            else if (order.IsUnSplitPossible())
+            {
+                foreach (var sub in order.SplittedOrdersArray.Select(o => o.Order).Where(o => o != null && o != order).ToList()) DeleteObject(sub);
+                order.SplittedOrdersArray.Clear();
+                order.SplitOrderType = SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT;
+            }
         }
     }
 

@@ -2290,7 +2290,6 @@ internal unsafe partial class Module1 {
   internal static void Job_SetCustomerID(global::H_Job* a0, string a1) { }
   internal static int LengthArticleCount() { return default; }
   internal static void LoadAutoSave(void* a0, string a1, global::System.DateTime a2) { }
-  internal static bool LoadConstructionFromFile(global::H_Construction* a0, string a1) { return default; }
   internal static global::ATL.ATLSTRINGRESOURCEIMAGE* LoadStringResourceImage(global::HINSTANCE__* a0, void* a1, uint a2) { return (global::ATL.ATLSTRINGRESOURCEIMAGE*)NativeHeap.Block(sizeof(global::ATL.ATLSTRINGRESOURCEIMAGE)); }
   internal static void LocalSourcing_Set(global::H_LocalSourcing* a0, string a1, string a2) { }
   internal static void MirrorPieceArticleView(void* a0, int a1, bool a2) { }
@@ -2357,7 +2356,6 @@ internal unsafe partial class Module1 {
   internal static global::H_SpecificArticlePiece* RetrieveSpecificPiece(global::H_SpecificArticle* a0, global::H_DbId* a1) { return (global::H_SpecificArticlePiece*)NativeHeap.Block(sizeof(global::H_SpecificArticlePiece)); }
   internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
-  internal static void SaveConstructionToFile(global::H_Construction* a0, string a1) { }
   internal static bool SaveJob(void* a0) { return default; }
   internal static bool SaveJobItem(void* a0) { return default; }
   internal static void Save__S_00020_Hpt_object(global::PtObject* a0) { }

@@ -90,7 +90,7 @@ namespace CcsMFC2CLR
 // records. The records are opaque blocks here: what is set on one is kept beside it, by its
 // address, and read back from there; what was never set reads as zero. A price keeps its value in
 // its own block.
-internal static unsafe class NativeRecordValues
+internal static unsafe partial class NativeRecordValues
 {
     private static readonly System.Collections.Generic.Dictionary<System.Tuple<System.IntPtr, string>, object> values =
         new System.Collections.Generic.Dictionary<System.Tuple<System.IntPtr, string>, object>();

@@ -1,5 +1,6 @@
 // The job's own creation commands that the manager passes on from the main window (new job item,
-// new phase, replace an item): each new object is made empty by HN_EditedObjectFactory, numbered
+// new phase, replace an item): each new object is made empty by HN_EditedObjectFactory (a new job
+// item from a file takes its construction from the file), numbered
 // from the job's list, put at the end of the job, written to the job's record and opened for
 // editing, where the user chooses its construction. A replacement keeps the replaced item's
 // number and place.
@@ -11,6 +12,9 @@ namespace Ccs
         {
             HN_Item item = (HN_Item)HN_EditedObjectFactory.CreateInstance(CCS_pt_type.CCS_PT_JOB_ITEM, m_pManager);
             item.JobParent = this;
+            // from a file: the item's construction is read from the file that the user picks
+            if (mode == E_OBJECT_CREATION_MODE.OCM_FROM_FILE && !item.LoadItemFromFile(false))
+                return;
             item.ItemNumber = JobItemList.GetMaxJobItemNumber();
             Append(item, GetLastChildIndex() + 1);
             item.WritePropertyToCCSObject();
