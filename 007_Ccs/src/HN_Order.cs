@@ -399,9 +399,8 @@ public partial class HN_Order : HN_EditedObject
                     while (true)
                     {
                         HN_Order hN_Order = this.m_pManager.CurrentList.op_Subscript(num) as HN_Order;
-                        // The as cast gives null for list items that are not orders, and hN_Order
-                        // is then read without a null test.
-                        if (hN_Order.m_rParentIdCode.Code == this.Code && hN_Order != this && hN_Order.e_SplitOrderType == SPLIT_ORDER_TYPE_T.SPLITTED && (hN_Order.m_bIsAlreadyProcessed || hN_Order.m_bIsPartOfAccumOrder))
+                        // Items of the list that are not orders are passed over.
+                        if (hN_Order != null && hN_Order.m_rParentIdCode.Code == this.Code && hN_Order != this && hN_Order.e_SplitOrderType == SPLIT_ORDER_TYPE_T.SPLITTED && (hN_Order.m_bIsAlreadyProcessed || hN_Order.m_bIsPartOfAccumOrder))
                         {
                             break;
                         }

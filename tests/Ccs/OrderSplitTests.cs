@@ -5,8 +5,9 @@ using Xunit;
 
 namespace Tests.Ccs
 {
-    // An order's split undone as the main window's Unsplit order command does it: the orders that the
-    // split made are deleted, the order stays and is no longer split. (The split window itself holds
+    // An order's split undone as the main window's Unsplit order command does it (among the other
+    // permanent data of the list): the orders that the split made are deleted, the order stays and
+    // is no longer split. (The split window itself holds
     // a WPF progress window, which Mono can't load, so the test starts from what its Yes leaves:
     // the order the original of the split, a new SPLITTED order beside it.)
     [Collection("Dialogs")]
@@ -16,6 +17,7 @@ namespace Tests.Ccs
         public void SplitOrderIsUnsplit()
         {
             var manager = new HN_Manager();
+            manager.CreatePermanentData(CCS_pt_type.pt_glass_flat, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
             HN_Order order = NewOrder(manager);
             DateTime now = DateTime.Now;
             var part = new HN_Order(order.Code + "-1", order.Code, order.Description, now, now, default(DateTime), default(DateTime), "", "", manager, "", 0);
