@@ -17,7 +17,7 @@ namespace Tests.Frame
         [Fact]
         public void DoWorkRunsTheWorkBesideTheModalWindowAndReturnsWhenItEnds()
         {
-            int uiThread = 0, workThread = 0;
+            int uiThread = 0, workThread = 0, openForms = Application.OpenForms.Count;
             bool returned = false;
             var data = new ProgressBarThreadHandleData { Title = "Static3D" };
             var ui = new Thread(() =>
@@ -36,7 +36,7 @@ namespace Tests.Frame
             Assert.True(returned);
             Assert.NotEqual(0, workThread);
             Assert.NotEqual(uiThread, workThread);
-            Assert.Equal(0, Application.OpenForms.Count);
+            Assert.Equal(openForms, Application.OpenForms.Count);
         }
     }
 }
