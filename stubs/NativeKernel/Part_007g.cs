@@ -1,7 +1,8 @@
 // Stands in for the native C++ kernel's files of a job item's construction (007_Ccs's "save job item
-// in file" and "new job item / replace from file"). The kernel itself is not rebuilt: the file holds
-// the construction record's bytes and its plain values (texts, numbers, flags), and loading puts them
-// back into the record. A file that is missing or not such a file is not read (false).
+// in file" and "new job item / replace from file") and of a job (the main window's "save / load job
+// to file"). The kernel itself is not rebuilt: the file holds the record's bytes and its plain values
+// (texts, numbers, flags), and loading puts them back into the record. A file that is missing or not
+// such a file is not read (false).
 #pragma warning disable
 using System;
 using System.Globalization;
@@ -25,12 +26,20 @@ internal unsafe partial class Module1
 {
     private const string ConstructionFileMark = "H_Construction";
 
-    internal static void SaveConstructionToFile(H_Construction* a0, string a1)
+    internal static void SaveConstructionToFile(H_Construction* a0, string a1) { SaveRecordToFile(a0, sizeof(H_Construction), ConstructionFileMark, a1); }
+
+    internal static bool LoadConstructionFromFile(H_Construction* a0, string a1) { return LoadRecordFromFile(a0, sizeof(H_Construction), ConstructionFileMark, a1); }
+
+    internal static void SaveJobToFile(H_Job* job, string path) { SaveRecordToFile(job, sizeof(H_Job), "H_Job", path); }
+
+    internal static bool LoadJobFromFile(H_Job* job, string path) { return LoadRecordFromFile(job, sizeof(H_Job), "H_Job", path); }
+
+    private static void SaveRecordToFile(void* a0, int size, string mark, string a1)
     {
         using (var writer = new BinaryWriter(File.Create(a1)))
         {
-            writer.Write(ConstructionFileMark);
-            for (int i = 0; i < sizeof(H_Construction); i++) writer.Write(((byte*)a0)[i]);
+            writer.Write(mark);
+            for (int i = 0; i < size; i++) writer.Write(((byte*)a0)[i]);
             var plain = NativeRecordValues.Plain(a0);
             writer.Write(plain.Count);
             foreach (var value in plain)
@@ -42,16 +51,16 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static bool LoadConstructionFromFile(H_Construction* a0, string a1)
+    private static bool LoadRecordFromFile(void* a0, int size, string mark, string a1)
     {
         if (!File.Exists(a1)) return false;
         try
         {
             using (var reader = new BinaryReader(File.OpenRead(a1)))
             {
-                if (reader.ReadString() != ConstructionFileMark) return false;
-                byte[] bytes = reader.ReadBytes(sizeof(H_Construction));
-                if (bytes.Length != sizeof(H_Construction)) return false;
+                if (reader.ReadString() != mark) return false;
+                byte[] bytes = reader.ReadBytes(size);
+                if (bytes.Length != size) return false;
                 var values = new System.Collections.Generic.List<System.Tuple<string, object>>();
                 for (int n = reader.ReadInt32(); n > 0; n--)
                 {
