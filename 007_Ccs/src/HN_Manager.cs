@@ -314,19 +314,35 @@ public unsafe partial class HN_Manager : IDisposable
     }
 
     // ---------------------------------------------------------------- creation and deletion
-    /// <summary>Creates a new object of the type, lists it and puts its node in the tree; null when the type has no object.</summary>
+    /// <summary>Creates a new object of the type (a form text in the report modes), lists it and puts its node in the tree; null when the type has no object.</summary>
     public HN_TreeNode CreatePermanentData(CCS_pt_type type, E_OBJECT_CREATION_MODE mode, string name = "")
     {
-        HN_EditedObject item = NewObject(type, name ?? "");
+        HN_EditedObject item = NewObject(type, mode, name ?? "");
         if (item == null) return null;
+        // The kernel makes the new record of the type, which the object then opens and edits.
+        if (item.GetHPObject() == null) item.SetHPObject(Module1.CreateTypedCCSPtObject(type, null));
         return AddToTree(item);
     }
 
-    private HN_EditedObject NewObject(CCS_pt_type type, string name)
+    private HN_EditedObject NewObject(CCS_pt_type type, E_OBJECT_CREATION_MODE mode, string name)
     {
         string code = NextCode(type);
+        // The report creation modes make a form text: a WYSIWYG report or an ASCII form.
+        if (mode == E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG || mode == E_OBJECT_CREATION_MODE.E_OCM_ASCII)
+            return new HN_FormLanguageText(code, name, mode == E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG, this);
         switch (type)
         {
+            case CCS_pt_type.pt_Job: return new HN_Job(code, name, this);
+            case CCS_pt_type.pt_group: return new HN_Group(code, name, "", this);
+            case CCS_pt_type.pt_PieceArticle: return new HN_PieceArticle(code, name, CCS_pt_type.CCS_PT_PIECE_ARTICLE, this);
+            case CCS_pt_type.SolarProtection: return new HN_SolarProtection(code, name, this);
+            case CCS_pt_type.STCO: return new HN_StaticConstruction(code, name, this);
+            case CCS_pt_type.mph_material: return new HN_Material(code, name, this);
+            case CCS_pt_type.SurfaceFinish: return new HN_Surface(code, name, this);
+            case CCS_pt_type.DRAWING: return new HN_Drawing(code, name, this);
+            case CCS_pt_type.CCS_pt_Hatch: return new HN_Hatch(code, name, this);
+            case CCS_pt_type.pt_DynamicSelection: return new HN_DynamicSelection(code, name, this);
+            case CCS_pt_type.CCS_GLASS_TABLE:
             case CCS_pt_type.pt_glass_flat: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_GLASS);
             case CCS_pt_type.pt_glass_pane: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_PANEL);
             case CCS_pt_type.pt_glass_composite: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_COMPOSITE);
