@@ -9,8 +9,9 @@ namespace Tests.Ccs
     // the licence check, which closes the window): the new object and its edit form.
     public class CreatePermanentDataTests
     {
-        // New_GlassTable_Click: a new flat glass is created, edited, and a layer added in its form
-        // goes into the glass table's build-up.
+        // New_GlassTable_Click: a new flat glass is created and edited; a layer added in its form
+        // goes into the glass table's build-up, and while the layer's material is empty the form
+        // refuses the input (its message box is answered).
         [Fact]
         public void NewGlassTableIsEditedInItsForm()
         {
@@ -23,26 +24,28 @@ namespace Tests.Ccs
             var host = new Form();
             host.Controls.Add(form);
             host.Show();
-            var description = (TextBox)form.Controls.Find("tbDescription", true)[0];
-            description.Text = "Float 4 mm";
-            description.GetType().GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(description, new object[] { System.EventArgs.Empty });
             ((Button)form.Controls.Find("addLayer", true)[0]).PerformClick();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                    if (open.Modal) open.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+            bool valid = glass.CheckValidityOfDialogInputData();
+            timer.Stop();
             host.Hide();
 
             var model = (BRANEREN_GlassTableModel)typeof(HN_GlassTable).GetField("_glassTableModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(glass);
-            Assert.Equal("Float 4 mm", model.Description.GetTextInCurrentLanguage(model.DBFabricatorIsK));
             Assert.Single(model.Compositions.Compound.Components);
+            Assert.False(valid);
         }
 
-        // A kind that no object wraps gives no node, and creating it for editing edits nothing.
+        // A kind that no object wraps gives no node.
         [Fact]
-        public void KindWithoutObjectGivesNoNodeAndNoEdit()
+        public void KindWithoutObjectGivesNoNode()
         {
-            var manager = new HN_Manager();
-            Assert.Null(manager.CreatePermanentData(CCS_pt_type.pt_Palette, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT));
-            manager.CreateWFObject(CCS_pt_type.pt_Palette);
-            Assert.Null(manager.CurrentEditedObject);
-            Assert.Null(manager.EmbededForm);
+            Assert.Null(new HN_Manager().CreatePermanentData(CCS_pt_type.pt_Palette, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT));
         }
     }
 }

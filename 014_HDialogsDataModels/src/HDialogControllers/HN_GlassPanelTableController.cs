@@ -245,10 +245,14 @@ namespace HDialogControllers
             return new HN_GlassTableModel_Component("0", 0.0, null) { PanelId = picked, Name = picked.Description };
         }
 
+        /// <summary>
+        /// A layer like the previous one; the first layer's material has no id yet (no default
+        /// material), which the dialog refuses on closing until a material is chosen.
+        /// </summary>
         public BRANEREN_GlassTableModel_Component CreateNewComponent(BRANEREN_GlassTableModel_Component previous)
         {
             if (previous == null)
-                return new HN_GlassTableModel_Component("4", 4.0, null);
+                return new HN_GlassTableModel_Component("4", 4.0, new HN_MaterialModel(""));
             return new HN_GlassTableModel_Component(previous.ThicknessExpression, previous.Thickness, previous.MaterialData);
         }
 
