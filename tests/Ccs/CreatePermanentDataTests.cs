@@ -33,8 +33,8 @@ namespace Tests.Ccs
             };
             timer.Start();
             bool valid = glass.CheckValidityOfDialogInputData();
+            host.Dispose();
             timer.Stop();
-            host.Hide();
 
             var model = (BRANEREN_GlassTableModel)typeof(HN_GlassTable).GetField("_glassTableModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(glass);
             Assert.Single(model.Compositions.Compound.Components);
