@@ -289,4 +289,5 @@ internal unsafe partial class Module1
     internal static HM_GlassTable* HP_GlassTable_GetGlassTable(HP_GlassTable* glassTable) => (HM_GlassTable*)RecordField(glassTable, "GlassTable", sizeof(HM_GlassTable));
     internal static bool HM_GlassTable_UpdatePrices(HM_GlassTable* glassTable, bool byInclusivePrice) => false;
     internal static std.H_Hatch* HP_Hatch_GetHatch(HP_Hatch* hatch) => (std.H_Hatch*)RecordField(hatch, "Hatch", sizeof(std.H_Hatch));
+    internal static H_LanguageItemList* HP_Hatch_GetDescription(HP_Hatch* hatch) => (H_LanguageItemList*)RecordField(hatch, "Description", sizeof(H_LanguageItemList));
 }

@@ -41,6 +41,23 @@ namespace Tests.Ccs
             Assert.False(valid);
         }
 
+        // New_Data_Standard_Click on the hatches: a new hatch is edited in its editor, bound to the
+        // hatch's model, which shows the new hatch's code.
+        [Fact]
+        public void NewHatchIsEditedInItsEditor()
+        {
+            var manager = new HN_Manager();
+            var hatch = (global::Ccs.HN_Hatch)manager.CreatePermanentData(CCS_pt_type.CCS_pt_Hatch, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT).ItemData;
+            hatch.Edit();
+
+            using (var host = new Form())
+            {
+                host.Controls.Add((Control)hatch.LocalForm);
+                host.Show();
+                Assert.Equal(hatch.Code, ((TextBox)host.Controls.Find("tbCode", true)[0]).Text);
+            }
+        }
+
         // A kind that no object wraps gives no node.
         [Fact]
         public void KindWithoutObjectGivesNoNode()

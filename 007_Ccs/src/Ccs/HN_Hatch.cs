@@ -36,6 +36,9 @@ namespace Ccs
       // Cleared so the LocalForm getter builds a new controller and panel around the editor just
       // created.
       m_LocalForm = null; // To prevent unnecessary error, we force en exception as soon as this object is merely deferenced.
+      // The editor binds to the hatch's model, read from the record when not read yet.
+      if (_hatchModel == null)
+        ReadPropertyFromCCSObject();
 
       base.InitLocalForm();
     }
@@ -82,6 +85,9 @@ namespace Ccs
         return false;
       _hatchModel?.Dispose();
       _hatchModel = new HDialogsDataModels.HN_HatchModel(Module1.HP_Hatch_GetHatch(m_Hatch), "", Code);
+      var description = new HN_LanguageItemList();
+      description.SetLanguageItemList(Module1.HP_Hatch_GetDescription(m_Hatch));
+      _hatchModel.Description = description;
       return true;
     }
 
