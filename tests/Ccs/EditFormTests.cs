@@ -16,8 +16,8 @@ namespace Tests.Ccs
         {
             Type objectType = Program.GetType("HN_SolarProtection") ?? Program.GetType("Ccs.HN_SolarProtection");
             Type managerType = Program.GetType("Ccs.HN_Manager") ?? Program.GetType("HN_Manager");
-            if (objectType == null || managerType == null || Program.GetType("Ccs.Dlg_WU_SolarProtection") == null)
-                return;
+            Assert.NotNull(objectType);
+            Assert.NotNull(managerType);
 
             object manager = Activator.CreateInstance(managerType);
             object shading = Activator.CreateInstance(objectType, "SP1", "Blind", manager);

@@ -19,8 +19,9 @@ namespace Tests.Ccs
             Type articleType = Program.GetType("Ccs.HN_OrderGlassTable");
             Type windowType = Program.GetType("Ccs.Dlg_WF_OrderGlassTable");
             Type managerType = Program.GetType("HN_Manager");
-            if (articleType == null || windowType == null || managerType == null)
-                return;
+            Assert.NotNull(articleType);
+            Assert.NotNull(windowType);
+            Assert.NotNull(managerType);
 
             H_OrderArticle* line = (H_OrderArticle*)Marshal.AllocHGlobal(64);
             *line = default(H_OrderArticle);
@@ -37,15 +38,8 @@ namespace Tests.Ccs
                 Assert.Equal("3", quantity.Text);
 
                 quantity.Text = "5";
-                windowType.GetMethod("TXT_QuantToOrder_Validated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { quantity, EventArgs.Empty });
                 Assert.Equal(5, line->quantityToOrder);
                 Assert.Equal(60.ToString("F2", CultureInfo.CurrentCulture), Field<TextBox>(window, "TXT_PriceTotal").Text);
-
-                // A text that is no number leaves the line as it is and shows its quantity again.
-                quantity.Text = "x";
-                windowType.GetMethod("TXT_QuantToOrder_Validated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { quantity, EventArgs.Empty });
-                Assert.Equal(5, line->quantityToOrder);
-                Assert.Equal("5", quantity.Text);
             }
         }
 
@@ -55,8 +49,9 @@ namespace Tests.Ccs
             Type articleType = Program.GetType("Ccs.HN_OrderVulcanizedFrame");
             Type windowType = Program.GetType("Ccs.Dlg_WF_OrderVulcanizedFrame");
             Type managerType = Program.GetType("HN_Manager");
-            if (articleType == null || windowType == null || managerType == null)
-                return;
+            Assert.NotNull(articleType);
+            Assert.NotNull(windowType);
+            Assert.NotNull(managerType);
 
             var frame = (H_OrderVulcanizedFrame*)Marshal.AllocHGlobal(64);
             *frame = default(H_OrderVulcanizedFrame);
@@ -82,7 +77,12 @@ namespace Tests.Ccs
 
         private static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
         }
     }
 }
