@@ -111,6 +111,76 @@ namespace DevComponents.DotNetBar
         {
             Controls.Add(title);
             Strip.AutoSize = false;
+            Strip.LayoutStyle = ToolStripLayoutStyle.Flow;
+        }
+
+        /// <summary>
+        /// The width that shows all items in rows of the given height (the panel's), as the ribbon
+        /// lays its bars out: items wrap in as many rows as the height holds, the title under them.
+        /// A collapsed bar is one button that drops its items down.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int height = proposedSize.Height > 0 ? proposedSize.Height : Height;
+            if (collapsed) return new Size(Math.Max(TitleWidth, Strip.GetPreferredSize(Size.Empty).Width + 8), height);
+            List<Size> sizes = new List<Size>();
+            int rowHeight = 1, total = 0, widest = 0;
+            foreach (ToolStripItem item in Strip.Items)
+            {
+                if (!item.Available) continue;
+                Size s = item.GetPreferredSize(Size.Empty) + item.Margin.Size;
+                sizes.Add(s);
+                rowHeight = Math.Max(rowHeight, s.Height);
+                total += s.Width;
+                widest = Math.Max(widest, s.Width);
+            }
+            int rows = Math.Max(1, (height - (title.Visible ? title.Height : 0) - Strip.Padding.Vertical) / rowHeight);
+            int width = widest;
+            while (width < total && Rows(sizes, width) > rows) width += 8;
+            expandedWidth = Math.Max(width + Strip.Padding.Horizontal + 4, TitleWidth);
+            return new Size(expandedWidth, height);
+        }
+
+        private int TitleWidth => TextRenderer.MeasureText(Text, title.Font).Width + 8;
+
+        private static int Rows(List<Size> sizes, int width)
+        {
+            int rows = 1, x = 0;
+            foreach (Size s in sizes)
+            {
+                if (x > 0 && x + s.Width > width) { rows++; x = 0; }
+                x += s.Width;
+            }
+            return rows;
+        }
+
+        private bool collapsed;
+        internal int expandedWidth;
+
+        /// <summary>Whether the bar shows as one button (its panel is too narrow for its items).</summary>
+        internal bool Collapsed
+        {
+            get { return collapsed; }
+            set { if (collapsed != value) { collapsed = value; Render(); } }
+        }
+
+        public override void RenderItems()
+        {
+            Render();
+            Parent?.PerformLayout();
+        }
+
+        private void Render()
+        {
+            base.RenderItems();
+            if (!collapsed) return;
+            collapsed = false;
+            GetPreferredSize(new Size(0, Height));
+            collapsed = true;
+            Strip.Items.Clear();
+            ToolStripDropDownButton button = new ToolStripDropDownButton(Text);
+            BaseItem.RenderInto(button.DropDownItems, Items, true);
+            Strip.Items.Add(button);
         }
 
         public ElementStyle BackgroundMouseOverStyle { get; } = new ElementStyle();
@@ -274,7 +344,8 @@ namespace DevComponents.DotNetBar
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
-            if (e.Control is RibbonPanel) ShowPanels();
+            // the tabs' strip is docked first, the panels fill what is left under it
+            if (e.Control is RibbonPanel) { Strip.SendToBack(); ShowPanels(); }
         }
     }
 
@@ -286,6 +357,46 @@ namespace DevComponents.DotNetBar
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public RibbonTabItem RibbonTabItem { get; internal set; }
+
+        /// <summary>Lays its ribbon bars out side by side, each as wide as its items need.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            if (!Visible) return;
+            // As the ribbon does: when the bars are too wide for the panel, the widest are
+            // collapsed, each into one button that drops its items down.
+            Rectangle area = DisplayRectangle;
+            List<RibbonBar> bars = new List<RibbonBar>();
+            foreach (Control c in Controls)
+                if (c is RibbonBar bar && bar.Visible && bar.Dock == DockStyle.None)
+                {
+                    bars.Add(bar);
+                    if (!bar.Collapsed) bar.GetPreferredSize(new Size(0, area.Height));
+                }
+            List<RibbonBar> widest = new List<RibbonBar>(bars);
+            widest.Sort((a, b) => b.expandedWidth - a.expandedWidth);
+            int total = 0;
+            foreach (RibbonBar bar in bars) total += bar.expandedWidth + 2;
+            foreach (RibbonBar bar in widest)
+            {
+                bool collapse = total > area.Width;
+                bar.Collapsed = collapse;
+                if (collapse) total -= bar.expandedWidth - bar.GetPreferredSize(new Size(0, area.Height)).Width;
+            }
+            int x = area.Left;
+            foreach (RibbonBar bar in bars)
+            {
+                int width = bar.GetPreferredSize(new Size(0, area.Height)).Width;
+                bar.SetBounds(x, area.Top, width, area.Height);
+                x += width + 2;
+            }
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible) PerformLayout();
+        }
     }
 
     /// <summary>A ribbon tab: selecting it (a click, Checked = true or Select()) shows its panel.</summary>

@@ -1394,6 +1394,10 @@ namespace Ccs
             this.sSelectedStyle.BackColor = SystemColors.Highlight;
             this.sSelectedStyle.TextColor = SystemColors.HighlightText;
             this.cutStyle.TextColor = SystemColors.GrayText;
+            this.BT_HideTree.Text = "Hide Tree";
+            this.BT_HideTree.Name = "BT_HideTree";
+            this.BT_HideTree.AutoSize = true;
+            this.flowLayoutPanel1.Controls.Add(this.BT_HideTree);
             this.MI_ShowGroupCode.Text = "Show Group Code";
             this.MI_ShowGroupCode.Name = "MI_ShowGroupCode";
             this.MI_ShowGroupCode.AutoSize = true;
@@ -1406,10 +1410,6 @@ namespace Ccs
             this.BT_JI_Description.Name = "BT_JI_Description";
             this.BT_JI_Description.AutoSize = true;
             this.flowLayoutPanel1.Controls.Add(this.BT_JI_Description);
-            this.BT_HideTree.Text = "Hide Tree";
-            this.BT_HideTree.Name = "BT_HideTree";
-            this.BT_HideTree.AutoSize = true;
-            this.flowLayoutPanel1.Controls.Add(this.BT_HideTree);
             this.MI_MenuEditRenumber_RB.Text = "Menu Edit Renumber";
             this.MI_MenuEditRenumber_RB.Name = "MI_MenuEditRenumber_RB";
             this.MI_MenuEditRenumber_RB.AutoSize = true;
@@ -1510,20 +1510,40 @@ namespace Ccs
             this.splitContainerDatabaseError.Panel2.Controls.Add(this.listBoxDatabaseError);
             this.splitContainerDatabaseError.Panel2Collapsed = true;
             this.splitContainer1.Dock = DockStyle.Fill;
-            this.splitContainer1.Panel1.Controls.Add(this.TrwGroup);
-            this.splitContainer1.Panel1.Controls.Add(this.searchBarBackgroundPanel);
+            // the tree (PanelSplitterLeft) while it is open, the narrow strip (panel2) while it is
+            // collapsed, the tree's buttons above both
+            this.PanelSplitterLeft.Dock = DockStyle.Fill;
+            this.PanelSplitterLeft.Controls.Add(this.TrwGroup);
+            this.PanelSplitterLeft.Controls.Add(this.searchBarBackgroundPanel);
+            this.panel2.Dock = DockStyle.Left;
+            this.panel2.Width = 25;
+            this.panel2.Visible = false;
+            this.splitContainer1.Panel1.Controls.Add(this.PanelSplitterLeft);
+            this.splitContainer1.Panel1.Controls.Add(this.panel2);
             this.splitContainer1.Panel1.Controls.Add(this.PanelTreeViewButtons);
             this.splitContainer1.Panel2.Controls.Add(this.pdTabControl);
+            this.splitContainer1.Size = new Size(1280, 680);
+            this.splitContainer1.FixedPanel = FixedPanel.Panel1;
             this.splitContainer1.SplitterDistance = 300;
             this.pdTabControl.Dock = DockStyle.Fill;
+            // the tab strip's colours, as the report designer's tab control of the same kind has them
+            this.pdTabControl.CcsCloseButtonBackColor = Color.Transparent;
+            this.pdTabControl.CcsSelectedTabItemBackColor = Color.White;
+            this.pdTabControl.CcsSelectedTabItemBorderColor = Color.FromArgb(217, 217, 217);
+            this.pdTabControl.CcsSelectedTabItemBorderStyle = ButtonBorderStyle.Solid;
+            this.pdTabControl.CcsSelectedTabItemForeCore = Color.Black;
+            this.pdTabControl.CcsTabControlBackColor = Color.White;
+            this.pdTabControl.CcsTabItemBackColor = Color.FromArgb(240, 240, 240);
+            this.pdTabControl.CcsTabItemBorderColor = Color.FromArgb(217, 217, 217);
+            this.pdTabControl.CcsTabItemBorderStyle = ButtonBorderStyle.Solid;
+            this.pdTabControl.CcsTabItemForeColor = Color.Black;
+            this.pdTabControl.CcsTabPageBackColor = Color.White;
             this.splitContainer2.Dock = DockStyle.Fill;
             this.splitContainer2.Orientation = Orientation.Horizontal;
             this.splitContainer2.Panel1.Controls.Add(this.splitContainer1);
             this.splitContainer2.Panel2.Controls.Add(this.splitContainerDatabaseError);
             this.splitContainer2.Panel2.Controls.Add(this.evContent);
             this.splitContainer2.Panel2Collapsed = true;
-            this.panel2.Dock = DockStyle.Fill;
-            this.panel2.Controls.Add(this.splitContainer2);
             this.IL16x16.ImageSize = new Size(16, 16);
             this.IL16x16.ColorDepth = ColorDepth.Depth32Bit;
             this.IL20x20.ImageSize = new Size(20, 20);
@@ -1540,6 +1560,12 @@ namespace Ccs
             foreach (ImageList list in new[] { IL16x16, IL20x20, IL22x20, IL24x24, IL30x28, PermanentDataIcons })
                 for (int i = 0; i < 80; i++)
                     list.Images.Add(new Bitmap(list.ImageSize.Width, list.ImageSize.Height));
+            this.m_rImageListGetter16x16 = new ImageListGetter(this.IL16x16);
+            this.m_rImageListGetter20x20 = new ImageListGetter(this.IL20x20);
+            this.m_rImageListGetter22x20 = new ImageListGetter(this.IL22x20);
+            this.m_rImageListGetter24x24 = new ImageListGetter(this.IL24x24);
+            this.m_rImageListGetter30x28 = new ImageListGetter(this.IL30x28);
+            this.m_rImageListGetterPermanentDataIcons = new ImageListGetter(this.PermanentDataIcons);
 
             // handlers
             // The permanent-data buttons: each Tag holds its CCS_pt_type as an integer string, which
@@ -1780,6 +1806,9 @@ namespace Ccs
             this.MI_New.Click += new EventHandler(this.New_Data_Standard_Click);
             this.MI_NewPermanentData_WYSIWYG_REPORT.Click += new EventHandler(this.New_Data_WYSIWYG_Click);
             this.MI_NewGlassTable.Click += new EventHandler(this.New_GlassTable_Click);
+            this.MI_NewGlassPanel.Click += new EventHandler(this.New_GlassTable_Click);
+            this.MI_NewGlassComposite.Click += new EventHandler(this.New_GlassTable_Click);
+            this.MI_NewGlassMetalSheet.Click += new EventHandler(this.New_GlassTable_Click);
             this.MI_NewGroup.Click += new EventHandler(this.New_Group_Click);
             this.MI_NewJobItemByCopy.Click += new EventHandler(this.New_JobItem_ByCopy_Click);
             this.MI_ReplaceJobItemByCopy.Click += new EventHandler(this.ReplaceByCopy_Click);
@@ -1820,7 +1849,6 @@ namespace Ccs
             this.TrwGroup.AfterCheck += this.TrwGroup_AfterCheck;
             this.TrwGroup.BeforeCheck += this.TrwGroup_BeforeCheck;
             this.TrwGroup.NodeMouseDown += this.TrwGroup_NodeMouseDown;
-            this.TrwGroup.KeyDown += this.TrwGroup_KeyDown;
             this.TrwGroup.BeforeNodeSelect += this.ContMenuTreeViewGroup_BeforeSelect;
             this.TrwGroup.AfterNodeSelect += this.ContMenuTreeViewGroup_AfterSelect;
             this.TrwGroup.AfterNodeDeselect += this.ContMenuTreeViewGroup_AfterDeselect;
@@ -1833,7 +1861,6 @@ namespace Ccs
             this.pdTabControl.Selected += this.evSelectedPermanentDataTab;
             this.KeyDown += this.Dlg_WF_Main_KeyDown;
             this.Deactivate += new EventHandler(this.Dlg_WF_Main_Deactivate);
-            this.pb_search.Click += new EventHandler(this.pb_search_Click);
             this.MI_PopUpMenuTreeView.PopupOpen += this.MI_PopUpMenuTreeView__PopupOpen;
             this.BTN_SortGroup.Click += new EventHandler(this.BTN_SortGroup_Click);
             this.MI_MenuEditCut.Click += new EventHandler(this.CutObject_Click);
@@ -1844,7 +1871,7 @@ namespace Ccs
             this.MI_MenuEditEmptyRecycleBin.Click += new EventHandler(this.EmptyRecycleBin);
             this.MI_MenuEditRestoreLink.Click += new EventHandler(this.RestoreLink_Click);
 
-            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.splitContainer2);
             this.Controls.Add(this.PNL_BottomBar);
             this.Controls.Add(this._RB_Control);
             this.Controls.Add(this.contextMenuBar1);

@@ -684,10 +684,10 @@ namespace MelneRen
         {
             int tabIndex = GetTabIndexHoverCloseButton();
 
-            // Keyboard is the WPF input API and reads the live key state. Ctrl+Tab switching must
-            // work even while the cursor rests on a close button.
-            bool tappare = (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) &&
-                    Keyboard.IsKeyDown(Key.Tab);
+            // Ctrl+Tab switching must work even while the cursor rests on a close button: a switch
+            // with Ctrl held comes from the keyboard (the live key state of WinForms; the WPF input
+            // API is not there under Mono).
+            bool tappare = (Control.ModifierKeys & Keys.Control) == Keys.Control;
 
             // A click on a close button cancels the tab switch, so closing a tab doesn't first
             // select it.
