@@ -379,11 +379,11 @@ public partial class Dlg_WF_Main : RibbonForm
         int twoPanelsWidth = panel2.Width * 2;
         if (splitContainer1.SplitterDistance > twoPanelsWidth)
         {
-            splitContainer1.SplitterDistance = panel2.Width * 10;
+            splitContainer1.SplitterDistance = panel2.Width;
         }
         else
         {
-            splitContainer1.SplitterDistance = panel2.Width;
+            splitContainer1.SplitterDistance = panel2.Width * 10;
         }
     }
 
