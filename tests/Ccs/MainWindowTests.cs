@@ -1,11 +1,15 @@
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
 using Xunit;
 
 namespace Tests.Ccs
 {
-    // The main window's start and two of its dialogs' rules.
+    // The main window's start, the window as a user sees it, and two of its dialogs' rules.
     public class MainWindowTests
     {
         // The start as Program.Main does it: with the licence stand-in refusing, the licence check
@@ -24,6 +28,49 @@ namespace Tests.Ccs
             var main = new global::Ccs.Dlg_WF_Main(new HN_Manager());
             timer.Stop();
             Assert.True(main.IsDisposed);
+        }
+
+        // The window as a user sees it behind the licence check: the tree and the permanent-data
+        // tabs show in its client area under the ribbon, a ribbon button shows in its bar, and a
+        // ribbon click runs its handler once (one tab for the chosen kind, one new job).
+        [Fact]
+        public void WindowShowsTreeTabsAndRibbonAndAClickRunsOnce()
+        {
+            var main = MainWindow.Open();
+            try
+            {
+                main.Show();
+                Application.DoEvents();
+                Rectangle ribbon = Shown(main, MainWindow.Get<Control>(main, "_RB_Control"));
+                foreach (string name in new[] { "TrwGroup", "pdTabControl" })
+                    Assert.False(Shown(main, MainWindow.Get<Control>(main, name)).IntersectsWith(ribbon), name);
+                // the bars side by side under the tabs, the button inside its bar
+                Rectangle tabs = Shown(main, MainWindow.Get<Control>(main, "_RB_Control").Controls.OfType<ToolStrip>().Single());
+                var bar = MainWindow.Get<RibbonBar>(main, "_RB_Category_PermanentData_1");
+                Rectangle first = Shown(main, bar);
+                Assert.False(first.IntersectsWith(Shown(main, MainWindow.Get<RibbonBar>(main, "_RB_Category_PermanentData_2"))));
+                ToolStrip strip = bar.Controls.OfType<ToolStrip>().Single();
+                ToolStripItem button = strip.Items["_RB_Btn_PermanentData_Job"];
+                Assert.True(button.Visible && strip.ClientRectangle.Contains(button.Bounds));
+                Assert.False(tabs.IntersectsWith(main.RectangleToClient(strip.RectangleToScreen(button.Bounds))));
+
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Job");
+                Assert.Equal(1, MainWindow.Get<System.Windows.Forms.TabControl>(main, "pdTabControl").TabCount);
+                MainWindow.Click(main, "MI_New");
+                Assert.Equal(1, MainWindow.Get<AdvTree>(main, "TrwGroup").Nodes.Count);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        // A control shown in the window: visible, not empty and inside the client area.
+        private static Rectangle Shown(Form main, Control control)
+        {
+            Rectangle bounds = main.RectangleToClient(control.RectangleToScreen(control.ClientRectangle));
+            Assert.True(control.Visible && !bounds.IsEmpty && main.ClientRectangle.Contains(bounds), control.Name);
+            return bounds;
         }
 
         // Panes of a balustrade: the length (less the slab setback at both ends when the slab is

@@ -1275,9 +1275,9 @@ namespace Ccs
             // ribbon: tabs, their panels, the bars of each panel and the items of each bar
             this.MI_FileMenu.Panel = this._RB_Panel_File;
             this._RB_Panel_File.Dock = DockStyle.Fill;
-            this._RB_Panel_File.Controls.Add(this._RB_Category_File_2);
-            this._RB_Panel_File.Controls.Add(this._RB_Category_File_Setup);
             this._RB_Panel_File.Controls.Add(this._RB_Category_File_1);
+            this._RB_Panel_File.Controls.Add(this._RB_Category_File_Setup);
+            this._RB_Panel_File.Controls.Add(this._RB_Category_File_2);
             this.MI_EditMenu.Panel = this._RB_Panel_Edit;
             this._RB_Panel_Edit.Dock = DockStyle.Fill;
             this._RB_Panel_Edit.Controls.Add(this._RB_Category_Edit_Clipboard);
