@@ -25,17 +25,26 @@ public partial class HN_FormLanguageText : HN_EditedObject
   }
 
   /// <summary>
-  /// A WYSIWYG report is edited in the report generator's window, opened on the report's id; the
-  /// record counts as edited when the window closes.
+  /// A WYSIWYG report is edited in the report generator's window, opened on the report's id as a
+  /// new text when its record was made at this opening; the record counts as edited when the
+  /// window closes.
   /// </summary>
   private E_DB_ACCESS EditWYSIWYGReport()
   {
     using (Kernel.dotnet.H_DbIdPtr id = new Kernel.dotnet.H_DbIdPtr(Code))
     using (Presentation.Winforms.ReportGenerator.MainForm editor = new Presentation.Winforms.ReportGenerator.MainForm(id))
     {
-      editor.ShowDialog();
+      editor.EditReport(_isCreate);
     }
     GC.KeepAlive(this);
+    return E_DB_ACCESS.E_DB_ACCESS_READ_WRITE;
+  }
+
+  /// <summary>The form text's record of the kernel, found by its code (made, of its kind, for a new text).</summary>
+  public override unsafe E_DB_ACCESS OpenCCSObjectFromDB(bool lockWrite, H_Error A_Error)
+  {
+    if (_pFormLanguageText == null)
+      _pFormLanguageText = Module1.FormLanguageText_Open(Code, Description, _isWYSIWYGReport, out _isCreate);
     return E_DB_ACCESS.E_DB_ACCESS_READ_WRITE;
   }
 

@@ -2042,7 +2042,6 @@ internal unsafe partial class Module1 {
   internal static void HM_EndNodeType_Delete(global::HM_EndNodeType* a0) { }
   internal static double HM_EndNodeType_GetOffsetVariable(global::HM_EndNodeType* a0) { return default; }
   internal static int HM_EndNodeType_GetVariable(global::HM_EndNodeType* a0, sbyte* a1) { return default; }
-  internal static global::WysiwygData* HM_LanguageText_getWYSIWYGData(global::HM_LanguageText* a0) { return (global::WysiwygData*)NativeHeap.Block(sizeof(global::WysiwygData)); }
   internal static global::H_ColorRGBA* HM_SurfaceFinish_CreateColor(global::HM_SurfaceFinish* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
   internal static sbyte* HM_SurfaceFinish_GetDescription(global::HM_SurfaceFinish* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HM_SurfaceFinish_IsDualColor(global::HM_SurfaceFinish* a0) { return default; }
@@ -2053,17 +2052,9 @@ internal unsafe partial class Module1 {
   internal static sbyte* HP_Change_getDescription(global::HP_Change* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HM_LanguageText* HP_Choice_getLanguageText_native(global::HP_Choice* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
   internal static sbyte* HP_EPDTransport_EditFuelType(global::HP_EPDTransport* a0, string a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static bool HP_FormLanguageText_compressAndStore(global::HP_FormLanguageText* a0, sbyte* a1) { return default; }
   internal static sbyte* HP_FormLanguageText_editDescriptions(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool HP_FormLanguageText_editHistory(global::HP_FormLanguageText* a0) { return default; }
-  internal static global::HP_FormLanguageText* HP_FormLanguageText_get(sbyte* a0) { return (global::HP_FormLanguageText*)NativeHeap.Block(sizeof(global::HP_FormLanguageText)); }
-  internal static sbyte* HP_FormLanguageText_getCode(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static sbyte* HP_FormLanguageText_getDescription(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::HP_Basis* HP_FormLanguageText_getHistory(global::HP_FormLanguageText* a0) { return (global::HP_Basis*)NativeHeap.Block(sizeof(global::HP_Basis)); }
-  internal static global::HM_LanguageText* HP_FormLanguageText_getLanguageText_native(global::HP_FormLanguageText* a0) { return (global::HM_LanguageText*)NativeHeap.Block(sizeof(global::HM_LanguageText)); }
-  internal static sbyte* HP_FormLanguageText_getLastHistory(global::HP_FormLanguageText* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static int HP_FormLanguageText_isWYSIWYG_native(global::HP_FormLanguageText* a0) { return default; }
-  internal static void HP_FormLanguageText_setDescription(global::HP_FormLanguageText* a0, sbyte* a1, bool a2) { }
   internal static global::HP_PieceArticle* HP_PieceArticle_Get(sbyte* a0) { return (global::HP_PieceArticle*)NativeHeap.Block(sizeof(global::HP_PieceArticle)); }
   internal static global::H_Image* HP_PieceArticle_GetImage(global::HP_PieceArticle* a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static global::System.IntPtr HP_PieceArticle_GetTechnicalText(global::HP_PieceArticle* a0) { return default; }
@@ -2958,7 +2949,6 @@ internal unsafe partial class Module1 {
   internal static char* nco(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void nd() { }
   internal static global::H_VariableExpressionList* ndh(global::H_Job* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
-  internal static void* neo() { return (void*)NativeHeap.Block(8); }
   internal static void nep(void* a0, bool a1) { }
   internal static void* @new(ulong a0) { return (void*)NativeHeap.Block(8); }
   internal static byte* nft(global::H_Construction* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
@@ -3006,7 +2996,6 @@ internal unsafe partial class Module1 {
   internal static void* nzq(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
   internal static void nzr(void* a0, void* a1, void* a2) { }
   internal static void* oae(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
-  internal static bool oal(void* a0) { return default; }
   internal static byte obc(global::HP_Article* a0) { return default; }
   internal static void obd(global::HP_Article* a0, byte a1) { }
   internal static void* obh(global::HP_LengthArticle* a0) { return (void*)NativeHeap.Block(8); }
@@ -3023,7 +3012,6 @@ internal unsafe partial class Module1 {
   internal static void obs(void* a0, double a1) { }
   internal static double* obt(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double oct(global::H_JobItem* a0) { return default; }
-  internal static void ocy(void* a0, global::H_Job* a1) { }
   internal static bool odc(global::H_Job* a0) { return default; }
   internal static int oei(global::HP_Job* a0) { return default; }
   internal static void oej(global::HP_Job* a0, int a1) { }
@@ -3055,7 +3043,6 @@ internal unsafe partial class Module1 {
   internal static void ojd(global::H_Job* a0) { }
   internal static void oje(global::H_Job* a0) { }
   internal static void ojf(global::H_Job* a0, bool a1) { }
-  internal static void ojg(void* a0, global::H_Job* a1) { }
   internal static void ojh(global::H_Job* a0, int a1) { }
   internal static global::H_CalculationItemList* oji(global::H_Job* a0) { return (global::H_CalculationItemList*)NativeHeap.Block(sizeof(global::H_CalculationItemList)); }
   internal static void ojj(global::H_Job* a0, bool a1) { }
@@ -4009,7 +3996,6 @@ internal static unsafe partial class ProjectLink {
   internal static double JobItem_GetEnforcementPrice(global::H_JobItem* a0) { return default; }
   internal static void* JobItem_GetIsPriceForced(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* JobItem_GetIsPriceSpread(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
-  internal static short JobItem_GetQuantity(global::H_JobItem* a0) { return default; }
   internal static double JobItem_GetSpreadPrice(global::H_JobItem* a0) { return default; }
   internal static double JobItem_GetUnitEcoContributionPrice(global::H_JobItem* a0) { return default; }
   internal static double JobItem_GetUnitPriceExclTaxes(global::H_JobItem* a0) { return default; }

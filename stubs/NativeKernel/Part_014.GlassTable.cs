@@ -127,6 +127,9 @@ internal static unsafe partial class NativeApi
     internal static H_MaterialItem* GetCompoundComponent(void* compound, uint index) => null;
     internal static double GetComponentThickness(H_MaterialItem* component) => 0;
     internal static byte GetFixedGlazingArticle(HM_GlassTable* glassTable) => ((byte*)glassTable)[0];
+
+    /// <summary>A glass table's thermal record, kept with the table (a new one where there is no table).</summary>
+    internal static H_ThermalData* GetThermalData(HM_GlassTable* glassTable) => (H_ThermalData*)(glassTable == null ? NativeHeap.Block(sizeof(H_ThermalData)) : Module1.RecordField(glassTable, "ThermalData", sizeof(H_ThermalData)));
 }
 
 /// <summary>

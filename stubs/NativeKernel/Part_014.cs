@@ -157,22 +157,68 @@ internal unsafe partial struct JALDENOR_Group
 internal unsafe partial class Module1
 {
     /// <summary>
-    /// The kernel reads a hatch pattern file (.pat) into the hatch; the stand-in keeps no lines
-    /// and accepts a readable file that names a pattern (a line starting with '*').
+    /// The kernel reads a hatch pattern file (.pat) into the hatch: the pattern (a line starting
+    /// with '*') and its line families ("angle, x, y, dx, dy [, dashes]"), which the hatch keeps in
+    /// place of those it had. A file with no pattern or no line family is not read.
     /// </summary>
     internal static bool LoadHatchFromFile(std.H_Hatch* hatch, sbyte* path)
     {
         string file = new string(path);
         if (hatch == null || !System.IO.File.Exists(file))
             return false;
-        foreach (string line in System.IO.File.ReadLines(file))
-            if (line.TrimStart().StartsWith("*"))
-                return true;
-        return false;
+        bool pattern = false;
+        var families = new System.Collections.Generic.List<double[]>();
+        foreach (string raw in System.IO.File.ReadLines(file))
+        {
+            string line = raw.Split(';')[0].Trim();
+            if (line.StartsWith("*"))
+            {
+                if (pattern) break;
+                pattern = true;
+            }
+            else if (pattern && line.Length > 0)
+            {
+                string[] fields = line.Split(',');
+                double[] family = new double[fields.Length];
+                for (int i = 0; i < fields.Length; i++)
+                    if (!double.TryParse(fields[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out family[i]))
+                        return false;
+                if (family.Length < 5)
+                    return false;
+                families.Add(family);
+            }
+        }
+        if (families.Count == 0)
+            return false;
+        NativeRecordValues.Set(hatch, "lines", families);
+        return true;
     }
 
-    // The kernel lays the hatch's lines over the area and draws its thumbnail; the stand-in draws none.
-    internal static bool ReloadHatchLines(std.H_Hatch* hatch, int xSize, int ySize, double scale) => false;
+    // The most lines that the kernel lays over an area.
+    private const int HatchLinesMax = 1000;
+
+    /// <summary>
+    /// The kernel lays the hatch's lines over an area at the scale (it draws nothing here): each
+    /// family's lines, a scaled dy apart, across the area's diagonal. False when the hatch has no
+    /// line, or when so many lines would be needed that the scale is too small.
+    /// </summary>
+    internal static bool ReloadHatchLines(std.H_Hatch* hatch, int xSize, int ySize, double scale)
+    {
+        var families = NativeRecordValues.Get<System.Collections.Generic.List<double[]>>(hatch, "lines");
+        if (families == null)
+            return false;
+        double diagonal = System.Math.Sqrt((double)xSize * xSize + (double)ySize * ySize), lines = 0;
+        foreach (double[] family in families)
+        {
+            double spacing = System.Math.Abs(family[4]) * scale;
+            if (spacing <= 0)
+                return false;
+            lines += System.Math.Ceiling(diagonal / spacing);
+        }
+        return lines <= HatchLinesMax;
+    }
+
+    // The kernel draws the hatch's thumbnail; the stand-in draws none.
     internal static void CreateHatchPreview(std.H_Hatch* hatch, int xSize, int ySize, double scale) { }
 }
 

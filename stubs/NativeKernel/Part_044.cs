@@ -101,3 +101,63 @@ internal unsafe partial class Module1
     internal static bool H_WinFormPickerParameters_Picker(H_WinFormPickerParameters* a0) { return false; }
     internal static sbyte* H_WinFormPickerParameters_GetSelectedCode(H_WinFormPickerParameters* a0) { return null; }
 }
+
+// The form texts (report forms) of the kernel, kept by code for the session: a form text that the
+// program opens is made on its first opening with the code, description and kind (WYSIWYG or
+// text) that the program gives it; its language text holds the WYSIWYG data (document, structure,
+// global data, compiled script, starting location) that the report window writes into it, and a
+// store keeps the history entry given with it. HP_FormLanguageText_get gives the form text back.
+internal unsafe partial class Module1
+{
+    private class FormText
+    {
+        public IntPtr Code, Description, LastHistory;
+        public bool IsWysiwyg;
+        public HM_LanguageText* Text;
+    }
+
+    private static readonly Dictionary<string, IntPtr> formTextsByCode = new Dictionary<string, IntPtr>();
+    private static readonly Dictionary<IntPtr, FormText> formTexts = new Dictionary<IntPtr, FormText>();
+
+    internal static HP_FormLanguageText* FormLanguageText_Open(string code, string description, bool isWysiwyg, out bool created)
+    {
+        IntPtr record;
+        created = !formTextsByCode.TryGetValue(code, out record);
+        if (created)
+        {
+            formTextsByCode[code] = record = (IntPtr)NativeHeap.Block(sizeof(HP_FormLanguageText));
+            formTexts[record] = new FormText
+            {
+                Code = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(code),
+                Description = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(description ?? ""),
+                IsWysiwyg = isWysiwyg,
+                Text = (HM_LanguageText*)NativeHeap.Block(sizeof(HM_LanguageText))
+            };
+        }
+        return (HP_FormLanguageText*)record;
+    }
+
+    internal static HP_FormLanguageText* HP_FormLanguageText_get(sbyte* code)
+    {
+        IntPtr record;
+        return formTextsByCode.TryGetValue(new string(code), out record) ? (HP_FormLanguageText*)record : null;
+    }
+
+    private static FormText formText(HP_FormLanguageText* text) { return formTexts[(IntPtr)text]; }
+
+    internal static sbyte* HP_FormLanguageText_getCode(HP_FormLanguageText* a0) { return (sbyte*)formText(a0).Code; }
+    internal static sbyte* HP_FormLanguageText_getDescription(HP_FormLanguageText* a0) { return (sbyte*)formText(a0).Description; }
+    internal static void HP_FormLanguageText_setDescription(HP_FormLanguageText* a0, sbyte* a1, bool a2) { formText(a0).Description = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(new string(a1)); }
+    internal static sbyte* HP_FormLanguageText_getLastHistory(HP_FormLanguageText* a0) { return (sbyte*)formText(a0).LastHistory; }
+    internal static int HP_FormLanguageText_isWYSIWYG_native(HP_FormLanguageText* a0) { return formText(a0).IsWysiwyg ? 1 : 0; }
+    internal static HM_LanguageText* HP_FormLanguageText_getLanguageText_native(HP_FormLanguageText* a0) { return formText(a0).Text; }
+    internal static WysiwygData* HM_LanguageText_getWYSIWYGData(HM_LanguageText* a0) { return (WysiwygData*)NativeRecordValues.Owned(a0, "wysiwyg", sizeof(WysiwygData)); }
+
+    // Stored for the session, with the history entry when one is given.
+    internal static bool HP_FormLanguageText_compressAndStore(HP_FormLanguageText* a0, sbyte* a1)
+    {
+        if (a1 != null)
+            formText(a0).LastHistory = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(new string(a1));
+        return true;
+    }
+}

@@ -52,7 +52,6 @@ internal unsafe partial class Module1
   internal static sbyte* H_WebServicesSapStock_ResultErrorCode(global::H_WebServicesSapStock* a0, int a1) { return null; }
   internal static bool H_WebServicesSapStock_ResultIsBaseSF(global::H_WebServicesSapStock* a0, int a1) { return false; }
 
-  internal static global::H_Job* Current_Job() { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
   internal static void H_Choice8_Delete(global::H_Choice8* a0) { }
 }
 

@@ -36,3 +36,49 @@ namespace Tests.Dialogs
         }
     }
 }
+
+namespace Tests.Dialogs
+{
+    using System;
+    using System.Linq;
+    using System.Windows.Forms;
+    using Tests.Ccs;
+
+    // The thermal data of a new flat glass in its form (as the main window's New makes it): a Ug
+    // typed in the Ug box and left is the glass's Ug; one over the user's U-value limit is refused
+    // with a message and the box goes back to the glass's Ug.
+    [Collection("Dialogs")]
+    public class GlassThermalDataTests
+    {
+        [Fact]
+        public void TypedUgIsKeptAndOneOverTheLimitRefused()
+        {
+            var glass = (HN_GlassTable)new HN_Manager().CreatePermanentData(CCS_pt_type.pt_glass_flat, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT).ItemData;
+            glass.Edit();
+            MainWindow.Get<HN_GlassTableInitialData>(glass, "_initialData").UValueConfig_MaxUGlass = 5.8;
+            using (var host = new Form())
+            {
+                host.Controls.Add((Control)glass.LocalForm);
+                host.Show();
+                var panel = (Dlg_WU_ThermalData)host.Controls.Find("dlgThermalData", true)[0];
+                var ug = (ComboBox)host.Controls.Find("comboBox_Ug", true)[0];
+                using (var answers = new Answers())
+                {
+                    // typed over the list's choice, as a user types
+                    ug.SelectedIndex = -1;
+                    ug.Text = "1.1";
+                    MainWindow.Call(panel, "comboBox_Ug_Leave", ug, EventArgs.Empty);
+                    Assert.Empty(answers.Titles);
+                    Assert.Equal(1.1, MainWindow.Get<HN_ThermalDataModel>(panel, "_model").Ug);
+
+                    ug.SelectedIndex = -1;
+                    ug.Text = "7";
+                    MainWindow.Call(panel, "comboBox_Ug_Leave", ug, EventArgs.Empty);
+                    Assert.Single(answers.Titles);
+                    Assert.Equal(1.1, MainWindow.Get<HN_ThermalDataModel>(panel, "_model").Ug);
+                    Assert.Equal(1.1, double.Parse(ug.Text, System.Globalization.CultureInfo.InvariantCulture));
+                }
+            }
+        }
+    }
+}

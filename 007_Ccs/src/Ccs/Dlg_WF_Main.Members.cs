@@ -275,10 +275,21 @@ namespace Ccs
             }
         }
 
+        /// <summary>
+        /// The printer chosen is kept in the print control's settings, from which the print
+        /// control takes its printer and page settings when it opens.
+        /// </summary>
         private void MI_PrinterSetup_DoClick()
         {
-            using (PrintDialog dlg = new PrintDialog())
-                dlg.ShowDialog(this);
+            var settings = Presentation.Winforms.PrintControl.Properties.Settings.Default;
+            using (PrintDialog dlg = new PrintDialog { PrinterSettings = settings.PrinterSetting ?? new System.Drawing.Printing.PrinterSettings() })
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK)
+                    return;
+                settings.PrinterName = dlg.PrinterSettings.PrinterName;
+                settings.PrinterSetting = dlg.PrinterSettings;
+                settings.Save();
+            }
         }
 
         private void MI_ErrorMessages_DoClick()

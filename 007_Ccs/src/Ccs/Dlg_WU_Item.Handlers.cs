@@ -78,6 +78,7 @@ namespace Ccs
 				return false;
 			}
 			item.Quantity = quantity.ToString();
+			item.JobItem->JobItem_SetQuantity((short)quantity);
 			return true;
 		}
 
@@ -509,6 +510,20 @@ namespace Ccs
 		#endregion
 
 		#region thumbnail and view
+
+		/// <summary>
+		/// The 3D view that the rendering commands show in place of the drawing, made when first
+		/// shown, with the zoom tool of the wireframe view and the camera tool of the realistic view.
+		/// </summary>
+		private void CreateSceneGraphViewer()
+		{
+			if (sceneGraphViewer != null)
+				return;
+			sceneGraphViewer = new Presentation.Winforms.SceneGraphViewer.SceneGraphViewer { Dock = DockStyle.Fill };
+			sceneGraphViewer.ViewChanged += SceneGraphViewChanged;
+			cameraTool = new Presentation.Winforms.SceneGraphViewer.Tools.CameraControlTool(sceneGraphViewer.Camera);
+			zoomTool = new SolraVio.Tools.ZoomTool();
+		}
 
 		/// <summary>The image menu offers the stored image only when the item has one.</summary>
 		private void OnImgCtxtMnOpening(object sender, EventArgs e)

@@ -111,6 +111,7 @@ namespace Ccs
             if (meThumbnailRenderingSettingState != eSavedPictureType.ePIC_USE_WIREFRAME_ALWAYS)
             {
                 meThumbnailRenderingSettingState = eSavedPictureType.ePIC_USE_WIREFRAME_ALWAYS;
+                CreateSceneGraphViewer();
 
                 renderingMenuStripButton.SelectItem(wireframeContextMenuItem);
 
@@ -149,6 +150,7 @@ namespace Ccs
 			if (meThumbnailRenderingSettingState != eSavedPictureType.ePIC_USE_REALISTIC_ALWAYS)
 			{
                 meThumbnailRenderingSettingState = eSavedPictureType.ePIC_USE_REALISTIC_ALWAYS;
+                CreateSceneGraphViewer();
 
                 renderingMenuStripButton.SelectItem(realisticContextMenuItem);
                 

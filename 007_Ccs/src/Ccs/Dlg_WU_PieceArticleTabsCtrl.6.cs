@@ -142,6 +142,7 @@ namespace Ccs
         {
             // The mesh is loaded before the viewer refresh so the refresh draws the new mesh.
             LoadMesh();
+            panel5.Controls.Add(GetOrCreateSceneGraphViewer());
             RefreshSceneGraphViewer();
 
             this.panel5.Visible = true;
@@ -160,6 +161,7 @@ namespace Ccs
         }
         private void picture3DMeshView_Click(object sender, EventArgs e)
         {
+            panel5.Controls.Add(GetOrCreateSceneGraphViewer());
             RefreshSceneGraphViewer();
 
             this.panel5.Visible = true;

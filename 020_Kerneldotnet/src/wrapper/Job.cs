@@ -469,6 +469,24 @@ namespace Kernel.dotnet.wrapper
             }
         }
 
+        /// <summary>The job's items in the job's order, read on the first use; released in ReleaseComponents.</summary>
+        [ContextProperty(TranslateID=214, DefaultLabel="Job items")]
+        public unsafe List<JobItem> JobItems
+        {
+            get
+            {
+                if (this._jobItems == null)
+                {
+                    this._jobItems = new List<JobItem>();
+                    int count = Module1.H_Job_getJobItemCount(this.pointer);
+                    for (int i = 0; i < count; i++)
+                        this._jobItems.Add(new JobItem(Module1.H_Job_getJobItem(this.pointer, i)));
+                }
+                GC.KeepAlive(this);
+                return this._jobItems;
+            }
+        }
+
         [ContextProperty(TranslateID=0xcf, DefaultLabel="U Value Average (W/m²K)")]
         public unsafe double UValueAverage
         {

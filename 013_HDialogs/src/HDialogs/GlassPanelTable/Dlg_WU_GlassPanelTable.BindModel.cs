@@ -64,6 +64,13 @@ namespace HDialogs.GlassPanelTable
                     SwitchToGlassType(false);
                     break;
             }
+            // The thermal data of the kernel's glass table (a new record for a table without one);
+            // a panel table takes the panels' U-value limit.
+            unsafe
+            {
+                HN_GlassTableModel glassTable = model as HN_GlassTableModel;
+                dlgThermalData.BindData(new HN_ThermalDataModel(NativeApi.GetThermalData(glassTable == null ? null : glassTable.GetNativeGlassTable())), initialData, _dataModel.FixedGlazingArticleType != FIXED_GLAZING_ARTICLE_TYPE.GC_LABEL_PANEL_TABLE);
+            }
             UpdatePaleteAndPriceTableVisibility();
             UpdateGlassSummary();
             _blockEvent = false;

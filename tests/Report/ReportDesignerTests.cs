@@ -1,0 +1,56 @@
+using Kernel.dotnet;
+using Kernel.dotnet.ReportGenerator;
+using Presentation.Winforms.ReportGenerator;
+using Xunit;
+
+namespace Tests.Report
+{
+    // The report designer over a WYSIWYG report that the main window created (its window embeds
+    // a WPF host, which Mono can't load: its model is driven as the window drives it).
+    [Collection("Dialogs")]
+    public class ReportDesignerTests
+    {
+        // The report is opened as its edit opens it, its text saved as the designer's Save saves
+        // it (the working data copied into the report's data and stored with a history entry),
+        // and reopened as the designer's initializeData reopens it.
+        [Fact]
+        public void SavedReportTextIsReopenedInTheDesignersModel()
+        {
+            var manager = new HN_Manager();
+            var report = (HN_FormLanguageText)manager.CreatePermanentData(CCS_pt_type.CCS_FORMLANGUAGE_PT, E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG, "Offer").ItemData;
+            Assert.Equal(E_DB_ACCESS.E_DB_ACCESS_READ_WRITE, report.OpenCCSObjectFromDB(true));
+
+            HP_FormLanguageTextPtr text = HP_FormLanguageTextPtr.Get(report.Code);
+            Assert.True(text.IsWYSIWYG());
+            using (var control = new MyTextControl())
+            {
+                control.Initialize(null, null, new M_Error());
+                control.Structure.InitializeEntryPoint("Job");
+                control.Text = "Offer for the job";
+                control.Structure.DataToBuffer();
+                WYSIWYGDataPtr working = WYSIWYGDataPtr.Create();
+                working.SetGlobalData(control.Structure.WriteGlobal());
+                working.SetReportData(control.Structure.WriteReport());
+                working.SetReportText(control.Structure.ExtractBinary());
+                working.SetStartingLocation("Job");
+                working.CopyTo(text.GetLanguageText().GetWYSIWYGData());
+                text.SaveDescription("Offer of the job", false);
+                Assert.True(text.CompressAndStoreWithHistory("first version"));
+                working.Release();
+            }
+
+            HP_FormLanguageTextPtr reopened = HP_FormLanguageTextPtr.Get(report.Code);
+            WYSIWYGDataPtr saved = reopened.GetLanguageText().GetWYSIWYGData();
+            using (var control = new MyTextControl())
+            {
+                control.Initialize(saved.GetGlobalData(), saved.GetReportData(), new M_Error());
+                control.Structure.SetText(saved.GetReportText());
+                Assert.Equal("Offer for the job", control.Text.Trim());
+            }
+            Assert.Equal("Job", saved.GetStartingLocation());
+            Assert.Equal("Offer of the job", reopened.GetDescription());
+            Assert.Equal("first version", reopened.GetLastHistory());
+            Assert.Null(HP_FormLanguageTextPtr.Get("no such report"));
+        }
+    }
+}
