@@ -1,7 +1,7 @@
 // The start of the program and the settings it starts with, which the main window (Ccs.Dlg_WF_Main)
 // reads through Program.*: the master settings come from the program's configuration file
 // (appSettings: DirectMode, RestoreSession, RestoreSessionFile, EntryPoint, ApplicationModeVersion,
-// ApplicationModes); a key that is absent leaves its default.
+// ApplicationModes, LicenseServerUrl: the web licence's address); a key that is absent leaves its default.
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
@@ -21,6 +21,7 @@ public static partial class Program
         Module1.InitManageLanguageItemList();
         Module1.InitFramework3DInterface();
         Module1.InitWYSIWYGReportGeneratorInterface();
+        LicenseWeb.WebManager.BaseUrl = ConfigurationManager.AppSettings["LicenseServerUrl"];
         var w = new Ccs.Dlg_WF_Main(new HN_Manager());
         if (!w.IsDisposed)
             Application.Run(w);

@@ -65,9 +65,9 @@ unsafe public class HN_SelectItem : IDisposable
  }
  public static bool operator==(HN_SelectItem item1,HN_SelectItem item2)
  {
-  bool retBool=false;
-  // Two null operands compare as unequal, so a == b is false when both are null. Equality uses
-  // only the ID, so items with different texts but the same ID are equal.
+  // Two nulls are equal, a null and an item are not. Equality uses only the ID, so items with
+  // different texts but the same ID are equal.
+  bool retBool=(object)item1==(object)item2;
   if(((object)item1!=null) && ((object)item2!=null))
    retBool=(item1.m_ID==item2.m_ID)?true:false;
   return retBool;

@@ -549,7 +549,13 @@ public unsafe partial class HN_Manager : IDisposable
     public bool DisplayingRootList { get { return TreeViewGroup?.SelectedNode != null && TreeViewGroup.SelectedNode.Parent == null; } }
     public void ResetCurrentDataType() { DataTypeObjectComboIndex = default(CCS_pt_type); }
     public void ClickOnViewListMode() { ShowModeType = ShowModeType == E_SHOW_MODE_TYPE.SMT_MULTIVIEW ? E_SHOW_MODE_TYPE.SMT_SINGLEVIEW : E_SHOW_MODE_TYPE.SMT_MULTIVIEW; }
-    public void EditOptionGeneralSetting() { HP_OrderNumberConfig config = default; Module1.OptionGeneralSetting(&config); }
+    private HP_OrderNumberConfig* m_pOptionsGeneralConfig;
+    /// <summary>The general options in their window; the backup settings block is the manager's, kept from one opening to the next.</summary>
+    public void EditOptionGeneralSetting()
+    {
+        if (m_pOptionsGeneralConfig == null) m_pOptionsGeneralConfig = (HP_OrderNumberConfig*)NativeHeap.Block(sizeof(HP_OrderNumberConfig));
+        Module1.OptionGeneralSetting(m_pOptionsGeneralConfig);
+    }
     public bool CheckModelVersion(HN_EditedObject item) { return true; }
     public void CheckPopUpMenu() { m_pDlgMain?.UpdateVisibleButtons(); }
 

@@ -1,7 +1,9 @@
 // Stand-in for the licence web service (the server behind LicenseWeb.WebManager.BaseUrl).
 // It listens on loopback only, holds no licence and no account, and so refuses every request:
 // activate/use/unlink answer "licence not found" (or "invalid serial key" for a malformed key),
-// the trial mode "activation failed", the admin calls "account does not exist".
+// the trial mode "activation failed", the admin calls "account does not exist". Run on its own
+// (LicenseServer.exe PORT) it serves http://127.0.0.1:PORT/ until it is stopped, for the program's
+// start (appSettings LicenseServerUrl).
 using System;
 using System.IO;
 using System.Net;
@@ -20,12 +22,23 @@ namespace LicenseServer
         public string BaseUrl { get; }
         public int RequestCount;
 
-        public RefusingLicenseServer()
+        public static void Main(string[] args)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            using (new RefusingLicenseServer(int.Parse(args[0])))
+                Thread.Sleep(Timeout.Infinite);
+        }
+
+        public RefusingLicenseServer() : this(0) { }
+
+        public RefusingLicenseServer(int port)
+        {
+            if (port == 0)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+            }
             BaseUrl = "http://127.0.0.1:" + port + "/";
             _listener.Prefixes.Add(BaseUrl);
             _listener.Start();

@@ -2139,7 +2139,6 @@ internal unsafe partial class Module1 {
   internal static void H_List_Add(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
-  internal static void H_OrderArticle_SetArticleId(global::H_OrderArticle* a0, global::H_DbId* a1) { }
   internal static void H_OrderNew_Accumulate(global::H_OrderNew* a0, global::H_OrderNew* a1) { }
   internal static void H_OrderNew_DeleteDeliveryAddress(global::H_OrderNew* a0) { }
   internal static int H_OrderNew_EditDeliveryAddress(global::H_OrderNew* a0) { return default; }
@@ -2225,7 +2224,6 @@ internal unsafe partial class Module1 {
   internal static void H_VariableList_AppendFailed(global::gv* a0, sbyte* a1) { }
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
-  internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { }
   internal static global::H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int a0) { return (global::H_WinFormPickerParameters*)NativeHeap.Block(sizeof(global::H_WinFormPickerParameters)); }
   internal static bool H_WinFormPickerParameters_GetAllowCreation(global::H_WinFormPickerParameters* a0) { return default; }
   internal static string H_WinFormPickerParameters_GetSelectionQuery(global::H_WinFormPickerParameters* a0) { return default; }
@@ -2367,7 +2365,6 @@ internal unsafe partial class Module1 {
   internal static global::H_ConstructionDefinitionDoubleTypeId* SearchConstructionSurfaceFinish(global::H_Construction* a0) { return (global::H_ConstructionDefinitionDoubleTypeId*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionDoubleTypeId)); }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, uint a2, long a3) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
-  internal static void SetArticleDbId(global::H_OrderArticle* a0, global::H_DbId* a1) { }
   internal static void SetBoolValue(global::H_VariableBoolDefinition* a0, int a1) { }
   internal static void SetBoolean(void* a0, int a1) { }
   internal static void SetCalculationCurrency(global::H_ConstructionCalculation* a0, int a1) { }
@@ -2386,7 +2383,6 @@ internal unsafe partial class Module1 {
   internal static void SetInsideSurfaceFirst(global::H_OrderLengthArticle* a0, int a1) { }
   internal static void SetIosFlagsMasked(global::std.ios_base* a0, int a1, int a2) { }
   internal static void SetIsVariable(global::H_ValueExpression* a0, int a1) { }
-  internal static void SetLanguageFlag(bool a0) { }
   internal static void SetOptionValue(void* a0, int a1) { }
   internal static void SetPieceArticleDescription(global::HP_PieceArticleRoot* a0, string a1) { }
   internal static void SetPieceArticleMesh(global::HP_PieceArticleRoot* a0, string a1) { }
@@ -2477,7 +2473,6 @@ internal unsafe partial class Module1 {
   internal static void alem(global::JALDENOR_Cube* a0, long a1, bool a2, double a3) { }
   internal static void aleo(global::JALDENOR_Cube* a0, bool a1) { }
   internal static void alfp(global::H_Image* a0) { }
-  internal static bool areCustomerInformationsValid_native() { return default; }
   internal static int calcProcentHeightFirstPanel(global::System.Windows.Forms.SplitContainer a0) { return default; }
   internal static int calcProcentWidthFirstPanel(global::System.Windows.Forms.SplitContainer a0) { return default; }
   internal static void cqm(global::H_Font* a0) { }

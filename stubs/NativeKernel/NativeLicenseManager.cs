@@ -27,3 +27,13 @@ internal static unsafe partial class NativeLicenseManager
     internal static long AzureMaxFileSize(HLicenseManager.Manager* m) { return 0; }
     internal static long AzureMaxStorage(HLicenseManager.Manager* m) { return 0; }
 }
+
+internal static unsafe partial class NativeLicenseManager
+{
+    // The ids of this computer that a licence is bound to (LicenseTools' ids: the motherboard's and
+    // the disk's hashes where the system gives them, then the network cards), comma-separated.
+    internal static string ComputerIds(HLicenseManager.Manager* m)
+    {
+        return LicenseTools.Utils.ConcatStringList(LicenseTools.Utils.GetComputerIds());
+    }
+}

@@ -41,7 +41,8 @@ internal unsafe partial class Module1
 // database, their fields count as valid and their result is an article.
 public unsafe partial struct H_OrderArticle
 {
-    public H_DbId* GetArticleId() { return (H_DbId*)NativeHeap.Block(sizeof(H_DbId)); }
+    // The line's article id, kept by the line (what the order windows write into it).
+    public H_DbId* GetArticleId() { fixed (H_OrderArticle* p = &this) return (H_DbId*)NativeRecordValues.Owned(p, "ArticleId", sizeof(H_DbId)); }
     public int GetPackUnit() { return packageUnit; }
     public void SetFieldState(H_OrderPieceArticle.eField field, int state) { }
     public int IsFieldValid(H_OrderPieceArticle.eField field) { return 1; }
@@ -58,7 +59,7 @@ public unsafe partial struct H_OrderPieceArticle
     public static void GetAvailablePaletteDbIdList(H_DbId* articleId, H_DbIdList* list) { }
     public H_DbId* GetArticleId() { return _h_orderArticle.GetArticleId(); }
     public int IsArticleIdEmpty() { return 1; }
-    public HM_SurfaceFinish* GetSurfaceFinish() { return (HM_SurfaceFinish*)NativeHeap.Block(sizeof(HM_SurfaceFinish)); }
+    public HM_SurfaceFinish* GetSurfaceFinish() { fixed (H_OrderPieceArticle* p = &this) return (HM_SurfaceFinish*)NativeRecordValues.Owned(p, "SurfaceFinish", sizeof(HM_SurfaceFinish)); }
     public int IsSfIdEmpty() { return 1; }
     public int GetPackUnit() { return _h_orderArticle.packageUnit; }
     public int IsPackUnitEmpty() { return _h_orderArticle.packageUnit == 0 ? 1 : 0; }
@@ -103,6 +104,8 @@ internal unsafe partial class Module1
 {
     // The ids of an order line's article and surface finish (the finish is the line's own record).
     internal static H_DbId* GetArticleDbId(H_OrderArticle* a0) { return a0->GetArticleId(); }
+    internal static void H_OrderArticle_SetArticleId(H_OrderArticle* a0, H_DbId* a1) { *a0->GetArticleId() = *a1; }
+    internal static void SetArticleDbId(H_OrderArticle* a0, H_DbId* a1) { *a0->GetArticleId() = *a1; }
     internal static HM_SurfaceFinish* GetSurfaceFinish(H_OrderLengthArticle* a0) { return H_OrderLengthArticle_getSurfaceFinish(a0); }
     internal static H_DbId* GetSfDbId(HM_SurfaceFinish* a0) { return a0->GetDbId(); }
     internal static void SetSfDbId(HM_SurfaceFinish* a0, H_DbId* a1) { *a0->GetDbId() = *a1; }

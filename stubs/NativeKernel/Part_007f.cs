@@ -103,25 +103,32 @@ internal unsafe partial class Module1
     // ---- input of a data code, language texts
     internal static void SetInputDataCodeResult(H_WinFormInputDataCode* parameters, int library, string code, string from) { }
 
-    // ---- general options
-    internal static int GetCurrentOrderNumber() { return 0; }
-    internal static int GetHighestOrderNumber() { return 0; }
-    internal static void SetCurrentOrderNumber(int number) { }
+    // ---- general options (kept for the session as they are set)
+    private static int s_orderNumber, s_highestOrderNumber, s_pricePerKgCurrency;
+    private static string s_defaultDocumentPath;
+    private static bool s_recycleBinDisabled;
+    private static double s_pricePerKg;
+    internal static int GetCurrentOrderNumber() { return s_orderNumber; }
+    internal static int GetHighestOrderNumber() { return s_highestOrderNumber; }
+    internal static void SetCurrentOrderNumber(int number) { s_orderNumber = number; s_highestOrderNumber = System.Math.Max(s_highestOrderNumber, number); }
     internal static int JobNumberingVariableCount() { return 0; }
     internal static string JobNumberingVariableDescription(int index) { return null; }
     internal static string JobNumberingVariableToken(int index) { return null; }
-    internal static bool GetAutomaticNumberingActive() { return false; }
-    internal static string GetAutomaticNumberingFormat() { return null; }
-    internal static int GetAutomaticNumberingNextNumber() { return 0; }
-    internal static void SetAutomaticNumbering(bool active, string format, int nextNumber) { }
+    private static bool s_automaticNumbering;
+    private static string s_automaticNumberingFormat;
+    private static int s_automaticNumberingNext;
+    internal static bool GetAutomaticNumberingActive() { return s_automaticNumbering; }
+    internal static string GetAutomaticNumberingFormat() { return s_automaticNumberingFormat; }
+    internal static int GetAutomaticNumberingNextNumber() { return s_automaticNumberingNext; }
+    internal static void SetAutomaticNumbering(bool active, string format, int nextNumber) { s_automaticNumbering = active; s_automaticNumberingFormat = format; s_automaticNumberingNext = nextNumber; }
     internal static string MakeJobNumberExample(string format, int number) { return null; }
-    internal static string GetDefaultDocumentPath() { return null; }
-    internal static void SetDefaultDocumentPath(string path) { }
-    internal static bool GetRecycleBinDisabled() { return false; }
-    internal static void SetRecycleBinDisabled(bool disabled) { }
-    internal static double GetPricePerKg() { return 0; }
-    internal static int GetPricePerKgCurrency() { return 0; }
-    internal static void SetPricePerKg(double price, int currency) { }
+    internal static string GetDefaultDocumentPath() { return s_defaultDocumentPath; }
+    internal static void SetDefaultDocumentPath(string path) { s_defaultDocumentPath = path; }
+    internal static bool GetRecycleBinDisabled() { return s_recycleBinDisabled; }
+    internal static void SetRecycleBinDisabled(bool disabled) { s_recycleBinDisabled = disabled; }
+    internal static double GetPricePerKg() { return s_pricePerKg; }
+    internal static int GetPricePerKgCurrency() { return s_pricePerKgCurrency; }
+    internal static void SetPricePerKg(double price, int currency) { s_pricePerKg = price; s_pricePerKgCurrency = currency; }
     internal static void SetPriceAndCurrency(H_Price* price, double value, int currency) { }
 
     // ---- print all documents
@@ -151,7 +158,13 @@ internal unsafe partial class Module1
     internal static double BalustradeSegmentDrillingInteraxis(H_BalustradeSegment* segment) { return 0; }
     internal static void SetBalustradeSegmentDimension(H_BalustradeSegment* segment, double length, bool slabDimension, double slabOffset, double balusterInteraxis, double drillingInteraxis, int frames, int alignment, string edgeType, string infillType) { }
 
+    // ---- the language flag (texts shown for translation): the kernel switches the program's
+    // translation edit mode with it
+    internal static void SetLanguageFlag(bool enabled) { Module1.InitTranslationEvent(enabled); }
+
     // ---- main window, job items, PLM
     internal static void AddJobItemArticleCommand(H_JobItem* jobItem, H_ConstructionCommand* command, ConstructionCommandType type, string article, bool edit) { }
-    internal static void SetPieceArticleTechnicalDescription(int fabricator, string articleNumber, string isoCode, string text) { }
+    // A piece article's technical description in a language, kept by fabricator and article number.
+    internal static readonly System.Collections.Generic.Dictionary<string, string> PieceArticleTechnicalDescriptions = new System.Collections.Generic.Dictionary<string, string>();
+    internal static void SetPieceArticleTechnicalDescription(int fabricator, string articleNumber, string isoCode, string text) { PieceArticleTechnicalDescriptions[fabricator + "/" + articleNumber + "/" + isoCode] = text; }
 }

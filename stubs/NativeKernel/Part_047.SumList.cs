@@ -3,8 +3,11 @@
 // web service that the sum list asks for availabilities, the EPD items and material lists of a job, the cut
 // sketches of a job, the open job and freeing a choice. The stand-in holds no job: it has no rows, job items,
 // material or sketches and no texts for article types or calculation variables; the categories added to it are
-// kept by name (renamed as they are written) until deleted, and hold nothing else; the stock service can't be
-// had here and answers no line.
+// kept by name (renamed as they are written) until deleted, and hold nothing else. The stock query goes to
+// 051's SOAP client (CML_WS_QuotationSoftware, its address a setting), one line an order line (its article's
+// code, surface finish and quantity to order), for the customer of the [SAP_STOCK] category of Ccs.ini (SOLD_TO,
+// SALES_ORGANIZATION, DISTRIBUTION_CHANNEL, TOKEN); a line's result is "OK", "NO" or the service's error code.
+// The stand-in knows no base surface finish: it asks for none.
 using System;
 using System.Collections.Generic;
 
@@ -44,12 +47,43 @@ internal unsafe partial class Module1
   internal static void H_SumListCategory_CopyDescription(global::H_SumListCategory* a0, global::H_SumListCategory* a1) { }
   internal static bool H_SumListCategory_Save(global::H_SumListCategory* a0) { return sumListCategoryNames.ContainsKey((IntPtr)a0); }
 
+  private sealed class SapStockQuery { internal bool Availability; internal readonly List<string> Lines = new List<string>(); internal readonly List<string[]> Results = new List<string[]>(); }
+  private static readonly Dictionary<IntPtr, SapStockQuery> sapStockQueries = new Dictionary<IntPtr, SapStockQuery>();
+  private static SapStockQuery SapQuery(global::H_WebServicesSapStock* a0) { lock (sapStockQueries) { if (!sapStockQueries.TryGetValue((IntPtr)a0, out var q)) sapStockQueries[(IntPtr)a0] = q = new SapStockQuery(); return q; } }
+  private static string SapCustomer(string key) { sbyte* value = ConfigurationFileStandIn.Get("SAP_STOCK", key); return value == null ? "" : new string(value); }
+  private static sbyte* SapText(string text) { return (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(text); }
+
+  internal static bool areCustomerInformationsValid_native() { return SapCustomer("SOLD_TO") != "" && SapCustomer("SALES_ORGANIZATION") != "" && SapCustomer("DISTRIBUTION_CHANNEL") != ""; }
   internal static global::H_WebServicesSapStock* H_WebServicesSapStock_constructor(global::H_WebServicesSapStock* a0) { return a0; }
-  internal static void H_WebServicesSapStock_ClearParameters(global::H_WebServicesSapStock* a0, bool a1, bool a2) { }
-  internal static void H_WebServicesSapStock_AddOrderPointer(global::H_WebServicesSapStock* a0, sbyte* a1) { }
-  internal static int H_WebServicesSapStock_Execute(global::H_WebServicesSapStock* a0) { return 0; }
-  internal static sbyte* H_WebServicesSapStock_ResultOrderPointer(global::H_WebServicesSapStock* a0, int a1) { return null; }
-  internal static sbyte* H_WebServicesSapStock_ResultErrorCode(global::H_WebServicesSapStock* a0, int a1) { return null; }
+  internal static void H_WebServicesSapStock_destructor(global::H_WebServicesSapStock* a0) { lock (sapStockQueries) sapStockQueries.Remove((IntPtr)a0); }
+  internal static void H_WebServicesSapStock_ClearParameters(global::H_WebServicesSapStock* a0, bool a1, bool a2) { var q = SapQuery(a0); q.Availability = a1; q.Lines.Clear(); q.Results.Clear(); }
+  internal static void H_WebServicesSapStock_AddOrderPointer(global::H_WebServicesSapStock* a0, sbyte* a1) { SapQuery(a0).Lines.Add(new string(a1)); }
+  internal static int H_WebServicesSapStock_Execute(global::H_WebServicesSapStock* a0)
+  {
+    SapStockQuery q = SapQuery(a0);
+    q.Results.Clear();
+    if (!q.Availability || q.Lines.Count == 0) return 0;
+    var lines = new List<tStockAvailabilityLineQuery>();
+    for (int i = 0; i < q.Lines.Count; i++)
+    {
+      var line = (global::H_OrderArticle*)Convert.ToInt64(q.Lines[i], 16);
+      var finish = NativeRecordValues.Get<IntPtr>(line, "SurfaceFinish");
+      lines.Add(new tStockAvailabilityLineQuery
+      {
+        qIdItem = i, qReference = new string(line->GetArticleId()->GetCode()), qQuantityRequested = line->quantityToOrder,
+        qSurfaceFinish = finish == IntPtr.Zero ? "" : new string(((global::HM_SurfaceFinish*)finish)->GetDbId()->GetCode())
+      });
+    }
+    var header = new tStockAvailabilityHeaderQuery { qSoldTo = SapCustomer("SOLD_TO"), qSalesOrganization = SapCustomer("SALES_ORGANIZATION"), qDistributionChannel = SapCustomer("DISTRIBUTION_CHANNEL"), qItemList = lines.ToArray() };
+    tStockAvailabilityResponse response = new CML_WS_QuotationSoftware().StockAvailabilty(new tStockAvailabilityQuery { Token = SapCustomer("TOKEN"), StockAvailabilityQueryList = new[] { header } });
+    foreach (tStockAvailabilityHeaderResponse answer in response?.StockAvailabilityResponseList ?? new tStockAvailabilityHeaderResponse[0])
+      foreach (tStockAvailabilityLineResponse item in answer.ItemList ?? new tStockAvailabilityLineResponse[0])
+        if (item.IdItem >= 0 && item.IdItem < q.Lines.Count)
+          q.Results.Add(new[] { q.Lines[item.IdItem], item.IsError ? item.ErrorCode : item.IsAvailable ? "OK" : "NO" });
+    return q.Results.Count;
+  }
+  internal static sbyte* H_WebServicesSapStock_ResultOrderPointer(global::H_WebServicesSapStock* a0, int a1) { return SapText(SapQuery(a0).Results[a1][0]); }
+  internal static sbyte* H_WebServicesSapStock_ResultErrorCode(global::H_WebServicesSapStock* a0, int a1) { return SapText(SapQuery(a0).Results[a1][1]); }
   internal static bool H_WebServicesSapStock_ResultIsBaseSF(global::H_WebServicesSapStock* a0, int a1) { return false; }
 
   internal static global::H_Job* Current_Job() { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }

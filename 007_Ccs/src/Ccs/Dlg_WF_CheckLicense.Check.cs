@@ -5,8 +5,9 @@ namespace Ccs
 {
 	/// <summary>
 	/// The check itself: once the (invisible) window shows, the licence of the licence manager is
-	/// checked; without a valid licence the user is asked to activate the product (error 10, "not
-	/// activated"), and when that fails the program must exit.
+	/// checked; without a valid licence the web licence is asked for this computer's trial, and
+	/// when it refuses the user is asked to activate the product (error 10, "not activated"; -1
+	/// when the web licence can't be reached); when that fails too the program must exit.
 	/// </summary>
 	public partial class Dlg_WF_CheckLicense
 	{
@@ -24,8 +25,17 @@ namespace Ccs
 		private void OnWindowShown(object sender, EventArgs e)
 		{
 			// CreateNewLicense closes the window itself when the activation fails.
-			if (IsLicenseValid() || CreateNewLicense(10, false))
+			int trial = IsLicenseValid() ? 0 : AskForTrial();
+			if (trial == 0 && IsLicenseValid() || CreateNewLicense(trial == 0 ? 10 : trial, false))
 				Close();
+		}
+
+		/// <summary>The web licence's answer to this computer's trial: 0 granted, 10 refused, -1 no answer.</summary>
+		private static unsafe int AskForTrial()
+		{
+			LicenseWeb.Models.WSResponse response = LicenseWeb.WebManager.UseTrialMode(NativeLicenseManager.ComputerIds(Native.MHLicenseManager_Instance()),
+				Kernel.dotnet.wrapper.SoftwareInformation.GetCurrentSoftwareInformation().ProductID);
+			return response == null ? -1 : response.Result == 0 ? 0 : 10;
 		}
 
 		/// <summary>

@@ -15,6 +15,11 @@ namespace Ccs
         public Dlg_WF_InterfacePLM()
         {
             InitializeComponent();
+            // The fabricators (their prefixes, by fabricator number), the configured one chosen.
+            HN_SelectItemList fabricators = new HN_SelectItemList();
+            fabricators.PopulateWithFabricatorPrefixForSpecificity(false);
+            Module1.PopulateComboBoxWithSelectList(m_cbFabricator, fabricators);
+            SelectFabricatorFromConfig();
         }
 
         /// <summary>The dialog with its caption read from the given translation section.</summary>

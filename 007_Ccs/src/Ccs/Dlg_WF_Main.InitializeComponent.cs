@@ -14,6 +14,7 @@ namespace Ccs
         {
             m_pManager = aManager;
             InitializeComponent();
+            m_searchAndReplaceHistory = new SearchAndReplaceHistory();
             aManager.DlgMain = this;
             // The start-up of the window's data: the shown permanent data type, the crash restore,
             // the ribbon, the auto-save backups, the database updates and the licence check (which

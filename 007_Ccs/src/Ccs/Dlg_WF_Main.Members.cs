@@ -316,7 +316,13 @@ namespace Ccs
         private void MI_ImportGlazings_DoClick() { if (InvokeValidation()) { Module1.ImportGlazings(); RefreshBrowser(); } }
         private void MI_StockManagement_DoClick() { if (InvokeValidation()) Module1.OpenStockManagement(); }
         private void MI_LORRETORViewer_DoClick() { if (InvokeValidation()) Module1.OpenLORRETORViewer(); }
-        private void MI_LanguageFlag_DoClick() { Module1.SetLanguageFlag(MI_LanguageFlag.Checked); RefreshTranslatedText(); }
+        /// <summary>The language flag switches the translation edit mode, the window's own texts with it.</summary>
+        private void MI_LanguageFlag_DoClick()
+        {
+            Module1.SetLanguageFlag(MI_LanguageFlag.Checked);
+            RefreshTranslatedText();
+            Presentation.Winforms.Translation.TranslationControlEvents.AddMouseTranslationEvent(this, Presentation.Winforms.Translation.H_Translate.TagEnabled);
+        }
         private void MI_ImportStandardTexts_DoClick() { if (InvokeValidation()) Module1.ImportStandardTexts(); }
         private void MI_ExportStandardTexts_DoClick() { if (InvokeValidation()) Module1.ExportStandardTexts(); }
         private void MI_ImportTexts_DoClick() { if (InvokeValidation()) { Module1.ImportTexts(); RefreshTranslatedText(); } }

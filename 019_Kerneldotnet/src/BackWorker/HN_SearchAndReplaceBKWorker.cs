@@ -108,6 +108,43 @@ namespace Kernel.dotnet.BackWorker
         }
 
         /// <summary>
+        /// The search: the permanent data of the types named in From (their names in the permanent
+        /// data list, separated by ';' or ','; a name that names no type is listed in
+        /// CcsPtTypeNotFound) whose code or description matches Text, each listed once in Result;
+        /// with DoReplace the match in the description is replaced by Replace.
+        /// </summary>
+        public override void Run(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            var types = new System.Collections.Generic.List<CCS_pt_type>();
+            HN_PermanentDataListItem typeList = HN_PermanentDataListItem.PermanentDataItemList;
+            foreach (string name in (from ?? "").Split(';', ',').Select(n => n.Trim()).Where(n => n.Length > 0))
+            {
+                int index = Enumerable.Range(0, typeList.Count).Where(i => string.Equals(typeList.TextByIndex(i), name, System.StringComparison.CurrentCultureIgnoreCase)).DefaultIfEmpty(-1).First();
+                if (index < 0)
+                    ccsPtTypeNotFound.Add(name);
+                else
+                    types.Add(typeList.IDByIndex(index));
+            }
+            string pattern = useRegularExpression ? text : System.Text.RegularExpressions.Regex.Escape(text ?? "");
+            var regex = new System.Text.RegularExpressions.Regex(matchWholeWord ? @"\b(?:" + pattern + @")\b" : pattern,
+                matchCase ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var items = Ccs.Dlg_WF_Main.Manager.CurrentList.Cast<HN_EditedObject>().Where(o => types.Contains(o.TypeObject)).ToList();
+            for (int i = 0; i < items.Count && !CancellationPending; i++)
+            {
+                HN_EditedObject item = items[i];
+                string found = regex.IsMatch(item.Code ?? "") ? item.Code : regex.IsMatch(item.Description ?? "") ? item.Description : null;
+                if (found != null)
+                {
+                    if (doReplace)
+                        item.Description = regex.Replace(item.Description ?? "", replace ?? "");
+                    result.Add(new Kernel.dotnet.SearchAndReplace.HN_SearchAndReplaceDataResult(item.Code, item.Description, item.TypeObject, found, doReplace));
+                }
+                ReportProgress((i + 1) * 100 / items.Count);
+            }
+            base.Run(sender, e);
+        }
+
+        /// <summary>
         /// Sets every search option in one call and overwrites all earlier values; it does not
         /// clear the existing Result or CcsPtTypeNotFound entries.
         /// </summary>

@@ -24,6 +24,7 @@ namespace Kernel.dotnet.Email.ViewModel.Helper
             var mailMsg = new MimeMessage();
             if (email?.ToAddresses != null) foreach (var customer in email?.ToAddresses) { mailMsg.To.Add(MailboxAddress.Parse(customer)); }
             if (email?.CcAddresses != null) foreach (var customer in email?.CcAddresses) { mailMsg.Cc.Add(MailboxAddress.Parse(customer)); }
+            mailMsg.From.Add(MailboxAddress.Parse(_configuration.Sender));
             mailMsg.Sender = MailboxAddress.Parse(email.Sender);
             mailMsg.Subject = email.Title;
             mailMsg.Body = builder.ToMessageBody();
