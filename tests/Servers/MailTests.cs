@@ -39,6 +39,7 @@ namespace Tests.Servers
             File.Delete(attachment);
 
             string stored = Directory.GetFiles(Maildir).Select(File.ReadAllText).Single(m => m.Contains(subject));
+            Assert.Contains("From: office@glass.test", stored);
             Assert.Contains("To: customer@glass.test", stored);
             Assert.Contains("Cc: sales@glass.test", stored);
             Assert.Contains("Please find the report attached.", stored);
