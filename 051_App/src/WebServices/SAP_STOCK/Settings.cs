@@ -4,7 +4,8 @@ namespace WebServices.SAP_STOCK
 {
     /// <summary>
     /// Settings of the SAP stock web service: the address the generated client
-    /// CML_WS_QuotationSoftware sends its queries to (the service's own address by default).
+    /// CML_WS_QuotationSoftware sends its queries to (the service's own address by default; the
+    /// program's configuration points it at the stand-in on this machine).
     /// </summary>
     public sealed class Settings : ApplicationSettingsBase
     {
@@ -15,7 +16,7 @@ namespace WebServices.SAP_STOCK
             get { return defaultInstance; }
         }
 
-        [UserScopedSetting]
+        [ApplicationScopedSetting]
         [SettingsSerializeAs(SettingsSerializeAs.String)]
         [DefaultSettingValue("https://www.stockportal.example/CML_WS_QUOTATIONSOFTWARE_WEB/awws/CML_WS_QuotationSoftware.awws")]
         public string CML_WS_QuotationSoftware_Url
