@@ -64,11 +64,12 @@ public partial class HN_EditedObject
         SetHPObject(null);
     }   //  CloseCCSObject
 
-    /// Writes the properties into the native object, which the kernel stores; with bUpdateList the
-    /// record's text in the tree follows.
-    public virtual void SaveCCSObjectToDB(bool bUpdateList)
+    /// Writes the properties into the native object, which the kernel stores under the record's code
+    /// and description; with bUpdateList the record's text in the tree follows.
+    public virtual unsafe void SaveCCSObjectToDB(bool bUpdateList)
     {
         WritePropertyToCCSObject();
+        Module1.SavePermanentData(fTypeObject, Code, Description, GetHPObject());
         if (bUpdateList && m_pManager != null && m_pManager.TreeViewGroup != null)
             m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, this);
     }   //  SaveCCSObjectToDB
@@ -77,11 +78,13 @@ public partial class HN_EditedObject
     {
     }   //  InitDataAfterCreate
 
-    /// Takes the record out of the list of the manager; a record type kept elsewhere overrides it.
+    /// Deletes the record in the kernel and takes it out of the list of the manager; a record type
+    /// kept elsewhere overrides it.
     public virtual bool DeleteDatabase()
     {
         if (m_pManager == null)
             return false;
+        Module1.DeletePermanentData(fTypeObject, Code);
         m_pManager.CurrentList.Remove(this);
         return true;
     }   //  DeleteDatabase

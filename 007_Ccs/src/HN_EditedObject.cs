@@ -673,8 +673,12 @@ public partial class HN_EditedObject : IDisposable
     {
     }    //  InitAndEnableLocalForm
 
-    public virtual E_DB_ACCESS OpenCCSObjectFromDB(bool lockWrite, H_Error A_Error)
+    public virtual unsafe E_DB_ACCESS OpenCCSObjectFromDB(bool lockWrite, H_Error A_Error)
     {
+        // The kernel's record of the code and kind; a record it does not hold yet keeps its object.
+        PermanentData* stored = Module1.ptObject_OpenWithLock(Code, fTypeObject, lockWrite ? 1 : 0, null);
+        if (stored != null)
+            SetHPObject(stored);
         return E_DB_ACCESS.DB_AC_READ_WRITE;
     }   //  OpenCCSObjectFromDB
 

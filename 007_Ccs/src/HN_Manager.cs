@@ -16,6 +16,8 @@ public unsafe partial class HN_Manager : IDisposable
     private HN_EditedObject m_pCurrentEditedObject;
     private HN_List m_pCurrentList;
     private HN_Group m_pRootGroup, m_pUserGroup, m_pRecycleBinGroup, m_pDataNotInAnyGroup;
+    private HN_GroupList m_pGroupList;
+    private CCS_pt_type m_eDataType;
     private HN_CopyPaster m_pCopyPaster;
     private HN_IPA_Manager m_pIpaManager;
     private HN_Translation m_pTranslation;
@@ -78,7 +80,17 @@ public unsafe partial class HN_Manager : IDisposable
     public void CloseProgressBar() { if (m_pDlgMain?.ProgressBar != null) m_pDlgMain.ProgressBar.Visible = false; }
 
     // ---------------------------------------------------------------- state
-    public CCS_pt_type DataTypeObjectComboIndex { get; set; }
+    /// <summary>The kind that the tree shows; choosing another kind loads its records and groups.</summary>
+    public CCS_pt_type DataTypeObjectComboIndex
+    {
+        get { return m_eDataType; }
+        set
+        {
+            if (m_eDataType == value) return;
+            m_eDataType = value;
+            LoadCurrentDataType();
+        }
+    }
     public E_TREE_VIEW_MODE TreeViewMode { get; set; }
     public E_SHOW_MODE_TYPE ShowModeType { get; set; }
     public E_SHOW_MODE_TYPE SaveShowModeType { get; set; }
@@ -122,13 +134,133 @@ public unsafe partial class HN_Manager : IDisposable
     }
 
     // ---------------------------------------------------------------- tree
-    public void ClearTreeView() { TreeViewGroup?.Nodes.Clear(); }
+    /// <summary>Takes every node out of the tree; each node leaves its object's list of nodes.</summary>
+    public void ClearTreeView()
+    {
+        if (TreeViewGroup == null) return;
+        while (TreeViewGroup.Nodes.Count > 0)
+        {
+            var node = TreeViewGroup.Nodes[TreeViewGroup.Nodes.Count - 1];
+            if (node is HN_TreeNode tn) tn.RemoveNode(this);
+            else node.Remove();
+        }
+    }
 
+    /// <summary>
+    /// The tree of the current kind: the root group with the groups and records it links (the user
+    /// group among them), the recycle bin, and the records of the kind that no group links.
+    /// </summary>
     public void FillTreeViewAll()
     {
         ClearTreeView();
+        if (TreeViewGroup == null) return;
+        if (m_pRootGroup == null)
+        {
+            foreach (HN_EditedObject item in m_pCurrentList)
+                TreeViewGroup.Nodes.Add(new HN_TreeNode(item));
+            return;
+        }
+        var linked = new HashSet<HN_EditedObject>();
+        TreeViewGroup.Nodes.Add(GroupNode(m_pRootGroup, linked, new HashSet<HN_Group>()));
+        TreeViewGroup.Nodes.Add(GroupNode(m_pRecycleBinGroup, linked, new HashSet<HN_Group>()));
+        m_pDataNotInAnyGroup.SetHPObject(Module1.CreateTypedCCSPtObject(CCS_pt_type.pt_type_group, null));
         foreach (HN_EditedObject item in m_pCurrentList)
-            TreeViewGroup.Nodes.Add(new HN_TreeNode(item));
+            if (!linked.Contains(item)) m_pDataNotInAnyGroup.InsertAt(item, -1, "");
+        if (m_pDataNotInAnyGroup.Count() > 0)
+            TreeViewGroup.Nodes.Add(GroupNode(m_pDataNotInAnyGroup, linked, new HashSet<HN_Group>()));
+        TreeViewGroup.Nodes[0].Expand();
+    }
+
+    // The node of a group with the nodes of what it links: its groups (each once on a path) and the
+    // records of the current kind.
+    private HN_TreeNode GroupNode(HN_Group group, HashSet<HN_EditedObject> linked, HashSet<HN_Group> path)
+    {
+        var node = new HN_TreeNode(group);
+        path.Add(group);
+        H_GroupElementList* elements = group.Group;
+        for (int i = 0; elements != null && i < elements->size(); i++)
+        {
+            string code = elements->getCode(i);
+            HN_EditedObject item = elements->getElementType(i) == CCS_pt_type.pt_type_group ? m_pGroupList?[code] : m_pCurrentList[code];
+            if (item == null || item.TypeObject != elements->getElementType(i) || path.Contains(item as HN_Group)) continue;
+            node.Nodes.Add(item is HN_Group sub ? GroupNode(sub, linked, path) : new HN_TreeNode(item));
+            linked.Add(item);
+        }
+        path.Remove(group);
+        return node;
+    }
+
+    // ---------------------------------------------------------------- the current kind's records and groups
+    /// <summary>
+    /// Loads the records and the groups of the current kind from the kernel and fills the tree. The
+    /// kind's root group ("ZENVORIA/" and the kind's main group name), user group ("K/" and the
+    /// name) and recycle bin ("BIN/" and the name) are made, as the kind's first ones, when the
+    /// kernel holds none. The object being edited stays the one its form shows.
+    /// </summary>
+    private void LoadCurrentDataType()
+    {
+        ClearTreeView();
+        var list = new HN_List(m_eDataType, this);
+        list.InitList();
+        HN_EditedObject edited = m_pCurrentEditedObject;
+        if (edited != null && list[edited.Code] is HN_EditedObject fresh && fresh.TypeObject == edited.TypeObject)
+        {
+            int i = list.IndexOf(fresh);
+            list.RemoveAt(i);
+            list.Insert(i, edited);
+            fresh.Dispose();
+        }
+        if (edited != null) m_pCurrentList.Remove(edited);
+        m_pCurrentList.Dispose();
+        m_pCurrentList = list;
+        m_pGroupList?.Dispose();
+        m_pRootGroup = m_pUserGroup = m_pRecycleBinGroup = m_pDataNotInAnyGroup = null;
+        m_pGroupList = null;
+        if (HN_PermanentDataListItem.PermanentDataItemList.IndexByID(m_eDataType) >= 0)
+        {
+            m_pGroupList = HN_GroupList.GetContent(this, m_eDataType);
+            m_pGroupList.OpenAllGroup();
+            string name = HN_PermanentDataListItem.PermanentDataItemList.MainGroupName(m_eDataType);
+            string description = HN_PermanentDataListItem.PermanentDataItemList.MainGroupDefaultDescription(m_eDataType);
+            m_pUserGroup = MainGroup("K/" + name, description, null);
+            m_pRootGroup = MainGroup("ZENVORIA/" + name, description, m_pUserGroup);
+            m_pRecycleBinGroup = MainGroup("BIN/" + name, "Recycle bin", null);
+            m_pDataNotInAnyGroup = new HN_Group("", "Not in any group", "", this);
+        }
+        FillTreeViewAll();
+    }
+
+    // A main group of the kind: the one the kernel holds, else a new one (linking the first group given).
+    private HN_Group MainGroup(string code, string description, HN_Group first)
+    {
+        HN_Group group = m_pGroupList.op_Subscript(code);
+        if (group != null) return group;
+        group = new HN_Group(code, description, "", this);
+        NewRecord(group, CCS_pt_type.pt_type_group);
+        if (first != null && group.OpenCCSObjectFromDB(true) == E_DB_ACCESS.OK)
+        {
+            group.InsertAt(first, -1, "");
+            group.InternalSave();
+        }
+        group.OpenCCSObjectFromDB(true);
+        m_pGroupList.Add(group);
+        return group;
+    }
+
+    // The kernel's new record of the kind for the object, stored under its code.
+    private void NewRecord(HN_EditedObject item, CCS_pt_type type)
+    {
+        if (item.GetHPObject() == null) item.SetHPObject(Module1.CreateTypedCCSPtObject(type, null));
+        Module1.SavePermanentData(item.TypeObject, item.Code, item.Description, item.GetHPObject() != null ? item.GetHPObject() : Module1.CreateTypedCCSPtObject(type, null));
+        item.InitDataAfterCreate();
+    }
+
+    // The group that the selected node is, or that holds it; the root group when none (or the bin).
+    private HN_Group SelectedGroup()
+    {
+        var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
+        HN_Group group = node?.ItemData as HN_Group ?? node?.Parent?.ItemData as HN_Group;
+        return group == null || group == m_pRecycleBinGroup || group == m_pDataNotInAnyGroup || IsInRecycleBin(group) ? m_pRootGroup : group;
     }
 
     public IEnumerable<HN_TreeNode> AllNodes(NodeCollection nodes)
@@ -266,14 +398,31 @@ public unsafe partial class HN_Manager : IDisposable
     /// <summary>Opens the selected node's object for editing and shows its form.</summary>
     public void EditCurrentObject()
     {
-        var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
-        if (node?.ItemData == null) return;
-        if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != node.ItemData)
+        // The main group (EditRoot, a group's tab) is the root group, else the selected node's object.
+        HN_EditedObject target = EditingMainGroup && m_pRootGroup != null ? m_pRootGroup : (TreeViewGroup?.SelectedNode as HN_TreeNode)?.ItemData;
+        if (target == null) return;
+        if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != target)
             ExitCurrentObject(!CurrentEditedObjectIsNew);
-        m_pCurrentEditedObject = node.ItemData;
-        m_pCurrentEditedObject.Edit();
+        m_pCurrentEditedObject = target;
+        bool editable = m_pCurrentEditedObject.Edit() == E_DB_ACCESS.DB_AC_READ_WRITE && !m_pCurrentEditedObject.ReadOnly();
+        // The object's form, enabled when its record is open for writing, in the tab of the record.
+        m_pCurrentEditedObject.InitAndEnableLocalForm(editable);
         EmbededForm = m_pCurrentEditedObject.LocalForm as Control;
+        InsertEditedForm();
         m_pDlgMain?.UpdateVisibleButtons();
+    }
+
+    // The tab of the edited record (its kind and code) is selected, and the record's form fills it.
+    private void InsertEditedForm()
+    {
+        var pdTabControl = m_pDlgMain?.GetPDTabControl();
+        var form = m_pCurrentEditedObject?.LocalForm;
+        if (pdTabControl == null || form == null) return;
+        bool events = EventOnCurrentObject;
+        EventOnCurrentObject = false;
+        pdTabControl.AddPermanentData((int)m_pCurrentEditedObject.TypeObject, m_pCurrentEditedObject.Code, m_pCurrentEditedObject.GetImageIndex());
+        EventOnCurrentObject = events;
+        form.InsertFormInPanel();
     }
 
     public E_EDIT_VALID ExitCurrentObject() { return ExitCurrentObject(true); }
@@ -285,7 +434,8 @@ public unsafe partial class HN_Manager : IDisposable
         var result = m_pCurrentEditedObject.Exit(save);
         if (result == E_EDIT_VALID.EV_ERROR_ON_VALIDATION || result == E_EDIT_VALID.VALID_CANCEL)
             return result;
-        RefreshTextNode(TreeViewGroup.Nodes, m_pCurrentEditedObject);
+        if (save) StoreEdited();
+        if (TreeViewGroup != null) RefreshTextNode(TreeViewGroup.Nodes, m_pCurrentEditedObject);
         m_pCurrentEditedObject = null;
         EmbededForm = null;
         CurrentEditedObjectIsNew = false;
@@ -298,8 +448,16 @@ public unsafe partial class HN_Manager : IDisposable
     {
         if (m_pCurrentEditedObject == null) return;
         m_pCurrentEditedObject.Save();
+        StoreEdited();
         CurrentEditedObjectIsNew = false;
-        RefreshTextNode(TreeViewGroup.Nodes, m_pCurrentEditedObject);
+        if (TreeViewGroup != null) RefreshTextNode(TreeViewGroup.Nodes, m_pCurrentEditedObject);
+    }
+
+    // The kernel keeps the saved record under its code with its description (the record's object
+    // already holds its values).
+    private void StoreEdited()
+    {
+        Module1.SavePermanentData(m_pCurrentEditedObject.TypeObject, m_pCurrentEditedObject.Code, m_pCurrentEditedObject.Description, m_pCurrentEditedObject.GetHPObject());
     }
 
     public void EditByEnter(string code)
@@ -315,63 +473,55 @@ public unsafe partial class HN_Manager : IDisposable
     }
 
     // ---------------------------------------------------------------- creation and deletion
-    /// <summary>Creates a new object of the type (a form text in the report modes), lists it and puts its node in the tree; null when the type has no object.</summary>
+    /// <summary>
+    /// Creates a new object of the type (a form text in the report modes) with the kernel's new
+    /// record, stored under a new code; it is linked in the selected group (the root group) and its
+    /// node put under that group's node. Null when the type has no object.
+    /// </summary>
     public HN_TreeNode CreatePermanentData(CCS_pt_type type, E_OBJECT_CREATION_MODE mode, string name = "")
     {
         HN_EditedObject item = NewObject(type, mode, name ?? "");
         if (item == null) return null;
-        // The kernel makes the new record of the type, which the object then opens and edits.
-        if (item.GetHPObject() == null) item.SetHPObject(Module1.CreateTypedCCSPtObject(type, null));
-        return AddToTree(item);
+        NewRecord(item, type);
+        return AddToTree(item, SelectedGroup());
     }
 
     private HN_EditedObject NewObject(CCS_pt_type type, E_OBJECT_CREATION_MODE mode, string name)
     {
-        string code = NextCode(type);
         // The report creation modes make a form text: a WYSIWYG report or an ASCII form.
-        if (mode == E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG || mode == E_OBJECT_CREATION_MODE.E_OCM_ASCII)
-            return new HN_FormLanguageText(code, name, mode == E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG, this);
-        switch (type)
-        {
-            case CCS_pt_type.pt_Job: return new HN_Job(code, name, this);
-            case CCS_pt_type.pt_group: return new HN_Group(code, name, "", this);
-            case CCS_pt_type.pt_PieceArticle: return new HN_PieceArticle(code, name, CCS_pt_type.CCS_PT_PIECE_ARTICLE, this);
-            case CCS_pt_type.SolarProtection: return new HN_SolarProtection(code, name, this);
-            case CCS_pt_type.STCO: return new HN_StaticConstruction(code, name, this);
-            case CCS_pt_type.mph_material: return new HN_Material(code, name, this);
-            case CCS_pt_type.SurfaceFinish: return new HN_Surface(code, name, this);
-            case CCS_pt_type.DRAWING: return new HN_Drawing(code, name, this);
-            case CCS_pt_type.CCS_pt_Hatch: return new HN_Hatch(code, name, this);
-            case CCS_pt_type.pt_DynamicSelection: return new HN_DynamicSelection(code, name, this);
-            case CCS_pt_type.CCS_GLASS_TABLE:
-            case CCS_pt_type.pt_glass_flat: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_GLASS);
-            case CCS_pt_type.pt_glass_pane: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_PANEL);
-            case CCS_pt_type.pt_glass_composite: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_COMPOSITE);
-            case CCS_pt_type.pt_metalsheet: return new HN_GlassTable(code, name, this, fixed_glazing_article.FROMFFT_METAL_SHEET);
-            case CCS_pt_type.pt_Order:
-            case CCS_pt_type.pt_order:
-                var now = DateTime.Now;
-                return new HN_Order(code, null, name, now, now, now, now, "", "", this, "", 0);
-        }
-        return null;
+        HN_EditedObject item = mode == E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG || mode == E_OBJECT_CREATION_MODE.E_OCM_ASCII
+            ? new HN_FormLanguageText("", name, mode == E_OBJECT_CREATION_MODE.E_OCM_WYSIWYG, this)
+            : HN_EditedObjectFactory.CreateInstance(type, "", name, this);
+        if (item != null) item.Code = NextCode(item.TypeObject);
+        return item;
     }
 
+    // The first free code of the kind: its number and a running number.
     private string NextCode(CCS_pt_type type)
     {
         int n = 1;
-        while (m_pCurrentList[((int)type).ToString("D3") + n.ToString("D5")] != null) n++;
-        return ((int)type).ToString("D3") + n.ToString("D5");
+        string code;
+        while (m_pCurrentList[code = ((int)type).ToString("D3") + n.ToString("D5")] != null || Module1.PermanentDataCodeExists(type, code)) n++;
+        return code;
     }
 
-    private HN_TreeNode AddToTree(HN_EditedObject item)
+    // The object goes into the list when it is of the current kind (a group into the groups), is
+    // linked in the group and gets a node under the group's nodes (at the top without groups).
+    private HN_TreeNode AddToTree(HN_EditedObject item, HN_Group group)
     {
-        m_pCurrentList.Add(item);
+        if (item is HN_Group created && m_pGroupList != null) { created.OpenCCSObjectFromDB(true); m_pGroupList.Add(created); }
+        else m_pCurrentList.Add(item);
         var node = new HN_TreeNode(item);
-        TreeViewGroup?.Nodes.Add(node);
+        if (group != null && HN_DataController.CreateLink(new List<HN_EditedObject> { item }, group, -1).Count > 0)
+        {
+            group.OpenCCSObjectFromDB(true);
+            foreach (var groupNode in group.TreeNodeList) groupNode.Nodes.Add(groupNode == group.TreeNodeList[0] ? node : new HN_TreeNode(item));
+        }
+        else TreeViewGroup?.Nodes.Add(node);
         return node;
     }
 
-    public HN_TreeNode CreatePermanentDataOrder(HN_Order order) { return order == null ? null : AddToTree(order); }
+    public HN_TreeNode CreatePermanentDataOrder(HN_Order order) { return order == null ? null : AddToTree(order, SelectedGroup()); }
 
     public void CreateWFObject(CCS_pt_type type) { CreateAndEditData(type); }
 
@@ -389,10 +539,31 @@ public unsafe partial class HN_Manager : IDisposable
     {
         var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
         var job = GetCurrentEditedJob();
-        if (job == null || node == null) return;
+        if (node == null) return;
+        if (job == null)
+        {
+            NewPermanentDataFromCopy(node);
+            return;
+        }
         var phase = node.ItemData as HN_Phase ?? (node.Parent as HN_TreeNode)?.ItemData as HN_Phase;
         int index = node.ItemData is HN_Phase || node.ItemData is HN_Job ? 0 : node.Index + 1;
         CopyPaster.NewFromCopy(job, phase, index);
+    }
+
+    // Permanent data pasted: new records of the kernel, copies of the copied ones (their groups
+    // aside), in the group pasted into.
+    private void NewPermanentDataFromCopy(HN_TreeNode node)
+    {
+        if (!CopyPaster.CanNewFromCopy) return;
+        HN_Group group = ShouldPasteInsideGroup(node) ? (HN_Group)node.ItemData : node.Parent?.ItemData as HN_Group ?? m_pRootGroup;
+        foreach (var source in CopyPaster.ObjectsToCopyWithParents.Values.SelectMany(v => v).Where(i => !(i is HN_Group)).ToList())
+        {
+            string code = NextCode(source.TypeObject);
+            if (Module1.CopyPermanentData(source.TypeObject, source.Code, code) == null) continue;
+            HN_EditedObject copy = HN_EditedObjectFactory.CreateInstance(source.TypeObject, code, source.Description, this);
+            if (copy != null) AddToTree(copy, group);
+        }
+        Regroup();
     }
 
     public void Copy() { CopyPaster.Copy(GetSelection()); }
@@ -413,6 +584,7 @@ public unsafe partial class HN_Manager : IDisposable
         if (group == null) return;
         CopyPaster.Paste(group, inside ? 0 : node.Index + 1);
         UnStrikeNodes();
+        Regroup();
     }
 
     /// <summary>A group node takes the paste inside it when it is expanded or has no children.</summary>
@@ -432,9 +604,14 @@ public unsafe partial class HN_Manager : IDisposable
         foreach (var n in AllNodes(TreeViewGroup.Nodes).Where(n => n.Style == m_pDlgMain.GetCutStyle())) n.Style = null;
     }
 
+    /// <summary>Deletes the record (the object asks first) with its links in the groups.</summary>
     public void DeleteObject(HN_EditedObject item)
     {
         if (item == null || !item.Delete()) return;
+        if (m_pGroupList != null)
+            foreach (HN_Group group in m_pGroupList.Cast<HN_Group>().Where(g => g.ContainsObject(item.Code, item.TypeObject)).ToList())
+                HN_DataController.Remove(new List<HN_EditedObject> { item }, group);
+        m_pGroupList?.OpenAllGroup();
         foreach (var n in item.TreeNodeList.ToList()) n.Remove();
         m_pCurrentList.Remove(item);
         if (m_pCurrentEditedObject == item) { m_pCurrentEditedObject = null; EmbededForm = null; }
@@ -459,49 +636,106 @@ public unsafe partial class HN_Manager : IDisposable
         }
     }
 
-    // Group membership is shown by the tree: an object is linked into a group by a node under the group's node.
-    private IEnumerable<HN_TreeNode> GroupNodes(HN_Group group) { return group == null ? Enumerable.Empty<HN_TreeNode>() : group.TreeNodeList; }
-    private IEnumerable<HN_TreeNode> Members(HN_Group group) { return GroupNodes(group).SelectMany(g => g.Nodes.OfType<HN_TreeNode>()).ToList(); }
-
-    private void MoveToGroup(HN_TreeNode node, HN_Group group)
+    // Group membership is the groups' records: an object is linked into a group by the group's
+    // record, and the tree shows the records. After a change the groups are opened again and the
+    // tree filled again, with the selection kept.
+    private List<HN_EditedObject> Members(HN_Group group)
     {
-        var target = GroupNodes(group).FirstOrDefault();
-        if (node == null || target == null || node == target) return;
-        node.Remove();
-        target.Nodes.Add(node);
+        var members = new List<HN_EditedObject>();
+        H_GroupElementList* elements = group?.Group;
+        for (int i = 0; elements != null && i < elements->size(); i++)
+        {
+            HN_EditedObject item = elements->getElementType(i) == CCS_pt_type.pt_type_group ? m_pGroupList?[elements->getCode(i)] : m_pCurrentList[elements->getCode(i)];
+            if (item != null) members.Add(item);
+        }
+        return members;
     }
 
+    private void Regroup()
+    {
+        string path = GetPathToSelectedNode();
+        m_pGroupList?.OpenAllGroup();
+        FillTreeViewAll();
+        SelectNodeFromPath(path);
+    }
+
+    private void MoveLinks(List<HN_EditedObject> items, HN_Group source, HN_Group target)
+    {
+        if (source != null && target != null && items.Count > 0) HN_DataController.Move(items, source, target, -1, false);
+    }
+
+    /// <summary>The selected objects (groups of the kind's own aside) go from their groups into the recycle bin.</summary>
     public void SendToRecycleBin(Dictionary<HN_Group, List<HN_EditedObject>> selection)
     {
         foreach (var pair in selection)
-            foreach (var n in Members(pair.Key).Where(n => pair.Value.Contains(n.ItemData)).ToList()) MoveToGroup(n, m_pRecycleBinGroup);
+            MoveLinks(pair.Value.Where(i => i != m_pRootGroup && i != m_pUserGroup && i != m_pRecycleBinGroup && i != m_pDataNotInAnyGroup).ToList(), pair.Key, m_pRecycleBinGroup);
+        Regroup();
     }
     public void SendToRecycleBinFromRoot() { SendToRecycleBin(GetSelection()); }
-    public void RestoreLinks(List<HN_EditedObject> items) { foreach (var n in Members(m_pRecycleBinGroup).Where(n => items.Contains(n.ItemData))) MoveToGroup(n, m_pRootGroup); }
-    public void RestoreAllFromBin() { foreach (var n in Members(m_pRecycleBinGroup)) MoveToGroup(n, m_pRootGroup); }
-    public void RestoreOrphans() { foreach (var n in Members(m_pDataNotInAnyGroup)) MoveToGroup(n, m_pRootGroup); }
-    public void DeleteLinkFromRecycleBin(List<HN_EditedObject> items) { foreach (var n in Members(m_pRecycleBinGroup).Where(n => items.Contains(n.ItemData))) n.Remove(); }
-    public void EmptyRecycleBin() { foreach (var n in Members(m_pRecycleBinGroup)) DeleteObject(n.ItemData); }
-    public void DeleteExistingLinks(HN_Group group) { foreach (var n in Members(group)) n.Remove(); }
+    public void RestoreLinks(List<HN_EditedObject> items) { MoveLinks(Members(m_pRecycleBinGroup).Where(items.Contains).ToList(), m_pRecycleBinGroup, m_pRootGroup); Regroup(); }
+    public void RestoreAllFromBin() { MoveLinks(Members(m_pRecycleBinGroup), m_pRecycleBinGroup, m_pRootGroup); Regroup(); }
+    /// <summary>The records of the kind that no group links are linked into the root group.</summary>
+    public void RestoreOrphans()
+    {
+        var orphans = Members(m_pDataNotInAnyGroup);
+        if (orphans.Count == 0) return;
+        HN_DataController.CreateLink(orphans, m_pRootGroup, -1);
+        Regroup();
+    }
+    public void DeleteLinkFromRecycleBin(List<HN_EditedObject> items) { HN_DataController.Remove(Members(m_pRecycleBinGroup).Where(items.Contains).ToList(), m_pRecycleBinGroup); Regroup(); }
+    /// <summary>Deletes the records that the recycle bin links (the window has asked already).</summary>
+    public void EmptyRecycleBin()
+    {
+        foreach (var item in Members(m_pRecycleBinGroup).Where(i => !(i is HN_Group)))
+        {
+            item.DoNotAskToDelete = true;
+            DeleteObject(item);
+        }
+        Regroup();
+    }
+    public void DeleteExistingLinks(HN_Group group) { HN_DataController.Remove(Members(group), group); Regroup(); }
     /// <summary>Removes from the group the links of its objects (its sub-groups stay).</summary>
-    public void CleanUpGroupOfNotUserData(HN_Group group) { foreach (var n in Members(group).Where(n => !(n.ItemData is HN_Group)).ToList()) n.Remove(); }
-    public void CleanUpGroupOfNotUserData(bool doIt) { if (doIt) foreach (var n in Members(m_pUserGroup).Where(n => !(n.ItemData is HN_Group))) n.Remove(); }
+    public void CleanUpGroupOfNotUserData(HN_Group group) { HN_DataController.Remove(Members(group).Where(i => !(i is HN_Group)).ToList(), group); Regroup(); }
+    public void CleanUpGroupOfNotUserData(bool doIt) { if (doIt) CleanUpGroupOfNotUserData(m_pUserGroup); }
 
-    public void SortGroupById(HN_TreeNode node) { node?.Nodes.Sort(); }
+    /// <summary>The group of the node (the node's own group, else the group holding it) in the order of its codes.</summary>
+    public void SortGroupById(HN_TreeNode node)
+    {
+        HN_Group group = node?.ItemData as HN_Group ?? node?.Parent?.ItemData as HN_Group;
+        H_GroupElementList* elements = group?.Group;
+        if (elements == null) return;
+        var sorted = new List<Tuple<string, CCS_pt_type>>();
+        while (elements->size() > 0)
+        {
+            sorted.Add(Tuple.Create(elements->getCode(0), elements->getElementType(0)));
+            elements->removeAt(0);
+        }
+        foreach (var element in sorted.OrderBy(e => e.Item1, StringComparer.CurrentCulture))
+            elements->insert(elements->size(), element.Item1, element.Item2);
+        group.InternalSave();
+        Regroup();
+    }
 
     public void MoveUp() { Move(-1); }
     public void MoveDown() { Move(1); }
 
+    // The selected object takes the place of its neighbour in the group that holds it.
     private void Move(int step)
     {
-        var node = TreeViewGroup?.SelectedNode;
-        if (node == null) return;
-        var siblings = node.Parent == null ? TreeViewGroup.Nodes : node.Parent.Nodes;
-        int i = siblings.IndexOf(node) + step;
-        if (i < 0 || i >= siblings.Count) return;
-        siblings.Remove(node);
-        siblings.Insert(i, node);
-        TreeViewGroup.SelectedNode = node;
+        var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
+        HN_Group group = node?.Parent?.ItemData as HN_Group;
+        H_GroupElementList* elements = group?.Group;
+        if (elements == null) return;
+        for (int i = 0; i < elements->size(); i++)
+        {
+            if (elements->getCode(i) != node.ItemData.Code || elements->getElementType(i) != node.ItemData.TypeObject) continue;
+            if (i + step < 0 || i + step >= elements->size()) return;
+            elements->removeAt(i);
+            elements->insert(i + step, node.ItemData.Code, node.ItemData.TypeObject);
+            break;
+        }
+        group.InternalSave();
+        Regroup();
     }
 
     // ---------------------------------------------------------------- jobs
@@ -547,7 +781,8 @@ public unsafe partial class HN_Manager : IDisposable
 
     // ---------------------------------------------------------------- window commands
     public bool DisplayingRootList { get { return TreeViewGroup?.SelectedNode != null && TreeViewGroup.SelectedNode.Parent == null; } }
-    public void ResetCurrentDataType() { DataTypeObjectComboIndex = default(CCS_pt_type); }
+    /// <summary>Loads the current kind again (F5): its records and groups as the kernel holds them now.</summary>
+    public void ResetCurrentDataType() { LoadCurrentDataType(); }
     public void ClickOnViewListMode() { ShowModeType = ShowModeType == E_SHOW_MODE_TYPE.SMT_MULTIVIEW ? E_SHOW_MODE_TYPE.SMT_SINGLEVIEW : E_SHOW_MODE_TYPE.SMT_MULTIVIEW; }
     public void EditOptionGeneralSetting() { HP_OrderNumberConfig config = default; Module1.OptionGeneralSetting(&config); }
     public bool CheckModelVersion(HN_EditedObject item) { return true; }

@@ -80,8 +80,17 @@ public class HN_List : IEnumerable, IDisposable
 		_dictionary.Remove(pObject.Code);
 		GC.KeepAlive(this);
 	}
+	/// <summary>
+	/// Loads the records of the list's kind that the kernel holds, each as the object of its kind.
+	/// </summary>
 	public virtual void InitList()
 	{
+		for (int i = 0; i < Module1.GetPermanentDataCount(fTypeObject, 0L); i++)
+		{
+			HN_EditedObject item = HN_EditedObjectFactory.CreateInstance(fTypeObject, Module1.GetPermanentDataCode(fTypeObject, 0L, i), Module1.GetPermanentDataDescription(fTypeObject, 0L, i), m_pManager);
+			if (item != null)
+				Add(item);
+		}
 	}
 	/// <summary>
 	/// Gives the record of the source code the target code, in this list and in the kernel's

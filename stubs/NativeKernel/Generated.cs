@@ -574,7 +574,6 @@ public enum ORDER_TYPE_T { ORDER_TYPE_GLASS, ORDER_TYPE_JOB }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlCanvas { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct OpenGlScene { }
 public enum PANEL_IMAGE_SIDE { PIS_INSIDE, PIS_OUTSIDE }
-public enum PARENT_MATERIAL_TYPE { E_MATERIAL_DISPLAY, E_MATERIAL_DISPLAY_GAP, E_MATERIAL_GLASS, E_MATERIAL_GLASS_GAP }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct PermanentData { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DAllocator { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct Point3DVector { }
@@ -1816,9 +1815,6 @@ internal unsafe partial class Module1 {
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
   internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
-  internal static int DbIndex_Count(global::CCS_pt_type a0) { return default; }
-  internal static string DbIndex_GetId(global::CCS_pt_type a0, int a1) { return default; }
-  internal static string DbIndex_GetText(global::CCS_pt_type a0, int a1) { return default; }
   internal static void DeleteAutoSaveJob(void* a0, string a1) { }
   internal static void DeleteCalculationItem(global::H_ConstructionCalculation* a0, global::H_CalculationItem* a1) { }
   internal static void DeleteConstructionCommand(global::H_Construction* a0, global::H_ConstructionCommand* a1) { }
@@ -1970,10 +1966,6 @@ internal unsafe partial class Module1 {
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static string GetPartnerPrefix(int a0) { return default; }
   internal static int GetPartnerPrefixCount() { return default; }
-  internal static string GetPermanentDataCode(global::CCS_pt_type a0, long a1, int a2) { return default; }
-  internal static int GetPermanentDataCount(global::CCS_pt_type a0, long a1) { return default; }
-  internal static string GetPermanentDataDescription(global::CCS_pt_type a0, long a1, int a2) { return default; }
-  internal static string GetPermanentDataDescriptionByCode(global::CCS_pt_type a0, string a1) { return default; }
   internal static string GetPieceArticleCode(global::HP_PieceArticleRoot* a0) { return default; }
   internal static global::H_DrawingList* GetPieceArticleDrawing(void* a0, int a1) { return (global::H_DrawingList*)NativeHeap.Block(sizeof(global::H_DrawingList)); }
   internal static global::H_ArticleId* GetPieceArticleId(global::HP_Article* a0) { return (global::H_ArticleId*)NativeHeap.Block(sizeof(global::H_ArticleId)); }
@@ -2347,7 +2339,6 @@ internal unsafe partial class Module1 {
   internal static void ReleaseNativeScene(global::NativeSceneHandle* a0) { }
   internal static void ReleasePtObject(global::PtObject* a0, long a1) { }
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
-  internal static void RenamePermanentData(string a0, string a1, global::CCS_pt_type a2) { }
   internal static void ResetDatabase() { }
   internal static void ResetOrderArticleProperties(global::H_OrderArticle* a0) { }
   internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
@@ -3133,7 +3124,6 @@ internal unsafe partial class Module1 {
   internal static void pqe(global::HP_PieceArticleRoot* a0, bool a1) { }
   internal static bool psm(global::CCS_pt_type a0) { return default; }
   internal static void ptObject_DecrementLockLevel(global::PtObject* a0, void* a1) { }
-  internal static global::PermanentData* ptObject_OpenWithLock(string a0, global::CCS_pt_type a1, int a2, global::PtLockSpec* a3) { return (global::PermanentData*)NativeHeap.Block(sizeof(global::PermanentData)); }
   internal static void ptObject_ReleaseWithLock(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void ptc() { }
   internal static void* ptm(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }

@@ -29,7 +29,6 @@ internal unsafe partial class Module1
     // ---- attend data (Dlg_WF_AttentPermanentData, Dlg_WF_AttentPermanentDataFromFile, Dlg_WF_Main)
     internal static bool ChangePermanentDataCodeNumber(CCS_pt_type type, string currentObject) { return false; }
     internal static bool ChangePermanentDataCode(CCS_pt_type type, string code, string newCode, bool duplicate) { return false; }
-    internal static bool PermanentDataCodeExists(CCS_pt_type type, string code) { return false; }
     internal static void RefreshCustomerPalettes() { }
     /// An empty job code: every job.
     internal static void UpdateMaterialsInJobs(string jobCode) { }

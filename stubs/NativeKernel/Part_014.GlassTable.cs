@@ -110,10 +110,7 @@ internal static unsafe partial class NativeApi
     internal static int GetUMethodCode(void* config) => *(int*)config;
     internal static E_UMethod ToUMethod(int code) => (E_UMethod)code;
 
-    /// <summary>The material list of one kind; the stand-in kernel holds none.</summary>
-    internal static H_MaterialList* GetMaterialList(void* context, PARENT_MATERIAL_TYPE type) => null;
-    internal static uint GetMaterialCount(H_MaterialList* list) => 0;
-    internal static H_MaterialItem* GetMaterialItem(H_MaterialList* list, uint index) => null;
+    // The material lists of a kind: the stored materials (Part_007h).
 
     /// <summary>A material's name and id sit as texts at the start of its record.</summary>
     internal static sbyte* GetMaterialName(H_MaterialItem* material) => (sbyte*)material;

@@ -239,6 +239,12 @@ namespace Ccs
       return retour;
     }
 
+    /// <summary>The editor's input is valid when it can close: its code is not empty (the typed description then goes into the hatch's model).</summary>
+    public override bool CheckValidityOfDialogInputData()
+    {
+      return _hatchEditor == null || _hatchEditor.CanClose();
+    }
+
     public override void Save()
     {
       // Nothing is saved, to the base or to the database, unless the panel input is valid.

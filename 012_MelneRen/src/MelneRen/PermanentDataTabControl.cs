@@ -686,8 +686,7 @@ namespace MelneRen
 
             // Keyboard is the WPF input API and reads the live key state. Ctrl+Tab switching must
             // work even while the cursor rests on a close button.
-            bool tappare = (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) &&
-                    Keyboard.IsKeyDown(Key.Tab);
+            bool tappare = IsCtrlTabDown();
 
             // A click on a close button cancels the tab switch, so closing a tab doesn't first
             // select it.
@@ -701,6 +700,20 @@ namespace MelneRen
             {
                 base.OnDeselecting(e);
             }
+        }
+
+        // WPF's keyboard (PresentationCore) is not there under Mono: no Ctrl+Tab is seen then.
+        private static bool IsCtrlTabDown()
+        {
+            try { return KeyboardCtrlTabDown(); }
+            catch (System.IO.FileNotFoundException) { return false; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static bool KeyboardCtrlTabDown()
+        {
+            return (Keyboard.IsKeyDown(Key.LeftCtrl) || Keyboard.IsKeyDown(Key.RightCtrl)) &&
+                    Keyboard.IsKeyDown(Key.Tab);
         }
 
         protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e)

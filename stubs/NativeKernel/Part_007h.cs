@@ -1,0 +1,165 @@
+// Stands in for the kernel's permanent-data store (its database of records): the records that the
+// program creates and saves, by kind and code, for the session. A record is the native block that
+// its object writes into (what is set on the block stays with it), with the code and description it
+// was saved under; a group record holds the codes and kinds it links. The kernel's lists, pickers
+// and material lists read the records from here; deleting a record deletes it. The store starts
+// empty: nothing is canned.
+#pragma warning disable
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+internal static unsafe class PermanentDataStore
+{
+    internal sealed class Record
+    {
+        public CCS_pt_type Type;
+        public string Code;
+        public string Description;
+        public IntPtr Block;
+    }
+
+    private static readonly List<Record> records = new List<Record>();
+
+    internal static Record Find(CCS_pt_type type, string code)
+    {
+        lock (records) return records.FirstOrDefault(r => r.Type == type && r.Code == code);
+    }
+
+    // The records of a kind in the order they were first saved; a parent record other than 0
+    // holds none here (the stand-in's records have no parent).
+    internal static List<Record> OfType(CCS_pt_type type, long parent = 0)
+    {
+        lock (records) return parent != 0 ? new List<Record>() : records.Where(r => r.Type == type).ToList();
+    }
+
+    internal static Record Save(CCS_pt_type type, string code, string description, void* block)
+    {
+        lock (records)
+        {
+            Record record = Find(type, code);
+            if (record == null)
+            {
+                if (block == null) return null;
+                records.Add(record = new Record { Type = type, Code = code });
+            }
+            if (block != null) record.Block = (IntPtr)block;
+            record.Description = description ?? "";
+            return record;
+        }
+    }
+
+    internal static bool Delete(CCS_pt_type type, string code)
+    {
+        lock (records) return records.RemoveAll(r => r.Type == type && r.Code == code) > 0;
+    }
+}
+
+internal unsafe partial class Module1
+{
+    /// <summary>Saves the record of that kind and code, its block and description; without a block given, a record kept already keeps its block (and none is made).</summary>
+    internal static void SavePermanentData(CCS_pt_type type, string code, string description, PermanentData* record)
+    {
+        if (!string.IsNullOrEmpty(code)) PermanentDataStore.Save(type, code, description, record);
+    }
+
+    internal static bool DeletePermanentData(CCS_pt_type type, string code) { return PermanentDataStore.Delete(type, code); }
+
+    /// <summary>A new record of the kind under the target code, a copy of the source record: its block, what is kept beside the block and its description.</summary>
+    internal static PermanentData* CopyPermanentData(CCS_pt_type type, string source, string target)
+    {
+        PermanentDataStore.Record from = PermanentDataStore.Find(type, source);
+        if (from == null) return null;
+        var copy = (PermanentData*)NativeHeap.Block(sizeof(PermanentData));
+        Buffer.MemoryCopy((void*)from.Block, copy, sizeof(PermanentData), sizeof(PermanentData));
+        NativeRecordValues.CopyAll((void*)from.Block, copy);
+        PermanentDataStore.Save(type, target, from.Description, copy);
+        return copy;
+    }
+
+    // The stored record of the code and kind, opened (the stand-in takes no lock); null when the
+    // store holds none.
+    internal static PermanentData* ptObject_OpenWithLock(string code, CCS_pt_type type, int mode, PtLockSpec* lockSpec)
+    {
+        PermanentDataStore.Record record = PermanentDataStore.Find(type, code);
+        return record == null ? null : (PermanentData*)record.Block;
+    }
+
+    internal static void RenamePermanentData(string source, string target, CCS_pt_type type)
+    {
+        PermanentDataStore.Record record = PermanentDataStore.Find(type, source);
+        if (record != null && PermanentDataStore.Find(type, target) == null) record.Code = target;
+    }
+
+    internal static bool PermanentDataCodeExists(CCS_pt_type type, string code) { return PermanentDataStore.Find(type, code) != null; }
+
+    // The records of a kind (under a parent record, 0 for all), by position: code and description.
+    internal static int GetPermanentDataCount(CCS_pt_type type, long parent) { return PermanentDataStore.OfType(type, parent).Count; }
+    internal static string GetPermanentDataCode(CCS_pt_type type, long parent, int index) { return PermanentDataStore.OfType(type, parent)[index].Code; }
+    internal static string GetPermanentDataDescription(CCS_pt_type type, long parent, int index) { return PermanentDataStore.OfType(type, parent)[index].Description; }
+    internal static string GetPermanentDataDescriptionByCode(CCS_pt_type type, string code) { return PermanentDataStore.Find(type, code)?.Description; }
+
+    // The kernel's index of the records of a kind, with their ids and texts.
+    internal static int DbIndex_Count(CCS_pt_type type) { return GetPermanentDataCount(type, 0); }
+    internal static string DbIndex_GetId(CCS_pt_type type, int index) { return GetPermanentDataCode(type, 0, index); }
+    internal static string DbIndex_GetText(CCS_pt_type type, int index) { return GetPermanentDataDescription(type, 0, index); }
+
+    // A material record's values (HN_Material's native side), by index: density, Young's modulus,
+    // resistance, thermal expansion, Poisson's ratio, its groups (glass, panel, glass gap, panel
+    // gap, piece article, length article), field index and kind; and its texts (the Gabi code, the
+    // material it is mapped to, its drawing).
+    internal static double Material_GetValue(HP_Material* material, int index) { return NativeRecordValues.Get<double>(material, "value" + index); }
+    internal static void Material_SetValue(HP_Material* material, int index, double value) { NativeRecordValues.Set(material, "value" + index, value); }
+    internal static string Material_GetText(HP_Material* material, int index) { return NativeRecordValues.Get<string>(material, "text" + index) ?? ""; }
+    internal static void Material_SetText(HP_Material* material, int index, string value) { NativeRecordValues.Set(material, "text" + index, value); }
+}
+
+// The kind of material that a glass table's layer takes (Dlg_WU_GlassPanelTable asks for 2 glass,
+// 3 panel, 4 glass gap and 5 panel gap): each is one of a material's groups.
+public enum PARENT_MATERIAL_TYPE { E_MATERIAL_GLASS = 2, E_MATERIAL_DISPLAY = 3, E_MATERIAL_GLASS_GAP = 4, E_MATERIAL_DISPLAY_GAP = 5 }
+
+internal static unsafe partial class NativeApi
+{
+    private static readonly Dictionary<IntPtr, List<IntPtr>> materialLists = new Dictionary<IntPtr, List<IntPtr>>();
+
+    /// <summary>The stored materials of one kind (those in the group of that kind), each as an item with its name (the material's description, else its code) and its id (the code).</summary>
+    internal static H_MaterialList* GetMaterialList(void* context, PARENT_MATERIAL_TYPE type)
+    {
+        var items = new List<IntPtr>();
+        foreach (PermanentDataStore.Record record in PermanentDataStore.OfType(CCS_pt_type.mph_material))
+        {
+            if (Module1.Material_GetValue((HP_Material*)record.Block, 5 + MaterialGroup(type)) == 0) continue;
+            var item = (H_MaterialItem*)NativeHeap.Block(sizeof(H_MaterialItem));
+            WriteText((sbyte*)item, string.IsNullOrEmpty(record.Description) ? record.Code : record.Description);
+            WriteText((sbyte*)item + 32, record.Code);
+            items.Add((IntPtr)item);
+        }
+        var list = (H_MaterialList*)NativeHeap.Block(sizeof(H_MaterialList));
+        lock (materialLists) materialLists[(IntPtr)list] = items;
+        return list;
+    }
+
+    internal static uint GetMaterialCount(H_MaterialList* list) { lock (materialLists) return materialLists.TryGetValue((IntPtr)list, out var items) ? (uint)items.Count : 0; }
+    internal static H_MaterialItem* GetMaterialItem(H_MaterialList* list, uint index) { lock (materialLists) return (H_MaterialItem*)materialLists[(IntPtr)list][(int)index]; }
+
+    // The material group of a layer kind, in the order of the material's groups (glass, panel,
+    // glass gap, panel gap).
+    private static int MaterialGroup(PARENT_MATERIAL_TYPE type)
+    {
+        switch (type)
+        {
+            case PARENT_MATERIAL_TYPE.E_MATERIAL_DISPLAY: return 1;
+            case PARENT_MATERIAL_TYPE.E_MATERIAL_GLASS_GAP: return 2;
+            case PARENT_MATERIAL_TYPE.E_MATERIAL_DISPLAY_GAP: return 3;
+            default: return 0;
+        }
+    }
+
+    // A text of at most 31 characters, zero-ended, in a 32-byte field.
+    private static void WriteText(sbyte* field, string text)
+    {
+        int i = 0;
+        for (; text != null && i < text.Length && i < 31; i++) field[i] = (sbyte)text[i];
+        field[i] = 0;
+    }
+}

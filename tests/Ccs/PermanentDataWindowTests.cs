@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests.Ccs
+{
+    // Permanent data through the main window's handlers (behind the licence check): the kinds'
+    // lists and groups, the edit forms placed in the window, the clipboard and the recycle bin, over
+    // the records that the kernel keeps for the session.
+    public class PermanentDataWindowTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static HN_Manager Manager(global::Ccs.Dlg_WF_Main main) { return MainWindow.Get<HN_Manager>(main, "m_pManager"); }
+
+        private static List<HN_TreeNode> Nodes(HN_Manager manager) { return manager.AllNodes(manager.TreeViewGroup.Nodes).ToList(); }
+
+        private static HN_TreeNode Node(HN_Manager manager, HN_EditedObject item) { return Nodes(manager).First(n => n.ItemData.Code == item.Code && n.ItemData.TypeObject == item.TypeObject); }
+
+        private static HN_EditedObject New(global::Ccs.Dlg_WF_Main main, string item = "MI_NewPermanentData")
+        {
+            MainWindow.Click(main, item);
+            return Manager(main).CurrentEditedObject;
+        }
+
+        private static void Select(global::Ccs.Dlg_WF_Main main, HN_EditedObject item)
+        {
+            main.TreeViewGroup.SelectedNode = Node(Manager(main), item);
+        }
+
+        private static T Field<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Any).GetValue(owner); }
+
+        private static object Invoke(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Any).Invoke(owner, args); }
+
+        // A kind chosen lists its records, and no other kind's; F5 reads the same kind again from
+        // the kernel, with what was stored meanwhile, and New still makes that kind.
+        [Fact]
+        public void KindListsItsObjectsAndRefreshReloadsIt()
+        {
+            using (var main = MainWindow.Open())
+            {
+                var manager = Manager(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Hatch");
+                HN_EditedObject hatch = New(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                HN_EditedObject material = New(main);
+
+                var records = Nodes(manager).Where(n => !(n.ItemData is HN_Group)).ToList();
+                Assert.Contains(records, n => n.ItemData == material);
+                Assert.All(records, n => Assert.Equal(CCS_pt_type.mph_material, n.ItemData.TypeObject));
+                Assert.Equal("Material", manager.RootGroup.Description);
+
+                HN_EditedObject elsewhere = new HN_Manager().CreatePermanentData(CCS_pt_type.mph_material, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT).ItemData;
+                Assert.DoesNotContain(Nodes(manager), n => n.ItemData.Code == elsewhere.Code);
+                MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
+                Assert.Equal(CCS_pt_type.mph_material, manager.DataTypeObjectComboIndex);
+                Assert.Contains(Nodes(manager), n => n.ItemData.Code == elsewhere.Code && n.Parent.ItemData == manager.RootGroup);
+                Assert.Equal(CCS_pt_type.mph_material, New(main).TypeObject);
+
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Hatch");
+                Assert.Contains(Nodes(manager), n => n.ItemData.Code == hatch.Code);
+                Assert.DoesNotContain(Nodes(manager), n => n.ItemData.Code == material.Code);
+            }
+        }
+
+        // A material typed in its form (placed in the window) and saved is offered to the layers of
+        // a new glass table: two layers of it, and the table is saved and listed. The form refuses a
+        // density that is no number and a layer without material.
+        [Fact]
+        public void MaterialAndGlassTableWithTwoLayersAreSavedAndListed()
+        {
+            using (var main = MainWindow.Open())
+            using (new Answers())
+            {
+                main.Show();
+                var manager = Manager(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                var material = (HN_Material)New(main);
+                var form = (Control)material.LocalForm;
+                Assert.Same(main.GetPDTabControl().SelectedTab, form.Parent);
+                Assert.Equal(material.Code, main.GetPDTabControl().SelectedTab.Text);
+                Field<TextBox>(form, "_descriptionTextBox").Text = "Float glass";
+                Field<CheckBox>(form, "_glassCheckBox").Checked = true;
+                var density = Field<TextBox>(form, "_densityTextBox");
+                density.Text = "2500";
+                MainWindow.Click(main, "MI_Save");
+                density.Text = "heavy";
+                Invoke(form, "OnDensityTextBoxValidating", density, new System.ComponentModel.CancelEventArgs());
+                Assert.Equal("The Value is not Valid", Field<ErrorProvider>(form, "_errorProvider").GetError(density));
+                MainWindow.Click(main, "MI_Save");
+                Assert.Equal(2500, material.Density());
+                Assert.Contains("Float glass", Node(manager, material).Text);
+
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                var glass = (HN_GlassTable)New(main, "MI_NewGlassTable");
+                var table = (HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable)((Control)glass.LocalForm).Controls.OfType<HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable>().First();
+                var grid = Field<DataGridView>(table, "compositeGrid");
+                var column = Field<DataGridViewComboBoxColumn>(table, "tcMaterial");
+                var offered = ((IEnumerable<object>)column.DataSource).OfType<HDialogsDataModels.HN_MaterialModel>().ToList();
+                var floatGlass = offered.Single(m => m.MaterialId == material.Code);
+                Assert.Equal("Float glass", floatGlass.Name);
+                Invoke(table, "addLayer_Click", null, System.EventArgs.Empty);
+                Invoke(table, "addLayer_Click", null, System.EventArgs.Empty);
+                var empty = (DataGridViewCellValidatingEventArgs)typeof(DataGridViewCellValidatingEventArgs).GetConstructors(Any)[0].Invoke(new object[] { column.Index, 0, null });
+                Invoke(table, "compositeGrid_CellValidating", grid, empty);
+                Assert.True(empty.Cancel);
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    grid.CurrentCell = row.Cells[column.Index];
+                    Invoke(table, "Combo_SelectedMaterialValueChanged", new ComboBox { Items = { floatGlass }, SelectedIndex = 0 }, System.EventArgs.Empty);
+                }
+                Assert.True(glass.CheckValidityOfDialogInputData());
+                MainWindow.Click(main, "MI_Save");
+
+                MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
+                Assert.Contains(Nodes(manager), n => n.ItemData.Code == glass.Code && n.ItemData is HN_GlassTable);
+            }
+        }
+    }
+}
