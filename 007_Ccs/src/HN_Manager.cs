@@ -177,7 +177,7 @@ public unsafe partial class HN_Manager : IDisposable
     {
         var node = new HN_TreeNode(group);
         path.Add(group);
-        H_GroupElementList* elements = group.Group;
+        H_GroupElementList* elements = Elements(group);
         for (int i = 0; elements != null && i < elements->size(); i++)
         {
             string code = elements->getCode(i);
@@ -382,7 +382,7 @@ public unsafe partial class HN_Manager : IDisposable
 
     public bool IsInRecycleBin(HN_EditedObject item)
     {
-        return m_pRecycleBinGroup != null && item != null && m_pRecycleBinGroup.Contains(item, true);
+        return Elements(m_pRecycleBinGroup) != null && item != null && m_pRecycleBinGroup.Contains(item, true);
     }
 
     public bool IsInRecycleBin(List<HN_TreeNode> nodes) { return nodes.Any(n => IsInRecycleBin(n.ItemData)); }
@@ -642,13 +642,21 @@ public unsafe partial class HN_Manager : IDisposable
     private List<HN_EditedObject> Members(HN_Group group)
     {
         var members = new List<HN_EditedObject>();
-        H_GroupElementList* elements = group?.Group;
+        H_GroupElementList* elements = Elements(group);
         for (int i = 0; elements != null && i < elements->size(); i++)
         {
             HN_EditedObject item = elements->getElementType(i) == CCS_pt_type.pt_type_group ? m_pGroupList?[elements->getCode(i)] : m_pCurrentList[elements->getCode(i)];
             if (item != null) members.Add(item);
         }
         return members;
+    }
+
+    // The links of the group, read from its record (a group that its edit closed is opened again).
+    private static H_GroupElementList* Elements(HN_Group group)
+    {
+        if (group == null) return null;
+        group.OpenCCSObjectFromDB(true);
+        return group.Group;
     }
 
     private void Regroup()
@@ -702,7 +710,7 @@ public unsafe partial class HN_Manager : IDisposable
     public void SortGroupById(HN_TreeNode node)
     {
         HN_Group group = node?.ItemData as HN_Group ?? node?.Parent?.ItemData as HN_Group;
-        H_GroupElementList* elements = group?.Group;
+        H_GroupElementList* elements = Elements(group);
         if (elements == null) return;
         var sorted = new List<Tuple<string, CCS_pt_type>>();
         while (elements->size() > 0)
@@ -724,7 +732,7 @@ public unsafe partial class HN_Manager : IDisposable
     {
         var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
         HN_Group group = node?.Parent?.ItemData as HN_Group;
-        H_GroupElementList* elements = group?.Group;
+        H_GroupElementList* elements = Elements(group);
         if (elements == null) return;
         for (int i = 0; i < elements->size(); i++)
         {

@@ -2125,7 +2125,6 @@ internal unsafe partial class Module1 {
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
   internal static void H_JobItem_UpdateQRCodeID(global::H_JobItem* a0) { }
-  internal static void H_LanguageItemList_Copy(global::H_LanguageItemList* a0, global::H_LanguageItemList* a1) { }
   internal static global::H_LanguageItemList* H_LanguageItemList_Create() { return (global::H_LanguageItemList*)NativeHeap.Block(sizeof(global::H_LanguageItemList)); }
   internal static void H_LanguageItemList_Delete(global::H_LanguageItemList* a0) { }
   internal static void H_List_Add(global::H_List* a0, global::H_OrderArticle* a1) { }

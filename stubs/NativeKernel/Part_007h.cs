@@ -163,3 +163,22 @@ internal static unsafe partial class NativeApi
         field[i] = 0;
     }
 }
+
+// The kernel's language item list (a text in several languages, such as a hatch's description): the
+// text of each language, kept beside the list; a copy takes the texts of the list copied.
+internal unsafe partial class Module1
+{
+    private static Dictionary<int, string> LanguageTexts(H_LanguageItemList* list)
+    {
+        var texts = NativeRecordValues.Get<Dictionary<int, string>>(list, "texts");
+        if (texts == null && list != null) NativeRecordValues.Set(list, "texts", texts = new Dictionary<int, string>());
+        return texts;
+    }
+
+    internal static string H_LanguageItemList_GetText(H_LanguageItemList* list, int language) { return LanguageTexts(list) != null && LanguageTexts(list).TryGetValue(language, out string text) ? text : null; }
+    internal static void H_LanguageItemList_SetText(H_LanguageItemList* list, int language, string text) { if (list != null) LanguageTexts(list)[language] = text; }
+    internal static void H_LanguageItemList_Copy(H_LanguageItemList* target, H_LanguageItemList* source)
+    {
+        if (target != null && source != null) NativeRecordValues.Set(target, "texts", new Dictionary<int, string>(LanguageTexts(source)));
+    }
+}

@@ -118,5 +118,126 @@ namespace Tests.Ccs
                 Assert.Contains(Nodes(manager), n => n.ItemData.Code == glass.Code && n.ItemData is HN_GlassTable);
             }
         }
+    
+        // A hatch's description typed in its editor is kept with its record: the hatch read again
+        // from the kernel shows it. The editor refuses an empty code.
+        [Fact]
+        public void HatchDescriptionIsKept()
+        {
+            using (var main = MainWindow.Open())
+            {
+                var manager = Manager(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Hatch");
+                HN_EditedObject hatch = New(main);
+                var editor = ((Control)hatch.LocalForm).Controls.OfType<DrariDor.Hatch.Dlg_WU_HatchEditor>().Single();
+                Field<TextBox>(editor, "_descriptionTextBox").Text = "Diagonal lines";
+                MainWindow.Click(main, "MI_Save");
+
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Hatch");
+                Select(main, hatch);
+                MainWindow.Call(main, "Edit_Click_DoClick");
+                HN_EditedObject reread = manager.CurrentEditedObject;
+                Assert.NotSame(hatch, reread);
+                editor = ((Control)reread.LocalForm).Controls.OfType<DrariDor.Hatch.Dlg_WU_HatchEditor>().Single();
+                Assert.Equal("Diagonal lines", Field<TextBox>(editor, "_descriptionTextBox").Text);
+                Field<HDialogsDataModels.HN_HatchModel>(editor, "_model").Code = "";
+                Assert.False(reread.CheckValidityOfDialogInputData());
+            }
+        }
+
+        // Copy and paste makes a new record, a copy of the copied one, in the group pasted into; cut
+        // and paste link moves the other record's link there.
+        [Fact]
+        public void CopyAndCutArePastedIntoTheUserGroup()
+        {
+            using (var main = MainWindow.Open())
+            {
+                var manager = Manager(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                HN_EditedObject copied = New(main);
+                Field<TextBox>(copied.LocalForm, "_descriptionTextBox").Text = "Copied";
+                MainWindow.Click(main, "MI_Save");
+                HN_EditedObject cut = New(main);
+
+                Select(main, copied);
+                MainWindow.Click(main, "MI_MenuEditCopy");
+                Select(main, manager.UserGroup);
+                MainWindow.Click(main, "MI_MenuEditPaste");
+                HN_TreeNode copy = Node(manager, manager.UserGroup).Nodes.OfType<HN_TreeNode>().Single(n => n.ItemData.Description == "Copied");
+                Assert.NotEqual(copied.Code, copy.ItemData.Code);
+
+                Select(main, cut);
+                MainWindow.Click(main, "MI_MenuEditCut");
+                Select(main, manager.UserGroup);
+                Node(manager, manager.UserGroup).Expand();
+                MainWindow.Click(main, "MI_MenuEditPasteLink");
+                MainWindow.Call(main, "BT_RefreshTreeView_Click", null, System.EventArgs.Empty);
+                Assert.Equal(manager.UserGroup, Node(manager, cut).Parent.ItemData);
+                Assert.Single(Nodes(manager), n => n.ItemData.Code == cut.Code);
+                Assert.Equal(manager.UserGroup, Node(manager, copy.ItemData).Parent.ItemData);
+            }
+        }
+
+        // Sent to the recycle bin, a record leaves its group for the bin and comes back to the root
+        // group when restored; emptying the bin deletes the records it holds.
+        [Fact]
+        public void RecycleBinTakesAndRestoresRecords()
+        {
+            using (var main = MainWindow.Open())
+            using (new Answers())
+            {
+                var manager = Manager(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                HN_EditedObject kept = New(main);
+                HN_EditedObject deleted = New(main);
+
+                Select(main, kept);
+                MainWindow.Click(main, "MI_MenuEditSendToRecycleBin");
+                Assert.Equal(manager.RecycleBinGroup, Node(manager, kept).Parent.ItemData);
+                Assert.True(manager.IsInRecycleBin(kept));
+                MainWindow.Click(main, "MI_MenuEditRestoreAllFromBin");
+                Assert.Equal(manager.RootGroup, Node(manager, kept).Parent.ItemData);
+
+                Select(main, deleted);
+                MainWindow.Click(main, "MI_MenuEditSendToRecycleBin");
+                MainWindow.Click(main, "MI_MenuEditEmptyRecycleBin");
+                MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
+                Assert.DoesNotContain(Nodes(manager), n => n.ItemData.Code == deleted.Code);
+                Assert.Contains(Nodes(manager), n => n.ItemData.Code == kept.Code);
+            }
+        }
+
+        // A new group is edited in its form, whose description can be typed and is kept; in its
+        // parent group it moves up, and the group's links are sorted by code.
+        [Fact]
+        public void GroupDescriptionIsTypedAndItsLinksOrdered()
+        {
+            using (var main = MainWindow.Open())
+            {
+                var manager = Manager(main);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                HN_EditedObject first = New(main);
+                Select(main, manager.RootGroup);
+                HN_EditedObject group = New(main, "MI_NewGroup");
+                var description = Field<TextBox>(group.LocalForm, "E_Description");
+                Assert.True(description.Enabled);
+                description.Text = "Panels";
+                MainWindow.Click(main, "MI_Save");
+
+                var root = Node(manager, manager.RootGroup).Nodes;
+                int at = root.IndexOf(Node(manager, group));
+                Select(main, group);
+                MainWindow.Click(main, "MI_MenuEditUp");
+                Assert.Equal(at - 1, Node(manager, manager.RootGroup).Nodes.IndexOf(Node(manager, group)));
+                Select(main, manager.RootGroup);
+                MainWindow.Call(main, "BTN_SortGroup_Click", null, System.EventArgs.Empty);
+                var codes = Node(manager, manager.RootGroup).Nodes.OfType<HN_TreeNode>().Select(n => n.ItemData.Code).ToList();
+                Assert.Equal(codes.OrderBy(c => c, System.StringComparer.CurrentCulture), codes);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Hatch");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                Assert.Contains("Panels", Node(manager, group).Text);
+            }
+        }
     }
 }

@@ -92,6 +92,18 @@ namespace Ccs
     }
 
     /// <summary>
+    /// The hatch's description, as its model holds it, goes into the record (the model's hatch is
+    /// the record's own).
+    /// </summary>
+    public override unsafe bool WritePropertyToCCSObject()
+    {
+      if (m_Hatch == null || !(_hatchModel?.Description is HN_LanguageItemList description))
+        return false;
+      Module1.H_LanguageItemList_Copy(Module1.HP_Hatch_GetDescription(m_Hatch), description.GetLanguageItemList());
+      return true;
+    }
+
+    /// <summary>
     /// </summary>
         public override IDlg_WU_ManagedAncestor LocalForm 
     {
