@@ -404,25 +404,21 @@ public unsafe partial class HN_Manager : IDisposable
         if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != target)
             ExitCurrentObject(!CurrentEditedObjectIsNew);
         m_pCurrentEditedObject = target;
-        bool editable = m_pCurrentEditedObject.Edit() == E_DB_ACCESS.DB_AC_READ_WRITE && !m_pCurrentEditedObject.ReadOnly();
-        // The object's form, enabled when its record is open for writing, in the tab of the record.
-        m_pCurrentEditedObject.InitAndEnableLocalForm(editable);
-        EmbededForm = m_pCurrentEditedObject.LocalForm as Control;
-        InsertEditedForm();
-        m_pDlgMain?.UpdateVisibleButtons();
-    }
-
-    // The tab of the edited record (its kind and code) is selected, and the record's form fills it.
-    private void InsertEditedForm()
-    {
+        // The record's tab (its kind and code) is selected first: its page is the panel of the
+        // record's form, which is enabled when the record is open for writing.
         var pdTabControl = m_pDlgMain?.GetPDTabControl();
-        var form = m_pCurrentEditedObject?.LocalForm;
-        if (pdTabControl == null || form == null) return;
-        bool events = EventOnCurrentObject;
-        EventOnCurrentObject = false;
-        pdTabControl.AddPermanentData((int)m_pCurrentEditedObject.TypeObject, m_pCurrentEditedObject.Code, m_pCurrentEditedObject.GetImageIndex());
-        EventOnCurrentObject = events;
-        form.InsertFormInPanel();
+        if (pdTabControl != null)
+        {
+            bool events = EventOnCurrentObject;
+            EventOnCurrentObject = false;
+            pdTabControl.AddPermanentData((int)target.TypeObject, target.Code, target.GetImageIndex());
+            EventOnCurrentObject = events;
+        }
+        bool editable = target.Edit() == E_DB_ACCESS.DB_AC_READ_WRITE && !target.ReadOnly();
+        target.InitAndEnableLocalForm(editable);
+        EmbededForm = target.LocalForm as Control;
+        if (pdTabControl != null) target.LocalForm?.InsertFormInPanel();
+        m_pDlgMain?.UpdateVisibleButtons();
     }
 
     public E_EDIT_VALID ExitCurrentObject() { return ExitCurrentObject(true); }

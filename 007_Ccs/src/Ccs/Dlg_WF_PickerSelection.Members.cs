@@ -9,7 +9,7 @@ using Microsoft.Win32;
 // data, from which library, which one is chosen) that its constructors, designer and own code use
 // and the first commit lacks: the set-up from the parameters, the list of the data of that kind
 // (all of it, or a group's), sorting, the search box's filter, the selection and the result handed
-// back to the parameters.
+// back to the parameters. The list is the kernel's records of the kind.
 namespace Ccs
 {
 	public unsafe partial class Dlg_WF_PickerSelection
@@ -33,8 +33,7 @@ namespace Ccs
 			m_sCurrentLibSeparator = HN_PermanentDataListItem.PermanentDataItemList.PrefixSeparatorByID(m_CurrentObjectType);
 			m_EnableNode = Color.Black;
 			m_pCurrentList = new HN_List(m_CurrentObjectType, m_pManager);
-			foreach (HN_EditedObject item in DataOfType(m_pManager?.TreeViewGroup?.Nodes))
-				m_pCurrentList.Add(item);
+			m_pCurrentList.InitList();
 		}
 
 		/// <summary>Every object of the picked kind in the manager's tree, once, the recycle bin's left out.</summary>

@@ -49,8 +49,7 @@ namespace Ccs
             Module1.PopulateComboBoxWithSelectList(CB_LibraryE, LibrairieList);
             Module1.PopulateComboBoxWithSelectList(CB_LibraryI, LibrairieList);
             m_pCurrentList = new HN_List(SurfaceFinishType, m_pManager);
-            foreach (HN_EditedObject item in DataOfType(m_pManager?.TreeViewGroup?.Nodes, SurfaceFinishType))
-                m_pCurrentList.Add(item);
+            m_pCurrentList.InitList();
             InitGridViewFromList();
             FillTreeViewFromGroupAndPalette();
             if (Registry.GetValue("HKEY_CURRENT_USER\\Software\\Telnetix\\Ccs\\Settings\\Dlg_WF_PickerSelectionSurfaceFinish", "GeneralSplitterDistance", null) is int distance && distance > 0)
