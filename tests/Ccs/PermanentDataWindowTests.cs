@@ -62,6 +62,12 @@ namespace Tests.Ccs
                 MainWindow.Click(main, "_RB_Btn_PermanentData_Hatch");
                 Assert.Contains(Nodes(manager), n => n.ItemData.Code == hatch.Code);
                 Assert.DoesNotContain(Nodes(manager), n => n.ItemData.Code == material.Code);
+
+                // The thermal-only mode's addresses and glazing tables are kinds of the list.
+                MainWindow.Click(main, "MI_ThermalStandaloneAdresses");
+                Assert.IsType<HN_Address>(New(main));
+                MainWindow.Click(main, "MI_ThermalStandaloneGlassTables");
+                Assert.Equal(CCS_pt_type.CCS_GLASS_TABLE, manager.DataTypeObjectComboIndex);
             }
         }
 
