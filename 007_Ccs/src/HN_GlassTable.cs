@@ -141,10 +141,26 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 			TechnicalPart = new HN_GlassTableModel_TechnicalPart(),
 		};
 		model.FromNative(Module1.HP_GlassTable_GetGlassTable(this.m_pPGlassTable));
+		var description = new HN_LanguageItemList();
+		description.SetLanguageItemList(Module1.HP_GlassTable_GetDescription(this.m_pPGlassTable));
+		model.Description = description;
 		_glassTableModel = model;
 		_initialData = new HN_GlassTableInitialData { GlassTableCallback = this };
 		if (_glassPanelTableView == null)
 			_glassPanelTableView = new Dlg_WU_GlassPanelTable();
+		return true;
+	}
+
+	/// <summary>
+	/// The description typed in the model goes into the record, and is the record's description in
+	/// the lists.
+	/// </summary>
+	public override unsafe bool WritePropertyToCCSObject()
+	{
+		if (this.m_pPGlassTable == null || !(_glassTableModel?.Description is HN_LanguageItemList description))
+			return false;
+		Module1.H_LanguageItemList_Copy(Module1.HP_GlassTable_GetDescription(this.m_pPGlassTable), description.GetLanguageItemList());
+		this.Description = description.GetTextInCurrentLanguage(false);
 		return true;
 	}
 

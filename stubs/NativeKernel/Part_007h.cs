@@ -175,6 +175,9 @@ internal unsafe partial class Module1
         return texts;
     }
 
+    // A glass table record's description (as a hatch's: Part_014).
+    internal static H_LanguageItemList* HP_GlassTable_GetDescription(HP_GlassTable* glassTable) => (H_LanguageItemList*)RecordField(glassTable, "Description", sizeof(H_LanguageItemList));
+
     internal static string H_LanguageItemList_GetText(H_LanguageItemList* list, int language) { return LanguageTexts(list) != null && LanguageTexts(list).TryGetValue(language, out string text) ? text : null; }
     internal static void H_LanguageItemList_SetText(H_LanguageItemList* list, int language, string text) { if (list != null) LanguageTexts(list)[language] = text; }
     internal static void H_LanguageItemList_Copy(H_LanguageItemList* target, H_LanguageItemList* source)

@@ -118,10 +118,12 @@ namespace Tests.Ccs
                     Invoke(table, "Combo_SelectedMaterialValueChanged", new ComboBox { Items = { floatGlass }, SelectedIndex = 0 }, System.EventArgs.Empty);
                 }
                 Assert.True(glass.CheckValidityOfDialogInputData());
+                Field<TextBox>(table, "tbDescription").Text = "Double float";
+                Invoke(table, "tbDescription_Leave", null, System.EventArgs.Empty);
                 MainWindow.Click(main, "MI_Save");
 
                 MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
-                Assert.Contains(Nodes(manager), n => n.ItemData.Code == glass.Code && n.ItemData is HN_GlassTable);
+                Assert.Contains(Nodes(manager), n => n.ItemData.Code == glass.Code && n.ItemData is HN_GlassTable && n.Text.Contains("Double float"));
             }
         }
     
@@ -147,6 +149,7 @@ namespace Tests.Ccs
                 Assert.NotSame(hatch, reread);
                 editor = ((Control)reread.LocalForm).Controls.OfType<DrariDor.Hatch.Dlg_WU_HatchEditor>().Single();
                 Assert.Equal("Diagonal lines", Field<TextBox>(editor, "_descriptionTextBox").Text);
+                Assert.Contains("Diagonal lines", Node(manager, reread).Text);
                 Field<HDialogsDataModels.HN_HatchModel>(editor, "_model").Code = "";
                 Assert.False(reread.CheckValidityOfDialogInputData());
             }

@@ -93,13 +93,14 @@ namespace Ccs
 
     /// <summary>
     /// The hatch's description, as its model holds it, goes into the record (the model's hatch is
-    /// the record's own).
+    /// the record's own), and is the record's description in the lists.
     /// </summary>
     public override unsafe bool WritePropertyToCCSObject()
     {
       if (m_Hatch == null || !(_hatchModel?.Description is HN_LanguageItemList description))
         return false;
       Module1.H_LanguageItemList_Copy(Module1.HP_Hatch_GetDescription(m_Hatch), description.GetLanguageItemList());
+      Description = description.GetTextInCurrentLanguage(false);
       return true;
     }
 
