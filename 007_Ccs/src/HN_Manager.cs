@@ -39,6 +39,7 @@ public unsafe partial class HN_Manager : IDisposable
         EmbededForm = null;
         m_pCopyPaster?.Reset();
         m_pCurrentList?.Dispose();
+        m_pGroupList?.Dispose();
         m_pTranslation?.Dispose();
         m_pTranslation = null;
     }
@@ -605,7 +606,7 @@ public unsafe partial class HN_Manager : IDisposable
     {
         if (item == null || !item.Delete()) return;
         if (m_pGroupList != null)
-            foreach (HN_Group group in m_pGroupList.Cast<HN_Group>().Where(g => g.ContainsObject(item.Code, item.TypeObject)).ToList())
+            foreach (HN_Group group in m_pGroupList.Cast<HN_Group>().Where(g => Elements(g) != null && g.ContainsObject(item.Code, item.TypeObject)).ToList())
                 HN_DataController.Remove(new List<HN_EditedObject> { item }, group);
         m_pGroupList?.OpenAllGroup();
         foreach (var n in item.TreeNodeList.ToList()) n.Remove();
