@@ -56,13 +56,20 @@ namespace Tests.Ccs
 
                 MainWindow.Click(main, "_RB_Btn_PermanentData_Job");
                 Assert.Equal(1, MainWindow.Get<System.Windows.Forms.TabControl>(main, "pdTabControl").TabCount);
+                var tree = MainWindow.Get<AdvTree>(main, "TrwGroup");
+                int nodes = Count(tree.Nodes);
                 MainWindow.Click(main, "MI_New");
-                Assert.Equal(1, MainWindow.Get<AdvTree>(main, "TrwGroup").Nodes.Count);
+                Assert.Equal(nodes + 1, Count(tree.Nodes));
             }
             finally
             {
                 main.Close();
             }
+        }
+
+        private static int Count(NodeCollection nodes)
+        {
+            return nodes.Cast<Node>().Sum(n => 1 + Count(n.Nodes));
         }
 
         // A control shown in the window: visible, not empty and inside the client area.

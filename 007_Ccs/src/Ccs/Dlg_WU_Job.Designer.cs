@@ -619,6 +619,8 @@ namespace Ccs
             this.tabItemStaticClimatic.Name = "tabItemStaticClimatic";
             this.TabItemOrders.Name = "TabItemOrders";
             this.TabItemSpecificArticle.Name = "TabItemSpecificArticle";
+            this.m_pSpecificArticleListForm = new Dlg_WU_SpecArticleList(this.m_pManager) { Dock = DockStyle.Fill };
+            this.TabItemSpecificArticle.Controls.Add(this.m_pSpecificArticleListForm);
             this.PNL_Remarks.Name = "PNL_Remarks";
             this.tabControlJob.Name = "tabControlJob";
             this.tabControlStatic.Name = "tabControlStatic";

@@ -92,6 +92,19 @@ namespace Ccs
     }
 
     /// <summary>
+    /// The hatch's description, as its model holds it, goes into the record (the model's hatch is
+    /// the record's own), and is the record's description in the lists.
+    /// </summary>
+    public override unsafe bool WritePropertyToCCSObject()
+    {
+      if (m_Hatch == null || !(_hatchModel?.Description is HN_LanguageItemList description))
+        return false;
+      Module1.H_LanguageItemList_Copy(Module1.HP_Hatch_GetDescription(m_Hatch), description.GetLanguageItemList());
+      Description = description.GetTextInCurrentLanguage(false);
+      return true;
+    }
+
+    /// <summary>
     /// </summary>
         public override IDlg_WU_ManagedAncestor LocalForm 
     {
@@ -237,6 +250,12 @@ namespace Ccs
         }
       }
       return retour;
+    }
+
+    /// <summary>The editor's input is valid when it can close: its code is not empty (the typed description then goes into the hatch's model).</summary>
+    public override bool CheckValidityOfDialogInputData()
+    {
+      return _hatchEditor == null || _hatchEditor.CanClose();
     }
 
     public override void Save()
