@@ -263,6 +263,44 @@ namespace WindLoad
             this._Norm_FD_DTU_365_P3_2010_10 = b;
         }
 
+        private unsafe H_IProperties* m_properties;
+
+        public unsafe override void SetProperties(H_IProperties* properties)
+        {
+            this.m_properties = properties;
+        }
+
+        /// <summary>
+        /// The module's properties with the choices of the view: the wind and snow zones (1-based,
+        /// -1 none) of the chosen canton, of the chosen regions, or of the overseas department
+        /// (wind zones 5 to 8 in the list's order), and the terrain category (0, II, IIIa, IIIb, IV
+        /// as 0 to 4).
+        /// </summary>
+        public unsafe override H_IProperties* GetProperties()
+        {
+            if (this.m_properties == null)
+                return null;
+            int wind = -1, snow = -1;
+            if (this.ccsRadioButtonFranceMertop.Checked && this.ccsComboBoxCanton.SelectedItem != null)
+            {
+                HN_Department canton = this._departments.GetCanton((int)((DevComponents.Editors.ComboItem)this.ccsComboBoxCanton.SelectedItem).Tag);
+                wind = canton.GetZoneWind();
+                snow = canton.GetZoneSnow();
+            }
+            else if (this.ccsRadioButtonFrei.Checked)
+            {
+                wind = this.ccsComboBoxRegion.SelectedIndex + 1;
+                snow = this.GetSelectedRegionSnowID() + 1;
+            }
+            else if (this.ccsRadioButtonDepartments.Checked)
+                wind = this.ccsComboBoxDeparmtents.SelectedIndex + 5;
+            RadioButton[] terrains = { this.ccsRadioButtonTerrainCategoryO, this.ccsRadioButtonTerrainCategoryII, this.ccsRadioButtonTerrainCategoryIIIa, this.ccsRadioButtonTerrainCategoryIIIb, this.ccsRadioButtonTerrainCategoryIV };
+            Module1.H_IProperties_Set(this.m_properties, "WindZone", wind > 0 ? wind : -1);
+            Module1.H_IProperties_Set(this.m_properties, "SnowZone", snow > 0 ? snow : -1);
+            Module1.H_IProperties_Set(this.m_properties, "TerrainCategory", Math.Max(0, Array.FindIndex(terrains, r => r.Checked)));
+            return this.m_properties;
+        }
+
         private string GetSelectedRegionTranslationCode()
         {
             // ccsComboBoxRegion must have a selected item, or the Equals calls throw. Null is

@@ -133,7 +133,13 @@ namespace WindLoad
 
         private void CcsNumericTextBoxHeight_KeyUp(object sender, KeyEventArgs e)
         {
-            if (m_iCountryId == WindLoadCountry.eStandardSwizzand)
+            // The building height is needed by every calculation: an emptied box is refused.
+            if (CcsNumericTextBoxHeight.Text.Trim().Length == 0)
+            {
+                MessageBox.Show(m_please_enter_value_msg, m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                CcsNumericTextBoxHeight.Focus();
+            }
+            else if (m_iCountryId == WindLoadCountry.eStandardSwizzand)
                 ValidateSwizz();
             else
                 ValidateTextBoxForNumeric(sender, 1000.0);

@@ -1466,10 +1466,11 @@ namespace WindLoad
             foreach (DevComponents.Editors.ComboItem comboItem in ccsComboBoxCountries.Items)
                 comboItemList.Add(comboItem);
             comboItemList.Sort(new Comparison<DevComponents.Editors.ComboItem>(SortComboBoxAscendingAlphabetically));
-            // Items are cleared and re-added in sorted order. The selected index can change as a
-            // result.
+            // Items are cleared and re-added in sorted order; the chosen country stays chosen.
+            object selected = ccsComboBoxCountries.SelectedItem;
             ccsComboBoxCountries.Items.Clear();
             ccsComboBoxCountries.Items.AddRange(comboItemList.ToArray());
+            ccsComboBoxCountries.SelectedItem = selected;
             GC.KeepAlive(this);
         }
 

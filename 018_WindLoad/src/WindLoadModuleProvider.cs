@@ -17,9 +17,17 @@ internal static unsafe partial class NativeModule
     }
 
     /// <summary>
-    /// The properties view of the provider's country.
+    /// The properties view of the provider's country, over the provider's properties (the
+    /// choices the module reads from the view).
     /// </summary>
     internal static HN_IView ProvideView(HN_ViewProviderFactory* factory, H_IModuleProvider* provider)
+    {
+        HN_IView view = CountryView(provider);
+        view.SetProperties(ProviderProperties(provider, view));
+        return view;
+    }
+
+    private static HN_IView CountryView(H_IModuleProvider* provider)
     {
         WindLoadCountry country = provider == null ? WindLoadCountry.eLoiOperationnelleFrance : (WindLoadCountry)(*(int*)provider);
         switch (country)

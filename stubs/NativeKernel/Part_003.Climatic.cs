@@ -12,8 +12,10 @@ using System.Linq;
 namespace ClimaticRoofSystem
 {
     public enum WindDirection { WD_ZERO, WD_NINETY, WD_TWO_HUNDRED_SEVENTY, Direction0 = WD_ZERO }
-    public enum FranceECWindZone { ZERO, ONE, TWO, THREE, FOUR, FIVE, SIX, A }
-    public enum FranceECWindTerrainCategory { TC_ZERO, TC_ZERO_AND_A_HALF, TC_ONE, TC_THREE, TC_FOUR }
+    // In the order of the wind module's zone and terrain ids (034 casts id - 1 and id to them,
+    // 003 names them id by id): zones 1 to 6, 7, 8; terrain categories 0, II, IIIa, IIIb, IV.
+    public enum FranceECWindZone { ONE, TWO, THREE, FOUR, FIVE, SIX, ZERO, A }
+    public enum FranceECWindTerrainCategory { TC_ZERO, TC_ONE, TC_THREE, TC_FOUR, TC_ZERO_AND_A_HALF }
     public enum FranceECSnowZone { A1, A2, B1, B2, C1, C2_1, C2_2, D }
 
     public class ClimaticRoofFranceECSystemWrapper
@@ -45,7 +47,7 @@ namespace ClimaticRoofSystem
 
         readonly bool dtu;
         double altitude, length, height;
-        FranceECWindZone windZone = FranceECWindZone.ONE;
+        FranceECWindZone windZone;
         FranceECWindTerrainCategory terrain;
         FranceECSnowZone snowZone;
         readonly Dictionary<int, double> pitch = new Dictionary<int, double>();
@@ -90,9 +92,9 @@ namespace ClimaticRoofSystem
             if (length <= 0) return Fail(2);
             if (pitch.Count == 0) return Fail(3);
             if (altitude < 0 || altitude / 1000 > 2000) return Fail(4);
-            double vb = new[] { 17.0, 22, 24, 26, 28, 30, 34, 36 }[(int)windZone];
-            double z0 = new[] { 0.005, 0.05, 0.01, 0.3, 1.0 }[(int)terrain];
-            double zmin = new[] { 1.0, 2, 1, 5, 10 }[(int)terrain];
+            double vb = new[] { 22.0, 24, 26, 28, 30, 34, 17, 36 }[(int)windZone];
+            double z0 = new[] { 0.005, 0.05, 0.2, 0.5, 1.0 }[(int)terrain];
+            double zmin = new[] { 1.0, 2, 5, 9, 10 }[(int)terrain];
             double z = Math.Max(height / 1000, zmin);
             double kr = 0.19 * Math.Pow(z0 / 0.05, 0.07);
             double vm = kr * Math.Log(z / z0) * vb;

@@ -1,8 +1,10 @@
 // Stands in for the native wind-load module of the C++ kernel (018_WindLoad): its memory
-// (NativeModule.New/Delete), its zone and load answers, the wind-load result serializer
-// (NativeSerializer) and the terrain categories of the German calculation. The load formulas live
-// in that module and are not rebuilt: -1 (no zone), no result text, the type's default from the
-// serializer. Module1.acp reads the snow zone number of the German properties (an int, 0 here);
+// (NativeModule.New/Delete), its zone and result answers, the wind-load result serializer
+// (NativeSerializer) and the terrain categories of the German calculation. The zones and the
+// terrain category are those the provider's view writes into its properties (the country data of
+// 018's views: the departments, cantons and regions); the result text gives them with the
+// building's sizes and altitude, and the loads are worked out from it by the climatic roof system
+// (Part_003.Climatic.cs). The serializer answers the type's default. Module1.acp reads the snow zone number of the German properties (an int, 0 here);
 // Module1.sqrtf is the C runtime's square root. The module's opaque types and the 3D sketch
 // functions come from Generated.cs.
 #pragma warning disable
@@ -40,13 +42,48 @@ internal static unsafe partial class NativeModule
             Marshal.FreeHGlobal((IntPtr)p);
     }
 
+    // The view of each provider (ProvideView) and the provider's properties, which the view
+    // keeps up to date when the module asks for them.
+    private static readonly System.Collections.Generic.Dictionary<IntPtr, WindLoad.HN_IView> views = new System.Collections.Generic.Dictionary<IntPtr, WindLoad.HN_IView>();
+
+    internal static H_IProperties* ProviderProperties(H_IModuleProvider* provider, WindLoad.HN_IView view)
+    {
+        lock (views)
+            views[(IntPtr)provider] = view;
+        return (H_IProperties*)NativeRecordValues.Owned(provider, "Properties", sizeof(H_IProperties));
+    }
+
+    private static int Property(H_IModuleProvider* provider, string name, int none)
+    {
+        WindLoad.HN_IView view;
+        lock (views)
+            views.TryGetValue((IntPtr)provider, out view);
+        H_IProperties* properties = view == null ? null : view.GetProperties();
+        return properties == null ? none : NativeRecordValues.Get<int?>(properties, name) ?? none;
+    }
+
     /// <summary>
-    /// Zone numbers and loads come from the module's calculation: -1 (no zone) and no result
-    /// text here.
+    /// The zones (1-based) and terrain category that the provider's view chose; -1 where it has none.
     /// </summary>
-    internal static int GetWindZoneName(H_IModuleProvider* provider) { return -1; }
-    internal static int GetSnowZoneName(H_IModuleProvider* provider) { return -1; }
-    internal static string CalculateWindLoad(H_IModuleProvider* provider, string settings) { return ""; }
+    internal static int GetWindZoneName(H_IModuleProvider* provider) { return Property(provider, "WindZone", -1); }
+    internal static int GetSnowZoneName(H_IModuleProvider* provider) { return Property(provider, "SnowZone", -1); }
+
+    /// <summary>
+    /// The result text of the settings: the building's sizes and altitude (metres) with the
+    /// zones and terrain category of the view.
+    /// </summary>
+    internal static string CalculateWindLoad(H_IModuleProvider* provider, string settings)
+    {
+        Func<string, string> value = code => WindLoad.H_WindLoadResultSerializerWrapper.GetDoubleValueByCode(settings, code).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+        return "WIDTH:" + value("WIDTH") + "$HEIGHT:" + value("HEIGHT") + "$DEPTHBUILDING:" + value("DEPTH") + "$AltitudeVALUE:" + value("ALTITUDE")
+            + "$TerrainCatVALUE:" + Property(provider, "TerrainCategory", 0) + "$WindZoneVALUE:" + GetWindZoneName(provider) + "$SnowZoneVALUE:" + GetSnowZoneName(provider) + "$";
+    }
+}
+
+internal unsafe partial class Module1
+{
+    // A value of the wind module's properties, as a view writes it.
+    internal static void H_IProperties_Set(H_IProperties* properties, string name, int value) { NativeRecordValues.Set<int?>(properties, name, value); }
 }
 
 internal static unsafe class NativeSerializer

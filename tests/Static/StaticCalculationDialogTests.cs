@@ -26,9 +26,10 @@ namespace Tests.Static
 
         /// <summary>
         /// The wizard of a one-pane roof (10 m long, 20 m high and deep) as the program builds it:
-        /// on the parameters step, "configure" opens the wind module; saved with its defaults it
-        /// gives the roof's highest wind load, 998.27 N/m2 (worked out by hand in
-        /// WindLoadFormTests), which the step shows in kN/m2 x 100.
+        /// on the parameters step, "configure" opens the wind module; saved with its defaults (the
+        /// first canton of Ain, wind region 2, vb 24 m/s, terrain 0) it gives the roof's highest wind
+        /// load: at 45 degrees zone F has cpe -1.5, so 1.7 qp(20 m) = 1.7 x 1170.38 = 1989.64 N/m2,
+        /// which the step shows in kN/m2 x 100.
         /// </summary>
         [Fact]
         public unsafe void ParametersStepOpensTheWindModuleAndTakesItsLoads()
@@ -53,10 +54,20 @@ namespace Tests.Static
                 var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();
                 WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
                 wind.Shown += (s, e) => Field<Button>(wind, "btnSave").PerformClick();
+                // The site altitude (0) is below the default canton's lowest point: the module
+                // says so and takes that point (184 m).
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                        if (open.GetType().FullName.Contains("MessageBox")) open.Close();
+                };
+                answer.Start();
                 Field<Button>(parameters, "btnWindConfigure").PerformClick();
+                answer.Dispose();
 
                 Assert.Equal(DialogResult.OK, wind.DialogResult);
-                Assert.Equal((998.27 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
+                Assert.Equal((1989.64 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
                 factory.CloseApplication();
             }
         }

@@ -1,6 +1,8 @@
+using System;
 using System.Reflection;
 using System.Windows.Forms;
 using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper;
+using MelneRen;
 using Presentation.StaticConstruction.Dialog;
 using Presentation.StaticConstruction.Utilities;
 using Xunit;
@@ -10,41 +12,66 @@ namespace Tests.Static
     [Collection("WinForms")]
     public class WindLoadFormTests
     {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static Control Find(Control parent, string type)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c.GetType().Name == type) return c;
+                Control found = Find(c, type);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         /// <summary>
-        /// A one-pane roof 10 m long and 20 m high (its depth equals its height, so a 45 degree
-        /// pitch), terrain category 0, wind zone 0 (vb 17 m/s), no snow zone. By hand: kr = 0.19 *
-        /// 0.1^0.07 = 0.16172, ln(20/0.005) = 8.2940, vm = 22.802 m/s, Iv = 0.12057, qp = (1 + 7 Iv)
-        /// * 0.5 * 1.225 * vm^2 = 587.22 N/m2. Wind along the ridge at 45 degrees has zone F at
-        /// cpe -1.5: with cpi 0.2 the load is 1.7 qp = 998.27; with cpi -0.3 it is 1.2 qp = 704.66.
-        /// Wind on the eave has cpe 0 (suction) or 0.7 (pressure): the worst is 0.2 qp = 117.44.
+        /// The wind module of a one-pane roof (6000 long, 3000 high, 4000 deep) saved with a region,
+        /// a terrain category, a snow region and an altitude chosen in the France view.
+        /// </summary>
+        private static WindLoadForm Save(int region, string terrain, int snowRegion, string altitude)
+        {
+            var form = new WindLoadForm();
+            form.SetDisplayType(ShapeType.OnePane);
+            form.SetWindLoadGeometryManager(new WindLoadGeometryManager(ShapeType.OnePane, new OnePaneModel { Length = 6000, Height = 3000, B = 4000 }));
+            form.Show();
+            Application.DoEvents();
+            Control view = Find(form, "DLG_FrancePropertiesView");
+            Field<RadioButton>(view, "ccsRadioButtonFrei").Checked = true;
+            Field<CcsComboBox>(view, "ccsComboBoxRegion").SelectedIndex = region - 1;
+            Field<CcsComboBox>(view, "ccsComboBoxRegionSnow").SelectedIndex = snowRegion - 1;
+            Field<RadioButton>(view, terrain).Checked = true;
+            Find(form, "CcsNumericTextBox").Text = altitude;
+            Field<Button>(form, "btnSave").PerformClick();
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            return form;
+        }
+
+        /// <summary>
+        /// By hand, EN 1991-1-4 with the French annex: the roof's pitch is 36.87 degrees; its worst
+        /// zone is F with the wind along the ridge, cpe -1.825, so with cpi 0.2 the load is 2.0252
+        /// qp at 3 m. Region 1 (vb 22 m/s), terrain 0 (z0 0.005 m, zmin 1 m): qp 664.41, load
+        /// 1345.6 N/m2. Region 4 (28 m/s), terrain IV (z0 1 m, zmin 10 m): qp 564.80, load 1143.8.
+        /// Snow, EN 1991-1-3: region C1 at 500 m has sk = 650 + (500 - 200) = 950 N/m2, and the
+        /// pitch gives mu = 0.8 (60 - 36.87) / 30 = 0.6168: 586.0; region A1 at 0 m: 0.6168 x 450.
         /// </summary>
         [Fact]
-        public void SavingTheWindModuleGivesTheRoofLoadsOfTheShape()
+        public void TheLoadsComeFromTheRegionsTerrainAndAltitudeOfTheCountry()
         {
-            using (Form host = new Form())
-            using (WindLoadForm form = new WindLoadForm())
+            using (WindLoadForm first = Save(1, "ccsRadioButtonTerrainCategoryO", 1, "0"))
             {
-                TextBox width = new TextBox { Text = "10000" };
-                TextBox height = new TextBox { Text = "20000" };
-                host.Controls.Add(width);
-                host.Controls.Add(height);
-                host.Show();
-
-                form.SetDisplayType(ShapeType.OnePane);
-                form.SetWindLoadGeometryManager(new WindLoadGeometryManager(ShapeType.OnePane, width, height));
-                form.Show();
-                Application.DoEvents();
-                Button save = (Button)typeof(WindLoadForm).GetField("btnSave", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                save.PerformClick();
-
-                Assert.Equal(DialogResult.OK, form.DialogResult);
-                Assert.True(form.NewResults);
-                Assert.Equal(998.27, form.HighestWindLoad, 2);
-                Assert.Equal(new[] { 998.27, 998.27, 117.44, 704.66, 704.66 }, System.Array.ConvertAll(form.WindLoads, v => System.Math.Round(v, 2)));
-                // No snow zone: no snow loads, and the highest is 0.
-                Assert.Empty(form.SnowLoads);
-                Assert.Equal(0.0, form.HighestSnowLoad);
-                Assert.Contains("WIDTH:10", form.Settings);
+                Assert.Equal(1345.6, first.HighestWindLoad, 1);
+                Assert.Equal(277.6, first.HighestSnowLoad, 1);
+                Assert.Contains("WindZoneVALUE:1$", first.Results);
+            }
+            using (WindLoadForm fourth = Save(4, "ccsRadioButtonTerrainCategoryIV", 5, "500"))
+            {
+                Assert.Equal(1143.8, fourth.HighestWindLoad, 1);
+                Assert.Equal(586.0, fourth.HighestSnowLoad, 1);
+                Assert.Contains("ALTITUDE:500", fourth.Settings);
             }
         }
     }
