@@ -39,6 +39,15 @@ public class HN_InheritedInterfCom : InterfClass
 		Module1.nze((H_3DFramework*)frameworkPtr.ToPointer());
 	}
 
+	/// <summary>
+	/// A node type is edited in the type window that the kernel offers for a framework type
+	/// (the node classes it fits); true when the window is confirmed.
+	/// </summary>
+	public override unsafe bool Edit(FrameworkPtr framework, NodeTypeReferencePtr nodeType)
+	{
+		return Module1.ShowTypeRefClass(nodeType.ToPointer());
+	}
+
 	public unsafe override IntPtr initCrossSection(Framework3D.VirtualDatabase.Framework framework)
 	{
 		H_Construction* ptr = Module1.nqw((H_GenFramework*)framework.CFramework.ToPointer());

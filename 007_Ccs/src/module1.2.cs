@@ -947,10 +947,12 @@ internal unsafe partial class Module1
 		return result;
 	}
 
-	internal static unsafe void ShowTypeRefClass(H_FrameworkTypeReference* pRef)
+	/// <summary>True when the type's classes were confirmed (OK) in the window.</summary>
+	internal static unsafe bool ShowTypeRefClass(H_FrameworkTypeReference* pRef)
 	{
 		Velranex.Dlg_WF_TypeRefClass dlg_WF_TypeRefClass;
 		H_TypeReference* intPtr = GetTypeReference(pRef);
+		bool confirmed = false;
 		if (intPtr != null)
 		{
 			dlg_WF_TypeRefClass = new Velranex.Dlg_WF_TypeRefClass();
@@ -959,12 +961,14 @@ internal unsafe partial class Module1
 			if (dlg_WF_TypeRefClass.IsReady && dlg_WF_TypeRefClass.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				SetTypeClass(GetTypeReference(pRef), dlg_WF_TypeRefClass.TypeClass);
+				confirmed = true;
 			}
 			if (dlg_WF_TypeRefClass != null)
 			{
 				dlg_WF_TypeRefClass.Dispose();
 			}
 		}
+		return confirmed;
 	}
 
 	/// <summary>

@@ -1961,7 +1961,6 @@ internal unsafe partial class Module1 {
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static global::CCS_pt_type GetObjectType(global::H_TypeReference* a0) { return default; }
   internal static void* GetOptimisationConfig(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetOptionValue(void* a0) { return default; }
   internal static void* GetOrderConfig(void* a0) { return (void*)NativeHeap.Block(8); }
@@ -2008,7 +2007,6 @@ internal unsafe partial class Module1 {
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemIntegerVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemRealVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static global::NativeTypeInfo* GetTypeClass(global::H_TypeReference* a0) { return (global::NativeTypeInfo*)NativeHeap.Block(sizeof(global::NativeTypeInfo)); }
   internal static global::H_VariableExpression* GetVariable(global::H_DefinitionType* a0, int a1) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
   internal static int GetVariableCount(global::H_DefinitionType* a0) { return default; }
   internal static global::H_VariableExpressionList* GetVariableExprListOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
@@ -2400,7 +2398,6 @@ internal unsafe partial class Module1 {
   internal static string SetSpecificPieceArticle(global::H_SpecificArticlePiece* a0, string a1) { return default; }
   internal static void SetSpecificPrice(global::H_SpecificArticleLength* a0, bool a1, double a2) { }
   internal static string SetSpecificSurfaceFinish(global::H_SpecificArticleLength* a0, string a1) { return default; }
-  internal static void SetTypeClass(global::H_TypeReference* a0, global::NativeTypeInfo* a1) { }
   internal static void SetWindowPos(void* a0, void* a1, int a2, int a3, int a4, int a5, uint a6) { }
   internal static void Set_H_DblExpressionListItem(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static void Set__S_00020HP_Job__Refa_H_Job(global::HP_Job* a0, global::H_Job* a1) { }
@@ -2815,7 +2812,6 @@ internal unsafe partial class Module1 {
   internal static global::H_ArticleExpression* hwv(global::H_VariableArticleExpression* a0) { return (global::H_ArticleExpression*)NativeHeap.Block(sizeof(global::H_ArticleExpression)); }
   internal static int hzc(global::gv* a0) { return default; }
   internal static void hzm(global::H_Error* a0, global::H_Error* a1) { }
-  internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
   internal static void iac(global::std.aan* a0) { }
   internal static void iac(ulong a0) { }
   internal static bool iad(global::H_TypeReferenceInfill* a0) { return default; }
@@ -3885,7 +3881,6 @@ internal static unsafe partial class NativeMethods {
   internal static void DestroyImage(global::H_Image* a0) { }
   internal static void DestroyPanelCompound(global::H_PanelCompound* a0) { }
   internal static void DestroySupportsFixations(global::H_SupportsFixations* a0) { }
-  internal static void DestroyTypeClasses(global::NativeTypeInfo* a0) { }
   internal static void* GetArticleDefinition(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static int GetArticleEditMode(void* a0) { return default; }
   internal static void* GetConstructionArticleDefinition(global::H_ConstructionDefinitionConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
@@ -3963,7 +3958,6 @@ internal static unsafe partial class NativeMethods {
   internal static void InitFlags32(void* a0, uint a1) { }
   internal static void InitPoint3D(global::H_Point3D* a0, double a1, double a2, double a3) { }
   internal static void InitializeFramePosition(void* a0) { }
-  internal static bool IsTypeClass(global::NativeTypeInfo* a0, int a1) { return default; }
   internal static void NativeScene_destruct(global::std.NativeScene* a0) { }
   internal static void OperatorDelete(void* a0, ulong a1) { }
   internal static void PrepareProfileList(global::PrivateImplementation* a0, int a1) { }
@@ -3974,12 +3968,8 @@ internal static unsafe partial class NativeMethods {
   internal static void SetMaterialParentType(global::H_MaterialItem* a0, global::PARENT_MATERIAL_TYPE a1) { }
   internal static void SetMaterialWeight(global::H_MaterialItem* a0, double a1) { }
   internal static void SetProfileVisibility(global::PrivateImplementation* a0, int a1, bool a2) { }
-  internal static void SetTypeClass(global::NativeTypeInfo* a0, int a1, bool a2) { }
   internal static void Statics3DViewGenerator_UpdateZones(global::H_Statics3DViewGenerator* a0, global::H_WindLoadResultSerializer* a1, string a2) { }
   internal static void TranslateScene(global::PrivateImplementation* a0, int a1, int a2) { }
-  internal static int TypeClassCount(global::CCS_pt_type a0) { return default; }
-  internal static int TypeClassNumber(global::CCS_pt_type a0, int a1) { return default; }
-  internal static string TypeClassText(global::CCS_pt_type a0, int a1) { return default; }
   internal static void ZoomScene(global::PrivateImplementation* a0, double a1) { }
   internal static global::std.H_GroupElement* cp_GroupElement_getChildAt(global::std.H_GroupElement* a0, int a1) { return (global::std.H_GroupElement*)NativeHeap.Block(sizeof(global::std.H_GroupElement)); }
   internal static int cp_GroupElement_getChildCount(global::std.H_GroupElement* a0) { return default; }
@@ -4081,9 +4071,17 @@ internal static unsafe partial class H_Application {
   internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
   internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
 }
+internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
+  internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
+  internal static void ClearParameters(global::H_OtherConfiguration* a0) { }
+}
+internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
+  internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
+}
+internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
+  internal static void Release(global::H_TitleBlockConfiguration* a0) { }
+}
 internal static unsafe partial class ModelInterface {
-  internal static void gaw(global::NativeTypeReferenceListHandle* a0, int a1, global::H_FrameworkTypeReference* a2) { }
-  internal static void gba(global::NativeTypeReferenceListHandle* a0, global::H_FrameworkTypeReference* a1) { }
   internal static int hfi(global::H_FrameworkTypeReference* a0, global::H_3DFramework* a1, global::H_Error* a2) { return default; }
   internal static uint hqt(global::H_PanePart* a0) { return default; }
   internal static uint hqu(global::H_PanePart* a0) { return default; }
@@ -4095,15 +4093,4 @@ internal static unsafe partial class ModelInterface {
   internal static double hrb(global::H_PanePart* a0) { return default; }
   internal static void hrg(global::H_PanePart* a0, double* a1, double* a2) { }
   internal static global::piece_type hrh(global::H_Part* a0) { return default; }
-  internal static void hzo(global::NativeTypeReferenceListHandle* a0) { }
-}
-internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
-  internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
-  internal static void ClearParameters(global::H_OtherConfiguration* a0) { }
-}
-internal static unsafe partial class H_StaticUserConfiguration_H_Printer_Setup_Configuration {
-  internal static void Release(global::H_PrinterSetupConfiguration* a0) { }
-}
-internal static unsafe partial class H_StaticUserConfiguration_H_Title_Block_Configuration {
-  internal static void Release(global::H_TitleBlockConfiguration* a0) { }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the native kernel's frame and framework type references, as far as the 3D
 // framework (003_Framework3D) uses them. A frame record holds what the framework writes into it
 // (sash count, edge type indexes, the place of its cross section) and nothing else: no construction type (0) and no text
-// variables; its type lists are empty kernel lists, one of each kind. A type reference keeps the element classes set for it. A type reference's model
+// variables; its type lists are kernel lists, one of each kind, the node, edge and infill lists beginning with "---". A type reference keeps the element classes set for it. A type reference's model
 // object is a new empty block of the kernel's end type.
 using System;
 using System.Collections.Generic;
@@ -23,7 +23,17 @@ internal unsafe partial class Module1
     {
         FrameRecord record = Frame(frame);
         if (record.TypeLists[kind] == IntPtr.Zero)
+        {
             record.TypeLists[kind] = (IntPtr)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList));
+            // A frame's node, edge, infill and add-on infill lists begin with their root type,
+            // "---" (no type), which the editor keeps at index 0.
+            if (kind < 4)
+            {
+                H_FrameworkTypeReference* root = TypeReference_Create();
+                TypeReference_SetName(root, "---");
+                TypeReferences((void*)record.TypeLists[kind]).Add((IntPtr)root);
+            }
+        }
         return (H_FrameworkTypeReferenceList*)record.TypeLists[kind];
     }
 

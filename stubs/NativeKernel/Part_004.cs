@@ -291,3 +291,53 @@ internal unsafe partial class Module1
     // A cross-section drawing of the editor's panels: the stand-in has no profiles, so it is empty.
     internal static H_CrossSection3DInfo* CrossSection_GetDrawing(H_CrossSectionSelectionImplementation* selection, bool shrink, int dimensionsType, int direction, double decimalPosition) => (H_CrossSection3DInfo*)NativeHeap.Block(sizeof(H_CrossSection3DInfo));
 }
+
+internal unsafe partial class Module1
+{
+    // A framework type reference of a kind (a node type of the editor's node tab): its kind is
+    // the object type that the TypeRef class window lists the classes of.
+    internal static H_FrameworkTypeReference* TypeReference_Create(CCS_pt_type kind)
+    {
+        H_FrameworkTypeReference* type = TypeReference_Create();
+        NativeRecordValues.Set(type, "Kind", kind);
+        return type;
+    }
+
+    // The kernel's type reference of a framework type reference is that same record.
+    internal static CCS_pt_type GetObjectType(H_TypeReference* type) { return NativeRecordValues.Get<CCS_pt_type>(type, "Kind"); }
+
+    // The classes of a type reference as the TypeRef class window edits them: a set of class
+    // numbers read from the framework type reference's classes and written back into them.
+    internal static NativeTypeInfo* GetTypeClass(H_TypeReference* type)
+    {
+        NativeTypeInfo* info = (NativeTypeInfo*)NativeHeap.Block(sizeof(NativeTypeInfo));
+        var classes = new HashSet<int>();
+        for (int i = 0; i < TypeReference_GetClassCount((H_FrameworkTypeReference*)type); i++)
+            classes.Add(TypeReference_GetClass((H_FrameworkTypeReference*)type, i));
+        NativeRecordValues.Set(info, "Classes", classes);
+        return info;
+    }
+
+    internal static void SetTypeClass(H_TypeReference* type, NativeTypeInfo* info)
+    {
+        TypeReference_ClearClasses((H_FrameworkTypeReference*)type);
+        foreach (int value in NativeRecordValues.Get<HashSet<int>>(info, "Classes") ?? new HashSet<int>())
+            TypeReference_AddClass((H_FrameworkTypeReference*)type, value);
+    }
+}
+
+internal static unsafe partial class NativeMethods
+{
+    // The classes of an object type: a node type's are the node classes of the framework.
+    private static string[] TypeClasses(CCS_pt_type kind) { return kind == CCS_pt_type.NodeType ? Enum.GetNames(typeof(Kernel.dotnet.Framework.NodeClassEnum)) : new string[0]; }
+    internal static int TypeClassCount(CCS_pt_type kind) { return TypeClasses(kind).Length; }
+    internal static int TypeClassNumber(CCS_pt_type kind, int index) { return index; }
+    internal static string TypeClassText(CCS_pt_type kind, int index) { return TypeClasses(kind)[index]; }
+    internal static bool IsTypeClass(NativeTypeInfo* info, int number) { return NativeRecordValues.Get<HashSet<int>>(info, "Classes")?.Contains(number) ?? false; }
+    internal static void SetTypeClass(NativeTypeInfo* info, int number, bool on)
+    {
+        HashSet<int> classes = NativeRecordValues.Get<HashSet<int>>(info, "Classes");
+        if (on) classes?.Add(number); else classes?.Remove(number);
+    }
+    internal static void DestroyTypeClasses(NativeTypeInfo* info) { NativeRecordValues.Set<HashSet<int>>(info, "Classes", null); }
+}

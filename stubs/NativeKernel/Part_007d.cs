@@ -94,8 +94,8 @@ internal unsafe partial class Module1
     // history to show.
     internal static void EditObjectInfo(PermanentData* data) { }
 
-    // The type reference of a framework's type reference, which the TypeRef class window edits: a
-    // new zeroed block, as every object the stand-in kernel hands out.
-    internal static H_TypeReference* GetTypeReference(H_FrameworkTypeReference* reference) { return (H_TypeReference*)NativeHeap.Block(sizeof(H_TypeReference)); }
+    // The type reference of a framework's type reference, which the TypeRef class window edits:
+    // the same record (its kind and classes, Part_004.cs).
+    internal static H_TypeReference* GetTypeReference(H_FrameworkTypeReference* reference) { return (H_TypeReference*)reference; }
 
 }

@@ -17,9 +17,19 @@ internal unsafe partial class Module1
     internal static sbyte* TypeReference_GetIDCode(H_FrameworkTypeReference* a0) { return null; }
     internal static int TypeReference_GetSubType(H_FrameworkTypeReference* a0) { return 0; }
     internal static bool TypeReference_IsEditable(H_FrameworkTypeReference* a0) { return false; }
-    // The stand-in's type reference lists are empty.
-    internal static int TypeReferenceList_Count(NativeTypeReferenceListHandle* a0) { return 0; }
-    internal static H_FrameworkTypeReference* TypeReferenceList_At(NativeTypeReferenceListHandle* a0, int a1) { return null; }
+    // A type reference list keeps the references written into it (appended, set at an index,
+    // cleared), in their order.
+    internal static List<IntPtr> TypeReferences(void* list)
+    {
+        List<IntPtr> items = NativeRecordValues.Get<List<IntPtr>>(list, "TypeReferences");
+        if (items == null)
+            NativeRecordValues.Set(list, "TypeReferences", items = new List<IntPtr>());
+        return items;
+    }
+
+    internal static int TypeReferenceList_Count(NativeTypeReferenceListHandle* a0) { return TypeReferences(a0).Count; }
+    internal static H_FrameworkTypeReference* TypeReferenceList_At(NativeTypeReferenceListHandle* a0, int a1) { return (H_FrameworkTypeReference*)TypeReferences(a0)[a1]; }
+    internal static void hzo(NativeTypeReferenceListHandle* a0) { TypeReferences(a0).Clear(); }
     internal static void DestroyCrossSection3DInfo(H_CrossSection3DInfo* a0) { }
   // A new empty type reference: a zeroed block.
   internal static H_FrameworkTypeReference* TypeReference_Create() { return (H_FrameworkTypeReference*)NativeHeap.Block(sizeof(H_FrameworkTypeReference)); }
@@ -366,4 +376,13 @@ internal unsafe partial class Module1
   internal static void H_TrimsGroup_SetValue(global::JALDENOR_TrimsGroup* a0, int a1, string a2) { trimsValues[((System.IntPtr)a0, a1)] = a2; }
   internal static int H_TrimsGroup_GetSide(global::JALDENOR_TrimsGroup* a0) { return 0; }
   internal static global::HP_EdgeType* HP_EdgeType_Open(string a0) { return null; }
+}
+
+internal static unsafe partial class ModelInterface
+{
+    // The type reference lists' writes (Part_019.cs keeps the lists): a reference set at an index,
+    // appended, the list cleared.
+    internal static void gaw(NativeTypeReferenceListHandle* a0, int a1, H_FrameworkTypeReference* a2) { Module1.TypeReferences(a0)[a1] = (IntPtr)a2; }
+    internal static void gba(NativeTypeReferenceListHandle* a0, H_FrameworkTypeReference* a1) { Module1.TypeReferences(a0).Add((IntPtr)a1); }
+    internal static void hzo(NativeTypeReferenceListHandle* a0) { Module1.TypeReferences(a0).Clear(); }
 }

@@ -553,6 +553,41 @@ namespace SolraVio.Tools
             return false;
         }
 
+        /// <summary>
+        /// A left release ends the gesture, as the other tools apply on release: the block being
+        /// added is placed where it snapped, a dragged block is moved there, a press without a
+        /// drag keeps the selection, and otherwise the block under the mouse is selected.
+        /// </summary>
+        public override bool OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button != System.Windows.Forms.MouseButtons.Left)
+                return false;
+            switch (mode)
+            {
+                case Mode.AddNew:
+                    ClearFeedbackLines();
+                    PlaceBuildingBlock(BlockToAdd);
+                    BlockToAdd = null;
+                    return true;
+                case Mode.Dragging:
+                    ClearFeedbackLines();
+                    MoveBuildingBlock(selectedBlock.WireframeRef as BuildingBlock, BlockToAdd, SnappedBlock);
+                    BlockToAdd = null;
+                    selectedBlock = null;
+                    return true;
+                case Mode.Drag:
+                    ClearFeedbackLines();
+                    BlockToAdd = null;
+                    mode = Mode.Selected;
+                    return false;
+                default:
+                    Block block = Scene.Pick(Scene.Camera.Cast(e.Location)).OfType<Block>().FirstOrDefault();
+                    SelectedBlock = block;
+                    mode = block != null ? Mode.Selected : Mode.None;
+                    return block != null;
+            }
+        }
+
         public override void Detach()
         {
             SelectedBlock = null;  // Reset the selected block

@@ -343,7 +343,7 @@ namespace SolraVio.Tools
                 horizontalIndicator.CreatePlane(horizontalPlaneWidth, horizontalPlaneHeight, horizontalPlaneDepth);
 
                 // The segment count is the truncated cylinder radius, so larger models get
-                // smoother end cylinders. With radius 0 (empty model) the count is 0.
+                // smoother end cylinders.
                 horizontalIndicator.CreateCylinder(cylinderRadius, rectangleDimension, (int)(cylinderRadius));
                 horizontalIndicator.CreatePyramid(CreateRectangle(2 * cylinderRadius, rectangleDimension), pyramidHeight);
                 horizontalIndicator.CreateLetterFront("H");
@@ -1014,17 +1014,11 @@ namespace SolraVio.Tools
                 constructionMax = max_tmp;
 
                 // This takes the larger of the x and z extents. It sizes the indicators: radius =
-                // 5 + size/2000, e.g. 4000 gives 7. An empty model gives radius 0.
+                // 5 + size/2000, e.g. 4000 gives 7; an empty model gives the base radius 5 (the
+                // cylinders need segments).
                 maxOfWidthAndHeight = Math.Abs(max_tmp.x - min_tmp.x) > Math.Abs(max_tmp.z - min_tmp.z) ? (float)Math.Abs(max_tmp.x - min_tmp.x) : (float)Math.Abs(max_tmp.z - min_tmp.z);
 
-                if (maxOfWidthAndHeight > 0)
-                {
-                    radius = 5f + maxOfWidthAndHeight / 2000f;
-                }
-                else
-                {
-                    radius = 0f;
-                }
+                radius = 5f + maxOfWidthAndHeight / 2000f;
             }
 
             // This must run before the indicators are created, because the start-place methods

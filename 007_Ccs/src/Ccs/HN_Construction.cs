@@ -522,7 +522,7 @@ namespace Ccs
 			// The framework tab of a construction with a 3D framework is the framework editor.
 			if (iTab == 0 && ExistsFramework())
 			{
-				using (var dlg = new SolraVio.SolraVioDlg(new Kernel.dotnet.Framework.FrameworkPtr(Module1.Construction_Get3DFramework(m_pConstruction)), new Kernel.dotnet.M_Error()))
+				using (var dlg = new SolraVio.SolraVioDlg(Framework, new Kernel.dotnet.M_Error()))
 					dlg.ShowDialog(System.Windows.Forms.Control.FromHandle(parentWindow));
 			}
 			else
@@ -530,6 +530,17 @@ namespace Ccs
 			PopCurrentItemFromItemStack();
 			UpdateConstruction();
 			GC.KeepAlive(this);
+		}
+
+		private Kernel.dotnet.Framework.FrameworkPtr m_framework;
+
+		/// <summary>
+		/// The construction's 3D framework, one wrapper for the construction's life, so the types
+		/// that its editor puts in its lists are there when it opens again.
+		/// </summary>
+		public Kernel.dotnet.Framework.FrameworkPtr Framework
+		{
+			get { return m_framework ?? (m_framework = new Kernel.dotnet.Framework.FrameworkPtr(Module1.Construction_Get3DFramework(m_pConstruction))); }
 		}
 
 		public void PushCurrentItemOnItemStack()

@@ -13,9 +13,10 @@ namespace Kernel.dotnet.Framework
         private Boolean isModelObjectValid;
 
         /// <summary>
-        /// A new empty type reference, which the clipboard factory creates before the pasted data fills it.
+        /// A new empty node type reference, which the clipboard factory creates before the pasted
+        /// data fills it, and the node tab's add before the type window edits it.
         /// </summary>
-        public unsafe NodeTypeReferencePtr() : this(Module1.TypeReference_Create())
+        public unsafe NodeTypeReferencePtr() : this(Module1.TypeReference_Create(CCS_pt_type.NodeType))
         {
         }
 
