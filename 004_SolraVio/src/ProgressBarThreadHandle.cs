@@ -35,9 +35,13 @@ namespace SolraVio {
             pbDlg = new ProgressBarDlg(mData);
             bWorker = new BackgroundWorker();
             bWorker.DoWork += (s, e) => {
-                work.Invoke();
-                // The dialog belongs to the UI thread, so its close is marshalled through Invoke.
-                pbDlg.Invoke(new Action(() => { Close(); }));
+                try {
+                    work.Invoke();
+                } finally {
+                    // The dialog belongs to the UI thread, so its close is marshalled through
+                    // Invoke; it closes when the work fails too.
+                    pbDlg.Invoke(new Action(() => { Close(); }));
+                }
             };
             // The worker starts from Load, so the dialog handle exists before the Invoke that
             // closes it.

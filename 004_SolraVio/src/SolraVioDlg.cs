@@ -12,11 +12,14 @@ namespace SolraVio {
         FrameworkPtr m_framework;
         H_ErrorPtr m_error;
 
-        public SolraVioDlg(FrameworkPtr framework, H_ErrorPtr error) {
+        Framework3D.Static3D.Static3DPropertiesFromJob m_propertiesFromJob;
+
+        public SolraVioDlg(FrameworkPtr framework, H_ErrorPtr error, Framework3D.Static3D.Static3DPropertiesFromJob propertiesFromJob = null) {
             InitializeComponent();
             m_MainForm = new MainForm();
             m_framework = framework;
             m_error = error;
+            m_propertiesFromJob = propertiesFromJob;
             m_MainForm.Dock = System.Windows.Forms.DockStyle.Fill;
             panelMainForm.Controls.Add(m_MainForm);
             H_Translate aTranslate = new H_Translate("FRMW3D");
@@ -25,7 +28,7 @@ namespace SolraVio {
 
         private void SolraVioDlg_Load(object sender, EventArgs e) {
             // Data is initialised on Load, once the main form is docked in the panel.
-            m_MainForm.InitData(m_error, m_framework, IntPtr.Zero, null);
+            m_MainForm.InitData(m_error, m_framework, IntPtr.Zero, m_propertiesFromJob);
         }
 
 

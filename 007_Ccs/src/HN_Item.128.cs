@@ -385,6 +385,12 @@ public partial class HN_Item : HN_Construction
             GC.KeepAlive(this);
         }
     }
+    // The item's framework is edited with its job's 3D statics properties, as the kernel keeps them.
+    protected override unsafe Framework3D.Static3D.Static3DPropertiesFromJob Static3DPropertiesFromJob()
+    {
+        return m_rJobParent == null ? null : Module1.Job_Static3DProperties(m_rJobParent.GetJob());
+    }
+
     public unsafe HN_Job JobParent
     {
         get

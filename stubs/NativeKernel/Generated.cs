@@ -260,11 +260,6 @@ public enum H_EStaticsStates { UNDEFINED }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_InfillPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ItemType { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItem { public global::ConstructionCommandType i_eConstructionCommandType; public int m_cConstructionId; public double QuantityValue; public double UnitPriceValue; }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobItemList {
-  internal static void Add(global::H_JobItemList* a0, global::H_Construction* a1) { }
-  internal static void Clear(global::H_JobItemList* a0) { }
-  internal static global::H_JobItemList* FromJob(global::H_Job* a0) { return (global::H_JobItemList*)NativeHeap.Block(sizeof(global::H_JobItemList)); }
- }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_JobResultHandler { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_K_BackgroundWorkerEvent { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_LCATransport { }
@@ -2276,8 +2271,6 @@ internal unsafe partial class Module1 {
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
-  internal static bool JobOptimize(global::H_Job* a0) { return default; }
-  internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
   internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }
   internal static double JobProfileStock_Length(global::H_Job* a0, bool a1, int a2) { return default; }
@@ -2965,7 +2958,6 @@ internal unsafe partial class Module1 {
   internal static void nld(void* a0, byte a1) { }
   internal static global::anc* nle(void* a0) { return (global::anc*)NativeHeap.Block(sizeof(global::anc)); }
   internal static ulong nnc(global::ho* a0) { return default; }
-  internal static void noz(global::H_Job* a0, bool a1) { }
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
   internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
@@ -3020,7 +3012,6 @@ internal unsafe partial class Module1 {
   internal static double* obt(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double oct(global::H_JobItem* a0) { return default; }
   internal static void ocy(void* a0, global::H_Job* a1) { }
-  internal static bool odc(global::H_Job* a0) { return default; }
   internal static int oei(global::HP_Job* a0) { return default; }
   internal static void oej(global::HP_Job* a0, int a1) { }
   internal static global::H_DxfConfig* ofd(global::H_Job* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }

@@ -108,8 +108,17 @@ internal unsafe partial class Module1
     // The stand-in's end types hold no variables, so no dimension offset either.
     internal static bool HM_EndEdgeType_GetCotationOffsetd(HM_EndEdgeType* endType, double* value) { return false; }
 
-    // The stand-in holds no profile catalogue: no static data and no message.
-    internal static bool TypeReference_GetStaticsData(H_FrameworkTypeReference* type, double length, double* values, sbyte** message1, sbyte** message2) { return false; }
+    // The static data of a type's profile as the kernel's catalogue holds it for the type (Young's
+    // modulus, Poisson's ratio, weight, resistance, area, section moduli, moments of inertia: SI
+    // units); false, with no message, for a type that holds none.
+    internal static void TypeReference_SetStaticsData(IntPtr type, double[] values) { NativeRecordValues.Set((void*)type, "StaticsData", values); }
+    internal static bool TypeReference_GetStaticsData(H_FrameworkTypeReference* type, double length, double* values, sbyte** message1, sbyte** message2)
+    {
+        double[] data = NativeRecordValues.Get<double[]>(type, "StaticsData");
+        for (int i = 0; data != null && i < data.Length; i++)
+            values[i] = data[i];
+        return data != null;
+    }
     // An infill's weight is that of its glass: 2.5 kg/m2 for each millimetre of its thickness.
     internal static bool HM_EndInfillType_GetWeight(HM_EndInfillType* endType, double* value)
     {

@@ -38,5 +38,15 @@ namespace Tests.Frame
             Assert.NotEqual(uiThread, workThread);
             Assert.Equal(openForms, Application.OpenForms.Count);
         }
+
+        /// <summary>A work that fails closes the window too, and DoWork returns.</summary>
+        [Fact]
+        public void AFailingWorkClosesTheWindow()
+        {
+            var ui = new Thread(() => new ProgressBarThreadHandle(null, new ProgressBarThreadHandleData()).DoWork(() => { throw new InvalidOperationException(); }));
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(TimeSpan.FromSeconds(30)), "the progress window never closed");
+        }
     }
 }

@@ -115,6 +115,12 @@ namespace Framework3D.Static3D
         {
             var foundNextNode = false;
 
+            // A covering face whose faces have no infill type has no frame edges, so no corners.
+            if (node == null)
+            {
+                return false;
+            }
+
             // The first frame edge not yet used is taken. Marking it used stops the walk from
             // going back along the side it came from.
             foreach (var en in node.Edges)

@@ -522,7 +522,7 @@ namespace Ccs
 			// The framework tab of a construction with a 3D framework is the framework editor.
 			if (iTab == 0 && ExistsFramework())
 			{
-				using (var dlg = new SolraVio.SolraVioDlg(Framework, new Kernel.dotnet.M_Error()))
+				using (var dlg = new SolraVio.SolraVioDlg(Framework, new Kernel.dotnet.M_Error(), Static3DPropertiesFromJob()))
 					dlg.ShowDialog(System.Windows.Forms.Control.FromHandle(parentWindow));
 			}
 			else
@@ -530,6 +530,12 @@ namespace Ccs
 			PopCurrentItemFromItemStack();
 			UpdateConstruction();
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>The 3D statics properties of the construction's job (none outside a job).</summary>
+		protected virtual Framework3D.Static3D.Static3DPropertiesFromJob Static3DPropertiesFromJob()
+		{
+			return null;
 		}
 
 		private Kernel.dotnet.Framework.FrameworkPtr m_framework;
