@@ -108,11 +108,13 @@ namespace Presentation.StaticConstruction
         }
 
         /// <summary>
-        /// The finalizer also shuts down, so an undisposed factory still stops its loader.
+        /// The finalizer also shuts down, so an undisposed factory still stops its loader; a
+        /// factory whose constructor failed (no content yet) has nothing to shut down.
         /// </summary>
         ~StaticConstructionInterfaceFactory()
         {
-            CloseApplication();
+            if (_contentProvider != null)
+                CloseApplication();
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper;
 using Presentation.StaticConstruction;
 using Presentation.StaticConstruction.Controller;
 using Presentation.StaticConstruction.Dialog;
+using Presentation.StaticConstruction.Dialog.Geometry;
 using Xunit;
 
 namespace Tests.Static
@@ -68,6 +69,68 @@ namespace Tests.Static
 
                 Assert.Equal(DialogResult.OK, wind.DialogResult);
                 Assert.Equal((1989.64 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
+                factory.CloseApplication();
+            }
+        }
+
+        /// <summary>
+        /// A new static construction from the main window's permanent data (the manager's New):
+        /// its wizard opens on the window shape that the shape step offers first; a one-pane roof
+        /// of pitch 0 is refused by the geometry step, an empty wind safety factor by the
+        /// parameters step, and an emptied building height by the wind module.
+        /// </summary>
+        [Fact]
+        public void ANewConstructionsWizardRefusesAnAngle0AnEmptySafetyFactorAndAnEmptyHeight()
+        {
+            var construction = (HN_StaticConstruction)new HN_Manager().CreatePermanentData(CCS_pt_type.STCO, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT).ItemData;
+            var factory = Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory") ?? (construction.LocalForm != null ? Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory") : null);
+            StaticConstructionMainController main = factory.MainController;
+            var model = (StaticConstruction)typeof(StaticConstructionMainController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.Equal(ShapeType.Window, model.ShapeModel.ShapeType);
+            using (Form host = new Form())
+            {
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (main.IsDuringFormInitialization() && DateTime.Now < end)
+                    Application.DoEvents();
+
+                main.StaticConstructionGeometryController.ChangeShape(ShapeType.OnePane);
+                var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
+                Field<RadioButton>(roof, "rbB").Checked = true;
+                Field<TextBox>(roof, "tbAlpha").Text = "0";
+                Assert.False(((IGeometryForm)roof).ModelIsValid());
+                Assert.NotEmpty(Field<ErrorProvider>(roof, "errorProvider").GetError(Field<TextBox>(roof, "tbAlpha")));
+
+                main.StepChange(StaticConstructionWizardStep.Parameters);
+                var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();
+                Field<TextBox>(parameters, "tbFactWind").Text = "";
+                Assert.False(parameters.ModelIsValid());
+                Assert.Equal("__Field cannot be empty", Field<ErrorProvider>(parameters, "errorProvider").GetError(Field<TextBox>(parameters, "tbFactWind")));
+
+                WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
+                var messages = new System.Collections.Generic.List<string>();
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (t, a) =>
+                {
+                    foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                        if (open.GetType().FullName.Contains("MessageBox"))
+                        {
+                            messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
+                            open.Close();
+                        }
+                };
+                wind.Shown += (s, e) =>
+                {
+                    var height = (MelneRen.CcsNumericTextBox)wind.Controls.Find("CcsNumericTextBoxHeight", true)[0];
+                    height.Text = "";
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(height, new object[] { new KeyEventArgs(Keys.Back) });
+                    wind.Close();
+                };
+                answer.Start();
+                Field<Button>(parameters, "btnWindConfigure").PerformClick();
+                answer.Dispose();
+                Assert.Contains("__Field should not be empty.", messages);
                 factory.CloseApplication();
             }
         }

@@ -24,6 +24,12 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			HighestSnowLoad = -1;
 			ValidationResults = string.Empty;
 			CalculationResults = string.Empty;
+			// A construction has a shape from the start: the window, which the shape step offers
+			// first, of the smallest size and vent count that the geometry step takes, with its
+			// geometry.
+			ShapeModel = new WindowModel { Length = 100, Height = 100, NumberOfVents = 1 };
+			using (ShapeGeometryHelper helper = new ShapeGeometryHelper())
+				helper.UpdateGeometry(this);
 		}
 
 		/// <summary>
