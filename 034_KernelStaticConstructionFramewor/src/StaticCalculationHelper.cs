@@ -2,8 +2,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 {
 	/// <summary>
 	/// The static calculation of a construction and the check of its chosen profiles. The
-	/// construction's 3D framework, with the limits of its beams, is handed to the native
-	/// calculation module, whose report and verdict are kept on the construction.
+	/// construction, with its 3D framework, the limits of its beams and its loads, is handed to the
+	/// native calculation module, whose report and verdict are kept on the construction.
 	/// </summary>
 	public class StaticCalculationHelper
 	{
@@ -21,7 +21,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		{
 			ShapeGeometryHelper.UpdateLimitChannelDisplacement(_model);
 			ShapeGeometryHelper.Internal3DFrameworkToNative(_model);
-			bool success = global::StaticCalcModule.Calculation.Calculate(_model.hStaticConstruction, _model.GetGeometry(), out result);
+			bool success = global::StaticCalcModule.Calculation.Calculate(_model, out result);
 			_model.CalculationSuccess = success;
 			_model.CalculationResults = result;
 			return success;
@@ -33,7 +33,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		/// </summary>
 		public unsafe bool VerificateProfiles(bool detailed, ref string results)
 		{
-			bool success = global::StaticCalcModule.Calculation.VerifyProfiles(_model.hStaticConstruction, _model.GetGeometry(), detailed, out results);
+			bool success = global::StaticCalcModule.Calculation.VerifyProfiles(_model, detailed, out results);
 			_model.ValidationSuccess = success;
 			_model.ValidationResults = results;
 			return success;

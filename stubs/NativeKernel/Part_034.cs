@@ -12,6 +12,7 @@
 #pragma warning disable
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 internal unsafe partial class Module1
 {
@@ -196,12 +197,154 @@ namespace StaticCalcModule
         internal static List<IntPtr> Panels(H_StaticsObject* o) { return objects[(IntPtr)o][2]; }
     }
 
-    // The native calculation module, which is not rebuilt: it reports no calculation, no check and
-    // no article values.
+    // The calculation module: the construction's 3D framework (its nodes, members with their
+    // deflection limits, supports and panels, the panels carrying the wind, snow and dead loads
+    // with the construction's safety factors) is handed to the frame solver (FacadeSystem, Part_003.cs);
+    // each member kind gets the section it needs (the largest over its members: inertias from the
+    // deflection limits, section moduli from the stress), which the resources step offers and the
+    // check of the chosen profiles compares; the report is rich text. The members are aluminium
+    // (E 70 GPa, fy 160 MPa); the section the solver starts from does not change what is required.
+    // The article database is not here: an article gives no profile values.
     internal static unsafe class Calculation
     {
-        internal static bool Calculate(H_StaticConstruction* construction, H_StaticsObject* geometry, out string report) { report = string.Empty; return false; }
-        internal static bool VerifyProfiles(H_StaticConstruction* construction, H_StaticsObject* geometry, bool detailed, out string report) { report = string.Empty; return false; }
+        private static readonly Dictionary<IntPtr, Dictionary<int, double[]>> required = new Dictionary<IntPtr, Dictionary<int, double[]>>();
+
+        private static int Kind(int limitType)
+        {
+            switch ((Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)limitType)
+            {
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Mullion: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Mullion;
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.TransomIX:
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.TransomIY:
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Facade: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Fasade;
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.RoofTransomIX:
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Roof: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Roof;
+                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Rafter: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Rafter;
+                default: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Beam;
+            }
+        }
+
+        private static string Rtf(IEnumerable<string> lines)
+        {
+            return @"{\rtf1\ansi " + string.Join(@"\par ", lines) + "}";
+        }
+
+        internal static bool Calculate(Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.StaticConstruction model, out string report)
+        {
+            var framework = model.Framework;
+            var fs = new FacadeSystem.FacadeSystemWrapper(null);
+            fs.AddLoadCase(1, FacadeSystem.LoadCaseType.Wind, model.SafetyFactWind, 1, 1, 1);
+            fs.AddLoadCase(2, FacadeSystem.LoadCaseType.Snow, model.SafetyFactSnow, 1, 1, 1);
+            fs.AddLoadCase(3, FacadeSystem.LoadCaseType.DeadLoad, 1.35, 1, 1, 1);
+            fs.AddMaterial(1, 70e9, 0.33, 27e3, 160e6);
+            fs.AddSection(1, 1e-3, 1e-6, 1e-6, 1e-7, 1, 1e-5, 1e-5);
+            foreach (var node in framework.Nodes)
+                fs.AddNode(node.ID, node.PositionX, node.PositionY, node.PositionZ);
+            var limits = model.LimitChannelDisplacements;
+            foreach (var beam in framework.Beams)
+            {
+                fs.AddMullion(beam.ID, beam._begin.ID, beam._end.ID, 0);
+                fs.SetBarSection(beam.ID, 1);
+                fs.SetBarMaterial(beam.ID, 1);
+                var type = (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)beam._limitType;
+                double abs = limits.GetAbsLimit(type);
+                int rel = limits.GetRelLimit(type);
+                if (abs > 0 || rel > 0)
+                {
+                    fs.AddLimitChannelDisplacementFORMULA(beam.ID, Math.Max(abs, 0), Math.Max(rel, 0));
+                    fs.SetBarLimitChannelDisplacement(beam.ID, beam.ID, beam.ID);
+                }
+            }
+            var supports = framework.Supports.Where(x => x.Node != null).ToList();
+            foreach (var support in supports)
+            {
+                fs.AddSupport(support.ID, support._fixedUX, support._fixedUY, support._fixedUZ, support._fixedRX, support._fixedRY, support._fixedRZ, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fs.SetSupport(support.ID, support.Node.ID);
+            }
+            int load = 1;
+            foreach (var panel in framework.Panels.Where(x => x.Corners.Count >= 3))
+            {
+                fs.AddCladding(panel.ID);
+                foreach (var corner in panel.Corners)
+                    fs.AddNode2Cladding(panel.ID, corner.PositionX, corner.PositionY, corner.PositionZ);
+                fs.AddWindLoadCladding(load, 1, Math.Max(model.HighestWindLoad, 0));
+                fs.SetCladdingLoad(load++, panel.ID);
+                fs.AddSnowLoadCladding(load, 2, Math.Max(model.HighestSnowLoad, 0));
+                fs.SetCladdingLoad(load++, panel.ID);
+                fs.AddDeadLoadCladding(load, 3, panel.DeadLoad);
+                fs.SetCladdingLoad(load++, panel.ID);
+            }
+            var needed = new Dictionary<int, double[]>();
+            lock (required)
+                required[(IntPtr)model.hStaticConstruction] = needed;
+            if (!fs.Calculate())
+            {
+                report = Rtf(fs.GetExceptions().Select(x => x.Item2));
+                model.SectionMinMaxValuesList = new List<Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValues>();
+                return false;
+            }
+            foreach (var beam in framework.Beams)
+            {
+                double ix = 0, iy = 0, wx = 0, wy = 0;
+                fs.GetResultMinimumSection(beam.ID, ref ix, ref iy, ref wx, ref wy);
+                double[] values;
+                if (!needed.TryGetValue(Kind(beam._limitType), out values))
+                    needed[Kind(beam._limitType)] = values = new double[4];
+                // cm4 and cm3, as the profiles give them
+                values[0] = Math.Max(values[0], ix * 1e8); values[1] = Math.Max(values[1], iy * 1e8);
+                values[2] = Math.Max(values[2], wx * 1e6); values[3] = Math.Max(values[3], wy * 1e6);
+            }
+            var sections = new List<Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValues>();
+            var lines = new List<string> { "Static calculation" };
+            foreach (var kind in needed.OrderBy(x => x.Key))
+            {
+                var record = (double*)NativeHeap.Block(48);
+                *(int*)record = kind.Key;
+                for (int i = 0; i < 4; i++) record[1 + i] = kind.Value[i];
+                sections.Add(new Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValues((H_StaticSectionMinMaxValues*)record));
+                lines.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}: Ix {1:F2} cm4, Iy {2:F2} cm4, Wx {3:F2} cm3, Wy {4:F2} cm3",
+                    (Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes)kind.Key, kind.Value[0], kind.Value[1], kind.Value[2], kind.Value[3]));
+            }
+            foreach (var support in supports)
+            {
+                double minX = 0, minY = 0, minZ = 0, maxX = 0, maxY = 0, maxZ = 0;
+                fs.GetResultReaction(support.Node.ID, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
+                lines.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Support {0}: Rx {1:F0}..{2:F0} N, Ry {3:F0}..{4:F0} N, Rz {5:F0}..{6:F0} N", support.Node.ID, minX, maxX, minY, maxY, minZ, maxZ));
+            }
+            model.SectionMinMaxValuesList = sections;
+            report = Rtf(lines);
+            return true;
+        }
+
+        // The chosen profiles of each member kind that the calculation gave a need for: a kind is
+        // met when one of its profiles reaches the needed inertias and section moduli.
+        internal static bool VerifyProfiles(Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.StaticConstruction model, bool detailed, out string report)
+        {
+            Dictionary<int, double[]> needed;
+            lock (required)
+                required.TryGetValue((IntPtr)model.hStaticConstruction, out needed);
+            var resources = model.GetStaticResource();
+            var lines = new List<string> { "Profile check" };
+            bool ok = needed != null && needed.Count > 0;
+            foreach (var kind in needed ?? new Dictionary<int, double[]>())
+            {
+                List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData> profiles = null;
+                switch ((Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes)kind.Key)
+                {
+                    case Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Mullion: profiles = resources?.GetMullions(); break;
+                    case Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Fasade: profiles = resources?.GetTransomsFasade(); break;
+                    case Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Roof: profiles = resources?.GetTransomsRoof(); break;
+                    default: profiles = resources?.GetRafters(); break;
+                }
+                var v = kind.Value;
+                var fit = (profiles ?? new List<Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData>()).FirstOrDefault(p => p.GetIx() >= v[0] && p.GetIy() >= v[1] && p.GetWx() >= v[2] && p.GetWy() >= v[3]);
+                ok &= fit != null;
+                lines.Add((Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes)kind.Key + ": " + (fit != null ? fit.GetDestignation() : "no profile"));
+            }
+            report = Rtf(lines);
+            return ok;
+        }
+
         internal static void ReadArticleProfile(string articleId, Kernel.StaticConstruction.FrameworkHelper.StaticResourcesProfileData data) { }
     }
 

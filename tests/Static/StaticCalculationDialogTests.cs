@@ -77,7 +77,8 @@ namespace Tests.Static
         /// A new static construction from the main window's permanent data (the manager's New):
         /// its wizard opens on the window shape that the shape step offers first; a one-pane roof
         /// of pitch 0 is refused by the geometry step, an empty wind safety factor by the
-        /// parameters step, and an emptied building height by the wind module.
+        /// parameters step, and an emptied building height by the wind module; its calculation step
+        /// hands it to the calculation, which says why it cannot stand.
         /// </summary>
         [Fact]
         public void ANewConstructionsWizardRefusesAnAngle0AnEmptySafetyFactorAndAnEmptyHeight()
@@ -131,6 +132,15 @@ namespace Tests.Static
                 Field<Button>(parameters, "btnWindConfigure").PerformClick();
                 answer.Dispose();
                 Assert.Contains("__Field should not be empty.", messages);
+
+                // The calculation step hands the construction to the calculation, which says why
+                // it cannot stand: the new construction has no supports yet.
+                Field<TextBox>(parameters, "tbFactWind").Text = "1.5";
+                main.StepChange(StaticConstructionWizardStep.Calculation);
+                var calculation = (StaticCalculationCalculationForm)main.GetActiveWizardStepForm();
+                typeof(StaticCalculationCalculationForm).GetMethod("btnCalculate_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(calculation, new object[] { null, null });
+                Assert.False(model.CalculationSuccess);
+                Assert.Contains("No supports", model.CalculationResults);
                 factory.CloseApplication();
             }
         }
