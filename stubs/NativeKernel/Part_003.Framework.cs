@@ -1,7 +1,7 @@
 // Stand-in for the native kernel's frame and framework type references, as far as the 3D
 // framework (003_Framework3D) uses them. A frame record holds what the framework writes into it
 // (sash count, edge type indexes, the place of its cross section) and nothing else: no construction type (0) and no text
-// variables; its type lists are empty kernel lists, one of each kind. A type reference keeps the element classes set for it. A type reference's model
+// variables; its type lists are kernel lists, one of each kind, the node, edge and infill lists beginning with "---". A type reference keeps the element classes set for it. A type reference's model
 // object is a new empty block of the kernel's end type.
 using System;
 using System.Collections.Generic;
@@ -23,7 +23,17 @@ internal unsafe partial class Module1
     {
         FrameRecord record = Frame(frame);
         if (record.TypeLists[kind] == IntPtr.Zero)
+        {
             record.TypeLists[kind] = (IntPtr)NativeHeap.Block(sizeof(H_FrameworkTypeReferenceList));
+            // A frame's node, edge, infill and add-on infill lists begin with their root type,
+            // "---" (no type), which the editor keeps at index 0.
+            if (kind < 4)
+            {
+                H_FrameworkTypeReference* root = TypeReference_Create();
+                TypeReference_SetName(root, "---");
+                TypeReferences((void*)record.TypeLists[kind]).Add((IntPtr)root);
+            }
+        }
         return (H_FrameworkTypeReferenceList*)record.TypeLists[kind];
     }
 
@@ -98,8 +108,17 @@ internal unsafe partial class Module1
     // The stand-in's end types hold no variables, so no dimension offset either.
     internal static bool HM_EndEdgeType_GetCotationOffsetd(HM_EndEdgeType* endType, double* value) { return false; }
 
-    // The stand-in holds no profile catalogue: no static data and no message.
-    internal static bool TypeReference_GetStaticsData(H_FrameworkTypeReference* type, double length, double* values, sbyte** message1, sbyte** message2) { return false; }
+    // The static data of a type's profile as the kernel's catalogue holds it for the type (Young's
+    // modulus, Poisson's ratio, weight, resistance, area, section moduli, moments of inertia: SI
+    // units); false, with no message, for a type that holds none.
+    internal static void TypeReference_SetStaticsData(IntPtr type, double[] values) { NativeRecordValues.Set((void*)type, "StaticsData", values); }
+    internal static bool TypeReference_GetStaticsData(H_FrameworkTypeReference* type, double length, double* values, sbyte** message1, sbyte** message2)
+    {
+        double[] data = NativeRecordValues.Get<double[]>(type, "StaticsData");
+        for (int i = 0; data != null && i < data.Length; i++)
+            values[i] = data[i];
+        return data != null;
+    }
     // An infill's weight is that of its glass: 2.5 kg/m2 for each millimetre of its thickness.
     internal static bool HM_EndInfillType_GetWeight(HM_EndInfillType* endType, double* value)
     {

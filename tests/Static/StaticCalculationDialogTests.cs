@@ -6,6 +6,7 @@ using Kernel.StaticConstruction.FrameworkHelper.ModelWrapper;
 using Presentation.StaticConstruction;
 using Presentation.StaticConstruction.Controller;
 using Presentation.StaticConstruction.Dialog;
+using Presentation.StaticConstruction.Dialog.Geometry;
 using Xunit;
 
 namespace Tests.Static
@@ -26,9 +27,10 @@ namespace Tests.Static
 
         /// <summary>
         /// The wizard of a one-pane roof (10 m long, 20 m high and deep) as the program builds it:
-        /// on the parameters step, "configure" opens the wind module; saved with its defaults it
-        /// gives the roof's highest wind load, 998.27 N/m2 (worked out by hand in
-        /// WindLoadFormTests), which the step shows in kN/m2 x 100.
+        /// on the parameters step, "configure" opens the wind module; saved with its defaults (the
+        /// first canton of Ain, wind region 2, vb 24 m/s, terrain 0) it gives the roof's highest wind
+        /// load: at 45 degrees zone F has cpe -1.5, so 1.7 qp(20 m) = 1.7 x 1170.38 = 1989.64 N/m2,
+        /// which the step shows in kN/m2 x 100.
         /// </summary>
         [Fact]
         public unsafe void ParametersStepOpensTheWindModuleAndTakesItsLoads()
@@ -53,10 +55,92 @@ namespace Tests.Static
                 var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();
                 WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
                 wind.Shown += (s, e) => Field<Button>(wind, "btnSave").PerformClick();
+                // The site altitude (0) is below the default canton's lowest point: the module
+                // says so and takes that point (184 m).
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                        if (open.GetType().FullName.Contains("MessageBox")) open.Close();
+                };
+                answer.Start();
                 Field<Button>(parameters, "btnWindConfigure").PerformClick();
+                answer.Dispose();
 
                 Assert.Equal(DialogResult.OK, wind.DialogResult);
-                Assert.Equal((998.27 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
+                Assert.Equal((1989.64 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
+                factory.CloseApplication();
+            }
+        }
+
+        /// <summary>
+        /// A new static construction from the main window's permanent data (the manager's New):
+        /// its wizard opens on the window shape that the shape step offers first; a one-pane roof
+        /// of pitch 0 is refused by the geometry step, an empty wind safety factor by the
+        /// parameters step, and an emptied building height by the wind module; its calculation step
+        /// hands it to the calculation, which says why it cannot stand.
+        /// </summary>
+        [Fact]
+        public void ANewConstructionsWizardRefusesAnAngle0AnEmptySafetyFactorAndAnEmptyHeight()
+        {
+            var construction = (HN_StaticConstruction)new HN_Manager().CreatePermanentData(CCS_pt_type.STCO, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT).ItemData;
+            var factory = Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory") ?? (construction.LocalForm != null ? Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory") : null);
+            StaticConstructionMainController main = factory.MainController;
+            var model = (StaticConstruction)typeof(StaticConstructionMainController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            Assert.Equal(ShapeType.Window, model.ShapeModel.ShapeType);
+            using (Form host = new Form())
+            {
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (main.IsDuringFormInitialization() && DateTime.Now < end)
+                    Application.DoEvents();
+
+                main.StaticConstructionGeometryController.ChangeShape(ShapeType.OnePane);
+                var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
+                Field<RadioButton>(roof, "rbB").Checked = true;
+                Field<TextBox>(roof, "tbAlpha").Text = "0";
+                Assert.False(((IGeometryForm)roof).ModelIsValid());
+                Assert.NotEmpty(Field<ErrorProvider>(roof, "errorProvider").GetError(Field<TextBox>(roof, "tbAlpha")));
+
+                main.StepChange(StaticConstructionWizardStep.Parameters);
+                var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();
+                Field<TextBox>(parameters, "tbFactWind").Text = "";
+                Assert.False(parameters.ModelIsValid());
+                Assert.Equal("__Field cannot be empty", Field<ErrorProvider>(parameters, "errorProvider").GetError(Field<TextBox>(parameters, "tbFactWind")));
+
+                WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
+                var messages = new System.Collections.Generic.List<string>();
+                var answer = new Timer { Interval = 100 };
+                answer.Tick += (t, a) =>
+                {
+                    foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+                        if (open.GetType().FullName.Contains("MessageBox"))
+                        {
+                            messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
+                            open.Close();
+                        }
+                };
+                wind.Shown += (s, e) =>
+                {
+                    var height = (MelneRen.CcsNumericTextBox)wind.Controls.Find("CcsNumericTextBoxHeight", true)[0];
+                    height.Text = "";
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(height, new object[] { new KeyEventArgs(Keys.Back) });
+                    wind.Close();
+                };
+                answer.Start();
+                Field<Button>(parameters, "btnWindConfigure").PerformClick();
+                answer.Dispose();
+                Assert.Contains("__Field should not be empty.", messages);
+
+                // The calculation step hands the construction to the calculation, which says why
+                // it cannot stand: the new construction has no supports yet.
+                Field<TextBox>(parameters, "tbFactWind").Text = "1.5";
+                main.StepChange(StaticConstructionWizardStep.Calculation);
+                var calculation = (StaticCalculationCalculationForm)main.GetActiveWizardStepForm();
+                typeof(StaticCalculationCalculationForm).GetMethod("btnCalculate_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(calculation, new object[] { null, null });
+                Assert.False(model.CalculationSuccess);
+                Assert.Contains("No supports", model.CalculationResults);
                 factory.CloseApplication();
             }
         }
