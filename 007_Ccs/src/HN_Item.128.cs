@@ -810,6 +810,11 @@ public partial class HN_Item : HN_Construction
         GC.KeepAlive(this);
         return result;
     }
+    /// <summary>The item's text in its job's tree: its number and description, the description first where the application shows it so.</summary>
+    public override string NodeText()
+    {
+        return m_pManager.JobItemDescriptionFirst ? ShortNodeText() + "  " + m_sItemNumberText + m_sItemNumber : ShortText();
+    }
     /// <summary>
     /// Returns -1.0 when there is no native construction.
     /// </summary>

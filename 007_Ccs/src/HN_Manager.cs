@@ -22,6 +22,8 @@ public unsafe partial class HN_Manager : IDisposable
     private HN_IPA_Manager m_pIpaManager;
     private HN_Translation m_pTranslation;
     private int m_iProgress;
+    // The job opened in the job's view of the tree (TVM_EMBEDED_FORM).
+    private HN_Job m_pOpenJob;
 
     public HN_Manager()
     {
@@ -29,6 +31,7 @@ public unsafe partial class HN_Manager : IDisposable
         ShowModeType = E_SHOW_MODE_TYPE.SMT_SINGLEVIEW;
         SaveShowModeType = ShowModeType;
         EventOnCurrentObject = true;
+        IsEmbededFormDataValidated = true;
         m_pCurrentList = new HN_List(this);
     }
 
@@ -87,7 +90,8 @@ public unsafe partial class HN_Manager : IDisposable
         get { return m_eDataType; }
         set
         {
-            if (m_eDataType == value) return;
+            // The kind chosen again leaves the job's view for the kind's records.
+            if (m_eDataType == value && TreeViewMode != E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) return;
             m_eDataType = value;
             LoadCurrentDataType();
         }
@@ -149,12 +153,25 @@ public unsafe partial class HN_Manager : IDisposable
 
     /// <summary>
     /// The tree of the current kind: the root group with the groups and records it links (the user
-    /// group among them), the recycle bin, and the records of the kind that no group links.
+    /// group among them), the recycle bin, and the records of the kind that no group links. In the
+    /// job's view, the open job with its phases and items, the object selected before staying so.
     /// </summary>
     public void FillTreeViewAll()
     {
+        HN_EditedObject selected = (TreeViewGroup?.SelectedNode as HN_TreeNode)?.ItemData;
         ClearTreeView();
         if (TreeViewGroup == null) return;
+        if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM && m_pOpenJob != null)
+        {
+            TreeViewGroup.Nodes.Add(JobNode(m_pOpenJob));
+            TreeViewGroup.Nodes[0].ExpandAll();
+            bool events = EventOnCurrentObject;
+            EventOnCurrentObject = false;
+            SelectNode(SearchNode(TreeViewGroup.Nodes, selected) ?? (HN_TreeNode)TreeViewGroup.Nodes[0]);
+            EventOnCurrentObject = events;
+            return;
+        }
+        m_pOpenJob = null;
         if (m_pRootGroup == null)
         {
             foreach (HN_EditedObject item in m_pCurrentList)
@@ -191,6 +208,22 @@ public unsafe partial class HN_Manager : IDisposable
         return node;
     }
 
+    // The job's node with a node for each of its phases and items, an item of a phase under the
+    // phase's node.
+    private static HN_TreeNode JobNode(HN_Job job)
+    {
+        var node = new HN_TreeNode(job);
+        var phases = new Dictionary<HN_Phase, HN_TreeNode>();
+        foreach (HN_EditedObject child in job.JobItemList)
+        {
+            var childNode = new HN_TreeNode(child);
+            if (child is HN_Phase phase) phases[phase] = childNode;
+            HN_Phase parent = (child as HN_Item)?.Phase;
+            (parent != null && phases.ContainsKey(parent) ? phases[parent] : node).Nodes.Add(childNode);
+        }
+        return node;
+    }
+
     // ---------------------------------------------------------------- the current kind's records and groups
     /// <summary>
     /// Loads the records and the groups of the current kind from the kernel and fills the tree. The
@@ -200,6 +233,7 @@ public unsafe partial class HN_Manager : IDisposable
     /// </summary>
     private void LoadCurrentDataType()
     {
+        CloseJob();
         ClearTreeView();
         var list = new HN_List(m_eDataType, this);
         list.InitList();
@@ -388,7 +422,13 @@ public unsafe partial class HN_Manager : IDisposable
 
     public bool IsInRecycleBin(List<HN_TreeNode> nodes) { return nodes.Any(n => IsInRecycleBin(n.ItemData)); }
 
-    public void SynchronizeDialogs(HN_TreeNode node) { if (node != null) RefreshTextNode(TreeViewGroup.Nodes, node.ItemData); }
+    /// <summary>The node selected: its text refreshed; in the job's view, its object's form shown in place of the one shown.</summary>
+    public void SynchronizeDialogs(HN_TreeNode node)
+    {
+        if (node == null) return;
+        RefreshTextNode(TreeViewGroup.Nodes, node.ItemData);
+        if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) EditCurrentObject();
+    }
     public void ApplySameObjectSelectionInLinkedGroups(HN_TreeNode node)
     {
         if (node?.ItemData == null) return;
@@ -402,24 +442,71 @@ public unsafe partial class HN_Manager : IDisposable
         // The main group (EditRoot, a group's tab) is the root group, else the selected node's object.
         HN_EditedObject target = EditingMainGroup && m_pRootGroup != null ? m_pRootGroup : (TreeViewGroup?.SelectedNode as HN_TreeNode)?.ItemData;
         if (target == null) return;
+        // A job is opened in the job's view; an object of the open job whose form is shown stays.
+        if (target is HN_Job job && (job != m_pOpenJob || TreeViewMode != E_TREE_VIEW_MODE.TVM_EMBEDED_FORM))
+            OpenJob(job);
+        else if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM && target == m_pCurrentEditedObject && EmbededForm != null && EmbededForm == target.LocalForm)
+            return;
         if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != target)
             ExitCurrentObject(!CurrentEditedObjectIsNew);
         m_pCurrentEditedObject = target;
         // The record's tab (its kind and code) is selected first: its page is the panel of the
-        // record's form, which is enabled when the record is open for writing.
+        // record's form, which is enabled when the record is open for writing. The phases and
+        // items of the open job are edited in the job's tab.
+        HN_EditedObject record = m_pOpenJob ?? target;
         var pdTabControl = m_pDlgMain?.GetPDTabControl();
         if (pdTabControl != null)
         {
             bool events = EventOnCurrentObject;
             EventOnCurrentObject = false;
-            pdTabControl.AddPermanentData((int)target.TypeObject, target.Code, target.GetImageIndex());
+            pdTabControl.AddPermanentData((int)record.TypeObject, record.Code, record.GetImageIndex());
             EventOnCurrentObject = events;
         }
         bool editable = target.Edit() == E_DB_ACCESS.DB_AC_READ_WRITE && !target.ReadOnly();
         target.InitAndEnableLocalForm(editable);
         EmbededForm = target.LocalForm as Control;
+        IsEmbededFormDataValidated = true;
         if (pdTabControl != null) target.LocalForm?.InsertFormInPanel();
         m_pDlgMain?.UpdateVisibleButtons();
+    }
+
+    // The job's view: the job opened (another one closed first), the tree showing it with its
+    // phases and items, the job selected.
+    private void OpenJob(HN_Job job)
+    {
+        if (m_pOpenJob != job) CloseJob();
+        if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != job)
+            ExitCurrentObject(!CurrentEditedObjectIsNew);
+        if (TreeViewMode != E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) SaveShowModeType = ShowModeType;
+        TreeViewMode = E_TREE_VIEW_MODE.TVM_EMBEDED_FORM;
+        m_pOpenJob = job;
+        FillTreeViewAll();
+        bool events = EventOnCurrentObject;
+        EventOnCurrentObject = false;
+        SelectNode((HN_TreeNode)TreeViewGroup?.Nodes[0]);
+        EventOnCurrentObject = events;
+    }
+
+    // Leaves the job's view: the object of the job being edited is left, the job saved and
+    // closed, the tree's view and show mode back to those of the kind's records.
+    private void CloseJob()
+    {
+        HN_Job job = m_pOpenJob;
+        if (job == null) return;
+        if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != job)
+            ExitCurrentObject(!CurrentEditedObjectIsNew);
+        m_pOpenJob = null;
+        m_pCurrentEditedObject = job;
+        ExitCurrentObject(true);
+        TreeViewMode = E_TREE_VIEW_MODE.TVM_CATEGORY;
+        ShowModeType = SaveShowModeType;
+    }
+
+    /// <summary>After a change of the open job's phases and items: its tree again, the object given selected and edited.</summary>
+    public void RefreshJobTree(HN_EditedObject edited)
+    {
+        if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) FillTreeViewAll();
+        SelectNodeFromObject(edited, true);
     }
 
     public E_EDIT_VALID ExitCurrentObject() { return ExitCurrentObject(true); }
@@ -428,6 +515,15 @@ public unsafe partial class HN_Manager : IDisposable
     public E_EDIT_VALID ExitCurrentObject(bool save)
     {
         if (m_pCurrentEditedObject == null) return E_EDIT_VALID.VALID;
+        // The open job stays open while the forms of its phases and items are shown: leaving its
+        // form writes what the form shows into it.
+        if (m_pCurrentEditedObject == m_pOpenJob)
+        {
+            SaveCurrentObject();
+            m_pCurrentEditedObject = null;
+            EmbededForm = null;
+            return E_EDIT_VALID.VALID;
+        }
         var result = m_pCurrentEditedObject.Exit(save);
         if (result == E_EDIT_VALID.EV_ERROR_ON_VALIDATION || result == E_EDIT_VALID.VALID_CANCEL)
             return result;
@@ -601,10 +697,11 @@ public unsafe partial class HN_Manager : IDisposable
         foreach (var n in AllNodes(TreeViewGroup.Nodes).Where(n => n.Style == m_pDlgMain.GetCutStyle())) n.Style = null;
     }
 
-    /// <summary>Deletes the record (the object asks first) with its links in the groups.</summary>
+    /// <summary>Deletes the record (the object asks first) with its links in the groups; a job's phase or item leaves its job.</summary>
     public void DeleteObject(HN_EditedObject item)
     {
         if (item == null || !item.Delete()) return;
+        if (item is HN_Item || item is HN_Phase) item.DeleteDatabase();
         if (m_pGroupList != null)
             foreach (HN_Group group in m_pGroupList.Cast<HN_Group>().Where(g => Elements(g) != null && g.ContainsObject(item.Code, item.TypeObject)).ToList())
                 HN_DataController.Remove(new List<HN_EditedObject> { item }, group);
@@ -744,8 +841,8 @@ public unsafe partial class HN_Manager : IDisposable
     }
 
     // ---------------------------------------------------------------- jobs
-    public void LoadJobFromFile() { m_pCurrentEditedObject?.LoadJobFromFile(); }
-    public void SaveJobToFile() { m_pCurrentEditedObject?.SaveJobToFile(); }
+    public void LoadJobFromFile() { GetCurrentEditedJob()?.LoadJobFromFile(); }
+    public void SaveJobToFile() { GetCurrentEditedJob()?.SaveJobToFile(); }
     public void SaveItemToFile() { m_pCurrentEditedObject?.SaveItemToFile(); }
     public void NewJobItem(E_OBJECT_CREATION_MODE mode) { GetCurrentEditedJob()?.NewJobItem(mode); }
     public void NewPhase() { GetCurrentEditedJob()?.NewPhase(); }
@@ -757,8 +854,13 @@ public unsafe partial class HN_Manager : IDisposable
         return job?.JobItemList[itemNumber] as HN_Item;
     }
 
-    /// <summary>F7: the job item being edited runs its construction, as its form's construction button does.</summary>
-    public void ExecuteConstruction() { (EmbededForm as Dlg_WU_Item)?.OnExecuteButtonClick(this, EventArgs.Empty); }
+    /// <summary>F7 and the item form's construction button: the kernel executes the construction of the job item being edited; its node follows.</summary>
+    public void ExecuteConstruction()
+    {
+        if (!(m_pCurrentEditedObject is HN_Item item)) return;
+        item.UpdateConstruction();
+        item.CheckJobItemIcon();
+    }
 
     /// <summary>Exports each item of the job to IFC, under the job's number.</summary>
     public void IfcExportJob(HN_Job job)
@@ -786,8 +888,8 @@ public unsafe partial class HN_Manager : IDisposable
 
     // ---------------------------------------------------------------- window commands
     public bool DisplayingRootList { get { return TreeViewGroup?.SelectedNode != null && TreeViewGroup.SelectedNode.Parent == null; } }
-    /// <summary>Loads the current kind again (F5): its records and groups as the kernel holds them now.</summary>
-    public void ResetCurrentDataType() { LoadCurrentDataType(); }
+    /// <summary>Loads the current kind again (F5): its records and groups as the kernel holds them now (in the job's view, the job's tree).</summary>
+    public void ResetCurrentDataType() { if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) FillTreeViewAll(); else LoadCurrentDataType(); }
     public void ClickOnViewListMode() { ShowModeType = ShowModeType == E_SHOW_MODE_TYPE.SMT_MULTIVIEW ? E_SHOW_MODE_TYPE.SMT_SINGLEVIEW : E_SHOW_MODE_TYPE.SMT_MULTIVIEW; }
     private HP_OrderNumberConfig* m_pOptionsGeneralConfig;
     /// <summary>The general options in their window; the backup settings block is the manager's, kept from one opening to the next.</summary>

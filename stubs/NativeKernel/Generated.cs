@@ -50,7 +50,6 @@ public enum E_ORDER_LIST_TYPE { HN_LIST_ORDER_TYPE, HN_LIST_RECAP_TYPE }
 public enum E_SEARCH_SPECIFIC_LENGTH { E_SEARCH_SPECIFIC_LENGTH_PALETTE, E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH }
 public enum E_SHOW_MODE_TYPE { E_SHOW_MODE_TYPE_ALL, E_SHOW_MODE_TYPE_EDIT_DATA, E_SMT_NULL, E_SMT_READ_WRITE, em_EditingData, eNORMAL, eShowMode_Trash, SMT_EMBEDDED, SMT_MULTIVIEW, SMT_SINGLEVIEW }
 public enum E_SPECIFIC_LENGTH_TYPE { E_SPECIFIC_LENGTH_TYPE_END_SURF_FINISH, E_SPECIFIC_LENGTH_TYPE_PALETTE }
-public enum E_TREE_VIEW_MODE { E_TREE_VIEW_MODE_LIST, E_TREE_VIEW_MODE_TEMPORARY, E_TVM_ALL_REFERENCES, E_TVM_COMMISSIONED, E_TVM_PIECE_ELEMENT, GROUPS_JOBS_ITEMS, PIECEARTICLE, tm_Checking, tm_Editing, TVM_CATEGORY, TVM_EMBEDED_FORM }
 public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMBO_BOX, te_Write, te_WriteConst, ttStandard }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EdgePartEdgeRelation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EditObjectPluginNative { }
@@ -2011,7 +2010,6 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
-  internal static global::H_Job* Get__Pf_H_Job__Ot_HP_Job(global::HP_Job* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
   internal static void HDV_CloseDcl(global::PtObject* a0, int a1) { }
   internal static global::H_Error* HError() { return (global::H_Error*)NativeHeap.Block(sizeof(global::H_Error)); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, global::H_Error* a1, bool a2, double a3) { }
@@ -2258,7 +2256,6 @@ internal unsafe partial class Module1 {
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
-  internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
   internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }
@@ -2944,7 +2941,6 @@ internal unsafe partial class Module1 {
   internal static void nld(void* a0, byte a1) { }
   internal static global::anc* nle(void* a0) { return (global::anc*)NativeHeap.Block(sizeof(global::anc)); }
   internal static ulong nnc(global::ho* a0) { return default; }
-  internal static void noz(global::H_Job* a0, bool a1) { }
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
   internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
@@ -2997,7 +2993,6 @@ internal unsafe partial class Module1 {
   internal static void obs(void* a0, double a1) { }
   internal static double* obt(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double oct(global::H_JobItem* a0) { return default; }
-  internal static bool odc(global::H_Job* a0) { return default; }
   internal static int oei(global::HP_Job* a0) { return default; }
   internal static void oej(global::HP_Job* a0, int a1) { }
   internal static global::H_DxfConfig* ofd(global::H_Job* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }

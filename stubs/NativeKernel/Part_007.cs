@@ -411,6 +411,16 @@ internal unsafe partial class Module1
     internal static void gsh() { }
 }
 
+// The view of the main window's tree: the kind's records in their groups (the category view, all
+// references), or one job opened with its items and phases, the form of the one being edited
+// embedded beside it (the job's view: commissioned). The names of one view share one value.
+public enum E_TREE_VIEW_MODE
+{
+    TVM_CATEGORY, E_TVM_ALL_REFERENCES = TVM_CATEGORY,
+    TVM_EMBEDED_FORM, E_TVM_COMMISSIONED = TVM_EMBEDED_FORM,
+    E_TREE_VIEW_MODE_LIST, E_TREE_VIEW_MODE_TEMPORARY, E_TVM_PIECE_ELEMENT, GROUPS_JOBS_ITEMS, PIECEARTICLE, tm_Checking, tm_Editing,
+}
+
 // The kernel's answer to opening a record of the permanent-data store. The files name the one
 // success (opened, locked for writing) under many names, so those names share one value, the
 // kernel's "no error" 0; opened for reading only is another value, and nothing opened a third.

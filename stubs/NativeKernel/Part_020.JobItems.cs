@@ -1,7 +1,8 @@
 // Stand-in for the kernel's job as the reports read it (020 wrapper Job and JobItem): the job
 // that the program has open (the document's job, which opening a job for editing sets and viewing
 // clears), the job items of a job in the order they were given to it, and a job item's quantity
-// as the item form sets it.
+// as the item form sets it. A stored job record holds one job, numbered by the record's code; its
+// optimisation is done (nothing to cut here) and kept as the job's state.
 using System.Collections.Generic;
 
 internal static unsafe class NativeJobItems
@@ -59,4 +60,18 @@ internal unsafe partial class Module1
 
     internal static int H_Job_getJobItemCount(H_Job* a0) { return NativeJobItems.Of(a0).Count; }
     internal static H_JobItem* H_Job_getJobItem(H_Job* a0, int a1) { return (H_JobItem*)NativeJobItems.Of(a0)[a1]; }
+
+    // The job that a stored job record holds: one for the record, with the record's number.
+    internal static H_Job* Get__Pf_H_Job__Ot_HP_Job(HP_Job* record)
+    {
+        var job = (H_Job*)NativeRecordValues.Owned(record, "Job", sizeof(H_Job));
+        if (job->jobNumber == 0)
+            foreach (PermanentDataStore.Record stored in PermanentDataStore.OfType(CCS_pt_type.JOB_PT_TYPE))
+                if (stored.Block == (System.IntPtr)record) uint.TryParse(stored.Code, out job->jobNumber);
+        return job;
+    }
+
+    internal static bool JobOptimize(H_Job* a0) { return a0 != null; }
+    internal static bool odc(H_Job* a0) { return NativeRecordValues.Get<bool>(a0, "Optimized"); }
+    internal static void noz(H_Job* a0, bool a1) { NativeRecordValues.Set(a0, "Optimized", a1); }
 }

@@ -135,13 +135,14 @@ namespace Ccs
 
         private bool m_bJobLeaveHasBeenCalled;
 
-        /// <summary>Leaving the job's form: what is typed goes into the job and its record.</summary>
+        /// <summary>Leaving the job's form: what is typed goes into the job and its record, and the form's data counts as validated.</summary>
         public void JobLeaveRoutine()
         {
             if (CurrentJob == null)
                 return;
             SaveControlsToObjects();
             CurrentJob.WritePropertyToCCSObject();
+            Manager.IsEmbededFormDataValidated = CheckValidityOfDialogInputData();
         }
 
         public bool HasJobLeaveBeenCalled() { return m_bJobLeaveHasBeenCalled; }

@@ -6,8 +6,8 @@ namespace Ccs
 	/// <summary>
 	/// The edit side of the job form that the edited job and the manager call, made of the form's
 	/// own steps: filling its pages (general data, default settings, local sourcing, profiles on
-	/// stock, specific articles) from the job and writing the default settings and results back;
-	/// the general fields are written by their own Leave and Validated handlers.
+	/// stock, specific articles) from the job and writing its general fields (description and dates),
+	/// default settings and results back.
 	/// </summary>
 	public partial class Dlg_WU_Job
 	{
@@ -27,9 +27,25 @@ namespace Ccs
 
 		public virtual void SaveControlsToObjects()
 		{
+			SaveGeneralControlsToObject();
 			SaveDefaultSettingsControlsToObject();
 			SaveResultsControlsToObject();
 			GC.KeepAlive(this);
+		}
+
+		// The general fields that InitGeneralControlsFromObject shows: the description (not the job's
+		// code, shown in italics in its place while the job has none) and the dates.
+		private void SaveGeneralControlsToObject()
+		{
+			if (CurrentJob == null)
+				return;
+			if (!(tbDescription.Font.Italic && tbDescription.Text == CurrentJob.Code))
+				CurrentJob.Description = tbDescription.Text;
+			CurrentJob.CustomDateName = tbCustomDate.Text;
+			CurrentJob.CreationDate = dtpJobCreated.Value;
+			CurrentJob.OfferDate = dtpOffered.Value;
+			CurrentJob.InProdDate = dtpInFabrication.Value;
+			CurrentJob.CustomDate = dtpCustomDate.Value;
 		}
 
 		public virtual void EnabledDisabledControls(bool aEnabled)

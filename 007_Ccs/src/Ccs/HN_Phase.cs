@@ -363,6 +363,12 @@ namespace Ccs
         {
             get { return m_sPhaseIdText; }
         }
+
+        /// <summary>The phase's text in its job's tree: its number and description.</summary>
+        public override string NodeText()
+        {
+            return m_sPhaseIdText + " " + m_sPhaseNumber + "  " + ShortNodeText();
+        }
         #endregion
 
         #region Accesseur pour les items de phase en attente de sauvegarde

@@ -1,9 +1,9 @@
 // The job's own creation commands that the manager passes on from the main window (new job item,
 // new phase, replace an item): each new object is made empty by HN_EditedObjectFactory (a new job
-// item from a file takes its construction from the file), numbered
-// from the job's list, put at the end of the job, written to the job's record and opened for
-// editing, where the user chooses its construction. A replacement keeps the replaced item's
-// number and place.
+// item from a file takes its construction from the file, one by copy is a copy of the item
+// selected), numbered from the job's list, put at the end of the job, written to the job's record,
+// shown in the job's tree and opened for editing, where the user chooses its construction. A
+// replacement keeps the replaced item's number and place.
 namespace Ccs
 {
     public partial class HN_Job
@@ -15,11 +15,18 @@ namespace Ccs
             // from a file: the item's construction is read from the file that the user picks
             if (mode == E_OBJECT_CREATION_MODE.OCM_FROM_FILE && !item.LoadItemFromFile(false))
                 return;
+            if (mode == E_OBJECT_CREATION_MODE.E_OCM_COPY)
+            {
+                HN_Item source = (m_pManager.TreeViewGroup?.SelectedNode as HN_TreeNode)?.ItemData as HN_Item;
+                if (source == null)
+                    return;
+                item.CopyFrom(source, false);
+            }
             item.ItemNumber = JobItemList.GetMaxJobItemNumber();
-            Append(item, GetLastChildIndex() + 1);
+            Append(item, GetLastChildIndex());
             item.WritePropertyToCCSObject();
             m_pManager.CurrentEditedObjectIsNew = true;
-            m_pManager.SelectNodeFromObject(item, true);
+            m_pManager.RefreshJobTree(item);
         }
 
         public void NewPhase()
@@ -27,10 +34,10 @@ namespace Ccs
             HN_Phase phase = (HN_Phase)HN_EditedObjectFactory.CreateInstance(CCS_pt_type.CCS_PT_PHASE, m_pManager);
             phase.JobParent = this;
             phase.PhaseNumber = JobItemList.GetMaxPhaseItemNumber();
-            Append(phase, GetLastChildIndex() + 1);
+            Append(phase, GetLastChildIndex());
             phase.WritePropertyToCCSObject();
             m_pManager.CurrentEditedObjectIsNew = true;
-            m_pManager.SelectNodeFromObject(phase, true);
+            m_pManager.RefreshJobTree(phase);
         }
 
         /// <summary>
@@ -56,10 +63,16 @@ namespace Ccs
             }
             item.ItemNumber = old.ItemNumber;
             int place = GetChildIndex(old);
+            // the user asked for the replacement: the replaced item goes without asking again
+            old.DoNotAskToDelete = true;
             m_pManager.DeleteObject(old);
-            Insert(item, place);
+            // before the child now at its place, or after the last one when it was the last
+            if (place < GetLastChildIndex())
+                Insert(item, place);
+            else
+                Append(item, place);
             item.WritePropertyToCCSObject();
-            m_pManager.SelectNodeFromObject(item, true);
+            m_pManager.RefreshJobTree(item);
         }
 
         /// <summary>The construction of the item is replaced by one read from a file (after the user confirms).</summary>

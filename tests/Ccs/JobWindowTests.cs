@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Ccs;
+using DevComponents.AdvTree;
+using Xunit;
+
+namespace Tests.Ccs
+{
+    // A job worked on from the main window as a user does it (behind the licence check): the job
+    // opened in the job's view of the tree, its items and phases as nodes under it, each edited in
+    // its form, saved to and loaded from files, its construction executed and its commands run.
+    [Collection("Dialogs")]
+    public class JobWindowTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "ccs-jobs-" + Guid.NewGuid().ToString("N"));
+        private readonly HN_Manager _manager = new HN_Manager();
+        private readonly Dlg_WF_Main _main;
+
+        public JobWindowTests()
+        {
+            Directory.CreateDirectory(_folder);
+            _main = MainWindow.Open(_manager);
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Job");
+            MainWindow.Click(_main, "MI_NewJob");
+        }
+
+        public void Dispose()
+        {
+            _main.Close();
+            Directory.Delete(_folder, true);
+        }
+
+        private AdvTree Tree => MainWindow.Get<AdvTree>(_main, "TrwGroup");
+        private HN_Job Job => (HN_Job)((HN_TreeNode)Tree.Nodes[0]).ItemData;
+
+        private HN_EditedObject[] Children(Node node) => node.Nodes.Cast<HN_TreeNode>().Select(n => n.ItemData).ToArray();
+
+        // A node clicked as a user clicks it.
+        private void Select(HN_EditedObject item) => Tree.SelectedNode = _manager.SearchNode(Tree.Nodes, item);
+
+        // New job: the job's view, with the job alone; new items (from the job menu and the ribbon)
+        // and phases become nodes under the job in their order, a second phase and an item after a
+        // phase too; an item made by copy copies the item selected; a replaced item leaves its
+        // place to the new one. The job's description typed in its form is its node's text once
+        // the form is left, and each node selected shows its object's form.
+        [Fact]
+        public void JobItemsAndPhasesAreNodesUnderTheJob()
+        {
+            Assert.Equal(E_TREE_VIEW_MODE.E_TVM_COMMISSIONED, _manager.TreeViewMode);
+            Assert.Single(Tree.Nodes);
+            Assert.Empty(Tree.Nodes[0].Nodes);
+            MainWindow.Get<TextBox>(_manager.EmbededForm, "tbDescription").Text = "Facade";
+
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            MainWindow.Click(_main, "MI_NewPhase");
+            MainWindow.Click(_main, "MI_JobItemNew");
+            MainWindow.Click(_main, "MI_NewPhase");
+            Assert.Contains("Facade", Tree.Nodes[0].Text);
+            HN_EditedObject[] children = Children(Tree.Nodes[0]);
+            Assert.Equal(new[] { typeof(HN_Item), typeof(HN_Item), typeof(HN_Phase), typeof(HN_Item), typeof(HN_Phase) }, children.Select(c => c.GetType()));
+            Assert.Equal(new[] { "1", "2", "3" }, children.OfType<HN_Item>().Select(i => i.ItemNumber));
+            Assert.Single(_manager.CurrentList.Cast<HN_EditedObject>().OfType<HN_Job>());
+
+            var first = (HN_Item)children[0];
+            Select(first);
+            Assert.Same(first, ((Dlg_WU_Item)_manager.EmbededForm).CurrentItem);
+            MainWindow.Get<Control>(_manager.EmbededForm, "textBoxDescription").Text = "Window";
+            MainWindow.Click(_main, "MI_NewJobItemByCopy");
+            Assert.Equal("Window", ((HN_Item)Children(Tree.Nodes[0]).Last()).Description);
+
+            Select(first);
+            MainWindow.Click(_main, "MI_ReplaceJobItemByGeneral");
+            children = Children(Tree.Nodes[0]);
+            Assert.Equal(6, children.Length);
+            Assert.DoesNotContain(first, children);
+            Assert.Equal("1", ((HN_Item)children[0]).ItemNumber);
+
+            Select(Job);
+            Assert.IsType<Dlg_WU_Job>(_manager.EmbededForm);
+        }
+
+        // An item selected is saved to a file and loaded into another job: the new job's one node
+        // is an item with the quantity typed in the first one's form.
+        [Fact]
+        public unsafe void ItemSavedToAFileIsLoadedIntoAnotherJob()
+        {
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            var form = (Dlg_WU_Item)_manager.EmbededForm;
+            MainWindow.Get<TextBox>(form, "textBox3").Text = "4";
+            Assert.True((bool)MainWindow.Call(form, "ValidateQuantity"));
+            string file = Path.Combine(_folder, "item.con");
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_MenuEditSaveJobItemInFile");
+            Assert.True(File.Exists(file));
+
+            MainWindow.Click(_main, "MI_NewJob");
+            HN_Job other = Job;
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_NewJobItemFromFile");
+            var loaded = (HN_Item)Children(Tree.Nodes[0]).Single();
+            Assert.Same(other, loaded.JobParent);
+            Assert.Equal(4, loaded.JobItem->QuantityValue);
+            Assert.Same(loaded, ((Dlg_WU_Item)_manager.EmbededForm).CurrentItem);
+
+            // a file that is no construction's makes no item
+            File.WriteAllText(file, "no construction");
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_NewJobItemFromFile");
+            Assert.Single(Children(Tree.Nodes[0]));
+        }
+
+        // The job saved to a file and loaded back: the form shows the offer date that was saved; a
+        // file that is no job's is refused, the job staying as it is.
+        [Fact]
+        public void JobIsSavedToAFileAndLoadedBack()
+        {
+            var form = (Dlg_WU_Job)_manager.EmbededForm;
+            var offered = MainWindow.Get<MelneRen.CcsCustomDateTimePicker>(form, "dtpOffered");
+            offered.Value = new DateTime(2031, 5, 6);
+            string file = Path.Combine(_folder, "job.job");
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_MenuEditSaveToFile");
+
+            offered.Value = new DateTime(2030, 1, 1);
+            form.JobLeaveRoutine();
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_MenuEditLoadFromFile");
+            Assert.Equal(new DateTime(2031, 5, 6), offered.Value.Date);
+            Assert.Equal(new DateTime(2031, 5, 6), Job.OfferDate.Date);
+
+            File.WriteAllText(file, "no job");
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_MenuEditLoadFromFile");
+            Assert.Equal(new DateTime(2031, 5, 6), Job.OfferDate.Date);
+        }
+
+        // F7 on an item, and its form's construction button: the construction is executed once
+        // (each returns) and the item's node shows the description typed before.
+        [Fact]
+        public void F7RunsTheItemsConstruction()
+        {
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            var form = (Dlg_WU_Item)_manager.EmbededForm;
+            MainWindow.Get<Control>(form, "textBoxDescription").Text = "Door";
+            MainWindow.Call(_main, "Dlg_WF_Main_KeyDown", _main, new KeyEventArgs(Keys.F7));
+            Assert.Contains("Door", Tree.Nodes[0].Nodes[0].Text);
+            MainWindow.Get<Control>(form, "textBoxDescription").Text = "Gate";
+            form.OnExecuteButtonClick(null, EventArgs.Empty);
+            Assert.Contains("Gate", Tree.Nodes[0].Nodes[0].Text);
+        }
+
+        // A job command from the ribbon while an item's form is shown: the job's form is put back
+        // with what it shows written into the job, and the command runs (the job is optimised).
+        [Fact]
+        public void JobCommandRunsFromTheJobsView()
+        {
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            Assert.IsType<Dlg_WU_Item>(_manager.EmbededForm);
+            Assert.False(Job.Optimized);
+            MainWindow.Click(_main, "MI_JobOptimization");
+            Assert.IsType<Dlg_WU_Job>(_manager.EmbededForm);
+            Assert.True(Job.Optimized);
+        }
+    }
+}
