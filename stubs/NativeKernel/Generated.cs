@@ -2256,6 +2256,7 @@ internal unsafe partial class Module1 {
   internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
+  internal static bool JobOptimize(global::H_Job* a0) { return default; }
   internal static bool JobOutput(global::H_Job* a0, int a1) { return default; }
   internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }
@@ -2941,6 +2942,7 @@ internal unsafe partial class Module1 {
   internal static void nld(void* a0, byte a1) { }
   internal static global::anc* nle(void* a0) { return (global::anc*)NativeHeap.Block(sizeof(global::anc)); }
   internal static ulong nnc(global::ho* a0) { return default; }
+  internal static void noz(global::H_Job* a0, bool a1) { }
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
   internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
@@ -2993,6 +2995,7 @@ internal unsafe partial class Module1 {
   internal static void obs(void* a0, double a1) { }
   internal static double* obt(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double oct(global::H_JobItem* a0) { return default; }
+  internal static bool odc(global::H_Job* a0) { return default; }
   internal static int oei(global::HP_Job* a0) { return default; }
   internal static void oej(global::HP_Job* a0, int a1) { }
   internal static global::H_DxfConfig* ofd(global::H_Job* a0) { return (global::H_DxfConfig*)NativeHeap.Block(sizeof(global::H_DxfConfig)); }

@@ -1,8 +1,7 @@
 // Stand-in for the kernel's job as the reports read it (020 wrapper Job and JobItem): the job
 // that the program has open (the document's job, which opening a job for editing sets and viewing
 // clears), the job items of a job in the order they were given to it, and a job item's quantity
-// as the item form sets it. A stored job record holds one job, numbered by the record's code; its
-// optimisation is done (nothing to cut here) and kept as the job's state.
+// as the item form sets it. A stored job record holds one job, numbered by the record's code.
 using System.Collections.Generic;
 
 internal static unsafe class NativeJobItems
@@ -70,8 +69,4 @@ internal unsafe partial class Module1
                 if (stored.Block == (System.IntPtr)record) uint.TryParse(stored.Code, out job->jobNumber);
         return job;
     }
-
-    internal static bool JobOptimize(H_Job* a0) { return a0 != null; }
-    internal static bool odc(H_Job* a0) { return NativeRecordValues.Get<bool>(a0, "Optimized"); }
-    internal static void noz(H_Job* a0, bool a1) { NativeRecordValues.Set(a0, "Optimized", a1); }
 }

@@ -43,7 +43,7 @@ namespace Tests.Ccs
         // New job: the job's view, with the job alone; new items (from the job menu and the ribbon)
         // and phases become nodes under the job in their order, a second phase and an item after a
         // phase too; an item made by copy copies the item selected; a replaced item leaves its
-        // place to the new one. The job's description typed in its form is its node's text once
+        // place to the new one; an article from the ribbon makes an item. The job's description typed in its form is its node's text once
         // the form is left, and each node selected shows its object's form.
         [Fact]
         public void JobItemsAndPhasesAreNodesUnderTheJob()
@@ -78,12 +78,17 @@ namespace Tests.Ccs
             Assert.DoesNotContain(first, children);
             Assert.Equal("1", ((HN_Item)children[0]).ItemNumber);
 
+            // an article added from the ribbon goes to a new item, the one edited
+            MainWindow.Click(_main, "MI_JobItemArticleGlass");
+            Assert.Same(Children(Tree.Nodes[0]).Last(), _manager.CurrentEditedObject);
+
             Select(Job);
             Assert.IsType<Dlg_WU_Job>(_manager.EmbededForm);
         }
 
         // An item selected is saved to a file and loaded into another job: the new job's one node
-        // is an item with the quantity typed in the first one's form.
+        // is an item with the quantity typed in the first one's form; loaded into an item
+        // selected, the file replaces its construction.
         [Fact]
         public unsafe void ItemSavedToAFileIsLoadedIntoAnotherJob()
         {
@@ -105,11 +110,18 @@ namespace Tests.Ccs
             Assert.Equal(4, loaded.JobItem->QuantityValue);
             Assert.Same(loaded, ((Dlg_WU_Item)_manager.EmbededForm).CurrentItem);
 
+            // the construction of an item selected replaced by the file's
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            var replaced = (HN_Item)_manager.CurrentEditedObject;
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_MenuEditLoadJobItemFromFile");
+            Assert.Equal(4, replaced.JobItem->QuantityValue);
+
             // a file that is no construction's makes no item
             File.WriteAllText(file, "no construction");
             using (new Answers(file))
                 MainWindow.Click(_main, "MI_NewJobItemFromFile");
-            Assert.Single(Children(Tree.Nodes[0]));
+            Assert.Equal(2, Children(Tree.Nodes[0]).Length);
         }
 
         // The job saved to a file and loaded back: the form shows the offer date that was saved; a
@@ -153,16 +165,16 @@ namespace Tests.Ccs
         }
 
         // A job command from the ribbon while an item's form is shown: the job's form is put back
-        // with what it shows written into the job, and the command runs (the job is optimised).
+        // with what it shows written into the job, and the command runs (spreading and
+        // enforcement first marks every node of the job to be calculated).
         [Fact]
         public void JobCommandRunsFromTheJobsView()
         {
             MainWindow.Click(_main, "MI_NewJobItemEmpty");
             Assert.IsType<Dlg_WU_Item>(_manager.EmbededForm);
-            Assert.False(Job.Optimized);
-            MainWindow.Click(_main, "MI_JobOptimization");
+            MainWindow.Click(_main, "MI_JobSpreadingEnforcement");
             Assert.IsType<Dlg_WU_Job>(_manager.EmbededForm);
-            Assert.True(Job.Optimized);
+            Assert.True(Tree.Nodes[0].Checked && Tree.Nodes[0].Nodes[0].Checked);
         }
     }
 }
