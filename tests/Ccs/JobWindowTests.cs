@@ -52,6 +52,7 @@ namespace Tests.Ccs
             Assert.Single(Tree.Nodes);
             Assert.Empty(Tree.Nodes[0].Nodes);
             MainWindow.Get<TextBox>(_manager.EmbededForm, "tbDescription").Text = "Facade";
+            int jobs = _manager.CurrentList.Count;
 
             MainWindow.Click(_main, "MI_NewJobItemEmpty");
             MainWindow.Click(_main, "MI_NewJobItemEmpty");
@@ -62,7 +63,7 @@ namespace Tests.Ccs
             HN_EditedObject[] children = Children(Tree.Nodes[0]);
             Assert.Equal(new[] { typeof(HN_Item), typeof(HN_Item), typeof(HN_Phase), typeof(HN_Item), typeof(HN_Phase) }, children.Select(c => c.GetType()));
             Assert.Equal(new[] { "1", "2", "3" }, children.OfType<HN_Item>().Select(i => i.ItemNumber));
-            Assert.Single(_manager.CurrentList.Cast<HN_EditedObject>().OfType<HN_Job>());
+            Assert.Equal(jobs, _manager.CurrentList.Count);
 
             var first = (HN_Item)children[0];
             Select(first);

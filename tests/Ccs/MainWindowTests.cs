@@ -32,7 +32,7 @@ namespace Tests.Ccs
 
         // The window as a user sees it behind the licence check: the tree and the permanent-data
         // tabs show in its client area under the ribbon, a ribbon button shows in its bar, and a
-        // ribbon click runs its handler once (one tab for the chosen kind, one new job).
+        // ribbon click runs its handler once (one tab for the chosen kind, one new job, opened).
         [Fact]
         public void WindowShowsTreeTabsAndRibbonAndAClickRunsOnce()
         {
@@ -57,9 +57,12 @@ namespace Tests.Ccs
                 MainWindow.Click(main, "_RB_Btn_PermanentData_Job");
                 Assert.Equal(1, MainWindow.Get<System.Windows.Forms.TabControl>(main, "pdTabControl").TabCount);
                 var tree = MainWindow.Get<AdvTree>(main, "TrwGroup");
-                int nodes = Count(tree.Nodes);
+                var manager = MainWindow.Get<HN_Manager>(main, "m_pManager");
+                int jobs = manager.CurrentList.Count;
                 MainWindow.Click(main, "MI_New");
-                Assert.Equal(nodes + 1, Count(tree.Nodes));
+                // the new job, opened: the tree shows it alone
+                Assert.Equal(jobs + 1, manager.CurrentList.Count);
+                Assert.Same(manager.CurrentEditedObject, ((HN_TreeNode)tree.Nodes.Cast<Node>().Single()).ItemData);
             }
             finally
             {
