@@ -50,7 +50,6 @@ public enum E_ORDER_LIST_TYPE { HN_LIST_ORDER_TYPE, HN_LIST_RECAP_TYPE }
 public enum E_SEARCH_SPECIFIC_LENGTH { E_SEARCH_SPECIFIC_LENGTH_PALETTE, E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH }
 public enum E_SHOW_MODE_TYPE { E_SHOW_MODE_TYPE_ALL, E_SHOW_MODE_TYPE_EDIT_DATA, E_SMT_NULL, E_SMT_READ_WRITE, em_EditingData, eNORMAL, eShowMode_Trash, SMT_EMBEDDED, SMT_MULTIVIEW, SMT_SINGLEVIEW }
 public enum E_SPECIFIC_LENGTH_TYPE { E_SPECIFIC_LENGTH_TYPE_END_SURF_FINISH, E_SPECIFIC_LENGTH_TYPE_PALETTE }
-public enum E_TREE_VIEW_MODE { E_TREE_VIEW_MODE_LIST, E_TREE_VIEW_MODE_TEMPORARY, E_TVM_ALL_REFERENCES, E_TVM_COMMISSIONED, E_TVM_PIECE_ELEMENT, GROUPS_JOBS_ITEMS, PIECEARTICLE, tm_Checking, tm_Editing, TVM_CATEGORY, TVM_EMBEDED_FORM }
 public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMBO_BOX, te_Write, te_WriteConst, ttStandard }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EdgePartEdgeRelation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EditObjectPluginNative { }
@@ -2004,7 +2003,6 @@ internal unsafe partial class Module1 {
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
   internal static global::H_Cost* Get_H_CostListItem(global::NativeListHandle* a0, ulong a1) { return (global::H_Cost*)NativeHeap.Block(sizeof(global::H_Cost)); }
   internal static ulong Get_H_DblExpressionListCount(global::NativeListHandle* a0) { return default; }
-  internal static global::H_Job* Get__Pf_H_Job__Ot_HP_Job(global::HP_Job* a0) { return (global::H_Job*)NativeHeap.Block(sizeof(global::H_Job)); }
   internal static void HDV_CloseDcl(global::PtObject* a0, int a1) { }
   internal static global::H_Error* HError() { return (global::H_Error*)NativeHeap.Block(sizeof(global::H_Error)); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, global::H_Error* a1, bool a2, double a3) { }
