@@ -39,7 +39,7 @@ public partial class HN_IfcJobExport : IDisposable
     /// <summary>
     /// Writes the construction to an IFC file named after its description, in exportFolder (the
     /// user picks the file when it is empty): the kernel builds the construction's scene, which
-    /// the exporter walks.
+    /// the exporter walks, and the data of its parts.
     /// </summary>
     public unsafe void DoExport(H_Construction* construction, string description, string jobNumber, string exportFolder)
     {
@@ -54,7 +54,7 @@ public partial class HN_IfcJobExport : IDisposable
         info.glassPartData = new System.Collections.Generic.Dictionary<uint, ConstructionExport.IFC.GlassPartInfo>();
         info.MetaData = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.SortedDictionary<string, string>>();
         Kernel.dotnet.SceneGraph.GraphElement sceneRoot = new Kernel.dotnet.SceneGraph.GraphElement();
-        Module1.GenerateConstructionScene(construction, sceneRoot);
+        Module1.GenerateConstructionScene(construction, sceneRoot, info);
         new ConstructionExport.IFC.IFCConstructionExporter().Export(info, null, sceneRoot, mApplicationInfo, mUserInfo, exportFolder);
     }
 

@@ -22,6 +22,12 @@ namespace Kernel.dotnet
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>The wrapper of a native ERP export configuration.</summary>
+        public H_ERPExportConfigPtr(H_ERPExportConfig* config)
+        {
+            pointer = config;
+        }
+
         /// <summary>
         /// Copies the event delegate into a local first, so a subscriber removed on another thread
         /// between the null check and the call cannot cause a null invocation.

@@ -51,6 +51,12 @@ namespace Kernel.dotnet.SceneGraph
 			SetMesh(vertexList, indexList);
 		}
 
+		/// <summary>The profile's polygons, in the edge's XY plane.</summary>
+		public List<List<vec2>> CrossSection => crossSection;
+
+		/// <summary>The length the profile is extruded over.</summary>
+		public float Length => length;
+
 		public List<Tuple<vec3, vec3>> StartCutPlanes { get; private set; }
 
 		public List<Tuple<vec3, vec3>> EndCutPlanes { get; private set; }

@@ -1754,14 +1754,7 @@ internal unsafe partial class Module1 {
   internal static void CWnd_MoveWindow(global::CWnd* a0, int a1, int a2, int a3, int a4) { }
   internal static global::H_CalculationItem* CalculationItemList_At(global::H_CalculationItemList* a0, int a1) { return (global::H_CalculationItem*)NativeHeap.Block(sizeof(global::H_CalculationItem)); }
   internal static int CalculationItemList_Count(global::H_CalculationItemList* a0) { return default; }
-  internal static string CalculationSelection_Code(global::H_CalculationSelection* a0) { return default; }
   internal static string CalculationSelection_Currency(global::H_CalculationSelection* a0) { return default; }
-  internal static string CalculationSelection_Description(global::H_CalculationSelection* a0) { return default; }
-  internal static bool CalculationSelection_FromDb(global::H_CalculationSelection* a0) { return default; }
-  internal static void CalculationSelection_SetCode(global::H_CalculationSelection* a0, string a1) { }
-  internal static int CalculationTable_Count() { return default; }
-  internal static string CalculationTable_DescriptionAt(int a0) { return default; }
-  internal static string CalculationTable_IdAt(int a0) { return default; }
   internal static void CallAlvetec() { }
   internal static void CheckArticleSupplier(global::std.aol* a0, int a1, bool a2, string a3, string a4) { }
   internal static bool CheckDataBaseUpdates() { return default; }
@@ -1879,7 +1872,6 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
-  internal static void GenerateConstructionScene<T1>(global::H_Construction* a0, T1 a1) { }
   internal static void* GeneratePermanentDataMemoryBuffer(global::PermanentData* a0, bool a1) { return (void*)NativeHeap.Block(8); }
   internal static void* GeneratePieceArticleMemoryBuffer(global::HP_PieceArticle* a0, bool a1) { return (void*)NativeHeap.Block(8); }
   internal static void GenerateZonesOfLengthArticleParts(global::std.aol* a0) { }
@@ -2007,8 +1999,6 @@ internal unsafe partial class Module1 {
   internal static global::H_Error* HError() { return (global::H_Error*)NativeHeap.Block(sizeof(global::H_Error)); }
   internal static void HFRAMEWORK_HandleErrors(void* a0, global::H_Error* a1, bool a2, double a3) { }
   internal static void HG_Base_SetSelected(global::HG_Base* a0, bool a1) { }
-  internal static global::H_Part* HG_List_At(global::HG_List* a0, int a1) { return (global::H_Part*)NativeHeap.Block(sizeof(global::H_Part)); }
-  internal static int HG_List_Count(global::HG_List* a0) { return default; }
   internal static void HM_EndEdgeType_Delete(global::HM_EndEdgeType* a0) { }
   internal static global::System.IntPtr HM_EndEdgeType_GetCodeName(global::HM_EndEdgeType* a0) { return default; }
   internal static double HM_EndEdgeType_GetDrawingAngle(global::HM_EndEdgeType* a0, sbyte* a1) { return default; }
@@ -2130,8 +2120,6 @@ internal unsafe partial class Module1 {
   internal static void H_OrderNew_SetDescription(global::H_OrderNew* a0, string a1) { }
   internal static void H_OrderNew_SetTargetCurrency(global::H_OrderNew* a0, void* a1) { }
   internal static void H_OrderVulcanizedFrame_Show(global::H_OrderVulcanizedFrame* a0) { }
-  internal static global::HG_List* H_Part_GetChildren(global::H_Part* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
-  internal static sbyte* H_Part_GetId(global::H_Part* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static void H_PartsListInDGConfiguration_SetMarginH(global::H_PartsListInDGConfiguration* a0, double a1) { }
   internal static void H_PartsListInDGConfiguration_SetMarginV(global::H_PartsListInDGConfiguration* a0, double a1) { }
   internal static void H_PartsListInDGConfiguration_SetPartsListSize(global::H_PartsListInDGConfiguration* a0, double a1) { }
@@ -2246,7 +2234,6 @@ internal unsafe partial class Module1 {
   internal static int IsSurfaceFinishAllowed(global::H_OrderArticle* a0) { return default; }
   internal static int IsVariable(global::H_ValueExpression* a0) { return default; }
   internal static int IsVirtual(void* a0) { return default; }
-  internal static bool JobCalculate(global::H_Job* a0, global::H_CalculationSelection* a1) { return default; }
   internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
   internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
@@ -2868,14 +2855,12 @@ internal unsafe partial class Module1 {
   internal static void ler(global::H_DefinitionType* a0) { }
   internal static void lfh(global::std.H_DynamicSelection* a0) { }
   internal static void lhl(global::H_List* a0, global::H_CalculationTablePieceArticleDiscount* a1) { }
-  internal static global::HG_List* lib(void* a0) { return (global::HG_List*)NativeHeap.Block(sizeof(global::HG_List)); }
   internal static global::H_Drawing* lid(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void ljd(global::H_Profiles16.H_Profiles.H_Drawing* a0) { }
   internal static void ljd(global::H_Drawing* a0) { }
   internal static void* llc() { return (void*)NativeHeap.Block(8); }
   internal static void lld(void* a0, global::H_Construction* a1) { }
   internal static void lle(void* a0) { }
-  internal static void* lnc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* lny(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
   internal static void lsr(void* a0) { }
   internal static void* lwu() { return (void*)NativeHeap.Block(8); }
@@ -2933,11 +2918,8 @@ internal unsafe partial class Module1 {
   internal static ulong nnc(global::ho* a0) { return default; }
   internal static global::H_Construction* nqw(global::H_GenFramework* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void nr(global::b.LanguageSupport* a0) { }
-  internal static bool nrj(global::H_Job* a0, bool a1) { return default; }
   internal static void nrq(global::H_CalculationSelection* a0, bool a1) { }
-  internal static global::H_CostList* nrr(global::H_CalculationSelection* a0) { return (global::H_CostList*)NativeHeap.Block(sizeof(global::H_CostList)); }
   internal static void nrs(global::H_CalculationSelection* a0, int a1) { }
-  internal static int nrt(global::H_CalculationSelection* a0, int a1, void* a2) { return default; }
   internal static bool nsu(global::H_DbId* a0, global::CCS_pt_type a1) { return default; }
   internal static void ntc(void* a0, bool a1) { }
   internal static void nu() { }
@@ -3015,10 +2997,6 @@ internal unsafe partial class Module1 {
   internal static void ojf(global::H_Job* a0, bool a1) { }
   internal static void ojh(global::H_Job* a0, int a1) { }
   internal static global::H_CalculationItemList* oji(global::H_Job* a0) { return (global::H_CalculationItemList*)NativeHeap.Block(sizeof(global::H_CalculationItemList)); }
-  internal static void ojj(global::H_Job* a0, bool a1) { }
-  internal static bool ojk(global::H_Job* a0) { return default; }
-  internal static void ojl(global::H_Job* a0, bool a1) { }
-  internal static bool ojm(global::H_Job* a0) { return default; }
   internal static void* okf(global::H_FrameworkInfill* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_FrameworkInfill* okg(global::H_FrameworkInfillRow* a0) { return (global::H_FrameworkInfill*)NativeHeap.Block(sizeof(global::H_FrameworkInfill)); }
   internal static global::H_FrameworkInfillRow* okh(global::H_Framework* a0) { return (global::H_FrameworkInfillRow*)NativeHeap.Block(sizeof(global::H_FrameworkInfillRow)); }

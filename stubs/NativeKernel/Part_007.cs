@@ -375,11 +375,10 @@ public enum JOB_ENFORCED_PRICE { DONT_FORCE_INCL_VAT, JOB_ENFORCED_PRICE_NONE = 
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)] public struct DefinitionRecord { }
 
 // Functions of the kernel whose result type the generator cannot see through at every call: the
-// job's calculation selection, specific article and option flags (HN_Job.CalcTable, Dlg_WU_Job)
-// as blocks of their type, and the language of the application's configuration.
+// job's specific article and option flags (HN_Job.CalcTable, Dlg_WU_Job) as blocks of their type
+// (the calculation selection: Part_020.JobOutputs.cs), and the language of the application's configuration.
 internal unsafe partial class Module1
 {
-    internal static H_CalculationSelection* nru(H_Job* job) { return (H_CalculationSelection*)NativeHeap.Block(sizeof(H_CalculationSelection)); }
     internal static H_SpecificArticle* ldv(H_Job* job) { return (H_SpecificArticle*)NativeHeap.Block(sizeof(H_SpecificArticle)); }
     internal static int* nro(H_Job* job) { return (int*)NativeHeap.Block(8); }
 

@@ -50,6 +50,7 @@ namespace Ccs
                     continue;
                 sbyte* id = Module1.H_Part_GetId(part);
                 HN_PartList_Part listPart = new HN_PartList_Part((id != null ? new string(id) : "") + ":" + level + ":" + i);
+                listPart.SetText(id != null ? new string(id) : "");
                 HN_PL_PartConnectorComposition composition = new HN_PL_PartConnectorComposition(new HN_PL_Part(listPart), null);
                 parent.AddChildrenPart(composition);
                 CreatePartsCompositions(Module1.H_Part_GetChildren(part), composition, level + 1);

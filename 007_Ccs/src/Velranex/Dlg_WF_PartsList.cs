@@ -494,6 +494,14 @@ public unsafe partial class Dlg_WF_PartsList : Form, BRANEREN_PartsListView
     btnCancel.Text = translate.Get(21, "__Cancel");
   }
 
+  /// <summary>The parts list of the construction, with its parts-list information (its configuration and selection).</summary>
+  public Dlg_WF_PartsList(H_Construction* construction, H_DGPartsListInformation* information)
+  {
+    pConstruction = construction;
+    partsListInformation = information;
+    InitializeComponent();
+  }
+
   public void SetPresenter(HN_PartsListPresenter presenter)
   {
     this.presenter = presenter;
