@@ -428,6 +428,7 @@ public unsafe partial class HN_Manager : IDisposable
         if (node == null) return;
         RefreshTextNode(TreeViewGroup.Nodes, node.ItemData);
         if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) EditCurrentObject();
+        else if (ShouldRefreshListView) ShowListForm();
     }
     public void ApplySameObjectSelectionInLinkedGroups(HN_TreeNode node)
     {
@@ -890,7 +891,7 @@ public unsafe partial class HN_Manager : IDisposable
     public bool DisplayingRootList { get { return TreeViewGroup?.SelectedNode != null && TreeViewGroup.SelectedNode.Parent == null; } }
     /// <summary>Loads the current kind again (F5): its records and groups as the kernel holds them now (in the job's view, the job's tree).</summary>
     public void ResetCurrentDataType() { if (TreeViewMode == E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) FillTreeViewAll(); else LoadCurrentDataType(); }
-    public void ClickOnViewListMode() { ShowModeType = ShowModeType == E_SHOW_MODE_TYPE.SMT_MULTIVIEW ? E_SHOW_MODE_TYPE.SMT_SINGLEVIEW : E_SHOW_MODE_TYPE.SMT_MULTIVIEW; }
+    public void ClickOnViewListMode() { ShowModeType = ShowModeType == E_SHOW_MODE_TYPE.SMT_MULTIVIEW ? E_SHOW_MODE_TYPE.SMT_SINGLEVIEW : E_SHOW_MODE_TYPE.SMT_MULTIVIEW; ShowListForm(); }
     private HP_OrderNumberConfig* m_pOptionsGeneralConfig;
     /// <summary>The general options in their window; the backup settings block is the manager's, kept from one opening to the next.</summary>
     public void EditOptionGeneralSetting()

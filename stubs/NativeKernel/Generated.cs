@@ -1949,8 +1949,6 @@ internal unsafe partial class Module1 {
   internal static void* GetPackUnitOption(void* a0) { return (void*)NativeHeap.Block(8); }
   internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static string GetPartnerPrefix(int a0) { return default; }
-  internal static int GetPartnerPrefixCount() { return default; }
   internal static string GetPieceArticleCode(global::HP_PieceArticleRoot* a0) { return default; }
   internal static global::H_DrawingList* GetPieceArticleDrawing(void* a0, int a1) { return (global::H_DrawingList*)NativeHeap.Block(sizeof(global::H_DrawingList)); }
   internal static global::H_ArticleId* GetPieceArticleId(global::HP_Article* a0) { return (global::H_ArticleId*)NativeHeap.Block(sizeof(global::H_ArticleId)); }
@@ -2099,15 +2097,11 @@ internal unsafe partial class Module1 {
   internal static void H_JobItem_UpdateQRCodeID(global::H_JobItem* a0) { }
   internal static global::H_LanguageItemList* H_LanguageItemList_Create() { return (global::H_LanguageItemList*)NativeHeap.Block(sizeof(global::H_LanguageItemList)); }
   internal static void H_LanguageItemList_Delete(global::H_LanguageItemList* a0) { }
-  internal static void H_List_Add(global::H_List* a0, global::H_OrderArticle* a1) { }
-  internal static void H_List_Delete(global::H_List* a0, global::H_OrderArticle* a1) { }
   internal static global::H_ResultType H_OrderArticle_GetSurfaceType(global::H_OrderArticle* a0) { return default; }
-  internal static void H_OrderNew_Accumulate(global::H_OrderNew* a0, global::H_OrderNew* a1) { }
   internal static void H_OrderNew_DeleteDeliveryAddress(global::H_OrderNew* a0) { }
   internal static int H_OrderNew_EditDeliveryAddress(global::H_OrderNew* a0) { return default; }
   internal static int H_OrderNew_EditExchangeRates(global::H_OrderNew* a0) { return default; }
   internal static int H_OrderNew_EditSupplierAddress(global::H_OrderNew* a0) { return default; }
-  internal static global::H_List* H_OrderNew_GetArticles(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetCd23_arts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetOrderPorts(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static global::H_List* H_OrderNew_GetServices(global::H_OrderNew* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }

@@ -1,6 +1,6 @@
 // Stands in for the native C++ kernel's order parts that 007_Ccs's order windows reach (the orders'
 // second-level (supplier) orders, kept in the order's demand). The kernel itself is not rebuilt: the
-// stand-in's orders have no demand and no second-level orders.
+// stand-in's orders have no demand and no second-level orders (their lines: Part_020.JobOutputs.cs).
 #pragma warning disable
 using System.Runtime.InteropServices;
 
@@ -32,8 +32,8 @@ internal static class HM
 
 internal unsafe partial class Module1
 {
-    // The order data of a permanent-data order record.
-    internal static global::H_OrderNew* oyg(global::HP_Order* a0) { return (global::H_OrderNew*)NativeHeap.Block(sizeof(global::H_OrderNew)); }
+    // The order data of a permanent-data order record, one for the record.
+    internal static global::H_OrderNew* oyg(global::HP_Order* a0) { return (global::H_OrderNew*)NativeRecordValues.Owned(a0, "Order", sizeof(global::H_OrderNew)); }
 }
 
 // An order line's own steps (its article, pack unit, quantities, the state of its fields). The
@@ -185,8 +185,13 @@ internal unsafe partial class Module1
 internal unsafe partial class Module1
 {
     // A new line of an order (of a piece, length or glass table article): a zeroed record large
-    // enough for each kind of line.
-    internal static H_OrderArticle* H_OrderNew_NewArticle(H_OrderNew* a0, CCS_pt_type a1) { return (H_OrderArticle*)NativeHeap.Block(64); }
+    // enough for each kind of line, which keeps its kind.
+    internal static H_OrderArticle* H_OrderNew_NewArticle(H_OrderNew* a0, CCS_pt_type a1)
+    {
+        var line = (H_OrderArticle*)NativeHeap.Block(64);
+        NativeRecordValues.Set(line, "Kind", a1);
+        return line;
+    }
 }
 
 // A vulcanized frame line of an order: an order line whose quantity to order the frame window

@@ -234,9 +234,12 @@ internal unsafe partial class Module1
 
 internal unsafe partial class Module1
 {
-    // The fabricators of the database ids are the kernel's permanent data; the stand-in holds none.
-    internal static int GetFabricatorCount() => 0;
-    internal static sbyte* GetFabricatorPrefix(int index) => (sbyte*)NativeHeap.Block(8);
+    // The fabricators of the database ids are the kernel's permanent data: their prefixes are the
+    // codes of the fabricator records it holds; every fabricator is a partner of the database.
+    internal static int GetFabricatorCount() => GetPermanentDataCount(CCS_pt_type.Fabricator, 0);
+    internal static sbyte* GetFabricatorPrefix(int index) => (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(GetPermanentDataCode(CCS_pt_type.Fabricator, 0, index));
+    internal static int GetPartnerPrefixCount() => GetFabricatorCount();
+    internal static string GetPartnerPrefix(int index) => GetPermanentDataCode(CCS_pt_type.Fabricator, 0, index);
 }
 
 internal unsafe partial class Module1

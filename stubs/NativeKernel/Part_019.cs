@@ -155,9 +155,9 @@ public enum Ideal_Optimization_Type { }
 
 internal unsafe partial class Module1
 {
-  // A native list of kernel objects; the stand-in's lists are empty.
-  internal static int H_List_Count(global::H_List* a0) { return 0; }
-  internal static void* H_List_At(global::H_List* a0, int a1) { return null; }
+  // A native list of kernel objects: the objects added to it (an order's lines, Part_020.JobOutputs.cs).
+  internal static int H_List_Count(global::H_List* a0) { return ListItems(a0).Count; }
+  internal static void* H_List_At(global::H_List* a0, int a1) { return (void*)ListItems(a0)[a1]; }
   // hcx (two ideal order length settings compared) is in Part_047.cs, over the settings' record.
 }
 

@@ -155,6 +155,44 @@ internal unsafe partial class Module1
     }
 }
 
+// An order's lines: the list of its articles keeps the lines added to it, each of the kind it was
+// made for (Part_007e.cs); an accumulated order takes a copy of each line of the orders it is made of.
+internal unsafe partial class Module1
+{
+    internal static List<IntPtr> ListItems(void* list)
+    {
+        List<IntPtr> items = NativeRecordValues.Get<List<IntPtr>>(list, "Items");
+        if (items == null && list != null)
+            NativeRecordValues.Set(list, "Items", items = new List<IntPtr>());
+        return items ?? new List<IntPtr>();
+    }
+    internal static H_List* H_OrderNew_GetArticles(H_OrderNew* order) { return (H_List*)NativeRecordValues.Owned(order, "Articles", sizeof(H_List)); }
+    internal static void H_List_Add(H_List* list, H_OrderArticle* line) { ListItems(list).Add((IntPtr)line); }
+    internal static void H_List_Delete(H_List* list, H_OrderArticle* line) { ListItems(list).Remove((IntPtr)line); }
+
+    // The order's lines of one kind of result (its length or piece articles).
+    private static List<IntPtr> Lines(H_OrderNew* order, H_ResultType result)
+    {
+        CCS_pt_type kind = result == H_ResultType.LENGTH_ARTICLE_RESULT ? CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE
+            : result == H_ResultType.PIECE_ARTICLE_RESULT ? CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE : CCS_pt_type.PT_UNDEFINED;
+        return ListItems(H_OrderNew_GetArticles(order)).Where(line => NativeRecordValues.Get<CCS_pt_type>((void*)line, "Kind") == kind).ToList();
+    }
+    internal static int H_OrderNew_getArticleCount(H_OrderNew* order, H_ResultType result) { return Lines(order, result).Count; }
+    internal static H_OrderArticle* H_OrderNew_getArticle(H_OrderNew* order, H_ResultType result, int index) { return (H_OrderArticle*)Lines(order, result)[index]; }
+
+    internal static void H_OrderNew_Accumulate(H_OrderNew* accumulated, H_OrderNew* order)
+    {
+        foreach (IntPtr line in ListItems(H_OrderNew_GetArticles(order)))
+        {
+            var copy = (H_OrderArticle*)NativeHeap.Block(64);
+            Buffer.MemoryCopy((void*)line, copy, 64, 64);
+            NativeRecordValues.Set(copy, "Kind", NativeRecordValues.Get<CCS_pt_type>((void*)line, "Kind"));
+            *copy->GetArticleId() = *((H_OrderArticle*)line)->GetArticleId();
+            H_List_Add(H_OrderNew_GetArticles(accumulated), copy);
+        }
+    }
+}
+
 // The job's outputs shown in 047's WPF windows, one method a window so that a runtime without WPF
 // (Mono) fails only at the window it can't load.
 internal static unsafe class JobOutputWindows

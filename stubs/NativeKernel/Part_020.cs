@@ -238,12 +238,11 @@ public static unsafe class DefaultValuesCache
 internal unsafe partial class Module1
 {
   // Orders (020's Order, OrderArticle and the parts call these unqualified). The stand-in's orders
-  // and parts hold no data: zero values, empty texts and lists, no stored address.
+  // and parts hold no data but their lines (Part_020.JobOutputs.cs): zero values, empty texts and
+  // lists, no stored address.
   internal static global::DbId* H_OrderNew_getSupplierAddressId(global::H_OrderNew* a0) { return (global::DbId*)NativeHeap.Block(sizeof(long)); }
   internal static global::DbId* H_OrderNew_getDelivryAddressId(global::H_OrderNew* a0) { return (global::DbId*)NativeHeap.Block(sizeof(long)); }
   internal static global::H_Address* H_OrderNew_getDeliveryAddress(global::H_OrderNew* a0) { return (global::H_Address*)NativeHeap.Block(sizeof(global::H_Address)); }
-  internal static int H_OrderNew_getArticleCount(global::H_OrderNew* a0, global::H_ResultType a1) { return 0; }
-  internal static global::H_OrderArticle* H_OrderNew_getArticle(global::H_OrderNew* a0, global::H_ResultType a1, int a2) { return null; }
   internal static int H_OrderNew_getType(global::H_OrderNew* a0) { return 0; }
   internal static double H_OrderNew_getPrice(global::H_OrderNew* a0, int a1) { return 0; }
   internal static double H_OrderNew_getProfileWeight(global::H_OrderNew* a0) { return 0; }

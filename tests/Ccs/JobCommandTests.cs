@@ -108,5 +108,26 @@ namespace Tests.Ccs
                 }
             }
         }
+    
+        // A priced command on a job without a calculation table is refused with the job form's
+        // message, and nothing is produced; an unpriced one goes on to its output.
+        [Fact]
+        public void PricedCommandIsRefusedWithoutACalculationTable()
+        {
+            var manager = new HN_Manager();
+            using (var main = MainWindow.Open(manager))
+            {
+                HN_Job job = JobWithTwoItems(manager);
+                var form = (Dlg_WU_Job)job.LocalForm;
+                using (var dialogs = new Servers.Dialogs())
+                {
+                    form.MI_JobPriceDetails_Click(null, EventArgs.Empty);
+                    Assert.Equal(new[] { "__The job has no calculation table." }, dialogs.Texts);
+                    Assert.False(job.PricesCalculated);
+                    form.MI_JobOptimization_Click(null, EventArgs.Empty);
+                    Assert.True(job.Optimized);
+                }
+            }
+        }
     }
 }

@@ -22,8 +22,14 @@ namespace Ccs
             m_iColorColumnIndex = -1;
             _currentIndexAvailabilities = -1;
             InitializeComponent();
-            if (aOrder != null)
-                m_pOrderArticleList = new HN_OrderArticleList(aManager, aOrder);
+            m_sSortedFiedGrid = Code.Name; // the lines are listed by their article's code
+            // The grid is bound to the table's sorted view (RebuildList), which the table's name
+            // is no member of: .NET drops the member when the source changes, Mono keeps it.
+            L_OrderArticleList.DataMember = "";
+            // An image cell without an image (a status or availability not known yet) shows none,
+            // as .NET shows it: Mono's grid can't format the empty value as an image.
+            L_OrderArticleList.CellFormatting += (sender, e) => { if (e.Value == DBNull.Value && L_OrderArticleList.Columns[e.ColumnIndex] is DataGridViewImageColumn) { e.Value = null; e.FormattingApplied = true; } };
+            m_pOrderArticleList = new HN_OrderArticleList(aManager, aOrder); // empty without an order
             Translate();
         }
 

@@ -32,7 +32,9 @@ namespace Ccs
         /// </summary>
         private int m_iColorColumnIndex;
         private HN_Order m_pCurrentOrder;
-        private Dlg_WPF_ProgressBar _progressBar;
+        // The WPF progress window of the availability check, late-bound so that the list loads
+        // where WPF can't (Mono): only the check's window needs it.
+        private dynamic _progressBar;
         /// <summary>
         /// Maps each article's address text to its table row; it stays null until the first
         /// availability check.
@@ -1048,7 +1050,7 @@ namespace Ccs
             _progressBar.ProgressPercentage = 0.0;
             _progressBar.ProgressValue = 0.0;
             _progressBar.Caption = HN_Localization.Translate("WU_LSTORDA", 32, "__{0} on {1} articles done..", null, _orderRows.Count);
-            _progressBar.Closed += OnProgressDialogClosed;
+            _progressBar.Closed += new EventHandler(OnProgressDialogClosed);
 
             // Setting the owner to this control's Win32 handle ties the WPF window to the Windows
             // Forms host, so it stays above it while modal.

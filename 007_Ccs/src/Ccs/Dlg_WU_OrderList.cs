@@ -63,6 +63,9 @@ namespace Ccs
             try
             {
                 InitializeComponent();
+                // The grid is bound to the table's sorted view, which the table's name is no member
+                // of: .NET drops the member when the source changes, Mono keeps it.
+                L_List.DataMember = "";
                 // This order fixes the grid indices used below. 0 is the hidden Object column read
                 // through Cells[0], and 3 is the Name column whose sort and glyph are set by
                 // index.
