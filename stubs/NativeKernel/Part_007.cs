@@ -79,7 +79,7 @@ public enum CCS_pt_type
     JOB_PT_TYPE = 20, CCS_pt_type_Job = JOB_PT_TYPE, CCS_pt_job = JOB_PT_TYPE, pt_Job = JOB_PT_TYPE, pt_job = JOB_PT_TYPE, VELRANEX_PT_JOB = JOB_PT_TYPE, locPtType_Job = JOB_PT_TYPE, CCS_OT_JOB = JOB_PT_TYPE,
     CCS_PT_PIECE_ARTICLE = 25, pt_PieceArticle = CCS_PT_PIECE_ARTICLE, CCS_PT_PIECE = CCS_PT_PIECE_ARTICLE, C_T_PT_PIECE = CCS_PT_PIECE_ARTICLE,
     SURFACE_FINISH_PT_TYPE = 26, CCS_SURFACE_FINISH = SURFACE_FINISH_PT_TYPE, SurfaceFinish = SURFACE_FINISH_PT_TYPE, eSurfaceType = SURFACE_FINISH_PT_TYPE,
-    pt_type_group = 27, CCS_pt_type_Group = pt_type_group, pt_group = pt_type_group, pt_Group = pt_type_group, PT_GROUP = pt_type_group, E_GRP = pt_type_group, eGroup = pt_type_group,
+    pt_type_group = 27, CCS_pt_type_Group = pt_type_group, CCS_PERMANENT_DATA = pt_type_group, pt_group = pt_type_group, pt_Group = pt_type_group, PT_GROUP = pt_type_group, E_GRP = pt_type_group, eGroup = pt_type_group,
     JOBITEM_PT_TYPE = 500, PTJOBITEM = JOBITEM_PT_TYPE, CCS_PT_JOB_ITEM = JOBITEM_PT_TYPE, PT_ITEM = JOBITEM_PT_TYPE, CCS_pt_type_Item = JOBITEM_PT_TYPE, C_pt_item = JOBITEM_PT_TYPE, E_ITM = JOBITEM_PT_TYPE, eItem = JOBITEM_PT_TYPE, pt_Item = JOBITEM_PT_TYPE, ePT_JobItem = JOBITEM_PT_TYPE, CCS_PT_ITEM = JOBITEM_PT_TYPE, CCS_OT_JOB_ITEM = JOBITEM_PT_TYPE, ccsJobItemCode = JOBITEM_PT_TYPE,
     PHASE_PT_TYPE = 501, C_pt_phase = PHASE_PT_TYPE, PTPHASE = PHASE_PT_TYPE, CCS_PT_PHASE = PHASE_PT_TYPE, PT_PHASE = PHASE_PT_TYPE, CCS_pt_type_Phase = PHASE_PT_TYPE, E_PHA = PHASE_PT_TYPE, ePhase = PHASE_PT_TYPE, pt_Phase = PHASE_PT_TYPE, ePT_Phase = PHASE_PT_TYPE, ccsPhaseCode = PHASE_PT_TYPE,
     // The other kinds, the names of one kind sharing one value.
@@ -100,7 +100,6 @@ public enum CCS_pt_type
     CCS_MANAGEMENT_TYPE_SURFACES,
     CCS_OT_GROUP_ITEM,
     CCS_OT_JOB_PART_LIST,
-    CCS_PERMANENT_DATA,
     CCS_PT_ANGLE_BEAD,
     CCS_PT_BBDD_LINKER,
     CCS_PT_BISEL,
