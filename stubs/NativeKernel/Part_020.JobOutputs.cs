@@ -4,7 +4,8 @@
 // names a calculation table of the permanent data; and the job's outputs. An output that a window
 // of the commit shows is handed to that window over the job's own data, and the window's answer is
 // the output's: the parts lists of the job's items (Velranex.Dlg_WF_PartsList over their parts,
-// the members of each item's 3D framework), the price details, sum lists, EPD and ERP exports,
+// the members of each item's 3D framework), the order of the job's articles (a new order of those
+// parts), the price details, sum lists, EPD and ERP exports,
 // the machines and the optimisation's ideal order lengths (047's WPF windows, which Mono can't
 // load); an output that no managed code of the commit holds produces nothing and answers done.
 // The parts of a construction and the IFC scene of a job item (GenerateConstructionScene) are the
@@ -69,6 +70,7 @@ internal unsafe partial class Module1
                 foreach (IntPtr item in NativeJobItems.Of(job))
                     done &= ShowPartsList((H_Construction*)item);
                 return done;
+            case Dlg_WU_Job.E_JOB_OUTPUT.CreateOrder: return CreateOrder(job);
             case Dlg_WU_Job.E_JOB_OUTPUT.PriceDetails: return JobOutputWindows.PriceDetails(job);
             case Dlg_WU_Job.E_JOB_OUTPUT.SumList:
             case Dlg_WU_Job.E_JOB_OUTPUT.SumListsCustom: return JobOutputWindows.SumList(job);
@@ -93,6 +95,26 @@ internal unsafe partial class Module1
             window.SetPresenter(presenter);
             return window.ShowDialog() == System.Windows.Forms.DialogResult.OK;
         }
+    }
+
+    // The order of the job's articles: a new order of the permanent data, one length article line a
+    // part of each of the job's items (the members of its framework, the line's article its type).
+    private static bool CreateOrder(H_Job* job)
+    {
+        var record = CreateTypedCCSPtObject(CCS_pt_type.pt_order, null);
+        H_OrderNew* order = oyg((HP_Order*)record);
+        foreach (IntPtr item in NativeJobItems.Of(job))
+            foreach (WireframeEdge member in FrameworkMembers((H_Construction*)item, out _))
+            {
+                H_OrderArticle* line = H_OrderNew_NewArticle(order, CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE);
+                *line->GetArticleId() = *MakeDbId("", member.EdgeTypeName);
+                line->quantityWanted = line->quantityToOrder = 1;
+                H_List_Add(H_OrderNew_GetArticles(order), line);
+            }
+        string code;
+        for (int n = 1; PermanentDataCodeExists(CCS_pt_type.pt_order, code = "CO" + n.ToString("D5")); n++) { }
+        SavePermanentData(CCS_pt_type.pt_order, code, "", record);
+        return true;
     }
 
     // The members of a construction's 3D framework, as 003 reads the framework (none when the

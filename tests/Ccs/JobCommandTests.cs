@@ -129,5 +129,27 @@ namespace Tests.Ccs
                 }
             }
         }
+    
+        // The job's Create order: a new order of the job's articles (a line of each member of the
+        // second item's framework), listed with the orders and shown in its form.
+        [Fact]
+        public void CreateOrderMakesAnOrderOfTheJobsArticles()
+        {
+            var manager = new HN_Manager();
+            using (var main = MainWindow.Open(manager))
+            {
+                HN_Job job = JobWithTwoItems(manager);
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Order");
+                var before = manager.CurrentList.OfType<HN_Order>().Select(o => o.Code).ToList();
+                ((Dlg_WU_Job)job.LocalForm).MI_JobCreateOrder_Click(null, EventArgs.Empty);
+
+                MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5)); // the orders read again
+                HN_Order order = manager.CurrentList.OfType<HN_Order>().Single(o => !before.Contains(o.Code));
+                manager.SelectNodeFromObject(order, true);
+                manager.EditCurrentObject();
+                var lines = MainWindow.Get<Dlg_WU_OrderArticleList>(manager.EmbededForm, "m_ArticleListForm");
+                Assert.Equal(2, MainWindow.Get<System.Data.DataTable>(lines, "TableOrderArticles").Rows.Count);
+            }
+        }
     }
 }
