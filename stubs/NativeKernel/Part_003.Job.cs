@@ -3,7 +3,7 @@
 // 3D framework of each of the job's items, with the job's 3D statics properties, and shows each
 // result in the editor's results panel (004); a calculation that fails says why. The job's item
 // list keeps the constructions that the job writes into it; a job's optimisation is answered done.
-// The other outputs of a job produce nothing here.
+// The job's other outputs: Part_020.JobOutputs.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,8 +28,6 @@ public unsafe partial struct H_JobItemList
 
 internal unsafe partial class Module1
 {
-    private const int Fwk3DStaticsResult = 33;
-
     // A job's 3D statics properties: the calculation is on for its items; the rest (wind and
     // snow, safety factors, glazing blocks, report) are the defaults, the job keeps no others.
     internal static Static3DPropertiesFromJob Job_Static3DProperties(H_Job* job)
@@ -44,10 +42,9 @@ internal unsafe partial class Module1
     internal static void noz(H_Job* job, bool optimized) { NativeRecordValues.Set(job, "Optimized", optimized); }
     internal static bool odc(H_Job* job) { return NativeRecordValues.Get<bool>(job, "Optimized"); }
 
-    internal static bool JobOutput(H_Job* job, int output)
+    // The job's 3D statics result (its output Fwk3DStaticsResult, Part_020.JobOutputs.cs).
+    internal static bool JobFwk3DStaticsResult(H_Job* job)
     {
-        if (output != Fwk3DStaticsResult)
-            return false;
         bool done = false;
         foreach (IntPtr construction in H_JobItemList.Items(H_JobItemList.FromJob(job)).ToList())
             done |= Static3DResult((H_Construction*)construction, Job_Static3DProperties(job));

@@ -1,9 +1,9 @@
-// Stand-in for the native kernel's job commands (Dlg_WU_Job.Commands.cs): the job's optimisation
-// and calculation, which the stand-in does not compute (the cuts and prices are the kernel's work)
-// and answers done so that the outputs go on, a calculation being done once the job's selection
-// names a calculation table of the permanent data; and the job's outputs. An output that a window
-// of the commit shows is handed to that window over the job's own data, and the window's answer is
-// the output's: the parts lists of the job's items (Velranex.Dlg_WF_PartsList over their parts,
+// Stand-in for the native kernel's job commands (Dlg_WU_Job.Commands.cs): the job's calculation,
+// which the stand-in does not compute (the prices are the kernel's work) and answers done once the
+// job's selection names a calculation table of the permanent data, so that the outputs go on (its
+// optimisation: Part_003.Job.cs); and the job's outputs. An output that managed code of the commit
+// serves is handed to it over the job's own data, and its answer is the output's: the 3D statics
+// result (Part_003.Job.cs), the parts lists of the job's items (Velranex.Dlg_WF_PartsList over their parts,
 // the members of each item's 3D framework), the order of the job's articles (a new order of those
 // parts), the price details, sum lists, EPD and ERP exports,
 // the machines and the optimisation's ideal order lengths (047's WPF windows, which Mono can't
@@ -21,10 +21,8 @@ using Ccs;
 
 internal unsafe partial class Module1
 {
-    internal static bool JobOptimize(H_Job* job) { return job != null; }
-    // The job's states as the job sets them: optimised, calculated, its items' unit prices calculated.
-    internal static void noz(H_Job* job, bool optimized) { NativeRecordValues.Set(job, "Optimized", optimized); }
-    internal static bool odc(H_Job* job) { return NativeRecordValues.Get<bool>(job, "Optimized"); }
+    // The job's states as the job sets them (optimised: Part_003.Job.cs): calculated, its items'
+    // unit prices calculated.
     internal static void ojl(H_Job* job, bool calculated) { NativeRecordValues.Set(job, "PricesCalculated", calculated); }
     internal static bool ojm(H_Job* job) { return NativeRecordValues.Get<bool>(job, "PricesCalculated"); }
     internal static void ojj(H_Job* job, bool calculated) { NativeRecordValues.Set(job, "UnitPricesCalculated", calculated); }
@@ -70,6 +68,7 @@ internal unsafe partial class Module1
                 foreach (IntPtr item in NativeJobItems.Of(job))
                     done &= ShowPartsList((H_Construction*)item);
                 return done;
+            case Dlg_WU_Job.E_JOB_OUTPUT.Fwk3DStaticsResult: return JobFwk3DStaticsResult(job);
             case Dlg_WU_Job.E_JOB_OUTPUT.CreateOrder: return CreateOrder(job);
             case Dlg_WU_Job.E_JOB_OUTPUT.PriceDetails: return JobOutputWindows.PriceDetails(job);
             case Dlg_WU_Job.E_JOB_OUTPUT.SumList:
