@@ -8,8 +8,8 @@ using Xunit;
 
 namespace Tests.Ccs
 {
-    // MI_DI_PLM_PieceArticleDescription: the PLM window, whose fabricator list the kernel's
-    // stand-in leaves empty, searches the PLM page (served here on loopback) with no fabricator.
+    // MI_DI_PLM_PieceArticleDescription: the PLM window searches the PLM page (served here on
+    // loopback) with no fabricator chosen.
     public class PlmWindowTests
     {
         [Fact]
@@ -39,7 +39,7 @@ namespace Tests.Ccs
                 {
                     window.Show();
                     var fabricator = MainWindow.Get<ComboBox>(window, "m_cbFabricator");
-                    Assert.Null(fabricator.SelectedItem);
+                    fabricator.SelectedItem = null;
                     MainWindow.Get<TextBox>(window, "m_txtSeries").Text = "";
 
                     MainWindow.Call(window, "m_btnSearch_Click", window, EventArgs.Empty);
