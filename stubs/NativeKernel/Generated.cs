@@ -1792,7 +1792,6 @@ internal unsafe partial class Module1 {
   internal static void Construction_SetStoredImage(global::H_Construction* a0, string a1) { }
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
   internal static global::H_ConstructionCommand* CopyConstructionCommand(global::H_ConstructionCommand* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
-  internal static global::H_Construction* CopyJobItem(global::H_JobItem* a0) { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static string CostList_GetVatLabel(global::H_CostList* a0) { return default; }
   internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
   internal static global::H_Drawing* CreateDrawingWithCoordSys(global::H_DrawingList* a0, int a1, bool a2) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
@@ -1908,9 +1907,7 @@ internal unsafe partial class Module1 {
   internal static global::H_ConstructionCommand* GetCommand(global::Construction_I.H_ConstructionCommandList* a0, int a1) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
   internal static int GetCommandCount(global::Construction_I.H_ConstructionCommandList* a0) { return default; }
   internal static global::Construction_I.H_ConstructionCommandList* GetConstructionCommandList(global::H_Construction* a0) { return (global::Construction_I.H_ConstructionCommandList*)NativeHeap.Block(sizeof(global::Construction_I.H_ConstructionCommandList)); }
-  internal static string GetConstructionDbTypeIdCode(global::H_ConstructionDefinitionDoubleTypeId* a0) { return default; }
   internal static string GetConstructionDescription(global::H_Construction* a0) { return default; }
-  internal static object GetConstructionDimension(global::H_Construction* a0, int a1) { return default; }
   internal static string GetConstructionGlassDescription(global::H_ConstructionDefinitionPane* a0) { return default; }
   internal static string GetConstructionPanelDescription(global::H_ConstructionDefinitionPane* a0) { return default; }
   internal static global::H_VariableExpressionList* GetConstructionTrimsList(global::H_Construction* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
@@ -2330,9 +2327,7 @@ internal unsafe partial class Module1 {
   internal static global::H_ConstructionDefinitionConstructionArticle* SearchConstructionArticle(global::H_Construction* a0) { return (global::H_ConstructionDefinitionConstructionArticle*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionConstructionArticle)); }
   internal static global::H_ConstructionCalculation* SearchConstructionCalculation(global::H_Construction* a0) { return (global::H_ConstructionCalculation*)NativeHeap.Block(sizeof(global::H_ConstructionCalculation)); }
   internal static global::H_ConstructionCommand* SearchConstructionFramework(global::H_Construction* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
-  internal static global::H_ConstructionDefinitionPane* SearchConstructionGlass(global::H_Construction* a0) { return (global::H_ConstructionDefinitionPane*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionPane)); }
   internal static global::H_ConstructionInsertDXF* SearchConstructionInsertDXF(global::H_Construction* a0) { return (global::H_ConstructionInsertDXF*)NativeHeap.Block(sizeof(global::H_ConstructionInsertDXF)); }
-  internal static global::H_ConstructionDefinitionDoubleTypeId* SearchConstructionSurfaceFinish(global::H_Construction* a0) { return (global::H_ConstructionDefinitionDoubleTypeId*)NativeHeap.Block(sizeof(global::H_ConstructionDefinitionDoubleTypeId)); }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, uint a2, long a3) { }
   internal static void SendMessageA(global::Kernel.dotnet.HWND__* a0, int a1, int a2, int a3) { }
   internal static void SetBoolValue(global::H_VariableBoolDefinition* a0, int a1) { }
@@ -2341,9 +2336,6 @@ internal unsafe partial class Module1 {
   internal static bool SetCalculationVariable(global::H_SpecificArticleLength* a0, global::H_DbId* a1, bool a2, bool a3) { return default; }
   internal static void SetConstructionCommandArticle(global::H_ConstructionCommand* a0, global::H_DbId* a1) { }
   internal static void SetConstructionCommandArticleReference(global::H_ConstructionCommand* a0, long a1) { }
-  internal static void SetConstructionDbTypeId(global::H_ConstructionDefinitionDoubleTypeId* a0, string a1) { }
-  internal static void SetConstructionDimension(global::H_Construction* a0, int a1, double a2) { }
-  internal static void SetConstructionGlassId(global::H_ConstructionDefinitionPane* a0, string a1) { }
   internal static void SetCubeColor(global::JALDENOR_Cube* a0, int a1) { }
   internal static void SetCubeDepth(global::JALDENOR_Cube* a0, double a1) { }
   internal static void SetDataIntegrity(global::H_OrderArticle* a0, int a1, int a2) { }

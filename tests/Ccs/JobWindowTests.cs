@@ -125,6 +125,38 @@ namespace Tests.Ccs
             Assert.Equal(2, Children(Tree.Nodes[0]).Length);
         }
 
+        // An item's quantity, width and height typed in its form and left: selected again after
+        // the job, the item's form shows them, and the job's item list reads its dimensions; a
+        // quantity of 0 is refused.
+        [Fact]
+        public void ItemFormShowsWhatWasTypedWhenSelectedAgain()
+        {
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            var item = (HN_Item)_manager.CurrentEditedObject;
+            var form = (Dlg_WU_Item)_manager.EmbededForm;
+            var leave = new System.ComponentModel.CancelEventArgs();
+            MainWindow.Get<TextBox>(form, "textBox3").Text = "0";
+            using (var answers = new Answers())
+            {
+                MainWindow.Call(form, "textBox3_Validating", form, leave);
+                Assert.Single(answers.Titles);
+            }
+            Assert.True(leave.Cancel);
+            foreach (var typed in new[] { Tuple.Create("textBox3", "3"), Tuple.Create("textBoxWidth", "1200"), Tuple.Create("textBoxHeight", "800.5") })
+            {
+                MainWindow.Get<TextBox>(form, typed.Item1).Text = typed.Item2;
+                leave = new System.ComponentModel.CancelEventArgs();
+                MainWindow.Call(form, typed.Item1 + "_Validating", form, leave);
+                Assert.False(leave.Cancel);
+            }
+
+            Select(Job);
+            Select(item);
+            form = (Dlg_WU_Item)_manager.EmbededForm;
+            Assert.Equal(new[] { "1", "3", "1200", "800.5" }, new[] { "textBox1", "textBox3", "textBoxWidth", "textBoxHeight" }.Select(b => MainWindow.Get<TextBox>(form, b).Text));
+            Assert.Equal("1200 x 800.5", item.GetDimensions());
+        }
+
         // The job saved to a file and loaded back: the form shows the offer date that was saved; a
         // file that is no job's is refused, the job staying as it is.
         [Fact]

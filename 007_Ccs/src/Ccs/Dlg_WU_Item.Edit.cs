@@ -16,13 +16,39 @@ namespace Ccs
 			if (CurrentItem != null)
 			{
 				InitDescription();
-				InitAutoCompleteListCombobox();
+				InitItemValues();
 				refreshLabelConstructionView();
 				UpdateFaArticleACostBtnStatus();
 				UpdateFaAddArticleBtnStatus();
 				UpdateFaRemarksBtnStatus();
 			}
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The values that the form's boxes write into the item, shown again: its numbers, quantity
+		/// and price, the construction's width and height, its surface finish, glass and VAT.
+		/// </summary>
+		private unsafe void InitItemValues()
+		{
+			HN_Item item = CurrentItem as HN_Item;
+			if (item != null)
+			{
+				textBox1.Text = item.ItemNumber;
+				textBox2.Text = item.JobNumber;
+				textBox3.Text = item.Quantity;
+				TXT_Price.Text = item.PricePricingDisplay;
+				Module1.SelectComboBoxItemByID(CBX_VAT, (int)item.JobItem->GetVatType());
+			}
+			if (CurrentItem.Construction != null)
+			{
+				textBoxWidth.Text = ProperFormatDimension(Module1.GetConstructionDimension(CurrentItem.Construction, 0).ToString());
+				textBoxHeight.Text = ProperFormatDimension(Module1.GetConstructionDimension(CurrentItem.Construction, 1).ToString());
+			}
+			if (CurrentItem.SurfaceFinish != null)
+				cb_SurfaceFinish.SetSelectedItem(Module1.GetConstructionDbTypeIdCode(CurrentItem.SurfaceFinish));
+			if (CurrentItem.Glass != null)
+				cb_Glass.SetSelectedItem(Module1.GetConstructionGlassId(CurrentItem.Glass));
 		}
 
 		public virtual void SaveControlsToObjects()

@@ -443,6 +443,7 @@ namespace Ccs
 			this.fCurrentItem = aCurrentItem;
 			this.InitializeComponent();
 			this.InitializeSurfaceGlassCompletion();
+			this.InitAutoCompleteListCombobox();
 			// The drawing view, the VAT and calculation variable lists, the icons and the texts.
 			this.InsertDrawing();
 			this.ReadIniFile();
