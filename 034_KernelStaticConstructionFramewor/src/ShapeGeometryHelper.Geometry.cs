@@ -18,12 +18,17 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
   /// the first edge. Member counts are the inner members; the edges of a panel are members of the
   /// same kind as the inner members parallel to them. A spacing list of the shape (first item from
   /// corner c1, then the gaps) is used when it holds one value per inner member, otherwise the
-  /// members are spread evenly.
+  /// members are spread evenly. A construction stands on its outer horizontal edges (those that
+  /// no other panel shares: sill and lintel, eave and wall head, ground): each of their nodes
+  /// gets a pinned support, which the support tool keeps there (RemoveAllSupportsNotOnCircuit);
+  /// a facade stands on the top and bottom rows its user chooses, a beam on its own supports.
   /// </summary>
   public partial class ShapeGeometryHelper {
     //--------------------------------------------------------------------------
     private unsafe H_StaticsObject* currentObject;
     private readonly List<IntPtr> ownedObjects = new List<IntPtr>();
+    // The node rows of the first and second edges of the panels made in the current object.
+    private readonly List<List<IntPtr>> horizontalEdges = new List<List<IntPtr>>();
 
     private struct MemberKind {
       public H_StaticBeam.BeamType Type;
@@ -74,7 +79,21 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
     //--------------------------------------------------------------------------
     private unsafe H_StaticsObject* BeginObject() {
       currentObject = null;
+      horizontalEdges.Clear();
       return CurrentObject();
+    }
+
+    //--------------------------------------------------------------------------
+    private unsafe H_StaticsObject* SupportOuterEdges(H_StaticsObject* o) {
+      HashSet<IntPtr> supported = new HashSet<IntPtr>();
+      foreach(List<IntPtr> row in horizontalEdges) {
+        if(horizontalEdges.Exists(other => other != row && new HashSet<IntPtr> { other[0], other[other.Count - 1] }.SetEquals(new[] { row[0], row[row.Count - 1] })))
+          continue;
+        foreach(IntPtr node in row)
+          if(supported.Add(node))
+            Statics.NewSupport(o, supportId++, (H_StaticNode*)node, (int)ESupportType.SSDT_PINNED);
+      }
+      return o;
     }
 
     //--------------------------------------------------------------------------
@@ -193,6 +212,20 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         panel.AttachCorners();
         framework.Panels.Add(panel);
       }
+      foreach(IntPtr p in Statics.Supports(geometry)) {
+        SupportRecord* r = (SupportRecord*)p;
+        StaticSupport support = new StaticSupport(r->Id);
+        support._nativeType = (ESupportType)r->Type;
+        support.Type = r->Type == (int)ESupportType.SSDT_FIXED ? StaticSupportDisplayType.SSDT_FIXED : r->Type == (int)ESupportType.SSDT_MOVABLE ? StaticSupportDisplayType.SSDT_MOVABLE : StaticSupportDisplayType.SSDT_PINNED;
+        // A fixed support holds every translation and rotation, a pinned one the translations,
+        // a movable one UZ only.
+        support._fixedUX = support._fixedUY = r->Type != (int)ESupportType.SSDT_MOVABLE;
+        support._fixedUZ = true;
+        support._fixedRX = support._fixedRY = support._fixedRZ = r->Type == (int)ESupportType.SSDT_FIXED;
+        support.Node = nodes[(IntPtr)r->Node];
+        support.Node.ConnectedSupports.Add(support);
+        framework.Supports.Add(support);
+      }
       framework.CalculateIDs();
       framework.GetFixationDef(staticConstruction.ShapeModel);
       framework.SetDivideMullionsInsteadTransoms(staticConstruction.DivideMullionsInsteadTransoms);
@@ -210,7 +243,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
     //--------------------------------------------------------------------------
     /// <summary>
     /// Writes the construction's 3D framework, as edited, back as its native geometry: its
-    /// nodes, its beams with their limits and its panels.
+    /// nodes, its beams with their limits, its panels and its supports (the fixations of the
+    /// shape's rows aside, which the framework makes again).
     /// </summary>
     public static unsafe void Internal3DFrameworkToNative(ModelWrapper.StaticConstruction staticConstruction) {
       Static3DFramework framework = staticConstruction.Framework;
@@ -234,6 +268,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         Statics.NewPanel(geometry, panel.ID, panel.DeadLoad, (H_StaticNode*)nodes[panel.Corners[0]], (H_StaticNode*)nodes[panel.Corners[1]],
                          (H_StaticNode*)nodes[panel.Corners[2]], (H_StaticNode*)nodes[panel.Corners[3]]);
       }
+      foreach(StaticSupport support in framework.Supports)
+        if(!(support is StaticViewSupportFixation) && support.Node != null && nodes.ContainsKey(support.Node))
+          Statics.NewSupport(geometry, support.ID, (H_StaticNode*)nodes[support.Node], (int)support._nativeType);
       staticConstruction.SetGeometry(geometry);
     }
 
@@ -296,7 +333,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       int vents = model.NumberOfVents;
       MakePanel(new Vect3(model.Length, 0, 0), new Vect3(0, 0, 0), new Vect3(0, model.Height, 0), new Vect3(model.Length, model.Height, 0),
                 vents > 1 ? vents - 1 : 0, model.VentDistances, Mullion, 0, null, Transom, facadeDeadLoad);
-      return o;
+      return SupportOuterEdges(o);
     }
 
     //--------------------------------------------------------------------------
@@ -304,7 +341,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       H_StaticsObject* o = BeginObject();
       MakePanel(new Vect3(model.Width, 0, 0), new Vect3(0, 0, 0), new Vect3(0, model.Height, 0), new Vect3(model.Width, model.Height, 0),
                 model.Mullions, model.MullionsDistances, Mullion, model.Transoms, model.TransomsDistances, Transom, facadeDeadLoad);
-      return o;
+      return SupportOuterEdges(o);
     }
 
     //--------------------------------------------------------------------------
@@ -312,7 +349,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       H_StaticsObject* o = BeginObject();
       MakePanel(new Vect3(model.Length, 0, 0), new Vect3(0, 0, 0), new Vect3(0, model.Height, model.B), new Vect3(model.Length, model.Height, model.B),
                 model.Rafters, model.RaftersDistances, Rafter, model.Transoms, model.TransomsDistances, RoofTransom, roofDeadLoad);
-      return o;
+      return SupportOuterEdges(o);
     }
 
     //--------------------------------------------------------------------------
@@ -330,7 +367,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       double eave = model.H1 - model.H2, back = model.B1 + model.B2;
       MakePanel(new Vect3(l, eave, back), new Vect3(0, eave, back), ridge0, ridge1,
                 model.Rafters, model.RaftersDistances, Rafter, model.TransomsRight, model.TransomsRightDistances, RoofTransom, roofDeadLoad);
-      return o;
+      return SupportOuterEdges(o);
     }
 
     //--------------------------------------------------------------------------
@@ -353,7 +390,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
                 model.Rafters, model.RaftersDistances, Rafter, model.TransomsTop, model.TransomsTopDistances, RoofTransom, roofDeadLoad, EaveTransom);
       MakePanel(new Vect3(l, 0, 0), new Vect3(0, 0, 0), new Vect3(0, h2, 0), new Vect3(l, h2, 0),
                 model.Mullions, model.MullionsDistances, Mullion, model.Transoms, model.TransomsDistances, FacadeTransom, facadeDeadLoad, null, EaveTransom);
-      return o;
+      return SupportOuterEdges(o);
     }
 
     //--------------------------------------------------------------------------
@@ -368,7 +405,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
                 model.Rafters, model.RaftersDistances, Rafter, model.TransomsTop, model.TransomsTopDistances, RoofTransom, roofDeadLoad, EaveTransom);
       MakePanel(new Vect3(l, 0, b), new Vect3(0, 0, b), new Vect3(0, h2, b), new Vect3(l, h2, b),
                 model.Mullions, model.MullionsDistances, Mullion, model.Transoms, model.TransomsDistances, FacadeTransom, facadeDeadLoad, null, EaveTransom);
-      return o;
+      return SupportOuterEdges(o);
     }
 
     //--------------------------------------------------------------------------
@@ -428,6 +465,12 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         MakeBeam(grid[0, j], grid[last, j], kind.Type, panel, kind.Limit);
       }
       Statics.NewPanel(CurrentObject(), panel, deadLoad, grid[last, 0], grid[0, 0], grid[0, top], grid[last, top]);
+      foreach(int j in new[] { 0, top }) {
+        List<IntPtr> row = new List<IntPtr>();
+        for(int i = 0;i <= last;i++)
+          row.Add((IntPtr)grid[i, j]);
+        horizontalEdges.Add(row);
+      }
     }
 
     //--------------------------------------------------------------------------

@@ -136,22 +136,24 @@ namespace StaticCalcModule
     // Records of the statics geometry. A node: its id and position. A beam: its limit type
     // (first word, as SetLimitChannelDisplacement writes it), id, end nodes, beam type, panel, turn
     // angle and limit ids. A panel: its id, dead load and four corner nodes. A line load: its id,
-    // direction, distances and forces. A point: its coordinates.
+    // direction, distances and forces. A point: its coordinates. A support: its id, node and kind
+    // (ESupportType).
     internal struct NodeRecord { public int Id; public double X, Y, Z; }
     internal unsafe struct BeamRecord { public int LimitType; public int Id; public H_StaticNode* Begin; public H_StaticNode* End; public int BeamType; public int PanelId; public double TurnAngle; public int AbsX, RelX, AbsY, RelY; }
     internal unsafe struct PanelRecord { public int Id; public double DeadLoad; public H_StaticNode* C0, C1, C2, C3; }
     internal struct LineLoadRecord { public int Id; public int Trapezoidal; public double DirX, DirY, DirZ, Distance1, Distance2, Force1, Force2; }
     internal struct PointRecord { public double X, Y, Z; }
+    internal unsafe struct SupportRecord { public int Id; public H_StaticNode* Node; public int Type; }
 
     internal static unsafe class Statics
     {
-        // What each statics object lists: its nodes, beams and panels, in the order they were made.
+        // What each statics object lists: its nodes, beams, panels and supports, in the order they were made.
         private static readonly Dictionary<IntPtr, List<IntPtr>[]> objects = new Dictionary<IntPtr, List<IntPtr>[]>();
 
         internal static H_StaticsObject* NewObject()
         {
             H_StaticsObject* o = (H_StaticsObject*)NativeHeap.Block(64);
-            objects[(IntPtr)o] = new[] { new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>() };
+            objects[(IntPtr)o] = new[] { new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>() };
             return o;
         }
 
@@ -192,7 +194,15 @@ namespace StaticCalcModule
             return (H_StaticPanel*)p;
         }
 
+        internal static void NewSupport(H_StaticsObject* o, int id, H_StaticNode* node, int type)
+        {
+            SupportRecord* r = (SupportRecord*)NativeHeap.Block(64);
+            r->Id = id; r->Node = node; r->Type = type;
+            objects[(IntPtr)o][3].Add((IntPtr)r);
+        }
+
         internal static List<IntPtr> Nodes(H_StaticsObject* o) { return objects[(IntPtr)o][0]; }
+        internal static List<IntPtr> Supports(H_StaticsObject* o) { return objects[(IntPtr)o][3]; }
         internal static List<IntPtr> Beams(H_StaticsObject* o) { return objects[(IntPtr)o][1]; }
         internal static List<IntPtr> Panels(H_StaticsObject* o) { return objects[(IntPtr)o][2]; }
     }
@@ -202,26 +212,46 @@ namespace StaticCalcModule
     // with the construction's safety factors) is handed to the frame solver (FacadeSystem, Part_003.cs);
     // each member kind gets the section it needs (the largest over its members: inertias from the
     // deflection limits, section moduli from the stress), which the resources step offers and the
-    // check of the chosen profiles compares; the report is rich text. The members are aluminium
-    // (E 70 GPa, fy 160 MPa); the section the solver starts from does not change what is required.
-    // The article database is not here: an article gives no profile values.
+    // check of the chosen profiles compares; the report is rich text. The construction stands with y
+    // up (z its depth), the solver with z up: the solver's axes are x, -z, y of the construction,
+    // and the reactions are reported in the construction's axes. The members are aluminium
+    // (E 70 GPa, fy 160 MPa) of no weight of their own (it is not known before their profiles are
+    // chosen), so the section the solver starts from does not change what is required. The
+    // article database is not here: length articles are the kernel's records, which the program
+    // makes none of, so an article gives no profile values.
     internal static unsafe class Calculation
     {
         private static readonly Dictionary<IntPtr, Dictionary<int, double[]>> required = new Dictionary<IntPtr, Dictionary<int, double[]>>();
 
+        // The kind of a member from its limit kinds (a transom's are one bit per axis).
         private static int Kind(int limitType)
         {
-            switch ((Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)limitType)
-            {
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Mullion: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Mullion;
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.TransomIX:
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.TransomIY:
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Facade: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Fasade;
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.RoofTransomIX:
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Roof: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Roof;
-                case Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Rafter: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Rafter;
-                default: return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Beam;
-            }
+            var type = (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)limitType;
+            if ((type & (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.CustomLimitForBeam | Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.None)) != 0)
+                return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Beam;
+            if ((type & Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Mullion) != 0)
+                return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Mullion;
+            if ((type & Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Rafter) != 0)
+                return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Rafter;
+            if ((type & (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.TransomIX | Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.TransomIY
+                         | Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.Facade | Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.FacadeTransomIX
+                         | Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType.FacadeTransomIY)) != 0)
+                return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Fasade;
+            if (type != 0)
+                return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Transoms_Roof;
+            return (int)Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes.Beam;
+        }
+
+        // The solver's limit of that id for the kind, when the construction has one; else 0.
+        private static int Limit(FacadeSystem.FacadeSystemWrapper fs, Kernel.StaticConstruction.FrameworkHelper.StaticLimitChannelDisplacement limits,
+                                 Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType type, int id)
+        {
+            double abs = limits.GetAbsLimit(type);
+            int rel = limits.GetRelLimit(type);
+            if (abs <= 0 && rel <= 0)
+                return 0;
+            fs.AddLimitChannelDisplacementFORMULA(id, Math.Max(abs, 0), Math.Max(rel, 0));
+            return id;
         }
 
         private static string Rtf(IEnumerable<string> lines)
@@ -236,24 +266,28 @@ namespace StaticCalcModule
             fs.AddLoadCase(1, FacadeSystem.LoadCaseType.Wind, model.SafetyFactWind, 1, 1, 1);
             fs.AddLoadCase(2, FacadeSystem.LoadCaseType.Snow, model.SafetyFactSnow, 1, 1, 1);
             fs.AddLoadCase(3, FacadeSystem.LoadCaseType.DeadLoad, 1.35, 1, 1, 1);
-            fs.AddMaterial(1, 70e9, 0.33, 27e3, 160e6);
+            fs.AddMaterial(1, 70e9, 0.33, 0, 160e6);
             fs.AddSection(1, 1e-3, 1e-6, 1e-6, 1e-7, 1, 1e-5, 1e-5);
             foreach (var node in framework.Nodes)
-                fs.AddNode(node.ID, node.PositionX, node.PositionY, node.PositionZ);
+                fs.AddNode(node.ID, node.PositionX, -node.PositionZ, node.PositionY);
             var limits = model.LimitChannelDisplacements;
             foreach (var beam in framework.Beams)
             {
                 fs.AddMullion(beam.ID, beam._begin.ID, beam._end.ID, 0);
                 fs.SetBarSection(beam.ID, 1);
                 fs.SetBarMaterial(beam.ID, 1);
+                // A transom's limit kinds are one per axis: IX across its panel, IY in it.
                 var type = (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)beam._limitType;
-                double abs = limits.GetAbsLimit(type);
-                int rel = limits.GetRelLimit(type);
-                if (abs > 0 || rel > 0)
-                {
-                    fs.AddLimitChannelDisplacementFORMULA(beam.ID, Math.Max(abs, 0), Math.Max(rel, 0));
-                    fs.SetBarLimitChannelDisplacement(beam.ID, beam.ID, beam.ID);
-                }
+                var across = type; var inPlane = type;
+                foreach (int ix in new[] { 4, 256, 1024, 4096 }) // TransomIX, RoofTransomIX, FacadeTransomIX, EaveTransomIX
+                    if (((int)type & ix) != 0 && ((int)type & ix << 1) != 0)
+                    {
+                        across = (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)ix;
+                        inPlane = (Kernel.StaticConstruction.FrameworkHelper.LimitChannelDisplacementType)(ix << 1);
+                    }
+                int acrossId = Limit(fs, limits, across, 2 * beam.ID), inPlaneId = Limit(fs, limits, inPlane, 2 * beam.ID + 1);
+                if (acrossId > 0 || inPlaneId > 0)
+                    fs.SetBarLimitChannelDisplacement(beam.ID, acrossId > 0 ? acrossId : inPlaneId, inPlaneId > 0 ? inPlaneId : acrossId);
             }
             var supports = framework.Supports.Where(x => x.Node != null).ToList();
             foreach (var support in supports)
@@ -266,7 +300,7 @@ namespace StaticCalcModule
             {
                 fs.AddCladding(panel.ID);
                 foreach (var corner in panel.Corners)
-                    fs.AddNode2Cladding(panel.ID, corner.PositionX, corner.PositionY, corner.PositionZ);
+                    fs.AddNode2Cladding(panel.ID, corner.PositionX, -corner.PositionZ, corner.PositionY);
                 fs.AddWindLoadCladding(load, 1, Math.Max(model.HighestWindLoad, 0));
                 fs.SetCladdingLoad(load++, panel.ID);
                 fs.AddSnowLoadCladding(load, 2, Math.Max(model.HighestSnowLoad, 0));
@@ -309,7 +343,7 @@ namespace StaticCalcModule
             {
                 double minX = 0, minY = 0, minZ = 0, maxX = 0, maxY = 0, maxZ = 0;
                 fs.GetResultReaction(support.Node.ID, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
-                lines.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Support {0}: Rx {1:F0}..{2:F0} N, Ry {3:F0}..{4:F0} N, Rz {5:F0}..{6:F0} N", support.Node.ID, minX, maxX, minY, maxY, minZ, maxZ));
+                lines.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "Support {0}: Rx {1:F0}..{2:F0} N, Ry {3:F0}..{4:F0} N, Rz {5:F0}..{6:F0} N", support.Node.ID, minX, maxX, minZ, maxZ, -maxY, -minY));
             }
             model.SectionMinMaxValuesList = sections;
             report = Rtf(lines);

@@ -50,16 +50,20 @@ namespace Tests.Static
         }
 
         /// <summary>
-        /// Both panes end on the ridge, whose nodes they share.
+        /// Both panes end on the ridge, whose nodes they share; the roof stands on its outer
+        /// horizontal edges, the eaves (pinned supports), not on the ridge that the panes share.
         /// </summary>
         [Fact]
-        public void TwoPanesShareTheirRidge()
+        public void TwoPanesShareTheirRidgeAndStandOnTheirEaves()
         {
             var roof = new TwoPanesModel { Length = 4000, H1 = 2000, B1 = 2000, H2 = 2000, B2 = 2000 };
             var framework = Build(roof).Framework;
 
             Assert.Equal(2, framework.Panels.Count);
             Assert.Equal(6, framework.Nodes.Count);
+            Assert.Equal(4, framework.Supports.Count);
+            Assert.All(framework.Supports, s => Assert.Equal(0, s.Node.PositionY, 3));
+            Assert.All(framework.Supports, s => Assert.Equal(StaticSupportDisplayType.SSDT_PINNED, s.Type));
         }
 
         /// <summary>
@@ -73,9 +77,10 @@ namespace Tests.Static
             roof.SupportFixation.Panel1InternalSupports.Add(new StaticInternalSupportFixation(BeamLoadSupportType.BLST_PINNED, 1000, 1));
             var framework = Build(roof).Framework;
 
-            Assert.Equal(3, framework.Supports.Count);
-            Assert.All(framework.Supports, s => Assert.Equal(2400, s.Node.PositionY, 3));
-            Assert.All(framework.Supports, s => Assert.Equal(StaticSupportDisplayType.SSDT_PINNED, s.Type));
+            var row = framework.Supports.OfType<Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D.StaticViewSupportFixation>().ToList();
+            Assert.Equal(3, row.Count);
+            Assert.All(row, s => Assert.Equal(2400, s.Node.PositionY, 3));
+            Assert.All(row, s => Assert.Equal(StaticSupportDisplayType.SSDT_PINNED, s.Type));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Kernel.StaticConstruction.FrameworkHelper;
@@ -73,12 +74,79 @@ namespace Tests.Static
             }
         }
 
+        private static void Wait(StaticConstructionMainController main)
+        {
+            // The step forms are built in the background, on the window's thread.
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (main.IsDuringFormInitialization() && DateTime.Now < end)
+                Application.DoEvents();
+        }
+
+        /// <summary>
+        /// A new static construction from the main window's permanent data, through its wizard as
+        /// a user steps it: the window that the shape step offers first stands on its sill and
+        /// lintel, pinned at its four corners; calculated, the corners carry the window's dead load
+        /// (200 N/m2 over its area), a quarter each, and the report gives the section each kind of
+        /// member needs, which the resources step shows; the validation step checks the chosen
+        /// profiles against it and refuses the kinds that have none (length articles are the
+        /// kernel's records, which the program makes none of), so the report step is not reached.
+        /// </summary>
+        [Fact]
+        public void ANewConstructionIsCalculatedAndItsResourcesAndValidationShowTheResults()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                window.Show();
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
+                Tests.Ccs.MainWindow.Click(window, "MI_NewPermanentData");
+                var construction = (HN_StaticConstruction)Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager").CurrentEditedObject;
+                StaticConstructionMainController main = Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory").MainController;
+                var model = (StaticConstruction)typeof(StaticConstructionMainController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                Wait(main);
+                main.NextStep();
+                main.NextStep();
+                // The geometry step: a window of 1000 x 2000.
+                var dimensions = ((Control)main.StaticConstructionGeometryController.GetActiveForm()).Controls.Cast<Control>()
+                    .SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<TextBox>().ToList();
+                dimensions[0].Text = "1000";
+                dimensions[1].Text = "2000";
+                for (int i = 0; i < 3; i++)
+                    main.NextStep();
+                var calculation = (StaticCalculationCalculationForm)main.GetActiveWizardStepForm();
+                Field<Button>(calculation, "btnCalculate").PerformClick();
+
+                var shape = (WindowModel)model.ShapeModel;
+                Assert.True(model.CalculationSuccess, model.CalculationResults);
+                Assert.Equal(4, model.Framework.Supports.Count);
+                var vertical = System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+                double deadLoad = 200 * shape.Length / 1000.0 * shape.Height / 1000.0;
+                Assert.Equal(4, vertical.Count);
+                Assert.All(vertical, r => Assert.Equal(deadLoad / 4, r, 0));
+
+                main.NextStep();
+                var resources = (StaticCalculationResourcesForm)main.GetActiveWizardStepForm();
+                var rows = Field<ListView>(resources, "_profiles").Items.Cast<ListViewItem>().ToList();
+                Assert.Equal(model.SectionMinMaxValuesList.Count, rows.Count);
+                Assert.Contains(rows, r => r.Text == "Mullion" && r.SubItems[1].Text == "(needed)");
+                Assert.All(model.SectionMinMaxValuesList, needed => Assert.Contains(
+                    ((StaticSectionMinMaxValuesTypes)needed.GetID()) + ": Ix " + needed.GetMaxIX().ToString("F2", System.Globalization.CultureInfo.InvariantCulture), model.CalculationResults));
+
+                main.NextStep();
+                var validation = (StaticCalculationValidationForm)main.GetActiveWizardStepForm();
+                Field<Control>(validation, "_result").Parent.Controls.OfType<Button>().Single().PerformClick();
+                Assert.False(model.ValidationSuccess);
+                Assert.Contains("Mullion: no profile", Field<RichTextBox>(validation, "_result").Text);
+                main.NextStep();
+                Assert.Same(validation, main.GetActiveWizardStepForm());
+                main.CloseApplication();
+            }
+        }
+
         /// <summary>
         /// A new static construction from the main window's permanent data (the manager's New):
         /// its wizard opens on the window shape that the shape step offers first; a one-pane roof
         /// of pitch 0 is refused by the geometry step, an empty wind safety factor by the
-        /// parameters step, and an emptied building height by the wind module; its calculation step
-        /// hands it to the calculation, which says why it cannot stand.
+        /// parameters step, and an emptied building height by the wind module.
         /// </summary>
         [Fact]
         public void ANewConstructionsWizardRefusesAnAngle0AnEmptySafetyFactorAndAnEmptyHeight()
@@ -132,15 +200,6 @@ namespace Tests.Static
                 Field<Button>(parameters, "btnWindConfigure").PerformClick();
                 answer.Dispose();
                 Assert.Contains("__Field should not be empty.", messages);
-
-                // The calculation step hands the construction to the calculation, which says why
-                // it cannot stand: the new construction has no supports yet.
-                Field<TextBox>(parameters, "tbFactWind").Text = "1.5";
-                main.StepChange(StaticConstructionWizardStep.Calculation);
-                var calculation = (StaticCalculationCalculationForm)main.GetActiveWizardStepForm();
-                typeof(StaticCalculationCalculationForm).GetMethod("btnCalculate_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(calculation, new object[] { null, null });
-                Assert.False(model.CalculationSuccess);
-                Assert.Contains("No supports", model.CalculationResults);
                 factory.CloseApplication();
             }
         }

@@ -61,8 +61,9 @@ namespace Presentation.StaticConstruction.Dialog
     }
 
     /// <summary>
-    /// The profiles chosen for each kind of member (rafters, mullions, facade and roof transoms,
-    /// purlins), as the construction's static resources hold them.
+    /// The section each kind of member needs, as the calculation gave it (the least inertias and
+    /// section moduli), and the profiles chosen for each kind of member (rafters, mullions, facade
+    /// and roof transoms, purlins), as the construction's static resources hold them.
     /// </summary>
     public class StaticCalculationResourcesForm : StaticCalculationStepForm
     {
@@ -83,6 +84,8 @@ namespace Presentation.StaticConstruction.Dialog
             _profiles.Columns.Add("Profile", 160);
             _profiles.Columns.Add("Ix", 80);
             _profiles.Columns.Add("Iy", 80);
+            _profiles.Columns.Add("Wx", 80);
+            _profiles.Columns.Add("Wy", 80);
             _profiles.SelectedIndexChanged += (s, e) =>
             {
                 if (_profiles.SelectedItems.Count == 1)
@@ -95,6 +98,9 @@ namespace Presentation.StaticConstruction.Dialog
         {
             StaticResources resources = model.GetStaticResource();
             _profiles.Items.Clear();
+            foreach (StaticSectionMinMaxValues needed in model.SectionMinMaxValuesList ?? new List<StaticSectionMinMaxValues>())
+                _profiles.Items.Add(new ListViewItem(new[] { ((StaticSectionMinMaxValuesTypes)needed.GetID()).ToString(), "(needed)", needed.GetMaxIX().ToString("F2"),
+                    needed.GetMaxIY().ToString("F2"), needed.GetMaxWX().ToString("F2"), needed.GetMaxWY().ToString("F2") }));
             if (resources == null)
                 return;
             Add("Rafters", resources.GetRafters());
@@ -107,7 +113,7 @@ namespace Presentation.StaticConstruction.Dialog
         private void Add(string member, List<StaticResourcesProfileData> profiles)
         {
             foreach (StaticResourcesProfileData profile in profiles)
-                _profiles.Items.Add(new ListViewItem(new[] { member, profile.GetDestignation(), profile.GetIx().ToString(), profile.GetIy().ToString() }));
+                _profiles.Items.Add(new ListViewItem(new[] { member, profile.GetDestignation(), profile.GetIx().ToString(), profile.GetIy().ToString(), profile.GetWx().ToString(), profile.GetWy().ToString() }));
         }
 
         public override void UpdateToModel(Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.StaticConstruction model)
