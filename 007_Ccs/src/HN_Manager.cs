@@ -195,7 +195,7 @@ public unsafe partial class HN_Manager : IDisposable
     /// <summary>
     /// Loads the records and the groups of the current kind from the kernel and fills the tree. The
     /// kind's root group ("ZENVORIA/" and the kind's main group name), user group ("K/" and the
-    /// name) and recycle bin ("BIN/" and the name) are made, as the kind's first ones, when the
+    /// name) and recycle bin ("K/BIN/" and the name) are made, as the kind's first ones, when the
     /// kernel holds none. The object being edited stays the one its form shows.
     /// </summary>
     private void LoadCurrentDataType()
@@ -225,7 +225,7 @@ public unsafe partial class HN_Manager : IDisposable
             string description = HN_PermanentDataListItem.PermanentDataItemList.MainGroupDefaultDescription(m_eDataType);
             m_pUserGroup = MainGroup("K/" + name, description, null);
             m_pRootGroup = MainGroup("ZENVORIA/" + name, description, m_pUserGroup);
-            m_pRecycleBinGroup = MainGroup("BIN/" + name, "Recycle bin", null);
+            m_pRecycleBinGroup = MainGroup("K/BIN/" + name, "Recycle bin", null);
             m_pDataNotInAnyGroup = new HN_Group("", "Not in any group", "", this);
         }
         FillTreeViewAll();

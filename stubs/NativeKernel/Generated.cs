@@ -2315,9 +2315,7 @@ internal unsafe partial class Module1 {
   internal static void PieceArticleSetType(global::HP_Article* a0, byte a1) { }
   internal static void PopulatePaletteListOfLengthArticle<T0>(T0 a0, global::H_DbId* a1) { }
   internal static void PopulateWithFabricatorDescription<T0>(T0 a0, global::CCS_pt_type a1, bool a2) { }
-  internal static void PopulateWithFabricatorPrefixForPermanentData<T0>(T0 a0, bool a1) { }
   internal static void PopulateWithPartnerPrefixForLayer<T0>(T0 a0) { }
-  internal static void PopulateWithPartnerPrefixForPermanentData<T0>(T0 a0, global::CCS_pt_type a1) { }
   internal static void PopulateWithUserPrefix<T0>(T0 a0) { }
   internal static void ReleaseAcuBuffer(void* a0) { }
   internal static void ReleaseBase(void* a0) { }

@@ -49,6 +49,15 @@ internal static unsafe class PermanentDataStore
         }
     }
 
+    // The libraries (fabricators) that the stored codes name, each once in the order first saved:
+    // the part of a code before its '/' (the system's "ZENVORIA" and the user's "K" of the
+    // manager's main groups, a record coded "K/..."); of the records of one kind, or of all.
+    internal static List<string> Libraries(CCS_pt_type? type = null)
+    {
+        lock (records)
+            return records.Where(r => (type == null || r.Type == type) && r.Code.IndexOf('/') > 0).Select(r => r.Code.Substring(0, r.Code.IndexOf('/'))).Distinct().ToList();
+    }
+
     internal static bool Delete(CCS_pt_type type, string code)
     {
         lock (records) return records.RemoveAll(r => r.Type == type && r.Code == code) > 0;
@@ -98,6 +107,17 @@ internal unsafe partial class Module1
     internal static string GetPermanentDataCode(CCS_pt_type type, long parent, int index) { return PermanentDataStore.OfType(type, parent)[index].Code; }
     internal static string GetPermanentDataDescription(CCS_pt_type type, long parent, int index) { return PermanentDataStore.OfType(type, parent)[index].Description; }
     internal static string GetPermanentDataDescriptionByCode(CCS_pt_type type, string code) { return PermanentDataStore.Find(type, code)?.Description; }
+
+    // The fabricators are the libraries of the stored records (by position; the first is
+    // fabricator 0); a kind's partner prefixes are the libraries of that kind's records.
+    internal static int GetFabricatorCount() { return PermanentDataStore.Libraries().Count; }
+    internal static sbyte* GetFabricatorPrefix(int index) { return (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(PermanentDataStore.Libraries()[index]); }
+    internal static void PopulateWithFabricatorPrefixForPermanentData(HN_SelectItemList list, bool onlyCustomerData) { AddLibraries(list, PermanentDataStore.Libraries()); }
+    internal static void PopulateWithPartnerPrefixForPermanentData(HN_SelectItemList list, CCS_pt_type type) { AddLibraries(list, PermanentDataStore.Libraries(type)); }
+    private static void AddLibraries(HN_SelectItemList list, List<string> libraries)
+    {
+        for (int i = 0; i < libraries.Count; i++) list.Add(new HN_SelectItem(i, libraries[i]));
+    }
 
     // The kernel's index of the records of a kind, with their ids and texts.
     internal static int DbIndex_Count(CCS_pt_type type) { return GetPermanentDataCount(type, 0); }

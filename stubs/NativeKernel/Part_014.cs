@@ -234,13 +234,6 @@ internal unsafe partial class Module1
 
 internal unsafe partial class Module1
 {
-    // The fabricators of the database ids are the kernel's permanent data; the stand-in holds none.
-    internal static int GetFabricatorCount() => 0;
-    internal static sbyte* GetFabricatorPrefix(int index) => (sbyte*)NativeHeap.Block(8);
-}
-
-internal unsafe partial class Module1
-{
     // A glass's extra information (noise reduction, fire resistance, safety class and whether
     // each applies) is kept by the kernel; the stand-in's records hold none.
     internal static sbyte* GetGlassExtraInfoNoiseReduction(H_GlassExtraInfo* info) => (sbyte*)NativeHeap.Block(8);

@@ -34,6 +34,25 @@ namespace Tests.Ccs
 
         private static object Invoke(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Any).Invoke(owner, args); }
 
+        // Runs a job that shows a modal window of type W: the window, once shown, is handed to
+        // look (which may answer it) and then closed.
+        private static void OnModal<W>(System.Action job, System.Action<W> look) where W : Form
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    W window = Application.OpenForms.OfType<W>().FirstOrDefault(f => f.Visible);
+                    if (window == null) return;
+                    timer.Stop();
+                    look(window);
+                    if (window.Visible) window.Close();
+                };
+                timer.Start();
+                job();
+            }
+        }
+
         // A kind chosen lists its records, and no other kind's; F5 reads the same kind again from
         // the kernel, with what was stored meanwhile, and New still makes that kind.
         [Fact]
@@ -68,6 +87,28 @@ namespace Tests.Ccs
                 Assert.IsType<HN_Address>(New(main));
                 MainWindow.Click(main, "MI_ThermalStandaloneGlassTables");
                 Assert.Equal(CCS_pt_type.CCS_GLASS_TABLE, manager.DataTypeObjectComboIndex);
+            }
+        }
+
+        // The article-integrity window (MI_CheckPermanentData) opens over the libraries that the
+        // stored records name (a kind's groups name the system's and the user's) and offers them
+        // as the supplier's and the palette's prefixes, the first one chosen.
+        [Fact]
+        public void ArticleIntegrityWindowOffersTheLibraries()
+        {
+            using (var main = MainWindow.Open())
+            {
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                var offered = new List<object>();
+                OnModal<global::Ccs.Dlg_WF_CheckArticleIntegrity>(() => MainWindow.Call(main, "MI_CheckPermanentData_DoClick"), window =>
+                {
+                    var supplier = Field<ComboBox>(window, "cob_SupChoose");
+                    offered.AddRange(supplier.Items.Cast<object>());
+                    offered.Add(supplier.SelectedIndex);
+                });
+                Assert.Contains("K", offered);
+                Assert.Contains("ZENVORIA", offered);
+                Assert.Equal(0, offered.Last());
             }
         }
 
