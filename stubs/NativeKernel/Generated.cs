@@ -1810,11 +1810,8 @@ internal unsafe partial class Module1 {
   internal static global::PtLockSpec* Create__Pf_PtLockSpec__S_8() { return (global::PtLockSpec*)NativeHeap.Block(sizeof(global::PtLockSpec)); }
   internal static global::H_Construction* Current_Job_Item() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
   internal static void DaSetText(global::std.da* a0, string a1) { }
-  internal static global::System.IntPtr DbId_AsText(global::DbId* a0, sbyte* a1) { return default; }
-  internal static bool DbId_OpenPicker(global::DbId* a0, global::CCS_pt_type a1, global::DbId* a2, sbyte** a3) { return default; }
   internal static bool DbId_OpenPickerPieceArticleAllowedWithChoice(global::DbId* a0) { return default; }
   internal static bool DbId_PickerWithFilter(global::DbId* a0, int a1, sbyte* a2, bool a3, sbyte** a4) { return default; }
-  internal static void DbId_SetText(global::DbId* a0, sbyte* a1) { }
   internal static void DeleteAutoSaveJob(void* a0, string a1) { }
   internal static void DeleteCalculationItem(global::H_ConstructionCalculation* a0, global::H_CalculationItem* a1) { }
   internal static void DeleteConstructionCommand(global::H_Construction* a0, global::H_ConstructionCommand* a1) { }
@@ -2206,16 +2203,9 @@ internal unsafe partial class Module1 {
   internal static void H_VariableList_AppendFailed(global::gv* a0, sbyte* a1) { }
   internal static global::H_Value* H_VariableList_FindVariable(global::gv* a0, sbyte* a1, global::H_Error* a2, bool a3, bool a4) { return (global::H_Value*)NativeHeap.Block(sizeof(global::H_Value)); }
   internal static void H_Variable_SetCurrentType(global::H_VariableFixedGlazingExpression* a0, sbyte a1) { }
-  internal static global::H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int a0) { return (global::H_WinFormPickerParameters*)NativeHeap.Block(sizeof(global::H_WinFormPickerParameters)); }
-  internal static bool H_WinFormPickerParameters_GetAllowCreation(global::H_WinFormPickerParameters* a0) { return default; }
   internal static string H_WinFormPickerParameters_GetSelectionQuery(global::H_WinFormPickerParameters* a0) { return default; }
-  internal static bool H_WinFormPickerParameters_GetShowDualColor(global::H_WinFormPickerParameters* a0) { return default; }
-  internal static global::CCS_pt_type H_WinFormPickerParameters_GetType(global::H_WinFormPickerParameters* a0) { return default; }
   internal static bool H_WinFormPickerParameters_IsFlat(global::H_WinFormPickerParameters* a0) { return default; }
-  internal static void H_WinFormPickerParameters_SetAllowCreation(global::H_WinFormPickerParameters* a0, bool a1) { }
-  internal static void H_WinFormPickerParameters_SetSelectedCode(global::H_WinFormPickerParameters* a0, string a1) { }
   internal static void H_WinFormPickerParameters_SetSelectedInternalCode(global::H_WinFormPickerParameters* a0, string a1) { }
-  internal static void H_WinFormPickerParameters_SetShowDualColor(global::H_WinFormPickerParameters* a0, bool a1) { }
   internal static void HandleAngleDistanceKey(global::AngleDistancePluginNative* a0, int a1) { }
   internal static void HandleDiameterDistanceKey(global::DiameterDistancePluginNative* a0, int a1) { }
   internal static bool HasOwnCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
@@ -2298,14 +2288,12 @@ internal unsafe partial class Module1 {
   internal static global::std.pz* OwnerTreeControlsCaches_Get(global::std.pw* a0, global::PermanentData* a1, global::std.da* a2) { return (global::std.pz*)NativeHeap.Block(sizeof(global::std.pz)); }
   internal static int PartnerType(string a0) { return default; }
   internal static void PermanentData_ClearGlobalSet() { }
-  internal static string PickAddress<T0>(T0 a0, string a1, string a2) { return default; }
   internal static global::H_DbId* PickArticleDbId(global::CCS_pt_type a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static void PickArticleFromDb(global::H_VariableArticleExpression* a0) { }
   internal static string PickConstructionCode(string a0) { return default; }
   internal static int PickConstructionGlassFromDb(global::H_ConstructionDefinitionPane* a0) { return default; }
   internal static void PickDbTypIdFromDb(global::H_VariableDbTypIdExpression* a0) { }
   internal static string PickLengthArticle<T0>(T0 a0, string a1) { return default; }
-  internal static string PickPalette<T0>(T0 a0, string a1) { return default; }
   internal static string PickPieceArticle<T0>(T0 a0, string a1, bool a2) { return default; }
   internal static string PickSurfaceFinish<T0>(T0 a0, string a1, string a2) { return default; }
   internal static void PickSurfaceFinishFromDb(global::H_VariableDbTypIdExpression* a0) { }

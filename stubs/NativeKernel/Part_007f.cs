@@ -39,7 +39,6 @@ internal unsafe partial class Module1
     internal static void UpdatePermanentDataType(bool lengthArticles, bool pieceArticles, bool glassTables, bool silent) { }
     internal static int CCS3DGETIntoDB() { return 0; }
     internal static bool IsWateringSystemInventoried() { return false; }
-    internal static string OpenPermanentDataPicker(CCS_pt_type type) { return null; }
 
     // ---- batch export settings and drawing selection
     internal static string GetDxfConfigFilesPath(H_DxfConfig* config) { return null; }

@@ -205,3 +205,64 @@ internal unsafe partial class Module1
         if (target != null && source != null) NativeRecordValues.Set(target, "texts", new Dictionary<int, string>(LanguageTexts(source)));
     }
 }
+
+// The kernel's pickers of stored data: the parameters keep the kind they list, whether a new one
+// may be made there and dual colours shown, and the code chosen; the picker is the program's own
+// window (the surface finishes' for surface finishes) over the store's records of the kind. The
+// pickers of an id, a kind, an address and a palette go through it.
+internal unsafe partial class Module1
+{
+    internal static H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int type)
+    {
+        var parameters = (H_WinFormPickerParameters*)NativeHeap.Block(sizeof(H_WinFormPickerParameters));
+        NativeRecordValues.Set(parameters, "type", (CCS_pt_type)type);
+        return parameters;
+    }
+
+    internal static CCS_pt_type H_WinFormPickerParameters_GetType(H_WinFormPickerParameters* parameters) { return NativeRecordValues.Get<CCS_pt_type>(parameters, "type"); }
+    internal static bool H_WinFormPickerParameters_GetAllowCreation(H_WinFormPickerParameters* parameters) { return NativeRecordValues.Get<bool>(parameters, "allowCreation"); }
+    internal static void H_WinFormPickerParameters_SetAllowCreation(H_WinFormPickerParameters* parameters, bool allow) { NativeRecordValues.Set(parameters, "allowCreation", allow); }
+    internal static bool H_WinFormPickerParameters_GetShowDualColor(H_WinFormPickerParameters* parameters) { return NativeRecordValues.Get<bool>(parameters, "showDualColor"); }
+    internal static void H_WinFormPickerParameters_SetShowDualColor(H_WinFormPickerParameters* parameters, bool show) { NativeRecordValues.Set(parameters, "showDualColor", show); }
+    internal static void H_WinFormPickerParameters_SetSelectedCode(H_WinFormPickerParameters* parameters, string code) { NativeRecordValues.Set(parameters, "code", code); }
+
+    internal static sbyte* H_WinFormPickerParameters_GetSelectedCode(H_WinFormPickerParameters* parameters)
+    {
+        string code = NativeRecordValues.Get<string>(parameters, "code");
+        return code == null ? null : (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(code);
+    }
+
+    /// <summary>Shows the picker of the parameters' kind; true when a record was chosen (its code then kept on the parameters).</summary>
+    internal static bool H_WinFormPickerParameters_Picker(H_WinFormPickerParameters* parameters)
+    {
+        using (System.Windows.Forms.Form picker = H_WinFormPickerParameters_GetType(parameters) == CCS_pt_type.SurfaceFinish
+            ? (System.Windows.Forms.Form)new Ccs.Dlg_WF_PickerSelectionSurfaceFinish(parameters) : new Ccs.Dlg_WF_PickerSelection(parameters))
+            return picker.ShowDialog() == System.Windows.Forms.DialogResult.OK && NativeRecordValues.Get<string>(parameters, "code") != null;
+    }
+
+    // The code chosen in the picker of the kind; null when none was.
+    private static string Pick(CCS_pt_type type)
+    {
+        H_WinFormPickerParameters* parameters = H_WinFormPickerParameters_Create((int)type);
+        return H_WinFormPickerParameters_Picker(parameters) ? NativeRecordValues.Get<string>(parameters, "code") : null;
+    }
+
+    internal static string OpenPermanentDataPicker(CCS_pt_type type) { return Pick(type); }
+    internal static string PickAddress(HN_Manager manager, string prefix, string code) { return Pick(CCS_pt_type.PT_ADRESS); }
+    internal static string PickPalette(HN_Manager manager, string code) { return Pick(CCS_pt_type.pt_Palette); }
+
+    // A database id keeps its text (the parts joined by '/'); its picker sets it to the code chosen.
+    internal static void DbId_SetText(DbId* id, sbyte* text) { NativeRecordValues.Set(id, "text", text == null ? "" : new string(text)); }
+    internal static IntPtr DbId_AsText(DbId* id, sbyte* separator)
+    {
+        string text = NativeRecordValues.Get<string>(id, "text") ?? "";
+        return System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(separator == null ? text : text.Replace("/", new string(separator)));
+    }
+
+    internal static bool DbId_OpenPicker(DbId* id, CCS_pt_type type, DbId* group, sbyte** reason)
+    {
+        string code = Pick(type);
+        if (code != null) NativeRecordValues.Set(id, "text", code);
+        return code != null;
+    }
+}

@@ -95,13 +95,6 @@ internal unsafe partial class Module1
     internal static sbyte* HM_LanguageText_getRTFText(HM_LanguageText* a0, int a1) { return null; }
 }
 
-// The stand-in has no stored data to pick from: its picker is never confirmed.
-internal unsafe partial class Module1
-{
-    internal static bool H_WinFormPickerParameters_Picker(H_WinFormPickerParameters* a0) { return false; }
-    internal static sbyte* H_WinFormPickerParameters_GetSelectedCode(H_WinFormPickerParameters* a0) { return null; }
-}
-
 // The form texts (report forms) of the kernel, kept by code for the session: a form text that the
 // program opens is made on its first opening with the code, description and kind (WYSIWYG or
 // text) that the program gives it; its language text holds the WYSIWYG data (document, structure,

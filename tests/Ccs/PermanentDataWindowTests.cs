@@ -34,16 +34,17 @@ namespace Tests.Ccs
 
         private static object Invoke(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Any).Invoke(owner, args); }
 
-        // Runs a job that shows a modal window of type W: the window, once shown, is handed to
-        // look (which may answer it) and then closed.
+        // Runs a job that shows a modal window of type W: the window, once shown (a tick after it
+        // is seen), is handed to look (which may answer it) and then closed.
         private static void OnModal<W>(System.Action job, System.Action<W> look) where W : Form
         {
             using (var timer = new Timer { Interval = 100 })
             {
+                W seen = null;
                 timer.Tick += (s, e) =>
                 {
                     W window = Application.OpenForms.OfType<W>().FirstOrDefault(f => f.Visible);
-                    if (window == null) return;
+                    if (window == null || window != seen) { seen = window; return; }
                     timer.Stop();
                     look(window);
                     if (window.Visible) window.Close();
@@ -168,6 +169,33 @@ namespace Tests.Ccs
             }
         }
     
+        // A layer added to a new composite (MI_NewGlassComposite) is picked in the kernel's picker
+        // of glass tables: it lists the stored glass tables, and the one chosen is the layer's panel.
+        [Fact]
+        public void PickerListsTheRecordsOfItsKindAndReturnsTheChoice()
+        {
+            using (var main = MainWindow.Open())
+            {
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                HN_EditedObject pane = New(main, "MI_NewGlassTable");
+                var composite = (HN_GlassTable)New(main, "MI_NewGlassComposite");
+                var table = ((Control)composite.LocalForm).Controls.OfType<HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable>().First();
+                var listed = new List<HN_EditedObject>();
+                OnModal<global::Ccs.Dlg_WF_PickerSelection>(() => Invoke(table, "addLayer_Click", null, System.EventArgs.Empty), picker =>
+                {
+                    var grid = Field<DataGridView>(picker, "PickerGridView");
+                    var rows = grid.Rows.Cast<DataGridViewRow>().ToList();
+                    listed.AddRange(rows.Select(r => (HN_EditedObject)r.Cells[0].Value));
+                    grid.CurrentCell = rows.First(r => ((HN_EditedObject)r.Cells[0].Value).Code == pane.Code).Cells[4];
+                    Field<Button>(picker, "BT_Ok").PerformClick();
+                });
+                Assert.Contains(listed, o => o.Code == pane.Code);
+                Assert.All(listed, o => Assert.Equal(CCS_pt_type.CCS_GLASS_TABLE, o.TypeObject));
+                var layers = Field<System.ComponentModel.BindingList<HDialogsDataModels.BRANEREN_GlassTableModel_Component>>(table, "componentBindingList");
+                Assert.Equal(pane.Code, layers.Single().PanelId.Code);
+            }
+        }
+
         // A hatch's description typed in its editor is kept with its record: the hatch read again
         // from the kernel shows it. The editor refuses an empty code.
         [Fact]

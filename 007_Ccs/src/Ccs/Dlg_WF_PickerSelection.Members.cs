@@ -133,6 +133,7 @@ namespace Ccs
 		private void RefreshDataObject(DataRow row, HN_EditedObject data)
 		{
 			row["Col_Object"] = data;
+			row["Col_Image"] = m_pManager.IconList16x16[data.GetImageIndexWithLockCheck()];
 			row["Col_Code"] = data.Code;
 			row["Col_Description"] = data.Description;
 			row["Col_TypeObject"] = (int)data.TypeObject;

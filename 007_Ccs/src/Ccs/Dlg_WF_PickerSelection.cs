@@ -1113,6 +1113,21 @@ namespace Ccs
             columnHeaderStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.PickerGridView.ColumnHeadersDefaultCellStyle = columnHeaderStyle;
             this.PickerGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.PickerGridView.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colObjectDataGridViewTextBoxColumn,
+            this.colImageDataGridViewTextBoxColumn,
+            this.colTypeObjectDataGridViewTextBoxColumn,
+            this.Col_Select,
+            this.colCodeDataGridViewTextBoxColumn,
+            this.colDescriptionDataGridViewTextBoxColumn,
+            this.Col_Supplier,
+            this.Col_TypeArticle,
+            this.colColorDataGridViewTextBoxColumn,
+            this.Col_Wx,
+            this.Col_Wy,
+            this.Col_Ix,
+            this.Col_Iy,
+            this.Col_Price});
             this.PickerGridView.DataMember = "TableList";
             this.PickerGridView.DataSource = this.DataSetList;
             dataCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
