@@ -3833,7 +3833,6 @@ internal static unsafe partial class NativeMethods {
   internal static global::SelectionValue* ConstructSelectionValue(global::SelectionValue* a0) { return (global::SelectionValue*)NativeHeap.Block(sizeof(global::SelectionValue)); }
   internal static global::H_Statics3DViewGenerator* ConstructStatics3DViewGenerator(global::H_Statics3DViewGenerator* a0) { return (global::H_Statics3DViewGenerator*)NativeHeap.Block(sizeof(global::H_Statics3DViewGenerator)); }
   internal static void CopyDbId(global::DbIdHandle* a0, void* a1) { }
-  internal static void CopyMaterialItem(global::H_MaterialItem* a0, global::H_MaterialItem* a1) { }
   internal static global::PrivateImplementation* CreateContext(void* a0) { return (global::PrivateImplementation*)NativeHeap.Block(sizeof(global::PrivateImplementation)); }
   internal static global::H_Image* CreateImageFromFile(string a0) { return (global::H_Image*)NativeHeap.Block(sizeof(global::H_Image)); }
   internal static void Delete(void* a0, ulong a1) { }

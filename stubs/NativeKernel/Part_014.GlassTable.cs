@@ -1,9 +1,9 @@
 // Stand-in for the native kernel's glass-table records that 014_HDialogsDataModels' models read and
 // write: the solar factor / Uw and thermal records with their values as plain fields, the choice-code
 // texts, the application context's U-value settings and material lists, the panel build-up (compounds
-// of layers), the price column list of the palette prices, the choice lists, and the copied drawing
-// data's containers of the clipboard. The kernel itself is not rebuilt: the lists start empty and the
-// settings at their zero values.
+// of layers, as written), the price column list of the palette prices, the choice lists, and the copied
+// drawing data's containers of the clipboard. The kernel itself is not rebuilt: the lists start empty
+// and the settings at their zero values.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -116,13 +116,45 @@ internal static unsafe partial class NativeApi
     internal static sbyte* GetMaterialName(H_MaterialItem* material) => (sbyte*)material;
     internal static sbyte* GetMaterialIdText(H_MaterialItem* material) => (sbyte*)material + 32;
 
-    /// <summary>A glass table's build-up: the stand-in's tables hold an empty one.</summary>
+    /// <summary>
+    /// A glass table's build-up, kept with the table as the program writes it: its compounds, each a list
+    /// of layers (a material item with its thickness). A layer read is the reader's copy (its material
+    /// model frees it).
+    /// </summary>
     internal static H_PanelCompounds* GetPanelCompounds(HM_GlassTable* glassTable) => (H_PanelCompounds*)glassTable;
-    internal static uint GetCompoundCount(H_PanelCompounds* compounds) => 0;
-    internal static void* GetCompound(H_PanelCompounds* compounds, uint index) => null;
-    internal static uint GetCompoundComponentCount(void* compound) => 0;
-    internal static H_MaterialItem* GetCompoundComponent(void* compound, uint index) => null;
-    internal static double GetComponentThickness(H_MaterialItem* component) => 0;
+    private static List<IntPtr> Parts(void* owner)
+    {
+        var parts = NativeRecordValues.Get<List<IntPtr>>(owner, "buildUp");
+        if (parts == null) NativeRecordValues.Set(owner, "buildUp", parts = new List<IntPtr>());
+        return parts;
+    }
+    internal static uint GetCompoundCount(H_PanelCompounds* compounds) => (uint)Parts(compounds).Count;
+    internal static void* GetCompound(H_PanelCompounds* compounds, uint index) => (void*)Parts(compounds)[(int)index];
+    internal static uint GetCompoundComponentCount(void* compound) => (uint)Parts(compound).Count;
+    internal static H_MaterialItem* GetCompoundComponent(void* compound, uint index)
+    {
+        var layer = (H_MaterialItem*)Parts(compound)[(int)index];
+        var copy = (H_MaterialItem*)NativeHeap.Block(sizeof(H_MaterialItem));
+        NativeMethods.CopyMaterialItem(copy, layer);
+        NativeRecordValues.Set(copy, "thickness", GetComponentThickness(layer));
+        return copy;
+    }
+    internal static double GetComponentThickness(H_MaterialItem* component) => NativeRecordValues.Get<double>(component, "thickness");
+    internal static void ClearCompounds(H_PanelCompounds* compounds) => Parts(compounds).Clear();
+    internal static void* AddCompound(H_PanelCompounds* compounds)
+    {
+        void* compound = NativeHeap.Block(8);
+        Parts(compounds).Add((IntPtr)compound);
+        return compound;
+    }
+    /// <summary>A new layer of the compound, of that thickness; the caller writes its material into it.</summary>
+    internal static H_MaterialItem* AddCompoundComponent(void* compound, double thickness)
+    {
+        var component = (H_MaterialItem*)NativeHeap.Block(sizeof(H_MaterialItem));
+        NativeRecordValues.Set(component, "thickness", thickness);
+        Parts(compound).Add((IntPtr)component);
+        return component;
+    }
     internal static byte GetFixedGlazingArticle(HM_GlassTable* glassTable) => ((byte*)glassTable)[0];
 
     /// <summary>A glass table's thermal record, kept with the table (a new one where there is no table).</summary>
@@ -241,4 +273,13 @@ internal static unsafe partial class NativeApi
 
     /// <summary>Replaces a choice list's entries (value, description).</summary>
     internal static void SetChoiceList(string choiceCode, List<KeyValuePair<string, string>> entries) => choiceLists[choiceCode] = entries;
+}
+
+internal static unsafe partial class NativeMethods
+{
+    /// <summary>A material item's name and id copied into another.</summary>
+    internal static void CopyMaterialItem(H_MaterialItem* target, H_MaterialItem* source)
+    {
+        if (target != null && source != null) Buffer.MemoryCopy(source, target, sizeof(H_MaterialItem), sizeof(H_MaterialItem));
+    }
 }

@@ -114,8 +114,8 @@ namespace Tests.Ccs
         }
 
         // A material typed in its form (placed in the window) and saved is offered to the layers of
-        // a new glass table: two layers of it, and the table is saved and listed. The form refuses a
-        // density that is no number and a layer without material.
+        // a new glass table: two layers of it, and the table is saved, listed and read again with
+        // them. The form refuses a density that is no number and a layer without material.
         [Fact]
         public void MaterialAndGlassTableWithTwoLayersAreSavedAndListed()
         {
@@ -166,6 +166,16 @@ namespace Tests.Ccs
 
                 MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
                 Assert.Contains(Nodes(manager), n => n.ItemData.Code == glass.Code && n.ItemData is HN_GlassTable && n.Text.Contains("Double float"));
+
+                // read again from the kernel and edited, the glass table has its two layers
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                Select(main, glass);
+                MainWindow.Call(main, "Edit_Click_DoClick");
+                Assert.NotSame(glass, manager.CurrentEditedObject);
+                table = ((Control)manager.CurrentEditedObject.LocalForm).Controls.OfType<HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable>().First();
+                var layers = Field<System.ComponentModel.BindingList<HDialogsDataModels.BRANEREN_GlassTableModel_Component>>(table, "componentBindingList");
+                Assert.Equal(new[] { material.Code, material.Code }, layers.Select(l => l.MaterialData.MaterialId));
             }
         }
     

@@ -51,6 +51,21 @@ namespace HDialogsDataModels
         }
 
         /// <summary>
+        /// Writes the build-up into the kernel's, as FromNative reads it: each compound with its layers
+        /// (thickness and material).
+        /// </summary>
+        public unsafe void ToNative(H_PanelCompounds* compounds)
+        {
+            NativeApi.ClearCompounds(compounds);
+            foreach (BRANEREN_GlassTableModel_Compound managedCompound in _compounds)
+            {
+                void* compound = NativeApi.AddCompound(compounds);
+                foreach (BRANEREN_GlassTableModel_Component component in managedCompound.Components)
+                    (component.MaterialData as HN_MaterialModel)?.ToNative(NativeApi.AddCompoundComponent(compound, component.Thickness));
+            }
+        }
+
+        /// <summary>
         /// The preview's cubes follow the layers: one cube a layer, laid side by side by thickness.
         /// </summary>
         unsafe void UpdateSceneByCompositions()
