@@ -108,6 +108,17 @@ internal static unsafe partial class NativeApi
     internal static int GetSpecialRightsFlag(void* context) => ((int*)context)[0];
     internal static void* GetUValueConfig(void* context) => (byte*)context + 8;
     internal static int GetUMethodCode(void* config) => *(int*)config;
+    // Whether the user may type U values, and the most that a glass's and a panel's may be: the
+    // [U_VALUE] category of Ccs.ini (USER_U_VALUE, MAX_U_GLASS, MAX_U_PANEL); without it, no user U
+    // values and no room above 0.
+    internal static bool GetUserUValueEnabled(void* config) => UValueSetting("USER_U_VALUE") != 0;
+    internal static double GetMaxUGlass(void* config) => UValueSetting("MAX_U_GLASS");
+    internal static double GetMaxUPanel(void* config) => UValueSetting("MAX_U_PANEL");
+    private static double UValueSetting(string key)
+    {
+        sbyte* value = ConfigurationFileStandIn.Get("U_VALUE", key);
+        return value != null && double.TryParse(new string(value), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number) ? number : 0;
+    }
     internal static E_UMethod ToUMethod(int code) => (E_UMethod)code;
 
     // The material lists of a kind: the stored materials (Part_007h).

@@ -31,6 +31,11 @@ namespace HDialogsDataModels
             this.HasSpecialRights = (NativeApi.GetSpecialRightsFlag(NativeApi.GetApplicationContext()) == 1);
 
             E_UMethod uMethod = NativeApi.ToUMethod(NativeApi.GetUMethodCode(NativeApi.GetUValueConfig(NativeApi.GetApplicationContext())));
+            // The U-value settings: whether the user may type U values, and their limits.
+            void* uValueConfig = NativeApi.GetUValueConfig(NativeApi.GetApplicationContext());
+            UValueConfig_UserUValueEnabled = NativeApi.GetUserUValueEnabled(uValueConfig);
+            UValueConfig_MaxUGlass = NativeApi.GetMaxUGlass(uValueConfig);
+            UValueConfig_MaxUPanel = NativeApi.GetMaxUPanel(uValueConfig);
 
             // True only for the two DIN 10077 methods; the trailing "|| false" leaves the result
             // unchanged.
