@@ -8,8 +8,9 @@ using Xunit;
 
 namespace Tests.Ccs
 {
-    // MI_DI_PLM_PieceArticleDescription: the PLM window, whose fabricator list the kernel's
-    // stand-in leaves empty, searches the PLM page (served here on loopback) with no fabricator.
+    // MI_DI_PLM_PieceArticleDescription: the PLM window, with the configured fabricator (number 0:
+    // the first of the kernel's libraries, none while it holds none), searches the PLM page
+    // (served here on loopback).
     public class PlmWindowTests
     {
         [Fact]
@@ -39,7 +40,7 @@ namespace Tests.Ccs
                 {
                     window.Show();
                     var fabricator = MainWindow.Get<ComboBox>(window, "m_cbFabricator");
-                    Assert.Null(fabricator.SelectedItem);
+                    Assert.Equal(fabricator.Items.Count > 0 ? fabricator.Items[0] : null, fabricator.SelectedItem);
                     MainWindow.Get<TextBox>(window, "m_txtSeries").Text = "";
 
                     MainWindow.Call(window, "m_btnSearch_Click", window, EventArgs.Empty);
