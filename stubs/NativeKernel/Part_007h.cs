@@ -49,6 +49,15 @@ internal static unsafe class PermanentDataStore
         }
     }
 
+    // The libraries (fabricators) that the stored codes name, each once in the order first saved:
+    // the part of a code before its '/' (the system's "ZENVORIA" and the user's "K" of the
+    // manager's main groups, a record coded "K/..."); of the records of one kind, or of all.
+    internal static List<string> Libraries(CCS_pt_type? type = null)
+    {
+        lock (records)
+            return records.Where(r => (type == null || r.Type == type) && r.Code.IndexOf('/') > 0).Select(r => r.Code.Substring(0, r.Code.IndexOf('/'))).Distinct().ToList();
+    }
+
     internal static bool Delete(CCS_pt_type type, string code)
     {
         lock (records) return records.RemoveAll(r => r.Type == type && r.Code == code) > 0;
@@ -98,6 +107,19 @@ internal unsafe partial class Module1
     internal static string GetPermanentDataCode(CCS_pt_type type, long parent, int index) { return PermanentDataStore.OfType(type, parent)[index].Code; }
     internal static string GetPermanentDataDescription(CCS_pt_type type, long parent, int index) { return PermanentDataStore.OfType(type, parent)[index].Description; }
     internal static string GetPermanentDataDescriptionByCode(CCS_pt_type type, string code) { return PermanentDataStore.Find(type, code)?.Description; }
+
+    // The fabricators are the libraries of the stored records (by position; the first is
+    // fabricator 0); the partner prefixes are the libraries too, a kind's those of its records.
+    internal static int GetFabricatorCount() { return PermanentDataStore.Libraries().Count; }
+    internal static sbyte* GetFabricatorPrefix(int index) { return (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(PermanentDataStore.Libraries()[index]); }
+    internal static int GetPartnerPrefixCount() { return PermanentDataStore.Libraries().Count; }
+    internal static string GetPartnerPrefix(int index) { return PermanentDataStore.Libraries()[index]; }
+    internal static void PopulateWithFabricatorPrefixForPermanentData(HN_SelectItemList list, bool onlyCustomerData) { AddLibraries(list, PermanentDataStore.Libraries()); }
+    internal static void PopulateWithPartnerPrefixForPermanentData(HN_SelectItemList list, CCS_pt_type type) { AddLibraries(list, PermanentDataStore.Libraries(type)); }
+    private static void AddLibraries(HN_SelectItemList list, List<string> libraries)
+    {
+        for (int i = 0; i < libraries.Count; i++) list.Add(new HN_SelectItem(i, libraries[i]));
+    }
 
     // The kernel's index of the records of a kind, with their ids and texts.
     internal static int DbIndex_Count(CCS_pt_type type) { return GetPermanentDataCount(type, 0); }
@@ -183,5 +205,66 @@ internal unsafe partial class Module1
     internal static void H_LanguageItemList_Copy(H_LanguageItemList* target, H_LanguageItemList* source)
     {
         if (target != null && source != null) NativeRecordValues.Set(target, "texts", new Dictionary<int, string>(LanguageTexts(source)));
+    }
+}
+
+// The kernel's pickers of stored data: the parameters keep the kind they list, whether a new one
+// may be made there and dual colours shown, and the code chosen; the picker is the program's own
+// window (the surface finishes' for surface finishes) over the store's records of the kind. The
+// pickers of an id, a kind, an address and a palette go through it.
+internal unsafe partial class Module1
+{
+    internal static H_WinFormPickerParameters* H_WinFormPickerParameters_Create(int type)
+    {
+        var parameters = (H_WinFormPickerParameters*)NativeHeap.Block(sizeof(H_WinFormPickerParameters));
+        NativeRecordValues.Set(parameters, "type", (CCS_pt_type)type);
+        return parameters;
+    }
+
+    internal static CCS_pt_type H_WinFormPickerParameters_GetType(H_WinFormPickerParameters* parameters) { return NativeRecordValues.Get<CCS_pt_type>(parameters, "type"); }
+    internal static bool H_WinFormPickerParameters_GetAllowCreation(H_WinFormPickerParameters* parameters) { return NativeRecordValues.Get<bool>(parameters, "allowCreation"); }
+    internal static void H_WinFormPickerParameters_SetAllowCreation(H_WinFormPickerParameters* parameters, bool allow) { NativeRecordValues.Set(parameters, "allowCreation", allow); }
+    internal static bool H_WinFormPickerParameters_GetShowDualColor(H_WinFormPickerParameters* parameters) { return NativeRecordValues.Get<bool>(parameters, "showDualColor"); }
+    internal static void H_WinFormPickerParameters_SetShowDualColor(H_WinFormPickerParameters* parameters, bool show) { NativeRecordValues.Set(parameters, "showDualColor", show); }
+    internal static void H_WinFormPickerParameters_SetSelectedCode(H_WinFormPickerParameters* parameters, string code) { NativeRecordValues.Set(parameters, "code", code); }
+
+    internal static sbyte* H_WinFormPickerParameters_GetSelectedCode(H_WinFormPickerParameters* parameters)
+    {
+        string code = NativeRecordValues.Get<string>(parameters, "code");
+        return code == null ? null : (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(code);
+    }
+
+    /// <summary>Shows the picker of the parameters' kind; true when a record was chosen (its code then kept on the parameters).</summary>
+    internal static bool H_WinFormPickerParameters_Picker(H_WinFormPickerParameters* parameters)
+    {
+        using (System.Windows.Forms.Form picker = H_WinFormPickerParameters_GetType(parameters) == CCS_pt_type.SurfaceFinish
+            ? (System.Windows.Forms.Form)new Ccs.Dlg_WF_PickerSelectionSurfaceFinish(parameters) : new Ccs.Dlg_WF_PickerSelection(parameters))
+            return picker.ShowDialog() == System.Windows.Forms.DialogResult.OK && NativeRecordValues.Get<string>(parameters, "code") != null;
+    }
+
+    // The code chosen in the picker of the kind; null when none was.
+    private static string Pick(CCS_pt_type type)
+    {
+        H_WinFormPickerParameters* parameters = H_WinFormPickerParameters_Create((int)type);
+        return H_WinFormPickerParameters_Picker(parameters) ? NativeRecordValues.Get<string>(parameters, "code") : null;
+    }
+
+    internal static string OpenPermanentDataPicker(CCS_pt_type type) { return Pick(type); }
+    internal static string PickAddress(HN_Manager manager, string prefix, string code) { return Pick(CCS_pt_type.PT_ADRESS); }
+    internal static string PickPalette(HN_Manager manager, string code) { return Pick(CCS_pt_type.pt_Palette); }
+
+    // A database id keeps its text (the parts joined by '/'); its picker sets it to the code chosen.
+    internal static void DbId_SetText(DbId* id, sbyte* text) { NativeRecordValues.Set(id, "text", text == null ? "" : new string(text)); }
+    internal static IntPtr DbId_AsText(DbId* id, sbyte* separator)
+    {
+        string text = NativeRecordValues.Get<string>(id, "text") ?? "";
+        return System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(separator == null ? text : text.Replace("/", new string(separator)));
+    }
+
+    internal static bool DbId_OpenPicker(DbId* id, CCS_pt_type type, DbId* group, sbyte** reason)
+    {
+        string code = Pick(type);
+        if (code != null) NativeRecordValues.Set(id, "text", code);
+        return code != null;
     }
 }

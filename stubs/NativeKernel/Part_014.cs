@@ -234,16 +234,6 @@ internal unsafe partial class Module1
 
 internal unsafe partial class Module1
 {
-    // The fabricators of the database ids are the kernel's permanent data: their prefixes are the
-    // codes of the fabricator records it holds; every fabricator is a partner of the database.
-    internal static int GetFabricatorCount() => GetPermanentDataCount(CCS_pt_type.Fabricator, 0);
-    internal static sbyte* GetFabricatorPrefix(int index) => (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(GetPermanentDataCode(CCS_pt_type.Fabricator, 0, index));
-    internal static int GetPartnerPrefixCount() => GetFabricatorCount();
-    internal static string GetPartnerPrefix(int index) => GetPermanentDataCode(CCS_pt_type.Fabricator, 0, index);
-}
-
-internal unsafe partial class Module1
-{
     // A glass's extra information (noise reduction, fire resistance, safety class and whether
     // each applies) is kept by the kernel; the stand-in's records hold none.
     internal static sbyte* GetGlassExtraInfoNoiseReduction(H_GlassExtraInfo* info) => (sbyte*)NativeHeap.Block(8);

@@ -13,18 +13,6 @@ namespace Tests.Ccs
     [Collection("Dialogs")]
     public class OrderTests
     {
-        private unsafe delegate PermanentData* NewRecord(CCS_pt_type type, PermanentData* ccs);
-        private unsafe delegate void SaveRecord(CCS_pt_type type, string code, string description, PermanentData* record);
-
-        // The kernel's database holds the customer's fabricator K (the prefix of its own articles).
-        private static unsafe void CustomerFabricator()
-        {
-            Type module = typeof(HN_Manager).Assembly.GetType("Module1");
-            var create = (NewRecord)Delegate.CreateDelegate(typeof(NewRecord), module.GetMethod("CreateTypedCCSPtObject", BindingFlags.Static | BindingFlags.NonPublic));
-            var save = (SaveRecord)Delegate.CreateDelegate(typeof(SaveRecord), module.GetMethod("SavePermanentData", BindingFlags.Static | BindingFlags.NonPublic));
-            save(CCS_pt_type.Fabricator, "K", "Customer", create(CCS_pt_type.Fabricator, null));
-        }
-
         private static HN_Manager Manager(Dlg_WF_Main main) { return MainWindow.Get<HN_Manager>(main, "m_pManager"); }
 
         private static DataTable Lines(HN_Manager manager)
@@ -66,7 +54,6 @@ namespace Tests.Ccs
         [Fact]
         public void AccumulatedOrderHoldsTheLinesOfItsOrders()
         {
-            CustomerFabricator();
             using (var main = MainWindow.Open())
             {
                 HN_Manager manager = Manager(main);

@@ -34,6 +34,26 @@ namespace Tests.Ccs
 
         private static object Invoke(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Any).Invoke(owner, args); }
 
+        // Runs a job that shows a modal window of type W: the window, once shown (a tick after it
+        // is seen), is handed to look (which may answer it) and then closed.
+        private static void OnModal<W>(System.Action job, System.Action<W> look) where W : Form
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                W seen = null;
+                timer.Tick += (s, e) =>
+                {
+                    W window = Application.OpenForms.OfType<W>().FirstOrDefault(f => f.Visible);
+                    if (window == null || window != seen) { seen = window; return; }
+                    timer.Stop();
+                    look(window);
+                    if (window.Visible) window.Close();
+                };
+                timer.Start();
+                job();
+            }
+        }
+
         // A kind chosen lists its records, and no other kind's; F5 reads the same kind again from
         // the kernel, with what was stored meanwhile, and New still makes that kind.
         [Fact]
@@ -71,9 +91,31 @@ namespace Tests.Ccs
             }
         }
 
+        // The article-integrity window (MI_CheckPermanentData) opens over the libraries that the
+        // stored records name (a kind's groups name the system's and the user's) and offers them
+        // as the supplier's and the palette's prefixes, the first one chosen.
+        [Fact]
+        public void ArticleIntegrityWindowOffersTheLibraries()
+        {
+            using (var main = MainWindow.Open())
+            {
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                var offered = new List<object>();
+                OnModal<global::Ccs.Dlg_WF_CheckArticleIntegrity>(() => MainWindow.Call(main, "MI_CheckPermanentData_DoClick"), window =>
+                {
+                    var supplier = Field<ComboBox>(window, "cob_SupChoose");
+                    offered.AddRange(supplier.Items.Cast<object>());
+                    offered.Add(supplier.SelectedIndex);
+                });
+                Assert.Contains("K", offered);
+                Assert.Contains("ZENVORIA", offered);
+                Assert.Equal(0, offered.Last());
+            }
+        }
+
         // A material typed in its form (placed in the window) and saved is offered to the layers of
-        // a new glass table: two layers of it, and the table is saved and listed. The form refuses a
-        // density that is no number and a layer without material.
+        // a new glass table: two layers of it, and the table is saved, listed and read again with
+        // them. The form refuses a density that is no number and a layer without material.
         [Fact]
         public void MaterialAndGlassTableWithTwoLayersAreSavedAndListed()
         {
@@ -124,9 +166,46 @@ namespace Tests.Ccs
 
                 MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
                 Assert.Contains(Nodes(manager), n => n.ItemData.Code == glass.Code && n.ItemData is HN_GlassTable && n.Text.Contains("Double float"));
+
+                // read again from the kernel and edited, the glass table has its two layers
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                Select(main, glass);
+                MainWindow.Call(main, "Edit_Click_DoClick");
+                Assert.NotSame(glass, manager.CurrentEditedObject);
+                table = ((Control)manager.CurrentEditedObject.LocalForm).Controls.OfType<HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable>().First();
+                var layers = Field<System.ComponentModel.BindingList<HDialogsDataModels.BRANEREN_GlassTableModel_Component>>(table, "componentBindingList");
+                Assert.Equal(new[] { material.Code, material.Code }, layers.Select(l => l.MaterialData.MaterialId));
             }
         }
     
+        // A layer added to a new composite (MI_NewGlassComposite) is picked in the kernel's picker
+        // of glass tables: it lists the stored glass tables, and the one chosen is the layer's panel.
+        [Fact]
+        public void PickerListsTheRecordsOfItsKindAndReturnsTheChoice()
+        {
+            using (var main = MainWindow.Open())
+            {
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                HN_EditedObject pane = New(main, "MI_NewGlassTable");
+                var composite = (HN_GlassTable)New(main, "MI_NewGlassComposite");
+                var table = ((Control)composite.LocalForm).Controls.OfType<HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable>().First();
+                var listed = new List<HN_EditedObject>();
+                OnModal<global::Ccs.Dlg_WF_PickerSelection>(() => Invoke(table, "addLayer_Click", null, System.EventArgs.Empty), picker =>
+                {
+                    var grid = Field<DataGridView>(picker, "PickerGridView");
+                    var rows = grid.Rows.Cast<DataGridViewRow>().ToList();
+                    listed.AddRange(rows.Select(r => (HN_EditedObject)r.Cells[0].Value));
+                    grid.CurrentCell = rows.First(r => ((HN_EditedObject)r.Cells[0].Value).Code == pane.Code).Cells[4];
+                    Field<Button>(picker, "BT_Ok").PerformClick();
+                });
+                Assert.Contains(listed, o => o.Code == pane.Code);
+                Assert.All(listed, o => Assert.Equal(CCS_pt_type.CCS_GLASS_TABLE, o.TypeObject));
+                var layers = Field<System.ComponentModel.BindingList<HDialogsDataModels.BRANEREN_GlassTableModel_Component>>(table, "componentBindingList");
+                Assert.Equal(pane.Code, layers.Single().PanelId.Code);
+            }
+        }
+
         // A hatch's description typed in its editor is kept with its record: the hatch read again
         // from the kernel shows it. The editor refuses an empty code.
         [Fact]
