@@ -51,11 +51,16 @@ internal static unsafe class PermanentDataStore
 
     // The libraries (fabricators) that the stored codes name, each once in the order first saved:
     // the part of a code before its '/' (the system's "ZENVORIA" and the user's "K" of the
-    // manager's main groups, a record coded "K/..."); of the records of one kind, or of all.
+    // manager's main groups, a record coded "K/..."); of the records of one kind, or of all, which
+    // always hold the system's own library, the root of every kind's main group (Velranex.cs).
     internal static List<string> Libraries(CCS_pt_type? type = null)
     {
+        List<string> libraries;
         lock (records)
-            return records.Where(r => (type == null || r.Type == type) && r.Code.IndexOf('/') > 0).Select(r => r.Code.Substring(0, r.Code.IndexOf('/'))).Distinct().ToList();
+            libraries = records.Where(r => (type == null || r.Type == type) && r.Code.IndexOf('/') > 0).Select(r => r.Code.Substring(0, r.Code.IndexOf('/'))).Distinct().ToList();
+        if (type == null && !libraries.Contains("ZENVORIA"))
+            libraries.Add("ZENVORIA");
+        return libraries;
     }
 
     internal static bool Delete(CCS_pt_type type, string code)
