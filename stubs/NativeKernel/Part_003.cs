@@ -16,10 +16,13 @@ namespace FacadeSystem
 {
     public enum LoadCaseType { Ordinary, DeadLoad, Wind, Snow, PointLoad }
 
-    /// <summary>Error kinds of the solver; Unknown carries a numeric code of its own.</summary>
+    /// <summary>
+    /// Error kinds of the solver; Unknown carries a numeric code of its own. It is -1, the kind that
+    /// a Static3DError of the calculation's own codes carries, which TranslateError gives their texts.
+    /// </summary>
     public enum FacadeSystemError
     {
-        Unknown = 0,
+        Unknown = -1,
         SectionZeroArea, SectionZeroIx, SectionZeroIy, SectionZeroIz, SectionZeroWx, SectionZeroWy,
         MaterialZeroYoungModule, MaterialZeroPoissonCoefficient, MaterialZerofYd, ZeroLimitValue,
         DuplicateId, UnknownId, ZeroLengthBar, UnsupportedCladding, Unstable, NotCalculated

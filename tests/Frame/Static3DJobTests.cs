@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,6 +5,7 @@ using Framework3D.VirtualDatabase;
 using Kernel.dotnet.Framework;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Kernel.dotnet.Wireframe;
+using Tests.Ccs;
 using Xunit;
 
 namespace Tests.Frame
@@ -16,24 +16,23 @@ namespace Tests.Frame
     [Collection("Dialogs")]
     public class Static3DJobTests
     {
-        // A job with one item whose framework is a frame of 1000 x 2000 with a profile on its
-        // edges and its two posts loaded with 1000 N/m each. The item's framework is of the
-        // kernel's construction type 0 (a conservatory), whose edge classes (posts and beams of a
-        // conservatory's end wall) are no members of a static frame: the calculation finds no
-        // frame around the covering face and says so (code 510), instead of failing in its walk
-        // round the frame's corners.
+        // A new job from the main window with one item whose framework is a frame of 1000 x 2000
+        // with a profile on its edges and its two posts loaded with 1000 N/m each. The item's
+        // framework is of the kernel's construction type 0 (a conservatory), whose edge classes
+        // (posts and beams of a conservatory's end wall) are no members of a static frame: the
+        // calculation finds no frame around the covering face and says so (its code 510 in words),
+        // instead of failing in its walk round the frame's corners.
         [Fact]
-        public unsafe void TheJobsCommandRunsTheStaticCalculationOverItsItemsFramework()
+        public void TheJobsCommandRunsTheStaticCalculationOverItsItemsFramework()
         {
             HN_InheritedInterfCom.Init(); // the program's start-up hooks of the 3D framework
             HN_WireframeInheritedInterfCom.Init();
             var manager = new HN_Manager();
-            var job = new global::Ccs.HN_Job("J1", "Job", manager);
-            manager.CurrentEditedObject = job;
-            // the job's native record, as opening the job gives it
-            job.Job = (H_Job*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(H_Job));
-            manager.NewJobItem(E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
-            HN_Item item = Enumerable.Range(0, job.JobItemList.Count).Select(i => job.JobItemList.op_Subscript(i)).OfType<HN_Item>().Single();
+            var main = MainWindow.Open(manager);
+            MainWindow.Click(main, "_RB_Btn_PermanentData_Job");
+            MainWindow.Click(main, "MI_NewJob");
+            MainWindow.Click(main, "MI_NewJobItemEmpty");
+            HN_Item item = (HN_Item)manager.CurrentEditedObject;
 
             var framework = new Framework(item.Framework);
             WireframeModel model = framework.Wireframe;
@@ -53,7 +52,6 @@ namespace Tests.Frame
                 new WireframeLineLoad(post, 0, 2000, new Vect3(0, 1, 0), new Vect3(0, 1, 0));
             framework.SaveWireframeToSyrotec();
 
-            var form = (global::Ccs.Dlg_WU_Job)job.LocalForm;
             var texts = new List<string>();
             var answer = new Timer { Interval = 200 };
             answer.Tick += (s, e) =>
@@ -65,11 +63,12 @@ namespace Tests.Frame
                 }
             };
             answer.Start();
-            form.MI_JobFwk3DStaticsResult_Click(null, EventArgs.Empty);
+            MainWindow.Click(main, "MI_JobFwk3DStaticsResult");
             answer.Dispose();
+            main.Close();
 
             Assert.Equal(2, posts.Count);
-            Assert.Equal(new[] { "510" }, texts.ToArray());
+            Assert.Equal(new[] { "__Could not identify construction geometry" }, texts.ToArray());
         }
     }
 }

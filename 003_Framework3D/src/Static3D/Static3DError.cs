@@ -36,8 +36,8 @@ namespace Framework3D.Static3D
             Element = element;
             ElementId = elemId;
             ErrorCode = errorCode; // -1: generic, positive number is some enum error specific to the element
-            // -1 is cast to the enum so this overload carries no facade system error; it need not
-            // match any declared member.
+            // -1 is FacadeSystemError.Unknown: the error is one of this library's codes, which
+            // TranslateError gives their texts.
             FacadeSystemError = (FacadeSystemError)(-1);
             ErrorMessage = msg;
             _errors = null;
