@@ -58,7 +58,8 @@ internal unsafe partial class Module1
             return false;
         Static3DModel model = framework.Static3DModel;
         model.PropertiesFromJob = properties;
-        model.SetValuesFromJob();
+        if (model.FromJob) // as the editor takes them: a framework set to its own wind and snow keeps them
+            model.SetValuesFromJob();
         Static3DError error;
         if (!Static3DCalculationHelper.CalculateStatic(framework.Wireframe, model, p => { }, out error))
         {
