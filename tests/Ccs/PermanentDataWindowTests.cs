@@ -149,6 +149,8 @@ namespace Tests.Ccs
                 var offered = ((IEnumerable<object>)column.DataSource).OfType<HDialogsDataModels.HN_MaterialModel>().ToList();
                 var floatGlass = offered.Single(m => m.MaterialId == material.Code);
                 Assert.Equal("Float glass", floatGlass.Name);
+                // a material of the list, not one of its captions: of the kind the layer asked for
+                Assert.Equal((byte)PARENT_MATERIAL_TYPE.E_MATERIAL_GLASS, floatGlass.ParentType);
                 Invoke(table, "addLayer_Click", null, System.EventArgs.Empty);
                 Invoke(table, "addLayer_Click", null, System.EventArgs.Empty);
                 var empty = (DataGridViewCellValidatingEventArgs)typeof(DataGridViewCellValidatingEventArgs).GetConstructors(Any)[0].Invoke(new object[] { column.Index, 0, null });

@@ -95,7 +95,7 @@ namespace HDialogsDataModels
             List<BRANEREN_MaterialModel> materials = new List<BRANEREN_MaterialModel>();
             H_MaterialList* list = NativeApi.GetMaterialList(NativeApi.GetApplicationContext(), (PARENT_MATERIAL_TYPE)type);
             for (uint i = 0; list != null && i < NativeApi.GetMaterialCount(list); i++)
-                materials.Add(new HN_MaterialModel(NativeApi.GetMaterialItem(list, i)));
+                materials.Add(new HN_MaterialModel(NativeApi.GetMaterialItem(list, i)) { ParentType = type });
             return materials;
         }
 
