@@ -162,8 +162,10 @@ namespace Tests.Ccs
                     Invoke(table, "Combo_SelectedMaterialValueChanged", new ComboBox { Items = { floatGlass }, SelectedIndex = 0 }, System.EventArgs.Empty);
                 }
                 Assert.True(glass.CheckValidityOfDialogInputData());
-                Field<TextBox>(table, "tbDescription").Text = "Double float";
-                Invoke(table, "tbDescription_Leave", null, System.EventArgs.Empty);
+                var description = Field<TextBox>(table, "tbDescription");
+                Assert.False(description.ReadOnly);
+                description.Text = "Double float";
+                Invoke(description, "OnLeave", System.EventArgs.Empty);
                 MainWindow.Click(main, "MI_Save");
 
                 MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
