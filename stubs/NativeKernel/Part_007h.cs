@@ -139,6 +139,10 @@ internal unsafe partial class Module1
     internal static void Material_SetValue(HP_Material* material, int index, double value) { NativeRecordValues.Set(material, "value" + index, value); }
     internal static string Material_GetText(HP_Material* material, int index) { return NativeRecordValues.Get<string>(material, "text" + index) ?? ""; }
     internal static void Material_SetText(HP_Material* material, int index, string value) { NativeRecordValues.Set(material, "text" + index, value); }
+
+    // A dynamic selection record's filters (the XML of its choices; empty until written).
+    internal static string DynamicSelection_GetFilters(HP_DynamicSelection* selection) { return NativeRecordValues.Get<string>(selection, "filters") ?? ""; }
+    internal static void DynamicSelection_SetFilters(HP_DynamicSelection* selection, string filters) { NativeRecordValues.Set(selection, "filters", filters); }
 }
 
 // The kind of material that a glass table's layer takes (Dlg_WU_GlassPanelTable asks for 2 glass,
