@@ -149,6 +149,8 @@ namespace Tests.Ccs
                 var offered = ((IEnumerable<object>)column.DataSource).OfType<HDialogsDataModels.HN_MaterialModel>().ToList();
                 var floatGlass = offered.Single(m => m.MaterialId == material.Code);
                 Assert.Equal("Float glass", floatGlass.Name);
+                // a material of the list, not one of its captions: of the kind the layer asked for
+                Assert.Equal((byte)PARENT_MATERIAL_TYPE.E_MATERIAL_GLASS, floatGlass.ParentType);
                 Invoke(table, "addLayer_Click", null, System.EventArgs.Empty);
                 Invoke(table, "addLayer_Click", null, System.EventArgs.Empty);
                 var empty = (DataGridViewCellValidatingEventArgs)typeof(DataGridViewCellValidatingEventArgs).GetConstructors(Any)[0].Invoke(new object[] { column.Index, 0, null });
@@ -160,8 +162,10 @@ namespace Tests.Ccs
                     Invoke(table, "Combo_SelectedMaterialValueChanged", new ComboBox { Items = { floatGlass }, SelectedIndex = 0 }, System.EventArgs.Empty);
                 }
                 Assert.True(glass.CheckValidityOfDialogInputData());
-                Field<TextBox>(table, "tbDescription").Text = "Double float";
-                Invoke(table, "tbDescription_Leave", null, System.EventArgs.Empty);
+                var description = Field<TextBox>(table, "tbDescription");
+                Assert.False(description.ReadOnly);
+                description.Text = "Double float";
+                Invoke(description, "OnLeave", System.EventArgs.Empty);
                 MainWindow.Click(main, "MI_Save");
 
                 MainWindow.Call(main, "Dlg_WF_Main_KeyDown", main, new KeyEventArgs(Keys.F5));
