@@ -190,6 +190,8 @@ internal unsafe partial class Module1
     internal static H_List* H_OrderNew_GetArticles(H_OrderNew* order) { return (H_List*)NativeRecordValues.Owned(order, "Articles", sizeof(H_List)); }
     internal static void H_List_Add(H_List* list, H_OrderArticle* line) { ListItems(list).Add((IntPtr)line); }
     internal static void H_List_Delete(H_List* list, H_OrderArticle* line) { ListItems(list).Remove((IntPtr)line); }
+    // The number of the order's lines (its form's totals).
+    internal static int H_OrderNew_getLinesCount(H_OrderNew* order) { return ListItems(H_OrderNew_GetArticles(order)).Count; }
 
     // The order's lines of one kind of result (its length or piece articles).
     private static List<IntPtr> Lines(H_OrderNew* order, H_ResultType result)

@@ -248,7 +248,6 @@ internal unsafe partial class Module1
   internal static double H_OrderNew_getProfileWeight(global::H_OrderNew* a0) { return 0; }
   internal static double H_OrderNew_getTotalWeight(global::H_OrderNew* a0) { return 0; }
   internal static int H_OrderNew_getNumberOfBars(global::H_OrderNew* a0) { return 0; }
-  internal static int H_OrderNew_getLinesCount(global::H_OrderNew* a0) { return 0; }
   // The stand-in's orders are created on the day they are read.
   internal static global::H_DateTime* H_OrderNew_getCreationDate(global::H_OrderNew* a0)
   {

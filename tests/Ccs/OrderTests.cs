@@ -70,6 +70,7 @@ namespace Tests.Ccs
                 var accumulated = (HN_Order)manager.CurrentEditedObject;
                 Assert.DoesNotContain(accumulated, orders);
                 Assert.Equal(2, Lines(manager).Rows.Count);
+                Assert.Equal("2", MainWindow.Get<Label>(manager.EmbededForm, "LBL_TotalNbLines").Text);
                 Assert.All(orders, o => Assert.False(o.IsSplitPossible()));
             }
         }
