@@ -40,7 +40,9 @@ public partial class HN_EditedObjectFactory
             case CCS_pt_type.pt_metalsheet: return new HN_GlassTable(code, description, manager, fixed_glazing_article.FROMFFT_METAL_SHEET);
             case CCS_pt_type.pt_order:
                 var now = DateTime.Now;
-                return new HN_Order(code, null, description, now, now, now, now, "", "", manager, "", 0);
+                var order = new HN_Order(code, null, description, now, now, now, now, "", "", manager, "", 0);
+                order.OpenCCSObjectFromDB(false); order.ReadPropertyFromCCSObject(); order.CloseCCSObject(); // its place in a split
+                return order;
         }
         return null;
     }

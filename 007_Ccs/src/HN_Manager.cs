@@ -724,9 +724,11 @@ public unsafe partial class HN_Manager : IDisposable
             if (!unsplit) DeleteObject(order);
             else if (order.IsUnSplitPossible())
             {
-                foreach (var sub in order.SplittedOrdersArray.Select(o => o.Order).Where(o => o != null && o != order).ToList()) DeleteObject(sub);
+                // the orders that the split made, as IsUnSplitPossible finds them (the split's list goes with its edit)
+                foreach (var sub in m_pCurrentList.OfType<HN_Order>().Where(o => o != order && o.SplitOrderType == SPLIT_ORDER_TYPE_T.SPLITTED && o.ParentIdCodeP().Code == order.Code).ToList()) DeleteObject(sub);
                 order.SplittedOrdersArray.Clear();
                 order.SplitOrderType = SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT;
+                order.OpenCCSObjectFromDB(false); order.SaveCCSObjectToDB(true);
             }
         }
     }

@@ -9,6 +9,20 @@ using Ccs;
 // of the dispose.
 public partial class HN_Order
 {
+    /// <summary>The order's place in a split (its kind, the order it was split from) is kept with its native order, read back where one was written.</summary>
+    public override unsafe bool ReadPropertyFromCCSObject()
+    {
+        var split = GetOrder() != null ? Module1.H_OrderNew_GetSplit(GetOrder()) : null;
+        if (split != null) { e_SplitOrderType = split.Item1; m_rParentIdCode = new HN_DbId(split.Item2); }
+        return true;
+    }
+
+    public override unsafe bool WritePropertyToCCSObject()
+    {
+        if (GetOrder() != null) Module1.H_OrderNew_SetSplit(GetOrder(), e_SplitOrderType, m_rParentIdCode.Code);
+        return true;
+    }
+
     /// <summary>A second-level (supplier) order of aParentOrder: it starts from the parent's fields.</summary>
     public HN_Order(HN_Order aParentOrder, HN_Manager aManager)
         : base(aParentOrder.Code, aParentOrder.Code, aParentOrder.Description, CCS_pt_type.CCS_ORDER_TYPE, aManager, 0)

@@ -192,6 +192,11 @@ internal unsafe partial class Module1
         NativeRecordValues.Set(line, "Kind", a1);
         return line;
     }
+
+    // An order's place in a split (its kind and the code of the order split), kept with the order;
+    // null for an order whose place was never written.
+    internal static void H_OrderNew_SetSplit(H_OrderNew* order, SPLIT_ORDER_TYPE_T type, string parent) { NativeRecordValues.Set(order, "Split", System.Tuple.Create(type, parent)); }
+    internal static System.Tuple<SPLIT_ORDER_TYPE_T, string> H_OrderNew_GetSplit(H_OrderNew* order) { return NativeRecordValues.Get<System.Tuple<SPLIT_ORDER_TYPE_T, string>>(order, "Split"); }
 }
 
 // A vulcanized frame line of an order: an order line whose quantity to order the frame window

@@ -74,32 +74,55 @@ namespace Tests.Ccs
             }
         }
 
-        // An order's split undone by the main window's Unsplit order: the orders that the split
-        // made are deleted, the order stays and is no longer split. (The split window itself holds
-        // a WPF progress window, which Mono can't load, so the test starts from what its Yes
-        // leaves: the order the original of the split, a new SPLITTED order beside it.)
+        // An order split in the split window (its line moved to the new order, Ok), then undone by
+        // the main window's Unsplit order: the new order holds the line; the unsplit deletes it, from
+        // the tree too, and the order stays, no longer split once the list is read again (another order edited).
         [Fact]
         public void SplitOrderIsUnsplit()
         {
             using (var main = MainWindow.Open())
             {
                 HN_Manager manager = Manager(main);
-                HN_Order order = NewOrder(main);
-                DateTime now = DateTime.Now;
-                var part = new HN_Order(order.Code + "-1", order.Code, order.Description, now, now, default(DateTime), default(DateTime), "", "", manager, "", 0);
-                part.SplitOrderType = SPLIT_ORDER_TYPE_T.SPLITTED;
-                manager.CreatePermanentDataOrder(part);
-                order.SplittedOrdersArray.Add(new HN_ListObject(order.Code, order.Description, CCS_pt_type.CCS_ORDER_TYPE) { Order = order });
-                order.SplittedOrdersArray.Add(new HN_ListObject(part.Code, part.Description, CCS_pt_type.CCS_ORDER_TYPE) { Order = part, Created = true });
-                order.SplitOrderType = SPLIT_ORDER_TYPE_T.ORIGINAL_TO_SPLIT;
-                Assert.True(order.IsUnSplitPossible());
+                string code = NewOrderWithALine(main).Code;
+                Func<string, HN_Order> edit = c =>
+                {
+                    var order = manager.CurrentList.OfType<HN_Order>().Single(o => o.Code == c);
+                    manager.SelectNodeFromObject(order, true);
+                    manager.EditCurrentObject();
+                    return order;
+                };
+                edit(code);
+                Answers report = null;
+                var move = new Timer { Interval = 200 };
+                move.Tick += (s, e) =>
+                {
+                    foreach (Form split in Application.OpenForms.OfType<Velranex.Dlg_WF_SplitOrderArticleList>().Where(f => f.Visible).ToList())
+                    {
+                        move.Stop();
+                        MainWindow.Call(split, "BTN_CopyToRight_Click", split, EventArgs.Empty);
+                        MainWindow.Get<Button>(split, "BT_Ok").PerformClick();
+                        report = new Answers(); // the split's result
+                    }
+                };
+                move.Start();
+                MainWindow.Click(main, "MI_SplitOrder");
+                move.Dispose();
+                report?.Dispose();
+                edit(code + "-1");
+                Assert.Equal(1, Lines(manager).Rows.Count);
 
                 using (new Answers())
+                {
+                    HN_Order order = edit(code);
+                    Assert.True(order.IsUnSplitPossible());
                     MainWindow.Click(main, "MI_UnSplitOrder");
-                Assert.Contains(order, manager.CurrentList.OfType<HN_Order>());
-                Assert.DoesNotContain(part, manager.CurrentList.OfType<HN_Order>());
-                Assert.Equal(SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT, order.SplitOrderType);
-                Assert.False(order.IsUnSplitPossible());
+                    Assert.Equal(SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT, order.SplitOrderType);
+                }
+                Assert.DoesNotContain(code + "-1", manager.CurrentList.OfType<HN_Order>().Select(o => o.Code));
+                NewOrder(main);
+                MainWindow.Call(main, "RefreshBrowser");
+                Assert.Equal(SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT, manager.CurrentList.OfType<HN_Order>().Single(o => o.Code == code).SplitOrderType);
+                Assert.DoesNotContain(code + "-1", main.TreeViewGroup.Nodes.Cast<DevComponents.AdvTree.Node>().SelectMany(n => n.Nodes.Cast<DevComponents.AdvTree.Node>()).Select(n => (n as HN_TreeNode)?.ItemData?.Code));
             }
         }
 

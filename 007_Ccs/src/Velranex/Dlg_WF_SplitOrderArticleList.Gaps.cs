@@ -33,6 +33,7 @@ namespace Velranex
             HN_Order order = new HN_Order(code, m_ParentOrder.Code, m_ParentOrder.Description, now, now, default(DateTime), default(DateTime),
                 m_ParentOrder.SupplierAddress != null ? m_ParentOrder.SupplierAddress.Code : "", "", m_pManager, "", 0);
             order.SplitOrderType = SPLIT_ORDER_TYPE_T.SPLITTED;
+            unsafe { order.SetHPObject(Module1.CreateTypedCCSPtObject(CCS_pt_type.pt_order, null)); } // its record, which takes the lines moved to it
             HN_ListObject listObject = new HN_ListObject(code, m_ParentOrder.Description, CCS_pt_type.CCS_ORDER_TYPE);
             listObject.Order = order;
             listObject.Created = true;

@@ -32,10 +32,13 @@ namespace Presentation.StaticConstruction
         /// <summary>Adds to this list (and to its native order) a copy of an article of another list.</summary>
         public unsafe void CopyAddItem(HN_OrderArticle aArticle)
         {
-            H_OrderArticle* copy = (H_OrderArticle*)NativeHeap.Block(64);
-            if (aArticle.Item != null)
-                *copy = *aArticle.Item;
             H_OrderNew* order = GetCurrOrderNewP();
+            H_OrderArticle* copy = Module1.H_OrderNew_NewArticle(order, aArticle.TypeObject);
+            if (aArticle.Item != null)
+            {
+                *copy = *aArticle.Item;
+                *copy->GetArticleId() = *aArticle.Item->GetArticleId();
+            }
             if (order != null)
                 Module1.H_List_Add((H_List*)Module1.H_OrderNew_GetArticles(order), copy);
             HN_OrderArticle newArticle = HN_OrderArticle.Create(aArticle.TypeObject, copy, m_pManager);
