@@ -724,11 +724,17 @@ public unsafe partial class HN_Manager : IDisposable
             if (!unsplit) DeleteObject(order);
             else if (order.IsUnSplitPossible())
             {
-                // the orders that the split made, as IsUnSplitPossible finds them (the split's list goes with its edit)
-                foreach (var sub in m_pCurrentList.OfType<HN_Order>().Where(o => o != order && o.SplitOrderType == SPLIT_ORDER_TYPE_T.SPLITTED && o.ParentIdCodeP().Code == order.Code).ToList()) DeleteObject(sub);
+                // the orders that the split made, as IsUnSplitPossible finds them (the split's list goes with its edit); the lines moved to one go back to the order
+                order.OpenCCSObjectFromDB(false);
+                foreach (var sub in m_pCurrentList.OfType<HN_Order>().Where(o => o != order && o.SplitOrderType == SPLIT_ORDER_TYPE_T.SPLITTED && o.ParentIdCodeP().Code == order.Code).ToList())
+                {
+                    sub.OpenCCSObjectFromDB(false);
+                    DeleteObject(sub);
+                    if (m_pCurrentList.IndexOf(sub) < 0 && order.GetOrder() != null && sub.GetOrder() != null) Module1.H_OrderNew_Accumulate(order.GetOrder(), sub.GetOrder());
+                }
                 order.SplittedOrdersArray.Clear();
                 order.SplitOrderType = SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT;
-                order.OpenCCSObjectFromDB(false); order.SaveCCSObjectToDB(true);
+                order.SaveCCSObjectToDB(true);
             }
         }
     }

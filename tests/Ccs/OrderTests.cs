@@ -76,7 +76,8 @@ namespace Tests.Ccs
 
         // An order split in the split window (its line moved to the new order, Ok), then undone by
         // the main window's Unsplit order: the new order holds the line; the unsplit deletes it, from
-        // the tree too, and the order stays, no longer split once the list is read again (another order edited).
+        // the tree too, and the order stays, no longer split once the list is read again (another
+        // order edited), with its line back, once.
         [Fact]
         public void SplitOrderIsUnsplit()
         {
@@ -121,7 +122,8 @@ namespace Tests.Ccs
                 Assert.DoesNotContain(code + "-1", manager.CurrentList.OfType<HN_Order>().Select(o => o.Code));
                 NewOrder(main);
                 MainWindow.Call(main, "RefreshBrowser");
-                Assert.Equal(SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT, manager.CurrentList.OfType<HN_Order>().Single(o => o.Code == code).SplitOrderType);
+                Assert.Equal(SPLIT_ORDER_TYPE_T.NOT_TO_SPLIT, edit(code).SplitOrderType);
+                Assert.Equal(1, Lines(manager).Rows.Count);
                 Assert.DoesNotContain(code + "-1", main.TreeViewGroup.Nodes.Cast<DevComponents.AdvTree.Node>().SelectMany(n => n.Nodes.Cast<DevComponents.AdvTree.Node>()).Select(n => (n as HN_TreeNode)?.ItemData?.Code));
             }
         }

@@ -36,6 +36,9 @@ namespace Presentation.StaticConstruction
             switch (aItem.TypeObject)
             {
                 case CCS_pt_type.ptOrderArticle:
+                case CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE:
+                case CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE:
+                case CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE:
                     Module1.H_List_Delete((H_List*)Module1.H_OrderNew_GetArticles(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
                     break;
                 case CCS_pt_type.ptTransport:
