@@ -164,12 +164,17 @@ namespace Tests.Static
                 while (main.IsDuringFormInitialization() && DateTime.Now < end)
                     Application.DoEvents();
 
-                main.StaticConstructionGeometryController.ChangeShape(ShapeType.OnePane);
+                // The shape step's one pane, then Next: the geometry step is the pane's.
+                main.NextStep();
+                Field<RadioButton>((Control)main.GetActiveWizardStepForm(), "cb1Pane").PerformClick();
+                main.NextStep();
+                Assert.Equal(ShapeType.OnePane, model.ShapeModel.ShapeType);
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
                 Field<RadioButton>(roof, "rbB").Checked = true;
                 Field<TextBox>(roof, "tbAlpha").Text = "0";
                 Assert.False(((IGeometryForm)roof).ModelIsValid());
                 Assert.NotEmpty(Field<ErrorProvider>(roof, "errorProvider").GetError(Field<TextBox>(roof, "tbAlpha")));
+                Field<TextBox>(roof, "tbAlpha").Text = "45";
 
                 main.StepChange(StaticConstructionWizardStep.Parameters);
                 var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();

@@ -33,6 +33,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public unsafe OnePaneModel()
 			: this((H_OnePaneModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
+			// a new pane's sides, as the geometry step's boxes show them before any input (the
+			// rafter length that its checks fall back on is their diagonal)
+			Height = 1414;
+			B = 1414;
 		}
 
 		/// <summary>
