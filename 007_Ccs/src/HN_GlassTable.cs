@@ -137,7 +137,7 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 		{
 			FixedGlazingArticleType = ModelArticleType(_fixedGlazingArticleType),
 			GeneralPart = new HN_GlassTableModel_GeneralPart(),
-			CommercialPart = new HN_GlassTableModel_CommercialPart(),
+			CommercialPart = new HN_GlassTableModel_CommercialPart { PalettePrice = new HN_PalettePriceModel(NativeApi.GetPalettePrices(Module1.HP_GlassTable_GetGlassTable(this.m_pPGlassTable))) },
 			TechnicalPart = new HN_GlassTableModel_TechnicalPart(),
 		};
 		model.FromNative(Module1.HP_GlassTable_GetGlassTable(this.m_pPGlassTable));

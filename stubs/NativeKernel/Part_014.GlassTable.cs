@@ -169,6 +169,9 @@ internal static unsafe partial class NativeApi
     internal static byte GetFixedGlazingArticle(HM_GlassTable* glassTable) => ((byte*)glassTable)[0];
 
     /// <summary>A glass table's thermal record, kept with the table (a new one where there is no table).</summary>
+    /// <summary>A glass table's palette price list (a metal sheet's prices per palette), kept with the table.</summary>
+    internal static H_PriceColumnList* GetPalettePrices(HM_GlassTable* glassTable) => (H_PriceColumnList*)Module1.RecordField(glassTable, "PalettePrices", 8);
+
     internal static H_ThermalData* GetThermalData(HM_GlassTable* glassTable) => (H_ThermalData*)(glassTable == null ? NativeHeap.Block(sizeof(H_ThermalData)) : Module1.RecordField(glassTable, "ThermalData", sizeof(H_ThermalData)));
 }
 

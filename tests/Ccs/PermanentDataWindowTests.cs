@@ -183,6 +183,20 @@ namespace Tests.Ccs
             }
         }
     
+        // A new metal sheet (MI_NewGlassMetalSheet) opens its glass table form on the metal sheet
+        // page, whose palette column offers the table's palettes.
+        [Fact]
+        public void NewMetalSheetOpensOnItsPalettePage()
+        {
+            using (var main = MainWindow.Open())
+            {
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                var sheet = (HN_GlassTable)New(main, "MI_NewGlassMetalSheet");
+                var table = ((Control)sheet.LocalForm).Controls.OfType<HDialogs.GlassPanelTable.Dlg_WU_GlassPanelTable>().First();
+                Assert.True(Field<DataGridView>(table, "dgvMetalSheetTable").Enabled);
+            }
+        }
+
         // A layer added to a new composite (MI_NewGlassComposite) is picked in the kernel's picker
         // of glass tables: it lists the stored glass tables, and the one chosen is the layer's panel.
         [Fact]
