@@ -164,11 +164,16 @@ namespace Tests.Static
                 while (main.IsDuringFormInitialization() && DateTime.Now < end)
                     Application.DoEvents();
 
-                // The shape step's one pane, then Next: the geometry step is the pane's.
-                main.NextStep();
-                Field<RadioButton>((Control)main.GetActiveWizardStepForm(), "cb1Pane").PerformClick();
-                main.NextStep();
-                Assert.Equal(ShapeType.OnePane, model.ShapeModel.ShapeType);
+                // Each shape of the shape step, then Next: the geometry step is that shape's (the one
+                // pane last); back on the shape step, as after its reset, no later step is reached.
+                foreach (var shape in new[] { ShapeType.TwoPanes, ShapeType.Facade, ShapeType.Beam, ShapeType.OnePane })
+                {
+                    main.StepChange(StaticConstructionWizardStep.Shape);
+                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[shape].PerformClick();
+                    main.NextStep();
+                    Assert.Equal(shape, model.ShapeModel.ShapeType);
+                    main.ResetAvailableStep(StaticConstructionWizardStep.Shape);
+                }
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
                 Field<RadioButton>(roof, "rbB").Checked = true;
                 Field<TextBox>(roof, "tbAlpha").Text = "0";

@@ -50,6 +50,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public unsafe TwoPanesModel()
 			: this((H_TwoPanesModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
+			// the panes' sides as the geometry step's boxes show them (the rafter lengths A1 and
+			// A2 that its checks fall back on are their diagonals)
+			B1 = B2 = H1 = H2 = 1414;
 		}
 
 		/// <summary>
@@ -64,6 +67,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public unsafe SloppedFacadeModel()
 			: this((H_SloppedFacadeModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul))
 		{
+			// the roof's sides as the geometry step's boxes show them (the rafter length A that
+			// its checks fall back on is their diagonal)
+			B = H1 = 2500;
 		}
 
 		/// <summary>

@@ -15,6 +15,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			: base(ShapeType.Facade)
 		{
 			_nativeModel = (H_ShapeModel*)global::StaticCalcModule.Geometry.AllocateNative(64ul);
+			// a new facade as the sloped facade's step shows its facade before any input
+			Length = 3000;
+			Height = 2500;
+			Mullions = Transoms = 3;
 		}
 
 		internal override unsafe H_ShapeModel* GetShapeModel()
@@ -78,6 +82,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			Supports = new List<double>();
 			Loads = new List<StaticBeamLoad>();
 			LoadCases = new List<StaticBeamLoadCase>();
+			// a new beam as long as the other shapes' steps show them before any input
+			Length = 3000;
 		}
 
 		internal override unsafe H_ShapeModel* GetShapeModel()

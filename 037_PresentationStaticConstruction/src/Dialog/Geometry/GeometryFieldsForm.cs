@@ -49,6 +49,9 @@ namespace Presentation.StaticConstruction.Dialog.Geometry
             _geometryController = geometryController;
             _model = model;
             _windLoadManager = new WindLoadGeometryManager(shape, _model);
+            // the step's container sizes itself to its shape form, as it does the designed ones
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             _layout = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top };
             Controls.Add(_layout);
         }
@@ -208,6 +211,7 @@ namespace Presentation.StaticConstruction.Dialog.Geometry
             AddMembers("Transoms", m => m.Transoms, m => m.TransomsDistances, height);
             _supportsFixationForm = new SupportsFixationForm(this, ShapeType.REFPITCHEDROOFVERANDA, geometryController) { Dock = DockStyle.Bottom };
             Controls.Add(_supportsFixationForm);
+            SetModel(_model);
         }
 
         protected override void ModelShown()
@@ -230,6 +234,7 @@ namespace Presentation.StaticConstruction.Dialog.Geometry
             : base(geometryController, new BeamModel(), ShapeType.Beam)
         {
             AddDimension("Length", m => m.Length, (m, v) => m.Length = v, 100);
+            SetModel(_model);
         }
     }
 }
