@@ -32,6 +32,9 @@ internal unsafe partial class Module1
     internal static void olz(H_VerandaModel* m, int value) { ((int*)m)[10] = value; }
     internal static void oly(H_VerandaModel* m, int value) { ((int*)m)[11] = value; }
 
+    // A static construction's resources (the profiles chosen for its members), kept with its record.
+    internal static H_StaticResources* StaticConstruction_GetResources(H_StaticConstruction* c) { return (H_StaticResources*)RecordField(c, "Resources", 64); }
+
     // The five profile lists of the static resources (rafters, mullions, facade transoms, roof
     // transoms, purlins), kept in the first words of its block; olb empties them.
     private static void* ResourceList(H_StaticResources* r, int index)

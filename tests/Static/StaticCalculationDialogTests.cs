@@ -165,14 +165,14 @@ namespace Tests.Static
                     Application.DoEvents();
 
                 // Each shape of the shape step, then Next: the geometry step is that shape's (the one
-                // pane last); back on the shape step, as after its reset, no later step is reached.
+                // pane last); back on the shape step, each change after the first is confirmed (Yes).
                 foreach (var shape in new[] { ShapeType.TwoPanes, ShapeType.Facade, ShapeType.Beam, ShapeType.OnePane })
                 {
                     main.StepChange(StaticConstructionWizardStep.Shape);
-                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[shape].PerformClick();
+                    using (new Tests.Ccs.Answers())
+                        Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[shape].PerformClick();
                     main.NextStep();
                     Assert.Equal(shape, model.ShapeModel.ShapeType);
-                    main.ResetAvailableStep(StaticConstructionWizardStep.Shape);
                 }
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
                 Field<RadioButton>(roof, "rbB").Checked = true;

@@ -16,6 +16,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		public unsafe StaticConstruction(H_StaticConstruction* native)
 		{
 			hStaticConstruction = native;
+			// the profiles chosen for its members, which the construction's record holds
+			if (native != null)
+				_staticResources = new StaticResources(Module1.StaticConstruction_GetResources(native));
 			LimitChannelDisplacements = new StaticLimitChannelDisplacement();
 			SectionMinMaxValuesList = new List<StaticSectionMinMaxValues>();
 			WindLoads = new double[0];
