@@ -69,6 +69,8 @@ namespace Presentation.Winforms.PrintControl.Properties
       }
       set
       {
+        // Mono's settings of a CUPS printer give Duplex 0, no Duplex value, which the XML save refuses: the printer's default.
+        if (value != null && !global::System.Enum.IsDefined(typeof(global::System.Drawing.Printing.Duplex), value.Duplex)) value.Duplex = global::System.Drawing.Printing.Duplex.Default;
         this["PrinterSetting"] = value;
       }
     }
