@@ -40,31 +40,24 @@ namespace Tests.Dialogs
 namespace Tests.Dialogs
 {
     using System;
-    using System.Linq;
     using System.Windows.Forms;
     using Tests.Ccs;
 
-    // The thermal data of a new flat glass in its form (as the main window's New makes it), with
-    // the U-value settings of the configuration (user U values allowed, a glass's at most 5.8): a Ug
-    // typed in the Ug box and left is the glass's Ug; one over the limit is refused with a message
-    // and the box goes back to the glass's Ug.
+    // The thermal data of a new glass in its form (the main window's New), with the shipped settings
+    // (Program/Ccs.ini: user U values allowed, a glass's at most 5.8): a Ug typed in the Ug box and
+    // left is the glass's Ug; one over the limit is refused with a message and the box goes back to
+    // the glass's Ug.
     [Collection("Dialogs")]
     public class GlassThermalDataTests
     {
         [Fact]
         public void TypedUgIsKeptAndOneOverTheLimitRefused()
         {
-            string ini = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Ccs.ini");
-            string saved = System.IO.File.Exists(ini) ? System.IO.File.ReadAllText(ini) : null;
-            System.IO.File.WriteAllText(ini, "[U_VALUE]\nUSER_U_VALUE=1\nMAX_U_GLASS=5.8\n");
-            System.IO.File.SetLastWriteTimeUtc(ini, DateTime.UtcNow.AddSeconds(3));
-            var glass = (HN_GlassTable)new HN_Manager().CreatePermanentData(CCS_pt_type.pt_glass_flat, E_OBJECT_CREATION_MODE.E_OCM_DEFAULT).ItemData;
-            glass.Edit();
-            if (saved == null) System.IO.File.Delete(ini); else System.IO.File.WriteAllText(ini, saved);
-            using (var host = new Form())
+            using (var main = MainWindow.Open())
             {
-                host.Controls.Add((Control)glass.LocalForm);
-                host.Show();
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                MainWindow.Click(main, "MI_NewGlassTable");
+                var host = (Control)MainWindow.Get<HN_Manager>(main, "m_pManager").CurrentEditedObject.LocalForm;
                 var panel = (Dlg_WU_ThermalData)host.Controls.Find("dlgThermalData", true)[0];
                 Assert.True(panel.Enabled);
                 var ug = (ComboBox)host.Controls.Find("comboBox_Ug", true)[0];

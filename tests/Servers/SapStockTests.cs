@@ -59,40 +59,30 @@ namespace Tests.Servers
         }
 
         // The order article list's availability check (HN_SapStock, as Dlg_WU_OrderArticleList
-        // makes it): two order lines, by their addresses, answered by the stand-in.
+        // makes it) for the customer of the shipped settings (Program/Ccs.ini): two order lines, by
+        // their addresses, answered by the stand-in.
         [Fact]
         public unsafe void OrderLinesAvailabilityIsAnsweredByTheService()
         {
-            string ini = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Ccs.ini");
-            string saved = System.IO.File.Exists(ini) ? System.IO.File.ReadAllText(ini) : null;
-            System.IO.File.WriteAllText(ini, "[SAP_STOCK]\nSOLD_TO=100200\nSALES_ORGANIZATION=NL01\nDISTRIBUTION_CHANNEL=10\nTOKEN=token\n");
-            System.IO.File.SetLastWriteTimeUtc(ini, System.DateTime.UtcNow.AddSeconds(4));
             StockSettings.Default.CML_WS_QuotationSoftware_Url = "http://127.0.0.1:8095/";
-            try
+            Assert.True(Kernel.dotnet.WebServices.HN_SapStock.AreCustomerInformationsValid());
+            var lines = new System.Collections.Generic.List<string>();
+            foreach (var (reference, finish, quantity) in new[] { ("ALU-4711", "RAL9016", 13), ("ALU-4711", "ANOD-C0", 20) })
             {
-                Assert.True(Kernel.dotnet.WebServices.HN_SapStock.AreCustomerInformationsValid());
-                var lines = new System.Collections.Generic.List<string>();
-                foreach (var (reference, finish, quantity) in new[] { ("ALU-4711", "RAL9016", 13), ("ALU-4711", "ANOD-C0", 20) })
-                {
-                    var line = (H_OrderPieceArticle*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(H_OrderPieceArticle));
-                    *line = default(H_OrderPieceArticle);
-                    line->_h_orderArticle.quantityToOrder = quantity;
-                    Code(line->GetArticleId()->GetCode(), reference);
-                    Code(line->GetSurfaceFinish()->GetDbId()->GetCode(), finish);
-                    lines.Add(((System.IntPtr)line).ToInt64().ToString("X"));
-                }
-                using (var query = new Kernel.dotnet.WebServices.HN_SapStock())
-                {
-                    query.FillParameters(lines, true, true);
-                    var result = query.GetAvailabilitiesOf();
-
-                    Assert.Equal(lines, result["OrderPtr"]);
-                    Assert.Equal(new[] { "OK", "NO" }, result["ErrorCode"]);
-                }
+                var line = (H_OrderPieceArticle*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(H_OrderPieceArticle));
+                *line = default(H_OrderPieceArticle);
+                line->_h_orderArticle.quantityToOrder = quantity;
+                Code(line->GetArticleId()->GetCode(), reference);
+                Code(line->GetSurfaceFinish()->GetDbId()->GetCode(), finish);
+                lines.Add(((System.IntPtr)line).ToInt64().ToString("X"));
             }
-            finally
+            using (var query = new Kernel.dotnet.WebServices.HN_SapStock())
             {
-                if (saved == null) System.IO.File.Delete(ini); else System.IO.File.WriteAllText(ini, saved);
+                query.FillParameters(lines, true, true);
+                var result = query.GetAvailabilitiesOf();
+
+                Assert.Equal(lines, result["OrderPtr"]);
+                Assert.Equal(new[] { "OK", "NO" }, result["ErrorCode"]);
             }
         }
 
