@@ -166,13 +166,17 @@ namespace Tests.Static
 
                 // Each shape of the shape step, then Next: the geometry step is that shape's (the one
                 // pane last); back on the shape step, each change after the first is confirmed (Yes).
-                foreach (var shape in new[] { ShapeType.TwoPanes, ShapeType.Facade, ShapeType.Beam, ShapeType.OnePane })
+                // Its members run from node to node: a node on a member ends one of its edges (the
+                // sloped facade's and the veranda's sides are not fused with their roof's).
+                foreach (var shape in new[] { ShapeType.TwoPanes, ShapeType.Facade, ShapeType.SloppedFacade, ShapeType.Veranda, ShapeType.Beam, ShapeType.OnePane })
                 {
                     main.StepChange(StaticConstructionWizardStep.Shape);
                     using (new Tests.Ccs.Answers())
                         Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[shape].PerformClick();
                     main.NextStep();
                     Assert.Equal(shape, model.ShapeModel.ShapeType);
+                    Assert.DoesNotContain(model.Framework.Beams.SelectMany(b => b.Edges), e => model.Framework.Nodes.Any(n => n != e.BeginNode && n != e.EndNode
+                        && (e.BeginNode.GetPosition() - n.GetPosition()).Length + (e.EndNode.GetPosition() - n.GetPosition()).Length - (e.BeginNode.GetPosition() - e.EndNode.GetPosition()).Length < 0.1));
                 }
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
                 Field<RadioButton>(roof, "rbB").Checked = true;

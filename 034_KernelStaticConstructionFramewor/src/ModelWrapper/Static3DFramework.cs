@@ -842,8 +842,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
             }
         }
         /// <summary>
-        /// At a node with three or more edges, two different beams that share an end node and are
-        /// not meant to be divided are fused. The pair taken is the first one found in edge order.
+        /// At a node with three or more edges, two different beams that share an end node, go on in
+        /// one line and are not meant to be divided are fused. The pair taken is the first one
+        /// found in edge order.
         /// </summary>
         private void MergeBeamsMullion(StaticNode node)
         {
@@ -870,6 +871,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
                         if (ReferenceEquals(candidate1, candidate2))
                             continue;
                         if (!candidate1.CanBeDivided || !candidate2.CanBeDivided)
+                            continue;
+                        // The fused beam runs straight from far end to far end, so beams that meet
+                        // at an angle (a facade's side under its roof's) stay two.
+                        if (!ArePointsInLine(candidate1._begin.GetPosition(), candidate1._end.GetPosition(), candidate2._begin.GetPosition(), candidate2._end.GetPosition())
+                            && !ArePointsInLine(candidate1._end.GetPosition(), candidate1._begin.GetPosition(), candidate2._begin.GetPosition(), candidate2._end.GetPosition())
+                            && !ArePointsInLine(candidate1._begin.GetPosition(), candidate1._end.GetPosition(), candidate2._end.GetPosition(), candidate2._begin.GetPosition())
+                            && !ArePointsInLine(candidate1._end.GetPosition(), candidate1._begin.GetPosition(), candidate2._end.GetPosition(), candidate2._begin.GetPosition()))
                             continue;
 
                         if (candidate1._begin.ID == candidate2._begin.ID
