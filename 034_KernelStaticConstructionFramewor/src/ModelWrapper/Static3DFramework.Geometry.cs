@@ -7,10 +7,6 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
     public partial class Static3DFramework
     {
         /// <summary>
-        /// True when the point lies on the beam between its ends: the distances to both ends add
-        /// up to the beam's length within 0.1, the tolerance of the framework.
-        /// </summary>
-        /// <summary>
         /// The rotation that turns the z axis, along which the scene's cylinders and prisms are
         /// built, onto the direction.
         /// </summary>
