@@ -350,7 +350,7 @@ public enum H_LimitChannelDisplacementType { SW_LIMIT_TYPE_ABSOLUTE, SW_LIMIT_TY
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RatioForStress { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ResultContour { }
 public enum H_ResultDestination { ALVETEC, EMAIL, PRINTER }
-public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_ARTICLE_RESULT, ARTICLE, ARTICLE_SURFACE_FINISH, FITTINGS, HE_RESULT_DATA_TYPE_ERROR, HE_RESULT_FORMULA_ERROR, HE_RESULT_NO_ERRORS, HE_RESULT_NONE, LENGTH_ARTICLE_RESULT, NONE, olpSurfaceFinish, PIECE_ARTICLE_RESULT, PROFILES, SURFACE_FINISH }
+public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_ARTICLE_RESULT, ARTICLE, ARTICLE_SURFACE_FINISH, FITTINGS, FIXED_GLAZING_RESULT, HE_RESULT_DATA_TYPE_ERROR, HE_RESULT_FORMULA_ERROR, HE_RESULT_NO_ERRORS, HE_RESULT_NONE, LENGTH_ARTICLE_RESULT, NONE, olpSurfaceFinish, PIECE_ARTICLE_RESULT, PROFILES, SURFACE_FINISH }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RodPart { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_RotationProperty { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_SMPTable { public int m_TextImageMode; }

@@ -193,11 +193,12 @@ internal unsafe partial class Module1
     // The number of the order's lines (its form's totals).
     internal static int H_OrderNew_getLinesCount(H_OrderNew* order) { return ListItems(H_OrderNew_GetArticles(order)).Count; }
 
-    // The order's lines of one kind of result (its length or piece articles).
+    // The order's lines of one kind of result (its length or piece articles, its fixed glazings: glass tables).
     private static List<IntPtr> Lines(H_OrderNew* order, H_ResultType result)
     {
         CCS_pt_type kind = result == H_ResultType.LENGTH_ARTICLE_RESULT ? CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE
-            : result == H_ResultType.PIECE_ARTICLE_RESULT ? CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE : CCS_pt_type.PT_UNDEFINED;
+            : result == H_ResultType.PIECE_ARTICLE_RESULT ? CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE
+            : result == H_ResultType.FIXED_GLAZING_RESULT ? CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE : CCS_pt_type.PT_UNDEFINED;
         return ListItems(H_OrderNew_GetArticles(order)).Where(line => NativeRecordValues.Get<CCS_pt_type>((void*)line, "Kind") == kind).ToList();
     }
     internal static int H_OrderNew_getArticleCount(H_OrderNew* order, H_ResultType result) { return Lines(order, result).Count; }

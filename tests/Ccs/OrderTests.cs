@@ -29,35 +29,68 @@ namespace Tests.Ccs
             return (HN_Order)Manager(main).CurrentEditedObject;
         }
 
-        // New order, then a piece article line appended in its article list (its window answered Ok).
-        private static HN_Order NewOrderWithALine(Dlg_WF_Main main)
+        // A line appended in the open order's article list by its menu item's handler, its window
+        // answered Ok (a glass table's quantity typed in first: 2).
+        private static void AppendLine(HN_Manager manager, string handler)
         {
-            HN_Manager manager = Manager(main);
-            HN_Order order = NewOrder(main);
             var list = MainWindow.Get<Dlg_WU_OrderArticleList>(manager.EmbededForm, "m_ArticleListForm");
             var answer = new Timer { Interval = 200 };
             answer.Tick += (s, e) =>
             {
-                foreach (Form line in Application.OpenForms.OfType<Dlg_WF_OrderPieceArticle>().Where(f => f.Visible).ToList())
+                foreach (Form line in Application.OpenForms.OfType<IDlg_WF_OrderArticle>().OfType<Form>().Where(f => f.Visible).ToList())
+                {
+                    if (line is Dlg_WF_OrderGlassTable)
+                        MainWindow.Get<TextBox>(line, "TXT_QuantToOrder").Text = "2";
                     MainWindow.Get<Button>(line, "BT_Ok").PerformClick();
+                }
             };
             answer.Start();
-            MainWindow.Call(list, "MI_AppendPieceArticle_Click", null, EventArgs.Empty);
+            MainWindow.Call(list, handler, null, EventArgs.Empty);
             answer.Dispose();
+        }
+
+        // New order, then a line appended in its article list (a piece article's by default).
+        private static HN_Order NewOrderWithALine(Dlg_WF_Main main, string handler = "MI_AppendPieceArticle_Click")
+        {
+            HN_Manager manager = Manager(main);
+            HN_Order order = NewOrder(main);
+            AppendLine(manager, handler);
             Assert.Equal(1, Lines(manager).Rows.Count);
             manager.ExitCurrentObject(true);
             return order;
         }
 
-        // Two orders of a line each, chosen in the list view's order list: the accumulated order
-        // made of them holds both lines, and they are part of it (no longer split).
+        // An order with a piece line and a glass table line, left and opened again: its list shows
+        // both, the glass table's with its quantity, as its count of lines says.
+        [Fact]
+        public void ReopenedOrderShowsItsGlassTableLines()
+        {
+            using (var main = MainWindow.Open())
+            {
+                HN_Manager manager = Manager(main);
+                HN_Order order = NewOrder(main);
+                AppendLine(manager, "MI_AppendPieceArticle_Click");
+                AppendLine(manager, "MI_AppendGlassTable_Click");
+                manager.ExitCurrentObject(true);
+
+                manager.SelectNodeFromObject(order, true);
+                manager.EditCurrentObject();
+                Assert.Equal(2, Lines(manager).Rows.Count);
+                Assert.Contains(Lines(manager).Rows.Cast<DataRow>(), r => r["Object"] is HN_OrderGlassTable && (string)r["QuantToOrder"] == "2");
+                Assert.Equal("2", MainWindow.Get<Label>(manager.EmbededForm, "LBL_TotalNbLines").Text);
+            }
+        }
+
+        // Two orders of a line each (a piece's, a glass table's), chosen in the list view's order
+        // list: the accumulated order made of them holds both lines, and they are part of it (no
+        // longer split).
         [Fact]
         public void AccumulatedOrderHoldsTheLinesOfItsOrders()
         {
             using (var main = MainWindow.Open())
             {
                 HN_Manager manager = Manager(main);
-                HN_Order[] orders = { NewOrderWithALine(main), NewOrderWithALine(main) };
+                HN_Order[] orders = { NewOrderWithALine(main), NewOrderWithALine(main, "MI_AppendGlassTable_Click") };
 
                 MainWindow.Call(main, "BT_ListView_Click", null, EventArgs.Empty);
                 var list = Assert.IsType<Dlg_WU_OrderList>(manager.EmbededForm);
@@ -75,17 +108,17 @@ namespace Tests.Ccs
             }
         }
 
-        // An order split in the split window (its line moved to the new order, Ok), then undone by
-        // the main window's Unsplit order: the new order holds the line; the unsplit deletes it, from
-        // the tree too, and the order stays, no longer split once the list is read again (another
-        // order edited), with its line back, once.
+        // An order split in the split window (its glass table line moved to the new order, Ok), then
+        // undone by the main window's Unsplit order: the new order holds the line; the unsplit deletes
+        // it, from the tree too, and the order stays, no longer split once the list is read again
+        // (another order edited), with its line back, once.
         [Fact]
         public void SplitOrderIsUnsplit()
         {
             using (var main = MainWindow.Open())
             {
                 HN_Manager manager = Manager(main);
-                string code = NewOrderWithALine(main).Code;
+                string code = NewOrderWithALine(main, "MI_AppendGlassTable_Click").Code;
                 Func<string, HN_Order> edit = c =>
                 {
                     var order = manager.CurrentList.OfType<HN_Order>().Single(o => o.Code == c);

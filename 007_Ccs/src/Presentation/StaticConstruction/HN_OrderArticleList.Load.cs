@@ -15,6 +15,7 @@ namespace Presentation.StaticConstruction
                 return;
             AddArticles(order, H_ResultType.LENGTH_ARTICLE_RESULT, CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE);
             AddArticles(order, H_ResultType.PIECE_ARTICLE_RESULT, CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE);
+            AddArticles(order, H_ResultType.FIXED_GLAZING_RESULT, CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE);
             GC.KeepAlive(this);
         }
 
