@@ -70,6 +70,30 @@ namespace Tests.Ccs
             }
         }
 
+        // The quick search: part of a stored object's code typed in the search box offers that
+        // object (its code and description), and Enter on the offer opens it.
+        [Fact]
+        public void QuickSearchOffersTheObjectOfAPartOfItsCodeAndEnterOpensIt()
+        {
+            using (var main = MainWindow.Open())
+            {
+                main.Show();
+                var manager = MainWindow.Get<HN_Manager>(main, "m_pManager");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                MainWindow.Click(main, "MI_NewPermanentData");
+                HN_EditedObject first = manager.CurrentEditedObject;
+                MainWindow.Click(main, "MI_NewPermanentData");
+                var box = MainWindow.Get<Presentation.Winforms.CustomControls.CcsAutoCompleteTextBox>(main, "ccsSearchBox");
+                box.Focus();
+                box.Text = first.Code.Substring(2);
+                Application.DoEvents(); // the offer drawn over the tree, beside the bar's buttons
+                Assert.True(box.Width > box.Parent.Width / 2);
+                Assert.Equal(new[] { first.Code + " - " + first.Description }, box.AutoCompleteSuggestionList.Select(i => i.Text));
+                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
+                Assert.Same(first, manager.CurrentEditedObject);
+            }
+        }
+
         private static int Count(NodeCollection nodes)
         {
             return nodes.Cast<Node>().Sum(n => 1 + Count(n.Nodes));

@@ -933,6 +933,19 @@ namespace Ccs
       }
       GC.KeepAlive(this);
     }
+
+    // As the article picker fills its box: the codes of the tree's objects that hold the text,
+    // each once, shown as "code - description" cut at 40 characters.
+    private void ccsSearchBox_AutoCompleteUpdate(object sender, EventArgs e)
+    {
+      CcsAutoCompleteTextBox wSearchCombo = (CcsAutoCompleteTextBox)sender;
+      foreach (HN_EditedObject wObject in Manager.AllNodes(TreeViewGroup.Nodes).Select(n => n.ItemData).Where(o => !(o is HN_Group) && wSearchCombo.Text != "" && o.Code.Contains(wSearchCombo.Text)).Distinct())
+      {
+        string wText = wObject.Code + " - " + wObject.Description;
+        wSearchCombo.AutoCompleteSuggestionList.Add(new CcsAutoCompleteTextBoxItem(wObject.Code, wText.Length > 40 ? wText.Substring(0, 40) + "..." : wText, -1, false));
+      }
+      GC.KeepAlive(this);
+    }
     #endregion
 
     private void MI_DeleteConstructionPicturesCache_Click(object sender, EventArgs e)

@@ -1433,13 +1433,13 @@ namespace Ccs
             this.flowLayoutPanel1.Controls.Add(this.MI_MenuEditAutoSaveMode);
             this.ccsSearchBox.Name = "ccsSearchBox";
             this.ccsSearchBox.AutoSize = true;
-            this.searchBarBackgroundPanel.Controls.Add(this.ccsSearchBox);
             this.pb_search.Name = "pb_search";
-            this.pb_search.AutoSize = true;
+            // the bar's buttons 24 pixels wide, as the report designer's search bar has its picture,
+            // so that the search box fills the rest
+            this.pb_search.Size = new Size(24, 24);
             this.searchBarBackgroundPanel.Controls.Add(this.pb_search);
-            this.ZENVORIASearchLinkButton.Text = "ZENVORIASearch Link Button";
             this.ZENVORIASearchLinkButton.Name = "ZENVORIASearchLinkButton";
-            this.ZENVORIASearchLinkButton.AutoSize = true;
+            this.ZENVORIASearchLinkButton.Size = new Size(24, 24);
             this.searchBarBackgroundPanel.Controls.Add(this.ZENVORIASearchLinkButton);
             this.LB_UV.Text = "UV";
             this.LB_UV.Name = "LB_UV";
@@ -1490,7 +1490,6 @@ namespace Ccs
             this.PanelTreeViewButtons.Height = 30;
             this.searchBarBackgroundPanel.Dock = DockStyle.Top;
             this.searchBarBackgroundPanel.Height = 26;
-            this.ccsSearchBox.Dock = DockStyle.Fill;
             this.pb_search.Dock = DockStyle.Right;
             this.ZENVORIASearchLinkButton.Dock = DockStyle.Right;
             this.flowLayoutPanel2.Dock = DockStyle.Fill;
@@ -1514,6 +1513,12 @@ namespace Ccs
             // the tree (PanelSplitterLeft) while it is open, the narrow strip (panel2) while it is
             // collapsed, the tree's buttons above both
             this.PanelSplitterLeft.Dock = DockStyle.Fill;
+            // the search box over the bar's background left of its buttons, in the tree's panel
+            // (as the article picker lays its box over the tree's panel), so that its suggestions
+            // drop over the tree
+            this.ccsSearchBox.Width = this.PanelSplitterLeft.Width - 48;
+            this.ccsSearchBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.PanelSplitterLeft.Controls.Add(this.ccsSearchBox);
             this.PanelSplitterLeft.Controls.Add(this.TrwGroup);
             this.PanelSplitterLeft.Controls.Add(this.searchBarBackgroundPanel);
             this.panel2.Dock = DockStyle.Left;
@@ -1838,6 +1843,7 @@ namespace Ccs
             this._RB_Tab_PermanentData.CheckedChanged += new EventHandler(this._RB_Tab_PermanentData_CheckedChanged);
             this.buttonClearDatabaseError.Click += new EventHandler(this.buttonClearDatabaseError_Click);
             this.ccsSearchBox.SelectedIndexChanged += new EventHandler(this.ccsSearchBox_SelectedIndexChanged);
+            this.ccsSearchBox.AutoCompleteUpdate += new EventHandler(this.ccsSearchBox_AutoCompleteUpdate);
             this.contextMenuBar1.PopupShowing += new EventHandler(this.contextMenuBar1_PopupShowing);
             this.labelNotificationsDatabaseError.Click += new EventHandler(this.labelNotificationsDatabaseError_Click);
             this.listBoxDatabaseError.DrawItem += this.listBoxDatabaseError_DrawItem;

@@ -266,7 +266,7 @@ namespace Presentation.Winforms.CustomControls
         
         private void ListBoxDrawItem(object sender, DrawItemEventArgs e)
         {
-            ListBox __listBox = (ListBox)sender;
+            System.Windows.Forms.ListBox __listBox = (System.Windows.Forms.ListBox)sender;
 
             // DrawItem can arrive while the bound list is empty, and then there is no item to
             // draw.
