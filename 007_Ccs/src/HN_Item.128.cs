@@ -64,6 +64,8 @@ public partial class HN_Item : HN_Construction
         try
     {
 
+        // A job item, as one made new (its job's list tells items from phases by the type).
+        TypeObject = VELRANEX_pt_type.PTJOBITEM;
         // The setter also writes the parent into the native job item, so it must run after the
         // base constructor has set m_pConstruction.
         JobParent = aJobParent;
@@ -635,6 +637,12 @@ public partial class HN_Item : HN_Construction
     public override void Save()
     {
         base.Save();
+    }
+    /// <summary>The item's description written into its construction, where the kernel keeps it (a job's file holds it).</summary>
+    public override unsafe bool WritePropertyToCCSObject()
+    {
+        Module1.SetConstructionDescription(m_pConstruction, Description);
+        return true;
     }
     /// <summary>
     /// Pending changes are dropped only when the GUI reports no modified properties. The option

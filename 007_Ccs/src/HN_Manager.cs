@@ -577,6 +577,12 @@ public unsafe partial class HN_Manager : IDisposable
         HN_EditedObject item = NewObject(type, mode, name ?? "");
         if (item == null) return null;
         NewRecord(item, type);
+        // a job from a file: read from the file that the user picks; none (nor its record) when refused
+        if (mode == E_OBJECT_CREATION_MODE.E_OCM_FROMFILE && item is HN_Job job && !job.ReadFromFile())
+        {
+            Module1.DeletePermanentData(type, item.Code);
+            return null;
+        }
         return AddToTree(item, SelectedGroup());
     }
 

@@ -1896,7 +1896,6 @@ internal unsafe partial class Module1 {
   internal static global::H_ConstructionCommand* GetCommand(global::Construction_I.H_ConstructionCommandList* a0, int a1) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
   internal static int GetCommandCount(global::Construction_I.H_ConstructionCommandList* a0) { return default; }
   internal static global::Construction_I.H_ConstructionCommandList* GetConstructionCommandList(global::H_Construction* a0) { return (global::Construction_I.H_ConstructionCommandList*)NativeHeap.Block(sizeof(global::Construction_I.H_ConstructionCommandList)); }
-  internal static string GetConstructionDescription(global::H_Construction* a0) { return default; }
   internal static string GetConstructionGlassDescription(global::H_ConstructionDefinitionPane* a0) { return default; }
   internal static string GetConstructionPanelDescription(global::H_ConstructionDefinitionPane* a0) { return default; }
   internal static global::H_VariableExpressionList* GetConstructionTrimsList(global::H_Construction* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }

@@ -1,8 +1,11 @@
 // Stands in for the native C++ kernel's files of a job item's construction (007_Ccs's "save job item
 // in file" and "new job item / replace from file") and of a job (the main window's "save / load job
-// to file"). The kernel itself is not rebuilt: the file holds the record's bytes and its plain values
-// (texts, numbers, flags), and loading puts them back into the record. A file that is missing or not
-// such a file is not read (false).
+// to file", "new job from file"). The kernel itself is not rebuilt: the file holds the record's bytes
+// and its plain values (texts, numbers, flags), and loading puts them back into the record. A job's
+// file holds, after the job's record, its description (the stored record's that holds the job) and
+// its items in the job's order, each its record and plain values (quantity, sizes, description,
+// surface finish, glass); loading gives the job those items in place of its own. A file that is
+// missing or not such a file is not read (false).
 #pragma warning disable
 using System;
 using System.Globalization;
@@ -30,52 +33,121 @@ internal unsafe partial class Module1
 
     internal static bool LoadConstructionFromFile(H_Construction* a0, string a1) { return LoadRecordFromFile(a0, sizeof(H_Construction), ConstructionFileMark, a1); }
 
-    internal static void SaveJobToFile(H_Job* job, string path) { SaveRecordToFile(job, sizeof(H_Job), "H_Job", path); }
+    internal static void SaveJobToFile(H_Job* job, string path)
+    {
+        using (var writer = new BinaryWriter(File.Create(path)))
+        {
+            writer.Write("H_Job");
+            WriteRecord(writer, job, sizeof(H_Job));
+            writer.Write(JobRecord(job)?.Description ?? "");
+            var items = H_JobItemList.Items(H_JobItemList.FromJob(job));
+            writer.Write(items.Count);
+            foreach (IntPtr item in items) WriteRecord(writer, (void*)item, sizeof(H_JobItem));
+        }
+    }
 
-    internal static bool LoadJobFromFile(H_Job* job, string path) { return LoadRecordFromFile(job, sizeof(H_Job), "H_Job", path); }
+    internal static bool LoadJobFromFile(H_Job* job, string path)
+    {
+        return ReadFile(path, "H_Job", reader =>
+        {
+            var record = ReadRecord(reader, sizeof(H_Job));
+            string description = reader.ReadString();
+            var items = new System.Collections.Generic.List<Action<IntPtr>>();
+            for (int n = reader.ReadInt32(); n > 0; n--) items.Add(ReadRecord(reader, sizeof(H_JobItem)));
+            return () =>
+            {
+                record((IntPtr)job);
+                PermanentDataStore.Record stored = JobRecord(job);
+                if (stored != null) stored.Description = description;
+                foreach (IntPtr old in NativeJobItems.Of(job)) NativeJobItems.Link((H_JobItem*)old, null);
+                H_JobItemList.Clear(H_JobItemList.FromJob(job));
+                foreach (var item in items)
+                {
+                    var jobItem = (H_JobItem*)NativeHeap.Block(sizeof(H_JobItem));
+                    item((IntPtr)jobItem);
+                    jobItem->JobItem_SetJob(job);
+                    H_JobItemList.Add(H_JobItemList.FromJob(job), (H_Construction*)jobItem);
+                }
+            };
+        });
+    }
+
+    // The stored job record that holds the job.
+    private static PermanentDataStore.Record JobRecord(H_Job* job)
+    {
+        foreach (PermanentDataStore.Record stored in PermanentDataStore.OfType(CCS_pt_type.JOB_PT_TYPE))
+            if (NativeRecordValues.Get<IntPtr>((void*)stored.Block, "Job") == (IntPtr)job) return stored;
+        return null;
+    }
 
     private static void SaveRecordToFile(void* a0, int size, string mark, string a1)
     {
         using (var writer = new BinaryWriter(File.Create(a1)))
         {
             writer.Write(mark);
-            for (int i = 0; i < size; i++) writer.Write(((byte*)a0)[i]);
-            var plain = NativeRecordValues.Plain(a0);
-            writer.Write(plain.Count);
-            foreach (var value in plain)
-            {
-                writer.Write(value.Item1);
-                writer.Write(value.Item2.GetType().FullName);
-                writer.Write(Convert.ToString(value.Item2, CultureInfo.InvariantCulture));
-            }
+            WriteRecord(writer, a0, size);
         }
     }
 
     private static bool LoadRecordFromFile(void* a0, int size, string mark, string a1)
     {
-        if (!File.Exists(a1)) return false;
+        return ReadFile(a1, mark, reader =>
+        {
+            var record = ReadRecord(reader, size);
+            return () => record((IntPtr)a0);
+        });
+    }
+
+    private static void WriteRecord(BinaryWriter writer, void* a0, int size)
+    {
+        for (int i = 0; i < size; i++) writer.Write(((byte*)a0)[i]);
+        var plain = NativeRecordValues.Plain(a0);
+        writer.Write(plain.Count);
+        foreach (var value in plain)
+        {
+            writer.Write(value.Item1);
+            writer.Write(value.Item2.GetType().FullName);
+            writer.Write(Convert.ToString(value.Item2, CultureInfo.InvariantCulture));
+        }
+    }
+
+    // A record read from the file, put into the record given.
+    private static Action<IntPtr> ReadRecord(BinaryReader reader, int size)
+    {
+        byte[] bytes = reader.ReadBytes(size);
+        if (bytes.Length != size) throw new EndOfStreamException();
+        var values = new System.Collections.Generic.List<System.Tuple<string, object>>();
+        for (int n = reader.ReadInt32(); n > 0; n--)
+        {
+            string name = reader.ReadString();
+            Type type = Type.GetType(reader.ReadString());
+            values.Add(System.Tuple.Create(name, Convert.ChangeType(reader.ReadString(), type, CultureInfo.InvariantCulture)));
+        }
+        return target =>
+        {
+            for (int i = 0; i < bytes.Length; i++) ((byte*)target)[i] = bytes[i];
+            foreach (var value in values) NativeRecordValues.Set((void*)target, value.Item1, value.Item2);
+        };
+    }
+
+    // The file read whole first; what it holds is put in place only when all of it was read.
+    private static bool ReadFile(string path, string mark, Func<BinaryReader, Action> read)
+    {
+        if (!File.Exists(path)) return false;
+        Action apply;
         try
         {
-            using (var reader = new BinaryReader(File.OpenRead(a1)))
+            using (var reader = new BinaryReader(File.OpenRead(path)))
             {
                 if (reader.ReadString() != mark) return false;
-                byte[] bytes = reader.ReadBytes(size);
-                if (bytes.Length != size) return false;
-                var values = new System.Collections.Generic.List<System.Tuple<string, object>>();
-                for (int n = reader.ReadInt32(); n > 0; n--)
-                {
-                    string name = reader.ReadString();
-                    Type type = Type.GetType(reader.ReadString());
-                    values.Add(System.Tuple.Create(name, Convert.ChangeType(reader.ReadString(), type, CultureInfo.InvariantCulture)));
-                }
-                for (int i = 0; i < bytes.Length; i++) ((byte*)a0)[i] = bytes[i];
-                foreach (var value in values) NativeRecordValues.Set(a0, value.Item1, value.Item2);
-                return true;
+                apply = read(reader);
             }
         }
-        catch (Exception e) when (e is EndOfStreamException || e is IOException || e is FormatException || e is ArgumentException)
+        catch (Exception e) when (e is EndOfStreamException || e is IOException || e is FormatException || e is ArgumentException || e is InvalidCastException)
         {
             return false;
         }
+        apply();
+        return true;
     }
 }

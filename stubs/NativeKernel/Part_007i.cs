@@ -1,6 +1,7 @@
 // Stands in for the kernel's construction values that the job item form (Dlg_WU_Item) writes and
 // shows again, and that the job's item list reads: the construction's width (0) and height (1), the
-// code of its surface finish and the id of its glass, kept on the construction's record for the
+// code of its surface finish and the id of its glass, and the description that its job item writes
+// into it (which an item without its own takes), kept on the construction's record for the
 // session (so a file or a copy of the record has them too). The surface finish and glass commands
 // of a construction are one record each, the same every time they are looked up.
 #pragma warning disable
@@ -10,6 +11,8 @@ internal unsafe partial class Module1
 {
     internal static void SetConstructionDimension(H_Construction* a0, int a1, double a2) { NativeRecordValues.Set(a0, "dimension" + a1, a2); }
     internal static double GetConstructionDimension(H_Construction* a0, int a1) { return NativeRecordValues.Get<double>(a0, "dimension" + a1); }
+    internal static void SetConstructionDescription(H_Construction* a0, string a1) { NativeRecordValues.Set(a0, "description", a1); }
+    internal static string GetConstructionDescription(H_Construction* a0) { return NativeRecordValues.Get<string>(a0, "description"); }
 
     internal static H_ConstructionDefinitionDoubleTypeId* SearchConstructionSurfaceFinish(H_Construction* a0) { return (H_ConstructionDefinitionDoubleTypeId*)ConstructionCommand(a0, "surfaceFinish", sizeof(H_ConstructionDefinitionDoubleTypeId)); }
     internal static H_ConstructionDefinitionPane* SearchConstructionGlass(H_Construction* a0) { return (H_ConstructionDefinitionPane*)ConstructionCommand(a0, "glass", sizeof(H_ConstructionDefinitionPane)); }

@@ -157,14 +157,28 @@ namespace Tests.Ccs
             Assert.Equal("1200 x 800.5", item.GetDimensions());
         }
 
-        // The job saved to a file and loaded back: the form shows the offer date that was saved; a
-        // file that is no job's is refused, the job staying as it is.
+        // The job saved to a file with two items (quantity, sizes and description typed in their
+        // forms) and loaded back: the form shows the offer date that was saved; New job from file
+        // makes a job of the file, with its description and the two items; a file that is no job's
+        // is refused, the job staying as it is, and makes no job.
         [Fact]
         public void JobIsSavedToAFileAndLoadedBack()
         {
             var form = (Dlg_WU_Job)_manager.EmbededForm;
+            MainWindow.Get<TextBox>(form, "tbDescription").Text = "Facade";
             var offered = MainWindow.Get<MelneRen.CcsCustomDateTimePicker>(form, "dtpOffered");
             offered.Value = new DateTime(2031, 5, 6);
+            foreach (var typed in new[] { new[] { "2", "1200", "Window" }, new[] { "3", "900", "Door" } })
+            {
+                MainWindow.Click(_main, "MI_NewJobItemEmpty");
+                var item = (Dlg_WU_Item)_manager.EmbededForm;
+                MainWindow.Get<TextBox>(item, "textBox3").Text = typed[0];
+                MainWindow.Get<TextBox>(item, "textBoxWidth").Text = typed[1];
+                MainWindow.Call(item, "textBoxWidth_Validating", item, new System.ComponentModel.CancelEventArgs());
+                Assert.True((bool)MainWindow.Call(item, "ValidateQuantity"));
+                MainWindow.Get<Control>(item, "textBoxDescription").Text = typed[2];
+            }
+            Select(Job);
             string file = Path.Combine(_folder, "job.job");
             using (new Answers(file))
                 MainWindow.Click(_main, "MI_MenuEditSaveToFile");
@@ -175,11 +189,27 @@ namespace Tests.Ccs
                 MainWindow.Click(_main, "MI_MenuEditLoadFromFile");
             Assert.Equal(new DateTime(2031, 5, 6), offered.Value.Date);
             Assert.Equal(new DateTime(2031, 5, 6), Job.OfferDate.Date);
+            Assert.Equal(2, Children(Tree.Nodes[0]).Length);
+
+            HN_Job saved = Job;
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_NewJobFromFile");
+            Assert.NotSame(saved, Job);
+            Assert.Equal("Facade", Job.Description);
+            var items = Children(Tree.Nodes[0]).Cast<HN_Item>().ToArray();
+            Assert.Equal(new[] { "1 2 1200 x 0 Window", "2 3 900 x 0 Door" }, items.Select(i => string.Join(" ", i.ItemNumber, i.Quantity, i.GetDimensions(), i.Description)));
+            Assert.All(items, i => Assert.Same(Job, i.JobParent));
 
             File.WriteAllText(file, "no job");
+            HN_Job made = Job;
+            int jobs = _manager.CurrentList.Count;
             using (new Answers(file))
                 MainWindow.Click(_main, "MI_MenuEditLoadFromFile");
-            Assert.Equal(new DateTime(2031, 5, 6), Job.OfferDate.Date);
+            Assert.Equal(2, Children(Tree.Nodes[0]).Length);
+            using (new Answers(file))
+                MainWindow.Click(_main, "MI_NewJobFromFile");
+            Assert.Same(made, Job);
+            Assert.Equal(jobs, _manager.CurrentList.Count);
         }
 
         // F7 on an item, and its form's construction button: the construction is executed once

@@ -1,6 +1,7 @@
-// The job's file commands that the main window's Save / Load to file pass on through the manager:
-// the user picks the file, the kernel writes the job's record (with what the job's form shows) to
-// it or reads it back, and the job's form shows what was read.
+// The job's file commands that the main window's Save / Load to file and New job from file pass on
+// through the manager: the user picks the file, the kernel writes the job's record (with what the
+// job's form shows), its description and its items to it or reads them back, and the job's form
+// and tree show what was read.
 using System.Windows.Forms;
 
 namespace Ccs
@@ -15,18 +16,46 @@ namespace Ccs
                 if (m_pJob != null && dialog.ShowDialog() == DialogResult.OK)
                 {
                     Save();
+                    SaveCCSObjectToDB(false);
+                    foreach (HN_Item item in System.Linq.Enumerable.OfType<HN_Item>(JobItemList))
+                        item.WritePropertyToCCSObject();
                     Module1.SaveJobToFile(m_pJob, dialog.FileName);
                 }
         }
 
-        public override unsafe void LoadJobFromFile()
+        public override void LoadJobFromFile()
         {
+            if (ReadFromFile())
+            {
+                (m_LocalForm as IDlg_WU_ManagedAncestorEdit)?.InitControlsFromObject();
+                m_pManager.RefreshJobTree(this);
+            }
+        }
+
+        /// <summary>
+        /// The job read from a file that the user picks: its record, its description and its items,
+        /// which take the place of the job's phases and items (each numbered in turn, with the
+        /// quantity that the file gives it); false when the dialog is cancelled or the kernel cannot
+        /// read the file.
+        /// </summary>
+        public unsafe bool ReadFromFile()
+        {
+            if (m_pJob == null)
+                OpenCCSObjectFromDB(true);
             using (OpenFileDialog dialog = new OpenFileDialog { Filter = JobFileFilter })
-                if (m_pJob != null && dialog.ShowDialog() == DialogResult.OK && Module1.LoadJobFromFile(m_pJob, dialog.FileName))
-                {
-                    ReadPropertyFromCCSObject();
-                    (m_LocalForm as IDlg_WU_ManagedAncestorEdit)?.InitControlsFromObject();
-                }
+                if (m_pJob == null || dialog.ShowDialog() != DialogResult.OK || !Module1.LoadJobFromFile(m_pJob, dialog.FileName))
+                    return false;
+            ReadPropertyFromCCSObject();
+            Description = Module1.GetPermanentDataDescriptionByCode(TypeObject, Code) ?? Description;
+            JobItemList.Clear(false);
+            for (int i = 0; i < Module1.H_Job_getJobItemCount(m_pJob); i++)
+            {
+                HN_Item item = new HN_Item(Module1.H_Job_getJobItem(m_pJob, i), this, m_pManager);
+                item.Quantity = ProjectLink.JobItem_GetQuantity(item.JobItem).ToString();
+                item.ItemNumber = JobItemList.GetMaxJobItemNumber();
+                Append(item, GetLastChildIndex());
+            }
+            return true;
         }
     }
 }
