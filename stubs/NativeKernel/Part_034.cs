@@ -8,7 +8,9 @@
 // The member counts that the shape models' setters hand to the native model are kept in the words
 // after the dimensions. The geometry that ShapeGeometryHelper builds for a shape is held in native
 // records (StaticCalcModule.Statics): nodes, beams and panels, and the statics object that lists
-// them, as the managed wrappers read them back.
+// them, as the managed wrappers read them back. A static construction's record keeps its model's
+// values (its shape, geometry, wizard step, loads, limits and results) and gives them back when the
+// construction is opened again.
 #pragma warning disable
 using System;
 using System.Collections.Generic;
@@ -34,6 +36,9 @@ internal unsafe partial class Module1
 
     // A static construction's resources (the profiles chosen for its members), kept with its record.
     internal static H_StaticResources* StaticConstruction_GetResources(H_StaticConstruction* c) { return (H_StaticResources*)RecordField(c, "Resources", 64); }
+    // The model's values (ModelWrapper.StaticConstruction's) that the construction's record keeps, by name.
+    internal static T StaticConstruction_GetValue<T>(H_StaticConstruction* c, string name) { return NativeRecordValues.Get<T>(c, name); }
+    internal static void StaticConstruction_SetValue<T>(H_StaticConstruction* c, string name, T value) { NativeRecordValues.Set(c, name, value); }
 
     // The five profile lists of the static resources (rafters, mullions, facade transoms, roof
     // transoms, purlins), kept in the first words of its block; olb empties them.

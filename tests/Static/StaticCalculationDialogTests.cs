@@ -54,11 +54,23 @@ namespace Tests.Static
 
                 main.StepChange(StaticConstructionWizardStep.Parameters);
                 var parameters = (StaticCalculationParametersForm)main.GetActiveWizardStepForm();
-                WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
-                wind.Shown += (s, e) => Field<Button>(wind, "btnSave").PerformClick();
-                // The site altitude (0) is below the default canton's lowest point: the module
-                // says so and takes that point (184 m).
-                var answer = new Timer { Interval = 100 };
+                WindLoadForm wind = ConfigureWind(parameters);
+
+                Assert.Equal(DialogResult.OK, wind.DialogResult);
+                Assert.Equal((1989.64 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
+                factory.CloseApplication();
+            }
+        }
+
+        // "Configure" on the parameters step opens the wind module, saved with its defaults.
+        private static WindLoadForm ConfigureWind(StaticCalculationParametersForm parameters)
+        {
+            WindLoadForm wind = Field<WindLoadForm>(parameters, "_WindLoadForm");
+            wind.Shown += (s, e) => Field<Button>(wind, "btnSave").PerformClick();
+            // The site altitude (0) is below the default canton's lowest point: the module
+            // says so and takes that point (184 m).
+            using (var answer = new Timer { Interval = 100 })
+            {
                 answer.Tick += (s, e) =>
                 {
                     foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
@@ -66,12 +78,26 @@ namespace Tests.Static
                 };
                 answer.Start();
                 Field<Button>(parameters, "btnWindConfigure").PerformClick();
-                answer.Dispose();
-
-                Assert.Equal(DialogResult.OK, wind.DialogResult);
-                Assert.Equal((1989.64 * 0.1).ToString("N3"), Field<TextBox>(parameters, "tbWind").Text);
-                factory.CloseApplication();
             }
+            return wind;
+        }
+
+        // A new static construction from the main window's permanent data (its ribbon's kind, New).
+        private static StaticConstructionMainController New(global::Ccs.Dlg_WF_Main window)
+        {
+            window.Show();
+            Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
+            Tests.Ccs.MainWindow.Click(window, "MI_NewPermanentData");
+            return Edited(window);
+        }
+
+        // The wizard of the construction that the main window edits, its step forms built.
+        private static StaticConstructionMainController Edited(global::Ccs.Dlg_WF_Main window)
+        {
+            HN_EditedObject construction = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager").CurrentEditedObject;
+            StaticConstructionMainController main = Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory").MainController;
+            Wait(main);
+            return main;
         }
 
         private static void Wait(StaticConstructionMainController main)
@@ -96,13 +122,8 @@ namespace Tests.Static
         {
             using (var window = Tests.Ccs.MainWindow.Open())
             {
-                window.Show();
-                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
-                Tests.Ccs.MainWindow.Click(window, "MI_NewPermanentData");
-                var construction = (HN_StaticConstruction)Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager").CurrentEditedObject;
-                StaticConstructionMainController main = Field<StaticConstructionInterfaceFactory>(construction, "_interfaceFactory").MainController;
+                StaticConstructionMainController main = New(window);
                 var model = (StaticConstruction)typeof(StaticConstructionMainController).GetProperty("Model", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-                Wait(main);
                 main.NextStep();
                 main.NextStep();
                 // The geometry step: a window of 1000 x 2000.
@@ -139,6 +160,46 @@ namespace Tests.Static
                 main.NextStep();
                 Assert.Same(validation, main.GetActiveWizardStepForm());
                 main.CloseApplication();
+            }
+        }
+
+        /// <summary>
+        /// A one-pane roof (6000 x 3000 at 45 degrees) made through the wizard from the main
+        /// window, its wind configured, is saved when another kind of permanent data is chosen
+        /// (the 3D view's scene, replaced with the shape, gives the model its camera) and opened
+        /// again from the list with its sizes and wind load, which its steps show.
+        /// </summary>
+        [Fact]
+        public void ALeftConstructionOpensAgainWithItsSizesAndWindLoad()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                StaticConstructionMainController main = New(window);
+                var manager = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager");
+                string code = manager.CurrentEditedObject.Code;
+                main.StepChange(StaticConstructionWizardStep.Shape);
+                using (new Tests.Ccs.Answers())
+                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[ShapeType.OnePane].PerformClick();
+                main.NextStep();
+                var sizes = new[] { "tbLength", "tbHeight", "tbB", "tbAlpha" };
+                var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
+                Field<TextBox>(roof, "tbLength").Text = "6000";
+                Field<TextBox>(roof, "tbHeight").Text = "3000";
+                Field<TextBox>(roof, "tbAlpha").Text = "45";
+                main.NextStep();
+                ConfigureWind((StaticCalculationParametersForm)main.GetActiveWizardStepForm());
+                string wind = Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text;
+
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == code);
+                Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
+                main = Edited(window);
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                roof = Assert.IsType<GeometrySlopedPaneFacadeForm>(main.StaticConstructionGeometryController.GetActiveForm());
+                Assert.Equal(new[] { "6000", "3000", "3000", "45" }, sizes.Select(box => Field<TextBox>(roof, box).Text));
+                main.NextStep();
+                Assert.Equal(wind, Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text);
             }
         }
 

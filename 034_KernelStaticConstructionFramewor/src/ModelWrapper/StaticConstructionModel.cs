@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using GlmSharp;
 
 namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
@@ -11,14 +12,18 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	public partial class StaticConstruction
 	{
 		/// <summary>
-		/// Wraps a native static construction; the native object stays its owner's.
+		/// Wraps a native static construction; the native object stays its owner's and keeps the
+		/// model's values (a construction made without one keeps them in a native block of its own).
 		/// </summary>
 		public unsafe StaticConstruction(H_StaticConstruction* native)
 		{
-			hStaticConstruction = native;
+			hStaticConstruction = native != null ? native : (H_StaticConstruction*)global::StaticCalcModule.Geometry.AllocateNative(64ul);
 			// the profiles chosen for its members, which the construction's record holds
 			if (native != null)
 				_staticResources = new StaticResources(Module1.StaticConstruction_GetResources(native));
+			// A construction opened again from its record has what was saved in it.
+			if (GeometryLoaded)
+				return;
 			LimitChannelDisplacements = new StaticLimitChannelDisplacement();
 			SectionMinMaxValuesList = new List<StaticSectionMinMaxValues>();
 			WindLoads = new double[0];
@@ -36,33 +41,43 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		}
 
 		/// <summary>
-		/// Drops the handle to the native construction, which is released by its owner.
+		/// Drops the handle to the native construction, which is released by its owner with the
+		/// geometry it keeps.
 		/// </summary>
 		private unsafe void qva()
 		{
 			hStaticConstruction = null;
-			SetGeometry(null);
+		}
+
+		// The model's values as the native construction keeps them, by the model's names.
+		private unsafe T Kept<T>([CallerMemberName] string name = null)
+		{
+			return Module1.StaticConstruction_GetValue<T>(hStaticConstruction, name);
+		}
+
+		private unsafe void Keep<T>(T value, [CallerMemberName] string name = null)
+		{
+			Module1.StaticConstruction_SetValue(hStaticConstruction, name, value);
 		}
 
 		/// <summary>
 		/// The native geometry of the shape (nodes, beams and panels) that ShapeGeometryHelper
 		/// built; the construction owns it and frees it when it is replaced.
 		/// </summary>
-		private unsafe H_StaticsObject* hGeometry;
-
 		internal unsafe H_StaticsObject* GetGeometry()
 		{
-			return hGeometry;
+			return (H_StaticsObject*)Kept<IntPtr>("Geometry");
 		}
 
 		internal unsafe void SetGeometry(H_StaticsObject* geometry)
 		{
+			H_StaticsObject* hGeometry = GetGeometry();
 			if (hGeometry != null && hGeometry != geometry)
 				global::StaticCalcModule.Statics.ReleaseObject(hGeometry);
-			hGeometry = geometry;
+			Keep((IntPtr)geometry, "Geometry");
 		}
 
-		public ShapeModel ShapeModel { get; set; }
+		public ShapeModel ShapeModel { get { return Kept<ShapeModel>(); } set { Keep(value); } }
 
 		/// <summary>
 		/// True once a shape has been chosen for the construction.
@@ -75,51 +90,51 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		/// <summary>
 		/// Highest wizard step reached, as the step's ordinal.
 		/// </summary>
-		public byte MaxStep { get; set; }
+		public byte MaxStep { get { return Kept<byte>(); } set { Keep(value); } }
 
-		public bool DivideMullionsInsteadTransoms { get; set; }
+		public bool DivideMullionsInsteadTransoms { get { return Kept<bool>(); } set { Keep(value); } }
 
-		public double SafetyFactWind { get; set; }
+		public double SafetyFactWind { get { return Kept<double>(); } set { Keep(value); } }
 
-		public double SafetyFactSnow { get; set; }
+		public double SafetyFactSnow { get { return Kept<double>(); } set { Keep(value); } }
 
-		public double[] WindLoads { get; set; }
+		public double[] WindLoads { get { return Kept<double[]>(); } set { Keep(value); } }
 
-		public double[] SnowLoads { get; set; }
+		public double[] SnowLoads { get { return Kept<double[]>(); } set { Keep(value); } }
 
-		public double HighestWindLoad { get; set; }
+		public double HighestWindLoad { get { return Kept<double>(); } set { Keep(value); } }
 
-		public double HighestSnowLoad { get; set; }
+		public double HighestSnowLoad { get { return Kept<double>(); } set { Keep(value); } }
 
-		public string WindLoadSettings { get; set; }
+		public string WindLoadSettings { get { return Kept<string>(); } set { Keep(value); } }
 
-		public string WindLoadResults { get; set; }
+		public string WindLoadResults { get { return Kept<string>(); } set { Keep(value); } }
 
-		public StaticWindAndSnowResults StaticWindAndSnowResults { get; set; }
+		public StaticWindAndSnowResults StaticWindAndSnowResults { get { return Kept<StaticWindAndSnowResults>(); } set { Keep(value); } }
 
-		public bool GlazingBlockIsRelative { get; set; }
+		public bool GlazingBlockIsRelative { get { return Kept<bool>(); } set { Keep(value); } }
 
-		public double GlazingBlockDistance { get; set; }
+		public double GlazingBlockDistance { get { return Kept<double>(); } set { Keep(value); } }
 
-		public bool BlockCalcOfBottomTransom { get; set; }
+		public bool BlockCalcOfBottomTransom { get { return Kept<bool>(); } set { Keep(value); } }
 
-		public bool DisplacementLimitsEnabled { get; set; }
+		public bool DisplacementLimitsEnabled { get { return Kept<bool>(); } set { Keep(value); } }
 
-		public StaticLimitChannelDisplacement LimitChannelDisplacements { get; set; }
+		public StaticLimitChannelDisplacement LimitChannelDisplacements { get { return Kept<StaticLimitChannelDisplacement>(); } set { Keep(value); } }
 
-		public List<StaticSectionMinMaxValues> SectionMinMaxValuesList { get; set; }
+		public List<StaticSectionMinMaxValues> SectionMinMaxValuesList { get { return Kept<List<StaticSectionMinMaxValues>>(); } set { Keep(value); } }
 
-		public bool ValidationSuccess { get; set; }
+		public bool ValidationSuccess { get { return Kept<bool>(); } set { Keep(value); } }
 
-		public string ValidationResults { get; set; }
+		public string ValidationResults { get { return Kept<string>(); } set { Keep(value); } }
 
-		public bool CalculationSuccess { get; set; }
+		public bool CalculationSuccess { get { return Kept<bool>(); } set { Keep(value); } }
 
-		public string CalculationResults { get; set; }
+		public string CalculationResults { get { return Kept<string>(); } set { Keep(value); } }
 
 		/// <summary>
 		/// Camera of the 3D view: vision centre, look direction and distance from the centre.
 		/// </summary>
-		public Tuple<vec3, vec3, float> CameraPosition { get; set; }
+		public Tuple<vec3, vec3, float> CameraPosition { get { return Kept<Tuple<vec3, vec3, float>>(); } set { Keep(value); } }
 	}
 }

@@ -308,6 +308,7 @@ namespace Presentation.StaticConstruction.Dialog.Control
             else if (_framework3D != static3DFramework)
             {
                 _framework3D = static3DFramework;
+                _framework3D.Scene.Camera = _camera;
 
                 ViewControlMode newViewMode = _viewMode;
                 _viewMode = ViewControlMode.None; // to mark change of the mode
