@@ -31,8 +31,13 @@ namespace Tests.Ccs
             _job = (HN_Job)_manager.CurrentEditedObject;
             MainWindow.Click(_main, "MI_NewJobItemEmpty");
             MainWindow.Click(_main, "MI_NewJobItemEmpty");
-            // the second item's framework, as its editor saves it: a post and a beam
-            var framework = new Framework(((HN_Item)_manager.CurrentEditedObject).Framework);
+            PostAndBeam((HN_Item)_manager.CurrentEditedObject);
+        }
+
+        // An item's framework, as its editor saves it: a post and a beam.
+        internal static void PostAndBeam(HN_Item item)
+        {
+            var framework = new Framework(item.Framework);
             WireframeModel model = framework.Wireframe;
             model.BeginOperation();
             WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(0, 0, 2000)), c = model.AddVertex(new Vect3(1000, 0, 2000));

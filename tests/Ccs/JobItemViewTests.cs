@@ -1,6 +1,3 @@
-// Pending until the item form's art (Dlg_WU_Item.resx image lists), the main window's image list getters and
-// the scene viewer's art (045 Properties/Resources.resx) are in (issue 18): then renamed to .cs. Checked to pass
-// over those (with blank placeholders).
 using System.Windows.Forms;
 using Ccs;
 using Kernel.dotnet.wrapper;
@@ -8,8 +5,9 @@ using Xunit;
 
 namespace Tests.Ccs
 {
-    // The item form's 3D view commands over a new job item (as the main window's New makes it):
-    // the wireframe and realistic views show the form's 3D viewer in place of the drawing, the
+    // The item form's 3D view commands over a new job item (as the main window's New makes it) with
+    // a framework of two members: the wireframe and realistic views show the form's 3D viewer in
+    // place of the drawing, its scene the construction's (a member each, made anew each time), the
     // realistic one with the code buttons, which show or hide the codes in the viewer's scene.
     [Collection("Dialogs")]
     public class JobItemViewTests
@@ -17,6 +15,8 @@ namespace Tests.Ccs
         [Fact]
         public void ViewCommandsShowTheViewerAndItsCodes()
         {
+            HN_InheritedInterfCom.Init();
+            HN_WireframeInheritedInterfCom.Init();
             var manager = new HN_Manager();
             using (var main = MainWindow.Open(manager))
             {
@@ -24,6 +24,7 @@ namespace Tests.Ccs
                 manager.CurrentEditedObject = job;
                 manager.NewJobItem(E_OBJECT_CREATION_MODE.E_OCM_DEFAULT);
                 var item = (HN_Item)job.JobItemList.op_Subscript(0);
+                JobCommandTests.PostAndBeam(item);
                 using (var host = new Form())
                 {
                     var form = (Dlg_WU_Item)item.LocalForm;
@@ -35,6 +36,7 @@ namespace Tests.Ccs
                     var viewer = MainWindow.Get<Presentation.Winforms.SceneGraphViewer.SceneGraphViewer>(form, "sceneGraphViewer");
                     Assert.Same(viewer, drawing.Controls[0]);
                     Assert.Equal(eSavedPictureType.ePIC_USE_REALISTIC_ALWAYS, MainWindow.Get<eSavedPictureType>(form, "meThumbnailRenderingSettingState"));
+                    Assert.Equal(2, viewer.Scene.Root.Children.Count);
 
                     MainWindow.Get<Button>(form, "btnEdgeCode").PerformClick();
                     Assert.True(MainWindow.Get<bool>(form, "edgeCodeVisible"));
@@ -44,6 +46,7 @@ namespace Tests.Ccs
                     MainWindow.Get<ToolStripMenuItem>(form, "wireframeContextMenuItem").PerformClick();
                     Assert.Same(viewer, drawing.Controls[0]);
                     Assert.Equal(eSavedPictureType.ePIC_USE_WIREFRAME_ALWAYS, MainWindow.Get<eSavedPictureType>(form, "meThumbnailRenderingSettingState"));
+                    Assert.Equal(2, viewer.Scene.Root.Children.Count);
                 }
             }
         }

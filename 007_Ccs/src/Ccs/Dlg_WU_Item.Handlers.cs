@@ -513,16 +513,22 @@ namespace Ccs
 
 		/// <summary>
 		/// The 3D view that the rendering commands show in place of the drawing, made when first
-		/// shown, with the zoom tool of the wireframe view and the camera tool of the realistic view.
+		/// shown, with the zoom tool of the wireframe view and the camera tool of the realistic view;
+		/// each time it is shown its scene is the construction's, as the kernel makes it for the IFC
+		/// export.
 		/// </summary>
 		private void CreateSceneGraphViewer()
 		{
-			if (sceneGraphViewer != null)
-				return;
-			sceneGraphViewer = new Presentation.Winforms.SceneGraphViewer.SceneGraphViewer { Dock = DockStyle.Fill };
-			sceneGraphViewer.ViewChanged += SceneGraphViewChanged;
-			cameraTool = new Presentation.Winforms.SceneGraphViewer.Tools.CameraControlTool(sceneGraphViewer.Camera);
-			zoomTool = new SolraVio.Tools.ZoomTool();
+			if (sceneGraphViewer == null)
+			{
+				sceneGraphViewer = new Presentation.Winforms.SceneGraphViewer.SceneGraphViewer { Dock = DockStyle.Fill };
+				sceneGraphViewer.ViewChanged += SceneGraphViewChanged;
+				cameraTool = new Presentation.Winforms.SceneGraphViewer.Tools.CameraControlTool(sceneGraphViewer.Camera);
+				zoomTool = new SolraVio.Tools.ZoomTool();
+			}
+			sceneGraphViewer.Scene.Root.Children.Clear();
+			Module1.GenerateConstructionScene(CurrentItem.Construction, sceneGraphViewer.Scene.Root, new ConstructionExport.IFC.ConstructionInfo { edgePartData = new System.Collections.Generic.Dictionary<uint, ConstructionExport.IFC.EdgePartInfo>() });
+			sceneGraphViewer.Scene.Invalidate();
 		}
 
 		/// <summary>The image menu offers the stored image only when the item has one.</summary>
