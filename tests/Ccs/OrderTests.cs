@@ -83,7 +83,7 @@ namespace Tests.Ccs
 
         // Two orders of a line each (a piece's, a glass table's), chosen in the list view's order
         // list: the accumulated order made of them holds both lines, and they are part of it (no
-        // longer split).
+        // longer split); its form shows the setup cost and weight surcharge of its profiles (none).
         [Fact]
         public void AccumulatedOrderHoldsTheLinesOfItsOrders()
         {
@@ -104,6 +104,8 @@ namespace Tests.Ccs
                 Assert.DoesNotContain(accumulated, orders);
                 Assert.Equal(2, Lines(manager).Rows.Count);
                 Assert.Equal("2", MainWindow.Get<Label>(manager.EmbededForm, "LBL_TotalNbLines").Text);
+                Assert.Equal(0.0.ToString("N2"), MainWindow.Get<Label>(manager.EmbededForm, "lSetupCostPriceValue").Text);
+                Assert.Equal(0.0.ToString("N2"), MainWindow.Get<Label>(manager.EmbededForm, "lSurchargeProfileCostPriceValue").Text);
                 Assert.All(orders, o => Assert.False(o.IsSplitPossible()));
             }
         }

@@ -68,7 +68,8 @@ namespace Ccs
 
         /// <summary>
         /// The lists of the order: its articles in the panel that receives them (with the list of its
-        /// second-level orders' articles behind it), and its specific articles in the job related data.
+        /// second-level orders' articles behind it) and the setup cost and weight surcharge of its
+        /// profiles, and its specific articles in the job related data.
         /// </summary>
         private void InsertArticleLists()
         {
@@ -87,7 +88,7 @@ namespace Ccs
                 m_SpecificArticleListForm.Dock = DockStyle.Fill;
             }
             m_ArticleListForm.ListAlreadyShown = false;
-            m_ArticleListForm.RebuildList();
+            InitalizeArticlesDialog();
         }
 
         /// <summary>Shows the calculation table of the order: from the database or kept in the order.</summary>
