@@ -638,6 +638,13 @@ public partial class HN_Item : HN_Construction
     {
         base.Save();
     }
+    /// <summary>The item's values that its job item holds (a copy of another or read from a file): its quantity, and its construction's description where it has none of its own.</summary>
+    public override unsafe bool ReadPropertyFromCCSObject()
+    {
+        Quantity = ((int)JobItem->QuantityValue).ToString();
+        SetExistingDescription();
+        return true;
+    }
     /// <summary>The item's description written into its construction, where the kernel keeps it (a job's file holds it).</summary>
     public override unsafe bool WritePropertyToCCSObject()
     {

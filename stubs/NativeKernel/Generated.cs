@@ -2214,7 +2214,6 @@ internal unsafe partial class Module1 {
   internal static int IsSurfaceFinishAllowed(global::H_OrderArticle* a0) { return default; }
   internal static int IsVariable(global::H_ValueExpression* a0) { return default; }
   internal static int IsVirtual(void* a0) { return default; }
-  internal static void JobItem_CopyFrom(global::H_JobItem* a0, global::H_JobItem* a1) { }
   internal static void JobItem_SetSelected(global::H_JobItem* a0, bool a1) { }
   internal static string JobProfileStock_Article(global::H_Job* a0, bool a1, int a2) { return default; }
   internal static int JobProfileStock_Count(global::H_Job* a0, bool a1) { return default; }

@@ -1,15 +1,19 @@
 // Stands in for the native C++ kernel's files of a job item's construction (007_Ccs's "save job item
 // in file" and "new job item / replace from file") and of a job (the main window's "save / load job
-// to file", "new job from file"). The kernel itself is not rebuilt: the file holds the record's bytes
-// and its plain values (texts, numbers, flags), and loading puts them back into the record. A job's
-// file holds, after the job's record, its description (the stored record's that holds the job) and
-// its items in the job's order, each its record and plain values (quantity, sizes, description,
-// surface finish, glass); loading gives the job those items in place of its own. A file that is
-// missing or not such a file is not read (false).
+// to file", "new job from file"). The kernel itself is not rebuilt: the file holds what of the
+// record means something in another run of the program, its bytes less its pointer fields (addresses
+// of this run's blocks, which a record read back keeps its own of) and its plain values (texts,
+// numbers, flags), and loading puts them back into the record. A job's file holds, after the job's
+// record, its description (the stored record's that holds the job) and its items in the job's order,
+// each its record and plain values (quantity, sizes, description, surface finish, glass); loading
+// gives the job new items of those in place of its own, and the job keeps its own number (its
+// stored record's code). A file that is missing or not such a file is not read (false).
 #pragma warning disable
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
 
 internal static unsafe partial class NativeRecordValues
 {
@@ -29,20 +33,20 @@ internal unsafe partial class Module1
 {
     private const string ConstructionFileMark = "H_Construction";
 
-    internal static void SaveConstructionToFile(H_Construction* a0, string a1) { SaveRecordToFile(a0, sizeof(H_Construction), ConstructionFileMark, a1); }
+    internal static void SaveConstructionToFile(H_Construction* a0, string a1) { SaveRecordToFile(a0, typeof(H_Construction), ConstructionFileMark, a1); }
 
-    internal static bool LoadConstructionFromFile(H_Construction* a0, string a1) { return LoadRecordFromFile(a0, sizeof(H_Construction), ConstructionFileMark, a1); }
+    internal static bool LoadConstructionFromFile(H_Construction* a0, string a1) { return LoadRecordFromFile(a0, typeof(H_Construction), ConstructionFileMark, a1); }
 
     internal static void SaveJobToFile(H_Job* job, string path)
     {
         using (var writer = new BinaryWriter(File.Create(path)))
         {
             writer.Write("H_Job");
-            WriteRecord(writer, job, sizeof(H_Job));
+            WriteRecord(writer, job, typeof(H_Job));
             writer.Write(JobRecord(job)?.Description ?? "");
             var items = H_JobItemList.Items(H_JobItemList.FromJob(job));
             writer.Write(items.Count);
-            foreach (IntPtr item in items) WriteRecord(writer, (void*)item, sizeof(H_JobItem));
+            foreach (IntPtr item in items) WriteRecord(writer, (void*)item, typeof(H_JobItem));
         }
     }
 
@@ -50,13 +54,15 @@ internal unsafe partial class Module1
     {
         return ReadFile(path, "H_Job", reader =>
         {
-            var record = ReadRecord(reader, sizeof(H_Job));
+            var record = ReadRecord(reader, typeof(H_Job));
             string description = reader.ReadString();
             var items = new System.Collections.Generic.List<Action<IntPtr>>();
-            for (int n = reader.ReadInt32(); n > 0; n--) items.Add(ReadRecord(reader, sizeof(H_JobItem)));
+            for (int n = reader.ReadInt32(); n > 0; n--) items.Add(ReadRecord(reader, typeof(H_JobItem)));
             return () =>
             {
+                uint number = job->jobNumber;
                 record((IntPtr)job);
+                job->jobNumber = number;
                 PermanentDataStore.Record stored = JobRecord(job);
                 if (stored != null) stored.Description = description;
                 foreach (IntPtr old in NativeJobItems.Of(job)) NativeJobItems.Link((H_JobItem*)old, null);
@@ -80,27 +86,28 @@ internal unsafe partial class Module1
         return null;
     }
 
-    private static void SaveRecordToFile(void* a0, int size, string mark, string a1)
+    private static void SaveRecordToFile(void* a0, Type type, string mark, string a1)
     {
         using (var writer = new BinaryWriter(File.Create(a1)))
         {
             writer.Write(mark);
-            WriteRecord(writer, a0, size);
+            WriteRecord(writer, a0, type);
         }
     }
 
-    private static bool LoadRecordFromFile(void* a0, int size, string mark, string a1)
+    private static bool LoadRecordFromFile(void* a0, Type type, string mark, string a1)
     {
         return ReadFile(a1, mark, reader =>
         {
-            var record = ReadRecord(reader, size);
+            var record = ReadRecord(reader, type);
             return () => record((IntPtr)a0);
         });
     }
 
-    private static void WriteRecord(BinaryWriter writer, void* a0, int size)
+    private static void WriteRecord(BinaryWriter writer, void* a0, Type type)
     {
-        for (int i = 0; i < size; i++) writer.Write(((byte*)a0)[i]);
+        bool[] addresses = Addresses(type);
+        for (int i = 0; i < addresses.Length; i++) writer.Write(addresses[i] ? (byte)0 : ((byte*)a0)[i]);
         var plain = NativeRecordValues.Plain(a0);
         writer.Write(plain.Count);
         foreach (var value in plain)
@@ -112,10 +119,11 @@ internal unsafe partial class Module1
     }
 
     // A record read from the file, put into the record given.
-    private static Action<IntPtr> ReadRecord(BinaryReader reader, int size)
+    private static Action<IntPtr> ReadRecord(BinaryReader reader, Type record)
     {
-        byte[] bytes = reader.ReadBytes(size);
-        if (bytes.Length != size) throw new EndOfStreamException();
+        bool[] addresses = Addresses(record);
+        byte[] bytes = reader.ReadBytes(addresses.Length);
+        if (bytes.Length != addresses.Length) throw new EndOfStreamException();
         var values = new System.Collections.Generic.List<System.Tuple<string, object>>();
         for (int n = reader.ReadInt32(); n > 0; n--)
         {
@@ -125,9 +133,20 @@ internal unsafe partial class Module1
         }
         return target =>
         {
-            for (int i = 0; i < bytes.Length; i++) ((byte*)target)[i] = bytes[i];
+            for (int i = 0; i < bytes.Length; i++)
+                if (!addresses[i]) ((byte*)target)[i] = bytes[i];
             foreach (var value in values) NativeRecordValues.Set((void*)target, value.Item1, value.Item2);
         };
+    }
+
+    // The bytes of a record of that type that its pointer fields take.
+    private static bool[] Addresses(Type type)
+    {
+        var addresses = new bool[Marshal.SizeOf(type)];
+        foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            if (field.FieldType.IsPointer || field.FieldType == typeof(IntPtr))
+                for (int i = 0; i < IntPtr.Size; i++) addresses[(int)Marshal.OffsetOf(type, field.Name) + i] = true;
+        return addresses;
     }
 
     // The file read whole first; what it holds is put in place only when all of it was read.

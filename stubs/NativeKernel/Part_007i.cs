@@ -3,7 +3,8 @@
 // code of its surface finish and the id of its glass, and the description that its job item writes
 // into it (which an item without its own takes), kept on the construction's record for the
 // session (so a file or a copy of the record has them too). The surface finish and glass commands
-// of a construction are one record each, the same every time they are looked up.
+// of a construction are one record each, the same every time they are looked up. A job item's copy,
+// and a job item made a copy of another, has its fields and these values.
 #pragma warning disable
 using System;
 
@@ -21,13 +22,19 @@ internal unsafe partial class Module1
     internal static void SetConstructionGlassId(H_ConstructionDefinitionPane* a0, string a1) { NativeRecordValues.Set(ConstructionOf(a0), "glassId", a1); }
     internal static string GetConstructionGlassId(H_ConstructionDefinitionPane* a0) { return NativeRecordValues.Get<string>(ConstructionOf(a0), "glassId"); }
 
-    // A copy of a job item: its record's fields and the values kept on it.
+    // A copy of a job item, and a job item made a copy of another (the clipboard's, a1): its
+    // record's fields and the values kept on it, its job aside.
     internal static H_Construction* CopyJobItem(H_JobItem* a0)
     {
-        var copy = (H_Construction*)NativeHeap.Block(sizeof(H_JobItem));
-        *(H_JobItem*)copy = *a0;
-        foreach (var value in NativeRecordValues.Plain(a0)) NativeRecordValues.Set(copy, value.Item1, value.Item2);
-        return copy;
+        var copy = (H_JobItem*)NativeHeap.Block(sizeof(H_JobItem));
+        JobItem_CopyFrom(copy, a0);
+        return (H_Construction*)copy;
+    }
+
+    internal static void JobItem_CopyFrom(H_JobItem* a0, H_JobItem* a1)
+    {
+        *a0 = *a1;
+        foreach (var value in NativeRecordValues.Plain(a1)) NativeRecordValues.Set(a0, value.Item1, value.Item2);
     }
 
     // The command record of the construction under that name, which knows its construction.

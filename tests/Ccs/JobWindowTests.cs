@@ -37,6 +37,23 @@ namespace Tests.Ccs
 
         private HN_EditedObject[] Children(Node node) => node.Nodes.Cast<HN_TreeNode>().Select(n => n.ItemData).ToArray();
 
+        // New items, each with its quantity, width and description typed in its form.
+        private void NewItems(params string[][] typed)
+        {
+            foreach (string[] values in typed)
+            {
+                MainWindow.Click(_main, "MI_NewJobItemEmpty");
+                var item = (Dlg_WU_Item)_manager.EmbededForm;
+                MainWindow.Get<TextBox>(item, "textBox3").Text = values[0];
+                MainWindow.Get<TextBox>(item, "textBoxWidth").Text = values[1];
+                MainWindow.Call(item, "textBoxWidth_Validating", item, new System.ComponentModel.CancelEventArgs());
+                Assert.True((bool)MainWindow.Call(item, "ValidateQuantity"));
+                MainWindow.Get<Control>(item, "textBoxDescription").Text = values[2];
+            }
+        }
+
+        private static string Values(HN_Item item) => string.Join(" ", item.ItemNumber, item.Quantity, item.GetDimensions(), item.Description);
+
         // A node clicked as a user clicks it.
         private void Select(HN_EditedObject item) => Tree.SelectedNode = _manager.SearchNode(Tree.Nodes, item);
 
@@ -160,25 +177,19 @@ namespace Tests.Ccs
         // The job saved to a file with two items (quantity, sizes and description typed in their
         // forms) and loaded back: the form shows the offer date that was saved; New job from file
         // makes a job of the file, with its description and the two items; a file that is no job's
-        // is refused, the job staying as it is, and makes no job.
+        // is refused, the job staying as it is, and makes no job. The new job keeps its own number
+        // and none of the saved record's addresses (which mean nothing in another run).
         [Fact]
-        public void JobIsSavedToAFileAndLoadedBack()
+        public unsafe void JobIsSavedToAFileAndLoadedBack()
         {
             var form = (Dlg_WU_Job)_manager.EmbededForm;
             MainWindow.Get<TextBox>(form, "tbDescription").Text = "Facade";
             var offered = MainWindow.Get<MelneRen.CcsCustomDateTimePicker>(form, "dtpOffered");
             offered.Value = new DateTime(2031, 5, 6);
-            foreach (var typed in new[] { new[] { "2", "1200", "Window" }, new[] { "3", "900", "Door" } })
-            {
-                MainWindow.Click(_main, "MI_NewJobItemEmpty");
-                var item = (Dlg_WU_Item)_manager.EmbededForm;
-                MainWindow.Get<TextBox>(item, "textBox3").Text = typed[0];
-                MainWindow.Get<TextBox>(item, "textBoxWidth").Text = typed[1];
-                MainWindow.Call(item, "textBoxWidth_Validating", item, new System.ComponentModel.CancelEventArgs());
-                Assert.True((bool)MainWindow.Call(item, "ValidateQuantity"));
-                MainWindow.Get<Control>(item, "textBoxDescription").Text = typed[2];
-            }
+            NewItems(new[] { "2", "1200", "Window" }, new[] { "3", "900", "Door" });
             Select(Job);
+            // the job's record holds an address of this run (its customer's, as the form writes it)
+            Job.WriteCustomerAddressToCCSObject();
             string file = Path.Combine(_folder, "job.job");
             using (new Answers(file))
                 MainWindow.Click(_main, "MI_MenuEditSaveToFile");
@@ -197,8 +208,11 @@ namespace Tests.Ccs
             Assert.NotSame(saved, Job);
             Assert.Equal("Facade", Job.Description);
             var items = Children(Tree.Nodes[0]).Cast<HN_Item>().ToArray();
-            Assert.Equal(new[] { "1 2 1200 x 0 Window", "2 3 900 x 0 Door" }, items.Select(i => string.Join(" ", i.ItemNumber, i.Quantity, i.GetDimensions(), i.Description)));
+            Assert.Equal(new[] { "1 2 1200 x 0 Window", "2 3 900 x 0 Door" }, items.Select(Values));
             Assert.All(items, i => Assert.Same(Job, i.JobParent));
+            // what the saved job's record pointed to is none of the new job's, which keeps its number
+            Assert.True(Job.GetJob()->customerAddress == null);
+            Assert.Equal(uint.Parse(Job.Code), Job.GetJob()->jobNumber);
 
             File.WriteAllText(file, "no job");
             HN_Job made = Job;
@@ -210,6 +224,22 @@ namespace Tests.Ccs
                 MainWindow.Click(_main, "MI_NewJobFromFile");
             Assert.Same(made, Job);
             Assert.Equal(jobs, _manager.CurrentList.Count);
+        }
+
+        // An item copied and another replaced by the copy: the item at its place, under its number,
+        // has the copied one's quantity, sizes and description.
+        [Fact]
+        public void ItemIsReplacedByTheCopiedOne()
+        {
+            NewItems(new[] { "2", "1200", "Window" }, new[] { "3", "900", "Door" });
+            HN_Item[] items = Children(Tree.Nodes[0]).Cast<HN_Item>().ToArray();
+            Select(items[0]);
+            MainWindow.Click(_main, "MI_MenuEditCopy");
+            Select(items[1]);
+            MainWindow.Click(_main, "MI_ReplaceJobItemByCopy");
+            var replaced = (HN_Item)Children(Tree.Nodes[0])[1];
+            Assert.NotSame(items[1], replaced);
+            Assert.Equal("2 2 1200 x 0 Window", Values(replaced));
         }
 
         // F7 on an item, and its form's construction button: the construction is executed once

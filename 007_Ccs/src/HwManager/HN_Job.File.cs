@@ -51,7 +51,7 @@ namespace Ccs
             for (int i = 0; i < Module1.H_Job_getJobItemCount(m_pJob); i++)
             {
                 HN_Item item = new HN_Item(Module1.H_Job_getJobItem(m_pJob, i), this, m_pManager);
-                item.Quantity = ProjectLink.JobItem_GetQuantity(item.JobItem).ToString();
+                item.ReadPropertyFromCCSObject();
                 item.ItemNumber = JobItemList.GetMaxJobItemNumber();
                 Append(item, GetLastChildIndex());
             }
