@@ -479,6 +479,9 @@ public unsafe partial class HN_Manager : IDisposable
         if (m_pCurrentEditedObject != null && m_pCurrentEditedObject != job)
             ExitCurrentObject(!CurrentEditedObjectIsNew);
         if (TreeViewMode != E_TREE_VIEW_MODE.TVM_EMBEDED_FORM) SaveShowModeType = ShowModeType;
+        // The job's view is the single view (its node selected edited in its form), whichever mode
+        // it is opened from (none edited, after a kind's tab); leaving it restores that mode.
+        ShowModeType = E_SHOW_MODE_TYPE.SMT_SINGLEVIEW;
         TreeViewMode = E_TREE_VIEW_MODE.TVM_EMBEDED_FORM;
         m_pOpenJob = job;
         FillTreeViewAll();

@@ -419,6 +419,19 @@ public enum E_TREE_VIEW_MODE
     E_TREE_VIEW_MODE_LIST, E_TREE_VIEW_MODE_TEMPORARY, E_TVM_PIECE_ELEMENT, GROUPS_JOBS_ITEMS, PIECEARTICLE, tm_Checking, tm_Editing,
 }
 
+// The main window's show mode. The files name the single view, in which the selected record is
+// edited in its form (the manager's start), under their versions' names: the item form fills its
+// description and takes F7 in it (eNORMAL), a type or tab change leaves the edited record in it
+// (em_EditingData, E_SMT_READ_WRITE) as the tree's selection does (SMT_SINGLEVIEW), a form text
+// opened for writing sets it (E_SHOW_MODE_TYPE_ALL); so those names share one value. The list view,
+// nothing edited (a kind's tab without a record), the embedded form and the recycle bin are others.
+public enum E_SHOW_MODE_TYPE
+{
+    SMT_SINGLEVIEW, eNORMAL = SMT_SINGLEVIEW, E_SMT_READ_WRITE = SMT_SINGLEVIEW, em_EditingData = SMT_SINGLEVIEW,
+    E_SHOW_MODE_TYPE_EDIT_DATA = SMT_SINGLEVIEW, E_SHOW_MODE_TYPE_ALL = SMT_SINGLEVIEW,
+    SMT_MULTIVIEW, E_SMT_NULL, SMT_EMBEDDED, eShowMode_Trash,
+}
+
 // The kernel's answer to opening a record of the permanent-data store. The files name the one
 // success (opened, locked for writing) under many names, so those names share one value, the
 // kernel's "no error" 0; opened for reading only is another value, and nothing opened a third.

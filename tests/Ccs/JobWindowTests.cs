@@ -157,6 +157,31 @@ namespace Tests.Ccs
             Assert.Equal("1200 x 800.5", item.GetDimensions());
         }
 
+        // An item's description typed in its form and left: selected again, the form shows it, and an
+        // item never typed in takes none (not the form's placeholder); so too for a job opened after
+        // a kind's tab without a record (nothing edited) was selected.
+        [Fact]
+        public void ItemDescriptionIsKeptWhenSelectedAgain()
+        {
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
+            var tabs = MainWindow.Get<TabControl>(_main, "pdTabControl");
+            TabPage jobs = tabs.TabPages.Cast<TabPage>().First(t => t.Text == "Job");
+            MainWindow.Call(_main, "evSelectedPermanentDataTab", tabs, new TabControlEventArgs(jobs, tabs.TabPages.IndexOf(jobs), TabControlAction.Selected));
+            MainWindow.Click(_main, "MI_NewJob");
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            MainWindow.Click(_main, "MI_NewJobItemEmpty");
+            HN_Item[] items = Children(Tree.Nodes[0]).Cast<HN_Item>().ToArray();
+            Control Box() => MainWindow.Get<Control>(_manager.EmbededForm, "textBoxDescription");
+
+            Select(items[0]);
+            Box().Text = "Window";
+            Select(items[1]);
+            Assert.Equal(items[1].Code, Box().Text);
+            Select(items[0]);
+            Assert.Equal("Window", Box().Text);
+            Assert.Equal(new[] { "Window", "" }, items.Select(i => i.Description));
+        }
+
         // The job saved to a file and loaded back: the form shows the offer date that was saved; a
         // file that is no job's is refused, the job staying as it is.
         [Fact]
