@@ -2760,8 +2760,6 @@ internal unsafe partial class Module1 {
   internal static void ieg(global::std.ij* a0) { }
   internal static void iet(global::std.adv* a0) { }
   internal static void ifu(global::std.adz* a0) { }
-  internal static int* iig(global::H_OptimizationData* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static int* iih(global::H_OptimizationData* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static void inr(global::H_Error* a0) { }
   internal static void ins(global::H_Error* a0) { }
   internal static void inu(global::H_Error* a0) { }

@@ -332,6 +332,9 @@ internal unsafe partial class Module1
     internal static void MachineConfiguration_RemoveMachine(H_OptimizationData* a0, H_Machine* machine) { lock (configurationMachines) configurationMachines.Remove((IntPtr)machine); }
     internal static void MachineConfiguration_Save(H_OptimizationData* a0) { }
     internal static bool MachineConfiguration_HasDxfModule(H_OptimizationData* a0) { return false; }
+    // The output styles of the job number and of the job item on the machines' files, kept with the data.
+    internal static int* iig(H_OptimizationData* a0) { return (int*)RecordField(a0, "JobNumberStyle", sizeof(int)); }
+    internal static int* iih(H_OptimizationData* a0) { return (int*)RecordField(a0, "JobItemStyle", sizeof(int)); }
     internal static bool H_Machine_ImportFromPermanentData(H_Machine* a0) { return a0 != null; }
 
     internal static H_Machine* H_Machine_Create(int machineType)

@@ -1,4 +1,5 @@
 using System.Linq;
+using Kernel.dotnet;
 using Kernel.dotnet.Machine;
 using Xunit;
 
@@ -30,6 +31,18 @@ namespace Tests.Wpf
             Assert.False(loaded.IsMachineLorretor());
             Assert.Equal((int)ENG_SAWFormat.ENG_SAWFormat_TELRIVIA, loaded.FileType);
             Assert.True(reopened.DisableDxf());
+        }
+
+        // The output styles of job and job item numbers that the window's choices set on its manager
+        // (the window itself is WPF, which Mono lacks) are read back.
+        [Fact]
+        public void OutputStylesAreKept()
+        {
+            var manager = new HN_MachineManagementManager();
+            manager.JobItemStyleConfiguration = JOB_OUTPUT_STYLE_CONFIGURATION.JOB_OUTPUT_STYLE_CONFIGURATION_JOB_ITEM_POSITION;
+            manager.JobNumberStyleConfiguration = JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION.JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION_OPTI_NUMBER;
+            Assert.Equal(JOB_OUTPUT_STYLE_CONFIGURATION.JOB_OUTPUT_STYLE_CONFIGURATION_JOB_ITEM_POSITION, manager.JobItemStyleConfiguration);
+            Assert.Equal(JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION.JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION_OPTI_NUMBER, manager.JobNumberStyleConfiguration);
         }
 
         [Fact]
