@@ -641,7 +641,7 @@ public partial class HN_Item : HN_Construction
     /// <summary>The item's values that its job item holds (a copy of another or read from a file): its quantity, and its construction's description where it has none of its own.</summary>
     public override unsafe bool ReadPropertyFromCCSObject()
     {
-        Quantity = ((int)JobItem->QuantityValue).ToString();
+        Quantity = ProjectLink.JobItem_GetQuantity(JobItem).ToString();
         SetExistingDescription();
         return true;
     }

@@ -48,7 +48,6 @@ public enum E_INPUT_DATA_CODE_UI_TYPE { E_INPUT_DATA_CODE_UI_NEW_AND_APPEND_IN_P
 public enum E_JOB_EXECUTION { E_JOB_EXECUTION_NOT_STARTED }
 public enum E_ORDER_LIST_TYPE { HN_LIST_ORDER_TYPE, HN_LIST_RECAP_TYPE }
 public enum E_SEARCH_SPECIFIC_LENGTH { E_SEARCH_SPECIFIC_LENGTH_PALETTE, E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH }
-public enum E_SHOW_MODE_TYPE { E_SHOW_MODE_TYPE_ALL, E_SHOW_MODE_TYPE_EDIT_DATA, E_SMT_NULL, E_SMT_READ_WRITE, em_EditingData, eNORMAL, eShowMode_Trash, SMT_EMBEDDED, SMT_MULTIVIEW, SMT_SINGLEVIEW }
 public enum E_SPECIFIC_LENGTH_TYPE { E_SPECIFIC_LENGTH_TYPE_END_SURF_FINISH, E_SPECIFIC_LENGTH_TYPE_PALETTE }
 public enum E_TYPE_EDIT { E_TE_STANDARD_GLOBAL, E_TE_STANDARD_LOCAL, T_EDIT_COMBO_BOX, te_Write, te_WriteConst, ttStandard }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct EdgePartEdgeRelation { }
@@ -2759,8 +2758,6 @@ internal unsafe partial class Module1 {
   internal static void ieg(global::std.ij* a0) { }
   internal static void iet(global::std.adv* a0) { }
   internal static void ifu(global::std.adz* a0) { }
-  internal static int* iig(global::H_OptimizationData* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static int* iih(global::H_OptimizationData* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static void inr(global::H_Error* a0) { }
   internal static void ins(global::H_Error* a0) { }
   internal static void inu(global::H_Error* a0) { }
