@@ -172,8 +172,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
     //--------------------------------------------------------------------------
     /// <summary>
     /// Rebuilds the construction's 3D framework from its native geometry: nodes, beams with their
-    /// limits and panels, then the support fixations of the shape; the veranda's lowest facade beam
-    /// stands on the ground and is not checked for deflection.
+    /// limits, panels, supports and point loads (each put again where it stood, on the member
+    /// there), then the support fixations of the shape; the veranda's lowest facade beam stands on
+    /// the ground and is not checked for deflection.
     /// </summary>
     public static unsafe void UpdateInternal3DFramework(ModelWrapper.StaticConstruction staticConstruction) {
       H_StaticsObject* geometry = staticConstruction.GetGeometry();
@@ -181,6 +182,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         return;
       Static3DFramework framework = new Static3DFramework(staticConstruction.DivideMullionsInsteadTransoms);
       Dictionary<IntPtr, StaticNode> nodes = new Dictionary<IntPtr, StaticNode>();
+      Dictionary<IntPtr, StaticBeam> beams = new Dictionary<IntPtr, StaticBeam>();
       foreach(IntPtr p in Statics.Nodes(geometry)) {
         StaticNode node = new StaticNode((H_StaticNode*)p);
         nodes.Add(p, node);
@@ -199,6 +201,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         beam._limitRelativeXId = b->RelX;
         beam._limitAbsoluteYId = b->AbsY;
         beam._limitRelativeYId = b->RelY;
+        beams.Add(p, beam);
         framework.Beams.Add(beam);
       }
       foreach(IntPtr p in Statics.Panels(geometry)) {
@@ -226,6 +229,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         support.Node.ConnectedSupports.Add(support);
         framework.Supports.Add(support);
       }
+      foreach(IntPtr p in Statics.PointLoads(geometry)) {
+        PointLoadRecord* r = (PointLoadRecord*)p;
+        StaticPointLoad load = new StaticPointLoad(r->Id) { FX = r->FX, FY = r->FY, FZ = r->FZ, MX = r->MX, MY = r->MY, MZ = r->MZ };
+        load.SetParent(beams[(IntPtr)r->Beam]);
+        load._savedPosition = new Vect3(r->X, r->Y, r->Z);
+        framework.PointLoads.Add(load);
+      }
       framework.CalculateIDs();
       framework.GetFixationDef(staticConstruction.ShapeModel);
       framework.SetDivideMullionsInsteadTransoms(staticConstruction.DivideMullionsInsteadTransoms);
@@ -236,6 +246,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
             facadeBeams.Add(beam);
         DisableDeflectionOnFixedVerandaBeam(facadeBeams);
       }
+      framework.UpdateWireframeModel();
       staticConstruction.Framework = framework;
       UpdateLimitChannelDisplacement(staticConstruction);
     }
@@ -243,8 +254,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
     //--------------------------------------------------------------------------
     /// <summary>
     /// Writes the construction's 3D framework, as edited, back as its native geometry: its
-    /// nodes, its beams with their limits, its panels and its supports (the fixations of the
-    /// shape's rows aside, which the framework makes again).
+    /// nodes, its beams with their limits, its panels, its supports (the fixations of the shape's
+    /// rows aside, which the framework makes again) and the point loads on its beams.
     /// </summary>
     public static unsafe void Internal3DFrameworkToNative(ModelWrapper.StaticConstruction staticConstruction) {
       Static3DFramework framework = staticConstruction.Framework;
@@ -252,6 +263,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         return;
       H_StaticsObject* geometry = Statics.NewObject();
       Dictionary<StaticNode, IntPtr> nodes = new Dictionary<StaticNode, IntPtr>();
+      Dictionary<StaticBeam, IntPtr> beams = new Dictionary<StaticBeam, IntPtr>();
       foreach(StaticNode node in framework.Nodes)
         nodes[node] = (IntPtr)Statics.NewNode(geometry, node.ID, node.PositionX, node.PositionY, node.PositionZ);
       foreach(StaticBeam beam in framework.Beams) {
@@ -261,6 +273,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         b->RelX = beam._limitRelativeXId;
         b->AbsY = beam._limitAbsoluteYId;
         b->RelY = beam._limitRelativeYId;
+        beams[beam] = (IntPtr)b;
       }
       foreach(StaticPanel panel in framework.Panels) {
         if(panel.Corners.Count != 4)
@@ -271,6 +284,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       foreach(StaticSupport support in framework.Supports)
         if(!(support is StaticViewSupportFixation) && support.Node != null && nodes.ContainsKey(support.Node))
           Statics.NewSupport(geometry, support.ID, (H_StaticNode*)nodes[support.Node], (int)support._nativeType);
+      foreach(StaticPointLoad load in framework.PointLoads) {
+        IntPtr beam;
+        if(load._parent == null || !beams.TryGetValue(load._parent, out beam))
+          continue;
+        Vect3 position = load.GetPosition();
+        Statics.NewPointLoad(geometry, load.ID, (H_StaticBeam*)beam, position.x, position.y, position.z, load.FX, load.FY, load.FZ, load.MX, load.MY, load.MZ);
+      }
       staticConstruction.SetGeometry(geometry);
     }
 

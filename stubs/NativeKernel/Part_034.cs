@@ -7,10 +7,10 @@
 // into its result serializer (WindLoadResultZones) are that module's work: none are stored here.
 // The member counts that the shape models' setters hand to the native model are kept in the words
 // after the dimensions. The geometry that ShapeGeometryHelper builds for a shape is held in native
-// records (StaticCalcModule.Statics): nodes, beams and panels, and the statics object that lists
-// them, as the managed wrappers read them back. A static construction's record keeps its model's
-// values (its shape, geometry, wizard step, loads, limits and results) and gives them back when the
-// construction is opened again.
+// records (StaticCalcModule.Statics): nodes, beams, panels, supports and the point loads put on the
+// beams, and the statics object that lists them, as the managed wrappers read them back. A static
+// construction's record keeps its model's values (its shape, geometry, wizard step, loads, limits
+// and results) and gives them back when the construction is opened again.
 #pragma warning disable
 using System;
 using System.Collections.Generic;
@@ -145,23 +145,24 @@ namespace StaticCalcModule
     // (first word, as SetLimitChannelDisplacement writes it), id, end nodes, beam type, panel, turn
     // angle and limit ids. A panel: its id, dead load and four corner nodes. A line load: its id,
     // direction, distances and forces. A point: its coordinates. A support: its id, node and kind
-    // (ESupportType).
+    // (ESupportType). A point load: its id, beam, position, forces and moments.
     internal struct NodeRecord { public int Id; public double X, Y, Z; }
     internal unsafe struct BeamRecord { public int LimitType; public int Id; public H_StaticNode* Begin; public H_StaticNode* End; public int BeamType; public int PanelId; public double TurnAngle; public int AbsX, RelX, AbsY, RelY; }
     internal unsafe struct PanelRecord { public int Id; public double DeadLoad; public H_StaticNode* C0, C1, C2, C3; }
     internal struct LineLoadRecord { public int Id; public int Trapezoidal; public double DirX, DirY, DirZ, Distance1, Distance2, Force1, Force2; }
     internal struct PointRecord { public double X, Y, Z; }
     internal unsafe struct SupportRecord { public int Id; public H_StaticNode* Node; public int Type; }
+    internal unsafe struct PointLoadRecord { public int Id; public H_StaticBeam* Beam; public double X, Y, Z, FX, FY, FZ, MX, MY, MZ; }
 
     internal static unsafe class Statics
     {
-        // What each statics object lists: its nodes, beams, panels and supports, in the order they were made.
+        // What each statics object lists: its nodes, beams, panels, supports and point loads, in the order they were made.
         private static readonly Dictionary<IntPtr, List<IntPtr>[]> objects = new Dictionary<IntPtr, List<IntPtr>[]>();
 
         internal static H_StaticsObject* NewObject()
         {
             H_StaticsObject* o = (H_StaticsObject*)NativeHeap.Block(64);
-            objects[(IntPtr)o] = new[] { new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>() };
+            objects[(IntPtr)o] = new[] { new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>(), new List<IntPtr>() };
             return o;
         }
 
@@ -209,10 +210,19 @@ namespace StaticCalcModule
             objects[(IntPtr)o][3].Add((IntPtr)r);
         }
 
+        internal static void NewPointLoad(H_StaticsObject* o, int id, H_StaticBeam* beam, double x, double y, double z, double fx, double fy, double fz, double mx, double my, double mz)
+        {
+            PointLoadRecord* r = (PointLoadRecord*)NativeHeap.Block(sizeof(PointLoadRecord));
+            r->Id = id; r->Beam = beam; r->X = x; r->Y = y; r->Z = z;
+            r->FX = fx; r->FY = fy; r->FZ = fz; r->MX = mx; r->MY = my; r->MZ = mz;
+            objects[(IntPtr)o][4].Add((IntPtr)r);
+        }
+
         internal static List<IntPtr> Nodes(H_StaticsObject* o) { return objects[(IntPtr)o][0]; }
         internal static List<IntPtr> Supports(H_StaticsObject* o) { return objects[(IntPtr)o][3]; }
         internal static List<IntPtr> Beams(H_StaticsObject* o) { return objects[(IntPtr)o][1]; }
         internal static List<IntPtr> Panels(H_StaticsObject* o) { return objects[(IntPtr)o][2]; }
+        internal static List<IntPtr> PointLoads(H_StaticsObject* o) { return objects[(IntPtr)o][4]; }
     }
 
     // The calculation module: the construction's 3D framework (its nodes, members with their

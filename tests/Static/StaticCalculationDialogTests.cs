@@ -26,6 +26,11 @@ namespace Tests.Static
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        private static T Property<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         /// <summary>
         /// The wizard of a one-pane roof (10 m long, 20 m high and deep) as the program builds it:
         /// on the parameters step, "configure" opens the wind module; saved with its defaults (the
@@ -165,9 +170,11 @@ namespace Tests.Static
 
         /// <summary>
         /// A one-pane roof (6000 x 3000 at 45 degrees) made through the wizard from the main
-        /// window, its wind configured, is saved when another kind of permanent data is chosen
-        /// (the 3D view's scene, replaced with the shape, gives the model its camera) and opened
-        /// again from the list with its sizes and wind load, which its steps show.
+        /// window, its wind configured and a point load put on a rafter in the elements step (Add,
+        /// then a click on the rafter in the 3D view and one to confirm), is saved when another
+        /// kind of permanent data is chosen (the 3D view's scene, replaced with the shape, gives
+        /// the model its camera and the view's tools their scene) and opened again from the list
+        /// with its sizes, wind load and point load, which its steps show.
         /// </summary>
         [Fact]
         public void ALeftConstructionOpensAgainWithItsSizesAndWindLoad()
@@ -189,6 +196,15 @@ namespace Tests.Static
                 main.NextStep();
                 ConfigureWind((StaticCalculationParametersForm)main.GetActiveWizardStepForm());
                 string wind = Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text;
+                main.NextStep();
+                Field<Button>((Control)main.GetActiveWizardStepForm(), "btnPLAdd").PerformClick();
+                var model = Property<StaticConstruction>(main, "Model");
+                var rafter = model.Framework.Beams[0].Edges[0];
+                var at = main.ViewToolsManager.GetPointLoadTool().GetPositionOnScreen((rafter.BeginNode.GetPosition() + rafter.EndNode.GetPosition()) / 2);
+                var view = Field<Control>(Property<Control>(main, "_mainForm"), "staticCalculation3DControl");
+                for (int click = 0; click < 2; click++)
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.x, (int)at.y, 0) });
+                var load = model.Framework.PointLoads.Single().GetPosition();
 
                 Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
                 Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
@@ -200,6 +216,12 @@ namespace Tests.Static
                 Assert.Equal(new[] { "6000", "3000", "3000", "45" }, sizes.Select(box => Field<TextBox>(roof, box).Text));
                 main.NextStep();
                 Assert.Equal(wind, Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text);
+                main.NextStep();
+                var loads = Field<ListBox>((Control)main.GetActiveWizardStepForm(), "lbPointLoads");
+                Assert.Equal("ID: 1 Fx: 0.00 Fy: -5.00 Fz: 0.00", loads.GetItemText(loads.Items.Cast<object>().Single()));
+                model = Property<StaticConstruction>(main, "Model");
+                Assert.Equal(0, (model.Framework.PointLoads.Single().GetPosition() - load).Length, 3);
+                Assert.Single(main.ViewToolsManager.GetPointLoadTool().PointLoads.ToStaticList());
             }
         }
 

@@ -288,6 +288,8 @@ namespace Presentation.StaticConstruction.Dialog.Control
         Static3DFramework _framework3D;
         bool _mouseMove;
 
+        internal Scene Scene { get { return _framework3D.Scene; } }
+
         /// <summary>
         /// A different framework replaces the current one and re-applies the view mode; passing the
         /// same instance again only reloads the groups and tools from its data.

@@ -18,11 +18,14 @@ namespace Presentation.StaticConstruction.View3d.Tool
     {
         public ViewTool(Scene scene, StaticCalculation3DControl control)
         {
-            Scene = scene;
             Control = control;
         }
 
-        protected Scene Scene { get; private set; }
+        /// <summary>
+        /// The scene of the framework that the view shows: a framework that replaces another (a
+        /// new shape, a construction read again) brings its own.
+        /// </summary>
+        protected Scene Scene { get { return Control.Scene; } }
 
         protected StaticCalculation3DControl Control { get; private set; }
 
