@@ -80,10 +80,10 @@ public unsafe class HN_StaticConstruction : HN_EditedObject
         
         base.Close();
 
-        // The main window is told not to ask about saving. LocalForm is read after base.Close, so
-        // it may create the form at this point.
+        // The main window is told not to ask about saving. A record only selected, never opened,
+        // has no form to disable (one made now would show a construction of no record).
         Ccs.Dlg_WF_Main.Manager.DoNotAskToSavePD = true;		
-        ((Ccs.Dlg_WU_EmbededControl)LocalForm).EnabledDisabledControls(false);
+        (m_LocalForm as Ccs.Dlg_WU_EmbededControl)?.EnabledDisabledControls(false);
         // Keeps this object reachable until here, because the native pointer it owns is released
         // in Dispose.
         GC.KeepAlive(this);

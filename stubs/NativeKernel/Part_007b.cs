@@ -107,12 +107,13 @@ internal static unsafe partial class NativeRecordValues
             values[System.Tuple.Create((System.IntPtr)record, name)] = value;
     }
 
-    // What is kept beside one record, kept beside another as well (a copied record).
-    internal static void CopyAll(void* from, void* to)
+    // What is kept beside one record, kept beside another as well (a copied record); copy, where
+    // given, makes the other record's own copy of a value from its name and value.
+    internal static void CopyAll(void* from, void* to, System.Func<string, object, object> copy = null)
     {
         lock (values)
             foreach (var pair in new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Tuple<System.IntPtr, string>, object>>(values))
-                if (pair.Key.Item1 == (System.IntPtr)from) values[System.Tuple.Create((System.IntPtr)to, pair.Key.Item2)] = pair.Value;
+                if (pair.Key.Item1 == (System.IntPtr)from) values[System.Tuple.Create((System.IntPtr)to, pair.Key.Item2)] = copy == null ? pair.Value : copy(pair.Key.Item2, pair.Value);
     }
 
     // A block of the given size that belongs to the record under that name (made on first use).

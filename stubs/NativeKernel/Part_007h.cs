@@ -79,14 +79,14 @@ internal unsafe partial class Module1
 
     internal static bool DeletePermanentData(CCS_pt_type type, string code) { return PermanentDataStore.Delete(type, code); }
 
-    /// <summary>A new record of the kind under the target code, a copy of the source record: its block, what is kept beside the block and its description.</summary>
+    /// <summary>A new record of the kind under the target code, a copy of the source record: its block, what is kept beside the block (a static construction's values copies of its own) and its description.</summary>
     internal static PermanentData* CopyPermanentData(CCS_pt_type type, string source, string target)
     {
         PermanentDataStore.Record from = PermanentDataStore.Find(type, source);
         if (from == null) return null;
         var copy = (PermanentData*)NativeHeap.Block(sizeof(PermanentData));
         Buffer.MemoryCopy((void*)from.Block, copy, sizeof(PermanentData), sizeof(PermanentData));
-        NativeRecordValues.CopyAll((void*)from.Block, copy);
+        NativeRecordValues.CopyAll((void*)from.Block, copy, type == CCS_pt_type.STCO ? StaticConstruction_CopyValue : (Func<string, object, object>)null);
         PermanentDataStore.Save(type, target, from.Description, copy);
         return copy;
     }

@@ -10,7 +10,8 @@
 // records (StaticCalcModule.Statics): nodes, beams, panels, supports and the point loads put on the
 // beams, and the statics object that lists them, as the managed wrappers read them back. A static
 // construction's record keeps its model's values (its shape, geometry, wizard step, loads, limits
-// and results) and gives them back when the construction is opened again.
+// and results) and gives them back when the construction is opened again; a copied record gets
+// copies of its own.
 #pragma warning disable
 using System;
 using System.Collections.Generic;
@@ -39,6 +40,44 @@ internal unsafe partial class Module1
     // The model's values (ModelWrapper.StaticConstruction's) that the construction's record keeps, by name.
     internal static T StaticConstruction_GetValue<T>(H_StaticConstruction* c, string name) { return NativeRecordValues.Get<T>(c, name); }
     internal static void StaticConstruction_SetValue<T>(H_StaticConstruction* c, string name, T value) { NativeRecordValues.Set(c, name, value); }
+
+    // A value of a copied construction, its own: its geometry a copy of the statics object with its
+    // records; any other object a copy whose fields (its lists' and arrays' items too) are copied in
+    // turn, an object met twice copied once; a shape a new model of its kind over a copy of the
+    // native model's words. The native blocks of the results, which the steps replace and never
+    // change, stay shared.
+    internal static object StaticConstruction_CopyValue(string name, object value)
+    {
+        if (name == "Geometry")
+            return (IntPtr)StaticCalcModule.Statics.CopyObject((H_StaticsObject*)(IntPtr)value);
+        return OwnCopy(value, new System.Runtime.Serialization.ObjectIDGenerator(), new Dictionary<long, object>());
+    }
+
+    private static readonly System.Reflection.MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+    private static object OwnCopy(object value, System.Runtime.Serialization.ObjectIDGenerator met, Dictionary<long, object> copies)
+    {
+        if (value == null || value is string || value is Type || value is Delegate || value.GetType().IsPrimitive || value.GetType().IsEnum)
+            return value;
+        bool first;
+        long id = met.GetId(value, out first);
+        if (!first)
+            return copies[id];
+        var shape = value as Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeModel;
+        Array array = value as Array;
+        object copy = copies[id] = shape != null ? Activator.CreateInstance(value.GetType()) : array != null ? array.Clone() : memberwiseClone.Invoke(value, null);
+        if (shape != null)
+            Buffer.MemoryCopy(shape.GetShapeModel(), ((Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeModel)copy).GetShapeModel(), sizeof(H_ShapeModel), sizeof(H_ShapeModel));
+        if (array != null)
+            for (int i = 0; i < array.Length; i++)
+                ((Array)copy).SetValue(OwnCopy(array.GetValue(i), met, copies), i);
+        else
+            for (Type type = value.GetType(); type != null; type = type.BaseType)
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (!field.FieldType.IsPointer)
+                        field.SetValue(copy, OwnCopy(field.GetValue(value), met, copies));
+        return copy;
+    }
 
     // The five profile lists of the static resources (rafters, mullions, facade transoms, roof
     // transoms, purlins), kept in the first words of its block; olb empties them.
@@ -216,6 +255,34 @@ namespace StaticCalcModule
             r->Id = id; r->Beam = beam; r->X = x; r->Y = y; r->Z = z;
             r->FX = fx; r->FY = fy; r->FZ = fz; r->MX = mx; r->MY = my; r->MZ = mz;
             objects[(IntPtr)o][4].Add((IntPtr)r);
+        }
+
+        // A copy of the statics object: copies of its records, pointing at each other's copies.
+        internal static H_StaticsObject* CopyObject(H_StaticsObject* o)
+        {
+            if (o == null)
+                return null;
+            H_StaticsObject* copy = NewObject();
+            Dictionary<IntPtr, IntPtr> copies = new Dictionary<IntPtr, IntPtr>();
+            for (int list = 0; list < objects[(IntPtr)o].Length; list++)
+                foreach (IntPtr p in objects[(IntPtr)o][list])
+                    objects[(IntPtr)copy][list].Add(copies[p] = (IntPtr)NativeHeap.Copy((void*)p));
+            foreach (IntPtr p in Beams(copy))
+            {
+                ((BeamRecord*)p)->Begin = (H_StaticNode*)copies[(IntPtr)((BeamRecord*)p)->Begin];
+                ((BeamRecord*)p)->End = (H_StaticNode*)copies[(IntPtr)((BeamRecord*)p)->End];
+            }
+            foreach (IntPtr p in Panels(copy))
+            {
+                PanelRecord* r = (PanelRecord*)p;
+                r->C0 = (H_StaticNode*)copies[(IntPtr)r->C0]; r->C1 = (H_StaticNode*)copies[(IntPtr)r->C1];
+                r->C2 = (H_StaticNode*)copies[(IntPtr)r->C2]; r->C3 = (H_StaticNode*)copies[(IntPtr)r->C3];
+            }
+            foreach (IntPtr p in Supports(copy))
+                ((SupportRecord*)p)->Node = (H_StaticNode*)copies[(IntPtr)((SupportRecord*)p)->Node];
+            foreach (IntPtr p in PointLoads(copy))
+                ((PointLoadRecord*)p)->Beam = (H_StaticBeam*)copies[(IntPtr)((PointLoadRecord*)p)->Beam];
+            return copy;
         }
 
         internal static List<IntPtr> Nodes(H_StaticsObject* o) { return objects[(IntPtr)o][0]; }

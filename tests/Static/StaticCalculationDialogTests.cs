@@ -132,8 +132,7 @@ namespace Tests.Static
                 main.NextStep();
                 main.NextStep();
                 // The geometry step: a window of 1000 x 2000.
-                var dimensions = ((Control)main.StaticConstructionGeometryController.GetActiveForm()).Controls.Cast<Control>()
-                    .SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<TextBox>().ToList();
+                var dimensions = Sizes(main);
                 dimensions[0].Text = "1000";
                 dimensions[1].Text = "2000";
                 for (int i = 0; i < 3; i++)
@@ -223,6 +222,51 @@ namespace Tests.Static
                 Assert.Equal(0, (model.Framework.PointLoads.Single().GetPosition() - load).Length, 3);
                 Assert.Single(main.ViewToolsManager.GetPointLoadTool().PointLoads.ToStaticList());
             }
+        }
+
+        /// <summary>
+        /// A static construction copied and pasted in the main window's list is a construction of
+        /// its own: the copy's window made 1500 wide, the original keeps its 1000 and its geometry.
+        /// </summary>
+        [Fact]
+        public void APastedConstructionKeepsItsOwnSizes()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                var manager = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager");
+                StaticConstructionMainController main = New(window);
+                string original = manager.CurrentEditedObject.Code;
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Sizes(main)[0].Text = "1000";
+                main.NextStep();
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == original);
+                var listed = manager.AllNodes(manager.TreeViewGroup.Nodes).Select(n => n.ItemData.Code).ToList();
+                Tests.Ccs.MainWindow.Click(window, "MI_MenuEditCopy");
+                Tests.Ccs.MainWindow.Click(window, "MI_MenuEditPaste");
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).Single(n => !listed.Contains(n.ItemData.Code));
+                Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
+                main = Edited(window);
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Assert.Equal("1000", Sizes(main)[0].Text);
+                Sizes(main)[0].Text = "1500";
+                main.NextStep();
+
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == original);
+                Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
+                main = Edited(window);
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Assert.Equal("1000", Sizes(main)[0].Text);
+                Assert.Equal(1000, Property<StaticConstruction>(main, "Model").Framework.Nodes.Max(n => n.PositionX), 1);
+            }
+        }
+
+        // The boxes of the geometry step (a window's width first).
+        private static System.Collections.Generic.List<TextBox> Sizes(StaticConstructionMainController main)
+        {
+            return ((Control)main.StaticConstructionGeometryController.GetActiveForm()).Controls.Cast<Control>()
+                .SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<TextBox>().ToList();
         }
 
         /// <summary>
