@@ -26,6 +26,11 @@ namespace Tests.Static
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        private static T Property<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         /// <summary>
         /// The wizard of a one-pane roof (10 m long, 20 m high and deep) as the program builds it:
         /// on the parameters step, "configure" opens the wind module; saved with its defaults (the
@@ -127,8 +132,7 @@ namespace Tests.Static
                 main.NextStep();
                 main.NextStep();
                 // The geometry step: a window of 1000 x 2000.
-                var dimensions = ((Control)main.StaticConstructionGeometryController.GetActiveForm()).Controls.Cast<Control>()
-                    .SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<TextBox>().ToList();
+                var dimensions = Sizes(main);
                 dimensions[0].Text = "1000";
                 dimensions[1].Text = "2000";
                 for (int i = 0; i < 3; i++)
@@ -165,9 +169,11 @@ namespace Tests.Static
 
         /// <summary>
         /// A one-pane roof (6000 x 3000 at 45 degrees) made through the wizard from the main
-        /// window, its wind configured, is saved when another kind of permanent data is chosen
-        /// (the 3D view's scene, replaced with the shape, gives the model its camera) and opened
-        /// again from the list with its sizes and wind load, which its steps show.
+        /// window, its wind configured and a point load put on a rafter in the elements step (Add,
+        /// then a click on the rafter in the 3D view and one to confirm), is saved when another
+        /// kind of permanent data is chosen (the 3D view's scene, replaced with the shape, gives
+        /// the model its camera and the view's tools their scene) and opened again from the list
+        /// with its sizes, wind load and point load, which its steps show.
         /// </summary>
         [Fact]
         public void ALeftConstructionOpensAgainWithItsSizesAndWindLoad()
@@ -189,6 +195,15 @@ namespace Tests.Static
                 main.NextStep();
                 ConfigureWind((StaticCalculationParametersForm)main.GetActiveWizardStepForm());
                 string wind = Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text;
+                main.NextStep();
+                Field<Button>((Control)main.GetActiveWizardStepForm(), "btnPLAdd").PerformClick();
+                var model = Property<StaticConstruction>(main, "Model");
+                var rafter = model.Framework.Beams[0].Edges[0];
+                var at = main.ViewToolsManager.GetPointLoadTool().GetPositionOnScreen((rafter.BeginNode.GetPosition() + rafter.EndNode.GetPosition()) / 2);
+                var view = Field<Control>(Property<Control>(main, "_mainForm"), "staticCalculation3DControl");
+                for (int click = 0; click < 2; click++)
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.x, (int)at.y, 0) });
+                var load = model.Framework.PointLoads.Single().GetPosition();
 
                 Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
                 Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
@@ -200,7 +215,58 @@ namespace Tests.Static
                 Assert.Equal(new[] { "6000", "3000", "3000", "45" }, sizes.Select(box => Field<TextBox>(roof, box).Text));
                 main.NextStep();
                 Assert.Equal(wind, Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text);
+                main.NextStep();
+                var loads = Field<ListBox>((Control)main.GetActiveWizardStepForm(), "lbPointLoads");
+                Assert.Equal("ID: 1 Fx: 0.00 Fy: -5.00 Fz: 0.00", loads.GetItemText(loads.Items.Cast<object>().Single()));
+                model = Property<StaticConstruction>(main, "Model");
+                Assert.Equal(0, (model.Framework.PointLoads.Single().GetPosition() - load).Length, 3);
+                Assert.Single(main.ViewToolsManager.GetPointLoadTool().PointLoads.ToStaticList());
             }
+        }
+
+        /// <summary>
+        /// A static construction copied and pasted in the main window's list is a construction of
+        /// its own: the copy's window made 1500 wide, the original keeps its 1000 and its geometry.
+        /// </summary>
+        [Fact]
+        public void APastedConstructionKeepsItsOwnSizes()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                var manager = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager");
+                StaticConstructionMainController main = New(window);
+                string original = manager.CurrentEditedObject.Code;
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Sizes(main)[0].Text = "1000";
+                main.NextStep();
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
+                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == original);
+                var listed = manager.AllNodes(manager.TreeViewGroup.Nodes).Select(n => n.ItemData.Code).ToList();
+                Tests.Ccs.MainWindow.Click(window, "MI_MenuEditCopy");
+                Tests.Ccs.MainWindow.Click(window, "MI_MenuEditPaste");
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).Single(n => !listed.Contains(n.ItemData.Code));
+                Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
+                main = Edited(window);
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Assert.Equal("1000", Sizes(main)[0].Text);
+                Sizes(main)[0].Text = "1500";
+                main.NextStep();
+
+                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == original);
+                Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
+                main = Edited(window);
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Assert.Equal("1000", Sizes(main)[0].Text);
+                Assert.Equal(1000, Property<StaticConstruction>(main, "Model").Framework.Nodes.Max(n => n.PositionX), 1);
+            }
+        }
+
+        // The boxes of the geometry step (a window's width first).
+        private static System.Collections.Generic.List<TextBox> Sizes(StaticConstructionMainController main)
+        {
+            return ((Control)main.StaticConstructionGeometryController.GetActiveForm()).Controls.Cast<Control>()
+                .SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<TextBox>().ToList();
         }
 
         /// <summary>
