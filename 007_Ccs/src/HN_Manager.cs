@@ -471,8 +471,8 @@ public unsafe partial class HN_Manager : IDisposable
         m_pDlgMain?.UpdateVisibleButtons();
     }
 
-    // The job's view: the job opened (another one closed first), the tree showing it with its
-    // phases and items, the job selected.
+    // The job's view: the job opened (another one closed first), its record read with its items,
+    // the tree showing it with its phases and items, the job selected.
     private void OpenJob(HN_Job job)
     {
         if (m_pOpenJob != job) CloseJob();
@@ -484,6 +484,7 @@ public unsafe partial class HN_Manager : IDisposable
         ShowModeType = E_SHOW_MODE_TYPE.SMT_SINGLEVIEW;
         TreeViewMode = E_TREE_VIEW_MODE.TVM_EMBEDED_FORM;
         m_pOpenJob = job;
+        job.OpenCCSObjectFromDB(false);
         FillTreeViewAll();
         bool events = EventOnCurrentObject;
         EventOnCurrentObject = false;

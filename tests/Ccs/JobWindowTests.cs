@@ -176,7 +176,8 @@ namespace Tests.Ccs
 
         // An item's description typed in its form and left: selected again, the form shows it, and an
         // item never typed in takes none (not the form's placeholder); so too for a job opened after
-        // a kind's tab without a record (nothing edited) was selected.
+        // a kind's tab without a record (nothing edited) was selected. The job left for another kind
+        // and opened again from the list has its items with their descriptions.
         [Fact]
         public void ItemDescriptionIsKeptWhenSelectedAgain()
         {
@@ -197,6 +198,16 @@ namespace Tests.Ccs
             Select(items[0]);
             Assert.Equal("Window", Box().Text);
             Assert.Equal(new[] { "Window", "" }, items.Select(i => i.Description));
+            Select(items[1]);
+            Box().Text = "Door";
+
+            string code = Job.Code;
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Job");
+            Tree.SelectedNode = _manager.AllNodes(Tree.Nodes).First(n => n.ItemData.Code == code);
+            MainWindow.Call(_main, "Edit_Click_DoClick");
+            Assert.NotSame(items[0].JobParent, Job);
+            Assert.Equal(new[] { "1 0 0 x 0 Window", "2 0 0 x 0 Door" }, Children(Tree.Nodes[0]).Cast<HN_Item>().Select(Values));
         }
 
         // The job saved to a file with two items (quantity, sizes and description typed in their

@@ -47,14 +47,8 @@ namespace Ccs
                     return false;
             ReadPropertyFromCCSObject();
             Description = Module1.GetPermanentDataDescriptionByCode(TypeObject, Code) ?? Description;
-            JobItemList.Clear(false);
-            for (int i = 0; i < Module1.H_Job_getJobItemCount(m_pJob); i++)
-            {
-                HN_Item item = new HN_Item(Module1.H_Job_getJobItem(m_pJob, i), this, m_pManager);
-                item.ReadPropertyFromCCSObject();
-                item.ItemNumber = JobItemList.GetMaxJobItemNumber();
-                Append(item, GetLastChildIndex());
-            }
+            m_bReadFromCCSDone = false;
+            ReadFromCCS();
             return true;
         }
     }

@@ -8,12 +8,13 @@ namespace Ccs
 {
     public partial class HN_Job
     {
-        /// <summary>The job's record, opened in the kernel, with the job it holds.</summary>
+        /// <summary>The job's record, opened in the kernel, with the job it holds and that job's items.</summary>
         public override unsafe E_DB_ACCESS OpenCCSObjectFromDB(bool lockWrite, H_Error A_Error)
         {
             E_DB_ACCESS access = base.OpenCCSObjectFromDB(lockWrite, A_Error);
             if (m_pPJob != null)
                 m_pJob = Module1.Get__Pf_H_Job__Ot_HP_Job(m_pPJob);
+            ReadFromCCS();
             return access;
         }
 

@@ -1232,9 +1232,20 @@ namespace Ccs
             }
         }
 
+        /// <summary>The job's items that the kernel's job holds, once (a job read from a file again), each numbered in turn.</summary>
         public unsafe void ReadFromCCS()
         {
-
+            if (m_bReadFromCCSDone || m_pJob == null)
+                return;
+            m_bReadFromCCSDone = true;
+            JobItemList.Clear(false);
+            for (int i = 0; i < Module1.H_Job_getJobItemCount(m_pJob); i++)
+            {
+                HN_Item item = new HN_Item(Module1.H_Job_getJobItem(m_pJob, i), this, m_pManager);
+                item.ReadPropertyFromCCSObject();
+                item.ItemNumber = JobItemList.GetMaxJobItemNumber();
+                Append(item, GetLastChildIndex());
+            }
         }
 
         [return:MarshalAs(UnmanagedType.U1)]
