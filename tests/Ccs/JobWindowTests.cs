@@ -174,13 +174,15 @@ namespace Tests.Ccs
             Assert.Equal("1200 x 800.5", item.GetDimensions());
         }
 
-        // An item's description typed in its form and left: selected again, the form shows it, and an
-        // item never typed in takes none (not the form's placeholder); so too for a job opened after
-        // a kind's tab without a record (nothing edited) was selected. The job left for another kind
-        // and opened again from the list has its items with their descriptions.
+        // An item's description typed in its form's label and Enter pressed, then left: selected
+        // again, the form shows it, and an item never typed in takes none (not the form's
+        // placeholder); so too for a job opened after a kind's tab without a record (nothing
+        // edited) was selected. The job left for another kind and opened again from the list has
+        // its items with their descriptions.
         [Fact]
         public void ItemDescriptionIsKeptWhenSelectedAgain()
         {
+            _main.Show();
             MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
             var tabs = MainWindow.Get<TabControl>(_main, "pdTabControl");
             TabPage jobs = tabs.TabPages.Cast<TabPage>().First(t => t.Text == "Job");
@@ -192,7 +194,11 @@ namespace Tests.Ccs
             Control Box() => MainWindow.Get<Control>(_manager.EmbededForm, "textBoxDescription");
 
             Select(items[0]);
-            Box().Text = "Window";
+            var label = Box();
+            MainWindow.Call(label, "EditableLabel_Click", label, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            var edit = MainWindow.Get<TextBox>(label, "_edit");
+            edit.Text = "Window";
+            MainWindow.Call(label, "edit_KeyDown", edit, new KeyEventArgs(Keys.Return));
             Select(items[1]);
             Assert.Equal(items[1].Code, Box().Text);
             Select(items[0]);

@@ -62,11 +62,12 @@ namespace Presentation.Winforms.CustomControls
 
 		/// <summary>
 		/// Committing on focus loss also raises Leave and Validated, so listeners see it as if the
-		/// label itself was left.
+		/// label itself was left. A box that Enter or Escape already removed, which may keep the
+		/// focus, has nothing to commit.
 		/// </summary>
 		private void edit_LostFocus(object sender, EventArgs e)
 		{
-			if (!_editable) return;
+			if (!_editable || _edit.Parent == null) return;
 			updateText();
 
 			OnLeave(e);
