@@ -174,12 +174,15 @@ namespace Tests.Ccs
             Assert.Equal("1200 x 800.5", item.GetDimensions());
         }
 
-        // An item's description typed in its form and left: selected again, the form shows it, and an
-        // item never typed in takes none (not the form's placeholder); so too for a job opened after
-        // a kind's tab without a record (nothing edited) was selected.
+        // An item's description typed in its form's label and Enter pressed, then left: selected
+        // again, the form shows it, and an item never typed in takes none (not the form's
+        // placeholder); so too for a job opened after a kind's tab without a record (nothing
+        // edited) was selected. The job left for another kind and opened again from the list has
+        // its items with their descriptions.
         [Fact]
         public void ItemDescriptionIsKeptWhenSelectedAgain()
         {
+            _main.Show();
             MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
             var tabs = MainWindow.Get<TabControl>(_main, "pdTabControl");
             TabPage jobs = tabs.TabPages.Cast<TabPage>().First(t => t.Text == "Job");
@@ -191,12 +194,26 @@ namespace Tests.Ccs
             Control Box() => MainWindow.Get<Control>(_manager.EmbededForm, "textBoxDescription");
 
             Select(items[0]);
-            Box().Text = "Window";
+            var label = Box();
+            MainWindow.Call(label, "EditableLabel_Click", label, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            var edit = MainWindow.Get<TextBox>(label, "_edit");
+            edit.Text = "Window";
+            MainWindow.Call(label, "edit_KeyDown", edit, new KeyEventArgs(Keys.Return));
             Select(items[1]);
             Assert.Equal(items[1].Code, Box().Text);
             Select(items[0]);
             Assert.Equal("Window", Box().Text);
             Assert.Equal(new[] { "Window", "" }, items.Select(i => i.Description));
+            Select(items[1]);
+            Box().Text = "Door";
+
+            string code = Job.Code;
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Job");
+            Tree.SelectedNode = _manager.AllNodes(Tree.Nodes).First(n => n.ItemData.Code == code);
+            MainWindow.Call(_main, "Edit_Click_DoClick");
+            Assert.NotSame(items[0].JobParent, Job);
+            Assert.Equal(new[] { "1 0 0 x 0 Window", "2 0 0 x 0 Door" }, Children(Tree.Nodes[0]).Cast<HN_Item>().Select(Values));
         }
 
         // The job saved to a file with two items (quantity, sizes and description typed in their
