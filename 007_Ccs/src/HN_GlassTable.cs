@@ -152,14 +152,16 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 	}
 
 	/// <summary>
-	/// The build-up and the description typed in the model go into the record; the description is the
-	/// record's description in the lists.
+	/// The build-up and the description typed in the model, and the thermal data of the form where it is
+	/// shown, go into the record; the description is the record's description in the lists.
 	/// </summary>
 	public override unsafe bool WritePropertyToCCSObject()
 	{
 		if (this.m_pPGlassTable == null || !(_glassTableModel?.Description is HN_LanguageItemList description))
 			return false;
 		(_glassTableModel.Compositions as HN_GlassTableModel_Compositions)?.ToNative(NativeApi.GetPanelCompounds(Module1.HP_GlassTable_GetGlassTable(this.m_pPGlassTable)));
+		if (m_LocalForm != null)
+			_glassPanelTableView.ThermalDataToNative(NativeApi.GetThermalData(Module1.HP_GlassTable_GetGlassTable(this.m_pPGlassTable)));
 		Module1.H_LanguageItemList_Copy(Module1.HP_GlassTable_GetDescription(this.m_pPGlassTable), description.GetLanguageItemList());
 		this.Description = description.GetTextInCurrentLanguage(false);
 		return true;

@@ -40,18 +40,19 @@ namespace Tests.Dialogs
 namespace Tests.Dialogs
 {
     using System;
+    using System.Linq;
     using System.Windows.Forms;
     using Tests.Ccs;
 
     // The thermal data of a new glass in its form (the main window's New), with the shipped settings
     // (Program/Ccs.ini: user U values allowed, a glass's at most 5.8): a Ug typed in the Ug box and
     // left is the glass's Ug; one over the limit is refused with a message and the box goes back to
-    // the glass's Ug.
+    // the glass's Ug. The glass saved (MI_Save) and opened again from the list shows the typed Ug.
     [Collection("Dialogs")]
     public class GlassThermalDataTests
     {
         [Fact]
-        public void TypedUgIsKeptAndOneOverTheLimitRefused()
+        public void TypedUgIsSavedAndOneOverTheLimitRefused()
         {
             using (var main = MainWindow.Open())
             {
@@ -77,6 +78,15 @@ namespace Tests.Dialogs
                     Assert.Equal(1.1, MainWindow.Get<HN_ThermalDataModel>(panel, "_model").Ug);
                     Assert.Equal(1.1, double.Parse(ug.Text, System.Globalization.CultureInfo.InvariantCulture));
                 }
+                MainWindow.Click(main, "MI_Save");
+                var manager = MainWindow.Get<HN_Manager>(main, "m_pManager");
+                string code = manager.CurrentEditedObject.Code;
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                main.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == code);
+                MainWindow.Call(main, "Edit_Click_DoClick");
+                host = (Control)manager.CurrentEditedObject.LocalForm;
+                Assert.Equal(1.1, double.Parse(((ComboBox)host.Controls.Find("comboBox_Ug", true)[0]).Text, System.Globalization.CultureInfo.InvariantCulture));
             }
         }
     }

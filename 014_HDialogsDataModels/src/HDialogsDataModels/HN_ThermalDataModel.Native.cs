@@ -3,7 +3,8 @@ using System.Runtime.InteropServices;
 namespace HDialogsDataModels
 {
     /// <summary>
-    /// The thermal model's owned native record: it is read back into the fields and freed.
+    /// The thermal model's owned native record: it is read back into the fields, written from them
+    /// into another record, and freed.
     /// </summary>
     public partial class HN_ThermalDataModel
     {
@@ -41,6 +42,39 @@ namespace HDialogsDataModels
             _Sg1 = data->Sg1;
             _Sg2C = data->Sg2C;
             _Sg2E = data->Sg2E;
+        }
+
+        /// <summary>
+        /// Writes every value back into the owned record, which is then copied into the caller's (a
+        /// glass table's thermal record, when the glass table is saved); the Ug table's choice code,
+        /// not edited here, and the glazing type, which its setter writes at once, are the record's.
+        /// </summary>
+        public unsafe void ToNative(H_ThermalData* thermalData)
+        {
+            H_ThermalData* data = _ThermalData;
+            data->GlazingLayersAmount = _glazingLayersAmount;
+            data->PanelHasFrame = _panelHasFrame;
+            data->PsiChoiceIndex = _psiChoiceIndex;
+            int i = 0;
+            for (; _psiSpacerName != null && i < _psiSpacerName.Length && i < 63; i++)
+                data->PsiSpacerName[i] = (sbyte)_psiSpacerName[i];
+            data->PsiSpacerName[i] = 0;
+            data->GeneralPsi = _generalPsi;
+            data->FassadePsi = _fassadePsi;
+            data->CustomPsi = _customPsi;
+            data->UseCustomPsi = _useCustomPsi;
+            data->UserDefinedPsi = _userDefinedPsi;
+            data->Ug = _ug;
+            data->TL = _tL;
+            data->G = _g;
+            data->Alpha = _alpha;
+            data->UgSelIndex = _ugSelIndex;
+            data->SimpleSolarFactor = _SimpleSolarFactor;
+            data->Ugh = _Ugh;
+            data->Sg1 = _Sg1;
+            data->Sg2C = _Sg2C;
+            data->Sg2E = _Sg2E;
+            Module1.acju(thermalData, data);
         }
 
         /// <summary>Frees the owned record once.</summary>

@@ -924,6 +924,16 @@ namespace HDialogs.CommonControls
             }
         }
 
+        /// <summary>
+        /// Leaves the panel (UpdateModelOnLeave) and writes the model into a thermal record, the glass
+        /// table's when it is saved.
+        /// </summary>
+        public unsafe void ToNative(H_ThermalData* thermalData)
+        {
+            UpdateModelOnLeave();
+            _model.ToNative(thermalData);
+        }
+
         public void SetGlazingLayersAmount(int value)
         {
             if (this._model != null)

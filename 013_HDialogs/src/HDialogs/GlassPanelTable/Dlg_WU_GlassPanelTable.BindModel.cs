@@ -75,5 +75,8 @@ namespace HDialogs.GlassPanelTable
             UpdateGlassSummary();
             _blockEvent = false;
         }
+
+        /// <summary>The thermal data edited go into the glass table's thermal record when it is saved.</summary>
+        public unsafe void ThermalDataToNative(H_ThermalData* thermalData) => dlgThermalData.ToNative(thermalData);
     }
 }
