@@ -2,7 +2,8 @@
 // the 3D statics result of a job (Fwk3DStaticsResult) runs the static calculation of 003 over the
 // 3D framework of each of the job's items, with the job's 3D statics properties, and shows each
 // result in the editor's results panel (004); a calculation that fails says why. The job's item
-// list keeps the constructions that the job writes into it; a job's optimisation is answered done.
+// list keeps the job items that the job writes into it, which are the job's items that the kernel
+// answers (Part_020.JobItems.cs); a job's optimisation is answered done.
 // The job's other outputs: Part_020.JobOutputs.cs.
 using System;
 using System.Collections.Generic;
@@ -13,7 +14,8 @@ using Framework3D.Static3D;
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)]
 public unsafe partial struct H_JobItemList
 {
-    // The job's item list: one per job, holding the job items' constructions in the job's order.
+    // The job's item list: one per job, holding its job items (each the construction of its item)
+    // in the job's order.
     internal static H_JobItemList* FromJob(H_Job* job) { return (H_JobItemList*)NativeRecordValues.Owned(job, "JobItemList", sizeof(H_JobItemList)); }
     internal static List<IntPtr> Items(H_JobItemList* list)
     {

@@ -148,7 +148,7 @@ internal static unsafe class H_JobItemMembers
 
     internal static void readHPfromBuffer(this ref H_JobItem r) { }
     internal static void unsendLockType(this ref H_JobItem r, int type) { NativeRecordValues.Set(P(ref r), "lock", type); }
-    internal static void JobItem_SetJob(this ref H_JobItem r, H_Job* job) { NativeRecordValues.Set(P(ref r), "job", (System.IntPtr)job); NativeJobItems.Link(P(ref r), job); }
+    internal static void JobItem_SetJob(this ref H_JobItem r, H_Job* job) { NativeRecordValues.Set(P(ref r), "job", (System.IntPtr)job); }
     internal static void JobItem_SetJobParent(this ref H_JobItem r, H_Job* job) { r.JobItem_SetJob(job); }
     internal static H_Job* GetJob(this ref H_JobItem r) { return (H_Job*)NativeRecordValues.Get<System.IntPtr>(P(ref r), "job"); }
     internal static void JobItem_SetPhase(this ref H_JobItem r, short phase) { NativeRecordValues.Set(P(ref r), "phase", phase); }

@@ -65,7 +65,6 @@ internal unsafe partial class Module1
                 job->jobNumber = number;
                 PermanentDataStore.Record stored = JobRecord(job);
                 if (stored != null) stored.Description = description;
-                foreach (IntPtr old in NativeJobItems.Of(job)) NativeJobItems.Link((H_JobItem*)old, null);
                 H_JobItemList.Clear(H_JobItemList.FromJob(job));
                 foreach (var item in items)
                 {

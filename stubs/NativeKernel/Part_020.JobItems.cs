@@ -1,40 +1,8 @@
 // Stand-in for the kernel's job as the reports read it (020 wrapper Job and JobItem): the job
 // that the program has open (the document's job, which opening a job for editing sets and viewing
-// clears), the job items of a job in the order they were given to it, and a job item's quantity
-// as the item form sets it. A stored job record holds one job, numbered by the record's code.
-using System.Collections.Generic;
-
-internal static unsafe class NativeJobItems
-{
-    private static readonly Dictionary<System.IntPtr, List<System.IntPtr>> items = new Dictionary<System.IntPtr, List<System.IntPtr>>();
-
-    // A job item given to a job leaves the job it had; given again, it keeps its place.
-    internal static void Link(H_JobItem* item, H_Job* job)
-    {
-        lock (items)
-        {
-            if (job != null && Of(job).Contains((System.IntPtr)item))
-                return;
-            foreach (List<System.IntPtr> list in items.Values)
-                list.Remove((System.IntPtr)item);
-            if (job == null)
-                return;
-            List<System.IntPtr> jobItems;
-            if (!items.TryGetValue((System.IntPtr)job, out jobItems))
-                items[(System.IntPtr)job] = jobItems = new List<System.IntPtr>();
-            jobItems.Add((System.IntPtr)item);
-        }
-    }
-
-    internal static List<System.IntPtr> Of(H_Job* job)
-    {
-        lock (items)
-        {
-            List<System.IntPtr> jobItems;
-            return items.TryGetValue((System.IntPtr)job, out jobItems) ? new List<System.IntPtr>(jobItems) : new List<System.IntPtr>();
-        }
-    }
-}
+// clears), the job's items (its item list as the job writes it, Part_003.Job.cs), and a job
+// item's quantity as the item form sets it. A stored job record holds one job, numbered by the
+// record's code.
 
 internal static unsafe class H_JobItemQuantity
 {
@@ -57,8 +25,8 @@ internal unsafe partial class Module1
     internal static void ojg(void* a0, H_Job* a1) { *(H_Job**)__imp_CurrentJob = a1; }
     internal static H_Job* Current_Job() { return *(H_Job**)__imp_CurrentJob; }
 
-    internal static int H_Job_getJobItemCount(H_Job* a0) { return NativeJobItems.Of(a0).Count; }
-    internal static H_JobItem* H_Job_getJobItem(H_Job* a0, int a1) { return (H_JobItem*)NativeJobItems.Of(a0)[a1]; }
+    internal static int H_Job_getJobItemCount(H_Job* a0) { return H_JobItemList.Items(H_JobItemList.FromJob(a0)).Count; }
+    internal static H_JobItem* H_Job_getJobItem(H_Job* a0, int a1) { return (H_JobItem*)H_JobItemList.Items(H_JobItemList.FromJob(a0))[a1]; }
 
     // The job that a stored job record holds: one for the record, with the record's number.
     internal static H_Job* Get__Pf_H_Job__Ot_HP_Job(HP_Job* record)

@@ -65,7 +65,7 @@ internal unsafe partial class Module1
             case Dlg_WU_Job.E_JOB_OUTPUT.PartList:
             case Dlg_WU_Job.E_JOB_OUTPUT.JobPartList:
                 bool done = true;
-                foreach (IntPtr item in NativeJobItems.Of(job))
+                foreach (IntPtr item in H_JobItemList.Items(H_JobItemList.FromJob(job)).ToList())
                     done &= ShowPartsList((H_Construction*)item);
                 return done;
             case Dlg_WU_Job.E_JOB_OUTPUT.Fwk3DStaticsResult: return JobFwk3DStaticsResult(job);
@@ -102,7 +102,7 @@ internal unsafe partial class Module1
     {
         var record = CreateTypedCCSPtObject(CCS_pt_type.pt_order, null);
         H_OrderNew* order = oyg((HP_Order*)record);
-        foreach (IntPtr item in NativeJobItems.Of(job))
+        foreach (IntPtr item in H_JobItemList.Items(H_JobItemList.FromJob(job)))
             foreach (WireframeEdge member in FrameworkMembers((H_Construction*)item, out _))
             {
                 H_OrderArticle* line = H_OrderNew_NewArticle(order, CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE);

@@ -57,6 +57,16 @@ namespace Tests.Ccs
         // A node clicked as a user clicks it.
         private void Select(HN_EditedObject item) => Tree.SelectedNode = _manager.SearchNode(Tree.Nodes, item);
 
+        // The job left for another kind and opened again from the job list.
+        private void OpenJobAgain()
+        {
+            string code = Job.Code;
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
+            MainWindow.Click(_main, "_RB_Btn_PermanentData_Job");
+            Tree.SelectedNode = _manager.AllNodes(Tree.Nodes).First(n => n.ItemData.Code == code);
+            MainWindow.Call(_main, "Edit_Click_DoClick");
+        }
+
         // New job: the job's view, with the job alone; new items (from the job menu and the ribbon)
         // and phases become nodes under the job in their order, a second phase and an item after a
         // phase too; an item made by copy copies the item selected; a replaced item leaves its
@@ -207,11 +217,7 @@ namespace Tests.Ccs
             Select(items[1]);
             Box().Text = "Door";
 
-            string code = Job.Code;
-            MainWindow.Click(_main, "_RB_Btn_PermanentData_Glass");
-            MainWindow.Click(_main, "_RB_Btn_PermanentData_Job");
-            Tree.SelectedNode = _manager.AllNodes(Tree.Nodes).First(n => n.ItemData.Code == code);
-            MainWindow.Call(_main, "Edit_Click_DoClick");
+            OpenJobAgain();
             Assert.NotSame(items[0].JobParent, Job);
             Assert.Equal(new[] { "1 0 0 x 0 Window", "2 0 0 x 0 Door" }, Children(Tree.Nodes[0]).Cast<HN_Item>().Select(Values));
         }
@@ -269,7 +275,9 @@ namespace Tests.Ccs
         }
 
         // An item copied and another replaced by the copy: the item at its place, under its number,
-        // has the copied one's quantity, sizes and description.
+        // has the copied one's quantity, sizes and description. With the copied item deleted, the
+        // job left for another kind and opened again from the list has that item alone (numbered
+        // in turn).
         [Fact]
         public void ItemIsReplacedByTheCopiedOne()
         {
@@ -282,6 +290,12 @@ namespace Tests.Ccs
             var replaced = (HN_Item)Children(Tree.Nodes[0])[1];
             Assert.NotSame(items[1], replaced);
             Assert.Equal("2 2 1200 x 0 Window", Values(replaced));
+
+            Select(items[0]);
+            using (new Answers())
+                MainWindow.Click(_main, "MI_MenuEditDelete");
+            OpenJobAgain();
+            Assert.Equal(new[] { "1 2 1200 x 0 Window" }, Children(Tree.Nodes[0]).Cast<HN_Item>().Select(Values));
         }
 
         // F7 on an item, and its form's construction button: the construction is executed once

@@ -50,13 +50,13 @@ namespace Ccs
             HN_Item old = model as HN_Item;
             if (old == null)
                 return;
+            HN_Item copied = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<HN_Item>(System.Linq.Enumerable.SelectMany(m_pManager.CopyPaster.ObjectsToCopyWithParents.Values, v => v)));
+            if (mode == E_OBJECT_CREATION_MODE.OCM_COPY && copied == null)
+                return;
             HN_Item item = (HN_Item)HN_EditedObjectFactory.CreateInstance(CCS_pt_type.CCS_PT_JOB_ITEM, m_pManager);
             item.JobParent = this;
             if (mode == E_OBJECT_CREATION_MODE.OCM_COPY)
             {
-                HN_Item copied = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<HN_Item>(System.Linq.Enumerable.SelectMany(m_pManager.CopyPaster.ObjectsToCopyWithParents.Values, v => v)));
-                if (copied == null)
-                    return;
                 // the kernel copies the clipboard's job item into the new one, which reads it back
                 unsafe { Module1.JobItem_CopyFrom(item.JobItem, copied.JobItem); }
                 item.ReadPropertyFromCCSObject();

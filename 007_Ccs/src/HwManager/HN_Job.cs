@@ -1239,9 +1239,12 @@ namespace Ccs
                 return;
             m_bReadFromCCSDone = true;
             JobItemList.Clear(false);
-            for (int i = 0; i < Module1.H_Job_getJobItemCount(m_pJob); i++)
+            // all read first: each item appended writes the job's item list again
+            HN_Item[] items = new HN_Item[Module1.H_Job_getJobItemCount(m_pJob)];
+            for (int i = 0; i < items.Length; i++)
+                items[i] = new HN_Item(Module1.H_Job_getJobItem(m_pJob, i), this, m_pManager);
+            foreach (HN_Item item in items)
             {
-                HN_Item item = new HN_Item(Module1.H_Job_getJobItem(m_pJob, i), this, m_pManager);
                 item.ReadPropertyFromCCSObject();
                 item.ItemNumber = JobItemList.GetMaxJobItemNumber();
                 Append(item, GetLastChildIndex());
