@@ -4,8 +4,9 @@
 // freedom per node) written from the calls the Static3D files make, with only those members.
 // Units: node coordinates as given (wireframe millimetres), lengths handed to loads in metres,
 // sections, materials, forces and stresses in SI. Each bar is cut into sub-elements so that
-// deflections and moments along it are read at the sub-nodes. Load cases are combined as the
-// permanent cases (ordinary, dead and point loads) plus at most one wind or snow case; the
+// deflections and moments along it are read at the sub-nodes; a node of the frame lying on a bar
+// (a transom met by a rafter) is one of its sub-nodes, which joins the two. Load cases are combined
+// as the permanent cases (ordinary, dead and point loads) plus at most one wind or snow case; the
 // serviceability factors give displacements and reactions, the ultimate factors give stresses.
 using System;
 using System.Collections.Generic;
@@ -381,6 +382,14 @@ namespace FacadeSystem
             {
                 var b = kv.Value;
                 var cuts = Enumerable.Range(0, Divisions + 1).Select(i => b.Length * i / Divisions).ToList();
+                var s = P(nodes[b.Start]); var dir = Mul(Sub(P(nodes[b.End]), s), 1 / b.Length);
+                // The frame's other nodes lying on the bar (as OnSide finds a side) join it there.
+                var joined = new Dictionary<double, int>();
+                foreach (var nd in index.Where(x => x.Key != b.Start && x.Key != b.End))
+                {
+                    var t = Dot(Sub(meshNodes[nd.Value], s), dir);
+                    if (t > 0 && t < b.Length && Len(Sub(Sub(meshNodes[nd.Value], s), Mul(dir, t))) <= 1e-4) { cuts.Add(t); joined[t] = nd.Value; }
+                }
                 foreach (var l in barLoads.Where(x => x.Bars.Contains(kv.Key)))
                 {
                     cuts.Add(Math.Max(0, Math.Min(b.Length, Pos(b, l, l.D1))));
@@ -390,9 +399,13 @@ namespace FacadeSystem
                 b.SubPos = new List<double> { 0 };
                 foreach (var t in cuts) if (t - b.SubPos.Last() > 1e-6 * b.Length) b.SubPos.Add(t);
                 b.SubPos[b.SubPos.Count - 1] = b.Length;
-                var s = P(nodes[b.Start]); var dir = Mul(Sub(P(nodes[b.End]), s), 1 / b.Length);
                 b.SubNodes = new List<int> { index[b.Start] };
-                for (int i = 1; i < b.SubPos.Count - 1; i++) { b.SubNodes.Add(meshNodes.Count); meshNodes.Add(Add(s, Mul(dir, b.SubPos[i]))); }
+                for (int i = 1; i < b.SubPos.Count - 1; i++)
+                {
+                    var at = joined.Where(x => Math.Abs(x.Key - b.SubPos[i]) <= 1e-6 * b.Length).Select(x => x.Value).DefaultIfEmpty(-1).First();
+                    if (at >= 0) { b.SubNodes.Add(at); continue; }
+                    b.SubNodes.Add(meshNodes.Count); meshNodes.Add(Add(s, Mul(dir, b.SubPos[i])));
+                }
                 b.SubNodes.Add(index[b.End]);
             }
         }

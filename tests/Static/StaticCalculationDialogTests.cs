@@ -168,6 +168,39 @@ namespace Tests.Static
         }
 
         /// <summary>
+        /// The wizard's one-pane roof (6000 x 3000 at 45 degrees) with its default rafters and
+        /// transoms, from the main window: the nodes where they cross inside a member join it, so
+        /// the roof calculates, and its supports carry its dead load, 200 N/m2 over its pane.
+        /// </summary>
+        [Fact]
+        public void ANewRoofWithItsRaftersAndTransomsIsCalculated()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                StaticConstructionMainController main = New(window);
+                main.StepChange(StaticConstructionWizardStep.Shape);
+                using (new Tests.Ccs.Answers())
+                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[ShapeType.OnePane].PerformClick();
+                main.NextStep();
+                var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
+                Field<TextBox>(roof, "tbLength").Text = "6000";
+                Field<TextBox>(roof, "tbHeight").Text = "3000";
+                Field<TextBox>(roof, "tbAlpha").Text = "45";
+                for (int i = 0; i < 3; i++)
+                    main.NextStep();
+                Field<Button>((Control)main.GetActiveWizardStepForm(), "btnCalculate").PerformClick();
+
+                var model = Property<StaticConstruction>(main, "Model");
+                var shape = (OnePaneModel)model.ShapeModel;
+                Assert.Equal(2, shape.Rafters);
+                Assert.True(model.CalculationSuccess, model.CalculationResults);
+                var vertical = System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+                Assert.Equal(200 * shape.Length / 1000.0 * System.Math.Sqrt(shape.Height * shape.Height + shape.B * shape.B) / 1000.0, vertical.Sum(), 0);
+                main.CloseApplication();
+            }
+        }
+
+        /// <summary>
         /// A one-pane roof (6000 x 3000 at 45 degrees) made through the wizard from the main
         /// window, its wind configured and a point load put on a rafter in the elements step (Add,
         /// then a click on the rafter in the 3D view and one to confirm), is saved when another
