@@ -142,24 +142,31 @@ namespace Tests.Ccs
             Assert.Equal(2, Children(Tree.Nodes[0]).Length);
         }
 
-        // An item's quantity, width and height typed in its form and left: selected again after
-        // the job, the item's form shows them, and the job's item list reads its dimensions; a
-        // quantity of 0 is refused.
+        // An item's numbers, quantity, width and height typed in its form and left: the job number
+        // box (under its label, first in the row) writes the job number and the item number box
+        // the item number; selected again after the job, the item's form shows them each in its
+        // box, and the job's item list reads its dimensions; a quantity of 0 and an empty item number
+        // are refused.
         [Fact]
         public void ItemFormShowsWhatWasTypedWhenSelectedAgain()
         {
             MainWindow.Click(_main, "MI_NewJobItemEmpty");
             var item = (HN_Item)_manager.CurrentEditedObject;
             var form = (Dlg_WU_Item)_manager.EmbededForm;
-            var leave = new System.ComponentModel.CancelEventArgs();
-            MainWindow.Get<TextBox>(form, "textBox3").Text = "0";
-            using (var answers = new Answers())
+            System.ComponentModel.CancelEventArgs leave;
+            foreach (var refused in new[] { Tuple.Create("textBox3", "0"), Tuple.Create("textBox2", "") })
             {
-                MainWindow.Call(form, "textBox3_Validating", form, leave);
-                Assert.Single(answers.Titles);
+                MainWindow.Get<TextBox>(form, refused.Item1).Text = refused.Item2;
+                leave = new System.ComponentModel.CancelEventArgs();
+                using (var answers = new Answers())
+                {
+                    MainWindow.Call(form, refused.Item1 + "_Validating", form, leave);
+                    Assert.Single(answers.Titles);
+                }
+                Assert.True(leave.Cancel);
             }
-            Assert.True(leave.Cancel);
-            foreach (var typed in new[] { Tuple.Create("textBox3", "3"), Tuple.Create("textBoxWidth", "1200"), Tuple.Create("textBoxHeight", "800.5") })
+            MainWindow.Get<TextBox>(form, "textBox1").Text = "A-7";
+            foreach (var typed in new[] { Tuple.Create("textBox2", "5"), Tuple.Create("textBox3", "3"), Tuple.Create("textBoxWidth", "1200"), Tuple.Create("textBoxHeight", "800.5") })
             {
                 MainWindow.Get<TextBox>(form, typed.Item1).Text = typed.Item2;
                 leave = new System.ComponentModel.CancelEventArgs();
@@ -167,10 +174,14 @@ namespace Tests.Ccs
                 Assert.False(leave.Cancel);
             }
 
+            MainWindow.Call(form, "textBox1_Validated", form, EventArgs.Empty);
+            MainWindow.Call(form, "textBox2_Validated", form, EventArgs.Empty);
+            Assert.Equal(new[] { "A-7", "5" }, new[] { item.JobNumber, item.ItemNumber });
+
             Select(Job);
             Select(item);
             form = (Dlg_WU_Item)_manager.EmbededForm;
-            Assert.Equal(new[] { "1", "3", "1200", "800.5" }, new[] { "textBox1", "textBox3", "textBoxWidth", "textBoxHeight" }.Select(b => MainWindow.Get<TextBox>(form, b).Text));
+            Assert.Equal(new[] { "A-7", "5", "3", "1200", "800.5" }, new[] { "textBox1", "textBox2", "textBox3", "textBoxWidth", "textBoxHeight" }.Select(b => MainWindow.Get<TextBox>(form, b).Text));
             Assert.Equal("1200 x 800.5", item.GetDimensions());
         }
 

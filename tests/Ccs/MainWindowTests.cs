@@ -70,10 +70,11 @@ namespace Tests.Ccs
             }
         }
 
-        // The quick search: part of a stored object's code typed in the search box offers that
-        // object (its code and description), and Enter on the offer opens it.
+        // The quick search: part of stored objects' codes typed in the search box offers them (code
+        // and description), the first selected, and Enter opens it; Enter on the one offer of a
+        // part of one code opens that object.
         [Fact]
-        public void QuickSearchOffersTheObjectOfAPartOfItsCodeAndEnterOpensIt()
+        public void QuickSearchOffersTheObjectsOfAPartOfTheirCodeAndEnterOpensTheFirst()
         {
             using (var main = MainWindow.Open())
             {
@@ -83,14 +84,18 @@ namespace Tests.Ccs
                 MainWindow.Click(main, "MI_NewPermanentData");
                 HN_EditedObject first = manager.CurrentEditedObject;
                 MainWindow.Click(main, "MI_NewPermanentData");
+                HN_EditedObject second = manager.CurrentEditedObject;
                 var box = MainWindow.Get<Presentation.Winforms.CustomControls.CcsAutoCompleteTextBox>(main, "ccsSearchBox");
-                box.Focus();
-                box.Text = first.Code.Substring(2);
-                Application.DoEvents(); // the offer drawn over the tree, beside the bar's buttons
-                Assert.True(box.Width > box.Parent.Width / 2);
-                Assert.Equal(new[] { first.Code + " - " + first.Description }, box.AutoCompleteSuggestionList.Select(i => i.Text));
-                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
-                Assert.Same(first, manager.CurrentEditedObject);
+                foreach (var search in new[] { Tuple.Create(first.Code.Substring(2, 5), new[] { first, second }), Tuple.Create(second.Code.Substring(2), new[] { second }) })
+                {
+                    box.Focus();
+                    box.Text = search.Item1;
+                    Application.DoEvents(); // the offers drawn over the tree, beside the bar's buttons
+                    Assert.True(box.Width > box.Parent.Width / 2);
+                    Assert.Equal(search.Item2.Select(o => o.Code + " - " + o.Description), box.AutoCompleteSuggestionList.Select(i => i.Text));
+                    typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
+                    Assert.Same(search.Item2[0], manager.CurrentEditedObject);
+                }
             }
         }
 

@@ -494,6 +494,7 @@ namespace Ccs
       this.textBox2.Size = new System.Drawing.Size(80, 20);
       this.textBox2.TabIndex = 2;
       this.textBox2.WordWrap = false;
+      this.textBox2.Validating += new System.ComponentModel.CancelEventHandler(this.textBox2_Validating);
       this.textBox2.Validated += new System.EventHandler(this.textBox2_Validated);
       // 
       // textBox1
@@ -510,7 +511,6 @@ namespace Ccs
       this.textBox1.TabIndex = 0;
       this.textBox1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       this.textBox1.WordWrap = false;
-      this.textBox1.Validating += new System.ComponentModel.CancelEventHandler(this.textBox1_Validating);
       this.textBox1.Validated += new System.EventHandler(this.textBox1_Validated);
       // 
       // lblQuantity

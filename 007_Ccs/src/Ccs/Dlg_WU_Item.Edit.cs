@@ -34,8 +34,8 @@ namespace Ccs
 			HN_Item item = CurrentItem as HN_Item;
 			if (item != null)
 			{
-				textBox1.Text = item.ItemNumber;
-				textBox2.Text = item.JobNumber;
+				textBox1.Text = item.JobNumber;
+				textBox2.Text = item.ItemNumber;
 				textBox3.Text = item.Quantity;
 				TXT_Price.Text = item.PricePricingDisplay;
 				Module1.SelectComboBoxItemByID(CBX_VAT, (int)item.JobItem->GetVatType());

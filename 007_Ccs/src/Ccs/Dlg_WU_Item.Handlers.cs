@@ -29,7 +29,7 @@ namespace Ccs
 			HN_Item item = CurrentItem as HN_Item;
 			if (item != null)
 			{
-				item.ItemNumber = textBox1.Text;
+				item.JobNumber = textBox1.Text;
 				item.WritePropertyToCCSObject();
 				Manager.RefreshTextNode(Manager.TreeViewGroup.Nodes, item);
 			}
@@ -41,7 +41,7 @@ namespace Ccs
 			HN_Item item = CurrentItem as HN_Item;
 			if (item != null)
 			{
-				item.JobNumber = textBox2.Text;
+				item.ItemNumber = textBox2.Text;
 				item.WritePropertyToCCSObject();
 				Manager.RefreshTextNode(Manager.TreeViewGroup.Nodes, item);
 			}

@@ -37,7 +37,7 @@ private bool ValidateEdvNo()
                     '?', '*', '\\', '.', ',', ';', ':', '|', '[', ']', 
                     '<', '>', '=', '+', '^', '@', '/', ' '
                  };
-                string someText = this.textBox1.Text;
+                string someText = this.textBox2.Text;
                 // An empty number or one containing any of these characters is rejected before the
                 // duplicate check runs, so the list check only sees well-formed numbers.
                 if ((someText.IndexOfAny(invalidChars) >= 0) || (someText.Length == 0))
@@ -444,7 +444,7 @@ private void Dlg_WU_Item_Load(object sender, EventArgs e)
 /// A failed check cancels the focus change, so the user cannot leave the item number box with an
 /// invalid value.
 /// </summary>
-private void textBox1_Validating(object sender, CancelEventArgs e)
+private void textBox2_Validating(object sender, CancelEventArgs e)
         {
             if (this.ValidateEdvNo())
             {

@@ -455,6 +455,9 @@ namespace Presentation.Winforms.CustomControls
 
                 _internalAutoCompleteList.RaiseListChangedEvents = true;
                 _internalAutoCompleteList.ResetBindings();
+                // The first offer is selected, as the binding's current row is under .NET, so
+                // Return picks it at once.
+                _autoCompleteListBox.SelectedIndex = _internalAutoCompleteList.Any() ? 0 : -1;
             }
         }
 
