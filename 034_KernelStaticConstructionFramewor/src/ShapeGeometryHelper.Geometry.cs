@@ -430,16 +430,22 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
 
     //--------------------------------------------------------------------------
     /// <summary>
-    /// One beam along x, with a node at each inner support.
+    /// One beam along x on its supports: a pinned one at each inner support (a node there) and
+    /// the chosen ones at its begin and end (a BeamLoadSupportType codes a support as
+    /// ESupportType does).
     /// </summary>
     private unsafe H_StaticsObject* GenerateGeometryForBeam(BeamModel model) {
       H_StaticsObject* o = BeginObject();
       H_StaticNode* begin = MakeNode(0, 0, 0);
       foreach(double support in model.Supports)
         if(support > 0 && support < model.Length)
-          MakeNode(support, 0, 0);
+          Statics.NewSupport(o, supportId++, MakeNode(support, 0, 0), (int)ESupportType.SSDT_PINNED);
       H_StaticNode* end = MakeNode(model.Length, 0, 0);
       MakeBeam(begin, end, H_StaticBeam.BeamType.LH, 0, LimitChannelDisplacementType.None);
+      if(model.BeginSupportType != BeamLoadSupportType.None)
+        Statics.NewSupport(o, supportId++, begin, (int)model.BeginSupportType);
+      if(model.EndSupportType != BeamLoadSupportType.None)
+        Statics.NewSupport(o, supportId++, end, (int)model.EndSupportType);
       return o;
     }
 

@@ -49,7 +49,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 	/// <summary>
 	/// The loads of one load case on one segment of the beam, in one direction: point loads (a
 	/// force F at a distance X) and a distributed load from PL1 at X1 to PL2 at X2; a plain
-	/// distributed load has PL1 over the whole segment.
+	/// distributed load has PL1 from X1 to X2.
 	/// </summary>
 	public class StaticBeamLoad
 	{

@@ -294,7 +294,8 @@ namespace StaticCalcModule
 
     // The calculation module: the construction's 3D framework (its nodes, members with their
     // deflection limits, supports and panels, the panels carrying the wind, snow and dead loads
-    // with the construction's safety factors) is handed to the frame solver (FacadeSystem, Part_003.cs);
+    // with the construction's safety factors, a one beam its own loads) is handed to the frame
+    // solver (FacadeSystem, Part_003.cs);
     // each member kind gets the section it needs (the largest over its members: inertias from the
     // deflection limits, section moduli from the stress), which the resources step offers and the
     // check of the chosen profiles compares; the report is rich text. The construction stands with y
@@ -392,6 +393,41 @@ namespace StaticCalcModule
                 fs.SetCladdingLoad(load++, panel.ID);
                 fs.AddDeadLoadCladding(load, 3, panel.DeadLoad);
                 fs.SetCladdingLoad(load++, panel.ID);
+            }
+            // The one beam's loads, each load case of the parameters step a case of its kind, on the
+            // segment between supports that they name (from 1 at the beam's start), the member there
+            // (the framework divides the beam at its supports): point loads F (daN) at x and a
+            // distributed load from P1 at x1 to P2 at x2 (daN/m, a plain one P1 throughout), x from 0
+            // to 1 along the segment; vertical loads point down, horizontal ones across the beam (its
+            // z). An imposed load's ultimate factor is 1.5.
+            var oneBeam = model.ShapeModel as Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.BeamModel;
+            if (oneBeam != null)
+            {
+                var kinds = new[] { FacadeSystem.LoadCaseType.DeadLoad, FacadeSystem.LoadCaseType.Ordinary, FacadeSystem.LoadCaseType.Wind, FacadeSystem.LoadCaseType.Snow };
+                var factors = new[] { 1.35, 1.5, model.SafetyFactWind, model.SafetyFactSnow };
+                var ends = oneBeam.Supports.Prepend(0.0).Append(oneBeam.Length).ToList();
+                for (int i = 0; i < oneBeam.LoadCases.Count; i++)
+                {
+                    int type = (int)oneBeam.LoadCases[i].Type;
+                    fs.AddLoadCase(4 + i, kinds[type], factors[type], 1, 1, 1);
+                    foreach (var l in oneBeam.Loads.Where(x => x.LoadCaseName == oneBeam.LoadCases[i].Name))
+                    {
+                        double a = ends[l.SegmentId - 1], b = ends[l.SegmentId];
+                        var bar = framework.Beams.First(x => (x._begin.PositionX - (a + b) / 2) * (x._end.PositionX - (a + b) / 2) < 0);
+                        Func<double, double> at = x => (a + x * (b - a) - bar._begin.PositionX) / (bar._end.PositionX - bar._begin.PositionX);
+                        double across = l.IsVertical ? 0 : -10, down = l.IsVertical ? -10 : 0; // daN in N; the solver's y is the construction's -z
+                        foreach (var p in l.FandX)
+                        {
+                            fs.AddPointLoad(load, 4 + i, at(p.X), 0, across * p.F, down * p.F, 0, 0, 0, 0, 0, 0, false, true);
+                            fs.SetBarLoad(load++, bar.ID);
+                        }
+                        if (l.PL1 == 0 && l.PL2 == 0)
+                            continue;
+                        double pl2 = l.IsPlain ? l.PL1 : l.PL2;
+                        fs.AddBarLoad(load, 4 + i, at(l.X1), at(l.X2), 0, 0, across * l.PL1, across * pl2, down * l.PL1, down * pl2, 0, 0, 0, 0, 0, 0, 0, 0, 0, false, false, true);
+                        fs.SetBarLoad(load++, bar.ID);
+                    }
+                }
             }
             var needed = new Dictionary<int, double[]>();
             lock (required)

@@ -201,6 +201,55 @@ namespace Tests.Static
         }
 
         /// <summary>
+        /// The wizard's beam (3000 long) from the main window, pinned at both ends, given a constant
+        /// load of 100 daN/m over its first segment and 50 daN at the segment's middle, then an
+        /// inner support, which makes that segment the beam's first half: it calculates on its
+        /// three supports, which carry its 2000 N.
+        /// </summary>
+        [Fact]
+        public void ANewBeamWithItsSupportsAndLoadsIsCalculated()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                StaticConstructionMainController main = New(window);
+                main.StepChange(StaticConstructionWizardStep.Shape);
+                using (new Tests.Ccs.Answers())
+                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[ShapeType.Beam].PerformClick();
+                main.NextStep();
+                main.NextStep();
+                var parameters = (Control)main.GetActiveWizardStepForm();
+                Field<ComboBox>(parameters, "cbBeamBeginSup").SelectedValue = BeamLoadSupportType.Pinned;
+                Field<ComboBox>(parameters, "cbBeamEndSup").SelectedValue = BeamLoadSupportType.Pinned;
+                Field<TextBox>(parameters, "tbLoadName").Text = "G";
+                Field<Button>(parameters, "btnAddLoad").PerformClick();
+                var loads = Field<BeamLoadForm>(parameters, "_BeamLoadForm");
+                loads.Shown += (s, e) =>
+                {
+                    Field<TextBox>(loads, "tbVDistPL1").Text = "100";
+                    Field<TextBox>(loads, "tbVDistX1").Text = "0";
+                    Field<TextBox>(loads, "tbVDistX2").Text = "1";
+                    Field<TextBox>(loads, "tbVPointF").Text = "50";
+                    Field<TextBox>(loads, "tbVPointX").Text = "0.5";
+                    Field<Button>(loads, "btnVPointAdd").PerformClick();
+                    Field<Button>(loads, "btnOK").PerformClick();
+                };
+                Field<Button>(parameters, "btnLoadValues").PerformClick();
+                Field<TextBox>(parameters, "tbBeamSupportsCount").Text = "1";
+                main.NextStep();
+                main.NextStep();
+                Field<Button>((Control)main.GetActiveWizardStepForm(), "btnCalculate").PerformClick();
+
+                var model = Property<StaticConstruction>(main, "Model");
+                Assert.True(model.CalculationSuccess, model.CalculationResults);
+                var vertical = System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+                Assert.Equal(3, vertical.Count);
+                // daN in N, each reaction shown to the newton
+                Assert.Equal(10 * (100 * 1.5 + 50), vertical.Sum(), 1.5);
+                main.CloseApplication();
+            }
+        }
+
+        /// <summary>
         /// A one-pane roof (6000 x 3000 at 45 degrees) made through the wizard from the main
         /// window, its wind configured and a point load put on a rafter in the elements step (Add,
         /// then a click on the rafter in the 3D view and one to confirm), is saved when another
