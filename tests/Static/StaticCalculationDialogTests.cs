@@ -96,6 +96,21 @@ namespace Tests.Static
             return Edited(window);
         }
 
+        // The shape chosen on the wizard's shape step (a change confirmed), then Next to its geometry.
+        private static void ChooseShape(StaticConstructionMainController main, ShapeType shape)
+        {
+            main.StepChange(StaticConstructionWizardStep.Shape);
+            using (new Tests.Ccs.Answers())
+                Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[shape].PerformClick();
+            main.NextStep();
+        }
+
+        // The supports' vertical reactions that the calculation reports (each range's first value).
+        private static System.Collections.Generic.List<double> VerticalReactions(StaticConstruction model)
+        {
+            return System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+        }
+
         // The wizard of the construction that the main window edits, its step forms built.
         private static StaticConstructionMainController Edited(global::Ccs.Dlg_WF_Main window)
         {
@@ -143,7 +158,7 @@ namespace Tests.Static
                 var shape = (WindowModel)model.ShapeModel;
                 Assert.True(model.CalculationSuccess, model.CalculationResults);
                 Assert.Equal(4, model.Framework.Supports.Count);
-                var vertical = System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+                var vertical = VerticalReactions(model);
                 double deadLoad = 200 * shape.Length / 1000.0 * shape.Height / 1000.0;
                 Assert.Equal(4, vertical.Count);
                 Assert.All(vertical, r => Assert.Equal(deadLoad / 4, r, 0));
@@ -178,10 +193,7 @@ namespace Tests.Static
             using (var window = Tests.Ccs.MainWindow.Open())
             {
                 StaticConstructionMainController main = New(window);
-                main.StepChange(StaticConstructionWizardStep.Shape);
-                using (new Tests.Ccs.Answers())
-                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[ShapeType.OnePane].PerformClick();
-                main.NextStep();
+                ChooseShape(main, ShapeType.OnePane);
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
                 Field<TextBox>(roof, "tbLength").Text = "6000";
                 Field<TextBox>(roof, "tbHeight").Text = "3000";
@@ -194,7 +206,7 @@ namespace Tests.Static
                 var shape = (OnePaneModel)model.ShapeModel;
                 Assert.Equal(2, shape.Rafters);
                 Assert.True(model.CalculationSuccess, model.CalculationResults);
-                var vertical = System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+                var vertical = VerticalReactions(model);
                 Assert.Equal(200 * shape.Length / 1000.0 * System.Math.Sqrt(shape.Height * shape.Height + shape.B * shape.B) / 1000.0, vertical.Sum(), 0);
                 main.CloseApplication();
             }
@@ -212,10 +224,7 @@ namespace Tests.Static
             using (var window = Tests.Ccs.MainWindow.Open())
             {
                 StaticConstructionMainController main = New(window);
-                main.StepChange(StaticConstructionWizardStep.Shape);
-                using (new Tests.Ccs.Answers())
-                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[ShapeType.Beam].PerformClick();
-                main.NextStep();
+                ChooseShape(main, ShapeType.Beam);
                 main.NextStep();
                 var parameters = (Control)main.GetActiveWizardStepForm();
                 Field<ComboBox>(parameters, "cbBeamBeginSup").SelectedValue = BeamLoadSupportType.Pinned;
@@ -241,7 +250,7 @@ namespace Tests.Static
 
                 var model = Property<StaticConstruction>(main, "Model");
                 Assert.True(model.CalculationSuccess, model.CalculationResults);
-                var vertical = System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
+                var vertical = VerticalReactions(model);
                 Assert.Equal(3, vertical.Count);
                 // daN in N, each reaction shown to the newton
                 Assert.Equal(10 * (100 * 1.5 + 50), vertical.Sum(), 1.5);
@@ -265,10 +274,7 @@ namespace Tests.Static
                 StaticConstructionMainController main = New(window);
                 var manager = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager");
                 string code = manager.CurrentEditedObject.Code;
-                main.StepChange(StaticConstructionWizardStep.Shape);
-                using (new Tests.Ccs.Answers())
-                    Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[ShapeType.OnePane].PerformClick();
-                main.NextStep();
+                ChooseShape(main, ShapeType.OnePane);
                 var sizes = new[] { "tbLength", "tbHeight", "tbB", "tbAlpha" };
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
                 Field<TextBox>(roof, "tbLength").Text = "6000";
@@ -379,10 +385,7 @@ namespace Tests.Static
                 // sloped facade's and the veranda's sides are not fused with their roof's).
                 foreach (var shape in new[] { ShapeType.TwoPanes, ShapeType.Facade, ShapeType.SloppedFacade, ShapeType.Veranda, ShapeType.Beam, ShapeType.OnePane })
                 {
-                    main.StepChange(StaticConstructionWizardStep.Shape);
-                    using (new Tests.Ccs.Answers())
-                        Field<System.Collections.Generic.Dictionary<ShapeType, RadioButton>>((Control)main.GetActiveWizardStepForm(), "_radioButtons")[shape].PerformClick();
-                    main.NextStep();
+                    ChooseShape(main, shape);
                     Assert.Equal(shape, model.ShapeModel.ShapeType);
                     Assert.DoesNotContain(model.Framework.Beams.SelectMany(b => b.Edges), e => model.Framework.Nodes.Any(n => n != e.BeginNode && n != e.EndNode
                         && (e.BeginNode.GetPosition() - n.GetPosition()).Length + (e.EndNode.GetPosition() - n.GetPosition()).Length - (e.BeginNode.GetPosition() - e.EndNode.GetPosition()).Length < 0.1));
