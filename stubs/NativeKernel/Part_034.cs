@@ -294,8 +294,8 @@ namespace StaticCalcModule
 
     // The calculation module: the construction's 3D framework (its nodes, members with their
     // deflection limits, supports and panels, the panels carrying the wind, snow and dead loads
-    // with the construction's safety factors, a one beam its own loads) is handed to the frame
-    // solver (FacadeSystem, Part_003.cs);
+    // with the construction's safety factors, a one beam its own loads, the point loads put on
+    // members) is handed to the frame solver (FacadeSystem, Part_003.cs);
     // each member kind gets the section it needs (the largest over its members: inertias from the
     // deflection limits, section moduli from the stress), which the resources step offers and the
     // check of the chosen profiles compares; the report is rich text. The construction stands with y
@@ -393,6 +393,16 @@ namespace StaticCalcModule
                 fs.SetCladdingLoad(load++, panel.ID);
                 fs.AddDeadLoadCladding(load, 3, panel.DeadLoad);
                 fs.SetCladdingLoad(load++, panel.ID);
+            }
+            // The point loads of the elements step (daN and daN m in the construction's axes, at their
+            // place on their member), in a case of their own with an imposed load's factors.
+            if (framework.PointLoads.Any())
+                fs.AddLoadCase(0, FacadeSystem.LoadCaseType.PointLoad, 1.5, 1, 1, 1);
+            foreach (var p in framework.PointLoads.Where(x => x._parent != null))
+            {
+                double at = (p.GetPosition() - p._parent._begin.GetPosition()).Length / (p._parent._end.GetPosition() - p._parent._begin.GetPosition()).Length;
+                fs.AddPointLoad(load, 0, at, 10 * p.FX, -10 * p.FZ, 10 * p.FY, 10 * p.MX, -10 * p.MZ, 10 * p.MY, 0, 0, 0, false, true);
+                fs.SetBarLoad(load++, p._parent.ID);
             }
             // The one beam's loads, each load case of the parameters step a case of its kind, on the
             // segment between supports that they name (from 1 at the beam's start), the member there

@@ -111,6 +111,19 @@ namespace Tests.Static
             return System.Text.RegularExpressions.Regex.Matches(model.CalculationResults, @"Ry (-?\d+)\.\.").Cast<System.Text.RegularExpressions.Match>().Select(m => double.Parse(m.Groups[1].Value)).ToList();
         }
 
+        // The elements step's Add, then a click on the first member's middle in the 3D view and one
+        // to confirm: the point load put there (Fy -5 daN).
+        private static Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D.StaticPointLoad PutPointLoad(StaticConstructionMainController main, StaticConstruction model)
+        {
+            Field<Button>((Control)main.GetActiveWizardStepForm(), "btnPLAdd").PerformClick();
+            var rafter = model.Framework.Beams[0].Edges[0];
+            var at = main.ViewToolsManager.GetPointLoadTool().GetPositionOnScreen((rafter.BeginNode.GetPosition() + rafter.EndNode.GetPosition()) / 2);
+            var view = Field<Control>(Property<Control>(main, "_mainForm"), "staticCalculation3DControl");
+            for (int click = 0; click < 2; click++)
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.x, (int)at.y, 0) });
+            return model.Framework.PointLoads.Single();
+        }
+
         // The wizard of the construction that the main window edits, its step forms built.
         private static StaticConstructionMainController Edited(global::Ccs.Dlg_WF_Main window)
         {
@@ -185,7 +198,8 @@ namespace Tests.Static
         /// <summary>
         /// The wizard's one-pane roof (6000 x 3000 at 45 degrees) with its default rafters and
         /// transoms, from the main window: the nodes where they cross inside a member join it, so
-        /// the roof calculates, and its supports carry its dead load, 200 N/m2 over its pane.
+        /// the roof calculates, and its supports carry its dead load, 200 N/m2 over its pane, and
+        /// the point load put on a rafter in the elements step.
         /// </summary>
         [Fact]
         public void ANewRoofWithItsRaftersAndTransomsIsCalculated()
@@ -198,16 +212,18 @@ namespace Tests.Static
                 Field<TextBox>(roof, "tbLength").Text = "6000";
                 Field<TextBox>(roof, "tbHeight").Text = "3000";
                 Field<TextBox>(roof, "tbAlpha").Text = "45";
-                for (int i = 0; i < 3; i++)
-                    main.NextStep();
+                main.NextStep();
+                main.NextStep();
+                var model = Property<StaticConstruction>(main, "Model");
+                PutPointLoad(main, model);
+                main.NextStep();
                 Field<Button>((Control)main.GetActiveWizardStepForm(), "btnCalculate").PerformClick();
 
-                var model = Property<StaticConstruction>(main, "Model");
                 var shape = (OnePaneModel)model.ShapeModel;
                 Assert.Equal(2, shape.Rafters);
                 Assert.True(model.CalculationSuccess, model.CalculationResults);
-                var vertical = VerticalReactions(model);
-                Assert.Equal(200 * shape.Length / 1000.0 * System.Math.Sqrt(shape.Height * shape.Height + shape.B * shape.B) / 1000.0, vertical.Sum(), 0);
+                // the pane's dead load and the point load's 50 N
+                Assert.Equal(200 * shape.Length / 1000.0 * System.Math.Sqrt(shape.Height * shape.Height + shape.B * shape.B) / 1000.0 + 50, VerticalReactions(model).Sum(), 0);
                 main.CloseApplication();
             }
         }
@@ -284,14 +300,8 @@ namespace Tests.Static
                 ConfigureWind((StaticCalculationParametersForm)main.GetActiveWizardStepForm());
                 string wind = Field<TextBox>((Control)main.GetActiveWizardStepForm(), "tbWind").Text;
                 main.NextStep();
-                Field<Button>((Control)main.GetActiveWizardStepForm(), "btnPLAdd").PerformClick();
                 var model = Property<StaticConstruction>(main, "Model");
-                var rafter = model.Framework.Beams[0].Edges[0];
-                var at = main.ViewToolsManager.GetPointLoadTool().GetPositionOnScreen((rafter.BeginNode.GetPosition() + rafter.EndNode.GetPosition()) / 2);
-                var view = Field<Control>(Property<Control>(main, "_mainForm"), "staticCalculation3DControl");
-                for (int click = 0; click < 2; click++)
-                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)at.x, (int)at.y, 0) });
-                var load = model.Framework.PointLoads.Single().GetPosition();
+                var load = PutPointLoad(main, model).GetPosition();
 
                 Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
                 Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
