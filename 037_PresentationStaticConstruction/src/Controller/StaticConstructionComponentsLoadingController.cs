@@ -78,8 +78,9 @@ namespace Presentation.StaticConstruction.Controller
         private void Execute()
         {
             try {
-                // wait for main form to create its handles
-                while (!_mainController._mainForm.IsHandleCreated) {
+                // wait for main form to create its handles on its thread: until then (under Mono
+                // while the handle is being made) Invoke runs the step here, beside that thread
+                while (!_mainController._mainForm.InvokeRequired) {
                     if (_componentsLoaderCancel) {
                         break;
                     }
