@@ -395,7 +395,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       H_StaticsObject* o = BeginObject();
       MakePanel(new Vect3(model.Length, 0, 0), new Vect3(0, 0, 0), new Vect3(0, model.Height, 0), new Vect3(model.Length, model.Height, 0),
                 model.Mullions, model.MullionsDistances, Mullion, model.Transoms, model.TransomsDistances, FacadeTransom, facadeDeadLoad);
-      return SupportOuterEdges(o);
+      return o;
     }
 
     //--------------------------------------------------------------------------

@@ -470,7 +470,8 @@ namespace StaticCalcModule
                 lines.Add(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}: Ix {1:F2} cm4, Iy {2:F2} cm4, Wx {3:F2} cm3, Wy {4:F2} cm3",
                     (Kernel.StaticConstruction.FrameworkHelper.StaticSectionMinMaxValuesTypes)kind.Key, kind.Value[0], kind.Value[1], kind.Value[2], kind.Value[3]));
             }
-            foreach (var support in supports)
+            // each supported node once, with its node's whole reaction
+            foreach (var support in supports.GroupBy(x => x.Node.ID).Select(x => x.First()))
             {
                 double minX = 0, minY = 0, minZ = 0, maxX = 0, maxY = 0, maxZ = 0;
                 fs.GetResultReaction(support.Node.ID, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);

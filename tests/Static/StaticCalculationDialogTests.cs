@@ -133,6 +133,17 @@ namespace Tests.Static
             return main;
         }
 
+        // The construction of the code opened again from the list, after another kind was chosen.
+        private static StaticConstructionMainController OpenAgain(global::Ccs.Dlg_WF_Main window, string code)
+        {
+            var manager = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager");
+            Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
+            Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
+            window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == code);
+            Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
+            return Edited(window);
+        }
+
         private static void Wait(StaticConstructionMainController main)
         {
             // The step forms are built in the background, on the window's thread.
@@ -232,7 +243,8 @@ namespace Tests.Static
         /// The wizard's beam (3000 long) from the main window, pinned at both ends, given a constant
         /// load of 100 daN/m over its first segment and 50 daN at the segment's middle, then an
         /// inner support, which makes that segment the beam's first half: it calculates on its
-        /// three supports, which carry its 2000 N.
+        /// three supports, which carry its 2000 N; saved and opened again from the list, its
+        /// Calculation step shows that result.
         /// </summary>
         [Fact]
         public void ANewBeamWithItsSupportsAndLoadsIsCalculated()
@@ -270,6 +282,66 @@ namespace Tests.Static
                 Assert.Equal(3, vertical.Count);
                 // daN in N, each reaction shown to the newton
                 Assert.Equal(10 * (100 * 1.5 + 50), vertical.Sum(), 1.5);
+
+                string code = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager").CurrentEditedObject.Code;
+                Tests.Ccs.MainWindow.Click(window, "MI_Save");
+                main = OpenAgain(window, code);
+                main.StepChange(StaticConstructionWizardStep.Calculation);
+                model = Property<StaticConstruction>(main, "Model");
+                Assert.True(model.CalculationSuccess);
+                Assert.Equal(vertical, VerticalReactions(model));
+                main.CloseApplication();
+            }
+        }
+
+        /// <summary>
+        /// The wizard's facade (3500 x 2800, mullions at 1000 and 2500, a transom at 1400) from the
+        /// main window, on the bottom and top supports chosen in its geometry step, Pinned and Move:
+        /// it calculates on its sill's and its top's four nodes each, each listed once, and their
+        /// vertical reactions carry its dead load (200 N/m2); with None at both it has no supports.
+        /// </summary>
+        [Fact]
+        public void AFacadeIsCalculatedOnItsChosenBottomAndTopSupports()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                StaticConstructionMainController main = New(window);
+                ChooseShape(main, ShapeType.Facade);
+                var facade = (Control)main.StaticConstructionGeometryController.GetActiveForm();
+                var sizes = Sizes(main);
+                sizes[0].Text = "3500";
+                sizes[1].Text = "2800";
+                sizes[2].Text = "2";
+                sizes[3].Text = "1000;1500";
+                sizes[4].Text = "1";
+                sizes[5].Text = "1400";
+                var supports = Field<SupportsFixationForm>(facade, "_supportsFixationForm");
+                Action calculate = () =>
+                {
+                    for (int i = 0; i < 4; i++)
+                        main.NextStep();
+                    Field<Button>((Control)main.GetActiveWizardStepForm(), "btnCalculate").PerformClick();
+                };
+                Field<ComboBox>(supports, "cbBottom").SelectedValue = BeamLoadSupportType.Pinned;
+                Field<ComboBox>(supports, "cbTop").SelectedValue = BeamLoadSupportType.BLST_MOVE;
+                calculate();
+
+                var model = Property<StaticConstruction>(main, "Model");
+                Assert.True(model.CalculationSuccess, model.CalculationResults);
+                var held = model.Framework.Supports.Select(s => s.Node).ToList();
+                Assert.Equal(8, held.Distinct().Count());
+                Assert.Equal(4, held.Count(n => n.PositionY == 0 && n.ConnectedSupports.Single().Type == StaticSupportDisplayType.SSDT_PINNED));
+                Assert.Equal(4, held.Count(n => n.PositionY == 2800 && n.ConnectedSupports.Single().Type == StaticSupportDisplayType.SSDT_MOVABLE));
+                Assert.Equal(8, VerticalReactions(model).Count);
+                Assert.Equal(200 * 3.5 * 2.8, VerticalReactions(model).Sum(), 4);
+
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                Field<ComboBox>(supports, "cbBottom").SelectedValue = BeamLoadSupportType.None;
+                Field<ComboBox>(supports, "cbTop").SelectedValue = BeamLoadSupportType.None;
+                calculate();
+                Assert.False(model.CalculationSuccess);
+                Assert.Empty(model.Framework.Supports);
+                Assert.Contains("No supports", model.CalculationResults);
                 main.CloseApplication();
             }
         }
@@ -288,8 +360,7 @@ namespace Tests.Static
             using (var window = Tests.Ccs.MainWindow.Open())
             {
                 StaticConstructionMainController main = New(window);
-                var manager = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager");
-                string code = manager.CurrentEditedObject.Code;
+                string code = Tests.Ccs.MainWindow.Get<HN_Manager>(window, "m_pManager").CurrentEditedObject.Code;
                 ChooseShape(main, ShapeType.OnePane);
                 var sizes = new[] { "tbLength", "tbHeight", "tbB", "tbAlpha" };
                 var roof = (Control)main.StaticConstructionGeometryController.GetActiveForm();
@@ -303,11 +374,7 @@ namespace Tests.Static
                 var model = Property<StaticConstruction>(main, "Model");
                 var load = PutPointLoad(main, model).GetPosition();
 
-                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_Glass");
-                Tests.Ccs.MainWindow.Click(window, "_RB_Btn_PermanentData_StaticConstruction");
-                window.TreeViewGroup.SelectedNode = manager.AllNodes(manager.TreeViewGroup.Nodes).First(n => n.ItemData.Code == code);
-                Tests.Ccs.MainWindow.Call(window, "Edit_Click_DoClick");
-                main = Edited(window);
+                main = OpenAgain(window, code);
                 main.StepChange(StaticConstructionWizardStep.Geometry);
                 roof = Assert.IsType<GeometrySlopedPaneFacadeForm>(main.StaticConstructionGeometryController.GetActiveForm());
                 Assert.Equal(new[] { "6000", "3000", "3000", "45" }, sizes.Select(box => Field<TextBox>(roof, box).Text));

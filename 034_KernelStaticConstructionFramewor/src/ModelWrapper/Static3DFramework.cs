@@ -363,8 +363,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
                         StaticNode maxNode = null;
                         StaticNode minNode = null;
 
-                        // Finds the lowest and highest nodes by PositionY. With no nodes both stay
-                        // null and are passed on as null.
+                        // Finds the ends of the bottom row: of the lowest nodes by PositionY, the
+                        // one with the least and the one with the greatest PositionX. With no nodes
+                        // both stay null and are passed on as null.
                         foreach (StaticNode node in _nodes)
                         {
                             if (maxNode == null)
@@ -374,14 +375,14 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
                             }
                             else
                             {
-                                if (maxNode.PositionY < node.PositionY)
+                                if (maxNode.PositionY > node.PositionY || maxNode.PositionY == node.PositionY && maxNode.PositionX < node.PositionX)
                                     maxNode = node;
-                                if (minNode.PositionY > node.PositionY)
+                                if (minNode.PositionY > node.PositionY || minNode.PositionY == node.PositionY && minNode.PositionX > node.PositionX)
                                     minNode = node;
                             }
                         }
-                        // Bottom supports span from the lowest node to the highest node. The -200
-                        // and -100 values are passed through as given.
+                        // Bottom supports span the bottom row, from its one end to its other. The
+                        // -200 and -100 values are passed through as given.
                         supportFixationsDefPanel1.Add(new StaticInternalSupportFixation(m.SupportFixation.BottomSupportsType, minNode, maxNode, -200));
                         supportFixationsDefPanel1.Add(new StaticInternalSupportFixation(m.SupportFixation.TopSupportsType, 0d, -100));
                         break;

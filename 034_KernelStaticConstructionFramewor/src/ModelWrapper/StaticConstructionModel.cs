@@ -32,6 +32,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 			HighestSnowLoad = -1;
 			ValidationResults = string.Empty;
 			CalculationResults = string.Empty;
+			// the deflection limits enabled, as the parameters step's reset and its box give them
+			DisplacementLimitsEnabled = true;
 			// A construction has a shape from the start: the window, which the shape step offers
 			// first, of the smallest size and vent count that the geometry step takes, with its
 			// geometry.
