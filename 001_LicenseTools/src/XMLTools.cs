@@ -12,9 +12,9 @@ namespace LicenseTools
 		public static string SerializeResult<T>(T data) where T : class
 		{
 			try {
-				// FromTypes is used instead of the constructor; the serializer it returns is taken
-				// from the first array element.
-				XmlSerializer xmlSerializer = XmlSerializer.FromTypes(new[] {typeof(T)})[0];
+				// The single-type constructor is used; the framework caches the serializer it
+				// builds for each type.
+				XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
 				XmlWriterSettings settings = new XmlWriterSettings();
 				// A StringWriter is always UTF-16, and the declaration is left out, so this
 				// setting has no effect on the output.
@@ -49,7 +49,7 @@ namespace LicenseTools
 		{
 			try {
 				using (TextReader deserializer = new StringReader(data)) {
-					XmlSerializer xmlSerializer = XmlSerializer.FromTypes(new[] { typeof(T) })[0];
+					XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
 					T result = xmlSerializer.Deserialize(deserializer) as T;
 					return result;
 				}
