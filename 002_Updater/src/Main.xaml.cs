@@ -215,6 +215,14 @@ namespace Updater
 
 		private void evDownloadCompleted(object sender, AsyncCompletedEventArgs e)
 		{
+			if (e.Error != null || e.Cancelled)
+			{
+				WriteToFile(String.Format("Download failed or canceled: {0}", (e.Error != null) ? e.Error.Message : "canceled"));
+				File.Delete(this._currentTempFilePath);
+				this.Close();
+				return;
+			}
+
 			// now process the downloaded file, with the real filename (ccs_xxxxx_patchxxxx.zip)
 			if (File.Exists(this._currentTempFilePath))
 			{
@@ -231,6 +239,12 @@ namespace Updater
 					File.Move(this._currentTempFilePath, renamedFile);
 					this._patchVersion = realPatchNumber;
 					this._countUpdatesAvailable++;
+				}
+				else
+				{
+					File.Delete(this._currentTempFilePath);
+					this.Close();
+					return;
 				}
 
 				File.Delete(this._currentTempFilePath);
@@ -259,7 +273,15 @@ namespace Updater
 			{
 				if (process.Id != currentProcess.Id)
 				{
-					String processPath = process.MainModule.FileName;
+					String processPath;
+					try
+					{
+						processPath = process.MainModule.FileName;
+					}
+					catch (Exception)
+					{
+						continue;
+					}
 					if (currentProgramFilePath == processPath)
 					{
 						return true;
