@@ -91,5 +91,21 @@ namespace Tests.Frame
             Assert.True(reopened.LoadWireframeFromSyrotec(new M_Error()));
             Assert.Equal(new[] { "Corner", null, null, null }, reopened.Wireframe.Verts.Select(v => v.NodeType?.Name));
         }
+
+        // The editor's "create grid" for a pergola: a grid of two panes, then the edge classes it
+        // takes. The outer posts border one pane each and are classed as end posts.
+        [Fact]
+        public void AGridCreatedForAPergolaHasItsPostsClassed()
+        {
+            WireframeModel model = new Structure().Wireframe;
+            Assert.True(new Framework3D.Tools.WireframeGenerator(model).AddGrid(3000, 2000, 1, 2, true));
+            model.UpdateCoveringFaces();
+
+            Framework3D.Geometry.EdgeClass.ModelAnalysis(model.RootEdges, BuildingTypeEnum.Pergola);
+
+            List<WireframeEdge> posts = model.RootEdges.Where(e => e.IsVertical).ToList();
+            Assert.Equal(3, posts.Count);
+            Assert.Equal(2, posts.Count(e => e.EdgeClass == EdgeClassEnum.PostVerLeftPergola));
+        }
     }
 }

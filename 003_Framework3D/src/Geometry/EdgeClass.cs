@@ -517,9 +517,9 @@ namespace Framework3D.Geometry
                 {
                     var f1 = ed.FirstFace;
                     var f2 = ed.SecondFace;
-                    // A vertical edge with no faces is classed directly. The else branch assumes
-                    // two faces, because GetVEdge is called on SecondFace.
-                    if (ed.FacesCount == 0)
+                    // A vertical edge with fewer than two faces is classed directly. The else branch
+                    // assumes two faces, because GetVEdge is called on SecondFace.
+                    if (ed.FacesCount < 2 || f2 == null)
                     {
                         ed.EdgeClass = EdgeClassEnum.PostVerLeftPergola;
                     }
@@ -577,7 +577,7 @@ namespace Framework3D.Geometry
                         ed.EdgeClass = EdgeClassEnum.BeamRoofHighPergola;
                     }
                     else
-                        if (f1.IsVertical || f2.IsVertical)
+                        if (f1.IsVertical || (f2 != null && f2.IsVertical))
                     {
                         ed.EdgeClass = EdgeClassEnum.BeamRoofPergola;
                         // Roof beams next to a vertical face are collected here, so the canopy
