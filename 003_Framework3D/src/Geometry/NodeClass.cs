@@ -28,7 +28,8 @@ namespace Framework3D.Geometry
         /// </summary>
         private static Color[] Colors = { Color.DarkSlateGray /*"Unknown"*/, Color.Aqua,Color.Red, Color.Blue, Color.PaleVioletRed, Color.Magenta, Color.Lime, Color.Green, Color.SkyBlue, //0-8
                                             Color.Gold, Color.Brown, Color.Indigo, Color.Cyan, Color.Aqua, Color.Red, Color.Blue, Color.PaleVioletRed, Color.Magenta, Color.Lime,       //9-18
-                                            Color.Green, Color.SkyBlue, Color.Gold, Color.Brown, Color.Indigo, Color.Yellow, Color.Red, Color.Blue, Color.Green, Color.Violet          }; //19-28
+                                            Color.Green, Color.SkyBlue, Color.Gold, Color.Brown, Color.Indigo, Color.Yellow, Color.Red, Color.Blue, Color.Green, Color.Violet,
+                                            Color.Orange, Color.Purple                                                                                                               }; //19-30
 
         /// <summary>
         /// Analizuj machovezle, razdeli po kategorii
