@@ -77,11 +77,11 @@ namespace Framework3D.Static3D
 
                             // The values start at MaxValue and are passed by ref. Any value the
                             // result lookup leaves untouched therefore stays at MaxValue and
-                            // drives the relative change strongly negative.
+                            // makes the relative change very large.
                             double valIx = double.MaxValue, valIy = double.MaxValue, valWx = double.MaxValue, valWy = double.MaxValue;
                             subImpResults.GetResultMinimumSection(beam.ID - j, ref valIx, ref valIy, ref valWx, ref valWy);
-                            max = Math.Max(max, Math.Max(Math.Max((prevRes.Ix - valIx) / prevRes.Ix, (prevRes.Iy - valIy) / prevRes.Iy),
-                                                         Math.Max((prevRes.Wx - valWx) / prevRes.Wx, (prevRes.Wy - valWy) / prevRes.Wy)));
+                            max = Math.Max(max, Math.Max(Math.Max(Math.Abs((prevRes.Ix - valIx) / prevRes.Ix), Math.Abs((prevRes.Iy - valIy) / prevRes.Iy)),
+                                                         Math.Max(Math.Abs((prevRes.Wx - valWx) / prevRes.Wx), Math.Abs((prevRes.Wy - valWy) / prevRes.Wy))));
 
                             // Set new values on the result
                             prevRes.Ix = valIx;
@@ -94,8 +94,8 @@ namespace Framework3D.Static3D
 
                 // The convergence test is strict. For example, an Ix going from 2.0e-6 to 1.98e-6
                 // is a change of (2.0e-6 - 1.98e-6) / 2.0e-6 = 0.01, which is not below 0.01, so
-                // another round runs. Only decreases raise max, because increases give negative
-                // ratios.
+                // another round runs. Increases and decreases both raise max, because the absolute
+                // ratio is used.
                 if (max < 0.01)
                 {
                     break;
