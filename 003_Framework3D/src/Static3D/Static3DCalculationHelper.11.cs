@@ -575,6 +575,12 @@ namespace Framework3D.Static3D
             // Only the pressure for Direction0 is used, and it is stored under the left negative
             // wind load case.
             windLoads.Add(new Tuple<int, double>(SWFT_LEFT_NEGATIVE_WIND, ecs.GetResultsWindowPressure(WindDirection.Direction0)));
+            if (ecs.HasError)
+            {
+                windLoads.Clear();
+                error = new Static3DError(face, new ObjectId(0), 500, null);
+                return false;
+            }
             model.WindSnowCalcResults.UsedLoadCases.Add(SWFT_LEFT_NEGATIVE_WIND);
             return true;
         }

@@ -167,45 +167,54 @@ namespace Framework3D.Static3D
             var snowAtProb = new LoadAndCpeCpiValues[5];
 
             List<LoadAndCpeCpiValues> loadsCPE_CPI = new List<LoadAndCpeCpiValues>();
+            bool resultsRead = true;
 
             // Wind pos = suction/neg = pression
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneWindLoadResults(rs, WindDirection.WD_NINETY, 1, 0, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneWindLoadResults(rs, WindDirection.WD_NINETY, 1, 0, loadsCPE_CPI);
             windAtProb[0] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneWindLoadResults(rs, WindDirection.WD_NINETY, 1, 1, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneWindLoadResults(rs, WindDirection.WD_NINETY, 1, 1, loadsCPE_CPI);
             windAtProb[3] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneSnowLoadResults(rs, WindDirection.WD_NINETY, 1, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneSnowLoadResults(rs, WindDirection.WD_NINETY, 1, loadsCPE_CPI);
             // Snow is read per direction only, not per wind type, so the same worst snow value
             // goes into both slots of a direction. It is then reported under the NEGATIVE and
             // POSITIVE snow cases for that side.
             snowAtProb[0] = snowAtProb[3] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneWindLoadResults(rs, WindDirection.WD_TWO_HUNDRED_SEVENTY, 1, 0, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneWindLoadResults(rs, WindDirection.WD_TWO_HUNDRED_SEVENTY, 1, 0, loadsCPE_CPI);
             windAtProb[1] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneWindLoadResults(rs, WindDirection.WD_TWO_HUNDRED_SEVENTY, 1, 1, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneWindLoadResults(rs, WindDirection.WD_TWO_HUNDRED_SEVENTY, 1, 1, loadsCPE_CPI);
             windAtProb[4] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneSnowLoadResults(rs, WindDirection.WD_TWO_HUNDRED_SEVENTY, 1, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneSnowLoadResults(rs, WindDirection.WD_TWO_HUNDRED_SEVENTY, 1, loadsCPE_CPI);
             snowAtProb[1] = snowAtProb[4] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
             // This overload walks every wind type for 0°, so all types at 0° end up in one slot.
             // The slot holds the worst load over them.
-            GetStaticZoneWindLoadResults(rs, WindDirection.WD_ZERO, 1, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneWindLoadResults(rs, WindDirection.WD_ZERO, 1, loadsCPE_CPI);
             windAtProb[2] = GetWorstValue(loadsCPE_CPI);
 
             loadsCPE_CPI.Clear();
-            GetStaticZoneSnowLoadResults(rs, WindDirection.WD_ZERO, 1, loadsCPE_CPI);
+            resultsRead &= GetStaticZoneSnowLoadResults(rs, WindDirection.WD_ZERO, 1, loadsCPE_CPI);
             snowAtProb[2] = GetWorstValue(loadsCPE_CPI);
+
+            if (!resultsRead)
+            {
+                windLoads = new List<Tuple<int, double>>();
+                snowLoads = new List<Tuple<int, double>>();
+                error = new Static3DError(face, face.Faces.First().EditId, 0, rs.ErrorCode.ToString());
+                return false;
+            }
 
             // worst and worstMCpi are computed but never passed to windLoads or the model.
             LoadAndCpeCpiValues worst = windAtProb[0];
