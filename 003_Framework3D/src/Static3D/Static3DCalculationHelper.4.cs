@@ -362,10 +362,14 @@ namespace Framework3D.Static3D
                             break;
                         }
                     }
-                    // An invalid profile drops only this segment, and firstNode is kept, so the
-                    // next segment starts from the same node.
+                    // An invalid profile drops only this segment, and the next segment starts
+                    // at this node.
                     if (isBad)
+                    {
+                        firstNode = secondNode;
+                        firstNodeIndex = i;
                         continue;
+                    }
 
                     // A segment under 1 unit long stops the rest of this line, not only the
                     // current segment.
