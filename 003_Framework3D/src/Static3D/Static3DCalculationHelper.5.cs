@@ -186,7 +186,7 @@ namespace Framework3D.Static3D
 
         /// <summary>
         /// Foot of the perpendicular from pnt onto the line, found by Pythagoras from segP1. The
-        /// step is always taken toward segP2, so a foot behind segP1 is placed on the wrong side.
+        /// step is taken toward segP2, or away from it when the foot lies behind segP1.
         /// </summary>
         private static Vect2 GetPointOnSegment(Vect2 segP1, Vect2 segP2, Vect2 pnt)
         {
@@ -204,6 +204,10 @@ namespace Framework3D.Static3D
                 return segP1;
             }
             margin = Math.Sqrt(margin);
+            if ((pnt.x - segP1.x) * (segP2.x - segP1.x) + (pnt.y - segP1.y) * (segP2.y - segP1.y) < 0)
+            {
+                margin = -margin;
+            }
 
             return segP1 + (segP2 - segP1).Normalized * margin;
         }
