@@ -302,10 +302,10 @@ namespace Framework3D.Static3D
 				error = new Static3DError(beam, GetElementId(edgeObj), 405, message1);
 			}
 
-			if (!string.IsNullOrEmpty(message1))
+			if (error != null && !string.IsNullOrEmpty(message1))
 				error.AddMessageUnique(GetElementId(edgeObj), message1);
 
-			if (!string.IsNullOrEmpty(message2))
+			if (error != null && !string.IsNullOrEmpty(message2))
 				error.AddMessageUnique(GetElementId(edgeObj), message2);
 
 			return result;
