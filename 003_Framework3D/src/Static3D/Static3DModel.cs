@@ -26,6 +26,7 @@ namespace Framework3D.Static3D
 
         public bool GlazingBlockIsRelative { get; set; } = true;
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         public bool DebugModel { get; set; }
