@@ -314,7 +314,7 @@ namespace Framework3D.Static3D {
                 // we initialize the starting z coordinate of each face
                 var height = face.Height;
                 // The first drop plane lies 1200 above the lowest vertex; the loop below runs
-                // while lastZ - 1200 is less than the face height. With height 3000 and a step of
+                // while lastZ - 1200 - currentLowestZ is less than the face height. With height 3000 and a step of
                 // 500, the planes sit at 1200, 1700 and so on up to 3700 above the lowest point.
                 double lastZ = 1200 + currentLowestZ;
                 var index = 0;
@@ -394,7 +394,7 @@ namespace Framework3D.Static3D {
                         index = 0;
                     }
                     lastZ += distances[index];
-                } while (lastZ - 1200 < height);
+                } while (lastZ - 1200 - currentLowestZ < height);
             }
             return true;
         }
