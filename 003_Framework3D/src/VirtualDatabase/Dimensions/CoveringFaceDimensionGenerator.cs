@@ -43,6 +43,8 @@ namespace Framework3D.VirtualDatabase.Dimensions
 
         private WireframeCoveringFace mCurrentCoveringFace;
 
+        private Matrix4x4 mGroupingTransform;
+
         public void ClearDimensions()
         {
             VerticalDimensionInfo.Clear();
@@ -142,7 +144,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
                     Matrix4x4 matrixLocalCoordinateSystem = sashes[s].GetMatrixCoordinateSystemFromNormal();
                     Matrix4x4 matrixGlobalCoordinateSystem = matrixLocalCoordinateSystem.Inverse;
                     //HORIZONTAL
-                    sashes[s].HorizontalRoot.HomogenTransform(matrixLocalCoordinateSystem);
+                    sashes[s].HorizontalRoot?.HomogenTransform(matrixLocalCoordinateSystem);
                     if (sashes[s].HorizontalRoot != null)
                     {
                         foreach (var node in sashes[s].HorizontalRoot.Children)
@@ -150,10 +152,10 @@ namespace Framework3D.VirtualDatabase.Dimensions
                             addVisualLockedDimension(node, HorizontalVisualLockedDimensionMap, 0, sashes[s].CoveringFace, false, sashes[s].Edges.ToList(), ShowOverlapDimensions, s);
                         }
                     }
-                    sashes[s].HorizontalRoot.HomogenTransform(matrixGlobalCoordinateSystem);
+                    sashes[s].HorizontalRoot?.HomogenTransform(matrixGlobalCoordinateSystem);
 
                     //VERTICAL
-                    sashes[s].VerticalRoot.HomogenTransform(matrixLocalCoordinateSystem);
+                    sashes[s].VerticalRoot?.HomogenTransform(matrixLocalCoordinateSystem);
                     if (sashes[s].VerticalRoot != null)
                     {
                         foreach (var node in sashes[s].VerticalRoot.Children)
@@ -161,7 +163,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
                             addVisualLockedDimension(node, VerticalVisualLockedDimensionMap, 0, sashes[s].CoveringFace, true, sashes[s].Edges.ToList(), ShowOverlapDimensions, s);
                         }
                     }
-                    sashes[s].VerticalRoot.HomogenTransform(matrixGlobalCoordinateSystem);
+                    sashes[s].VerticalRoot?.HomogenTransform(matrixGlobalCoordinateSystem);
                 }
             }
 
@@ -1488,11 +1490,12 @@ namespace Framework3D.VirtualDatabase.Dimensions
             Matrix4x4 mat)
         {
             // Only the null check uses SelectedCoveringFace here; getIntervalEdge takes its 2D
-            // transform from it.
+            // transform from mat.
             if (SelectedCoveringFace == null)
             {
                 return;
             }
+            mGroupingTransform = mat;
 
             foreach (var edge in listEdges)
             {
@@ -1627,7 +1630,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
         {
             double minEdgeX, minEdgeY, maxEdgeX, maxEdgeY;
 
-            var mat = SelectedCoveringFace.Transform3Dto2D;
+            var mat = mGroupingTransform;
             var vertexCoord = mat.HomogeneTransform(vertex.Coords).XY;
 
             // Recursion stops when the vertex lies on or outside the bounds of the dimension, so
