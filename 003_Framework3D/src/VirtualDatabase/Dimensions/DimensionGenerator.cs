@@ -175,6 +175,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
             for (int i = 0; i < group.segments.Count;)
             {
                 bool found = false;
+                bool merged = false;
                 for (int j = i + 1; j < group.segments.Count;)
                 {
                     double val = Vect3.Dot(group.segments[i].direction, group.segments[j].direction);
@@ -214,12 +215,13 @@ namespace Framework3D.VirtualDatabase.Dimensions
                             }
 
                             group.segments.RemoveAt(j);
+                            merged = true;
                         }
                         else j++;
                     }
                     else j++;
                 }
-                if (!found) i++;
+                if (!merged) i++;
             }
         }
 
@@ -385,7 +387,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
 
             for (int i = 0; i < points.Count; i++)
             {
-                if (insertPoint.x > points[i].x)
+                if (insertPoint.x > points[i].x && !Utility.NearEqual(insertPoint.x, points[i].x, PRECISION))
                 {
                     continue;
                 }
