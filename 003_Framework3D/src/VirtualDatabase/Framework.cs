@@ -3030,7 +3030,7 @@ namespace Framework3D.VirtualDatabase
         /// </summary>
         public void FrameLockedPush(bool value)
         {
-            mFrameLockedStack.Push(value);
+            mFrameLockedStack.Push(mFrameLocked);
             mFrameLocked = value;
             return;
         }
