@@ -205,7 +205,7 @@ namespace Framework3D.VirtualDatabase
 					this.displayAddonInfill = value;
 					foreach (var ai in this.Model.AddonInfills)
 					{
-						ai.SceneElement.Visible = this.displayAddonInfill;
+						if (ai.SceneElement != null) ai.SceneElement.Visible = this.displayAddonInfill;
 					}
 				}
 			}
@@ -620,7 +620,7 @@ namespace Framework3D.VirtualDatabase
 							TextureButton button = new TextureButton(this.mLockClosedTex, this.mLockOpenTex, delegate(bool state)
 								{
 									dim.IsLocked = state;
-									if (((IBlock)block) != null)
+									if (block is IBlock)
 										((IBlock)block).DimensionChanged(dim);
 									// Toggling a lock rebuilds every block, which replaces this
 									// button and its dimension with new ones.
