@@ -331,10 +331,10 @@ namespace Framework3D.Virtual_Database.EdgeFold
                         {
                             FoldingInformation info = ListInfoRotation[i];
                             if (info.VertexRotations.FindIndex(item => Utility.NearEqual(item.Vertex.Coords, goingToVertex.Coords)) != -1)
-                                coordGotoVertex = Vect3.Rotate(coordGotoVertex, info.SelectedEdge.StartVertex.Coords, info.AngleToApply, rotationVector);
+                                coordGotoVertex = Vect3.Rotate(coordGotoVertex, info.SelectedEdge.StartVertex.Coords, info.AngleToApply, info.SelectedEdge.OrientedDirection);
 
                             if (info.VertexRotations.FindIndex(item => Utility.NearEqual(item.Vertex.Coords, comingFromVertex.Coords)) != -1)
-                                coordComingFromVertex = Vect3.Rotate(coordComingFromVertex, info.SelectedEdge.StartVertex.Coords, info.AngleToApply, rotationVector);
+                                coordComingFromVertex = Vect3.Rotate(coordComingFromVertex, info.SelectedEdge.StartVertex.Coords, info.AngleToApply, info.SelectedEdge.OrientedDirection);
 
                         }
                     }
@@ -366,7 +366,7 @@ namespace Framework3D.Virtual_Database.EdgeFold
                         }
                         // AddVertexToRotate ignores coordinates already present, so the first
                         // displacement found for a position is kept.
-                        AddVertexToRotate(comingFromVertex, rotatedVertex2 - comingFromVertex.Coords);
+                        AddVertexToRotate(comingFromVertex, Vect3.Rotate(comingFromVertex.Coords, listVertexIntoAxe[0].Coords, AngleToApply, rotationVector) - comingFromVertex.Coords);
                         FillVertexListToRotate(edge, comingFromVertex, ListInfoRotation, ref EdgesAlreadyDone, listVertexIntoAxe, buildFeedbackLines);
                     }
                 }
