@@ -67,9 +67,8 @@ namespace SolraVio
                 foreach (Kernel.dotnet.Wireframe.WireframeAddonInfill addonInfill in listInfill)
                 {
                     textBoxOffset.Enabled = true;
-                    // Shows only the first infill's offset, truncated toward zero: 2.7 shows as 2
-                    // and -2.7 as -2.
-                    textBoxOffset.Text = ((int)(addonInfill.Offset)).ToString();
+                    // Shows only the first infill's offset, with its fraction.
+                    textBoxOffset.Text = addonInfill.Offset.ToString();
                     break;// choose the first one.
                 }
             }
@@ -139,9 +138,8 @@ namespace SolraVio
             }
             else
             {
-                // Restores the last accepted value as a truncated integer, while the stored float
-                // keeps its fraction.
-                textBoxOffset.Text = ((int)(lastValidInput)).ToString();
+                // Restores the last accepted value with its fraction.
+                textBoxOffset.Text = lastValidInput.ToString();
             }
         }
 
