@@ -353,6 +353,10 @@ namespace SolraVio.Forms.Dimensions {
                 edges = edges.Where(edg => edg.CoveringFaces.Intersect(bottomEdge.CoveringFaces).Count() > 0).ToList();
                 edges = edges.OrderBy(edg => (edg.Center - bottomEdge.Center).Length).ToList();
             }
+            if (edges.Count < 2)
+            {
+                return;
+            }
             WireframeFace commonFace = edges[0].CommonFaceWith(edges[1]);
 
             // A moved edge on the bottom or right of that face maps to LeftBtn (down when
@@ -388,6 +392,10 @@ namespace SolraVio.Forms.Dimensions {
         {
 
             List<Tuple<Edge, Edge>> edgesCombination = new List<Tuple<Edge, Edge>>();
+            if (!Dim.IsGlobal && !(Dim.data is List<Edge>))
+            {
+                return edgesCombination;
+            }
             if (Dim.IsVertical)
             {
                 List<Edge> listTransom = new List<Edge>();
@@ -399,7 +407,7 @@ namespace SolraVio.Forms.Dimensions {
                     listTransom = listTransom.OrderBy(edg => Kernel.dotnet.Wireframe.Utility.HomogeneTransform(edg.Center, SelectedCoveringFace.Transform3Dto2D).x).ToList();
                     // Transoms sorted by x are read two at a time as a pair. Item1 is the edge
                     // whose bottom face lies in the covering face.
-                    for(int i= 0;i < listTransom.Count;i+=2)
+                    for(int i= 0;i + 1 < listTransom.Count;i+=2)
                     {
                         if(listTransom[i].HasABottomFaceContainedInto(SelectedCoveringFace.Faces)){
                             edgesCombination.Add((Tuple.Create(listTransom[i], listTransom[i+1])));
@@ -472,7 +480,7 @@ namespace SolraVio.Forms.Dimensions {
                     listMullion = listMullion.OrderBy(edg =>Kernel.dotnet.Wireframe.Utility.HomogeneTransform(edg.Center, SelectedCoveringFace.Transform3Dto2D).y).ToList();
                     // Same pairing for mullions sorted by y. Item1 is the edge whose right face
                     // lies in the covering face.
-                    for(int i= 0;i < listMullion.Count;i+=2)
+                    for(int i= 0;i + 1 < listMullion.Count;i+=2)
                     {
                         if(listMullion[i].HasARightFaceContainedInto(SelectedCoveringFace.Faces)){
                             edgesCombination.Add((Tuple.Create(listMullion[i], listMullion[i+1])));
