@@ -121,11 +121,10 @@ namespace SolraVio.Forms
         private void UpdateRotations()
         {
             double angle = Utility.Deg2Rad((double)numericUpDown_Angle.Value);
-            // Indexes ListFoldingInformation by the edge count, so both lists must be the same
-            // length.
+            // Iterates over the folding entries, which may be fewer than the selected edges.
             if (listEdgeSelected.Count > 1)
             {
-                for (int i = 0; i < listEdgeSelected.Count; i++)
+                for (int i = 0; i < ListFoldingInformation.Count; i++)
                 {
                     ListFoldingInformation[i].UpdateAngleToApply(radioButtonLeft.Checked, angle);
                     ListFoldingInformation[i].MakeRotation(null, null);
@@ -155,7 +154,7 @@ namespace SolraVio.Forms
         {
             if (radioButtonLeft.Checked)
             {
-                for (int i = 0; i < listEdgeSelected.Count; i++)
+                for (int i = 0; i < ListFoldingInformation.Count; i++)
                 {
                     ListFoldingInformation[i].UpdatePlane(true);
                 }
@@ -167,7 +166,7 @@ namespace SolraVio.Forms
         {
             if (radioButtonRight.Checked)
             {
-                for (int i = 0; i < listEdgeSelected.Count; i++)
+                for (int i = 0; i < ListFoldingInformation.Count; i++)
                 {
                     ListFoldingInformation[i].UpdatePlane(false);
                 }
