@@ -107,5 +107,25 @@ namespace Tests.Frame
             Assert.Equal(3, posts.Count);
             Assert.Equal(2, posts.Count(e => e.EdgeClass == EdgeClassEnum.PostVerLeftPergola));
         }
+
+        [Fact]
+        public unsafe void SupportsOpenOnANodeThatNoCoveringFaceHoldsAndStandFromTheBottom()
+        {
+            var block = (H_3DFramework*)Marshal.AllocHGlobal(sizeof(H_3DFramework));
+            for (int i = 0; i < sizeof(H_3DFramework); i++) ((byte*)block)[i] = 0;
+            var framework = new Framework(new FrameworkPtr(block));
+            WireframeModel model = framework.Wireframe;
+            model.BeginOperation();
+            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
+            model.AddEdge(a, b);
+            model.EndOperation();
+            model.UpdateCoveringFaces();
+            var scene = new FrameworkScene(framework.Structure) { ShowStatic = true }; // supports are edited in the static view
+            model.SceneUpdater = scene.SceneUpdater;
+            scene.Update();
+
+            using (new SolraVio.Forms.EditSupportsForm(scene, null, new List<WireframeVertex> { a }))
+                Assert.Equal(new Vect3(0, 0, 1), a.SupportProperties.Single().RotationVector);
+        }
     }
 }

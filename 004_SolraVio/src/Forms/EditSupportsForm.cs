@@ -248,8 +248,8 @@ namespace SolraVio.Forms
       cbAngle.DisplayMember = "Key";
       cbAngle.ValueMember = "Value";
       // Index 1 exists only when a panel was found. With no panel, only FromBottom is in the list
-      // and setting index 1 throws.
-      cbAngle.SelectedIndex = 1;
+      // and index 0 is used.
+      cbAngle.SelectedIndex = totalPanelList.Count > 0 ? 1 : 0;
       // ***************************************************************************
 
       if (supportFound)
@@ -279,11 +279,14 @@ namespace SolraVio.Forms
 
       // *************** Panels ****************************
 
-      cbPanel.DataSource = new BindingSource(panelDS, null);
+      // Bound as a list, so that an empty panelDS binds too (Mono's BindingSource refuses an
+      // empty enumerable that is not a list).
+      cbPanel.DataSource = new BindingSource(panelDS.ToList(), null);
       cbPanel.DisplayMember = "Key";
       cbPanel.ValueMember = "Value";
-      // Index 0 requires at least one panel. With an empty panelDS this assignment throws.
-      cbPanel.SelectedIndex = 0;
+      // Index 0 requires at least one panel. With an empty panelDS no index is set.
+      if (panelDS.Count > 0)
+        cbPanel.SelectedIndex = 0;
       // ***************************************************************************
 
 
