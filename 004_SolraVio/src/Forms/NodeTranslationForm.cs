@@ -393,9 +393,9 @@ namespace SolraVio.Forms
             if (PreviewTool.NumberOfNodes() >= 1)
             {
                 GlobalOrigin = PreviewTool.FirstNodeCurrentCoordinates();
-                // Steps shorter than 0.5 units are ignored. Typing a value that matches the
-                // current preview therefore moves nothing and raises no refresh.
-                if (Translation.Length < 0.5) {return;}
+                // A zero step is ignored. Typing a value that matches the current preview
+                // therefore moves nothing and raises no refresh.
+                if (Translation.Length == 0) {return;}
                 PreviewTool.ApplyTranslation(Translation);
                 // Once the first node is back at its starting coordinates, the preview is dropped
                 // rather than left holding a zero move.
@@ -550,7 +550,9 @@ namespace SolraVio.Forms
         /// </summary>
         private void UpdateXYZ_Translation()
         {
+            PreventUpdatingPreview = true;
             X = 0; Y = 0; Z = 0; 
+            PreventUpdatingPreview = false;
         }
         private void UpdateGuizmo()
         {
@@ -567,7 +569,7 @@ namespace SolraVio.Forms
                     // The guizmo is pushed back by a tenth of the face's 2D diagonal, so it sits
                     // beside the geometry instead of on it. Example: a diagonal of 50 gives an
                     // offset of -5 on X and Y.
-                    float OffsetLength = (float)((CurrentCoveringFace.Max2D - CurrentCoveringFace.Min2D).Length * -0.1);
+                    float OffsetLength = CurrentCoveringFace == null ? 0f : (float)((CurrentCoveringFace.Max2D - CurrentCoveringFace.Min2D).Length * -0.1);
                     Guizmo.Mod = Guizmo.Dimension._3D;
                     Guizmo.Coords = new vec3(0, 0, 0);
                     Guizmo.Transform = mat4.Translate(new vec3(OffsetLength,OffsetLength,0));
