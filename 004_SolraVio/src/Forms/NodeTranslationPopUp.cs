@@ -227,8 +227,9 @@ namespace SolraVio.Forms
 
         private void button_SwitchCoveringFace_KeyUp(object sender, KeyEventArgs e)
         {
+            // Enter already clicks the focused button on key down, so key up only consumes it.
             if (e.KeyData == Keys.Return)
-                SwitchCoveringFace();
+                e.Handled = true;
 
             ManageTabNavigation(button_Cancel, Input_X, e);
         }
