@@ -164,7 +164,7 @@ namespace SolraVio.Forms
                 foreach (WireframeElement element in elements)
                 {
                     WireframeVertex vertex = element as WireframeVertex;
-                    if (!vertex.IsJointNode && vertex.Edges.Count() == 2)
+                    if (vertex != null && !vertex.IsJointNode && vertex.Edges.Count() == 2)
                     {
 
                         foreach (WireframeEdge edge in vertex.Edges)
