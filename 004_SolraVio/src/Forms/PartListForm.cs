@@ -98,14 +98,14 @@ namespace SolraVio.Forms
       {
         // Expands every ancestor so the chosen node is reachable in the tree even when it was
         // selected from the drawing.
-        Node anode = atv_partslist.SelectedNode.Parent;
+        Node anode = e.Node.Parent;
         while (anode != null)
         {
           anode.Expand();
           anode = anode.Parent;
         }
 
-        Select3DElement?.Invoke(atv_partslist.SelectedNode, e.Action);
+        Select3DElement?.Invoke(e.Node, e.Action);
       }
 
       // Callers turn this off with DisableDetailsControlUpdate while they change many selections,
