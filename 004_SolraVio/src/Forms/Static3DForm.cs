@@ -134,11 +134,12 @@ namespace SolraVio.Forms
                 SetWindSnowModelValues();
                 UpdateAltitude();
                 UpdateWindSnowLayout();
+                _windZoneForm?.Dispose();
                 _windZoneForm = new Static3DWindZoneForm();
                 tpZones.Controls.Add(_windZoneForm);
                 _windZoneForm.Dock = DockStyle.Fill;
-                // A new zone tool is created for every model. The old zone form stays in tpZones,
-                // and a new one is added next to it.
+                // A new zone tool is created for every model. The old zone form is disposed, which
+                // removes it from tpZones, and a new one is added.
                 _windZoneTool = new WindZoneTool(_Model, _MainForm.Framework3D.Wireframe, _MainForm, _windZoneForm, _MainForm.Scene);
                 tbHk.Text = _Model.ItalyHkSettings;
             }
@@ -747,7 +748,7 @@ namespace SolraVio.Forms
             if (!_selectedLimit.SplitAxis)
             {
                 _selectedLimit.AbsoluteYIsActive = cbIxAbs.Checked;
-                if (cbIyAbs.Checked && _selectedLimit.FormulaY > 0)
+                if (cbIxAbs.Checked && _selectedLimit.FormulaY > 0)
                 {
                     _selectedLimit.FormulaY = -1;
                     cbIyRel.Text = _viewModel.RelativeY;
