@@ -279,6 +279,7 @@ namespace SolraVio.Forms
                 // tolerates as padding. A plain number sets the formula to -1, meaning none. Input
                 // that fails to parse without a '+' still raises PropertyChanged, so the field
                 // reverts to the stored value.
+                if (SelectedLimit == null) return;
                 if (value.Contains('+'))
                 {
                     string[] parts = value.Split('+');
@@ -309,9 +310,10 @@ namespace SolraVio.Forms
                 if (SelectedLimit == null) return 0;
                 return SelectedLimit.AbsoluteX;
             }
-            // This setter has no null check on the selection.
+            // This setter ignores the value while nothing is selected.
             set
             {
+                if (SelectedLimit == null) return;
                 SelectedLimit.AbsoluteX = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(AbsoluteX)));
@@ -335,6 +337,7 @@ namespace SolraVio.Forms
             // Same parsing rules as RelativeX, applied to the Y values.
             set
             {
+                if (SelectedLimit == null) return;
                 if (value.Contains('+'))
                 {
                     string[] parts = value.Split('+');
@@ -366,6 +369,7 @@ namespace SolraVio.Forms
             }
             set
             {
+                if (SelectedLimit == null) return;
                 SelectedLimit.AbsoluteY = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(AbsoluteY)));
