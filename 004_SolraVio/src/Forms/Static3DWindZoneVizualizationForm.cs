@@ -102,8 +102,12 @@ namespace SolraVio.Forms
                     _updatingSelection = false;
                 }
 
-                // value is dereferenced here even when null; the null check above covers only the
-                // reselection step.
+                // A null value clears the zone selection; otherwise the matching zone is selected.
+                if (value == null)
+                {
+                    _zones.DeselectAll();
+                    return;
+                }
                 var zone = _items.FirstOrDefault(x => x.FullName == value.FullName);
                 if (zone != null)
                 {
