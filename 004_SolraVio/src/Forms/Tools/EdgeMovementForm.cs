@@ -95,7 +95,7 @@ namespace SolraVio.Forms.Tools
             try
             {
                 // Text that does not parse, including an empty box, throws, and the catch then
-                // enables all four buttons.
+                // disables all four buttons.
                 float length = float.Parse(tb_dimension.Text);
 
                 if (length >= dimSize)
@@ -179,7 +179,7 @@ namespace SolraVio.Forms.Tools
             }
             catch (Exception)
             {
-                EnableAllButtons();
+                EnableAllButtons(false);
             }
         }
 
@@ -247,8 +247,9 @@ namespace SolraVio.Forms.Tools
                     break;
 
                 case Keys.Return:
-                    // Return validates with the checked button; its Tag holds the orientation.
-                    RadioButton selectedRadioButton = flowLayoutPanel1.Controls.OfType<RadioButton>().FirstOrDefault(r => r.Checked);
+                    // Return validates with the checked button, if enabled; its Tag holds the
+                    // orientation.
+                    RadioButton selectedRadioButton = flowLayoutPanel1.Controls.OfType<RadioButton>().FirstOrDefault(r => r.Checked && r.Enabled);
                     {
                         if (selectedRadioButton != null)
                         {
