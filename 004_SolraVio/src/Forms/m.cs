@@ -1162,9 +1162,9 @@ namespace SolraVio.Forms
                     if (dataTag.Item1.TelriviaType == 0)
                     {
                         // The macro name is the part of IName before the first '-', trimmed. For
-                        // example, "M12 - Lock" gives "M12". An IName without '-' makes IndexOf
-                        // return -1, and Substring then throws.
-                        string macroName = (dataTag.Item1 as Kernel.dotnet.MacroTreatment.HN_Type_Makro_Simplified).Info.IName.Substring(0, (dataTag.Item1 as Kernel.dotnet.MacroTreatment.HN_Type_Makro_Simplified).Info.IName.IndexOf('-'));
+                        // example, "M12 - Lock" gives "M12". An IName without '-' is used
+                        // whole.
+                        string macroName = (dataTag.Item1 as Kernel.dotnet.MacroTreatment.HN_Type_Makro_Simplified).Info.IName.Split('-')[0];
                         macroName=macroName.Trim(' ');
 
                         // Disabling a macro also disables every enabled automatic treatment on the
