@@ -161,8 +161,8 @@ namespace SolraVio
             }
             // Error takes priority over warning. The plain icon shows only when neither is
             // present.
-            this.pb_error.Visible = InfillType.Errors.Count > 0;
-            this.pb_warning.Visible = InfillType.Errors.Count == 0 && InfillType.Errors.WarningCount > 0;
+            this.pb_error.Visible = InfillType != null && InfillType.Errors.Count > 0;
+            this.pb_warning.Visible = InfillType != null && InfillType.Errors.Count == 0 && InfillType.Errors.WarningCount > 0;
             this.pb_icon.Visible = !this.pb_error.Visible && !this.pb_warning.Visible;
         }
 
