@@ -286,8 +286,8 @@ namespace SolraVio
       // transform is the only placement the clones get. With no mirroring the line is turned half
       // a turn about Z (-angleZ + PI). With mirroring it is turned half a turn about Y and then by
       // -angleZ.
-      mat4 lineRotation = standardMirrored ? mat4.Identity : mat4.RotateY((float)Math.PI); // rotate around y-axis (in sceneLORRETOR) or z-axis (in sceneLORRETORFront) to adjust views for line being mirrored horizontally. Needed for row of views
-      lineRotation *= mat4.RotateZ(standardMirrored ? -angleZ + (float)Math.PI : -angleZ);
+      mat4 lineRotation = standardMirrored ? mat4.RotateY((float)Math.PI) : mat4.Identity; // rotate around y-axis (in sceneLORRETOR) or z-axis (in sceneLORRETORFront) to adjust views for line being mirrored horizontally. Needed for row of views
+      lineRotation *= mat4.RotateZ(standardMirrored ? -angleZ : -angleZ + (float)Math.PI);
 
       edgeRoot.Transform = mat4.RotateY((float)Math.PI / 2) * mat4.RotateZ((float)Math.PI / 2) * lineRotation;
       edgeRootFront.Transform = mat4.RotateX((float)Math.PI / 2) * mat4.RotateY((float)Math.PI) * lineRotation;
