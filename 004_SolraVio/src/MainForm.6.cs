@@ -113,7 +113,7 @@ namespace SolraVio
             // The covering-face flag is set before UpdateWireframeModelObject so that the update
             // recomputes the covering faces.
             Framework3D.Wireframe.SetNeedUpdateCoveringFaces(true);
-            Framework3D.UpdateWireframeModelObject(err);
+            Framework3D.UpdateWireframeModelObject(error);
 
             // The params array can be empty, so it is checked before commands[0] is read. Only the
             // first command decides whether the global dimensions are cleared and locked.
