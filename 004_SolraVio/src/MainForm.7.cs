@@ -70,6 +70,11 @@ namespace SolraVio
             else if ((view & Static3DReportView.StaticResult) == Static3DReportView.StaticResult)
             {
                 ShowStaticResultView(2.0f);
+                if (Scene.RootExecution == null)
+                {
+                    Phase = UIPhase.Static3DExecute;
+                    return null;
+                }
             }
             else if ((view & Static3DReportView.Factor) == Static3DReportView.Factor)
             {
@@ -335,7 +340,8 @@ namespace SolraVio
         }
 
         /// <summary>
-        /// Returns the maximum Ix, Iy, Wx and Wy over the given edges, converted to cm units. All
+        /// Returns the maximum Ix, Iy, Wx and Wy over the given edges. The edges hold them in cm4 and
+        /// cm3 (IncreaseInertiaPrecision converts them), and they are returned in m4 and m3. All
         /// outputs stay at -1 and false is returned when the list is empty or a required
         /// calculation fails.
         /// </summary>
@@ -363,11 +369,11 @@ namespace SolraVio
                 }
             }
 
-            // de m4 a cm4 (Ix i Iy)
+            // de cm4 a m4 (Ix i Iy)
             ix /= 100000000.0;
             iy /= 100000000.0;
 
-            // de m3 a cm3 (Wx i Wy)
+            // de cm3 a m3 (Wx i Wy)
             wx /= 1000000.0;
             wy /= 1000000.0;
 
