@@ -157,11 +157,9 @@ namespace SolraVio
                 p_linked.Visible = EdgeType.IsUsed;
 
                 //Desactive les modifications sur les types systemes
-                if (EdgeType.Name.StartsWith("---") || (!EdgeType.Editable && HN_UserConfiguration.GetInstance().IsClient()))
-                {
-                    bt_edit.Enabled = false;
-                    pb_delete.Enabled = false;
-                }
+                bool locked = EdgeType.Name.StartsWith("---") || (!EdgeType.Editable && HN_UserConfiguration.GetInstance().IsClient());
+                bt_edit.Enabled = !locked;
+                pb_delete.Enabled = !locked;
 
                 //Recalcul la geometrie si l'objet a besoin d'actualiser
                 if (!IsItemValid && MainForm != null && !EdgeType.IsModelObjectValid)

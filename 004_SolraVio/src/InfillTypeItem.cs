@@ -141,11 +141,9 @@ namespace SolraVio
                 // edited or deleted, and the same test guards pb_redDelete_Click and SafeEdit.
                 bool isEmpty = InfillType.Name.StartsWith("---");
                 //Edit and Delete only available for empty-free types that are editable or when the user is not a client
-                if (isEmpty || (!InfillType.Editable && HN_UserConfiguration.GetInstance().IsClient()))
-                {
-                    bt_edit.Enabled = false;
-                    pb_delete.Enabled = false;
-                }
+                bool locked = isEmpty || (!InfillType.Editable && HN_UserConfiguration.GetInstance().IsClient());
+                bt_edit.Enabled = !locked;
+                pb_delete.Enabled = !locked;
 
                 // The model object is rebuilt at most once per InvalidateItem, and only for types
                 // that faces actually use and whose model object is stale.

@@ -153,11 +153,9 @@ namespace SolraVio
                 
                 p_linked.Visible = NodeType.IsUsed;
                 
-                if (NodeType.Name.StartsWith("---") || (!NodeType.Editable && Kernel.dotnet.HN_UserConfiguration.GetInstance().IsClient()))
-                {
-                    bt_edit.Enabled = false;
-                    pb_delete.Enabled = false;
-                }
+                bool locked = NodeType.Name.StartsWith("---") || (!NodeType.Editable && Kernel.dotnet.HN_UserConfiguration.GetInstance().IsClient());
+                bt_edit.Enabled = !locked;
+                pb_delete.Enabled = !locked;
 
                 // The model object is rebuilt at most once per InvalidateItem, and only when it is
                 // not already valid and MainForm is set.
