@@ -831,10 +831,12 @@ namespace SolraVio.Tools
 
         private Dimension GetNextDimension(Dimension selectedDim)
         {
-            // The cast assumes the selected dimension's data is a list of edges. Support
-            // dimensions would throw here.
-            List<WireframeEdge> selectedEdges = (List<WireframeEdge>)selectedDim.data;
+            // Dimensions whose data is not a list of edges, such as support dimensions, have no
+            // next dimension.
+            List<WireframeEdge> selectedEdges = selectedDim.data as List<WireframeEdge>;
             Dimension nextDim = selectedDim;
+            if (selectedEdges == null || selectedEdges.Count == 0)
+                return nextDim;
             WireframeVertex endVertex = GetEndVertexInCoveringFaceCoordinates(selectedEdges[0]);
             List<WireframeEdge> edges;
             foreach (GraphElement elt in GridDimensionGroup.Children)
@@ -842,9 +844,9 @@ namespace SolraVio.Tools
                 if (elt is Dimension)
                 {
                     Dimension dim = (Dimension)elt;
-                    // A hard cast: a Dimension whose data is some other type, such as support
-                    // info, throws InvalidCastException instead of being skipped.
-                    edges = (List<WireframeEdge>)dim.data;
+                    // A Dimension whose data is some other type, such as support info, is
+                    // skipped.
+                    edges = dim.data as List<WireframeEdge>;
                     if (edges != null && Framework3D.Utility.isColinear(edges, selectedEdges[0]))
                     {
                         foreach (WireframeEdge edge in edges)
@@ -861,8 +863,10 @@ namespace SolraVio.Tools
 
         private Dimension GetPreviousDimension(Dimension selectedDim)
         {
-            List<WireframeEdge> selectedEdges = (List<WireframeEdge>)selectedDim.data;
+            List<WireframeEdge> selectedEdges = selectedDim.data as List<WireframeEdge>;
             Dimension prevDim = selectedDim;
+            if (selectedEdges == null || selectedEdges.Count == 0)
+                return prevDim;
             WireframeVertex startVertex = GetStartVertexInCoveringFaceCoordinates(selectedEdges[0]);
             List<WireframeEdge> edges;
             foreach (GraphElement elt in GridDimensionGroup.Children)
@@ -870,7 +874,7 @@ namespace SolraVio.Tools
                 if (elt is Dimension)
                 {
                     Dimension dim = (Dimension)elt;
-                    edges = (List<WireframeEdge>)dim.data;
+                    edges = dim.data as List<WireframeEdge>;
                     if (edges != null && Framework3D.Utility.isColinear(edges, selectedEdges[0]))
                     {
                         foreach (WireframeEdge edge in edges)
@@ -897,7 +901,7 @@ namespace SolraVio.Tools
                     Dimension dim = (Dimension)elt;
                     if (dim.IsVertical != selectedDim.IsVertical)
                     {
-                        List<WireframeEdge> edges = (List<WireframeEdge>)dim.data;
+                        List<WireframeEdge> edges = dim.data as List<WireframeEdge>;
                         if (edges != null)
                         {
                             WireframeVertex vertex = GetStartVertexInCoveringFaceCoordinates(edges[0]);
@@ -931,7 +935,7 @@ namespace SolraVio.Tools
                     Dimension dim = (Dimension)elt;
                     if (dim.IsVertical != selectedDim.IsVertical)
                     {
-                        List<WireframeEdge> edges = (List<WireframeEdge>)dim.data;
+                        List<WireframeEdge> edges = dim.data as List<WireframeEdge>;
                         if (edges != null)
                         {
                             WireframeVertex vertex = GetEndVertexInCoveringFaceCoordinates(edges[0]);
@@ -1565,9 +1569,8 @@ namespace SolraVio.Tools
             {
                 mMainform.Framework3D.UpdateWireframeModelObject(new M_Error());
             }
-            // The result reflects only model consistency; a failed move that leaves the model
-            // consistent still returns true after the message.
-            return isCoherent;
+            // The result is true only when every move succeeded and the model is consistent.
+            return isCoherent && success;
         }
 
 
@@ -1597,14 +1600,14 @@ namespace SolraVio.Tools
                 else
                 {
                     // The covering face is found by stepping one unit back along the move
-                    // direction from both ends. First() assumes such a face exists, or this
-                    // throws.
+                    // direction from both ends. When no such face exists, nothing is locked.
                     WireframeCoveringFace cov = modifiedGroup.Faces.FirstOrDefault(f => f.ContainsPoint(edge.StartVertex.Coords - trans.Normalized, ref ApproximateComparer.LargerTolerance)
-                                                                                && f.ContainsPoint(edge.EndVertex.Coords - trans.Normalized, ref ApproximateComparer.LargerTolerance)).
+                                                                                && f.ContainsPoint(edge.EndVertex.Coords - trans.Normalized, ref ApproximateComparer.LargerTolerance))?.
                                                                                 CoveringFace;
                     // Lock all Covering faces linked with the cov
                     HashSet<WireframeCoveringFace> coveringFacesTreated = new HashSet<WireframeCoveringFace>();
-                    cov.LockCurtainWallDimension(newNode, true, ref coveringFacesTreated, createdEdge.IsMullion);
+                    if (cov != null)
+                        cov.LockCurtainWallDimension(newNode, true, ref coveringFacesTreated, createdEdge.IsMullion);
                 }
 
 
