@@ -24,6 +24,7 @@ namespace SolraVio.Tools
         private float scale = 1f;
         private bool released;
         private Dimension mod;
+        private readonly System.Threading.SynchronizationContext uiContext = System.Threading.SynchronizationContext.Current;
 
         private readonly Material X_Material = new Material(1f, new vec3(1f, 0, 0), new vec3(1f, 1f, 1f), 0);
         private readonly Material Y_Material = new Material(1f, new vec3(0, 1f, 0), new vec3(1f, 1f, 1f), 0);
@@ -98,7 +99,7 @@ namespace SolraVio.Tools
         /// </summary>
         ~Guizmo()
         {
-            Release();
+            uiContext?.Post(_ => Release(), null);
         }
 
 
@@ -133,10 +134,10 @@ namespace SolraVio.Tools
             {
                 if (scale != value)
                 {
+                    // The existing transform is rescaled by the ratio to the previous scale, so the
+                    // rest of it is kept.
+                    LocalRoot.Transform *= mat4.Scale(value / scale);
                     scale = value;
-                    // The new scale is multiplied into the existing transform instead of replacing
-                    // it.
-                    LocalRoot.Transform *= mat4.Scale(scale);
                 }
             }
         }
