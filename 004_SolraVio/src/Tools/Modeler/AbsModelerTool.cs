@@ -252,16 +252,17 @@ namespace SolraVio.Tools.Modeler
 				// find the applicable infill typeReference or not
 				WireframeInfillGroup temp
 					= splittingEdgeInformation.SplittedGroup.ParentGroup as WireframeInfillGroup;
-				// Once typeReferences is set it stays set for later segments, so only the first
-				// segment's group decides the inherited infill type unless it falls to the default
+				// A given type reference is used for every segment; otherwise each segment's
+				// group decides its own inherited infill type unless it falls to the default
 				// branch.
-				if (typeReferences == null && temp != null && temp.ParentFace != null)
+				var segmentTypeReferences = typeReferences;
+				if (segmentTypeReferences == null && temp != null && temp.ParentFace != null)
 				{
 					// overwrite left and right styles of the newly cut splittedGroup
 					// with the ones of the selected group
-                    typeReferences = temp.ParentFace.InfillType;
+                    segmentTypeReferences = temp.ParentFace.InfillType;
 				}
-				else
+				else if (segmentTypeReferences == null)
 				{
                     // in case that we are operating on a group directly beneath a grouptype not being WireframeInfillGroup
                     // (particularly not on the root, but on a construction group)
@@ -270,7 +271,7 @@ namespace SolraVio.Tools.Modeler
                     // A fresh placeholder stands for no infill type so these cuts can be grouped
                     // as a dictionary key; it is turned back into null before resources are
                     // applied.
-                    typeReferences = noneInfillType;
+                    segmentTypeReferences = noneInfillType;
 				}
 
 				Vect3 start = new Vect3(splittingEdgeInformation.Center.Start.x,  splittingEdgeInformation.Center.Start.y, splittingEdgeInformation.Center.Start.z);
@@ -292,10 +293,12 @@ namespace SolraVio.Tools.Modeler
 					}
 				}
 
-                // If any cut fails, the method returns before the operation group is popped and
-                // before resources are applied to the cuts already made.
+                // A segment whose cut fails is skipped after its operation group is popped.
                 if (edgeCut == null)
-					return;
+				{
+					mMainForm.Framework3D.Wireframe.PopOperationGroup();
+					continue;
+				}
 
                 // Only the first cut in a sash or construction group serves as the dimensioning
                 // reference.
@@ -310,14 +313,14 @@ namespace SolraVio.Tools.Modeler
 				edgeCut.Faces.First().CoveringFace.VerticalLockDimTree = splittingEdgeInformation.VerticalLockDimensionTree;
 				affectedNodes.Add(edgeCut.StartVertex);
 				affectedNodes.Add(edgeCut.EndVertex);
-				if (dependanceByGroup.ContainsKey(typeReferences))
+				if (dependanceByGroup.ContainsKey(segmentTypeReferences))
 				{
-					var value = dependanceByGroup[typeReferences];
+					var value = dependanceByGroup[segmentTypeReferences];
 					value.Item2.Add(edgeCut.StartVertex);
 					value.Item2.Add(edgeCut.EndVertex);
 					value.Item3.Add(edgeCut);
 				}
-				else dependanceByGroup.Add(typeReferences, new Tuple<BuildingTypeEnum, HashSet<WireframeVertex>, HashSet<WireframeEdge>>(buildingType,
+				else dependanceByGroup.Add(segmentTypeReferences, new Tuple<BuildingTypeEnum, HashSet<WireframeVertex>, HashSet<WireframeEdge>>(buildingType,
 					new HashSet<WireframeVertex>() { edgeCut.StartVertex, edgeCut.EndVertex },
 					new HashSet<WireframeEdge>() { edgeCut }));
                 mMainForm.Framework3D.Wireframe.PopOperationGroup();
