@@ -298,11 +298,12 @@ namespace SolraVio.Tools.Modeler
             }
           }
 
-          // Leaving here skips every remaining segment and the AppliedNodes rebuild. The operation
-          // group pushed above is also not popped on this path.
+          // A segment that yields no new edge is skipped, after popping the operation group pushed
+          // above, and the remaining segments are still processed.
           if (newEdge == null)
           {
-            return;
+            mMainForm.Framework3D.Wireframe.PopOperationGroup();
+            continue;
           }
 
           if (mover == null)
