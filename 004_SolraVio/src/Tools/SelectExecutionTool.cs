@@ -348,9 +348,9 @@ namespace SolraVio.Tools
                 }
                 else
                 {
-                    // A plain click has no band to remove, but the lasso flag still has to be
-                    // reset.
-                    LassoInUse = false;
+                    // A plain click still removes the band added on press and resets the lasso
+                    // flag.
+                    ClearRubberband();
                     //Collect closest element                                
                     var ray = Scene.Camera.Cast(e.Location);
                     var distPickedElements = Scene.DistPick(ray);
