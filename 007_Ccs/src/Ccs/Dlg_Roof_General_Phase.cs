@@ -57,9 +57,12 @@ namespace Ccs
                 CurrentPhase.Description = E_Description.Text;
                 CurrentPhase.WritePropertyToCCSObject();
 
-                // The manager is dereferenced without a null check here, although the field may be
-                // null; this handler runs only while a phase is set.
-                m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, m_pManager.CurrentEditedObject);
+                // The manager field may be null, so the tree is refreshed only when a manager is
+                // set; this handler runs only while a phase is set.
+                if (m_pManager != null)
+                {
+                    m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, m_pManager.CurrentEditedObject);
+                }
             }
             GC.KeepAlive(this);
         }
@@ -71,10 +74,13 @@ namespace Ccs
                 CurrentPhase.PhaseNumber = TXT_PhaseNumber.Text;
 
                 CurrentPhase.WritePropertyToCCSObject();
-                m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, m_pManager.CurrentEditedObject);
-                // The selected node is read and cast but not used; the cast still throws if the
-                // selected node is not an HN_TreeNode.
-                HN_TreeNode hnNode = (HN_TreeNode)m_pManager.TreeViewGroup.SelectedNode;
+                if (m_pManager != null)
+                {
+                    m_pManager.RefreshTextNode(m_pManager.TreeViewGroup.Nodes, m_pManager.CurrentEditedObject);
+                    // The selected node is read and cast but not used; the cast still throws if the
+                    // selected node is not an HN_TreeNode.
+                    HN_TreeNode hnNode = (HN_TreeNode)m_pManager.TreeViewGroup.SelectedNode;
+                }
             }
             GC.KeepAlive(this);
         }
@@ -129,7 +135,10 @@ namespace Ccs
                 {
                     // The manager flag mirrors the last validation result; any code that relies on
                     // it sees false until a valid number is entered again.
-                    m_pManager.IsEmbededFormDataValidated = false;
+                    if (m_pManager != null)
+                    {
+                        m_pManager.IsEmbededFormDataValidated = false;
+                    }
                     // Cancelling keeps focus in the box and suppresses the Validated handler, so a
                     // rejected number is never written to the phase object.
                     e.Cancel = true;
@@ -137,12 +146,18 @@ namespace Ccs
                 }
                 else
                 {
-                    m_pManager.IsEmbededFormDataValidated = true;
+                    if (m_pManager != null)
+                    {
+                        m_pManager.IsEmbededFormDataValidated = true;
+                    }
                 }
             }
             else
             {
-                m_pManager.IsEmbededFormDataValidated = false;
+                if (m_pManager != null)
+                {
+                    m_pManager.IsEmbededFormDataValidated = false;
+                }
                 e.Cancel = true;
                 System.Windows.Forms.MessageBox.Show(t.Get(7, "__Invalid Item Number"), t.Get(6, "__Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
