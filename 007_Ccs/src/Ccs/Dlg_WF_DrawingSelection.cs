@@ -969,7 +969,8 @@ namespace Ccs
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)
         {
-            // Both paths write the four output check states to the stored configuration. Only an
+            // Both paths write the four output check states to the stored configuration; the
+            // finalizer path does so only when the checkboxes were built. Only an
             // explicit dispose also releases the designer components first.
             if (disposing)
             {
@@ -987,7 +988,11 @@ namespace Ccs
             {
                 // The finalizer path still reads the checkboxes, so it relies on the child
                 // controls not yet being collected.
-                this.cli_Dlg_PrintSelection_Error_Dispose();
+                if (this.CheckGroup_Print != null && this.CheckGroup_DWG != null &&
+                    this.CheckGroup_DXF != null && this.CheckGroup_PDF != null)
+                {
+                    this.cli_Dlg_PrintSelection_Error_Dispose();
+                }
             }
             finally
             {
