@@ -125,6 +125,9 @@ namespace Ccs
 					// the new item goes to 3.
 					int index = lvExportEntries.SelectedItems[0].Index + 1;
 					lvExportEntries.Items.Insert(index, item);
+					// The new entry takes over the selection so the next added node follows it.
+					lvExportEntries.Items[index - 1].Selected = false;
+					item.Selected = true;
 				}
 				else
 					lvExportEntries.Items.Add(item);
