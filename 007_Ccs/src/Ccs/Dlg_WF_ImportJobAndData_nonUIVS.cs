@@ -73,6 +73,7 @@ namespace Ccs
 
             // m_lock is freed as an 8 byte block without a null check.
             Module1.delete((void*)m_lock, 8uL);
+            m_lock = null;
 
             if (m_ObjectsToUnlock != null)
             {
@@ -80,6 +81,7 @@ namespace Ccs
                 Module1.gwt(m_ObjectsToUnlock);
                 Vector* pObjectsToUnlock = m_ObjectsToUnlock;
                 Module1.delete(pObjectsToUnlock, 24uL);
+                m_ObjectsToUnlock = null;
             }
             // destructor runs last and is also the only cleanup on the finalizer path.
             destructor();
