@@ -519,6 +519,7 @@ namespace Ccs
 							}
 							TXT_QuantToOrder.Text = sTmp;
 							TXT_QuantToOrder.Select(1, 0);
+							dQuantToOrder = TXT_QuantToOrder.GetNumericValue();
 						}
 					}
                     int ic1;
