@@ -579,7 +579,7 @@ namespace Ccs
                 GC.KeepAlive(this);
                 return;
             }
-            Double l_dOriginalValue = ((H_OrderVulcanizedFrame*)m_pOrderVulcanizedFrame.Item)->dQuantToOrder;
+            Double l_dOriginalValue = m_pOriginalArticleCopy->dQuantToOrder;
             Boolean l_bFlag =
             l_dTextValueChanged != l_dOriginalValue;
             m_pOrderVulcanizedFrame.IsModifiedQuantToOrder = l_bFlag == true ? 1 : 0;
