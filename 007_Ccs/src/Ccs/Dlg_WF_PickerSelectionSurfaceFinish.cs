@@ -46,6 +46,7 @@ namespace Ccs
         private string m_sCurrentFilterEXT;
         private string m_sCurrentFilterINT;
         private bool m_FormIsClosing;
+        private bool m_bSplitterLayoutSuspended;
         private bool m_bLaunchEvent;
         private bool m_bNotLaunchChanged;
         private string m_sCurrentLibSeparator;
@@ -190,10 +191,15 @@ namespace Ccs
         /// </summary>
         private void splitContainer1_SplitterMoving(object sender, SplitterCancelEventArgs e)
         {
-            base.SuspendLayout();
+            if (!this.m_bSplitterLayoutSuspended)
+            {
+                this.m_bSplitterLayoutSuspended = true;
+                base.SuspendLayout();
+            }
         }
         private void SplitGeneral_SplitterMoved(object sender, SplitterEventArgs e)
         {
+            this.m_bSplitterLayoutSuspended = false;
             base.ResumeLayout(true);
             base.Invalidate();
             this.Dlg_WF_PickerSelectionSurfaceFinish_ResizeEnd(sender, null);
@@ -570,8 +576,8 @@ namespace Ccs
                             }
                             // The OR list is wrapped in parentheses so that the AND clauses
                             // appended next apply to the whole list. If every entry was blank,
-                            // this yields "(  )".
-                            this.m_sFilterFromParentNodeI = "( " + this.m_sFilterFromParentNodeI + " )";
+                            // an always-true term stands in for the list.
+                            this.m_sFilterFromParentNodeI = (this.m_sFilterFromParentNodeI != "") ? ("( " + this.m_sFilterFromParentNodeI + " )") : "( 1 = 1 )";
                             // When the exterior string holds "-EO-" and the interior string holds
                             // "-IO-", the interior candidates may carry either "-IO-" or "-I-". In
                             // every branch the surface's own code is excluded through CodeSql.
@@ -775,7 +781,8 @@ namespace Ccs
         }
         /// <summary>
         /// Shared key handler for the grids, the search boxes, the tree and the form. Return
-        /// accepts the dialog and Escape cancels it; suppressing the key stops the grid from also
+        /// accepts the dialog when the rows the current mode needs are selected, and Escape cancels
+        /// it; suppressing the key stops the grid from also
         /// moving its row.
         /// </summary>
         private void GridView_KeyDown(string sSortedFied, DataGridView GridView, object sender, KeyEventArgs e)
@@ -785,7 +792,10 @@ namespace Ccs
                 if (e.KeyData == Keys.Return)
                 {
                     e.SuppressKeyPress = true;
-                    base.DialogResult = DialogResult.OK;
+                    if (this.m_DualColor_Checked ? (this.ExternalSurfaceGridView.SelectedRows.Count == 1 && this.InternalSurfaceGridView.SelectedRows.Count == 1) : (this.ExternalSurfaceGridView.SelectedRows.Count == 1))
+                    {
+                        base.DialogResult = DialogResult.OK;
+                    }
                     return;
                 }
                 if (e.KeyData == Keys.Escape)
@@ -1455,22 +1465,21 @@ namespace Ccs
                 if (hN_Surface != null)
                 {
                     bool flag;
-                    // These names are compared with sSortedFied, which is set from
-                    // DataPropertyName values such as "Description". Only the fallback branch
-                    // applies unless those names match.
-                    if (sSortedFied == "Col_Description")
+                    // sSortedFied is a DataPropertyName; each field is found through the data
+                    // column of its rank, as written by FillRowWithData.
+                    if (this.m_bShow_Description && Dlg_WF_PickerSelectionSurfaceFinish.m_StrArray[this.m_iOrder_Description] == sSortedFied)
                     {
                         flag = (hN_Surface.Description.Substring(0, 1).ToUpper() == sCharacter);
                     }
                     else
                     {
-                        if (sSortedFied == "Col_Output_Text")
+                        if (this.m_bShow_Output_Text && Dlg_WF_PickerSelectionSurfaceFinish.m_StrArray[this.m_iOrder_Output_Text] == sSortedFied)
                         {
                             flag = (hN_Surface.OutputText.Substring(0, 1).ToUpper() == sCharacter);
                         }
                         else
                         {
-                            if (sSortedFied == "Col_Code_Cde")
+                            if (this.m_bShow_Code_Cde && Dlg_WF_PickerSelectionSurfaceFinish.m_StrArray[this.m_iOrder_Code_Cde] == sSortedFied)
                             {
                                 flag = (hN_Surface.OrderCode.Substring(0, 1).ToUpper() == sCharacter);
                             }
