@@ -43,7 +43,7 @@ namespace Ccs
             foreach (string rtfString in rtfStrings)
             {
                 // converto la stringa rtf da mfc a wf
-                string rtfMFCDef = rtfString;
+                string rtfMFCDef = rtfString ?? string.Empty;
                 rtfWFConvert = ConvertRtfFromMfcToWf(rtfMFCDef);
                 // Each message is loaded as RTF or plain text by its header, so plain and
                 // formatted messages can be mixed in one list.
