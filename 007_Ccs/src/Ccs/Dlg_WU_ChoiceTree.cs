@@ -778,7 +778,9 @@ namespace Ccs
         m_CollapsStateChanged = false;
       else if (!m_EditMode)
       {
-        treeView.SelectedNode = treeView.GetNodeAt(e.X, e.Y);
+        Node clickedNode = treeView.GetNodeAt(e.X, e.Y);
+        if (clickedNode != null)
+          treeView.SelectedNode = clickedNode;
         // m_NodeSelected turns true only after AfterNodeSelect has run once, so a click before any
         // selection event does not commit and close the dialog.
         if (m_NodeSelected)
@@ -852,7 +854,8 @@ namespace Ccs
         uint id = (uint)Convert.ToInt32(m_SelectedNode.Tag);
         H_Tree.SimpleTreeRemoveInt(m_pTree, id);
 
-        treeView.Nodes.Remove(m_SelectedNode);
+        NodeCollection ownerNodes = (m_SelectedNode.Parent != null) ? m_SelectedNode.Parent.Nodes : treeView.Nodes;
+        ownerNodes.Remove(m_SelectedNode);
         m_SelectedNode = treeView.SelectedNode;
       }
     }
