@@ -205,14 +205,19 @@ namespace Ccs
         private void dynTreeViewContextMenuItemRemove_Click(System.Object sender, System.EventArgs e)
         {
             int myCount = 0;
-            if (myCount < this.dynTreeView.SelectedNodes.Count)
+            List<DevComponents.AdvTree.Node> mySelectedNodes = new List<DevComponents.AdvTree.Node>();
+            foreach (DevComponents.AdvTree.Node aSelectedNode in this.dynTreeView.SelectedNodes)
+            {
+                mySelectedNodes.Add(aSelectedNode);
+            }
+            if (myCount < mySelectedNodes.Count)
             {
                 do
                 {
-                    this.dynTreeView.SelectedNodes[myCount].Remove();
+                    mySelectedNodes[myCount].Remove();
                     myCount = myCount + 1;
                 }
-                while (myCount < this.dynTreeView.SelectedNodes.Count);
+                while (myCount < mySelectedNodes.Count);
             }
             GC.KeepAlive(this);
         }
