@@ -224,7 +224,7 @@ namespace Ccs
 			if (!controlRibbonVisible)
 			{
 				var iFactory = _interfaceFactory;
-				if (iFactory != null)
+				if (iFactory != null && m_pManager != null)
 				{
 					controlRibbonVisible = true;
 					m_pManager.AddRibbonTab(iFactory.RibbonProvider.GetRibbonTabItem());
