@@ -46,7 +46,7 @@ namespace Ccs {
             // When the manager now has a different container, the old one is emptied first so this
             // control is not left in two hosts.
             if (container != m_SplitContainer) {
-                m_SplitContainer.Controls.Clear();
+                if (m_SplitContainer != null) { m_SplitContainer.Controls.Clear(); }
                 m_SplitContainer = container;
             }
             // Cleared again even if just swapped, so the container only ever holds this control; a
