@@ -265,7 +265,9 @@ namespace Ccs
       // When the manager's container panel has changed, the old panel is emptied first so this
       // control is not left in it.
       if (tempPanel != _splitContainer) {
-        _splitContainer.Controls.Clear();
+        if (_splitContainer != null) {
+          _splitContainer.Controls.Clear();
+        }
         _splitContainer = tempPanel;
       }
 
