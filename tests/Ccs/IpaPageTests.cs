@@ -13,10 +13,8 @@ namespace Tests.Ccs
     {
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
-        // A rotational movement added from the mechanical property grid's menu becomes a row of the
-        // grid, and the Delete key on its cell takes it out of the grid (and the article) again.
-        [Fact]
-        public void MechanicalPropertyGridAddsAndDeletesARotationalMovement()
+        // The page over a new piece article, shown in a form.
+        static void OnPage(Action<global::Ccs.Dlg_WU_IPA> use)
         {
             var manager = new HN_Manager();
             var article = new global::Ccs.HN_PieceArticle("P1", "Piece", CCS_pt_type.CCS_PT_PIECE_ARTICLE, manager);
@@ -25,7 +23,17 @@ namespace Tests.Ccs
             {
                 host.Controls.Add(ipa);
                 host.Show();
+                use(ipa);
+            }
+        }
 
+        // A rotational movement added from the mechanical property grid's menu becomes a row of the
+        // grid, and the Delete key on its cell takes it out of the grid (and the article) again.
+        [Fact]
+        public void MechanicalPropertyGridAddsAndDeletesARotationalMovement()
+        {
+            OnPage(ipa =>
+            {
                 Field<ToolStripMenuItem>(ipa, "addDefinitionRotationalMovementProperty").PerformClick();
                 DataGridView grid = Field<DataGridView>(ipa, "dataGridViewDefinitionMechanicalProperties");
                 Assert.Equal(1, grid.Rows.Count);
@@ -34,7 +42,21 @@ namespace Tests.Ccs
                 ipa.GetType().GetMethod("dataGridViewDefinitionMechanicalProperties_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(ipa, new object[] { grid, new KeyEventArgs(Keys.Delete) });
                 Assert.Equal(0, grid.Rows.Count);
-            }
+            });
+        }
+
+        // A profile position box emptied by the user: its increment button leaves the box as it is.
+        [Fact]
+        public void ProfilePositionButtonLeavesAnEmptyBoxAsItIs()
+        {
+            OnPage(ipa =>
+            {
+                TextBox position = Field<TextBox>(ipa, "textBoxProfPosX");
+                position.Text = "";
+                ipa.GetType().GetMethod("buttonProfPosXInc_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(ipa, new object[] { ipa, EventArgs.Empty });
+                Assert.Equal("", position.Text);
+            });
         }
     }
 }

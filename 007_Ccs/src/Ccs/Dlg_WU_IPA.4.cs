@@ -24,9 +24,9 @@ namespace Ccs
                 if ((pSubMechanicalProperty != null) // Must not be NULL.
                     && (pSubMechanicalProperty->mechanicalProperty() != null)) // Must have info data.
                 {
-                    // The current pointer is stored only for a valid property. A null or info-less
-                    // property clears the grid but leaves the stored pointer unchanged, so passing
-                    // the previous valid pointer again still skips the update.
+                    // The current pointer is stored here for a valid property. A null or info-less
+                    // property clears the grid and is stored as well, so passing the previous
+                    // valid pointer again rebuilds the grid.
                     m_pCurrSubMechanicalProperty = pSubMechanicalProperty;
 
                     H_MechanicalProperty* pMechanicalProperty = pSubMechanicalProperty->mechanicalProperty();
@@ -61,6 +61,7 @@ namespace Ccs
                 }
                 else
                 {
+                    m_pCurrSubMechanicalProperty = pSubMechanicalProperty;
                     m_mechanicalProperties = null;
                     this.propertyGridMechanicalProperties.SelectedObject = null;
                 }
@@ -496,7 +497,11 @@ namespace Ccs
 
         private void ChangeProfilePosition(TextBox control, byte increase)
         {
-            Double pos = System.Convert.ToDouble(control.Text);
+            Double pos;
+            if (!Double.TryParse(control.Text, out pos))
+            {
+                return;
+            }
             if (increase != 0)
             {
                 pos += 1.0;
