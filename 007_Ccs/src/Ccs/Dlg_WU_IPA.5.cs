@@ -261,7 +261,10 @@ public partial class Dlg_WU_IPA : UserControl
             propertyGridSubarticle.Enabled = false;
             // The drawing id is added to the hidden list so the preview leaves out the disabled
             // sub-article.
-            InsertHiddenDrawingIdToTheList(Native.GetSubArticleDrawingId(subArticle), m_HiddenSubArticleDrawingIDs);
+            if (subArticle != null)
+            {
+                InsertHiddenDrawingIdToTheList(Native.GetSubArticleDrawingId(subArticle), m_HiddenSubArticleDrawingIDs);
+            }
             UpdateSubPropertyGridControls();
         }
     }
