@@ -341,10 +341,11 @@ namespace Ccs
 		{
             System.Windows.Forms.Panel lContainer = Manager.PanelEditListContainer;
 			// A container change empties the previous container before the new one is taken over.
-			// This dereferences the old container, so it must not be null at this point.
+			// The old container is emptied only when one has been assigned.
 			if (lContainer != m_psplitContainer)
 			{
-				m_psplitContainer.Controls.Clear();
+				if (m_psplitContainer != null)
+					m_psplitContainer.Controls.Clear();
 				m_psplitContainer = lContainer;
 			}
 
