@@ -586,7 +586,8 @@ namespace Ccs
             if (p != m_psplitContainer)
             {
                 // Clears the new panel removing the form
-                m_psplitContainer.Controls.Clear();
+                if (m_psplitContainer != null)
+                    m_psplitContainer.Controls.Clear();
                 // Update of the container for future removemenets opportunities
                 m_psplitContainer = p;
             }
@@ -749,6 +750,7 @@ namespace Ccs
             bool success = false;
             try
             {
+                InitializeComponent();
                 // Amount is typed as string so the padded quantities are stored as text.
                 this.dataColumn5.DataType = typeof(string);
                 _itemPickerColumnProvider = new HN_ItemPickerColumnProvider();
@@ -1022,6 +1024,20 @@ namespace Ccs
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.L_JobItemList.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.L_JobItemList.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.L_JobItemList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.objectDataGridViewTextBoxColumn,
+            this.TypeObject,
+            this.Image,
+            this.nameDataGridViewTextBoxColumn,
+            this.descriptionDataGridViewTextBoxColumn,
+            this.jobNumberDataGridViewTextBoxColumn,
+            this.amountDataGridViewTextBoxColumn,
+            this.MainFinishDataGridViewTextBoxColumn,
+            this.DimensionsDataGridViewTextBoxColumn,
+            this.createdDataGridViewTextBoxColumn,
+            this.modifiedDataGridViewTextBoxColumn,
+            this.PricePricingDisplay,
+            this.PadLockPricingDisplay});
             this.MI_ContextMenuBar.SetContextMenuEx(this.L_JobItemList, this.BT_ContextMenu);
             this.L_JobItemList.DataMember = "TableJobItems";
             this.L_JobItemList.DataSource = this.dataSetJobItems;
