@@ -175,7 +175,7 @@ namespace Ccs
 			bool flag = spliterContainer != this.SpliterContainer;
 			if (flag)
 			{
-				this.SpliterContainer.Controls.Clear();
+				this.SpliterContainer?.Controls.Clear();
 				this.SpliterContainer = spliterContainer;
 			}
 			Panel spliterContainer2 = this.SpliterContainer;

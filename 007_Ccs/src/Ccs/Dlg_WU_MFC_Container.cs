@@ -150,7 +150,10 @@ namespace Ccs
 		Panel previousSplitter = this.m_psplitContainer;
 		if (!ReferenceEquals(managerPanel, previousSplitter))
 		{
-			previousSplitter.Controls.Clear();
+			if (previousSplitter != null)
+			{
+				previousSplitter.Controls.Clear();
+			}
 			this.m_psplitContainer = managerPanel;
 		}
 		Panel splitter = this.m_psplitContainer;
