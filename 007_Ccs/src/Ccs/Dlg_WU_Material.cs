@@ -274,7 +274,10 @@ namespace Ccs
       Panel lnewpParentPanel = m_pManager.PanelEditListContainer;
       if (lnewpParentPanel != m_psplitContainer)
       {
-        m_psplitContainer.Controls.Clear();
+        if (m_psplitContainer != null)
+        {
+          m_psplitContainer.Controls.Clear();
+        }
         m_psplitContainer = lnewpParentPanel;
       }
 
@@ -1804,7 +1807,6 @@ namespace Ccs
         {
             _errorProvider.SetError(_thermalExpansionTextBox, "The Value is not Valid" );
         }
-        _errorProvider.SetError(_thermalExpansionTextBox, "");
     }
 
     private void OnPoissonTextBoxValidating(object sender, CancelEventArgs e)
@@ -1819,7 +1821,6 @@ namespace Ccs
         {
             _errorProvider.SetError(_poissonTextBox, "The Value is not Valid" );
         }
-        _errorProvider.SetError(_poissonTextBox, "");
     }
 
     private void OnHistoryButtonClick(object sender, System.EventArgs e)
