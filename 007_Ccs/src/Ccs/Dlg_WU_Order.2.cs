@@ -138,7 +138,8 @@ namespace Ccs
 			// it first keeps the control in only one panel before switching to the manager's
 			// container.
 			if (m_pManager.PanelEditListContainer != m_psplitContainer) {
-				m_psplitContainer.Controls.Clear();
+				if (m_psplitContainer != null)
+					m_psplitContainer.Controls.Clear();
 				m_psplitContainer = m_pManager.PanelEditListContainer;
 			}
 			// The manager's container can be null, in which case the control is left unplaced.
