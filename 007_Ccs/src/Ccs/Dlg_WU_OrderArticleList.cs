@@ -996,7 +996,8 @@ namespace Ccs
             }
             // With nothing to check (_nbItemsToCheck is 0) this branch is taken at once, so the
             // division below never gets a zero divisor.
-            if (_nbItemsDone >= _nbItemsToCheck)
+            if (_nbItemsDone >= _nbItemsToCheck || _currentIndexAvailabilities == -1
+                || _currentIndexAvailabilities >= _orderRows.Count)
             {
                 _progressBar.Close();
                 _progressBar = null;
