@@ -187,5 +187,31 @@ namespace Tests.Ccs
                 }
             }
         }
+
+        // The list view's order list sorted by a column while a group's row is chosen: the list is
+        // sorted and the group stays chosen.
+        [Fact]
+        public void OrderListSortsWithAGroupChosen()
+        {
+            using (var main = MainWindow.Open())
+            {
+                HN_Manager manager = Manager(main);
+                NewOrderWithALine(main);
+                main.TreeViewGroup.SelectedNode = manager.RootGroup.TreeNodeList[0];
+                MainWindow.Click(main, "MI_NewGroup");
+                manager.ExitCurrentObject(true);
+                main.TreeViewGroup.SelectedNode = manager.RootGroup.TreeNodeList[0];
+
+                MainWindow.Call(main, "BT_ListView_Click", null, EventArgs.Empty);
+                var list = Assert.IsType<Dlg_WU_OrderList>(manager.EmbededForm);
+                var grid = (DataGridView)MainWindow.Call(list, "GetListView");
+                DataGridViewColumn description = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "Description");
+                foreach (DataGridViewRow row in grid.Rows)
+                    row.Selected = row.Cells[0].Value is HN_Group;
+                MainWindow.Call(list, "L_List_ColumnHeaderMouseClick", grid, new DataGridViewCellMouseEventArgs(description.Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                Assert.Equal(SortOrder.Ascending, description.HeaderCell.SortGlyphDirection);
+                Assert.IsType<HN_Group>(Assert.Single(grid.SelectedRows.Cast<DataGridViewRow>()).Cells[0].Value);
+            }
+        }
     }
 }

@@ -751,12 +751,12 @@ namespace Ccs
             if (newColumn.SortMode == DataGridViewColumnSortMode.NotSortable)
                 return;
 
-            HN_Order pOrderNodeTag = null;
+            HN_EditedObject pOrderNodeTag = null;
 
             // The first selected object is remembered so it can be reselected after the new sort
             // resets DataSource.
             if (1 <= this.GetListView().SelectedRows.Count)
-                pOrderNodeTag = (HN_Order)this.GetListView().SelectedRows[0].Cells[0].Value;
+                pOrderNodeTag = this.GetListView().SelectedRows[0].Cells[0].Value as HN_EditedObject;
 
             if (newColumn.DataPropertyName == "Name")
             {
