@@ -41,7 +41,7 @@ namespace Ccs
 			// is swapped. Otherwise this control would stay parented there.
 			if (panel != m_psplitContainer)
 			{
-				m_psplitContainer.Controls.Clear();
+				m_psplitContainer?.Controls.Clear();
 				m_psplitContainer = panel;
 			}
 			if (m_psplitContainer != null)
@@ -175,7 +175,7 @@ namespace Ccs
 			int result;
 			// The != "" and != " " tests compare object references against string literals, not
 			// values. Only RtfTextIsEmpty looks at the content.
-			if (null != dataRow["text"] && dataRow["text"] != "" && dataRow["text"] != " " && !RtfTextIsEmpty((string)dataRow["text"]))
+			if (null != dataRow["text"] && !DBNull.Value.Equals(dataRow["text"]) && dataRow["text"] != "" && dataRow["text"] != " " && !RtfTextIsEmpty((string)dataRow["text"]))
 			{
 				result = 1;
 			}
@@ -732,9 +732,9 @@ namespace Ccs
 			if (dr != null && dataSet1.Tables["pricetable"].Rows.IndexOf(dr) >= 0)
 			{
 				DataTable dataTable = dataSet1.Tables["pricetable"];
-				// The insert point is counted from row 1 through the run of finish rows, not from
-				// dr's position. The copy lands after the first block.
-				int num = ((dataTable.Rows.Count > 0) ? 1 : 0);
+				// The insert point is counted from the row after dr through the run of finish
+				// rows. The copy lands after dr's block.
+				int num = dataTable.Rows.IndexOf(dr) + 1;
 				int num3;
 				int num2 = (num3 = num);
 				if (num < dataTable.Rows.Count)
