@@ -352,9 +352,8 @@ namespace Ccs
             if (e.RowIndex < 0)
                 return;
             // Reference-code rows are read-only except for their reference-code column. The row is
-            // looked up in priceTable by grid index, so this relies on grid rows lining up with
-            // table rows.
-            if (this.priceTable.Rows[e.RowIndex]["surfaceFinish"].ToString() != string.Empty && this.DGV_PalettePricesList.Columns[e.ColumnIndex].Name != this.dataGridViewTextBoxColumnPrice_RefCode.Name)
+            // taken from the grid row's bound item, so it stays correct when the grid is sorted.
+            if (this.DGV_PalettePricesList.Rows[e.RowIndex].DataBoundItem is DataRowView rowView && rowView.Row["surfaceFinish"].ToString() != string.Empty && this.DGV_PalettePricesList.Columns[e.ColumnIndex].Name != this.dataGridViewTextBoxColumnPrice_RefCode.Name)
                 e.Cancel = true;
         }
         private void bShowBigPriceEditor_Click(object sender, EventArgs e)
