@@ -1337,6 +1337,7 @@ namespace Ccs
                 else if (e.KeyCode == System.Windows.Forms.Keys.I)
                 {
                     italic();
+                    e.SuppressKeyPress = true;
                 }
             }
         }
