@@ -160,11 +160,14 @@ namespace Ccs
         public virtual void InsertFormInPanel()
         {
             Panel panel = m_Manager.PanelEditListContainer;
-            // When the manager now reports a different host panel, the old one is emptied before
-            // switching so this control is not left parented in two places.
+            // When the manager now reports a different host panel, this control is removed from the
+            // old one before switching so it is not left parented in two places.
             if ((object)panel != m_SplitContainer)
             {
-                m_SplitContainer.Controls.Clear();
+                if (m_SplitContainer != null)
+                {
+                    m_SplitContainer.Controls.Remove(this);
+                }
                 m_SplitContainer = panel;
             }
             panel = m_SplitContainer;
