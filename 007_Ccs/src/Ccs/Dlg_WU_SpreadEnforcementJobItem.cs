@@ -545,8 +545,8 @@ namespace Ccs
 				// The total is split back into a unit price, rounded to the configured decimals
 				// and multiplied again, so the two fields always agree. Example: total 100,
 				// quantity 3, 2 decimals gives 33.33 per unit and 99.99 as total. A quantity of
-				// zero gives an infinite or NaN unit price.
-				numericValue = this.TXT_TotalEnforced.GetNumericValue() / quantityValue;
+				// zero keeps the current enforced unit price.
+				numericValue = (quantityValue != 0.0) ? (this.TXT_TotalEnforced.GetNumericValue() / quantityValue) : this.TXT_UnitEnforced.GetNumericValue();
 				numericValue = Math.Round(numericValue, this.m_iNbrDecimal);
 				this.TXT_UnitEnforced.SetNumericValue(numericValue);
 				this.TXT_TotalEnforced.SetNumericValue(Module1.oct(this.m_Item.JobItem) * numericValue);
