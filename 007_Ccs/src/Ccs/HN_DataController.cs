@@ -113,6 +113,7 @@ namespace Ccs
 
 				if (!Lock(items, destGroup, pLocked))
 				{
+					Module1.UnlockDB(pLocked);
 					return toReturn;
 				}
 
