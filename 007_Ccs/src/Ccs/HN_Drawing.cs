@@ -291,7 +291,7 @@ namespace Ccs
         // editing starts.
         m_pManager.AddRibbonTab(_drawingEditor.GetRibbonTab());
 
-        if (m_LocalForm != null)
+        if (LocalForm != null)
         {
           ((UserControl)LocalForm).Enabled = true;
           (LocalForm as Dlg_WU_EmbededControl).EnabledDisabledControls(true);
