@@ -504,7 +504,8 @@ namespace Ccs
             column.ReadOnly = true;
             column.SortMode = DataGridViewColumnSortMode.Programmatic;
 
-            dataGridView.Columns.Add(column);
+            if (!dataGridView.Columns.Contains(column.Name))
+                dataGridView.Columns.Add(column);
             table.Columns.Add(name, dataType);
             translation.Translate(column, translationId);
             GC.KeepAlive(this);
