@@ -107,6 +107,7 @@ namespace Ccs
                             }
                         }
                         childPart.GetIncludedPart().Add(newIncludedPart);
+                        this.CreateChildrenPartsForSummaryPartsWithoutChild(childPart);
                         // Skips the plain add below so the child gets exactly one new included
                         // part.
                         continue;
