@@ -26,7 +26,7 @@ namespace Ccs
         
         private void Destruct()
         {
-            this._tables.Clear();
+            this._tables = null;
         }
         
         /// <summary>
@@ -68,8 +68,8 @@ namespace Ccs
         }
         
         /// <summary>
-        /// Both branches end by clearing the table list, so disposing and finalizing leave the same
-        /// state.
+        /// Disposing clears the table list; finalizing only drops the reference to it and leaves the
+        /// caller's list untouched.
         /// </summary>
         protected virtual void Dispose(bool A_0)
         {
