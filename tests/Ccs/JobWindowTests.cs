@@ -309,6 +309,23 @@ namespace Tests.Ccs
             Assert.Equal(new[] { "1 2 1200 x 0 Window" }, Children(Tree.Nodes[0]).Cast<HN_Item>().Select(Values));
         }
 
+        // A phase's spreading amount changed and then cancelled in the spreading and enforcement
+        // window (which reads the job's amounts back): its price is its price plus the amount
+        // stored, 30, the price it offers to be forced to.
+        [Fact]
+        public void CancelledSpreadingLeavesThePhasePriceAsStored()
+        {
+            MainWindow.Click(_main, "MI_NewPhase");
+            var phase = (HN_Phase)Children(Tree.Nodes[0]).Single();
+            phase.SpreadingAmount = 30;
+            phase.WriteEnforcementPropertyToCCSObject();
+            phase.SpreadingAmount = 50;
+            Job.ReadEnforcementPropertyFromCCSObjectForAllJob();
+            Assert.Equal(30, phase.SpreadingAmount);
+            phase.IsForced = true;
+            Assert.Equal(30, phase.GetTotalFinalPrice());
+        }
+
         // F7 on an item, and its form's construction button: the construction is executed once
         // (each returns) and the item's node shows the description typed before.
         [Fact]

@@ -471,7 +471,7 @@ namespace Ccs
 
             //Check if it is the last phase or not
             int ind = m_rJobParent.JobItemList.IndexOf(this);
-            int next_ind = ind + 1;
+            int next_ind = ind + Count + 1;
 
             if (next_ind < m_rJobParent.JobItemList.Count)
             {
@@ -540,13 +540,12 @@ namespace Ccs
             }
             else
             {
-                // Uses the spreading amount still held in memory, because the stored one is only
-                // read further down.
-                double d = m_dSpreadingAmount;
+                // Uses the stored spreading amount, which is copied into memory further down.
+                double d = m_pPhaseItem->pdx();
                 EnforcedPrice->mhb(m_pPhaseItem->ofo() + d);
             }
 
-            // Read after the price so that the two calls above work on the previous values.
+            // Copied into memory after the price is set.
             m_dSpreadingAmount = m_pPhaseItem->pdx();
             m_dEnforcementAmount = m_pPhaseItem->pdw();
             GC.KeepAlive(this);
