@@ -220,11 +220,11 @@ namespace Ccs
                 dialog.EnabledDisabledControls( true );
                 
                 // Only DialogResult.Yes counts as confirmation. Save happens only when
-                // bPassOverDbAccessAndSave is true; otherwise the caller handles saving after the
+                // bPassOverDbAccessAndSave is false; otherwise the caller handles saving after the
                 // 1 result.
                 if (theSheet.ShowDialog() == DialogResult.Yes)
                 {
-                    if (bPassOverDbAccessAndSave)
+                    if (!bPassOverDbAccessAndSave)
                     {
                         SaveCCSObjectToDB();
                     }
