@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Linq;
 using Ccs;
+using DevComponents.AdvTree;
 using Velranex;
 using Xunit;
 
@@ -58,6 +59,25 @@ namespace Tests.Ccs
             Assert.True(first.TryAcumulatePart(Bar("P1", 1200.0004, 3)));
             Assert.False(first.TryAcumulatePart(Bar("P1", 1300)));
             Assert.Equal(5, first.Quantity);
+        }
+
+        // The parts-list configuration's tree: a table's row unticked while another row is selected
+        // hides that table and disables its columns' rows; the selected row's table stays shown.
+        [Fact]
+        public unsafe void UntickedTableRowHidesItsTable()
+        {
+            using (var configuration = new UC_PartsListConfiguration(null))
+            {
+                MainWindow.Call(configuration, "UC_PartsListConfiguration_Load", configuration, System.EventArgs.Empty);
+                var tree = MainWindow.Get<AdvTree>(configuration, "atColumnsVisibility");
+                Node selected = tree.Nodes[0], unticked = tree.Nodes[1];
+                tree.SelectedNode = selected;
+                unticked.Checked = false;
+                MainWindow.Call(configuration, "atColumnsVisibility_AfterCheck", tree, new AdvTreeCellEventArgs(eTreeAction.Mouse, unticked.Cells[0]));
+                Assert.False(((BRANEREN_PartList_Table)unticked.DataKey).Visible);
+                Assert.All(unticked.Nodes.Cast<Node>(), n => Assert.False(n.Enabled));
+                Assert.True(((BRANEREN_PartList_Table)selected.DataKey).Visible);
+            }
         }
     }
 }

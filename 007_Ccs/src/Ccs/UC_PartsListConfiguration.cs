@@ -104,11 +104,11 @@ namespace Ccs
 
         private void atColumnsVisibility_AfterCheck(object sender, global::DevComponents.AdvTree.AdvTreeCellEventArgs e)
         {
-            // This handler acts on the selected node, not on the cell in the event arguments, and
-            // does nothing when no node is selected.
-            if (atColumnsVisibility.SelectedNode == null)
+            // This handler acts on the node that owns the cell in the event arguments, and
+            // does nothing when no cell is given.
+            if (e.Cell == null)
                 return;
-            Node node = atColumnsVisibility.SelectedNode;
+            Node node = e.Cell.Parent;
             if (node != null)
             {
                 UpdateNodeObject(node);
