@@ -105,6 +105,7 @@ public partial class Dlg_WU_IpaView : System.Windows.Forms.UserControl
 		{
 			NativeMethods.DestroyContext(openglContext);
 			NativeMethods.delete((void*)openglContext, 1208uL);
+			this._openglContext = null;
 		}
 		GC.KeepAlive(this);
 	}
