@@ -142,9 +142,10 @@ public partial class HN_DbId : IDisposable
             m_pDbId = null;
         }
 
-        // The pointer is stored as borrowed; m_bIsDbIdOwner is left unchanged, so a previously
-        // owned state would make DeleteDbId free a block this instance did not allocate.
+        // The pointer is stored as borrowed; m_bIsDbIdOwner is cleared so DeleteDbId never frees
+        // a block this instance did not allocate.
         m_pDbId = ADbId;
+        m_bIsDbIdOwner = false;
         m_sPrefix = Prefix;
         m_sSubCode = SubCode;
         m_sSeparator = "/";
