@@ -727,9 +727,13 @@ public partial class HN_Item : HN_Construction
     public unsafe void ReadEnforcementPropertyFromCCSObject()
     {
         // The IsSpread and IsForced setters run here and clear the local amounts. The amounts are
-        // read again at the end, after the enforced price is set.
+        // read again right after, before the enforced price is set.
         IsSpread = ((H_JobItem *)m_pConstruction)->JobItem_GetFamilySpread() == 1L;
         IsForced = ((H_JobItem *)m_pConstruction)->JobItem_GetFamilyForced() == 1L;
+        // The stored amounts are read before the enforced price is set, so they override the zeroes
+        // written by the IsSpread and IsForced setters.
+        m_dSpreadingAmount = ((H_JobItem *)m_pConstruction)->JobItem_GetSpreadingAmount();
+        m_dEnforcementAmount = ((H_JobItem *)m_pConstruction)->JobItem_GetEnforcementAmount();
         if (m_bIsForced)
         {
             EnforcedPrice->i_dinput_value(((H_JobItem *)m_pConstruction)->JobItem_GetForcedPrice()->i_dinput_value());
@@ -740,14 +744,9 @@ public partial class HN_Item : HN_Construction
         }
         else
         {
-            // This uses m_dSpreadingAmount as it stands after the setters above, before the stored
-            // spreading amount is read back.
+            // This uses the stored spreading amount read back above.
             EnforcedPrice->i_dinput_value(((H_JobItem *)m_pConstruction)->JobItem_GetPrice() + m_dSpreadingAmount);
         }
-        // The stored amounts are read after the enforced price is set, so they override the zeroes
-        // written by the IsSpread and IsForced setters.
-        m_dSpreadingAmount = ((H_JobItem *)m_pConstruction)->JobItem_GetSpreadingAmount();
-        m_dEnforcementAmount = ((H_JobItem *)m_pConstruction)->JobItem_GetEnforcementAmount();
         GC.KeepAlive(this);
     }
     /// <summary>
