@@ -133,9 +133,12 @@ public class HN_ItemList : HN_List
 						itemData.Phase = (HN_Phase)parent.ItemData;
 					}
 				}
-				// Items are added even when their ItemData is null; only phases and other
+				// Items are added only when their ItemData is set; only phases and other
 				// containers are descended into.
-				this.Add(hn_TreeNode.ItemData);
+				if (hn_TreeNode.ItemData != null)
+				{
+					this.Add(hn_TreeNode.ItemData);
+				}
 			}
 			else if (hn_TreeNode.TypeObject == CCS_pt_type.PT_PHASE)
 			{
