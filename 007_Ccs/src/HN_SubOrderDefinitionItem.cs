@@ -19,6 +19,7 @@ public class HN_SubOrderDefinitionItem : System.IDisposable {
 		DbIdHandle* pSupplierDbId = this.m_pSupplierDbId;
 		if (pSupplierDbId != null) {
 			Marshal.FreeHGlobal(new IntPtr(pSupplierDbId));
+			this.m_pSupplierDbId = null;
 		}
 		GC.KeepAlive(this);
 	}
@@ -40,6 +41,7 @@ public class HN_SubOrderDefinitionItem : System.IDisposable {
 	protected virtual void Dispose(bool disposing) {
 		if (disposing) {
 			DisposeManaged();
+			DisposeNotifierTracer();
 		} else {
 			DisposeNotifierTracer();
 		}
