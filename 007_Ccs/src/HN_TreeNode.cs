@@ -329,8 +329,9 @@ public class HN_TreeNode : Node
 
     /// <summary>
     /// Builds the code path from this node up to, but not including, the root group. Insert points
-    /// and kit articles add no code, and a node with an empty code also drops every code already
-    /// gathered below it. Example: item "I1" under job "J1" gives "J1 -&gt; I1".
+    /// and kit articles are skipped, keeping the codes gathered below them; a node with an empty
+    /// code drops every code gathered below it. Example: item "I1" under job "J1" gives
+    /// "J1 -&gt; I1".
     /// </summary>
     public string PathToRank
     {
@@ -352,7 +353,8 @@ public class HN_TreeNode : Node
                     }
                     else
                     {
-                        _codeKeyStr = "";
+                        _codeKeyStr = _prevCodeKey;
+                        _prevCodeKey = "";
                     }
 
                     if(_prevCodeKey.Length > 0 && _codeKeyStr != "")
