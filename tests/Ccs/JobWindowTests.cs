@@ -326,6 +326,20 @@ namespace Tests.Ccs
             Assert.Equal(30, phase.GetTotalFinalPrice());
         }
 
+        // An item after a phase cut and pasted at its place (itself selected): it stays where it
+        // was, before the item that follows it.
+        [Fact]
+        public void ItemCutAfterAPhaseIsPastedAtItsPlace()
+        {
+            MainWindow.Click(_main, "MI_NewPhase");
+            MainWindow.Click(_main, "MI_JobItemNew");
+            MainWindow.Click(_main, "MI_JobItemNew");
+            Select(Children(Tree.Nodes[0])[1]);
+            MainWindow.Click(_main, "MI_MenuEditCut");
+            MainWindow.Click(_main, "MI_MenuEditPaste");
+            Assert.Equal(new[] { "1", "2" }, Job.JobItemList.Cast<HN_EditedObject>().OfType<HN_Item>().Select(i => i.ItemNumber));
+        }
+
         // F7 on an item, and its form's construction button: the construction is executed once
         // (each returns) and the item's node shows the description typed before.
         [Fact]

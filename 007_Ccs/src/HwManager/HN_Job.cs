@@ -1507,7 +1507,7 @@ namespace Ccs
         }
 
         /// <summary>
-        /// Finds the slot after child i-1 the same way, but without stepping back. Phase is then
+        /// Finds the slot after child i-1 the same way, including the step back. Phase is then
         /// cleared so the item is stored as a top-level child.
         /// </summary>
         public unsafe void Append(HN_Item item, int i)
@@ -1529,6 +1529,7 @@ namespace Ccs
                         }
                     }
                 }
+                position = position + -1;
             }
             // Detaching from any phase must happen before insertion, so GetChild-style walks count
             // the item as top level.
