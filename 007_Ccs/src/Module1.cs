@@ -260,8 +260,8 @@ internal unsafe partial class Module1
         treatmentArrowRight.DisableCullface = true;
         treatmentArrowRight.SetMaterial(material);
         // The right arrow is placed at the same distance from the far end; for edge length 500 and
-        // treatmentX 50 it sits at x 470 before the rotation.
-        vec3 right = new vec3((float)((double)edgeLength - treatmentX + 20), 0, 0);
+        // treatmentX 50 it sits at x 430 before the rotation.
+        vec3 right = new vec3((float)((double)edgeLength - treatmentX - 20), 0, 0);
         mat4 tranalateRight = mat4.Translate(right);
         // Rotating by pi minus the angle turns this arrow to face back toward the left one.
         var mat_right = mat4.RotateZ((float)(Math.PI - angle_rad)) * tranalateRight;
