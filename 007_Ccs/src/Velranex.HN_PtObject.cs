@@ -67,6 +67,7 @@ public class HN_PtObject : IDisposable
 		}
 #pragma warning disable 618
 		operatorIndirect.deleteGlobal( this.m_pPLS, 8u );
+		this.m_pPLS = null;
 #pragma warning restore 618
 		GC.KeepAlive(this);
 	}
