@@ -272,7 +272,10 @@ namespace Velranex
             Panel panelEditListContainer = this.m_pManager.PanelEditListContainer;
             if (panelEditListContainer != this.m_psplitContainer)
             {
-                this.m_psplitContainer.Controls.Clear();
+                if (this.m_psplitContainer != null)
+                {
+                    this.m_psplitContainer.Controls.Clear();
+                }
                 this.m_psplitContainer = panelEditListContainer;
             }
             if (this.m_psplitContainer != null)
