@@ -651,7 +651,7 @@ namespace Velranex
             Panel? managerPanel = m_pManager.PanelEditListContainer;
             if (managerPanel != m_psplitContainer)
             {
-                m_psplitContainer.Controls.Clear();
+                m_psplitContainer?.Controls.Clear();
                 m_psplitContainer = managerPanel;
             }
 
