@@ -129,10 +129,10 @@ namespace Velranex
                 else
                 {
                     HN_Phase phase = SelectedObject as HN_Phase;
-                    if (phase != null)
+                    if (phase != null && aDataRow.Table.Columns.Contains("JobNumber"))
                     {
-                        // Phase rows clear these cells with empty strings, which needs a table
-                        // that has these columns.
+                        // Phase rows clear these cells with empty strings when the table has
+                        // these columns.
                         aDataRow["JobNumber"] = "";
                         aDataRow["Amount"] = "";
                         aDataRow["Created"] = "";
