@@ -79,5 +79,17 @@ namespace Tests.Ccs
                 Assert.True(((BRANEREN_PartList_Table)selected.DataKey).Visible);
             }
         }
+
+        // A bar whose allocations were never set takes those of the bar merged into it.
+        [Fact]
+        public void BarWithoutAllocationsTakesTheMergedOnes()
+        {
+            var first = new HN_PartList_LengthArticlePart { Article = "P1", Description = "", Length = 1200, SurfaceFinish = "", Availability = "" };
+            var second = Bar("P1", 1200);
+            second.Allocations = "Pos 1";
+
+            Assert.True(first.TryAcumulatePart(second));
+            Assert.Equal("Pos 1", first.Allocations);
+        }
     }
 }

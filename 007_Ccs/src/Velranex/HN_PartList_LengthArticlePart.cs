@@ -99,7 +99,9 @@ namespace Velranex
 
 			// A differing allocations text is appended after a newline, so each merged source
 			// stays listed. The Allocations getter shows those newlines as spaces.
-			if (_allocations.Trim() != null && _allocations.Equals(part._allocations) == false)
+			if (string.IsNullOrWhiteSpace(_allocations))
+				_allocations = part._allocations;
+			else if (_allocations.Equals(part._allocations) == false)
 			{
 				_allocations = _allocations + "\n" + part._allocations;
 			}
