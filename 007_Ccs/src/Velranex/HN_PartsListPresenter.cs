@@ -413,8 +413,8 @@ namespace Velranex
         }
         
         /// <summary>
-        /// The construction view is not refreshed here, unlike in OnSelectAll. It shows the
-        /// deselection only on a later refresh.
+        /// The construction view is refreshed here, as in OnSelectAll, so it shows the
+        /// deselection at once.
         /// </summary>
         private void OnDeselectAll()
         {
@@ -439,6 +439,7 @@ namespace Velranex
             // selection.
             this._partsListView.UpdateSelectionOnArticleTypesTree(containers);
             this.UpdateLastSelectedPartsTypeContainer();
+            this.UpdateSelectionOnConstructionView();
             this.UpdateOutputPartsList();
             this._blockEvent = false;
         }
