@@ -239,7 +239,7 @@ internal unsafe partial class Module1
 			cultureInfo = new System.Globalization.CultureInfo("pl-PL", true);
 			break;
 		case language_type.Swedish:
-			cultureInfo = new System.Globalization.CultureInfo("se-SE", true);
+			cultureInfo = new System.Globalization.CultureInfo("sv-SE", true);
 			break;
 		case language_type.Norwegian:
 			cultureInfo = new System.Globalization.CultureInfo("nb-NO", true);
