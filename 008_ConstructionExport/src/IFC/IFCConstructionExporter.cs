@@ -1742,6 +1742,8 @@ namespace ConstructionExport.IFC
 			{ 
 				GenerateModel(filePath, userInfo, appInfo);
 				GenerateBuilding();
+				treatmentsMap.Clear();
+				materialsDict.Clear();
 
 				// Treatments are cut only into extruded solids, so surfacic export never builds
 				// the map.
