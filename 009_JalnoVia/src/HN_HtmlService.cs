@@ -65,7 +65,7 @@ namespace JalnoVia
                 var reader = new StreamReader(stream, utf8);
 
                 String content = reader.ReadToEnd();
-                File.WriteAllText(@"c:\output.html", content);
+                File.WriteAllText(Path.Combine(Path.GetTempPath(), "output.html"), content);
                 stream.Close();
                 reader.Close();
 
@@ -235,7 +235,7 @@ namespace JalnoVia
                 if (sSum.Length > iWidth)
                 {
                     //Can we correct the wrapping to avoid orphans?
-                    if (word[c].Length <= 3)
+                    if (word[c].Length <= 3 && sLine.Contains(" "))
                     {
                         // A short word (three letters or fewer) would end up alone on the next
                         // line, so step back one word and move the previous word down with it.
