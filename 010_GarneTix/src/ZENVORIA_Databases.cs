@@ -186,7 +186,7 @@ public class ZENVORIA_Databases
 
 	/// <summary>
 	/// Opens an Access file through OLE DB, trying up to three provider strings in turn. If OledbCn
-	/// is already set it is kept as is and true is returned without checking its state.
+	/// is already open it is kept as is and true is returned.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	[SecurityCritical]
@@ -200,7 +200,7 @@ public class ZENVORIA_Databases
 			Interaction.MsgBox("Oledb_Connect");
 		}
 		List<string> list = Get_AllProviders();
-		if (Information.IsNothing(OledbCn))
+		if (Information.IsNothing(OledbCn) || OledbCn.State != ConnectionState.Open)
 		{
 			string arg;
 			string text;
@@ -280,8 +280,8 @@ public class ZENVORIA_Databases
 				Exception ex7 = ex8;
 				try
 				{
-					// On failure OledbCn keeps the unopened connection from this attempt, so a
-					// later call sees it as non-null and treats it as already connected.
+					// On failure OledbCn keeps the unopened connection from this attempt; a later
+					// call sees that it is not open and connects again.
 					OledbCn = new OleDbConnection(text);
 					OledbCn.Open();
 					result = true;
@@ -432,7 +432,7 @@ public class ZENVORIA_Databases
 		{
 			Interaction.MsgBox("SQLite_Connect");
 		}
-		if (Information.IsNothing(SQLiteConn))
+		if (Information.IsNothing(SQLiteConn) || SQLiteConn.State != ConnectionState.Open)
 		{
 			try
 			{
@@ -513,7 +513,7 @@ public class ZENVORIA_Databases
 		{
 			Interaction.MsgBox("SQLite_Connect");
 		}
-		if (Information.IsNothing(MariaDBConn))
+		if (Information.IsNothing(MariaDBConn) || MariaDBConn.State != ConnectionState.Open)
 		{
 			try
 			{

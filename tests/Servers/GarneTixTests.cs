@@ -157,6 +157,20 @@ namespace Tests.Servers
         }
 
         [Fact]
+        public void AClosedConnectionIsOpenedForTheMacroRead()
+        {
+            T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText));
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_SQLite(properties, Profile(), new T.Type_Variables(), false, new SQLiteConnection(), false);
+
+                Assert.True(macro.DatabaseExists);
+                Assert.True(macro.MacroExists);
+                Assert.Equal(new[] { "License incorrect!" }, dialogs.Texts);
+            }
+        }
+
+        [Fact]
         public void MissingMacroTableIsReportedAsNoConnection()
         {
             T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText, withMacros: false));
