@@ -162,19 +162,23 @@ namespace GarneTix
                                 Point_INSP.X = (float)Math.Abs(Width * Math.Tan(Math.Abs(90f - BladeRotation) * (Math.PI / 180d)) + (BladeDiameter / Math.Cos((90f - BladeRotation) * (Math.PI / 180d))));
                                 float Angle = Macro_Simplified.Bewerkingen.Bewerking[i].A;
 
-                                // Only A values of exactly 90 and 270 set Y. Point_INSP and
-                                // Point_END are declared outside the loop, so for any other angle
-                                // Y keeps the value from an earlier blade, or 0 if there was none.
-                                if (Angle == 90f)
+                                // A values of 90/-270 and 270/-90 offset Y by the end depth. Any
+                                // other angle sets Y to the vertical position.
+                                if (Angle == 90f || Angle == -270f)
                                 {
                                     Point_INSP.Y = VertPos + EndDepth;
                                     Point_END.Y = VertPos + EndDepth;
                                 }
 
-                                else if (Angle == 270f)
+                                else if (Angle == 270f || Angle == -90f)
                                 {
                                     Point_INSP.Y = VertPos - EndDepth;
                                     Point_END.Y = VertPos - EndDepth;
+                                }
+                                else
+                                {
+                                    Point_INSP.Y = VertPos;
+                                    Point_END.Y = VertPos;
                                 }
 
                                 Point_INSP.Z = Width;
