@@ -163,7 +163,13 @@ namespace GarneTix
         oleDbCommand = new OleDbCommand(sql, (OleDbConnection) DatabaseCN_Macros);
         ZENVORIA_Telrivia.AddMacroParameters_OleDB(oleDbCommand, MacroProperties, profile, master, hasArticleField);
         oleDbDataReader = oleDbCommand.ExecuteReader();
-        oleDbDataReader.Read();
+        if (!oleDbDataReader.Read())
+        {
+          oleDbDataReader.Close();
+          ((Component) oleDbCommand).Dispose();
+          tPMakro.DatabaseExists = true;
+          return tPMakro;
+        }
         // An empty per-level column above level 1 falls back to the base column MAKRO_0. Level 1
         // has no fallback.
         if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroColumn])) && MacroProperties.MacroLevel > 1)
@@ -300,7 +306,7 @@ namespace GarneTix
                 tPMakro.Bewerking[operationIndex].Par2 = 180f - par1;
                 tPMakro.Bewerking[operationIndex].FPar1 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par1);
                 tPMakro.Bewerking[operationIndex].FPar2 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par2);
-                tPMakro.Bewerking[operationIndex].XCorr = tPMakro.Bewerking[operationIndex].XCorr;
+                tPMakro.Bewerking[operationIndex].XCorr = -tPMakro.Bewerking[operationIndex].XCorr;
               }
               checked { ++operationIndex; }
             }
@@ -422,7 +428,13 @@ namespace GarneTix
         sqLiteCommand = new System.Data.SQLite.SQLiteCommand(sql, (System.Data.SQLite.SQLiteConnection) DatabaseCN_Macros);
         ZENVORIA_Telrivia.AddMacroParameters_SQLite(sqLiteCommand, MacroProperties, profile, master, hasArticleField);
         sqLiteDataReader = sqLiteCommand.ExecuteReader();
-        sqLiteDataReader.Read();
+        if (!sqLiteDataReader.Read())
+        {
+          sqLiteDataReader.Close();
+          ((Component) sqLiteCommand).Dispose();
+          tPMakro.DatabaseExists = true;
+          return tPMakro;
+        }
         // An empty per-level column above level 1 falls back to MAKRO_0.
         if (Information.IsDBNull(RuntimeHelpers.GetObjectValue((object) sqLiteDataReader[macroColumn])) && MacroProperties.MacroLevel > 1)
         {
@@ -543,7 +555,7 @@ namespace GarneTix
                 tPMakro.Bewerking[operationIndex].Par2 = 180f - par1;
                 tPMakro.Bewerking[operationIndex].FPar1 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par1);
                 tPMakro.Bewerking[operationIndex].FPar2 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par2);
-                tPMakro.Bewerking[operationIndex].XCorr = tPMakro.Bewerking[operationIndex].XCorr;
+                tPMakro.Bewerking[operationIndex].XCorr = -tPMakro.Bewerking[operationIndex].XCorr;
               }
               checked { ++operationIndex; }
             }

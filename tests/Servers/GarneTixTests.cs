@@ -171,6 +171,25 @@ namespace Tests.Servers
         }
 
         [Fact]
+        public void AMacroLinkedToAProfileWithoutOneIsReportedMissing()
+        {
+            T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText));
+            using (var connection = new SQLiteConnection("Data Source=" + properties.DatabaseMacros))
+            {
+                connection.Open();
+                new SQLiteCommand("UPDATE Tbl_Macros SET LinkedToAdmin = 'P200'", connection).ExecuteNonQuery();
+            }
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_SQLite(properties, Profile(), new T.Type_Variables(), false, false);
+
+                Assert.True(macro.DatabaseExists);
+                Assert.False(macro.MacroExists);
+                Assert.Empty(dialogs.Texts);
+            }
+        }
+
+        [Fact]
         public void MissingMacroTableIsReportedAsNoConnection()
         {
             T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText, withMacros: false));
