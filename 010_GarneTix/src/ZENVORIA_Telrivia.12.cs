@@ -175,7 +175,13 @@ namespace GarneTix
                 Add_MacroParameters(DatabaseCmd_Macros, Profile, Master, MacroProperties.Pos, Face);
                 DatabaseReader_Macros.Close();
                 DatabaseReader_Macros = DatabaseCmd_Macros.ExecuteReader();
-                DatabaseReader_Macros.Read();
+                if (!DatabaseReader_Macros.Read())
+                {
+                    DatabaseReader_Macros.Close();
+                    DatabaseCmd_Macros.Dispose();
+                    Macro.DatabaseExists = true;
+                    return Macro;
+                }
 
 
 
@@ -349,8 +355,7 @@ namespace GarneTix
                                 withBlock.Bewerking[Bw].Par2 = 180f - Angle;
                                 withBlock.Bewerking[Bw].FPar1 = Conversions.ToString(withBlock.Bewerking[Bw].Par1);
                                 withBlock.Bewerking[Bw].FPar2 = Conversions.ToString(withBlock.Bewerking[Bw].Par2);
-                                // GEEN MIRROR
-                                withBlock.Bewerking[Bw].XCorr = withBlock.Bewerking[Bw].XCorr;
+                                withBlock.Bewerking[Bw].XCorr = -withBlock.Bewerking[Bw].XCorr;
                             }
 
                         }
@@ -450,9 +455,9 @@ namespace GarneTix
                         {
                             var withBlock = listofMacroProperties[i];
                             Macro.DatabaseExists = true;
-                            // Here ARTICLE sorts ascending, so in Access an empty Article sorts
-                            // before a specific one.
-                            SQL = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(withBlock.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(withBlock.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                            // Here ARTICLE sorts descending, so a specific Article sorts before
+                            // the empty one.
+                            SQL = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(withBlock.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(withBlock.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                             DatabaseCmd_Macros = new OleDbCommand(SQL, DatabaseCN_Profile);
                             Add_MacroParameters(DatabaseCmd_Macros, Profile, withBlock.Article, withBlock.Pos, withBlock.Face);
                             DatabaseReader_Macros = DatabaseCmd_Macros.ExecuteReader();
@@ -467,20 +472,20 @@ namespace GarneTix
                             {
                                 // GEBRUIKIK IN COMPUTER FORMAT
                                 MacroTable = "Makro";
-                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "$MASTER", false))))
+                                if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "$MASTER", false))))
                                     Profile = Conversions.ToString(DatabaseReader_Macros["LinkedToAdmin"]);
                             }
 
                             else if (Operators.ConditionalCompareObjectEqual(DatabaseReader_Macros["Type"], 1, false))
                             {
-                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "$MASTER", false))))
+                                if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToAdmin"], "$MASTER", false))))
                                     Profile = Conversions.ToString(DatabaseReader_Macros["LinkedToAdmin"]);
                                 MacroTable = "Makro";
                             }
 
                             else if (Operators.ConditionalCompareObjectEqual(DatabaseReader_Macros["Type"], 2, false))
                             {
-                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToUser"], "$MASTER", false))))
+                                if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(DatabaseReader_Macros["LinkedToUser"], "$MASTER", false))))
                                     Profile = Conversions.ToString(DatabaseReader_Macros["LinkedToUser"]);
                                 MacroTable = "Makro_" + Conversions.ToString(listofMacroProperties[i].MacroLevel);
                             }
@@ -491,21 +496,20 @@ namespace GarneTix
                             // This is the same element as before. The query repeats the row
                             // filters with the possibly redirected Profile.
                             var withBlock = listofMacroProperties[i];
-                            SQL = "SELECT " + MacroTable + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(withBlock.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(withBlock.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                            SQL = "SELECT " + MacroTable + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(withBlock.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(withBlock.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                             DatabaseReader_Macros.Close();
                             DatabaseCmd_Macros.Dispose();
                             DatabaseCmd_Macros = new OleDbCommand(SQL, DatabaseCN_Profile);
                             Add_MacroParameters(DatabaseCmd_Macros, Profile, withBlock.Article, withBlock.Pos, withBlock.Face);
                             DatabaseReader_Macros = DatabaseCmd_Macros.ExecuteReader();
-                            DatabaseReader_Macros.Read();
 
                             // As in the MariaDB path, only levels above 1 fall back to MAKRO_0.
-                            if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros[MacroTable])) && listofMacroProperties[i].MacroLevel > 1)
+                            if (DatabaseReader_Macros.Read() && Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros[MacroTable])) && listofMacroProperties[i].MacroLevel > 1)
                             {
                                 MacroTable = "MAKRO_0";
                                 {
                                     var withBlock1 = listofMacroProperties[i];
-                                    SQL = "SELECT " + MacroTable + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(withBlock1.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(withBlock1.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                                    SQL = "SELECT " + MacroTable + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(withBlock1.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(withBlock1.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                                 }
                             }
 
@@ -514,9 +518,9 @@ namespace GarneTix
                             DatabaseCmd_Macros = new OleDbCommand(SQL, DatabaseCN_Profile);
                             Add_MacroParameters(DatabaseCmd_Macros, Profile, withBlock.Article, withBlock.Pos, withBlock.Face);
                             DatabaseReader_Macros = DatabaseCmd_Macros.ExecuteReader();
-                            DatabaseReader_Macros.Read();
-                            Type = Conversions.ToLong(DatabaseReader_Macros["Type"]);
-                            if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros[MacroTable])))
+                            MacroExists = DatabaseReader_Macros.Read();
+                            Type = MacroExists ? Conversions.ToLong(DatabaseReader_Macros["Type"]) : 0L;
+                            if (!MacroExists || Information.IsDBNull(RuntimeHelpers.GetObjectValue(DatabaseReader_Macros[MacroTable])))
                             {
                                 MacroExists = false;
                                 Macro.MacroExists = false;
