@@ -57,11 +57,11 @@ namespace GarneTix
                         Macro = new Type_Makro();
                         Macro.DatabaseExists = true;
                         // Type < 4 admits the general levels 1 to 3, and a row whose Type equals
-                        // IdProject adds a project-specific macro. In ascending order an empty
-                        // Article sorts before any filled one, so the first row read belongs to
-                        // the lowest Article value. Within one Article the highest Type comes
-                        // first.
-                        Query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                        // IdProject adds a project-specific macro. In descending order a filled
+                        // Article sorts before the empty one, so the row for the given article is
+                        // read first and the empty Article is the fallback. Within one Article the
+                        // highest Type comes first.
+                        Query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                         OledbCommand = new OleDbCommand(Query, OledbCN_Macros);
                         // OleDb binds "?" placeholders by position, not by name, so
                         // AddMacroParameters has to add Profiel, Article, Positie and Vlak in
@@ -119,7 +119,7 @@ namespace GarneTix
                             // The macro column is selected first, so ordinal 0 in the later
                             // GetBytes call is that column. Profile may now be the linked master,
                             // so this query can match a different row than the first one.
-                            Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                            Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                             ackReader.Close();
                             OledbCommand.Dispose();
                             OledbCommand = new OleDbCommand(Query, OledbCN_Macros);
@@ -127,16 +127,15 @@ namespace GarneTix
                             // four values are added again.
                             AddMacroParameters(OledbCommand, Profile, listofMacroProperties[j]);
                             ackReader = OledbCommand.ExecuteReader();
-                            ackReader.Read();
                             // An empty level column falls back to MAKRO_0, but only for levels
                             // above 1. Otherwise Query is left unchanged and the same query simply
                             // runs again.
-                            if (Convert.IsDBNull(ackReader[MacroLevel]))
+                            if (ackReader.Read() && Convert.IsDBNull(ackReader[MacroLevel]))
                             {
                                 if (listofMacroProperties[j].MacroLevel > 1)
                                 {
                                     MacroLevel = "MAKRO_0";
-                                    Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                                    Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                                 }
                             }
                             ackReader.Close();
@@ -144,12 +143,12 @@ namespace GarneTix
                             OledbCommand = new OleDbCommand(Query, OledbCN_Macros);
                             AddMacroParameters(OledbCommand, Profile, listofMacroProperties[j]);
                             ackReader = OledbCommand.ExecuteReader();
-                            ackReader.Read();
+                            isOK = ackReader.Read();
 
                             // Type is read from the row that finally supplies the macro, which
                             // after a link or fallback may differ from the first row.
-                            i_Type = Convert.ToInt64(ackReader["Type"]);
-                            if (Convert.IsDBNull(ackReader[MacroLevel]))
+                            i_Type = isOK ? Convert.ToInt64(ackReader["Type"]) : 0;
+                            if (!isOK || Convert.IsDBNull(ackReader[MacroLevel]))
                             {
                                 isOK = false;
                                 Macro.MacroExists = false;
@@ -306,7 +305,7 @@ namespace GarneTix
                     Macro.DatabaseExists = true;
                     // The ordering and Type filter are the same as in the OleDb version; here the
                     // parameters are bound by name.
-                    Query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                    Query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                     SqliteCommand = new SQLiteCommand();
                     SqliteCommand.Connection = SQLiteConn;
                     SqliteCommand.CommandText = Query;
@@ -353,35 +352,34 @@ namespace GarneTix
                             }
                         }
                         // The macro column comes first so that GetBytes can read it at ordinal 0.
-                        Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                        Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
 
                         ackReader.Close();
                         SqliteCommand.Dispose();
-                        // The same command object is reused with new text, and AddMacroParameters
+                        // A new command object is created with the new text, and AddMacroParameters
                         // clears the old parameters first so they are not duplicated.
-                        SqliteCommand.CommandText = Query;
+                        SqliteCommand = new SQLiteCommand(Query, SQLiteConn);
                         AddMacroParameters(SqliteCommand, Profile, listofMacroProperties[j]);
                         ackReader = SqliteCommand.ExecuteReader();
-                        ackReader.Read();
                         // The fallback to MAKRO_0 applies only for levels above 1. Otherwise the
                         // unchanged query runs again.
-                        if (Convert.IsDBNull(ackReader[MacroLevel]))
+                        if (ackReader.Read() && Convert.IsDBNull(ackReader[MacroLevel]))
                         {
                             if (listofMacroProperties[j].MacroLevel > 1)
                             {
                                 MacroLevel = "MAKRO_0";
-                                Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                                Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                             }
                         }
                         ackReader.Close();
                         SqliteCommand.Dispose();
-                        SqliteCommand.CommandText = Query;
+                        SqliteCommand = new SQLiteCommand(Query, SQLiteConn);
                         AddMacroParameters(SqliteCommand, Profile, listofMacroProperties[j]);
                         ackReader = SqliteCommand.ExecuteReader();
-                        ackReader.Read();
+                        isOK = ackReader.Read();
 
-                        i_Type = Convert.ToInt64(ackReader["Type"]);
-                        if (Convert.IsDBNull(ackReader[MacroLevel]))
+                        i_Type = isOK ? Convert.ToInt64(ackReader["Type"]) : 0;
+                        if (!isOK || Convert.IsDBNull(ackReader[MacroLevel]))
                         {
                             isOK = false;
                             Macro.MacroExists = false;
@@ -533,7 +531,7 @@ namespace GarneTix
                         // with the input.
                         Macro = new Type_Makro();
                         Macro.DatabaseExists = true;
-                        Query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                        Query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                         SqliteCommand = new SQLiteCommand();
                         // Every command in this loop goes to the connection chosen above for the
                         // whole call.
@@ -589,34 +587,33 @@ namespace GarneTix
                             }
                             // The macro column is placed first for GetBytes at ordinal 0, and
                             // Profile may now be a linked master.
-                            Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                            Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
 
                             ackReader.Close();
                             SqliteCommand.Dispose();
-                            // The command object is reused with new text, and its parameters are
-                            // cleared and added again.
-                            SqliteCommand.CommandText = Query;
+                            // A new command object is created with the new text, and its parameters
+                            // are added again.
+                            SqliteCommand = new SQLiteCommand(Query, ConnectionMode == 1 ? SQLiteConn : LocalConnection);
                             AddMacroParameters(SqliteCommand, Profile, listofMacroProperties[j]);
                             ackReader = SqliteCommand.ExecuteReader();
-                            ackReader.Read();
                             // The fallback to MAKRO_0 applies only for levels above 1.
-                            if (Convert.IsDBNull(ackReader[MacroLevel]))
+                            if (ackReader.Read() && Convert.IsDBNull(ackReader[MacroLevel]))
                             {
                                 if (listofMacroProperties[j].MacroLevel > 1)
                                 {
                                     MacroLevel = "MAKRO_0";
-                                    Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE, TYPE DESC";
+                                    Query = "SELECT " + MacroLevel + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + listofMacroProperties[j].Id + " AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = " + listofMacroProperties[j].IdProject + ") ORDER BY ARTICLE DESC, TYPE DESC";
                                 }
                             }
                             ackReader.Close();
                             SqliteCommand.Dispose();
-                            SqliteCommand.CommandText = Query;
+                            SqliteCommand = new SQLiteCommand(Query, ConnectionMode == 1 ? SQLiteConn : LocalConnection);
                             AddMacroParameters(SqliteCommand, Profile, listofMacroProperties[j]);
                             ackReader = SqliteCommand.ExecuteReader();
-                            ackReader.Read();
+                            isOK = ackReader.Read();
 
-                            i_Type = Convert.ToInt64(ackReader["Type"]);
-                            if (Convert.IsDBNull(ackReader[MacroLevel]))
+                            i_Type = isOK ? Convert.ToInt64(ackReader["Type"]) : 0;
+                            if (!isOK || Convert.IsDBNull(ackReader[MacroLevel]))
                             {
                                 isOK = false;
                                 Macro.MacroExists = false;
@@ -689,6 +686,12 @@ namespace GarneTix
                         SqliteCommand.Dispose();
                     }
                 }
+                if (ConnectionMode == 2 && LocalConnection != null && LocalConnection.State == ConnectionState.Open)
+                {
+                    DbConnection Connection = LocalConnection;
+                    ZENVORIA_Databases.SQLite_DisConnect(ref Connection);
+                    LocalConnection = (SQLiteConnection)Connection;
+                }
 
                 function_return_value = Macros;
             }
@@ -700,8 +703,8 @@ namespace GarneTix
         }
 
         /// <summary>
-        /// Clear is needed because the SQLite loops reuse one command object for up to three
-        /// queries. Names must match the @-markers in the query text, and null values are sent as
+        /// Clear ensures the parameter list holds only these four values. Names must match the
+        /// @-markers in the query text, and null values are sent as
         /// empty strings.
         /// </summary>
         private static void AddMacroParameters(SQLiteCommand command, string profile, Type_MacroProperties macroProperties)
