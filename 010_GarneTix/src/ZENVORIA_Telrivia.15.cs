@@ -18,14 +18,16 @@ namespace GarneTix
           SQLiteConnection SQLiteConn)
         {
             bool flag1;
+            SQLiteConnection dbConnection = null;
+            SQLiteCommand sqLiteCommand = null;
+            int num = 0;
             try
             {
                 // The whole file is read before any database work, so a missing or locked file
                 // fails before a connection is opened.
                 byte[] numArray = File.ReadAllBytes(Filename);
-                SQLiteConnection dbConnection = new SQLiteConnection();
+                dbConnection = new SQLiteConnection();
                 bool flag2;
-                int num;
                 // A caller's connection is used only when it is already open. It stays open
                 // afterwards, because only a connection opened here (num 2) is closed below.
                 if (!Information.IsNothing((object)SQLiteConn) && SQLiteConn.State == ConnectionState.Open)
@@ -42,17 +44,17 @@ namespace GarneTix
                 }
                 if (flag2)
                 {
-                    // Only whether a row exists matters here. It matches rows of Type below 4, or
-                    // of Type equal to the project id, that carry origin 'CHACAL'.
-                    string cmdText = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Sel_Id_Bewerking And Profiel = @Sel_Profiel AND Positie = @Sel_Positie AND Vlak = @Sel_Vlak AND (Type < 4 OR Type = @Sel_Type) AND Origine = 'CHACAL' ORDER BY TYPE DESC";
-                    SQLiteCommand sqLiteCommand = new SQLiteCommand();
+                    // Only whether a row exists matters here. It matches rows of the Type that the
+                    // write below uses, that carry origin 'CHACAL'.
+                    string cmdText = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Sel_Id_Bewerking And Profiel = @Sel_Profiel AND Positie = @Sel_Positie AND Vlak = @Sel_Vlak AND Type = @Sel_Type AND Origine = 'CHACAL' ORDER BY TYPE DESC";
+                    sqLiteCommand = new SQLiteCommand();
                     sqLiteCommand.Connection = num == 1 ? SQLiteConn : dbConnection;
                     sqLiteCommand.CommandText = cmdText;
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", (object)Macroproperties.Id);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", (object)Macroproperties.Profile);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Positie", (object)Macroproperties.Pos);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Vlak", (object)Conversions.ToString(Macroproperties.Face));
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", (object)Macroproperties.IdProject);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", (object)MacroRowType(Macroproperties));
                     SQLiteDataReader sqLiteDataReader = sqLiteCommand.ExecuteReader();
                     bool hasRows = sqLiteDataReader.HasRows;
                     sqLiteDataReader.Close();
@@ -106,18 +108,18 @@ namespace GarneTix
                     else
                     {
                         sqLiteCommand.CommandText = "INSERT INTO Tbl_Macros (Id_Bewerking,Bewerking,Profiel,Positie,Vlak,Makro,bSkip,Error,Makro_0,Makro_1,bSkip1,Makro_2,bSkip2,Makro_3,bSkip3,Makro_4,bSkip4,Comment,Comment_Admin,Date,DateAdmin,DateUser,DateImport,Type,ToRelease,BauxiteMirror) VALUES (@Id_Bewerking,@Bewerking,@Profiel,@Positie,@Vlak,@Makro,@bSkip,@Error,@Makro_0,@Makro_1,@bSkip1,@Makro_2,@bSkip2,@Makro_3,@bSkip3,@Makro_4,@bSkip4,@Comment,@Comment_Admin,@Date,@DateAdmin,@DateUser,@DateImport,@Type,@ToRelease,@BauxiteMirror);";
-                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)1048577);
+                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)Macroproperties.Id);
                         sqLiteCommand.Parameters.AddWithValue("@Bewerking", (object)"1234567890123456789012");
-                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)"A7V016");
-                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)"REL");
-                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)1);
+                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)Macroproperties.Profile);
+                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)Macroproperties.Pos);
+                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)Macroproperties.Face);
                         if (Macroproperties.SecurityLevel == 0)
                         {
                             sqLiteCommand.Parameters.AddWithValue("@Makro", (object)numArray);
                         }
                         else
                         {
-                            // For a MacroLevel outside 0 to 4, no macro parameter is bound.
+                            // For a MacroLevel outside 0 to 4, every macro column stays empty.
                             switch (Macroproperties.MacroLevel)
                             {
                                 case 0:
@@ -137,6 +139,10 @@ namespace GarneTix
                                     break;
                             }
                         }
+                        // Macro columns that get no data are stored as NULL.
+                        foreach (string makroName in new string[] { "@Makro", "@Makro_0", "@Makro_1", "@Makro_2", "@Makro_3", "@Makro_4" })
+                            if (!sqLiteCommand.Parameters.Contains(makroName))
+                                sqLiteCommand.Parameters.AddWithValue(makroName, (object)DBNull.Value);
                         sqLiteCommand.Parameters.AddWithValue("@bSkip", (object)false);
                         sqLiteCommand.Parameters.AddWithValue("@Error", (object)false);
                         sqLiteCommand.Parameters.AddWithValue("@bSkip1", (object)false);
@@ -187,6 +193,10 @@ namespace GarneTix
                 // Any exception, including a missing macro file, turns into a false result. The
                 // caller gets no error detail.
                 ProjectData.SetProjectError(ex);
+                if (sqLiteCommand != null)
+                    sqLiteCommand.Dispose();
+                if (num == 2)
+                    dbConnection.Close();
                 flag1 = false;
                 ProjectData.ClearProjectError();
             }
@@ -198,12 +208,14 @@ namespace GarneTix
           string Filename)
         {
             bool flag1;
+            SQLiteConnection dbConnection = null;
+            SQLiteCommand sqLiteCommand = null;
+            int num = 0;
             try
             {
                 byte[] numArray = File.ReadAllBytes(Filename);
-                SQLiteConnection dbConnection = new SQLiteConnection();
+                dbConnection = new SQLiteConnection();
                 bool flag2;
-                int num;
                 // Here flag2 means failure, the reverse of the other overload. A shared open
                 // connection skips connecting, and num 0 marks it as not owned.
                 if (Information.IsNothing((object)ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
@@ -222,15 +234,15 @@ namespace GarneTix
                 }
                 if (!flag2)
                 {
-                    string cmdText = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Sel_Id_Bewerking And Profiel = @Sel_Profiel AND Positie = @Sel_Positie AND Vlak = @Sel_Vlak AND (Type < 4 OR Type = @Sel_Type) AND Origine = 'CHACAL' ORDER BY TYPE DESC";
-                    SQLiteCommand sqLiteCommand = new SQLiteCommand();
+                    string cmdText = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Sel_Id_Bewerking And Profiel = @Sel_Profiel AND Positie = @Sel_Positie AND Vlak = @Sel_Vlak AND Type = @Sel_Type AND Origine = 'CHACAL' ORDER BY TYPE DESC";
+                    sqLiteCommand = new SQLiteCommand();
                     sqLiteCommand.Connection = dbConnection;
                     sqLiteCommand.CommandText = cmdText;
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", (object)Macroproperties.Id);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", (object)Macroproperties.Profile);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Positie", (object)Macroproperties.Pos);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Vlak", (object)Conversions.ToString(Macroproperties.Face));
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", (object)Macroproperties.IdProject);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", (object)MacroRowType(Macroproperties));
                     SQLiteDataReader sqLiteDataReader = sqLiteCommand.ExecuteReader();
                     bool hasRows = sqLiteDataReader.HasRows;
                     sqLiteDataReader.Close();
@@ -276,11 +288,11 @@ namespace GarneTix
                     else
                     {
                         sqLiteCommand.CommandText = "INSERT INTO Tbl_Macros (Id_Bewerking,Bewerking,Profiel,Positie,Vlak,Makro,bSkip,Error,Makro_0,Makro_1,bSkip1,Makro_2,bSkip2,Makro_3,bSkip3,Makro_4,bSkip4,Comment,Comment_Admin,Date,DateAdmin,DateUser,DateImport,Type,ToRelease,BauxiteMirror) VALUES (@Id_Bewerking,@Bewerking,@Profiel,@Positie,@Vlak,@Makro,@bSkip,@Error,@Makro_0,@Makro_1,@bSkip1,@Makro_2,@bSkip2,@Makro_3,@bSkip3,@Makro_4,@bSkip4,@Comment,@Comment_Admin,@Date,@DateAdmin,@DateUser,@DateImport,@Type,@ToRelease,@BauxiteMirror);";
-                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)1048577);
+                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)Macroproperties.Id);
                         sqLiteCommand.Parameters.AddWithValue("@Bewerking", (object)"1234567890123456789012");
-                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)"A7V016");
-                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)"REL");
-                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)1);
+                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)Macroproperties.Profile);
+                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)Macroproperties.Pos);
+                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)Macroproperties.Face);
                         if (Macroproperties.SecurityLevel == 0)
                         {
                             sqLiteCommand.Parameters.AddWithValue("@Makro", (object)numArray);
@@ -306,6 +318,9 @@ namespace GarneTix
                                     break;
                             }
                         }
+                        foreach (string makroName in new string[] { "@Makro", "@Makro_0", "@Makro_1", "@Makro_2", "@Makro_3", "@Makro_4" })
+                            if (!sqLiteCommand.Parameters.Contains(makroName))
+                                sqLiteCommand.Parameters.AddWithValue(makroName, (object)DBNull.Value);
                         sqLiteCommand.Parameters.AddWithValue("@bSkip", (object)false);
                         sqLiteCommand.Parameters.AddWithValue("@Error", (object)false);
                         sqLiteCommand.Parameters.AddWithValue("@bSkip1", (object)false);
@@ -354,6 +369,10 @@ namespace GarneTix
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
+                if (sqLiteCommand != null)
+                    sqLiteCommand.Dispose();
+                if (num != 0)
+                    dbConnection.Close();
                 flag1 = false;
                 ProjectData.ClearProjectError();
             }
@@ -367,6 +386,19 @@ namespace GarneTix
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// The Type of the row a macro write targets: 1 for security level 0, without a project
+        /// 3 below Id 1048000 and 2 otherwise, else the project id.
+        /// </summary>
+        private static long MacroRowType(Type_MacroProperties Macroproperties)
+        {
+            if (Macroproperties.SecurityLevel == 0)
+                return 1L;
+            if (Macroproperties.IdProject == 0L)
+                return Macroproperties.Id < 1048000L ? 3L : 2L;
+            return Macroproperties.IdProject;
         }
 
         /// <summary>
@@ -462,10 +494,9 @@ namespace GarneTix
                             // because profile1 may now point at a linked master profile.
                             command = MacroListCommand(cmdText1 + ", Type", listofMacroProperties[index], profile1, dbConnection);
                             oleDbDataReader1 = command.ExecuteReader();
-                            oleDbDataReader1.Read();
                             // An empty level column above level 1 falls back to MAKRO_0. Levels 0
                             // and 1 have no fallback.
-                            if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader1[cmdText1])) && listofMacroProperties[index].MacroLevel > 1)
+                            if (oleDbDataReader1.Read() && Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader1[cmdText1])) && listofMacroProperties[index].MacroLevel > 1)
                             {
                                 cmdText1 = "MAKRO_0";
                             }
@@ -475,11 +506,10 @@ namespace GarneTix
                             // MAKRO_0.
                             command = MacroListCommand(cmdText1 + ", Type", listofMacroProperties[index], profile1, dbConnection);
                             oleDbDataReader1 = command.ExecuteReader();
-                            oleDbDataReader1.Read();
-                            long num3 = Conversions.ToLong(oleDbDataReader1["Type"]);
-                            bool flag;
-                            // If the column is still empty, the entry reports no macro at level 0.
-                            if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader1[cmdText1])))
+                            bool flag = oleDbDataReader1.Read();
+                            long num3 = flag ? Conversions.ToLong(oleDbDataReader1["Type"]) : 0L;
+                            // If no row matches or the column is still empty, the entry reports no macro at level 0.
+                            if (!flag || Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader1[cmdText1])))
                             {
                                 flag = false;
                                 typeMacro.MacroExists = false;

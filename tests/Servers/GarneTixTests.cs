@@ -190,6 +190,31 @@ namespace Tests.Servers
         }
 
         [Fact]
+        public void AWrittenMacroIsStoredUnderItsOwnKeyAndReadBack()
+        {
+            T.Type_MacroProperties properties = Properties(SQLiteDatabase(null, withMacros: false));
+            string file = Path.Combine(_dir, "macro.mcr");
+            File.WriteAllBytes(file, MacroText);
+            using (var connection = new SQLiteConnection("Data Source=" + properties.DatabaseMacros))
+            {
+                connection.Open();
+                new SQLiteCommand("CREATE TABLE Tbl_Macros (Id_Bewerking INT, Bewerking TEXT, Profiel TEXT, Article TEXT DEFAULT '', " +
+                    "Positie TEXT, Vlak TEXT, Type INT, LinkedToAdmin TEXT DEFAULT '', LinkedToUser TEXT DEFAULT '', Origine TEXT, " +
+                    "Makro BLOB, Makro_0 BLOB, Makro_1 BLOB, Makro_2 BLOB, Makro_3 BLOB, Makro_4 BLOB, bSkip, bSkip1, bSkip2, bSkip3, bSkip4, " +
+                    "Error, Comment, Comment_Admin, Date, DateAdmin, DateUser, DateImport, ToRelease, BauxiteMirror)", connection).ExecuteNonQuery();
+
+                Assert.True(T.Write_Macro_SQLite(properties, file, connection));
+            }
+            using (var dialogs = new Dialogs())
+            {
+                T.Type_Makro macro = T.Read_Macro_SQLite(properties, Profile(), new T.Type_Variables(), false, false);
+
+                Assert.True(macro.MacroExists);
+                Assert.True(macro.Variables.V3.Used);
+            }
+        }
+
+        [Fact]
         public void MissingMacroTableIsReportedAsNoConnection()
         {
             T.Type_MacroProperties properties = Properties(SQLiteDatabase(MacroText, withMacros: false));
