@@ -160,6 +160,7 @@ namespace GarneTix
                             planeNumber = Information.IsNumeric(Strings.Mid(currentLine, 2, 2)) ? Conversions.ToInteger(Strings.Mid(currentLine, 2, 2)) : Conversions.ToInteger(Strings.Mid(currentLine, 2, 1));
                             if (planeNumber != lastPlane)
                             {
+                                lastPlane = planeNumber;
                                 // A plane is appended each time the number read differs from
                                 // lastPlane. Planes are therefore stored in file order and counted
                                 // one by one; they are not stored at the index of their number.
