@@ -43,11 +43,11 @@ namespace GarneTix
             Temp_Vars.V8.Used = false;
             Temp_Vars.V9.Used = false;
 
-            // Only lines 1 to the second-to-last are scanned, so the first and last entries of the
-            // array are never checked.
-            for (i = 1; i <= (Information.UBound(line, 1) - 1); i++)
+            // Lines 1 to the last are scanned; entry 0 of the array is never checked, and an empty
+            // last entry after a final line break is skipped.
+            for (i = 1; i <= Information.UBound(line, 1); i++)
             {
-                if (!string.IsNullOrEmpty(line[i].ToString()))
+                if (!string.IsNullOrEmpty(line[i]))
                 {
                     myString = Strings.Left(line[i].ToString(), 1);
                     // Only lines starting with X, V, C or M count as parameter lines, and the
@@ -95,23 +95,28 @@ namespace GarneTix
                                 {
                                     Temp_Vars.V[j].Id = j;
                                     N = Strings.InStr(resultA[1], "V" + j, CompareMethod.Binary);
-                                    if (N > 0)
+                                    while (N > 0)
                                     {
-                                        Temp_Vars.V[j].Used = true;
+                                        bool followedByDigit = false;
                                         // Takes three characters from the match, so a second digit
                                         // after the single-digit name can be checked.
                                         vv = Strings.Mid(resultA[1], N, 3);
                                         for (int NN = 0; NN <= 9; NN++)
                                         {
                                             // If the match is followed by another digit, it names
-                                            // a two-digit variable, and the flag is cleared. For
-                                            // example, "V12" sets V[1] and then clears it, because
+                                            // a two-digit variable and does not count. For
+                                            // example, "V12" does not set V[1], because
                                             // "V1" + "2" is found.
                                             if (Strings.InStr(vv, "V" + j + NN, CompareMethod.Binary) != 0)
                                             {
-                                                Temp_Vars.V[j].Used = false;
+                                                followedByDigit = true;
                                             }
                                         }
+                                        if (!followedByDigit)
+                                        {
+                                            Temp_Vars.V[j].Used = true;
+                                        }
+                                        N = Strings.InStr(N + 1, resultA[1], "V" + j, CompareMethod.Binary);
                                     }
                                 }
 
