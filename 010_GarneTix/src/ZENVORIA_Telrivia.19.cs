@@ -28,7 +28,7 @@ namespace GarneTix
             if (string.Equals(ZENVORIA_License.License, Licentiecode))
             {
                 string Expression = Strings.UCase(Strings.Trim(XRef));
-                string start = Strings.Mid(Expression, 1, 2);
+                string start = Strings.Len(Expression) > 2 ? Strings.Mid(Expression, 1, 2) : "";
                 float AFloat, ALH, ALW;
                 ALH = ProfileProperties.LHAngle;
                 ALW = ProfileProperties.LWAngle;
@@ -41,7 +41,7 @@ namespace GarneTix
                 float AL = ProfileProperties.Length, SaveXRef = 0f;
                 if (string.Equals(start, "LH") | string.Equals(start, "LW") | string.Equals(start, "RH") | string.Equals(start, "RW"))
                 {
-                    if (string.Equals(Strings.Mid(XRef, 1, 2), "LH"))
+                    if (string.Equals(start, "LH"))
                     {
                         if (ALH > 90f)
                         {
@@ -58,7 +58,7 @@ namespace GarneTix
                             SaveXRef = (float)(Convert_HRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), AH) * System.Math.Tan((90f - AFloat) * (Math.PI / 180)));
                         }
                     }
-                    else if (string.Equals(Strings.Mid(XRef, 1, 2), "RH"))
+                    else if (string.Equals(start, "RH"))
                     {
                         if (ARH > 90f)
                         {
@@ -73,7 +73,7 @@ namespace GarneTix
                             SaveXRef = (float)(AL - Convert_HRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), AH) * System.Math.Tan((90f - AFloat) * (Math.PI / 180)));
                         }
                     }
-                    else if (string.Equals(Strings.Mid(XRef, 1, 2), "LW"))
+                    else if (string.Equals(start, "LW"))
                     {
                         if (ALW > 90f)
                         {
@@ -86,7 +86,7 @@ namespace GarneTix
                             SaveXRef = (float)(Convert_WRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), AW) * System.Math.Tan((90f - AFloat) * (Math.PI / 180)));
                         }
                     }
-                    else if (string.Equals(Strings.Mid(XRef, 1, 2), "RW"))
+                    else if (string.Equals(start, "RW"))
                     {
                         if (ARW > 90f)
                         {
