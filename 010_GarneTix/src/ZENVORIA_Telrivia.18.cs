@@ -67,8 +67,8 @@ namespace GarneTix
                 if ((Strings.StrComp(before, "LH") == 0) | (Strings.StrComp(before, "LW") == 0) | (Strings.StrComp(before, "RH") == 0) | (Strings.StrComp(before, "RW") == 0))
                 {
                     // This reads the same two characters as before and upper-cases them, so it
-                    // always equals before.
-                    After = Strings.UCase(Strings.Mid(XRef, 1, 2));
+                    // equals before; with no reference after them it is empty and the input fails.
+                    After = Strings.Len(XRef) > 2 ? Strings.UCase(Strings.Mid(XRef, 1, 2)) : "";
                     if(Strings.StrComp(After, "LH") == 0)
                     {
                         // An end angle over 90 uses the negative complement and measures from the
@@ -158,7 +158,7 @@ namespace GarneTix
                     // The edge offset is turned back into text so that the shared evaluation step
                     // at the end handles every input form. An edge reference gets no further token
                     // substitution.
-                    NewRef = MoveHref.ToString();
+                    NewRef = Strings.Len(After) != 0 ? MoveHref.ToString() : "fout";
                     CheckInput.Type = "EDGEDEPENDENT";
                 }
                 else

@@ -394,7 +394,7 @@ namespace GarneTix
                         // The edge and the offset are taken from the raw XRef, upper-cased. The
                         // offset starts at the fourth character, so the third character is taken
                         // to be a separator and is skipped.
-                        string edge = Strings.UCase(Strings.Mid(XRef, 1, 2));
+                        string edge = Strings.Len(XRef) > 2 ? Strings.UCase(Strings.Mid(XRef, 1, 2)) : "";
                         float angle;
                         if (Operators.CompareString(edge, "LH", false) == 0)
                         {
@@ -481,7 +481,7 @@ namespace GarneTix
                         }
                         // The edge position is turned back into text so that it goes through the
                         // same evaluation and rounding as a formula.
-                        expression = Conversions.ToString(edgePosition);
+                        expression = Strings.Len(edge) != 0 ? Conversions.ToString(edgePosition) : "fout";
                         result.Type = "EDGEDEPENDENT";
                     }
                 }
