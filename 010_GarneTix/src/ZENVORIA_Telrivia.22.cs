@@ -287,18 +287,17 @@ namespace GarneTix {
                     TreatmentVector.Angle = TreatmentVector.Angle + 90;
 
                     //W
-                    temp = ZENVORIA_Functions.CheckNull(Convert.ToString(TreatmentVector.W));
+                    temp = ZENVORIA_Functions.CheckNull(TreatmentVector.FW);
                     temp_old_W = TreatmentVector.WCorr;
 
                     if (Strings.Mid(TreatmentVector.FH, 1, 1) == "H") {
-                        // These checks and the substring below use the numeric H converted to
-                        // text, not the FH formula.
-                        if (Strings.Mid(Convert.ToString(TreatmentVector.H), 2, 1) == "/") {
+                        // These checks and the substring below use the FH formula.
+                        if (Strings.Mid(TreatmentVector.FH, 2, 1) == "/") {
                             temp_W = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(TreatmentVector.FH, 3, Strings.Len(TreatmentVector.FH) - 2), Dec_Sep);
                             temp_double = (float)(Math.Round((double)(temp_W / (temp_W - 1)), 2));
                             TreatmentVector.FW = "W/" + Convert.ToString(temp_double);
                         } else {
-                            TreatmentVector.FW = "W" + Strings.Mid(Convert.ToString(TreatmentVector.H), 2, Strings.Len(TreatmentVector.H) - 1);
+                            TreatmentVector.FW = "W" + Strings.Mid(TreatmentVector.FH, 2, Strings.Len(TreatmentVector.FH) - 1);
                         }
                     } else {
                         TreatmentVector.FW = TreatmentVector.FH;
@@ -375,7 +374,7 @@ namespace GarneTix {
                             }
                         }
                     } else {
-                        TreatmentVector.H = Convert.ToSingle(temp);
+                        TreatmentVector.FH = temp;
                     }
                     TreatmentVector.HCorr = temp_old_W;
                     break;
@@ -458,10 +457,10 @@ namespace GarneTix {
 
         /// <summary>
         /// Strips parentheses that enclose the whole formula, one pair per pass. The stripped form
-        /// is kept only when evaluating the inner part throws or gives NaN or infinity. If it
-        /// evaluates to a finite number, the bracketed form is put back and the loop ends. So
-        /// "(1+2)" comes back unchanged, while an enclosed term that cannot be evaluated loses its
-        /// outer pair and is tested again.
+        /// is kept only when the inner part evaluates to a finite number, and is then tested again.
+        /// If evaluating throws or gives NaN or infinity, the bracketed form is put back and the
+        /// loop ends. So "(1+2)" comes back as "1+2", while an enclosed term that cannot be
+        /// evaluated keeps its outer pair.
         /// </summary>
         private static string Remove_Brackets(string Formula) {
             bool Correct_Formula;
@@ -483,15 +482,15 @@ namespace GarneTix {
                         Hashtable volatileVars = new Hashtable();
                         temp = ZENVORIA_Functions.EvaluateExpression(ZENVORIA_Functions.ChangeSeparator_String(Formula, Dec_Sep), volatileVars);
                         if (Single.IsNaN(temp) | Single.IsInfinity(temp) | Single.IsNegativeInfinity(temp) | Single.IsPositiveInfinity(temp)) {
-                            Correct_Formula = false;
-                        } else {
-                            // A finite result restores the text from before this pass, so a
-                            // bracketed number keeps its brackets.
                             Formula = temp_A_Formula; //no correct formula --> reset
                             Correct_Formula = true;
+                        } else {
+                            // A finite result keeps the stripped text, which is tested again.
+                            Correct_Formula = false;
                         }
                     } catch (Exception) {
-                        Correct_Formula = false;
+                        Formula = temp_A_Formula; //no correct formula --> reset
+                        Correct_Formula = true;
                     }
                 } else {
                     Correct_Formula = true;
