@@ -50,10 +50,11 @@ namespace GarneTix
             // A null connection gives an all-false result, with no error raised.
             if (OledbCN_Macros != null)
             {
-                // ORDER BY ARTICLE, TYPE DESC decides which matching row is read first. Only that
+                // ORDER BY ARTICLE DESC, TYPE DESC decides which matching row is read first, the
+                // given article's row before the generic one with an empty Article. Only that
                 // first row chooses the column and the linked profile below, so changing the sort
                 // changes which macro is used.
-                string CmdStr = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                string CmdStr = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                 OleDbCommand oleDbCommand = new OleDbCommand(CmdStr, OledbCN_Macros);
                 // The OLE DB provider binds parameters by position, not by name, so this call must
                 // follow the query text. AddMacroFilterParameters adds them in the same order as
@@ -98,24 +99,27 @@ namespace GarneTix
                         macroFieldName = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
                     // The column name is built into the SQL text, so it must be one of the Makro
                     // columns chosen above.
-                    string CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                    string CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
+                    oleDbDataReader.Close();
+                    oleDbCommand.Dispose();
                     oleDbCommand = new OleDbCommand(CmdStr1, OledbCN_Macros);
                     ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                     oleDbDataReader = oleDbCommand.ExecuteReader();
-                    oleDbDataReader.Read();
                     // If the level-specific column is empty for this row, the macro is read from
                     // MAKRO_0 instead. This fallback applies only when MacroLevel is above 1.
-                    if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName])) && MacroProperties.MacroLevel > 1)
+                    if (oleDbDataReader.Read() && Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName])) && MacroProperties.MacroLevel > 1)
                     {
                         macroFieldName = "MAKRO_0";
-                        CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                        CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                     }
+                    oleDbDataReader.Close();
+                    oleDbCommand.Dispose();
                     oleDbCommand = new OleDbCommand(CmdStr1, OledbCN_Macros);
                     ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                     oleDbDataReader = oleDbCommand.ExecuteReader();
-                    oleDbDataReader.Read();
-                    long num2 = Conversions.ToLong(oleDbDataReader["Type"]);
-                    bool flag2 = !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
+                    bool flag2 = oleDbDataReader.Read();
+                    long num2 = flag2 ? Conversions.ToLong(oleDbDataReader["Type"]) : 0L;
+                    flag2 = flag2 && !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
                     if (flag2)
                     {
                         int num3 = 300000;
@@ -152,13 +156,14 @@ namespace GarneTix
                     }
                     oleDbDataReader.Close();
                 }
+                oleDbDataReader.Close();
 
                 oleDbCommand.Dispose();
                 
-               var loopTo = lineCount - 1;
-                    // The loop runs from 1 to lineCount - 1, so the text after the last CR is
-                    // never scanned. For "A=V1\rB=V2", lineCount is 2, strArray1[1] is "A=V1" and
-                    // strArray1[2] is "B=V2", and only line 1 is checked.
+               var loopTo = lineCount;
+                    // The loop runs from 1 to lineCount, so the text after the last CR is also
+                    // scanned. For "A=V1\rB=V2", lineCount is 2, strArray1[1] is "A=V1" and
+                    // strArray1[2] is "B=V2", and both lines are checked.
                     for (var i = 1; i <= loopTo; i++)
                     {
                         if (!string.IsNullOrEmpty(strArray1[i]))
@@ -201,32 +206,34 @@ namespace GarneTix
                             typeUsedVariables.V8 = true;
                         if (Strings.InStr(array[1], "V9", CompareMethod.Binary) != 0)
                             typeUsedVariables.V9 = true;
-                        // V is recreated for every qualifying line, so in the end it reflects only
-                        // the last such line. IO, X and V0 to V9 are never reset, so they add up
-                        // over all lines.
-                        typeUsedVariables.V = new bool[100];
+                        // V is created once, on the first qualifying line. Like IO, X and V0 to V9
+                        // it is never reset, so it adds up over all lines.
+                        if (typeUsedVariables.V == null)
+                            typeUsedVariables.V = new bool[100];
                         int numIndex = 0;
                         do
                         {
                             int Start = Strings.InStr(array[1], "V" + Conversions.ToString(numIndex), CompareMethod.Binary);
-                            if (Start > 0)
+                            while (Start > 0)
                             {
+                                bool wasUsed = typeUsedVariables.V[numIndex];
                                 typeUsedVariables.V[numIndex] = true;
-                                // The three characters from the first match of "V" plus this digit
+                                // The three characters from each match of "V" plus this digit
                                 // decide whether it was really a two-digit name. For "V12", the
-                                // window "V12" contains "V12", so V[1] goes back to false. Only
-                                // the first match is looked at, so "V12+V1" also leaves V[1]
-                                // false.
+                                // window "V12" contains "V12", so V[1] goes back to its value from
+                                // before this match. Every match is looked at, so "V12+V1" still
+                                // sets V[1] through its second match.
                                 string str = Strings.Mid(array[1], Start, 3);
                                 int num4 = 0;
                                 do
                                 {
                                     if (Strings.InStr(str, "V" + Conversions.ToString(numIndex) + Conversions.ToString(num4), CompareMethod.Binary) != 0)
-                                        typeUsedVariables.V[numIndex] = false;
+                                        typeUsedVariables.V[numIndex] = wasUsed;
                                     int num5 = num4 + 1;
                                     num4 = num5;
                                 }
                                 while (num4 <= 9);
+                                Start = Strings.InStr(Start + 1, array[1], "V" + Conversions.ToString(numIndex), CompareMethod.Binary);
                             }
                             int num6 = numIndex + 1;
                             numIndex = num6;
@@ -292,7 +299,7 @@ namespace GarneTix
             }
             if (flag1)
             {
-                string CmdStr = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                string CmdStr = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                 OleDbCommand oleDbCommand = new OleDbCommand(CmdStr, OledbCN_Macros);
                 ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                 OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
@@ -321,22 +328,25 @@ namespace GarneTix
                     }
                     else
                         macroFieldName = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
-                    string CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                    string CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
+                    oleDbDataReader.Close();
+                    oleDbCommand.Dispose();
                     oleDbCommand = new OleDbCommand(CmdStr1, OledbCN_Macros);
                     ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                     oleDbDataReader = oleDbCommand.ExecuteReader();
-                    oleDbDataReader.Read();
-                    if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName])) && MacroProperties.MacroLevel > 1)
+                    if (oleDbDataReader.Read() && Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName])) && MacroProperties.MacroLevel > 1)
                     {
                         macroFieldName = "MAKRO_0";
-                        CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE, TYPE DESC";
+                        CmdStr1 = "SELECT " + macroFieldName + ", Type FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " AND Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                     }
+                    oleDbDataReader.Close();
+                    oleDbCommand.Dispose();
                     oleDbCommand = new OleDbCommand(CmdStr1, OledbCN_Macros);
                     ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                     oleDbDataReader = oleDbCommand.ExecuteReader();
-                    oleDbDataReader.Read();
-                    long num2 = Conversions.ToLong(oleDbDataReader["Type"]);
-                    bool flag3 = !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
+                    bool flag3 = oleDbDataReader.Read();
+                    long num2 = flag3 ? Conversions.ToLong(oleDbDataReader["Type"]) : 0L;
+                    flag3 = flag3 && !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
                     if (flag3)
                     {
                         int num3 = 300000;
@@ -363,10 +373,11 @@ namespace GarneTix
                     }
                     oleDbDataReader.Close();
                 }
+                oleDbDataReader.Close();
 
                 oleDbCommand.Dispose();
                 
-               var loopTo = lineCount - 1;
+               var loopTo = lineCount;
                     for (var i = 1; i <= loopTo; i++)
                     {
                         if (!string.IsNullOrEmpty(strArray1[i]))
@@ -401,24 +412,27 @@ namespace GarneTix
                             typeUsedVariables.V8 = true;
                         if (Strings.InStr(array[1], "V9", CompareMethod.Binary) != 0)
                             typeUsedVariables.V9 = true;
-                        typeUsedVariables.V = new bool[100];
+                        if (typeUsedVariables.V == null)
+                            typeUsedVariables.V = new bool[100];
                         int numIndex = 0;
                         do
                         {
                             int Start = Strings.InStr(array[1], "V" + Conversions.ToString(numIndex), CompareMethod.Binary);
-                            if (Start > 0)
+                            while (Start > 0)
                             {
+                                bool wasUsed = typeUsedVariables.V[numIndex];
                                 typeUsedVariables.V[numIndex] = true;
                                 string str = Strings.Mid(array[1], Start, 3);
                                 int num4 = 0;
                                 do
                                 {
                                     if (Strings.InStr(str, "V" + Conversions.ToString(numIndex) + Conversions.ToString(num4), CompareMethod.Binary) != 0)
-                                        typeUsedVariables.V[numIndex] = false;
+                                        typeUsedVariables.V[numIndex] = wasUsed;
                                     int num5 = num4 + 1;
                                     num4 = num5;
                                 }
                                 while (num4 <= 9);
+                                Start = Strings.InStr(Start + 1, array[1], "V" + Conversions.ToString(numIndex), CompareMethod.Binary);
                             }
                             int num6 = numIndex + 1;
                             numIndex = num6;
