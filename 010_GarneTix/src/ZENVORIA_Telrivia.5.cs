@@ -61,10 +61,10 @@ namespace GarneTix
                 {
                     // The first query reads the whole best row, used to pick the macro column and
                     // any linked profile. Rows with Article '' act as a fallback for the given
-                    // article. Because rows are sorted by ARTICLE, the empty-article row comes
-                    // first when both match, and the higher Type wins among rows with the same
-                    // article.
-                    string query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Id And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE, TYPE DESC";
+                    // article. Because rows are sorted by ARTICLE DESC, the given article's row
+                    // comes first when both match, and the higher Type wins among rows with the
+                    // same article.
+                    string query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Id And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE DESC, TYPE DESC";
                     SQLiteCommand command = new SQLiteCommand();
                     command.Connection = useGivenConnection ? SQLiteConn : ownConnection;
                     command.CommandText = query;
@@ -112,30 +112,35 @@ namespace GarneTix
                         // a parameter. It must therefore be one of the fixed names built above.
                         // The profile may now be the linked profile, so this can read a different
                         // row from the first query.
-                        query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE, TYPE DESC";
+                        query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE DESC, TYPE DESC";
+                        reader.Close();
                         command.CommandText = query;
                         SetMacroParameters(command, MacroProperties, profile);
                         reader = command.ExecuteReader();
-                        reader.Read();
                         // If the level column is NULL for a MacroLevel above 1, the query falls
                         // back to MAKRO_0. The rebuilt query only runs through the fresh command
                         // below.
-                        if (Information.IsDBNull(reader[column]) && MacroProperties.MacroLevel > 1)
+                        if (reader.Read() && Information.IsDBNull(reader[column]) && MacroProperties.MacroLevel > 1)
                         {
                             column = "MAKRO_0";
-                            query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE, TYPE DESC";
+                            query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE DESC, TYPE DESC";
                         }
                         // The command is recreated and the query run again, so the fallback query
                         // takes effect. When no fallback happened, this reads the same row a
                         // second time.
+                        reader.Close();
+                        command.Dispose();
                         command = new SQLiteCommand();
                         command.Connection = useGivenConnection ? SQLiteConn : ownConnection;
                         command.CommandText = query;
                         SetMacroParameters(command, MacroProperties, profile);
                         reader = command.ExecuteReader();
-                        reader.Read();
-                        Conversions.ToLong(reader["Type"]);
-                        bool hasMacro = !Information.IsDBNull(reader[column]);
+                        bool hasMacro = reader.Read();
+                        if (hasMacro)
+                        {
+                            Conversions.ToLong(reader["Type"]);
+                        }
+                        hasMacro = hasMacro && !Information.IsDBNull(reader[column]);
                         if (hasMacro)
                         {
                             int maxLength = 300000;
@@ -174,11 +179,12 @@ namespace GarneTix
                         }
                         reader.Close();
                     }
+                    reader.Close();
                     command.Dispose();
-                    // The scan stops at lineCount - 1, so the last line, the text after the final
-                    // CR, is never checked. With "A\r\nB", lineCount is 2 and only "A" is scanned.
+                    // The scan runs up to lineCount, so the last line, the text after the final
+                    // CR, is checked too. With "A\r\nB", lineCount is 2 and both lines are scanned.
                     // If no macro was read, lineCount stays 0 and the loop runs no times.
-                    int lastLine = lineCount - 1;
+                    int lastLine = lineCount;
                     for (int lineIndex = 1; lineIndex <= lastLine; lineIndex++)
                     {
                         if (!string.IsNullOrEmpty(lines[lineIndex]))
@@ -245,31 +251,39 @@ namespace GarneTix
                                     {
                                         result.V9 = true;
                                     }
-                                    // The array is created again for every matching line, so V[]
-                                    // holds only the last matching line's references. The flags
+                                    // The array is created on the first matching line and then
+                                    // kept, so V[] builds up over all matching lines. The flags
                                     // IO, X and V0–V9 above are only ever set to true, so they
                                     // build up over all lines.
-                                    result.V = new bool[100];
+                                    if (result.V == null)
+                                    {
+                                        result.V = new bool[100];
+                                    }
                                     for (int i = 0; i <= 9; i++)
                                     {
                                         int position = Strings.InStr(parts[1], "V" + Conversions.ToString(i));
-                                        if (position > 0)
+                                        while (position > 0)
                                         {
-                                            result.V[i] = true;
+                                            bool matched = true;
                                             // A match is dropped when it is followed by another
                                             // digit, so "V12" does not count as V1. The three
                                             // characters starting at the match are tested: "V1+3"
-                                            // keeps V[1] true, but "V12" clears it. Only the first
-                                            // match is tested, so "V12+V1" leaves V[1] false,
-                                            // while the flag V1 above is still true for it.
+                                            // sets V[1] true, but "V12" does not. Every match is
+                                            // tested, so "V12+V1" sets V[1] through its second
+                                            // match.
                                             string expression = Strings.Mid(parts[1], position, 3);
                                             for (int digit = 0; digit <= 9; digit++)
                                             {
                                                 if (Strings.InStr(expression, "V" + Conversions.ToString(i) + Conversions.ToString(digit)) != 0)
                                                 {
-                                                    result.V[i] = false;
+                                                    matched = false;
                                                 }
                                             }
+                                            if (matched)
+                                            {
+                                                result.V[i] = true;
+                                            }
+                                            position = Strings.InStr(position + 1, parts[1], "V" + Conversions.ToString(i));
                                         }
                                     }
                                     for (int j = 10; j <= 99; j = checked(j + 1))
@@ -344,7 +358,7 @@ namespace GarneTix
                 }
                 if (connected)
                 {
-                    string query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Id And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE, TYPE DESC";
+                    string query = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Id And Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE DESC, TYPE DESC";
                     SQLiteCommand command = new SQLiteCommand();
                     command.Connection = SQLiteConn;
                     command.CommandText = query;
@@ -383,26 +397,32 @@ namespace GarneTix
                         {
                             column = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
                         }
-                        query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE, TYPE DESC";
+                        query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE DESC, TYPE DESC";
+                        reader.Close();
+                        command.Dispose();
                         command = new SQLiteCommand();
                         command.Connection = SQLiteConn;
                         command.CommandText = query;
                         SetMacroParameters(command, MacroProperties, profile);
                         reader = command.ExecuteReader();
-                        reader.Read();
-                        if (Information.IsDBNull(reader[column]) && MacroProperties.MacroLevel > 1)
+                        if (reader.Read() && Information.IsDBNull(reader[column]) && MacroProperties.MacroLevel > 1)
                         {
                             column = "MAKRO_0";
-                            query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE, TYPE DESC";
+                            query = "SELECT " + column + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profiel AND (Article = @Article OR Article = '') AND Positie = @Positie AND Vlak = @Vlak AND (Type < 4 OR Type = @IdProject) ORDER BY ARTICLE DESC, TYPE DESC";
                         }
+                        reader.Close();
+                        command.Dispose();
                         command = new SQLiteCommand();
                         command.Connection = SQLiteConn;
                         command.CommandText = query;
                         SetMacroParameters(command, MacroProperties, profile);
                         reader = command.ExecuteReader();
-                        reader.Read();
-                        Conversions.ToLong(reader["Type"]);
-                        bool hasMacro = !Information.IsDBNull(reader[column]);
+                        bool hasMacro = reader.Read();
+                        if (hasMacro)
+                        {
+                            Conversions.ToLong(reader["Type"]);
+                        }
+                        hasMacro = hasMacro && !Information.IsDBNull(reader[column]);
                         if (hasMacro)
                         {
                             int maxLength = 300000;
@@ -430,8 +450,9 @@ namespace GarneTix
                         }
                         reader.Close();
                     }
+                    reader.Close();
                     command.Dispose();
-                    int lastLine = lineCount - 1;
+                    int lastLine = lineCount;
                     for (int lineIndex = 1; lineIndex <= lastLine; lineIndex++)
                     {
                         if (!string.IsNullOrEmpty(lines[lineIndex]))
@@ -490,21 +511,29 @@ namespace GarneTix
                                     {
                                         result.V9 = true;
                                     }
-                                    result.V = new bool[100];
+                                    if (result.V == null)
+                                    {
+                                        result.V = new bool[100];
+                                    }
                                     for (int i = 0; i <= 9; i++)
                                     {
                                         int position = Strings.InStr(parts[1], "V" + Conversions.ToString(i));
-                                        if (position > 0)
+                                        while (position > 0)
                                         {
-                                            result.V[i] = true;
+                                            bool matched = true;
                                             string expression = Strings.Mid(parts[1], position, 3);
                                             for (int digit = 0; digit <= 9; digit++)
                                             {
                                                 if (Strings.InStr(expression, "V" + Conversions.ToString(i) + Conversions.ToString(digit)) != 0)
                                                 {
-                                                    result.V[i] = false;
+                                                    matched = false;
                                                 }
                                             }
+                                            if (matched)
+                                            {
+                                                result.V[i] = true;
+                                            }
+                                            position = Strings.InStr(position + 1, parts[1], "V" + Conversions.ToString(i));
                                         }
                                     }
                                     for (int j = 10; j <= 99; j = checked(j + 1))
