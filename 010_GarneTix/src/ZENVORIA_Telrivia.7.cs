@@ -164,6 +164,7 @@ namespace GarneTix
                             ref Type_ReferencePlane[] arrayRef3 = ref R.Referentievlak;
                             Utils.CopyArray(arrayRef3, arrayRef3 = new Type_ReferencePlane[checked(R.Aantal_Referentievlakken + 1)]);
                             R.Referentievlak[R.Aantal_Referentievlakken].Active = true;
+                            reluitval = 0f;
                             // An end cut's plane snaps to the nearer profile end: 0 up to half the
                             // length, Length beyond it. Exactly half counts as the start.
                             if (Conversions.ToSingle(withBlock2.INSP.X) <= ProfileProperties.Length / 2.0f)
