@@ -273,13 +273,13 @@ namespace GarneTix
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].ANGLE.Angle = Strings.Format(Macro.Bewerking[i].Par4, "0.0");
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].DIAM.Diam = Strings.Format(Macro.Bewerking[i].Par2, "0.0");
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].CORNERA.CornerA = Strings.Format(0, "0.0");
-                    // This X takes the raw Referentievlak X without Convert_Input, unlike the hole
-                    // work above. It also adds num7, so the slot can sit apart from the hole.
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.X = Strings.Format(Math.Round((double)(Macro.Referentievlak[Macro.Bewerking[i].Referentievlak].X + Macro.Bewerking[i].XCorr + num7), 3), "0.000");
-                    // Y and Z use a fixed 50 as the profile size rather than ProfileProperties,
-                    // and add no WCorr, HCorr or start-depth offset.
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)Convert_WRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].W), 50f), 3), "0.000");
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Z = Strings.Format(Math.Round((double)Convert_HRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].H), 50f), 3), "0.000");
+                    // This X takes the Referentievlak X through Convert_Input, like the hole work
+                    // above. It also adds num7, so the slot can sit apart from the hole.
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.X = Strings.Format(Math.Round((double)(Convert_Input(ProfileProperties, variables, Conversions.ToString(Macro.Referentievlak[Macro.Bewerking[i].Referentievlak].X), "WHL", 0f).Output + Macro.Bewerking[i].XCorr + num7), 3), "0.000");
+                    // Y and Z use the same values as the hole work, including the profile size,
+                    // WCorr, HCorr and start-depth offset.
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)num3, 3), "0.000");
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Z = Strings.Format(Math.Round((double)num4, 3), "0.000");
                 }
             }
             return result;
