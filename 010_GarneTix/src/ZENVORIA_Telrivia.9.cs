@@ -57,15 +57,15 @@ namespace GarneTix
                 }
                 else if ( Math.Round( ZENVORIA_Functions.GetSingle( Work.DIR1.Z ) ) != 0 )
                 {
-                    Angle = (float) ( ( Math.Atan( ZENVORIA_Functions.GetSingle( Work.DIR1.Y ) / ZENVORIA_Functions.GetSingle( Work.DIR1.Z ) ) / 0.017453292519943295 ) + 90 );
+                    Angle = (float) ( ( Math.Atan( ZENVORIA_Functions.GetSingle( Work.DIR1.Y ) / ZENVORIA_Functions.GetSingle( Work.DIR1.Z ) ) / 0.017453292519943295 ) + 90 + ( ZENVORIA_Functions.GetSingle( Work.DIR1.Z ) < 0 ? 180 : 0 ) );
                 }
                 else
                 {
                     Angle = 0;
                 }
 
-                // atan yields -90..90, so Angle lies in 0..180 here and these wraps only matter if
-                // the ranges above change.
+                // atan yields -90..90 and a negative Z adds 180, so Angle lies in 0..360 here and
+                // these wraps only matter if the ranges above change.
                 if ( Angle >= 360 )
                 {
                     Angle -= 360;
@@ -379,8 +379,8 @@ namespace GarneTix
         }
 
         /// <summary>
-        /// Walks every work of the group and fills MyPart with blade operations; the returned
-        /// _Macro is a separate new object.
+        /// Walks every work of the group and fills MyPart with blade operations; MyPart is
+        /// returned.
         /// </summary>
         public static Type_Makro_Simplified Convert_WorkGroup2MacroSimplified( Type_Workgroup WorkGroup, Type_MacroProperties MacroProperties, Type_ProfileProperties ProfileProperties )
         {
@@ -401,71 +401,71 @@ namespace GarneTix
                 {
                     j = j + 1;
                     object original = MyPart.Bewerkingen.Bewerking;
-                    // The array has j + 1 slots but is written at index i, the position in the
-                    // work list, so it is only long enough while every work before i is a blade.
+                    // The array has j + 1 slots and is written at index j - 1, the count of blades
+                    // so far less one.
                     MyPart.Bewerkingen.Bewerking = (Type_Bewerking_Simplified[]) Utils.CopyArray( (Array) original, new Type_Bewerking_Simplified[ j + 1 ] );
-                    MyPart.Bewerkingen.Bewerking[ i ].Type = "MB";
-                    MyPart.Bewerkingen.Bewerking[ i ].Description = "MB" + Convert.ToString( j );
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].Type = "MB";
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].Description = "MB" + Convert.ToString( j );
 
-                    MyPart.Bewerkingen.Bewerking[ i ].B = 0.0F;
-                    MyPart.Bewerkingen.Bewerking[ i ].R = 0.0F;
-                    MyPart.Bewerkingen.Bewerking[ i ].E = 0;
-                    MyPart.Bewerkingen.Bewerking[ i ].P3 = 1.0F;
-                    MyPart.Bewerkingen.Bewerking[ i ].P4 = 0.0F;
-                    MyPart.Bewerkingen.Bewerking[ i ].P5 = 0.0F;
-                    MyPart.Bewerkingen.Bewerking[ i ].DepthTable = new Type_Macro_DepthTable_Simplified[ 1 ];
-                    MyPart.Bewerkingen.Bewerking[ i ].DepthTable[ 0 ].StartDepth = 0.0F;
-                    MyPart.Bewerkingen.Bewerking[ i ].DepthTable[ 0 ].EndDepth = Convert.ToSingle( Works.WORK[ i ].WIDTH.Width );
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].B = 0.0F;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].R = 0.0F;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].E = 0;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].P3 = 1.0F;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].P4 = 0.0F;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].P5 = 0.0F;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].DepthTable = new Type_Macro_DepthTable_Simplified[ 1 ];
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].DepthTable[ 0 ].StartDepth = 0.0F;
+                    MyPart.Bewerkingen.Bewerking[ j - 1 ].DepthTable[ 0 ].EndDepth = Convert.ToSingle( Works.WORK[ i ].WIDTH.Width );
 
                     if ( Convert.ToDouble( Works.WORK[ i ].DIR2.Y ) == 1 )
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].W = ProfileProperties.Width / 2;
-                        MyPart.Bewerkingen.Bewerking[ i ].H = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Y ) + Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
-                        MyPart.Bewerkingen.Bewerking[ i ].A = 90;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].W = ProfileProperties.Width / 2;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].H = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Y ) + Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].A = 90;
                         // x is shared across loop iterations and is set only when a DIR2 branch
                         // matches, otherwise keeping the previous blade's value.
                         x = Convert.ToSingle( Works.WORK[ i ].DIR1.Z );
                     }
                     else if ( Convert.ToDouble( Works.WORK[ i ].DIR2.Y ) == -1 )
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].W = ProfileProperties.Width / 2;
-                        MyPart.Bewerkingen.Bewerking[ i ].H = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Y ) - Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
-                        MyPart.Bewerkingen.Bewerking[ i ].A = 270;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].W = ProfileProperties.Width / 2;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].H = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Y ) - Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].A = 270;
                         x = Convert.ToSingle( Works.WORK[ i ].DIR1.Z );
                     }
                     else if ( Convert.ToDouble( Works.WORK[ i ].DIR2.Z ) == 1 )
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].W = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Z ) + Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
-                        MyPart.Bewerkingen.Bewerking[ i ].H = ProfileProperties.Height / 2;
-                        MyPart.Bewerkingen.Bewerking[ i ].A = 0;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].W = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Z ) + Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].H = ProfileProperties.Height / 2;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].A = 0;
                         x = Convert.ToSingle( Works.WORK[ i ].DIR1.Y );
                     }
                     else if ( Convert.ToDouble( Works.WORK[ i ].DIR2.Z ) == -1 )
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].W = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Z ) - Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
-                        MyPart.Bewerkingen.Bewerking[ i ].H = ProfileProperties.Height / 2;
-                        MyPart.Bewerkingen.Bewerking[ i ].A = 180;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].W = (float) ( Convert.ToDouble( Works.WORK[ i ].INSP.Z ) - Convert.ToDouble( Works.WORK[ i ].WIDTH.Width ) );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].H = ProfileProperties.Height / 2;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].A = 180;
                         x = Convert.ToSingle( Works.WORK[ i ].DIR1.Y );
                     }
 
                     if ( Convert.ToDouble( Works.WORK[ i ].DIR1.X ) == -1 )
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].P2 = 90;
-                        MyPart.Bewerkingen.Bewerking[ i ].P1 = Convert.ToSingle( Works.WORK[ i ].INSP.X );
-                        MyPart.Bewerkingen.Bewerking[ i ].X = 0;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 = 90;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].P1 = Convert.ToSingle( Works.WORK[ i ].INSP.X );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].X = 0;
                     }
                     else if ( Convert.ToDouble( Works.WORK[ i ].DIR1.X ) == 1 )
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].P2 = 90;
-                        MyPart.Bewerkingen.Bewerking[ i ].P1 = (float) ( ProfileProperties.Length - Convert.ToDouble( Works.WORK[ i ].INSP.X ) );
-                        MyPart.Bewerkingen.Bewerking[ i ].X = ProfileProperties.Length;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 = 90;
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].P1 = (float) ( ProfileProperties.Length - Convert.ToDouble( Works.WORK[ i ].INSP.X ) );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].X = ProfileProperties.Length;
                     }
                     else
                     {
-                        MyPart.Bewerkingen.Bewerking[ i ].P2 = (float) ( Math.Atan( Convert.ToDouble( Works.WORK[ i ].DIR1.X ) / -x ) / 0.017453292519943295 );
-                        if ( MyPart.Bewerkingen.Bewerking[ i ].P2 < 0 )
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 = (float) ( Math.Atan( Convert.ToDouble( Works.WORK[ i ].DIR1.X ) / -x ) / 0.017453292519943295 );
+                        if ( MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 < 0 )
                         {
-                            MyPart.Bewerkingen.Bewerking[ i ].P2 += 180;
+                            MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 += 180;
                         }
                         float Diepte;
                         if ( Convert.ToDouble( Works.WORK[ i ].INSP.X ) < Convert.ToDouble( Works.WORK[ i ].ENDP.X ) )
@@ -480,17 +480,19 @@ namespace GarneTix
                         // X, so a cut running from 3100 back to 2900 with Length 6000 takes X 0.
                         if ( Diepte < ( ProfileProperties.Length / 2 ) )
                         {
-                            MyPart.Bewerkingen.Bewerking[ i ].X = 0;
+                            MyPart.Bewerkingen.Bewerking[ j - 1 ].X = 0;
                         }
                         else
                         {
-                            MyPart.Bewerkingen.Bewerking[ i ].X = ProfileProperties.Length;
+                            MyPart.Bewerkingen.Bewerking[ j - 1 ].X = ProfileProperties.Length;
+                            Diepte = (float) ( ProfileProperties.Length - Math.Max( Convert.ToDouble( Works.WORK[ i ].INSP.X ), Convert.ToDouble( Works.WORK[ i ].ENDP.X ) ) );
+                            MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 = 180 - MyPart.Bewerkingen.Bewerking[ j - 1 ].P2;
                         }
-                        MyPart.Bewerkingen.Bewerking[ i ].P1 = (float) ( Diepte / Math.Sin( MyPart.Bewerkingen.Bewerking[ i ].P2 * 0.017453292519943295 ) );
+                        MyPart.Bewerkingen.Bewerking[ j - 1 ].P1 = (float) ( Diepte / Math.Sin( MyPart.Bewerkingen.Bewerking[ j - 1 ].P2 * 0.017453292519943295 ) );
                     }
                 }
             }
-            return _Macro;
+            return MyPart;
         }
     }
 }
