@@ -51,8 +51,7 @@ namespace Tests.Ccs
             finally
             {
                 listener.Close();
-                foreach (string copy in new[] { "c:\\output.html", "/output.html" })
-                    if (File.Exists(copy)) File.Delete(copy);
+                File.Delete(Path.Combine(Path.GetTempPath(), "output.html"));
                 if (saved == null) File.Delete(ini); else File.WriteAllText(ini, saved);
             }
         }

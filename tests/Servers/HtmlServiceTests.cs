@@ -48,10 +48,7 @@ namespace Tests.Servers
         {
             _listener.Close();
             // The service keeps a copy of the last page it read under this name.
-            foreach (string copy in new[] { "c:\\output.html", "/output.html" })
-            {
-                if (File.Exists(copy)) File.Delete(copy);
-            }
+            File.Delete(Path.Combine(Path.GetTempPath(), "output.html"));
         }
 
         private static string Row(params string[] cells)
