@@ -69,13 +69,13 @@ namespace ScenePlugins
                     case LABEL_POSITION.TOP:
                         area.Height = drawingProperty.Label.Height + area.Height + 2;
                         area.Width = Math.Max(area.Width, drawingProperty.Label.Width);
+                        // Shifts the area origin by the label height plus the 2 pixel gap for a
+                        // top label.
+                        area.Y -= drawingProperty.Label.Height + 2;
                         break;
                     case LABEL_POSITION.BOTTOM:
                         area.Height = drawingProperty.Label.Height + area.Height + 2;
                         area.Width = Math.Max(area.Width, drawingProperty.Label.Width);
-                        // Shifts the area origin by the label height plus the 2 pixel gap for a
-                        // bottom label.
-                        area.Y -= drawingProperty.Label.Height + 2;
                         break;
                 }
             }
@@ -453,18 +453,20 @@ namespace ScenePlugins
                     return;
                 }
 
-                ChangeInputState(true);
-
                 DrawingPropertyField drawingProperty = null;
-                // Takes the first field in dictionary order even if it is hidden, unlike TextInput
-                // and EnterTextBox.
+                // Takes the first shown field in dictionary order, like TextInput and EnterTextBox.
                 foreach (var property in _properties.Values)
                 {
+                    if (!property.Show)
+                    {
+                        continue;
+                    }
                     drawingProperty = property;
                     break;
                 }
                 if (drawingProperty != null)
                 {
+                    ChangeInputState(true);
                     // The typed character replaces the text, and the caret goes after it.
                     drawingProperty.TextBox.Text = "" + e.KeyChar;
                     drawingProperty.TextBox.Select();
