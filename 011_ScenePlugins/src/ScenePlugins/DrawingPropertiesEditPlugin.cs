@@ -36,6 +36,7 @@ namespace ScenePlugins
 
         public override void OnMouseLeftClick(GroupFrame pointOnScene)
         {
+            if (_canvas.RootGroup == null) return;
             JALDENOR_Base selected = _canvas.RootGroup.GetChildAtPoint(pointOnScene);
             // Clicking empty space or the already selected object deselects instead of opening
             // properties again.
