@@ -150,10 +150,10 @@ public class ColoredComboBox : ComboBox
     public bool SafeSetSelectedIndex(int index)
     {
         // An out-of-range index, including -1 from FindStringExact when no text matches, selects
-        // the first item and returns false.
+        // the first item, if there is one, and returns false.
         if (index < 0 || index >= Items.Count)
         {
-            SelectedIndex = 0;
+            SelectedIndex = Items.Count > 0 ? 0 : -1;
             return false;
         }
         else
@@ -167,7 +167,7 @@ public class ColoredComboBox : ComboBox
     {
         if (item == null)
         {
-            SelectedIndex = 0;
+            SelectedIndex = Items.Count > 0 ? 0 : -1;
             return false;
         }
 
