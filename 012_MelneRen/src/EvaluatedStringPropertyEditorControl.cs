@@ -30,6 +30,8 @@ public class EvaluatedStringPropertyEditorControl : PropertyValueEditorControl
         // stack handlers. The bindings below subscribe afterwards.
         expression.ClearPropertyChanged();
         expression.PropertyChanged += new PropertyChangedEventHandler(OnExpressionChanged);
+        inputTextBox.DataBindings.Clear();
+        valueTextBox.DataBindings.Clear();
         inputTextBox.DataBindings.Add("Text", expression, "Text");
         valueTextBox.DataBindings.Add("Text", expression, "Value");
     }
@@ -95,7 +97,7 @@ public class EvaluatedStringPropertyEditorControl : PropertyValueEditorControl
         this.tableLayoutPanel.ColumnCount = 2;
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 70F));
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
-        this.tableLayoutPanel.Controls.Add(this.valueTextBox, 0, 0);
+        this.tableLayoutPanel.Controls.Add(this.valueTextBox, 1, 0);
         this.tableLayoutPanel.Controls.Add(this.inputTextBox, 0, 0);
         this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
         this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
