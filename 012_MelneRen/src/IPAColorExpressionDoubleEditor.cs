@@ -21,8 +21,8 @@ public class IPAColorExpressionDoubleEditor : UITypeEditor
     {
         IColor pair = (IColor)e.Value;
         SolidBrush brush = new SolidBrush(pair.Color);
-        // A fixed 20x20 square at the graphics origin, not placed at e.Bounds.
-        RectangleF rect = new RectangleF(0, 0, 20, 20);
+        // Fills the value cell area given by e.Bounds.
+        RectangleF rect = e.Bounds;
         e.Graphics.FillRectangle(brush, rect);
     }
 }
