@@ -41,6 +41,7 @@ namespace MelneRen
             // Every resize repaints the whole panel. The border follows ClientRectangle, so old
             // edges would otherwise remain.
             this.Invalidate();
+            base.OnResize(eventargs);
         }
 
         protected override void OnSizeChanged(EventArgs e)
