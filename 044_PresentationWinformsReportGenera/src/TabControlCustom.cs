@@ -459,6 +459,8 @@ namespace Presentation.Winforms.ReportGenerator
                 {
                     TabPageBeingDragged = hoverTab;
                     DoDragDrop(hoverTab, DragDropEffects.All);
+                    _dragStartPosition = Point.Empty;
+                    TabPageBeingDragged = null;
                 }
             }
 

@@ -769,6 +769,8 @@ namespace MelneRen
                             // DoDragDrop blocks until the drag ends. The swap happens inside it,
                             // in OnQueryContinueDrag.
                             this.DoDragDrop(pageToDrag, DragDropEffects.All);
+                            _dragStartPosition = Point.Empty;
+                            TabPageBeingDragged = null;
                         }
                     }
                 }
