@@ -73,15 +73,19 @@ namespace Velranex
             if (SelectedObject == null)
             {
                 // With no selection, the map stays empty.
+                _prevSelectedObject = null;
                 return;
             }
 
             var nodes = GetPropertyNodes();
             foreach (var node in nodes)
             {
-                // Names must be unique across the whole tree, nested rows included, because
-                // Dictionary.Add throws on a repeated key.
-                _nodeMap.Add(node.PropertyDescriptor.Name, new PropertyNodeInfo(node));
+                // Names may repeat across the tree, nested rows included; the first node in
+                // pre-order keeps the name.
+                if (!_nodeMap.ContainsKey(node.PropertyDescriptor.Name))
+                {
+                    _nodeMap.Add(node.PropertyDescriptor.Name, new PropertyNodeInfo(node));
+                }
             }
 
             _prevSelectedObject = SelectedObject;
