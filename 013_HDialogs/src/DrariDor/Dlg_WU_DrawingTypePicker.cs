@@ -207,6 +207,7 @@ namespace DrariDor
 				dgTreeView.Nodes.Clear();
 				return;
 			}
+			dgTreeView.Nodes.Clear();
 			for (var i = 0; i < buttons.Count; i++)
 			{
 				buttons[i].ResetText();
