@@ -111,7 +111,7 @@ namespace HDialogs.AluminiumSheet
             AutoExpandOnClick = false;
            
             // These defaults match the fallbacks in GetRadius and GetThickness.
-            textBending.Text = "0.5";
+            textBending.Text = 0.5.ToString();
             textThickness.Text = "2";
 
             // Translation failures are swallowed so the button still builds with the English label
