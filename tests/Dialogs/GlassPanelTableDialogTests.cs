@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using HDialogControllers;
 using HDialogs.GlassPanelTable;
@@ -41,6 +43,17 @@ namespace Tests.Dialogs
             Assert.False(presenter.SetTotalThickness(-1));
         }
     
+
+        [Fact]
+        public void ChooseButtonOfAPickerWithoutAHandlerDoesNothing()
+        {
+            var dialog = new Dlg_WU_GlassPanelTable();
+            foreach (var picker in new[] { "dbSupplierPicker", "dbSurfaceFinish" })
+            {
+                var choose = dialog.Controls.Find(picker, true)[0].Controls.Find("bChoose", true)[0];
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(choose, new object[] { EventArgs.Empty });
+            }
+        }
 
         [Fact]
         public void TotalsAreShownForTheZonesTheLayersExtendInto()

@@ -94,12 +94,12 @@ namespace HDialogs.CommonControls
         /// </summary>
         private void bChoose_Click(object sender, EventArgs e)
         {
-            OnOpenObjectPicker(this._currentDbId);
+            OnOpenObjectPicker?.Invoke(this._currentDbId);
         }
 
         private void bEdit_Click(object sender, EventArgs e)
         {
-            this.OnEditObject(this._currentDbId);
+            this.OnEditObject?.Invoke(this._currentDbId);
         }
 
         private void tbCode_TextChanged(object sender, EventArgs e)

@@ -308,7 +308,7 @@ namespace HDialogs.CommonControls
 
         private void bChoose_Click(object sender, EventArgs e)
         {
-            OnOpenObjectPicker(_dbIdExpression);
+            OnOpenObjectPicker?.Invoke(_dbIdExpression);
         }
 
         private void cbVariableList_SelectedIndexChanged(object sender, EventArgs e)
