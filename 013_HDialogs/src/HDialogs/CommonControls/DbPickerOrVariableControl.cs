@@ -10,8 +10,8 @@ namespace HDialogs.CommonControls
             this.InitializeComponent();
 
             // Forwards the inner picker's events, so hosts subscribe to this control only.
-            this.dbPicker.OnEditObject += (dbId) => {this.OnEditObject(dbId);};
-            this.dbPicker.OnOpenObjectPicker += (dbId) => {this.OnOpenObjectPicker(dbId);};
+            this.dbPicker.OnEditObject += (dbId) => {var handler = this.OnEditObject; if (handler != null) handler(dbId);};
+            this.dbPicker.OnOpenObjectPicker += (dbId) => {var handler = this.OnOpenObjectPicker; if (handler != null) handler(dbId);};
 
             // Matches the designer layout, where the picker column is visible. The DbPickerActive
             // setter compares against this to detect a change.
