@@ -119,7 +119,7 @@ namespace HDialogs.CommonControls
             if (e.ColumnIndex == 1)
             {
                 // Re-sorting after every level change keeps the thresholds ascending.
-                dgvSurchargeLevels.Sort(dgvSurchargeLevels.Columns[1], ListSortDirection.Ascending);
+                dgvSurchargeLevels.BeginInvoke((MethodInvoker)(() => dgvSurchargeLevels.Sort(dgvSurchargeLevels.Columns[1], ListSortDirection.Ascending)));
             }
         }
 
