@@ -34,6 +34,29 @@ namespace Tests.Dialogs
                 Assert.Equal(0, model.FassadePsi);
             }
         }
+
+        [Fact]
+        public void SpacerNameTypedAndConfirmedWithEnterBecomesAUserSpacer()
+        {
+            H_ThermalData* record = (H_ThermalData*)Marshal.AllocHGlobal(sizeof(H_ThermalData));
+            *record = new H_ThermalData { GlazingLayersAmount = 2 };
+            var model = new HN_ThermalDataModel(record);
+            Marshal.FreeHGlobal((System.IntPtr)record);
+
+            using (var panel = new Dlg_WU_ThermalData())
+            {
+                panel.SolarFactorGroupSizeChanged += (s, e) => { };
+                panel.PsiChoicesDoesNotContainThisGlazingLayersAmount += () => { };
+                panel.BindData(model, new HN_GlassTableInitialData(), true);
+                var spacer = (System.Windows.Forms.ComboBox)panel.Controls.Find("ComboBoxSpacer", true)[0];
+
+                spacer.Text = "Warm edge";
+                Tests.Ccs.MainWindow.Call(panel, "ComboBoxSpacer_KeyUp", spacer, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Return));
+
+                Assert.Equal(-1, model.PsiChoiceIndex);
+                Assert.EndsWith("Warm edge", spacer.Text);
+            }
+        }
     }
 }
 

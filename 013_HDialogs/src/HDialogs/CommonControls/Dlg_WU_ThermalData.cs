@@ -1272,7 +1272,7 @@ namespace HDialogs.CommonControls
             this.ComboBoxSpacer.Location = new System.Drawing.Point(73, 5);
             this.ComboBoxSpacer.Margin = new System.Windows.Forms.Padding(2, 2, 10, 2);
             this.ComboBoxSpacer.Name = "ComboBoxSpacer";
-            this.ComboBoxSpacer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.ComboBoxSpacer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.ComboBoxSpacer.Size = new System.Drawing.Size(308, 21);
             this.ComboBoxSpacer.TabIndex = 0;
             this.ComboBoxSpacer.SelectedIndexChanged += new System.EventHandler(this.ComboBoxSpacer_SelectedIndexChanged);
