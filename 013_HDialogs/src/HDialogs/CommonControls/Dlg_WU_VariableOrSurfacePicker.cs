@@ -250,6 +250,8 @@ namespace HDialogs.CommonControls
                     tlPickerLayout.ColumnStyles[3].Width = 0;
                     tlPickerLayout.ColumnStyles[3].SizeType = SizeType.Absolute;
                 }
+                lastWidth = 0;
+                Dlg_WU_VariableOrSurfacePicker_Resize(this, EventArgs.Empty);
                 // Everything below applies to variable mode only.
                 return;
             }
@@ -269,6 +271,10 @@ namespace HDialogs.CommonControls
             bChoose.Visible = false;
             tlPickerLayout.ColumnStyles[8].Width = 0;
             tlPickerLayout.ColumnStyles[8].SizeType = SizeType.Absolute;
+
+            tbSmallDescription.Visible = false;
+            tlPickerLayout.ColumnStyles[7].Width = 0;
+            tlPickerLayout.ColumnStyles[7].SizeType = SizeType.Absolute;
 
             lVariable.Visible = true;
             // 20 matches the minimum width of the "V:" label.
@@ -323,10 +329,9 @@ namespace HDialogs.CommonControls
         }
 
         /// <summary>
-        /// Static, so one value is shared by every instance of this control: a width already
-        /// handled by one picker makes another picker of the same width skip its own relayout.
+        /// Width last handled by this instance's relayout.
         /// </summary>
-        private static int lastWidth = 0;
+        private int lastWidth = 0;
 
         private void Dlg_WU_VariableOrSurfacePicker_Resize(object sender, EventArgs e)
         {
