@@ -921,7 +921,6 @@ namespace HDialogs.Drawing
                             }
                         case System.Windows.Forms.Keys.M:
                             {
-                                _controller.MirrorVertically();
                                 break;
                             }
                         //Zoom options
@@ -2220,6 +2219,16 @@ namespace HDialogs.Drawing
         /// </summary>
         private void biCut_Click(object sender, EventArgs e)
         {
+            if(_taskSelectionChanged && _copyPasteTask != null && _copyPasteTask.Status == TaskStatus.Running)
+            {
+                _copyPasteTask.SetActionOnFinish(() =>
+                {
+                    CopySelectedObjectAction();
+                    RemoveSelectedObject();
+                    gvGraphics.RefreshScene();
+                }, this);
+                return;
+            }
             CopySelectedObject();
             RemoveSelectedObject();
             gvGraphics.RefreshScene();
@@ -2271,12 +2280,12 @@ namespace HDialogs.Drawing
         /// </summary>
         private void LayerStripMenuUpdate(object sender, ElapsedEventArgs e)
         {
-            if(!ApplicationIsActivated())
-            {
-                biLayer.ClosePopup();
-            }
             biLayer.Invoke(new MethodInvoker(() =>
                 {
+                    if(!ApplicationIsActivated())
+                    {
+                        biLayer.ClosePopup();
+                    }
                     Point loc = rbModes.PointToClient(Cursor.Position);
 
                     int yOffset = 30;
@@ -2330,12 +2339,12 @@ namespace HDialogs.Drawing
         /// </summary>
         private void HatchStripMenuUpdate(object sender, ElapsedEventArgs e)
         {
-            if(!ApplicationIsActivated())
-            {
-                biHatchMode.ClosePopup();
-            }
             biHatchMode.Invoke(new MethodInvoker(() =>
                 {
+                    if(!ApplicationIsActivated())
+                    {
+                        biHatchMode.ClosePopup();
+                    }
                     Point loc = rbDraw.PointToClient(Cursor.Position);
 
                     int xOffset = biDrawLine.Size.Width;
@@ -2376,7 +2385,7 @@ namespace HDialogs.Drawing
         }
 
         /// <summary>
-        /// Each 200 ms tick waits on a pool thread, checking every 100 ms while the pointer is over
+        /// The single tick 200 ms after opening waits on a pool thread, checking every 100 ms while the pointer is over
         /// the fillet button or its popup. It then closes the popup if the pointer has left.
         /// </summary>
         private async void FilletStripMenuUpdate(object sender, ElapsedEventArgs e)
@@ -2391,13 +2400,14 @@ namespace HDialogs.Drawing
 
             });
             await task;
-            CloseFilletPopupIfMouseLeft();
+            biFillet.Invoke(new MethodInvoker(CloseFilletPopupIfMouseLeft));
         }
 
         private void biFillet_PopupOpen(object sender, PopupOpenEventArgs e)
         {
 
             _filletButtonTimer = new System.Timers.Timer(200);
+            _filletButtonTimer.AutoReset = false;
             _filletButtonTimer.Elapsed += FilletStripMenuUpdate;
             _filletButtonTimer.Start();
         }
