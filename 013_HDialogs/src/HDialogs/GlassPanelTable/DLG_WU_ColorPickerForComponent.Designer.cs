@@ -52,8 +52,8 @@ namespace HDialogs.GlassPanelTable
             this.tlMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 28F));
             this.tlMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tlMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tlMain.Controls.Add(this.tMiddlePanel, 0, 0);
-            this.tlMain.Controls.Add(this.tableLayoutPanel29, 0, 0);
+            this.tlMain.Controls.Add(this.tMiddlePanel, 2, 0);
+            this.tlMain.Controls.Add(this.tableLayoutPanel29, 1, 0);
             this.tlMain.Controls.Add(this.bToggle, 0, 0);
             this.tlMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tlMain.Location = new System.Drawing.Point(0, 0);
@@ -73,7 +73,7 @@ namespace HDialogs.GlassPanelTable
             this.tMiddlePanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 27F));
             this.tMiddlePanel.Controls.Add(this.cbPrefix, 0, 0);
             this.tMiddlePanel.Controls.Add(this.tbCode, 1, 0);
-            this.tMiddlePanel.Controls.Add(this.bChoose, 2, 0);
+            this.tMiddlePanel.Controls.Add(this.bChoose, 3, 0);
             this.tMiddlePanel.Controls.Add(this.dbColorPreview, 2, 0);
             this.tMiddlePanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tMiddlePanel.Location = new System.Drawing.Point(203, 0);
