@@ -126,7 +126,9 @@ namespace HDialogs.GlassPanelTable
             if (_panelComponent == null)
                 return;
 
-            OnOpenObjectPicker(_panelComponent.ColorDbId);
+            ObjectDbId handler = OnOpenObjectPicker;
+            if (handler != null)
+                handler(_panelComponent.ColorDbId);
         }
 
         private void bColorChooser_Click(object sender, EventArgs e)
