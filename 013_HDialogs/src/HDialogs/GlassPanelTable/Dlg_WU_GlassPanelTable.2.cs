@@ -425,8 +425,10 @@ namespace HDialogs.GlassPanelTable
         public void RebindPriceTable()
         {
             // The model values are rounded first, then the grid is rebuilt from the model. This
-            // makes the cut-off that the padding methods do not do. A null currency throws here.
-            _dataModel.CommercialPart.PriceTable.RoundValuesTo((byte)_dataModel.CommercialPart.Currency.DigitsAfterDot);
+            // makes the cut-off that the padding methods do not do. With no currency set, the
+            // values are not rounded.
+            if (_dataModel.CommercialPart.Currency != null)
+                _dataModel.CommercialPart.PriceTable.RoundValuesTo((byte)_dataModel.CommercialPart.Currency.DigitsAfterDot);
             ModelToPriceTable(_dataModel);
         }
 
