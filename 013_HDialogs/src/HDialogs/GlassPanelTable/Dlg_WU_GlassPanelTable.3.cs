@@ -881,7 +881,7 @@ namespace HDialogs.GlassPanelTable
                 }
 
                 // Do not paint red
-                if (entry.NumberPaintedFaces == 2)
+                if (entry == null || entry.NumberPaintedFaces == 2)
                 {
                     return;
                 }
