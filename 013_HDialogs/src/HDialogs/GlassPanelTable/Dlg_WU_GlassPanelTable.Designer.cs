@@ -405,7 +405,7 @@ namespace HDialogs.GlassPanelTable
 
         void insertLine_Click(object sender, EventArgs e)
         {
-            if (activeRowIndex <= 1)
+            if (activeRowIndex == -1)
                 return;
 
             var input = InputDialog.OpenInputDialog(DialogInputText, InputHeightText, "0.0", LineInputValidator);
