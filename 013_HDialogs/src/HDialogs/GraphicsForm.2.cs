@@ -395,15 +395,15 @@ namespace HDialogs
 
         #region hGraphicsViewerControl overriden methods
         /// <summary>
-        /// When the first tab is already selected, the current tab is refreshed and the page list
-        /// is pointed at index 0 instead of using the given index.
+        /// When the requested tab is already selected, the current tab is refreshed and the page
+        /// list is pointed at the given index.
         /// </summary>
         public void SetActiveTab(int index)
         {
-            if (mainTabStrip.SelectedTabIndex == 0) 
+            if (mainTabStrip.SelectedTabIndex == index) 
             {
                 UpdateTab();
-                atPages.SelectedIndex = 0;
+                atPages.SelectedIndex = index;
             }
             else
             {
