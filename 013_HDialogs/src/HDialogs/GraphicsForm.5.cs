@@ -599,7 +599,7 @@ namespace HDialogs
         {
             if (!ApplicationIsActivated())
             {
-                biLayer.ClosePopup();
+                biLayer.Invoke((MethodInvoker)delegate { biLayer.ClosePopup(); });
             }
 
             biLayer.Invoke((MethodInvoker)delegate
@@ -637,7 +637,7 @@ namespace HDialogs
         {
             if (!ApplicationIsActivated())
             {
-                biHatchMode.ClosePopup();
+                biHatchMode.Invoke((MethodInvoker)delegate { biHatchMode.ClosePopup(); });
             }
 
             biHatchMode.Invoke((MethodInvoker)delegate
@@ -677,7 +677,7 @@ namespace HDialogs
         {
             if (!ApplicationIsActivated())
             {
-                biFillet.ClosePopup();
+                biFillet.Invoke((MethodInvoker)delegate { biFillet.ClosePopup(); });
             }
 
             biFillet.Invoke((MethodInvoker)delegate
@@ -719,7 +719,7 @@ namespace HDialogs
         {
             if (!ApplicationIsActivated())
             {
-                biAluminiumSheet.ClosePopup();
+                biAluminiumSheet.Invoke((MethodInvoker)delegate { biAluminiumSheet.ClosePopup(); });
             }
 
             biAluminiumSheet.Invoke((MethodInvoker)delegate
@@ -754,7 +754,7 @@ namespace HDialogs
         {
             if (!ApplicationIsActivated())
             {
-                biPrint.ClosePopup();
+                biPrint.Invoke((MethodInvoker)delegate { biPrint.ClosePopup(); });
             }
 
             biPrint.Invoke((MethodInvoker)delegate
