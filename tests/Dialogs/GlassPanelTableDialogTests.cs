@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HDialogControllers;
 using HDialogs.GlassPanelTable;
+using HDialogs.Utils;
 using HDialogsDataModels;
 using Xunit;
 
@@ -53,6 +57,21 @@ namespace Tests.Dialogs
                 var choose = dialog.Controls.Find(picker, true)[0].Controls.Find("bChoose", true)[0];
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(choose, new object[] { EventArgs.Empty });
             }
+        }
+
+        [Fact]
+        public void RefreshingAMetalSheetTableNotYetSortedKeepsTheOrderAndRedraws()
+        {
+            // The dialog's list over the model's metal sheet prices, refreshed as when a row is left.
+            var prices = new List<HN_MetalSheetPrice> { new HN_MetalSheetPrice { Width = 2000 }, new HN_MetalSheetPrice { Width = 1000 } };
+            var table = new SortableBindingList<HN_MetalSheetPrice>(prices);
+            bool reset = false;
+            table.ListChanged += (s, e) => reset |= e.ListChangedType == ListChangedType.Reset;
+
+            table.RefreshSort();
+
+            Assert.True(reset);
+            Assert.Equal(new[] { 2000, 1000 }, prices.Select(p => p.Width));
         }
 
         [Fact]

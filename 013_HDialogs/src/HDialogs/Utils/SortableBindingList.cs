@@ -61,7 +61,7 @@ namespace HDialogs.Utils
                 // The clicked column goes first, then the other attached columns in their attached
                 // order. For example, attached [A, B, C] sorted by B gives [B, A, C].
                 var index = _allProperties.FindIndex(x => x.Name == prop.Name);
-                _sortProperties.AddRange(_allProperties.GetRange(0, index));
+                _sortProperties.AddRange(_allProperties.GetRange(0, Math.Max(index, 0)));
                 _sortProperties.AddRange(_allProperties.GetRange(index + 1, _allProperties.Count - 1 - index));
             }
 
@@ -91,11 +91,15 @@ namespace HDialogs.Utils
         public void RefreshSort()
         {
             // Sorting only happens when the wrapped list is a List<T>. Otherwise nothing is
-            // reordered and no Reset is raised.
+            // reordered and no Reset is raised. With no sort set, the order is kept and only the
+            // Reset is raised.
             var items = Items as List<T>;
             if (items == null) return;
-            items.Sort(Compare);
-            _isSorted = true;
+            if (_sortProperties != null)
+            {
+                items.Sort(Compare);
+                _isSorted = true;
+            }
             // Every position may have moved, so bound controls are told to reload the whole list.
             OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
