@@ -74,6 +74,21 @@ namespace Tests.Dialogs
         }
 
         [Fact]
+        public void LockButtonLocksAndUnlocksTheLayer()
+        {
+            var scene = new HN_Scene();
+            HN_Layer walls = NewLayer("Walls");
+            scene.AddLayer(walls);
+            var rows = new LayerControl();
+            rows.BindData(scene._layerList);
+
+            Click(rows.SubItems[0], "lockButton");
+            Assert.True(walls.ReadOnly);
+            Click(rows.SubItems[0], "lockButton");
+            Assert.False(walls.ReadOnly);
+        }
+
+        [Fact]
         public void HatchPickedInTheGalleryIsHandedOn()
         {
             var gallery = new HatchButton();

@@ -115,8 +115,7 @@ namespace Layer
             this.lockButton.ImageFixedSize = new Size(18, 18);
             this.lockButton.Name = "lockButton";
             this.lockButton.Text = "Lock";
-            // The lock button gets no Click handler here, so LockButton_Click is never reached
-            // through this button.
+            this.lockButton.Click += new System.EventHandler(this.LockButton_Click);
             this.lockButton.AutoCollapseOnClick = false;
 
             this.colorButton = new LayerColorButton();
@@ -216,13 +215,13 @@ namespace Layer
         }
 
         /// <summary>
-        /// The background is set to the selection colour whether selected is true or false;
-        /// clearing it is left to the caller.
+        /// The background is set to the selection colour when selected, and to the normal colour
+        /// otherwise.
         /// </summary>
         public void setSelected(Boolean selected)
         {
             this._selected = selected;
-            base.BackgroundStyle.BackColor = System.Drawing.SystemColors.ControlLight;
+            base.BackgroundStyle.BackColor = selected ? System.Drawing.SystemColors.ControlLight : System.Drawing.SystemColors.ButtonHighlight;
         }
 
         /// <summary>
