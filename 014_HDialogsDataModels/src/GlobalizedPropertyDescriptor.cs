@@ -94,6 +94,8 @@ public partial class GlobalizedPropertyDescriptor : PropertyDescriptor
                 name = basePropertyDescriptor.DisplayName + "Description";
             localizedDescription = (name != null) ? name : "";
             String translated = Translate(localizedDescription);
+            if (translated == localizedDescription)
+                translated = basePropertyDescriptor.Description;
             return translated;
         }
     }
