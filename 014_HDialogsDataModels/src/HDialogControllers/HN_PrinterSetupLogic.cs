@@ -13,7 +13,7 @@ namespace HDialogControllers
         public unsafe HN_PrinterSetupLogic()
         {
             var printerConf = HProfileHandler.GetProfileHandler().GetUserConfiguration();
-            // Cached once. GetPrintInColor reads through this pointer.
+            // Cached once. GetPrintInColor looks up the current setups from the profile instead.
             _printerSetupConf = printerConf->GetUserGroup()->GetPrinterSetups();
         }
 
@@ -27,7 +27,8 @@ namespace HDialogControllers
 
         public virtual unsafe bool GetPrintInColor()
         {
-            return _printerSetupConf->GetPrintColor();
+            var printerConf = HProfileHandler.GetProfileHandler().GetUserConfiguration();
+            return printerConf->GetUserGroup()->GetPrinterSetups()->GetPrintColor();
         }
 
         protected virtual void Dispose(bool disposing)
