@@ -132,28 +132,35 @@ namespace HDialogControllers
         }
 
         /// <summary>
-        /// Fills the caller's buffer from the profile, not from the local copy, and returns the
-        /// same pointer. a must point at writable storage.
+        /// Fills the caller's buffer from the profile, or from the local copy when the profile has
+        /// no title blocks, and returns the same pointer. a must point at writable storage.
         /// </summary>
         public virtual unsafe DbIdHandle* GetTitleBlockId(DbIdHandle* a)
         {
-            *a = HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks()->GetId();
+            *a = GetProfileTitleBlocks()->GetId();
             return a;
         }
 
         public virtual unsafe DbIdHandle* GetTitleBlockFrameId(DbIdHandle* a)
         {
-            *a = HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks()->GetFrameId();
+            *a = GetProfileTitleBlocks()->GetFrameId();
             return a;
         }
 
+        private unsafe H_TitleBlockConfiguration* GetProfileTitleBlocks()
+        {
+            var titleBlocks = HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks();
+            return titleBlocks != null ? titleBlocks : _titleBlockConfiguration;
+        }
+
         /// <summary>
-        /// Reads the corner from the profile rather than from the local copy.
+        /// Reads the corner from the profile rather than from the local copy, unless the profile
+        /// has no title blocks.
         /// </summary>
         public virtual unsafe int GetTitleBlockCorner()
         {
             return
-                (int)HProfileHandler.GetProfileHandler().GetUserConfiguration()->GetUserGroup()->GetTitleBlocks()->GetCorner();
+                (int)GetProfileTitleBlocks()->GetCorner();
         }
 
         /// <summary>
