@@ -81,7 +81,7 @@ namespace HDialogsDataModels
             {
                 return false;
             }
-            HN_DataType other = (HN_DataType)o;
+            HN_DataType other = o as HN_DataType;
             if (other == null)
             {
                 return false;
