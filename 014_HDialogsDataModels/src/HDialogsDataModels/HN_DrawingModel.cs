@@ -25,7 +25,10 @@ namespace HDialogsDataModels
             // Only the native scene handle is deleted. The drawing pointer and the managed scene
             // are not released here.
             if (_nativeScene != null)
+            {
                 tortoise_modules.delete((NativeSceneBase*) _nativeScene);
+                _nativeScene = null;
+            }
         }
 
         /// <summary>
