@@ -125,9 +125,9 @@ namespace HDialogsDataModels
             set
             {
                 _noiseReductionCheck = value;
-                // This event name differs from the property name IsNosieReductionCheck, so
-                // bindings to that property will not refresh from this event.
-                string text = "IsNoiseReductionCheck";
+                // This event name matches the property name IsNosieReductionCheck, so
+                // bindings to that property refresh from this event.
+                string text = "IsNosieReductionCheck";
                 raise_PropertyChanged(this, new PropertyChangedEventArgs(text));
             }
         }
@@ -211,7 +211,7 @@ namespace HDialogsDataModels
 
         /// <summary>
         /// Runs the native cleanup before freeing the 112-byte block, the same size used in the
-        /// constructor. The field is not cleared, so a second call would free it again.
+        /// constructor. The field is cleared, so a second call does nothing.
         /// </summary>
         private unsafe void ReleaseNative()
         {
@@ -220,6 +220,7 @@ namespace HDialogsDataModels
             {
                 Module1.abfh(ptr);
                 Module1.delete(ptr, 112uL);
+                _glassExtraInfo = null;
             }
             GC.KeepAlive(this);
         }
