@@ -37,9 +37,10 @@ namespace HDialogsDataModels
             DataTable priceTable = palettePriceModel.PriceTableData.Tables["priceTable"];
             if (priceTable.Columns.Count > 2)
             {
-                for (int columnNum = 1; columnNum < priceTable.Columns.Count; columnNum++)
+                for (int columnNum = priceTable.Columns.Count - 1; columnNum >= 1; columnNum--)
                 {
-                    priceTable.Columns.RemoveAt(columnNum);
+                    if (columnNum != 2)
+                        priceTable.Columns.RemoveAt(columnNum);
                 }
             }
             // A single-column table gets a second column named "1", so the result has two columns.
