@@ -425,7 +425,8 @@ namespace HDialogsDataModels
                 if (_colorDbId != value)
                 {
                     _colorDbId = value;
-                    _colorDbId.PropertyChanged += ColorDbId_PropertyChanged;
+                    if (_colorDbId != null)
+                        _colorDbId.PropertyChanged += ColorDbId_PropertyChanged;
                 }
                 UpdateDestinationColor();
             }
@@ -498,12 +499,14 @@ namespace HDialogsDataModels
                     Module1.alfp(imageTmpPointer);
                     Module1.delete((void*)imageTmpPointer, 80ul);
                 }
+                _outsideImage = null;
                 imageTmpPointer = _insideImage;
                 if (imageTmpPointer != null)
                 {
                     Module1.alfp(imageTmpPointer);
                     Module1.delete((void*)imageTmpPointer, 80ul);
                 }
+                _insideImage = null;
             }            
         }
         private void DisposeUnmanagedResources()
