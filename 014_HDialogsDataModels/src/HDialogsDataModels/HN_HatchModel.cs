@@ -43,11 +43,20 @@ namespace HDialogsDataModels
         private unsafe void DisposeUnmanagedResources()
         {
             if (_nativeScene != null)
+            {
                 tortoise_modules.delete((NativeSceneBase*)_nativeScene);
+                _nativeScene = null;
+            }
             if (_thumbnailNativeScene != null)
+            {
                 tortoise_modules.delete((NativeSceneBase*)_thumbnailNativeScene);
+                _thumbnailNativeScene = null;
+            }
             if (_hatch != null)
+            {
                 tortoise_modules.delete(_hatch);
+                _hatch = null;
+            }
         }
 
         /// <summary>
