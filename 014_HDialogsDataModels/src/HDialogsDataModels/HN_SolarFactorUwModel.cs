@@ -1,5 +1,6 @@
 #region
 
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -73,6 +74,18 @@ namespace HDialogsDataModels
             _solarFactorUw = (H_SolarFactorUw*)Marshal.AllocHGlobal(sizeof(H_SolarFactorUw));
             *_solarFactorUw = new H_SolarFactorUw(solarFactorUw, solarFactorUw->GetFixedGlazingType());
             UpdateValues();
+        }
+
+        /// <summary>
+        /// Releases the unmanaged copy allocated by the constructor.
+        /// </summary>
+        unsafe ~HN_SolarFactorUwModel()
+        {
+            if (_solarFactorUw != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)_solarFactorUw);
+                _solarFactorUw = null;
+            }
         }
 
         /// <summary>
