@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 using HCadModulePlugins;
 using HDrawingGeneratorContainer;
@@ -6,8 +7,9 @@ using Xunit;
 namespace Tests.Dialogs
 {
     /// <summary>
-    /// The drawing generator's property panels keep an edited rotation within one turn, and the
-    /// snap-point question of the move tool answers with the button the user presses.
+    /// The drawing generator's property panels keep an edited rotation within one turn and show
+    /// yes/no flags as Yes and No, and the snap-point question of the move tool answers with the
+    /// button the user presses.
     /// </summary>
     public class DrawingPropertyTests
     {
@@ -20,6 +22,18 @@ namespace Tests.Dialogs
             double rotation = typed;
             new HN_Property().ValidateRotation(&rotation);
             Assert.Equal(kept, rotation);
+        }
+
+        /// <summary>
+        /// A view's yes/no flags are shown and typed in the property grid through their converter.
+        /// </summary>
+        [Fact]
+        public void YesNoFlagsAreShownAndReadInTheGrid()
+        {
+            TypeConverter converter = TypeDescriptor.GetProperties(typeof(JALDENOR_ViewProperty))["ShowInfillId"].Converter;
+            Assert.Equal("Yes", converter.ConvertToString(true));
+            Assert.Equal("No", converter.ConvertToString(false));
+            Assert.False((bool)converter.ConvertFromString("No"));
         }
 
         [Fact]

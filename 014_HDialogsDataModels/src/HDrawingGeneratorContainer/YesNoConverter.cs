@@ -14,10 +14,9 @@ namespace HDrawingGeneratorContainer
 
         /// <summary>
         /// This holds the false text at index 0 and the true text at index 1. Both conversions
-        /// index into it, so it must be filled before the grid converts a value. It is static, so
-        /// every grid shares one pair.
+        /// index into it. It is static, so every grid shares one pair.
         /// </summary>
-        private static string[] values = null;
+        private static string[] values = { "No", "Yes" };
         private static language_type lastLanguange;
 
         /// <summary>
