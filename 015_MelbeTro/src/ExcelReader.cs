@@ -354,7 +354,8 @@ namespace MelbeTro
                         // lookup below lines up with the column index.
                         oRow.GetCell(iColumn, MissingCellPolicy.CREATE_NULL_AS_BLANK);
                         ICell cell = oRow.Cells[iColumn];
-                        if (cell.CellType == CellType.Numeric)
+                        CellType cellType = cell.CellType == CellType.Formula ? cell.CachedFormulaResultType : cell.CellType;
+                        if (cellType == CellType.Numeric)
                         {
                             string s = cell.NumericCellValue.ToString();
                             // A comma decimal from the current culture is turned into a point, so
@@ -363,9 +364,13 @@ namespace MelbeTro
                             s = s.Replace(',', '.');
                             row.Add(s);
                         }
+                        else if (cellType == CellType.Boolean)
+                        {
+                            row.Add(cell.BooleanCellValue ? "TRUE" : "FALSE");
+                        }
                         else
                         {
-                            // StringCellValue on a formula or boolean cell can throw.
+                            // StringCellValue on a formula cell with an error result can throw.
                             row.Add(cell.StringCellValue);
                         }
                     }
@@ -400,9 +405,8 @@ namespace MelbeTro
             IRow headers = sheet.GetRow((int)0);
             for (int iColumn = 0; iColumn < iColumns; iColumn++)
             {
-                // The header row is read by position with no gap filling, so a missing cell in row
-                // 0 shifts or breaks the keys.
-                ICell cell = headers.Cells[iColumn];
+                // A missing cell in row 0 is read as a blank header.
+                ICell cell = headers.GetCell(iColumn, MissingCellPolicy.CREATE_NULL_AS_BLANK);
                 if (cell.CellType == CellType.Numeric)
                 {
                     dictHeaders[iColumn] = cell.NumericCellValue.ToString();
@@ -426,7 +430,8 @@ namespace MelbeTro
                         ICell cell = oRow.Cells[iColumn];
                         if (cell != null)
                         {
-                            if (cell.CellType == CellType.Numeric)
+                            CellType cellType = cell.CellType == CellType.Formula ? cell.CachedFormulaResultType : cell.CellType;
+                            if (cellType == CellType.Numeric)
                             {
                                 double cVal = cell.NumericCellValue;
                                 string cVal2;
@@ -440,6 +445,10 @@ namespace MelbeTro
                                     cVal2 = cVal.ToString();
                                 }
                                 values.Add(dictHeaders[iColumn], cVal2);
+                            }
+                            else if (cellType == CellType.Boolean)
+                            {
+                                values.Add(dictHeaders[iColumn], cell.BooleanCellValue ? "TRUE" : "FALSE");
                             }
                             else
                             {

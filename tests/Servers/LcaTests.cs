@@ -9,7 +9,8 @@ using Xunit;
 namespace Tests.Servers
 {
     /// <summary>
-    /// Reading an LCA (life-cycle assessment) workbook (015_MelbeTro) that the test writes.
+    /// Reading an LCA (life-cycle assessment) workbook and a glass import sheet (015_MelbeTro) that
+    /// the test writes.
     /// </summary>
     public class LcaTests
     {
@@ -56,6 +57,32 @@ namespace Tests.Servers
             Assert.Equal("kg CO2", manager.GetCodeWithUnit()["A1"]);
             Assert.Equal(0.75.ToString(), manager.GetGabiRecDict()["ds-1"]["R1"]);
             Assert.Equal("2.2", manager.GetLcaVersion());
+        }
+
+        /// <summary>
+        /// The glass import reads its sheet by header: a gap in the header row, a formula cell and
+        /// a yes/no cell are read like the cells beside them.
+        /// </summary>
+        [Fact]
+        public void ImportSheetWithFormulaBooleanAndHeaderGapIsRead()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet sheet = workbook.CreateSheet("Glass");
+            Put(sheet, 0, "Code", null, "Width", "Laminated");
+            Put(sheet, 1, "G1");
+            sheet.GetRow(1).CreateCell(2).SetCellFormula("1000+250");
+            sheet.GetRow(1).CreateCell(3).SetCellValue(true);
+            XSSFFormulaEvaluator.EvaluateAllFormulaCells(workbook);
+            using (var stream = File.Create(file)) workbook.Write(stream, false);
+
+            List<Dictionary<string, string>> rows = ExcelReader.ParseFile(file);
+            File.Delete(file);
+
+            Assert.Single(rows);
+            Assert.Equal("G1", rows[0]["Code"]);
+            Assert.Equal("1250", rows[0]["Width"]);
+            Assert.Equal("TRUE", rows[0]["Laminated"]);
         }
     }
 }
