@@ -85,8 +85,8 @@ namespace MelbeTro
                         oRow.GetCell(iRow, MissingCellPolicy.CREATE_NULL_AS_BLANK);
                         _sGabiId = CheckCellContent(cellGabi);
 
-                        //Remove "" around id
-                        if (_sGabiId.Length > 2)
+                        //Remove "" around a text id
+                        if (_sGabiId.Length > 2 && cellGabi.CellType != CellType.Numeric && !(cellGabi.CellType == CellType.Formula && cellGabi.CachedFormulaResultType == CellType.Numeric))
                         {
                             _sGabiId = _sGabiId.Substring(1, _sGabiId.Length - 2); 
                         }

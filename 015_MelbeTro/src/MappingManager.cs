@@ -104,13 +104,13 @@ namespace MelbeTro
                         ICell cellGabiDate = row.GetCell(5);
 
                         //Get gabi id
-                        if (gabiIdCell.CellType == CellType.Numeric)
+                        if (gabiIdCell.CellType == CellType.Numeric || (gabiIdCell.CellType == CellType.Formula && gabiIdCell.CachedFormulaResultType == CellType.Numeric))
                         {
                             _sGabiId = gabiIdCell.NumericCellValue.ToString();
                         }
                         else
                         {
-                            // A formula or blank ID cell goes through StringCellValue. A blank
+                            // A text formula or blank ID cell goes through StringCellValue. A blank
                             // cell gives "", and that row is then skipped by the empty-ID check
                             // below.
                             _sGabiId = gabiIdCell.StringCellValue;
@@ -168,9 +168,9 @@ namespace MelbeTro
                         // entry.
                         if (_sGabiId != "")
                         {
-                            if (_sGabiId.Length > 2)
+                            if (_sGabiId.Length > 2 && gabiIdCell.CellType != CellType.Numeric && !(gabiIdCell.CellType == CellType.Formula && gabiIdCell.CachedFormulaResultType == CellType.Numeric))
                             {
-                                // Cut the first and last character off any ID longer than two
+                                // Cut the first and last character off any text ID longer than two
                                 // characters. For example, "[1234]" becomes "1234". IDs of one or
                                 // two characters are kept as they are.
                                 _sGabiId = _sGabiId.Substring(1, _sGabiId.Length - 2);
@@ -349,10 +349,10 @@ namespace MelbeTro
 
                     if (sGabiId != "")
                     {
-                        if (sGabiId.Length > 2)
+                        if (sGabiId.Length > 2 && gabiIdCell.CellType != CellType.Numeric && !(gabiIdCell.CellType == CellType.Formula && gabiIdCell.CachedFormulaResultType == CellType.Numeric))
                         {
                             // Same rule as for the mapping sheet: cut the first and last character
-                            // off any ID longer than two characters.
+                            // off any text ID longer than two characters.
                             sGabiId = sGabiId.Substring(1, sGabiId.Length - 2);
                         }
                     }
@@ -424,6 +424,18 @@ namespace MelbeTro
                 else if(cell.CellType == CellType.Blank)
                 {
                     cellContent = "";
+                }
+                else if (cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.Numeric)
+                {
+                    cellContent = cell.NumericCellValue.ToString();
+                }
+                else if (cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.String)
+                {
+                    cellContent = cell.StringCellValue;
+                }
+                else if (cell.CellType == CellType.Boolean || (cell.CellType == CellType.Formula && cell.CachedFormulaResultType == CellType.Boolean))
+                {
+                    cellContent = cell.BooleanCellValue.ToString();
                 }
                 else
                 {
