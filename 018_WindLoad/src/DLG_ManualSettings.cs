@@ -50,9 +50,10 @@ namespace WindLoad
             m_variable_numeric_error_msg = "__Enter numeric value";
             m_pTranslator = translator;
 
-            // The handler is attached after InitializeComponent because the grid only exists once
+            // The handlers are attached after InitializeComponent because the grid only exists once
             // that method has run.
             ccsDataGridViewManual.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.DataGridViewManual_CellValidating);
+            ccsDataGridViewManual.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.ccsDataGridViewManual_CellEndEdit);
         }
 
         /// <summary>

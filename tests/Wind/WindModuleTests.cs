@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
@@ -128,6 +129,29 @@ namespace Tests.Wind
                 ui.Find<CcsNumericTextBox>(ui.Dialog, "CcsNumericTextBoxHeight").Text = "35";
                 string settings = ui.Dialog.GetWindLoadSettings();
                 Assert.StartsWith("COUNTRY:6$MODE:MANUAL$HEIGHT:35$WIDTH:10$NAMEZONE:3$CANTONID:10016$", settings);
+            }
+        }
+
+        /// <summary>
+        /// Manual entry, wind tab: when a typed pressure cell is left, the row's total becomes
+        /// external minus internal pressure.
+        /// </summary>
+        [Fact]
+        public void ManualPressuresGiveTheRowsTotal()
+        {
+            using (WindModuleUi ui = new WindModuleUi("COUNTRY:6$MODE:MANUAL$"))
+            {
+                Control wind = ui.Find<Control>(ui.Dialog, "DLG_ManualSettings");
+                DataGridView grid = ui.Find<DataGridView>(wind, "ccsDataGridViewManual");
+                ((DataSet)grid.DataSource).Tables["TableManual"].Rows.Add("Facade");
+                foreach (var typed in new[] { Tuple.Create(1, "-0.2"), Tuple.Create(2, "0.8") })
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells[typed.Item1];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = typed.Item2;
+                    grid.EndEdit();
+                }
+                Assert.Equal("1", grid.Rows[0].Cells[3].Value.ToString());
             }
         }
     }
