@@ -70,9 +70,9 @@ namespace WindLoad
                 
                 // The unit is appended outside the translation, so translated keys must not
                 // contain it.
-                InternalPressure.HeaderText = m_pTranslator.GetTranslation("InternalPressure", "_Internal Pressure") + " [N/m²]";
-                ExternalPressure.HeaderText = m_pTranslator.GetTranslation("ExternalPressure", "_External Pressure") + " [N/m²]";
-                TotalPressure.HeaderText = m_pTranslator.GetTranslation("TotalPressure", "_Total Pressure") + " [N/m²]";
+                InternalPressure.HeaderText = m_pTranslator.GetTranslation("InternalPressure", "_Internal Pressure") + " [kN/m²]";
+                ExternalPressure.HeaderText = m_pTranslator.GetTranslation("ExternalPressure", "_External Pressure") + " [kN/m²]";
+                TotalPressure.HeaderText = m_pTranslator.GetTranslation("TotalPressure", "_Total Pressure") + " [kN/m²]";
 
                 this.ccsGroupBoxVManual.Text = m_pTranslator.GetTranslation("ccsGroupBoxV2ManualSettings", this.ccsGroupBoxVManual.Text);
                 this.ccsGroupBoxLoadExplanation.Text = m_pTranslator.GetTranslation("ccsGroupBoxLoadExplanation", this.ccsGroupBoxLoadExplanation.Text);

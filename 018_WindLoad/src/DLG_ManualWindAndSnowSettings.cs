@@ -79,9 +79,9 @@ namespace WindLoad
                 columnNameDataGridViewTextBoxColumn1.HeaderText = _translator.GetTranslation("ManualSettingsDescription", columnNameDataGridViewTextBoxColumn1.HeaderText);
                 // The unit suffix is appended after translation, so translated header texts should
                 // not contain a unit themselves.
-                InternalPressure.HeaderText = _translator.GetTranslation("InternalPressure", "_Internal Pressure") + " [N/m²]";
-                ExternalPressure.HeaderText = _translator.GetTranslation("ExternalPressure", "_External Pressure") + " [N/m²]";
-                TotalPressure.HeaderText = _translator.GetTranslation("TotalPressure", "_Total Pressure") + " [N/m²]";
+                InternalPressure.HeaderText = _translator.GetTranslation("InternalPressure", "_Internal Pressure") + " [kN/m²]";
+                ExternalPressure.HeaderText = _translator.GetTranslation("ExternalPressure", "_External Pressure") + " [kN/m²]";
+                TotalPressure.HeaderText = _translator.GetTranslation("TotalPressure", "_Total Pressure") + " [kN/m²]";
                 ccsGroupBoxVManual.Text = _translator.GetTranslation("ccsGroupBoxV2ManualSettings", ccsGroupBoxVManual.Text);
                 ccsGroupBoxLoadExplanation.Text = _translator.GetTranslation("ccsGroupBoxLoadExplanation", ccsGroupBoxLoadExplanation.Text);
                 labelNegativePressure1.Text = _translator.GetTranslation("labelNegativePressure1", labelNegativePressure1.Text);
