@@ -88,8 +88,8 @@ namespace WindLoad
             CcsNumericTextBoxAlp2.Text = "";
             this.CcsNumericTextBoxAlp1.Enabled = false;
             this.CcsNumericTextBoxAlp2.Enabled = false;
-            this.CcsNumericTextBoxAlp1.ReadOnly = true;
-            this.CcsNumericTextBoxAlp2.ReadOnly = true;
+            this.CcsNumericTextBoxAlp1.ReadOnly = false;
+            this.CcsNumericTextBoxAlp2.ReadOnly = false;
 		}
 
 
@@ -296,24 +296,28 @@ namespace WindLoad
                     tableName = "table_37";
                     break;
 
-                case 6:
+                case 5:
                     tableName = "table_38";
                     break;
 
-                case 7:
+                case 6:
                     tableName = "table_39";
                     break;
 
-                case 8:
+                case 7:
                     tableName = "table_40";
                     break;
 
-                case 9:
+                case 8:
                     tableName = "table_41";
                     break;
 
-                case 10:
+                case 9:
                     tableName = "table_42";
+                    break;
+
+                case 10:
+                    tableName = "table_43";
                     break;
 
                 case 11:
