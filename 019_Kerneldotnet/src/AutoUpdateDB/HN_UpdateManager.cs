@@ -30,8 +30,8 @@ namespace Kernel.dotnet.AutoUpdateDB
         }
 
         /// <summary>
-        /// Both paths release the native manager. ReleaseManager does not clear _manager, so a
-        /// second call on the same pointer would run again.
+        /// Both paths release the native manager. ReleaseManager clears _manager, so a second
+        /// call does nothing.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
@@ -149,6 +149,7 @@ namespace Kernel.dotnet.AutoUpdateDB
             if (manager != null)
             {
                 HUpdateManager* ptr = manager;
+                this._manager = null;
                 ptr->Dispose();
                 Marshal.FreeHGlobal((IntPtr)ptr);
             }
