@@ -107,8 +107,8 @@ public partial class DblExpressionPtrList: NotifyingDblExpressionListSumPtrBase,
     }
 
     /// <summary>
-    /// Appends to the native list and the cache, raises change events, then returns the native
-    /// count. For example, adding to a list of 2 items returns 3.
+    /// Appends to the native list and the cache, raises change events, then returns the index of
+    /// the new item. For example, adding to a list of 2 items returns 2.
     /// </summary>
     public virtual unsafe int Add(object value)
     {
@@ -119,7 +119,7 @@ public partial class DblExpressionPtrList: NotifyingDblExpressionListSumPtrBase,
         OnPropertyChanged("Item[]");
         raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         var value0 = Module1.Get_H_DblExpressionListCount((NativeListHandle*)pointer); GC.KeepAlive(this);
-        return (int)value0;
+        return (int)value0 - 1;
     }
 
     /// <summary>
