@@ -94,30 +94,35 @@ namespace Kernel.dotnet.ConstructionPicker
         public byte[] GetCacheImg(string id, int type, ref bool isPhoto, string lastModification)
         {
             var selection = @"select creationDate, img, isPhoto from cacheVar where id=@id and type=@type";
-            SQLiteCommand command = new SQLiteCommand(selection, _connection);
-            command.Parameters.Add("@id", DbType.String).Value = id;
-            command.Parameters.Add("@type", DbType.Int32).Value = type;
-            SQLiteDataReader reader = command.ExecuteReader();
-
-            if (reader.Read())
+            using (SQLiteCommand command = new SQLiteCommand(selection, _connection))
             {
-                string creationDate = (string)reader["creationDate"];
-                if (isCreationOlder(creationDate, lastModification))
+                command.Parameters.Add("@id", DbType.String).Value = id;
+                command.Parameters.Add("@type", DbType.Int32).Value = type;
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 {
-                    selection = @"delete from cacheVar where id=@id and type=@type";
-                    command = new SQLiteCommand(selection, _connection);
-                    command.Parameters.Add("@id", DbType.String).Value = id;
-                    command.Parameters.Add("@type", DbType.Int32).Value = type;
-                    command.ExecuteNonQuery();
-                    GC.KeepAlive(this);
-                    return null;
+                    if (reader.Read())
+                    {
+                        string creationDate = (string)reader["creationDate"];
+                        if (isCreationOlder(creationDate, lastModification))
+                        {
+                            selection = @"delete from cacheVar where id=@id and type=@type";
+                            using (SQLiteCommand deleteCommand = new SQLiteCommand(selection, _connection))
+                            {
+                                deleteCommand.Parameters.Add("@id", DbType.String).Value = id;
+                                deleteCommand.Parameters.Add("@type", DbType.Int32).Value = type;
+                                deleteCommand.ExecuteNonQuery();
+                            }
+                            GC.KeepAlive(this);
+                            return null;
+                        }
+                        byte[] img = (byte[])reader["img"];
+                        // isPhoto is written only on a hit, so on a miss the caller's value stays as it
+                        // was.
+                        isPhoto = (bool)reader["isPhoto"];
+                        GC.KeepAlive(this);
+                        return img;
+                    }
                 }
-                byte[] img = (byte[])reader["img"];
-                // isPhoto is written only on a hit, so on a miss the caller's value stays as it
-                // was.
-                isPhoto = (bool)reader["isPhoto"];
-                GC.KeepAlive(this);
-                return img;
             }
             return null;
         }
@@ -127,20 +132,23 @@ namespace Kernel.dotnet.ConstructionPicker
         /// </summary>
         public string GetCacheHelpDesc(string id, int type)
         {
-            SQLiteCommand command = new SQLiteCommand(@"select helpDescription from cacheVar where id=@id and type=@type", _connection);
-            command.Parameters.Add("@id", DbType.String).Value = id;
-            command.Parameters.Add("@type", DbType.Int32).Value = type;
-            SQLiteDataReader reader = command.ExecuteReader();
-
-            if (reader.Read())
+            using (SQLiteCommand command = new SQLiteCommand(@"select helpDescription from cacheVar where id=@id and type=@type", _connection))
             {
-                string descriptions = null;
-                if (!reader.IsDBNull(0))
+                command.Parameters.Add("@id", DbType.String).Value = id;
+                command.Parameters.Add("@type", DbType.Int32).Value = type;
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 {
-                    descriptions = (string)reader["helpDescription"];
+                    if (reader.Read())
+                    {
+                        string descriptions = null;
+                        if (!reader.IsDBNull(0))
+                        {
+                            descriptions = (string)reader["helpDescription"];
+                        }
+                        GC.KeepAlive(this);
+                        return descriptions;
+                    }
                 }
-                GC.KeepAlive(this);
-                return descriptions;
             }
             return null;
         }
