@@ -21,13 +21,13 @@ namespace Kernel.dotnet.Framework
         [return: MarshalAs(UnmanagedType.U1)]
         public bool IsLessThan(EdgeData vertex)
         {
-            // Edges are ordered by start index, then end index. Equal end indices also count as
-            // less, because the comparison uses <=.
+            // Edges are ordered by start index, then end index. Equal end indices do not count as
+            // less, because the comparison uses <.
             int startNodeIndex = this.startNodeIndex;
             int otherStartNodeIndex = vertex.startNodeIndex;
             if (startNodeIndex == otherStartNodeIndex)
             {
-                return (((endNodeIndex <= vertex.endNodeIndex) ? 1 : 0) != 0);
+                return (((endNodeIndex < vertex.endNodeIndex) ? 1 : 0) != 0);
             }
             return ((((startNodeIndex < otherStartNodeIndex) ? 1 : 0)) != 0);
         }
