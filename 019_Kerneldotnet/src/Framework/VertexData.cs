@@ -17,8 +17,8 @@ namespace Kernel.dotnet.Framework
         public bool IsLessThan(VertexData vertex, double tol)
         {
             // This orders vertices by x, then y, then z, treating differences within tol as ties.
-            // A point counts as less when the first non-tied axis is smaller. At z, any difference
-            // below tol returns true, including equal points.
+            // A point counts as less when the first non-tied axis is smaller. At z, the difference
+            // must be below -tol, so equal points return false.
             double x = this.coord.x - vertex.coord.x;
             if (Math.Abs(x) < tol)
             {
@@ -26,8 +26,8 @@ namespace Kernel.dotnet.Framework
                 if (Math.Abs(y) < tol)
                 {
                     // This z test is not an absolute-value check: for example, z of 5 against 3
-                    // gives 2. With tol 0.01 that is not below tol, so it returns false.
-                    if ((this.coord.z - vertex.coord.z) < tol)
+                    // gives 2. With tol 0.01 that is not below -tol, so it returns false.
+                    if ((this.coord.z - vertex.coord.z) < -tol)
                     {
                         return true;
                     }
