@@ -524,7 +524,7 @@ namespace Kernel.dotnet
             }
         }
         /// <summary>
-        /// Returns the new native count rather than the index; the index is count - 1, e.g. 3 after
+        /// Returns the index of the new item, which is the new native count - 1, e.g. 2 after
         /// adding to two items.
         /// </summary>
         public virtual unsafe int Add(object value)
@@ -535,7 +535,7 @@ namespace Kernel.dotnet
             OnPropertyChanged("Count");
             OnPropertyChanged("Item[]");
             raise_CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-            int RV_ = (int)Module1.gbw((gt*)pointer);
+            int RV_ = (int)Module1.gbw((gt*)pointer) - 1;
             GC.KeepAlive(this);
             return RV_;
         }

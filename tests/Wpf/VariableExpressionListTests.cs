@@ -33,8 +33,8 @@ namespace Tests.Wpf
             var list = NewList();
             var a = Expression("a");
             var b = Expression("b");
-            Assert.Equal(1, list.Add(a));
-            Assert.Equal(2, list.Add(b));
+            Assert.Equal(0, list.Add(a));
+            Assert.Equal(1, list.Add(b));
             list.Insert(0, Expression("c"));
             list[1] = Expression("d");
             list.Remove(b);
