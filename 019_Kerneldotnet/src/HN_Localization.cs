@@ -229,15 +229,15 @@ namespace Kernel.dotnet
             {
                 result = translations[id];
                 if(_isRecording)
-                    getCategoryRecordByCategoryName(context).AddOccurrence(id, defaultString);
+                    getCategoryRecordByCategoryName(context)?.AddOccurrence(id, defaultString);
             }
             else if (_isRecording)
             {
                 var cr = getCategoryRecordByCategoryName(context);
                 // A missing id is recorded with a placeholder text so it can be found in the
                 // extracted records.
-                cr.AddRecord(id, "<???>");
-                cr.AddOccurrence(id, "__<???>");
+                cr?.AddRecord(id, "<???>");
+                cr?.AddOccurrence(id, "__<???>");
             }
 
             // Throws FormatException if the text has a placeholder index beyond args or stray

@@ -55,6 +55,20 @@ namespace Tests.KernelParts
         }
 
         [Fact]
+        public void Localization_MadeBeforeRecording_StillTranslatesWhileRecording()
+        {
+            WithCatalogue("[LOCEARLY]\n3, \"Door\"\n", () =>
+            {
+                HN_Localization.Extract();
+                var localization = new HN_Localization("LOCEARLY");
+                HN_Localization.Record();
+                Assert.Equal("Door", localization.Translate(3, "__Door"));
+                Assert.Equal("__Sash", localization.Translate(9, "__Sash"));
+                HN_Localization.Extract();
+            });
+        }
+
+        [Fact]
         public void ContextAttributes_GiveTheLabelsTheWrappersDeclare()
         {
             ContextClass label = ContextClass.CreateFrom(typeof(Choice));
