@@ -74,7 +74,7 @@ namespace Kernel.dotnet
         }
 
         // Destruction method
-        private void Finalize()
+        ~HN_Scene()
         {
             InternalDispose();
         }
@@ -92,10 +92,10 @@ namespace Kernel.dotnet
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
         {
-            // Both branches end in InternalDispose, because Finalize only forwards to it;
+            // Both branches end in InternalDispose, as the destructor does;
             // disposing and finalizing release the same resources.
             if (A_0)
-                Finalize();
+                InternalDispose();
             else
                 InternalDispose();
         }
