@@ -158,6 +158,7 @@ namespace Kernel.dotnet
         if (A_0)
         {
           Module1.delete((void*) this.Iterator, 8UL);
+          this.Iterator = null;
           GC.KeepAlive((object) this);
         }
       }
