@@ -203,6 +203,7 @@ namespace Kernel.dotnet
                     {
                         Module1.gzn(raw);
                         Module1.delete((void*)test, 920ul);
+                        this.pointer = null;
                     }
                 }
             }
