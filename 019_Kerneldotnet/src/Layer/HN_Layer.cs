@@ -99,8 +99,9 @@ namespace Layer
                 if (_readOnly != value)
                 {
                     _readOnly = value;
-                    // The event names "Locked" rather than "ReadOnly", so listeners must check for
-                    // that name when this property changes.
+                    // The event is raised for "ReadOnly" and also for "Locked", so listeners that
+                    // check for either name see the change.
+                    raise_PropertyChanged(this, new PropertyChangedEventArgs("ReadOnly"));
                     string value0 = "Locked";
                     PropertyChangedEventArgs value1 = new PropertyChangedEventArgs(value0);
                     raise_PropertyChanged(this, value1);
