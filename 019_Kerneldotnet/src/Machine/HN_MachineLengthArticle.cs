@@ -179,8 +179,8 @@ namespace Kernel.dotnet.Machine
             // the source image's resolution is copied so the physical size is preserved.
             Bitmap bitmap = new Bitmap(width, height);
             bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
-            // This Graphics object is never disposed here.
-            Graphics graphics = Graphics.FromImage(bitmap);
+            // This Graphics object is disposed when drawing ends.
+            using (Graphics graphics = Graphics.FromImage(bitmap))
             if (graphics != null)
             {
                 Color transparent = Color.Transparent;
