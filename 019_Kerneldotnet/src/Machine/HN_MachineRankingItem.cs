@@ -993,10 +993,9 @@ namespace Kernel.dotnet.Machine
         {
             if (this._changes != null && this._backingStore != null && this._changes.Count > 0 && this._backingStore.Count > 0)
             {
-                // Throws KeyNotFoundException for a name that was not snapshotted, and
-                // NullReferenceException when the snapshot value is null, for example an unset
-                // string.
-                this._changes[propertyName] = this._backingStore[propertyName].Equals(propValue);
+                // Throws KeyNotFoundException for a name that was not snapshotted. A null snapshot
+                // value, for example an unset string, equals only a null value.
+                this._changes[propertyName] = object.Equals(this._backingStore[propertyName], propValue);
                 if (this._changes != null && this._changes.ContainsValue(false))
                 {
                     this.HasChanges = true;
