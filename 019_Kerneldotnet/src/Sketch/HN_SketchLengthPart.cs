@@ -80,22 +80,25 @@ namespace Kernel.dotnet.Sketch
         /// </summary>
         unsafe private void ReleaseManagedResources()
         {
-            // The pointers are not reset to null after freeing, so calling this twice would free
-            // them again.
+            // The pointers are reset to null after freeing, so calling this twice frees nothing
+            // again.
             if (pCutSketch != (void*)0)
             {
                 Module1.fkv(pCutSketch);
                 Module1.delete(pCutSketch, 1040UL);
+                pCutSketch = (cxSketch*)0;
             }
             if (headDrawing != (void*)0)
             {
                 Module1.gat(headDrawing);
                 Module1.delete(headDrawing, 416UL);
+                headDrawing = (H_Drawing*)0;
             }
             if (printDrawing != (void*)0)
             {
                 Module1.gat(printDrawing);
                 Module1.delete(printDrawing, 416UL);
+                printDrawing = (H_Drawing*)0;
             }
         }
 
