@@ -78,8 +78,8 @@ namespace Kernel.dotnet.Sketch
         }
 
         /// <summary>
-        /// The scene is released before the sketch; neither pointer is cleared, so a second release
-        /// would free them twice.
+        /// The scene is released before the sketch; both pointers are cleared, so a second release
+        /// does nothing.
         /// </summary>
         unsafe private void ReleaseManagedResources()
         {
@@ -87,11 +87,13 @@ namespace Kernel.dotnet.Sketch
             {
                 Module1.gcz(_nativeScene);
                 Module1.delete(_nativeScene, 16UL);
+                _nativeScene = null;
             }
             if (_pSketch != (void*)0)
             {
                 Module1.DisposeSketch(_pSketch);
                 Module1.delete(_pSketch, 8UL);
+                _pSketch = null;
             }
         }
         #endregion
