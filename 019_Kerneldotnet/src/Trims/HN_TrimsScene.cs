@@ -38,6 +38,7 @@ namespace Kernel.dotnet.Trims
             {
                 Module1.H_TrimsScene_delete(ptr);
                 Module1.delete((void*)ptr, 0x10uL);
+                _nativeScene = null;
             }
             // Keeps this object reachable until the native calls return.
             GC.KeepAlive(this);
