@@ -632,7 +632,7 @@ internal partial class Module1
 
     internal static unsafe void FreeGridValues(Native.gdy* b)
     {
-        ssp((ulong)b);
+        ssp((ulong)(*(long*)b));
     }
 
     internal static unsafe void* DestroyPriceGridData(H_PriceGridData* b, uint A_0)
