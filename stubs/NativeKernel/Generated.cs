@@ -3357,7 +3357,7 @@ internal unsafe partial class Module1 {
   internal static void* vly(global::HM_ModelType* a0) { return (void*)NativeHeap.Block(8); }
   internal static global::H_VariableList* vlz(void* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HM_ModelType* vmc(void* a0) { return (global::HM_ModelType*)NativeHeap.Block(sizeof(global::HM_ModelType)); }
-  internal static int vmo(global::H_Infill* a0) { return default; }
+  internal static int vmo(void* a0) { return default; }
   internal static int vmp(void* a0) { return default; }
   internal static double vmq(void* a0) { return default; }
   internal static short vmw(void* a0) { return default; }

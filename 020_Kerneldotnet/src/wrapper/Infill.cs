@@ -76,7 +76,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Divides by 1000 to turn mm into m, so 4200 becomes 4.2 m.
-                double num = Module1.vmo(this.pointer) / 1000;
+                double num = Module1.vmo(Module1.vei(this.pointer)) / 1000;
                 GC.KeepAlive(this);
                 return num;
             }
