@@ -19,9 +19,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                // Returned unscaled. The unit stated for this length is m, while Edge.Length is in
-                // mm.
-                double num = Module1.vnc(pointer);
+                // The native length is in mm, like Edge.Length; it is scaled to m, the unit stated
+                // for this length.
+                double num = Module1.vnc(pointer) / 1000.0;
                 GC.KeepAlive(this);
                 return num;
             }
