@@ -698,10 +698,8 @@ namespace Kernel.dotnet.wrapper
 
         private double getCostValue(int supplierIndex, string name)
         {
-            // The last supplier is never searched: with two suppliers, only index 0 qualifies.
-            // With one supplier, nothing does and the result is 0.0. A negative index is not
-            // checked here.
-            if ((this.CostSuppliers.Count > 0) && (supplierIndex < (this.CostSuppliers.Count - 1)))
+            // A negative index is not checked here.
+            if ((this.CostSuppliers.Count > 0) && (supplierIndex < this.CostSuppliers.Count))
             {
                 using (List<Cost>.Enumerator enumerator = this.CostSuppliers[supplierIndex].Costs.GetEnumerator())
                 {
