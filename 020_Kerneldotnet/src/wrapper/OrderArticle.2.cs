@@ -25,9 +25,9 @@ namespace Kernel.dotnet.wrapper
       {
         if (_surfaceFinish == null)
         {
-            // The native side wants an inside-first flag. The byte is 0 when IsInsideSurfaceFirst
-            // is true, so the value passed on is the inverse of that property.
-            byte insideFirstInt = IsInsideSurfaceFirst ? (byte)0 : (byte)1;
+            // The native side wants an inside-first flag. The byte is 1 when IsInsideSurfaceFirst
+            // is true, so the value passed on matches that property.
+            byte insideFirstInt = IsInsideSurfaceFirst ? (byte)1 : (byte)0;
             // Cached after the first read. Release must go through ReleaseComponents so this
             // wrapper is freed with the article.
             _surfaceFinish = SurfaceFinish.RetrieveSurfaceFinish(H_SurfaceFinish_getId(H_OrderLengthArticle_getSurfaceFinish(OrderLengthArticlePointer())), insideFirstInt!=0);
