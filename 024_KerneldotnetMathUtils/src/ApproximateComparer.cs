@@ -641,7 +641,7 @@ namespace Kernel.dotnet.MathUtils
         
         public bool IsInteger(double x)
         {
-            return Math.Abs(x % 1) < Eps;
+            return Math.Abs(x - Math.Round(x)) < Eps;
         }
         
         public double Round(double x)
