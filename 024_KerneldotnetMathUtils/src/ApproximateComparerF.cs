@@ -702,10 +702,9 @@ namespace Kernel.dotnet.MathUtils
 
 		public bool IsInteger(float x)
 		{
-			// C# % keeps the sign of x, so any negative value gives a negative remainder and
-			// passes. For example, -0.5 gives -0.5, which is less than Eps. Only the lower side of
-			// an integer is tested, so 2.99999 gives 0.99999 and fails.
-			return x % 1f < this.Eps;
+			// Measures the distance to the nearest integer, so both sides of an integer and
+			// negative values are tested the same way.
+			return Math.Abs(x - (float)Math.Round(x)) < this.Eps;
 		}
 
 		public float Round(float x)
