@@ -568,14 +568,19 @@ namespace Kernel.dotnet.MathUtils
       prevCurrNextEdgeDirections[vertices.Length]= prevCurrNextEdgeDirections[0];
 
       var initialCross = Vect2.Cross(ref prevCurrNextEdgeDirections[0], ref prevCurrNextEdgeDirections[1]);
-      // Each consecutive edge pair's cross product is compared in sign with the first pair's. The
+      // Each consecutive edge pair's cross product is compared in sign with the first nonzero one. The
       // polygon is rejected only when a product is strictly opposite in sign, so collinear pairs
       // with a cross of 0 are accepted.
       for (int i = 1; i < prevCurrNextEdgeDirections.Length - 1; i++)
       {
-        if (Vect2.Cross(ref prevCurrNextEdgeDirections[i], ref prevCurrNextEdgeDirections[i + 1])*initialCross < 0.0)
+        var cross = Vect2.Cross(ref prevCurrNextEdgeDirections[i], ref prevCurrNextEdgeDirections[i + 1]);
+        if (cross*initialCross < 0.0)
         {
           return false;
+        }
+        if (initialCross == 0.0)
+        {
+          initialCross = cross;
         }
       }
 
