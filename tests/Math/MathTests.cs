@@ -69,6 +69,19 @@ namespace Tests.Math
         }
 
         [Fact]
+        public void VectorMapSetReachesNearbyCachedKeys()
+        {
+            // As AdvancedQueryExecutor keeps its vertices: a nearby lookup is cached, then the
+            // value at the exact key is replaced.
+            var map = new VectorMap<Vect3, string>();
+            var key = new Vect3(1, 2, 3);
+            map[key] = "old";
+            Assert.Equal("old", map[key + new Vect3(1e-6, 0, 0)]);
+            map[key] = "new";
+            Assert.Equal("new", map[key + new Vect3(1e-6, 0, 0)]);
+        }
+
+        [Fact]
         public void ContainmentOfBoxesAndPolygons()
         {
             var box = new OBB3(Vect3.Zero, Matrix3x3.Identity, 2, 4, 6);

@@ -19,12 +19,14 @@ namespace Kernel.dotnet.MathUtils.Collections
             get { return _apx; }
         }
         private readonly Dictionary<TPosition, TData> _exactMap = new Dictionary<TPosition, TData>();
+        private readonly Func<TPosition, TPosition, double> _distanceFunc;
 
         static readonly Func<TData, TData, bool> DataEquals;
 
         public VectorMap(ApproximateComparer apx, Func<TPosition, TPosition, double> distanceFunc)
         {
             _apx = apx;
+            _distanceFunc = distanceFunc;
             _tree = new KDTree<TPosition, TData>(distanceFunc);
         }
 
@@ -103,9 +105,9 @@ namespace Kernel.dotnet.MathUtils.Collections
             var node = FindNode(key);
             if (node == null)
                 return false;
-            // The tree is rebuilt without the removed node. The new tree uses the parameterless
-            // constructor, not the distance function given at construction.
-            var tree = new KDTree<TPosition, TData>();
+            // The tree is rebuilt without the removed node. The new tree uses the distance
+            // function given at construction.
+            var tree = new KDTree<TPosition, TData>(_distanceFunc);
             _exactMap.Clear();
             foreach (var node1 in _tree)
             {
@@ -164,12 +166,9 @@ namespace Kernel.dotnet.MathUtils.Collections
                 {
                     return;
                 }
-                if (!_exactMap.ContainsKey(key))
-                {
-                    // Any cached key may alias this node, and those entries would hold the old
-                    // value, so the whole cache is dropped.
-                    _exactMap.Clear();
-                }
+                // Any cached key may alias this node, and those entries would hold the old
+                // value, so the whole cache is dropped.
+                _exactMap.Clear();
                 node.Value = value;
                 _exactMap[key] = value;
             }
@@ -183,8 +182,8 @@ namespace Kernel.dotnet.MathUtils.Collections
         public void Clear()
         {
             _exactMap.Clear();
-            // Like Remove, the new tree does not carry over a custom distance function.
-            _tree = new KDTree<TPosition, TData>();
+            // Like Remove, the new tree carries over the distance function.
+            _tree = new KDTree<TPosition, TData>(_distanceFunc);
         }
 
         public bool Contains(KeyValuePair<TPosition, TData> item)
