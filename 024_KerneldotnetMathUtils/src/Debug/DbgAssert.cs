@@ -149,7 +149,7 @@ namespace Kernel.dotnet.MathUtils.Debug
                 // 3 fails.
                 if (value < min || value >= max)
                 {
-                    throw new AssertationFailedException(message ?? "value not in range [{0},{1}[");
+                    throw new AssertationFailedException(message ?? string.Format("value not in range [{0},{1}[", min, max));
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace Kernel.dotnet.MathUtils.Debug
             {
                 if(values[i] < min || values[i] >= max)
                 {
-                    throw new AssertationFailedException(message ?? "value not in range [{0},{1}[");
+                    throw new AssertationFailedException(message ?? string.Format("value not in range [{0},{1}[", min, max));
                 }
             }
         }
