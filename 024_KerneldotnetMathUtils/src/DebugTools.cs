@@ -26,11 +26,11 @@ namespace Kernel.dotnet.MathUtils
 				* Matrix4F.CreateRotationY(RandomFloat( (float) (Math.PI / 2.0)))
 				* Matrix4F.CreateRotationZ(RandomFloat( (float) (Math.PI / 2.0)));
 
-			// Each offset lies in [0, 1) on every axis.
+			// Each offset lies in [0, maxDistance) on every axis.
 			var translate = Matrix4F.CreateTranslation
-				(RandomFloat()
-				, RandomFloat()
-				, RandomFloat()
+				(RandomFloat(maxDistance)
+				, RandomFloat(maxDistance)
+				, RandomFloat(maxDistance)
 				);
 
 			return rotate * translate;
