@@ -301,19 +301,20 @@ namespace Kernel.dotnet.MathUtils.Geometry
 				if (cs != 0)
 				{
 					// Corners on different sides mean the line crosses the box; the segment still
-					// misses the border if it lies wholly strictly inside the box on an axis.
+					// misses the border if it lies wholly strictly inside the box on both axes.
 					if (csprime != cs)
 					{
 						var aabbox_x = new Interval(Min.x, Max.x);
 						var seg_x = segment.IntervalOnAxis(Axis.X);
-						if (!seg_x.DoesIntersect(aabbox_x, ref apx) || seg_x.IsProperSubsetOf(aabbox_x, ref apx))
+						if (!seg_x.DoesIntersect(aabbox_x, ref apx))
 						{
 							return false;
 						}
 
 						var aabbox_y = new Interval(Min.y, Max.y);
 						var seg_y = segment.IntervalOnAxis(Axis.Y);
-						return seg_y.DoesIntersect(aabbox_y, ref apx) && !seg_y.IsProperSubsetOf(aabbox_y, ref apx);
+						return seg_y.DoesIntersect(aabbox_y, ref apx)
+							   && !(seg_x.IsProperSubsetOf(aabbox_x, ref apx) && seg_y.IsProperSubsetOf(aabbox_y, ref apx));
 					}
 				}
 				else
