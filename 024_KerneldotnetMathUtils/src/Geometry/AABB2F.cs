@@ -279,20 +279,16 @@ namespace Kernel.dotnet.MathUtils.Geometry {
                         var interval1 = new Interval(Min.x, Max.x);
                         var segmentInterval = segment.IntervalOnAxis(Axis.X);
                         // Even when the line crosses the box, the segment must reach the box on
-                        // each axis and not lie strictly inside its span there.
-                        if (!(segmentInterval.DoesIntersect(interval1, ref apx) 
-                            && !segmentInterval.IsProperSubsetOf(interval1, ref apx))) {
-                            return false;
-                        }
-
+                        // each axis and not lie strictly inside its span on both axes.
                         var interval2 = new Interval(Min.y, Max.y);
-                        segmentInterval = segment.IntervalOnAxis(Axis.Y);
-                        if (!(segmentInterval.DoesIntersect(interval2, ref apx) 
-                            && !segmentInterval.IsProperSubsetOf(interval2, ref apx))) {
+                        var segmentInterval2 = segment.IntervalOnAxis(Axis.Y);
+                        if (!segmentInterval.DoesIntersect(interval1, ref apx)
+                            || !segmentInterval2.DoesIntersect(interval2, ref apx)) {
                             return false;
                         }
 
-                        return true;
+                        return !(segmentInterval.IsProperSubsetOf(interval1, ref apx)
+                                 && segmentInterval2.IsProperSubsetOf(interval2, ref apx));
                     }
                 } else {
                     prevOrientation = orientation;
