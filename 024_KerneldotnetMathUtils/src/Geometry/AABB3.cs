@@ -164,9 +164,8 @@ namespace Kernel.dotnet.MathUtils.Geometry
             Min.Read(buffer);
             Max.Read(buffer);
 
-            // Returns true whenever the buffer was fine before reading; an error raised while
-            // reading Min or Max is not reported here.
-            return true;
+            // Reports failure if either vector read left the buffer in an error state.
+            return !buffer.error();
         }
 
         public bool Equals(AABB3 other)
