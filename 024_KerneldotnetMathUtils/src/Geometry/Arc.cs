@@ -454,8 +454,9 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 
 		public override bool ApproximateEquals(ICurve2 other, ref ApproximateComparer apx) {
 			var otherA = other as Arc;
-			// Radius is not compared here; angles use the large tolerance.
+			// Center and radius use the given tolerance; angles use the large tolerance.
 			return otherA != null && apx.Equals(mCenter, otherA.mCenter) &&
+				apx.Equals(mRadius, otherA.mRadius) &&
 				AnglesApproximateEquals(otherA);
 		}
 
