@@ -162,7 +162,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 
         public double Area
         {
-            get { return mRadius * 2 * Math.PI; }
+            get { return mRadius * mRadius * Math.PI; }
         }
 
         public override AABB2 BoundingBox
@@ -228,14 +228,14 @@ namespace Kernel.dotnet.MathUtils.Geometry
         }
 
         /// <summary>
-        /// Returns true when the distance from the center is at least the radius, or equal to it
+        /// Returns true when the distance from the center is at most the radius, or equal to it
         /// within the default tolerance.
         /// </summary>
         public override bool ContainsPoint(Vect2 pPoint)
         {
             double dist = Vect2.Distance(mCenter, pPoint);
             double d = mRadius - dist;
-            return (d < 0.0) || ApproximateComparer.Default.IsZero(d);
+            return (d > 0.0) || ApproximateComparer.Default.IsZero(d);
         }
 
         /// <summary>
