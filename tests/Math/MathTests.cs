@@ -82,6 +82,17 @@ namespace Tests.Math
         }
 
         [Fact]
+        public void SegmentsWithParallelGroundPlansMeetInSpace()
+        {
+            // Both run along x = y seen from above; in space they cross at (2/3, 2/3, 2/3).
+            var a = new LineSegment3(Vect3.Zero, new Vect3(1, 1, 1));
+            var b = new LineSegment3(new Vect3(0, 0, 2), new Vect3(1, 1, 0));
+            var hit = IntersectionUtil.Intersect(a, b);
+            Assert.Equal(IntersectionType.Point, hit.IntersectionType);
+            Near(new Vect3(2, 2, 2) / 3, hit.GetVect3());
+        }
+
+        [Fact]
         public void ContainmentOfBoxesAndPolygons()
         {
             var box = new OBB3(Vect3.Zero, Matrix3x3.Identity, 2, 4, 6);

@@ -1629,6 +1629,8 @@ namespace Kernel.dotnet.MathUtils.Geometry
 						var not_apx_t = new LWApproximateComparer(Math.Max(1e-7, apx.Eps / DQ.Length));
 						if (t.IsOutOfBounds(ref not_apx_t))
 							return Intersection.None;
+
+						return IntersectsInPoint(P, DP, r, t, ref not_apx_r, ref not_apx_t);
 					}
 
 					// calculate r by the expression above
