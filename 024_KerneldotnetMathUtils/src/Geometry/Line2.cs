@@ -418,7 +418,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
             {
                 if (this.a != 0)
                     return false;
-                m1 = 1;
+                m1 = double.NaN;
             }
             else
                 m1 = this.a / other.a;
@@ -428,12 +428,12 @@ namespace Kernel.dotnet.MathUtils.Geometry
             {
                 if (this.b != 0)
                     return false;
-                m2 = 1;
+                m2 = m1;
             }
             else
                 m2 = this.b / other.b;
 
-            if (m1 == m2)
+            if (double.IsNaN(m1) || m1 == m2)
             {
                 //check the term C
                 double t;
@@ -441,7 +441,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
                 {
                     if (this.c != 0)
                         return false;
-                    t = 1;
+                    t = m2;
                 }
                 else
                     t = this.c / other.c;
