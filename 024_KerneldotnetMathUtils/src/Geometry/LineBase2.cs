@@ -113,10 +113,10 @@ namespace Kernel.dotnet.MathUtils.Geometry
 			Vect2 rPoint = DirectionVector;
 			// Orders points by x when the direction is mostly horizontal, otherwise by y, so the
 			// chosen coordinate changes fastest along the line. The zero-y check runs first to
-			// avoid dividing by zero. A negative x/y ratio, such as for direction (-2,1), falls
-			// through to the y comparer.
+			// avoid dividing by zero. The magnitude of the x/y ratio is compared, so a direction
+			// such as (-2,1) also uses the x comparer.
 			if (apx.IsZero(rPoint.y) ||
-				ApproximateComparer.Default.IsGreater(rPoint.x / rPoint.y, 1))
+				ApproximateComparer.Default.IsGreater(Math.Abs(rPoint.x / rPoint.y), 1))
 				return new Vect2.XComparer(+1);
 
 			return new Vect2.YComparer(+1);
@@ -128,7 +128,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		{
 			Vect2 rPoint = DirectionVector;
 			if (apx.IsZero(rPoint.y) ||
-				ApproximateComparer.Default.IsGreater(rPoint.x / rPoint.y, 1))
+				ApproximateComparer.Default.IsGreater(Math.Abs(rPoint.x / rPoint.y), 1))
 				return new Vect2.XComparer<TVertex>(+1);
 
 			return new Vect2.YComparer<TVertex>(+1);
