@@ -509,7 +509,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 
 		public override int GetHashCode()
 		{
-			return HashCodeUtil.Hash(mStart.x, mEnd.x, mStart.y, mEnd.y);
+			return HashCodeUtil.Hash(mStart.x, mEnd.x, mStart.y, mEnd.y) ^ HashCodeUtil.Hash(mEnd.x, mStart.x, mEnd.y, mStart.y);
 		}
 
 		public bool EqualsExactly(LineSegment2 other)
