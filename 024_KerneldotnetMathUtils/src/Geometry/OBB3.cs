@@ -175,9 +175,12 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             // Normalizes the matrix passed by ref, so the caller's matrix is changed.
             t.Normalize();
             var m33 = _orientation * new Matrix3x3(t.m11, t.m12, t.m13, t.m21, t.m22, t.m23, t.m31, t.m32, t.m33);
-            // Only the translation row of t moves the center; the rotation is applied to the
-            // orientation, not to the center.
-            return new OBB3(_center + new Vect3(t.m41, t.m42, t.m43), m33, _size1, _size2, _size3);
+            // The center is rotated by the upper 3x3 part of t and then moved by its translation
+            // row; the rotation is also applied to the orientation.
+            var c = new Vect3(_center.x * t.m11 + _center.y * t.m21 + _center.z * t.m31,
+                _center.x * t.m12 + _center.y * t.m22 + _center.z * t.m32,
+                _center.x * t.m13 + _center.y * t.m23 + _center.z * t.m33);
+            return new OBB3(c + new Vect3(t.m41, t.m42, t.m43), m33, _size1, _size2, _size3);
         }
 
     }
