@@ -93,6 +93,16 @@ namespace Tests.Math
         }
 
         [Fact]
+        public void ScaledPlaneKeepsItsPosition()
+        {
+            // The plane z = 1 scaled by two is z = 2; so is the plane 2z - 4 = 0 once normalized.
+            var m = Matrix4x4.CreateScale(2, 2, 2);
+            var onTwo = new Vect3(5, 5, 2);
+            Assert.Equal(0.0, new Plane3(Vect3.UnitZ, -1).Transformed(ref m).SignedDistance(ref onTwo), 9);
+            Assert.Equal(0.0, new Plane3(0, 0, 2, -4).Normalized.SignedDistance(ref onTwo), 9);
+        }
+
+        [Fact]
         public void ContainmentOfBoxesAndPolygons()
         {
             var box = new OBB3(Vect3.Zero, Matrix3x3.Identity, 2, 4, 6);

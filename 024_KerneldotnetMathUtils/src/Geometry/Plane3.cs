@@ -52,9 +52,9 @@ namespace Kernel.dotnet.MathUtils.Geometry {
         }
 
         /// <summary>
-        /// The copy's normal is rescaled to unit length and its D is copied unchanged.
+        /// The copy keeps Normal and D exactly as they are, so it is the same plane.
         /// </summary>
-        public Plane3(Plane3 other) : this(other.Normal, other.D) {
+        public Plane3(Plane3 other) : this(other.Normal.x, other.Normal.y, other.Normal.z, other.D) {
         }
 
         /// <summary>
@@ -367,7 +367,8 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             var v4 = (Vect4)this;
             var invTrp = matrix.Transposed.Inverse;
             var tv4 = v4 * invTrp;
-            return new Plane3(new Vect3(tv4.x, tv4.y, tv4.z), tv4.w);
+            var n = new Vect3(tv4.x, tv4.y, tv4.z);
+            return new Plane3(n, tv4.w / n.Length);
         }
 
         /// <summary>
