@@ -114,9 +114,10 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		public float GetParameterFromPoint( Vect3F p )
 		{
 			// Because Direction is unit length, distance from Start equals t for points on the
-			// ray, e.g. Start (1,0,0) and p (4,4,0) give 5; points behind the start also yield a
-			// positive value.
-			return ( p - Start ).Length;
+			// ray, e.g. Start (1,0,0) and p (4,4,0) give 5; points behind the start yield a
+			// negative value.
+			Vect3F diff = p - Start;
+			return diff.x * Direction.x + diff.y * Direction.y + diff.z * Direction.z;
 		}
 
 		/// <summary>
