@@ -688,9 +688,9 @@ namespace Kernel.dotnet.MathUtils.Geometry
 
 		public IEnumerable<LineSegment2> CutAll(IEnumerable<LineBase2> lines, ref ApproximateComparer apx)
 		{
-			// apx is not passed on; the method group binds to CutByContour(LineBase2), which uses
-			// LargeTolerance.
-			return lines.SelectMany(CutByContour);
+			// apx is copied to a local, since a ref parameter cannot be used inside the lambda.
+			var localApx = apx;
+			return lines.SelectMany(line => CutByContour(line, ref localApx));
 		}
 
 		public IEnumerable<LineSegment2> CutAll(IEnumerable<LineBase2> lines)
