@@ -37,12 +37,13 @@ namespace Kernel.dotnet.MathUtils.Geometry {
                 // the transform.
                 var v = new List<Vect3>(Vertices);
                 Vect3 center = Vect3.Zero;
-                // The last vertex is left out of the sum and out of the divisor. For vertices
-                // (0,0),(2,0),(2,2),(0,2) this gives (4/3, 2/3).
+                // The 2D polygon repeats its first vertex at the end, so the last entry is left out
+                // of the sum and of the divisor. For vertices (0,0),(2,0),(2,2),(0,2) this gives
+                // (1, 1).
                 for (int i = 0; i < v.Count - 1; i++) {
                     center += v[i];
                 }
-                // With exactly one vertex the divisor is zero.
+                // The 2D polygon always holds at least 4 entries, so the divisor is at least 3.
                 center *= 1 / (double)(v.Count - 1);
                 return center;
             }
@@ -61,8 +62,11 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             Normal = Vect3.Normalize(pNormal);
             var v = pNormal;
             v.Normalize();
-            // When the normal is parallel to Y, d is the zero vector and the basis is degenerate.
+            // When the normal is parallel to Y, the X axis is used for d instead.
             var d = new Vect3(v.z, 0, -v.x);
+            if (v.x == 0 && v.z == 0) {
+                d = new Vect3(1, 0, 0);
+            }
             d.Normalize();
             var v3 = Vect3.Cross(ref v, ref d);
             mTransformation = Matrix4x4.CreateTransform(d, v3, v, pOrigo);
