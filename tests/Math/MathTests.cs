@@ -138,6 +138,18 @@ namespace Tests.Math
             Assert.True(new Vect3(1, 1, 0).IsParallelTo(new Vect3(-2, -2, 0)));
             Assert.False(new Vect3(1, 1, 0).IsParallelTo(new Vect3(1, 1.01, 0)));
         }
+
+        [Fact]
+        public void SegmentEndOnPlaneIsNotReportedBehind()
+        {
+            var plane = new PlaneF(new Vect3F(0, 0, 0), new Vect3F(0, 0, 1));
+            var apx = new ApproximateComparerF(1e-5f);
+            Vect3F onPlane = new Vect3F(1, 1, 0), inFront = new Vect3F(1, 1, 2);
+            Assert.Equal(Kernel.dotnet.MathUtils.Intersection.Line2PlaneIntersectionType.PointApex0Behind,
+                Kernel.dotnet.MathUtils.Intersection.Intersection.Line2Plane(onPlane, inFront, ref plane, out _, ref apx));
+            Assert.Equal(Kernel.dotnet.MathUtils.Intersection.Line2PlaneIntersectionType.PointApex1Behind,
+                Kernel.dotnet.MathUtils.Intersection.Intersection.Line2Plane(inFront, onPlane, ref plane, out _, ref apx));
+        }
     }
 
     public class MemoryBufferTests

@@ -50,8 +50,9 @@ namespace Kernel.dotnet.MathUtils.Intersection
 			{
 				ip = GetLine2PlaneIntersectionPoint(ref v0, ref v1, d0, d1);
 
-				// The signs differ here, so s0 >= 0 means v0 is in front and v1 is behind.
-				return (s0 >= 0) ?
+				// The signs differ here; the end with the lower sign counts as behind, also when
+				// the other end lies on the plane.
+				return (s0 > s1) ?
 					  Line2PlaneIntersectionType.PointApex1Behind
 					: Line2PlaneIntersectionType.PointApex0Behind;
 			}
