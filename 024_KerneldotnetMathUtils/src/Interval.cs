@@ -537,12 +537,14 @@ namespace Kernel.dotnet.MathUtils
       nonEmptyIntervals.Sort();
       int i = 0;
       var result = new List<Interval>();
+      double groupMax = nonEmptyIntervals[0].Max;
 
       for (int j = 0; j < nonEmptyIntervals.Count - 1; j++)
       {
         // Tolerant overlap, so touching or nearly touching neighbours are merged into one
         // interval.
-        var intercepted = DoClosedIntervalsIntersect(nonEmptyIntervals[j], nonEmptyIntervals[j + 1], ref apx);
+        groupMax = Math.Max(groupMax, nonEmptyIntervals[j].Max);
+        var intercepted = DoClosedIntervalsIntersect(new Interval { Min = nonEmptyIntervals[i].Min, Max = groupMax }, nonEmptyIntervals[j + 1], ref apx);
         // A group [i; tt] is flushed at each break and at the last pair. In the latter case the
         // final interval joins the group only if it intersects.
         if (!intercepted || (j == nonEmptyIntervals.Count - 2))
@@ -566,6 +568,7 @@ namespace Kernel.dotnet.MathUtils
             break;
           }
           i = j + 1;
+          groupMax = nonEmptyIntervals[i].Max;
         }
       }
 

@@ -150,6 +150,16 @@ namespace Tests.Math
             Assert.Equal(Kernel.dotnet.MathUtils.Intersection.Line2PlaneIntersectionType.PointApex1Behind,
                 Kernel.dotnet.MathUtils.Intersection.Intersection.Line2Plane(inFront, onPlane, ref plane, out _, ref apx));
         }
+
+        [Fact]
+        public void UnionJoinsIntervalsThatAnEarlierLongOneReaches()
+        {
+            // [2,3] lies inside [0,10], and [5,12] starts inside [0,10] after it.
+            Interval[] union = Interval.Union(new Interval(0, 10), new Interval(2, 3), new Interval(5, 12));
+            Interval joined = Assert.Single(union);
+            Assert.Equal(0.0, joined.Min);
+            Assert.Equal(12.0, joined.Max);
+        }
     }
 
     public class MemoryBufferTests
