@@ -414,12 +414,16 @@ namespace Kernel.dotnet.MathUtils
             input.Sort();
             int firstPendingIdx = 0;
             var unifiedDisjuncts = new List<IntervalF>();
+            float runMax = float.MinValue;
             for (int i = 0; i < input.Count - 1; i++)
             {
-                // Only neighbours by Min are tested. Whether a run continues depends on
-                // input[i].Max, not on the running maximum of the run, so a long earlier interval
-                // does not join a later one that only it touches.
-                bool intersect = DoClosedIntervalsIntersect(input[i], input[i + 1], ref apx);
+                // Only neighbours by Min are tested. Whether a run continues depends on the
+                // running maximum of the run, so a long earlier interval joins a later one that
+                // only it touches.
+                runMax = Math.Max(runMax, input[i].Max);
+                var runSoFar = input[i];
+                runSoFar.Max = runMax;
+                bool intersect = DoClosedIntervalsIntersect(runSoFar, input[i + 1], ref apx);
                 if (!intersect || i == input.Count - 2)
                 {
                     // On the last pair, a touching last interval closes the run. Otherwise it is
@@ -447,6 +451,7 @@ namespace Kernel.dotnet.MathUtils
                     else
                     {
                         firstPendingIdx = i + 1;
+                        runMax = float.MinValue;
                     }
                 }
             }
