@@ -41,13 +41,13 @@ namespace Kernel.dotnet.MathUtils
         
         public ApproximateComparer(double eps)
         {
-            // Only an exact zero is rejected; a negative or NaN eps still gets through, and a
-            // negative eps makes every IsZero and Equals test false.
+            // Only an exact zero is rejected; a negative eps is taken by its magnitude, and a NaN
+            // eps still gets through.
             if (0.0 == eps)
             {
                 throw new ArgumentOutOfRangeException(nameof(eps), eps, "Epsilon must not be exactly zero!");
             }
-            Eps = eps;
+            Eps = Math.Abs(eps);
             Eps2 = eps * eps;
             // Eps15 lies between Eps2 and Eps for eps below 1: eps 0.0001 gives Eps2 1E-8 and
             // Eps15 1E-6.

@@ -109,11 +109,10 @@ namespace Kernel.dotnet.MathUtils
 
 		public ApproximateComparerF(float eps)
 		{
-			// Only exact zero is rejected. A negative eps is accepted, and it would swap the sign
-			// of every threshold and make IsZero false for everything.
+			// Only exact zero is rejected. A negative eps is accepted and its magnitude is used.
 			if (eps == 0f)
 				throw new ArgumentOutOfRangeException(nameof(eps), eps, "Epsilon must not be exactly zero!");
-			this.Eps = eps;
+			this.Eps = Math.Abs(eps);
 			this.Eps2 = eps * eps;
 			// Eps15 lies between Eps and Eps2 for eps below 1. For example, 1e-4 gives 1e-6. It is
 			// used by MulSum and MulDiff and the *15 predicates.

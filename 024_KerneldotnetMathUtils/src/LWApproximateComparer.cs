@@ -12,7 +12,7 @@ namespace Kernel.dotnet.MathUtils
         IEqualityComparer<double>, IEqualityComparer<Vect2>, IEqualityComparer<Vect3>, IEqualityComparer<Vect4>, IEqualityComparer<Matrix3x3>, IEqualityComparer<Matrix4x4>
     {
         /// <summary>
-        /// A negative epsilon is accepted, which makes every test strict in the opposite direction.
+        /// A negative epsilon is accepted and its magnitude is used.
         /// Only exactly zero is rejected.
         /// </summary>
         private readonly double _eps;
@@ -26,7 +26,7 @@ namespace Kernel.dotnet.MathUtils
                 throw new ArgumentOutOfRangeException(nameof(eps), eps, $"Epsilon must not be exactly zero!");
             }
 
-            _eps = eps;
+            _eps = Math.Abs(eps);
             _negEps = -_eps;
         }
 
@@ -585,8 +585,8 @@ namespace Kernel.dotnet.MathUtils
 
         public static LWApproximateComparer operator *(LWApproximateComparer apx, double s)
         {
-            // A zero factor makes epsilon zero and the constructor throws. A negative factor flips
-            // its sign.
+            // A zero factor makes epsilon zero and the constructor throws. A negative factor is
+            // taken by its magnitude.
             return new LWApproximateComparer(apx._eps * s);
         }
 

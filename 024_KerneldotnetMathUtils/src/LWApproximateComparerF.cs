@@ -25,7 +25,7 @@ namespace Kernel.dotnet.MathUtils {
             if(eps == 0f) {
                 throw new ArgumentOutOfRangeException("eps", eps, "Epsilon must not be exactly zero!");
             }
-            _eps = eps;
+            _eps = Math.Abs(eps);
             // The negated bound is stored once so every test compares against two fields instead
             // of negating on each call.
             _negEps = -_eps;
