@@ -424,7 +424,7 @@ namespace Kernel.dotnet.MathUtils {
         /// Determines whether the specified float is an integer.
         /// </summary>
         /// <param name="x">The float.</param>
-        public bool IsInteger(float x) => Math.Abs(x % 1f) < _eps;
+        public bool IsInteger(float x) => Math.Abs(x - (float)Math.Round(x)) < _eps;
 
         /// <summary>
         /// Determines whether the specified angle is a multiple of 180 degrees (or PI).
