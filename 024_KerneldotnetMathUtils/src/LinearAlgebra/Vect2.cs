@@ -1136,18 +1136,18 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
 
         public static bool IsOnSideExclusive(ref Vect2 checkedVect, ref Vect2 baseVect, Side side, ref ApproximateComparer apx)
         {
-            // Same expression as in IsLeft. Side.Left accepts it only when it is positive beyond
-            // tolerance, and any other side only when it is negative beyond tolerance. Example:
+            // Same expression as in IsLeft. Side.Left accepts it only when it is negative beyond
+            // tolerance, and any other side only when it is positive beyond tolerance. Example:
             // base (1,0) and checked (0,-1) give 1.
             double c = checkedVect.x * baseVect.y - baseVect.x * checkedVect.y;
-            return side == Side.Left ? apx.IsPositive(c) : apx.IsNegative(c);
+            return side == Side.Left ? apx.IsNegative(c) : apx.IsPositive(c);
         }
 
         public static bool IsOnSideInclusive(ref Vect2 checkedVect, ref Vect2 baseVect, Side side, ref ApproximateComparer apx)
         {
             // Inclusive variant: a value within tolerance of zero satisfies either side.
             double c = checkedVect.x * baseVect.y - baseVect.x * checkedVect.y;
-            return side == Side.Left ? apx.IsPositiveOrZero(c) : apx.IsNegativeOrZero(c);
+            return side == Side.Left ? apx.IsNegativeOrZero(c) : apx.IsPositiveOrZero(c);
         }
 
         #endregion
