@@ -20,8 +20,8 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             if (x < 0) return 0.0M;
             // Seeds from the double square root, then refines with Newton steps, current =
             // (previous + x / previous) / 2. The loop ends once two successive values differ by no
-            // more than epsilon.
-            decimal current = (decimal)Math.Sqrt((double)x), previous;
+            // more than epsilon, or once that difference stops shrinking because of decimal rounding.
+            decimal current = (decimal)Math.Sqrt((double)x), previous, diff, previousDiff = decimal.MaxValue;
             do
             {
                 previous = current;
@@ -31,8 +31,14 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
                     return 0;
                 }
                 current = (previous + x / previous) / 2;
+                diff = Abs(previous - current);
+                if (diff >= previousDiff)
+                {
+                    break;
+                }
+                previousDiff = diff;
             }
-            while (Abs(previous - current) > epsilon);
+            while (diff > epsilon);
             return current;
         }
 
