@@ -639,10 +639,11 @@ namespace Kernel.dotnet.MathUtils.Topology
 
         public static List<List<TEdge>> GetMaximalDirectedEdgeChains<TEdge>(IEnumerable<TEdge> edges, Func<TEdge, TEdge, bool> matchEdges, ref ApproximateComparer apx) where TEdge : IEdge3
         {
-            // This throws on an empty input, because chains[0] is read before chains.Count is
-            // checked.
+            // An empty input returns an empty list of chains.
             var chains = edges.Select(edge => new List<TEdge>() { edge }).ToList();
             var result = new List<List<TEdge>>();
+            if (chains.Count == 0)
+                return result;
             do
             {
                 var nextChain = chains[0];
@@ -753,6 +754,8 @@ namespace Kernel.dotnet.MathUtils.Topology
             }).ToList();
 
             var result = new List<List<Vect3>>();
+            if (chains.Count == 0)
+                return result;
             do
             {
                 var nextChain = chains[0];
