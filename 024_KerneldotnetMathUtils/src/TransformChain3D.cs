@@ -150,9 +150,9 @@ namespace Kernel.dotnet.MathUtils
         /// <returns>True if it's guaranteed that all transformations in this chain are identities, false otherwise.</returns>
         public Boolean GetHintIsIdentity()
         {
-            // Only an empty chain is reported as a sure identity; a non-empty chain of identities
-            // still returns false.
-            return _transforms.Count == 0;
+            // The chain is reported as a sure identity when every transform hints that it is one;
+            // an empty chain also returns true.
+            return _transforms.All(t => t.GetHintIsIdentity());
         }
 
         #region IEquatable<TransformChain3D>, IEnumerable<Transform3D> implementation
