@@ -127,9 +127,9 @@ namespace Kernel.dotnet.MathUtils.Transformations
         /// <returns>New <see cref="AffineTransform3D"/> instance.</returns>
         public static AffineTransform3D Create(ref Vect3 position, ref Vect3 upDir)
         {
-            // The rotation turns the Z unit axis onto upDir. Its axis and angle are passed on to
+            // The rotation turns the Y unit axis onto upDir. Its axis and angle are passed on to
             // the constructor.
-            var rotation = new Quat(Vect3.UnitZ, upDir);
+            var rotation = new Quat(Vect3.UnitY, upDir);
             return Create(Vect3.One, ref position, ref rotation);
         }
 
