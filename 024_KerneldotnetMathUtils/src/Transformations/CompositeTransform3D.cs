@@ -120,8 +120,8 @@ namespace Kernel.dotnet.MathUtils.Transformations
         /// <returns>New <see cref="CompositeTransform3D"/> instance.</returns>
         public static CompositeTransform3D Create(ref Vect3 position, ref Vect3 upDir)
         {
-            // The rotation maps the Z unit axis onto upDir. The scale is fixed at one.
-            var rotation = new Quat(Vect3.UnitZ, upDir);
+            // The rotation maps the Y unit axis onto upDir. The scale is fixed at one.
+            var rotation = new Quat(Vect3.UnitY, upDir);
             return Create(1, ref position, ref rotation);
         }
 
