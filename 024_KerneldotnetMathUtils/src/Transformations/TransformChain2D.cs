@@ -111,7 +111,8 @@ namespace Kernel.dotnet.MathUtils.Transformations
             var last = _transforms.Last();
             _transforms.RemoveAt(_transforms.Count-1);
             last.Changed -= OnChildTransformChanged;
-            // Unlike Append, dropping does not raise NotifyChanged.
+            // Like Append, dropping raises NotifyChanged.
+            NotifyChanged();
             return this;
         }
 
