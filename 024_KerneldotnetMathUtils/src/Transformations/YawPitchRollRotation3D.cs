@@ -74,7 +74,7 @@ namespace Kernel.dotnet.MathUtils.Transformations
             // The product order fixes the rotation order under the row-vector convention: the
             // leftmost factor, roll about Z, acts on a point first. Reordering the factors changes
             // the result for any nonzero combination of angles.
-            return Matrix4x4.CreateRotationZ(Roll) * Matrix4x4.CreateRotationX(Yaw) * Matrix4x4.CreateRotationY(Pitch);
+            return Matrix4x4.CreateRotationZ(Roll) * Matrix4x4.CreateRotationX(Pitch) * Matrix4x4.CreateRotationY(Yaw);
         }
 
         #region IEquatable implementation
