@@ -106,7 +106,7 @@ namespace Kernel.dotnet.MathUtils
         protected WorkPlane() { }
 
         public WorkPlane(Vect3 pAxisX, Vect3 pAxisY, Vect3 pOrigin, AABB2 pBounds)
-            : this(pAxisX, pAxisY, Vect3.Cross(-pAxisX, pAxisY), pOrigin, pBounds) { }
+            : this(pAxisX, pAxisY, Vect3.Cross(pAxisX, pAxisY), pOrigin, pBounds) { }
 
         public WorkPlane(Plane3 plane, AABB2 pBounds)
         {
