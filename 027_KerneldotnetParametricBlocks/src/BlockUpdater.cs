@@ -179,7 +179,7 @@ namespace Kernel.dotnet.ParametricBlocks
           shape.ComputeShapeFromD();
         }
       }
-      else
+      else if (chain.BlockCount > 0)
       {
         shape = GetShapeReference(chain);
         if (shape != null)
