@@ -167,7 +167,7 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 Blocks.First().CreateWireframe(retModel, wo);
             }
-            else
+            else if (Blocks.Count > 1)
             {
                 Dictionary<BuildingBlock, bool> visited = new Dictionary<BuildingBlock, bool>();
 
