@@ -137,7 +137,7 @@ namespace Kernel.dotnet.ParametricBlocks
                     Blocks.SetBlockID(buffer.readInt32("BlockId"));
                 }
             }
-            return true;
+            return !buffer.error();
         }
     }
 }
