@@ -114,7 +114,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
         /// <summary>
         /// Returns the block face ID of the first face whose normal matches the given normal,
-        /// provided some vertex of the model lies at origin. Returns -1 when no face matches.
+        /// provided some vertex of that face lies at origin. Returns -1 when no face matches.
         /// </summary>
         public int GetCoveringFaceId(Vect3 origin, Vect3 normal)
         {
@@ -122,8 +122,8 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 if (face.Normal.ApproximateEquals(normal))
                 {
-                    foreach (WireframeVertex vertex in Verts)
-                        if (vertex.Coords.ApproximateEquals(origin))
+                    foreach (Vect3 position in face.VertexPositions)
+                        if (position.ApproximateEquals(origin))
                             return face.BlockFaceID;
                 }
             }
