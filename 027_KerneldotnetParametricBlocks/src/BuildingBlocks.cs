@@ -63,7 +63,7 @@ namespace Kernel.dotnet.ParametricBlocks
                 Chains_Changing();
                 _chains = value;
                 _chains.Changing += Chains_Changing;
-                _model.SceneUpdater?.InvalidateBlocks();
+                _model?.SceneUpdater?.InvalidateBlocks();
             }
         }
 
@@ -71,6 +71,8 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             // A copy is stored instead of the live set, so later edits to the set do not change
             // the undo snapshot.
+            if (_model == null)
+                return;
             var value = new ObservableSet<BuildingBlockChain>(Chains);
             _model.UndoRedo.AddChangedProperty(this, "Chains", value);
         }
