@@ -51,7 +51,7 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 // Records the change for undo before the value is replaced; with no chain, nothing
                 // is recorded.
-                mOwnerBuildingBlock.Chain?.WireframeGroup.Model.UndoRedo.AddChangedProperty(this, "ConnectedBuildingBlock");
+                mOwnerBuildingBlock?.Chain?.WireframeGroup.Model.UndoRedo.AddChangedProperty(this, "ConnectedBuildingBlock");
                 _connectedBuildingBlock = value;
             }
         }
