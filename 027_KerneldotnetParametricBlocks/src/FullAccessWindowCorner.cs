@@ -298,9 +298,11 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             FullAccessWindowCorner newObj = (FullAccessWindowCorner)ParametricFactory.Instance.CreateClassInstance(GetType().Name);
             // The copy is rebuilt from parameters, not from serialized data. Because SetParameters
-            // may apply the formulas and sash widths after the widths, formula results may replace
-            // directly set widths depending on the order of entries.
+            // may apply the formulas and sash widths after the widths, the widths are copied
+            // afterwards so that directly set widths are kept.
             newObj.SetParameters(GetParameters());
+            newObj.mLeftWidth = mLeftWidth;
+            newObj.mRightWidth = mRightWidth;
             return newObj;
         }
 
