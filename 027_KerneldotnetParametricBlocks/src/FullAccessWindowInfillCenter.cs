@@ -405,7 +405,7 @@ namespace Kernel.dotnet.ParametricBlocks
             p2 = Transform(new Vect2(LeftWidth, 0.0));
             double angle = Rotation;
             mDimensions.Add(new ParametricObjectDimension(new Vect3(p1, 0.0), new Vect3(p2, 0.0),
-                            new Vect3(p1, -2* DimensionOffset), ObjectParameter.WindowLeftWidth, this, false, false));
+                            new Vect3(0.0, 0.0, -2* DimensionOffset), ObjectParameter.WindowLeftWidth, this, false, false));
             p1 = Transform(new Vect2(LeftWidth + SashWidth, 0.0));
             p2 = Transform(new Vect2(Width, 0.0));
             mDimensions.Add(new ParametricObjectDimension(new Vect3(p1, 0.0), new Vect3(p2, 0.0),
@@ -414,7 +414,7 @@ namespace Kernel.dotnet.ParametricBlocks
             p2 = Transform(new Vect2(0.0, 0.0));
             // The height dimension runs from the origin up to Height and is offset sideways by
             // DimensionOffset to the left.
-            Vect3 t = new Vect3(p1, 0.0) + new Vect3(-DimensionOffset, 0.0, 0.0);
+            Vect3 t = new Vect3(-DimensionOffset, 0.0, 0.0);
             mDimensions.Add(new ParametricObjectDimension(new Vect3(p1, 0.0), new Vect3(p2, Height), t,
             ObjectParameter.Height, this, false, false));
         }
