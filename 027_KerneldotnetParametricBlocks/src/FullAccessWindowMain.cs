@@ -45,11 +45,11 @@ namespace Kernel.dotnet.ParametricBlocks {
       double angle = this.Rotation;
       // The width line sits at twice the offset so it clears the sash line drawn at the single
       // offset.
-      mDimensions.Add(new ParametricObjectDimension(new Vect3(frameLeft, 0), new Vect3(frameRight, 0), new Vect3(frameLeft, -2 * DimensionOffset), ObjectParameter.Width, this));
+      mDimensions.Add(new ParametricObjectDimension(new Vect3(frameLeft, 0), new Vect3(frameRight, 0), new Vect3(0, 0, -2 * DimensionOffset), ObjectParameter.Width, this));
 
       frameLeft = this.Transform(new Vect2(0, 0));
       frameRight = this.Transform(new Vect2(0, 0));
-      Vect3 offset = new Vect3(frameLeft, 0) + new Vect3(-DimensionOffset, 0, 0);
+      Vect3 offset = new Vect3(-DimensionOffset, 0, 0);
       // Start and end share the same plan point and differ only in z, so this line measures Height
       // vertically.
       mDimensions.Add(new ParametricObjectDimension(new Vect3(frameLeft, 0), new Vect3(frameRight, Height), offset, ObjectParameter.Height, this));
@@ -58,14 +58,12 @@ namespace Kernel.dotnet.ParametricBlocks {
         frameLeft = this.Transform(new Vect2(0, 0));
         frameRight = this.Transform(new Vect2(SashWidth, 0));
         angle = this.Rotation;
-        mDimensions.Add(new ParametricObjectDimension(new Vect3(frameLeft, 0), new Vect3(frameRight, 0), new Vect3(frameLeft, -DimensionOffset), ObjectParameter.DelimitedSubwallLength, this));
+        mDimensions.Add(new ParametricObjectDimension(new Vect3(frameLeft, 0), new Vect3(frameRight, 0), new Vect3(0, 0, -DimensionOffset), ObjectParameter.DelimitedSubwallLength, this));
       }
       else {
         frameLeft = this.Transform(new Vect2(Width - SashWidth, 0));
         frameRight = this.Transform(new Vect2(Width, 0));
         angle = this.Rotation;
-        // This offset is a plain vector near the origin rather than one based on frameLeft as in
-        // the other branch.
         mDimensions.Add(new ParametricObjectDimension(new Vect3(frameLeft, 0), new Vect3(frameRight, 0), new Vect3(0, 0, -DimensionOffset), ObjectParameter.DelimitedSubwallLength, this));
       }
     }
