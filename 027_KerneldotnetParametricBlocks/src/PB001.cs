@@ -193,9 +193,11 @@ namespace Kernel.dotnet.ParametricBlocks
 
                 // EveHeight
                 // -----
-                if (face.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
+                var maxEveHeight = System.Math.Min(BuildingBlockConfiguration.Instance.MaximumEveHeight,
+                                                   System.Math.Min(face.RidgeHeight, BuildingBlockConfiguration.Instance.MaximumRidgeHeight) - RidgeEveMinimumDifference);
+                if (face.EveHeight > maxEveHeight)
                 {
-                    EveHeight = (double)GetMaxValue(ObjectParameter.EveHeight);
+                    EveHeight = maxEveHeight;
                     ret = this;
                 }
                 else if (face.EveHeight < (double)GetMinValue(ObjectParameter.EveHeight))

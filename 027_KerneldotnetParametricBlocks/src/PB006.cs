@@ -142,6 +142,8 @@ namespace Kernel.dotnet.ParametricBlocks
                     else Depth = Math.Sqrt(wcf.Width * wcf.Width - DeltaRight * DeltaRight);
                 }
                 // Eve height
+                // Its maximum uses the incoming ridge capped at the ridge maximum, not the old ridge.
+                RidgeHeight = Math.Min(wcf.RidgeHeight, (double)GetMaxValue(ObjectParameter.BLOCKFACE_HEIGHT));
                 if (wcf.EveHeight > (double)GetMaxValue(ObjectParameter.BLOCKFACE_EVE_HEIGHT))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.BLOCKFACE_EVE_HEIGHT); result = this;

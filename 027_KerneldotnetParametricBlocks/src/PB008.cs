@@ -282,8 +282,8 @@ namespace Kernel.dotnet.ParametricBlocks
                     }
                 }
                 // The eave height maximum also stays RidgeHeight - RidgeEveMinimumDifference below
-                // the current ridge. For this reason the eave is checked before the ridge is
-                // updated.
+                // the ridge, so it uses the incoming ridge capped at the ridge maximum.
+                RidgeHeight = Math.Min(connectionFace01.RidgeHeight, (double)GetMaxValue(ObjectParameter.LRidgeAltitude));
                 if (connectionFace01.EveHeight > (double)GetMaxValue(ObjectParameter.LHeight))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.LHeight);
