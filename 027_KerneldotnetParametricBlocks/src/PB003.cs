@@ -92,9 +92,10 @@ namespace Kernel.dotnet.ParametricBlocks
                     }
                 }
 
-                // Eave height is checked before ridge height. Its maximum uses the current
-                // RidgeHeight, and the ridge minimum then uses the eave just set, so swapping the
-                // two blocks changes the results.
+                // Eave height is checked before ridge height. Its maximum uses the incoming
+                // ridge capped at the ridge maximum, and the ridge minimum then uses the eave just
+                // set, so swapping the two blocks changes the results.
+                RidgeHeight = Math.Min(face.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
                 if (face.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.EveHeight);
@@ -396,6 +397,8 @@ namespace Kernel.dotnet.ParametricBlocks
                 tmpFace = CreateFace(wireframe, mainVertices, i + rowLength, rowLength, i + rowLength + 1);
                 tmpFace.BlockFaceID = ID * 100 + i * 2 + 1;
             }
+            tmpFace = CreateFace(wireframe, mainVertices, rowLength - 1, (2 * rowLength) - 1, rowLength, 0);
+            tmpFace.BlockFaceID = ID * 100 + (rowLength - 1) * 2;
 
             ridgeVertices.Reverse();
             wireframe.AddFace(ridgeVertices).BlockFaceID = ID * 100;

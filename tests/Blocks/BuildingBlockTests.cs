@@ -171,5 +171,17 @@ namespace Tests.Blocks
             Assert.Equal(new[] { 0.0, window.SashWidth, window.Width }, structure.Wireframe.Verts.Select(v => v.Coords.x).Distinct().OrderBy(x => x));
             Assert.Equal(window.Height, structure.Wireframe.Verts.Max(v => v.Coords.z));
         }
+
+        [Fact]
+        public void EveryFaceOfAQuarterRoundBlockIsOneOfItsOwn()
+        {
+            var structure = NewStructure();
+            Place(structure, "PB003");
+
+            // The wall that closes the outline back to the origin is built with the block's
+            // faces, not left for the model to fill without a block face id.
+            Assert.Equal(9, structure.Wireframe.Faces.Count());
+            Assert.DoesNotContain(WireframeFace.UndefinedBlockFaceID, structure.Wireframe.Faces.Select(f => f.BlockFaceID));
+        }
     }
 }
