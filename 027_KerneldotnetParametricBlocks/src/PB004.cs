@@ -411,6 +411,12 @@ namespace Kernel.dotnet.ParametricBlocks
                     foreach(var item in ConnectionFaces)
                     {
                         item.UpdateParameters(param, (double)value);
+                        if (item.ConnectionSide == ConnectionSide.Right)
+                        {
+                            var heightDifference2 = (RidgeHeight - EveHeight) / Depth;
+                            var rightRidgeHeight = (Depth + CutDepth) * heightDifference2 + EveHeight;
+                            item.UpdateParameters(ObjectParameter.RidgeHeight, rightRidgeHeight);
+                        }
                     }
                     break;
                 case ObjectParameter.CutPosition:
@@ -520,7 +526,7 @@ namespace Kernel.dotnet.ParametricBlocks
             // face.
             CreateFace(wireframe, vertices, new int[] { 5, 4, 3, 2, 1, 0 }).BlockFaceID = ID*100+4;
             CreateFace(wireframe, vertices, new int[] { 5, 0, 6, 11 }).BlockFaceID = ID*100+5;
-            CreateFace(wireframe, vertices, new int[] { 5, 4, 10, 11 }).BlockFaceID = ID*100+6;
+            CreateFace(wireframe, vertices, new int[] { 4, 5, 11, 10 }).BlockFaceID = ID*100+6;
             CreateFace(wireframe, vertices, new int[] { 3, 4, 10, 9 }).BlockFaceID = ID*100+7;
 
             wireframe.EndOperation();

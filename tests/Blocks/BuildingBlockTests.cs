@@ -183,5 +183,21 @@ namespace Tests.Blocks
             Assert.Equal(9, structure.Wireframe.Faces.Count());
             Assert.DoesNotContain(WireframeFace.UndefinedBlockFaceID, structure.Wireframe.Faces.Select(f => f.BlockFaceID));
         }
+
+        [Fact]
+        public void ANotchedBlockCarriesANewEaveAndItsRidgeToTheBlockOnItsRightSide()
+        {
+            var structure = NewStructure();
+            BuildingBlock neighbour = Place(structure, "PB001");
+            var notched = (PB004)Place(structure, "PB004", neighbour);
+
+            // The right side is shorter by the notch, so its ridge follows the eave; the neighbour
+            // takes both, and the eave is checked against the new ridge, not the old one.
+            Update(structure, notched, ObjectParameter.EveHeight, 3050.0);
+
+            double rightRidge = (notched.Depth + notched.CutDepth) * (notched.RidgeHeight - notched.EveHeight) / notched.Depth + notched.EveHeight;
+            Assert.Equal(3050.0, neighbour.EveHeight, 6);
+            Assert.Equal(rightRidge, neighbour.RidgeHeight, 6);
+        }
     }
 }
