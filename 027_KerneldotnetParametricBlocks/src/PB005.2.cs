@@ -411,7 +411,7 @@ namespace Kernel.dotnet.ParametricBlocks
                { Wireframe.ObjectParameter.PB_BlockCutPosition1, CutPositon },
                { Wireframe.ObjectParameter.PB_BlockCutWidth, Math.Abs(CutWidth)},
                { Wireframe.ObjectParameter.PB_BlockCutD1, Math.Abs(CutDepth1) },
-               { Wireframe.ObjectParameter.PB_BlockCutD2, CutDepth2 },
+               { Wireframe.ObjectParameter.PB_BlockCutD2, Math.Abs(CutDepth2) },
                { Wireframe.ObjectParameter.PB_TotalHeight, TotalHeight }
             };
 
@@ -479,6 +479,8 @@ namespace Kernel.dotnet.ParametricBlocks
                     foreach (ConnectionFace lFace in ConnectionFaces)
                     {
                         lFace.UpdateParameters(param, (double)value);
+                        if (lFace.ConnectionSide == ConnectionSide.Right)
+                            lFace.UpdateParameters(Wireframe.ObjectParameter.FB_RidgeHeight, ((Depth + CutDepth1 + CutDepth2) * ((RidgeHeight - EveHeight) / Depth)) + EveHeight);
                     }
                     break;
 
@@ -498,7 +500,10 @@ namespace Kernel.dotnet.ParametricBlocks
                     foreach (ConnectionFace lFace in ConnectionFaces)
                     {
                         if (lFace.ConnectionSide == ConnectionSide.Right)
+                        {
                             lFace.UpdateParameters(Wireframe.ObjectParameter.PB_Depth, Depth + CutDepth1 + CutDepth2);
+                            lFace.UpdateParameters(Wireframe.ObjectParameter.FB_RidgeHeight, ((Depth + CutDepth1 + CutDepth2) * ((RidgeHeight - EveHeight) / Depth)) + EveHeight);
+                        }
                     }
 
                     break;
