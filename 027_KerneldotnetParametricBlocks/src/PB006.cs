@@ -118,26 +118,26 @@ namespace Kernel.dotnet.ParametricBlocks
                 if(wcf.ConnectionSide == ConnectionSide.Left)
                 {
                     // Depth
-                    if (Math.Sqrt(wcf.Width * wcf.Width - DeltaLeft * DeltaLeft) > (double)GetMaxValue(ObjectParameter.BLOCKFACE_WIDTH))
+                    if (Math.Sqrt(wcf.Width * wcf.Width - DeltaLeft * DeltaLeft) > (double)GetMaxValue(ObjectParameter.BUILDINGBLOCK_DEPTH))
                     {
-                        Depth = (double)GetMaxValue(ObjectParameter.BLOCKFACE_WIDTH); result = this;
+                        Depth = (double)GetMaxValue(ObjectParameter.BUILDINGBLOCK_DEPTH); result = this;
                     }
-                    else if (Math.Sqrt(wcf.Width * wcf.Width - DeltaLeft * DeltaLeft) < (double)GetMinValue(ObjectParameter.BLOCKFACE_WIDTH))
+                    else if (Math.Sqrt(wcf.Width * wcf.Width - DeltaLeft * DeltaLeft) < (double)GetMinValue(ObjectParameter.BUILDINGBLOCK_DEPTH))
                     {
-                        Depth = (double)GetMinValue(ObjectParameter.BLOCKFACE_WIDTH); result = this;
+                        Depth = (double)GetMinValue(ObjectParameter.BUILDINGBLOCK_DEPTH); result = this;
                     }
                     else Depth = Math.Sqrt(wcf.Width * wcf.Width - DeltaLeft * DeltaLeft);
                 }
                 else
                 {
                     // Depth
-                    if (Math.Sqrt(wcf.Width * wcf.Width - DeltaRight * DeltaRight) > (double)GetMaxValue(ObjectParameter.BLOCKFACE_WIDTH))
+                    if (Math.Sqrt(wcf.Width * wcf.Width - DeltaRight * DeltaRight) > (double)GetMaxValue(ObjectParameter.BUILDINGBLOCK_DEPTH))
                     {
-                        Depth = (double)GetMaxValue(ObjectParameter.BLOCKFACE_WIDTH); result = this;
+                        Depth = (double)GetMaxValue(ObjectParameter.BUILDINGBLOCK_DEPTH); result = this;
                     }
-                    else if (Math.Sqrt(wcf.Width * wcf.Width - DeltaRight * DeltaRight) < (double)GetMinValue(ObjectParameter.BLOCKFACE_WIDTH))
+                    else if (Math.Sqrt(wcf.Width * wcf.Width - DeltaRight * DeltaRight) < (double)GetMinValue(ObjectParameter.BUILDINGBLOCK_DEPTH))
                     {
-                        Depth = (double)GetMinValue(ObjectParameter.BLOCKFACE_WIDTH); result = this;
+                        Depth = (double)GetMinValue(ObjectParameter.BUILDINGBLOCK_DEPTH); result = this;
                     }
                     else Depth = Math.Sqrt(wcf.Width * wcf.Width - DeltaRight * DeltaRight);
                 }
@@ -183,10 +183,11 @@ namespace Kernel.dotnet.ParametricBlocks
                 else
                 {
                     // After clamping, the faces are pushed values one at a time so that they take
-                    // the clamped eave and ridge. The width is still the incoming face width.
+                    // the clamped eave and ridge. The width is the hypotenuse of the clamped Depth
+                    // and the delta of each side.
                     foreach (ConnectionFace cf in ConnectionFaces)
                     {
-                        cf.UpdateParameters(ObjectParameter.BLOCKFACE_WIDTH, wcf.Width);
+                        cf.UpdateParameters(ObjectParameter.BLOCKFACE_WIDTH, Math.Sqrt(Depth * Depth + (cf.ConnectionSide == ConnectionSide.Left ? DeltaLeft * DeltaLeft : DeltaRight * DeltaRight)));
                         cf.UpdateParameters(ObjectParameter.BLOCKFACE_EVE_HEIGHT, EveHeight);
                         cf.UpdateParameters(ObjectParameter.PARAMVALUE_14, RidgeHeight);
                         double angleLeft = Math.Atan(DeltaRight / Depth);

@@ -199,5 +199,18 @@ namespace Tests.Blocks
             Assert.Equal(3050.0, neighbour.EveHeight, 6);
             Assert.Equal(rightRidge, neighbour.RidgeHeight, 6);
         }
+
+        [Fact]
+        public void ATrapezoidBlockFollowsTheDepthOfItsNeighbour()
+        {
+            var structure = NewStructure();
+            BuildingBlock trapezoid = Place(structure, "PB006");
+            BuildingBlock neighbour = Place(structure, "PB001", trapezoid);
+
+            Update(structure, neighbour, ObjectParameter.Depth, 4000.0);
+
+            double delta = ((PB006)trapezoid).DeltaLeft;
+            Assert.Equal(System.Math.Sqrt(4000.0 * 4000.0 - delta * delta), ((PB006)trapezoid).Depth, 6);
+        }
     }
 }
