@@ -941,6 +941,7 @@ namespace Kernel.dotnet.ParametricBlocks
             LeftWidth = buffer.readDouble("LeftWidth");
             RightWidth = buffer.readDouble("RightWidth");
             Width = buffer.readDouble("Width");
+            mSpecRotCenter = new Vect3(-LeftWidth, -RightWidth, 0.0);
 
             // The offset calculators are rebuilt after the widths are loaded so that the face
             // origins use the restored dimensions.
