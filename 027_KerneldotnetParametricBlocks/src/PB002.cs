@@ -156,9 +156,9 @@ namespace Kernel.dotnet.ParametricBlocks
                 else
                     Depth = face.Width;
 
-                // The eave maximum depends on the current RidgeHeight, which has not been clamped
-                // yet at this point. Changing the order of these three checks changes which limits
-                // apply.
+                // The eave maximum depends on RidgeHeight, so the incoming ridge, capped at its
+                // maximum, is set first; the ridge is checked fully after the eave.
+                RidgeHeight = Math.Min(face.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
                 if (face.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.EveHeight);

@@ -275,9 +275,9 @@ namespace Kernel.dotnet.ParametricBlocks
                 }
 
 
-                // The eave maximum depends on RidgeHeight, which at this point still holds its
-                // value from before this call, because the ridge is clamped after the eave.
-                // Swapping these two blocks changes the limits that apply.
+                // The eave maximum depends on RidgeHeight, so the incoming ridge, capped at its
+                // maximum, is set first; the ridge is checked fully after the eave.
+                RidgeHeight = Math.Min(face.RidgeHeight, (double)GetMaxValue(ObjectParameter.BP_RIDGEHEIGHT));
                 if (face.EveHeight > (double)GetMaxValue(ObjectParameter.BP_EAVEHEIGHT))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.BP_EAVEHEIGHT);

@@ -329,6 +329,7 @@ namespace Kernel.dotnet.ParametricBlocks
                     else
                         TWidth = Face02.Width;
 
+                    RidgeHeight = Math.Min(Face02.RidgeHeight, (double)GetMaxValue(ObjectParameter.MonopenteRidgeHeight));
                     if (Face02.EveHeight > (double)GetMaxValue(ObjectParameter.MonopenteEaveHeight))
                     {
                         EveHeight = (double)GetMaxValue(ObjectParameter.MonopenteEaveHeight);
@@ -417,6 +418,7 @@ namespace Kernel.dotnet.ParametricBlocks
                     }
                     else
                         Depth = Face01.Width;
+                    RidgeHeight = Math.Min(Face01.RidgeHeight, (double)GetMaxValue(ObjectParameter.MonopenteRidgeHeight));
                     if (Face01.EveHeight > (double)GetMaxValue(ObjectParameter.MonopenteEaveHeight))
                     {
                         EveHeight = (double)GetMaxValue(ObjectParameter.MonopenteEaveHeight);

@@ -165,8 +165,9 @@ namespace Kernel.dotnet.ParametricBlocks
                 else
                     this.Width = face.Width;
 
-                // The eave maximum depends on RidgeHeight, which is still the old value at this
-                // point because the ridge is handled after the eave.
+                // The eave maximum depends on RidgeHeight, so the incoming ridge, capped at its
+                // maximum, is set first; the ridge is checked fully after the eave.
+                this.RidgeHeight = System.Math.Min(face.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
                 if (face.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
                 {
                     this.EveHeight = (double)this.GetMaxValue(ObjectParameter.EveHeight);

@@ -166,8 +166,9 @@ namespace Kernel.dotnet.ParametricBlocks
                     Width = cface02.Width;
 
 
-                // The eave limits depend on the current RidgeHeight (see GetMaxValue), so the eave
-                // is clamped against the ridge before the ridge itself is updated.
+                // The eave limits depend on RidgeHeight (see GetMaxValue), so the incoming ridge,
+                // capped at its maximum, is set first; the ridge is checked fully after the eave.
+                RidgeHeight = Math.Min(cface02.RidgeHeight, (double)GetMaxValue(ObjectParameter.ePB101_RidgeHeight));
                 if (cface02.EveHeight > (double)GetMaxValue(ObjectParameter.ePB101_EveHeight))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.ePB101_EveHeight);

@@ -196,9 +196,10 @@ namespace Kernel.dotnet.ParametricBlocks
 						Width = face01.Width;
 				}
 
-				// The eve is clamped before the ridge, so the eve maximum still uses the old
-				// RidgeHeight. The ridge minimum then uses the new EveHeight. Reversing these two
-				// steps changes which limit applies.
+				// The eve maximum depends on RidgeHeight, so the incoming ridge, capped at its
+				// maximum, is set first; the ridge minimum depends on the new EveHeight, so the
+				// ridge is checked fully after the eve.
+				RidgeHeight = Math.Min(face01.RidgeHeight, (double)GetMaxValue(ObjectParameter.RIDGE_HEIGHT));
 				if (face01.EveHeight > (double)GetMaxValue(ObjectParameter.EVES_HEIGHT))
 				{
 					EveHeight = (double)GetMaxValue(ObjectParameter.EVES_HEIGHT);

@@ -110,9 +110,9 @@ namespace Kernel.dotnet.ParametricBlocks
                 else
                     Depth = face.Width;
 
-                // The eave maximum depends on the current RidgeHeight, which is still the old
-                // value at this point, so the eave is checked against the previous ridge, not the
-                // incoming one.
+                // The eave maximum depends on RidgeHeight, so the incoming ridge, capped at its
+                // maximum, is set first; the ridge is checked fully after the eave.
+                RidgeHeight = Math.Min(face.RidgeHeight, (double)GetMaxValue(ObjectParameter.RIDGE_HEIGHT));
                 if (face.EveHeight > (double)GetMaxValue(ObjectParameter.EAVE_HEIGHT))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.EAVE_HEIGHT);

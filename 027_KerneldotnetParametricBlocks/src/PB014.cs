@@ -141,9 +141,10 @@ namespace Kernel.dotnet.ParametricBlocks
 				{
 					Width = face02.Width;
 				}
-				// Eave is clamped before ridge. The eave maximum depends on the current
-				// RidgeHeight, and the ridge minimum depends on the eave just set, so reordering
-				// changes the outcome.
+				// The eave maximum depends on RidgeHeight, so the incoming ridge, capped at its
+				// maximum, is set first; the ridge minimum depends on the eave just set, so the
+				// ridge is checked fully after the eave.
+				RidgeHeight = Math.Min(face02.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
 				if (face02.EveHeight > (double)GetMaxValue(ObjectParameter.EaveHeight))
 				{
 					EveHeight = (double)GetMaxValue(ObjectParameter.EaveHeight);

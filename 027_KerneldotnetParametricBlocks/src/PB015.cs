@@ -256,8 +256,9 @@ namespace Kernel.dotnet.ParametricBlocks
                     { TWidth = (double)GetMinValue(ObjectParameter.TWIDTH); res = this; }
                     else TWidth = f2.Width;
 
-                    // The EVE_HEIGHT maximum depends on the current ridge height. Since eave is
-                    // clamped before ridge, the eave is checked against the old ridge.
+                    // The EVE_HEIGHT maximum depends on the ridge height, so the incoming ridge,
+                    // capped at its maximum, is set first; the ridge is checked fully after the eave.
+                    RidgeHeight = Math.Min(f2.RidgeHeight, (double)GetMaxValue(ObjectParameter.RIDGE_HEIGHT));
                     if (f2.EveHeight > (double)GetMaxValue(ObjectParameter.EVE_HEIGHT))
                     { EveHeight = (double)GetMaxValue(ObjectParameter.EVE_HEIGHT); res = this; }
                     else if (f2.EveHeight < (double)GetMinValue(ObjectParameter.EVE_HEIGHT))
@@ -293,6 +294,7 @@ namespace Kernel.dotnet.ParametricBlocks
                     { Depth = (double)GetMinValue(ObjectParameter.DEPTH); res = this; }
                     else Depth = f1.Width;
 
+                    RidgeHeight = Math.Min(f1.RidgeHeight, (double)GetMaxValue(ObjectParameter.RIDGE_HEIGHT));
                     if (f1.EveHeight > (double)GetMaxValue(ObjectParameter.EVE_HEIGHT))
                     { EveHeight = (double)GetMaxValue(ObjectParameter.EVE_HEIGHT); res = this; }
                     else if (f1.EveHeight < (double)GetMinValue(ObjectParameter.EVE_HEIGHT))

@@ -337,9 +337,10 @@ namespace Kernel.dotnet.ParametricBlocks
 
                     #region Eaves
 
-                    // Eaves are checked before the ridge. The eaves maximum uses the ridge height
-                    // from before this update, and the ridge minimum then uses the eaves height
-                    // just set. Reordering these blocks changes which clamp applies.
+                    // Eaves are checked before the ridge. The eaves maximum uses the incoming
+                    // ridge height, capped at its maximum, and the ridge minimum then uses the
+                    // eaves height just set.
+                    this.RidgeHeight = Math.Min(cf.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
                     if (cf.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
                     {
                         this.EveHeight = (double)GetMaxValue(ObjectParameter.EveHeight);
@@ -418,6 +419,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
                     #region Eaves
 
+                    this.RidgeHeight = Math.Min(cf.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
                     if (cf.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
                     {
                         this.EveHeight = (double)GetMaxValue(ObjectParameter.EveHeight);

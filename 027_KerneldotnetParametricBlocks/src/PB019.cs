@@ -67,8 +67,8 @@ namespace Kernel.dotnet.ParametricBlocks
             }
         }
         /// <summary>
-        /// Same clamping order as the corner bay. The eave clamp uses the current ridge, and the
-        /// ridge clamp uses the new eave, so the order of the blocks matters.
+        /// Same clamping order as the corner bay. The eave clamp uses the incoming ridge, capped at
+        /// its maximum, and the ridge clamp uses the new eave, so the order of the blocks matters.
         /// </summary>
         protected override BuildingBlock UpdateCheckedParametersImpl(ConnectionFace pConnectionFace)
         {
@@ -89,6 +89,7 @@ namespace Kernel.dotnet.ParametricBlocks
                 else
                     calculator.RebuildContour(ObjectParameter.Width, faceRT.Width, false);
 
+                RidgeHeight = Math.Min(faceRT.RidgeHeight, (double)GetMaxValue(ObjectParameter.PB_RidgeHeight));
                 if (faceRT.EveHeight > (double)GetMaxValue(ObjectParameter.PB_EveHeight))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.PB_EveHeight);

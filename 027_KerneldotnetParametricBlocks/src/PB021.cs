@@ -96,9 +96,9 @@ namespace Kernel.dotnet.ParametricBlocks
                     Depth = source.Width;
 
 
-                // Order matters. The eave maximum is computed from the ridge height still in
-                // place, and the ridge minimum below is computed from the eave height just set.
-                // Swapping these steps changes which limit wins.
+                // Order matters. The eave maximum uses the incoming ridge height, capped at its
+                // maximum, and the ridge minimum below is computed from the eave height just set.
+                RidgeHeight = Math.Min(source.RidgeHeight, (double)GetMaxValue(ObjectParameter.RIDGE_HEIGHT));
                 if (source.EveHeight > (double)GetMaxValue(ObjectParameter.EVE_HEIGHT))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.EVE_HEIGHT);

@@ -189,6 +189,7 @@ namespace Kernel.dotnet.ParametricBlocks
                     D1 = Depth;
                 }
 
+                RidgeHeight = Math.Min(face01.RidgeHeight, (double)GetMaxValue(PBObjectParameter.RidgeHeight));
                 if (face01.EveHeight > (double)GetMaxValue(PBObjectParameter.EveHeight))
                 {
                     EveHeight = (double)GetMaxValue(PBObjectParameter.EveHeight);

@@ -222,6 +222,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
 
 
+                RidgeHeight = Math.Min(mFace.RidgeHeight, (double)GetMaxValue(ObjectParameter.RidgeHeight));
                 if (mFace.EveHeight > (double)GetMaxValue(ObjectParameter.EveHeight))
                 {
                     EveHeight = (double)GetMaxValue(ObjectParameter.EveHeight);
