@@ -360,6 +360,10 @@ namespace Kernel.dotnet.ParametricBlocks
             var f5 = CreateFace(wireframe, vertices, 3, 2, 1, 0);
             f5.BlockFaceID = ID * 100 + 5;
 
+            //back
+            var f6 = CreateFace(wireframe, vertices, 3, 0, 4, 7);
+            f6.BlockFaceID = ID * 100 + 6;
+
 
             wireframe.EndOperation(EndOperationTasks.CalculateVolumes);
         }
