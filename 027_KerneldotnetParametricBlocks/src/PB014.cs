@@ -507,7 +507,7 @@ namespace Kernel.dotnet.ParametricBlocks
 			case ObjectParameter.Width:
 				return mWidthDimension.D;
 			case ObjectParameter.RidgeHeight:
-				return ShapeReference.RidgeHeight.D;
+				return ShapeReference.SymmetricRidgeHeight.D;
 			default:
 				return base.GetDimensionValue(paramType);
 			}
