@@ -307,8 +307,9 @@ namespace Kernel.dotnet.ParametricBlocks
                     { RidgeHeight = (double)GetMinValue(ObjectParameter.RIDGE_HEIGHT); res = this; }
                     else RidgeHeight = f1.RidgeHeight;
 
-                    // Unlike the neutral branch, TotalHeight is not recomputed here after a
+                    // As in the neutral branch, TotalHeight is recomputed here after a
                     // side-face change.
+                    TotalHeight = RidgeHeight + GlobalOffsetHeightSerie;
                     foreach (var otherFace in ConnectionFaces)
                     {
                         if (otherFace.ConnectionSide == ConnectionSide.Neutral)
@@ -430,10 +431,10 @@ namespace Kernel.dotnet.ParametricBlocks
         }
 
         /// <summary>
-        /// Setting WIDTH keeps TPosition (Width - TWidth) fixed. Reading TPosition after Width
-        /// changes gives the new Width minus the old TWidth, so TWidth grows or shrinks by the same
-        /// amount as Width. For example, going from 6000 to 7000 with TWidth 3000 moves TWidth to
-        /// 4000. The neutral face then receives the new TWidth as its DEPTH.
+        /// Setting WIDTH keeps TWidth: TPosition (Width - TWidth) takes the change, as the WIDTH
+        /// minimum (TWidth plus the minimum width) expects. For example, going from 6000 to 7000
+        /// with TWidth 3000 keeps TWidth at 3000 and moves TPosition to 4000. The neutral face
+        /// then receives TWidth as its DEPTH.
         /// </summary>
         protected override void SetParameterImpl(ObjectParameter param, object value)
         {
