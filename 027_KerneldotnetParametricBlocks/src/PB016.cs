@@ -452,6 +452,8 @@ namespace Kernel.dotnet.ParametricBlocks
                     else
                         this.RidgeHeight = cf.RidgeHeight;
 
+                    this.TotalHeight = this.RidgeHeight + GlobalOffsetHeightSerie;
+
                     #endregion
 
                     
