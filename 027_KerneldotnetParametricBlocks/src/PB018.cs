@@ -369,7 +369,7 @@ namespace Kernel.dotnet.ParametricBlocks
             // The ground ring is reversed so the bottom face winds the opposite way to the walls
             // and faces downward.
             bottomVertices.Reverse();
-            wireframe.AddFace(bottomVertices, null).BlockFaceID = ID * 100;
+            wireframe.AddFace(bottomVertices, null).BlockFaceID = ID * 100 + mActVertices.Count - 2 + mNoOfSegments;
 
 
 
