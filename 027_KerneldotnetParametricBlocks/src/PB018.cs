@@ -463,12 +463,11 @@ namespace Kernel.dotnet.ParametricBlocks
 
         protected override void UpdateConnectionFacePair(KeyValuePair<ObjectParameter, object> pPair)
         {
-            // Only a left-length change is pushed to the faces. The value is the calculator length
-            // multiplied by 1000.
+            // Only a left-length change is pushed to the faces. The value is the calculator length.
             if (pPair.Key == LeftSideLength)
             {
                 UpdateConnectionFaces(new KeyValuePair<ObjectParameter, object>(
-                    LeftSideLength, calculator.GetSideLength(LeftSideLength) * 1000.0));
+                    LeftSideLength, calculator.GetSideLength(LeftSideLength)));
             }
         }
 

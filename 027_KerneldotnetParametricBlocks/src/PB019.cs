@@ -271,9 +271,8 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             if (pPair.Key == ObjectParameter.Width)
             {
-                // The width sent to the faces here is the calculator's side length multiplied by
-                // 1000.
-                UpdateConnectionFaces(new KeyValuePair<ObjectParameter, object>(ObjectParameter.Width, calculator.GetSideLength(ObjectParameter.Width) * 1000));
+                // The width sent to the faces here is the calculator's side length.
+                UpdateConnectionFaces(new KeyValuePair<ObjectParameter, object>(ObjectParameter.Width, calculator.GetSideLength(ObjectParameter.Width)));
             }
         }
 
