@@ -45,8 +45,8 @@ namespace Kernel.dotnet.ParametricBlocks
             faceRT.Width = Depth;
             AddConnectionFace(faceRT, new OffsetCalculator(RightTrapezoidFaceOrigo));
 
-            // This rebuilds the offset map so that it holds only ConnectionFaces[0], mapped to
-            // RightTrapezoidFaceOrigo. The per-face calculators added just above are replaced.
+            // This rebuilds the offset map so that ConnectionFaces[0] maps to LeftTrapezoidFaceOrigo
+            // and ConnectionFaces[1] to RightTrapezoidFaceOrigo. The per-face calculators added just above are replaced.
             InitConnectionFaceOffset();
         }
 
@@ -114,7 +114,8 @@ namespace Kernel.dotnet.ParametricBlocks
                 }
                 else
                     Depth = faceRT.Width;
-                // The eave maximum depends on the current RidgeHeight, and the ridge minimum
+                RidgeHeight = Math.Min(faceRT.RidgeHeight, (double)GetMaxValue(ObjectParameter.PB_RidgeHeight));
+                // The eave maximum depends on the RidgeHeight just taken from the joined face, and the ridge minimum
                 // depends on the EveHeight just set. Moving the ridge clamp ahead of the eave
                 // clamp would change the results.
                 if (faceRT.EveHeight > (double)GetMaxValue(ObjectParameter.PB_EveHeight))
@@ -415,7 +416,8 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             ConnectionFaces[0].NumericId = 0;
             mOffsetCalculators.Clear();
-            mOffsetCalculators.Add(ConnectionFaces[0], new OffsetCalculator(RightTrapezoidFaceOrigo));
+            mOffsetCalculators.Add(ConnectionFaces[0], new OffsetCalculator(LeftTrapezoidFaceOrigo));
+            mOffsetCalculators.Add(ConnectionFaces[1], new OffsetCalculator(RightTrapezoidFaceOrigo));
         }
         /// <summary>
         /// Fields must be read in the same order Write stores them. Depth is assigned to the field

@@ -212,5 +212,19 @@ namespace Tests.Blocks
             double delta = ((PB006)trapezoid).DeltaLeft;
             Assert.Equal(System.Math.Sqrt(4000.0 * 4000.0 - delta * delta), ((PB006)trapezoid).Depth, 6);
         }
+
+        [Fact]
+        public void ABlockSnappedToTheLeftFaceOfAQuarterRoundBlockSitsBesideIt()
+        {
+            var structure = NewStructure();
+            BuildingBlock round = Place(structure, "PB020");
+            Place(structure, "PB001", round);
+
+            // The quarter round spans x 0..3000; its left face is the edge at x = 0.
+            Assert.Equal(2, round.Chain.BlockCount);
+            Assert.Equal(-4000, structure.Wireframe.Verts.Min(v => v.Coords.x), 6);
+            Assert.Equal(3000, structure.Wireframe.Verts.Max(v => v.Coords.x), 6);
+            Assert.Equal(-3000, structure.Wireframe.Verts.Min(v => v.Coords.y), 6);
+        }
     }
 }
