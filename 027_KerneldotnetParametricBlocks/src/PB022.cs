@@ -313,7 +313,7 @@ namespace Kernel.dotnet.ParametricBlocks
                 Dictionary<ObjectParameter, BlockDimension> BlockDimensions =
                     new Dictionary<ObjectParameter, BlockDimension>();
                 BlockDimensions.Add(ObjectParameter.Width, mWidthDimension);
-                BlockDimensions.Add(ObjectParameter.WidthRight, mWidthDimension);
+                BlockDimensions.Add(ObjectParameter.WidthRight, mRightWidthDimension);
                 BlockDimensions.Add(ObjectParameter.Depth, mDepthDimension);
                 BlockDimensions.Add(ObjectParameter.RightEveHeight, mRightEveHeightDimension);
                 BlockDimensions.Add(ObjectParameter.LeftEveHeight, mLeftEveHeightDimension);
