@@ -295,7 +295,7 @@ namespace Kernel.dotnet.ParametricBlocks
             switch (paramType)
             {
                 case PBObjectParameter.Alpha:
-                    return alphaMinVal;
+                    return alphaMaxVal;
                 default:
                     return GetMaxValue(paramType);
             }
