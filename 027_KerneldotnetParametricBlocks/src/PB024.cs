@@ -319,7 +319,7 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             switch (paramType)
             {
-                case ObjectParameter.Alpha: return alphaMinVal;
+                case ObjectParameter.Alpha: return alphaMaxVal;
             }
             return GetMaxValue(paramType);
         }
