@@ -592,9 +592,9 @@ namespace Kernel.dotnet.ParametricBlocks
 
             if (pStretc.paralell)
             {
-                // A parallel opposite side takes the same length change, e.g. resized 1000 to 1200
-                // turns the opposite 800 into 1000.
-                pStretc.left_length = mSides[pStretc.left].length + pNewLength - mSides[pStretc.resized].length;
+                // An anti-parallel opposite side takes the same length change, e.g. resized 1000 to 1200
+                // turns the opposite 800 into 1000; a side running the same way takes the reverse change.
+                pStretc.left_length = mSides[pStretc.left].length - Math.Sign(Math.Cos(mSides[pStretc.left].angle - mSides[pStretc.resized].angle)) * (pNewLength - mSides[pStretc.resized].length);
 
                 if (pStretc.left_length < mMin || pStretc.left_length > mMax)
                 {

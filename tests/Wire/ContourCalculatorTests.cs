@@ -48,5 +48,25 @@ namespace Tests.Wire
             // bisection's step.
             Assert.InRange(c.GetMin(ObjectParameter.Depth), 300, 320);
         }
+
+        [Fact]
+        public void ResizingOneOfTwoSidesRunningTheSameWayShrinksTheOtherAndKeepsTheContourClosed()
+        {
+            // An L-shaped footprint: two upward sides (Depth, Side1) and two leftward ones.
+            var c = new ParametricBlock2DContourCalculator();
+            c.AddSide(ObjectParameter.Length, 2000);
+            c.AddSide(ObjectParameter.Depth, 1000, System.Math.PI / 2);
+            c.AddSide(ObjectParameter.Side2, 1000, System.Math.PI / 2);
+            c.AddSide(ObjectParameter.Side1, 500, -System.Math.PI / 2);
+            c.AddSide(ObjectParameter.Side3, 1000, System.Math.PI / 2);
+            c.AddSide(ObjectParameter.Height, 1500, System.Math.PI / 2);
+            c.CalculateBeginPoints();
+
+            Assert.True(c.RebuildContour(ObjectParameter.Depth, 1100, false));
+
+            Assert.Equal(400, c.GetSideLength(ObjectParameter.Side1), 6);
+            Assert.Equal(1500, c.SideBegining(ObjectParameter.Height).y, 6);
+            Assert.Equal(1500, c.GetSideLength(ObjectParameter.Height), 6);
+        }
     }
 }
