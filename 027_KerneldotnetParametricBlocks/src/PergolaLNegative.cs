@@ -90,13 +90,13 @@ namespace Kernel.dotnet.ParametricBlocks
         protected override void SetParameterImpl(ObjectParameter param, object value)
         {
             // After the base call gives all faces Depth, a Width change is forwarded only to the
-            // right face.
+            // front (left) face.
             base.SetParameterImpl(param, value);
             switch (param)
             {
                 case ObjectParameter.Width:
                     Width = (double)value;
-                    foreach (ConnectionFace face in ConnectionFaces.Where(e => IsRightConnectionFace(e)))
+                    foreach (ConnectionFace face in ConnectionFaces.Where(e => IsLeftConnectionFace(e)))
                         face.UpdateParameters(ObjectParameter.Depth, (double)value);
                     break;
             }

@@ -226,5 +226,18 @@ namespace Tests.Blocks
             Assert.Equal(3000, structure.Wireframe.Verts.Max(v => v.Coords.x), 6);
             Assert.Equal(-3000, structure.Wireframe.Verts.Min(v => v.Coords.y), 6);
         }
+
+        [Fact]
+        public void AMirroredLPergolaPassesANewWidthToTheBlockOnItsFront()
+        {
+            var structure = NewStructure();
+            BuildingBlock pergola = Place(structure, "PergolaLNegative");
+            BuildingBlock neighbour = Place(structure, "PergolaMain", pergola);
+            Assert.Equal((double)pergola.GetParameter(ObjectParameter.Width), (double)neighbour.GetParameter(ObjectParameter.Depth), 6);
+
+            Update(structure, pergola, ObjectParameter.Width, 4500.0);
+
+            Assert.Equal(4500.0, (double)neighbour.GetParameter(ObjectParameter.Depth), 6);
+        }
     }
 }
