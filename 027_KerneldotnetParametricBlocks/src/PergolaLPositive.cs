@@ -71,13 +71,13 @@ namespace Kernel.dotnet.ParametricBlocks
         protected override void SetParameterImpl(ObjectParameter param, object value)
         {
             // The base call sends Depth to all faces. The Width case below then sends Width only
-            // to the left face, as that face's Depth.
+            // to the rear face, as that face's Depth.
             base.SetParameterImpl(param, value);
             switch (param)
             {
                 case ObjectParameter.Width:
                     Width = (double)value;
-                    foreach (ConnectionFace face in ConnectionFaces.Where(e => IsLeftConnectionFace(e)))
+                    foreach (ConnectionFace face in ConnectionFaces.Where(e => !IsLeftConnectionFace(e)))
                         face.UpdateParameters(ObjectParameter.Depth, (double)value);
                     break;
             }
@@ -259,7 +259,7 @@ namespace Kernel.dotnet.ParametricBlocks
             //Lati
             WireframeEdge backEdge=AddEdge(points[0], points[4], ConnectionFaceEdgeType.BackEdge, connection1, wireframe);
             AddEdge(points[1], points[5], ConnectionFaceEdgeType.WallEdge, connection1, wireframe);
-            AddEdge(points[2], points[6], ConnectionFaceEdgeType.WallEdge, connection2, wireframe);
+            AddEdge(points[2], points[6], wireframe);
             AddEdge(points[3], points[7], ConnectionFaceEdgeType.WallEdge, connection2, wireframe);
 
             //+X+ Weather Face
