@@ -143,7 +143,7 @@ namespace Kernel.dotnet.ParametricBlocks
 					Width = (double) value;
 					// Only front and back faces span the Width, so only they are told about it.
 					foreach ( ConnectionFace face in ConnectionFaces.Where( e => IsFrontOrBackConnectionFace( e ) ) )
-						face.UpdateParameters( param, (double) value );
+						face.UpdateParameters( ObjectParameter.Depth, (double) value );
 					break;
 				case ObjectParameter.Depth:
 					Depth = (double) value;
