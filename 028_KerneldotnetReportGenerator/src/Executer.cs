@@ -312,12 +312,10 @@ namespace Kernel.dotnet.ReportGenerator
                 object value = param_Info.Value;
                 if (param_Info.Type == Parameter.eParameterType.Image && value != null)
                 {
-                    // The Image is built from the stream, which is disposed straight after. GDI+
+                    // The Image is built from the stream, which is left open. GDI+
                     // expects a stream to stay open for the life of an image made from it.
-                    using (MemoryStream ms = new MemoryStream(value as byte[]))
-                    {
-                        value = System.Drawing.Image.FromStream(ms);
-                    }
+                    MemoryStream ms = new MemoryStream(value as byte[]);
+                    value = System.Drawing.Image.FromStream(ms);
                 }
                 if (param_Info.Type == Parameter.eParameterType.Choice)
                 {
@@ -917,7 +915,7 @@ namespace Kernel.dotnet.ReportGenerator
                             }
 
                             // RTFloopOnChildrenFields 
-                            RTFloopOnChildrenFields(newFrame, helper, current, parentItems);
+                            RTFloopOnChildrenFields(newFrame, helper, current, newParentItems);
                         }
                     }
                 }
