@@ -164,7 +164,7 @@ namespace Kernel.dotnet.ReportGenerator
             {
                 // No binding anywhere: the message depends on whether the field itself has a
                 // parent table.
-                if (cf.ParentField == null)
+                if (cf.ParentField != null)
                 {
                     error.AppendError(cf.ID, HN_Localization.Translate("REPORT_GEN", 578, "__Element '{0}' is inserted in a table which is not bound to context list", cf));
                     return false;
