@@ -140,7 +140,7 @@ namespace Kernel.dotnet.ReportGenerator
             else if (Type == eParameterType.Real)
                 bw.Write((double)Value);
             else if (Type == eParameterType.String || Type == eParameterType.Text)
-                bw.Write((string)Value);
+                bw.Write((string)Value ?? string.Empty);
             else if (Type == eParameterType.Image)
             {
                 byte[] array = (byte[])Value;
@@ -307,6 +307,10 @@ namespace Kernel.dotnet.ReportGenerator
                 }
             }
             catch (System.InvalidCastException)
+            {
+                return false;
+            }
+            catch (System.NullReferenceException)
             {
                 return false;
             }
