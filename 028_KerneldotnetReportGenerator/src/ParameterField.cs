@@ -374,9 +374,9 @@ namespace Kernel.dotnet.ReportGenerator
                 (int)((FrameBase)imageToReplace).Bounds.Height / scale);
 
             var ms = new MemoryStream();
-            // RawFormat here comes from the in-memory Bitmap built by ExecuteImage, not from the
-            // source file's format.
-            yo.Save(ms, img.RawFormat);
+            // The in-memory Bitmap built by ExecuteImage has no file format of its own, so it is
+            // encoded as PNG.
+            yo.Save(ms, ImageFormat.Png);
             Image tmpImage = new Image(ms);
 
             // Copies the old image's properties onto the new one before it is inserted, so layout
