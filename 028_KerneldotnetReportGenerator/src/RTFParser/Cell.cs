@@ -83,7 +83,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
                 Match m = RegexNestedTableProperties.Match(currentContent, startPos);
                 Match nr = RegexNestedRows.Match(currentContent, startPos);
 
-                if (nr == null)
+                if (!nr.Success)
                     return m;
 
                 Match temp = null;
