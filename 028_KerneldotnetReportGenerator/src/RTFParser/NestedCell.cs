@@ -128,7 +128,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
                     // A row with a different column count starts a separate table.
                     if (table.Rows.Count > 0 && table.Rows.First().Cells.Count != row.Cells.Count)
                     {
-                        table = new NestedTable(_helper, Parent, itap, RowIndex, ColumnIndex);
+                        table = new NestedTable(_helper, Parent, itap + 1, RowIndex, ColumnIndex);
                         row.ForceIndex(0);
                         rowIndex = 0;
 
