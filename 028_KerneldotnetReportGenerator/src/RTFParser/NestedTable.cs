@@ -59,7 +59,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 
             // Takes the row references from the source table and sets them by key.
             foreach (KeyValuePair<int, IRow> r in _rowReferences)
-                SetReference(r.Key);
+                clone.SetReference(r.Key);
             return clone;
         }
 
