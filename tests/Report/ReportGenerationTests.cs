@@ -58,6 +58,16 @@ namespace Tests.Report
             Assert.Equal(3, text.Split('\n').Count(l => l.Contains("Row") && l.Contains("42")));
         }
 
+        // A value holding rich-text's own characters (braces, backslash) or accents is printed as typed.
+        [Fact]
+        public void FieldValueWithBracesBackslashAndAccentsIsPrintedAsTyped()
+        {
+            var errors = new M_Error();
+            TextStructure s = template(errors);
+            s.ParametersDefinitions["Client"].SetValue(@"Müller {Nord} \\srv\offers");
+            Assert.Contains(@"Client: Müller {Nord} \\srv\offers", generate(s, errors));
+        }
+
         [Fact]
         public void FieldOfUnknownParameterFailsTheGeneration()
         {

@@ -46,7 +46,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 		/// adjacent to it.
 		/// </summary>
 		public static Regex RegexNewLineBreakPageBefore = new Regex(
-			@"(\\par\r?\n?\\sect.*\\par|\\page\\par|\\par)(?![a-z])", RegexOptions.Singleline | RegexOptions.RightToLeft);
+			@"(\\par\r?\n?\\sect(?:(?!\\par(?![a-z])).)*\\par|\\page\\par|\\par)(?![a-z])", RegexOptions.Singleline | RegexOptions.RightToLeft);
 
 		/// <summary>
 		/// Finds the first break in the text after a container, the one adjacent to it.
@@ -973,7 +973,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 
 								else
 								{
-									string str = kvp.Key.ToString();
+									string str = kvp.Key?.ToString() ?? string.Empty;
 									if (isTextRTF(str))
 									{
 										// Rich-text values cannot be inlined here. A 64-character
@@ -985,7 +985,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 										_rtfVariables.Add(new KeyValuePair<string, string>(hash, trimEndRTF(str)));
 										str = hash;
 									}
-									else if (str.Contains("\n"))
+									else if ((str = escapeRTF(str)).Contains("\n"))
 										str = str.Replace("\n", @"\par ");
 									content1.Append(str);
 								}
@@ -1027,6 +1027,22 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 		private bool isTextRTF(string text)
 		{
 			return text.TrimStart().StartsWith(@"{\rtf1", StringComparison.Ordinal);
+		}
+
+		private static string escapeRTF(string text)
+		{
+			var sb = new StringBuilder(text.Length);
+			foreach (var c in text)
+			{
+				if (c == '\\' || c == '{' || c == '}')
+					sb.Append('\\').Append(c);
+				else if (c > 127)
+					sb.Append(@"\u").Append((int)(short)c).Append('?');
+				else
+					sb.Append(c);
+			}
+
+			return sb.ToString();
 		}
 
 		private string trimEndRTF(string rtf)
