@@ -205,7 +205,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
                         if (clmg != null)
                         {
                             if (mergingcount == 1)
-                                clmg.Definition.Replace(@"\clmgf", String.Empty);
+                                clmg.Definition = clmg.Definition.Replace(@"\clmgf", String.Empty);
                             else
                                 clmg.Width = mergingCellWidth;
                         }
@@ -222,11 +222,11 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
                             // it cannot start a run, otherwise it is turned into the start of a
                             // new run.
                             if (i == row.Cells.Count - 1)
-                                cell.Definition.Replace(@"\clmrg", String.Empty);
+                                cell.Definition = cell.Definition.Replace(@"\clmrg", String.Empty);
                             else
                             {
                                 clmg = cell;
-                                clmg.Definition.Replace(@"\clmrg", @"\clmgf");
+                                clmg.Definition = clmg.Definition.Replace(@"\clmrg", @"\clmgf");
                                 mergingCellWidth = cell.RealWidth;
                                 mergingcount = 1;
                             }
