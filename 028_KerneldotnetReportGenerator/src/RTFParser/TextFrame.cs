@@ -202,7 +202,11 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
         {
             TextFrame tf = new TextFrame(this._helper) { Field = this.Field, Content = this.Content, IsDeleted = this.IsDeleted };
             foreach (Variable variable in this.Variables)
-                tf.Variables.Add(variable.Clone());
+            {
+                Variable clonedVariable = variable.Clone();
+                clonedVariable.Parent = tf;
+                tf.Variables.Add(clonedVariable);
+            }
 
             foreach (KeyValuePair<string, string> kvp in Properties)
                 tf.Properties[kvp.Key] = kvp.Value;
