@@ -178,9 +178,9 @@ namespace Kernel.dotnet.ReportGenerator
         public void AppendBreakPage()
         {
             if (IsServer)
-                Get<ServerTextControl>().Append("\f", StringStreamType.XMLFormat, AppendSettings.None);
+                Get<ServerTextControl>().Append("\f", StringStreamType.PlainText, AppendSettings.None);
             else
-                Get<TextControl>().Append("\f", StringStreamType.XMLFormat, AppendSettings.None);
+                Get<TextControl>().Append("\f", StringStreamType.PlainText, AppendSettings.None);
         }
 
         /// <summary>
