@@ -121,7 +121,8 @@ namespace Kernel.dotnet.ReportGenerator
             {
                 name = (txField as BarcodeFrame).Name;
             }
-            if (IsScript(name) == null)
+            string scriptName = IsScript(name);
+            if (scriptName == null)
             {
                 return null;
             }
@@ -130,6 +131,10 @@ namespace Kernel.dotnet.ReportGenerator
             if (data != null)
             {
                 field.ReadFrom(data);
+            }
+            else
+            {
+                field.ScriptName = scriptName;
             }
             return field;
         }
@@ -512,7 +517,12 @@ namespace Kernel.dotnet.ReportGenerator
         /// </summary>
         public void RemoveReference()
         {
-            if (this.Script.Type == Script.eScriptType.Image)
+            if (this.Script == null)
+            {
+                var item = TextPart.TextFields.GetItem(ID);
+                TextPart.TextFields.Remove(item);
+            }
+            else if (this.Script.Type == Script.eScriptType.Image)
             {
                 var item = TextPart.Images.GetItem(ID);
                 TextPart.Images.Remove(item);
