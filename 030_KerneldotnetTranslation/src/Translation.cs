@@ -62,6 +62,7 @@ namespace Kernel.dotnet.Translation
         public string Get(int id, string _default)
         {
             string value = Marshal.PtrToStringAnsi(GetTranslation(Section, id));
+            GC.KeepAlive(this);
             // A null native pointer yields null here, which selects the default.
             if (value != null)
                 return value;
@@ -85,6 +86,7 @@ namespace Kernel.dotnet.Translation
             if (p != IntPtr.Zero)
             {
                 string value = Marshal.PtrToStringAnsi(p);
+                GC.KeepAlive(this);
                 return Replace(value, parameters);
             }
             // The default text is also filled in, so callers can use the same placeholders in it.
