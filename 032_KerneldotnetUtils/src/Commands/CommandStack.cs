@@ -29,25 +29,32 @@ namespace Kernel.dotnet.Utils.Commands
 
 			_state = State.FirstExecution;
 
-			Command.Result result = Command.Result.Success;
-
-			foreach (Command c in commands)
+			try
 			{
-				result = c.Execute();
-				// On failure the stack returns to Idle and AfterExecution is not raised.
-				if (result == Command.Result.Fail)
+				Command.Result result = Command.Result.Success;
+
+				foreach (Command c in commands)
 				{
-					_state = State.Idle;
-					return Command.Result.Fail;
+					result = c.Execute();
+					// On failure the stack returns to Idle and AfterExecution is not raised.
+					if (result == Command.Result.Fail)
+					{
+						_state = State.Idle;
+						return Command.Result.Fail;
+					}
 				}
+
+				// Handlers run before the state returns to Idle, so a handler calling Execute gets the
+				// exception above.
+				FireEvents(StateChangeTrigger.FirstExecution, commands);
+				_state = State.Idle;
+
+				return result;
 			}
-
-			// Handlers run before the state returns to Idle, so a handler calling Execute gets the
-			// exception above.
-			FireEvents(StateChangeTrigger.FirstExecution, commands);
-			_state = State.Idle;
-
-			return result;
+			finally
+			{
+				_state = State.Idle;
+			}
 		}
 
 		private void FireEvents(StateChangeTrigger trigger, Command[] commands)
