@@ -122,7 +122,7 @@ namespace Kernel.dotnet.Utils
             names = names.FindAll(s => s.Contains(Path.GetFileNameWithoutExtension(name) ?? string.Empty));
 
             // no similar entities found, returning
-            if (names.Count == 0) return name;
+            if (names.Count == 0) return name + extension;
 
             // discard names that have no suffix
             names = names.FindAll(s => s.Contains("_"));
