@@ -297,9 +297,10 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                 // Scales only the free space (total minus children's locked sizes) by this ratio.
                 // Example: Distance 100, children sum 60, value 120 gives ratio (120-60)/(100-60)
                 // = 1.5, so each gap grows by half while children keep their size. When the
-                // children fill the whole span, the denominator is zero and the ratio is not
-                // finite.
-                var ratio = (value - sumchildren) / (Distance - sumchildren);
+                // children fill the whole span, there are no gaps, so the ratio is left at 1.
+                var ratio = ApproximateComparer.SmallTolerance.Equals(Distance, sumchildren)
+                    ? 1.0
+                    : (value - sumchildren) / (Distance - sumchildren);
                 var startOffset = Math.Min(Utility.Dx(Plane1, Orientation),
                     Utility.Dx(Plane2, Orientation));
                 foreach (var child in Children)
@@ -1005,8 +1006,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
 
         /// <summary>
         /// A node survives when an edge spans exactly its planes, or when its two planes were
-        /// matched by edges seen before a later edge. Both matches found on the final edge do not
-        /// count.
+        /// matched by edges.
         /// </summary>
         public void update(List<WireframeEdge> listEdges, ref List<LockDimensionNode> nodesToRemove)
         {
@@ -1052,7 +1052,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                 child.update(listEdges, ref nodesToRemove);
             }
 
-            if (!isLinkedTo)
+            if (!isLinkedTo && !(isLinkedToPlan1 && isLinkedToPlan2))
             {
                 nodesToRemove.Add(this);
             }
