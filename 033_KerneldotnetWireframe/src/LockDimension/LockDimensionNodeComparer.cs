@@ -54,10 +54,10 @@ namespace Kernel.dotnet.Wireframe.LockDimension
 			if (node == null)
 				return 0;
 
-			// Equal nodes must hash alike; truncating Distance to an int gives swapped plane pairs
-			// the same value, but nodes whose distances straddle an integer within tolerance may
-			// still hash differently.
-			return (int)node.Distance;
+			// Equal nodes must hash alike; equality is approximate within a tolerance, so no
+			// bucketing of Distance keeps equal nodes together. All nodes share one hash value
+			// and Equals decides.
+			return 0;
 		}
 	}
 }
