@@ -482,9 +482,10 @@ namespace Kernel.dotnet.Wireframe.LockDimension
 					removeNode(node);
 					return true;
 				}
-				// Reached both when locking and when unlocking a node that was not locked; in the
-				// latter case the node is added.
-				addNode(node);
+				// Reached both when locking and when unlocking a node that was not locked; the node
+				// is added only when locking a node not already locked.
+				if (isLocked && nodeEqual == null)
+					addNode(node);
 				return true;
 			}
 			return false;
@@ -530,7 +531,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
 						if (toRemove.contains(toRemoveRemaining))
 						{
 							nodesToRemoveAlwaysHere.Remove(toRemoveRemaining);
-							nodesToRemoveRemaining.RemoveAt(index);
+							nodesToRemoveRemaining.RemoveAt(indexRem);
 							break;
 						}
 						if (toRemoveRemaining.contains(toRemove))
