@@ -500,20 +500,20 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                         {
                             // The keys are x positions in ascending order. Each pair of
                             // neighbouring keys bounds one strip, whose cut points become one
-                            // sub-polygon. Adding a key that already exists, such as a child plane
-                            // at 0 or at Distance, throws ArgumentException.
+                            // sub-polygon. A key that already exists, such as a child plane
+                            // at the area edge, keeps a single entry.
                             SortedDictionary<double, List<Vect2>> hhh = new SortedDictionary<double, List<Vect2>>();
 
-                            var hhth = new Vect2(0, 0);
-                            var hh = new Vect2(nodeLockDimension.Distance, 0);
+                            var hhth = new Vect2(bb.Min.x, 0);
+                            var hh = new Vect2(bb.Min.x + nodeLockDimension.Distance, 0);
                             Line2 parentPlane1 = new Line2(hhth, new Vect2(0, 1));
                             var interSectionPoints = intersectionWith(parentPlane1, sad.Polygon);
-                            hhh.Add(0, interSectionPoints);
+                            hhh.Add(hhth.x, interSectionPoints);
 
                             Line2 parentPlane2 = new Line2(hh, new Vect2(0, 1));
                             var interSectionPoints2 = intersectionWith(parentPlane2, sad.Polygon);
 
-                            hhh.Add(nodeLockDimension.Distance, interSectionPoints2);
+                            hhh[hh.x] = interSectionPoints2;
 
                             foreach (LockDimensionNode child in nodeLockDimension.Children)
                             {
@@ -524,11 +524,11 @@ namespace Kernel.dotnet.Wireframe.LockDimension
 
                                 Line2 l1 = new Line2(chID, new Vect2(0, 1));
                                 var interSectionl = intersectionWith(l1, sad.Polygon);
-                                hhh.Add(chID.x, interSectionl);
+                                hhh[chID.x] = interSectionl;
 
                                 Line2 l2 = new Line2(t, new Vect2(0, 1));
                                 var interSectionPointsl = intersectionWith(l2, sad.Polygon);
-                                hhh.Add(t.x, interSectionPointsl);
+                                hhh[t.x] = interSectionPointsl;
 
                             }
 
@@ -637,7 +637,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                 AreSideCompatible(StretchArea[1, 0], tergetMatrix.StretchArea[1, 0]) &&
                 AreSideCompatible(StretchArea[0, 1], tergetMatrix.StretchArea[0, 1]) &&
                 AreSideCompatible(StretchArea[2, 1], tergetMatrix.StretchArea[2, 1]) &&
-                AreSideCompatible(StretchArea[1, 1], tergetMatrix.StretchArea[1, 1])
+                AreSideCompatible(StretchArea[1, 2], tergetMatrix.StretchArea[1, 2])
 
                 )
                 return true;
@@ -646,7 +646,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
 
         /// <summary>
         /// Only the stretch direction is updated here. Corners are reset to Polygon, and only the
-        /// bottom and top side vertices are projected again.
+        /// side vertices of the stretched sides are projected again.
         /// </summary>
         public void StretchSubdivision(List<double> list, LockOrientation orientation)
         {
@@ -698,8 +698,8 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                     CornerVertices[i].Coordinate = Polygon[i];
                 }
 
-                ProjectSideVertices(BottomVertices, new Vect2(0, -1), new Line2(Polygon[0], Polygon[1] - Polygon[0]));
-                ProjectSideVertices(TopVertices, new Vect2(0, 1), new Line2(Polygon[2], Polygon[3] - Polygon[2]));
+                ProjectSideVertices(RightVertices, new Vect2(1, 0), new Line2(Polygon[1], Polygon[2] - Polygon[1]));
+                ProjectSideVertices(LeftVertices, new Vect2(-1, 0), new Line2(Polygon[3], Polygon[0] - Polygon[3]));
             }
         }
     }
