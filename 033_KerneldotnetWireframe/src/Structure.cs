@@ -32,6 +32,7 @@ namespace Kernel.dotnet.Wireframe
             contextRead.vertexLink = structure.Wireframe.Verts.ToList();
             contextRead.edgeLink = structure.Wireframe.Edges.ToList();
             contextRead.faceLink = structure.Wireframe.Faces.ToList();
+            contextRead.addonInfillLink = structure.Wireframe.AddonInfills.ToList();
             _wireframe.CopyFrom(structure._wireframe, contextWrite, contextRead);
 
             foreach (var obj in structure.Objects)
