@@ -330,7 +330,7 @@ namespace Kernel.dotnet.Wireframe
         public static Plane3 HomogenTransform3d(this Plane3 plane, Matrix4x4 transform)
         {
             Vect3 newPoint = transform.HomogeneTransform(plane.NearestPointToOrigo);
-            Vect3 newNormal = transform.HomogeneTransform(plane.Normal) - newPoint;
+            Vect3 newNormal = transform.HomogeneTransform(plane.Normal) - transform.HomogeneTransform(Vect3.Zero);
             return new Plane3(newPoint, newNormal);
         }
         internal static List<WireframeVertex2D> Clone(this List<WireframeVertex2D> list)
@@ -1289,10 +1289,10 @@ namespace Kernel.dotnet.Wireframe
             if (intersecResult.IntersectionType != IntersectionType.Point)
             {
                 List<Vect3> temp = new List<Vect3>();
-                temp.Add(localPoly[0]);
                 temp.Add(localPoly[1]);
                 temp.Add(localPoly[2]);
                 temp.Add(localPoly[3]);
+                temp.Add(localPoly[0]);
                 return Utility.DefineSashPolygon(rank, rankMax, temp, sashStart, sashWidth);
             }
             if (rank == 0)
@@ -1498,7 +1498,7 @@ namespace Kernel.dotnet.Wireframe
             {
                 xMin = list[0].x;
                 xMax = list[0].x;
-                for (int i = 1; i < list.Count - 1; i++)
+                for (int i = 1; i < list.Count; i++)
                 {
                     if (xMin > list[i].x)
                         xMin = list[i].x;
@@ -1646,7 +1646,7 @@ namespace Kernel.dotnet.Wireframe
         {
             intersection = new Vect2();
             intersectionIndex = -1;
-            Vect2 prev = poly.First();
+            Vect2 prev = poly.Last();
             for (int i = 0; i < poly.Count; i++)
             {
                 double a, b;
