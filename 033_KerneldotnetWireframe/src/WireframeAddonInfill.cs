@@ -42,8 +42,8 @@ namespace Kernel.dotnet.Wireframe
         }
 
         /// <summary>
-        /// Builds the infill from an explicit vertex loop; faces stays null on this path, so Write,
-        /// CoveredIFaces and Compute2DPolygon need faces set before use.
+        /// Builds the infill from an explicit vertex loop; faces stays null on this path, so
+        /// CoveredIFaces and Compute2DPolygon need faces set before use (Write saves it as no faces).
         /// </summary>
         public WireframeAddonInfill(IEnumerable<WireframeVertex> aVertices, vec3 preferedNormal, float aOffset, WireframeModel pModel, string pCustomId = null) : base(pModel, pCustomId)
         {
@@ -127,8 +127,8 @@ namespace Kernel.dotnet.Wireframe
                 buffer.writeFloat(item.offset.y,"VertexOffsetY");
             }
 
-            buffer.writeInt32(this.faces.Length,"FacesCount");
-            foreach (var item in this.faces)
+            buffer.writeInt32(this.faces?.Length ?? 0,"FacesCount");
+            foreach (var item in this.faces ?? Array.Empty<WireframeFace>())
             {
                 buffer.writeInt32(linker.faceLink.IndexOf(item),"FacesItem");
             }
@@ -257,14 +257,19 @@ namespace Kernel.dotnet.Wireframe
 
         /// <summary>
         /// Builds an orthonormal frame with the normal as local Z, origin at the first vertex. A
-        /// normal parallel to Z gives a zero right vector and a degenerate frame.
+        /// normal parallel to Z takes its right vector from the Y axis instead.
         /// </summary>
         private void computeTransform()
         {
             vec3 up = normal;
             vec3 tmp = vec3.UnitZ;
             vec3 right = vec3.Cross(tmp, up);
-            tmp = vec3.Cross(up, right);
+            if (right == vec3.Zero)
+            {
+                right = vec3.Cross(vec3.UnitY, up);
+            }
+            right = right.Normalized;
+            tmp = vec3.Cross(up, right).Normalized;
             transform = new mat4(right, tmp, up, vertices[0].vertex.Coords.ToVec3());
         }
 

@@ -36,5 +36,27 @@ namespace Tests.Wire
             Assert.Equal(2, numbered.Count);
             Assert.All(numbered, e => Assert.Contains(e, readCorner.Edges));
         }
+
+        // An add-on infill made from selected nodes (as the create-add-on-infill tool makes it) is saved and read back.
+        [Fact]
+        public void AnAddonInfillMadeFromNodesIsWrittenAndReadBack()
+        {
+            var source = new Structure();
+            WireframeModel model = source.Wireframe;
+            model.BeginOperation();
+            var nodes = new[] { new Vect3(0, 0, 0), new Vect3(1000, 0, 0), new Vect3(1000, 1000, 0), new Vect3(0, 1000, 0) }.Select(p => model.AddVertex(p)).ToList();
+            for (int i = 0; i < 4; i++)
+                model.AddEdge(nodes[i], nodes[(i + 1) % 4]);
+            Assert.NotNull(model.AddAddonInfill(nodes, new GlmSharp.vec3(0, 0, 1)));
+            model.EndOperation();
+
+            var sizer = new HN_MemorySizer();
+            Assert.True(source.Write(sizer));
+            var writer = new HN_MemoryBufferWriter(sizer.getSize());
+            Assert.True(source.Write(writer));
+            var copy = new Structure();
+            Assert.True(copy.Read(new HN_MemoryBufferReader(writer, false)));
+            Assert.Equal(4, copy.Wireframe.AddonInfills.Single().Vertices.Count());
+        }
     }
 }
