@@ -356,31 +356,33 @@ namespace Kernel.dotnet.Wireframe
                     mat2 = Matrix4x4.CreateTransform(x, y,face.Normal, face.Verts.ToList()[0].Coords);
                 }
                 
-                // Only the min and max corners of each box are mapped. With parallel frames a box
+                // All four corners of each box are mapped. With parallel frames a box
                 // from (0,0)-(2,1) shifted by (3,0) gives (3,0)-(5,1). If the frames are rotated
-                // relative to each other, the mapped corners can come out swapped.
-                var lMin = Vect3.Transform(
-                    Vect3.Transform(new Vect3(bbox2.Min.x, bbox2.Min.y, 0.0), mat2),
-                    invMat);
-                var lMax = Vect3.Transform(
-                    Vect3.Transform(new Vect3(bbox2.Max.x, bbox2.Max.y, 0.0), mat2),
-                    invMat);
+                // relative to each other, the extent still comes from every mapped corner.
+                foreach (var corner in new[]
+                         {
+                             new Vect3(bbox2.Min.x, bbox2.Min.y, 0.0), new Vect3(bbox2.Max.x, bbox2.Min.y, 0.0),
+                             new Vect3(bbox2.Min.x, bbox2.Max.y, 0.0), new Vect3(bbox2.Max.x, bbox2.Max.y, 0.0)
+                         })
+                {
+                    var l = Vect3.Transform(Vect3.Transform(corner, mat2), invMat);
 
-                if (lMin.x < min2D.x)
-                {
-                    min2D.x = lMin.x;
-                }
-                if (lMin.y < min2D.y)
-                {
-                    min2D.y = lMin.y;
-                }
-                if (lMax.x > max2D.x)
-                {
-                    max2D.x = lMax.x;
-                }
-                if (lMax.y > max2D.y)
-                {
-                    max2D.y = lMax.y;
+                    if (l.x < min2D.x)
+                    {
+                        min2D.x = l.x;
+                    }
+                    if (l.y < min2D.y)
+                    {
+                        min2D.y = l.y;
+                    }
+                    if (l.x > max2D.x)
+                    {
+                        max2D.x = l.x;
+                    }
+                    if (l.y > max2D.y)
+                    {
+                        max2D.y = l.y;
+                    }
                 }
             }
 
