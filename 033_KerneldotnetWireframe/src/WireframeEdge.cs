@@ -1678,9 +1678,8 @@ namespace Kernel.dotnet.Wireframe
         }
         /// <summary>
         /// Builds one cut plane at the end of this edge that touches cuttingEdge and appends it to
-        /// the begin or end cut plane list. Every path that reaches the end returns false. The only
-        /// true return is the early exit when the two directions cancel. Callers that pass this
-        /// result on therefore report false even when a transformation was stored.
+        /// the begin or end cut plane list. Returns true when a transformation was stored or when
+        /// the two directions cancel, and false otherwise.
         /// </summary>
         private bool IntersectEdges(WireframeEdge cuttingEdge, bool isIntersectionMitred)
         {
@@ -1948,7 +1947,7 @@ namespace Kernel.dotnet.Wireframe
                 transformMatrix.m44 = 1.0;
 
                 edgeCutPlane.Transformation = transformMatrix;
-                return false;
+                return true;
             }
 
             #endregion
