@@ -430,9 +430,9 @@ namespace Kernel.dotnet.Wireframe
 
                 foreach (var key in adapatebleWidths.Keys)
                 {
-                    // Adds the weighted share of minOverlapSum to each adaptable width. Example:
-                    // shortfall 30, capacity 300, weight 100 gives +10.
-                    widthes[key.Item2] = widthes[key.Item2] + (minOverlapSum * (adapatebleWidths[key] / sumMaximalPossibleSpaces));
+                    // Subtracts the weighted share of minOverlapSum from each adaptable width. Example:
+                    // shortfall 30, capacity 300, weight 100 gives -10.
+                    widthes[key.Item2] = widthes[key.Item2] - (minOverlapSum * (adapatebleWidths[key] / sumMaximalPossibleSpaces));
                 }
             }
             // Only reached when every width is positive and any shortfall has been spread, so the
