@@ -159,7 +159,7 @@ namespace Kernel.dotnet.Wireframe {
             Edge = edge;
         }
 
-        public WireframeLineLoad(WireframeLineLoad src) : base(LoadType.PointLoad) {
+        public WireframeLineLoad(WireframeLineLoad src) : base(LoadType.LineLoad) {
             _edge = null;
             // The copy takes values but no edge; the caller must set Edge to register it anywhere.
             CopyFrom(src);
