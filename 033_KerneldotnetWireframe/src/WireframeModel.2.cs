@@ -296,8 +296,10 @@ namespace Kernel.dotnet.Wireframe
     /// <param name="outList"></param>
     private void GetSupportsToMove(WireframeVertex vert1, WireframeVertex vert2, ref List<Tuple<TelterelStaticSupportProperties, WireframeVertex>> outList)
     {
+      WireframeVertex givenVert2 = vert2;
       foreach (TelterelStaticSupportProperties supports in vert1.SupportProperties)
       {
+        vert2 = givenVert2;
         Vect3 translate = supports.Translate;
         // Supports shorter than 0.1 are treated as having no direction and are skipped, since
         // normalizing them is unreliable.
@@ -815,7 +817,7 @@ namespace Kernel.dotnet.Wireframe
       // Mirror around middle point
       foreach (WireframeVertex vert in RootVerts)
       {
-        vert.Coords = new Vect3(-vert.Coords.x + middle.x, -vert.Coords.y + middle.y, vert.Coords.z);
+        vert.Coords = new Vect3(-vert.Coords.x + 2 * middle.x, -vert.Coords.y + 2 * middle.y, vert.Coords.z);
         vert.InvalidateGeometry();
         vert.InvalidateModelObject();
         vert.InvalidateGraphElement();

@@ -127,5 +127,27 @@ namespace Tests.Frame
             using (new SolraVio.Forms.EditSupportsForm(scene, null, new List<WireframeVertex> { a }))
                 Assert.Equal(new Vect3(0, 0, 1), a.SupportProperties.Single().RotationVector);
         }
+
+        // Moving a node (the node translation panel's apply) turns each of its supports to the
+        // neighbour it pointed at, the second as well as the first.
+        [Fact]
+        public void MovingANodeTurnsEachOfItsSupportsToItsNeighbour()
+        {
+            var model = new WireframeModel();
+            model.BeginOperation();
+            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0)), c = model.AddVertex(new Vect3(0, 0, 1000));
+            model.AddEdge(a, b);
+            model.AddEdge(a, c);
+            model.EndOperation();
+            var towardB = new TelterelStaticSupportProperties(a, new Vect3(0, 0, 1), new Vect3(100, 0, 0), TelterelStaticSupportType.Pinned);
+            var towardC = new TelterelStaticSupportProperties(a, new Vect3(0, 0, 1), new Vect3(0, 0, 100), TelterelStaticSupportType.Pinned);
+            a.SupportProperties.Add(towardB);
+            a.SupportProperties.Add(towardC);
+
+            model.MoveNodes(new HashSet<WireframeVertex> { a }, new Vect3(0, 1000, 0), model.RootGroup);
+
+            Assert.True((towardB.Translate - (b.Coords - a.Coords).Normalized * 100).Length < 1e-6);
+            Assert.True((towardC.Translate - (c.Coords - a.Coords).Normalized * 100).Length < 1e-6);
+        }
     }
 }
