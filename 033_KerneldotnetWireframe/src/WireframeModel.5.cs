@@ -535,10 +535,10 @@ namespace Kernel.dotnet.Wireframe
             }
 
             WireframeVertex chosen = node;
-            // The start below any real angle means the first neighbour is taken whenever its sine
-            // is positive. Comparing sines favours the neighbour closest to perpendicular to the
+            // The start's sine of -1 means the first neighbour with a valid angle is always taken.
+            // Comparing sines favours the neighbour closest to perpendicular to the
             // chain's end-to-end line.
-            double angle = -1000000;
+            double angle = -Math.PI / 2;
             var normalListNodes = listNodes[0].Coords - listNodes[listNodes.Count - 1].Coords;
             foreach(WireframeVertex vertex in neighbouringNodes)
             {
