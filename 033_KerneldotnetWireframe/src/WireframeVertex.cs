@@ -994,7 +994,7 @@ namespace Kernel.dotnet.Wireframe
         private EdgeEndNumberInNode GetMitreFriendEdge(EdgeEndNumberInNode aEdgeNum)
         {
             ReadOnlyCollection<WireframeEndEdge> endEdges = EndEdges.EndEdges;
-            for (int i = 0; i < endEdges.Count - 1; i++)
+            for (int i = 0; i < endEdges.Count; i++)
             {
                 if (i != (int)aEdgeNum)
                 {
@@ -1309,7 +1309,7 @@ namespace Kernel.dotnet.Wireframe
                 if (edge.IsMostlyHorizontal)
                 {
                     WireframeVertex neighbor = edge.OppositeVertex(this);
-                    if (neighbor.NodeClass == NodeClassEnum.Generic)
+                    if (neighbor.NodeClass == NodeClassEnum.Generic && NodeClass != NodeClassEnum.Generic)
                     {
                         neighbor.NodeClass = NodeClass;
                         neighbor.AssignSameNodeclassToMostlyHorizontalNeighbor();
@@ -1328,7 +1328,7 @@ namespace Kernel.dotnet.Wireframe
                 if (edge.IsHorizontal)
                 {
                     WireframeVertex neighbor = edge.OppositeVertex(this);
-                    if (neighbor.NodeClass == NodeClassEnum.Generic)
+                    if (neighbor.NodeClass == NodeClassEnum.Generic && NodeClass != NodeClassEnum.Generic)
                     {
                         neighbor.NodeClass = NodeClass;
                         neighbor.AssignSameNodeclassToHorizontalNeighbor();
