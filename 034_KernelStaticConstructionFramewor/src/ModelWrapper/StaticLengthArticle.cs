@@ -66,6 +66,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				// Frees the 16-byte native scene block after its contents are torn down, in that
 				// order.
 				Module1.delete(nativeScene, 16uL);
+				_nativeScene = null;
 			}
 			// Keeps this object reachable until the native calls above have returned, so the
 			// finalizer cannot run mid-call.
