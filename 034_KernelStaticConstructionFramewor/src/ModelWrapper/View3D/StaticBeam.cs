@@ -113,7 +113,20 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
             // This edge stands for the span across the removed joint. It takes the ID of the first
             // edge found touching origin, or else of one from connectedBeam; 0 means none has been
             // found yet.
-            StaticEdge sharedEdge = new StaticEdge(this, sharedNode, connected);
+            StaticNode joinBegin = sharedNode;
+            StaticNode joinEnd = connected;
+            foreach (StaticEdge originBeamEdge in originBeam._edges)
+            {
+                if (originBeamEdge.BeginNode.ID == origin.ID) joinBegin = originBeamEdge.EndNode;
+                else if (originBeamEdge.EndNode.ID == origin.ID) joinBegin = originBeamEdge.BeginNode;
+            }
+            foreach (StaticEdge connectedBeamEdge in connectedBeam._edges)
+            {
+                if (connectedBeamEdge.BeginNode.ID == origin.ID) joinEnd = connectedBeamEdge.EndNode;
+                else if (connectedBeamEdge.EndNode.ID == origin.ID) joinEnd = connectedBeamEdge.BeginNode;
+            }
+
+            StaticEdge sharedEdge = new StaticEdge(this, joinBegin, joinEnd);
             sharedEdge.ID = 0;
 
             // Two single-edge beams merge into one edge spanning both, so no per-edge copying is
@@ -345,7 +358,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
             {
                 StaticSupport support = originBeam._supports[i];
 
-                Vect3 supportPosition = new Vect3(support.Node.PositionX + offset.x, support.Node.PositionY + offset.y, support.Node.PositionZ + offset.z);
+                Vect3 supportPosition = nodes.Contains(support.Node) ? support.Node.GetPosition() : new Vect3(support.Node.PositionX + offset.x, support.Node.PositionY + offset.y, support.Node.PositionZ + offset.z);
                 Vect3 supportPositionModified = supportPosition;
 
                 if (IsPointOnLine(supportPosition, _begin.GetPosition(), _end.GetPosition()))
