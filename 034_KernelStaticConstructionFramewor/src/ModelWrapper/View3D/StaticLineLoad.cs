@@ -63,7 +63,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
         {
             get { return _parent; }
             // The first assignment only links the load. Moving it to another beam scales both
-            // distances by the ratio of the old length to the new one, keeping the load at the
+            // distances by the ratio of the new length to the old one, keeping the load at the
             // same relative place. For example, a distance of 2 on a 4 m beam becomes 3 on a 6 m
             // beam.
             set
@@ -82,10 +82,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.View3D
                     tmp = new Vect3(pr_b.PositionX - pr_e.PositionX, pr_b.PositionY - pr_e.PositionY, pr_b.PositionZ - pr_e.PositionZ);
                     double len2 = tmp.Length;
 
-                    // The new beam must have a nonzero length, or the distances become infinite or
+                    // The old beam must have a nonzero length, or the distances become infinite or
                     // NaN.
-                    _distance1 = (_distance1 / len1) * len2;
-                    _distance2 = (_distance2 / len1) * len2;
+                    _distance1 = (_distance1 / len2) * len1;
+                    _distance2 = (_distance2 / len2) * len1;
 
                     _parent = value;
                 }
