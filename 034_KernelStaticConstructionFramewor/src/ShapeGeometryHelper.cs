@@ -293,7 +293,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         double num4 = Math.Round(num1, 0);
         num3 = num1 - num4;
         intList.Add((int)num4);
-        num2 += num1;
+        num2 = enumerator.Current;
       }
       return intList;
     }

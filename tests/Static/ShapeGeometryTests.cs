@@ -35,6 +35,17 @@ namespace Tests.Static
             Assert.Equal(new List<int> { 2500 }, roof.TransomsDistances);
         }
 
+        // Six rafters over 4000: each spacing's rounding is carried into the next one only, so
+        // the spacings add up to the last rafter's place, 3428.57.
+        [Fact]
+        public void RoundedSpacingsAddUpToTheLastRaftersPlace()
+        {
+            var roof = new OnePaneModel { Length = 4000, Height = 3000, B = 4000, Rafters = 6, Transoms = 0 };
+            StaticConstruction construction = Build(roof);
+            ShapeGeometryHelper.UpdateModelDistances(construction);
+            Assert.Equal(new List<int> { 571, 572, 571, 572, 571, 572 }, roof.RaftersDistances);
+        }
+
         [Fact]
         public void SpacingsAreKeptOnlyWithOneValuePerMember()
         {
