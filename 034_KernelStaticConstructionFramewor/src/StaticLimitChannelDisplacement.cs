@@ -80,9 +80,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper
                 double L_absLimit;
                 int L_relLimit = API.GetLimitChannelNRelative(h_limit);
                 L_absLimit = API.GetLimitChannelNAbsolute(h_limit);
-                // The id is read again here, so a new entry is stored under the id exactly as the
-                // native record gives it, not the converted one.
+                // The id is read again here and converted the same way, so a new entry is stored
+                // under the absolute id.
                 L_index = API.GetLimitChannelLimit(h_limit);
+                if (API.IsRelativeLimitId(L_index))
+                    L_index = API.ToAbsoluteLimitId(L_index);
                 AddMultiple((LimitChannelDisplacementType)L_index, L_absLimit, L_relLimit);
             }
             // Keeps this object reachable until the native calls above have finished.
