@@ -49,6 +49,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			{
 				Module1.nyc(windAndSnowResults);
 				Module1.delete(windAndSnowResults, 64uL);
+				_windAndSnowResults = null;
 			}
 			GC.KeepAlive(this);
 		}
