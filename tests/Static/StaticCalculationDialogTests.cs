@@ -427,6 +427,43 @@ namespace Tests.Static
             }
         }
 
+        /// <summary>
+        /// A window's wizard closed while its step forms are still being built, the builder waiting
+        /// for the window's thread to add the next one, closes (a watchdog frees it after 10 s).
+        /// </summary>
+        [Fact]
+        public unsafe void AWizardClosedWhileItsStepsAreBuiltCloses()
+        {
+            var construction = new StaticConstruction((H_StaticConstruction*)null) { ShapeModel = new WindowModel { Length = 1000, Height = 2000 } };
+            using (var helper = new ShapeGeometryHelper())
+                helper.UpdateGeometry(construction);
+
+            var factory = new StaticConstructionInterfaceFactory(construction, new NoCcs());
+            using (Form host = new Form())
+            {
+                bool closed = false, stuck = false;
+                var built = Field<System.Threading.AutoResetEvent>(Field<StaticConstructionComponentsLoadingController>(factory, "_componentsLoader"), "_componentsLoaderFinishedHandle");
+                Control steps = Property<Presentation.StaticConstruction.Dialog.StaticCalculationMainForm>(factory.MainController, "_mainForm").WizardContentPanel;
+                // Closed once the first step is added, after the builder has asked for the next.
+                steps.ControlAdded += (s, e) =>
+                {
+                    if (steps.Controls.Count == 1)
+                        host.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            System.Threading.Thread.Sleep(200);
+                            using (new System.Threading.Timer(_ => { stuck = true; built.Set(); }, null, 10000, System.Threading.Timeout.Infinite))
+                                factory.CloseApplication();
+                            closed = true;
+                        }));
+                };
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                while (!closed)
+                    Application.DoEvents();
+                Assert.False(stuck);
+            }
+        }
+
         // The boxes of the geometry step (a window's width first).
         private static System.Collections.Generic.List<TextBox> Sizes(StaticConstructionMainController main)
         {

@@ -65,7 +65,12 @@ namespace Presentation.StaticConstruction.Controller
         {
             if (_componentsLoaderFinishedHandle == null) return;
             if (_componentsLoaderFinished) return;
-            _componentsLoaderFinishedHandle.WaitOne();
+            while (!_componentsLoaderFinishedHandle.WaitOne(20)) {
+                // On the UI thread, pending Invoke calls from the loader must still run.
+                if (_mainController._mainForm.IsHandleCreated && !_mainController._mainForm.InvokeRequired) {
+                    Application.DoEvents();
+                }
+            }
         }
 
         public void Dispose()
