@@ -87,6 +87,35 @@ namespace Tests.Static
             return wind;
         }
 
+        /// <summary>
+        /// A beam stored with the limit 1/300 and the 5 mm cap in one direction (not the combined
+        /// 1/300 + 5mm choice, stored as -300) keeps its ratio 300 when the parameters step saves it
+        /// again.
+        /// </summary>
+        [Fact]
+        public unsafe void ABeamStoredWith300And5mmKeepsItsRatio()
+        {
+            var limits = new StaticLimitChannelDisplacement();
+            limits.Add(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL, 0.5, 300);
+            limits.Add(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY, 0, 300);
+            var construction = new StaticConstruction((H_StaticConstruction*)null) { ShapeModel = new BeamModel(), LimitChannelDisplacements = limits };
+            using (var helper = new ShapeGeometryHelper())
+                helper.UpdateGeometry(construction);
+
+            var factory = new StaticConstructionInterfaceFactory(construction, new NoCcs());
+            using (Form host = new Form())
+            {
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                Wait(factory.MainController);
+                factory.MainController.StepChange(StaticConstructionWizardStep.Parameters);
+                factory.SaveToModel();
+                Assert.Equal(300, construction.LimitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL));
+                Assert.Equal(0.5, construction.LimitChannelDisplacements.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL));
+                factory.CloseApplication();
+            }
+        }
+
         // A new static construction from the main window's permanent data (its ribbon's kind, New).
         private static StaticConstructionMainController New(global::Ccs.Dlg_WF_Main window)
         {

@@ -122,11 +122,11 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
                 cbxHor15.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 1.5) < 0.00001;
                 cbxHor3.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 0.3) < 0.00001;
                 cbxHor5.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 0.5) < 0.00001;
-                // A stored cap of 0.5 is shown as the combined 1/300 + 5mm choice. Selecting 3005
+                // A stored ratio of -300 with cap 0.5 is shown as the combined 1/300 + 5mm choice. Selecting 3005
                 // then clears and disables all three mm boxes through ComboBoxIndexChanged.
-                if (Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL) - 0.5) < 0.00001)
+                if (limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL) == -300 && Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL) - 0.5) < 0.00001)
                     cbVertical.SelectedValue = 3005;
-                if (Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 0.5) < 0.00001)
+                if (limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) == -300 && Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 0.5) < 0.00001)
                     cbHorizontal.SelectedValue = 3005;
             }
         }
