@@ -89,9 +89,9 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             if (limits.IsEmpty())
                 return;
 
-            cbMullVertical.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.INNER_POST);
-            cbTranIX.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL);
-            cbTranIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY);
+            SelectLimit(cbMullVertical, limits.GetRelLimit(LimitChannelDisplacementType.INNER_POST));
+            SelectLimit(cbTranIX, limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL));
+            SelectLimit(cbTranIY, limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY));
             // A box is checked only when the stored cap matches its value exactly (within
             // tolerance). Any other cap shows as unchecked.
             cbxMullIY.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.INNER_POST) - 1.5) < 0.00001;
