@@ -140,9 +140,9 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
                 cbFacadeTransomIY.SelectedValue = facadeTrans;
             }
 
-            // If only one of the two group types is present, the per-member reads below overwrite
-            // both groups, including the one just set.
-            if (roofTrans != -1 && facadeTrans != -1) // if the new types exist do not continue
+            // If either group type is present, the per-member reads below are skipped and a group
+            // without its type keeps its defaults.
+            if (roofTrans != -1 || facadeTrans != -1) // if the new types exist do not continue
                 return;
 
             cbRafter.SelectedValue                  = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.SP_WZ);
