@@ -67,6 +67,32 @@ namespace Tests.Static
             }
         }
 
+        /// <summary>
+        /// A window stored with a deflection limit of 1/250 for its mullion, which the parameters
+        /// step does not list, opens in the wizard and is saved again with that limit.
+        /// </summary>
+        [Fact]
+        public unsafe void AWindowStoredWithAnUnlistedLimitIsSavedAgainWithIt()
+        {
+            var limits = new StaticLimitChannelDisplacement();
+            limits.Add(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP, 0, 250);
+            var construction = new StaticConstruction((H_StaticConstruction*)null) { ShapeModel = new WindowModel { Length = 1000, Height = 2000 }, LimitChannelDisplacements = limits };
+            using (var helper = new ShapeGeometryHelper())
+                helper.UpdateGeometry(construction);
+
+            var factory = new StaticConstructionInterfaceFactory(construction, new NoCcs());
+            using (Form host = new Form())
+            {
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                Wait(factory.MainController);
+                factory.MainController.StepChange(StaticConstructionWizardStep.Parameters);
+                factory.SaveToModel();
+                Assert.Equal(250, construction.LimitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP));
+                factory.CloseApplication();
+            }
+        }
+
         // "Configure" on the parameters step opens the wind module, saved with its defaults.
         private static WindLoadForm ConfigureWind(StaticCalculationParametersForm parameters)
         {

@@ -105,7 +105,8 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
 
             if (limits.GetRelLimit(LimitChannelDisplacementType.COMPLETE_SYSTEM_OVERALL) != -1)
             {
-                cbVertical.SelectedValue = cbHorizontal.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.COMPLETE_SYSTEM_OVERALL);
+                SelectLimit(cbVertical, limits.GetRelLimit(LimitChannelDisplacementType.COMPLETE_SYSTEM_OVERALL));
+                SelectLimit(cbHorizontal, limits.GetRelLimit(LimitChannelDisplacementType.COMPLETE_SYSTEM_OVERALL));
                 // Caps are doubles, so they are matched with a tolerance, not with ==.
                 cbxVert15.Checked = cbxHor15.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.COMPLETE_SYSTEM_OVERALL) - 1.5) < 0.00001;
                 cbxVert3.Checked = cbxHor3.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.COMPLETE_SYSTEM_OVERALL) - 0.3) < 0.00001;
@@ -113,12 +114,12 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             }
             else
             {
-                cbVertical.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL);
+                SelectLimit(cbVertical, limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL));
                 cbxVert15.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL) - 1.5) < 0.00001;
                 cbxVert3.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL) - 0.3) < 0.00001;
                 cbxVert5.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_HORIZONTAL) - 0.5) < 0.00001;
 
-                cbHorizontal.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY);
+                SelectLimit(cbHorizontal, limits.GetRelLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY));
                 cbxHor15.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 1.5) < 0.00001;
                 cbxHor3.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 0.3) < 0.00001;
                 cbxHor5.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.SETTING_BLOCK_VERTICALLY) - 0.5) < 0.00001;

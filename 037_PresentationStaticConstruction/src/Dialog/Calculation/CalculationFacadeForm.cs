@@ -66,9 +66,9 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             // With no stored limits the controls keep their constructor defaults.
             if (limits.IsEmpty()) return;
 
-            this.cbTranIX.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.TransomHorizontalLoad);
-            this.cbTranIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.TransomVerticalLoad);
-            this.cbMullIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.MullionLoad);
+            SelectLimit(this.cbTranIX, limits.GetRelLimit(LimitChannelDisplacementType.TransomHorizontalLoad));
+            SelectLimit(this.cbTranIY, limits.GetRelLimit(LimitChannelDisplacementType.TransomVerticalLoad));
+            SelectLimit(this.cbMullIY, limits.GetRelLimit(LimitChannelDisplacementType.MullionLoad));
             // Checked only when the stored absolute cap equals 0.3 within 0.00001; any other
             // value, including 0, unchecks it.
             this.cbxTranIY.Checked =

@@ -62,9 +62,9 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             // the checked cap.
             if (limits.IsEmpty()) return;
 
-            this.cbTranIX.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.TransomHorizontalLoad);
-            this.cbTranIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.TransomVerticalLoad);
-            this.cbRaftIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.VerticalRaftLoad);
+            SelectLimit(this.cbTranIX, limits.GetRelLimit(LimitChannelDisplacementType.TransomHorizontalLoad));
+            SelectLimit(this.cbTranIY, limits.GetRelLimit(LimitChannelDisplacementType.TransomVerticalLoad));
+            SelectLimit(this.cbRaftIY, limits.GetRelLimit(LimitChannelDisplacementType.VerticalRaftLoad));
             // Checked only when the stored absolute cap equals 0.3 within 0.00001.
             this.cbxTranIY.Checked =
                 Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.TransomVerticalLoad) - 0.3) < 0.00001;

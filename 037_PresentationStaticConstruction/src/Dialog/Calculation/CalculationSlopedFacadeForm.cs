@@ -127,17 +127,17 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             int roofTrans = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.AF_WZ);
             if (roofTrans != -1)
             {
-                cbRafter.SelectedValue = roofTrans;
-                cbRoofTransomIX.SelectedValue = roofTrans;
-                cbRoofTransomIY.SelectedValue = roofTrans;
+                SelectLimit(cbRafter, roofTrans);
+                SelectLimit(cbRoofTransomIX, roofTrans);
+                SelectLimit(cbRoofTransomIY, roofTrans);
             }
 
             int facadeTrans = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_WZ);
             if (facadeTrans != -1)
             {
-                cbMullion.SelectedValue = facadeTrans;
-                cbFacadeTransomIX.SelectedValue = facadeTrans;
-                cbFacadeTransomIY.SelectedValue = facadeTrans;
+                SelectLimit(cbMullion, facadeTrans);
+                SelectLimit(cbFacadeTransomIX, facadeTrans);
+                SelectLimit(cbFacadeTransomIY, facadeTrans);
             }
 
             // If either group type is present, the per-member reads below are skipped and a group
@@ -145,15 +145,15 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             if (roofTrans != -1 || facadeTrans != -1) // if the new types exist do not continue
                 return;
 
-            cbRafter.SelectedValue                  = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.SP_WZ);
-            cbRoofTransomIX.SelectedValue           = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.AK_EWY);
-            cbRoofTransomIY.SelectedValue           = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.AK_EWZ);
+            SelectLimit(cbRafter, limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.SP_WZ));
+            SelectLimit(cbRoofTransomIX, limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.AK_EWY));
+            SelectLimit(cbRoofTransomIY, limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.AK_EWZ));
             // The box is checked only when the stored absolute limit is 0.3 within 1e-5, the value
             // UpdateToModel writes. For example, 0.3000001 checks it and 0 clears it.
             cbxRoofTransomIY.Checked                = Math.Abs(limitChannelDisplacements.GetAbsLimit(LimitChannelDisplacementType.AK_EWZ) - 0.3) < 0.00001;
-            cbMullion.SelectedValue                 = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_L);
-            cbFacadeTransomIX.SelectedValue         = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_EWY);
-            cbFacadeTransomIY.SelectedValue         = limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_EWZ);
+            SelectLimit(cbMullion, limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_L));
+            SelectLimit(cbFacadeTransomIX, limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_EWY));
+            SelectLimit(cbFacadeTransomIY, limitChannelDisplacements.GetRelLimit(LimitChannelDisplacementType.FS_EWZ));
             cbxFacadeTransomIY.Checked              = Math.Abs(limitChannelDisplacements.GetAbsLimit(LimitChannelDisplacementType.FS_EWZ) - 0.3) < 0.00001;
         }
 

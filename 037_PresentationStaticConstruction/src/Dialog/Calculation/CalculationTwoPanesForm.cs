@@ -91,9 +91,9 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             }
 
             // Transom IX maps to VF_WY, transom IY to VF_WZ, and the rafter to SP_WZ.
-            cbTranIX.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.VF_WY);
-            cbTranIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.VF_WZ);
-            cbRaftIY.SelectedValue = limits.GetRelLimit(LimitChannelDisplacementType.SP_WZ);
+            SelectLimit(cbTranIX, limits.GetRelLimit(LimitChannelDisplacementType.VF_WY));
+            SelectLimit(cbTranIY, limits.GetRelLimit(LimitChannelDisplacementType.VF_WZ));
+            SelectLimit(cbRaftIY, limits.GetRelLimit(LimitChannelDisplacementType.SP_WZ));
             // The box is checked only when the absolute limit is 0.3 within 1e-5, matching the 0.3
             // written on save.
             cbxTranIY.Checked = Math.Abs(limits.GetAbsLimit(LimitChannelDisplacementType.VF_WZ) - 0.3) < 0.00001;

@@ -95,38 +95,38 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             int relLimTransom = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_STANDING_CHANNEL);
 
             if (relLimTransom != -1) {
-                cbRafter.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INNER_SASH);
+                SelectLimit(cbRafter, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INNER_SASH));
 
-                cbRoofTransomIX.SelectedValue = relLimTransom;
-                cbRoofTransomIY.SelectedValue = relLimTransom;
+                SelectLimit(cbRoofTransomIX, relLimTransom);
+                SelectLimit(cbRoofTransomIY, relLimTransom);
 
-                cbEaveIX.SelectedValue = relLimTransom;
-                cbEaveIY.SelectedValue = relLimTransom;
+                SelectLimit(cbEaveIX, relLimTransom);
+                SelectLimit(cbEaveIY, relLimTransom);
                 
-                cbMullion.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP);
+                SelectLimit(cbMullion, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP));
 
-                cbFacadeTransomIX.SelectedValue = relLimTransom;
-                cbFacadeTransomIY.SelectedValue = relLimTransom;
+                SelectLimit(cbFacadeTransomIX, relLimTransom);
+                SelectLimit(cbFacadeTransomIY, relLimTransom);
             }
 
             else {
                 // Otherwise every member reads its own type. UpdateToModel never writes the
                 // standing-channel type, so a model saved from this panel always loads here.
-                cbRafter.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INNER_SASH);
+                SelectLimit(cbRafter, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INNER_SASH));
 
-                cbRoofTransomIX.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_TRANSOM_IX);
-                cbRoofTransomIY.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_TRANSOM_IY);
+                SelectLimit(cbRoofTransomIX, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_TRANSOM_IX));
+                SelectLimit(cbRoofTransomIY, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_TRANSOM_IY));
                 // Checked exactly when the stored absolute limit is 0.3, the value UpdateToModel
                 // writes for a checked box. The tolerance absorbs double rounding.
                 cbxRoofTransomIY.Checked = (Math.Abs(lim.GetAbsLimit(LimitChannelDisplacementType.ALIGNMENT_TRANSOM_IY) - 0.30) < 0.00001);
 
-                cbEaveIX.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_EAVE_Ix);
-                cbEaveIY.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_EAVE_Iy);
+                SelectLimit(cbEaveIX, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_EAVE_Ix));
+                SelectLimit(cbEaveIY, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_EAVE_Iy));
                 
-                cbMullion.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP);
+                SelectLimit(cbMullion, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP));
 
-                cbFacadeTransomIX.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_FACADE_TRANSOM_IX);
-                cbFacadeTransomIY.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_FACADE_TRANSOM_IY);
+                SelectLimit(cbFacadeTransomIX, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_FACADE_TRANSOM_IX));
+                SelectLimit(cbFacadeTransomIY, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_FACADE_TRANSOM_IY));
                 cbxFacadeTransomIY.Checked = (Math.Abs(lim.GetAbsLimit(LimitChannelDisplacementType.ALIGNMENT_FACADE_TRANSOM_IY) - 0.30) < 0.00001);
             }
         }

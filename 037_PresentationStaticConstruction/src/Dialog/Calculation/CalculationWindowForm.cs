@@ -40,11 +40,11 @@ namespace Presentation.StaticConstruction.Dialog.Calculation
             // load. The box is checked when the absolute limit is 1.5, the value written for a
             // checked box.
             if (lim.GetRelLimit(LimitChannelDisplacementType.CENTER_PROP) != -1) {
-                cbIY.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.CENTER_PROP);
+                SelectLimit(cbIY, lim.GetRelLimit(LimitChannelDisplacementType.CENTER_PROP));
                 cbxIY.Checked = (Math.Abs(lim.GetAbsLimit(LimitChannelDisplacementType.CENTER_PROP) - 1.5) < 0.00001);
             }
             else {
-                cbIY.SelectedValue = lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP);
+                SelectLimit(cbIY, lim.GetRelLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP));
                 cbxIY.Checked = (Math.Abs(lim.GetAbsLimit(LimitChannelDisplacementType.ALIGNMENT_INTERMEDIATE_PROP) - 1.5) < 0.00001);
             }
         }
