@@ -581,7 +581,8 @@ namespace Presentation.StaticConstruction.Dialog.Control
 
             _constructionResultView.Initialize(beams, MaterialContext);
 
-            if (ViewMode == ViewControlMode.Results || ViewMode == ViewControlMode.ResultsWithoutSupports)
+            if (ViewMode == ViewControlMode.Results || ViewMode == ViewControlMode.ResultsWithoutSupports
+                || ViewMode == ViewControlMode.ResultsWithoutValues || ViewMode == ViewControlMode.ResultsWithoutValuesAndSupports)
             {
                 ViewControlMode modeStored = ViewMode;
                 // Forcing the mode through None re-applies the visibility rules so the freshly
@@ -620,16 +621,23 @@ namespace Presentation.StaticConstruction.Dialog.Control
                 return;
             }
 
-            if (ViewMode == ViewControlMode.Results || ViewMode == ViewControlMode.ResultsWithoutSupports)
+            BeginInvoke((MethodInvoker)(() =>
             {
-                ViewControlMode modeStored = ViewMode;
-                // The same forced re-apply runs after the background calculation, so a result view
-                // that was not yet generated when the mode was chosen becomes visible once it is.
-                _viewMode = ViewControlMode.None;
-                ViewMode = modeStored;
-            }
+                if (IsDisposed)
+                    return;
 
-            this.CommitChanges();
+                if (ViewMode == ViewControlMode.Results || ViewMode == ViewControlMode.ResultsWithoutSupports
+                    || ViewMode == ViewControlMode.ResultsWithoutValues || ViewMode == ViewControlMode.ResultsWithoutValuesAndSupports)
+                {
+                    ViewControlMode modeStored = ViewMode;
+                    // The same forced re-apply runs after the background calculation, so a result view
+                    // that was not yet generated when the mode was chosen becomes visible once it is.
+                    _viewMode = ViewControlMode.None;
+                    ViewMode = modeStored;
+                }
+
+                this.CommitChanges();
+            }));
 
 
         }
