@@ -50,6 +50,11 @@ namespace Presentation.StaticConstruction.Dialog.Control
 
         public void ShowObject(object obj)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(() => ShowObject(obj)));
+                return;
+            }
             if (!this.Visible)
                 this.Show();
             // SelectedObject is set on the grid's own thread, so callers on other threads can pass
