@@ -161,6 +161,7 @@ namespace Presentation.StaticConstruction.Dialog
         public void ResetValues()
         {
             textBoxResult.ResetText();
+            _success = false;
             _loadData = true;
             cbBlockBottom.Checked = false;
             _loadData = false;
@@ -171,6 +172,7 @@ namespace Presentation.StaticConstruction.Dialog
             // Changes made from code are ignored; only user edits reset the resource step.
             if (_loadData) return;
 
+            _success = false;
             _mainController.ResetCalculations(StaticConstructionWizardStep.Resources, true, false);
         }
 
