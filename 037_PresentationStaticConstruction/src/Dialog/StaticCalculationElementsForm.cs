@@ -118,6 +118,12 @@ namespace Presentation.StaticConstruction.Dialog
                 return;
             }
 
+            // Delete typed into a dead-load box or the property grid edits that text only.
+            if (tbDeadRoof.Focused || tbDeadFacade.Focused || pgPointLoad.ContainsFocus)
+            {
+                return;
+            }
+
             RemoveSelectedElement();
         }
 
