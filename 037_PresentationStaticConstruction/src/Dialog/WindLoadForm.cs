@@ -87,8 +87,9 @@ namespace Presentation.StaticConstruction.Dialog
         private void WindLoadForm_Load(object sender, EventArgs e)
         {
             // The config control survives between showings of the form. It is rebuilt only after
-            // SetSettings has dropped it, so any user edits held in it are kept until then.
-            bool isNewConfig = _DLG_WindModuleConfig == null;
+            // SetSettings has dropped it or when it was built for another display type (ApplyDisplay
+            // lays a control out once), so any user edits held in it are kept until then.
+            bool isNewConfig = _DLG_WindModuleConfig == null || _DLG_WindModuleConfig.GetDisplayType() != _displayType;
             if (isNewConfig)
             {
                 _DLG_WindModuleConfig  = new WindLoad.DLG_WindModuleConfig();
@@ -125,9 +126,8 @@ namespace Presentation.StaticConstruction.Dialog
         }
 
         /// <summary>
-        /// SetDisplayType takes effect only when the control is next created. A control that
-        /// already exists keeps the display type it was built with; the flag only forces it to be
-        /// re-translated and re-hosted.
+        /// SetDisplayType takes effect on the next Load. A control built for another display type
+        /// is built again; the flag forces the control to be re-translated and re-hosted.
         /// </summary>
         public void SetDisplayType(Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeType shape)
         {
