@@ -527,6 +527,34 @@ namespace Tests.Static
         }
 
         /// <summary>
+        /// The geometry step of a one-pane roof (6000 x 3000 x 3000) refuses a pitch of 100
+        /// degrees, as it refuses any pitch over 90.
+        /// </summary>
+        [Fact]
+        public unsafe void AOnePaneRoofsGeometryRefusesAPitchOf100()
+        {
+            var roof = new OnePaneModel { Length = 6000, Height = 3000, B = 3000, Rafters = 1, Transoms = 1 };
+            var construction = new StaticConstruction((H_StaticConstruction*)null) { ShapeModel = roof };
+            using (var helper = new ShapeGeometryHelper())
+                helper.UpdateGeometry(construction);
+
+            var factory = new StaticConstructionInterfaceFactory(construction, new NoCcs());
+            using (Form host = new Form())
+            {
+                host.Controls.Add(factory.ContentControlProvider.GetControl());
+                host.Show();
+                Wait(factory.MainController);
+                factory.MainController.StepChange(StaticConstructionWizardStep.Geometry);
+                var geometry = (Control)factory.MainController.StaticConstructionGeometryController.GetActiveForm();
+                Field<RadioButton>(geometry, "rbB").Checked = true;
+                Field<TextBox>(geometry, "tbAlpha").Text = "100";
+                Assert.False(((IGeometryForm)geometry).ModelIsValid());
+                Assert.NotEmpty(Field<ErrorProvider>(geometry, "errorProvider").GetError(Field<TextBox>(geometry, "tbAlpha")));
+                factory.CloseApplication();
+            }
+        }
+
+        /// <summary>
         /// A new static construction from the main window's permanent data (the manager's New):
         /// its wizard opens on the window shape that the shape step offers first; a one-pane roof
         /// of pitch 0 is refused by the geometry step, an empty wind safety factor by the

@@ -97,6 +97,7 @@ namespace Presentation.StaticConstruction.Utilities
                     // 176 is the degree sign.
                     if (!allow90 && intVal % 90 == 0) { errorProvider.SetError(textBox, translate.Get(189, "__Angle can not be") + " 90" + (char)(176)); }
                     else if (!allow180 && intVal % 180 == 0) { errorProvider.SetError(textBox, translate.Get(189, "__Angle can not be") + " 180" + (char)(176)); }
+                    else if (!allowMoreThan90 && val > 90) { errorProvider.SetError(textBox, translate.Get(189, "__Angle can not be more than") + " 90" + (char)(176)); }
                     else { res = true; }
                 }
                 else if (!allowMoreThan90 && val > 90) { errorProvider.SetError(textBox, translate.Get(189, "__Angle can not be more than") + " 90" + (char)(176)); }
