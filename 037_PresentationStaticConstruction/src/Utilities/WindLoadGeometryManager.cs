@@ -112,7 +112,7 @@ namespace Presentation.StaticConstruction.Utilities
             {
                 string[] split = set.Split(':');
 
-                if (split.Count() != 2) { sb.Append(set); continue; }
+                if (split.Count() != 2) { sb.Append(set); sb.Append('$'); continue; }
                 sb.Append(split[0]); sb.Append(':');
 
                 string res;
@@ -249,7 +249,7 @@ namespace Presentation.StaticConstruction.Utilities
             foreach (string set in setts)
             {
                 split = set.Split(':');
-                if (split.Count() != 2) { sb.Append(set); continue; }
+                if (split.Count() != 2) { sb.Append(set); sb.Append('$'); continue; }
                 sb.Append(split[0]); sb.Append(':');
 
                 if (split[0] == WIDTH)
