@@ -17,6 +17,7 @@ namespace Presentation.StaticConstruction.View3d
     public StaticNode EndNode { get; private set; }
 
     List<BeamMeasurment> _beamMeasurments;
+    List<BeamMeasurment> _visitedBeamMeasurments = new List<BeamMeasurment>();
     public virtual List<BeamMeasurment> PinnedMeasurments => _beamMeasurments;
 
     public List<ConnectedBeamsMeasurment> ConnectedMeasurements = new List<ConnectedBeamsMeasurment>();
@@ -91,6 +92,7 @@ namespace Presentation.StaticConstruction.View3d
       BeamMeasurment currentBeamMeasurment = null;
 
       tmp.Add(current);
+      _visitedBeamMeasurments.Add(current);
 
       List<StaticBeam> currConntected;
       // On the first call both ends are searched, so the walk may go either way and can miss beams
@@ -115,7 +117,7 @@ namespace Presentation.StaticConstruction.View3d
         {
           for (int i = 0; i < beamsMeasurments.Count; i++)
           {
-            if (beam.ID == beamsMeasurments[i].Beam.ID)
+            if (beam.ID == beamsMeasurments[i].Beam.ID && !_visitedBeamMeasurments.Contains(beamsMeasurments[i]))
             {
               currentBeamMeasurment = beamsMeasurments[i];
               break;
