@@ -20,7 +20,8 @@ namespace Presentation.StaticConstruction.View3d
     {
         private List<StaticBeamResult> _beams;
         private StaticMaterialContext _materials;
-        private bool _duringModification;
+        private volatile bool _duringModification;
+        private readonly object _modificationLock = new object();
 
         public StaticGraphElement ValuesGroup { get; private set; }
         public StaticGraphElement MainGroup { get; private set; }
@@ -72,9 +73,7 @@ namespace Presentation.StaticConstruction.View3d
         public void Initialize(List<StaticBeamResult> beams, StaticMaterialContext materials)
         {
             // Waits for a running Initialize or Calculate to finish before touching the groups.
-            while (_duringModification)
-                Thread.Sleep(100);
-            _duringModification = true;
+            BeginModification();
 
             _beams = beams;
             _materials = materials;
@@ -104,11 +103,25 @@ namespace Presentation.StaticConstruction.View3d
              _duringModification = false;
         }
 
+        private void BeginModification()
+        {
+            while (true)
+            {
+                lock (_modificationLock)
+                {
+                    if (!_duringModification)
+                    {
+                        _duringModification = true;
+                        return;
+                    }
+                }
+                Thread.Sleep(100);
+            }
+        }
+
         public void Calculate(float constructionSize, TextViewManager textDrawer, CancelRequestHandle cancelHandle = null, Action<int> reportProgress = null)
         {
-            while (_duringModification)
-                Thread.Sleep(100);
-            _duringModification = true;
+            BeginModification();
 
                 if(reportProgress != null)
                     reportProgress(0);
