@@ -410,12 +410,13 @@ namespace Presentation.StaticConstruction.View3d
 								{
 									// Removing shifts later items down by one, so i1 and i2 are
 									// stepped back to look at the item that now sits at that
-									// index. The break ends the scan of panel p2, and the scan
-									// goes on at the next panel.
+									// index. The scan of the later panels then ends, and the scan
+									// goes on with the line that now sits at index i1 of panel p1.
 									panelClusterDimensionMnps[p1].RemoveAt(i1);
 									i1--;
 									panelClusterDimensionMnps[p2].RemoveAt(i2);
 									i2--;
+									p2 = panelClusterDimensionMnps.Count;
 									break;
 								}
 							}
