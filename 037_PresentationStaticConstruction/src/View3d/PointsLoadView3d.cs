@@ -65,7 +65,7 @@ namespace Presentation.StaticConstruction.View3d
 
         /// <summary>
         /// Both constructors and ResetValues come here; it resets arrows, lengths and selection,
-        /// then adds a new Measurement child.
+        /// then replaces the Measurement child.
         /// </summary>
         private void Initialize(StaticPointLoad staticPointLoad)
         {
@@ -75,6 +75,14 @@ namespace Presentation.StaticConstruction.View3d
             _position = vec3.Zero;
             _sizeFactor = _defaultSizeFactor;
 
+            if (_arrowX != null)
+                Remove(_arrowX);
+            if (_arrowY != null)
+                Remove(_arrowY);
+            if (_arrowZ != null)
+                Remove(_arrowZ);
+            if (_transparentGroup != null)
+                Remove(_transparentGroup);
             _arrowX = null;
             _arrowY = null;
             _arrowZ = null;
@@ -85,10 +93,13 @@ namespace Presentation.StaticConstruction.View3d
             _lengthArrowZ = _defaultArrowSize;
             // Reads FX, FY and FZ from the load just assigned, so StaticPointLoad must be set
             // before this call.
-            CalculateArrows(FX, FY, FZ);
-            // Cleared after the arrows are built, so a reset never redraws them as selected.
+            // Cleared before the arrows are built, so a reset never redraws them as selected.
+            if (_selected) SetEdgeTransparent(false);
             _selected = false;
+            CalculateArrows(FX, FY, FZ);
 
+            if (Measurement != null)
+                Remove(Measurement);
             Measurement = new PointsLoadView3dMeasurement(this);
             Add(Measurement);
         }
@@ -382,7 +393,10 @@ namespace Presentation.StaticConstruction.View3d
             // fraction of its length.
             SetPosition(SConv.Vect(GetPointOnLine(edge.StartVertex.Coords, edge.EndVertex.Coords, distance)));
             // Set after the move, so the old Edge is still current during SetPosition.
+            bool transp = _selected || _highlighted;
+            if (transp) SetEdgeTransparent(false);
             _edge = edge;
+            if (transp) SetEdgeTransparent(true);
         }
 
         private Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 GetPointOnLine(Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 start, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 end, double distance)
