@@ -213,7 +213,7 @@ namespace Presentation.StaticConstruction.View3d
                 switch (e.KeyChar)
                 {
                     case (char)Keys.Back:
-                    case (char)Keys.Delete:
+                    case (char)127:
                         break;
                     default:
                         e.Handled = true;

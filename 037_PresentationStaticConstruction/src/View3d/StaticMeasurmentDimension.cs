@@ -107,7 +107,7 @@ namespace Presentation.StaticConstruction.View3d{
             if (!Char.IsDigit(e.KeyChar)){
                 switch (e.KeyChar){
                     case (char)Keys.Back:
-                    case (char)Keys.Delete:
+                    case (char)127:
                         break;
                     default:
                         e.Handled = true;
@@ -172,6 +172,8 @@ namespace Presentation.StaticConstruction.View3d{
                 _textbox.Hide();
                 _btnOK.Hide();
                 _btnCancel.Hide();
+                _btnOKContainer.Hide();
+                _btnCancelContainer.Hide();
                 // The guard must be cleared on this early exit too, or every later Refresh would
                 // return at once.
                 _duringRefresh = false;
