@@ -255,7 +255,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
 
         public override void OnKeyUp(System.Windows.Forms.KeyEventArgs e)
         {
-            OnEdgeKeyUp.Invoke(e);
+            OnEdgeKeyUp?.Invoke(e);
         }
 
         public delegate void SelectionChanged(StaticSelectableEdge edge);
