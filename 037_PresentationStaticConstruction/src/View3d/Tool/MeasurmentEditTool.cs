@@ -180,6 +180,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
             if (!measurment.IsSelectable) return;
 
             _resetTextBoxText = true;
+            _measurmentEdited = false;
             _selectedMeasurment = measurment;
             _selectedMeasurmentOrginalSize = _selectedMeasurment.GetSize();
             Control.CatchFocus = false;
@@ -303,8 +304,8 @@ namespace Presentation.StaticConstruction.View3d.Tool
             ApplyChanges();
             Deselect();
             CommitChanges();
-            // Reset here only, so after Enter or Escape the edited flag stays set until the
-            // textbox loses focus.
+            // Also reset when a textbox is opened, so an edit confirmed with Enter or Escape
+            // does not carry over to the next measurement.
             _measurmentEdited = false;
         }
 
