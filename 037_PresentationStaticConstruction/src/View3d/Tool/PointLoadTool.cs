@@ -365,11 +365,11 @@ namespace Presentation.StaticConstruction.View3d.Tool
             double beamLength = (startOnScreenF - endOnScreenF).Length;
             double distMouseToStart = (startOnScreenF - projectedMousePosition).Length;
             double distMouseToEnd = (endOnScreenF - projectedMousePosition).Length;
-            // Off-beam test on screen: the projected mouse point lies on the segment only when the
-            // distances to both ends add up to the beam length. For example, ends 100 px apart and
-            // a projection 30 px from the start give 30 + 70 - 100 = 0, which is accepted; a
-            // projection 10 px beyond the end gives 110 + 10 - 100 = 20, which is rejected.
-            if (distMouseToStart + distMouseToEnd - beamLength > 0.00001)
+            // Off-beam test on screen: the projected mouse point lies on the segment only when
+            // neither end is farther from it than the beam length. For example, ends 100 px apart and
+            // a projection 30 px from the start give 30 and 70, which is accepted; a
+            // projection 10 px beyond the end gives 110 from the start, which is rejected.
+            if (distMouseToStart > beamLength || distMouseToEnd > beamLength)
                 return false;
             
             Ray rayTest = Scene.Camera.Cast(new System.Drawing.Point((int)mousepos.x, (int)mousepos.y));
