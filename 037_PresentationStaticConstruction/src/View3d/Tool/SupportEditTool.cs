@@ -93,11 +93,8 @@ namespace Presentation.StaticConstruction.View3d.Tool
             }
             if (_rowHighlighted)
             {
-                // Passing the same id that RemoveSelectedSupport treats as the top fixation row
-                // highlights that row instead of clearing it. HighlightSupportsRow(-1) is the call
-                // that clears.
-                _supportsGroup.HighlightSupportsById(-0x64);
-                CommitChanges();
+                // HighlightSupportsRow(-1) clears the row highlight and resets _rowHighlighted.
+                HighlightSupportsRow(-1);
             }
         }
 
@@ -547,7 +544,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
         public void MeasurementTbEditEnd(bool apply)
         {
             EndMeasurementEdit(apply);
-            if (_selectedSupport != null || _framework == null)
+            if (_selectedSupport != null && _framework != null)
             {
                 _selectedSupport.SupportView3d.HighlightOff();
                 CommitChanges();
