@@ -110,12 +110,13 @@ namespace Presentation.VisualDrawing.Elements
         {
             get { return mXRadius; }
             // Here the range check runs before InvalidateBoundingBox and the parametric angles are
-            // not recomputed, so a new radius keeps the old parametric angles.
+            // recomputed for the new radius.
             set {
                 if (ApproximateComparer.Default.IsPositive(value))
                     mXRadius = value;
                 else
                     throw new Exception("XRadius must be greater than zero.");
+                RecalcCircleAngles();
                 InvalidateBoundingBox();
             }
         }
@@ -127,6 +128,7 @@ namespace Presentation.VisualDrawing.Elements
                     mYRadius = value;
                 else
                     throw new Exception("YRadius must be greater than zero.");
+                RecalcCircleAngles();
                 InvalidateBoundingBox();
             }
         }
@@ -403,13 +405,18 @@ namespace Presentation.VisualDrawing.Elements
                 break;
             case Hit.Types.StartGismo:
                 // The dragged end is moved in model space, without translation, and its polar
-                // angle becomes the new start; the old end angle is kept by reducing the sweep.
+                // angle replaces the angle of the end it stands for; the other end is kept.
                 var a = StartVertexModel + InverseTransform.
                          AffineTransformWithoutTranslation(pdv);
                 var ang = a.Angle;
                 var num = mStartAngleEllipse + mSweepAngleEllipse;
-                mSweepAngleEllipse = (num - ang);
-                mStartAngleEllipse = ang;
+                if (mSwapped)
+                    mSweepAngleEllipse = ang - mStartAngleEllipse;
+                else
+                {
+                    mSweepAngleEllipse = (num - ang);
+                    mStartAngleEllipse = ang;
+                }
                 while (mSweepAngleEllipse < 0)
                    mSweepAngleEllipse += TwoPI;
                 while (mSweepAngleEllipse > TwoPI)
@@ -426,8 +433,15 @@ namespace Presentation.VisualDrawing.Elements
                 var v2 = EndVertexModel + InverseTransform.
                                AffineTransformWithoutTranslation(pdv);
                 double angle = v2.Angle;
-                // Only the sweep changes; the start stays where it was.
-                mSweepAngleEllipse = angle - mStartAngleEllipse;
+                // The dragged end's angle replaces the angle of the end it stands for; the other
+                // end is kept.
+                if (mSwapped)
+                {
+                    mSweepAngleEllipse = mStartAngleEllipse + mSweepAngleEllipse - angle;
+                    mStartAngleEllipse = angle;
+                }
+                else
+                    mSweepAngleEllipse = angle - mStartAngleEllipse;
                 while (mSweepAngleEllipse < 0)
                    mSweepAngleEllipse += TwoPI;
                 while (mSweepAngleEllipse > TwoPI)
