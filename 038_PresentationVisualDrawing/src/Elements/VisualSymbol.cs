@@ -153,12 +153,13 @@ namespace Presentation.VisualDrawing.Elements
         // 
         public override void Set(VisualDrawingElement pElement) {
             // Throws InvalidCastException for non-symbols. The collection is replaced by a deep
-            // copy and the ElementAdded handler is not hooked to the new collection.
+            // copy and the ElementAdded handler is hooked to the new collection.
             base.Set(pElement);
             var element = (VisualSymbol) pElement;
 
             // clone collection
             mCollection = (VisualDrawingElementCollection) element.mCollection.DeepCopy();
+            mCollection.ElementAdded += ElementAdded;
 
             // set parent
             foreach (var child in mCollection) {
