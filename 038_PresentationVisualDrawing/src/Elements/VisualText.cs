@@ -97,8 +97,10 @@ namespace Presentation.VisualDrawing.Elements
                 //we don't want a size of zero for the VisualText
                 if (ApproximateComparer.Default.IsZero(value)) { throw (new ArgumentException("SizeMultiplier can't be set to 0.")); }
                 mSizeMultiplier = value;
-                // Only the bounding box is invalidated here: mWidth, mHeight and the align offset
-                // keep the previous multiplier until UpdateSize runs again.
+                // Size must be measured again before BuildTransform because the align offset uses
+                // mWidth and mHeight.
+                UpdateSize();
+                BuildTransform();
                 InvalidateBoundingBox();         //flag for update in Render
             }
         }
