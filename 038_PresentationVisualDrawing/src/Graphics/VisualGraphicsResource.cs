@@ -50,6 +50,10 @@ namespace Presentation.VisualDrawing.Graphics
             {
                 mVBasicPen           = value;
                 mVBasicPen.Resource = this;
+                mVSelectedPen = mVSelectedPen ?? value.Copy();
+                mVHoveringPen = mVHoveringPen ?? value.Copy();
+                mVGroupedPen  = mVGroupedPen ?? value.Copy();
+                SetNotSelectablePen();
                 OnPenChanged();
             }
         }
@@ -305,6 +309,7 @@ namespace Presentation.VisualDrawing.Graphics
                 mVHoveringPen   = pRsc.mVHoveringPen.Copy();
                 mVGroupedPen    = pRsc.mVGroupedPen.Copy();
                 mVNotSelectablePen = pRsc.mVNotSelectablePen.Copy();
+                mVBasicPen.Resource = mVSelectedPen.Resource = mVHoveringPen.Resource = mVGroupedPen.Resource = mVNotSelectablePen.Resource = this;
             }
             else
             {
@@ -322,6 +327,7 @@ namespace Presentation.VisualDrawing.Graphics
                 mVHoveringBrush   = pRsc.mVHoveringBrush.Copy();
                 mVGroupedBrush    = pRsc.mVGroupedBrush.Copy();
                 mVNotSelectableBrush = pRsc.mVNotSelectableBrush.Copy();
+                mVBasicBrush.Resource = mVSelectedBrush.Resource = mVHoveringBrush.Resource = mVGroupedBrush.Resource = mVNotSelectableBrush.Resource = this;
             }
             else
             {
@@ -333,6 +339,7 @@ namespace Presentation.VisualDrawing.Graphics
             }
 
             mVFont = pRsc.mVFont != null ? pRsc.mVFont.Copy() : null;
+            if ( mVFont != null ) mVFont.Resource = this;
 
             // Change callbacks run only after all fields are set, so subclasses never see a
             // half-copied state.
