@@ -321,10 +321,8 @@ namespace Presentation.VisualDrawing
                 // than counted never drives it below zero.
                 if (element.GraphicsResource.RefCount != 0)
                     element.GraphicsResource.DecRefCounter();
-                // A resource that no remaining element uses is dropped from the dictionary,
-                // matching the add path, which registers unknown resources.
-                if (element.GraphicsResource.RefCount == 0)
-                    mResources.Remove(element.GraphicsResource.Id);
+                // A resource that no remaining element uses stays in the dictionary until
+                // RemoveResource drops it, matching SetResource.
 
             }
             if (element is VisualSymbol)
@@ -765,6 +763,8 @@ namespace Presentation.VisualDrawing
                 VisualDrawingElement element = this[elementId];
                 if (element == null)
                     throw new ArgumentOutOfRangeException(nameof(pElementIds), string.Format("An element ({0}) is not contained in the visual drawing database", elementId));
+                // remove the element from its previous layer
+                Layers[element.LayerId].RemoveElement(element);
                 // add the new element
                 layer.AddElement(element);
                 // set property layer_id of the element
@@ -1723,8 +1723,8 @@ namespace Presentation.VisualDrawing
         // 2022->NEW
         public void Dispose()
         {
-            // Only resources still registered are disposed; resources dropped at zero references
-            // are not reached here.
+            // Only resources still registered are disposed; resources stay registered at zero
+            // references until RemoveResource drops them.
             foreach(var resource in mResources.Values)
             {
                 resource.Dispose();
