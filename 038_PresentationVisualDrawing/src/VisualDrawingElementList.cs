@@ -207,8 +207,8 @@ namespace Presentation.VisualDrawing
         public virtual bool RemoveElement(VisualDrawingElement pElement)
         {
             Validator.Check(pElement, "pElement");
-            // Sorted lists use the priority search in FastRemove, which throws rather than
-            // returning false when the element is absent.
+            // Sorted lists use the priority search in FastRemove, which returns false when the
+            // element is absent.
             bool success = mIsSorted ? FastRemove(pElement, mElements) : mElements.Remove(pElement);
 
             if (success)
@@ -527,8 +527,10 @@ namespace Presentation.VisualDrawing
         private bool FastRemove(VisualDrawingElement pElement, List<VisualDrawingElement> mList)
         {
             // The search only finds a slot with the same priority, not necessarily this element; a
-            // negative result when no equal priority exists makes the index access throw.
+            // negative result means no equal priority exists, so the element is absent.
             var elementIndex = mElements.BinarySearch(pElement, DrawingPriorityComparer.Comparer);
+            if (elementIndex < 0)
+                return false;
 
             if (mElements[elementIndex] == pElement)
             {
@@ -562,7 +564,7 @@ namespace Presentation.VisualDrawing
                     break;
             }
 
-            throw new Exception("Element is not contained by the list.");
+            return false;
         }
 
         #endregion
