@@ -193,9 +193,9 @@ namespace FilterableGridView.Controls.Date
 			var info = HitTest(e.X, e.Y);
 			if (info != null && info.Location == TreeViewHitTestLocations.StateImage)
 			{
-				// The new value inverts the node's own Checked flag. On year and month nodes that
-				// flag is set only here, apart from the drawn state.
-				SetNodeState(e.Node, !e.Node.Checked);
+				// The new value inverts the node's drawn state, ignoring the hot offset. A mixed
+				// node becomes checked.
+				SetNodeState(e.Node, e.Node.StateImageIndex % 3 != (int)CheckedState.Checked);
 				// Recomputes the whole tree so ancestors show the new leaf states.
 				UpdateTreeState();
 				SelectionsChanged?.Invoke(this);
