@@ -345,12 +345,13 @@ namespace HDialogs
             }));
             // ShowDialog blocks until the copy action completes; the dialog is disposed right
             // after because a modal form is not disposed on close.
-            progressDialog.ShowDialog();
+            DialogResult copyResult = progressDialog.ShowDialog();
             progressDialog.Dispose();
 
             // Tabs are removed only after the progress dialog has returned, so the scenes are
-            // already on the clipboard before their pages disappear from the strip.
-            if (isCut)
+            // already on the clipboard before their pages disappear from the strip; a failed copy
+            // removes none.
+            if (isCut && copyResult != DialogResult.Abort)
             {
                 foreach (Node page in pages)
                 {

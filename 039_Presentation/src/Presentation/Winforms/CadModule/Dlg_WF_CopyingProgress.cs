@@ -24,6 +24,11 @@ namespace Presentation.Winforms.CadModule
             };
             _worker.RunWorkerCompleted += (s, e) =>
             {
+                if (e.Error != null)
+                {
+                    this.DialogResult = DialogResult.Abort;
+                    MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 this.Close();
             };
         }
