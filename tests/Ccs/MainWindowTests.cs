@@ -101,6 +101,31 @@ namespace Tests.Ccs
             }
         }
 
+        // The quick search's offers closed with Escape and the box clicked again to edit: the part
+        // of a code typed stays and its offers show again.
+        [Fact]
+        public void QuickSearchKeepsItsTextWhenClickedAfterEscape()
+        {
+            using (var main = MainWindow.Open())
+            {
+                main.Show();
+                var manager = MainWindow.Get<HN_Manager>(main, "m_pManager");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Material");
+                MainWindow.Click(main, "MI_NewPermanentData");
+                string part = manager.CurrentEditedObject.Code.Substring(2);
+                var box = MainWindow.Get<Presentation.Winforms.CustomControls.CcsAutoCompleteTextBox>(main, "ccsSearchBox");
+                var offers = MainWindow.Get<System.Windows.Forms.ListBox>(box, "_autoCompleteListBox");
+                box.Focus();
+                box.Text = part;
+                Application.DoEvents();
+                MainWindow.Call(box, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Escape));
+                Assert.False(offers.Visible);
+                MainWindow.Call(box, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.Equal(part, box.Text);
+                Assert.True(offers.Visible);
+            }
+        }
+
         private static int Count(NodeCollection nodes)
         {
             return nodes.Cast<Node>().Sum(n => 1 + Count(n.Nodes));

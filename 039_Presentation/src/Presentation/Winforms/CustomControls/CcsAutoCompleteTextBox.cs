@@ -352,6 +352,10 @@ namespace Presentation.Winforms.CustomControls
         {
             // Hosted in the parent rather than in the text box, so the drop-down can extend past
             // the text box bounds. Index 0 puts it on top of its siblings.
+            if (Parent == null)
+            {
+                return;
+            }
             Parent.Controls.Add(_autoCompleteListBox);
             Parent.Controls.SetChildIndex(_autoCompleteListBox, 0);
 
@@ -400,8 +404,9 @@ namespace Presentation.Winforms.CustomControls
         {
             if (!_autoCompleteListBox.Visible)
             {
-                OnGotFocus(null);
+                ShowListBox();
             }
+            base.OnMouseClick(e);
         }
 
         private void ShowListBox()
