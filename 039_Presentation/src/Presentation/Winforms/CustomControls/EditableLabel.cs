@@ -81,6 +81,12 @@ namespace Presentation.Winforms.CustomControls
 			defaultColor = ForeColor;
 			ForeColor = SystemColors.Highlight;
 		}
+		protected override void OnMouseEnter(EventArgs e)
+		{
+			base.OnMouseEnter(e);
+			if (!_editable) return;
+			defaultColor = ForeColor;
+		}
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			base.OnMouseLeave(e);
@@ -162,6 +168,7 @@ namespace Presentation.Winforms.CustomControls
 					updateText();
 					break;
 				case Keys.Escape:
+					_edit.Text = Text;
 					HideEditBox();
 					break;
 			}
@@ -494,8 +501,8 @@ namespace Presentation.Winforms.CustomControls
 		{
 			if (this.Editable && m_TextBox.Visible)
 			{
-				// Moving focus to the label makes the text box lose focus, which commits the text.
-				this.ActiveControl = m_Label;
+				// Commits the text and switches back to the label.
+				this.OnTextBoxLostFocus(m_TextBox, e);
 			}
 		}
 
@@ -552,9 +559,9 @@ namespace Presentation.Winforms.CustomControls
 		{
 			if (e.KeyCode == System.Windows.Forms.Keys.Return)
 			{
-				// Enter commits by moving focus away; suppressing the key stops it reaching the
+				// Enter commits and switches back to the label; suppressing the key stops it reaching the
 				// text box.
-				this.ActiveControl = m_Label;
+				this.OnTextBoxLostFocus(m_TextBox, e);
 				e.Handled = true;
 				e.SuppressKeyPress = true;
 			}
