@@ -475,7 +475,11 @@ namespace Presentation.Winforms.Forms
                     {
                         string value = firstElem.GetValue((eTrimsType)f);
                         TrimsItem elem = GetElementById(_typeObjects[f].List, value);
-                        if (elem.State == TrimsItem.eState.Inherited)
+                        if (elem == null)
+                        {
+                            _typeObjects[f].TB.Text = value;
+                        }
+                        else if (elem.State == TrimsItem.eState.Inherited)
                         {
                             string valTxt = makeVariableValue((eTrimsType)f, elem, _sideSelected);
                             // An empty resolved value is not looked up, because GetElementById
