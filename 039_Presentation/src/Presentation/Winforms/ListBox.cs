@@ -106,6 +106,12 @@ namespace Presentation.Winforms
                 objects = value;
                 if (sameType)
                 {
+                    shiftFirstSelectedItem = null;
+                    if (selectedItems.Count > 0)
+                    {
+                        selectedItems.Clear();
+                        SelectedItemsChanged?.Invoke();
+                    }
                     flp_main.SuspendLayout();
                     while (flp_main.Controls.Count > 0)
                     {
@@ -116,7 +122,7 @@ namespace Presentation.Winforms
                     int i = 0;
                     // The bound object must also implement IEnumerable. The add and remove
                     // handlers also cast it to IList.
-                    foreach (object o in (IEnumerable)Objects)
+                    foreach (object o in (IEnumerable)Objects ?? new object[0])
                     {
                         ListBoxItem item = Factory.NewInstance();
                         // NewInstance must return a Control, otherwise setting Width throws.
@@ -235,6 +241,8 @@ namespace Presentation.Winforms
             // The panel is looked up before removal, while its index still matches the removed
             // object. It leaves the selection and the change is announced before the panel goes.
             ListBoxItem invalidItem = flp_main.Controls[e.Index] as ListBoxItem;
+            if (invalidItem != null && invalidItem == shiftFirstSelectedItem)
+                shiftFirstSelectedItem = null;
             if (invalidItem != null && selectedItems.Contains(invalidItem))
             {
                 selectedItems.Remove(invalidItem);
@@ -253,6 +261,12 @@ namespace Presentation.Winforms
 
         private void OnItemListCleared(object sender, EventArgs e)
         {
+            shiftFirstSelectedItem = null;
+            if (selectedItems.Count > 0)
+            {
+                selectedItems.Clear();
+                SelectedItemsChanged?.Invoke();
+            }
             flp_main.Controls.Clear();
             UpdateCheckVisibility(false);
 
