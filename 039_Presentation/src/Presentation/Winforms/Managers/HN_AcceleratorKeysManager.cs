@@ -106,6 +106,11 @@ namespace Presentation.Winforms.Managers
                 item.ControlRemoved -= Parent_ControlRemoved;
             }
 
+            foreach (var accelerator in this._controlsInfo[c].AcceleratorInfo.Keys)
+            {
+                DisableAccelerator(c, accelerator);
+            }
+
             this._controlsInfo.Remove(c);
         }
 
