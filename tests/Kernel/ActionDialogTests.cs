@@ -1,6 +1,8 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Kernel.dotnet;
+using Presentation.Winforms.CustomControls;
 using Presentation.Winforms.Forms;
 using Presentation.Winforms.UserControls;
 using Xunit;
@@ -33,6 +35,27 @@ namespace Tests.KernelParts
                 dialog.Close();
             }
             Assert.Equal("mill", action.Comment);
+        }
+
+        // The action's article value typed in the dialog's header as a fixed value (no leading $)
+        // and Enter pressed: the action's article variable holds it as its expression.
+        [Fact]
+        public void ActionDialog_KeepsAFixedArticleValueTypedInItsHeader()
+        {
+            var action = new H_ActionExpressionPtr();
+            using (var dialog = new ActionDialog(action))
+            {
+                dialog.Show();
+                Application.DoEvents();
+                var value = (EditableLabel_Alternative)dialog.Controls.Find("EditableLabel_Value", true)[0];
+                var label = value.Controls.OfType<Label>().Single();
+                typeof(EditableLabel_Alternative).GetMethod("OnLabelClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, new object[] { label, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                value.InnerTextBox.Text = "A-100";
+                typeof(EditableLabel_Alternative).GetMethod("OnTextBoxKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, new object[] { value.InnerTextBox, new KeyEventArgs(Keys.Return) });
+                Assert.Equal("A-100", value.Text);
+                dialog.Close();
+            }
+            Assert.Equal("A-100", action.ArticleVariableExpression.Expression);
         }
     }
 }

@@ -250,6 +250,10 @@ namespace Presentation.Winforms.UserControls
 				{
 					m_ArticleVariable.Expression = expression.Remove(0, 1);
 				}
+				else
+				{
+					m_ArticleVariable.Expression = expression;
+				}
 			}
 		}
 
