@@ -268,8 +268,8 @@ namespace Presentation.Winforms.UserControls
         }
 
         /// <summary>
-        /// Commas become dots, so "12,5" parses as 12.5. Text already shown with a group separator,
-        /// such as "1,234.50", does not parse. With only AllowDecimalPoint, a sign or surrounding
+        /// Without a dot, commas become dots, so "12,5" parses as 12.5. With a dot, commas are group
+        /// separators and are dropped, so "1,234.50" parses as 1234.5. With only AllowDecimalPoint, a sign or surrounding
         /// spaces are also rejected. On any failed parse the stored price is kept and the box
         /// reverts to it.
         /// </summary>
@@ -277,7 +277,7 @@ namespace Presentation.Winforms.UserControls
         {
             double value = -1;
             NumberStyles styles = NumberStyles.AllowDecimalPoint;
-            if (Double.TryParse(Text.Replace(",", "."), styles, english_culture, out value))
+            if (Double.TryParse(Text.Contains(".") ? Text.Replace(",", "") : Text.Replace(",", "."), styles, english_culture, out value))
             {
                 Price = value;
             }
