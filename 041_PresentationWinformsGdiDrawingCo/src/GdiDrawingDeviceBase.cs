@@ -151,22 +151,22 @@ namespace Presentation.Winforms.GdiDrawingControl
             // origin in local coordinates.
             Graphics.Transform = new Matrix((float)pMatrix.m11, (float)pMatrix.m12, (float)pMatrix.m21, (float)pMatrix.m22, (float)pMatrix.m31, (float)pMatrix.m32);
 
-            // Dereferences mActualPen directly, so a resource with a pen must be selected before
-            // this call.
-            var xPenWidth = mActualPen.Width;
+            // Falls back to a black pen when no resource with a pen is selected.
+            var xPen = mActualPen ?? new Pen(Color.Black);
+            var xPenWidth = xPen.Width;
             if (xPenWidth == 1)
             {
-                mActualPen.Width = -1;              // width with 1 is defined device-dependent, -1 forces GDI+ to use width 1 
+                xPen.Width = -1;              // width with 1 is defined device-dependent, -1 forces GDI+ to use width 1 
             }
             else
             {
                 // For wider pens, the inverse transform on the pen cancels the world scaling so
                 // the stroke width stays in device units.
                 var xTransform = Visual2GdiConverter.Convert(pMatrix.Inverse);
-                mActualPen.Transform = xTransform;
+                xPen.Transform = xTransform;
             }
 
-            Graphics.DrawArc(ActualPen, new FRectangleF((float)(-pXRad), (float)(-pYRad), (float)pXRad * 2, (float)pYRad * 2),
+            Graphics.DrawArc(xPen, new FRectangleF((float)(-pXRad), (float)(-pYRad), (float)pXRad * 2, (float)pYRad * 2),
                                         (float)BaseMath.Rad2Deg(pStartAngle),
                                         (float)BaseMath.Rad2Deg(pSweepAngle));
 
@@ -174,12 +174,15 @@ namespace Presentation.Winforms.GdiDrawingControl
             // draws.
             if (xPenWidth == 1)                     // set the original transform & width
             {
-                mActualPen.Width = xPenWidth;
+                xPen.Width = xPenWidth;
             }
             else
             {
-                mActualPen.Transform = new Matrix();
+                xPen.Transform = new Matrix();
             }
+
+            if (xPen != mActualPen)
+                xPen.Dispose();
 
             Graphics.Transform = new Matrix();
             ExecPostDrawTasks();
