@@ -190,25 +190,13 @@ namespace Presentation.Winforms.GdiDrawingControl
 		#region Methodes
 
 		/// <summary>
-		/// Handles are copied as raw values, so both resources hold the same GDI objects, and
-		/// disposing either one deletes them for the other. The managed pens and brushes are
-		/// cloned, so they are owned separately.
+		/// GDI handles are created anew from the copied visual pens and brushes by the
+		/// OnPenChanged and OnBrushChanged that base.Set runs, so each resource owns its own GDI
+		/// objects. The managed pens and brushes are cloned, so they are owned separately.
 		/// </summary>
 		public void Set(GdiGraphicsResource pRsc)
 		{
 			base.Set(pRsc);
-
-			mHBasicPen = pRsc.mHBasicPen;
-			mHSelectedPen = pRsc.mHSelectedPen;
-			mHHoveringPen = pRsc.mHHoveringPen;
-			mHGroupedPen = pRsc.mHGroupedPen;
-			mHNotSelectablePen = pRsc.mHNotSelectablePen;
-
-			mHBasicBrush = pRsc.mHBasicBrush;
-			mHSelectedBrush = pRsc.mHSelectedBrush;
-			mHHoveringBrush = pRsc.mHHoveringBrush;
-			mHGroupedBrush = pRsc.mHGroupedBrush;
-			mHNotSelectableBrush = pRsc.mHNotSelectableBrush;
 
 			// The test is on this instance's visual pen after base.Set, so the source must have
 			// its managed pens built; the null-forgiving accesses throw otherwise.
