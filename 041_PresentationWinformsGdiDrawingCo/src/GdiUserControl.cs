@@ -1105,12 +1105,12 @@ namespace Presentation.Winforms.GdiDrawingControl
 
             // Ratio of visible world width to scrollable world width; e.g. a view 50 wide over an
             // extent 100 wide (range 200) gives 0.25.
-            double bigHorizontalChange = viewWidth / boundsWidth;
-            double bigVerticalChange = viewHeight / boundsHeight;
+            double bigHorizontalChange = boundsWidth > 0 ? viewWidth / boundsWidth : 1;
+            double bigVerticalChange = boundsHeight > 0 ? viewHeight / boundsHeight : 1;
 
             // Enforce that handle sizes do not exceed (and so do not flicker) inside the scrollbar control.
-            int bigHorizontalChangeSize = Convert.ToInt32(mHScrollBar.Maximum * bigHorizontalChange);
-            int bigVerticalChangeSize = Convert.ToInt32(mVScrollBar.Maximum * bigVerticalChange);
+            int bigHorizontalChangeSize = Convert.ToInt32(mHScrollBar.Maximum * Math.Min(bigHorizontalChange, 1));
+            int bigVerticalChangeSize = Convert.ToInt32(mVScrollBar.Maximum * Math.Min(bigVerticalChange, 1));
 
             // A ratio of 1 or more means the whole range is already in view, so the thumb fills
             // the whole track.
