@@ -104,9 +104,9 @@ namespace Presentation.Winforms.GdiDrawingControl
 
             gp.StartFigure();
 
-            // The normal is taken from the second row of the element transform and normalised; the
+            // The normal is taken perpendicular to the line direction and normalised; the
             // band is offset by half of membrane on each side along it.
-            Vect2 n = new Vect2(Transform.m21, Transform.m22); //Normal
+            Vect2 n = new Vect2(mStart.y - mEnd.y, mEnd.x - mStart.x); //Normal
             n.Normalize();
 
             float x1 = (float)mStart.x;
