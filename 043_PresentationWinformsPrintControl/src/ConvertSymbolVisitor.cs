@@ -2,6 +2,7 @@ using Presentation.Winforms.SVGLib;
 using Kernel.dotnet.MathUtils;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Presentation.Winforms.PrintControl.DrawingElements;
@@ -67,12 +68,12 @@ namespace Presentation.Winforms.PrintControl
                     tVector = new Vect2();
                     // Values are in millimetres, so toMeter turns them into metres after scaling
                     // by mul. For example, 250 with mul 1 gives 0.25.
-                    tVector.x = double.Parse(tStr) * mul * toMeter;
+                    tVector.x = double.Parse(tStr, CultureInfo.InvariantCulture) * mul * toMeter;
                 }
                 else
                 {
                     
-                    tVector.y = double.Parse(tStr) * mul * toMeter;
+                    tVector.y = double.Parse(tStr, CultureInfo.InvariantCulture) * mul * toMeter;
                     tVertices.Add(tVector);
                     }
                 xcord = !xcord;

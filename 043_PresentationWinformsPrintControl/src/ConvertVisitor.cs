@@ -2,6 +2,7 @@ using Presentation.Winforms.SVGLib;
 using Kernel.dotnet.MathUtils;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Kernel.dotnet.MathUtils.LinearAlgebra;
 using Presentation.Winforms.PrintControl.DrawingElements;
@@ -55,11 +56,11 @@ namespace Presentation.Winforms.PrintControl
                 {
                     // A fresh vector is made for each pair, so vertices already added are not
                     // changed when y is set.
-                    tVector = new Vect2(Double.Parse(tStr) * mul * toMeter, 0);
+                    tVector = new Vect2(Double.Parse(tStr, CultureInfo.InvariantCulture) * mul * toMeter, 0);
                 }
                 else
                 {
-                    tVector.y = mirror * double.Parse(tStr) * mul * toMeter;
+                    tVector.y = mirror * double.Parse(tStr, CultureInfo.InvariantCulture) * mul * toMeter;
                     tVertices.Add(tVector);
                 }
                 xcord = !xcord;

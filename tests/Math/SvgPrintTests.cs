@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -123,6 +124,70 @@ namespace Tests.Math
             Assert.False(doc.LoadFromFile(svg));
             Assert.Null(doc.GetSvgRoot());
             File.Delete(svg);
+        }
+
+        // Opens the print control on the drawing, in the given culture, runs the check while it is
+        // shown and closes it; what either throws is returned.
+        static Exception ShowPrintControl(string drawing, string culture, Action<Form> check)
+        {
+            PlaceGdiStandIn();
+            string dir = Path.Combine(Path.GetTempPath(), "svgprint" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string svg = Path.Combine(dir, "drawing.svg");
+            File.WriteAllText(svg, drawing);
+            Exception failure = null;
+            ThreadExceptionEventHandler thrown = (s, e) => { failure = failure ?? e.Exception; Application.ExitThread(); };
+            var ui = new Thread(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                Application.ThreadException += thrown;
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                int ticks = 0;
+                timer.Tick += (s, e) =>
+                {
+                    var form = (Form)Static(typeof(PrinterSpooler), "Mainform");
+                    if (++ticks > 50) { failure = failure ?? new TimeoutException("print control not shown"); foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); timer.Stop(); return; }
+                    if (form == null || !form.Visible) return;
+                    timer.Stop();
+                    try
+                    {
+                        check(form);
+                        // Under Mono the stored printer has no name and Duplex 0 (no such value), which the settings cannot store.
+                        object pages = Static(form.GetType(), "PageManager");
+                        var printer = (System.Drawing.Printing.PrinterSettings)pages.GetType().GetProperty("PrinterSetting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pages);
+                        printer.PrinterName = new System.Drawing.Printing.PrinterSettings().PrinterName;
+                        printer.Duplex = System.Drawing.Printing.Duplex.Simplex;
+                        form.Close();
+                    }
+                    catch (Exception ex) { failure = failure ?? ex; Application.ExitThread(); }
+                };
+                timer.Start();
+                try { new PrinterSpooler(Path.Combine(dir, "none.xml"), svg); }
+                catch (Exception ex) { failure = failure ?? ex; }
+                Application.ThreadException -= thrown;
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(TimeSpan.FromSeconds(60)), "print control did not close");
+            return failure;
+        }
+
+        // Where the decimal separator is a comma, the drawing's polygon points (with dots, as SVG
+        // writes them) are still read.
+        [Fact]
+        public void PolygonsWithDecimalPointsAreReadInAFrenchCulture()
+        {
+            double width = 0;
+            Exception failure = ShowPrintControl(
+                "<svg xmlns='http://www.w3.org/2000/svg'>" +
+                "<polygon points='0,0 1000.5,0 1000 1500.25'/>" +
+                "</svg>", "fr-FR", form =>
+                {
+                    object manager = Static(form.GetType(), "mSvgManager");
+                    width = (double)manager.GetType().GetProperty("OriginalWidth").GetValue(manager);
+                });
+            Assert.Null(failure);
+            Assert.Equal(1.0005, width, 6);
         }
     }
 }
