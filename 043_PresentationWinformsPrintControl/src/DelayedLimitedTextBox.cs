@@ -37,7 +37,7 @@ namespace Presentation.Winforms.PrintControl
 			{
 				if (m_fOnlyInteger)
 				{
-					return "########"; //integerformat is not supported
+					return "#######0"; //integerformat is not supported
 				}
 				else
 				{
