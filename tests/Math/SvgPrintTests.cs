@@ -189,5 +189,27 @@ namespace Tests.Math
             Assert.Null(failure);
             Assert.Equal(1.0005, width, 6);
         }
+
+        // A relative arc is drawn and moves the current point; a close-path sets it back to the
+        // subpath's start, where the next relative line begins.
+        [Fact]
+        public void PathDrawsRelativeArcsAndRestartsAfterClosing()
+        {
+            Presentation.VisualDrawing.Elements.VisualDrawingElement[] parts = null;
+            Exception failure = ShowPrintControl(
+                "<svg xmlns='http://www.w3.org/2000/svg'>" +
+                "<path d='M 0 0 l 1000 0 a 500 500 0 0 1 0 1000 z l 0 -500'/>" +
+                "</svg>", "en-US", form =>
+                {
+                    object framework = Static(form.GetType(), "Framework");
+                    var database = (VisualDrawingDatabase)framework.GetType().GetProperty("Database2D").GetValue(framework);
+                    parts = database.OfType<Presentation.VisualDrawing.Elements.VisualSymbol>().Single(el => el.GetType().Name == "Path").Collection.ToArray();
+                });
+            Assert.Null(failure);
+            Assert.Single(parts.OfType<Presentation.VisualDrawing.Elements.VisualEllipticalArc>());
+            var lines = parts.OfType<Presentation.VisualDrawing.Elements.VisualLine>().ToArray();
+            Assert.Equal(3, lines.Length);
+            Assert.True(lines[2].StartVertex.ApproximateEquals(lines[0].StartVertex));
+        }
     }
 }

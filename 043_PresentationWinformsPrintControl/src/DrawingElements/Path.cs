@@ -215,8 +215,7 @@ namespace Presentation.Winforms.PrintControl.DrawingElements
                             // array.
                             for (int i = 0; i < nc;)
                             {
-                                // Only absolute arcs are drawn; relative arcs use up their numbers
-                                // without drawing or moving.
+                                // Relative arcs take their end point from the current point.
                                 if (cmd == 'A')
                                 {
                                     AddArc(coords[i + 5],
@@ -225,15 +224,26 @@ namespace Presentation.Winforms.PrintControl.DrawingElements
 
                                     actPoint = new Vect2(coords[i + 5], coords[i + 6]);
                                 }
+                                else
+                                {
+                                    double endX = actPoint.x + coords[i + 5];
+                                    double endY = actPoint.y + coords[i + 6];
+                                    AddArc(endX,
+                                    endY, coords[i + 0], coords[i + 1],
+                                     coords[i + 2], coords[i + 3] != 0, coords[i + 4] != 0);
+
+                                    actPoint = new Vect2(endX, endY);
+                                }
 
                                 i += 7;
                             }
                             break;
                         case 'Z':
                         case 'z':
-                            // Closing draws back to the point of the last move, but the current
-                            // point is not reset to it.
+                            // Closing draws back to the point of the last move, and the current
+                            // point is reset to it.
                             AddLine(actPoint, firstPoint);
+                            actPoint = firstPoint;
                             break;
                         default:
                             // Any letter not listed stops parsing with an exception, so one
