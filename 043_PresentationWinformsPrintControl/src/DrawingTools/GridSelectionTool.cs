@@ -136,6 +136,7 @@ namespace Presentation.Winforms.PrintControl.DrawingTools
                 if (!this.overlapPageCenter.ApproximateEquals(mMaxX) | this.hoverPageID == Guid.Empty)
                 {
                     overlapPageCenter = mMaxX;
+                    mDrawing.RemoveAllElements(MainForm.Framework.Get2DLayer(Layer2D.OverlapPage));
                     
                 }
                 else
@@ -147,6 +148,11 @@ namespace Presentation.Winforms.PrintControl.DrawingTools
                 // side.
                 DrawingElements.Page overlapPage = new DrawingElements.Page(MainForm.Framework.Get2DLayer(Layer2D.OverlapPage), temp.DrawingPriority, null, ResourceManager.OverlapLineResource(mDrawing), MainForm.GDIControl.Device, mDrawing.Factory, new Vect2(CenterPointx1, CenterPointy1), width, height, " ", 1e-06);
                 MainForm.Framework.Database2D.AddElement(overlapPage);
+            }
+            else
+            {
+                mDrawing.RemoveAllElements(MainForm.Framework.Get2DLayer(Layer2D.OverlapPage));
+                hoverPageID = Guid.Empty;
             }
 
         }
