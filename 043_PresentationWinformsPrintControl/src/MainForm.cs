@@ -378,7 +378,9 @@ namespace Presentation.Winforms.PrintControl
             printControl.HorizontalGridShift = mCanvasManager.HorizontalGridShift;
             printControl.VerticalGridShift = mCanvasManager.VerticalGridShift;
 
-            printControl.SymbolAndScalePercent = Convert.ToInt32(dltbSymbolScalePercent.Text);
+            // The typed scale is read as a decimal number and rounded; text that does not parse
+            // leaves the last accepted value.
+            printControl.SymbolAndScalePercent = Convert.ToInt32(Numbers.ParseDouble(dltbSymbolScalePercent.Text, out double tTextScale) ? tTextScale : dltbSymbolScalePercent.DoubleValue);
 
             //prints
             printControl.Print();
@@ -1013,10 +1015,10 @@ namespace Presentation.Winforms.PrintControl
             Settings.Default.PrinterName = cbPrinter.SelectedItem != null ? cbPrinter.SelectedItem.ToString() : string.Empty;
             Settings.Default.Maximized = (WindowState == FormWindowState.Maximized);
             Settings.Default.Landscape = rbLandscape.Checked;
-            // Convert.ToInt32 throws on text that is not a whole number, and the settings are then
-            // not saved.
-            Settings.Default.DrawingScale = Convert.ToInt32(dltbDrawingScale.Text);
-            Settings.Default.TextScale = Convert.ToInt32(dltbSymbolScalePercent.Text);
+            // Fractional scale values are rounded to whole numbers before they are saved; text
+            // that does not parse keeps the last accepted value.
+            Settings.Default.DrawingScale = Convert.ToInt32(Numbers.ParseDouble(dltbDrawingScale.Text, out double tDrawingScale) ? tDrawingScale : dltbDrawingScale.DoubleValue);
+            Settings.Default.TextScale = Convert.ToInt32(Numbers.ParseDouble(dltbSymbolScalePercent.Text, out double tTextScale) ? tTextScale : dltbSymbolScalePercent.DoubleValue);
             Settings.Default.PrinterSetting = new PrinterSettings();
             Settings.Default.PrinterSetting = PageManager.PrinterSetting;
             Settings.Default.WindowSize = this.Size;

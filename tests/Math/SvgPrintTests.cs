@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -210,6 +211,31 @@ namespace Tests.Math
             var lines = parts.OfType<Presentation.VisualDrawing.Elements.VisualLine>().ToArray();
             Assert.Equal(3, lines.Length);
             Assert.True(lines[2].StartVertex.ApproximateEquals(lines[0].StartVertex));
+        }
+
+        // A fractional scale typed into the boxes is rounded and saved when the print control closes.
+        [Fact]
+        public void FractionalScalesAreSavedOnClosing()
+        {
+            var settings = (ApplicationSettingsBase)typeof(PrinterSpooler).Assembly.GetType("Presentation.Winforms.PrintControl.Properties.Settings").GetProperty("Default").GetValue(null);
+            try
+            {
+                Exception failure = ShowPrintControl(Drawing, "en-US", form =>
+                {
+                    ((TextBox)form.GetType().GetField("dltbDrawingScale", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "40.4";
+                    ((TextBox)form.GetType().GetField("dltbSymbolScalePercent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = "120.4";
+                });
+                Assert.Null(failure);
+                settings.Reload();
+                Assert.Equal(40, settings["DrawingScale"]);
+                Assert.Equal(120, settings["TextScale"]);
+            }
+            finally
+            {
+                settings["DrawingScale"] = 30;
+                settings["TextScale"] = 100;
+                settings.Save();
+            }
         }
     }
 }
