@@ -31,7 +31,7 @@ namespace Presentation.Winforms.PrintControl
     {
       get
       {
-        return mMainform.Next;
+        return mMainform != null && mMainform.Next;
       }
     }
 
@@ -39,7 +39,7 @@ namespace Presentation.Winforms.PrintControl
     {
       get
       {
-        return mMainform.Back;
+        return mMainform != null && mMainform.Back;
       }
     }
     #endregion
