@@ -38,14 +38,14 @@ namespace Presentation.Winforms.PrintControl
                 Vect4 pStrokeClr = Vect4.Black;
                 if (!pStrokeColor.IsEmpty)
                 {
-                    // Components go into Vect4 in R, G, B, A order straight from the bytes. For
-                    // example, Color.Red becomes (255, 0, 0, 255).
-                    pStrokeClr = new Vect4(pStrokeColor.R, pStrokeColor.G, pStrokeColor.B, pStrokeColor.A);
+                    // Components go into Vect4 in R, G, B, A order, scaled from bytes to 0-1. For
+                    // example, Color.Red becomes (1, 0, 0, 1).
+                    pStrokeClr = new Vect4(pStrokeColor.R / 255.0, pStrokeColor.G / 255.0, pStrokeColor.B / 255.0, pStrokeColor.A / 255.0);
                 }
                 Vect4 pFillClr = Vect4.Black;
                 if (!pFillColor.IsEmpty)
                 {
-                    pFillClr = new Vect4(pFillColor.R, pFillColor.G, pFillColor.B, pFillColor.A);
+                    pFillClr = new Vect4(pFillColor.R / 255.0, pFillColor.G / 255.0, pFillColor.B / 255.0, pFillColor.A / 255.0);
                 }
                 int pStrokeThickness = 1;
                 VisualPen pStrokePen = new VisualPen(pStrokeClr, pStrokeThickness, VisualPen.LineStyles.Solid);
@@ -78,12 +78,12 @@ namespace Presentation.Winforms.PrintControl
                 Vect4 pStrokeClr = Vect4.Black;
                 if (!pStrokeColor.IsEmpty)
                 {
-                    pStrokeClr = new Vect4(pStrokeColor.R, pStrokeColor.G, pStrokeColor.B, pStrokeColor.A);
+                    pStrokeClr = new Vect4(pStrokeColor.R / 255.0, pStrokeColor.G / 255.0, pStrokeColor.B / 255.0, pStrokeColor.A / 255.0);
                 }
                 Vect4 pFillClr = Vect4.Black;
                 if (!pFillColor.IsEmpty)
                 {
-                    pFillClr = new Vect4(pFillColor.R, pFillColor.G, pFillColor.B, pFillColor.A);
+                    pFillClr = new Vect4(pFillColor.R / 255.0, pFillColor.G / 255.0, pFillColor.B / 255.0, pFillColor.A / 255.0);
                 }
                 int pStrokeThickness = 1;
                 VisualPen pStrokePen = new VisualPen(pStrokeClr, pStrokeThickness, VisualPen.LineStyles.Solid);
@@ -113,7 +113,7 @@ namespace Presentation.Winforms.PrintControl
                 Vect4 pStrokeClr = Vect4.Black;
                 if (!pStrokeColor.IsEmpty)
                 {
-                    pStrokeClr = new Vect4(pStrokeColor.R, pStrokeColor.G, pStrokeColor.B, pStrokeColor.A);
+                    pStrokeClr = new Vect4(pStrokeColor.R / 255.0, pStrokeColor.G / 255.0, pStrokeColor.B / 255.0, pStrokeColor.A / 255.0);
                 }
                 string pFontFam = "Arial";
                 // Trim is called before the comparison, so a null font family throws here. A blank
