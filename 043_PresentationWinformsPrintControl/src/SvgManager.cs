@@ -223,9 +223,9 @@ namespace Presentation.Winforms.PrintControl
           var t = l_CurrentObj as SvgText;
           if (t != null)
           {
-            l_TextAnchor = t.TextAnchor;
-            if (!string.IsNullOrEmpty(l_TextAnchor))
+            if (!string.IsNullOrEmpty(t.TextAnchor))
             {
+              l_TextAnchor = t.TextAnchor;
               break;
             }
           }
