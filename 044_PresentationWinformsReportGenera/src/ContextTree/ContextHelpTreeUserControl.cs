@@ -507,6 +507,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
 
                 // Both collections are rebuilt on every right-click so entries from a previous
                 // node never remain.
+                tvContextTree.SelectedNode = e.Node;
                 _contextMenu.Items.Clear();
                 _tsmiCreateSUM.DropDownItems.Clear();
                 if (ce is ContextElementVariable && !ce.IsFromDerivedClass())
@@ -593,7 +594,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
             if (_printVariableName == rbShowVariable.Checked)
                 return;
             _printVariableName = rbShowVariable.Checked;
-            Registry.SetValue(MainForm._register, "contextPrintVariableName", 1);
+            Registry.SetValue(MainForm._register, "contextPrintVariableName", rbShowVariable.Checked ? 1 : 0);
             generate();
         }
 
@@ -602,7 +603,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
             if (_printVariableName == !rbShowText.Checked)
                 return;
             _printVariableName = !rbShowText.Checked;
-            Registry.SetValue(MainForm._register, "contextPrintVariableName", 0);
+            Registry.SetValue(MainForm._register, "contextPrintVariableName", rbShowText.Checked ? 0 : 1);
             generate();
         }
 
