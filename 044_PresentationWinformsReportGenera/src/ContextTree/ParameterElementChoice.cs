@@ -60,6 +60,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
         }
         public ObservableCollection<ComboChoice> Items { get; set; } = new ObservableCollection<ComboChoice>();
         private bool _invalidChoice;
+        private eLanguageCode? _itemsLanguage;
 
         public bool InvalidChoice
         {
@@ -120,11 +121,12 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
         {
             Kernel.dotnet.HP_ChoicePtr choicePtr = Kernel.dotnet.HP_ChoicePtr.Get(choiceCode);
             int choiceItemID = selectedId;
-            // The list is rebuilt only when the code changes or is empty; otherwise only the texts
-            // and selection are updated.
-            if ( ChoiceCode != choiceCode || Items.Count == 0)
+            // The list is rebuilt only when the code or language changes or the list is empty;
+            // otherwise only the texts and selection are updated.
+            if ( ChoiceCode != choiceCode || Items.Count == 0 || _itemsLanguage != language)
             {
                 ChoiceCode = choiceCode;
+                _itemsLanguage = language;
                 Items.Clear();
                 if (choicePtr != null)
                 {
