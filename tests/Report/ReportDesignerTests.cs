@@ -1,6 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using Kernel.dotnet;
 using Kernel.dotnet.ReportGenerator;
 using Presentation.Winforms.ReportGenerator;
+using Presentation.Winforms.ReportGenerator.ContextTree;
+using Tests.Ccs;
 using Xunit;
 
 namespace Tests.Report
@@ -51,6 +56,28 @@ namespace Tests.Report
             Assert.Equal("Offer of the job", reopened.GetDescription());
             Assert.Equal("first version", reopened.GetLastHistory());
             Assert.Null(HP_FormLanguageTextPtr.Get("no such report"));
+        }
+
+        // Deleting a folder of the scripts tree (confirmed) deletes the scripts in it, not a script
+        // elsewhere in the tree that has the folder's name.
+        [Fact]
+        public void DeletingAScriptsFolderKeepsTheScriptNamedLikeIt()
+        {
+            var scripts = new Dictionary<string, Script>
+            {
+                { "SumNet", new Script("SumNet", "SumNet", Script.eScriptType.Text) },
+                { "Gross", new Script("Gross", "Sales/SumNet/Gross", Script.eScriptType.Text) }
+            };
+            using (var tree = new ScriptsTreeUserControl())
+            using (new Tests.Servers.Dialogs())
+            {
+                tree.Init(new TextStructure((byte[])null, null, null, new M_Error()), scripts);
+                var view = MainWindow.Get<TreeView>(tree, "_treeView");
+                view.SelectedNode = view.Nodes["Sales"].Nodes["SumNet"];
+                MainWindow.Call(tree, "evDeleteFolder", tree, EventArgs.Empty);
+                Assert.Equal(new[] { "SumNet" }, scripts.Keys);
+                Assert.Null(view.Nodes["Sales"].Nodes["SumNet"]);
+            }
         }
     }
 }

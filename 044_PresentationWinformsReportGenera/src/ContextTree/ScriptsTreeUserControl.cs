@@ -416,7 +416,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
                         DeleteFolder(displayMessage: false);
                 }
             }
-            _scriptsDefinitions.Remove(node.Name);
+            if (node.Type == ScriptNode.eType.Element) _scriptsDefinitions.Remove(node.Name);
             node.Remove();
         }
 
