@@ -64,8 +64,8 @@ namespace Presentation.Winforms.ReportGenerator
                     {
                         lbReports.Items.Add(currentWYSIWYG.GetCode());
                     }
+                    currentWYSIWYG.Release();
                 }
-                currentWYSIWYG.Release();
             }
 
             // Target entries come from the live editor's sections and are built once at load time.
@@ -91,8 +91,8 @@ namespace Presentation.Winforms.ReportGenerator
                     WYSIWYGDataPtr wData = currentLanguageSource.GetWYSIWYGData();
                     _selectedStructure = new TextStructure(wData.GetReportText(), wData.GetGlobalData(), wData.GetReportData(), currentErrors);
                     loadContent();
+                    currentWYSIWYG.Release();
                 }
-                currentWYSIWYG.Release();
             }
         }
 
@@ -335,7 +335,11 @@ namespace Presentation.Winforms.ReportGenerator
                     break;
                 }
             }
+            System.Windows.Forms.ListBox toList = type == HeaderFooterType.Header ? lbHeaderTo : lbFooterTo;
             foreach (Section toSection in to.Sections) {
+                if (!toList.SelectedItems.Cast<ListBoxItemSection>().Any(s => s.SectionNumber == toSection.Number)) {
+                    continue;
+                }
                 // Removing and re-adding the header or footer leaves the target section with an
                 // empty one of that type, so the later Load replaces its content instead of
                 // merging with it.
