@@ -277,7 +277,16 @@ namespace Presentation.Winforms.ReportGenerator
       string[] preSelection = null)
     {
       // An empty search matches everything. The pattern is tested only against the Code column.
-      Regex regex = new Regex(string.IsNullOrEmpty(search) ? ".*" : search);
+      Regex regex;
+      try
+      {
+        regex = new Regex(string.IsNullOrEmpty(search) ? ".*" : search);
+      }
+      catch (ArgumentException ex)
+      {
+        MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        return;
+      }
       this.lvMain.SuspendLayout();
       this.lvMain.Items.Clear();
       foreach (ListViewItem item in this._items)
@@ -289,7 +298,7 @@ namespace Presentation.Winforms.ReportGenerator
           // with no preSelection all are cleared.
           item.Checked = preSelection != null && preSelection.Contains(ti.Code);
         }
-        if (preSelection == null && (string.IsNullOrEmpty(search) || regex.IsMatch(item.SubItems[0].Text)))
+        if (string.IsNullOrEmpty(search) || regex.IsMatch(item.SubItems[0].Text))
         {
           this.setGroup(item);
           if ((item.Group != this._groupRG || showRG) && ((item.Group != this._groupTXT) || showTXT) && ((item.Group != this._groupRTF) || showRTF) && ((item.Group != this._groupSupervisor) || showSupervisor))
@@ -415,6 +424,8 @@ namespace Presentation.Winforms.ReportGenerator
       this.btnApply.Enabled = true;
       this.btnDelete.Enabled = true;
       this.lvMain.Enabled = true;
+      if (e.Error != null)
+        MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
     }
 
     private void bwDeleteDataProgressCanged(
