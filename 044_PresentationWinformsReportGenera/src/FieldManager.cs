@@ -12,6 +12,8 @@ namespace Presentation.Winforms.ReportGenerator
     public class FieldManager
     {
         private MyTextControl _textControl;
+        private Table _lastTable;
+        private TextFrame _lastFrame;
         public TextField TextFieldSelected { get; private set; }
         public Image ImageFieldSelected { get; private set; }
         public BarcodeFrame BarcodeFrameSelected { get; private set; }
@@ -51,9 +53,10 @@ namespace Presentation.Winforms.ReportGenerator
             TranslationFieldSelected = null;
 
             var newSelected = _textControl.Tables.GetItem();
-            // Computed before TableSelected is overwritten. It is true only on the call where the
+            // Computed from the table found by the previous call. It is true only on the call where the
             // caret moves from outside any table into one.
-            EnterInLoopables = TableSelected == null && newSelected != null;
+            EnterInLoopables = _lastTable == null && newSelected != null;
+            _lastTable = newSelected;
             TableSelected = newSelected;
             if (TableSelected != null)
             {
@@ -76,8 +79,9 @@ namespace Presentation.Winforms.ReportGenerator
             // entering a loopable.
             if (!EnterInLoopables)
             {
-                EnterInLoopables = TextFrameSelected == null && newFrame != null;
+                EnterInLoopables = _lastFrame == null && newFrame != null;
             }
+            _lastFrame = newFrame;
             TextFrameSelected = newFrame;
             TextPartSelected = _textControl.TextParts.GetItem() as IFormattedText;
             if(TextFrameSelected != null)
