@@ -60,8 +60,8 @@ namespace Presentation.Winforms.ReportGenerator
 
         public void AddFormat(string format)
         {
-            // The result cell uses Sample as it is now; existing rows are recomputed only when
-            // tbRequest's text changes.
+            // The result cell uses Sample as it is now; existing rows are recomputed when
+            // tbRequest's text changes or SetSample is called.
             ListViewItem lvi = new ListViewItem(new string[] { format, "" });
             updateSpecificData(lvi);
             lvMain.Items.Add(lvi);
@@ -80,6 +80,7 @@ namespace Presentation.Winforms.ReportGenerator
             tbRequest.Text = sample.ToString();
             tbRequest.TextChanged += evRequestChanged;
 
+            updateData();
             updateFormatSelected();
             updateColumnsSize();
         }
