@@ -76,6 +76,7 @@ namespace Presentation.Winforms.ReportGenerator
                     this._whatLabel.Text = MainWindow.Loc.Translate(163, "__Section:");
                     break;
             }
+            this.OnNumberTextBoxTextChanged(this, EventArgs.Empty);
         }
 
         private void OnGoButtonClick(object sender, EventArgs e)
@@ -155,6 +156,7 @@ namespace Presentation.Winforms.ReportGenerator
             _numberTextBox.TextChanged -= OnNumberTextBoxTextChanged;
             this._numberTextBox.Text = "1";
             this.Number = 1;
+            this._goButton.Enabled = true;
             _numberTextBox.TextChanged += OnNumberTextBoxTextChanged;
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection.Emit;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Kernel.dotnet;
 using Kernel.dotnet.ReportGenerator;
@@ -15,6 +17,21 @@ namespace Tests.Report
     [Collection("Dialogs")]
     public class ReportDesignerTests
     {
+        // The designer's window as far as its dialogs and event manager use it: its base form and
+        // its texts (its own constructor builds the WPF-hosted trees, which Mono can't load).
+        private static MainForm designer()
+        {
+            var main = (MainForm)FormatterServices.GetUninitializedObject(typeof(MainForm));
+            var ctor = new DynamicMethod("RibbonFormCtor", null, new[] { typeof(object) }, typeof(ReportDesignerTests).Module, true);
+            ILGenerator il = ctor.GetILGenerator();
+            il.Emit(OpCodes.Ldarg_0);
+            il.Emit(OpCodes.Call, typeof(DevComponents.DotNetBar.Office2007RibbonForm).GetConstructor(Type.EmptyTypes));
+            il.Emit(OpCodes.Ret);
+            ctor.Invoke(null, new object[] { main });
+            main.Loc = new Presentation.Winforms.ReportGenerator.Localization.LocalizationManager("REPORT_GEN");
+            return main;
+        }
+
         // The report is opened as its edit opens it, its text saved as the designer's Save saves
         // it (the working data copied into the report's data and stored with a history entry),
         // and reopened as the designer's initializeData reopens it.
@@ -78,6 +95,18 @@ namespace Tests.Report
                 Assert.Equal(new[] { "SumNet" }, scripts.Keys);
                 Assert.Null(view.Nodes["Sales"].Nodes["SumNet"]);
             }
+        }
+
+        // Go to: a page number typed above the number of sections, then "Section" picked, goes to
+        // the last section, not past it.
+        [Fact]
+        public void GoToSectionClampsANumberTypedForAPage()
+        {
+            var go = new GoToForm(designer()) { MaxPages = 5, MaxSections = 2 };
+            MainWindow.Get<TextBox>(go, "_numberTextBox").Text = "4";
+            MainWindow.Get<System.Windows.Forms.ListBox>(go, "_pageListBox").SelectedIndex = 1;
+            Assert.True(go.IsSection);
+            Assert.Equal(2, go.Number);
         }
     }
 }
