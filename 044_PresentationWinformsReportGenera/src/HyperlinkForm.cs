@@ -181,11 +181,10 @@ public class HyperlinkForm : Form
     private void OnOkButtonClick(object sender, System.EventArgs e)
     {
         // check if the target is an absolute uri
-        System.Uri linkUri = new System.Uri(_linkTargetTextBox.Text,
-            System.UriKind.RelativeOrAbsolute);
         // Relative input is rejected here because only an absolute URI can be classified as a file
         // or a web address below.
-        if (!linkUri.IsAbsoluteUri)
+        if (!System.Uri.TryCreate(_linkTargetTextBox.Text, System.UriKind.RelativeOrAbsolute, out System.Uri linkUri)
+            || !linkUri.IsAbsoluteUri)
         {
             System.Windows.Forms.MessageBox.Show(this.MainWindow.Loc.Translate(409,
                 "__Only absolute file paths and links are supported"));
@@ -209,7 +208,10 @@ public class HyperlinkForm : Form
             // Strips the working folder prefix so the stored target is relative, e.g.
             // "C:\Work\docs\a.pdf" with folder "C:\Work" becomes "\docs\a.pdf"; the load handler
             // rebuilds it by prepending the folder again.
-            path = path.Replace(System.Environment.CurrentDirectory, "");
+            if (path.StartsWith(System.Environment.CurrentDirectory, System.StringComparison.OrdinalIgnoreCase))
+            {
+                path = path.Substring(System.Environment.CurrentDirectory.Length);
+            }
         }
         if (existingLink == null)
         {
@@ -243,6 +245,7 @@ public class HyperlinkForm : Form
     {
         var scanForFileDialog = new OpenFileDialog();
         scanForFileDialog.CheckPathExists = true;
+        scanForFileDialog.RestoreDirectory = true;
         if (scanForFileDialog.ShowDialog() == DialogResult.OK)
         {
             // Check if the user has selected a file in valid location
@@ -295,7 +298,7 @@ public class HyperlinkForm : Form
                 {
                     // Reverses the prefix stripping done on OK, so the folder must be the same one
                     // as when the link was saved for the path to resolve.
-                    _linkTargetTextBox.Text = System.Environment.CurrentDirectory + existingLink.Target;
+                    _linkTargetTextBox.Text = GetFilePath(existingLink.Target);
                 }
                 else
                 {
@@ -307,6 +310,17 @@ public class HyperlinkForm : Form
         _okButton.Enabled = ((_linkedTextTextBox.Text != string.Empty) && (_linkTargetTextBox.Text != string.Empty));
     }
     
+    /// <summary>
+    /// A file target inside the working folder is stored without the folder ("\docs\a.pdf") and
+    /// gets it back here; one outside it is stored whole ("D:\Other\a.pdf", "\\server\share\a.pdf").
+    /// </summary>
+    internal static string GetFilePath(string target)
+    {
+        bool fullyQualified = target.StartsWith(@"\\")
+            || (target.Length > 2 && target[1] == ':' && (target[2] == '\\' || target[2] == '/'));
+        return fullyQualified ? target : System.Environment.CurrentDirectory + target;
+    }
+
     //-------------- LOCALIZATION -------
     private void Translate()
     {

@@ -41,10 +41,10 @@ namespace Presentation.Winforms.ReportGenerator
 
             try
             {
-                // The file target is appended directly to the current directory with no separator,
-                // so it must carry its own leading separator.
+                // A file target inside the current directory is stored without it and carries its
+                // own leading separator; one outside it is stored whole.
                 if(isFile)
-                    Process.Start(Environment.CurrentDirectory + target);
+                    Process.Start(HyperlinkForm.GetFilePath(target));
                 else
                     Process.Start(target);
             }

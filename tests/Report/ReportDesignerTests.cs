@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -73,6 +74,27 @@ namespace Tests.Report
             Assert.Equal("Offer of the job", reopened.GetDescription());
             Assert.Equal("first version", reopened.GetLastHistory());
             Assert.Null(HP_FormLanguageTextPtr.Get("no such report"));
+        }
+
+        // A file link to a file outside the working folder, typed in the hyperlink form and
+        // confirmed, shows the same path when the form is opened again on the link.
+        [Fact]
+        public void FileLinkOutsideTheWorkingFolderIsReopenedAsTyped()
+        {
+            using (var control = new MyTextControl())
+            {
+                control.Initialize(null, null, new M_Error());
+                var form = (HyperlinkForm)Activator.CreateInstance(typeof(HyperlinkForm), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { control }, null);
+                MainWindow.Get<TextBox>(form, "_linkedTextTextBox").Text = "Drawing";
+                MainWindow.Get<TextBox>(form, "_linkTargetTextBox").Text = @"D:\Drawings\a.pdf";
+                MainWindow.Call(form, "OnOkButtonClick", form, EventArgs.Empty);
+                control.Selection.Start = 1;
+
+                var reopened = (HyperlinkForm)Activator.CreateInstance(typeof(HyperlinkForm), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { control }, null);
+                MainWindow.Call(reopened, "OnHyperlinkFormLoad", reopened, EventArgs.Empty);
+                Assert.Equal("Drawing", MainWindow.Get<TextBox>(reopened, "_linkedTextTextBox").Text);
+                Assert.Equal(@"D:\Drawings\a.pdf", MainWindow.Get<TextBox>(reopened, "_linkTargetTextBox").Text);
+            }
         }
 
         // Deleting a folder of the scripts tree (confirmed) deletes the scripts in it, not a script
