@@ -177,8 +177,11 @@ namespace Presentation.Winforms.ReportGenerator
             public void evCultureDecimalSeparatorChanged()
             {
                 // The box text is assigned as is. NumberFormatInfo rejects null and, for the
-                // decimal separator, an empty string, so clearing the box can throw here.
-                _mainForm.Structure.SelectedCulture.NumberFormat.NumberDecimalSeparator = _mainForm.tbCultureDecimalSeparator.Text;
+                // decimal separator, an empty string, so an empty box is ignored here.
+                if (!string.IsNullOrEmpty(_mainForm.tbCultureDecimalSeparator.Text))
+                {
+                    _mainForm.Structure.SelectedCulture.NumberFormat.NumberDecimalSeparator = _mainForm.tbCultureDecimalSeparator.Text;
+                }
             }
 
             public void evCultureGroupSeparatorChanged()
@@ -362,9 +365,14 @@ namespace Presentation.Winforms.ReportGenerator
                 if (!string.IsNullOrEmpty(comboBoxItem.Text))
                 {
                     // TX Text Control measures font size in twips, 20 per point: a box value of 12
-                    // becomes 240. int.Parse throws on any text that is not a whole number, such
-                    // as "10.5" or a partly typed entry.
-                    int intPointsTwips = int.Parse(comboBoxItem.Text.ToString()) * 20;
+                    // becomes 240. Text that is not a number, such as a partly typed entry, is
+                    // ignored.
+                    double points;
+                    if (!double.TryParse(comboBoxItem.Text.ToString(), out points))
+                    {
+                        return;
+                    }
+                    int intPointsTwips = (int)Math.Round(points * 20);
                     if (_mainForm._textControl.Selection.FontSize != intPointsTwips)
                     {
                         _mainForm._textControl.Selection.FontSize = intPointsTwips;

@@ -130,5 +130,28 @@ namespace Tests.Report
             Assert.True(go.IsSection);
             Assert.Equal(2, go.Number);
         }
+
+        // The editor's boxes while the user types: a size of 10.5 points sets 210 twips, and a
+        // decimal separator box cleared before the new one is typed keeps the old separator.
+        [Fact]
+        public void FontSizeAndDecimalSeparatorBoxesTakeWhatIsTyped()
+        {
+            MainForm main = designer();
+            using (var control = new MyTextControl())
+            {
+                control.Initialize(null, null, new M_Error());
+                control.Structure.SetCulture(new System.Globalization.CultureInfo("en-US"));
+                typeof(MainForm).GetField("_textControl", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, control);
+                typeof(MainForm).GetProperty("Structure").SetValue(main, control.Structure);
+                typeof(MainForm).GetField("tbCultureDecimalSeparator", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new DevComponents.DotNetBar.TextBoxItem());
+                var events = new MainForm.EventManager(main);
+
+                events.OnFontSizeComboBoxTextChanged(new DevComponents.DotNetBar.ComboBoxItem { Text = 10.5.ToString() });
+                Assert.Equal(210, control.Selection.FontSize);
+
+                events.evCultureDecimalSeparatorChanged();
+                Assert.Equal(".", control.Structure.SelectedCulture.NumberFormat.NumberDecimalSeparator);
+            }
+        }
     }
 }
