@@ -157,10 +157,10 @@ namespace Presentation.Winforms.ReportGenerator
 
                 foreach (TableCell cell in _mainForm._fieldManager.TableSelected.Cells)
                 {
-                    // Applies to the rectangular range between the start and end cell. This
-                    // assumes the end cell lies below and to the right of the start cell.
+                    // Applies to the rectangular range between the start and end cell. The end
+                    // cell lies below the start cell but may be to its left or right.
                     if (cell.Row >= startRow && cell.Row <= endRow
-                        && cell.Column <= endColumn && cell.Column >= startColumn)
+                        && cell.Column <= Math.Max(startColumn, endColumn) && cell.Column >= Math.Min(startColumn, endColumn))
                     {
                         cell.CellFormat.VerticalAlignment = vertical;
                         // The caret is placed in each cell so that the paragraph alignment is
