@@ -500,6 +500,9 @@ namespace Presentation.Winforms.ReportGenerator
 
 		private void setTextAndAddErrors(Object sender, RunWorkerCompletedEventArgs e)
 		{
+			// A failed run has no result; returning lets the next completion handler restore the form.
+			if (e.Error != null || e.Cancelled) return;
+
 			BackgroundExecuteWorkerResult args = (BackgroundExecuteWorkerResult)e.Result;
 
 			setErrors(args.errors);
