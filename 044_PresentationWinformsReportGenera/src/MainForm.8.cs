@@ -724,8 +724,8 @@ namespace Presentation.Winforms.ReportGenerator
 							m_Error.AppendError(num3++, string.Format("{0} has now ID {1}", match2.Groups[4].Value, dictionary[match2.Groups[4].Value]));
 							// Only group 3 is replaced. The prefix, the attribute kind and the
 							// label are copied back from the match, and any text after the closing
-							// bracket is dropped.
-							array3[k] = match2.Result(string.Format("$1[$2(TranslateID = {0}, DefaultLabel = \"$4\")]", dictionary[match2.Groups[4].Value]));
+							// bracket is kept.
+							array3[k] = match2.Result(string.Format("$1[$2(TranslateID = {0}, DefaultLabel = \"$4\")]", dictionary[match2.Groups[4].Value])) + array3[k].Substring(match2.Index + match2.Length);
 							flag = true;
 						}
 					}
