@@ -591,8 +591,8 @@ namespace Presentation.Winforms.ReportGenerator
 				// and if there is an existing HeaderFooter of the selected type
 				try
 				{
-					// Removing the first-page variant here does not set the modified flag; only
-					// the normal removal below does.
+					// Removing the first-page variant here sets the modified flag, as the normal
+					// removal below does.
 					if (_mainForm._textControl.Sections.GetItem().Start == _mainForm._textControl.InputPosition.Page
 						 && _mainForm._textControl.Sections.GetItem().HeadersAndFooters.GetItem(headerFooterApplyMode) != null)
 					{
@@ -600,6 +600,7 @@ namespace Presentation.Winforms.ReportGenerator
 						_mainForm._textControl
 							.Sections.GetItem().HeadersAndFooters.Remove(headerFooterApplyMode);
 						_mainForm.UpdateRibbonControl();
+						_mainForm.SetDocumentModified(true);
 						return;
 					}
 
@@ -693,8 +694,8 @@ namespace Presentation.Winforms.ReportGenerator
 					var field = _mainForm.Structure.CreateTranslationField(_mainForm._fieldManager.TextPartSelected, cnt);
 
 					// Copies every language of the matched existing translation onto the new
-					// field. This runs before the null check on field below.
-					if (duplicatedIdentifiedTranslation != null)
+					// field, when one was created.
+					if (duplicatedIdentifiedTranslation != null && field != null)
 					{
 						foreach (var trans in duplicatedIdentifiedTranslation.Translations)
 						{
