@@ -11,10 +11,11 @@ namespace Presentation.Winforms.ReportGenerator
     public class MyTextControl : TXTextControl.TextControl
     {
         /// <summary>
-        /// Snapshot taken at the last copy or cut. While it is set, paste merges it instead of
-        /// doing the default paste.
+        /// Snapshot taken at the last copy or cut. While it is set and the clipboard still holds the
+        /// text copied with it, paste merges it instead of doing the default paste.
         /// </summary>
         TextStructure _copy;
+        string _copyText;
         public TextStructure Structure { get; private set; }
 
         public bool DisableEvents { get; set; }
@@ -66,6 +67,8 @@ namespace Presentation.Winforms.ReportGenerator
                 Structure.BeginCopy(_copy);
 
                 base.WndProc(ref message);
+
+                _copyText = Clipboard.GetText();
             }
             else if (message.Msg == paste)
             {
@@ -73,7 +76,7 @@ namespace Presentation.Winforms.ReportGenerator
                 // handling. If Merge throws, the flag stays true.
                 DisableEvents = true;
 
-                if(_copy != null)
+                if(_copy != null && Clipboard.GetText() == _copyText)
                 {
                     Structure.Merge(_copy);
                 }
