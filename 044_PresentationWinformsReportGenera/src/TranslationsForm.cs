@@ -283,6 +283,11 @@ namespace Presentation.Winforms.ReportGenerator
         /// <param name="e">Cell event arguments of the double clicked row.</param>
         private void evDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+
             var language = (eLanguageCode)_languageList.Rows[e.RowIndex].Cells[1].Value;
 
             SelectedTranslation = Translations.Items.Find(o => o.LanguageCode == language);
