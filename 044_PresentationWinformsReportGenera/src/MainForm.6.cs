@@ -676,6 +676,7 @@ namespace Presentation.Winforms.ReportGenerator
 
 		private void OnInputFormatFontSizeChanged(Object sender, EventArgs e)
 		{
+			((BaseItem)_fontSizeComboBox).TextChanged -= OnFontSizeComboBoxTextChanged;
 			if (_textControl.Selection.IsCommonValueSelected(Selection.Attribute.FontSize))
 			{
 				// Selection.FontSize is in twips, so 240 / 20 = 12 pt. The integer division drops
@@ -688,10 +689,12 @@ namespace Presentation.Winforms.ReportGenerator
 				// An index of -1 clears the combo box when the selection has several sizes.
 				_fontSizeComboBox.SelectedIndex = -1;
 			}
+			((BaseItem)_fontSizeComboBox).TextChanged += OnFontSizeComboBoxTextChanged;
 		}
 
 		private void OnInputFormatFontFamilyChanged(Object sender, EventArgs e)
 		{
+			_fontNameComboBox.SelectedIndexChanged -= OnFontNameComboBoxSelectedIndexChanged;
 			if (_textControl.Selection.IsCommonValueSelected(Selection.Attribute.FontName))
 			{
 				_fontNameComboBox.SelectedIndex = _fontNameComboBox.ComboBoxEx.FindString(_textControl.Selection.FontName);
@@ -701,6 +704,7 @@ namespace Presentation.Winforms.ReportGenerator
 				// An index of -1 clears the combo box when the selection has several fonts.
 				_fontNameComboBox.SelectedIndex = -1;
 			}
+			_fontNameComboBox.SelectedIndexChanged += OnFontNameComboBoxSelectedIndexChanged;
 		}
 
 		private void OnInputFormatBoldChanged(Object sender, EventArgs e)

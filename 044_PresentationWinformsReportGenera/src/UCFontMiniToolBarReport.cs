@@ -421,6 +421,7 @@ namespace Presentation.Winforms.ReportGenerator
         {
             // The same rule as in UpdateFontNameComboBox applies: a common font name is looked up
             // by prefix, and otherwise the selection is cleared with -1.
+            _FontComboBoxFont.SelectedIndexChanged -= OnFontNameComboBoxSelectedIndexChanged;
             if (_textControl.Selection.IsCommonValueSelected(TXTextControl.Selection.Attribute.FontName))
             {
                 _FontComboBoxFont.SelectedIndex = _FontComboBoxFont.ComboBoxEx.FindString(_textControl.Selection.FontName);
@@ -429,6 +430,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 _FontComboBoxFont.SelectedIndex = -1;
             }
+            _FontComboBoxFont.SelectedIndexChanged += OnFontNameComboBoxSelectedIndexChanged;
         }
 
         /// <summary>
@@ -440,6 +442,7 @@ namespace Presentation.Winforms.ReportGenerator
         {
             // The same rule as in UpdateFontSizeComboBox applies: a common size is converted from
             // twips to points, and otherwise the selection is cleared with -1.
+            _FontComboBoxSize.TextChanged -= OnFontSizeComboBoxTextChanged;
             if (_textControl.Selection.IsCommonValueSelected(TXTextControl.Selection.Attribute.FontSize))
             {
                 // Same twips-to-points conversion as in UpdateFontSizeComboBox. For example, 360
@@ -452,6 +455,7 @@ namespace Presentation.Winforms.ReportGenerator
             {
                 _FontComboBoxSize.SelectedIndex = -1;
             }
+            _FontComboBoxSize.TextChanged += OnFontSizeComboBoxTextChanged;
         }
 
         /// <summary>
