@@ -102,6 +102,8 @@ namespace Presentation.Winforms.ReportGenerator
         private void UpdateWrapButtons()
         {
             TXTextControl.FrameBase frame = this._textControl.Frames.GetItem();
+            if (frame == null)
+                return;
 
             // Only the exact AsCharacter value counts as in line; no anchoring flag is combined
             // with it.

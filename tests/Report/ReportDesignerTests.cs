@@ -153,5 +153,27 @@ namespace Tests.Report
                 Assert.Equal(".", control.Structure.SelectedCulture.NumberFormat.NumberDecimalSeparator);
             }
         }
+
+        // A placeholder image put into the report and deleted with the caret back in the text: the
+        // context menu's frame row, following the frames' layout, finds no frame selected.
+        [Fact]
+        public void ImageDeletedWithTheCaretInTheTextLeavesTheFrameRowAlone()
+        {
+            using (var control = new MyTextControl())
+            {
+                control.Initialize(null, null, new M_Error());
+                control.Structure.InitializeEntryPoint("Job");
+                var fields = new FieldManager(control);
+                using (new ContextMenuReport(control, null, fields))
+                {
+                    control.Text = "Offer";
+                    control.Selection.Start = 0;
+                    ContextImageField field = control.Structure.CreateContextImageField(control, 100, new ContextInfo("Job.Logo", "Job.Image"), 0);
+                    control.Selection.Start = control.Text.Length;
+                    Assert.True(control.Images.Remove(field.Field));
+                    Assert.Null(control.Images.GetItem(field.Field.ID));
+                }
+            }
+        }
     }
 }
