@@ -107,10 +107,12 @@ namespace Presentation.Winforms.ReportGenerator
                 || e.ContextMenuLocation == ContextMenuLocation.HeaderText
                 )
             {
-                // isHeader is true only for the first-page header locations; HeaderPrimary and
-                // HeaderText give false.
+                // isHeader is true for every header location in this branch, including
+                // HeaderPrimary and HeaderText.
                 this.ucHeaderFooterMiniToolBarReport21.isHeader = e.ContextMenuLocation == ContextMenuLocation.HeaderPrimaryFirstPage
-                    || e.ContextMenuLocation == ContextMenuLocation.HeaderHeaderPrimaryFirstPage;
+                    || e.ContextMenuLocation == ContextMenuLocation.HeaderHeaderPrimaryFirstPage
+                    || e.ContextMenuLocation == ContextMenuLocation.HeaderPrimary
+                    || e.ContextMenuLocation == ContextMenuLocation.HeaderText;
                 setVisible(this.ucHeaderFooterMiniToolBarReport21, true);
                 // This hides the document and font rows that were shown above, so the
                 // header/footer row stands with only the table, border or frame rows.
