@@ -148,7 +148,7 @@ namespace Presentation.Winforms.ReportGenerator
                 // stored but leave OK disabled.
                 this._okButton.Enabled = this.Zoom >= MIN_ZOOM && this.Zoom <= MAX_ZOOM;
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 // Unparseable text leaves Zoom at its last parsed value.
                 this._okButton.Enabled = false;

@@ -175,5 +175,22 @@ namespace Tests.Report
                 }
             }
         }
+
+        // The zoom typed in the zoom dialog: a number past the integer range is refused like any
+        // other unreadable text, and the box still follows what is typed next.
+        [Fact]
+        public void ZoomPastTheIntegerRangeDisablesOkAndTheBoxStillFollowsTyping()
+        {
+            using (var form = new ZoomForm())
+            {
+                var box = (System.Windows.Forms.DomainUpDown)form.Controls.Find("_zoomDomainUpDown", true)[0];
+                var ok = form.Controls.Find("_okButton", true)[0];
+                box.Text = "99999999999";
+                Assert.False(ok.Enabled);
+                box.Text = "150";
+                Assert.True(ok.Enabled);
+                Assert.Equal(150, form.Zoom);
+            }
+        }
     }
 }
