@@ -116,9 +116,9 @@ namespace Presentation.Winforms.SceneGraphViewer
             set
             {
                 renderPanel.GraphicsAPI = value;
-                // Reads the field directly, so it needs Scene or Camera to have been read first;
-                // otherwise scene is still null.
-                scene.Postrender();
+                // Reads the field directly; before Scene or Camera has been read there is no scene
+                // yet, so there is nothing to post-render.
+                scene?.Postrender();
 
             }
         }
