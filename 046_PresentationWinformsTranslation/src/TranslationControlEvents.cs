@@ -29,6 +29,8 @@ namespace Presentation.Winforms.Translation
         [DllImport("USER32.dll")]
         protected static extern int GetKeyState(VirtualKeyStates nVirtKey);
 
+        protected static readonly MouseEventHandler MouseDownHandler = new DialogEvent().MouseDown;
+
         internal virtual bool Event
         {
             set
@@ -90,11 +92,11 @@ namespace Presentation.Winforms.Translation
             set
             {
                 // Unsubscribing first lets the setter run repeatedly without stacking handlers.
-                // The new delegate compares equal to the earlier one because it has the same
-                // target and method.
-                Control.MouseDown -= new MouseEventHandler(MouseDown);
+                // The shared delegate is the same instance across wrappers, so it compares equal
+                // to the earlier one.
+                Control.MouseDown -= MouseDownHandler;
                 if (value)
-                    Control.MouseDown += new MouseEventHandler(MouseDown);
+                    Control.MouseDown += MouseDownHandler;
             }
         }
 
@@ -223,9 +225,9 @@ namespace Presentation.Winforms.Translation
         {
             set
             {
-                ButtonItem.MouseDown -= new MouseEventHandler(MouseDown);
+                ButtonItem.MouseDown -= MouseDownHandler;
                 if (value)
-                    ButtonItem.MouseDown += new MouseEventHandler(MouseDown);
+                    ButtonItem.MouseDown += MouseDownHandler;
             }
         }
 
@@ -264,9 +266,9 @@ namespace Presentation.Winforms.Translation
         {
             set
             {
-                CheckBoxItem.MouseDown -= new MouseEventHandler(MouseDown);
+                CheckBoxItem.MouseDown -= MouseDownHandler;
                 if (value)
-                    CheckBoxItem.MouseDown += new MouseEventHandler(MouseDown);
+                    CheckBoxItem.MouseDown += MouseDownHandler;
             }
         }
 
@@ -336,6 +338,8 @@ namespace Presentation.Winforms.Translation
     {
         private DataGridView DataGridView;
 
+        private static readonly DataGridViewCellMouseEventHandler HeaderClickHandler = new DataGridViewMutable(null).MouseDown;
+
         internal override Color Color
         {
             set
@@ -372,9 +376,9 @@ namespace Presentation.Winforms.Translation
         {
             set
             {
-                DataGridView.ColumnHeaderMouseClick -= new DataGridViewCellMouseEventHandler(MouseDown);
+                DataGridView.ColumnHeaderMouseClick -= HeaderClickHandler;
                 if (value)
-                    DataGridView.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(MouseDown);
+                    DataGridView.ColumnHeaderMouseClick += HeaderClickHandler;
             }
         }
 
@@ -431,9 +435,9 @@ namespace Presentation.Winforms.Translation
         {
             set
             {
-                ToolStripButton.MouseDown -= new MouseEventHandler(MouseDown);
+                ToolStripButton.MouseDown -= MouseDownHandler;
                 if (value)
-                    ToolStripButton.MouseDown += new MouseEventHandler(MouseDown);
+                    ToolStripButton.MouseDown += MouseDownHandler;
             }
         }
     }

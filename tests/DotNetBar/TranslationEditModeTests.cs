@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Presentation.Winforms.Translation;
@@ -42,6 +44,39 @@ namespace Tests.DotNetBar
                     Assert.False(H_Translate.TagEnabled);
                     Assert.Equal(Color.Black, open.ForeColor);
                     Assert.Equal(Color.Black, grid.TextColor);
+                }
+                finally
+                {
+                    H_Translate.TagEnabled = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Switching edit mode on, off and on again leaves one editor handler on each item, and
+        /// switching it off leaves none.
+        /// </summary>
+        [Fact]
+        public void EditModeTogglesKeepOneEditorHandler()
+        {
+            using (Form form = new Form())
+            {
+                ButtonItem open = new ButtonItem("open", "Open") { Tag = 1 };
+                CheckBoxItem grid = new CheckBoxItem("grid", "Grid") { Tag = 2 };
+                RibbonBar bar = new RibbonBar();
+                bar.Items.AddRange(new BaseItem[] { open, grid });
+                form.Controls.Add(bar);
+                FieldInfo mouseDown = typeof(BaseItem).GetField("MouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                try
+                {
+                    TranslationControlEvents.AddMouseTranslationEvent(form, true);
+                    TranslationControlEvents.AddMouseTranslationEvent(form, false);
+                    Assert.Null(mouseDown.GetValue(open));
+                    Assert.Null(mouseDown.GetValue(grid));
+
+                    TranslationControlEvents.AddMouseTranslationEvent(form, true);
+                    Assert.Single(((Delegate)mouseDown.GetValue(open)).GetInvocationList());
+                    Assert.Single(((Delegate)mouseDown.GetValue(grid)).GetInvocationList());
                 }
                 finally
                 {
