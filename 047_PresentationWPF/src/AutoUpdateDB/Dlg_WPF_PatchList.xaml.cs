@@ -197,9 +197,9 @@ namespace Presentation.WPF.AutoUpdateDB
 
         private void UpdateProgressCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // e.Result must be an int, with 0 meaning success. Reading it throws if the worker
-            // ended with an exception.
-            int ret = (int)e.Result;
+            // e.Result must be an int, with 0 meaning success. A worker that ended with an
+            // exception counts as a failure.
+            int ret = e.Error == null ? (int)e.Result : -1;
             if (ret == 0)
             {
                 MessageBox.Show(this, HN_Localization.Translate("DB_UPDATE", 20, "__The Update data successfully done."), this.Title, MessageBoxButton.OK, MessageBoxImage.Information);
