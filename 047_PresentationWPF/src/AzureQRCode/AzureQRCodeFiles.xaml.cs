@@ -119,6 +119,7 @@ namespace Presentation.WPF.AzureQRCode
       // Any local files not yet uploaded are dropped from the list here; the refresh button asks
       // before calling this.
       Files.Clear();
+      _filesToDeleteOnCloud.Clear();
 
       if (JobItem == null)
         return;
@@ -597,8 +598,10 @@ namespace Presentation.WPF.AzureQRCode
 
         if ( JobItem != null)
           JobItem.QRCodeID = string.Empty;
-        // Closing with DialogResult true runs window_Closing, which can still ask to upload
-        // pending local files under the now empty QR code ID.
+        Files.Clear();
+        _filesToDeleteOnCloud.Clear();
+        // Closing with DialogResult true runs window_Closing, which finds no pending changes
+        // left to upload or delete.
         DialogResult = true;
       }
     }
