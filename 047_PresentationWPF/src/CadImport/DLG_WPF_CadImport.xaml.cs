@@ -37,6 +37,7 @@ namespace Presentation.WPF.CadImport
                 // Clears any plugins left from a previous drawing so a new one does not stack on
                 // old ones.
                 gv_Viewer.PluginManager.Clear();
+                gv_Viewer.PluginManager.Add(_slpn);
                 // Clicking a layer in the viewer routes through the list control, so viewer and
                 // list share one selection.
                 _slpn.OnSelected += _slpn_OnSelected;
