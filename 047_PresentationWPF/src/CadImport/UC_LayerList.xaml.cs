@@ -47,6 +47,7 @@ namespace Presentation.WPF.CadImport
             _layerItemList = list;
             // Items must be empty before ItemsSource is set; WPF throws if both direct items and a
             // source are used.
+            lv_Layers.ItemsSource = null;
             lv_Layers.Items.Clear();
             lv_Layers.ItemsSource = _layerItemList;
             if(_layerItemList.Count > 0)
