@@ -338,12 +338,15 @@ namespace Presentation.WPF.ConstructionPicker
                 while (idToRender.Count > 0 && idTypeToRender.Count > 0 && !stopThread)
                 {
                     string workingId;
+                    int workingType;
                     // The UI thread rebuilds these lists when the group changes, so the ID and
                     // type are taken out under the same lock.
                     lock (CurrentIdLocker)
                     {
+                        if (idToRender.Count == 0 || idTypeToRender.Count == 0)
+                            break;
                         workingId = idToRender[0];
-                        Type = idTypeToRender[0];
+                        workingType = idTypeToRender[0];
                         idToRender.RemoveAt(0);
                         idTypeToRender.RemoveAt(0);
                     }
@@ -352,7 +355,7 @@ namespace Presentation.WPF.ConstructionPicker
                         bool isPhoto = false;
                         string helpDescription = "";
                         HM_PickerElement workingElem = GetPickerElementInConstructionList(workingId);
-                        HN_PickerSelectionSettings settings = new HN_PickerSelectionSettings(176, 176, (eElementType)Type);
+                        HN_PickerSelectionSettings settings = new HN_PickerSelectionSettings(176, 176, (eElementType)workingType);
 
                         // The last-modification value is passed only when the element is still in
                         // the current list; otherwise an empty string is sent.
@@ -581,6 +584,9 @@ namespace Presentation.WPF.ConstructionPicker
             {
                 HM_Group fillingGroup = (HM_Group)selectedTreeViewItem.Tag;
 
+                // The rendering thread reads these collections, so they are rebuilt under its lock.
+                lock (CurrentIdLocker)
+                {
                 ConstructionList.Clear();
                 // Sorting is cleared so list mode keeps insertion order: subgroups first, then
                 // constructions.
@@ -624,6 +630,7 @@ namespace Presentation.WPF.ConstructionPicker
                 {
                     idToRender.Add(item.ID);
                     idTypeToRender.Add((int)item.Type);
+                }
                 }
 
                 // Wakes the rendering thread for the new queue.
@@ -809,13 +816,12 @@ namespace Presentation.WPF.ConstructionPicker
         }
         private void Okbutton_Click(object sender, RoutedEventArgs e)
         {
-            // IDs are compared exactly with the upper-cased search text, so an ID that contains
-            // lowercase letters is never matched here.
+            // IDs are compared with the search text without regard to case.
             string searchText = SearchBox.Text.ToUpper();
 
             foreach (HM_Construction c in FullConstructionsView)
             {
-                if (c.ID.Equals(searchText))
+                if (string.Equals(c.ID, searchText, StringComparison.OrdinalIgnoreCase))
                 {
                     _idToReturn = c.ID;
                     break;
@@ -1018,10 +1024,13 @@ namespace Presentation.WPF.ConstructionPicker
         
         private HM_PickerElement GetPickerElementInConstructionList(string id)
         {
-            foreach (HM_PickerElement element in ConstructionList)
+            lock (CurrentIdLocker)
             {
-                if (element.ID == id)
-                    return element;
+                foreach (HM_PickerElement element in ConstructionList)
+                {
+                    if (element.ID == id)
+                        return element;
+                }
             }
 
             return null;
