@@ -42,7 +42,8 @@ namespace Presentation.WPF.ConstructionPicker.Formatters
                 textBlock.Inlines.Clear();
                 return;
             }
-            // The new inline is appended to the existing Inlines.
+            // The new inline replaces the existing Inlines.
+            textBlock.Inlines.Clear();
             textBlock.Inlines.Add(inline);
         }
     }
