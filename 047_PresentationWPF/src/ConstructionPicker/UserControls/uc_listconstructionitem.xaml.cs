@@ -96,11 +96,15 @@ namespace Presentation.WPF.ConstructionPicker.UserControls
         private static void OnHasToBeFlippedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             UC_ListConstructionItem obj = (UC_ListConstructionItem)d;
-            if (e.NewValue != e.OldValue || !(bool)e.NewValue)
+            if ((bool)e.NewValue)
             {
                 ScaleTransform flipTrans = new ScaleTransform(1, -1);
                 obj.constructionPicture.RenderTransformOrigin = new Point(0.5, 0.5);
                 obj.constructionPicture.RenderTransform = flipTrans;
+            }
+            else
+            {
+                obj.constructionPicture.RenderTransform = Transform.Identity;
             }
 
         }
