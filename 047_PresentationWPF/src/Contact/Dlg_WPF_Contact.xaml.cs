@@ -175,11 +175,11 @@ namespace Presentation.WPF.Contact
                 RemRichTextBox.Document.ContentEnd);
             //Clean the textRange from "#", ">" and new line
             string[] listOfChar = new string[] { "#", ">","\n","\r" };
+            string remText = textRange.Text;
             foreach (var chr in listOfChar)
             {
-                // Assigning textRange.Text replaces the whole RichTextBox content with plain text.
-                // Any RTF formatting in the remarks is lost before the remark is saved.
-                textRange.Text = textRange.Text.Replace(chr, string.Empty);
+                // Only a local copy of the text is cleaned, so the RichTextBox content is kept as it is.
+                remText = remText.Replace(chr, string.Empty);
             }
             
             if (!Name2TextBox.Text.Equals("") ||
@@ -202,7 +202,7 @@ namespace Presentation.WPF.Contact
                 !Info5TextBox.Text.Equals("") ||
                 !SupplierTextBox.Text.Equals("") ||
                 !DiscountTextBox.Text.Equals("0") ||
-                !textRange.Text.Equals("")
+                !remText.Equals("")
                 )
             {
                 result = true;
@@ -571,9 +571,9 @@ namespace Presentation.WPF.Contact
             if (hAddressPtr != null)
             {
                 //Need to remove the country index and the area code
-                hAddressPtr.CountrySelection = "";
-                hAddressPtr.AreaCode = "";
                 hAddressPtrCopy = hAddressPtr.Duplicate(hAddressPtr);
+                hAddressPtrCopy.CountrySelection = "";
+                hAddressPtrCopy.AreaCode = "";
                 //Remove ID from the copy
                 Kernel.dotnet.H_DbIdPtr hDbIdPtr = Kernel.dotnet.H_DbIdPtr.Create("");
                 hAddressPtrCopy.DbId = hDbIdPtr;
