@@ -39,9 +39,10 @@ namespace Presentation.WPF
             btnStockSearch.IsEnabled = !isStockDirectoryValid;
 
             // Runs before DataContext is set and before the caller can assign the old paths or
-            // DefaultFolder, so the new paths start null here and only change once the check box
-            // is toggled or a path is entered.
+            // DefaultFolder, so the new paths start null here; they are set again on Loaded, once
+            // the caller's values are in place.
             applyOverrideDefaultValues();
+            Loaded += (s, e) => applyOverrideDefaultValues();
             DataContext = this; //so bindings to dependency properties work to :)
 
             
