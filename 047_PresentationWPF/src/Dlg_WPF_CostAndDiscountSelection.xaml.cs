@@ -249,6 +249,15 @@ namespace Presentation.WPF
         return;
       }
 
+      // The title that the edited header already holds is kept as it is.
+      string nameError = this["headerName"];
+      if (!string.IsNullOrEmpty(nameError) && m_header?.Title != headerName)
+      {
+        MessageBox.Show(nameError, HN_Localization.Translate("COSTDISC", 3, "__Error"), MessageBoxButton.OK, MessageBoxImage.Error);
+        nameTextBox.Focus();
+        return;
+      }
+
       if (m_entries.Contains(nameTextBox.Text))
       {
         // A name already in the list is allowed only when it is the title of the header being
