@@ -49,7 +49,7 @@ namespace Presentation.WPF
         /// </summary>
         public int TimeLapse
         {
-            // Throws if the user cleared the picker, since SelectedDate is then null.
+            // SelectedDate is never null here, since a cleared picker is reset to now.
             get { return (DateTime.Now - dateTimePicker.SelectedDate.Value).Days; }
             private set { }
         }
@@ -94,12 +94,12 @@ namespace Presentation.WPF
         }
 
         /// <summary>
-        /// Any date later than now is replaced by now, so the dialog never returns a future date;
+        /// Any date later than now, or a cleared date, is replaced by now, so the dialog never returns a future date;
         /// setting it raises this handler again, which then changes nothing.
         /// </summary>
         private void dateTimePicker_SelectedDateChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (dateTimePicker.SelectedDate > DateTime.Now)
+            if (dateTimePicker.SelectedDate == null || dateTimePicker.SelectedDate > DateTime.Now)
             {
                 dateTimePicker.SelectedDate = DateTime.Now;
             }
