@@ -190,9 +190,8 @@ namespace Presentation.WPF
                 if (!isRichText)
                 {
                     // A line opening with "{\rtf" starts rich text; it and the following lines go
-                    // to RTF until one ends with ">}". The index checks assume each line is at
-                    // least five characters long.
-                    if (item[0] == '{' && item[1] == '\\' && item[2] == 'r' && item[3] == 't' && item[4] == 'f')
+                    // to RTF until one ends with ">}".
+                    if (item.StartsWith("{\\rtf", StringComparison.Ordinal))
                     {
                         isRichText = true;
                         richText.Append(item);
@@ -204,7 +203,7 @@ namespace Presentation.WPF
                 }
                 else
                 {
-                    if (item[item.Length - 1] == '}' && item[item.Length - 2] == '>')
+                    if (item.EndsWith(">}", StringComparison.Ordinal))
                     {
                         isRichText = false;
                     }
