@@ -503,6 +503,8 @@ namespace Presentation.WPF
     private void GenerateColumns()
     {
       // The flag drives the progress control. DoEvents lets it render before the build starts.
+      // The window takes no input until the build has finished.
+      this.IsEnabled = false;
       this.LoadingData = true;
 
       System.Windows.Forms.Application.DoEvents();
@@ -584,6 +586,7 @@ namespace Presentation.WPF
             this.gridDataFitWidth();
             this.dataGrid.Visibility = Visibility.Visible;
           }
+          this.IsEnabled = true;
         }));
       }
       else
@@ -764,7 +767,7 @@ namespace Presentation.WPF
     {
       // Changing SelectedIndex raises sizeChanged, which applies the new size to the selected
       // cells.
-      if (this.policeSizeComBox.SelectedIndex < this.policeSizeComBox.Items.Count)
+      if (this.policeSizeComBox.SelectedIndex < this.policeSizeComBox.Items.Count - 1)
           this.policeSizeComBox.SelectedIndex = this.policeSizeComBox.SelectedIndex + 1;
     }
 
