@@ -75,7 +75,7 @@ namespace Presentation.WPF
             // Guards the division. When every formula is empty, the first control keeps its own
             // width.
             if (LargestFormulaLenght != 0)
-                m_WidthRatio = FirstFormulaLenght / LargestFormulaLenght;
+                m_WidthRatio = (double)FirstFormulaLenght / LargestFormulaLenght;
             else
                 m_WidthRatio = 1;
 
@@ -147,7 +147,7 @@ namespace Presentation.WPF
                     MessageBoxResult result = MessageBox.Show(test, m_Translation.Get(101, "__The following entries will be overwritten, proceed? "),
                         MessageBoxButton.YesNo, MessageBoxImage.Question);
                     if (result == MessageBoxResult.Yes)
-                        SavedCombinations = DatabaseUpdate(ModifiedCombinations);
+                        SavedCombinations = DatabaseUpdate(ModifiedCombinations.FindAll(delegate (HN_ProfilesCombination x) { return x.OriginThermalValue != eCombinationThermalValueOrigin.UnSaved; }));
                 }
             }
 
