@@ -295,6 +295,7 @@ namespace Presentation.WPF.EPD
                                 MessageBoxButton.OK,
                                 MessageBoxImage.Error);
 
+                            Mouse.OverrideCursor = null;
                             return;
                         }
 
