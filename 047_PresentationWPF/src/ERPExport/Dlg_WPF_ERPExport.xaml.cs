@@ -43,7 +43,7 @@ namespace Presentation.WPF.ERPExport
         public bool ShowHeadline
         {
             get { return _showHealineTextbox; }
-            set { _showHealineTextbox = value; }
+            set { _showHealineTextbox = value; OnPropertyChanged(); }
         }
 
         public Dlg_WPF_ERPExport(H_ERPExportConfigPtr erpExportConfigPtr, H_ERPExportConfigPtr erpExportConfigPtrOriginal)
