@@ -210,6 +210,8 @@ namespace Presentation.WPF.ExcelIO
                 catch(Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    this.Close();
+                    return;
                 }
 
                 // Any false result is reported to the user as the file being held by another
