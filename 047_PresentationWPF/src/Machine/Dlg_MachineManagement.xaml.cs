@@ -1037,7 +1037,7 @@ namespace Presentation.WPF.Machine
                 _rbJobNumberID.Visibility = Visibility.Visible;
                 _rbJobNumberOptiNumber.Visibility = Visibility.Visible;
 
-                int LMachineFileType = (int)_cmbMachineFileType.SelectedValue;
+                int? LMachineFileType = _cmbMachineFileType.SelectedValue as int?;
 
                 if (machineRankingItem.IsMachineLorretor())
                 {
@@ -1732,7 +1732,7 @@ namespace Presentation.WPF.Machine
 
         private void btnFilePath_Click(object sender, RoutedEventArgs e)
         {
-            int LMachineFileType = (int)_cmbMachineFileType.SelectedValue;
+            int? LMachineFileType = _cmbMachineFileType.SelectedValue as int?;
             System.String path = "";
             // With the LORRETOR script format the Telrivia box is the visible one. Both boxes bind
             // FilePath, so the chosen folder reaches the same property.
@@ -1760,7 +1760,7 @@ namespace Presentation.WPF.Machine
 
         private void btnDxfPath_Click(object sender, RoutedEventArgs e)
         {
-            int LMachineFileType = (int)_cmbMachineFileType.SelectedValue;
+            int? LMachineFileType = _cmbMachineFileType.SelectedValue as int?;
             System.String path = "";
             if (LMachineFileType == (int)ENG_LORRETORFormat.ENG_LORRETORFormat_SCRIPT)
             {
@@ -2645,9 +2645,9 @@ namespace Presentation.WPF.Machine
             {
                 if (_allMachinesDgrd.SelectedIndex >= 0)
                 {
-                    // SelectedIndex is used as an index into MachinesList, so this relies on the
-                    // grid showing the list in its own order.
-                    HN_MachineRankingItem currentItem = _manager.MachinesList[_allMachinesDgrd.SelectedIndex];
+                    // The selected item is taken from the grid, so any sort order of the view is
+                    // respected.
+                    HN_MachineRankingItem currentItem = (HN_MachineRankingItem)_allMachinesDgrd.SelectedItem;
 
                     int itemType = currentItem.MachineType;
                     
