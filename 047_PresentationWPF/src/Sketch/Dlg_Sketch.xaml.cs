@@ -248,7 +248,7 @@ namespace Presentation.WPF.Sketch
 
             if (tSketchLengthPart != null)
             {
-                LazyLoadDrawing(tSketchLengthPart, false);
+                SafeLazyLoadingDrawing(tSketchLengthPart, false);
                 if (tSketchLengthPart.drawingLoaded)
                 {
                     Manager.DrawProfilePreviewFrom(tSketchLengthPart);
@@ -700,6 +700,7 @@ namespace Presentation.WPF.Sketch
                 string[] sArray;
                 string sDxfFolder = "";
                 string sDxfName = "";
+                bool withoutframe = true;
                 foreach (HN_SketchLengthPart tSketch in tSelected)
                 {
                     SaveFileDialog tSaveDlg = new SaveFileDialog();
@@ -707,7 +708,6 @@ namespace Presentation.WPF.Sketch
                     tSaveDlg.FileName = "Sketch " + sDxfName;
                     tSaveDlg.DefaultExt = ".dxf";
                     tSaveDlg.Filter = "Sketch DXF without frame (1:1 scale)|*.dxf|Sketch DXF with frame|*.dxf";
-                    bool withoutframe = true;
                     bool? filenaneResult = false;
                     
                     // Only the first sketch asks for a file name; every later sketch reuses that
