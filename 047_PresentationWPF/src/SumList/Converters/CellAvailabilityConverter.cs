@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Media;
 
 namespace Presentation.WPF.SumList.Converters
 {
@@ -24,9 +25,16 @@ namespace Presentation.WPF.SumList.Converters
             if (rowView == null)
                 return null;
 
-            // Indexes the row by DisplayIndex, so reordering columns in the grid changes which
-            // field is read. A non-string value makes the cast throw.
-            return (string) rowView.Row[cell.Column.DisplayIndex];
+            // Indexes the row by the column's position in the grid's column collection, which is
+            // unaffected by reordering. A non-string value yields null.
+            DependencyObject parent = cell;
+            while (parent != null && !(parent is DataGrid))
+                parent = VisualTreeHelper.GetParent(parent);
+            DataGrid grid = parent as DataGrid;
+            if (grid == null)
+                return null;
+
+            return rowView.Row[grid.Columns.IndexOf(cell.Column)] as string;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
