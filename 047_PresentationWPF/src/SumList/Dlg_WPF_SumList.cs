@@ -1330,7 +1330,7 @@ namespace Presentation.WPF.SumList
                 }
                 // Searches all checked attributes with LIKE, joined by OR. With no checked
                 // attribute the filter is empty and Select returns every row.
-                filter += "[" + att.Name + "]" + " like '%" + EscapeSpecialCharacters(SearchText) + "%'";
+                filter += "Convert([" + att.Name + "], 'System.String')" + " like '%" + EscapeSpecialCharacters(SearchText) + "%'";
                 filterCount++;
             }
 
@@ -1372,19 +1372,37 @@ namespace Presentation.WPF.SumList
                     var s = sCell.ToLowerInvariant();
                     if (s.Contains(SearchText.ToLowerInvariant()))
                     {
-                        // colIdx follows ItemArray order, which matches dgItems.Columns only while
-                        // the generated columns keep their original collection order.
-                        DataGridCellInfo cell = new DataGridCellInfo(dgItems.Items[rowIdx], dgItems.Columns[colIdx]);
-                        matchedCells.Add(cell);
+                        // colIdx follows ItemArray order. The grid column is looked up by the
+                        // data column's name, so removed columns do not shift the match.
+                        DataGridColumn column = FindColumnByName(dt.Columns[colIdx].ColumnName);
+                        if (column != null)
+                        {
+                            DataGridCellInfo cell = new DataGridCellInfo(dgItems.Items[rowIdx], column);
+                            matchedCells.Add(cell);
+                        }
                     }
                     colIdx++;
                 }
             }
 
-            // The index is set to 0 even when no cell matched, so showCurrentMatchedCell must not
-            // run with an empty list.
-            _currentSearchIdx = 0;
+            // The index stays -1 when no cell matched, so showCurrentMatchedCell clears the
+            // selection instead of reading an empty list.
+            _currentSearchIdx = matchedCells.Count > 0 ? 0 : -1;
         }
+
+        private DataGridColumn FindColumnByName(string name)
+        {
+            foreach (DataGridColumn col in dgItems.Columns)
+            {
+                HN_SumListAttribute colAtt = col.GetValue(TagAttributeProperty) as HN_SumListAttribute;
+                if (colAtt != null ? colAtt.Name == name : col.SortMemberPath == name)
+                {
+                    return col;
+                }
+            }
+            return null;
+        }
+
         void showCurrentMatchedCell()
         {
             if (_currentSearchIdx < 0)
@@ -1703,7 +1721,7 @@ namespace Presentation.WPF.SumList
 
             // Finished: this re-enables the button and clears the processing flag, and returning
             // false stops the batch chain.
-            if (_nbItemsDone >= _nbItemsToCheck)
+            if (_nbItemsDone >= _nbItemsToCheck || _intervalAvailabilies == -1)
             {
                 pbAvailabilities.Visibility = Visibility.Hidden;
                 btnAvailabilities.IsEnabled = true;
