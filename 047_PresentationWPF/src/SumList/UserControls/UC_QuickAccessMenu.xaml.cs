@@ -115,8 +115,8 @@ namespace Presentation.WPF.SumList.UserControls
             }
             clearItems();
             
-            // The array is sized for every column and filled by DisplayIndex, but only the first
-            // columnCount slots are added. For example, with 5 columns where 3 are visible at
+            // The array is sized for every column and filled by DisplayIndex, and only the filled
+            // slots are added, in display order. For example, with 5 columns where 3 are visible at
             // display indices 0, 1 and 2, slots 0 to 2 are added in that order.
             UC_QuickAccessItem[] columnList = new UC_QuickAccessItem[GridReference.Columns.Count];
             int columnCount = 0;
@@ -137,9 +137,10 @@ namespace Presentation.WPF.SumList.UserControls
                     ++columnCount;
                 }
             }
-            for(int i = 0; i < columnCount; ++i)
+            for(int i = 0; i < columnList.Length; ++i)
             {
-                spMenu.Children.Add(columnList[i]);
+                if (columnList[i] != null)
+                    spMenu.Children.Add(columnList[i]);
             }
         }
 
