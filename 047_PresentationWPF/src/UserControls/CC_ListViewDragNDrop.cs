@@ -23,6 +23,8 @@ namespace Presentation.WPF.UserControls
 
         private Point _dragStartPoint;
 
+        private Style _dragDropStyle;
+
         public CC_ListViewDragNDrop()
         {
             base.PreviewMouseMove += new MouseEventHandler(this.evPreviewMouseMove);
@@ -30,7 +32,7 @@ namespace Presentation.WPF.UserControls
 
 
         /// <summary>
-        /// The setters are added to ItemContainerStyle, so every item accepts drops and records the
+        /// The setters are added to a style based on ItemContainerStyle, so every item accepts drops and records the
         /// press point. A style that is already in use is sealed by WPF and cannot take new
         /// setters.
         /// </summary>
@@ -41,11 +43,16 @@ namespace Presentation.WPF.UserControls
             // If the XAML does not decalre a ItemContainerStyle, generate one
             if (ItemContainerStyle == null)
                 ItemContainerStyle = new Style(typeof(ListViewItem));
+            if (ItemContainerStyle == _dragDropStyle)
+                return;
+            Style style = new Style(typeof(ListViewItem), ItemContainerStyle);
 
             // Connect the ListBoxItem to the event handlers
-            ItemContainerStyle.Setters.Add(new Setter(AllowDropProperty, true));
-            ItemContainerStyle.Setters.Add(new EventSetter(PreviewMouseLeftButtonDownEvent, new MouseButtonEventHandler(this.evPreviewMouseLeftButtonDown)));
-            ItemContainerStyle.Setters.Add(new EventSetter(DropEvent, new DragEventHandler(this.evItemDrop))); 
+            style.Setters.Add(new Setter(AllowDropProperty, true));
+            style.Setters.Add(new EventSetter(PreviewMouseLeftButtonDownEvent, new MouseButtonEventHandler(this.evPreviewMouseLeftButtonDown)));
+            style.Setters.Add(new EventSetter(DropEvent, new DragEventHandler(this.evItemDrop))); 
+            _dragDropStyle = style;
+            ItemContainerStyle = style;
         }
 
         private void evPreviewMouseMove(object sender, MouseEventArgs e)
