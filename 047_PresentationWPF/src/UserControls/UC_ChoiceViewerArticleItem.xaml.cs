@@ -25,15 +25,15 @@ namespace Presentation.WPF.UserControls
         }
 
         public static readonly DependencyProperty ImageProperty =
-DependencyProperty.Register("Image", typeof(BitmapImage), typeof(UC_ChoiceViewerArticleItem));
+DependencyProperty.Register("Image", typeof(object), typeof(UC_ChoiceViewerArticleItem));
 
         /// <summary>
-        /// The registered type is BitmapImage, so this string cast fails at run time once an image
-        /// is set.
+        /// The registered type is object, so either a path string or a BitmapImage may be stored;
+        /// reading returns its string form.
         /// </summary>
         public string Image
         {
-            get { return (string)GetValue(ImageProperty); }
+            get { object value = GetValue(ImageProperty); return value == null ? null : value.ToString(); }
             set { SetValue(ImageProperty, value); }
         }
 
