@@ -37,12 +37,11 @@ namespace Presentation.WPF.UserControls
          DependencyProperty.Register("Articles", typeof(ObservableCollection<Article>), typeof(UC_ChoiceViewerItem));
 
         /// <summary>
-        /// The registered type is an ObservableCollection of Article, so this bool cast fails at
-        /// run time once the list is set.
+        /// The registered type is an ObservableCollection of Article, matching this property.
         /// </summary>
-        public bool Articles
+        public ObservableCollection<Article> Articles
         {
-            get { return (bool)GetValue(ArticlesProperty); }
+            get { return (ObservableCollection<Article>)GetValue(ArticlesProperty); }
             set { SetValue(ArticlesProperty, value); }
         }
 
