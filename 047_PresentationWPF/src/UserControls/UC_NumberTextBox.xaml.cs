@@ -39,7 +39,7 @@ namespace Presentation.WPF.UserControls
 
             // Formats with _culture, whose decimal separator is always ".", so the text always
             // parses back through _validNumberStyles.
-            textBox.Text = ((float)e.NewValue).ToString(textBox._culture);
+            textBox.Text = ((float)e.NewValue).ToString("0." + new string('#', 45), textBox._culture);
         }
 
         #endregion
@@ -342,7 +342,7 @@ namespace Presentation.WPF.UserControls
             string integerInput = input.Substring(0, input.IndexOf('.'));
             string decimalInput = input.Substring(input.IndexOf('.') + 1);
 
-            // Set when Text must be rewritten. The method then returns false.
+            // Set when Text must be rewritten. The method then returns false if the rewritten text parses.
             bool dirtyFlag = false;
 
             // Check there's no other decimal places in the string and chop them off
@@ -400,7 +400,7 @@ namespace Presentation.WPF.UserControls
             }
 
             // Setting Text raises TextChanged, which parses the rewritten text into Value.
-            if (dirtyFlag)
+            if (dirtyFlag && float.TryParse(integerInput + "." + decimalInput, _validNumberStyles, _culture, out float _))
             {
                 // A change needs to be made, use the Text property to update the user's input
                 Text = integerInput + "." + decimalInput;
