@@ -35,9 +35,12 @@ namespace Presentation.WPF.UserControls
         private void bt_AddTextStyle_Click(object sender, RoutedEventArgs e)
         {
             // The size is parsed as a double and then truncated, so "12.7" becomes 12. Text that
-            // is not a number throws a FormatException, and no font selection throws a
-            // NullReferenceException.
-            OnAddNewStyle?.Invoke(tb_StyleName.Text, (int)Convert.ToDouble(tb_FontSize.Text), cbx_FontName.SelectedItem.ToString());
+            // is not a number, or no font selection, adds no style.
+            if (cbx_FontName.SelectedItem == null || !double.TryParse(tb_FontSize.Text, out double fontSize))
+            {
+                return;
+            }
+            OnAddNewStyle?.Invoke(tb_StyleName.Text, (int)fontSize, cbx_FontName.SelectedItem.ToString());
         }
 
         private void tb_StyleName_TextChanged(object sender, TextChangedEventArgs e)
@@ -48,7 +51,11 @@ namespace Presentation.WPF.UserControls
         private void cbx_FontName_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // SelectedItem is null when the selection is cleared, for example when the style list
-            // sets a font name that is not installed; ToString() then throws.
+            // sets a font name that is not installed; no change is passed on then.
+            if (cbx_FontName.SelectedItem == null)
+            {
+                return;
+            }
             OnChangeFontName?.Invoke(cbx_FontName.SelectedItem.ToString());
         }
 
