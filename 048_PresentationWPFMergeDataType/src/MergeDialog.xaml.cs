@@ -649,7 +649,7 @@ namespace Presentation.WPF.MergeDataType {
 
           object applicationPath = applicationRegKey.GetValue("Path");
           if (applicationPath != null) {
-            return (string)applicationPath;
+            return System.IO.Path.Combine((string)applicationPath, appname);
           }
 
           applicationPath = applicationRegKey.GetValue("");
