@@ -371,9 +371,10 @@ namespace Presentation.WPF.MergeDataType
                 int indexAll = FlatNodesAll.IndexOf(DualToDualAll(dual));
                 if (indexAll != -1 && isView(indexAll))
                 {
-                    // The index path runs from the root down to this node. Each loop step resolves
-                    // a prefix of the path from FlatNodes[0] and drops the first entry, marking
-                    // the ancestors as visible.
+                    // The index path runs from this node up to the root, innermost first, and is
+                    // resolved from its end. Each loop step resolves it from FlatNodes[0] and drops
+                    // the first entry, so the next step reaches the parent, marking the ancestors
+                    // as visible.
                     List<int> indexList = dual.GetNodeXmlListIndex();
                     while (indexList.Count > 0)
                     {
@@ -414,7 +415,8 @@ namespace Presentation.WPF.MergeDataType
                 else
                     /* refresh DualNode*/
                     rebuildDualNode();
-                updateNodeView(DualAllToDual(root));
+                if (root != null)
+                    updateNodeView(DualAllToDual(root));
             }
         }
 
@@ -499,7 +501,8 @@ namespace Presentation.WPF.MergeDataType
         public void updateOriginal()
         {
             // Refresh DualNodeAll
-            DualNodeAll = DualNodeXmlHistory[0];
+            DualNodeAll = new Kernel.dotnet.MergeDataType.DualNodeXml();
+            copyDualNode(DualNodeXmlHistory[0], DualNodeAll);
             DisplayOnlyComment = false;
             root = DualNodeAll;
 

@@ -107,5 +107,32 @@ namespace Tests.Wpf
             Assert.Equal(TagNodeXml.Modified, restored.Tag);
             Assert.NotEqual(restored.ValueLeft, restored.ValueRight);
         }
+
+        [Fact]
+        public void ReturningToTheOriginalAgainUndoesAMergeMadeAfterTheFirstReturn()
+        {
+            History history = Compare();
+            history.Call("updateOriginal");
+            history.All.Children.First(c => c.TextLeft == "Width").MergeNodeXml(false);
+
+            history.Call("updateOriginal");
+
+            Assert.Equal(TagNodeXml.Modified, history.All.Children.First(c => c.TextLeft == "Width").Tag);
+        }
+
+        [Fact]
+        public void LeavingDifferencesInTheCommentViewOfATypeWithoutModifications()
+        {
+            NodeXml left = Read("left.xml", "<Type><Name>Door</Name><Width>900</Width></Type>");
+            NodeXml right = Read("right.xml", "<Type><Name>Door</Name><Width>1000</Width></Type>");
+            History history = new History(DualNodeXml.buildDualNodeXml(left, right));
+            history.Call("updateCommentView", true);
+            history.Call("updateDiffView", true);
+
+            history.Call("updateDiffView", false);
+            history.Call("buildNewView");
+
+            Assert.Empty(history.Shown);
+        }
     }
 }
