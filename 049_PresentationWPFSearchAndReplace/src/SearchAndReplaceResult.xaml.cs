@@ -50,11 +50,11 @@ namespace Presentation.WPF.SearchAndReplace
 
         private void _searchAndReplaceResult_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            // A double-click on the header or on empty space leaves no selection, so the index is
-            // checked before indexing the collection.
-            if (_SearchReplaceResultDgrd.SelectedIndex < 0 || _SearchReplaceResultDgrd.SelectedIndex >= DataResult.Count)
+            // A double-click on the header or on empty space leaves no selection, so the selected
+            // item is checked before it is used.
+            if (!(_SearchReplaceResultDgrd.SelectedItem is HN_SearchAndReplaceDataResult))
                 return;
-            HN_SearchAndReplaceDataResult _result = DataResult[_SearchReplaceResultDgrd.SelectedIndex];
+            HN_SearchAndReplaceDataResult _result = (HN_SearchAndReplaceDataResult)_SearchReplaceResultDgrd.SelectedItem;
             EventHandler handler = this.EventOpenPermanentData;
             SearchAndReplaceEventArgs args = new SearchAndReplaceEventArgs();
             // Rows without a DatabaseId have no record to open and raise no event.
