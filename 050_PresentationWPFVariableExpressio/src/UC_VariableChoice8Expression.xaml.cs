@@ -346,7 +346,7 @@ namespace Presentation.WPF.VariableExpression
                                             EventArgs e)
         {
             var current = cbValue.SelectedItem as ComboBoxItem;
-            var insert = true;
+            var insert = current != null;
 
             // Rebuilds the list around the selected item: every entry except the current selection
             // is removed, so the control never loses its SelectedItem while the drop-down is open.
@@ -537,6 +537,7 @@ namespace Presentation.WPF.VariableExpression
             {
                 Values.Clear();
 
+                Reference.IsTakeValue = true;
                 Reference.Value.SetValue(value: dlg.SelectedArticle.ChoiceID,
                                          channel: dlg.SelectedArticle.Description);
 
