@@ -164,6 +164,7 @@ namespace Presentation.WPF.VariableExpression
             // Detached while the list is filled and preselected, so the initial selection does not
             // open the picker.
             cbDataType.SelectionChanged -= evDataTypeChanged;
+            DataTypes.Clear();
             DataTypes.Add(new ComboBoxItemDataType(tl.Get(242, $"__{ePermanentData.eePdToken.ToString()}"), ePermanentData.eePdToken));
             DataTypes.Add(new ComboBoxItemDataType(tl.Get(243, $"__{ePermanentData.eePdInteger.ToString()}"), ePermanentData.eePdInteger));
             DataTypes.Add(new ComboBoxItemDataType(tl.Get(244, $"__{ePermanentData.eePdDataId.ToString()}"), ePermanentData.eePdDataId));
@@ -485,7 +486,7 @@ namespace Presentation.WPF.VariableExpression
             else
             {
                 Reference.IsTakeValue = true;
-                Reference.Value.Code = nValueName;
+                Reference.Value.Code = (cbi?.Tag as string) ?? nValueName;
             }
             updateText(Reference);
             if (!ModeEditor)
