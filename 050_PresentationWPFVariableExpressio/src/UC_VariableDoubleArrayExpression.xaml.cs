@@ -123,9 +123,9 @@ namespace Presentation.WPF.VariableExpression
         private void miAppend_Click(object sender, RoutedEventArgs e)
         {
             H_DblExpressionPtr dblExpr = this.lbValues.SelectedItem as H_DblExpressionPtr;
-            // With nothing selected the index is 0, so Append puts the new value in second place
-            // rather than at the end; on an empty list 0 + 1 is past the end.
-            int index = dblExpr != null ? Reference.Value.IndexOf(dblExpr) : 0;
+            // With nothing selected the index is the last position, so Append puts the new value
+            // at the end of the list (at 0 when the list is empty).
+            int index = dblExpr != null ? Reference.Value.IndexOf(dblExpr) : Reference.Value.Count - 1;
 
             H_DblExpressionPtr value = createValue();
             if (value != null)
