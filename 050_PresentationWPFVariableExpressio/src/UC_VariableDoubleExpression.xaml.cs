@@ -134,8 +134,8 @@ namespace Presentation.WPF.VariableExpression
             {
                 // The flattened list is built relative to this Reference and must be released
                 // after use.
-                H_VariableListPtr vList = this.RootReference.CreateFlattenList(this.Reference);
-                Tuple variable = vList.FirstOrDefault(r => r.Item1 == reference.Expression);
+                H_VariableListPtr vList = this.RootReference != null ? this.RootReference.CreateFlattenList(this.Reference) : null;
+                Tuple variable = vList != null ? vList.FirstOrDefault(r => r.Item1 == reference.Expression) : null;
 
                 this.Values.Clear();
 
@@ -145,7 +145,10 @@ namespace Presentation.WPF.VariableExpression
                 this.cbValue.SelectedIndex = 0;
                 this.IsVariable = true;
 
-                vList.Release();
+                if (vList != null)
+                {
+                    vList.Release();
+                }
             }
         }
 
