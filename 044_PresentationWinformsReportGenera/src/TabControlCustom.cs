@@ -381,7 +381,7 @@ namespace Presentation.Winforms.ReportGenerator
         
         protected override void OnDeselecting(TabControlCancelEventArgs e)
         {
-            var _selectedIndex = GetTabIndexHoverCloseButton();
+            var _selectedIndex = CcsCloseButtonImage != null ? GetTabIndexHoverCloseButton() : -1;
 
             // Ctrl+Tab is read through WPF Keyboard, because Windows Forms gives no key state
             // here.

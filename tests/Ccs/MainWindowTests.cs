@@ -70,6 +70,26 @@ namespace Tests.Ccs
             }
         }
 
+        // Two kinds' tabs open and the other tab clicked near its right edge, where a tab would have
+        // its close button: the tabs show none, so the click selects that tab.
+        [Fact]
+        public void ClickNearTheRightEdgeOfAnotherTabSelectsIt()
+        {
+            using (var main = MainWindow.Open())
+            {
+                main.Show();
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Glass");
+                MainWindow.Click(main, "_RB_Btn_PermanentData_Job");
+                var tabs = MainWindow.Get<System.Windows.Forms.TabControl>(main, "pdTabControl");
+                Application.DoEvents();
+                int other = tabs.SelectedIndex == 0 ? 1 : 0;
+                Rectangle tab = tabs.GetTabRect(other);
+                Cursor.Position = tabs.PointToScreen(new Point(tab.Right - 11, tab.Y + tab.Height / 2));
+                tabs.SelectedIndex = other;
+                Assert.Equal(other, tabs.SelectedIndex);
+            }
+        }
+
         // The quick search: part of stored objects' codes typed in the search box offers them (code
         // and description), the first selected, and Enter opens it; Enter on the one offer of a
         // part of one code opens that object.

@@ -682,7 +682,7 @@ namespace MelneRen
 
         protected override void OnDeselecting(TabControlCancelEventArgs e)
         {
-            int tabIndex = GetTabIndexHoverCloseButton();
+            int tabIndex = CcsCloseButtonImage != null ? GetTabIndexHoverCloseButton() : -1;
 
             // Ctrl+Tab switching must work even while the cursor rests on a close button: a switch
             // with Ctrl held comes from the keyboard (the live key state of WinForms; the WPF input
