@@ -315,7 +315,7 @@ namespace Ccs
         DisableTitleBlocksProperties(false);
       }
 
-      // Ref TFS82914: Property disappearing after save, SaveAs or Close
+      // Keeps the properties from disappearing after save, SaveAs or Close
       if (_drawingEditor != null)
       {
         // Set before the tab is removed, so removing it does not raise a save prompt.
@@ -409,7 +409,7 @@ namespace Ccs
       // Throws if no controller has been set; callers must check first, as Close does.
       _drawingController.DisableTitleBlocksProperties(disable);
 
-      // [TFS-40232] MAD_TITLE_BLOCK state change assure new TitleBlocck populate input file value
+      // MAD_TITLE_BLOCK state change assure new TitleBlocck populate input file value
       // Prevent for deny changes if current drawing is titleBlock
       // Especially MAD_TITLE_BLOCK state switch at the end of DB generate
       _drawingController.SetIsTitleBlockOrFrame(true);
