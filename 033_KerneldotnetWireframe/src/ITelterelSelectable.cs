@@ -1,12 +1,10 @@
-using Kernel.dotnet.SceneGraph;
-
 namespace Kernel.dotnet.Wireframe
 {
     /// <summary>
-    /// Objects whose selection highlight can be toggled.
+    /// Lets an element be marked as selected or unselected.
     /// </summary>
     public interface ITelterelSelectable
     {
-        void SetSelected(bool val);
+        void SetSelected(bool selected);
     }
 }

@@ -1,10 +1,12 @@
+using Kernel.dotnet.SceneGraph;
+
 namespace Kernel.dotnet.Wireframe
 {
     /// <summary>
-    /// Lets an element be marked as selected or unselected.
+    /// Objects whose selection highlight can be toggled.
     /// </summary>
     public interface ITelterelSelectable
     {
-        void SetSelected(bool selected);
+        void SetSelected(bool val);
     }
 }
