@@ -963,7 +963,6 @@ namespace Ccs
 
     private void Edit_Click_DoClick()
     {
-      //BUG 0165247 - Impossible de faire validation
       if (InvokeValidation())
       {
         Manager.EditCurrentObject();
