@@ -434,7 +434,7 @@ namespace Framework3D.Geometry
                         // and centre. After that, x and y are in-plane coordinates and left, right
                         // and bottom can be compared.
                         var vc = Kernel.dotnet.Wireframe.Utility.HomogenTransform3d(f1.VertexCoordinates, matrotinv); // coordonnées dans le plan de sortie
-                        var aabb = new Kernel.dotnet.MathUtils.Geometry.AABB3((IEnumerable<Kernel.dotnet.MathUtils.LinearAlgebra.Vect3>)vc);
+                        var aabb = new Kernel.dotnet.MathUtils.Geometry.AABB3(vc);
                         var c = aabb.Center;
                         // recherche du vertex le + à gauche en partant du bas.
                         var indmin = 0;
@@ -451,8 +451,8 @@ namespace Framework3D.Geometry
 
                         }
                         var vu = f1.VertexCoordinates[indmin];
-                        var Z1 = (ed.StartVertex as WireframeVertex).Coords;
-                        var Z2 = (ed.EndVertex as WireframeVertex).Coords;
+                        var Z1 = ed.StartVertex.Coords;
+                        var Z2 = ed.EndVertex.Coords;
                         // If the lower-left vertex is one of this edge's ends, the edge is the
                         // left jamb of the opening. Otherwise it is taken to be the right jamb.
                         if (vu.ApproximateEquals(ref Z1) || vu.ApproximateEquals(ref Z2))

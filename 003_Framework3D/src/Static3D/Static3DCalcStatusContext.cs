@@ -31,7 +31,7 @@ namespace Framework3D.Static3D
             // Progress is counted out of 20 phases: after 5 phases it reports 25. A 21st call
             // would report more than 100. The read after the increment is not atomic with it, so
             // parallel calls may report the same value twice.
-            SetProgressTotal?.Invoke((int)(100.0 * ((double)_calculationPhasesFinished / (double)20)));
+            SetProgressTotal?.Invoke((int)(100.0 * (_calculationPhasesFinished / (double)20)));
         }
 
 

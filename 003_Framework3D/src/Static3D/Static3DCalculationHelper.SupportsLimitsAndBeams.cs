@@ -195,7 +195,7 @@ namespace Framework3D.Static3D
         {
             if (limits.FormulaX > 0)
             {
-                facadeSystem.AddLimitChannelDisplacementFORMULA((int)typeRelX, (double)limits.FormulaX, limits.RelativeX);
+                facadeSystem.AddLimitChannelDisplacementFORMULA((int)typeRelX, limits.FormulaX, limits.RelativeX);
                 if (!Validate(facadeSystem, typeRelX, out error))
                 {
                     return false;
@@ -210,7 +210,7 @@ namespace Framework3D.Static3D
                 }
                 if (limits.AbsoluteXIsActive)
                 {
-                    facadeSystem.AddLimitChannelDisplacementABS((int)typeAbsX, (double)limits.AbsoluteX);
+                    facadeSystem.AddLimitChannelDisplacementABS((int)typeAbsX, limits.AbsoluteX);
                     if (!Validate(facadeSystem, typeAbsX, out error))
                     {
                         return false;
@@ -220,7 +220,7 @@ namespace Framework3D.Static3D
 
             if (limits.FormulaY > 0)
             {
-                facadeSystem.AddLimitChannelDisplacementFORMULA((int)typeRelY, (double)limits.FormulaY, limits.RelativeY);
+                facadeSystem.AddLimitChannelDisplacementFORMULA((int)typeRelY, limits.FormulaY, limits.RelativeY);
                 if (!Validate(facadeSystem, typeRelY, out error))
                 {
                     return false;
@@ -235,7 +235,7 @@ namespace Framework3D.Static3D
                 }
                 if (limits.AbsoluteYIsActive)
                 {
-                    facadeSystem.AddLimitChannelDisplacementABS((int)typeAbsY, (double)limits.AbsoluteY);
+                    facadeSystem.AddLimitChannelDisplacementABS((int)typeAbsY, limits.AbsoluteY);
                     if (!Validate(facadeSystem, typeAbsY, out error))
                     {
                         return false;

@@ -179,34 +179,34 @@ namespace Framework3D.Static3D
             }
             // Displacement and stress ratios are stored as percentages and are divided by 100 to
             // compare against MinRatio. For example, 85 becomes 0.85.
-            if (((double)beamResult.DisplacementRatioX / 100) > model.MinRatio)
+            if ((beamResult.DisplacementRatioX / 100) > model.MinRatio)
             {
                 ok = false;
-                increaseProfile &= ((double)beamResult.DisplacementRatioX / 100 < model.MaxRatio);
+                increaseProfile &= (beamResult.DisplacementRatioX / 100 < model.MaxRatio);
                 sb.Append(" [");
                 sb.Append(trDisplacement);
                 sb.Append(" IX]");
             }
-            if (((double)beamResult.DisplacementRatioY / 100) > model.MinRatio)
+            if ((beamResult.DisplacementRatioY / 100) > model.MinRatio)
             {
                 ok = false;
-                increaseProfile &= ((double)beamResult.DisplacementRatioY / 100 < model.MaxRatio);
+                increaseProfile &= (beamResult.DisplacementRatioY / 100 < model.MaxRatio);
                 sb.Append(" [");
                 sb.Append(trDisplacement);
                 sb.Append(" IY]");
             }
-            if (((double)beamResult.StressRatioX / 100) > model.MinRatio)
+            if ((beamResult.StressRatioX / 100) > model.MinRatio)
             {
                 ok = false;
-                increaseProfile &= ((double)beamResult.StressRatioX / 100 < model.MaxRatio);
+                increaseProfile &= (beamResult.StressRatioX / 100 < model.MaxRatio);
                 sb.Append(" [");
                 sb.Append(trStress);
                 sb.Append(" IX]");
             }
-            if (((double)beamResult.StressRatioY / 100) > model.MinRatio)
+            if ((beamResult.StressRatioY / 100) > model.MinRatio)
             {
                 ok = false;
-                increaseProfile &= ((double)beamResult.StressRatioY / 100 < model.MaxRatio);
+                increaseProfile &= (beamResult.StressRatioY / 100 < model.MaxRatio);
                 sb.Append(" [");
                 sb.Append(trStress);
                 sb.Append(" IY]");

@@ -25,15 +25,15 @@ namespace Framework3D.Static3D
     {
         None = 1,
 
-        MullionRelX = (int)Static3DBeamType.MULLION * 10 + 1,
-        MullionAbsX = (int)Static3DBeamType.MULLION * 10 + 2,
-        MullionRelY = (int)Static3DBeamType.MULLION * 10 + 3,
-        MullionAbsY = (int)Static3DBeamType.MULLION * 10 + 4,
+        MullionRelX = Static3DBeamType.MULLION * 10 + 1,
+        MullionAbsX = Static3DBeamType.MULLION * 10 + 2,
+        MullionRelY = Static3DBeamType.MULLION * 10 + 3,
+        MullionAbsY = Static3DBeamType.MULLION * 10 + 4,
 
-        TransomRelX = (int)Static3DBeamType.TRANSOM * 10 + 1,
-        TransomAbsX = (int)Static3DBeamType.TRANSOM * 10 + 2,
-        TransomRelY = (int)Static3DBeamType.TRANSOM * 10 + 3,
-        TransomAbsY = (int)Static3DBeamType.TRANSOM * 10 + 4,
+        TransomRelX = Static3DBeamType.TRANSOM * 10 + 1,
+        TransomAbsX = Static3DBeamType.TRANSOM * 10 + 2,
+        TransomRelY = Static3DBeamType.TRANSOM * 10 + 3,
+        TransomAbsY = Static3DBeamType.TRANSOM * 10 + 4,
 
         /// <summary>
         /// Written as literals, not computed like the rows above, so these must stay in step with

@@ -139,9 +139,9 @@ namespace Framework3D.Tools
                 for (int x = 0; x <= columns; ++x)
                 {
                     // Zero columns or lines divides by zero and gives non-finite coordinates.
-                    vertices[x, y] = Wireframe.CreateVertex(new Vect3(frameWidth / ((double)columns) *
-                        ((double)x) + horizontalOffset, 0, frameHeight / ((double)lines) *
-                        ((double)y) + verticalOffset));
+                    vertices[x, y] = Wireframe.CreateVertex(new Vect3(frameWidth / columns *
+                        x + horizontalOffset, 0, frameHeight / lines *
+                        y + verticalOffset));
                 }
             }
 

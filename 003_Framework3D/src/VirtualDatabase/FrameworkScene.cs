@@ -308,7 +308,7 @@ namespace Framework3D.VirtualDatabase
 							// keeps its transform.
 							foreach (GraphElement elem in vertex.SceneNode.EdgeIDRoot.Children) {
 								if (elem is EndEdge) {
-									((EndEdge)((GraphElement)elem)).Transform = FrameworkScene.ComputeEndEdgeTransform((WireframeEndEdge)((EndEdge)((GraphElement)elem)).WireframeRef, mNodeNumbersSize);
+									((EndEdge)elem).Transform = FrameworkScene.ComputeEndEdgeTransform((WireframeEndEdge)((EndEdge)elem).WireframeRef, mNodeNumbersSize);
 								}
 							}
 						}
@@ -582,7 +582,7 @@ namespace Framework3D.VirtualDatabase
 				{
 					List<List<GlmSharp.vec2>> faces = new List<List<GlmSharp.vec2>>();
 					List<GlmSharp.mat4> transforms = new List<GlmSharp.mat4>();
-					foreach (WireframeFace face in ((Kernel.dotnet.Wireframe.ParametricObject)block).Model.Faces)
+					foreach (WireframeFace face in block.Model.Faces)
 					{
 						// Faces lying on the ground are left out of the block's shape.
 						if (!face.LiesOnGround)
@@ -1086,10 +1086,10 @@ namespace Framework3D.VirtualDatabase
 			GlmSharp.vec3 vectorThickness = new GlmSharp.vec3(frontThickRect.x / 2f * mScaleT[0], 0f, 0f);
 			if (isTriangle)
 				vectorThickness = new GlmSharp.vec3(0, -1.2f * frontThickRect.y * mScaleT[0], 0);
-			((Kernel.dotnet.SceneGraph.GraphElement)frontThickness).Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(transfToton + vectorThickness) * tFaceRot * mScaleT;
+			frontThickness.Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(transfToton + vectorThickness) * tFaceRot * mScaleT;
 			if (isTriangle)
 				vectorThickness = -vectorThickness;
-			((Kernel.dotnet.SceneGraph.GraphElement)backThickness).Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(tvorne - vectorThickness) * GlmSharp.mat4.Rotate((float)Math.PI, new GlmSharp.vec3(0, 1, 0)) * tFaceRot * mScaleT;
+			backThickness.Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(tvorne - vectorThickness) * GlmSharp.mat4.Rotate((float)Math.PI, new GlmSharp.vec3(0, 1, 0)) * tFaceRot * mScaleT;
 			// Unlike the thickness and code name boxes, this one is not clamped, so an empty
 			// composition label divides by zero.
 			GlmSharp.vec2 compShape = new GlmSharp.vec2(frontCompRect);
@@ -1101,10 +1101,10 @@ namespace Framework3D.VirtualDatabase
 			GlmSharp.vec3 vectorComp = new GlmSharp.vec3(frontCompRect.x / 2f * mScaleC[0], 0f, 0f);
 			if (isTriangle)
 				vectorComp = new GlmSharp.vec3(0, -1.2f * frontCompRect.y * mScaleC[0], 0);
-			((Kernel.dotnet.SceneGraph.GraphElement)frontComp).Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(transfToton + vectorComp) * tFaceRot * mScaleC;
+			frontComp.Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(transfToton + vectorComp) * tFaceRot * mScaleC;
 			if (isTriangle)
 				vectorComp = -vectorComp;
-			((Kernel.dotnet.SceneGraph.GraphElement)backComp).Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(tvorne - vectorComp) * GlmSharp.mat4.Rotate((float)Math.PI, new GlmSharp.vec3(0, 1, 0)) * tFaceRot * mScaleC;
+			backComp.Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(tvorne - vectorComp) * GlmSharp.mat4.Rotate((float)Math.PI, new GlmSharp.vec3(0, 1, 0)) * tFaceRot * mScaleC;
 			GlmSharp.vec2 codenameRect = frontID.BoundingRect;
 			if (codenameRect.x < 1)
 				codenameRect.x = 1;
@@ -1124,10 +1124,10 @@ namespace Framework3D.VirtualDatabase
 				centerVector.y = center.y + (codeNameScaleX) * ((float)1.2) * codenameRect.y;
 			}
 			centerVector.z = iosize;
-			((Kernel.dotnet.SceneGraph.GraphElement)frontID).Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(centerVector) * tFaceRot * mScaleN;
+			frontID.Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(centerVector) * tFaceRot * mScaleN;
 
 			centerVector.z = ifsize;
-			((Kernel.dotnet.SceneGraph.GraphElement)backID).Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(centerVector) * GlmSharp.mat4.Rotate((float)Math.PI, new GlmSharp.vec3(0, 1, 0)) * tFaceRot * mScaleN;
+			backID.Transform = face.SceneInfill.Transform * GlmSharp.mat4.Translate(centerVector) * GlmSharp.mat4.Rotate((float)Math.PI, new GlmSharp.vec3(0, 1, 0)) * tFaceRot * mScaleN;
 		}
 		/// <summary>
 		/// Walks the tree until it reaches an infill; it does not go below the first Infill or
@@ -1175,9 +1175,9 @@ namespace Framework3D.VirtualDatabase
 			GlmSharp.vec3 tedge = (this.getEdgeMatrix(edge) * new GlmSharp.vec4(edge.SceneEdge.Center(), 1f)).xyz;
 			GlmSharp.vec3 edir = new GlmSharp.vec3((float)edge.Direction.x, (float)edge.Direction.y, (float)edge.Direction.z);
 			Label label = new Label(edge.CodeName);
-			((Kernel.dotnet.SceneGraph.GraphElement)label).Pickable = false;
-			((Kernel.dotnet.SceneGraph.GraphElement)label).RecursiveColor(new GlmSharp.vec3(0, 0, 0));
-			((Kernel.dotnet.SceneGraph.GraphElement)label).SetPosition(new GlmSharp.vec3(0, 0, -(label.Height / 2) - 2));
+			label.Pickable = false;
+			label.RecursiveColor(new GlmSharp.vec3(0, 0, 0));
+			label.SetPosition(new GlmSharp.vec3(0, 0, -(label.Height / 2) - 2));
 			// The label is scaled so it fits the edge length minus 60, with the result capped at
 			// 2800; an empty label falls back to 4000.
 			float scale = label.Width > 0 ? (this.getEdgeLength(edge) - 60) / label.Width * 1000 : 4000f;
