@@ -324,10 +324,10 @@ namespace SolraVio
 
             // The reactions checkbox keeps its toggle in Tag, bound to this particular view's
             // reaction group.
-            cb_Reactions.Tag = (System.Action<bool>)((bool e) =>
+            cb_Reactions.Tag = (bool e) =>
             {
                 view.Reactions.Visible = e;
-            });
+            };
 
             bt_backToEditMode.Visible = true;
 

@@ -344,8 +344,8 @@ namespace SolraVio.Forms
 			this.tsmi_paste.Text = aTranslation.Get(this.tsmi_paste, 255);
 			this.tsmi_copyToClipboard.Text = aTranslation.Get(this.tsmi_copyToClipboard, 556);
 			this.lb_parameters.Text = aTranslation.Get(this.lb_parameters, 7);
-			this.tt_tooltip.SetToolTip(this.pbtnDelete, ((Translation)aTranslation).Get(605, "__Delete selected addon infills"));
-			this.tt_tooltip.SetToolTip(this.bt_SelectAllInfill, ((Translation)aTranslation).Get(606, "__Select all addon infills with this type"));
+			this.tt_tooltip.SetToolTip(this.pbtnDelete, aTranslation.Get(605, "__Delete selected addon infills"));
+			this.tt_tooltip.SetToolTip(this.bt_SelectAllInfill, aTranslation.Get(606, "__Select all addon infills with this type"));
 		}
 
 		private void lb_Infills_ItemInitialized(object sender, EventArgs e)

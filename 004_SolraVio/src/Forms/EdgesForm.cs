@@ -342,7 +342,7 @@ namespace SolraVio.Forms
 				int index = -1;
 				foreach (EdgeTypeItem item in lb_edges.SelectedItem)
 				{
-					EdgeTypeItem eItem = item as EdgeTypeItem;
+					EdgeTypeItem eItem = item;
 					index = Math.Max(m_MainForm.EdgeTypes.Peek().IndexOf(eItem.EdgeType) + 1, index);
 				}
 				if(index < 0)
@@ -448,7 +448,7 @@ namespace SolraVio.Forms
 			int index = -1;
 			foreach (EdgeTypeItem item in lb_edges.SelectedItem)
 			{
-				EdgeTypeItem eItem = item as EdgeTypeItem;
+				EdgeTypeItem eItem = item;
 				index = Math.Max(m_MainForm.EdgeTypes.Peek().IndexOf(eItem.EdgeType) + 1, index);
 			}
 			// With no selection, the new type is appended at the end; otherwise it goes after the

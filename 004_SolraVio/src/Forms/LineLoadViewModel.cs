@@ -28,10 +28,10 @@ namespace SolraVio.Forms
         {
             // SafetyFactor is read and written through the WireframeLoad view of the load rather
             // than directly on the line load.
-            get => _lineLoad is null ? 0 : ((WireframeLoad)_lineLoad).SafetyFactor;
+            get => _lineLoad is null ? 0 : _lineLoad.SafetyFactor;
             set
             {
-                ((WireframeLoad)_lineLoad).SafetyFactor = value;
+                _lineLoad.SafetyFactor = value;
                 this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("SafetyFactor"));
             }
         }

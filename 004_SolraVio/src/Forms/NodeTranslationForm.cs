@@ -43,7 +43,7 @@ namespace SolraVio.Forms
         {
             get
             {
-                return (double)(decimal) Input_X.Value;
+                return (double)Input_X.Value;
             }
             set
             {
@@ -54,7 +54,7 @@ namespace SolraVio.Forms
         {
             get
             {
-                return (double)(decimal) Input_Y.Value;
+                return (double)Input_Y.Value;
             }
             set
             {      
@@ -65,7 +65,7 @@ namespace SolraVio.Forms
         {
             get
             {
-                return (double)(decimal) Input_Z.Value;
+                return (double)Input_Z.Value;
             }
             set
             {      

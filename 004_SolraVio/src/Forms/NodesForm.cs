@@ -43,7 +43,7 @@ namespace SolraVio.Forms
             // The designer installs a default item factory, so the typed factory has to be set
             // after InitializeComponent.
             InitializeComponent();
-            (lb_nodes as Presentation.Winforms.ListBox).Factory = new ListBoxItemFactory<NodeTypeItem>();
+            lb_nodes.Factory = new ListBoxItemFactory<NodeTypeItem>();
             MainForm = mainForm;
             m_PartSelected = System.Guid.Empty;
             // Must follow the MainForm assignment, because the parameter control is built with it.
@@ -71,14 +71,14 @@ namespace SolraVio.Forms
         public void Push(NodeTypeReferenceList nodetypes)
         {
             MainForm.NodeTypes.Push(nodetypes);
-            (this.lb_nodes as Presentation.Winforms.ListBox).Objects = MainForm.NodeTypes.Peek();
+            lb_nodes.Objects = MainForm.NodeTypes.Peek();
             InvalidateItems();
         }
 
         public void Pop()
         {
             MainForm.NodeTypes.Pop();
-            (this.lb_nodes as Presentation.Winforms.ListBox).Objects = MainForm.NodeTypes.Peek();
+            lb_nodes.Objects = MainForm.NodeTypes.Peek();
             InvalidateItems();
         }
 
@@ -283,7 +283,7 @@ namespace SolraVio.Forms
             {
                 if (!(item as NodeTypeItem).NodeType.Name.StartsWith("---"))
                 {
-                    types.Add((IClippable)(item as NodeTypeItem).NodeType);
+                    types.Add((item as NodeTypeItem).NodeType);
                 }
             }
             if (types.Count > 0)
@@ -393,7 +393,7 @@ namespace SolraVio.Forms
                 if (!(item as NodeTypeItem).NodeType.Name.StartsWith("---"))
                 {
                     toCut.Add((item as NodeTypeItem));
-                    types.Add((IClippable)(item as NodeTypeItem).NodeType);
+                    types.Add((item as NodeTypeItem).NodeType);
                 }
             }
             // Captured at cut time, so the removal hits this list even if another list is pushed
@@ -521,7 +521,7 @@ namespace SolraVio.Forms
 
         public void setAllButtonApply(bool enabled)
         {
-            foreach (NodeTypeItem item in (this.lb_nodes as Presentation.Winforms.ListBox).ListBoxItems)
+            foreach (NodeTypeItem item in lb_nodes.ListBoxItems)
             {
                 item.BtApplyEnabled = enabled;
             }
@@ -530,7 +530,7 @@ namespace SolraVio.Forms
         protected List<string> GetAllTypesNames()
         {
             List<string> result = new List<string>();
-            foreach (ListBoxItem item in (this.lb_nodes as Presentation.Winforms.ListBox).ListBoxItems)
+            foreach (ListBoxItem item in lb_nodes.ListBoxItems)
             {
                 result.Add(((NodeTypeItem)item).NodeType.PtrName);
             }
@@ -575,7 +575,7 @@ namespace SolraVio.Forms
 
         internal void UpdateAllLinkedIcons()
         {
-            foreach (ListBoxItem item in (this.lb_nodes as Presentation.Winforms.ListBox).ListBoxItems)
+            foreach (ListBoxItem item in lb_nodes.ListBoxItems)
             {
                 ((NodeTypeItem)item).UpdateLinkedIcon();
             }
@@ -583,12 +583,12 @@ namespace SolraVio.Forms
 
         internal void DeselectAll()
         {
-            (this.lb_nodes as Presentation.Winforms.ListBox).DeselectAll();
+            lb_nodes.DeselectAll();
         }
 
         public void SelectAllAndEdit(NodeTypeReferencePtr itemType)
         {
-            foreach (ListBoxItem item in (this.lb_nodes as Presentation.Winforms.ListBox).ListBoxItems)
+            foreach (ListBoxItem item in lb_nodes.ListBoxItems)
             {
                 if (((NodeTypeItem)item).NodeType == itemType)
                 {

@@ -179,7 +179,7 @@ namespace SolraVio.Forms
                 tbAlpha.Text = parameters[ObjectParameter.ALPHA].ToString();
                 VelranexButton bt_ok = new MelneRen.VelranexButton();
                 bt_ok.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-                bt_ok.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+                bt_ok.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
                 bt_ok.BackColor = System.Drawing.Color.Transparent;
                 // The position comes from the parameter area's client size at build time. With
                 // 665x100 that gives (580, 70). The bottom-right anchor keeps it in that corner

@@ -42,7 +42,7 @@ namespace SolraVio.Forms
         lb_filled_quantity.Text = _part.PieceQuantity.ToString();
         // The cast reaches the overload that fills @(1) with the pack size; QtyPerPack 10 gives
         // "Price (for 10 units):". The English text is the fallback when id 69 is missing.
-        lb_price.Text = ((Kernel.dotnet.Translation.Translation)aTranslation).Get(69, "Price (for @(1) units):", new string[] { (_part.QtyPerPack).ToString() });
+        lb_price.Text = aTranslation.Get(69, "Price (for @(1) units):", new string[] { (_part.QtyPerPack).ToString() });
 
 
         // Math.Round defaults to round-half-to-even, so 2.125 at two decimals shows "2.12" rather

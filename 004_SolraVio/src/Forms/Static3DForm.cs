@@ -202,7 +202,7 @@ namespace SolraVio.Forms
             var HighestPoint = WindLoad.H_WindLoadResultSerializerWrapper.GetDoubleValueByCode(Model.WindSnowSettings, "HEIGHT");
             foreach (var v in _MainForm.Framework3D.Wireframe.Verts)
             {
-                HighestPoint = Math.Max(HighestPoint, ((double)v.Coords.z) * 0.001);
+                HighestPoint = Math.Max(HighestPoint, v.Coords.z * 0.001);
             }
             _viewModel.HighestPoint = HighestPoint;
         }

@@ -173,14 +173,14 @@ namespace SolraVio.Forms
                 // cbSegments
                 // 
                 cbSegments.AutoSizeDropDown = true;
-                cbSegments.DisabledBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(252)))), ((int)(((byte)(248)))));
-                cbSegments.DisabledForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
+                cbSegments.DisabledBackColor = System.Drawing.Color.FromArgb(((byte)(251)), ((byte)(252)), ((byte)(248)));
+                cbSegments.DisabledForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
                 cbSegments.DisplayMember = "Text";
                 cbSegments.DrawMode = DrawMode.OwnerDrawFixed;
                 cbSegments.DropDownHeight = 200;
                 cbSegments.DropDownStyle = ComboBoxStyle.DropDownList;
                 cbSegments.FlatStyle = FlatStyle.Popup;
-                cbSegments.FocusHighlightColor = System.Drawing.Color.FromArgb(((int)(((byte)(163)))), ((int)(((byte)(176)))), ((int)(((byte)(190)))));
+                cbSegments.FocusHighlightColor = System.Drawing.Color.FromArgb(((byte)(163)), ((byte)(176)), ((byte)(190)));
                 cbSegments.FormattingEnabled = true;
                 cbSegments.IntegralHeight = false;
                 cbSegments.IsStandalone = false;
@@ -231,7 +231,7 @@ namespace SolraVio.Forms
                 // lbSegments
                 // 
                 lbSegments.BackColor = System.Drawing.Color.Transparent;
-                lbSegments.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
+                lbSegments.ForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
                 lbSegments.Location = new System.Drawing.Point(6, 6);
                 lbSegments.MinimumSize = new System.Drawing.Size(0, 15);
                 lbSegments.Name = "Segments";
@@ -264,7 +264,7 @@ namespace SolraVio.Forms
                 // label
                 // 
                 label.BackColor = System.Drawing.Color.Transparent;
-                label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
+                label.ForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
                 label.Location = new System.Drawing.Point(6, 6);
                 label.MinimumSize = new System.Drawing.Size(0, 15);
                 label.Name = "Alpha";
@@ -275,10 +275,10 @@ namespace SolraVio.Forms
                 // tbAlpha
                 // 
                 tbAlpha.AcceptsReturn = true;
-                tbAlpha.Border.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(252)))), ((int)(((byte)(248)))));
+                tbAlpha.Border.BackColor = System.Drawing.Color.FromArgb(((byte)(251)), ((byte)(252)), ((byte)(248)));
                 tbAlpha.Border.BorderColor = System.Drawing.SystemColors.ButtonShadow;
                 tbAlpha.Border.Class = "TextBoxBorder";
-                tbAlpha.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
+                tbAlpha.ForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
                 tbAlpha.Location = new System.Drawing.Point(128, 6);
                 tbAlpha.MinimumSize = new System.Drawing.Size(0, 20);
                 tbAlpha.Name = "tbAlpha";
@@ -292,7 +292,7 @@ namespace SolraVio.Forms
                 // bt_OK
                 // 
                 applyButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-                applyButton.Anchor = ((AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom) | AnchorStyles.Right));
+                applyButton.Anchor = (System.Windows.Forms.AnchorStyles.Bottom) | AnchorStyles.Right;
                 applyButton.BackColor = System.Drawing.Color.Transparent;
                 // The position is taken from the current client size of cb_parameters. After that
                 // the bottom-right anchor keeps the button in that corner.

@@ -285,7 +285,7 @@ namespace SolraVio.Forms
                             if (!m_groupingView)
                             {
                                 DevComponents.AdvTree.Node partNode = new DevComponents.AdvTree.Node();
-                                partNode.Text = ((Kernel.dotnet.PartList.PartPtr)lengthPartPtr).Text.Replace("\t", "    ");
+                                partNode.Text = lengthPartPtr.Text.Replace("\t", "    ");
                                 partNode.Tooltip = partNode.Text;
                                 partNode.ImageIndex = 2;
                                 adv_LORRETORList.Nodes.Add(partNode);
@@ -862,7 +862,7 @@ namespace SolraVio.Forms
                         {
                             // Bars are matched by their Text, not by identity. Every part with
                             // equal text gets its lists refreshed.
-                            if (((Kernel.dotnet.PartList.PartPtr)lengthPart).Text == part.Text)
+                            if (lengthPart.Text == part.Text)
                             {
                                 (part as Kernel.dotnet.PartList.LengthPartPtr).RefreshAutomaticTreatmentList();
                                 (part as Kernel.dotnet.PartList.LengthPartPtr).UpdateAutomaticTreatmentListSimplified();
@@ -1037,7 +1037,7 @@ namespace SolraVio.Forms
                 // Two nodes are grouped only when they have the same TelriviaType and the same bar
                 // text. Bars with different text always get separate nodes, even when their
                 // operations are identical.
-                if (dataTag.Item1.TelriviaType == hN_Telrivia_Simplified.TelriviaType && (dataTag.Item2[0] as Kernel.dotnet.PartList.PartPtr).Text == (lengthPartPtr as Kernel.dotnet.PartList.PartPtr).Text)
+                if (dataTag.Item1.TelriviaType == hN_Telrivia_Simplified.TelriviaType && dataTag.Item2[0].Text == lengthPartPtr.Text)
                 {
                     if (dataTag.Item1.TelriviaType == 0) //Macro
                     {

@@ -672,7 +672,7 @@ namespace SolraVio.Tools
                 var faceEnumerator = face.Faces.GetEnumerator();
                 if(faceEnumerator.MoveNext())
                 {
-                    var faceElement = faceEnumerator.Current as WireframeFace;
+                    var faceElement = faceEnumerator.Current;
                     if(faceElement.Group is BuildingBlockWireframeGroup)
                     {
                         var group = faceElement.Group as BuildingBlockWireframeGroup;

@@ -73,7 +73,7 @@ namespace SolraVio.Tools
 
 
             sectionLine = new Line(CutStart, CutEnd, new vec4(1.0f, 0.5f, 0.0f, 1.0f));
-            ((GraphElement)(Scene.Root)).Children.Add(sectionLine);
+            Scene.Root.Children.Add(sectionLine);
             Scene.Invalidate(sectionLine);
         }
 
@@ -105,7 +105,7 @@ namespace SolraVio.Tools
                 // Postrender runs before the line leaves the graph so its render resources are let
                 // go while it is still reachable.
                 sectionLine.Postrender();
-                ((GraphElement)(Scene.Root)).Children.Remove(sectionLine);
+                Scene.Root.Children.Remove(sectionLine);
                 sectionLine = null;
             }
         }

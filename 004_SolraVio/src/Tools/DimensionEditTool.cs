@@ -378,7 +378,7 @@ namespace SolraVio.Tools
 
                     // The cast assumes Face is a WireframeFace with an InfillGrid that is a
                     // WireframeGroup. A different face type would throw here.
-                    bool hasInfillGrid = _dimensionElement.Face != null && !((_dimensionElement.Face as WireframeFace).InfillGrid as WireframeGroup).IsEmpty;
+                    bool hasInfillGrid = _dimensionElement.Face != null && !(_dimensionElement.Face as WireframeFace).InfillGrid.IsEmpty;
                     if (hasInfillGrid && _dimensionElement.IsGlobal)
                     {
                         // On a face with an infill grid, global vertical dimensions are always

@@ -28,12 +28,12 @@ namespace SolraVio.Tools
                 // The group is created lazily, so a tool that never adds feedback leaves the scene
                 // root untouched.
                 FeedbackGroup = new GraphElement();
-                ((GraphElement)((Kernel.dotnet.SceneGraph.Scene)Scene).Root).Children.Add(FeedbackGroup);
-                ((Kernel.dotnet.SceneGraph.Scene)Scene).Invalidate(FeedbackGroup);
+                Scene.Root.Children.Add(FeedbackGroup);
+                Scene.Invalidate(FeedbackGroup);
                 hasFeedback = true;
             }
             FeedbackGroup.Children.Add(element);
-            ((Kernel.dotnet.SceneGraph.Scene)Scene).Invalidate(element);
+            Scene.Invalidate(element);
         }
 
         protected void RemoveFeedback(GraphElement element)
@@ -43,7 +43,7 @@ namespace SolraVio.Tools
                 // Postrender runs before removal, while the element is still in the group.
                 element.Postrender();
                 FeedbackGroup.Children.Remove(element);
-                ((Kernel.dotnet.SceneGraph.Scene)Scene).Invalidate(FeedbackGroup);
+                Scene.Invalidate(FeedbackGroup);
             }
         }
 
@@ -52,7 +52,7 @@ namespace SolraVio.Tools
             if (hasFeedback)
             {
                 FeedbackGroup.Postrender();
-                ((GraphElement)((Kernel.dotnet.SceneGraph.Scene)Scene).Root).Children.Remove(FeedbackGroup);
+                Scene.Root.Children.Remove(FeedbackGroup);
                 // Null with hasFeedback false makes the next AddFeedback build a fresh group.
                 FeedbackGroup = null;
                 hasFeedback = false;

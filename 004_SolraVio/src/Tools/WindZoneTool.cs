@@ -703,14 +703,14 @@ namespace SolraVio.Tools
             label.RecursiveColor(new vec3(0, 0, 0));
             label.Transform = face.SceneInfill.Transform;
             label.SetPosition(vec3.Zero);
-            label.Transform *= mat4.RotateX(-(float)Math.PI / (float)(2)) * mat4.Scale((scale));
+            label.Transform *= mat4.RotateX(-(float)Math.PI / 2) * mat4.Scale((scale));
             part.Children.Add(label);
 
             label = new Label(face.WindZone);
             label.RecursiveColor(new vec3(0, 0, 0));
             label.Transform = face.SceneInfill.Transform;
             label.SetPosition(vec3.Zero);
-            label.Transform *= mat4.RotateX(-(float)Math.PI / (float)(2)) * mat4.RotateZ((float)Math.PI) * mat4.Scale((scale));
+            label.Transform *= mat4.RotateX(-(float)Math.PI / 2) * mat4.RotateZ((float)Math.PI) * mat4.Scale((scale));
             part.Children.Add(label);
             part.SetPosition(up * (label.Height * scale));
 

@@ -550,7 +550,7 @@ namespace SolraVio.Forms.Dimensions {
         {
             // With no parent node the resizable list stays empty and hasParentDimensionLocked is
             // false. The side maxima then stay at their earlier values.
-            LockDimensionNode parentNode = ((LockDimensionNode)dimensionsTree.Root).getParentNode(node);
+            LockDimensionNode parentNode = dimensionsTree.Root.getParentNode(node);
             var listNodesResizable = new List<LockDimensionNode>();
 
             if (parentNode != null)

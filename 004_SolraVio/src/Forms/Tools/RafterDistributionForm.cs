@@ -101,7 +101,7 @@ namespace SolraVio.Forms.Tools
             InitializeComponent();
             Translate();
 
-            ((GraphElement)previewScene.Root).Children.Add(previewRoot);
+            previewScene.Root.Children.Add(previewRoot);
             selectTool.SelectionChanged += OnSelectionChanged;
         }
 
@@ -570,7 +570,7 @@ namespace SolraVio.Forms.Tools
             errorProviderRafterForm.Clear();
             selectTool.SelectionChanged -= OnSelectionChanged;
             previewRoot.Postrender();
-            ((GraphElement)previewScene.Root).Children.Remove(previewRoot);
+            previewScene.Root.Children.Remove(previewRoot);
             RafterDistributionClosing?.Invoke();
             RefreshDisplay?.Invoke();
         }

@@ -85,7 +85,7 @@ namespace SolraVio.Forms.Utilities
 		{
 			// Dictionary.Add throws if two scene blocks share one WireframeRef, or if a
 			// WireframeRef is not a BuildingBlock (the key is then null).
-			IEnumerable<Block> blocks = getChildrenBlock(((Scene)mainForm.Scene).Root);
+			IEnumerable<Block> blocks = getChildrenBlock(mainForm.Scene.Root);
 			BBlockToGraphBlock = new Dictionary<BuildingBlock, Block>();
 
 			foreach (Block block in blocks)
@@ -168,19 +168,19 @@ namespace SolraVio.Forms.Utilities
 				{
 					foreach (WireframeFace f in group.Faces)
 					{
-						TreeNode faceNode = new TreeNode("Face" + " - " + ((WireframeElement)f).CustomId);
+						TreeNode faceNode = new TreeNode("Face" + " - " + f.CustomId);
 						faceNode.Tag = f;
 						nodeElm.Nodes.Add(faceNode);
 					}
 					foreach (WireframeEdge e in group.Edges)
 					{
-						TreeNode edgeNode = new TreeNode("Edge" + " - " + ((WireframeElement)e).CustomId);
+						TreeNode edgeNode = new TreeNode("Edge" + " - " + e.CustomId);
 						edgeNode.Tag = e;
 						nodeElm.Nodes.Add(edgeNode);
 					}
 					foreach (WireframeVertex v in group.Verts)
 					{
-						TreeNode vertexNode = new TreeNode("Vertex" + " - " + ((WireframeElement)v).CustomId);
+						TreeNode vertexNode = new TreeNode("Vertex" + " - " + v.CustomId);
 						vertexNode.Tag = v;
 						nodeElm.Nodes.Add(vertexNode);
 					}

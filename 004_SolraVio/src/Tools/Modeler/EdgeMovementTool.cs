@@ -88,14 +88,14 @@ namespace SolraVio.Tools.Modeler
                 flag1 = false;
             // True if any edge is neither transom nor mullion, which rules the whole selection
             // out.
-            bool flag2 = listEdges.Exists((Predicate<WireframeEdge>)(edg => !edg.IsTransom && !edg.IsMullion));
+            bool flag2 = listEdges.Exists(edg => !edg.IsTransom && !edg.IsMullion);
             return flag1 && listEdges[0].IsParallelWith(listEdges) && !flag2;
         }
 
         public void DisplayDialog()
         {
             EdgeMovementForm edgeMovementForm = new EdgeMovementForm(this.HorizontalMove ? Direction.Horizontal : Direction.Vertical);
-            edgeMovementForm.PreviewRequested = (Action<double, LockDimension.EOrientation>)((value, orient) => this.PreviewTransformation(value, orient));
+            edgeMovementForm.PreviewRequested = (value, orient) => this.PreviewTransformation(value, orient);
             edgeMovementForm.Location = this.formLocation;
             this.SetMaxValues(edgeMovementForm);
             // Cancel skips the move but still ends the tool and clears the preview below.
@@ -128,14 +128,14 @@ namespace SolraVio.Tools.Modeler
                     }
                     // Moves can delete edges and vertices, so drop the ones no longer in the
                     // wireframe before they are classified.
-                    allCutSegments.RemoveWhere((Predicate<WireframeEdge>)(e => !this.Framework.Wireframe.Edges.Contains<WireframeEdge>(e)));
-                    verticesToValidate.RemoveWhere((Predicate<WireframeVertex>)(v => !this.Framework.Wireframe.Verts.Contains<WireframeVertex>(v)));
+                    allCutSegments.RemoveWhere(e => !this.Framework.Wireframe.Edges.Contains<WireframeEdge>(e));
+                    verticesToValidate.RemoveWhere(v => !this.Framework.Wireframe.Verts.Contains<WireframeVertex>(v));
                     // The operation is closed and the views refreshed even after a failure, so the
                     // undo sees a finished operation.
                     this.Framework.Wireframe.EndOperation(EndOperationTasks.OperationGroup);
                     this.Framework.Wireframe.PopOperationGroup();
                     this.Framework.ApplyEdgesAndVertexClassAndApplyRessources(verticesToValidate, allCutSegments, group);
-                    this.mMainform.Framework3D.UpdateWireframeModelObject((H_ErrorPtr)new M_Error());
+                    this.mMainform.Framework3D.UpdateWireframeModelObject(new M_Error());
                     this.mMainform.GridDimensionTool.InvalidateDimensions();
                     this.mMainform.GridDimensionTool.InvalidateViews();
                     this.mMainform.updateLockDimensionTrees();
@@ -206,9 +206,9 @@ namespace SolraVio.Tools.Modeler
             {
                 Vect3 vect3_2 = selectedEdge.StartVertex.Coords + transformationVect;
                 Vect3 vect3_3 = selectedEdge.EndVertex.Coords + transformationVect;
-                this.AddFeedback((GraphElement)new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.StartVertex.Coords), Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), this.feedbackLineColor));
-                this.AddFeedback((GraphElement)new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), this.feedbackLineColor));
-                this.AddFeedback((GraphElement)new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.EndVertex.Coords), this.feedbackLineColor));
+                this.AddFeedback(new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.StartVertex.Coords), Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), this.feedbackLineColor));
+                this.AddFeedback(new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_2), Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), this.feedbackLineColor));
+                this.AddFeedback(new Line(Kernel.dotnet.Wireframe.Utility.ToVec3(vect3_3), Kernel.dotnet.Wireframe.Utility.ToVec3(selectedEdge.EndVertex.Coords), this.feedbackLineColor));
             }
             // RefreshScene is called without a null check, so it must be assigned before the
             // dialog opens.

@@ -36,7 +36,7 @@ namespace SolraVio.Tools.Modeler
                 this.OnApplyed();
                 return true;
             }
-            object objs = (object)this.picker.RetrieveTypes<WireframeEdge, DimensionLock, Dimension>();
+            object objs = this.picker.RetrieveTypes<WireframeEdge, DimensionLock, Dimension>();
             Action<object, MouseEventArgs, object> andRaiseSelectTool = this.ChangeToSelectTool;
             if (andRaiseSelectTool != null)
                 andRaiseSelectTool(sender, e, objs);
@@ -73,7 +73,7 @@ namespace SolraVio.Tools.Modeler
             // double click on nothing.
             if (e.Button == MouseButtons.Middle)
             {
-                this.Scene.Camera.Focus((Scene)this.Scene, (GraphElement)this.Scene.Root);
+                this.Scene.Camera.Focus(Scene, Scene.Root);
                 return true;
             }
             Action doubleclickOnNothing = this.DoubleclickOnNothing;
@@ -88,7 +88,7 @@ namespace SolraVio.Tools.Modeler
             {
                 Action<object, MouseEventArgs, object> andRaiseSelectTool = this.ChangeToSelectTool;
                 if (andRaiseSelectTool != null)
-                    andRaiseSelectTool(sender, (MouseEventArgs)null, (object)null);
+                    andRaiseSelectTool(sender, null, null);
             }
             return base.OnKeyPress(sender, e);
         }

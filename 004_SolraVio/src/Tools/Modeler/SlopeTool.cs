@@ -105,7 +105,7 @@ namespace SolraVio.Tools.Modeler
 
         public override bool OnMouseUp(object sender, MouseEventArgs e)
         {
-            this.picker.Pick(e.Location, this.Scene.Camera, (Framework3D.VirtualDatabase.FrameworkScene)this.Scene);
+            this.picker.Pick(e.Location, this.Scene.Camera, Scene);
             vec3 pickedPoint = new vec3();
             // Only vertices from the selected list can be picked. Clicking anything else just
             // refreshes the scene.
@@ -147,7 +147,7 @@ namespace SolraVio.Tools.Modeler
         private void DisplayDialog(Control control, Point mousePoint)
         {
             SimpleValueMoveForm originDistanceForm = new SimpleValueMoveForm(this.HorizontalMove, control.RectangleToScreen(control.ClientRectangle));
-            originDistanceForm.PreviewRequested = (Action<double, LockDimension.EOrientation>)((value, orient) => this.PreviewTransformation(value, orient));
+            originDistanceForm.PreviewRequested = (value, orient) => this.PreviewTransformation(value, orient);
             originDistanceForm.Location = mousePoint;
             bool flag = false;
             // Keeps reopening the dialog until a move succeeds or the user cancels, so a collision
@@ -227,13 +227,13 @@ namespace SolraVio.Tools.Modeler
                             WireframeVertex wireframeVertex = edge.StartVertex == possibleVertex ? edge.EndVertex : edge.StartVertex;
                             vec3 point1 = new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z);
                             vec3 point2 = new vec3((float)wireframeVertex.Coords.x, (float)wireframeVertex.Coords.y, (float)wireframeVertex.Coords.z);
-                            this.AddFeedback((GraphElement)new Line(point1, point2, this.feedbackLineColor));
+                            this.AddFeedback(new Line(point1, point2, this.feedbackLineColor));
                         }
                     }
                 }
                 // Joins consecutive moved vertices in sorted order to show the tilted run.
                 if (vect3_1 != Vect3.NaN)
-                    this.AddFeedback((GraphElement)new Line(new vec3((float)vect3_1.x, (float)vect3_1.y, (float)vect3_1.z), new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z), this.feedbackLineColor));
+                    this.AddFeedback(new Line(new vec3((float)vect3_1.x, (float)vect3_1.y, (float)vect3_1.z), new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z), this.feedbackLineColor));
                 vect3_1 = vect3_2;
             }
             this.RefreshScene();
@@ -316,9 +316,9 @@ namespace SolraVio.Tools.Modeler
         private void InitializePossibleVertices()
         {
             HashSet<WireframeVertex> wireframeVertexSet = new HashSet<WireframeVertex>();
-            foreach (WireframeVertex vertex in this.SelectedEdges.SelectMany<WireframeEdge, WireframeVertex>((Func<WireframeEdge, IEnumerable<WireframeVertex>>)(ed => ed.Vertices)))
+            foreach (WireframeVertex vertex in this.SelectedEdges.SelectMany<WireframeEdge, WireframeVertex>(ed => ed.Vertices))
                 wireframeVertexSet.Add(vertex);
-            this.OrderedPossibleVertices = wireframeVertexSet.OrderBy<WireframeVertex, double>((Func<WireframeVertex, double>)(v => Math.Round(v.Coords.x, 5))).ThenBy<WireframeVertex, double>((Func<WireframeVertex, double>)(v => Math.Round(v.Coords.y, 5))).ThenBy<WireframeVertex, double>((Func<WireframeVertex, double>)(v => Math.Round(v.Coords.z, 5))).ToList<WireframeVertex>();
+            this.OrderedPossibleVertices = wireframeVertexSet.OrderBy<WireframeVertex, double>(v => Math.Round(v.Coords.x, 5)).ThenBy<WireframeVertex, double>(v => Math.Round(v.Coords.y, 5)).ThenBy<WireframeVertex, double>(v => Math.Round(v.Coords.z, 5)).ToList<WireframeVertex>();
         }
     }
 }
