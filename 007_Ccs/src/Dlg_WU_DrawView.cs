@@ -111,11 +111,11 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 		if (ptr != null)
 		{
 			H_Drawing* p = pDrawing;
-			Module1.qcd((H_ViewRenderer*)ptr, (H_Drawing*)p);
+			Module1.qcd(ptr, p);
 		}
 		// Keeps this control reachable until the native call returns, so it cannot be finalized
 		// and its native state freed while the call is still running.
-		GC.KeepAlive((object)this);
+		GC.KeepAlive(this);
 	}
 
 	public void SetConstruction(HN_Construction aConstruction)
@@ -125,27 +125,27 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 
 	public unsafe void UpdateDrawing(H_Drawing* pDrawing)
 	{
-		UpdateDrawing(pDrawing, (global::System.Drawing.Graphics)null);
+		UpdateDrawing(pDrawing, null);
 	}
 
 	public unsafe void InitCsys(H_CsysOn3D* Csys)
 	{
-		Module1.nvl(m_pCsys, (H_CsysOn3D*)Csys);
-		GC.KeepAlive((object)this);
+		Module1.nvl(m_pCsys, Csys);
+		GC.KeepAlive(this);
 	}
 
 	public void Clean()
 	{
-		Graphics val = ((global::System.Windows.Forms.Control)this).CreateGraphics();
-		Color backColor = ((global::System.Windows.Forms.Control)this).BackColor;
+		Graphics val = this.CreateGraphics();
+		Color backColor = this.BackColor;
 		val.Clear(backColor);
 		// This check comes after Clear, so it cannot stop Clear from being called on a null
 		// object.
 		if (val != null)
 		{
-			((global::System.IDisposable)val).Dispose();
+			val.Dispose();
 		}
-		GC.KeepAlive((object)this);
+		GC.KeepAlive(this);
 	}
 
 	public double WinXCoeficient()
@@ -160,8 +160,8 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 
 	public unsafe void GetCenter(H_Point3D* pnt)
 	{
-		Module1.kuh((H_Point3D*)pnt, (double)dCenterx, (double)dCentery, (double)dCenterz);
-		GC.KeepAlive((object)this);
+		Module1.kuh(pnt, dCenterx, dCentery, dCenterz);
+		GC.KeepAlive(this);
 	}
 
 	public unsafe H_Drawing* GetDrawing()
@@ -173,19 +173,19 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 	{
 		// The base value is halved and divided by cos(45°), about 0.7071. A base of 100 gives 50 /
 		// 0.7071, about 70.7, the half-diagonal of a square with side 100.
-		double result = Module1.mwj((H_ViewD*)vw_d) * 0.5 / Math.Cos(Math.PI / 4.0);
-		GC.KeepAlive((object)this);
+		double result = Module1.mwj(vw_d) * 0.5 / Math.Cos(Math.PI / 4.0);
+		GC.KeepAlive(this);
 		return result;
 	}
 
 	public unsafe void set_FirstSpherePnt(CPoint* point, H_ViewD* vw_d)
 	{
-		CalcSpherePnt(m_FirstSpherePnt, (CPoint*)point, (H_ViewD*)vw_d);
+		CalcSpherePnt(m_FirstSpherePnt, point, vw_d);
 	}
 
 	public unsafe void set_SecondSpherePnt(CPoint* point, H_ViewD* vw_d)
 	{
-		CalcSpherePnt(m_SecondSpherePnt, (CPoint*)point, (H_ViewD*)vw_d);
+		CalcSpherePnt(m_SecondSpherePnt, point, vw_d);
 	}
 
 	public void SetIsMouseDown([MarshalAs(UnmanagedType.U1)] bool IsDown)
@@ -249,7 +249,7 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 		// clamps the sum, and it can reach zero or go below it.
 		m_dCurrZoomFactor = m_dCurrZoomFactor + step;
 		// Redraws with no Graphics object. The mode value 3 is passed through as it is.
-		UpdateDrawingIPA((CPoint)Pnt, (H_Drawing*)GetDrawing(), 3, (Graphics)null);
+		UpdateDrawingIPA(Pnt, GetDrawing(), 3, null);
 	}
 
 	public E_RendererType GetRendererType()
@@ -262,8 +262,8 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 		m_rendererType = rendererType;
 		// The stored type and the native window are kept in step. Code that writes m_rendererType
 		// without this call leaves the two out of step.
-		Module1.lxk((H_ViewWnd*)m_viewWnd, (E_RendererType)rendererType);
-		GC.KeepAlive((object)this);
+		Module1.lxk(m_viewWnd, rendererType);
+		GC.KeepAlive(this);
 	}
 
 	public unsafe H_ViewRenderer* GetCustomRenderer()
@@ -299,7 +299,7 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 	public void ResumePaint()
 	{
 		Paint += new global::System.Windows.Forms.PaintEventHandler(HMC_DrawView_Paint);
-		((global::System.Windows.Forms.Control)this).Invalidate();
+		this.Invalidate();
 	}
 
 	private void ReleaseManagedResources()
@@ -307,14 +307,14 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 		global::System.ComponentModel.IContainer components = this.components;
 		if (components != null)
 		{
-			((global::System.IDisposable)components).Dispose();
+			components.Dispose();
 		}
 		tyx();
 	}
 
 	protected override void OnResize(global::System.EventArgs e)
 	{
-		((global::System.Windows.Forms.Control)this).Invalidate();
+		this.Invalidate();
 		base.OnResize(e);
 	}
 
@@ -350,14 +350,14 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 				{
 					this.DoubleBuffered = false;
 				}
-				if (Module1.qcc((H_Construction*)construction2) != null)
+				if (Module1.qcc(construction2) != null)
 				{
-					UpdateDrawing((H_Construction*)construction2, e.Graphics);
+					UpdateDrawing(construction2, e.Graphics);
 				}
 				else
 				{
-					H_Drawing* drawSec = Module1.lid((H_Construction*)construction2);
-					UpdateDrawing((H_Drawing*)drawSec, e.Graphics);
+					H_Drawing* drawSec = Module1.lid(construction2);
+					UpdateDrawing(drawSec, e.Graphics);
 				}
 			}
 		}
@@ -379,7 +379,7 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 				{
 					this.DoubleBuffered = true;
 				}
-				UpdateDrawingIPA((H_Drawing*)m_pDrawing, e.Graphics);
+				UpdateDrawingIPA(m_pDrawing, e.Graphics);
 			}
 			else
 			{
@@ -387,10 +387,10 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 				{
 					this.DoubleBuffered = true;
 				}
-				UpdateDrawing((H_Drawing*)m_pDrawing, e.Graphics);
+				UpdateDrawing(m_pDrawing, e.Graphics);
 			}
 		}
-		GC.KeepAlive((object)this);
+		GC.KeepAlive(this);
 	}
 
 	/// <summary>

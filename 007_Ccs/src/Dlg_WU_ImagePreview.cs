@@ -62,7 +62,7 @@ public class Dlg_WU_ImagePreview : Form
       // box gives scales 2 and 1, so 2 is used and the size is 500x250.
       double Scale = Math.Max(WidthScale, HeightScale);
 
-      var size = new Size((int)((double)this.pictureBox.Image.Width / Scale), (int)((double)this.pictureBox.Image.Height / Scale));
+      var size = new Size((int)(pictureBox.Image.Width / Scale), (int)(pictureBox.Image.Height / Scale));
       GC.KeepAlive(this);
       return size;
     }

@@ -27,11 +27,11 @@ using static HN_JobItemOtherArticleList;
                 // Dlg_WF_Main, so the owning dialog must be a Dlg_WF_Main or the cast throws.
                 if (IndicateCondition)
                 {
-                    TypeImage = ((Dlg_WF_Main)((HN_JobItemOtherArticleRow)base.Parent).ParentDlg).IconList22x20[3];
+                    TypeImage = ((Dlg_WF_Main)Parent.ParentDlg).IconList22x20[3];
                 }
                 else
                 {
-                    TypeImage = ((Dlg_WF_Main)((HN_JobItemOtherArticleRow)base.Parent).ParentDlg).PermanentDataIconList[8];
+                    TypeImage = ((Dlg_WF_Main)Parent.ParentDlg).PermanentDataIconList[8];
                 }
                 // Runs after TypeImage is set, so the row's values are filled in only once the
                 // icon is chosen.
@@ -114,13 +114,13 @@ using static HN_JobItemOtherArticleList;
 
                 if (IndicateCondition)
                 {
-                    TypeImage = ((Dlg_WF_Main)((HN_JobItemOtherArticleRow)base.Parent).ParentDlg).IconList22x20[3];
+                    TypeImage = ((Dlg_WF_Main)Parent.ParentDlg).IconList22x20[3];
                 }
                 else
                 {
                     // Index 16 of the permanent icon list is used where the macro row uses index
                     // 8; both rely on that list being long enough.
-                    TypeImage = ((Dlg_WF_Main)((HN_JobItemOtherArticleRow)base.Parent).ParentDlg).PermanentDataIconList[16];
+                    TypeImage = ((Dlg_WF_Main)Parent.ParentDlg).PermanentDataIconList[16];
                 }
                 updateValues();
                 constructed = true;

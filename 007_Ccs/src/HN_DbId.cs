@@ -101,7 +101,7 @@ public partial class HN_DbId : IDisposable
             }
             // A fresh 64-byte block is allocated and filled from ADbId, so this instance owns a
             // copy and may free it later.
-            pNewDbId = (H_DbId*)H_Export.@new(64L);
+            pNewDbId = H_Export.@new(64L);
             bool constructed = false;
             try
             {

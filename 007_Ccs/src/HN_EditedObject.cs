@@ -42,7 +42,7 @@ public partial class HN_EditedObject : IDisposable
 
     /// A record whose constructor names no manager or code yet: the record types that fill them
     /// themselves (order articles, specific articles, edited infills, ...) start from it.
-    protected HN_EditedObject() : this((HN_Manager)null)
+    protected HN_EditedObject() : this(null)
     {
     }  // HN_EditedObject  constructor
 
@@ -191,7 +191,7 @@ public partial class HN_EditedObject : IDisposable
         this.Dispose(true);
         // Suppressing finalization after the full dispose keeps DisposeEnd from running a second
         // time.
-        GC.SuppressFinalize((Object)this);
+        GC.SuppressFinalize(this);
         GC.KeepAlive( this );
     } // Dispose()
 
@@ -239,7 +239,7 @@ public partial class HN_EditedObject : IDisposable
         HN_Translation translation = rih;
         if (translation != null)
         {
-            disposable = translation as IDisposable;
+            disposable = translation;
             if (disposable != null)
                 disposable.Dispose();
 

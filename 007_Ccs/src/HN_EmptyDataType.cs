@@ -128,9 +128,9 @@ public partial class HN_EmptyDataType : HN_EditedObject
 		Dlg_WU_EmptyDataType dlg_WU_EmptyDataType = (Dlg_WU_EmptyDataType)LocalForm;
 		// Enabled is only assigned when it changes, but EnabledDisabledControls runs on every
 		// call.
-		if (((Control)dlg_WU_EmptyDataType).Enabled != enable)
+		if (dlg_WU_EmptyDataType.Enabled != enable)
 		{
-			((Control)dlg_WU_EmptyDataType).Enabled = enable;
+			dlg_WU_EmptyDataType.Enabled = enable;
 		}
 		dlg_WU_EmptyDataType.EnabledDisabledControls(enable);
 		GC.KeepAlive(this);
@@ -200,7 +200,7 @@ public partial class HN_EmptyDataType : HN_EditedObject
 		if (eDB_ACCESS == E_DB_ACCESS.E_DBA_OPEN)
 		{
 			ReadPropertyFromCCSObject();
-			((Control)(LocalForm as UserControl)).Enabled = false;
+			(LocalForm as UserControl).Enabled = false;
 			InitLocalForm();
 			CloseCCSObject();
 			return E_DB_ACCESS.E_DBA_OPEN;

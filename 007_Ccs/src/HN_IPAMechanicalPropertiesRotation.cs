@@ -78,7 +78,7 @@ internal class HN_IPAMechanicalPropertiesRotation : HN_IPAMechanicalProperties
             
             // The model is updated before the display string and the notification, so listeners
             // already read the new native value.
-            Set(Module1.kwn((H_RotationProperty*)_pHMechanicalProperty), (pr)value);
+            Set(Module1.kwn((H_RotationProperty*)_pHMechanicalProperty), value);
 
             string valueZ;
             // ValueZ mirrors the evaluated number of the expression. It is only reassigned when
@@ -127,7 +127,7 @@ internal class HN_IPAMechanicalPropertiesRotation : HN_IPAMechanicalProperties
             
             // The Y coordinate goes through kwm, while X uses kwl and Z uses kwn. Swapping these
             // accessors would write to the wrong axis.
-            Set(Module1.kwm((H_RotationProperty*)_pHMechanicalProperty), (pr)value);
+            Set(Module1.kwm((H_RotationProperty*)_pHMechanicalProperty), value);
 
             string valueY;
             valueY = _rotationAxisPointY.Value.ToString();
@@ -171,7 +171,7 @@ internal class HN_IPAMechanicalPropertiesRotation : HN_IPAMechanicalProperties
         {
             _rotationAxisPointX = value;
             
-            Set(Module1.kwl((H_RotationProperty*)_pHMechanicalProperty), (pr)value);
+            Set(Module1.kwl((H_RotationProperty*)_pHMechanicalProperty), value);
 
             string valueX;
             valueX = _rotationAxisPointX.Value.ToString();

@@ -269,7 +269,7 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
          // field, so the next line reads the updated _insertPointZ.Value when it rebuilds the 3D
          // insert point.
          _insertPointZ.CopyFrom(value);
-         Set(_hPieceArticleElement->InsertPointZRef() , (DoubleExpressionDouble)value);
+         Set(_hPieceArticleElement->InsertPointZRef() , value);
          // The native 3D insert point is always rebuilt from all three axes, so changing one axis
          // never leaves it out of step with the other two.
          _hPieceArticleElement->InsertPoint3DRef()->SetPoint(_insertPointX.Value, _insertPointY.Value, _insertPointZ.Value);
@@ -367,7 +367,7 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
          // Same order as InsertPointZ: the native Y field is written before the 3D point is
          // rebuilt from all three axes.
          _insertPointY.CopyFrom(value);
-         Set(_hPieceArticleElement->InsertPointYRef() , (DoubleExpressionDouble)value);
+         Set(_hPieceArticleElement->InsertPointYRef() , value);
          _hPieceArticleElement->InsertPoint3DRef()->SetPoint(_insertPointX.Value, _insertPointY.Value,  _insertPointZ.Value);
          // The evaluated Y is formatted with "F2" and the invariant culture, so -0.5 shows as
          // "-0.50" on every machine.
@@ -462,7 +462,7 @@ partial class HN_IPAPieceArticleElementProperties : HN_IPAProperties
          // Same order as the other axes: write the X expression natively, then rebuild the 3D
          // point from X, Y and Z.
          _insertPointX.CopyFrom(value);
-         Set(_hPieceArticleElement->InsertPointXRef() , (DoubleExpressionDouble)value);
+         Set(_hPieceArticleElement->InsertPointXRef() , value);
          _hPieceArticleElement->InsertPoint3DRef()->SetPoint(_insertPointX.Value, _insertPointY.Value, _insertPointZ.Value);
 
          // With "F2" and the invariant culture, an X of 3 shows as "3.00" and always uses a dot as

@@ -20,23 +20,23 @@ public class HN_InheritedInterfCom : InterfClass
 	public override unsafe void PushVariables1(FrameworkPtr frameworkPtr, EndInfillType endInfillType)
 	{
 		// A null end-infill pointer is allowed; AddVariables then pushes only the framework level.
-		HM_EndInfillType* eIT = (HM_EndInfillType*)endInfillType.ToPointer();
+		HM_EndInfillType* eIT = endInfillType.ToPointer();
 		AddVariables(frameworkPtr, eIT);
 	}
 
 	public override unsafe void PopVariables1(FrameworkPtr frameworkPtr)
 	{
-		Module1.nzf((H_3DFramework*)frameworkPtr.ToPointer());
+		Module1.nzf(frameworkPtr.ToPointer());
 	}
 
 	public override unsafe void PushRootVariables1(FrameworkPtr frameworkPtr)
 	{
-		Module1.nzh((H_3DFramework*)frameworkPtr.ToPointer());
+		Module1.nzh(frameworkPtr.ToPointer());
 	}
 
 	public override unsafe void PopVariable1UntilRoot(FrameworkPtr frameworkPtr)
 	{
-		Module1.nze((H_3DFramework*)frameworkPtr.ToPointer());
+		Module1.nze(frameworkPtr.ToPointer());
 	}
 
 	/// <summary>
@@ -170,7 +170,7 @@ public class HN_InheritedInterfCom : InterfClass
 	{
 		// The framework level is always pushed, with end-infill variables added only when an
 		// end-infill type is given; PopVariables1 undoes the push.
-		Module1.nzg((H_3DFramework*)frameworkPtr.ToPointer());
+		Module1.nzg(frameworkPtr.ToPointer());
 		if (eIT != null)
 		{
 			Module1.nzr(Module1.oae((H_GenFramework*)frameworkPtr.ToPointer()), Module1.nzq(eIT), Module1.NoError());

@@ -37,7 +37,7 @@ public partial class HN_Item : HN_Construction
 
         InitData();
         // A new item gets a new job item of the kernel, which its job and its form write into.
-        m_pConstruction = (H_Construction*)Module1.NewJobItem();
+        m_pConstruction = Module1.NewJobItem();
         m_rJobParent = null;
         m_fCreationDate = DateTime.Now;
         m_fLastModificationDate = DateTime.Now;
@@ -190,9 +190,9 @@ public partial class HN_Item : HN_Construction
             }
             (*JobItem).unsendLockType(1);
         }
-        if (((Control)pDlg).Enabled)
+        if (pDlg.Enabled)
         {
-            ((Control)pDlg).Enabled = false;
+            pDlg.Enabled = false;
         }
         InitLocalForm();
         return E_DB_ACCESS.DATABASE_FULL_ACCESS;
@@ -895,7 +895,7 @@ public partial class HN_Item : HN_Construction
     {
         if (source.m_pConstruction != null)
         {
-            m_pConstruction = (H_Construction*)Module1.CopyJobItem((H_JobItem*)source.m_pConstruction);
+            m_pConstruction = Module1.CopyJobItem((H_JobItem*)source.m_pConstruction);
             // The copy belongs to this item's job, not to the source's.
             JobParent = m_rJobParent;
             SearchObjectsInCommandList();

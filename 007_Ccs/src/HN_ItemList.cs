@@ -389,7 +389,7 @@ public class HN_ItemList : HN_List
     /// </summary>
     public unsafe string GetMaxJobItemNumber()
     {
-        double num = (double)this.Count + 1.0;
+        double num = Count + 1.0;
         foreach (HN_EditedObject hn_EditedObject in this)
         {
             if (hn_EditedObject.TypeObject != CCS_pt_type.PT_ITEM)
@@ -476,7 +476,7 @@ public class HN_ItemList : HN_List
     /// </summary>
     public unsafe string GetMaxPhaseItemNumber()
     {
-        double num = (double)this.Count + 1.0;
+        double num = Count + 1.0;
         foreach (HN_EditedObject hn_EditedObject in this)
         {
             if (hn_EditedObject.TypeObject != CCS_pt_type.PT_PHASE)

@@ -372,7 +372,7 @@ public unsafe partial class HN_Manager : IDisposable
         var selection = new Dictionary<HN_Group, List<HN_EditedObject>>();
         foreach (var node in SelectedNodes())
         {
-            HN_Group group = (node.Parent as HN_TreeNode)?.ItemData as HN_Group ?? m_pRootGroup;
+            HN_Group group = node.Parent?.ItemData as HN_Group ?? m_pRootGroup;
             if (group == null || node.ItemData == null) continue;
             List<HN_EditedObject> items;
             if (!selection.TryGetValue(group, out items)) selection[group] = items = new List<HN_EditedObject>();
@@ -649,7 +649,7 @@ public unsafe partial class HN_Manager : IDisposable
             NewPermanentDataFromCopy(node);
             return;
         }
-        var phase = node.ItemData as HN_Phase ?? (node.Parent as HN_TreeNode)?.ItemData as HN_Phase;
+        var phase = node.ItemData as HN_Phase ?? node.Parent?.ItemData as HN_Phase;
         int index = node.ItemData is HN_Phase || node.ItemData is HN_Job ? 0 : node.Index + 1;
         CopyPaster.NewFromCopy(job, phase, index);
     }
@@ -684,7 +684,7 @@ public unsafe partial class HN_Manager : IDisposable
         var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
         if (node == null) return;
         bool inside = ShouldPasteInsideGroup(node);
-        var group = inside ? (HN_Group)node.ItemData : (node.Parent as HN_TreeNode)?.ItemData as HN_Group ?? m_pRootGroup;
+        var group = inside ? (HN_Group)node.ItemData : node.Parent?.ItemData as HN_Group ?? m_pRootGroup;
         if (group == null) return;
         CopyPaster.Paste(group, inside ? 0 : node.Index + 1);
         UnStrikeNodes();
@@ -870,7 +870,7 @@ public unsafe partial class HN_Manager : IDisposable
     public HN_Item FindJobItemByNumber(string jobNumber, string itemNumber)
     {
         var job = m_pCurrentList[jobNumber] as HN_Job;
-        return job?.JobItemList[itemNumber] as HN_Item;
+        return job?.JobItemList[itemNumber];
     }
 
     /// <summary>F7 and the item form's construction button: the kernel executes the construction of the job item being edited; its node follows.</summary>

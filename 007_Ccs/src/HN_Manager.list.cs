@@ -13,7 +13,7 @@ public partial class HN_Manager
     public void ShowListForm()
     {
         var node = TreeViewGroup?.SelectedNode as HN_TreeNode;
-        node = node?.ItemData is HN_Group ? node : node?.Parent as HN_TreeNode ?? m_pRootGroup?.TreeNodeList.FirstOrDefault();
+        node = node?.ItemData is HN_Group ? node : node?.Parent ?? m_pRootGroup?.TreeNodeList.FirstOrDefault();
         if (ShowModeType != E_SHOW_MODE_TYPE.SMT_MULTIVIEW || node == null || DataTypeObjectComboIndex == CCS_pt_type.pt_Job)
             return;
         if (DataTypeObjectComboIndex == CCS_pt_type.pt_order)

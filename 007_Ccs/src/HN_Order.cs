@@ -102,7 +102,7 @@ public partial class HN_Order : HN_EditedObject
         H_DbId* ptr = this.m_BackupFromDefaultOutputCurrency;
         if (ptr != null)
         {
-            Module1.delete((void*)ptr, 64UL);
+            Module1.delete(ptr, 64UL);
         }
 
         HN_Address supplierAddress = this.m_SupplierAddress;
@@ -144,7 +144,7 @@ public partial class HN_Order : HN_EditedObject
         H_DbId* ptr = this.m_BackupFromDefaultOutputCurrency;
         if (ptr != null)
         {
-            Module1.delete((void*)ptr, 64UL);
+            Module1.delete(ptr, 64UL);
         }
 
         // If the allocation returns null, result is null, and RestoreDefaultOutputCurrency then
@@ -163,7 +163,7 @@ public partial class HN_Order : HN_EditedObject
             // so the field still points at freed memory until the assignment below.
             if (!created)
             {
-                Module1.delete((void*)ptr2, 64UL);
+                Module1.delete(ptr2, 64UL);
             }
         }
 
@@ -499,7 +499,7 @@ public partial class HN_Order : HN_EditedObject
     /// <summary>The order data of the native record; null when no native order is open.</summary>
     public unsafe H_OrderNew* GetOrder()
     {
-        return m_pPOrder != null ? (H_OrderNew*)Module1.oyg(m_pPOrder) : null;
+        return m_pPOrder != null ? Module1.oyg(m_pPOrder) : null;
     }
 
     unsafe public void CloseCalcTable()
@@ -1348,7 +1348,7 @@ public partial class HN_Order : HN_EditedObject
         HN_Translation pTranslation = m_pTranslation;
         if (pTranslation != null)
         {
-            IDisposable disposable = pTranslation as IDisposable;
+            IDisposable disposable = pTranslation;
             if ((disposable != null))
             {
                 disposable.Dispose();

@@ -115,7 +115,7 @@ public partial class HN_SolarProtection : HN_EditedObject
         base.Close();
         if (m_LocalForm != null)
         {
-            ((IDisposable)(m_LocalForm as IDisposable))?.Dispose();
+            (m_LocalForm as IDisposable)?.Dispose();
             m_LocalForm = null;
         }
     }
@@ -168,9 +168,9 @@ public partial class HN_SolarProtection : HN_EditedObject
         InitLocalForm();
         // Direct cast: throws if LocalForm is not a Dlg_WU_SolarProtection.
         Dlg_WU_SolarProtection dlg_WU_SolarProtection = (Dlg_WU_SolarProtection)(object)LocalForm;
-        if (((Control)dlg_WU_SolarProtection).Enabled != enable)
+        if (dlg_WU_SolarProtection.Enabled != enable)
         {
-            ((Control)dlg_WU_SolarProtection).Enabled = enable;
+            dlg_WU_SolarProtection.Enabled = enable;
         }
         dlg_WU_SolarProtection.EnabledDisabledControls(enable);
         GC.KeepAlive(this);
@@ -223,7 +223,7 @@ public partial class HN_SolarProtection : HN_EditedObject
         if (result == E_DB_ACCESS.Ok)
         {
             ReadPropertyFromCCSObject();
-            ((Control)(LocalForm as UserControl)).Enabled = false;
+            (LocalForm as UserControl).Enabled = false;
             InitLocalForm();
             CloseCCSObject();
             return E_DB_ACCESS.Ok;

@@ -610,7 +610,7 @@ internal unsafe partial class Module1
 	internal static int DropDownWidthCalculation(HN_SelectItemList acalcVarList, System.Drawing.Font aFont, int aWidth)
 	{
 		System.Windows.Forms.Label label = new System.Windows.Forms.Label();
-		System.Drawing.Graphics graphics = ((Control)label).CreateGraphics();
+		System.Drawing.Graphics graphics = label.CreateGraphics();
 		int val = aWidth;
 		int num;
 		if (acalcVarList.Count > 0)
@@ -628,7 +628,7 @@ internal unsafe partial class Module1
 		}
 		if (graphics != null)
 		{
-			((IDisposable)graphics).Dispose();
+			graphics.Dispose();
 		}
 		return val;
 	}
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
 					System.Windows.Forms.TextBox textBox = aCurrentCollection[num] as System.Windows.Forms.TextBox;
 					if (textBox != null)
 					{
-						((Control)textBox).Enabled = aEnabled;
+						textBox.Enabled = aEnabled;
 					}
 					num++;
 				}
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
 		foreach (HN_TreeNode item in @object.TreeNodeList)
 		{
 			HN_TreeNode parent2 = item.Parent;
-			if ((object)parent2 != null && (object)parent2.ItemData == (object)parent)
+			if (parent2 != null && parent2.ItemData == parent)
 			{
 				return item;
 			}
@@ -768,27 +768,27 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void SetComboboxFromArticleFabricatorPrefix(CcsComboBox aComboBox, H_CcsObjectHandler* aCcsObjectHandler, [MarshalAs(UnmanagedType.U1)] bool bLongPrefix)
 	{
-		int num = ((System.Windows.Forms.ComboBox)aComboBox).FindStringExact(FirstArticleFabricatorPrefix(aCcsObjectHandler, bLongPrefix));
+		int num = aComboBox.FindStringExact(FirstArticleFabricatorPrefix(aCcsObjectHandler, bLongPrefix));
 		if (num >= 0)
 		{
-			((System.Windows.Forms.ComboBox)aComboBox).SelectedIndex = num;
+			aComboBox.SelectedIndex = num;
 		}
 		else
 		{
-			((System.Windows.Forms.ComboBox)aComboBox).SelectedIndex = 0;
+			aComboBox.SelectedIndex = 0;
 		}
 	}
 
 	internal static void SetComboboxFromArticlePartnerPrefix(CcsComboBox aComboBox)
 	{
-		int num = ((System.Windows.Forms.ComboBox)aComboBox).FindStringExact(FirstArticlePartnerPrefix());
+		int num = aComboBox.FindStringExact(FirstArticlePartnerPrefix());
 		if (num >= 0)
 		{
-			((System.Windows.Forms.ComboBox)aComboBox).SelectedIndex = num;
+			aComboBox.SelectedIndex = num;
 		}
 		else
 		{
-			((System.Windows.Forms.ComboBox)aComboBox).SelectedIndex = 0;
+			aComboBox.SelectedIndex = 0;
 		}
 	}
 
@@ -796,7 +796,7 @@ internal unsafe partial class Module1
 	{
 		System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(sPNGFileName);
 		MemoryStream memoryStream = new MemoryStream();
-		((System.Drawing.Image)bitmap).Save((Stream)memoryStream, System.Drawing.Imaging.ImageFormat.Png);
+		bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 		return memoryStream;
 	}
 
@@ -1092,7 +1092,7 @@ internal unsafe partial class Module1
 		// The constructor takes gaskets, thermal break and fire resistant in that order, the
 		// reverse of how they were read above.
 		partListConfiguration = new Presentation.Winforms.Forms.PartListConfiguration(0 != b6, 0 != b4, 0 != b2, GetPartListRelation(partListInformation));
-		if (((System.Windows.Forms.Form)partListConfiguration).ShowDialog() == System.Windows.Forms.DialogResult.OK)
+		if (partListConfiguration.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 		{
 			SetOptionValue(GetGasketsTotalLengthOption(partListInformation), partListConfiguration.GetTotalLengthGaskets() ? 1 : 0);
 			SetOptionValue(GetThermalBreakTotalLengthOption(partListInformation), partListConfiguration.GetTotalLengthThermalBreak() ? 1 : 0);
@@ -1107,8 +1107,8 @@ internal unsafe partial class Module1
 	internal static void OpenGlassExport()
 	{
 		Dlg_ExcelExportGlass dlg_ExcelExportGlass = new Dlg_ExcelExportGlass(new HN_GlassIO());
-		((Window)dlg_ExcelExportGlass).WindowStartupLocation = WindowStartupLocation.CenterScreen;
-		((Window)dlg_ExcelExportGlass).Show();
+		dlg_ExcelExportGlass.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+		dlg_ExcelExportGlass.Show();
 	}
 
 	internal static void OpenGlassImport()
@@ -1269,7 +1269,7 @@ internal unsafe partial class Module1
 		IntPtr intPtr = new IntPtr(*(long*)r);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)intPtr;
 		nint num = (nint)System.Runtime.InteropServices.GCHandle.Alloc(gCHandle.Target);
-		*(long*)a = (long)num;
+		*(long*)a = num;
 		return a;
 	}
 

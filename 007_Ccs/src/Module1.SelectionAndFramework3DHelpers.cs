@@ -265,14 +265,14 @@ internal partial class Module1
     {
         // Only direct RibbonBar children are recalculated; other controls are skipped. The panel
         // layout runs after all bars so it sees their new sizes.
-        IEnumerator enumerator = ((Control)ribbonPanel).Controls.GetEnumerator();
+        IEnumerator enumerator = ribbonPanel.Controls.GetEnumerator();
         try
         {
             while (enumerator.MoveNext())
             {
                 if (enumerator.Current is RibbonBar ribbonBar)
                 {
-                    ((ItemControl)ribbonBar).RecalcLayout();
+                    ribbonBar.RecalcLayout();
                 }
             }
         }
@@ -283,7 +283,7 @@ internal partial class Module1
                 disposable.Dispose();
             }
         }
-        ((Control)ribbonPanel).PerformLayout();
+        ribbonPanel.PerformLayout();
     }
 
     /// <summary>
@@ -430,7 +430,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), memory);
             }
         }
         return (VCDlgConstrTabFramework3D*)dialog;
@@ -465,7 +465,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), (void*)memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), memory);
             }
         }
         return (VCDlgConstrTabFramework3D*)dialog;

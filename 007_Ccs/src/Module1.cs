@@ -941,7 +941,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void ies(std.adv* a)
     {
-        iet((adv*)a);
+        iet(a);
     }
 
     internal static unsafe void ifb(std.adw* allocator, ObjectId* _Ptr, ObjectId* a)

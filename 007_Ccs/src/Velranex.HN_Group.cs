@@ -261,7 +261,7 @@ public partial class HN_Group : HN_EditedObject
 		int result;
 		if (this.Group != null)
 		{
-			result = (int)this.Group->size();
+			result = this.Group->size();
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -335,7 +335,7 @@ public partial class HN_Group : HN_EditedObject
 			this.ReadPropertyFromCCSObject();
 			this.InitLocalForm();
 
-			((Control)(UserControl)this.LocalForm).Enabled = true;
+			((UserControl)this.LocalForm).Enabled = true;
 			((Dlg_WU_Group)this.LocalForm).EnabledDisabledControls(true);
 
 			base.Edit();

@@ -21,7 +21,7 @@ public partial class HN_LocalSourcing : HN_EditedObject
 		// stays null. This method is virtual and called from the constructor, so an override runs
 		// before the derived constructor body.
 		SelectionValue* remark;
-		SelectionValue* memory = (SelectionValue*)(NativeMethods.@new(32ul));
+		SelectionValue* memory = NativeMethods.@new(32ul);
 		if (memory != null)
 		{
 			remark = NativeMethods.ConstructSelectionValue(memory);

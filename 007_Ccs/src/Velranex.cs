@@ -524,9 +524,9 @@ public class HN_IPA_Manager
         {
             m_ParentManager = ParentManager;
             string lengthArticleText = "Length article";
-            m_pIpaLengthArticleListData = new HN_CbxPermanentDataItem(((Kernel.dotnet.Translation.Translation)m_ParentManager.Translation).Get((int)CCS_pt_type.CCS_PT_PROFIL, lengthArticleText), CCS_pt_type.CCS_PT_PROFIL, 0x56, E_TYPE_EDIT.T_EDIT_COMBO_BOX, ",", true, "La1", lengthArticleText);
+            m_pIpaLengthArticleListData = new HN_CbxPermanentDataItem(m_ParentManager.Translation.Get((int)CCS_pt_type.CCS_PT_PROFIL, lengthArticleText), CCS_pt_type.CCS_PT_PROFIL, 0x56, E_TYPE_EDIT.T_EDIT_COMBO_BOX, ",", true, "La1", lengthArticleText);
             string pieceArticleText = "Piece article";
-            m_pIpaPieceArticleListData = new HN_CbxPermanentDataItem(((Kernel.dotnet.Translation.Translation)m_ParentManager.Translation).Get((int)CCS_pt_type.CCS_PT_PIECE, pieceArticleText), CCS_pt_type.CCS_PT_PIECE, 0x58, E_TYPE_EDIT.T_EDIT_COMBO_BOX, ",", true, "Pa1", pieceArticleText);
+            m_pIpaPieceArticleListData = new HN_CbxPermanentDataItem(m_ParentManager.Translation.Get((int)CCS_pt_type.CCS_PT_PIECE, pieceArticleText), CCS_pt_type.CCS_PT_PIECE, 0x58, E_TYPE_EDIT.T_EDIT_COMBO_BOX, ",", true, "Pa1", pieceArticleText);
             PrepareLengthArticleLists();
             UpdateLengthArticleGroupList();
             UpdateLengthArticleList();
@@ -937,7 +937,7 @@ public class HN_CopyPaster
             current.Value.Remove(@object);
             // An entry is also dropped when its key group is the removed object itself, even if it
             // still holds items.
-            if ((current.Value.Count == 0) || ((object)current.Key == (object)@object))
+            if ((current.Value.Count == 0) || (current.Key == @object))
 			{
                 kvpToRemove.Add(current.Key);
 			}

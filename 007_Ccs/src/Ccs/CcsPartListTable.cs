@@ -164,7 +164,7 @@ namespace Ccs
             {
                                 // The sort direction is read back from the row list, which is the
                                 // only place it is stored.
-                                return (bool)_dataRows.IsSortInAscendingDirection();
+                                return _dataRows.IsSortInAscendingDirection();
             }
             set
             {
@@ -408,7 +408,7 @@ namespace Ccs
         {
             get
             {
-                                return (bool)_dataRows.IsSortInAscendingDirection();
+                                return _dataRows.IsSortInAscendingDirection();
             }
             set
             {

@@ -169,7 +169,7 @@ namespace Ccs
         {
             get
             {
-                return (HN_Phase)m_pCurrentPhase;
+                return m_pCurrentPhase;
             }
             set
             {
@@ -594,7 +594,7 @@ public class HN_SpecificArticleDiscount : HN_EditedObject
     unsafe public Boolean EditSpecicifity()
     {
         // Returns true only when the native call yields exactly 1.
-        Boolean bResult = (Boolean)(Module1.pfo(m_pCalculationTablePieceArticleDiscount) == 1);
+        Boolean bResult = Module1.pfo(m_pCalculationTablePieceArticleDiscount) == 1;
         GC.KeepAlive(this);
         return bResult;
     }

@@ -179,7 +179,7 @@ namespace Ccs
                 MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Warning);
             // HN_Translation is disposed only if it implements IDisposable.
-            IDisposable disposableTranslation = hT as IDisposable;
+            IDisposable disposableTranslation = hT;
             if (disposableTranslation != null)
             {
                 disposableTranslation.Dispose();
@@ -198,7 +198,7 @@ namespace Ccs
                 hT.Get(12, "__Process aborted"),
                  MessageBoxButtons.OK,
                  MessageBoxIcon.Information);
-            IDisposable disposableTranslation = hT as IDisposable;
+            IDisposable disposableTranslation = hT;
             if (disposableTranslation != null)
             {
                 disposableTranslation.Dispose();
@@ -244,7 +244,7 @@ namespace Ccs
             hT.Translate(BT_UpdatePermData, 64);
             hT.Translate(BT_UpdateMatOneJob, 70);
             hT.Translate(BT_UpdateMatAllJobs, 71);
-            IDisposable disposableTranslation = hT as IDisposable;
+            IDisposable disposableTranslation = hT;
             if (disposableTranslation != null)
             {
                 disposableTranslation.Dispose();

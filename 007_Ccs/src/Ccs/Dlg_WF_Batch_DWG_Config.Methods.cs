@@ -272,7 +272,7 @@ namespace Ccs
 
             if (! object.ReferenceEquals((pContainer = components), null))
             {
-                ((System.IDisposable)pContainer).Dispose();
+                pContainer.Dispose();
             }
             // The version list is disposable and owned by this form.
             if (! object.ReferenceEquals((pObj = m_pSIListVersions), null))

@@ -34,19 +34,19 @@ namespace Ccs
 			// The WF_DISCLAI table supplies the title and check box text, and BUTT_TXT supplies
 			// the button captions; each lookup is passed the current text.
 			HN_Translation hn_Translation = new HN_Translation("WF_DISCLAI");
-			this.Text = ((Translation)hn_Translation).Get(1, this.Text);
+			this.Text = hn_Translation.Get(1, this.Text);
 			HN_Translation hn_Translation2 = new HN_Translation("BUTT_TXT");
-			this.BT_Ok.Text = ((Translation)hn_Translation2).Get(1, this.BT_Ok.Text);
-			this.BT_Cancel.Text = ((Translation)hn_Translation2).Get(2, this.BT_Cancel.Text);
+			this.BT_Ok.Text = hn_Translation2.Get(1, this.BT_Ok.Text);
+			this.BT_Cancel.Text = hn_Translation2.Get(2, this.BT_Cancel.Text);
 			// The button table is released as soon as both captions are read; the form table stays
 			// alive until the check box is translated.
-			IDisposable disposable = hn_Translation2 as IDisposable;
+			IDisposable disposable = hn_Translation2;
 			if (disposable != null)
 			{
 				disposable.Dispose();
 			}
-			hn_Translation.Translate((ButtonBase)this.CHK_Understanding, 2);
-			IDisposable disposable2 = hn_Translation as IDisposable;
+			hn_Translation.Translate(CHK_Understanding, 2);
+			IDisposable disposable2 = hn_Translation;
 			if (disposable2 != null)
 			{
 				disposable2.Dispose();

@@ -24,7 +24,7 @@ namespace Ccs
             m_DxfCodings = Dlg_WF_Batch_DXF_Config.TextModes();
             Module1.PopulateComboBoxWithSelectList(CB_DwgVersion, m_DwgVersions);
             Module1.PopulateComboBoxWithSelectList(CB_DxfCoding, m_DxfCodings);
-            using (H_DxfConfigPtr config = new H_DxfConfigPtr((H_DxfConfig*)Module1.DxfConfig()))
+            using (H_DxfConfigPtr config = new H_DxfConfigPtr(Module1.DxfConfig()))
             {
                 CheckGroup_Print.Checked = config.BatchPrintFlag;
                 CheckGroup_DWG.Checked = config.BatchDwgFlag;

@@ -134,13 +134,13 @@ namespace Ccs
             // The ternary only normalises Checked to a Boolean. Writing Checked directly would
             // store the same value.
             Module1.ntc(Module1.pkr(Module1.DxfConfig()),
-                                   (this.CheckGroup_Print.Checked) ? (Boolean)true : (Boolean)false);
+                                   (this.CheckGroup_Print.Checked) ? true : false);
             Module1.ntc(Module1.pkq(Module1.DxfConfig()),
-                                   (this.CheckGroup_DWG.Checked) ? (Boolean)true : (Boolean)false);
+                                   (this.CheckGroup_DWG.Checked) ? true : false);
             Module1.ntc(Module1.pkp(Module1.DxfConfig()),
-                                   (this.CheckGroup_DXF.Checked) ? (Boolean)true : (Boolean)false);
+                                   (this.CheckGroup_DXF.Checked) ? true : false);
             Module1.ntc(Module1.pko(Module1.DxfConfig()),
-                                   (this.CheckGroup_PDF.Checked) ? (Boolean)true : (Boolean)false);
+                                   (this.CheckGroup_PDF.Checked) ? true : false);
 
             // KeepAlive keeps the form reachable until the config writes finish. The same call
             // closes most methods here.
@@ -894,12 +894,12 @@ namespace Ccs
             {
                 do
                 {
-                    dgvDrawingsNames.Rows[i].Cells["ColChecked"].Value = (bool)true;
-                    m_NumberSelectedRows = (int)(m_NumberSelectedRows + 1);
-                    i = (int)(i + 1);
+                    dgvDrawingsNames.Rows[i].Cells["ColChecked"].Value = true;
+                    m_NumberSelectedRows = m_NumberSelectedRows + 1;
+                    i = i + 1;
                     if (i >= count)
                         break;
-                } while ((Boolean)(1 != 0));
+                } while (1 != 0);
             }
         }
 
@@ -916,11 +916,11 @@ namespace Ccs
             {
                 do
                 {
-                    dgvDrawingsNames.Rows[i].Cells["ColChecked"].Value = (bool)false;
-                    i = (int)(i + 1);
+                    dgvDrawingsNames.Rows[i].Cells["ColChecked"].Value = false;
+                    i = i + 1;
                     if (i >= count)
                         break;
-                } while ((Boolean)(1 != 0));
+                } while (1 != 0);
             }
 
             m_NumberSelectedRows = 0;

@@ -92,11 +92,11 @@ namespace Ccs
             base.Text = hN_Translation.Get(9, base.Text);
             IDisposable disposable;
             // Each table is disposed only if its type implements IDisposable.
-            if ((disposable = (hN_Translation2 as IDisposable)) != null)
+            if ((disposable = hN_Translation2) != null)
             {
                 disposable.Dispose();
             }
-            if ((disposable = (hN_Translation as IDisposable)) != null)
+            if ((disposable = hN_Translation) != null)
             {
                 disposable.Dispose();
             }

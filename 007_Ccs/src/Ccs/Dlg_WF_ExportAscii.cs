@@ -76,7 +76,7 @@ public partial class Dlg_WF_ExportAscii : Form {
         {
             m_Manager.DataTypeObjectComboIndex = m_SaveCurrentObjectType;
             // Assumes the root group holds at least one tree node; an empty list throws here.
-            m_Manager.TreeViewGroup.SelectedNode = (DevComponents.AdvTree.Node)m_Manager.RootGroup.TreeNodeList[0];
+            m_Manager.TreeViewGroup.SelectedNode = m_Manager.RootGroup.TreeNodeList[0];
         }
     }
 

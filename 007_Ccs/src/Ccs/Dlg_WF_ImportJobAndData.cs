@@ -99,11 +99,11 @@ namespace Ccs
             {
                 // A right click selects the row under the cursor before any further handling; a
                 // click outside any row gives -1 and leaves the selection alone.
-                int hittedRow = ((DataGridView)GetListView()).HitTest(e.X, e.Y).RowIndex;
+                int hittedRow = GetListView().HitTest(e.X, e.Y).RowIndex;
                 if (hittedRow >= 0)
                 {
                     GetListView().ClearSelection();
-                    ((DataGridView)GetListView()).Rows[hittedRow].Selected = true;
+                    GetListView().Rows[hittedRow].Selected = true;
                 }
             }
         }

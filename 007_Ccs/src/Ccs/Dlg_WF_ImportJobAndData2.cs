@@ -165,7 +165,7 @@ namespace Ccs
             for (i = 0; i < nTypes; i++)
             {
                 IncrementProgressBar(1);
-                HN_EditedObject fCurrentArticle = (HN_EditedObject)m_pCurrentList[i];
+                HN_EditedObject fCurrentArticle = m_pCurrentList[i];
                 InsertObject(fCurrentArticle);
             }
 
@@ -241,7 +241,7 @@ namespace Ccs
             aDataRow["TypeObject"] = FormatCcsType(SelectedObject.TypeObject);
             aDataRow["Object"] = SelectedObject;
 
-            aDataRow["Image"] = m_pManager.PermanentDataIconList[(int)HN_PermanentDataListItem.PermanentDataItemList.IconByID(SelectedObject.TypeObject)];
+            aDataRow["Image"] = m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(SelectedObject.TypeObject)];
             aDataRow["IdCode"] = SelectedObject.Code;
             aDataRow["Description"] = SelectedObject.Description;
 

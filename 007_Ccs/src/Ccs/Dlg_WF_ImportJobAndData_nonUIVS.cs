@@ -65,14 +65,14 @@ namespace Ccs
                 m_pCurrentList = null;
             }
 
-            IDisposable IDis = components as IDisposable;
+            IDisposable IDis = components;
             if (IDis != null )
             {
                 IDis.Dispose();
             }
 
             // m_lock is freed as an 8 byte block without a null check.
-            Module1.delete((void*)m_lock, 8uL);
+            Module1.delete(m_lock, 8uL);
             m_lock = null;
 
             if (m_ObjectsToUnlock != null)

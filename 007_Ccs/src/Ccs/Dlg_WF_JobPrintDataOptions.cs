@@ -92,7 +92,7 @@ namespace Ccs
 			_okButton.Text = hN_Translation.Get(5, "__OK");
 			_cancelButton.Text = hN_Translation.Get(6, "__Cancel");
 			// Disposed only when HN_Translation implements IDisposable.
-			IDisposable disposable = hN_Translation as IDisposable;
+			IDisposable disposable = hN_Translation;
 			if (disposable != null)
 			{
 				disposable.Dispose();

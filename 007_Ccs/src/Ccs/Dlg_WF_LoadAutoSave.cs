@@ -109,8 +109,8 @@ namespace Ccs
             this.listView_DateTime.Columns.Add(translation.Get(5, "__Time"), this.listView_DateTime.Width / 2);
             // Job and version columns split the width 65/35, e.g. 279 px gives 181 and 97 after
             // truncation.
-            this.listView_Job.Columns.Add(translation.Get(6, "__Job"), (int)((double)this.listView_Job.Width * 0.65));
-            this.listView_Job.Columns.Add(translation.Get(7, "__Ver."), (int)((double)this.listView_Job.Width * 0.35));
+            this.listView_Job.Columns.Add(translation.Get(6, "__Job"), (int)(listView_Job.Width * 0.65));
+            this.listView_Job.Columns.Add(translation.Get(7, "__Ver."), (int)(listView_Job.Width * 0.35));
             HN_Translation translation3 = new HN_Translation("BUTT_TXT");
             if (translation3 != null)
             {
@@ -121,17 +121,17 @@ namespace Ccs
             translation.Translate(this.lDates, 3);
             // Falls back to the designer caption when no translation exists.
             base.Text = translation.Get(8, base.Text);
-            IDisposable disposable = translation as IDisposable;
+            IDisposable disposable = translation;
             if (disposable != null)
             {
                 disposable.Dispose();
             }
-            IDisposable disposable2 = translation3 as IDisposable;
+            IDisposable disposable2 = translation3;
             if (disposable2 != null)
             {
                 disposable2.Dispose();
             }
-            IDisposable disposable3 = translation2 as IDisposable;
+            IDisposable disposable3 = translation2;
             if (disposable3 != null)
             {
                 disposable3.Dispose();
@@ -151,7 +151,7 @@ namespace Ccs
             double num = (double)Module1.pmp(Module1.pmd(Module1.neo())) / 1048576.0;
             text = num.ToString("F2");
             this.lJobs.Text = this.lJobs.Text + " (" + text + " MB)";
-            IDisposable disposable = translation as IDisposable;
+            IDisposable disposable = translation;
             if (disposable != null)
             {
                 disposable.Dispose();

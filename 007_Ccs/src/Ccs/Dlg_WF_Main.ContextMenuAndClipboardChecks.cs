@@ -252,7 +252,7 @@ namespace Ccs
             // the system metric with index 15 below its top. SelectedNode must not be null.
             Rectangle nodeBounds = this.TreeViewGroup.SelectedNode.Bounds;
             int x = nodeBounds.Left + 20;
-            int y = this.TreeViewGroup.SelectedNode.Bounds.Top + (int)NativeMethods.GetSystemMetrics(15) + 20;
+            int y = this.TreeViewGroup.SelectedNode.Bounds.Top + NativeMethods.GetSystemMetrics(15) + 20;
             // Walks up the parent chain and adds each control's offset to turn the node position
             // into a screen position. The top-level form's Bounds are already in screen
             // coordinates.

@@ -266,7 +266,7 @@ namespace Ccs
 					break;
 			}
 			// The translation object is disposed only if it implements IDisposable.
-			IDisposable D = transl as IDisposable;
+			IDisposable D = transl;
 			if (D != null)
 				D.Dispose();
 			GC.KeepAlive(this);
@@ -377,11 +377,11 @@ namespace Ccs
 			// falls back to the root group's first node, which must exist.
 			if (EditedObject != null && EditedObject.TreeNodeList.Count > 0)
 			{
-				TreeViewGroup.SelectedNode = (Node)EditedObject.TreeNodeList[0];
+				TreeViewGroup.SelectedNode = EditedObject.TreeNodeList[0];
 			}
 			else
 			{
-				TreeViewGroup.SelectedNode = (Node)Manager.RootGroup.TreeNodeList[0];
+				TreeViewGroup.SelectedNode = Manager.RootGroup.TreeNodeList[0];
 			}
 			GC.KeepAlive(this);
 		}
@@ -467,7 +467,7 @@ namespace Ccs
 			// restored.
 			bool eventOnCurrentObject = Manager.EventOnCurrentObject;
 			Manager.EventOnCurrentObject = false;
-			TreeViewGroup.SelectedNode = (Node)tmpNode;
+			TreeViewGroup.SelectedNode = tmpNode;
 			Manager.EventOnCurrentObject = eventOnCurrentObject;
 			
 			

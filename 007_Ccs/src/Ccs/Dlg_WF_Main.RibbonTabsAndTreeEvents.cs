@@ -539,7 +539,7 @@ public partial class Dlg_WF_Main : RibbonForm
 
             if (e.Y >= nodeRect.Y && e.Y <= nodeRect.Bottom)
             {
-                Cell c = (Cell)e.Node.GetCellAt(e.X, e.Y);
+                Cell c = e.Node.GetCellAt(e.X, e.Y);
                 if (c != null)
                 {
                     Rectangle checkRect = c.CheckBoxBounds;

@@ -166,7 +166,7 @@ namespace Ccs
                     else
                     {
                         int _;
-                        _ = (int)oldTag.Type;
+                        _ = oldTag.Type;
                         // Captured before ExitCurrentObject, which can reset the new-object flag;
                         // the removal check further down needs the value as it was while the
                         // object was still being edited.

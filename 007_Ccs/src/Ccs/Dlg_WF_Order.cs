@@ -51,7 +51,7 @@ namespace Ccs
 			BT_Ok.Text = hN_Translation2.Get(1, BT_Ok.Text);
 			BT_Cancel.Text = hN_Translation2.Get(2, BT_Cancel.Text);
 			AutoScaleMode = AutoScaleMode.Dpi;
-			IDisposable disposable = hN_Translation2 as IDisposable;
+			IDisposable disposable = hN_Translation2;
 			if (disposable != null)
 			{
 				disposable.Dispose();
@@ -61,7 +61,7 @@ namespace Ccs
 			Text = hN_Translation.Get(0, "__Order");
 			RestoreWindowPosition();
 			TranslationControlEvents.AddMouseTranslationEvent(this);
-			IDisposable disposable2 = hN_Translation as IDisposable;
+			IDisposable disposable2 = hN_Translation;
 			if (disposable2 != null)
 			{
 				disposable2.Dispose();
@@ -119,7 +119,7 @@ namespace Ccs
 				{
 					e.Cancel = false;
 				}
-				IDisposable disposable = hN_Translation as IDisposable;
+				IDisposable disposable = hN_Translation;
 				if (disposable != null)
 				{
 					disposable.Dispose();

@@ -77,7 +77,7 @@ namespace Ccs
 			BT_Ok.Text = oBtnTrans.Get(1, BT_Ok.Text);
 			BT_Cancel.Text = oBtnTrans.Get(2, BT_Cancel.Text);
 			AutoScaleMode = AutoScaleMode.Dpi;
-			IDisposable oBtnTransDisposable = oBtnTrans as IDisposable;
+			IDisposable oBtnTransDisposable = oBtnTrans;
 			if (oBtnTransDisposable != null)
 			{
 				oBtnTransDisposable.Dispose();
@@ -102,7 +102,7 @@ namespace Ccs
 			RB_PieceAccessoriesPrice.Checked = m_PackUnitPieceAccessories == opti_krit_stueck.krit_stueck_preis;
 			RB_PieceAccessoriesPU.Checked = !RB_PieceAccessoriesPrice.Checked;
 			m_bNotEventOnChk = 0;
-			IDisposable oTransDisposable = oTrans as IDisposable;
+			IDisposable oTransDisposable = oTrans;
 			if (oTransDisposable != null)
 			{
 				oTransDisposable.Dispose();

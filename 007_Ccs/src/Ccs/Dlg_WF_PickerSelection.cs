@@ -245,7 +245,7 @@ namespace Ccs
 				{
 					// Only keys whose name is a single character get through. A key pressed with a
 					// modifier has a longer name, such as "A, Shift", and is ignored.
-					var letter = ((System.Windows.Forms.Keys)e.KeyData).ToString();
+					var letter = e.KeyData.ToString();
 					if (letter.Length == 1)
 					{
 						var validchars = new char[]

@@ -899,7 +899,7 @@ namespace Ccs
             this.DisplayDualColor();
             this.m_pManager.CursorDefault();
             this.TreeViewGroup.EndUpdate();
-            IDisposable disposable = hN_Translation as IDisposable;
+            IDisposable disposable = hN_Translation;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -921,7 +921,7 @@ namespace Ccs
                 for (int i = 0; i < rowCount; i++)
                 {
                     // Identity comparison: the row must hold this exact object, not an equal one.
-                    if ((object)aObject == GridView.Rows[i].Cells[0].Value)
+                    if (aObject == GridView.Rows[i].Cells[0].Value)
                     {
                         this.CheckFirstRow(GridView, i);
                         flag = true;
@@ -1066,7 +1066,7 @@ namespace Ccs
                 string sTittle4 = hN_Translation.Get(4, "__Code Cde");
                 this.SetColumnTitle(this.m_iOrder_Code_Cde, sTittle4);
             }
-            IDisposable disposable = hN_Translation as IDisposable;
+            IDisposable disposable = hN_Translation;
             if (disposable != null)
             {
                 disposable.Dispose();

@@ -93,7 +93,7 @@ namespace Ccs {
 
 			// The translation object is disposed only if it implements IDisposable; its messages
 			// are needed until both checks are done.
-			IDisposable idisp = tra as IDisposable;
+			IDisposable idisp = tra;
 			if (idisp != null) {
 				idisp.Dispose();
 			}

@@ -108,7 +108,7 @@ namespace Ccs
             hN_Translation.Translate(LBL_AsciiText4, 24);
             hN_Translation.Translate(BTN_Stop, 26);
             // The translation object is disposed only if it implements IDisposable.
-            System.IDisposable disposable = hN_Translation as System.IDisposable;
+            System.IDisposable disposable = hN_Translation;
             if (null != disposable)
             {
                 disposable.Dispose();

@@ -214,7 +214,7 @@ namespace Ccs
             {
 			    // Surface-finish type: the key is the length article id plus the surface finish
 			    // id, and both codes must be entered.
-			    if ((m_bSelectAllowed == true) && (LengthInputted() == true) && (SurfaceInputted() == true) && (m_pSpecificArticleList.ExistLength(Module1.GetDbId(m_pSpecificArticleLength.Item), Module1.GetDbId((H_SpecificArticleItem*)Module1.GetSurfaceFinish((H_SpecificArticleLength*)m_pSpecificArticleLength.Item)), E_SEARCH_SPECIFIC_LENGTH.E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH) == true))
+			    if ((m_bSelectAllowed == true) && (LengthInputted() == true) && (SurfaceInputted() == true) && (m_pSpecificArticleList.ExistLength(Module1.GetDbId(m_pSpecificArticleLength.Item), Module1.GetDbId(Module1.GetSurfaceFinish((H_SpecificArticleLength*)m_pSpecificArticleLength.Item)), E_SEARCH_SPECIFIC_LENGTH.E_SEARCH_SPECIFIC_LENGTH_SURF_FINISH) == true))
                 {
 				    MessageBox.Show(pTranslator.Get(14, "__The couple length article and surface finish is already existing!"), pTranslator.Get(3, "__Invalid entry"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
 				    if (pTranslator != null) { pTranslator.Dispose(); pTranslator = null; }
@@ -252,7 +252,7 @@ namespace Ccs
 	        // value lets the close go ahead.
 	        if (iResult == 0)
             {
-		        SetCalculationVariable(Module1.GetDbId((H_SpecificArticleItem*)Module1.GetSurfaceFinish((H_SpecificArticleLength*)m_pSpecificArticleLength.Item)), false, false);
+		        SetCalculationVariable(Module1.GetDbId(Module1.GetSurfaceFinish((H_SpecificArticleLength*)m_pSpecificArticleLength.Item)), false, false);
 	        }
 	        else if (iResult == 2)
             {

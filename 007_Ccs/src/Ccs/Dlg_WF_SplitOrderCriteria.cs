@@ -36,10 +36,10 @@ public class Dlg_WF_SplitOrderCriteria : Form
 	private void Translate()
 	{
 		HN_Translation translation = new HN_Translation("WF_SPLITOR");
-		base.Text = ((Kernel.dotnet.Translation.Translation)translation).Get(0, base.Text);
+		base.Text = translation.Get(0, base.Text);
 		HN_Translation translation2 = new HN_Translation("BUTT_TXT");
-		BT_Ok.Text = ((Kernel.dotnet.Translation.Translation)translation2).Get(1, BT_Ok.Text);
-		BT_Cancel.Text = ((Kernel.dotnet.Translation.Translation)translation2).Get(2, BT_Cancel.Text);
+		BT_Ok.Text = translation2.Get(1, BT_Ok.Text);
+		BT_Cancel.Text = translation2.Get(2, BT_Cancel.Text);
 		// Disposed only after both button captions are read, since they share this section.
 		if (translation2 is IDisposable disposable)
 		{

@@ -1451,7 +1451,7 @@ namespace Ccs
             // These compare by the current child index in the panel, which is the display order.
             int p1Index = this.userControlsPanel.Controls.GetChildIndex(p1, false);
             int p2Index = this.userControlsPanel.Controls.GetChildIndex(p2, false);
-            int returnValue = ((int)p1Index).CompareTo((int)p2Index);
+            int returnValue = p1Index.CompareTo(p2Index);
             GC.KeepAlive(this);
             return returnValue;            
         }
@@ -1466,7 +1466,7 @@ namespace Ccs
         {
             int p1Index = this.userControlsPanel.Controls.GetChildIndex(p1, false);
             int p2Index = this.userControlsPanel.Controls.GetChildIndex(p2, false);
-            int returnValue = ((int)p2Index).CompareTo((int)p1Index);
+            int returnValue = p2Index.CompareTo(p1Index);
             GC.KeepAlive(this);
             return returnValue;  
         }

@@ -538,7 +538,7 @@ namespace Ccs
       translation.Translate(_descriptionDataGridViewTextBoxColumn, 7);
       _imageDataGridViewTextBoxColumn.HeaderText = translation.Get(5, _imageDataGridViewTextBoxColumn.HeaderText);
       _imageDataGridViewTextBoxColumn.ToolTipText = translation.Get(1003, _imageDataGridViewTextBoxColumn.ToolTipText);
-      IDisposable disposable = translation as IDisposable;
+      IDisposable disposable = translation;
       if (disposable != null) {
         disposable.Dispose();
       }
@@ -600,7 +600,7 @@ namespace Ccs
         Translate();
         TranslationControlEvents.AddMouseTranslationEvent(this);
         _colorColumnIndex = -1;
-        IDisposable disposable = translation as IDisposable;
+        IDisposable disposable = translation;
         if (disposable != null) {
           disposable.Dispose();
         }

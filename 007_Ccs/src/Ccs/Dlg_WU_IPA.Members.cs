@@ -18,12 +18,12 @@ namespace Ccs
 
         private static unsafe H_Error* HError()
         {
-            return (H_Error*)Module1.HError();
+            return Module1.HError();
         }
 
         private static unsafe H_Settings* HSettings()
         {
-            return (H_Settings*)Native.GetGlobalSettings();
+            return Native.GetGlobalSettings();
         }
 
         private unsafe void* SubArticleList()
@@ -379,7 +379,7 @@ namespace Ccs
             H_SubPieceArticle* subArticle = current;
             if (!edit)
             {
-                subArticle = Native.ConstructSubPieceArticle((H_SubPieceArticle*)Native.OperatorNew(3376uL));
+                subArticle = Native.ConstructSubPieceArticle(Native.OperatorNew(3376uL));
                 Native.SetSubArticleId(subArticle, GetIpaIdCounter());
                 Native.AddSubArticle(Native.GetSubArticles(Native.GetPieceArticle(m_p_HN_PieceArticle.PPieceArticle)), subArticle);
                 HN_TreeNode node = FillDefinitionSubArticleInTree(subArticle, null);
@@ -457,12 +457,12 @@ namespace HNUtils
     {
         public static IntPtr? PieceArticle_GetVariableListR(HP_PieceArticleRoot* article)
         {
-            return article == null ? (IntPtr?)null : (IntPtr)Native.GetVariableList(article);
+            return article == null ? null : Native.GetVariableList(article);
         }
 
         public static IntPtr? PieceArticle_GetProfileInformationListR(HP_PieceArticleRoot* article)
         {
-            return article == null ? (IntPtr?)null : (IntPtr)article->profileInformationList();
+            return article == null ? null : (IntPtr)article->profileInformationList();
         }
 
         public static int SubPieceArticle_GetID(IntPtr subArticle)
@@ -476,7 +476,7 @@ namespace HNUtils
             if (Native.IsProtectedModeActive(Native.GetGlobalSettings()) == 0)
                 return 0;
             H_SubPieceArticle* subArticle = Native.FindSubArticleById(Native.GetSubArticles(Native.GetPieceArticle(article)), (short)id);
-            return (byte)(subArticle != null && *(sbyte*)Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) != 0 ? 1 : 0);
+            return (byte)(subArticle != null && *Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) != 0 ? 1 : 0);
         }
     }
 }

@@ -167,7 +167,7 @@ namespace Ccs
                 // colour.
                 HN_VariableExpressionProxy expr = (HN_VariableExpressionProxy)row.DataBoundItem;
                 if (expr != null && expr.IsCustomerVariable()
-                    && Module1.mvb((H_VariableExpressionProxy*)expr.ToPointer()) != null )
+                    && Module1.mvb(expr.ToPointer()) != null )
                 {
                     Color lava = Color.Orange;
                     row.DefaultCellStyle.BackColor = lava;
@@ -200,7 +200,7 @@ namespace Ccs
 					// A sub-article whose flag byte is non-zero swallows the Delete key, so it is
 					// never deleted from the keyboard. The toolbar delete path does not make this
 					// check.
-					if (pSubPieceArticle != null && *(byte*)Module1.mvj(Module1.mve(pSubPieceArticle)) != 0)
+					if (pSubPieceArticle != null && *Module1.mvj(Module1.mve(pSubPieceArticle)) != 0)
 					{
 						e.Handled = true;
 						GC.KeepAlive(this);
@@ -297,12 +297,12 @@ namespace Ccs
 				if (dfntnNode != null && nListIdx < treeViewDefinitionSubArticles.Nodes.Count)
 				{
 					if (nListIdx != -1)
-						treeViewDefinitionSubArticles.SelectedNode = (DevComponents.AdvTree.Node)treeViewDefinitionSubArticles.Nodes[nListIdx];
+						treeViewDefinitionSubArticles.SelectedNode = treeViewDefinitionSubArticles.Nodes[nListIdx];
 					else
-						treeViewDefinitionSubArticles.SelectedNode = (DevComponents.AdvTree.Node)treeViewDefinitionSubArticles.Nodes[1];
+						treeViewDefinitionSubArticles.SelectedNode = treeViewDefinitionSubArticles.Nodes[1];
 				}
 				else
-					treeViewDefinitionSubArticles.SelectedNode = (DevComponents.AdvTree.Node)treeViewDefinitionSubArticles.Nodes[treeViewDefinitionSubArticles.Nodes.Count - 1];
+					treeViewDefinitionSubArticles.SelectedNode = treeViewDefinitionSubArticles.Nodes[treeViewDefinitionSubArticles.Nodes.Count - 1];
 
 				// The selection is set in code here, so the new current sub-article is
 				// synchronised explicitly before the 3D drawing is redrawn.

@@ -656,10 +656,10 @@ namespace Ccs
                 
                 // CheckIfReadonly returning 1 means the sub-article is read-only, so allowEdit
                 // becomes 0. Any other return value gives 1 and leaves the grid editable.
-                Byte allowEdit = (Byte)(HNPieceArtUtils.CheckIfReadonly(HNPieceArtUtils.SubPieceArticle_GetID(subarticle), m_p_HN_PieceArticle.PPieceArticle) == (Byte)1 ? 0 : 1);
+                Byte allowEdit = (Byte)(HNPieceArtUtils.CheckIfReadonly(HNPieceArtUtils.SubPieceArticle_GetID(subarticle), m_p_HN_PieceArticle.PPieceArticle) == 1 ? 0 : 1);
                 // The grid is disabled rather than cleared, so a read-only sub-article can still
                 // be viewed but not edited.
-                this.propertyGridSubarticle.Enabled = allowEdit == (Byte)1;
+                this.propertyGridSubarticle.Enabled = allowEdit == 1;
                 this.propertyGridSubarticle.SelectedObject = m_subarticleProperties;
             }
             else

@@ -125,7 +125,7 @@ namespace Ccs
 
                 if (pSelectedObject != null)
                 {
-                    FindRowObject(pSelectedObject, (DataGridView)GetListView());
+                    FindRowObject(pSelectedObject, GetListView());
                 }
             }
         }

@@ -325,7 +325,7 @@ namespace Ccs
 			if (CurrentJob != null)
 			{
 				Module1.SelectComboBoxItemByID(CBX_LocalSourcingPrefix,
-					(int)Module1.PartnerType(
+					Module1.PartnerType(
 					                                     new String(Module1.kra(Module1.qhm(Module1.ldv(
 					                                                                                       CurrentJob.
 					                                                                                       	GetJob()))))));

@@ -343,7 +343,7 @@ namespace Ccs
             }
             CurrentOrderDialog.ExpectedDepartureDate = dtpExpectedDepartureDate.Value;
 
-            disposable = pLanguage1 as IDisposable;
+            disposable = pLanguage1;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -694,14 +694,14 @@ namespace Ccs
 
             IDisposable disposable2;
            
-            disposable2 = pLanguage2 as IDisposable;
+            disposable2 = pLanguage2;
             if (disposable2 != null)
             {
                 disposable2.Dispose();
             }
             IDisposable disposable1;
             
-            disposable1 = pLanguage1 as IDisposable;
+            disposable1 = pLanguage1;
             if (disposable1 != null)
             {
                 disposable1.Dispose();

@@ -74,7 +74,7 @@ namespace Ccs
         {
             H_OrderNew* order = m_pOrderArticleList.GetCurrOrderNewP();
             if (order != null && NewArticle.Item != null)
-                Module1.H_List_Add((H_List*)Module1.H_OrderNew_GetArticles(order), NewArticle.Item);
+                Module1.H_List_Add(Module1.H_OrderNew_GetArticles(order), NewArticle.Item);
             NewArticle.IsManuallyAdded = 1;
             m_pCurrentOrder?.UpdatePrice(NewArticle);
         }

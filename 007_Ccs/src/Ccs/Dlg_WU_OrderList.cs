@@ -94,7 +94,7 @@ namespace Ccs
                 this.AutoScaleMode = AutoScaleMode.Dpi;
 
                 // Manager is dereferenced here, so the control requires a non-null manager.
-                m_ImageGroup = (System.Drawing.Image)Manager.PermanentDataIconList[(int)HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.PT_GROUP)].Clone();
+                m_ImageGroup = (System.Drawing.Image)Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.PT_GROUP)].Clone();
                 Translate();
 
                 m_pOrderList = new HN_OrderList(aManager);
@@ -270,7 +270,7 @@ namespace Ccs
                 m_pOrderList.Clear(true);
                 m_pOrderList.InitList(a_OrderDbIdList);
 
-                Init(Manager, (HN_List)m_pOrderList);
+                Init(Manager, m_pOrderList);
 
                 Manager.CursorDefault();
                 // Init left the status at -1 and the grid unbound, so this rebinds the view and
@@ -374,7 +374,7 @@ namespace Ccs
                 ButtonItem subButton;
                 if (0 < BT_ContextMenu.SubItems.Count)
                 {
-                    long selectedCount = (long)nb;
+                    long selectedCount = nb;
                     i = 0;
                     while (i < BT_ContextMenu.SubItems.Count)
                     {
@@ -513,7 +513,7 @@ namespace Ccs
         public virtual System.Windows.Forms.DataGridView GetListView()
         {
 
-            return (L_List) as DataGridView;
+            return L_List;
         }
 
         public void SetIsEmbeddedInJob(bool a_bValue)
@@ -548,7 +548,7 @@ namespace Ccs
             else if (Manager != null)
             {
                 UnSelectRows();
-                imageList.Images.Add(Manager.PermanentDataIconList[(int)HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.PT_ORDER)]);
+                imageList.Images.Add(Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.PT_ORDER)]);
 
                 // Index of the icon just appended, shared by every suggestion from this call.
                 int imageIndex = imageList.Images.Count - 1;
@@ -832,7 +832,7 @@ namespace Ccs
 
 
             // The translation object is disposed only if it implements IDisposable.
-            IDisposable facade = f_Translation as IDisposable;
+            IDisposable facade = f_Translation;
             if (facade != null)
                 facade.Dispose();
 
@@ -892,7 +892,7 @@ namespace Ccs
             nb = TableOrders.DefaultView.Count;
             for (int i = 0; i < nb; i++)
             {
-                aRow = (DataRow)TableOrders.Rows[i];
+                aRow = TableOrders.Rows[i];
                 // Index 4 of TableOrders is the "Object" column (designer order: Name,
                 // Description, Created, Modified, Object, ...).
                 tempEditedObject = (HN_EditedObject)aRow[4];
@@ -940,7 +940,7 @@ namespace Ccs
             if (m_pOrderList != null)
             {
                 m_pOrderList.Dispose();
-                m_pOrderList = (HN_OrderList)null;
+                m_pOrderList = null;
             }
 
             IContainer components;
@@ -1304,7 +1304,7 @@ namespace Ccs
             set
             {
                 // Stores a clone of the manager's icon, used as the image of order rows.
-                m_ImagePermanentData = (System.Drawing.Image)Manager.PermanentDataIconList[(int)HN_PermanentDataListItem.PermanentDataItemList.IconByID(value)].Clone();
+                m_ImagePermanentData = (System.Drawing.Image)Manager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(value)].Clone();
                 return;
             }
         }

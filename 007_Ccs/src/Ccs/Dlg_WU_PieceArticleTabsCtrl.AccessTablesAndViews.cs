@@ -517,7 +517,7 @@ namespace Ccs
 			H_CostType* result;
 			if (IsJobRelatedPieceArticle())
 			{
-				HP_Article* p = (HP_Article*)Module1.qtj(m_pSpecificArticlePiece);
+				HP_Article* p = Module1.qtj(m_pSpecificArticlePiece);
 				result = Module1.qti(p);
 			}
 			else
@@ -534,7 +534,7 @@ namespace Ccs
 			H_DbId* result;
 			if (IsJobRelatedPieceArticle())
 			{
-				HP_Article* p = (HP_Article*)Module1.qtj(m_pSpecificArticlePiece);
+				HP_Article* p = Module1.qtj(m_pSpecificArticlePiece);
 				result = Module1.pjk(p);
 			}
 			else

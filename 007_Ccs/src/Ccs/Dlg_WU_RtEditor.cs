@@ -136,7 +136,7 @@ namespace Ccs
             lDescription.Text = translation.Get(18, lDescription.Text);
 
             // The translation object is disposed only if it implements IDisposable.
-            IDisposable temp1 = translation as IDisposable;
+            IDisposable temp1 = translation;
             if (temp1 != null)
             {
                 temp1.Dispose();

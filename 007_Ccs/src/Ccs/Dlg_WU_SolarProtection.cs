@@ -123,7 +123,7 @@ namespace Ccs
                 m_BlockEvent = true;
                 TextBox_Code.Text = m_SolarProtection.Code;
                 TextBox_Description.Text = m_SolarProtection.Description;
-                int type = (int)Module1.SolarProtection_GetType(m_SolarProtection.NativeSolarProtection);
+                int type = Module1.SolarProtection_GetType(m_SolarProtection.NativeSolarProtection);
                 if (type < ComboBox_Type.Items.Count)
                     ComboBox_Type.SelectedIndex = type;
                 TextBox_Thickness.Text = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection).ToString("N3");
@@ -162,7 +162,7 @@ namespace Ccs
             Panel panel = m_Manager.PanelEditListContainer;
             // When the manager now reports a different host panel, this control is removed from the
             // old one before switching so it is not left parented in two places.
-            if ((object)panel != m_SplitContainer)
+            if (panel != m_SplitContainer)
             {
                 if (m_SplitContainer != null)
                 {

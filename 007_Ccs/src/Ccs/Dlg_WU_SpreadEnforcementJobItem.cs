@@ -84,7 +84,7 @@ namespace Ccs
 				// Registers this row on the item so other code can reach it.
 				aItem.SpreadEnforcementDlg = this;
 				this.m_bNoEvent = false;
-				IDisposable disposable = aObject as IDisposable;
+				IDisposable disposable = aObject;
 				if (disposable != null)
 				{
 					disposable.Dispose();

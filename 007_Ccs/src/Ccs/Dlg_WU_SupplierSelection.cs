@@ -162,7 +162,7 @@
 				// The flag is 1 only while the controls are being filled from the address.
 				this.m_bDeactivateSelectedIndexChanged = 1;
 				GlobalFunctions.PopulateComboBoxWithPartnerPrefix(CMB_Prefix, false);
-				GlobalFunctions.SelectComboBoxItemByID(CMB_Prefix, (int)GlobalFunctions.PartnerType(this.m_pSupplierAddress.Prefix));
+				GlobalFunctions.SelectComboBoxItemByID(CMB_Prefix, GlobalFunctions.PartnerType(this.m_pSupplierAddress.Prefix));
 				TXT_SubCode.Text = this.m_pSupplierAddress.SubCode;
 				TXT_Desc.Text = this.m_pSupplierAddress.Description;
 				this.m_bDeactivateSelectedIndexChanged = 0;
@@ -170,7 +170,7 @@
 				// partner type. The selection handler is then called directly, after the flag has
 				// been reset.
 				if (GlobalFunctions.IsVirtual(GlobalFunctions.GetApplication()) != 0 && this.m_pSupplierAddress.SubCode.Length == 0) {
-					GlobalFunctions.SelectComboBoxItemByID(CMB_Prefix, (int)GlobalFunctions.PartnerType(strDefaultState));
+					GlobalFunctions.SelectComboBoxItemByID(CMB_Prefix, GlobalFunctions.PartnerType(strDefaultState));
 					CMB_Prefix_SelectedIndexChanged(null, null);
 				}
 			}

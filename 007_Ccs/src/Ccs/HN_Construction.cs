@@ -145,7 +145,7 @@ namespace Ccs
 		public override E_DB_ACCESS Edit()
 		{
 			const bool bForEdit = true;
-			byte cForEdit = (byte)((bForEdit == true) ? 1 : 0);
+			byte cForEdit = (bForEdit == true) ? 1 : 0;
 
 			// Try to Open this Object from database in edit mode, if edition Ok then read the property from new
 			// CCSObject. Read also all sub-objects in object buffers
@@ -223,7 +223,7 @@ namespace Ccs
 			InitLocalForm();
 
 			Ccs.Dlg_WU_Item itemForm = (Ccs.Dlg_WU_Item) LocalForm;
-			if (((UserControl) itemForm).Enabled != enable) ((UserControl) itemForm).Enabled = enable;
+			if (itemForm.Enabled != enable) itemForm.Enabled = enable;
 			
 			itemForm.EnabledDisabledControls(enable);
 			GC.KeepAlive(this);

@@ -22,7 +22,7 @@ public partial class HN_JobHandler:IDisposable
 	{
 		m_bNewJob=false;
 		m_sJobId=sJobId;
-		m_pPtLockSpec=(PtLockSpec*)
+		m_pPtLockSpec=
 		 Module1.Create__Pf_PtLockSpec__S_8();
 		m_pPoetJob=null;
 		m_pJob=null;
@@ -117,7 +117,7 @@ public partial class HN_JobHandler:IDisposable
 	{
 		if (m_pJob!=null)
 		{
-			Module1.delete((void*)m_pJob, sizeof(H_Job));
+			Module1.delete(m_pJob, sizeof(H_Job));
 			m_pJob=null;
 		}
 	}
@@ -138,7 +138,7 @@ public partial class HN_JobHandler:IDisposable
 		PtLockSpec* pPtLockSpec=m_pPtLockSpec;
 		if (pPtLockSpec!=null)
 		{
-			Module1.delete((void*)pPtLockSpec, 8);
+			Module1.delete(pPtLockSpec, 8);
 			m_pPtLockSpec=null;
 		}
 	}

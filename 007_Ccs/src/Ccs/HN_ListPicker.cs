@@ -97,7 +97,7 @@ namespace Ccs
             AddColumn(dataGridView, Table, "SafetyClass", typeof(string), hN_Translation, 12);
             // The translation object is disposed only if it implements IDisposable. It is not used
             // after this point, so the columns must already be translated.
-            IDisposable disposable = hN_Translation as IDisposable;
+            IDisposable disposable = hN_Translation;
             if (disposable != null)
             {
                 disposable.Dispose();

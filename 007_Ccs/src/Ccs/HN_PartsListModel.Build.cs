@@ -17,7 +17,7 @@ namespace Ccs
             _flatCompletePartsList = new List<HN_PL_Part>();
             _acumulatedMode = Module1.H_DGPartsListInformation_IsAccumulated(partsListInformation);
             _tableModel = new HN_PartsListTablesModel(HN_PartsList.GetDefaultTables());
-            _tableModel.ApplyConfiguration(Module1.miz((H_PartsListInDGConfiguration*)Module1.pdu(partsListInformation)));
+            _tableModel.ApplyConfiguration(Module1.miz(Module1.pdu(partsListInformation)));
             _partsCompositions = CreatePartsCompositions(construction);
             _completePartsListCompositions = new HN_PL_Part(null);
             foreach (HN_PL_PartConnectorComposition composition in _partsCompositions.GetChildrenParts())
@@ -45,7 +45,7 @@ namespace Ccs
             int count = Module1.HG_List_Count(parts);
             for (int i = 0; i < count; i++)
             {
-                H_Part* part = (H_Part*)Module1.HG_List_At(parts, i);
+                H_Part* part = Module1.HG_List_At(parts, i);
                 if (part == null)
                     continue;
                 sbyte* id = Module1.H_Part_GetId(part);

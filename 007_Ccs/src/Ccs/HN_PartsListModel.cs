@@ -248,7 +248,7 @@ namespace Ccs
         public virtual unsafe H_PartsListInDGConfiguration* GetConfigurationCopy()
         {
             H_PartsListInDGConfiguration* copy = (H_PartsListInDGConfiguration*)Module1.@new((ulong)sizeof(H_PartsListInDGConfiguration));
-            Module1.mjg(copy, (H_PartsListInDGConfiguration*)Module1.pdu(this._partsListInformation));
+            Module1.mjg(copy, Module1.pdu(this._partsListInformation));
             return copy;
         }
 

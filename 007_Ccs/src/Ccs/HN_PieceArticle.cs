@@ -113,7 +113,7 @@ namespace Ccs
             // Set the tab index of the tabs control to the global variable of the manager.
             // For edit not from the file manager the value is also in the global variable of the manager "CurrentTabIndex" 
             if ( 
-				(!((System.Windows.Forms.Control)theDialog).Visible) &&
+				(!theDialog.Visible) &&
 				(m_pManager.TreeViewMode==E_TREE_VIEW_MODE.E_TVM_PIECE_ELEMENT )
 				)
             {
@@ -169,7 +169,7 @@ namespace Ccs
             {
                 ReadPropertyFromCCSObject();
                 InitLocalForm();
-                ((System.Windows.Forms.Control)(System.Windows.Forms.UserControl)(object)LocalForm).Enabled = false;
+                ((System.Windows.Forms.UserControl)(object)LocalForm).Enabled = false;
                 ((Dlg_WU_PieceArticleTabsCtrl)LocalForm).EnabledDisabledControls(false);
                 
                 // Closed right after the form is filled, because a view never saves.

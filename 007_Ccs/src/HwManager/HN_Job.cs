@@ -1585,8 +1585,8 @@ namespace Ccs
             string vatText = null;
             // Spread is true only for an exact value of 1. Any other value reads as false.
             m_bDiscountSpread = Module1.kum(Module1.ofw(m_pJob)) == 1;
-            m_bEnforcementLevel = (ENFORCEMENT_LEVEL) Module1.ofv(m_pJob);
-            m_bEnforcedPrice = (JOB_ENFORCED_PRICE) Module1.ofu(m_pJob);
+            m_bEnforcementLevel = Module1.ofv(m_pJob);
+            m_bEnforcedPrice = Module1.ofu(m_pJob);
             if (m_bEnforcementLevel == ENFORCEMENT_LEVEL.TOTAL_OFFER)
             {
                 Module1.mhb(TotalPriceWithoutVAT, Module1.ldi(Module1.oft(m_pJob)));
@@ -1894,8 +1894,8 @@ namespace Ccs
         {
             int position;
             m_bDiscountSpread = Module1.kum(Module1.ofw(m_pJob)) == 1;
-            m_bEnforcementLevel = (ENFORCEMENT_LEVEL) Module1.ofv(m_pJob);
-            m_bEnforcedPrice = (JOB_ENFORCED_PRICE) Module1.ofu(m_pJob);
+            m_bEnforcementLevel = Module1.ofv(m_pJob);
+            m_bEnforcedPrice = Module1.ofu(m_pJob);
             position = 0;
             if (0 < JobItemList.Count)
             {
@@ -1972,7 +1972,7 @@ namespace Ccs
                 HN_Item item;
                 HN_Phase phase;
                 HN_Translation translation = new HN_Translation("SPREADENFO");
-                MessageBox.Show(((Kernel.dotnet.Translation.Translation) translation).Get(33, "__Because at least one job item has a quantity equal to 0, the spreading and enforcement data will be removed."), ((Kernel.dotnet.Translation.Translation) translation).Get(34, "__Spreading and Enforcement"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(translation.Get(33, "__Because at least one job item has a quantity equal to 0, the spreading and enforcement data will be removed."), translation.Get(34, "__Spreading and Enforcement"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // Reloading first means that any values not cleared below match what is stored,
                 // instead of stale edits.
                 ReadEnforcementPropertyFromCCSObjectForAllJob();

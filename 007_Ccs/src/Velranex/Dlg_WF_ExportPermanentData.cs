@@ -125,7 +125,7 @@ namespace Velranex
             if (m_bRefreshBrowser)
             {
                 this.m_Manager.DataTypeObjectComboIndex = m_SaveCurrentObjectType;
-                m_Manager.TreeViewGroup.SelectedNode = (DevComponents.AdvTree.Node)m_Manager.RootGroup.TreeNodeList[0];
+                m_Manager.TreeViewGroup.SelectedNode = m_Manager.RootGroup.TreeNodeList[0];
             }
         }
 

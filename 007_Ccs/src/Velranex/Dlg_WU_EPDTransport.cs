@@ -76,7 +76,7 @@ namespace Velranex
                 this.InitializeTransportTypeComoBox();
                 this.InitializeTransportMappingComboBox();
                 TranslationControlEvents.AddMouseTranslationEvent(this);
-                IDisposable disposable = hn_Translation as IDisposable;
+                IDisposable disposable = hn_Translation;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -342,7 +342,7 @@ namespace Velranex
                 this._toolTip.SetToolTip(this._editDescriptionButton, hn_Translation2.Get(6, "__Edit"));
                 this._toolTip.SetToolTip(this._showHistoryButton, hn_Translation2.Get(4, "__Information"));
             }
-            IDisposable disposable = hn_Translation2 as IDisposable;
+            IDisposable disposable = hn_Translation2;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -354,7 +354,7 @@ namespace Velranex
             {
                 this._editDescriptionButton.Enabled = false;
             }
-            IDisposable disposable2 = hn_Translation as IDisposable;
+            IDisposable disposable2 = hn_Translation;
             if (disposable2 != null)
             {
                 disposable2.Dispose();

@@ -124,7 +124,7 @@ namespace Velranex
                     // Objects without a tree node are only deselected in the tree; no node is
                     // selected for them.
                     if (obj.TreeNodeList.Count > 0)
-                            Manager.TreeViewGroup.SelectedNode = (DevComponents.AdvTree.Node?)obj.TreeNodeList[0];
+                            Manager.TreeViewGroup.SelectedNode = obj.TreeNodeList[0];
                 Manager.EventOnCurrentObject = prevE;
             }
 
@@ -804,7 +804,7 @@ namespace Velranex
 
         public virtual DataGridView GetListView()
         {
-            return (DataGridView)this.L_JobList;
+            return L_JobList;
         }
 
         public void OnResize(object? sender, EventArgs? e)

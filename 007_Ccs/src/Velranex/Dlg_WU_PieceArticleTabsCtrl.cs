@@ -573,7 +573,7 @@ namespace Ccs
 			int col = e.ColumnIndex;
 			int row = e.RowIndex;
 
-			DataGridViewColumn thisCol =DGV_PalettePricesList.Columns[col] as DataGridViewColumn;
+			DataGridViewColumn thisCol =DGV_PalettePricesList.Columns[col];
 
 			// Only package-unit price columns are checked for numbers. Header, palette, ID,
 			// article and reference-code columns hold text and are never validated. Header rows
@@ -642,7 +642,7 @@ namespace Ccs
 		{
 			// RMouseSelCol is the column under the last right click, recorded in
 			// DGV_PalettePricesList_MouseDown.
-			DataGridViewColumn currentCol = DGV_PalettePricesList.Columns[this.RMouseSelCol] as DataGridViewColumn;
+			DataGridViewColumn currentCol = DGV_PalettePricesList.Columns[this.RMouseSelCol];
 			if(currentCol != null)
 			{
 				string oldName = currentCol.Name;
@@ -752,7 +752,7 @@ namespace Ccs
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 DataTable priceDataTable = this.dataSet1.Tables["pricetable"];
-                DataGridViewRow selectedRow = DGV_PalettePricesList.Rows[e.RowIndex] as DataGridViewRow;
+                DataGridViewRow selectedRow = DGV_PalettePricesList.Rows[e.RowIndex];
 				DataRowView rowView = selectedRow.DataBoundItem as DataRowView;
 
 				DataRow priceDataRow = rowView.Row;

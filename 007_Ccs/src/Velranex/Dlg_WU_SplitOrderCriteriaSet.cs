@@ -53,7 +53,7 @@ namespace Velranex
 			m_ImageSupplier = (Image)(m_pManager.PermanentDataIconList[HN_PermanentDataListItem.PermanentDataItemList.IconByID(CCS_pt_type.C_T_PT_EP_DIRECT)]).Clone();
 
 			// save memory
-			IDisposable disposableTranslator = translator as IDisposable;
+			IDisposable disposableTranslator = translator;
 			if (disposableTranslator != null)
 			{
 				disposableTranslator.Dispose();

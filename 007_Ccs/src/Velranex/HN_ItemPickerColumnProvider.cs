@@ -67,7 +67,7 @@ namespace Velranex
                     AddColumn(dataGridView, Table, "Created", typeof(DateTime), jobTranslation, 5);
                     AddColumn(dataGridView, Table, "Modified", typeof(DateTime), jobTranslation, 5);
                     AddColumn(dataGridView, Table, "PricePricingDisplay", typeof(double), jobTranslation, 5);
-                    IDisposable disposable = jobTranslation as IDisposable;
+                    IDisposable disposable = jobTranslation;
                     if (disposable != null)
                     {
                         disposable.Dispose();
@@ -83,7 +83,7 @@ namespace Velranex
                         dataGridView.Columns[index].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                         dataGridView.Columns[index].FillWeight = 100f;
                     }
-                    IDisposable disposable = phaseTranslation as IDisposable;
+                    IDisposable disposable = phaseTranslation;
                     if (disposable != null)
                     {
                         disposable.Dispose();

@@ -74,7 +74,7 @@ namespace Velranex
             aDataRow["Addr_dbid"] = selectedOrder.SupplierAddress.Code;
 
             {
-                IDisposable disposableTranslation = translation as IDisposable;
+                IDisposable disposableTranslation = translation;
                 if (disposableTranslation != null)
                     disposableTranslation.Dispose();
             }

@@ -41,7 +41,7 @@ namespace Presentation.StaticConstruction
                 *copy->GetArticleId() = *aArticle.Item->GetArticleId();
             }
             if (order != null)
-                Module1.H_List_Add((H_List*)Module1.H_OrderNew_GetArticles(order), copy);
+                Module1.H_List_Add(Module1.H_OrderNew_GetArticles(order), copy);
             HN_OrderArticle newArticle = HN_OrderArticle.Create(aArticle.TypeObject, copy, m_pManager);
             if (newArticle == null)
                 return;

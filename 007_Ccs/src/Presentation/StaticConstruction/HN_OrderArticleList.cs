@@ -39,25 +39,25 @@ namespace Presentation.StaticConstruction
                 case CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_LENGTH_ARTICLE:
                 case CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_PIECE_ARTICLE:
                 case CCS_pt_type.CCS_MANAGEMENT_TYPE_ORDER_GLASS_TABLE:
-                    Module1.H_List_Delete((H_List*)Module1.H_OrderNew_GetArticles(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
+                    Module1.H_List_Delete(Module1.H_OrderNew_GetArticles(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
                     break;
                 case CCS_pt_type.ptTransport:
-                    Module1.H_List_Delete((H_List*)Module1.H_OrderNew_GetTransports(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
+                    Module1.H_List_Delete(Module1.H_OrderNew_GetTransports(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
                     break;
                 case CCS_pt_type.ptOrderMetalSheet:
                     // Sheet-metal parts and services share this type code. Only HN_OrderMetalSheet
                     // goes to the Cd23_arts list; anything else is taken from the services list.
                     if (aItem is HN_OrderMetalSheet)
                     {
-                        Module1.H_List_Delete((H_List*)Module1.H_OrderNew_GetCd23_arts(m_pCurrentOrder.GetOrder()), (aItem as HN_OrderMetalSheet).Item);
+                        Module1.H_List_Delete(Module1.H_OrderNew_GetCd23_arts(m_pCurrentOrder.GetOrder()), (aItem as HN_OrderMetalSheet).Item);
                     }
                     else
                     {
-                        Module1.H_List_Delete((H_List*)Module1.H_OrderNew_GetServices(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
+                        Module1.H_List_Delete(Module1.H_OrderNew_GetServices(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
                     }
                     break;
                 case CCS_pt_type.ptOrderPort:
-                    Module1.H_List_Delete((H_List*)Module1.H_OrderNew_GetOrderPorts(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
+                    Module1.H_List_Delete(Module1.H_OrderNew_GetOrderPorts(m_pCurrentOrder.GetOrder()), ((HN_OrderArticle)aItem).Item);
                     break;
             }
             if (aItem != null)
