@@ -127,7 +127,7 @@ namespace ConstructionExport.IFC
 			plane3d.Position.Axis = axis;
 			plane3d.Position.RefDirection = refDirection;
 			IfcHalfSpaceSolid result = Model.Instances.New<IfcHalfSpaceSolid>();
-			result.BaseSurface = (IfcSurface)plane3d;
+			result.BaseSurface = plane3d;
 
 			return result;
 		}
@@ -190,7 +190,7 @@ namespace ConstructionExport.IFC
 						// Subtracting the half-space from the bounding box keeps the opposite side
 						// of what the half-space alone would remove. Inverting the flag restores
 						// the intended side.
-						plane3d.AgreementFlag = !((bool)plane3d.AgreementFlag); // (If we reverse normals we must change the agreementFlag...)
+						plane3d.AgreementFlag = !plane3d.AgreementFlag; // (If we reverse normals we must change the agreementFlag...)
 						cutWithBoundingFirstStep.SecondOperand = plane3d;
 						result = ConstrainVolume(cutWithBoundingFirstStep, constraintPlanes);
 					}
@@ -1031,7 +1031,7 @@ namespace ConstructionExport.IFC
 			{
 				// The treatment's own transform is applied after the edge's complete transform,
 				// which places the treatment in model space.
-				mat4 compTreatTransf = completeTransform * ((GraphElement)treatment).Transform;
+				mat4 compTreatTransf = completeTransform * treatment.Transform;
 				IfcExtrudedAreaSolid newSolidTreatment = null;
 
 				if (treatment.Type == TreatmentType.HOLE)
