@@ -132,20 +132,20 @@ namespace GarneTix
           macroColumn = "Makro";
           // A non-empty link other than "$MASTER" redirects the lookup to the linked profile. An
           // empty link or "$MASTER" keeps the caller's own profile.
-          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object) "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object) "$MASTER", false))))
+          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "$MASTER", false))))
             profile = Conversions.ToString(oleDbDataReader["LinkedToAdmin"]);
         }
-        else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], (object) 1, false))
+        else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], 1, false))
         {
-          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object) "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object) "$MASTER", false))))
+          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "$MASTER", false))))
             profile = Conversions.ToString(oleDbDataReader["LinkedToAdmin"]);
           macroColumn = "Makro";
         }
-        else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], (object) 2, false))
+        else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], 2, false))
         {
           // Type 2 rows follow the user link instead of the admin link, but still read the
           // per-level column.
-          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], (object) "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], (object) "$MASTER", false))))
+          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], "$MASTER", false))))
             profile = Conversions.ToString(oleDbDataReader["LinkedToUser"]);
           // For example, MacroLevel 3 reads column "Makro_3".
           macroColumn = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
@@ -159,14 +159,14 @@ namespace GarneTix
         else
           sql = "SELECT " + macroColumn + ", Type FROM Tbl_Macros WHERE Id_Bewerking = ? AND Profiel = ? AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = ?) ORDER BY TYPE DESC";
         oleDbDataReader.Close();
-        ((Component) oleDbCommand).Dispose();
+        oleDbCommand.Dispose();
         oleDbCommand = new OleDbCommand(sql, (OleDbConnection) DatabaseCN_Macros);
         ZENVORIA_Telrivia.AddMacroParameters_OleDB(oleDbCommand, MacroProperties, profile, master, hasArticleField);
         oleDbDataReader = oleDbCommand.ExecuteReader();
         if (!oleDbDataReader.Read())
         {
           oleDbDataReader.Close();
-          ((Component) oleDbCommand).Dispose();
+          oleDbCommand.Dispose();
           tPMakro.DatabaseExists = true;
           return tPMakro;
         }
@@ -181,7 +181,7 @@ namespace GarneTix
             sql = "SELECT " + macroColumn + ", Type FROM Tbl_Macros WHERE Id_Bewerking = ? AND Profiel = ? AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = ?) ORDER BY TYPE DESC";
         }
         oleDbDataReader.Close();
-        ((Component) oleDbCommand).Dispose();
+        oleDbCommand.Dispose();
         oleDbCommand = new OleDbCommand(sql, (OleDbConnection) DatabaseCN_Macros);
         ZENVORIA_Telrivia.AddMacroParameters_OleDB(oleDbCommand, MacroProperties, profile, master, hasArticleField);
         oleDbDataReader = oleDbCommand.ExecuteReader();
@@ -215,18 +215,18 @@ namespace GarneTix
           // dropped. For example, "A\r\nB" gives array[1] = "A" and array[2] = "B".
           int lineCount = 1;
           array = new string[checked (lineCount + 1)];
-          int lastIndex = Information.UBound((Array) buffer, 1);
+          int lastIndex = Information.UBound(buffer, 1);
           for (int index = 0; index <= lastIndex; ++index)
           {
             byte value = buffer[index];
-            if (value == (byte) 0)
+            if (value == 0)
               break;
-            if ((int) value == 13)
+            if (value == 13)
             {
               lineCount = checked (lineCount + 1);
-              array = (string[]) Utils.CopyArray((Array) array, (Array) new string[checked (lineCount + 1)]);
+              array = (string[]) Utils.CopyArray(array, new string[checked(lineCount + 1)]);
             }
-            int character = (int) value;
+            int character = value;
             if (character != 13 && character != 10)
               array[lineCount] = array[lineCount] + Conversions.ToString(Convert.ToChar(value));
           }
@@ -271,7 +271,7 @@ namespace GarneTix
                 // example, 30 becomes 150, and 270 becomes -90 and then 270. FPar4 and Angle are
                 // updated from the new value so all three stay in step.
                 tPMakro.Bewerking[operationIndex].Par4 = 180f - tPMakro.Bewerking[operationIndex].Par4;
-                if ((double) tPMakro.Bewerking[operationIndex].Par4 < 0.0)
+                if (tPMakro.Bewerking[operationIndex].Par4 < 0.0)
                   tPMakro.Bewerking[operationIndex].Par4 += 360f;
                 tPMakro.Bewerking[operationIndex].FPar4 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par4);
                 tPMakro.Bewerking[operationIndex].Angle = tPMakro.Bewerking[operationIndex].Par4;
@@ -280,7 +280,7 @@ namespace GarneTix
               else if (Operators.CompareString(tPMakro.Bewerking[operationIndex].Type, "MR", false) == 0)
               {
                 tPMakro.Bewerking[operationIndex].Par4 = 180f - tPMakro.Bewerking[operationIndex].Par4;
-                if ((double) tPMakro.Bewerking[operationIndex].Par4 < 0.0)
+                if (tPMakro.Bewerking[operationIndex].Par4 < 0.0)
                   tPMakro.Bewerking[operationIndex].Par4 += 360f;
                 tPMakro.Bewerking[operationIndex].FPar4 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par4);
                 tPMakro.Bewerking[operationIndex].Angle = tPMakro.Bewerking[operationIndex].Par4;
@@ -290,7 +290,7 @@ namespace GarneTix
               {
                 // MS rows keep their angle in Par3 rather than Par4. It is mirrored the same way.
                 tPMakro.Bewerking[operationIndex].Par3 = 180f - tPMakro.Bewerking[operationIndex].Par3;
-                if ((double) tPMakro.Bewerking[operationIndex].Par3 < 0.0)
+                if (tPMakro.Bewerking[operationIndex].Par3 < 0.0)
                   tPMakro.Bewerking[operationIndex].Par3 += 360f;
                 tPMakro.Bewerking[operationIndex].FPar3 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par3);
                 tPMakro.Bewerking[operationIndex].Angle = tPMakro.Bewerking[operationIndex].Par3;
@@ -314,7 +314,7 @@ namespace GarneTix
         }
       }
       oleDbDataReader.Close();
-      ((Component) oleDbCommand).Dispose();
+      oleDbCommand.Dispose();
       tPMakro.DatabaseExists = true;
       return tPMakro;
     }
@@ -349,7 +349,7 @@ namespace GarneTix
         if (sqLiteDataReader.HasRows)
         {
           sqLiteDataReader.Read();
-          version = Conversions.ToInteger((object) sqLiteDataReader["Version"]);
+          version = Conversions.ToInteger(sqLiteDataReader["Version"]);
         }
         else
           version = 0;
@@ -365,7 +365,7 @@ namespace GarneTix
           if (sqLiteDataReader.HasRows)
           {
             sqLiteDataReader.Read();
-            master = Conversions.ToString((object) sqLiteDataReader["Master"]);
+            master = Conversions.ToString(sqLiteDataReader["Master"]);
           }
           else
             master = article;
@@ -389,32 +389,32 @@ namespace GarneTix
       catch (Exception ex)
       {
         ProjectData.SetProjectError(ex);
-        Interaction.MsgBox((object) "No connection!");
+        Interaction.MsgBox("No connection!");
         ProjectData.ClearProjectError();
         return default (ZENVORIA_Telrivia.Type_Makro);
       }
       if (sqLiteDataReader.HasRows)
       {
         sqLiteDataReader.Read();
-        string operationName = Conversions.ToString((object) sqLiteDataReader["Bewerking"]);
+        string operationName = Conversions.ToString(sqLiteDataReader["Bewerking"]);
         if (MacroProperties.SecurityLevel == 0)
         {
           macroColumn = "Makro";
           // An empty link or "$MASTER" keeps the caller's own profile. Any other value redirects
           // the lookup.
-          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue((object) sqLiteDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual((object) sqLiteDataReader["LinkedToAdmin"], (object) "", false), Operators.CompareObjectNotEqual((object) sqLiteDataReader["LinkedToAdmin"], (object) "$MASTER", false))))
-            profile = Conversions.ToString((object) sqLiteDataReader["LinkedToAdmin"]);
+          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqLiteDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(sqLiteDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(sqLiteDataReader["LinkedToAdmin"], "$MASTER", false))))
+            profile = Conversions.ToString(sqLiteDataReader["LinkedToAdmin"]);
         }
-        else if (Operators.ConditionalCompareObjectEqual((object) sqLiteDataReader["Type"], (object) 1, false))
+        else if (Operators.ConditionalCompareObjectEqual(sqLiteDataReader["Type"], 1, false))
         {
-          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue((object) sqLiteDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual((object) sqLiteDataReader["LinkedToAdmin"], (object) "", false), Operators.CompareObjectNotEqual((object) sqLiteDataReader["LinkedToAdmin"], (object) "$MASTER", false))))
-            profile = Conversions.ToString((object) sqLiteDataReader["LinkedToAdmin"]);
+          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqLiteDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(sqLiteDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(sqLiteDataReader["LinkedToAdmin"], "$MASTER", false))))
+            profile = Conversions.ToString(sqLiteDataReader["LinkedToAdmin"]);
           macroColumn = "Makro";
         }
-        else if (Operators.ConditionalCompareObjectEqual((object) sqLiteDataReader["Type"], (object) 2, false))
+        else if (Operators.ConditionalCompareObjectEqual(sqLiteDataReader["Type"], 2, false))
         {
-          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue((object) sqLiteDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual((object) sqLiteDataReader["LinkedToUser"], (object) "", false), Operators.CompareObjectNotEqual((object) sqLiteDataReader["LinkedToUser"], (object) "$MASTER", false))))
-            profile = Conversions.ToString((object) sqLiteDataReader["LinkedToUser"]);
+          if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqLiteDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(sqLiteDataReader["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(sqLiteDataReader["LinkedToUser"], "$MASTER", false))))
+            profile = Conversions.ToString(sqLiteDataReader["LinkedToUser"]);
           macroColumn = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
         }
         else
@@ -424,19 +424,19 @@ namespace GarneTix
         else
           sql = "SELECT " + macroColumn + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profile AND Positie = @Pos AND Vlak = @Face AND (Type < 4 OR Type = @IdProject) ORDER BY TYPE DESC";
         sqLiteDataReader.Close();
-        ((Component) sqLiteCommand).Dispose();
+        sqLiteCommand.Dispose();
         sqLiteCommand = new System.Data.SQLite.SQLiteCommand(sql, (System.Data.SQLite.SQLiteConnection) DatabaseCN_Macros);
         ZENVORIA_Telrivia.AddMacroParameters_SQLite(sqLiteCommand, MacroProperties, profile, master, hasArticleField);
         sqLiteDataReader = sqLiteCommand.ExecuteReader();
         if (!sqLiteDataReader.Read())
         {
           sqLiteDataReader.Close();
-          ((Component) sqLiteCommand).Dispose();
+          sqLiteCommand.Dispose();
           tPMakro.DatabaseExists = true;
           return tPMakro;
         }
         // An empty per-level column above level 1 falls back to MAKRO_0.
-        if (Information.IsDBNull(RuntimeHelpers.GetObjectValue((object) sqLiteDataReader[macroColumn])) && MacroProperties.MacroLevel > 1)
+        if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqLiteDataReader[macroColumn])) && MacroProperties.MacroLevel > 1)
         {
           macroColumn = "MAKRO_0";
           if (hasArticleField)
@@ -445,14 +445,14 @@ namespace GarneTix
             sql = "SELECT " + macroColumn + ", Type FROM Tbl_Macros WHERE Id_Bewerking = @Id AND Profiel = @Profile AND Positie = @Pos AND Vlak = @Face AND (Type < 4 OR Type = @IdProject) ORDER BY TYPE DESC";
         }
         sqLiteDataReader.Close();
-        ((Component) sqLiteCommand).Dispose();
+        sqLiteCommand.Dispose();
         sqLiteCommand = new System.Data.SQLite.SQLiteCommand(sql, (System.Data.SQLite.SQLiteConnection) DatabaseCN_Macros);
         ZENVORIA_Telrivia.AddMacroParameters_SQLite(sqLiteCommand, MacroProperties, profile, master, hasArticleField);
         sqLiteDataReader = sqLiteCommand.ExecuteReader();
         sqLiteDataReader.Read();
-        int macroType = Conversions.ToInteger((object) sqLiteDataReader["Type"]);
+        int macroType = Conversions.ToInteger(sqLiteDataReader["Type"]);
         bool MacroExists;
-        if (Information.IsDBNull(RuntimeHelpers.GetObjectValue((object) sqLiteDataReader[macroColumn])))
+        if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(sqLiteDataReader[macroColumn])))
         {
           MacroExists = false;
           tPMakro.MacroExists = false;
@@ -474,18 +474,18 @@ namespace GarneTix
           // Lines are 1-based. A CR starts a new line and an LF is dropped.
           int lineCount = 1;
           array = new string[checked (lineCount + 1)];
-          int lastIndex = Information.UBound((Array) buffer, 1);
+          int lastIndex = Information.UBound(buffer, 1);
           for (int index = 0; index <= lastIndex; ++index)
           {
             byte value = buffer[index];
-            if (value == (byte) 0)
+            if (value == 0)
               break;
-            if ((int) value == 13)
+            if (value == 13)
             {
               lineCount = checked (lineCount + 1);
-              array = (string[]) Utils.CopyArray((Array) array, (Array) new string[checked (lineCount + 1)]);
+              array = (string[]) Utils.CopyArray(array, new string[checked(lineCount + 1)]);
             }
-            int character = (int) value;
+            int character = value;
             if (character != 13 && character != 10)
               array[lineCount] = array[lineCount] + Conversions.ToString(Convert.ToChar(value));
           }
@@ -522,7 +522,7 @@ namespace GarneTix
                 // Mirrors the angle as 180 minus the angle, wrapping negative results by 360. For
                 // example, 270 becomes 270 and 30 becomes 150.
                 tPMakro.Bewerking[operationIndex].Par4 = 180f - tPMakro.Bewerking[operationIndex].Par4;
-                if ((double) tPMakro.Bewerking[operationIndex].Par4 < 0.0)
+                if (tPMakro.Bewerking[operationIndex].Par4 < 0.0)
                   tPMakro.Bewerking[operationIndex].Par4 += 360f;
                 tPMakro.Bewerking[operationIndex].FPar4 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par4);
                 tPMakro.Bewerking[operationIndex].Angle = tPMakro.Bewerking[operationIndex].Par4;
@@ -531,7 +531,7 @@ namespace GarneTix
               else if (Operators.CompareString(tPMakro.Bewerking[operationIndex].Type, "MR", false) == 0)
               {
                 tPMakro.Bewerking[operationIndex].Par4 = 180f - tPMakro.Bewerking[operationIndex].Par4;
-                if ((double) tPMakro.Bewerking[operationIndex].Par4 < 0.0)
+                if (tPMakro.Bewerking[operationIndex].Par4 < 0.0)
                   tPMakro.Bewerking[operationIndex].Par4 += 360f;
                 tPMakro.Bewerking[operationIndex].FPar4 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par4);
                 tPMakro.Bewerking[operationIndex].Angle = tPMakro.Bewerking[operationIndex].Par4;
@@ -540,7 +540,7 @@ namespace GarneTix
               else if (Operators.CompareString(tPMakro.Bewerking[operationIndex].Type, "MS", false) == 0)
               {
                 tPMakro.Bewerking[operationIndex].Par3 = 180f - tPMakro.Bewerking[operationIndex].Par3;
-                if ((double) tPMakro.Bewerking[operationIndex].Par3 < 0.0)
+                if (tPMakro.Bewerking[operationIndex].Par3 < 0.0)
                   tPMakro.Bewerking[operationIndex].Par3 += 360f;
                 tPMakro.Bewerking[operationIndex].FPar3 = Conversions.ToString(tPMakro.Bewerking[operationIndex].Par3);
                 tPMakro.Bewerking[operationIndex].Angle = tPMakro.Bewerking[operationIndex].Par3;
@@ -563,7 +563,7 @@ namespace GarneTix
         }
       }
       sqLiteDataReader.Close();
-      ((Component) sqLiteCommand).Dispose();
+      sqLiteCommand.Dispose();
       // DatabaseExists is set even when no row matched. Callers tell that case apart by
       // MacroExists.
       tPMakro.DatabaseExists = true;

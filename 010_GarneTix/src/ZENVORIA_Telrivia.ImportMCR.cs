@@ -734,7 +734,7 @@ namespace GarneTix
                                     importMcr.Bewerking[importMcr.Aantal_Bewerkingen].Pattern = -1;
                                     // X offsets are evaluated with the "VA" character set and
                                     // rounded to 2 decimals. For example, 12.3456 becomes 12.35.
-                                    importMcr.Bewerking[importMcr.Aantal_Bewerkingen].XCorr = (float)Math.Round((double)Convert_Input(ProfileProperties, MacroProperties.Variables, importMcr.Bewerking[importMcr.Aantal_Bewerkingen].FXCorr, "VA", 0.0f).Output, 2);
+                                    importMcr.Bewerking[importMcr.Aantal_Bewerkingen].XCorr = (float)Math.Round(Convert_Input(ProfileProperties, MacroProperties.Variables, importMcr.Bewerking[importMcr.Aantal_Bewerkingen].FXCorr, "VA", 0.0f).Output, 2);
                                     // In a converted cylinder, the plane and offset are first
                                     // copied to the hole at the previous index. The slot's offset
                                     // is then moved along X by (length - max diameter/2 - slot
@@ -762,7 +762,7 @@ namespace GarneTix
                                 {
                                     importMcr.Bewerking[importMcr.Aantal_Bewerkingen].Pattern = Information.IsNumeric(Strings.Mid(key, 2, 2)) ? Conversions.ToInteger(Strings.Mid(key, 2, 2)) : Conversions.ToInteger(Strings.Mid(key, 2, 1));
                                     importMcr.Bewerking[importMcr.Aantal_Bewerkingen].FXCorr = value;
-                                    importMcr.Bewerking[importMcr.Aantal_Bewerkingen].XCorr = (float)Math.Round((double)Convert_Input(ProfileProperties, MacroProperties.Variables, importMcr.Bewerking[importMcr.Aantal_Bewerkingen].FXCorr, "VA", 0.0f).Output, 2);
+                                    importMcr.Bewerking[importMcr.Aantal_Bewerkingen].XCorr = (float)Math.Round(Convert_Input(ProfileProperties, MacroProperties.Variables, importMcr.Bewerking[importMcr.Aantal_Bewerkingen].FXCorr, "VA", 0.0f).Output, 2);
                                     if (Operators.CompareString(treatmentType, "C", false) == 0 & ConvertCylinder)
                                     {
                                         // The hole of a converted cylinder takes the same pattern
@@ -847,7 +847,7 @@ namespace GarneTix
                 {
                     // Each offset is re-evaluated from FXCorr. This includes the shifted slot
                     // offset, which was stored as text for exactly this purpose.
-                    importMcr.Bewerking[index].XCorr = (float)Math.Round((double)Convert_Input(ProfileProperties, MacroProperties.Variables, importMcr.Bewerking[index].FXCorr, "VA", 0.0f).Output, 2);
+                    importMcr.Bewerking[index].XCorr = (float)Math.Round(Convert_Input(ProfileProperties, MacroProperties.Variables, importMcr.Bewerking[index].FXCorr, "VA", 0.0f).Output, 2);
                     // Par1 is evaluated here with "VWHL", even though most types used "WHL" while
                     // reading. Variables are therefore allowed in the first parameter after this
                     // pass.

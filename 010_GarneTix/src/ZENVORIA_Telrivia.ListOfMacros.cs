@@ -22,7 +22,7 @@ namespace GarneTix
         {
             List<ZENVORIA_Telrivia.Type_MacroDescription> typeMacroDescriptionList = new List<ZENVORIA_Telrivia.Type_MacroDescription>();
             ZENVORIA_Telrivia.Type_MacroDescription typeMacroDescription = new ZENVORIA_Telrivia.Type_MacroDescription();
-                OleDbConnection oleDbConnection = (OleDbConnection)null;
+                OleDbConnection oleDbConnection = null;
             string cmdText;
             bool flag1;
           
@@ -78,7 +78,7 @@ namespace GarneTix
                 // A connection passed in that is already open is reused and left open. Otherwise a
                 // private connection to Macroproperties.DatabaseMacros is opened. num1 records
                 // which of the two the command must use.
-                if (!Information.IsNothing((object)OledbCN_Macros) && OledbCN_Macros.State == ConnectionState.Open)
+                if (!Information.IsNothing(OledbCN_Macros) && OledbCN_Macros.State == ConnectionState.Open)
                 {
                     flag1 = true;
                     num1 = 1;
@@ -135,7 +135,7 @@ namespace GarneTix
                 // Only the connection this method opened itself is closed. oleDbConnection stays
                 // null when the caller's connection was used, so the caller's connection is never
                 // closed here.
-                if (!Information.IsNothing((object)oleDbConnection) && oleDbConnection.State == ConnectionState.Open)
+                if (!Information.IsNothing(oleDbConnection) && oleDbConnection.State == ConnectionState.Open)
                 {
                     DbConnection oleDbConnectionBase = oleDbConnection;
                     ZENVORIA_Databases.Oledb_DisConnect(ref oleDbConnectionBase);
@@ -157,7 +157,7 @@ namespace GarneTix
         {
             List<ZENVORIA_Telrivia.Type_MacroDescription> typeMacroDescriptionList = new List<ZENVORIA_Telrivia.Type_MacroDescription>();
             ZENVORIA_Telrivia.Type_MacroDescription typeMacroDescription = new ZENVORIA_Telrivia.Type_MacroDescription();
-                OleDbConnection oleDbConnection = (OleDbConnection)null;
+                OleDbConnection oleDbConnection = null;
             bool flag1;
             string cmdText;
             bool flag2;
@@ -210,7 +210,7 @@ namespace GarneTix
                 // If the shared ZENVORIA_OleDbConnection is set, it is used as is. Its state is not
                 // checked here, so it must already be open. Otherwise a private connection is
                 // opened from DatabaseMacros.
-                if (Information.IsNothing((object)ZENVORIA_Databases.ZENVORIA_OleDbConnection))
+                if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_OleDbConnection))
                 {
                     DbConnection oleDbConnectionBase = oleDbConnection;
                     bool flag3 = ZENVORIA_Databases.Oledb_Connect(ref oleDbConnectionBase, Macroproperties.DatabaseMacros);
@@ -263,7 +263,7 @@ namespace GarneTix
                 }
                 // The shared connection is never closed here, only a connection this method opened
                 // itself.
-                if (flag1 && !Information.IsNothing((object)oleDbConnection) && oleDbConnection.State == ConnectionState.Open)
+                if (flag1 && !Information.IsNothing(oleDbConnection) && oleDbConnection.State == ConnectionState.Open)
                 {
                     DbConnection oleDbConnectionBase = oleDbConnection;
                     ZENVORIA_Databases.Oledb_DisConnect(ref oleDbConnectionBase);
@@ -329,10 +329,10 @@ namespace GarneTix
                 if (Operators.CompareString(str6, "", false) != 0)
                     str7 = Operators.CompareString(str7, "WHERE ", false) != 0 ? str7 + " AND " + str6 : str7 + str6;
             }
-            SQLiteConnection sqLiteConnection = (SQLiteConnection)null;
+            SQLiteConnection sqLiteConnection = null;
             // If the shared ZENVORIA_SQLiteConnection is set, it is used without checking its
             // state. Otherwise a private connection is opened and flag1 marks it for closing.
-            if (Information.IsNothing((object)ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
+            if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
             {
                 DbConnection sqLiteConnectionBase = sqLiteConnection;
                 bool flag3 = ZENVORIA_Databases.SQLite_Connect(ref sqLiteConnectionBase, Macroproperties.DatabaseMacros);
@@ -369,13 +369,13 @@ namespace GarneTix
                     {
                         // A NULL or non-numeric Vlak or Type value makes the integer conversion
                         // throw. A NULL in a text column converts to an empty string.
-                        typeMacroDescription.ID = Conversions.ToLong((object)sqLiteDataReader["Id_Bewerking"]);
-                        typeMacroDescription.Description = Conversions.ToString((object)sqLiteDataReader["Bewerking"]);
-                        typeMacroDescription.Position = Conversions.ToString((object)sqLiteDataReader["Positie"]);
-                        typeMacroDescription.Face = Conversions.ToInteger((object)sqLiteDataReader["Vlak"]);
-                        typeMacroDescription.Profile = Conversions.ToString((object)sqLiteDataReader["Profiel"]);
-                        typeMacroDescription.Article = Conversions.ToString((object)sqLiteDataReader["Article"]);
-                        typeMacroDescription.Type = Conversions.ToInteger((object)sqLiteDataReader["Type"]);
+                        typeMacroDescription.ID = Conversions.ToLong(sqLiteDataReader["Id_Bewerking"]);
+                        typeMacroDescription.Description = Conversions.ToString(sqLiteDataReader["Bewerking"]);
+                        typeMacroDescription.Position = Conversions.ToString(sqLiteDataReader["Positie"]);
+                        typeMacroDescription.Face = Conversions.ToInteger(sqLiteDataReader["Vlak"]);
+                        typeMacroDescription.Profile = Conversions.ToString(sqLiteDataReader["Profiel"]);
+                        typeMacroDescription.Article = Conversions.ToString(sqLiteDataReader["Article"]);
+                        typeMacroDescription.Type = Conversions.ToInteger(sqLiteDataReader["Type"]);
                         typeMacroDescriptionList.Add(typeMacroDescription);
                     }
                 }
@@ -384,7 +384,7 @@ namespace GarneTix
             }
             // Only a private connection is disconnected. The shared one stays open for other
             // callers.
-            if (flag1 && !Information.IsNothing((object)sqLiteConnection) && sqLiteConnection.State == ConnectionState.Open)
+            if (flag1 && !Information.IsNothing(sqLiteConnection) && sqLiteConnection.State == ConnectionState.Open)
             {
                 DbConnection sqLiteConnectionBase = sqLiteConnection;
                 ZENVORIA_Databases.SQLite_DisConnect(ref sqLiteConnectionBase);
@@ -403,7 +403,7 @@ namespace GarneTix
             // after a message box.
             if (Operators.CompareString(ZENVORIA_License.License, Licentiecode, false) == 0 )
             {
-                SQLiteConnection sqLiteConnection = (SQLiteConnection)null;
+                SQLiteConnection sqLiteConnection = null;
                 string str1 = "";
                 string str2 = "";
                 string str3 = "";
@@ -446,7 +446,7 @@ namespace GarneTix
                 // An open connection passed in is used and left open. In any other case, including
                 // a closed connection passed in, a private connection is opened from
                 // DatabaseMacros.
-                if (!Information.IsNothing((object)SQLiteConn_Macros) && SQLiteConn_Macros.State == ConnectionState.Open)
+                if (!Information.IsNothing(SQLiteConn_Macros) && SQLiteConn_Macros.State == ConnectionState.Open)
                 {
                     flag = true;
                     num2 = 1;
@@ -485,13 +485,13 @@ namespace GarneTix
                     {
                         while (sqLiteDataReader.Read())
                         {
-                            typeMacroDescription.ID = Conversions.ToLong((object)sqLiteDataReader["Id_Bewerking"]);
-                            typeMacroDescription.Description = Conversions.ToString((object)sqLiteDataReader["Bewerking"]);
-                            typeMacroDescription.Position = Conversions.ToString((object)sqLiteDataReader["Positie"]);
-                            typeMacroDescription.Face = Conversions.ToInteger((object)sqLiteDataReader["Vlak"]);
-                            typeMacroDescription.Profile = Conversions.ToString((object)sqLiteDataReader["Profiel"]);
-                            typeMacroDescription.Article = Conversions.ToString((object)sqLiteDataReader["Article"]);
-                            typeMacroDescription.Type = Conversions.ToInteger((object)sqLiteDataReader["Type"]);
+                            typeMacroDescription.ID = Conversions.ToLong(sqLiteDataReader["Id_Bewerking"]);
+                            typeMacroDescription.Description = Conversions.ToString(sqLiteDataReader["Bewerking"]);
+                            typeMacroDescription.Position = Conversions.ToString(sqLiteDataReader["Positie"]);
+                            typeMacroDescription.Face = Conversions.ToInteger(sqLiteDataReader["Vlak"]);
+                            typeMacroDescription.Profile = Conversions.ToString(sqLiteDataReader["Profiel"]);
+                            typeMacroDescription.Article = Conversions.ToString(sqLiteDataReader["Article"]);
+                            typeMacroDescription.Type = Conversions.ToInteger(sqLiteDataReader["Type"]);
                             typeMacroDescriptionList.Add(typeMacroDescription);
                         }
                     }
@@ -500,7 +500,7 @@ namespace GarneTix
                 }
                 // sqLiteConnection is only set when this method opened it, so the caller's
                 // connection is never disconnected here.
-                if (!Information.IsNothing((object)sqLiteConnection) && sqLiteConnection.State == ConnectionState.Open)
+                if (!Information.IsNothing(sqLiteConnection) && sqLiteConnection.State == ConnectionState.Open)
                 {
                     DbConnection sqLiteConnectionBase = sqLiteConnection;
                     ZENVORIA_Databases.SQLite_DisConnect(ref sqLiteConnectionBase);

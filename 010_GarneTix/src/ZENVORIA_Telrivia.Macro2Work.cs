@@ -44,7 +44,7 @@ namespace GarneTix
                 result.WORKGROUP.WORKS.WORK = (ZENVORIA_Telrivia.Type_Work2[])Utils.CopyArray(result.WORKGROUP.WORKS.WORK, new ZENVORIA_Telrivia.Type_Work2[result.WORKGROUP.WORKS.Number_of_Works + 1]);
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Priority = Conversions.ToString(Macro.Bewerking[i].Priority);
                 //1.A bepalen van de side
-                float num2 = (float)Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle;
+                float num2 = Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle;
                 // The angle is compared for exact equality. Only 0, 90, 180 and 270 degrees, and
                 // their negative equivalents, map to sides 3, 1, 2 and 6. Any other angle, such as
                 // 45 or 450, falls through to side 7.
@@ -73,13 +73,13 @@ namespace GarneTix
                 // the step's XCorr. It is rounded to three decimals.
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.X = Strings.Format(Math.Round((double)(Convert_Input(ProfileProperties, variables, Conversions.ToString(Macro.Referentievlak[Macro.Bewerking[i].Referentievlak].X), "WHL", 0f).Output + Macro.Bewerking[i].XCorr), 3), "0.000");
                 float num3 = Convert_WRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].W), ProfileProperties.Width);
-                num3 += (float)Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].WCorr;
+                num3 += Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].WCorr;
                 // The start depth moves the insert point along the arrow. For example, with an
                 // angle of 0 and StartDepth 5, Y grows by 5·cos 0 = 5.
                 num3 = (float)((double)num3 + Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].DepthTable[1].StartDepth * Math.Cos(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle * 0.017453292519943295));
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)num3, 3), "0.000");
                 float num4 = Convert_HRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].H), ProfileProperties.Height);
-                num4 += (float)Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].HCorr;
+                num4 += Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].HCorr;
                 // Z gets the sine part of the same shift. For example, an angle of 90 with
                 // StartDepth 5 adds 5 to Z and about 0 to Y.
                 num4 = (float)((double)num4 + Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].DepthTable[1].StartDepth * Math.Sin(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle * 0.017453292519943295));

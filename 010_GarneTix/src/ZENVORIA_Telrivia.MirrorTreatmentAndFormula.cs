@@ -619,7 +619,7 @@ namespace GarneTix {
 
             // Byte count is ceil(n/8) - 1 + 1. For 16 bits this gives 2 bytes, which is one UTF-16
             // character.
-            ByteContainer = new byte[(int)Math.Round(Math.Ceiling((double)ReversedBits.Length / 8d) - 1d) + 1];
+            ByteContainer = new byte[(int)Math.Round(Math.Ceiling(ReversedBits.Length / 8d) - 1d) + 1];
             ReversedBits.CopyTo(ByteContainer, 0);
 
             CharContainer = Encoding.Unicode.GetString(ByteContainer).ToCharArray();

@@ -78,20 +78,20 @@ namespace GarneTix
                         // A LinkedToAdmin value that is not null, not empty and not "$MASTER"
                         // replaces the profile. It is used as the Profiel parameter in the later
                         // queries, so the macro comes from the linked profile's row.
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"$MASTER", false))))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "$MASTER", false))))
                             MacroPathProfile = Conversions.ToString(oleDbDataReader["LinkedToAdmin"]);
                     }
-                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], (object)1, false))
+                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], 1, false))
                     {
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"$MASTER", false))))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "$MASTER", false))))
                             MacroPathProfile = Conversions.ToString(oleDbDataReader["LinkedToAdmin"]);
                         macroFieldName = "Makro";
                     }
-                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], (object)2, false))
+                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], 2, false))
                     {
                         // Type 2 rows follow LinkedToUser instead of LinkedToAdmin. The same empty
                         // and "$MASTER" values mean there is no link.
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], (object)"$MASTER", false))))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], "$MASTER", false))))
                             MacroPathProfile = Conversions.ToString(oleDbDataReader["LinkedToUser"]);
                         macroFieldName = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
                     }
@@ -130,25 +130,25 @@ namespace GarneTix
                         oleDbDataReader.GetBytes(0, 0L, buffer, 0, num3);
                         lineCount = 1;
                         strArray1 = new string[lineCount + 1];
-                        int upperBound = Information.UBound((Array)buffer, 1);
+                        int upperBound = Information.UBound(buffer, 1);
                         int index = 0;
                         do
                         {
                             // A zero byte ends the text. This also stops the scan at the unused
                             // tail of the buffer when the macro is shorter than 300000 bytes.
-                            if (buffer[index] == (byte)0)
+                            if (buffer[index] == 0)
                                 break;
                             // Each CR starts a new line, and the array grows by one slot each
                             // time. Index 0 is never filled, so lines are numbered from 1.
-                            if (buffer[index] == (byte)13)
+                            if (buffer[index] == 13)
                             {
                                 checked { ++lineCount; }
-                                strArray1 = (string[])Utils.CopyArray((Array)strArray1, (Array)new string[lineCount + 1]);
+                                strArray1 = (string[])Utils.CopyArray(strArray1, new string[lineCount + 1]);
                             }
                             // CR and LF are dropped from the line text, so both CRLF and bare-CR
                             // endings give the same lines. An LF with no CR before it does not
                             // split a line.
-                            if (!((int)buffer[index] == 13 | (int)buffer[index] == 10))
+                            if (!(buffer[index] == 13 | buffer[index] == 10))
                                 strArray1[lineCount] = strArray1[lineCount] + Conversions.ToString(Convert.ToChar(buffer[index]));
                             checked { ++index; }
                         }
@@ -177,7 +177,7 @@ namespace GarneTix
                                 // array[1] is only the text between the first and second "=", so
                                 // anything after a second "=" is not scanned. Lines without "="
                                 // and MTOOL assignments are skipped.
-                                if (Information.UBound((Array)array, 1) > 0 & Operators.CompareString(Strings.Trim(array[0]), "MTOOL", false) != 0)
+                                if (Information.UBound(array, 1) > 0 & Operators.CompareString(Strings.Trim(array[0]), "MTOOL", false) != 0)
                                 {
                                     if (Strings.InStr(array[1], "IO:", CompareMethod.Binary) != 0)
                                         typeUsedVariables.IO = true;
@@ -278,7 +278,7 @@ namespace GarneTix
             bool flag2;
             string[] strArray1 = null;
             int lineCount = 0;
-            if (Information.IsNothing((object)ZENVORIA_Databases.ZENVORIA_OleDbConnection))
+            if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_OleDbConnection))
             {
                 connection = OledbCN_Macros;
                 // If the connect fails, flag1 is false, the scan is skipped and an all-false
@@ -311,18 +311,18 @@ namespace GarneTix
                     if (MacroProperties.SecurityLevel == 0)
                     {
                         macroFieldName = "Makro";
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"$MASTER", false))))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "$MASTER", false))))
                             MacroPathProfile = Conversions.ToString(oleDbDataReader["LinkedToAdmin"]);
                     }
-                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], (object)1, false))
+                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], 1, false))
                     {
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], (object)"$MASTER", false))))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToAdmin"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToAdmin"], "$MASTER", false))))
                             MacroPathProfile = Conversions.ToString(oleDbDataReader["LinkedToAdmin"]);
                         macroFieldName = "Makro";
                     }
-                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], (object)2, false))
+                    else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader["Type"], 2, false))
                     {
-                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], (object)"$MASTER", false))))
+                        if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader["LinkedToUser"])) && Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader["LinkedToUser"], "$MASTER", false))))
                             MacroPathProfile = Conversions.ToString(oleDbDataReader["LinkedToUser"]);
                         macroFieldName = "Makro_" + Conversions.ToString(MacroProperties.MacroLevel);
                     }
@@ -354,18 +354,18 @@ namespace GarneTix
                         oleDbDataReader.GetBytes(0, 0L, buffer, 0, num3);
                         lineCount = 1;
                         strArray1 = new string[lineCount + 1];
-                        int upperBound = Information.UBound((Array)buffer, 1);
+                        int upperBound = Information.UBound(buffer, 1);
                         int index = 0;
                         do
                         {
-                            if (buffer[index] == (byte)0)
+                            if (buffer[index] == 0)
                                 break;
-                            if (buffer[index] == (byte)13)
+                            if (buffer[index] == 13)
                             {
                                 checked { ++lineCount; }
-                                strArray1 = (string[])Utils.CopyArray((Array)strArray1, (Array)new string[lineCount + 1]);
+                                strArray1 = (string[])Utils.CopyArray(strArray1, new string[lineCount + 1]);
                             }
-                            if (!((int)buffer[index] == 13 | (int)buffer[index] == 10))
+                            if (!(buffer[index] == 13 | buffer[index] == 10))
                                 strArray1[lineCount] = strArray1[lineCount] + Conversions.ToString(Convert.ToChar(buffer[index]));
                             checked { ++index; }
                         }
@@ -386,7 +386,7 @@ namespace GarneTix
                             if (Operators.CompareString(text, "X", false) == 0 | Operators.CompareString(text, "V", false) == 0 | Operators.CompareString(text, "C", false) == 0 | Operators.CompareString(text, "M", false) == 0)
                             {
                                 string[] array = Strings.Split(strArray1[i], "=", -1, CompareMethod.Binary);
-                                if (Information.UBound((Array)array, 1) > 0 & Operators.CompareString(Strings.Trim(array[0]), "MTOOL", false) != 0)
+                                if (Information.UBound(array, 1) > 0 & Operators.CompareString(Strings.Trim(array[0]), "MTOOL", false) != 0)
                                 {
                                     if (Strings.InStr(array[1], "IO:", CompareMethod.Binary) != 0)
                                         typeUsedVariables.IO = true;

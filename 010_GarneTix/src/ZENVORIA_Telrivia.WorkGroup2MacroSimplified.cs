@@ -394,7 +394,7 @@ namespace GarneTix
 
             float x = 0;
             Type_Work1 Works = WorkGroup.WORKGROUP.WORKS;
-            int UBound = Information.UBound( (Array) Works.WORK, 1 );
+            int UBound = Information.UBound(Works.WORK, 1 );
             for ( i = 0; i <= UBound; i++ )
             {
                 if ( string.Compare( Works.WORK[ i ].TreatType, Convert.ToString( 1003 ), false ) == 0 )

@@ -30,7 +30,7 @@ namespace GarneTix
                 bool flag2;
                 // A caller's connection is used only when it is already open. It stays open
                 // afterwards, because only a connection opened here (num 2) is closed below.
-                if (!Information.IsNothing((object)SQLiteConn) && SQLiteConn.State == ConnectionState.Open)
+                if (!Information.IsNothing(SQLiteConn) && SQLiteConn.State == ConnectionState.Open)
                 {
                     flag2 = true;
                     num = 1;
@@ -50,11 +50,11 @@ namespace GarneTix
                     sqLiteCommand = new SQLiteCommand();
                     sqLiteCommand.Connection = num == 1 ? SQLiteConn : dbConnection;
                     sqLiteCommand.CommandText = cmdText;
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", (object)Macroproperties.Id);
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", (object)Macroproperties.Profile);
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Positie", (object)Macroproperties.Pos);
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Vlak", (object)Conversions.ToString(Macroproperties.Face));
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", (object)MacroRowType(Macroproperties));
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", Macroproperties.Id);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", Macroproperties.Profile);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Positie", Macroproperties.Pos);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Vlak", Conversions.ToString(Macroproperties.Face));
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", MacroRowType(Macroproperties));
                     SQLiteDataReader sqLiteDataReader = sqLiteCommand.ExecuteReader();
                     bool hasRows = sqLiteDataReader.HasRows;
                     sqLiteDataReader.Close();
@@ -76,46 +76,46 @@ namespace GarneTix
                     if (hasRows)
                     {
                         sqLiteCommand.CommandText = "UPDATE Tbl_Macros SET " + text + "=@Makro WHERE Id_Bewerking=@Id_Bewerking AND Profiel=@Profiel AND Positie=@Positie AND Vlak=@Vlak AND Type=@Type AND Origine=@Origine";
-                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)Macroproperties.Id);
-                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)Macroproperties.Profile);
-                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)Macroproperties.Pos);
-                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)Macroproperties.Face);
-                        sqLiteCommand.Parameters.AddWithValue("@Makro", (object)numArray);
+                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", Macroproperties.Id);
+                        sqLiteCommand.Parameters.AddWithValue("@Profiel", Macroproperties.Profile);
+                        sqLiteCommand.Parameters.AddWithValue("@Positie", Macroproperties.Pos);
+                        sqLiteCommand.Parameters.AddWithValue("@Vlak", Macroproperties.Face);
+                        sqLiteCommand.Parameters.AddWithValue("@Makro", numArray);
                         // The Type rule: security level 0 gives 1. With no project (IdProject 0),
                         // Id below 1048000 gives 3 and anything else gives 2, so 1047999 gives 3
                         // and 1048000 gives 2. Otherwise the project id itself is the Type.
                         if (Macroproperties.SecurityLevel == 0)
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)1);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", 1);
                         }
                         else if (Macroproperties.IdProject == 0L)
                         {
                             if (Macroproperties.Id < 1048000L)
                             {
-                                sqLiteCommand.Parameters.AddWithValue("@Type", (object)3);
+                                sqLiteCommand.Parameters.AddWithValue("@Type", 3);
                             }
                             else
                             {
-                                sqLiteCommand.Parameters.AddWithValue("@Type", (object)2);
+                                sqLiteCommand.Parameters.AddWithValue("@Type", 2);
                             }
                         }
                         else
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)Macroproperties.IdProject);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", Macroproperties.IdProject);
                         }
-                        sqLiteCommand.Parameters.AddWithValue("@Origine", (object)"CHACAL");
+                        sqLiteCommand.Parameters.AddWithValue("@Origine", "CHACAL");
                     }
                     else
                     {
                         sqLiteCommand.CommandText = "INSERT INTO Tbl_Macros (Id_Bewerking,Bewerking,Profiel,Positie,Vlak,Makro,bSkip,Error,Makro_0,Makro_1,bSkip1,Makro_2,bSkip2,Makro_3,bSkip3,Makro_4,bSkip4,Comment,Comment_Admin,Date,DateAdmin,DateUser,DateImport,Type,ToRelease,BauxiteMirror) VALUES (@Id_Bewerking,@Bewerking,@Profiel,@Positie,@Vlak,@Makro,@bSkip,@Error,@Makro_0,@Makro_1,@bSkip1,@Makro_2,@bSkip2,@Makro_3,@bSkip3,@Makro_4,@bSkip4,@Comment,@Comment_Admin,@Date,@DateAdmin,@DateUser,@DateImport,@Type,@ToRelease,@BauxiteMirror);";
-                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)Macroproperties.Id);
-                        sqLiteCommand.Parameters.AddWithValue("@Bewerking", (object)"1234567890123456789012");
-                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)Macroproperties.Profile);
-                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)Macroproperties.Pos);
-                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)Macroproperties.Face);
+                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", Macroproperties.Id);
+                        sqLiteCommand.Parameters.AddWithValue("@Bewerking", "1234567890123456789012");
+                        sqLiteCommand.Parameters.AddWithValue("@Profiel", Macroproperties.Profile);
+                        sqLiteCommand.Parameters.AddWithValue("@Positie", Macroproperties.Pos);
+                        sqLiteCommand.Parameters.AddWithValue("@Vlak", Macroproperties.Face);
                         if (Macroproperties.SecurityLevel == 0)
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Makro", (object)numArray);
+                            sqLiteCommand.Parameters.AddWithValue("@Makro", numArray);
                         }
                         else
                         {
@@ -123,60 +123,60 @@ namespace GarneTix
                             switch (Macroproperties.MacroLevel)
                             {
                                 case 0:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_0", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_0", numArray);
                                     break;
                                 case 1:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_1", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_1", numArray);
                                     break;
                                 case 2:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_2", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_2", numArray);
                                     break;
                                 case 3:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_3", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_3", numArray);
                                     break;
                                 case 4:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_4", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_4", numArray);
                                     break;
                             }
                         }
                         // Macro columns that get no data are stored as NULL.
                         foreach (string makroName in new string[] { "@Makro", "@Makro_0", "@Makro_1", "@Makro_2", "@Makro_3", "@Makro_4" })
                             if (!sqLiteCommand.Parameters.Contains(makroName))
-                                sqLiteCommand.Parameters.AddWithValue(makroName, (object)DBNull.Value);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@Error", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip1", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip2", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip3", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip4", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@Comment", (object)"Comment");
-                        sqLiteCommand.Parameters.AddWithValue("@Comment_Admin", (object)"Comment");
-                        sqLiteCommand.Parameters.AddWithValue("@Date", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@DateAdmin", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@DateUser", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@DateImport", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@Type", (object)1);
-                        sqLiteCommand.Parameters.AddWithValue("@ToRelease", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@BauxiteMirror", (object)false);
+                                sqLiteCommand.Parameters.AddWithValue(makroName, DBNull.Value);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip", false);
+                        sqLiteCommand.Parameters.AddWithValue("@Error", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip1", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip2", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip3", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip4", false);
+                        sqLiteCommand.Parameters.AddWithValue("@Comment", "Comment");
+                        sqLiteCommand.Parameters.AddWithValue("@Comment_Admin", "Comment");
+                        sqLiteCommand.Parameters.AddWithValue("@Date", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@DateAdmin", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@DateUser", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@DateImport", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@Type", 1);
+                        sqLiteCommand.Parameters.AddWithValue("@ToRelease", false);
+                        sqLiteCommand.Parameters.AddWithValue("@BauxiteMirror", false);
                     }
                     if (Macroproperties.SecurityLevel == 0)
                     {
-                        sqLiteCommand.Parameters.AddWithValue("@Type", (object)1);
+                        sqLiteCommand.Parameters.AddWithValue("@Type", 1);
                     }
                     else if (Macroproperties.IdProject == 0L)
                     {
                         if (Macroproperties.Id < 1048000L)
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)3);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", 3);
                         }
                         else
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)2);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", 2);
                         }
                     }
                     else
                     {
-                        sqLiteCommand.Parameters.AddWithValue("@Type", (object)Macroproperties.IdProject);
+                        sqLiteCommand.Parameters.AddWithValue("@Type", Macroproperties.IdProject);
                     }
                     sqLiteCommand.ExecuteNonQuery();
                     sqLiteDataReader.Close();
@@ -218,7 +218,7 @@ namespace GarneTix
                 bool flag2;
                 // Here flag2 means failure, the reverse of the other overload. A shared open
                 // connection skips connecting, and num 0 marks it as not owned.
-                if (Information.IsNothing((object)ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
+                if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
                 {
                     DbConnection connection = dbConnection;
                     flag2 = !ZENVORIA_Databases.SQLite_Connect(ref connection, Macroproperties.DatabaseMacros);
@@ -238,11 +238,11 @@ namespace GarneTix
                     sqLiteCommand = new SQLiteCommand();
                     sqLiteCommand.Connection = dbConnection;
                     sqLiteCommand.CommandText = cmdText;
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", (object)Macroproperties.Id);
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", (object)Macroproperties.Profile);
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Positie", (object)Macroproperties.Pos);
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Vlak", (object)Conversions.ToString(Macroproperties.Face));
-                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", (object)MacroRowType(Macroproperties));
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", Macroproperties.Id);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", Macroproperties.Profile);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Positie", Macroproperties.Pos);
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Vlak", Conversions.ToString(Macroproperties.Face));
+                    sqLiteCommand.Parameters.AddWithValue("@Sel_Type", MacroRowType(Macroproperties));
                     SQLiteDataReader sqLiteDataReader = sqLiteCommand.ExecuteReader();
                     bool hasRows = sqLiteDataReader.HasRows;
                     sqLiteDataReader.Close();
@@ -259,102 +259,102 @@ namespace GarneTix
                     if (hasRows)
                     {
                         sqLiteCommand.CommandText = "UPDATE Tbl_Macros SET " + text + "=@Makro WHERE Id_Bewerking=@Id_Bewerking AND Profiel=@Profiel AND Positie=@Positie AND Vlak=@Vlak AND Type=@Type AND Origine=@Origine";
-                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)Macroproperties.Id);
-                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)Macroproperties.Profile);
-                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)Macroproperties.Pos);
-                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)Macroproperties.Face);
-                        sqLiteCommand.Parameters.AddWithValue("@Makro", (object)numArray);
+                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", Macroproperties.Id);
+                        sqLiteCommand.Parameters.AddWithValue("@Profiel", Macroproperties.Profile);
+                        sqLiteCommand.Parameters.AddWithValue("@Positie", Macroproperties.Pos);
+                        sqLiteCommand.Parameters.AddWithValue("@Vlak", Macroproperties.Face);
+                        sqLiteCommand.Parameters.AddWithValue("@Makro", numArray);
                         if (Macroproperties.SecurityLevel == 0)
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)1);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", 1);
                         }
                         else if (Macroproperties.IdProject == 0L)
                         {
                             if (Macroproperties.Id < 1048000L)
                             {
-                                sqLiteCommand.Parameters.AddWithValue("@Type", (object)3);
+                                sqLiteCommand.Parameters.AddWithValue("@Type", 3);
                             }
                             else
                             {
-                                sqLiteCommand.Parameters.AddWithValue("@Type", (object)2);
+                                sqLiteCommand.Parameters.AddWithValue("@Type", 2);
                             }
                         }
                         else
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)Macroproperties.IdProject);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", Macroproperties.IdProject);
                         }
-                        sqLiteCommand.Parameters.AddWithValue("@Origine", (object)"CHACAL");
+                        sqLiteCommand.Parameters.AddWithValue("@Origine", "CHACAL");
                     }
                     else
                     {
                         sqLiteCommand.CommandText = "INSERT INTO Tbl_Macros (Id_Bewerking,Bewerking,Profiel,Positie,Vlak,Makro,bSkip,Error,Makro_0,Makro_1,bSkip1,Makro_2,bSkip2,Makro_3,bSkip3,Makro_4,bSkip4,Comment,Comment_Admin,Date,DateAdmin,DateUser,DateImport,Type,ToRelease,BauxiteMirror) VALUES (@Id_Bewerking,@Bewerking,@Profiel,@Positie,@Vlak,@Makro,@bSkip,@Error,@Makro_0,@Makro_1,@bSkip1,@Makro_2,@bSkip2,@Makro_3,@bSkip3,@Makro_4,@bSkip4,@Comment,@Comment_Admin,@Date,@DateAdmin,@DateUser,@DateImport,@Type,@ToRelease,@BauxiteMirror);";
-                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", (object)Macroproperties.Id);
-                        sqLiteCommand.Parameters.AddWithValue("@Bewerking", (object)"1234567890123456789012");
-                        sqLiteCommand.Parameters.AddWithValue("@Profiel", (object)Macroproperties.Profile);
-                        sqLiteCommand.Parameters.AddWithValue("@Positie", (object)Macroproperties.Pos);
-                        sqLiteCommand.Parameters.AddWithValue("@Vlak", (object)Macroproperties.Face);
+                        sqLiteCommand.Parameters.AddWithValue("@Id_Bewerking", Macroproperties.Id);
+                        sqLiteCommand.Parameters.AddWithValue("@Bewerking", "1234567890123456789012");
+                        sqLiteCommand.Parameters.AddWithValue("@Profiel", Macroproperties.Profile);
+                        sqLiteCommand.Parameters.AddWithValue("@Positie", Macroproperties.Pos);
+                        sqLiteCommand.Parameters.AddWithValue("@Vlak", Macroproperties.Face);
                         if (Macroproperties.SecurityLevel == 0)
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Makro", (object)numArray);
+                            sqLiteCommand.Parameters.AddWithValue("@Makro", numArray);
                         }
                         else
                         {
                             switch (Macroproperties.MacroLevel)
                             {
                                 case 0:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_0", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_0", numArray);
                                     break;
                                 case 1:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_1", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_1", numArray);
                                     break;
                                 case 2:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_2", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_2", numArray);
                                     break;
                                 case 3:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_3", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_3", numArray);
                                     break;
                                 case 4:
-                                    sqLiteCommand.Parameters.AddWithValue("@Makro_4", (object)numArray);
+                                    sqLiteCommand.Parameters.AddWithValue("@Makro_4", numArray);
                                     break;
                             }
                         }
                         foreach (string makroName in new string[] { "@Makro", "@Makro_0", "@Makro_1", "@Makro_2", "@Makro_3", "@Makro_4" })
                             if (!sqLiteCommand.Parameters.Contains(makroName))
-                                sqLiteCommand.Parameters.AddWithValue(makroName, (object)DBNull.Value);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@Error", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip1", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip2", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip3", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@bSkip4", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@Comment", (object)"Comment");
-                        sqLiteCommand.Parameters.AddWithValue("@Comment_Admin", (object)"Comment");
-                        sqLiteCommand.Parameters.AddWithValue("@Date", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@DateAdmin", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@DateUser", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@DateImport", (object)DateTime.Today);
-                        sqLiteCommand.Parameters.AddWithValue("@Type", (object)1);
-                        sqLiteCommand.Parameters.AddWithValue("@ToRelease", (object)false);
-                        sqLiteCommand.Parameters.AddWithValue("@BauxiteMirror", (object)false);
+                                sqLiteCommand.Parameters.AddWithValue(makroName, DBNull.Value);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip", false);
+                        sqLiteCommand.Parameters.AddWithValue("@Error", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip1", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip2", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip3", false);
+                        sqLiteCommand.Parameters.AddWithValue("@bSkip4", false);
+                        sqLiteCommand.Parameters.AddWithValue("@Comment", "Comment");
+                        sqLiteCommand.Parameters.AddWithValue("@Comment_Admin", "Comment");
+                        sqLiteCommand.Parameters.AddWithValue("@Date", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@DateAdmin", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@DateUser", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@DateImport", DateTime.Today);
+                        sqLiteCommand.Parameters.AddWithValue("@Type", 1);
+                        sqLiteCommand.Parameters.AddWithValue("@ToRelease", false);
+                        sqLiteCommand.Parameters.AddWithValue("@BauxiteMirror", false);
                     }
                     if (Macroproperties.SecurityLevel == 0)
                     {
-                        sqLiteCommand.Parameters.AddWithValue("@Type", (object)1);
+                        sqLiteCommand.Parameters.AddWithValue("@Type", 1);
                     }
                     else if (Macroproperties.IdProject == 0L)
                     {
                         if (Macroproperties.Id < 1048000L)
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)3);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", 3);
                         }
                         else
                         {
-                            sqLiteCommand.Parameters.AddWithValue("@Type", (object)2);
+                            sqLiteCommand.Parameters.AddWithValue("@Type", 2);
                         }
                     }
                     else
                     {
-                        sqLiteCommand.Parameters.AddWithValue("@Type", (object)Macroproperties.IdProject);
+                        sqLiteCommand.Parameters.AddWithValue("@Type", Macroproperties.IdProject);
                     }
                     sqLiteCommand.ExecuteNonQuery();
                     sqLiteDataReader.Close();
@@ -420,10 +420,10 @@ namespace GarneTix
             OleDbCommand command = new OleDbCommand(cmdText, dbConnection);
             // Null values are sent as "" so the comparisons still match rows that store empty
             // text.
-            command.Parameters.AddWithValue("@Profiel", (object)(profile ?? ""));
-            command.Parameters.AddWithValue("@Article", (object)(Macroproperties.Article ?? ""));
-            command.Parameters.AddWithValue("@Positie", (object)(Macroproperties.Pos ?? ""));
-            command.Parameters.AddWithValue("@Vlak", (object)(Conversions.ToString(Macroproperties.Face) ?? ""));
+            command.Parameters.AddWithValue("@Profiel", profile ?? "");
+            command.Parameters.AddWithValue("@Article", Macroproperties.Article ?? "");
+            command.Parameters.AddWithValue("@Positie", Macroproperties.Pos ?? "");
+            command.Parameters.AddWithValue("@Vlak", Conversions.ToString(Macroproperties.Face) ?? "");
             return command;
         }
 
@@ -469,20 +469,20 @@ namespace GarneTix
                                 // A LinkedToAdmin value other than "" or "$MASTER" names another
                                 // profile. All following queries for this entry use that profile
                                 // instead of the requested one.
-                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], (object)"$MASTER", false))))
+                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], "$MASTER", false))))
                                     profile1 = Conversions.ToString(oleDbDataReader1["LinkedToAdmin"]);
                             }
-                            else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader1["Type"], (object)1, false))
+                            else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader1["Type"], 1, false))
                             {
-                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], (object)"$MASTER", false))))
+                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToAdmin"], "$MASTER", false))))
                                     profile1 = Conversions.ToString(oleDbDataReader1["LinkedToAdmin"]);
                                 cmdText1 = "Makro";
                             }
-                            else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader1["Type"], (object)2, false))
+                            else if (Operators.ConditionalCompareObjectEqual(oleDbDataReader1["Type"], 2, false))
                             {
                                 // Type 2 rows follow LinkedToUser instead of LinkedToAdmin, and
                                 // read the level column of the requested MacroLevel.
-                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToUser"], (object)"", false), Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToUser"], (object)"$MASTER", false))))
+                                if (Conversions.ToBoolean(Operators.AndObject(Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToUser"], "", false), Operators.CompareObjectNotEqual(oleDbDataReader1["LinkedToUser"], "$MASTER", false))))
                                     profile1 = Conversions.ToString(oleDbDataReader1["LinkedToUser"]);
                                 cmdText1 = "Makro_" + Conversions.ToString(listofMacroProperties[index].MacroLevel);
                             }
@@ -527,24 +527,24 @@ namespace GarneTix
                                 int length = 300000;
                                 byte[] byte0 = new byte[300000];
                                 oleDbDataReader1.GetBytes(0, 0L, byte0, 0, length);
-                                int num4 = Information.UBound((Array)byte0, 1);
+                                int num4 = Information.UBound(byte0, 1);
                                 int num5 = 0;
                                 string[] strArray1 = new string[2];
                                 int num6 = 1;
                                 // Decoding stops at the first zero byte or at the end of the
                                 // buffer. Each byte becomes one char, so only single-byte text
                                 // maps correctly.
-                                while (num5 <= num4 && byte0[num5] != (byte)0)
+                                while (num5 <= num4 && byte0[num5] != 0)
                                 {
                                     // CR starts a new line and LF is dropped. Lines begin at index
                                     // 1 and index 0 stays null, so "A\r\nB" gives [null, "A",
                                     // "B"].
-                                    if ((int)byte0[num5] == 13)
+                                    if (byte0[num5] == 13)
                                     {
                                         ++num6;
-                                        strArray1 = (string[])Utils.CopyArray((Array)strArray1, (Array)new string[checked(num6 + 1)]);
+                                        strArray1 = (string[])Utils.CopyArray(strArray1, new string[checked(num6 + 1)]);
                                     }
-                                    if ((int)byte0[num5] != 13 && (int)byte0[num5] != 10)
+                                    if (byte0[num5] != 13 && byte0[num5] != 10)
                                         strArray1[num6] += Conversions.ToString(Convert.ToChar((int)byte0[num5]));
                                     checked { ++num5; }
                                 }
