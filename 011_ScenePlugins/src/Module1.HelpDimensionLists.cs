@@ -97,7 +97,7 @@ internal partial class Module1
 
     internal static unsafe double* ReadDoublePointerValue(double** _It)
     {
-        return *(double**)_It;
+        return *_It;
     }
 
     internal static unsafe double** ForwardDoublePointerAlt(double** _Arg)
@@ -115,7 +115,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CopyDoubleValue(NativeLayouts.DoubleAllocator* allocator, double* _Ptr, double* value)
     {
-        *(double*)_Ptr = *(double*)value;
+        *_Ptr = *value;
     }
 
     internal static unsafe NativeLayouts.alh* ReturnNodeAllocator(NativeLayouts.alh* allocator, NativeLayouts.ali* other)
@@ -227,7 +227,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.ij* ReadIndexCell(NativeLayouts.ij** _It)
     {
-        return *(NativeLayouts.ij**)_It;
+        return *_It;
     }
 
     /// <summary>
@@ -267,7 +267,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.NativeBlock4_1* ConstructFloatFromValue(NativeLayouts.NativeBlock4_1* target, NativeLayouts._Zero_then_variadic_args_t tag, float* value)
     {
-        *(float*)target = *(float*)value;
+        *(float*)target = *value;
 
         NativeLayouts.NativeBlock4_1* result = target;
 
@@ -286,7 +286,7 @@ internal partial class Module1
 
     internal static unsafe NativeLayouts.NativeBlock4_2* ConstructFloatPairFromValue(NativeLayouts.NativeBlock4_2* target, NativeLayouts._Zero_then_variadic_args_t tag, NativeLayouts._Zero_then_variadic_args_t* innerTag, float* value)
     {
-        *(float*)target = *(float*)value;
+        *(float*)target = *value;
 
         NativeLayouts.NativeBlock4_2* result = target;
 
@@ -784,7 +784,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe HOT_POINT_TYPE GetHotPointType(HotPoint* hotPoint)
     {
-        HOT_POINT_TYPE result = (HOT_POINT_TYPE)0;
+        HOT_POINT_TYPE result = 0;
         return result;
     }
 
@@ -1302,7 +1302,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe GroupFrame* GetBoundingBoxCornerFromBB(GroupFrame* corner, JALDENOR_BoundingBox* bb, ulong index)
     {
-        NativeLayouts.TwentyFourByteBlock08* ptr = (NativeLayouts.TwentyFourByteBlock08*)zcb(bb);
+        NativeLayouts.TwentyFourByteBlock08* ptr = zcb(bb);
         zbz((JALDENOR_Point3D*)(*(byte**)ptr + index * 24), corner);
         return corner;
     }

@@ -169,7 +169,7 @@ internal static partial class Module1
             H_DrawingTypeInformation* drawingInfo;
             // This is reached only for drawing groups, so the cast to H_DrawingTypeInformation
             // relies on the type check above.
-            drawingInfo = (H_DrawingTypeInformation*)zeo(group);
+            drawingInfo = zeo(group);
             if (DRAWING_TYPES_INFORMATION.PLAN_DRAWING == zki(drawingInfo) || DRAWING_TYPES_INFORMATION.SECTION_DRAWING == zki(drawingInfo))
             {
                 return true;

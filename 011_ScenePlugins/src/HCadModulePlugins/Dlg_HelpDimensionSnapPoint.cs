@@ -48,7 +48,7 @@ namespace HCadModulePlugins
 
 		private void btnSwitchHelp_Click(object sender, EventArgs e)
 		{
-			((Control)this).SuspendLayout();
+			this.SuspendLayout();
 			// Toggle: pbSnap1 takes pbSnap2's old visibility and pbSnap2 the opposite, so exactly
 			// one picture stays visible. pbSnap2 starts hidden in InitializeComponent.
 			this.pbSnap1.Visible = this.pbSnap2.Visible;
@@ -64,7 +64,7 @@ namespace HCadModulePlugins
 			{
 				this.btnSwitchHelp.Text = this._trSnapAtDistance;
 			}
-			((Control)this).ResumeLayout(true);
+			this.ResumeLayout(true);
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)

@@ -41,7 +41,7 @@ namespace ScenePlugins
 
 		public override unsafe IntPtr GetNativePlugin()
 		{
-			IntPtr result = new IntPtr((void*)this._nativePlugin);
+			IntPtr result = new IntPtr(_nativePlugin);
 			GC.KeepAlive(this);
 			return result;
 		}
