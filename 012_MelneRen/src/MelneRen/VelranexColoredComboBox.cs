@@ -82,7 +82,7 @@ namespace MelneRen
                 e.DrawBackground();
                 // Filled to ItemHeight rather than e.Bounds.Height.
                 e.Graphics.FillRectangle(new SolidBrush(itemBackgroundColor), e.Bounds.X, e.Bounds.Y, e.Bounds.Width, base.ItemHeight);
-                e.Graphics.DrawString(text, e.Font, this.GetReverseColor(itemBackgroundColor), (float)e.Bounds.X, (float)e.Bounds.Y);
+                e.Graphics.DrawString(text, e.Font, this.GetReverseColor(itemBackgroundColor), e.Bounds.X, e.Bounds.Y);
                 e.DrawFocusRectangle();
             }
             else
@@ -104,7 +104,7 @@ namespace MelneRen
             // Weighted brightness from 0 to 255 that picks the text color. Pure blue (0,0,255)
             // gives about 18.4, below 127, so text is white. Pure green gives about 182.4, so text
             // is black.
-            double num = 0.2126 * (double)itemBackgroundColor.R + 0.7152 * (double)itemBackgroundColor.G + 0.0722 * (double)itemBackgroundColor.B;
+            double num = 0.2126 * itemBackgroundColor.R + 0.7152 * itemBackgroundColor.G + 0.0722 * itemBackgroundColor.B;
 
             if (num < 127.0)
             {
