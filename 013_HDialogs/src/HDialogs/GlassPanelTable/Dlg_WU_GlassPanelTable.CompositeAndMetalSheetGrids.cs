@@ -737,7 +737,7 @@ namespace HDialogs.GlassPanelTable
                 if (RowIndex < rowIndexFromMouseDown)
                     atY = RowY;
                 else
-                    atY = RowY + compositeGrid.Rows[(int)RowIndex].Height;
+                    atY = RowY + compositeGrid.Rows[RowIndex].Height;
 
                 e.Graphics.DrawLine(pen, new PointF(0, atY), new PointF(compositeGrid.Width, atY));
             }

@@ -174,7 +174,7 @@ namespace HDialogs.GlassPanelTable
                 {
                     // The current cell is moved to the thickness column of the matching row, which
                     // also scrolls that row into view.
-                    compositeGrid.CurrentCell = compositeGrid.Rows[i].Cells[(int)this.tcThickness.Index];
+                    compositeGrid.CurrentCell = compositeGrid.Rows[i].Cells[tcThickness.Index];
                     compositeGrid.Rows[i].Selected = selected;
                 }
             }

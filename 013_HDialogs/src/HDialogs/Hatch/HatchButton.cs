@@ -98,28 +98,28 @@ namespace HDialogs.Hatch
             // 
             // lActions
             // 
-            this.lActions.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(231)))), ((int)(((byte)(238)))));
+            this.lActions.BackColor = System.Drawing.Color.FromArgb(((byte)(221)), ((byte)(231)), ((byte)(238)));
             this.lActions.BorderSide = DevComponents.DotNetBar.eBorderSide.Bottom;
             this.lActions.BorderType = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.lActions.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(21)))), ((int)(((byte)(110)))));
+            this.lActions.ForeColor = System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(21)), ((byte)(110)));
             this.lActions.Name = "lActions";
             this.lActions.PaddingBottom = 1;
             this.lActions.PaddingLeft = 10;
             this.lActions.PaddingTop = 1;
-            this.lActions.SingleLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(197)))), ((int)(((byte)(197)))));
+            this.lActions.SingleLineColor = System.Drawing.Color.FromArgb(((byte)(197)), ((byte)(197)), ((byte)(197)));
             this.lActions.Text = "_Actions";
             // 
             // lPatterns
             // 
-            this.lPatterns.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(221)))), ((int)(((byte)(231)))), ((int)(((byte)(238)))));
+            this.lPatterns.BackColor = System.Drawing.Color.FromArgb(((byte)(221)), ((byte)(231)), ((byte)(238)));
             this.lPatterns.BorderSide = DevComponents.DotNetBar.eBorderSide.Bottom;
             this.lPatterns.BorderType = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.lPatterns.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(21)))), ((int)(((byte)(110)))));
+            this.lPatterns.ForeColor = System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(21)), ((byte)(110)));
             this.lPatterns.Name = "lPatterns";
             this.lPatterns.PaddingBottom = 1;
             this.lPatterns.PaddingLeft = 10;
             this.lPatterns.PaddingTop = 1;
-            this.lPatterns.SingleLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(197)))), ((int)(((byte)(197)))));
+            this.lPatterns.SingleLineColor = System.Drawing.Color.FromArgb(((byte)(197)), ((byte)(197)), ((byte)(197)));
             this.lPatterns.Text = "_Patterns";
             // 
             // containerActions
