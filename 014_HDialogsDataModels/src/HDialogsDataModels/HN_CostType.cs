@@ -71,7 +71,7 @@ namespace HDialogsDataModels
                     char _value = value[0];
 
                     var converted_value = (ValueType)_value;
-                    ValueType converted_value_boxed = (ValueType)converted_value;
+                    ValueType converted_value_boxed = converted_value;
                     // Boxed values compare by reference, so this test is true for any fresh box
                     // and the event fires even when the character is unchanged.
                     if (this._edit != converted_value_boxed)

@@ -27,7 +27,7 @@ namespace HDialogsDataModels
             {
                 // Casting both sides to Object forces a reference comparison. Only a different
                 // instance raises the event, whatever equality the picker item type defines.
-                if ((Object)value != (Object)_drawingPickerItem)
+                if (value != _drawingPickerItem)
                 {
                     _drawingPickerItem = value;
                     String text0 = "DrawingPickerItem";
@@ -91,7 +91,7 @@ namespace HDialogsDataModels
             }
             // Items are equal only when all three fields match, with the picker item compared by
             // reference.
-            if (typedObj._viewId == _viewId && typedObj._name == _name && (Object)typedObj._drawingPickerItem == (Object)_drawingPickerItem)
+            if (typedObj._viewId == _viewId && typedObj._name == _name && typedObj._drawingPickerItem == _drawingPickerItem)
             {
                 return true;
             }

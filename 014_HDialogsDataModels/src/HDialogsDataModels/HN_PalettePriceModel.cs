@@ -206,12 +206,12 @@ namespace HDialogsDataModels
 		   [MethodImpl(MethodImplOptions.Synchronized)]
 		   add
 		   {
-				PropertyChangedEvent =  (PropertyChangedEventHandler)(PropertyChangedEventHandler)System.Delegate.Combine(PropertyChangedEvent, value);
+				PropertyChangedEvent = (PropertyChangedEventHandler)System.Delegate.Combine(PropertyChangedEvent, value);
 		   }
 		   [MethodImpl(MethodImplOptions.Synchronized)]
 		   remove
 		   {
-				PropertyChangedEvent =  (PropertyChangedEventHandler)(PropertyChangedEventHandler)System.Delegate.Remove(PropertyChangedEvent, value);
+				PropertyChangedEvent = (PropertyChangedEventHandler)System.Delegate.Remove(PropertyChangedEvent, value);
 		   }
 	   }
 
@@ -220,7 +220,7 @@ namespace HDialogsDataModels
 	   {
 		   // The handler is copied to a local first, so a handler removed on another thread
 		   // between the check and the call cannot leave it null.
-		   PropertyChangedEventHandler eventHandler = (PropertyChangedEventHandler)this.PropertyChangedEvent;
+		   PropertyChangedEventHandler eventHandler = PropertyChangedEvent;
 		   if(eventHandler != null)
 		   {
 			   eventHandler(value0, value1);

@@ -30,7 +30,7 @@ namespace HDialogsDataModels
 			finally
 			{
 				if(!constructed)
-					HModelManageDialogNative.swig.delete((void*) H_Price_Native, 168);
+					HModelManageDialogNative.swig.delete(H_Price_Native, 168);
 			}
 
             // Copies the caller's price into the private block, in the same argument order as
@@ -44,7 +44,7 @@ namespace HDialogsDataModels
 		//managed methods
 		private unsafe void DeletePriceNative()
 		{
-			HModelManageDialogNative.swig.delete((void*) _nativePrice, 168);
+			HModelManageDialogNative.swig.delete(_nativePrice, 168);
 			// Cleared so the field never points at freed memory.
 			_nativePrice = null;
 		}
@@ -75,12 +75,12 @@ namespace HDialogsDataModels
 		   [MethodImpl(MethodImplOptions.Synchronized)]
 		   add
 		   {
-				PropertyChangedEvent =  (PropertyChangedEventHandler)(PropertyChangedEventHandler)System.Delegate.Combine(PropertyChangedEvent, value);
+				PropertyChangedEvent = (PropertyChangedEventHandler)System.Delegate.Combine(PropertyChangedEvent, value);
 		   }
 		   [MethodImpl(MethodImplOptions.Synchronized)]
 		   remove
 		   {
-				PropertyChangedEvent =  (PropertyChangedEventHandler)(PropertyChangedEventHandler)System.Delegate.Remove(PropertyChangedEvent, value);
+				PropertyChangedEvent = (PropertyChangedEventHandler)System.Delegate.Remove(PropertyChangedEvent, value);
 		   }
 	   }
 
@@ -88,7 +88,7 @@ namespace HDialogsDataModels
 	   [SpecialName]
 	   protected virtual void raise_PropertyChanged(Object value0, PropertyChangedEventArgs value1)
 	   {
-		   PropertyChangedEventHandler eventHandler = (PropertyChangedEventHandler)this.PropertyChangedEvent;
+		   PropertyChangedEventHandler eventHandler = PropertyChangedEvent;
 		   if(eventHandler != null)
 		   {
 			   eventHandler(value0, value1);

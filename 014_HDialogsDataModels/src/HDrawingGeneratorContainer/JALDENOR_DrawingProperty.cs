@@ -59,7 +59,7 @@ namespace HDrawingGeneratorContainer
                         {
                             if (!constructed)
                             {
-                                jaldenor_p.put_new((void*)memory, sizeof(H_CmdMirroring));
+                                jaldenor_p.put_new(memory, sizeof(H_CmdMirroring));
                             }
                         }
                         // The command is run through the manager after construction, so it goes
@@ -96,7 +96,7 @@ namespace HDrawingGeneratorContainer
                         {
                             if (!constructed)
                             {
-                                jaldenor_p.put_new((void*)memory, sizeof(H_CmdMirroring));
+                                jaldenor_p.put_new(memory, sizeof(H_CmdMirroring));
                             }
                         }
                         jaldenor_p.H_CommandManager_Execute(this.commandManager, (IH_Command*)cmd);

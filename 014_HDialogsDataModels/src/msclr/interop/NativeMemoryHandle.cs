@@ -13,12 +13,12 @@ namespace msclr.interop
 
         private unsafe void ReleaseFromDestructor()
         {
-            NativeApi.DeleteArray((void*)_ptr);
+            NativeApi.DeleteArray(_ptr);
         }
 
         private unsafe void ReleaseFromFinalizer()
         {
-            NativeApi.DeleteArray((void*)_ptr);
+            NativeApi.DeleteArray(_ptr);
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace msclr.interop
         {
             if (disposing)
             {
-                NativeApi.DeleteArray((void*)_ptr);
+                NativeApi.DeleteArray(_ptr);
                 return;
             }
             ReleaseFromFinalizer();
