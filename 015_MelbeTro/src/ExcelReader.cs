@@ -344,7 +344,7 @@ namespace MelbeTro
 
             for (int iRow = 0; iRow <= iRows; iRow++)
             {
-                IRow oRow = cCheetData.GetRow((int)iRow);
+                IRow oRow = cCheetData.GetRow(iRow);
                 if (oRow != null)
                 {
                     List<string> row = new List<string>();
@@ -402,7 +402,7 @@ namespace MelbeTro
             List<Dictionary<string, string>> returnList = new List<Dictionary<string, string>>();
 
             // first row is headers: dictionary-keys
-            IRow headers = sheet.GetRow((int)0);
+            IRow headers = sheet.GetRow(0);
             for (int iColumn = 0; iColumn < iColumns; iColumn++)
             {
                 // A missing cell in row 0 is read as a blank header.
@@ -420,7 +420,7 @@ namespace MelbeTro
             // loop all that are not header rows
             for (int iRow = 1; iRow <= iRows; iRow++)
             {
-                IRow oRow = sheet.GetRow((int)iRow);
+                IRow oRow = sheet.GetRow(iRow);
                 if (oRow != null)
                 {
                     Dictionary<string, string> values = new Dictionary<string, string>();

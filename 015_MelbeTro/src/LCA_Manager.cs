@@ -62,7 +62,7 @@ namespace MelbeTro
             List<Dictionary<string, string>> returnList = new List<Dictionary<string, string>>();
 
             // second row is indicator: dictionary-keys
-            IRow indicator = sheet.GetRow((int)1);
+            IRow indicator = sheet.GetRow(1);
             for (int iColumn = 0; iColumn < iColumns; iColumn++)
             {
                 ICell cell = indicator.Cells[iColumn];
@@ -76,7 +76,7 @@ namespace MelbeTro
                 GabiSingleData.Clear();
                 GabiIndiDict.Clear();
                 _iIndicatorCellLocation = 4;
-                IRow oRow = sheet.GetRow((int)iRow);
+                IRow oRow = sheet.GetRow(iRow);
                 if (oRow != null)
                 {
                     ICell cellGabi = oRow.GetCell(0);
@@ -100,7 +100,7 @@ namespace MelbeTro
                         // sheet is stored too.
                         for (int i = iRow; i <= iRows + 1;)
                         {
-                            var oSingleRow = sheet.GetRow((int)i);
+                            var oSingleRow = sheet.GetRow(i);
                             if (oSingleRow != null)
                             {
                                 oSingleRow.GetCell(i, MissingCellPolicy.CREATE_NULL_AS_BLANK);
@@ -161,7 +161,7 @@ namespace MelbeTro
         {
             for (int iRow = 3; iRow <= 30; iRow++)
             {
-                IRow oSingleRow = sheet.GetRow((int)iRow);
+                IRow oSingleRow = sheet.GetRow(iRow);
                 if (oSingleRow != null)
                 {
                     ICell cellParam = oSingleRow.GetCell(2);
@@ -187,13 +187,13 @@ namespace MelbeTro
             IRow row = sheet.GetRow(0);
             if (row != null) {
                 //version
-                ICell version = (ICell)row.GetCell(1);
+                ICell version = row.GetCell(1);
                 _LcaVersion = CheckCellContent(version);
                 //date
-                ICell date = (ICell)row.GetCell(3);
+                ICell date = row.GetCell(3);
                 _LcaDate = CheckCellContent(date);
                 //SP-Version
-                ICell SPVersion = (ICell)row.GetCell(5);
+                ICell SPVersion = row.GetCell(5);
                 _LcaGabiServicePackVersion = CheckCellContent(SPVersion);
             }
         }
@@ -223,7 +223,7 @@ namespace MelbeTro
             // the block there. If the start lies beyond it, nothing is stored for this id.
             for (int i = rowIndex; i <= rowCount + 1;)
             {
-                IRow oSingleRow = sheet.GetRow((int)i);
+                IRow oSingleRow = sheet.GetRow(i);
                 if (oSingleRow != null)
                 {
                     oSingleRow.GetCell(i, MissingCellPolicy.CREATE_NULL_AS_BLANK);
