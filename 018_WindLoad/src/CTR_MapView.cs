@@ -227,11 +227,11 @@ namespace WindLoad
 			if (this.bmpMap != null && this.imgMap != null)
 			{
 				// Example: a 912x393 map in a 456x393 box gives ratios 2 and 1, so baseScale is 2.
-				this.baseScale = (float)this.bmpMap.Width / (float)this.imgMap.Width;
-				float num = (float)this.bmpMap.Height / (float)this.imgMap.Height;
+				this.baseScale = bmpMap.Width / (float)this.imgMap.Width;
+				float num = bmpMap.Height / (float)this.imgMap.Height;
 				if (num > this.baseScale)
 				{
-					this.baseScale = (float)this.bmpMap.Height / (float)this.imgMap.Height;
+					this.baseScale = bmpMap.Height / (float)this.imgMap.Height;
 				}
 			}
 		}
@@ -239,15 +239,15 @@ namespace WindLoad
 		private void imgMap_Paint(object sender, PaintEventArgs e)
 		{
 			Rectangle rect = new Rectangle(0, 0, this.imgMap.Width, this.imgMap.Height);
-			float num = (float)this.imgMap.Width;
+			float num = imgMap.Width;
 			// Visible source width in bitmap pixels. Example: baseScale 2, width 456, userScale
 			// 1.2 gives 760.
 			float num2 = this.baseScale * num / this.userScale;
-			float num3 = num2 - (float)this.bmpMap.Width;
-			float num4 = (float)this.imgMap.Width;
+			float num3 = num2 - bmpMap.Width;
+			float num4 = imgMap.Width;
 			float num5 = this.baseScale * num4 / this.userScale;
 			// When the whole width is visible, horizontal pan is reset so the map stays centred.
-			if (num5 > (float)this.bmpMap.Width)
+			if (num5 > bmpMap.Width)
 			{
 				this.offsetX = 0f;
 			}
@@ -266,12 +266,12 @@ namespace WindLoad
 					this.offsetX = -num3 * 0.5f;
 				}
 			}
-			float num8 = (float)this.imgMap.Height;
+			float num8 = imgMap.Height;
 			float num9 = this.baseScale * num8 / this.userScale;
-			float num10 = num9 - (float)this.bmpMap.Height;
-			float num11 = (float)this.imgMap.Height;
+			float num10 = num9 - bmpMap.Height;
+			float num11 = imgMap.Height;
 			float num12 = this.baseScale * num11 / this.userScale;
-			if (num12 > (float)this.bmpMap.Height)
+			if (num12 > bmpMap.Height)
 			{
 				this.offsetY = 0f;
 			}
@@ -288,20 +288,20 @@ namespace WindLoad
 					this.offsetY = -num10 * 0.5f;
 				}
 			}
-			float num15 = (float)this.imgMap.Height;
-			float num16 = (float)this.imgMap.Width;
+			float num15 = imgMap.Height;
+			float num16 = imgMap.Width;
 			float num17 = this.offsetY;
-			float num18 = (float)this.imgMap.Height;
+			float num18 = imgMap.Height;
 			float num19 = this.baseScale * num18 / this.userScale;
 			float num20 = this.offsetX;
-			float num21 = (float)this.imgMap.Width;
+			float num21 = imgMap.Width;
 			float num22 = this.baseScale * num21 / this.userScale;
 			// The centred origin plus the pan. Example: 76 + (912 - 760)/2 = 152, so the right
 			// edge lands at 912.
-			this.srcRec.X = (int)((double)num20 - ((double)num22 - (double)this.bmpMap.Width) * 0.5);
-			this.srcRec.Y = (int)((double)num17 - ((double)num19 - (double)this.bmpMap.Height) * 0.5);
-			this.srcRec.Width = (int)((double)this.baseScale * (double)num16 / (double)this.userScale);
-			this.srcRec.Height = (int)((double)this.baseScale * (double)num15 / (double)this.userScale);
+			this.srcRec.X = (int)((double)num20 - ((double)num22 - bmpMap.Width) * 0.5);
+			this.srcRec.Y = (int)((double)num17 - ((double)num19 - bmpMap.Height) * 0.5);
+			this.srcRec.Width = (int)(baseScale * (double)num16 / userScale);
+			this.srcRec.Height = (int)(baseScale * (double)num15 / userScale);
 			e.Graphics.DrawImage(this.bmpMap, rect, this.srcRec, GraphicsUnit.Pixel);
 		}
 
@@ -338,25 +338,25 @@ namespace WindLoad
 			bool flag = this.clickX == e.X && this.clickY == e.Y;
 			if (flag)
 			{
-				float num = (float)e.X;
+				float num = e.X;
 				// Same mapping as Paint: control pixel times baseScale/userScale, plus the srcRec
 				// origin.
-				double num2 = (double)this.baseScale / (double)this.userScale * (double)num + (double)this.offsetX;
-				float num3 = (float)this.imgMap.Width;
+				double num2 = baseScale / (double)this.userScale * (double)num + offsetX;
+				float num3 = imgMap.Width;
 				float num4 = this.baseScale * num3 / this.userScale;
-				float num5 = (float)((double)num2 - ((double)num4 - (double)this.bmpMap.Width) * 0.5);
-				float num6 = (float)e.Y;
-				double num7 = (double)this.baseScale / (double)this.userScale * (double)num6 + (double)this.offsetY;
-				float num8 = (float)this.imgMap.Height;
+				float num5 = (float)((double)num2 - ((double)num4 - bmpMap.Width) * 0.5);
+				float num6 = e.Y;
+				double num7 = baseScale / (double)this.userScale * (double)num6 + offsetY;
+				float num8 = imgMap.Height;
 				float num9 = this.baseScale * num8 / this.userScale;
-				float num10 = (float)((double)num7 - ((double)num9 - (double)this.bmpMap.Height) * 0.5);
+				float num10 = (float)((double)num7 - ((double)num9 - bmpMap.Height) * 0.5);
 				// Normalise to 0..1, then scale to mask pixels.
-				num5 /= (float)this.bmpMap.Width;
-				num10 /= (float)this.bmpMap.Height;
-				num5 *= (float)this.bmpMask.Width;
-				num10 *= (float)this.bmpMask.Height;
+				num5 /= bmpMap.Width;
+				num10 /= bmpMap.Height;
+				num5 *= bmpMask.Width;
+				num10 *= bmpMask.Height;
 				// Points outside the mask raise nothing.
-				bool flag2 = num5 <= 0f || (double)num5 > (double)this.bmpMask.Width || num10 <= 0f || (double)num10 > (double)this.bmpMask.Height;
+				bool flag2 = num5 <= 0f || (double)num5 > bmpMask.Width || num10 <= 0f || (double)num10 > bmpMask.Height;
 				if (!flag2)
 				{
 					Color pixel = this.bmpMask.GetPixel((int)((double)num5), (int)((double)num10));
@@ -367,14 +367,14 @@ namespace WindLoad
 						double value = keyValuePair.Value;
 						int num11 = ((int)key & 16711680) >> 16;
 						int num12 = ((int)key & 65280) >> 8;
-						int num13 = (int)((long)key & 255L);
-						int num14 = num12 - (int)pixel.G;
-						int num15 = (num12 - (int)pixel.G) * num14;
-						int num16 = num11 - (int)pixel.R;
-						int num17 = (num11 - (int)pixel.R) * num16 + num15;
-						int num18 = num13 - (int)pixel.B;
-						int num19 = (num13 - (int)pixel.B) * num18 + num17;
-						float num20 = Module1.sqrtf((float)num19);
+						int num13 = (int)(key & 255L);
+						int num14 = num12 - pixel.G;
+						int num15 = (num12 - pixel.G) * num14;
+						int num16 = num11 - pixel.R;
+						int num17 = (num11 - pixel.R) * num16 + num15;
+						int num18 = num13 - pixel.B;
+						int num19 = (num13 - pixel.B) * num18 + num17;
+						float num20 = Module1.sqrtf(num19);
 						// Matches within Euclidean RGB distance 5. Every matching entry raises its
 						// own event, so close keys can raise several.
 						bool flag4 = (double)num20 < 5.0;
@@ -393,12 +393,12 @@ namespace WindLoad
 			bool flag = this.isDrugging;
 			if (flag)
 			{
-				float num = (float)(this.lastMouseX - e.X);
+				float num = this.lastMouseX - e.X;
 				// The map moves opposite to the mouse, in bitmap pixels. Paint applies the
 				// clamping.
-				this.offsetX = (float)((double)this.baseScale / (double)this.userScale * (double)num + (double)this.offsetX);
-				float num2 = (float)(this.lastMouseY - e.Y);
-				this.offsetY = (float)((double)this.baseScale / (double)this.userScale * (double)num2 + (double)this.offsetY);
+				this.offsetX = (float)(baseScale / (double)this.userScale * (double)num + offsetX);
+				float num2 = this.lastMouseY - e.Y;
+				this.offsetY = (float)(baseScale / (double)this.userScale * (double)num2 + offsetY);
 				this.imgMap.Invalidate();
 				this.imgMap.Cursor = Cursors.Hand;
 			}

@@ -102,7 +102,7 @@ namespace WindLoad
 			if (ptr != null)
 			{
 				Module1.tw(ptr);
-				NativeModule.Delete((void*)ptr, 264uL);
+				NativeModule.Delete(ptr, 264uL);
 			}
 			// Nulled after freeing, so a second ReleaseNative frees nothing twice.
 			this.view3D = null;
@@ -110,7 +110,7 @@ namespace WindLoad
 			if (ptr2 != null)
 			{
 				Module1.xs(ptr2);
-				NativeModule.Delete((void*)ptr2, 116088uL);
+				NativeModule.Delete(ptr2, 116088uL);
 			}
 			this.model = null;
 		}
@@ -155,7 +155,7 @@ namespace WindLoad
 			if (flag)
 			{
 				// 0.01 per pixel, vertical movement first. Example: a 50-pixel drag gives 0.5.
-				Module1.ub(this.view3D, (float)(e.Y - this.iLastMY) * 0.01f, (float)(e.X - this.iLastMX) * 0.01f);
+				Module1.ub(this.view3D, (e.Y - this.iLastMY) * 0.01f, (e.X - this.iLastMX) * 0.01f);
 				Module1.ua(this.view3D);
 				Module1.tz(this.view3D);
 			}

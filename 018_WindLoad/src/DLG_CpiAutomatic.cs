@@ -510,14 +510,14 @@ namespace WindLoad
 				if (flag2)
 				{
 					MessageBox.Show(ccsNumericTextBox.Text + " " + this.m_is_not_variable_msg, this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					((MelneRen.CcsNumericTextBox)ccsNumericTextBox).Focus();
+					ccsNumericTextBox.Focus();
 				}
 			}
 			bool flag3 = num < 0.0;
 			if (flag3)
 			{
 				MessageBox.Show(this.m_value_should_be_greather_than_zero_msg, this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                ((MelneRen.CcsNumericTextBox)ccsNumericTextBox).Focus();
+                ccsNumericTextBox.Focus();
 			}
 			// The limit is written into the message text, so a change to 100 here must also change
 			// the literal appended below.
@@ -525,7 +525,7 @@ namespace WindLoad
 			if (flag4)
 			{
 				MessageBox.Show(this.m_value_should_be_less_than + "100", this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                ((MelneRen.CcsNumericTextBox)ccsNumericTextBox).Focus();
+                ccsNumericTextBox.Focus();
 			}
 			GC.KeepAlive(this);
 		}

@@ -232,9 +232,9 @@ namespace WindLoad
                 }
 
                 m_standard_view.Size = this.panelMain.Size;
-                m_standard_view.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                m_standard_view.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                             | System.Windows.Forms.AnchorStyles.Left)
-                            | System.Windows.Forms.AnchorStyles.Right)));
+                            | System.Windows.Forms.AnchorStyles.Right);
                 this.panelMain.Controls.Add(m_standard_view);
                 if (m_simplified_view != null)
                     this.panelMain.Controls.Remove(m_simplified_view);
@@ -255,9 +255,9 @@ namespace WindLoad
                 }
 
                 m_simplified_view.Size = this.panelMain.Size;
-                m_simplified_view.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                m_simplified_view.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                             | System.Windows.Forms.AnchorStyles.Left)
-                            | System.Windows.Forms.AnchorStyles.Right)));
+                            | System.Windows.Forms.AnchorStyles.Right);
                 this.panelMain.Controls.Add(m_simplified_view);
                 if (m_standard_view != null)
                     this.panelMain.Controls.Remove(m_standard_view);

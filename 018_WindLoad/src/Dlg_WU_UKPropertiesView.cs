@@ -144,7 +144,7 @@ namespace WindLoad
 		/// </summary>
 		private void onRegionClick(object sender, MapControlEventArgs me)
 		{
-			this.SetValueToCombo((double)me.id / 10.0);
+			this.SetValueToCombo(me.id / 10.0);
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ internal static unsafe partial class NativeModule
     /// </summary>
     internal static H_IModuleProvider* CreatePanelSettingsProvider(H_ModuleProviderFactory* factory, WindLoadCountry country)
     {
-        H_IModuleProvider* provider = (H_IModuleProvider*)New((ulong)ProviderSize);
+        H_IModuleProvider* provider = (H_IModuleProvider*)New(ProviderSize);
         *(int*)provider = (int)country;
         return provider;
     }
