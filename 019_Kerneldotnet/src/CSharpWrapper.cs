@@ -52,7 +52,7 @@ public partial class DblExpressionPtrList: NotifyingDblExpressionListSumPtrBase,
             var v = (H_DblExpressionPtr)value;
             // The native list is updated first, then the managed cache, so the cache never holds
             // an item the native side rejected.
-            Module1.Set_H_DblExpressionListItem((NativeListHandle*)pointer, index, ((DblExpressionPtrBase)v).ToPointer());
+            Module1.Set_H_DblExpressionListItem((NativeListHandle*)pointer, index, v.ToPointer());
             _keeper[index] = v;
             OnPropertyChanged("Item[]");
             // Reset is raised instead of Replace, so bound views rebuild the whole list rather
@@ -113,7 +113,7 @@ public partial class DblExpressionPtrList: NotifyingDblExpressionListSumPtrBase,
     public virtual unsafe int Add(object value)
     {
         var item = (H_DblExpressionPtr)value;
-        Module1.H_DblExpressionList_AddPointer((NativeListHandle*)pointer, ((DblExpressionPtrBase)item).ToPointer());
+        Module1.H_DblExpressionList_AddPointer((NativeListHandle*)pointer, item.ToPointer());
         _keeper.Add(item);
         OnPropertyChanged("Count");
         OnPropertyChanged("Item[]");
@@ -140,7 +140,7 @@ public partial class DblExpressionPtrList: NotifyingDblExpressionListSumPtrBase,
     public virtual unsafe void Insert(int index, object value)
     {
         var item = (H_DblExpressionPtr)value;
-        Module1.H_DblExpressionList_InsertPointer((NativeListHandle*)pointer, index, ((DblExpressionPtrBase)item).ToPointer());
+        Module1.H_DblExpressionList_InsertPointer((NativeListHandle*)pointer, index, item.ToPointer());
         _keeper.Insert(index, item);
         OnPropertyChanged("Count");
         OnPropertyChanged("Item[]");
@@ -250,7 +250,7 @@ public class H_DblExpressionListSumPtr: DblExpressionPtrList
     {
         if (_sum == null)
         {
-            _sum = new H_DblExpressionPtr(Module1.H_DblExpressionListSum_Sum((H_DblExpressionListSum*)pointer));
+            _sum = new H_DblExpressionPtr(Module1.H_DblExpressionListSum_Sum(pointer));
         }
         GC.KeepAlive(this);
         return _sum;
@@ -281,7 +281,7 @@ public class DblExpressionPtrListEnumerator: IEnumerator
             // throwing.
             if (_position >= 0)
             {
-                var p = (int)(_position); GC.KeepAlive(this);
+                var p = _position; GC.KeepAlive(this);
                 if (p < _myList.Count)
                 {
                     var value0 = _myList[p]; GC.KeepAlive(this);
@@ -331,7 +331,7 @@ public class PricePerQtyPtrBase
         {
             Module1.H_PricePerQty_Destruct(pointer);
             // The freed size must match the size the native object was allocated with.
-            Module1.delete((void*)pointer, 184ul);
+            Module1.delete(pointer, 184ul);
         }
         pointer = (H_PricePerQty*)(0);
     }
@@ -350,13 +350,13 @@ public partial class H_PricePerQtyPtr: PricePerQtyPtrBase
     public unsafe H_PricePerQtyPtr(H_PricePerQty* t) : base(t) { }
     public unsafe double GetQuantity()
     {
-        var value0 = Module1.H_PricePerQty_GetQuantity((H_PricePerQty*)pointer); GC.KeepAlive(this);
+        var value0 = Module1.H_PricePerQty_GetQuantity(pointer); GC.KeepAlive(this);
         return value0;
     }
 
     public unsafe void SetQuantity(double value)
     {
-        Module1.H_PricePerQty_SetQuantity((H_PricePerQty*)pointer, value);
+        Module1.H_PricePerQty_SetQuantity(pointer, value);
         GC.KeepAlive(this);
     }
 
@@ -364,13 +364,13 @@ public partial class H_PricePerQtyPtr: PricePerQtyPtrBase
     {
         // The price lives in a nested native price object. This reads through it, and SetPrice
         // writes through it in place.
-        var value0 = Module1.H_Price_GetPrice(Module1.H_PricePerQty_GetPrice((H_PricePerQty*)pointer)); GC.KeepAlive(this);
+        var value0 = Module1.H_Price_GetPrice(Module1.H_PricePerQty_GetPrice(pointer)); GC.KeepAlive(this);
         return value0;
     }
 
     public unsafe void SetPrice(double value)
     {
-        Module1.H_Price_SetPrice(Module1.H_PricePerQty_GetPrice((H_PricePerQty*)pointer), value);
+        Module1.H_Price_SetPrice(Module1.H_PricePerQty_GetPrice(pointer), value);
         GC.KeepAlive(this);
     }
 
@@ -406,13 +406,13 @@ public partial class H_SfDbInfoPtr: SfDbInfoPtrBase
 
     public unsafe bool IsDualColor()
     {
-        var value0 = Module1.H_SfDbInfo_isDualColor((H_SfDbInfo*)pointer); GC.KeepAlive(this);
+        var value0 = Module1.H_SfDbInfo_isDualColor(pointer); GC.KeepAlive(this);
         return value0;
     }
 
     public unsafe H_DbIdPtr GetDbId()
     {
-        var value0 = new H_DbIdPtr(Module1.H_SfDbInfo_GetDbId((H_SfDbInfo*)pointer)); GC.KeepAlive(this);
+        var value0 = new H_DbIdPtr(Module1.H_SfDbInfo_GetDbId(pointer)); GC.KeepAlive(this);
         return value0;
     }
 
@@ -556,8 +556,8 @@ public class H_VariableChoice8ExpressionPtr: H_VariableExpressionPtr
         var articles = new List<Tuple<int, string, string>>();
         int count = Module1.H_VariableChoice8Expression_GetCustomerArticleCount(p);
         for (int i = 0; i < count; i++)
-            articles.Add(Tuple.Create(-1, new string((sbyte*)Module1.H_VariableChoice8Expression_GetCustomerArticleCode(p, i)),
-                new string((sbyte*)Module1.H_VariableChoice8Expression_GetCustomerArticleText(p, i))));
+            articles.Add(Tuple.Create(-1, new string(Module1.H_VariableChoice8Expression_GetCustomerArticleCode(p, i)),
+                new string(Module1.H_VariableChoice8Expression_GetCustomerArticleText(p, i))));
         GC.KeepAlive(this);
         return articles;
     }
@@ -845,12 +845,12 @@ public class H_VariableDoubleExpressionPtr: H_VariableExpressionPtr
             // The native value is a double, and casting to int truncates toward zero: 2.7 reads as
             // 2 and -2.7 as -2. The setter stores the int widened to double, so fractions cannot
             // be written through this property.
-            var value0 = (int)Module1.H_VariableDoubleExpression_GetValue((H_VariableDoubleExpression*)pointer); GC.KeepAlive(this);
+            var value0 = Module1.H_VariableDoubleExpression_GetValue((H_VariableDoubleExpression*)pointer); GC.KeepAlive(this);
             return value0;
         }
         set
         {
-            *Module1.H_VariableDoubleExpression_Value((H_VariableDoubleExpression*)pointer) = (double)value;
+            *Module1.H_VariableDoubleExpression_Value((H_VariableDoubleExpression*)pointer) = value;
             OnPropertyChanged("Value");
         }
     }
@@ -899,7 +899,7 @@ public class H_VariableInt32ExpressionPtr: H_VariableExpressionPtr
         }
         set
         {
-            *Module1.H_VariableInt32Expression_Value((H_VariableInt32Expression*)pointer) = (int)value;
+            *Module1.H_VariableInt32Expression_Value((H_VariableInt32Expression*)pointer) = value;
             OnPropertyChanged("Value");
         }
     }
@@ -937,7 +937,7 @@ public partial class H_VariableFixedGlazingExpressionPtr: H_VariableExpressionPt
         }
         set
         {
-            *(sbyte*)Module1.H_CurrentFixedGlazingValue_get_DataTypePtr(Module1.H_VariableFixedGlazingExpression_Value((H_VariableFixedGlazingExpression*)pointer)) = (sbyte)value;
+            *Module1.H_CurrentFixedGlazingValue_get_DataTypePtr(Module1.H_VariableFixedGlazingExpression_Value((H_VariableFixedGlazingExpression*)pointer)) = (sbyte)value;
             OnPropertyChanged("DataType");
         }
     }
@@ -1031,7 +1031,7 @@ public partial class H_VariableFixedGlazingExpressionPtr: H_VariableExpressionPt
     {
         H_ColorRGBA* c = Module1.H_VariableFixedGlazingExpression_GetColor((H_VariableFixedGlazingExpression*)pointer);
         GC.KeepAlive(this);
-        Color = c == null ? null : (System.ValueType)H_VariableDbTypIdExpressionPtr.ToColor(new H_ColorRGBAPtr(c));
+        Color = c == null ? null : H_VariableDbTypIdExpressionPtr.ToColor(new H_ColorRGBAPtr(c));
     }
 
     /// <summary>The code of the glass table that a Calculated value takes its figures from.</summary>
@@ -1039,7 +1039,7 @@ public partial class H_VariableFixedGlazingExpressionPtr: H_VariableExpressionPt
     {
         get
         {
-            var value0 = new string((sbyte*)Module1.H_VariableFixedGlazingExpression_GetCode((H_VariableFixedGlazingExpression*)pointer)); GC.KeepAlive(this);
+            var value0 = new string(Module1.H_VariableFixedGlazingExpression_GetCode((H_VariableFixedGlazingExpression*)pointer)); GC.KeepAlive(this);
             return value0;
         }
         set

@@ -19,8 +19,8 @@ namespace Kernel.dotnet
     public virtual unsafe bool PointersAreEquals(Choice8Base another)
     {
       bool flag = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
-      GC.KeepAlive((object) this);
-      return (byte) (flag ? 1 : 0) != (byte) 0;
+      GC.KeepAlive(this);
+      return (byte) (flag ? 1 : 0) != 0;
     }
 
     public unsafe Choice8Base(H_Choice8* t)

@@ -18,7 +18,7 @@ namespace Kernel.dotnet
       // The native size is unsigned and is cast to int, so a value above int.MaxValue would come
       // back negative.
       uint size = Module1.gad((H_MemoryItem*) this.ToPointer());
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return (int) size;
     }
 

@@ -37,7 +37,7 @@ namespace Kernel.dotnet
       if ((IntPtr) drawingPtr != IntPtr.Zero)
       {
         Module1.gat(drawingPtr);
-        Module1.delete((void*) drawingPtr, 416UL);
+        Module1.delete(drawingPtr, 416UL);
       }
       this.pointer = null;
     }
@@ -46,8 +46,8 @@ namespace Kernel.dotnet
     public virtual unsafe bool PointersAreEquals(DrawingBase another)
     {
       bool flag = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
-      GC.KeepAlive((object) this);
-      return (byte) (flag ? 1 : 0) != (byte) 0;
+      GC.KeepAlive(this);
+      return (byte) (flag ? 1 : 0) != 0;
     }
   }
 }

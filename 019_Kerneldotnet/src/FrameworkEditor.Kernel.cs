@@ -24,7 +24,7 @@ namespace Kernel.dotnet
         {
             mat4 matrix = data.viewMatrix;
             Module1.H_Drawing_RenderGDI(this.pointer, data.hdc, data.width, data.height, (float*)&matrix);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>The drawing's bounds; an empty drawing leaves min at 1e10 and max at -1e10.</summary>
@@ -33,7 +33,7 @@ namespace Kernel.dotnet
             float x0, y0, x1, y1;
             Module1.H_Drawing_GetMinMax(this.pointer, &x0, &y0, &x1, &y1);
             minX = x0; minY = y0; maxX = x1; maxY = y1;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
     }
 

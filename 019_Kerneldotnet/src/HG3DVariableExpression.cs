@@ -196,7 +196,7 @@ namespace Kernel.dotnet
             IntPtr n = Marshal.StringToHGlobalAnsi(name);
             try
             {
-                sbyte* t = (sbyte*)Module1.H_VariableExpression_GetTranslatedName((sbyte*)n, (int)language);
+                sbyte* t = Module1.H_VariableExpression_GetTranslatedName((sbyte*)n, (int)language);
                 return t == null ? name : new string(t);
             }
             finally
@@ -230,7 +230,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string RV_ = new string((sbyte*)Module1.H_VariableExpression_GetName(pointer));
+                string RV_ = new string(Module1.H_VariableExpression_GetName(pointer));
                 GC.KeepAlive(this);
                 return RV_;
             }
@@ -259,7 +259,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string RV_ = new string((sbyte*)Module1.H_VariableExpression_GetExpression(pointer));
+                string RV_ = new string(Module1.H_VariableExpression_GetExpression(pointer));
                 GC.KeepAlive(this);
                 return RV_;
             }

@@ -47,7 +47,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string ret_ = new string(Module1.fyo(Module1.fyn((H_Cost*)this.ToPointer())));
+                string ret_ = new string(Module1.fyo(Module1.fyn(this.ToPointer())));
                 GC.KeepAlive(this);
                 return ret_;
             }
@@ -58,7 +58,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string ret_ = new string(Module1.Cost_GetName((H_Cost*)this.ToPointer()));
+                string ret_ = new string(Module1.Cost_GetName(this.ToPointer()));
                 GC.KeepAlive(this);
                 return ret_;
             }

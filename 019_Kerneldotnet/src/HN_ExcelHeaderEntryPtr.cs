@@ -47,7 +47,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                H_ExcelHeaderEntry.EntryType ret_ = Module1.fxp((H_ExcelHeaderEntry*)this.ToPointer());
+                H_ExcelHeaderEntry.EntryType ret_ = Module1.fxp(this.ToPointer());
                 GC.KeepAlive(this);
                 return (int)ret_;
             }
@@ -60,7 +60,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                int ret_ = (int)Module1.fxq((H_ExcelHeaderEntry*)this.ToPointer());
+                int ret_ = Module1.fxq(this.ToPointer());
                 GC.KeepAlive(this);
                 return ret_;
             }
@@ -73,7 +73,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                int ret_ = Module1.fxo((H_ExcelHeaderEntry*)this.ToPointer());
+                int ret_ = Module1.fxo(this.ToPointer());
                 GC.KeepAlive(this);
                 return ret_;
             }

@@ -46,14 +46,14 @@ namespace Kernel.dotnet
         {
             get
             {
-                string ret_ = new string(Module1.ExcelHeader_GetTitle((H_ExcelHeader*)this.ToPointer()));
+                string ret_ = new string(Module1.ExcelHeader_GetTitle(this.ToPointer()));
                 GC.KeepAlive(this);
                 return ret_;
             }
             set
             {
                 IntPtr text = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(value);
-                Module1.ExcelHeader_SetTitle((H_ExcelHeader*)this.ToPointer(), (sbyte*)text);
+                Module1.ExcelHeader_SetTitle(this.ToPointer(), (sbyte*)text);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(text);
                 GC.KeepAlive(this);
             }
@@ -68,14 +68,14 @@ namespace Kernel.dotnet
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                bool ret_ = Module1.fxv((H_ExcelHeader*)this.ToPointer());
+                bool ret_ = Module1.fxv(this.ToPointer());
                 GC.KeepAlive(this);
                 return ret_;
             }
             [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                Module1.fxu((H_ExcelHeader*)this.ToPointer(), value);
+                Module1.fxu(this.ToPointer(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -85,14 +85,14 @@ namespace Kernel.dotnet
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                bool ret_ = Module1.fxx((H_ExcelHeader*)this.ToPointer());
+                bool ret_ = Module1.fxx(this.ToPointer());
                 GC.KeepAlive(this);
                 return ret_;
             }
             [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                Module1.fxw((H_ExcelHeader*)this.ToPointer(), value);
+                Module1.fxw(this.ToPointer(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -102,14 +102,14 @@ namespace Kernel.dotnet
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                bool ret_ = Module1.fxz((H_ExcelHeader*)this.ToPointer());
+                bool ret_ = Module1.fxz(this.ToPointer());
                 GC.KeepAlive(this);
                 return ret_;
             }
             [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
-                Module1.fxy((H_ExcelHeader*)this.ToPointer(), value);
+                Module1.fxy(this.ToPointer(), value);
                 GC.KeepAlive(this);
             }
         }
@@ -118,7 +118,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                int ret_=Module1.fyj((H_ExcelHeader*)this.ToPointer());
+                int ret_=Module1.fyj(this.ToPointer());
                 GC.KeepAlive(this);
                 return ret_;
             }
@@ -130,7 +130,7 @@ namespace Kernel.dotnet
         /// </summary>
         unsafe public void DeleteEntry(HN_ExcelHeaderEntryPtr entry)
         {
-            Module1.gty(Module1.fxr((H_ExcelHeader*)this.ToPointer()), entry.ToPointer());
+            Module1.gty(Module1.fxr(this.ToPointer()), entry.ToPointer());
             GC.KeepAlive(this);
         }
 
@@ -143,7 +143,7 @@ namespace Kernel.dotnet
             sbyte* nameAnsi;
             IntPtr namePtr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(name);
             nameAnsi = (sbyte*)namePtr.ToPointer();
-            Module1.gty(Module1.fxr((H_ExcelHeader*)this.ToPointer()), nameAnsi);
+            Module1.gty(Module1.fxr(this.ToPointer()), nameAnsi);
             GC.KeepAlive(this);
         }
 
@@ -156,7 +156,7 @@ namespace Kernel.dotnet
             H_ExcelHeaderEntry* entry;
             // Memory is allocated first and the constructor run on it; if construction throws, the
             // memory is freed before rethrowing so nothing leaks.
-            H_ExcelHeaderEntry* entryMemory = (H_ExcelHeaderEntry*)Module1.@new((ulong)88);
+            H_ExcelHeaderEntry* entryMemory = (H_ExcelHeaderEntry*)Module1.@new(88);
             try
             {
                 if (entryMemory != null)
@@ -175,7 +175,7 @@ namespace Kernel.dotnet
                 Module1.delete(entryMemory, (ulong)88);
                 throw;
             }
-            Module1.gtw(Module1.fxr((H_ExcelHeader*)this.ToPointer()), entry);
+            Module1.gtw(Module1.fxr(this.ToPointer()), entry);
             GC.KeepAlive(this);
             return new HN_ExcelHeaderEntryPtr(entry);
         }
@@ -187,7 +187,7 @@ namespace Kernel.dotnet
         unsafe public HN_ExcelHeaderEntryPtr AddCostAndSort(HN_CostPtr cost, int deepth)
         {
             H_ExcelHeaderEntry* entry;
-            H_ExcelHeaderEntry* entryMemory = (H_ExcelHeaderEntry*)Module1.@new((ulong)88);
+            H_ExcelHeaderEntry* entryMemory = (H_ExcelHeaderEntry*)Module1.@new(88);
             try
             {
                 if (entryMemory != null)
@@ -204,7 +204,7 @@ namespace Kernel.dotnet
                 Module1.delete(entryMemory, (ulong)88);
                 throw;
             }
-            Module1.gtv(Module1.fxr((H_ExcelHeader*)this.ToPointer()), entry);
+            Module1.gtv(Module1.fxr(this.ToPointer()), entry);
             GC.KeepAlive(this);
             return new HN_ExcelHeaderEntryPtr(entry);
         }
@@ -214,7 +214,7 @@ namespace Kernel.dotnet
         /// </summary>
         unsafe public void Sort()
         {
-            Module1.gtt(Module1.fxr((H_ExcelHeader*)this.ToPointer()));
+            Module1.gtt(Module1.fxr(this.ToPointer()));
             GC.KeepAlive(this);
         }
 

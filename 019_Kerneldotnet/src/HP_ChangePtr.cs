@@ -16,12 +16,12 @@ namespace Kernel.dotnet
         {
             // Out-of-range native parts make the DateTime constructor throw
             // ArgumentOutOfRangeException.
-            DateTime  res = new DateTime((int)Module1.htt(Module1.htv(Module1.hts(pointer))),
-                (int)Module1.htu(Module1.htv(Module1.hts(pointer))),
-                (int)Module1.htw(Module1.htv(Module1.hts(pointer))),
-                (int)Module1.htx(Module1.htz(Module1.hts(pointer))),
-                (int)Module1.hty(Module1.htz(Module1.hts(pointer))),
-                (int)Module1.hua(Module1.htz(Module1.hts(pointer))));
+            DateTime  res = new DateTime(Module1.htt(Module1.htv(Module1.hts(pointer))),
+                Module1.htu(Module1.htv(Module1.hts(pointer))),
+                Module1.htw(Module1.htv(Module1.hts(pointer))),
+                Module1.htx(Module1.htz(Module1.hts(pointer))),
+                Module1.hty(Module1.htz(Module1.hts(pointer))),
+                Module1.hua(Module1.htz(Module1.hts(pointer))));
 				System.GC.KeepAlive(this); return res; 
         }
 

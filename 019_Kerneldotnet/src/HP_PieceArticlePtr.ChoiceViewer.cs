@@ -33,7 +33,7 @@ namespace Kernel.dotnet
 
         public unsafe string GetTechnicalText()
         {
-            string text = Marshal.PtrToStringAnsi((IntPtr)Module1.HP_PieceArticle_GetTechnicalText(pointer));
+            string text = Marshal.PtrToStringAnsi(Module1.HP_PieceArticle_GetTechnicalText(pointer));
             GC.KeepAlive(this);
             return text ?? "";
         }

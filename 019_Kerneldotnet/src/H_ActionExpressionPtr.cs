@@ -26,7 +26,7 @@ namespace Kernel.dotnet
         public unsafe H_ActionExpressionPtr(H_ActionExpression* t) : base(t)
         {
             _variableList = new List<H_VariableActionPtr>();
-            pf* list = (pf*)Module1.iwy(pointer);
+            pf* list = Module1.iwy(pointer);
             int count = Module1.H_VariableActionList_Count(list);
             for (int i = 0; i < count; i++)
                 _variableList.Add(new H_VariableActionPtr(Module1.H_VariableActionList_At(list, i)));
@@ -38,7 +38,7 @@ namespace Kernel.dotnet
         /// </summary>
         public unsafe void SuppressVariable(H_VariableActionPtr variable)
         {
-            Module1.H_VariableActionList_Remove((pf*)Module1.iwy(pointer), variable.ToPointer());
+            Module1.H_VariableActionList_Remove(Module1.iwy(pointer), variable.ToPointer());
             _variableList.Remove(variable);
             System.GC.KeepAlive(this);
         }
@@ -93,7 +93,7 @@ namespace Kernel.dotnet
             }
             // The native list takes the new variable before the wrapper is recorded here; if the
             // allocation failed, a null entry is added.
-            Module1.ixa((pf*)Module1.iwy(pointer), t);
+            Module1.ixa(Module1.iwy(pointer), t);
             H_VariableActionPtr res = new H_VariableActionPtr(t);
             _variableList.Add(res);
             System.GC.KeepAlive(this); return res; 
@@ -156,12 +156,12 @@ namespace Kernel.dotnet
             get
             {
             // Reads a 64-bit handle from native code and then one signed byte through it.
-            int res = *(sbyte*)Module1.hsw(*(long*)Module1.hsv(pointer ));
+            int res = *Module1.hsw(*Module1.hsv(pointer));
                 System.GC.KeepAlive(this); return res; 
             }
             set
             {
-                *(sbyte*)Module1.hsw(*(long*)Module1.hsv(pointer)) = (sbyte)value;
+                *Module1.hsw(*Module1.hsv(pointer)) = (sbyte)value;
                 System.GC.KeepAlive(this);
             }
             

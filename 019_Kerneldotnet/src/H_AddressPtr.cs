@@ -26,7 +26,7 @@ public partial class H_AddressPtr
 				}
 			catch
 				{
-					Module1.delete((void *)(pTheCopy1), 1152);
+					Module1.delete(pTheCopy1, 1152);
 					throw;
 				}
 
@@ -60,7 +60,7 @@ public partial class H_AddressPtr
 				}
 			catch
 				{
-					Module1.delete((void *)(pTheCopy1), 1152);
+					Module1.delete(pTheCopy1, 1152);
 					throw;
 				}
 
@@ -68,7 +68,7 @@ public partial class H_AddressPtr
 			Module1.hhw(pTheCopy0, Module1.jaldenor((H_Address*)c.hAddressPointer));
 			GC.KeepAlive(this);
 
-			return new H_AddressPtr((void *)pTheCopy0);
+			return new H_AddressPtr(pTheCopy0);
 		}
 		public unsafe byte CountryIndex
 		{

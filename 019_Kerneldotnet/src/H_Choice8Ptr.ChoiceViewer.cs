@@ -32,7 +32,7 @@ namespace Kernel.dotnet
             for (int i = 0; i < count; i++)
             {
                 int id = Module1.H_Choice8_FullListIndex(this.pointer, i);
-                list[id] = Marshal.PtrToStringAnsi((IntPtr)Module1.H_Choice8_FullListText(this.pointer, i)) ?? "";
+                list[id] = Marshal.PtrToStringAnsi(Module1.H_Choice8_FullListText(this.pointer, i)) ?? "";
             }
             GC.KeepAlive(this);
             return list;
@@ -44,7 +44,7 @@ namespace Kernel.dotnet
             var articles = new List<string>();
             int count = Module1.H_Choice8_ArticleCount(this.pointer, (int)language, choiceId);
             for (int i = 0; i < count; i++)
-                articles.Add(Marshal.PtrToStringAnsi((IntPtr)Module1.H_Choice8_Article(this.pointer, (int)language, choiceId, i)) ?? "");
+                articles.Add(Marshal.PtrToStringAnsi(Module1.H_Choice8_Article(this.pointer, (int)language, choiceId, i)) ?? "");
             GC.KeepAlive(this);
             return articles;
         }

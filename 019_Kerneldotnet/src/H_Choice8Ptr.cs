@@ -27,9 +27,9 @@ namespace Kernel.dotnet
       int count = Module1.H_Choice8_ValueCount(this.pointer);
       for (int i = 0; i < count; i++)
         this._values.Add(new Tuple<int, string, string>(Module1.H_Choice8_ValueIndex(this.pointer, i),
-          Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_ValueArticle(this.pointer, i)) ?? "",
-          Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_ValueText(this.pointer, i)) ?? ""));
-      GC.KeepAlive((object) this);
+          Marshal.PtrToStringAnsi(Module1.H_Choice8_ValueArticle(this.pointer, i)) ?? "",
+          Marshal.PtrToStringAnsi(Module1.H_Choice8_ValueText(this.pointer, i)) ?? ""));
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ namespace Kernel.dotnet
       {
         if (this._dbId == null)
           this._dbId = new H_DbIdPtr(Module1.hvo(this.pointer));
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return this._dbId;
       }
     }
@@ -54,7 +54,7 @@ namespace Kernel.dotnet
       get
       {
         int num = Module1.hvp(this.pointer);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return num;
       }
       set
@@ -82,8 +82,8 @@ namespace Kernel.dotnet
     /// <summary>The text of the value with the given index in the given language; null when there is none.</summary>
     public unsafe string GetText(eLanguageCode language, int index)
     {
-      string text = Marshal.PtrToStringAnsi((IntPtr) Module1.H_Choice8_GetText(this.pointer, language, index));
-      GC.KeepAlive((object) this);
+      string text = Marshal.PtrToStringAnsi(Module1.H_Choice8_GetText(this.pointer, language, index));
+      GC.KeepAlive(this);
       return text;
     }
 
@@ -96,7 +96,7 @@ namespace Kernel.dotnet
         if (!this._hasArticle.HasValue)
           this._hasArticle = new bool?(Module1.hvk(this.pointer));
         flag = this._hasArticle.Value;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return flag;
       }
     }

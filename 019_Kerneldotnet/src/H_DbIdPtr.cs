@@ -40,7 +40,7 @@ return picked;
 public unsafe string AsText(string separator)
 {
 IntPtr text = Marshal.StringToHGlobalAnsi(separator);
-string result = Marshal.PtrToStringAnsi((IntPtr)Module1.DbId_AsText(pointer, (sbyte*)text));
+string result = Marshal.PtrToStringAnsi(Module1.DbId_AsText(pointer, (sbyte*)text));
 Marshal.FreeHGlobal(text);
 GC.KeepAlive(this);
 return result ?? "";
@@ -81,7 +81,7 @@ return ret_;
 [return: MarshalAsAttribute(UnmanagedType.U1)]
 public unsafe bool IsClient()
 {
-bool ret_ = Module1.ixg(pointer, Module1.NoError()) == (int)1;
+bool ret_ = Module1.ixg(pointer, Module1.NoError()) == 1;
 GC.KeepAlive(this);
 return ret_;
 }

@@ -19,7 +19,7 @@ namespace Kernel.dotnet
       get
       {
         CCS_pt_type ccsPtType = Module1.hip((H_DbTypeId*) this.pointer);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return (ePermanentData) ccsPtType;
       }
       set
@@ -34,7 +34,7 @@ namespace Kernel.dotnet
     {
       // The picker is opened with the current data type read from the native object.
       ePermanentData ePermanentData = (ePermanentData) Module1.hip((H_DbTypeId*) this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return this.OpenPicker(ePermanentData, group, ref description);
     }
 

@@ -36,7 +36,7 @@ public partial class H_DoubleVariableExpressionPtr : DoubleVariableExpressionHan
 		/* public members */
 		public unsafe int GetType()
 		{
-			 int Return_0 = (int)Module1.hjg(this.pointer);
+			 int Return_0 = Module1.hjg(this.pointer);
 				 GC.KeepAlive(this);
 
 			return Return_0;
@@ -57,7 +57,7 @@ public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExp
 			get
 			{
 				 // Dereferences the node holder as a 64-bit value before asking its type.
-				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjh((H_DoubleVariableDistanceExpression*)this.pointer));
+				 int Return_0 = Module1.hjf(*Module1.hjh((H_DoubleVariableDistanceExpression*)this.pointer));
 				 GC.KeepAlive(this);
 
 				return Return_0;
@@ -72,7 +72,7 @@ public partial class H_DoubleVariableDistanceExpressionPtr : H_DoubleVariableExp
 		{
 			get
 			{
-				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hji((H_DoubleVariableDistanceExpression*)this.pointer));
+				 int Return_0 = Module1.hjf(*Module1.hji((H_DoubleVariableDistanceExpression*)this.pointer));
 				 GC.KeepAlive(this);
 
 				return Return_0;
@@ -100,7 +100,7 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 		{
 			get
 			{
-				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjj((H_DoubleVariableAngleExpression*)this.pointer));
+				 int Return_0 = Module1.hjf(*Module1.hjj((H_DoubleVariableAngleExpression*)this.pointer));
 				 GC.KeepAlive(this);
 
 				return Return_0;
@@ -115,7 +115,7 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 		{
 			get
 			{
-				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjk((H_DoubleVariableAngleExpression*)this.pointer));
+				 int Return_0 = Module1.hjf(*Module1.hjk((H_DoubleVariableAngleExpression*)this.pointer));
 				 GC.KeepAlive(this);
 
 				return Return_0;
@@ -130,7 +130,7 @@ public partial class H_DoubleVariableAngleExpressionPtr : H_DoubleVariableExpres
 		{
 			get
 			{
-				 int Return_0 = (int)Module1.hjf(* (long*)Module1.hjl((H_DoubleVariableAngleExpression*)this.pointer));
+				 int Return_0 = Module1.hjf(*Module1.hjl((H_DoubleVariableAngleExpression*)this.pointer));
 				 GC.KeepAlive(this);
 
 				return Return_0;
@@ -167,7 +167,7 @@ public class ERPExportConfigHandle
 					// Destructor then free of the 176-byte block; the pointer is always cleared
 					// afterwards.
 					Module1.hjo(config);
-					Module1.delete((void *)(config), 176);
+					Module1.delete(config, 176);
 				}
 
 			this.pointer = null;

@@ -11,7 +11,7 @@ namespace Kernel.dotnet
     public unsafe bool is_nullptr()
     {
       bool result = this.pointer == null;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return result;
     }
 
@@ -21,7 +21,7 @@ namespace Kernel.dotnet
     public unsafe void RemoveHgBase(HG_BasePtr hgBasePtr)
     {
       Module1.ixh(this.pointer, hgBasePtr.ToPointer());
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
   }
 }

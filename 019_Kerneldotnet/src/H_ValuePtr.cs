@@ -11,14 +11,14 @@ namespace Kernel.dotnet
     public unsafe H_Choice8Ptr GetChoice()
     {
       H_Choice8Ptr h_Choice8Ptr = new H_Choice8Ptr(Module1.ixl(this.pointer));
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return h_Choice8Ptr;
     }
 
     public unsafe H_DbTypeIdPtr GetDbTypeId()
     {
       H_DbTypeIdPtr h_DbTypeIdPtr = new H_DbTypeIdPtr(Module1.ixm(this.pointer));
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return h_DbTypeIdPtr;
     }
 
@@ -28,7 +28,7 @@ namespace Kernel.dotnet
     public unsafe double AsDouble()
     {
       double num = Module1.gea(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return num;
     }
 
@@ -37,8 +37,8 @@ namespace Kernel.dotnet
     {
       get
       {
-        eDataType type = (eDataType) (int) Module1.H_Value_GetType(this.pointer);
-        GC.KeepAlive((object) this);
+        eDataType type = (eDataType)Module1.H_Value_GetType(this.pointer);
+        GC.KeepAlive(this);
         return type;
       }
     }
@@ -46,7 +46,7 @@ namespace Kernel.dotnet
     public unsafe int AsInteger()
     {
       int num = Module1.H_Value_AsInteger(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return num;
     }
 
@@ -59,8 +59,8 @@ namespace Kernel.dotnet
     /// <summary>The value as text; a number with the given count of decimals (-1: the kernel's own).</summary>
     public unsafe string AsString(int decimals)
     {
-      string text = new string((sbyte*) Module1.H_Value_AsString(this.pointer, decimals));
-      GC.KeepAlive((object) this);
+      string text = new string(Module1.H_Value_AsString(this.pointer, decimals));
+      GC.KeepAlive(this);
       return text;
     }
   }

@@ -15,7 +15,7 @@ namespace Kernel.dotnet
       try
       {
         H_Value* value = Module1.H_VariableList_FindVariable((gv*) this.pointer, (sbyte*) name, error == null ? null : error.ToPointer(), searchParents, caseSensitive);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return value == null ? null : new H_ValuePtr(value);
       }
       finally

@@ -27,7 +27,7 @@ namespace Kernel.dotnet
       {
         Marshal.FreeHGlobal(name);
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>Destroys the native list; a second call does nothing.</summary>
@@ -45,8 +45,8 @@ namespace Kernel.dotnet
     public unsafe int Size()
     {
       // The native count is cast to int.
-      int num = (int) Module1.hzc((gv*) this.pointer);
-      GC.KeepAlive((object) this);
+      int num = Module1.hzc((gv*)this.pointer);
+      GC.KeepAlive(this);
       return num;
     }
 
@@ -58,12 +58,12 @@ namespace Kernel.dotnet
     public virtual IEnumerator<Tuple<string, H_ValuePtr>> GetEnumerator()
     {
       // Each call returns a new enumerator whose iterator stays null until Reset runs.
-      return (IEnumerator<Tuple<string, H_ValuePtr>>) new H_VariableListPtr.enumerator(this);
+      return new H_VariableListPtr.enumerator(this);
     }
 
     public virtual IEnumerator GetEnumerator2()
     {
-      return (IEnumerator) new H_VariableListPtr.enumerator(this);
+      return new H_VariableListPtr.enumerator(this);
     }
 
     IEnumerator IEnumerable.GetEnumerator()
@@ -92,7 +92,7 @@ namespace Kernel.dotnet
         else
           Module1.H_VariableListIterator_next(this.Iterator);
         _position++;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return _position < this.h_variableListPtrInst.Size();
       }
 
@@ -102,7 +102,7 @@ namespace Kernel.dotnet
         {
           string name = new string(Module1.H_VariableListIterator_name(this.Iterator));
           H_ValuePtr value = new H_ValuePtr(Module1.H_VariableListIterator_value(this.Iterator));
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
           return Tuple.Create(name, value);
         }
       }
@@ -111,7 +111,7 @@ namespace Kernel.dotnet
       {
         get
         {
-          return (object) this.Current;
+          return Current;
         }
       }
 
@@ -121,7 +121,7 @@ namespace Kernel.dotnet
       /// </summary>
       public virtual unsafe void Reset()
       {
-        Module1.delete((void*) this.Iterator, 8UL);
+        Module1.delete(Iterator, 8UL);
         std.ko* variableIteratorPtr = (std.ko*) Module1.@new(8UL);
         bool flag = false;
         std.ko* variableIteratorPtr1;
@@ -137,16 +137,16 @@ namespace Kernel.dotnet
         finally
         {
           if (!flag)
-            Module1.delete((void*) variableIteratorPtr, 8UL);
+            Module1.delete(variableIteratorPtr, 8UL);
         }
         this.Iterator = variableIteratorPtr1;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
 
       private unsafe void DeleteIterator()
       {
-        Module1.delete((void*) this.Iterator, 8UL);
-        GC.KeepAlive((object) this);
+        Module1.delete(Iterator, 8UL);
+        GC.KeepAlive(this);
       }
 
       /// <summary>
@@ -157,17 +157,17 @@ namespace Kernel.dotnet
       {
         if (A_0)
         {
-          Module1.delete((void*) this.Iterator, 8UL);
+          Module1.delete(Iterator, 8UL);
           this.Iterator = null;
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
       }
 
       public void Dispose()
       {
         this.Dispose(true);
-        GC.SuppressFinalize((object) this);
-        GC.KeepAlive((object) this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
       }
     }
   }

@@ -19,13 +19,13 @@ namespace Kernel.dotnet
       add
       {
         this.changedHandler = (ErrorEventHandler)System.Delegate.Combine(this.changedHandler, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
         this.changedHandler = (ErrorEventHandler)System.Delegate.Remove(this.changedHandler, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -60,7 +60,7 @@ namespace Kernel.dotnet
       ErrorEventHandler eventDelegate = this.changedHandler;
       if (eventDelegate == null)
         return;
-      eventDelegate((object) this, (Error.Error) null);
+      eventDelegate(this, null);
     }
 
     public void AppendError(int id, string message)
@@ -85,19 +85,19 @@ namespace Kernel.dotnet
     public unsafe void RemoveDuplicateError()
     {
       Module1.inu(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     public unsafe void RemoveDuplicateExtraWarning()
     {
       Module1.ins(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     public unsafe void RemoveDuplicateExtraInfo()
     {
       Module1.inr(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -123,8 +123,8 @@ namespace Kernel.dotnet
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

@@ -116,7 +116,7 @@ internal partial class Module1 {
         }
 
         digits = num;
-        double num2 = Math.Pow(10.0, (double)digits);
+        double num2 = Math.Pow(10.0, digits);
         return Math.Floor(num2 * zIn + 0.5) / num2;
     }
 
@@ -148,7 +148,7 @@ internal partial class Module1 {
         cData* ptr = *(cData**)((byte*)a);
         if (ptr != null) {
             fec(ptr);
-            delete((void*)ptr, 1056ul);
+            delete(ptr, 1056ul);
         }
     }
 

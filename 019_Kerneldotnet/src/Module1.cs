@@ -45,7 +45,7 @@ internal partial class Module1
     internal static unsafe sbyte* GrowBuffer(std.cy* _Al, ulong* _Capacity)
     {
         *(long*)_Capacity += 1;
-        var _temp = *(ulong*)_Capacity;
+        var _temp = *_Capacity;
         void* rhs;
         // Requests of 4096 bytes or more go through the manually aligned allocator, so such blocks
         // must be released through its matching path. Smaller requests use plain new. A zero-byte
@@ -909,7 +909,7 @@ internal partial class Module1
         {
             throw new System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
         }
-        var length = (ulong)MultiByteToWideChar(3, 0, _str, (int)_count, null, 0);
+        var length = MultiByteToWideChar(3, 0, _str, (int)_count, null, 0);
         // A result of 0 from a non-empty input means the conversion failed. An empty input
         // legitimately gives 0 and returns 1.
         if (length == 0 && _count != 0)
@@ -1171,7 +1171,7 @@ internal partial class Module1
         ATL.ATLSTRINGRESOURCEIMAGE* result = null;
         // String resources are stored in blocks of 16 under resource type 6 (RT_STRING). Block
         // numbers start at 1, so id 35 lives in block 35/16 + 1 = 3.
-        var resource = FindResourceW(hInstance, (ushort)((id >> 4) + 1), (ushort)6);
+        var resource = FindResourceW(hInstance, (ushort)((id >> 4) + 1), 6);
         if (resource == null)
         {
             return result;
@@ -1485,7 +1485,7 @@ internal partial class Module1
         {
             article = (H_MachineLengthArticle*)address;
             DestroyMachineLengthArticle(article);
-            delete((void*)article, 136ul);
+            delete(article, 136ul);
         }
     }
     internal static unsafe void delete(void* pointer, void* place, u.__clr_placement_new_t tag)

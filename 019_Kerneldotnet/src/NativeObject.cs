@@ -22,8 +22,8 @@ namespace Kernel.dotnet
       // Two wrappers are equal only when they point to the same native object; two null pointers
       // also compare equal.
       bool flag = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
-      GC.KeepAlive((object) this);
-      return (byte) (flag ? 1 : 0) != (byte) 0;
+      GC.KeepAlive(this);
+      return (byte) (flag ? 1 : 0) != 0;
     }
 
     public unsafe NativeObject()

@@ -21,14 +21,14 @@ namespace Kernel.dotnet
       {
         // Add and remove are synchronized on this instance so concurrent subscriptions do not drop
         // handlers.
-        this.propertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.propertyChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.propertyChangedHandler = (PropertyChangedEventHandler) Delegate.Combine(propertyChangedHandler, value);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
-        this.propertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.propertyChangedHandler, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.propertyChangedHandler = (PropertyChangedEventHandler) Delegate.Remove(propertyChangedHandler, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -39,12 +39,12 @@ namespace Kernel.dotnet
       PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
       if (propertyChanged == null)
         return;
-      propertyChanged((object) value0, value1);
+      propertyChanged(value0, value1);
     }
 
     public void OnPropertyChanged(string propertyName)
     {
-      this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+      this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
   }
 }

@@ -70,7 +70,7 @@ namespace Kernel.dotnet.BackWorker
 				{
 					if (!flag2)
 					{
-						Module1.delete((void*)ptr, 40uL);
+						Module1.delete(ptr, 40uL);
 					}
 				}
 				this.m_event = ptr2;
@@ -113,7 +113,7 @@ namespace Kernel.dotnet.BackWorker
 			{
 				H_K_BackgroundWorkerEvent* ptr2 = ptr;
 				Module1.icj(ptr2);
-				Module1.delete((void*)ptr2, 40uL);
+				Module1.delete(ptr2, 40uL);
 				this.m_event = null;
 			}
 			GC.KeepAlive(this);

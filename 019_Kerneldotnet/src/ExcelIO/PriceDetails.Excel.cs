@@ -157,9 +157,9 @@ namespace Kernel.dotnet
             get
             {
                 var entries = new List<HN_ExcelHeaderEntryPtr>();
-                int count = Module1.ExcelHeader_EntryCount((H_ExcelHeader*)ToPointer());
+                int count = Module1.ExcelHeader_EntryCount(ToPointer());
                 for (int i = 0; i < count; i++)
-                    entries.Add(new HN_ExcelHeaderEntryPtr(Module1.ExcelHeader_EntryAt((H_ExcelHeader*)ToPointer(), i)));
+                    entries.Add(new HN_ExcelHeaderEntryPtr(Module1.ExcelHeader_EntryAt(ToPointer(), i)));
                 GC.KeepAlive(this);
                 return entries;
             }

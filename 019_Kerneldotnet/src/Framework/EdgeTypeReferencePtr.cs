@@ -72,7 +72,7 @@ namespace Kernel.dotnet.Framework
       if (!this.isModelObjectValid)
       {
         this.Errors.Clear();
-        flag = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == (byte) 1;
+        flag = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == 1;
         // The type's end type is the model object the kernel has just built for it.
         this.mEndType = new EndEdgeType(Module1.TypeReference_GetEndEdgeType(this.pointer));
         this.UpdateData();
@@ -199,7 +199,7 @@ namespace Kernel.dotnet.Framework
       doubleVect2.radius = 0.0;
       Vect2 vect2 = new Vect2(0.0, 0.0);
       doubleVect2.delta = vect2;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       a = new DoubleVect2(doubleVect2);
     }
 

@@ -35,7 +35,7 @@ namespace Kernel.dotnet.Framework
         return false;
       double result = 0.0;
       bool found = Module1.HM_EndEdgeType_GetCotationOffsetd(this.pointer, &result);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       if (found)
         value = result;
       return found;
@@ -58,7 +58,7 @@ namespace Kernel.dotnet.Framework
         bool found = Module1.HM_EndEdgeType_Getd(this.pointer, (sbyte*) text, &result);
         if (found)
           value = result;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return found;
       }
       finally
@@ -76,7 +76,7 @@ namespace Kernel.dotnet.Framework
       try
       {
         double angle = Module1.HM_EndEdgeType_GetDrawingAngle(this.pointer, (sbyte*) text);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return angle;
       }
       finally
@@ -91,8 +91,8 @@ namespace Kernel.dotnet.Framework
       codeName = string.Empty;
       if ((IntPtr) this.pointer == IntPtr.Zero)
         return;
-      codeName = Marshal.PtrToStringAnsi((IntPtr) Module1.HM_EndEdgeType_GetCodeName(this.pointer)) ?? string.Empty;
-      GC.KeepAlive((object) this);
+      codeName = Marshal.PtrToStringAnsi(Module1.HM_EndEdgeType_GetCodeName(this.pointer)) ?? string.Empty;
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -106,7 +106,7 @@ namespace Kernel.dotnet.Framework
       double x = 0.0;
       double y = 0.0;
       Module1.HM_EndEdgeType_InfillOffset(this.pointer, side == Side.Left, &x, &y);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return new Vect2(x, y);
     }
 
@@ -115,7 +115,7 @@ namespace Kernel.dotnet.Framework
     {
       if (this._drawing != null)
         this._drawing.Release();
-      this._drawing = (H_DrawingPtr) null;
+      this._drawing = null;
       if ((IntPtr) this.pointer != IntPtr.Zero)
         Module1.HM_EndEdgeType_Delete(this.pointer);
       this.pointer = null;
@@ -144,12 +144,12 @@ namespace Kernel.dotnet.Framework
           finally
           {
             if (!flag)
-              Module1.delete((void*) drawingPtr1, 416UL);
+              Module1.delete(drawingPtr1, 416UL);
           }
           // The drawing is filled in mode 2 only when there is a native end type; otherwise it
           // stays empty but is still cached.
           if ((IntPtr) this.pointer != IntPtr.Zero)
-            Module1.gej(this.pointer, drawingPtr2, (byte) 2, false, Module1.NoError());
+            Module1.gej(this.pointer, drawingPtr2, 2, false, Module1.NoError());
           if ((IntPtr) drawingPtr2 != IntPtr.Zero)
             this._drawing = new H_DrawingPtr(drawingPtr2);
         }
@@ -163,7 +163,7 @@ namespace Kernel.dotnet.Framework
     /// </summary>
     public unsafe H_DrawingPtr GetDrawing(float rotation, [MarshalAs(UnmanagedType.U1)] bool mirrorX)
     {
-      H_DrawingPtr h_DrawingPtr = (H_DrawingPtr) null;
+      H_DrawingPtr h_DrawingPtr = null;
       if ((IntPtr) this.pointer != IntPtr.Zero)
       {
         H_Drawing* drawingPtr1 = (H_Drawing*) Module1.@new(416UL);
@@ -180,12 +180,12 @@ namespace Kernel.dotnet.Framework
         finally
         {
           if (!flag)
-            Module1.delete((void*) drawingPtr1, 416UL);
+            Module1.delete(drawingPtr1, 416UL);
         }
-        Module1.gej(this.pointer, drawingPtr2, (byte) 1, false, rotation, mirrorX, Module1.NoError());
+        Module1.gej(this.pointer, drawingPtr2, 1, false, rotation, mirrorX, Module1.NoError());
         h_DrawingPtr = new H_DrawingPtr(drawingPtr2);
       }
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return h_DrawingPtr;
     }
   }

@@ -44,7 +44,7 @@ namespace Kernel.dotnet.Framework
         bool found = Module1.HM_EndInfillType_Getd(this.pointer, (sbyte*) text, &result);
         if (found)
           value = result;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return found;
       }
       finally
@@ -66,7 +66,7 @@ namespace Kernel.dotnet.Framework
       try
       {
         sbyte* result = Module1.HM_EndInfillType_Gets(this.pointer, (sbyte*) text);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         if (result == null)
           return false;
         value = Marshal.PtrToStringAnsi((IntPtr) result);
@@ -87,7 +87,7 @@ namespace Kernel.dotnet.Framework
         return false;
       double result = 0.0;
       bool found = Module1.HM_EndInfillType_GetWeight(this.pointer, &result);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       if (found)
         value = result;
       return found;
@@ -98,7 +98,7 @@ namespace Kernel.dotnet.Framework
       if ((IntPtr) this.pointer == IntPtr.Zero)
         return 0.0;
       double thickness = Module1.HM_EndInfillType_GetThickness(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return thickness;
     }
 
@@ -116,7 +116,7 @@ namespace Kernel.dotnet.Framework
       sbyte* thicknessText = null;
       byte flags = 0;
       bool found = Module1.HM_EndInfillType_GetTechnicalData(this.pointer, &code, &compositionText, &thicknessText, &flags);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       if (!found)
         return false;
       codeName = Marshal.PtrToStringAnsi((IntPtr) code);
@@ -138,7 +138,7 @@ namespace Kernel.dotnet.Framework
       for (int i = 0; i < count; i++)
         symbols.Add(Module1.HM_EndInfillType_GetSymbol(this.pointer, i));
       symbolType = Module1.HM_EndInfillType_GetSymbolType(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ namespace Kernel.dotnet.Framework
       get
       {
         H_VariableListPtr variableList = new H_VariableListPtr(Module1.gdw(this.pointer));
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return variableList;
       }
     }

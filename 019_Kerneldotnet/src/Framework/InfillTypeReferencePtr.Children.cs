@@ -32,7 +32,7 @@ namespace Kernel.dotnet.Framework
       this.mEdgeRightName = new string(Module1.TypeReferenceInfill_EdgeTypeName(infill, 1));
       this.mEdgeTopName = new string(Module1.TypeReferenceInfill_EdgeTypeName(infill, 2));
       this.mEdgeLeftName = new string(Module1.TypeReferenceInfill_EdgeTypeName(infill, 3));
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>

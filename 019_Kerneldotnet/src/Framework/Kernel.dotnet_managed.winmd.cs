@@ -1082,7 +1082,7 @@ namespace Kernel.dotnet.Framework
         {
             // Each overload casts the item to NativeObject to get its native pointer, so the item
             // must not be null.
-            bool isUnique = Module1.IsNameUnique(pointer, ((NativeObject)pItem).ToPointer(), bRename);
+            bool isUnique = Module1.IsNameUnique(pointer, pItem.ToPointer(), bRename);
             GC.KeepAlive(this);
             return isUnique;
         }
@@ -1090,7 +1090,7 @@ namespace Kernel.dotnet.Framework
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsNameUnique(NodeTypeReferencePtr pItem, [MarshalAs(UnmanagedType.U1)] bool bRename)
         {
-            bool isUnique = Module1.IsNameUnique(pointer, ((NativeObject)pItem).ToPointer(), bRename);
+            bool isUnique = Module1.IsNameUnique(pointer, pItem.ToPointer(), bRename);
             GC.KeepAlive(this);
             return isUnique;
         }
@@ -1098,7 +1098,7 @@ namespace Kernel.dotnet.Framework
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsNameUnique(EdgeTypeReferencePtr pItem, [MarshalAs(UnmanagedType.U1)] bool bRename)
         {
-            bool isUnique = Module1.IsNameUnique(pointer, ((NativeObject)pItem).ToPointer(), bRename);
+            bool isUnique = Module1.IsNameUnique(pointer, pItem.ToPointer(), bRename);
             GC.KeepAlive(this);
             return isUnique;
         }
@@ -1106,19 +1106,19 @@ namespace Kernel.dotnet.Framework
         public unsafe void RemoveItem(InfillTypeReferencePtr pItem)
         {
             // Infill types sit under the Infill subtype; node and edge types use subtype None.
-            Module1.RemoveTypeReference(Module1.GetTypeReferenceList(pointer, CCS_pt_type.InfillType, eSubType.Infill), ((NativeObject)pItem).ToPointer());
+            Module1.RemoveTypeReference(Module1.GetTypeReferenceList(pointer, CCS_pt_type.InfillType, eSubType.Infill), pItem.ToPointer());
             GC.KeepAlive(this);
         }
         /// <summary>Removes the item from the clipboard.</summary>
         public unsafe void RemoveItem(NodeTypeReferencePtr pItem)
         {
-            Module1.RemoveTypeReference(Module1.GetTypeReferenceList(pointer, CCS_pt_type.NodeType, eSubType.None), ((NativeObject)pItem).ToPointer());
+            Module1.RemoveTypeReference(Module1.GetTypeReferenceList(pointer, CCS_pt_type.NodeType, eSubType.None), pItem.ToPointer());
             GC.KeepAlive(this);
         }
         /// <summary>Removes the item from the clipboard.</summary>
         public unsafe void RemoveItem(EdgeTypeReferencePtr pItem)
         {
-            Module1.RemoveTypeReference(Module1.GetTypeReferenceList(pointer, CCS_pt_type.EdgeType, eSubType.None), ((NativeObject)pItem).ToPointer());
+            Module1.RemoveTypeReference(Module1.GetTypeReferenceList(pointer, CCS_pt_type.EdgeType, eSubType.None), pItem.ToPointer());
             GC.KeepAlive(this);
         }
     }

@@ -23,13 +23,13 @@ namespace Kernel.dotnet.Framework
       // Only the error list is released here; the native type-reference pointer is not freed by
       // this class.
       this.errors.Release();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void OnFinalize()
     {
       this.errors.Release();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     public unsafe TypeReferencePtr(H_FrameworkTypeReference* A_0)
@@ -49,7 +49,7 @@ namespace Kernel.dotnet.Framework
       this.idCode = Marshal.PtrToStringAnsi((IntPtr) Module1.TypeReference_GetIDCode(this.pointer)) ?? "";
       this.subType = Module1.TypeReference_GetSubType(this.pointer);
       this.isEditable = Module1.TypeReference_IsEditable(this.pointer);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     public virtual void Release()
@@ -114,13 +114,13 @@ namespace Kernel.dotnet.Framework
       [return: MarshalAs(UnmanagedType.U1)] get
       {
         bool flag = Module1.fzx(this.pointer);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return flag;
       }
       [param: MarshalAs(UnmanagedType.U1)] set
       {
         Module1.fzy(this.pointer, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -140,8 +140,8 @@ namespace Kernel.dotnet.Framework
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
-      GC.KeepAlive((object) this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

@@ -33,7 +33,7 @@ namespace Kernel.dotnet.LORRETOR
             set
             {
                 // Writes true as 1 and false as 0, the same encoding the getter decodes.
-                Module1.gpm(Module1.htb(base.pointer), value ? ((int) 1) : ((int) 0));
+                Module1.gpm(Module1.htb(base.pointer), value ? 1 : 0);
                 GC.KeepAlive(this);
             }
         }
@@ -57,7 +57,7 @@ namespace Kernel.dotnet.LORRETOR
             }
             set
             {
-                Module1.gpm(Module1.htb(base.pointer), value ? ((int) 1) : ((int) 0));
+                Module1.gpm(Module1.htb(base.pointer), value ? 1 : 0);
                 GC.KeepAlive(this);
             }
         }
@@ -81,7 +81,7 @@ namespace Kernel.dotnet.LORRETOR
             }
             set
             {
-                Module1.gpm(Module1.htb(base.pointer), value ? ((int) 1) : ((int) 0));
+                Module1.gpm(Module1.htb(base.pointer), value ? 1 : 0);
                 GC.KeepAlive(this);
             }
         }
@@ -105,7 +105,7 @@ namespace Kernel.dotnet.LORRETOR
             }
             set
             {
-                Module1.gpm(Module1.htb(base.pointer), value ? ((int) 1) : ((int) 0));
+                Module1.gpm(Module1.htb(base.pointer), value ? 1 : 0);
                 GC.KeepAlive(this);
             }
         }

@@ -82,11 +82,11 @@ namespace Kernel.dotnet.Machine
             {  
                 // Only the low byte of the native int is kept before the cast, so values above 255
                 // in that slot are truncated on read.
-                return (JOB_OUTPUT_STYLE_CONFIGURATION)(byte)(*(int*)Module1.iih(m_OptimizationData)); 
+                return (JOB_OUTPUT_STYLE_CONFIGURATION)(byte)(*Module1.iih(m_OptimizationData));
             }
             set 
             { 
-                *(int*)Module1.iih(m_OptimizationData) = (byte)value; 
+                *Module1.iih(m_OptimizationData) = (byte)value;
             }
         }
         unsafe public JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION JobNumberStyleConfiguration
@@ -94,11 +94,11 @@ namespace Kernel.dotnet.Machine
             get
             {
                 // Same layout as the item style: an int slot read through its low byte only.
-                return (JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION)(byte)(*(int*)Module1.iig(m_OptimizationData));
+                return (JOB_NUMBER_OUTPUT_STYLE_CONFIGURATION)(byte)(*Module1.iig(m_OptimizationData));
             }
             set
             {
-                *(int*)Module1.iig(m_OptimizationData) = (byte)value;
+                *Module1.iig(m_OptimizationData) = (byte)value;
             }
         }
         private ObservableCollection<HN_MachineRankingItem> _allMachineList;

@@ -55,8 +55,8 @@ namespace Kernel.dotnet.Machine
             m->framePosition = (byte)(_framePosition ? 1 : 0);
             m->exportSingleBars = (byte)(_exportSigleBars ? 1 : 0);
             m->barCodeLength = _barCodeLength;
-            m->jobItemNumberingStyle = (byte)_jobItemNumberingStyleConfiguration;
-            m->jobNumberStyle = (byte)_jobNumberStyleConfiguration;
+            m->jobItemNumberingStyle = _jobItemNumberingStyleConfiguration;
+            m->jobNumberStyle = _jobNumberStyleConfiguration;
             m->telriviaCode = NativeText(_TelriviaCodeMachine);
             m->runInTelrivia = (byte)(_runInTelrivia ? 1 : 0);
             GC.KeepAlive(this);

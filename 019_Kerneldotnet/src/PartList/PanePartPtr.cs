@@ -161,7 +161,7 @@ namespace Kernel.dotnet.PartList
                 // The native colour is read as an int with red in the lowest byte, then green,
                 // then blue; e.g. 0x00332211 gives R=0x11, G=0x22, B=0x33, and the top byte is
                 // dropped.
-                int argb = *(int*)ModelInterface.hqw(ModelInterface.hqy((H_PanePart*)pointer));
+                int argb = *ModelInterface.hqw(ModelInterface.hqy((H_PanePart*)pointer));
                 Color c = Color.FromArgb((byte)(argb),
                     (byte)(argb >> 8),
                     (byte)(argb >> 16));

@@ -106,7 +106,7 @@ namespace Kernel.dotnet.PartList
 				}
 				// Attaches the new image to the piece part before caching it; if the allocation
 				// failed, a null image is attached.
-				Module1.hrl((H_PiecePart*)pointer, (H_Image*)res);
+				Module1.hrl((H_PiecePart*)pointer, res);
 				this._image = new H_ImagePtr(res);
 			}
 			return this._image;
