@@ -22,7 +22,7 @@ namespace Kernel.dotnet
         {
             // Reference equality on the native address. A null argument throws.
             bool r0 = (IntPtr)(void*)this.pointer == (IntPtr)(void*)another.ToPointer();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return r0;
         }
 

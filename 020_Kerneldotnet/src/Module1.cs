@@ -87,7 +87,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)368L);
+            delete(b, 368L);
         }
 
         return b;
@@ -372,7 +372,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)80L);
+            delete(b, 80L);
         }
 
         return b;
@@ -384,7 +384,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)144L);
+            delete(b, 144L);
         }
 
         return b;
@@ -396,7 +396,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)144L);
+            delete(b, 144L);
         }
 
         return b;
@@ -423,7 +423,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)104L);
+            delete(b, 104L);
         }
 
         return b;
@@ -445,7 +445,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)248L);
+            delete(b, 248L);
         }
 
         return b;
@@ -501,7 +501,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)1744L);
+            delete(b, 1744L);
         }
 
         return b;
@@ -513,7 +513,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)696L);
+            delete(b, 696L);
         }
 
         return b;
@@ -641,7 +641,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)40L);
+            delete(b, 40L);
         }
 
         return b;
@@ -659,7 +659,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)168L);
+            delete(b, 168L);
         }
 
         return b;
@@ -796,7 +796,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)48L);
+            delete(b, 48L);
         }
 
         return b;
@@ -873,7 +873,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)624L);
+            delete(b, 624L);
         }
 
         return b;
@@ -1124,7 +1124,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)2112L);
+            delete(b, 2112L);
         }
 
         return b;
@@ -1196,7 +1196,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)384L);
+            delete(b, 384L);
         }
 
         return b;
@@ -1208,7 +1208,7 @@ internal partial class Module1
         bool flag = ((int)A_0 & 1) != 0;
         if (flag)
         {
-            delete(b, (ulong)664L);
+            delete(b, 664L);
         }
 
         return b;
@@ -1277,7 +1277,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ResetIteratorList(Native.aoz* b)
     {
-        *(long*)b = (long)scz((Native.ape*)b);
+        *(long*)b = scz((Native.ape*)b);
     }
 
     internal static unsafe Native.uk* VariableExpressionsAllocator(Native.ss* b)

@@ -28,7 +28,7 @@ namespace Kernel.dotnet
             // Compares native addresses, not contents. Two wrappers over the same record count as
             // equal, and a null argument throws.
             bool r0 = (IntPtr)(void*)this.pointer == (IntPtr)(void*)another.ToPointer();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return r0;
         }
     }

@@ -91,7 +91,7 @@ namespace Kernel.dotnet.wrapper
 				{
 					if (ptr2 != null)
 					{
-						ptr3 = (H_Address*)Module1.uzf(ptr2);
+						ptr3 = Module1.uzf(ptr2);
 						flag = true;
 					}
 					else

@@ -18,7 +18,7 @@ namespace Kernel.dotnet.wrapper
             {
                 if (this.pointer != null)
                 {
-                    HEdgePosition hEdgePosition = Module1.vkr((global::H_FramePosition*)this.pointer);
+                    HEdgePosition hEdgePosition = Module1.vkr(pointer);
                     GC.KeepAlive(this);
                     return (EdgePosition)hEdgePosition;
                 }
@@ -34,7 +34,7 @@ namespace Kernel.dotnet.wrapper
             {
                 if (this.pointer != null)
                 {
-                    int num = Module1.vkq((global::H_FramePosition*)this.pointer);
+                    int num = Module1.vkq(pointer);
                     GC.KeepAlive(this);
                     return num;
                 }
@@ -50,7 +50,7 @@ namespace Kernel.dotnet.wrapper
             {
                 if (this.pointer != null)
                 {
-                    global::ArticleType1Type articleType1Type = Module1.vkp((global::H_FramePosition*)this.pointer);
+                    global::ArticleType1Type articleType1Type = Module1.vkp(pointer);
                     GC.KeepAlive(this);
                     return (ArticleType)articleType1Type;
                 }
@@ -70,7 +70,7 @@ namespace Kernel.dotnet.wrapper
                     GC.KeepAlive(this);
                     return 0;
                 }
-                int num = Module1.vko((global::H_FramePosition*)this.pointer);
+                int num = Module1.vko(pointer);
                 GC.KeepAlive(this);
                 return num;
             }

@@ -122,7 +122,7 @@ namespace Kernel.dotnet.wrapper
         }
         unsafe public SumList(global::Kernel.dotnet.H_SumListCategoryPtr p)
         {
-            this.pointer = (global::H_SumListCategory*)p.ToPointer(); GC.KeepAlive(this);
+            this.pointer = p.ToPointer(); GC.KeepAlive(this);
         }
         unsafe public SumList(global::H_SumListCategory* p)
         {

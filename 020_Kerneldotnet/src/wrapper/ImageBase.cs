@@ -25,7 +25,7 @@ namespace Kernel.dotnet.wrapper
             // The cast assumes every non-null handle passed in is a NativeImageHandle; any other
             // type throws InvalidCastException.
             if (_image != null)
-                ((ImagePtrBase)_image).Release();
+                _image.Release();
             // Keeps this instance reachable until the native release has returned, so the
             // finalizer cannot run mid-call.
             GC.KeepAlive(this);

@@ -68,18 +68,18 @@ namespace Kernel.dotnet.wrapper
 
       bw.Write(version);
       bw.Write((int)Type);
-      bw.Write((bool)ShowInfillSymbols);
-      bw.Write((bool)ShowInfillIDs);
-      bw.Write((bool)ShowEdgeIDs);
-      bw.Write((bool)ShowNodeIDs);
-      bw.Write((bool)ShowCompositionIDs);
-      bw.Write((bool)ShowDimensions);
-      bw.Write((bool)ShowCoordinates);
-      bw.Write((bool)ShowInfillLetters);
+      bw.Write(ShowInfillSymbols);
+      bw.Write(ShowInfillIDs);
+      bw.Write(ShowEdgeIDs);
+      bw.Write(ShowNodeIDs);
+      bw.Write(ShowCompositionIDs);
+      bw.Write(ShowDimensions);
+      bw.Write(ShowCoordinates);
+      bw.Write(ShowInfillLetters);
       bw.Write((int)Orientation);
       bw.Write((int)DPI);
-      bw.Write((bool)AddBorders);
-      bw.Write((bool)BlackWhite);
+      bw.Write(AddBorders);
+      bw.Write(BlackWhite);
     }
 
     public static ImageProperties ReadFrom(BinaryReader br)

@@ -82,7 +82,7 @@ namespace Kernel.dotnet.wrapper
             this._staticConfiguration = null;
             this._glassConfiguration = null;
             this._windLoadFieldsList = null;
-            this.pointer = (H_Job*) ((JobBase) job).ToPointer();
+            this.pointer = job.ToPointer();
             // Keeps the wrapper reachable until the pointer is stored. The getters call
             // GC.KeepAlive for the same reason after each native read.
             GC.KeepAlive(this);

@@ -24,7 +24,7 @@ namespace Kernel.dotnet.wrapper
                 // The native quantity is a short, widened to int.
                 short result = ProjectLink.JobItem_GetQuantity((H_JobItem*)pointer);
                 GC.KeepAlive(this);
-                return (int)result;
+                return result;
             }
         }
 
@@ -59,7 +59,7 @@ namespace Kernel.dotnet.wrapper
             {
                 // Computed from the rounded unit price, e.g. 3 items at a unit price of 12.345
                 // with 2 decimals give 3 × 12.35 = 37.05.
-                double num = (double)Quantity;
+                double num = Quantity;
                 return UnitPriceExclTaxes * num;
             }
         }
@@ -138,7 +138,7 @@ namespace Kernel.dotnet.wrapper
         /// <summary>
         /// Both constructors pass the same native object on as a construction.
         /// </summary>
-        public unsafe JobItem(H_JobItemPtr c) : base((H_Construction*)((JobItemBase)c).ToPointer())
+        public unsafe JobItem(H_JobItemPtr c) : base((H_Construction*)c.ToPointer())
         {
             GC.KeepAlive(this);
         }

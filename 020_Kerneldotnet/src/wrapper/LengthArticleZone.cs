@@ -29,7 +29,7 @@ namespace Kernel.dotnet.wrapper
 
                 // lasext is fetched a second time after the null check rather than stored in a
                 // local.
-                int retVal = (int)Module1.u_cli_lasext_get_number_of_bars(Module1.u_cli_length_article_zone_lasext(pointer));
+                int retVal = Module1.u_cli_lasext_get_number_of_bars(Module1.u_cli_length_article_zone_lasext(pointer));
                 return retVal;
             }
         }
@@ -80,7 +80,7 @@ namespace Kernel.dotnet.wrapper
                 }
 
                 // The native perimeter is cast to int.
-                int retVal = (int)Module1.u_cli_lasext_get_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
+                int retVal = Module1.u_cli_lasext_get_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
                 return retVal;
             }
         }
@@ -95,7 +95,7 @@ namespace Kernel.dotnet.wrapper
                     return 0;
                 }
 
-                int retVal = (int)Module1.u_cli_lasext_get_mechanical_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
+                int retVal = Module1.u_cli_lasext_get_mechanical_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
                 return retVal;
             }
         }

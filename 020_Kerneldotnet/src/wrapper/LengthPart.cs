@@ -20,7 +20,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 int r0 = Module1.vpg(this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -33,7 +33,7 @@ namespace Kernel.dotnet.wrapper
                 // Stock length comes from the article the part refers to, not from the part
                 // itself.
                 double r0 = Module1.vst(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -54,7 +54,7 @@ namespace Kernel.dotnet.wrapper
                 {
                     r0 = Module1.vuw((H_LengthPart*)(void*)this.pointer, true, true);
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -65,7 +65,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vuv((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -90,7 +90,7 @@ namespace Kernel.dotnet.wrapper
                     this._medialLength = length;
                 }
                 r0 = (double)this._medialLength;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -101,7 +101,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vut((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -112,7 +112,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vus((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -174,7 +174,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vsu(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -287,7 +287,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vtc((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -298,7 +298,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vtd((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -309,7 +309,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vte((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -320,7 +320,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vtf((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -346,7 +346,7 @@ namespace Kernel.dotnet.wrapper
                 // Kernel enum values are cast directly to the report enum, so the two enums must
                 // keep the same numbering.
                 ArticleType3Type r0 = Module1.vsr(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return (PartListGroup)r0;
             }
         }
@@ -357,7 +357,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 ArticleType1Type r0 = Module1.vsq(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return (ConstructionDisplayGroup)r0;
             }
         }
@@ -369,7 +369,7 @@ namespace Kernel.dotnet.wrapper
             {
                 // A single byte is mapped to MaterialType without validation.
                 byte r0 = Module1.vsp(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return (MaterialType)r0;
             }
         }
@@ -402,7 +402,7 @@ namespace Kernel.dotnet.wrapper
                     // end. Swapping them would swap the reported ends.
                     this._leftEndInformation = new EndInformation(Module1.vuq(lengthPart, NodeIndex.Left));
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return this._leftEndInformation;
             }
         }
@@ -418,7 +418,7 @@ namespace Kernel.dotnet.wrapper
                     H_LengthPart* lengthPart = (H_LengthPart*)(void*)this.pointer;
                     this._rightEndInformation = new EndInformation(Module1.vuq(lengthPart, NodeIndex.Right));
                 }
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return this._rightEndInformation;
             }
         }
@@ -429,7 +429,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 int r0 = Module1.vss(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -444,14 +444,14 @@ namespace Kernel.dotnet.wrapper
                 // Normalises any non-zero kernel value to true.
                 if (Module1.vtt(Module1.vvu((H_LengthPart*)(void*)this.pointer)) == 0)
                 {
-                    r1 = (byte)0;
+                    r1 = 0;
                 }
                 else
                 {
-                    r1 = (byte)1;
+                    r1 = 1;
                 }
                 bool r0 = r1 != 0;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -464,7 +464,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 bool r0 = Module1.vts((H_LengthPart*)(void*)this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -480,14 +480,14 @@ namespace Kernel.dotnet.wrapper
                 // calculation on this flag.
                 if (Module1.vtr((H_LengthPart*)(void*)this.pointer) == 0)
                 {
-                    r1 = (byte)0;
+                    r1 = 0;
                 }
                 else
                 {
-                    r1 = (byte)1;
+                    r1 = 1;
                 }
                 bool r0 = r1 != 0;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -529,7 +529,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = Module1.vsv(Module1.vvu((H_LengthPart*)(void*)this.pointer));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -694,7 +694,7 @@ namespace Kernel.dotnet.wrapper
             {
                 item8.Release();
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private unsafe H_LengthPart* LengthPartPointer()

@@ -23,7 +23,7 @@ namespace Kernel.dotnet.wrapper
                 // Reads the component's segment at the default node. A kind code of 0 is treated
                 // as a straight line.
                 bool r0 = Module1.vwg(Module1.vwm(this.pointer, default(NodeIndex))) == 0;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -35,7 +35,7 @@ namespace Kernel.dotnet.wrapper
             {
                 // Length of the segment at the default node, as reported by the kernel.
                 double r0 = Module1.vwf(this.pointer, default(NodeIndex));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -74,7 +74,7 @@ namespace Kernel.dotnet.wrapper
                 // Only a strictly positive value counts as left. Zero and negative values both
                 // read as not left.
                 bool r0 = Module1.ahwj(Module1.vwd(Module1.vwm(this.pointer, default(NodeIndex)))) > 0;
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }

@@ -21,7 +21,7 @@ namespace Kernel.dotnet.wrapper
                 // The same chain of calls fetches the current licence record, and each flag reads
                 // one field of it.
                 bool r0 = Module1.vwt(Module1.vwr(Module1.vwq()));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -33,7 +33,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 bool r0 = Module1.vwu(Module1.vwr(Module1.vwq()));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -45,7 +45,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 bool r0 = Module1.vwx(Module1.vwr(Module1.vwq()));
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }
@@ -57,8 +57,8 @@ namespace Kernel.dotnet.wrapper
             {
                 // The kernel value is reinterpreted as unsigned and then cast back to int, so
                 // values above int.MaxValue become negative.
-                uint r0 = (uint)Module1.vwy(Module1.vwr(Module1.vwq()));
-                GC.KeepAlive((object)this);
+                uint r0 = Module1.vwy(Module1.vwr(Module1.vwq()));
+                GC.KeepAlive(this);
                 return (int)r0;
             }
         }

@@ -22,7 +22,7 @@ namespace Kernel.dotnet.wrapper
                 // Reads the kernel's waste rate for this sheet. It throws or crashes if called
                 // after Release.
                 double r0 = Module1.vxm(this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }

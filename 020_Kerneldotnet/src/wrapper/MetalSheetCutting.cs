@@ -22,7 +22,7 @@ namespace Kernel.dotnet.wrapper
             {
                 // Total waste is computed by the kernel. It is only valid until Release is called.
                 double r0 = Module1.vxo(this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }

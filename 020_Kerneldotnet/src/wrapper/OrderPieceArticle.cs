@@ -43,7 +43,7 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int quantityToOrder = (int) this.pointer->quantityToOrder;
+                int quantityToOrder = pointer->quantityToOrder;
                 GC.KeepAlive(this);
                 return quantityToOrder;
             }
@@ -54,7 +54,7 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int quantityWanted = (int) this.pointer->quantityWanted;
+                int quantityWanted = pointer->quantityWanted;
                 GC.KeepAlive(this);
                 return quantityWanted;
             }
@@ -65,7 +65,7 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int quantityPackaged = (int) this.pointer->quantityPackaged;
+                int quantityPackaged = pointer->quantityPackaged;
                 GC.KeepAlive(this);
                 return quantityPackaged;
             }
@@ -89,7 +89,7 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int packageUnit = (int) this.pointer->packageUnit;
+                int packageUnit = pointer->packageUnit;
                 GC.KeepAlive(this);
                 return packageUnit;
             }

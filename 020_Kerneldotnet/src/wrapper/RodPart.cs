@@ -54,7 +54,7 @@ namespace Kernel.dotnet.wrapper
 		/// Count before cut of the RodPart
 		/// </summary>
 		[ContextProperty(TranslateID = 586, DefaultLabel = "Count Before Cut")]
-		public unsafe int CountBeforeCut =>(int) Module1.u_cli_rod_part_get_count_before_cut(pointer);
+		public unsafe int CountBeforeCut => Module1.u_cli_rod_part_get_count_before_cut(pointer);
 
 		/// <summary>
 		/// Count after cut of the RodPart

@@ -107,7 +107,7 @@ namespace Kernel.dotnet.wrapper
             _resultImageWithoutValues = null;
             _drawing = null;
             // KeepAlive keeps this object reachable until the constructor has stored the handle.
-            pointer = (H_StaticConstruction*)(p.ToPointer());
+            pointer = p.ToPointer();
             GC.KeepAlive(this);
         }
         public unsafe StaticConstruction(H_StaticConstruction* p)

@@ -22,10 +22,10 @@ namespace Kernel.dotnet.wrapper
             {
                 // Reads the first int at the address the kernel returns and casts it to the enum
                 // without a range check, so unknown values pass through unchanged.
-                int r0 = *((int*)(Module1.wxh(this.pointer)));
+                int r0 = *Module1.wxh(this.pointer);
                 // Keeps this wrapper reachable until the native read finishes, so a finalizer
                 // cannot run in the middle of the call.
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return (TreatmentMode)r0;
             }
         }
@@ -51,7 +51,7 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 double r0 = *Module1.wxi(this.pointer);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return r0;
             }
         }

@@ -91,7 +91,7 @@ namespace Kernel.dotnet.wrapper
                 if(_country== null)
                 {
                     // "???" is the fallback text when no translation exists for the country code.
-                    _country = HN_Localization.Translate("ST_COUNTR", (int)Module1.wyt(pointer), "???", new object[0]);
+                    _country = HN_Localization.Translate("ST_COUNTR", Module1.wyt(pointer), "???", new object[0]);
                 }
                 GC.KeepAlive(this);
                 return _country;

@@ -172,7 +172,7 @@ namespace Kernel.dotnet.wrapper
             {
                 // xap yields the value's address rather than the value, so it is dereferenced
                 // here, before KeepAlive.
-                double returnValue = *(double*)Module1.xap(this.pointer);
+                double returnValue = *Module1.xap(this.pointer);
                 GC.KeepAlive(this);
                 return returnValue;
             }
