@@ -714,7 +714,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 
 				IBoundingBox3F IBoundingBox3F.Transform( ref Matrix4F m )
 				{
-					return ( IBoundingBox3F )Transform( ref m );
+					return Transform(ref m);
 				}
 
 				#endregion

@@ -441,7 +441,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 		}
 
 		public override Intersection Intersect(Circle circle, ref ApproximateComparer apx) {
-			return IntersectionUtil.Intersect((ICurve2)this, circle);
+			return IntersectionUtil.Intersect(this, circle);
 		}
 
 		public override Intersection Intersect(Arc arc, ref ApproximateComparer apx) {

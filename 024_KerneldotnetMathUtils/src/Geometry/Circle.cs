@@ -294,7 +294,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
         /// </summary>
         public override Intersection Intersect(Arc arc, ref ApproximateComparer apx)
         {
-            return IntersectionUtil.Intersect((ICurve2)this, arc);
+            return IntersectionUtil.Intersect(this, arc);
         }
 
         /// <summary>

@@ -823,7 +823,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		/// </returns>
 		public static Intersection Intersect(LineBase2 l1, LineBase2 l2)
 		{
-			return Intersect(l1 as ICurve2, l2 as ICurve2);
+			return Intersect(l1, l2 as ICurve2);
 		}
 
 		/// <summary>
@@ -2057,7 +2057,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		{
 			// Intersects the ray's full line with the segment, then drops a point that lies behind
 			// the ray start. Segment and None results are returned unchanged.
-			Intersection isec = Intersect(new Line2((LineSegment2)pRay), pSegment, ref apx);
+			Intersection isec = Intersect(new Line2(pRay), pSegment, ref apx);
 			if (isec != IntersectionType.Point)
 				return isec;
 
@@ -2077,7 +2077,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		/// <returns>An instance representing the result of the evaluation.</returns>
 		public static Intersection Intersect(Ray2 ray, Circle circle)
 		{
-			return EvalRayIsec(Intersect(new Line2((LineSegment2)ray), circle), ray);
+			return EvalRayIsec(Intersect(new Line2(ray), circle), ray);
 		}
 		/// <summary>
 		/// Determines the intersection point of a ray and a circle.
@@ -2097,7 +2097,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		/// <returns>An instance representing the result of the evaluation.</returns>
 		public static Intersection Intersect(Ray2 ray, Arc arc)
 		{
-			return EvalRayIsec(Intersect(new Line2((LineSegment2)ray), arc), ray);
+			return EvalRayIsec(Intersect(new Line2(ray), arc), ray);
 		}
 		/// <summary>
 		/// Determines the intersection point of a ray and an arc.
@@ -2194,7 +2194,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 
 			// the line containing the ray might intersect the given line in such a way that the intersection is located
 			// back to the base of the ray, thus marked for deletion
-			var isec = Intersect(new Line2((LineSegment2)ray), line, ref apx);
+			var isec = Intersect(new Line2(ray), line, ref apx);
 			if (isec != IntersectionType.Point)
 				return isec;
 

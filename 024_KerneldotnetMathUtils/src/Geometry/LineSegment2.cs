@@ -546,7 +546,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
 		public override Intersection Intersect(Ray2 ray, ref ApproximateComparer apx)
 		{
 			// The ray is converted to a segment so that the segment-segment routine can handle it.
-			return IntersectionUtil.Intersect(this, (LineSegment2)ray, ref apx);
+			return IntersectionUtil.Intersect(this, ray, ref apx);
 		}
 
 		public override Intersection Intersect(Circle circle, ref ApproximateComparer apx)

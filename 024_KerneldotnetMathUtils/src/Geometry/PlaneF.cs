@@ -452,7 +452,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
         public static explicit operator Vect4(PlaneF plane)
         {
             Vect3 vect = (Vect3)plane.Normal;
-            return new Vect4(vect.x, vect.y, vect.z, (double)plane.D);
+            return new Vect4(vect.x, vect.y, vect.z, plane.D);
         }
 
         public static explicit operator PlaneF(Vect4F v)

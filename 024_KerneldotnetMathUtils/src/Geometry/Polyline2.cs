@@ -131,7 +131,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
         public bool ApproximateEquals(Polyline2 other, ref ApproximateComparer apx) {
             if(_segments.Length != other._segments.Length) { return false; }
             for(int i = 0; i < _segments.Length; ++i) {
-                if(!_segments[i].ApproximateEquals((ICurve2) other._segments[i], ref apx)) {
+                if(!_segments[i].ApproximateEquals(other._segments[i], ref apx)) {
                     return false;
                 }
             }

@@ -85,7 +85,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
         /// The other ray is passed as a segment, so it is intersected only as its bounded part
         /// rather than as an unbounded ray.
         /// </summary>
-        public override Intersection Intersect(Ray2 ray, ref ApproximateComparer apx) => IntersectionUtil.Intersect(this, (LineSegment2) ray, ref apx);
+        public override Intersection Intersect(Ray2 ray, ref ApproximateComparer apx) => IntersectionUtil.Intersect(this, ray, ref apx);
         public override Intersection Intersect(Circle circle, ref ApproximateComparer apx) => IntersectionUtil.Intersect(this, circle);
 
         #endregion

@@ -607,8 +607,8 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
             unchecked
             {
                 long hashCode = 0;
-                hashCode ^= x.GetHashCode() + unchecked((long)0x9e3779b9) + (hashCode << 6) + (hashCode >> 2);
-                return (int)(hashCode ^ (y.GetHashCode() + unchecked((long)0x9e3779b9) + (hashCode << 6) + (hashCode >> 2)));
+                hashCode ^= x.GetHashCode() + unchecked(0x9e3779b9) + (hashCode << 6) + (hashCode >> 2);
+                return (int)(hashCode ^ (y.GetHashCode() + unchecked(0x9e3779b9) + (hashCode << 6) + (hashCode >> 2)));
             }
         }
 

@@ -560,7 +560,7 @@ namespace Kernel.dotnet.MathUtils.LinearAlgebra
     public static bool AcuteAngle(ref Vect3F n1, ref Vect3F n2) { return Dot(ref n1, ref n2) > 0; }
 
     public static implicit operator Vect3F(Vect3 v) { return new Vect3F((float)v.x, (float)v.y, (float)v.z); }
-    public static implicit operator Vect3(Vect3F v) { return new Vect3((double)v.x, (double)v.y, (double)v.z); }
+    public static implicit operator Vect3(Vect3F v) { return new Vect3(v.x, v.y, v.z); }
     public static Vect3F[] ToVect3FArray(Vect3[] vertices)
     {
       var ret = new Vect3F[vertices.Length];

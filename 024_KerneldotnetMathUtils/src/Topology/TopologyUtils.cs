@@ -312,13 +312,13 @@ namespace Kernel.dotnet.MathUtils.Topology
 
         public static IEnumerable<TVertex> NeighbourNodes<TVertex>(this TVertex v) where TVertex : IGraphVertex
         {
-            return v.Edges.Select(e => (TVertex)OppositeVertex((IGraphVertex)v, e));
+            return v.Edges.Select(e => (TVertex)OppositeVertex(v, e));
         }
 
         public static IEnumerable<TVertex> NeighbourNodes<TVertex, TEdge>(this TVertex v, Func<TEdge, bool> edgeFilter)
             where TVertex : IGraphVertex where TEdge : IGraphEdge
         {
-            return v.Edges.Where(e => edgeFilter((TEdge)e)).Select(e => (TVertex)OppositeVertex((IGraphVertex)v, e));
+            return v.Edges.Where(e => edgeFilter((TEdge)e)).Select(e => (TVertex)OppositeVertex(v, e));
         }
 
         public static TVertex LeftMostNeighbour<TVertex>(this TVertex node, IEdge2 fromEdge, Predicate<IEdge2> edgeEnabler = null)
