@@ -228,7 +228,7 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 // Each rule is copied as a plain BlockDimentionCotationType, so the end type is
                 // kept only as the dictionary key.
-                BlockDimentionCotationType pCDTP = new BlockDimentionCotationType((BlockDimentionCotationType)(parameters[i]));
+                BlockDimentionCotationType pCDTP = new BlockDimentionCotationType(parameters[i]);
 
                 if (!(blockDimentionCotationType.Keys.Contains((parameters[i]).Type)))
                 {
@@ -242,7 +242,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
         public void CopyFrom(BlockDimension data)
         {
-            base.CopyFrom((BlockDimensionData)data);
+            base.CopyFrom(data);
             block = data.block;
             right = data.right;
             left = data.left;

@@ -117,7 +117,7 @@ namespace Kernel.dotnet.ParametricBlocks
             shape.RidgeHeight.W = r;
             shape.SymmetricRidgeHeight.W = sr;
 
-            var dimensionalShape = shape as SlopeShape;
+            var dimensionalShape = shape;
             if (dimensionalShape != null)
             {
               // A single-slope shape replaces a double-slope one whatever its depth. Otherwise the

@@ -425,7 +425,7 @@ namespace Kernel.dotnet.ParametricBlocks
             // Read expects this exact order: version, group types, StrapN, the
             // CommandExecutionInProgress flag, covering faces, vertices, edges, faces, and then
             // the group bodies.
-            buffer.writeByte((byte)1, "Version");
+            buffer.writeByte(1, "Version");
 
             // The first linked group is the root, and it is not written. Read adds RootGroup
             // itself at index 0, so both loops below skip the first entry.
@@ -443,23 +443,23 @@ namespace Kernel.dotnet.ParametricBlocks
                 // 1 building block, 2 infill, 3 construction, 4 sash.
                 if (iteratorGroup is WireframeInfillGroup)
                 {
-                    buffer.writeByte((byte)2, "groupType");
+                    buffer.writeByte(2, "groupType");
                 }
                 else if (iteratorGroup is BuildingBlockWireframeGroup)
                 {
-                    buffer.writeByte((byte)1, "groupType");
+                    buffer.writeByte(1, "groupType");
                 }
                 else if (iteratorGroup is WireframeConstructionGroup)
                 {
-                    buffer.writeByte((byte)3, "groupType");
+                    buffer.writeByte(3, "groupType");
                 }
                 else if (iteratorGroup is WireframeSash)
                 {
-                    buffer.writeByte((byte)4, "groupType");
+                    buffer.writeByte(4, "groupType");
                 }
                 else
                 {
-                    buffer.writeByte((byte)0, "groupType");
+                    buffer.writeByte(0, "groupType");
                 }
             }
 

@@ -262,7 +262,7 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             if (buffer.error())
                 return false;
-            buffer.writeByte((byte)0, "Version");
+            buffer.writeByte(0, "Version");
 
             base.Write(buffer, linker);
 

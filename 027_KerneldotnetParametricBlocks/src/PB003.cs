@@ -323,7 +323,7 @@ namespace Kernel.dotnet.ParametricBlocks
             
 
             int rowLength = mActVertices.Count;
-            foreach (Vect2 v in (List<Vect2>)mActVertices)
+            foreach (Vect2 v in mActVertices)
             {
                 tmp = wireframe.AddVertex(new Vect3(v.x, v.y, 0));
                 mainVertices.Add(tmp);

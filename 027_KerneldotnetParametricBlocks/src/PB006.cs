@@ -508,7 +508,7 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             if (buffer.error()) return false;
             base.Write(buffer, linker);
-            buffer.writeByte((byte)0, "Version");
+            buffer.writeByte(0, "Version");
             buffer.writeDouble(DeltaLeft, "DeltaLeft");
             buffer.writeDouble(DeltaRight, "DeltaRight");
             buffer.writeDouble(Depth, "Depth");

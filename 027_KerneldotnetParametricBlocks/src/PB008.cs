@@ -959,7 +959,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
             // The stored version is always 1. Read accepts a 0 prefix followed by the real version
             // byte.
-            buffer.writeByte((byte)1, "Version");
+            buffer.writeByte(1, "Version");
             buffer.writeDouble(Alpha, "Alpha");
             buffer.writeDouble(Depth, "Depth");
             buffer.writeDouble(LeftWidth, "LeftWidth");
@@ -973,7 +973,7 @@ namespace Kernel.dotnet.ParametricBlocks
         {
             // Type ID 8 identifies this block in saved data and must stay unique among block
             // types.
-            return (byte)8;
+            return 8;
         }
 
         #endregion

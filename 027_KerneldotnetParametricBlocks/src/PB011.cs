@@ -293,12 +293,12 @@ namespace Kernel.dotnet.ParametricBlocks
                     RidgeHeight = (double)value;
                     TotalHeight = RidgeHeight + GlobalOffsetHeightSerie;
                     foreach (ConnectionFace face in ConnectionFaces)
-                        face.UpdateParameters((ObjectParameter)param, (double)value);
+                        face.UpdateParameters(param, (double)value);
                     break;
                 case ObjectParameter.ePB101_EveHeight:
                     EveHeight = (double)value;
                     foreach (ConnectionFace face in ConnectionFaces)
-                        face.UpdateParameters((ObjectParameter)param, (double)value);
+                        face.UpdateParameters(param, (double)value);
                     break;
                 // Width is sent to the faces under the ePB101_Depth key, the same mapping used in
                 // UpdateCheckedParametersImpl.

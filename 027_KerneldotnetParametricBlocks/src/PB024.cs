@@ -833,7 +833,7 @@ namespace Kernel.dotnet.ParametricBlocks
 
             base.Write(buffer, linker);
             // Written after the base data and before the block's own doubles.
-            buffer.writeByte((byte)1, "Version");
+            buffer.writeByte(1, "Version");
 
             buffer.writeDouble(Alpha, "Alpha");
             buffer.writeDouble(D1, "D1");

@@ -347,7 +347,7 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 // Throws if two sides share a parameter, because Dictionary.Add rejects duplicate
                 // keys.
-                dict.Add(mSides[i].parameter, (object)mSides[i].length);
+                dict.Add(mSides[i].parameter, mSides[i].length);
             }
             return dict;
         }
