@@ -26,7 +26,7 @@ namespace Kernel.dotnet.ReportGenerator
         {
             get
             {
-                return Frame.Barcode as TXBarcodeControl;
+                return Frame.Barcode;
             }
         }
 

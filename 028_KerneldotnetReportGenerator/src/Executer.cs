@@ -978,7 +978,7 @@ namespace Kernel.dotnet.ReportGenerator
                 }
                 else if (rf is ContextBarcodeField)
                 {
-                    TXBarcodeControl barcode = (rf as ContextBarcodeField).Frame.Barcode as TXBarcodeControl;
+                    TXBarcodeControl barcode = (rf as ContextBarcodeField).Frame.Barcode;
                     reportValue = generateBarcode(barcode, reportValue);
                 }
             }
@@ -1003,7 +1003,7 @@ namespace Kernel.dotnet.ReportGenerator
                 }
                 else if (sf.Script != null && sf.Script.Type == Script.eScriptType.Barcode)
                 {
-                    TXBarcodeControl barcode = (sf.Field as BarcodeFrame).Barcode as TXBarcodeControl;
+                    TXBarcodeControl barcode = (sf.Field as BarcodeFrame).Barcode;
                     if (reportValue != null)
                     {
                         reportValue = generateBarcode(barcode, reportValue);

@@ -313,8 +313,8 @@ namespace Kernel.dotnet.ReportGenerator
                 {
                     // Normal mode fits the source while keeping its aspect ratio. For example, an
                     // 800x400 source in a 192x192 bitmap is drawn at 192x96.
-                    double xratio = (double)x.Width / (double)x.Height;
-                    double yratio = (double)bmp.Width / (double)bmp.Height;
+                    double xratio = x.Width / (double)x.Height;
+                    double yratio = bmp.Width / (double)bmp.Height;
 
                     srcSize.Width = bmp.Width;
                     srcSize.Height = bmp.Height;
@@ -370,8 +370,8 @@ namespace Kernel.dotnet.ReportGenerator
             int scale = 15;
 
             var yo = new System.Drawing.Bitmap(img,
-                (int)((FrameBase)imageToReplace).Bounds.Width / scale,
-                (int)((FrameBase)imageToReplace).Bounds.Height / scale);
+                imageToReplace.Bounds.Width / scale,
+                imageToReplace.Bounds.Height / scale);
 
             var ms = new MemoryStream();
             // The in-memory Bitmap built by ExecuteImage has no file format of its own, so it is

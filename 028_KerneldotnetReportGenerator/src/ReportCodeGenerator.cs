@@ -460,7 +460,7 @@ namespace Kernel.dotnet.ReportGenerator
                 parameters = $"dynamic val";
             }
 
-            return string.Empty + generateTextFieldValue(ctf) + generateTextFieldScript((ITextField)ctf, parameters, (ctf.Info.ListPosition >= 1));
+            return string.Empty + generateTextFieldValue(ctf) + generateTextFieldScript(ctf, parameters, (ctf.Info.ListPosition >= 1));
         }
 
         private string generateTextFieldScript(ITextField tf, string parameters, bool contextIsInsideTable)

@@ -69,7 +69,7 @@ namespace Kernel.dotnet.ReportGenerator
         /// </summary>
         public virtual void ScrollTo()
         {
-            IFormattedText docActivate = (TextControl.TextParts.GetItem() as IFormattedText); // get the current header / footer being activated
+            IFormattedText docActivate = TextControl.TextParts.GetItem(); // get the current header / footer being activated
             if (TextPart is HeaderFooter)
             {
                 if (docActivate != TextPart)

@@ -45,7 +45,7 @@ namespace Kernel.dotnet.ReportGenerator {
         /// </summary>
         public void Write(BinaryWriter bw)
         {
-            bw.Write((int)0);//Write version
+            bw.Write(0);//Write version
             bw.Write(ScriptCode);
             bw.Write(Name);
             bw.Write(Path);

@@ -1887,7 +1887,7 @@ namespace Kernel.dotnet.ReportGenerator
             e.Image.Name = String.Join("%", array);
             // fromID is the pasted element's old ID. Its stored data is copied under the new ID
             // before the field is built.
-            AddImageField(e.Image, TextControl.TextParts.GetItem() as TXTextControl.IFormattedText, fromID);
+            AddImageField(e.Image, TextControl.TextParts.GetItem(), fromID);
         }
 
         private void mergeTextFrame(object sender, TXTextControl.TextFrameEventArgs e)
@@ -1898,7 +1898,7 @@ namespace Kernel.dotnet.ReportGenerator
             int id = GetNextTableUniqueID();
             int fromID = e.TextFrame.ID;
             e.TextFrame.ID = id;
-            AddTextFrame(e.TextFrame, TextControl.TextParts.GetItem() as TXTextControl.IFormattedText, fromID);
+            AddTextFrame(e.TextFrame, TextControl.TextParts.GetItem(), fromID);
         }
 
         private void mergeTable(object sender, TXTextControl.TableEventArgs e)
@@ -1906,7 +1906,7 @@ namespace Kernel.dotnet.ReportGenerator
             int id = GetNextTableUniqueID();
             int fromID = e.Table.ID;
             e.Table.ID = id;
-            AddTable(e.Table, TextControl.TextParts.GetItem() as TXTextControl.IFormattedText, fromID);
+            AddTable(e.Table, TextControl.TextParts.GetItem(), fromID);
         }
 
         private void mergeTextField(object sender, TXTextControl.TextFieldEventArgs e)
@@ -1914,7 +1914,7 @@ namespace Kernel.dotnet.ReportGenerator
             int id = GetNextUniqueID();
             int fromID = e.TextField.ID;
             e.TextField.ID = id;
-            AddTextField(e.TextField, TextControl.TextParts.GetItem() as TXTextControl.IFormattedText, fromID);
+            AddTextField(e.TextField, TextControl.TextParts.GetItem(), fromID);
         }
 
         private void mergeBarcode(object sender, TXTextControl.DataVisualization.BarcodeEventArgs e)
@@ -1922,7 +1922,7 @@ namespace Kernel.dotnet.ReportGenerator
             int id = GetNextUniqueID();
             int fromID = e.BarcodeFrame.ID;
             e.BarcodeFrame.ID = id;
-            AddBarcodeField(e.BarcodeFrame, TextControl.TextParts.GetItem() as TXTextControl.IFormattedText, fromID);
+            AddBarcodeField(e.BarcodeFrame, TextControl.TextParts.GetItem(), fromID);
         }
 
         /// <summary>
@@ -2041,7 +2041,7 @@ namespace Kernel.dotnet.ReportGenerator
         }
         private void scrollTo(TXTextControl.IFormattedText textPart)
         {
-            TXTextControl.IFormattedText currentPart = TextControl.TextParts.GetItem() as TXTextControl.IFormattedText;
+            TXTextControl.IFormattedText currentPart = TextControl.TextParts.GetItem();
             // Header or footer parts must be activated, and the active one deactivated, before
             // their content can be selected.
             if (textPart is TXTextControl.HeaderFooter)
