@@ -8,7 +8,7 @@ namespace Kernel.dotnet.SceneGraph
 		{
 			// The element is cast to GraphElement to get its native pointer before passing it to
 			// the native grid.
-			Module1.iya((global::SceneGraph.Grid*)pointer, ((GraphElement)graphElement).ToPointer());
+			Module1.iya((global::SceneGraph.Grid*)pointer, graphElement.ToPointer());
 			GC.KeepAlive(this);
 		}
 	}
