@@ -45,7 +45,7 @@ namespace Kernel.dotnet.Wireframe
         ComputeTriangulation = UpdateQueryExecutor,
         Closed = UpdateQueryExecutor,
         Cleanup = UpdateQueryExecutor,
-	    All = (int) ~0,
+	    All = ~0,
         // The names that the other files of the framework editor and its Static3D calculation use.
         APPLYODE = UpdateQueryExecutor,
         GEOM_CHANGES = UpdateQueryExecutor,

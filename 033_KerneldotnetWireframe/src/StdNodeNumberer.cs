@@ -316,7 +316,7 @@ namespace Kernel.dotnet.Wireframe
 			if (normalizedEdges.Count == 1)
 			{
 				// Uses the full list, not the working one, so both original edges are compared.
-				bool isParalleleToPrevious = (NormalizedEdges[0].m_edge.Segment as LineBase3).IsParallelTo(NormalizedEdges[1].m_edge.Segment as LineBase3);
+				bool isParalleleToPrevious = NormalizedEdges[0].m_edge.Segment.IsParallelTo(NormalizedEdges[1].m_edge.Segment);
 				if (count1)
 				{
 					// -- on calcul la troisieme distincte des precedentes

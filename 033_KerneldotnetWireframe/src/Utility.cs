@@ -1895,7 +1895,7 @@ namespace Kernel.dotnet.Wireframe
             Vect2 sumVector = new Vect2(0.0);
             for (int cpt = 0; cpt < contour.Count - 1; cpt++)
                 sumVector += contour[cpt];
-            sumVector = sumVector / (double)(contour.Count - 1);
+            sumVector = sumVector / (contour.Count - 1);
             return sumVector;
         }
         public static Vect3 GetGravityCenter(List<Vect3> contour)
@@ -1903,7 +1903,7 @@ namespace Kernel.dotnet.Wireframe
             Vect3 sumVector = new Vect3(0.0);
             for (int cpt = 0; cpt < contour.Count - 1; cpt++)
                 sumVector += contour[cpt];
-            sumVector = sumVector / (double)(contour.Count - 1);
+            sumVector = sumVector / (contour.Count - 1);
             return sumVector;
         }
         /// <summary>

@@ -149,7 +149,7 @@ namespace Kernel.dotnet.Wireframe
             buffer.readByte("Version");
             Model = linker.model;
             // A fresh id is issued on load rather than a stored one being restored.
-            this.CustomId = new WireframeElementId((string)null, Model.OperationGroup.IntID, Model.OperationGroup.IdProvider.NewId());
+            this.CustomId = new WireframeElementId(null, Model.OperationGroup.IntID, Model.OperationGroup.IdProvider.NewId());
             int vertexCount = buffer.readInt32("VertexCount");
             this.vertices = new AddonInfillVertex[vertexCount];
             for (int i = 0; i < vertexCount; i++)

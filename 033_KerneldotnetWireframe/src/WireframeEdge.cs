@@ -787,7 +787,7 @@ namespace Kernel.dotnet.Wireframe
         {
             // This returns the first face that is not reference, or null when the edge has only
             // that face.
-            return mFaces.FirstOrDefault(face => (object)face != (object)reference);
+            return mFaces.FirstOrDefault(face => face != reference);
         }
 
         /// <summary>

@@ -146,7 +146,7 @@ namespace Kernel.dotnet.Wireframe
             {
                 return false;
             }
-            buffer.writeByte((byte)0, "Version");
+            buffer.writeByte(0, "Version");
             buffer.writeInt32(linker.edgeLink.IndexOf(this.Edge), "mEdge");
             buffer.writeBool(this.Manual, "mManual");
             buffer.writeInt32(this.Number, "mNumber");

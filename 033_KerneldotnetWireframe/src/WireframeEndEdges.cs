@@ -44,7 +44,7 @@ namespace Kernel.dotnet.Wireframe
             {
                 return false;
             }
-            buffer.writeByte((byte)0, "Version"); 
+            buffer.writeByte(0, "Version");
             buffer.writeBool(this.AutomaticMode, "AutomaticMode");
             // Count must come before the slots, because Read uses it to know how many slots
             // follow.

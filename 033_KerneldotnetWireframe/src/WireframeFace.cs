@@ -856,7 +856,7 @@ namespace Kernel.dotnet.Wireframe
 				List<IWireframeEdge> ret = new List<IWireframeEdge>();
 				foreach (WireframeEdge e in this.Edges)
 				{
-					ret.Add((IWireframeEdge)e);
+					ret.Add(e);
 				}
 				return ret;
 			}
@@ -1502,8 +1502,8 @@ public HashSet<WireframeEdge> EdgesBottom
 				if ((WireframeEdge)edgN1 == edge)
 					return index;
 
-				edgN = (IWireframeEdge)edgN1;
-				vtxN = (IWireframeVertex)vtxN1;
+				edgN = edgN1;
+				vtxN = vtxN1;
 
 				if (index > Edges.Count())
 				{

@@ -201,7 +201,7 @@ namespace Kernel.dotnet.Wireframe
         /// </summary>
         public virtual void Write(BRANEREN_MemoryWriter buffer)
         {
-            buffer.writeByte((byte)1, "Version");
+            buffer.writeByte(1, "Version");
             buffer.writeByte((byte)Type, "Type");
             buffer.writeDouble(SizeFactor, "SizeFactor");
             buffer.writeDouble(SafetyFactor, "SafetyFactor");

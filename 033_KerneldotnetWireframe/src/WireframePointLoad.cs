@@ -433,7 +433,7 @@ namespace Kernel.dotnet.Wireframe
         {
             base.Write(buffer);
 
-            buffer.writeByte((byte)1, "Version");
+            buffer.writeByte(1, "Version");
             buffer.writeDouble(_distance, "Distance");
             buffer.writeDouble(_force.x, "ForceX");
             buffer.writeDouble(_force.y, "ForceY");
