@@ -291,7 +291,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			{
 				// In manual mode the entered loads have no Cpe or Cpi values, so the coefficient
 				// difference written below is 0.
-				int num = (int)Module1.nyu(_HWindLoadResultSerializer);
+				int num = Module1.nyu(_HWindLoadResultSerializer);
 				List<LoadAndCpeCpiValues> list2 = new List<LoadAndCpeCpiValues>();
 				int num2 = 0;
 				if (num2 < num)

@@ -429,7 +429,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
                 var w = _wireframe;
 
                 BuildingBlockWireframeModel x = w;
-                x.RootGroup.ParentGroup.RemoveGroup(((WireframeModel)x).RootGroup);
+                x.RootGroup.ParentGroup.RemoveGroup(x.RootGroup);
             }
             GC.KeepAlive(this);
         }
@@ -732,8 +732,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
                 if (ArePointsInLine(p1, p3, n, p2))
                 {
                     bNew = new StaticBeam(b1, b2);
-                    bNew.Supports.AddRange((IEnumerable<StaticSupport>)b1.Supports);
-                    bNew.Supports.AddRange((IEnumerable<StaticSupport>)b2.Supports);
+                    bNew.Supports.AddRange(b1.Supports);
+                    bNew.Supports.AddRange(b2.Supports);
                     foreach (StaticSupport support in bNew.Supports)
                     {
                         support.ConnectedToBeam = bNew;
@@ -799,8 +799,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
             if (TryGetSplinteredBeams(node, ref sp, ref splint, ref c) && !IsBeamOnFrame(sp) && !IsBeamOnFrame(splint) && !IsBeamOnFrame(c))
             {
                 b1 = new StaticBeam(sp, splint);
-                b1.Supports.AddRange((IEnumerable<StaticSupport>)sp.Supports);
-                b1.Supports.AddRange((IEnumerable<StaticSupport>)splint.Supports);
+                b1.Supports.AddRange(sp.Supports);
+                b1.Supports.AddRange(splint.Supports);
                 foreach (StaticSupport support in b1.Supports)
                 {
                     support.ConnectedToBeam = b1;

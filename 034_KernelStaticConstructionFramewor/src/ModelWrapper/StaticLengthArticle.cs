@@ -113,7 +113,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				{
 					byte b = Module1.obc((HP_Article*)(void*)lengthArticle);
 					GC.KeepAlive(this);
-					result = (int)b;
+					result = b;
 				}
 				else
 				{
