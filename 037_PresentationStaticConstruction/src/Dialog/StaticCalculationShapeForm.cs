@@ -103,8 +103,8 @@ namespace Presentation.StaticConstruction.Dialog
             translate.Translate(lVeranda, 9);
             translate.Translate(lBeam, 10);
 
-            _confirmMessage = ((Kernel.dotnet.Translation.Translation)translate).Get(37, _confirmMessage);
-            _confirmTitle = ((Kernel.dotnet.Translation.Translation)translate).Get(38, _confirmTitle);
+            _confirmMessage = translate.Get(37, _confirmMessage);
+            _confirmTitle = translate.Get(38, _confirmTitle);
         }
 
 
@@ -180,7 +180,7 @@ namespace Presentation.StaticConstruction.Dialog
 
                     button.Checked = true;
                     _lastRadioButton = button;
-                    _geometryController.ChangeShape(_radioButtons.Single(x => (object)x.Value == sender).Key, true, false);
+                    _geometryController.ChangeShape(_radioButtons.Single(x => x.Value == sender).Key, true, false);
 
                     _mainController.UpdateViewControlMode();
                     _mainController.CenterSceneOnConstruction();
@@ -194,7 +194,7 @@ namespace Presentation.StaticConstruction.Dialog
                     // Steps and calculations are reset before the new shape is built.
                     _mainController.ResetAvailableStep(StaticConstructionWizardStep.Shape);
                     _mainController.ResetCalculations(StaticConstructionWizardStep.Geometry, true, false);
-                    _geometryController.ChangeShape(_radioButtons.Single(x => (object)x.Value == sender).Key, true, false);
+                    _geometryController.ChangeShape(_radioButtons.Single(x => x.Value == sender).Key, true, false);
 
                     _mainController.UpdateViewControlMode();
                     _mainController.CenterSceneOnConstruction();

@@ -379,7 +379,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
                 // does not snap onto its own marker.
                 if (hit.Element != null && hit.Element.WireframeRef != null && (hit.Element.WireframeRef is PointsLoadView3d) == false)
                 {
-                    newPosition = SConv.Vect(Scene.Camera.Position + rayTest.Direction * (float)hit.Distance);
+                    newPosition = SConv.Vect(Scene.Camera.Position + rayTest.Direction * hit.Distance);
 
                     return true;
                 }
@@ -408,7 +408,7 @@ namespace Presentation.StaticConstruction.View3d.Tool
             {
                 if (hit.Element is Edge)
                 {
-                    vec3 pos = Scene.Camera.Position + ray.Direction * (float)hit.Distance;
+                    vec3 pos = Scene.Camera.Position + ray.Direction * hit.Distance;
                     _cursorPointLoad.SetPosition(pos);
                     _cursorPointLoad.Measurement.Visible = false;
                     _cursorPointLoad.IsVisible = true;
