@@ -133,10 +133,10 @@ namespace Presentation.VisualDrawing
 			{
 				// Null pens and brushes are skipped. Each remaining hash is mixed in as a 64-bit
 				// value, and only the low 32 bits are returned.
-				var result = ( new[] { p , pSel , pHov , pGro } ).Where( x => x != null ).Aggregate( ( long )0 , ( current , pen ) => current ^ _penComparer.GetHashCode( pen ) + ( long )0x9e3779b9 + ( current << 6 ) + ( current >> 2 ) );
-				result = ( new[] { b , bSel , bHov , bGro } ).Where( x => x != null ).Aggregate( result , ( current , brush ) => current ^ _brushComparer.GetHashCode( brush ) + ( long )0x9e3779b9 + ( current << 6 ) + ( current >> 2 ) );
+				var result = ( new[] { p , pSel , pHov , pGro } ).Where( x => x != null ).Aggregate( ( long )0 , ( current , pen ) => current ^ _penComparer.GetHashCode( pen ) + 0x9e3779b9 + ( current << 6 ) + ( current >> 2 ) );
+				result = ( new[] { b , bSel , bHov , bGro } ).Where( x => x != null ).Aggregate( result , ( current , brush ) => current ^ _brushComparer.GetHashCode( brush ) + 0x9e3779b9 + ( current << 6 ) + ( current >> 2 ) );
 				if ( f != null )
-					result ^= _fontComparer.GetHashCode( f ) + ( long )0x9e3779b9 + ( result << 6 ) + ( result >> 2 );
+					result ^= _fontComparer.GetHashCode( f ) + 0x9e3779b9 + ( result << 6 ) + ( result >> 2 );
 
 				return (int) result;
 			}
