@@ -61,7 +61,7 @@ namespace Presentation.Winforms
             bool m_result = idPtr.OpenPicker((ePermanentData)_type, GroupName);
             if (m_result && idPtr.IsValid())
             {
-                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem(idPtr.AsText());
+                velranexAutoCompleteCombobox.SetSelectedItem(idPtr.AsText());
             }
             // Called on both the confirmed and the cancelled path.
             idPtr.Release();
@@ -69,7 +69,7 @@ namespace Presentation.Winforms
 
         private void onBtnClearClear(object sender, EventArgs e)
         {
-            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem("");
+            velranexAutoCompleteCombobox.SetSelectedItem("");
         }
 
         public string GetText()
@@ -83,8 +83,8 @@ namespace Presentation.Winforms
             // rather than append.
             _type = type;
 
-            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).Items.Clear();
-            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).AutoCompleteListSource.Clear();
+            velranexAutoCompleteCombobox.Items.Clear();
+            velranexAutoCompleteCombobox.AutoCompleteListSource.Clear();
 
             if (fields == null)
             {
@@ -108,21 +108,21 @@ namespace Presentation.Winforms
                 var comboboxItem = new CcsAutoCompleteComboboxItem();
                 comboboxItem.Id = field.Item1;
                 comboboxItem.Description = field.Item2;
-                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).Items.Add(comboboxItem);
-                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).AutoCompleteListSource.Add(comboboxItem);
+                velranexAutoCompleteCombobox.Items.Add(comboboxItem);
+                velranexAutoCompleteCombobox.AutoCompleteListSource.Add(comboboxItem);
             }
 
             // The default is applied only when it is non-empty and HN_PermanentDataId.IsNot
             // returns false for it.
             if (!string.IsNullOrEmpty(defaultValue) && !HN_PermanentDataId.IsNot(defaultValue))
             {
-                (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem(defaultValue);
+                velranexAutoCompleteCombobox.SetSelectedItem(defaultValue);
             }
         }
 
         public void SetDefaultValue(string value)
         {
-            (velranexAutoCompleteCombobox as CcsAutoCompleteCombobox).SetSelectedItem(value);
+            velranexAutoCompleteCombobox.SetSelectedItem(value);
         }
 
         protected override void Dispose(bool disposing)
