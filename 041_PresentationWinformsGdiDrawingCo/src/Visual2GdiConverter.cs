@@ -90,7 +90,7 @@ namespace Presentation.Winforms.GdiDrawingControl
 		{
 			Validator.Check(pPen, "pPen");
 
-			System.Drawing.Pen vRes = new System.Drawing.Pen(Visual2GdiConverter.Convert(pPen.Color), (float)pPen.Width);
+			System.Drawing.Pen vRes = new System.Drawing.Pen(Visual2GdiConverter.Convert(pPen.Color), pPen.Width);
 			switch (pPen.Style)
 			{
 				case vis.Graphics.VisualPen.LineStyles.Solid:
