@@ -68,7 +68,7 @@ namespace Presentation.Winforms
                 var swapChainDesc = new SwapChainDescription()
                 {
                     BufferCount = 1,
-                    ModeDescription = new ModeDescription((int)width, (int)height,
+                    ModeDescription = new ModeDescription(width, height,
                                                           new Rational(60, 1), pixelFormat),
                     IsWindowed = true,
                     OutputHandle = hwnd,
@@ -85,7 +85,7 @@ namespace Presentation.Winforms
 
                 // prevent DXGI handling of alt+enter, which doesn't work properly with Winforms
                 using (var factory = swapChain.GetParent<Factory>())
-                    factory.MakeWindowAssociation((IntPtr)hwnd, WindowAssociationFlags.IgnoreAltEnter);
+                    factory.MakeWindowAssociation(hwnd, WindowAssociationFlags.IgnoreAltEnter);
 
                 // new RenderTargetView from the backbuffer
                 CreateSizeDependantResources();
@@ -165,7 +165,7 @@ namespace Presentation.Winforms
             {
                 // Clear views
                 DeviceContext.ClearDepthStencilView(depthView, DepthStencilClearFlags.Depth, 1.0f, 0);
-                DeviceContext.ClearRenderTargetView(renderView, (RawColor4)(new RawColor4(r, g, b, alpha)));
+                DeviceContext.ClearRenderTargetView(renderView, new RawColor4(r, g, b, alpha));
             }
 
             public override void SwapBuffers()
