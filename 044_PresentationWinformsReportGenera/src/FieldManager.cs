@@ -83,7 +83,7 @@ namespace Presentation.Winforms.ReportGenerator
             }
             _lastFrame = newFrame;
             TextFrameSelected = newFrame;
-            TextPartSelected = _textControl.TextParts.GetItem() as IFormattedText;
+            TextPartSelected = _textControl.TextParts.GetItem();
             if(TextFrameSelected != null)
             {
                 TextFrameFieldSelected = _textControl.Structure.GetFieldByID(TextFrameSelected.ID, ReportField.eFieldType.Loopable) as TextFrameField;

@@ -676,7 +676,7 @@ namespace Presentation.Winforms.ReportGenerator
 
 		private void OnInputFormatFontSizeChanged(Object sender, EventArgs e)
 		{
-			((BaseItem)_fontSizeComboBox).TextChanged -= OnFontSizeComboBoxTextChanged;
+			_fontSizeComboBox.TextChanged -= OnFontSizeComboBoxTextChanged;
 			if (_textControl.Selection.IsCommonValueSelected(Selection.Attribute.FontSize))
 			{
 				// Selection.FontSize is in twips, so 240 / 20 = 12 pt. The integer division drops
@@ -689,7 +689,7 @@ namespace Presentation.Winforms.ReportGenerator
 				// An index of -1 clears the combo box when the selection has several sizes.
 				_fontSizeComboBox.SelectedIndex = -1;
 			}
-			((BaseItem)_fontSizeComboBox).TextChanged += OnFontSizeComboBoxTextChanged;
+			_fontSizeComboBox.TextChanged += OnFontSizeComboBoxTextChanged;
 		}
 
 		private void OnInputFormatFontFamilyChanged(Object sender, EventArgs e)

@@ -387,8 +387,8 @@ namespace Presentation.Winforms.ReportGenerator
         }
 
         private void InitFontSizeComboBox()
-        { 
-            ((BaseItem)_fontSizeComboBox).TextChanged -= OnFontSizeComboBoxTextChanged;
+        {
+            _fontSizeComboBox.TextChanged -= OnFontSizeComboBoxTextChanged;
 
             if (_textControl.Selection.IsCommonValueSelected(Selection.Attribute.FontSize))
             {
@@ -400,9 +400,9 @@ namespace Presentation.Winforms.ReportGenerator
             }
             else {
                 _fontSizeComboBox.SelectedIndex = -1;
-            }            
+            }
 
-            ((BaseItem)_fontSizeComboBox).TextChanged += OnFontSizeComboBoxTextChanged;
+            _fontSizeComboBox.TextChanged += OnFontSizeComboBoxTextChanged;
 
             return;
         }
@@ -552,7 +552,7 @@ namespace Presentation.Winforms.ReportGenerator
                 var cbItem = new ComboBoxItem(translation, item);
                 cbContextLanguages.Items.Add(cbItem);
                 // The program language is preselected when it appears in the list.
-                if (item == (eLanguageCode)HN_UserConfiguration.GetInstance().GetProgramLanguage()) {
+                if (item == HN_UserConfiguration.GetInstance().GetProgramLanguage()) {
                     cbContextLanguages.SelectedItem = cbItem;
                 }
             }

@@ -779,7 +779,7 @@ namespace Presentation.Winforms.ReportGenerator {
         private void OnStyleNamesChanged(object sender, EventArgs e) {
             var styleNames = _textControl.InputFormat.StyleNames;
 
-            ((System.Collections.CollectionBase)_stylesGalleryContainer.SubItems).Clear();
+            _stylesGalleryContainer.SubItems.Clear();
             for (uint i = 0; i < styleNames.Length; i++) {
                 // Each button name carries the style index, e.g. "_styleGalleryButton3" for index
                 // 3.

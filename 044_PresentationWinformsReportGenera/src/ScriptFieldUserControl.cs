@@ -200,7 +200,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 		if (isLinked)
 		{
 			lInlineCode.Text = _loc.Translate(722, "__Path");
-			tbInlineCode.Text = ((Script)scriptField.Script).GetPathWithoutScriptName();
+			tbInlineCode.Text = scriptField.Script.GetPathWithoutScriptName();
 			tbInlineCode.ReadOnly = true;
 			_tbScriptName.Text = scriptField.ScriptName;
 			_tbScriptName.ReadOnly = true;
@@ -248,7 +248,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 	public void SaveData()
 	{
 		ScriptField scriptField = Field as ScriptField;
-		_explorer.UpdateScriptData(scriptField.ID, ((ReportField)scriptField).Write());
+		_explorer.UpdateScriptData(scriptField.ID, scriptField.Write());
 	}
 
 	private void btnBindingBold_Click(object sender, EventArgs e)
@@ -344,7 +344,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 				}
 				// The binding is set even when no one handles OnOpenCustomScript. The string names
 				// the property whose code is to be opened.
-				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Bold", ((ReportField)scriptField).ID);
+				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Bold", scriptField.ID);
 			}
 			else if (cmsEvents.Tag == btnBindingItalic)
 			{
@@ -352,7 +352,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 				{
 					scriptField.ScriptItalic = new BindingCode(eBindingType.Custom, "return false;");
 				}
-				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Italic", ((ReportField)scriptField).ID);
+				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Italic", scriptField.ID);
 			}
 			else if (cmsEvents.Tag == btnBindingUnderline)
 			{
@@ -360,7 +360,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 				{
 					scriptField.ScriptUnderline = new BindingCode(eBindingType.Custom, "return false;");
 				}
-				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Underline", ((ReportField)scriptField).ID);
+				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Underline", scriptField.ID);
 			}
 			else if (cmsEvents.Tag == btnBindingColor)
 			{
@@ -369,7 +369,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 					// Color is the only stub that returns a color instead of a bool.
 					scriptField.ScriptColor = new BindingCode(eBindingType.Custom, "return Color.Black;");
 				}
-				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Color", ((ReportField)scriptField).ID);
+				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Color", scriptField.ID);
 			}
 			else if (cmsEvents.Tag == btnBindingHide)
 			{
@@ -377,7 +377,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 				{
 					scriptField.ScriptHide = new BindingCode(eBindingType.Custom, "return false;");
 				}
-				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Hide", ((ReportField)scriptField).ID);
+				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Hide", scriptField.ID);
 			}
 			else if (cmsEvents.Tag == btnBindingSymbol)
 			{
@@ -385,7 +385,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 				{
 					scriptField.ScriptSymbol = new BindingCode(eBindingType.Custom, getDefaultSymbolCode());
 				}
-				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Symbol", ((ReportField)scriptField).ID);
+				this.OnOpenCustomScript?.Invoke(TabPageReportGenerator.ePageType.Custom, "Symbol", scriptField.ID);
 			}
 			toolTip1.SetToolTip((Button)cmsEvents.Tag, _loc.Translate(593, "__Binding"));
 			((Button)cmsEvents.Tag).ImageIndex = 1;

@@ -168,7 +168,7 @@ namespace Presentation.Winforms.ReportGenerator
             // The height is the sum of all row heights, with hidden rows counting 0. For example,
             // rows of 56 and 55 give a height of 111.
             int height = 0;
-            foreach (RowStyle rowStyle in (IEnumerable) this._tableLayoutPanel.RowStyles)
+            foreach (RowStyle rowStyle in _tableLayoutPanel.RowStyles)
                 height += (int) rowStyle.Height;
             this._tableLayoutPanel.Size = new Size((int) this._tableLayoutPanel.ColumnStyles[0].Width, height);
             this.Size = this._tableLayoutPanel.Size;
@@ -183,7 +183,7 @@ namespace Presentation.Winforms.ReportGenerator
                 if(control.IsVisible)
                     num = num < control.WidthUC ? control.WidthUC : num;
             }
-            this._tableLayoutPanel.ColumnStyles[0].Width = (float) num;
+            this._tableLayoutPanel.ColumnStyles[0].Width = num;
         }
 
         #endregion

@@ -131,7 +131,7 @@ namespace Presentation.Winforms.ReportGenerator.ContextTree
                     nodes.Add(folderOrScriptNode);
                 }
                 nodes = folderOrScriptNode.Nodes;
-                parent = folderOrScriptNode as ScriptNode;
+                parent = folderOrScriptNode;
             }
             return parent;
         }
