@@ -129,7 +129,7 @@ namespace Presentation.Winforms.SceneGraphViewer
         {
             set
             {
-                bool status = (bool)value;
+                bool status = value;
                 buttonPerspective.Visible = status;
                 buttonFrontView.Visible = status;
                 buttonTopView.Visible = status;
