@@ -142,7 +142,7 @@ namespace Presentation.WPF
                 var merged = MergeSameMessageSubtypes(context.Item2);
 
 #pragma warning disable VSTHRD001
-                Dispatcher.BeginInvoke((System.Delegate)(Action)(() => AddError(context.Item1, merged)), DispatcherPriority.ApplicationIdle);
+                Dispatcher.BeginInvoke(() => AddError(context.Item1, merged), DispatcherPriority.ApplicationIdle);
 #pragma warning restore VSTHRD001
             });
         }

@@ -440,10 +440,10 @@ namespace Presentation.WPF
       // maps to cell k+1. Example: the first visible column (DisplayIndex 0) reads cell [1].
       Kernel.dotnet.HN_ExcelCellPtr cell = oVectorCell[dataGridCellInfo.Column.DisplayIndex + 1];
 
-      this.SelectedPoliceSize = (cell as Kernel.dotnet.HN_ExcelCellPtr).Size;
-      this.Bold = (cell as Kernel.dotnet.HN_ExcelCellPtr).Bold;
-      this.Italic = (cell as Kernel.dotnet.HN_ExcelCellPtr).Italic;
-      this.Alignment = (cell as Kernel.dotnet.HN_ExcelCellPtr).Alignment;
+      this.SelectedPoliceSize = cell.Size;
+      this.Bold = cell.Bold;
+      this.Italic = cell.Italic;
+      this.Alignment = cell.Alignment;
 
       this.CurrentColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString(cell.Color));
       this.CurrentFillColor = new SolidColorBrush((Color)ColorConverter.ConvertFromString(cell.FillColor));
@@ -879,7 +879,7 @@ namespace Presentation.WPF
 
           ObservableVectorCellCS oVectorCell = dataGridCellInfo.Item as ObservableVectorCellCS;
 
-          HN_ExcelCellPtr cell = (HN_ExcelCellPtr)(oVectorCell[dataGridCellInfo.Column.DisplayIndex + 1]);
+          HN_ExcelCellPtr cell = oVectorCell[dataGridCellInfo.Column.DisplayIndex + 1];
 
           // Formatting is applied to a whole line, not to the single cell. A lone sum cell is the
           // exception and is styled alone. Otherwise the whole row (column mode) or the whole
@@ -895,7 +895,7 @@ namespace Presentation.WPF
           else
           {
             for (int i = 0; i < m_doc.Cells.Count; i++)
-              list.Add((((ObservableVectorCellCS)this.m_doc.Cells[i]))[dataGridCellInfo.Column.DisplayIndex + 1]);
+              list.Add(this.m_doc.Cells[i][dataGridCellInfo.Column.DisplayIndex + 1]);
           }
         }
         #endregion
@@ -957,7 +957,7 @@ namespace Presentation.WPF
             for (int j = firstIndex; j < firstIndex + cols; j++)
             {
               for (int h = begin; h < limit; h++)
-                list.Add((((ObservableVectorCellCS)this.m_doc.Cells[h]))[j + 1]);
+                list.Add(this.m_doc.Cells[h][j + 1]);
             }
           }
         }

@@ -40,7 +40,7 @@ namespace Presentation.WPF.JobOptimization {
 				HN_ProfileGroupIdealOrderLengthPtr cfgFirst = Profiles[0].OptiProperties;
 				// Compared as object to skip any == overload; falls back to the group config when
 				// the first profile has none.
-				if ((object)cfgFirst != null) {
+				if (cfgFirst != null) {
 					m_pCurrPrGrEigIdeal = cfgFirst;
 					m_CurrPrGrEigIdealCopy.SetFrom(cfgFirst);
 				}

@@ -171,7 +171,7 @@ namespace Presentation.WPF.JobOptimization
                     continue;
                 }
                 // The properties of Colors are static, so no instance is passed.
-                Color c = (Color)(item.GetValue(null) as object);
+                Color c = (Color)item.GetValue(null);
                 if (!optiColors.Contains(c))
                 {
                     _staticColors.Add(c);

@@ -18,11 +18,11 @@ namespace Presentation.WPF.Machine
 		/// </summary>
 		public static readonly DependencyProperty AllMachineNamesProperty = DependencyProperty.Register("AllMachineNames",
             typeof(System.Collections.Generic.Dictionary<String, String>), typeof(Wrapper),
-			new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+			new FrameworkPropertyMetadata(null));
 		
 		public static readonly DependencyProperty CurrentMachineProperty = DependencyProperty.Register("CurrentMachine",
             typeof(Kernel.dotnet.Machine.HN_MachineRankingItem), typeof(Wrapper),
-			new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+			new FrameworkPropertyMetadata(null));
 
 		public System.Collections.Generic.Dictionary<String, String> AllMachineNames
 		{

@@ -303,75 +303,75 @@ namespace Presentation.WPF.Machine
         void TranslateControls()
         {
             // MACHINES DATA GROUP
-            _generalGrp.Header = _loc.Translate((UInt16)1, "__General settings");
-            _lorretorCanSawChk.Content = _loc.Translate((UInt16)4, "__LORRETOR can saw");
-            _descriptionLbl.Content = _loc.Translate((UInt16)5, "__Description:");
-            _machineNameLbl.Content = _loc.Translate((UInt16)6, "__Machine name:");
-            _manufacturerLbl.Content = _loc.Translate((UInt16)7, "__Machine manufacturer:");
-            _minimumLengthLbl.Content = _loc.Translate((UInt16)8, "__Minimum length:");
-            _doAllArticlesChk.Content = _loc.Translate((UInt16)9, "__Can do all articles");
+            _generalGrp.Header = _loc.Translate(1, "__General settings");
+            _lorretorCanSawChk.Content = _loc.Translate(4, "__LORRETOR can saw");
+            _descriptionLbl.Content = _loc.Translate(5, "__Description:");
+            _machineNameLbl.Content = _loc.Translate(6, "__Machine name:");
+            _manufacturerLbl.Content = _loc.Translate(7, "__Machine manufacturer:");
+            _minimumLengthLbl.Content = _loc.Translate(8, "__Minimum length:");
+            _doAllArticlesChk.Content = _loc.Translate(9, "__Can do all articles");
 
             // FILE GENERATION GROUP
-            _fileGenerationSettingsGrp.Header = _loc.Translate((UInt16)10, "_File generation setting");
-            _lblDxfPath.Content = _loc.Translate((UInt16)14, "__DXF file:");
-            _chkWithDfx.Content = _loc.Translate((UInt16)15, "__Export DXF");
-            _chkWithTreatments.Content = _loc.Translate((UInt16)16, "__With treatments");
-            _chkWithSide7.Content = _loc.Translate((UInt16)125, "__With side 7");
-            _chkSeparateFiles.Content = _loc.Translate((UInt16)17, "__Separate files");
-            _chkWithActions.Content = _loc.Translate((UInt16)18, "__With actions");
-            _chkWithCrimpingActions.Content = _loc.Translate((UInt16)137, "__With Crimping/Gluing actions");
-            _chkEtkBarCForAllPieces.Content = _loc.Translate((UInt16)117, "__ETK Barcode for all pieces");
-            _rbNodeToNode.Content = _loc.Translate((UInt16)130, "_Node to node");
-            _rbFramePosition.Content = _loc.Translate((UInt16)131, "_Localization");
-            _gbLocalization.Header = _loc.Translate((UInt16)132, "_Piece position: ");
+            _fileGenerationSettingsGrp.Header = _loc.Translate(10, "_File generation setting");
+            _lblDxfPath.Content = _loc.Translate(14, "__DXF file:");
+            _chkWithDfx.Content = _loc.Translate(15, "__Export DXF");
+            _chkWithTreatments.Content = _loc.Translate(16, "__With treatments");
+            _chkWithSide7.Content = _loc.Translate(125, "__With side 7");
+            _chkSeparateFiles.Content = _loc.Translate(17, "__Separate files");
+            _chkWithActions.Content = _loc.Translate(18, "__With actions");
+            _chkWithCrimpingActions.Content = _loc.Translate(137, "__With Crimping/Gluing actions");
+            _chkEtkBarCForAllPieces.Content = _loc.Translate(117, "__ETK Barcode for all pieces");
+            _rbNodeToNode.Content = _loc.Translate(130, "_Node to node");
+            _rbFramePosition.Content = _loc.Translate(131, "_Localization");
+            _gbLocalization.Header = _loc.Translate(132, "_Piece position: ");
             // ARTICLE SPECIFICATIONS GROUP
-            _articleSpecificationsGrp.Header = _loc.Translate((UInt16)22, "__Article specifications");
-            _searchAllArticlesLbl.Content = _loc.Translate((UInt16)23, "__Find:");
-            _allArticlesGrp.Header = _loc.Translate((UInt16)25, "__Length articles");
+            _articleSpecificationsGrp.Header = _loc.Translate(22, "__Article specifications");
+            _searchAllArticlesLbl.Content = _loc.Translate(23, "__Find:");
+            _allArticlesGrp.Header = _loc.Translate(25, "__Length articles");
             // FILE TYPE OF THE SAW OR THE LORRETOR
-            _lblType.Content = _loc.Translate((UInt16)36, "__Type:");
-            _lblFile.Content = _loc.Translate((UInt16)37, "__File:");
-            _lblFilePath.Content = _loc.Translate((UInt16)38, "__File Path:");
-            _lblEtkType.Content = _loc.Translate((UInt16)118,"__ETK Type:");
-            _lblLabelFile.Content = _loc.Translate((UInt16)119, "__Label File:");
-            _lblLabelFilePath.Content = _loc.Translate((UInt16)120, "__Label File Path:");
+            _lblType.Content = _loc.Translate(36, "__Type:");
+            _lblFile.Content = _loc.Translate(37, "__File:");
+            _lblFilePath.Content = _loc.Translate(38, "__File Path:");
+            _lblEtkType.Content = _loc.Translate(118, "__ETK Type:");
+            _lblLabelFile.Content = _loc.Translate(119, "__Label File:");
+            _lblLabelFilePath.Content = _loc.Translate(120, "__Label File Path:");
 
-            this.Title = _loc.Translate((UInt16)50, "__Machine selection and file generation settings");
-            _allMachineGrp.Header = _loc.Translate((UInt16)51, "__Available Machines");
-            _saveBtn.Content = _loc.Translate((UInt16)52, "__Save");
-            _cancelBtn.Content = _loc.Translate((UInt16)53, "__Close");
+            this.Title = _loc.Translate(50, "__Machine selection and file generation settings");
+            _allMachineGrp.Header = _loc.Translate(51, "__Available Machines");
+            _saveBtn.Content = _loc.Translate(52, "__Save");
+            _cancelBtn.Content = _loc.Translate(53, "__Close");
 
             // Tooltip
-            _historyBtn.ToolTip = _loc.Translate((UInt16)26, "__Information");
-            _editDescriptionBtn.ToolTip = _loc.Translate((UInt16)27, "__Edit");
-            _importFromPermanentDataBtn.ToolTip = _loc.Translate((UInt16)112, "__Import configuration from machine permanent data");
+            _historyBtn.ToolTip = _loc.Translate(26, "__Information");
+            _editDescriptionBtn.ToolTip = _loc.Translate(27, "__Edit");
+            _importFromPermanentDataBtn.ToolTip = _loc.Translate(112, "__Import configuration from machine permanent data");
 
             // ADD VALUES IN CONTEXT MENU
-            _allMachinesCtxmAddNewLorretor.Header = _loc.Translate((UInt16)76, "__New Lorretor");
-            _allMachinesCtxmAddNewSaw.Header = _loc.Translate((UInt16)77, "__New Saw");
-            _allMachinesCtxmDelete.Header = _loc.Translate((UInt16)78, "__Delete");
-            _allMachinesCtxmCopy.Header = _loc.Translate((UInt16)79, "__Copy");
-            _allMachinesCtxmPaste.Header = _loc.Translate((UInt16)80, "__Paste");
+            _allMachinesCtxmAddNewLorretor.Header = _loc.Translate(76, "__New Lorretor");
+            _allMachinesCtxmAddNewSaw.Header = _loc.Translate(77, "__New Saw");
+            _allMachinesCtxmDelete.Header = _loc.Translate(78, "__Delete");
+            _allMachinesCtxmCopy.Header = _loc.Translate(79, "__Copy");
+            _allMachinesCtxmPaste.Header = _loc.Translate(80, "__Paste");
 
             // ADD VALUE IN OPTIMIZATION ROUTINES NUMBERING STYLE
-            _rbJobItemNumber.Content = _loc.Translate((UInt16)83, "_Job item number");
-            _rbJobItemPosition.Content = _loc.Translate((UInt16)84, "_Job item position");
-            _rbJobItemNumberPosition.Content = _loc.Translate((UInt16)85, "_Job item number + job item position");
-            _gbJobItemNumberStyle.Header = _loc.Translate((UInt16)93, "_Job Item number style:");
-            _gbAdditionalOptions.Header = _loc.Translate((UInt16)94, "_Additional Options:");
-            _rbJobNumberID.Content = _loc.Translate((UInt16)115, "_Job Id");
-            _rbJobNumberOptiNumber.Content = _loc.Translate((UInt16)116, "_Optimization Number");
+            _rbJobItemNumber.Content = _loc.Translate(83, "_Job item number");
+            _rbJobItemPosition.Content = _loc.Translate(84, "_Job item position");
+            _rbJobItemNumberPosition.Content = _loc.Translate(85, "_Job item number + job item position");
+            _gbJobItemNumberStyle.Header = _loc.Translate(93, "_Job Item number style:");
+            _gbAdditionalOptions.Header = _loc.Translate(94, "_Additional Options:");
+            _rbJobNumberID.Content = _loc.Translate(115, "_Job Id");
+            _rbJobNumberOptiNumber.Content = _loc.Translate(116, "_Optimization Number");
 
-            _gbJobNumberStyle.Header = _loc.Translate((UInt16)114, "_Job number style:");
-            _lblBarCodeLength.Content = _loc.Translate((UInt16)86, "__Bar code length:");
-            _barCodeLength.Add(13, _loc.Translate((UInt16)87, "_13-digits"));
-            _barCodeLength.Add(14, _loc.Translate((UInt16)88, "_14-digits"));
-            _barCodeLength.Add(15, _loc.Translate((UInt16)89, "_15-digits"));
-            _chkExportSigleBars.Content = _loc.Translate((UInt16)90, "__Export single bars");
+            _gbJobNumberStyle.Header = _loc.Translate(114, "_Job number style:");
+            _lblBarCodeLength.Content = _loc.Translate(86, "__Bar code length:");
+            _barCodeLength.Add(13, _loc.Translate(87, "_13-digits"));
+            _barCodeLength.Add(14, _loc.Translate(88, "_14-digits"));
+            _barCodeLength.Add(15, _loc.Translate(89, "_15-digits"));
+            _chkExportSigleBars.Content = _loc.Translate(90, "__Export single bars");
 
-            _allMachinesCtxmAdd.Header = _loc.Translate((UInt16)91, "__Add");
+            _allMachinesCtxmAdd.Header = _loc.Translate(91, "__Add");
             // The name given to deleted machines; it is exempt from both duplicate-name checks.
-            _machineNameForDeletedObjects = String.Format("- {0} -", _loc.Translate((UInt16)97, "__DELETED"));
+            _machineNameForDeletedObjects = String.Format("- {0} -", _loc.Translate(97, "__DELETED"));
             // CTelriVia controle 
             __lblCodeMachine.Content = _loc.Translate(127, "__Telrivia Code Machine :");
             __lblRunInTelriviaTxt.Content = _loc.Translate(128, "__Run in Telrivia:");
@@ -449,7 +449,7 @@ namespace Presentation.WPF.Machine
 
             DataGridTemplateColumn column = new DataGridTemplateColumn();
 
-            column.Header = _loc.Translate((UInt16)75);
+            column.Header = _loc.Translate(75);
             // Created an object of DataTemplate
             DataTemplate template1 = new DataTemplate();
             // Used the root FameworkElementFactory as VisualTree and assigned it to the template
@@ -478,7 +478,7 @@ namespace Presentation.WPF.Machine
 
                 column = new DataGridTemplateColumn();
 
-                column.Header = _loc.Translate((UInt16)62, "_In use");
+                column.Header = _loc.Translate(62, "_In use");
                 // Created an object of DataTemplate
                 template1 = new DataTemplate();
                 // Used the root FameworkElementFactory as VisualTree and assigned it to the template
@@ -492,7 +492,7 @@ namespace Presentation.WPF.Machine
             // Machine ID
             DataGridTextColumn textColumn = new DataGridTextColumn();
 
-            textColumn.Header = _loc.Translate((UInt16)46, "__Machine Id");
+            textColumn.Header = _loc.Translate(46, "__Machine Id");
             textColumn.Binding = new Binding("MachineId");
             textColumn.IsReadOnly = true;
             textColumn.Width = new DataGridLength(3, DataGridLengthUnitType.Star);
@@ -501,7 +501,7 @@ namespace Presentation.WPF.Machine
             // Machine Name
             textColumn = new DataGridTextColumn();
 
-            textColumn.Header = _loc.Translate((UInt16)59, "__Machine name");
+            textColumn.Header = _loc.Translate(59, "__Machine name");
             textColumn.Binding = new Binding("MachineName");
             textColumn.IsReadOnly = true;
             textColumn.Width = new DataGridLength(3, DataGridLengthUnitType.Star);
@@ -510,7 +510,7 @@ namespace Presentation.WPF.Machine
 
             textColumn = new DataGridTextColumn();
 
-            textColumn.Header = _loc.Translate((UInt16)60, "__Machine type");
+            textColumn.Header = _loc.Translate(60, "__Machine type");
             textColumn.Binding = new Binding("MachineTypes");
             textColumn.IsReadOnly = true;
             textColumn.Width = new DataGridLength(3, DataGridLengthUnitType.Star);
@@ -524,7 +524,7 @@ namespace Presentation.WPF.Machine
 
             column = new DataGridTemplateColumn();
 
-            column.Header = _loc.Translate((UInt16)61, "__Can do all articles");
+            column.Header = _loc.Translate(61, "__Can do all articles");
             // Created an object of DataTemplate
             template1 = new DataTemplate();
             // Used the root FameworkElementFactory as VisualTree and assigned it to the template
@@ -562,7 +562,7 @@ namespace Presentation.WPF.Machine
             factoryCheck.SetBinding(IsEnabledProperty, multiBinding);
 
             DataGridTemplateColumn colTemplate = new DataGridTemplateColumn();
-            colTemplate.Header = _loc.Translate((UInt16)70, "__Not allowed");
+            colTemplate.Header = _loc.Translate(70, "__Not allowed");
 
             DataTemplate dataTemplate = new DataTemplate();
             dataTemplate.VisualTree = factoryCheck;
@@ -573,14 +573,14 @@ namespace Presentation.WPF.Machine
             _allArticlesDgrd.Columns.Add(colTemplate);
 
             textColumn = new DataGridTextColumn();
-            textColumn.Header = _loc.Translate((UInt16)31, "__Col Code");
+            textColumn.Header = _loc.Translate(31, "__Col Code");
             textColumn.Binding = new Binding("ArticleId");
             textColumn.IsReadOnly = true;
             textColumn.Width = new DataGridLength(1, DataGridLengthUnitType.Star);
             _allArticlesDgrd.Columns.Add(textColumn);
 
             textColumn = new DataGridTextColumn();
-            textColumn.Header = _loc.Translate((UInt16)32, "__Col Description");
+            textColumn.Header = _loc.Translate(32, "__Col Description");
             textColumn.Binding = new Binding("ArticleDescription");
             textColumn.IsReadOnly = true;
             textColumn.Width = new DataGridLength(3, DataGridLengthUnitType.Star);
@@ -831,13 +831,13 @@ namespace Presentation.WPF.Machine
                 {
                     // One line is added per blank machine, so three unnamed machines list the
                     // field three times.
-                    machinesWithEmptyProperties += "\n --> \"" + _loc.Translate((UInt16)59, "__Machine name") + "\"";
+                    machinesWithEmptyProperties += "\n --> \"" + _loc.Translate(59, "__Machine name") + "\"";
                 }
             }
 
             if (machinesWithEmptyProperties.Length > 0)
             {
-                machinesData = _loc.Translate((UInt16)96, "__The following field(s) can not be emtpy!") + 
+                machinesData = _loc.Translate(96, "__The following field(s) can not be emtpy!") +
                                "\n" + machinesWithEmptyProperties;
             }
 
@@ -864,13 +864,13 @@ namespace Presentation.WPF.Machine
                     machinesData += "\n\n\n";
                 }
 
-                machinesData += _loc.Translate((UInt16)100, "__Machines with the same name is not allowed!\nPlease change the following names in some machines:") +
+                machinesData += _loc.Translate(100, "__Machines with the same name is not allowed!\nPlease change the following names in some machines:") +
                                 "\n" + machinesNameWithDuplicateName;
             }
 
             if (machinesData.Length > 0)
             {
-                MessageBox.Show(machinesData, _loc.Translate((UInt16)95, "__Validation error"), MessageBoxButton.OK, MessageBoxImage.Hand);
+                MessageBox.Show(machinesData, _loc.Translate(95, "__Validation error"), MessageBoxButton.OK, MessageBoxImage.Hand);
                 return false;
             }
 
@@ -942,7 +942,7 @@ namespace Presentation.WPF.Machine
 
             if (hasChanges)
             {
-                MessageBoxResult result = MessageBox.Show(_loc.Translate((UInt16)81, "__Do you want to save changes?"), Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
+                MessageBoxResult result = MessageBox.Show(_loc.Translate(81, "__Do you want to save changes?"), Title, MessageBoxButton.YesNoCancel, MessageBoxImage.Exclamation);
                 switch (result)
                 {
                     case MessageBoxResult.Yes:
@@ -1042,9 +1042,9 @@ namespace Presentation.WPF.Machine
                 if (machineRankingItem.IsMachineLorretor())
                 {
                     // select the File output title
-                    _lblType.Content = _loc.Translate((UInt16)11, "__Type:");
-                    _lblFile.Content = _loc.Translate((UInt16)12, "__File:");
-                    _lblFilePath.Content = _loc.Translate((UInt16)13, "__File Path:");
+                    _lblType.Content = _loc.Translate(11, "__Type:");
+                    _lblFile.Content = _loc.Translate(12, "__File:");
+                    _lblFilePath.Content = _loc.Translate(13, "__File Path:");
 
                     if (_manager.DisableDxf())
                     {
@@ -1124,7 +1124,7 @@ namespace Presentation.WPF.Machine
                     _chkWithSide7.Visibility = Visibility.Visible;
                 
                     _psDefExt = "pbz";
-                    _sFilter = $"{_loc.Translate((UInt16)35, "_LORRETOR files")} (*.pbz)|*.pbz|{_loc.Translate((UInt16)33, "__XML files")} (*.xml)|*.xml|{_loc.Translate((UInt16)34, "__All files")} (*.*)|*.*";
+                    _sFilter = $"{_loc.Translate(35, "_LORRETOR files")} (*.pbz)|*.pbz|{_loc.Translate(33, "__XML files")} (*.xml)|*.xml|{_loc.Translate(34, "__All files")} (*.*)|*.*";
                     // Running in Telrivia removes the DXF path, turns separate files off and locks
                     // the file type, which _RunTelrivia_RB_Checked has set to the script format.
                     if (_RunTelrivia_RB.IsChecked.Value)
@@ -1141,9 +1141,9 @@ namespace Presentation.WPF.Machine
                 else if (machineRankingItem.IsMachineSaw())
                 {
                     // select the File output title
-                    _lblType.Content = _loc.Translate((UInt16)19, "__Type:");
-                    _lblFile.Content = _loc.Translate((UInt16)20, "__File:");
-                    _lblFilePath.Content = _loc.Translate((UInt16)21, "__File Path:");
+                    _lblType.Content = _loc.Translate(19, "__Type:");
+                    _lblFile.Content = _loc.Translate(20, "__File:");
+                    _lblFilePath.Content = _loc.Translate(21, "__File Path:");
                     _lblDxfPath.IsEnabled = true;
                     _txtDxfPath.IsEnabled = true;
                     _btnDxfPath.IsEnabled = true;
@@ -1298,7 +1298,7 @@ namespace Presentation.WPF.Machine
                     }
                     else 
                     {
-                        string warningText = _loc.Translate((UInt16)129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
+                        string warningText = _loc.Translate(129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
                         System.Windows.MessageBox.Show(warningText, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                     }
 
@@ -1309,7 +1309,7 @@ namespace Presentation.WPF.Machine
                        (selectedFileTypeIsSawType == true && machineRankingItem.IsMachineLorretor() == true) || 
                        (selectedFileTypeIsLorretorType == false && selectedFileTypeIsSawType == false))
                     {
-                        string warningText = _loc.Translate((UInt16)129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
+                        string warningText = _loc.Translate(129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
                         System.Windows.MessageBox.Show(warningText, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                         this.SelectedMachineRankingItem = machineRankingItem;
                         return;
@@ -1883,7 +1883,7 @@ namespace Presentation.WPF.Machine
                 DataGridRow row = GetDataGridRowFromItem(_allMachinesDgrd, _allMachinesDgrdRightMouseButtonDownOnRow);
                 if(row != null)
                 {
-                    MessageBoxResult result = MessageBox.Show(_loc.Translate((UInt16)82, "__Do you want to delete this machine?"), Title, MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
+                    MessageBoxResult result = MessageBox.Show(_loc.Translate(82, "__Do you want to delete this machine?"), Title, MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
                     if (result == MessageBoxResult.Yes)
                     {
                         // The row index is read before deletion because the row goes away with its
@@ -2302,8 +2302,8 @@ namespace Presentation.WPF.Machine
             {
                 // First warning the user that any change in the machine length article situated 
                 // in the application data would have an impact everywhere
-                MessageBoxResult result = MessageBox.Show(_loc.Translate((UInt16)45, "__Any changes you make will modify the main length article data type.\nThis will be valid for this article everywhere and also for all machines!\nDo you want to continue?"),
-                                                          _loc.Translate((UInt16)57, "__Warning"),
+                MessageBoxResult result = MessageBox.Show(_loc.Translate(45, "__Any changes you make will modify the main length article data type.\nThis will be valid for this article everywhere and also for all machines!\nDo you want to continue?"),
+                                                          _loc.Translate(57, "__Warning"),
                                                           MessageBoxButton.YesNo, MessageBoxImage.Question);
                 if (result == MessageBoxResult.Yes)
                 {
@@ -2421,7 +2421,7 @@ namespace Presentation.WPF.Machine
             String errorMessage = "";
             if (machinesNameWithDuplicates.Length > 0)
             {
-                errorMessage = _loc.Translate((UInt16)100, "Machines with the same name is not allowed!|Please change the following names in some machines:") + machinesNameWithDuplicates;
+                errorMessage = _loc.Translate(100, "Machines with the same name is not allowed!|Please change the following names in some machines:") + machinesNameWithDuplicates;
             }
 
             if (machinesIdWithDuplicates.Length > 0)
@@ -2431,7 +2431,7 @@ namespace Presentation.WPF.Machine
                     errorMessage += "\n";
                 }
 
-                errorMessage += _loc.Translate((UInt16)101, "__These machines have the same database ids.\nPlease remove some of them!") + "\n" + machinesIdWithDuplicates;
+                errorMessage += _loc.Translate(101, "__These machines have the same database ids.\nPlease remove some of them!") + "\n" + machinesIdWithDuplicates;
             }
 
             if (errorMessage.Length > 0)

@@ -462,7 +462,7 @@ namespace Presentation.WPF.Sketch
 
         private void TextChanged(System.Windows.Controls.TextBox txtBox)
         {
-            TextBox tb = txtBox as TextBox;
+            TextBox tb = txtBox;
             SketchListBox.Items.Clear();
             if (tb != null)
             {
@@ -667,7 +667,7 @@ namespace Presentation.WPF.Sketch
 
         private void TranslateControls()
         {
-            Title = _localisationManager.Translate(0, (String)Title);
+            Title = _localisationManager.Translate(0, Title);
 
             SaveButton.ToolTip = _localisationManager.Translate(1, SaveButton.ToolTip.ToString());
             PrintButton.ToolTip = _localisationManager.Translate(2, PrintButton.ToolTip.ToString());
@@ -682,7 +682,7 @@ namespace Presentation.WPF.Sketch
             m_Works.Header = _localisationManager.Translate(9, m_Works.Header.ToString());
             m_Quantity.Header = _localisationManager.Translate(17, m_Quantity.Header.ToString());
 
-            filterCriteria.Text = _localisationManager.Translate(10, (String)filterCriteria.Text);
+            filterCriteria.Text = _localisationManager.Translate(10, filterCriteria.Text);
 
             checkBox.ToolTip = _localisationManager.Translate(11, checkBox.ToolTip.ToString());
             filterCriteria.ToolTip = _localisationManager.Translate(12, filterCriteria.ToolTip.ToString());

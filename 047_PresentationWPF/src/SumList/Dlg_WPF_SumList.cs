@@ -48,7 +48,7 @@ namespace Presentation.WPF.SumList
 
         public ICollectionView CategoriesView { get; set; }
         public static readonly DependencyProperty TagAttributeProperty =
-            DependencyProperty.RegisterAttached("Tag", typeof(object), typeof(DataGrid), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+            DependencyProperty.RegisterAttached("Tag", typeof(object), typeof(DataGrid), new FrameworkPropertyMetadata(null));
 
         public static readonly DependencyProperty ForceCheckboxCategoryVisibilityProperty =
             DependencyProperty.Register("ForceCheckboxCategoryVisibility", typeof(bool), typeof(Dlg_WPF_SumList));

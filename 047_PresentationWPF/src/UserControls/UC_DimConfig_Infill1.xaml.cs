@@ -39,22 +39,22 @@ namespace Presentation.WPF.UserControls
     {
       translate = _translate;
 
-      lb_Inside.Content = ((Translation)translate).Get(101, "Inside");
-      lb_Outside.Content = ((Translation)translate).Get(81, "Outside");
+      lb_Inside.Content = translate.Get(101, "Inside");
+      lb_Outside.Content = translate.Get(81, "Outside");
 
-      lb_Prefix.Content = ((Translation)translate).Get(113, "Prefix");
-      lb_Distance.Content = ((Translation)translate).Get(73, "Distance");
-      lb_No.Content = ((Translation)translate).Get(112, "No.");
+      lb_Prefix.Content = translate.Get(113, "Prefix");
+      lb_Distance.Content = translate.Get(73, "Distance");
+      lb_No.Content = translate.Get(112, "No.");
 
-      lb_Infill1.Content = ((Translation)translate).Get(91, "Infill1");
-      lb_Infill1TotalDimension.Content = ((Translation)translate).Get(95, "Total dimension:");
-      lb_Infill1AxisDimension.Content = ((Translation)translate).Get(75, "Axis dimension:");
-      lb_Infill1ClearanceDimension.Content = ((Translation)translate).Get(103, "Clearance dimension:");
-      lb_Infill1RebateDimension.Content = ((Translation)translate).Get(90, "Rebate dimension:");
-      lb_Infill1GlassDimension.Content = ((Translation)translate).Get(97, "Glass dimension:");
-      lb_Infill1PaneOutside.Content = ((Translation)translate).Get(162, "Pane outside:");
-      lb_Infill1PaneInside.Content = ((Translation)translate).Get(163, "Pane inside:");
-      lb_Infill1ViewDimension.Content = ((Translation)translate).Get(77, "View dimension:");
+      lb_Infill1.Content = translate.Get(91, "Infill1");
+      lb_Infill1TotalDimension.Content = translate.Get(95, "Total dimension:");
+      lb_Infill1AxisDimension.Content = translate.Get(75, "Axis dimension:");
+      lb_Infill1ClearanceDimension.Content = translate.Get(103, "Clearance dimension:");
+      lb_Infill1RebateDimension.Content = translate.Get(90, "Rebate dimension:");
+      lb_Infill1GlassDimension.Content = translate.Get(97, "Glass dimension:");
+      lb_Infill1PaneOutside.Content = translate.Get(162, "Pane outside:");
+      lb_Infill1PaneInside.Content = translate.Get(163, "Pane inside:");
+      lb_Infill1ViewDimension.Content = translate.Get(77, "View dimension:");
     }
 
     /// <summary>

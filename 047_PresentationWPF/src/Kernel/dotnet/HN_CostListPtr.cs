@@ -19,7 +19,7 @@ namespace Kernel.dotnet
             {
                 var costs = new List<HN_CostPtr>();
                 for (ulong i = 0; i < Module1.Get_H_CostListCount((NativeListHandle*)pointer); i++)
-                    costs.Add(new HN_CostPtr((H_Cost*)Module1.Get_H_CostListItem((NativeListHandle*)pointer, i)));
+                    costs.Add(new HN_CostPtr(Module1.Get_H_CostListItem((NativeListHandle*)pointer, i)));
                 GC.KeepAlive(this);
                 return costs;
             }
