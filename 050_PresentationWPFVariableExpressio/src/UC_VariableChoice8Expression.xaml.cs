@@ -476,7 +476,7 @@ namespace Presentation.WPF.VariableExpression
 
             if (Reference.Value.DbId
                          .OpenPicker(type: ePermanentData.ChoiceValuesRef,
-                                     groupName: null as H_DbIdPtr,
+                                     groupName: null,
                                      error: ref code))
             {
                 updateCode();
