@@ -64,12 +64,12 @@ namespace Kernel.dotnet.MathUtils.Collections
             {
                 return null;
             }
-            double num;
-            var kdtreeNode = _tree.Nearest(position, out num);
+            double nearestDistance;
+            var kdtreeNode = _tree.Nearest(position, out nearestDistance);
             // Nearest reports a distance measured by the tree's distance function, and Eps2 is
             // compared against it. With the default squared distance this is a match within the
             // tolerance.
-            if (num <= _apx.Eps2)
+            if (nearestDistance <= _apx.Eps2)
                 return kdtreeNode;
             return null;
         }
