@@ -101,19 +101,19 @@ namespace Kernel.dotnet.MathUtils.Geometry {
       for (int i = 0; i < SegmentCount; ++i) {
         LineSegment3 seg3D = GetSegmentAt(i);
         if (seg3D.ContainsPoint(point, ref apx)) {
-          var flag = Inclusion.Strict;
+          var segmentInclusion = Inclusion.Strict;
           // An end point is tagged Start or End only on the polyline's first or last segment; at
           // an interior vertex it is InnerBoundary. A shared vertex matches the earlier segment
           // first.
           if (seg3D.Start.ApproximateEquals(ref point, ref apx)) {
-            if (i == 0) flag |= Inclusion.Start;
-            else flag |= Inclusion.InnerBoundary;
+            if (i == 0) segmentInclusion |= Inclusion.Start;
+            else segmentInclusion |= Inclusion.InnerBoundary;
           }
           else if (seg3D.End.ApproximateEquals(ref point, ref apx)) {
-            if (i == SegmentCount - 1) flag |= Inclusion.End;
-            else flag |= Inclusion.InnerBoundary;
+            if (i == SegmentCount - 1) segmentInclusion |= Inclusion.End;
+            else segmentInclusion |= Inclusion.InnerBoundary;
           }
-          return new SegmentMatch(index: i, distanceFromReferencePlane: 0.0, inclusion: flag);
+          return new SegmentMatch(index: i, distanceFromReferencePlane: 0.0, inclusion: segmentInclusion);
         }
 
         LineSegment2 seg = Polyline2D.GetSegmentAt(i);
@@ -121,16 +121,16 @@ namespace Kernel.dotnet.MathUtils.Geometry {
         // The squared distance is tested, so IsZero2 is used rather than IsZero.
         if (apx.IsZero2(cand)) {
           // Co-planar point was matched.
-          var flag = Inclusion.SegmentPlane;
+          var segmentInclusion = Inclusion.SegmentPlane;
           if (seg.Start.ApproximateEquals(ref vect, ref apx)) {
-            if (i == 0) flag |= Inclusion.Start;
-            else flag |= Inclusion.InnerBoundary;
+            if (i == 0) segmentInclusion |= Inclusion.Start;
+            else segmentInclusion |= Inclusion.InnerBoundary;
           }
           else if (seg.End.ApproximateEquals(ref vect, ref apx)) {
-            if (i == SegmentCount - 1) flag |= Inclusion.End;
-            else flag |= Inclusion.InnerBoundary;
+            if (i == SegmentCount - 1) segmentInclusion |= Inclusion.End;
+            else segmentInclusion |= Inclusion.InnerBoundary;
           }
-          return new SegmentMatch(index: i, distanceFromReferencePlane: 0.0, inclusion: flag);
+          return new SegmentMatch(index: i, distanceFromReferencePlane: 0.0, inclusion: segmentInclusion);
         }
         else if(cand < minInPlane) {
           minInPlane = cand;
