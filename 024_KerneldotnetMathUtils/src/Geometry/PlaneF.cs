@@ -67,12 +67,12 @@ namespace Kernel.dotnet.MathUtils.Geometry
         {
             get
             {
-                float num = Math.Abs(Normal.x);
-                float num2 = Math.Abs(Normal.y);
-                float num3 = Math.Abs(Normal.z);
-                if (num > num2)
+                float absX = Math.Abs(Normal.x);
+                float absY = Math.Abs(Normal.y);
+                float absZ = Math.Abs(Normal.z);
+                if (absX > absY)
                 {
-                    if (!(num > num3))
+                    if (!(absX > absZ))
                     {
                         return Axis.Z;
                     }
@@ -80,7 +80,7 @@ namespace Kernel.dotnet.MathUtils.Geometry
                 }
                 else
                 {
-                    if (!(num2 > num3))
+                    if (!(absY > absZ))
                     {
                         return Axis.Z;
                     }
@@ -332,11 +332,11 @@ namespace Kernel.dotnet.MathUtils.Geometry
         /// </summary>
         public void Normalize()
         {
-            float num = 1f / MathX.Sqrt(Normal.x * Normal.x + Normal.y * Normal.y + Normal.z * Normal.z);
-            Normal.x *= num;
-            Normal.y *= num;
-            Normal.z *= num;
-            D *= num;
+            float inverseLength = 1f / MathX.Sqrt(Normal.x * Normal.x + Normal.y * Normal.y + Normal.z * Normal.z);
+            Normal.x *= inverseLength;
+            Normal.y *= inverseLength;
+            Normal.z *= inverseLength;
+            D *= inverseLength;
         }
 
         /// <summary>
@@ -474,8 +474,8 @@ namespace Kernel.dotnet.MathUtils.Geometry
         double IVector.SquaredDistanceTo(IVector other)
         {
             PlaneF planeF = (PlaneF)(object)other;
-            float num = planeF.D - D;
-            return Vect3F.SquaredDistance(ref Normal, ref planeF.Normal) + num * num;
+            float deltaD = planeF.D - D;
+            return Vect3F.SquaredDistance(ref Normal, ref planeF.Normal) + deltaD * deltaD;
         }
 
         /// <summary>
@@ -705,12 +705,12 @@ namespace Kernel.dotnet.MathUtils.Geometry
                 if (!ApproximateComparerF.Default.IsZero(ref v2))
                 {
                     v2.Normalize();
-                    float num = Abs(vect3F.x * v2.x + vect3F.y * v2.y + vect3F.z * v2.z);
-                    float num2 = Abs(halfSize * (column.x * v2.x + column.y * v2.y + column.z * v2.z)) + Abs(halfSize2 * (column2.x * v2.x + column2.y * v2.y + column2.z * v2.z)) + Abs(halfSize3 * (column3.x * v2.x + column3.y * v2.y + column3.z * v2.z));
-                    float num3 = Abs(halfSize4 * (column4.x * v2.x + column4.y * v2.y + column4.z * v2.z)) + Abs(halfSize5 * (column5.x * v2.x + column5.y * v2.y + column5.z * v2.z)) + Abs(halfSize6 * (column6.x * v2.x + column6.y * v2.y + column6.z * v2.z));
+                    float projectedCenterDistance = Abs(vect3F.x * v2.x + vect3F.y * v2.y + vect3F.z * v2.z);
+                    float projectedExtent1 = Abs(halfSize * (column.x * v2.x + column.y * v2.y + column.z * v2.z)) + Abs(halfSize2 * (column2.x * v2.x + column2.y * v2.y + column2.z * v2.z)) + Abs(halfSize3 * (column3.x * v2.x + column3.y * v2.y + column3.z * v2.z));
+                    float projectedExtent2 = Abs(halfSize4 * (column4.x * v2.x + column4.y * v2.y + column4.z * v2.z)) + Abs(halfSize5 * (column5.x * v2.x + column5.y * v2.y + column5.z * v2.z)) + Abs(halfSize6 * (column6.x * v2.x + column6.y * v2.y + column6.z * v2.z));
                     // Only clearly greater counts as separated, so touching boxes are reported as
                     // intersecting.
-                    if (ApproximateComparerF.Default.IsGreater(num, num2 + num3))
+                    if (ApproximateComparerF.Default.IsGreater(projectedCenterDistance, projectedExtent1 + projectedExtent2))
                     {
                         return false;
                     }
