@@ -159,8 +159,8 @@ namespace Kernel.dotnet.MathUtils {
             // This uses strict bounds, so a difference of exactly eps is not equal here. The
             // vector overloads go through IsZero, which has inclusive bounds, so for them a
             // difference of exactly eps counts as equal.
-            float num = a - b;
-            return num < _eps && num > _negEps;
+            float delta = a - b;
+            return delta < _eps && delta > _negEps;
         }
 
         /// <summary>
@@ -171,9 +171,9 @@ namespace Kernel.dotnet.MathUtils {
         public bool Equals(Vect2F a, Vect2F b) {
             // Each component is compared on its own difference, and all must pass. With eps 0.01,
             // (1, 2) and (1.005, 2.009) are equal, but (1, 2) and (1.02, 2) are not.
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            return IsZero(num) && IsZero(num2);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            return IsZero(dx) && IsZero(dy);
         }
 
         /// <summary>
@@ -182,9 +182,9 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(ref Vect2F a, Vect2F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            return IsZero(num) && IsZero(num2);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            return IsZero(dx) && IsZero(dy);
         }
 
         /// <summary>
@@ -193,9 +193,9 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(ref Vect2F a, ref Vect2F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            return IsZero(num) && IsZero(num2);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            return IsZero(dx) && IsZero(dy);
         }
 
         /// <summary>
@@ -204,10 +204,10 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(Vect3F a, Vect3F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            float num3 = a.z - b.z;
-            return IsZero(num) && IsZero(num2) && IsZero(num3);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            float dz = a.z - b.z;
+            return IsZero(dx) && IsZero(dy) && IsZero(dz);
         }
 
         /// <summary>
@@ -216,10 +216,10 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(ref Vect3F a, Vect3F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            float num3 = a.z - b.z;
-            return IsZero(num) && IsZero(num2) && IsZero(num3);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            float dz = a.z - b.z;
+            return IsZero(dx) && IsZero(dy) && IsZero(dz);
         }
 
         /// <summary>
@@ -228,10 +228,10 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(ref Vect3F a, ref Vect3F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            float num3 = a.z - b.z;
-            return IsZero(num) && IsZero(num2) && IsZero(num3);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            float dz = a.z - b.z;
+            return IsZero(dx) && IsZero(dy) && IsZero(dz);
         }
 
         /// <summary>
@@ -240,11 +240,11 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(Vect4F a, Vect4F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            float num3 = a.z - b.z;
-            float num4 = a.w - b.w;
-            return IsZero(num) && IsZero(num2) && IsZero(num3) && IsZero(num4);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            float dz = a.z - b.z;
+            float dw = a.w - b.w;
+            return IsZero(dx) && IsZero(dy) && IsZero(dz) && IsZero(dw);
         }
 
         /// <summary>
@@ -253,11 +253,11 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(ref Vect4F a, Vect4F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            float num3 = a.z - b.z;
-            float num4 = a.w - b.w;
-            return IsZero(num) && IsZero(num2) && IsZero(num3) && IsZero(num4);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            float dz = a.z - b.z;
+            float dw = a.w - b.w;
+            return IsZero(dx) && IsZero(dy) && IsZero(dz) && IsZero(dw);
         }
 
         /// <summary>
@@ -266,11 +266,11 @@ namespace Kernel.dotnet.MathUtils {
         /// <param name="a">a.</param>
         /// <param name="b">b.</param>
         public bool Equals(ref Vect4F a, ref Vect4F b) {
-            float num = a.x - b.x;
-            float num2 = a.y - b.y;
-            float num3 = a.z - b.z;
-            float num4 = a.w - b.w;
-            return IsZero(num) && IsZero(num2) && IsZero(num3) && IsZero(num4);
+            float dx = a.x - b.x;
+            float dy = a.y - b.y;
+            float dz = a.z - b.z;
+            float dw = a.w - b.w;
+            return IsZero(dx) && IsZero(dy) && IsZero(dz) && IsZero(dw);
         }
 
         /// <summary>
