@@ -95,7 +95,7 @@ namespace WindLoad
 		public CTR_MapView()
 		{
 			// If any step throws, the half-built control is disposed before the exception leaves.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				// Paint and updateBaseScale read bmpMap, so it must be non-null before Map is
@@ -105,11 +105,11 @@ namespace WindLoad
 				this.updateBaseScale();
 				this.userScale = 1f;
 				this.isDrugging = false;
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -134,9 +134,9 @@ namespace WindLoad
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -228,8 +228,8 @@ namespace WindLoad
 			{
 				// Example: a 912x393 map in a 456x393 box gives ratios 2 and 1, so baseScale is 2.
 				this.baseScale = bmpMap.Width / (float)this.imgMap.Width;
-				float num = bmpMap.Height / (float)this.imgMap.Height;
-				if (num > this.baseScale)
+				float heightRatio = bmpMap.Height / (float)this.imgMap.Height;
+				if (heightRatio > this.baseScale)
 				{
 					this.baseScale = bmpMap.Height / (float)this.imgMap.Height;
 				}
@@ -242,8 +242,8 @@ namespace WindLoad
 			float num = imgMap.Width;
 			// Visible source width in bitmap pixels. Example: baseScale 2, width 456, userScale
 			// 1.2 gives 760.
-			float num2 = this.baseScale * num / this.userScale;
-			float num3 = num2 - bmpMap.Width;
+			float visibleWidth = this.baseScale * num / this.userScale;
+			float excessWidth = visibleWidth - bmpMap.Width;
 			float num4 = imgMap.Width;
 			float num5 = this.baseScale * num4 / this.userScale;
 			// When the whole width is visible, horizontal pan is reset so the map stays centred.
@@ -253,22 +253,22 @@ namespace WindLoad
 			}
 			else
 			{
-				// num3 is negative here. The offset is clamped to plus or minus half the hidden
+				// excessWidth is negative here. The offset is clamped to plus or minus half the hidden
 				// width: with a 912 map and 760 visible, that is ±76.
 				float num6 = this.offsetX;
-				double num7 = (double)num3 * 0.5;
+				double num7 = (double)excessWidth * 0.5;
 				if ((double)num6 < num7)
 				{
-					this.offsetX = num3 * 0.5f;
+					this.offsetX = excessWidth * 0.5f;
 				}
 				else if ((double)(-(double)num6) < num7)
 				{
-					this.offsetX = -num3 * 0.5f;
+					this.offsetX = -excessWidth * 0.5f;
 				}
 			}
 			float num8 = imgMap.Height;
-			float num9 = this.baseScale * num8 / this.userScale;
-			float num10 = num9 - bmpMap.Height;
+			float visibleHeight = this.baseScale * num8 / this.userScale;
+			float excessHeight = visibleHeight - bmpMap.Height;
 			float num11 = imgMap.Height;
 			float num12 = this.baseScale * num11 / this.userScale;
 			if (num12 > bmpMap.Height)
@@ -278,14 +278,14 @@ namespace WindLoad
 			else
 			{
 				float num13 = this.offsetY;
-				double num14 = (double)num10 * 0.5;
+				double num14 = (double)excessHeight * 0.5;
 				if ((double)num13 < num14)
 				{
-					this.offsetY = num10 * 0.5f;
+					this.offsetY = excessHeight * 0.5f;
 				}
 				else if ((double)(-(double)num13) < num14)
 				{
-					this.offsetY = -num10 * 0.5f;
+					this.offsetY = -excessHeight * 0.5f;
 				}
 			}
 			float num15 = imgMap.Height;
@@ -335,8 +335,8 @@ namespace WindLoad
 		{
 			this.isDrugging = false;
 			this.imgMap.Cursor = Cursors.Hand;
-			bool flag = this.clickX == e.X && this.clickY == e.Y;
-			if (flag)
+			bool isClick = this.clickX == e.X && this.clickY == e.Y;
+			if (isClick)
 			{
 				float num = e.X;
 				// Same mapping as Paint: control pixel times baseScale/userScale, plus the srcRec
@@ -344,41 +344,41 @@ namespace WindLoad
 				double num2 = baseScale / (double)this.userScale * (double)num + offsetX;
 				float num3 = imgMap.Width;
 				float num4 = this.baseScale * num3 / this.userScale;
-				float num5 = (float)((double)num2 - ((double)num4 - bmpMap.Width) * 0.5);
+				float pixelX = (float)((double)num2 - ((double)num4 - bmpMap.Width) * 0.5);
 				float num6 = e.Y;
 				double num7 = baseScale / (double)this.userScale * (double)num6 + offsetY;
 				float num8 = imgMap.Height;
 				float num9 = this.baseScale * num8 / this.userScale;
-				float num10 = (float)((double)num7 - ((double)num9 - bmpMap.Height) * 0.5);
+				float pixelY = (float)((double)num7 - ((double)num9 - bmpMap.Height) * 0.5);
 				// Normalise to 0..1, then scale to mask pixels.
-				num5 /= bmpMap.Width;
-				num10 /= bmpMap.Height;
-				num5 *= bmpMask.Width;
-				num10 *= bmpMask.Height;
+				pixelX /= bmpMap.Width;
+				pixelY /= bmpMap.Height;
+				pixelX *= bmpMask.Width;
+				pixelY *= bmpMask.Height;
 				// Points outside the mask raise nothing.
-				bool flag2 = num5 <= 0f || (double)num5 > bmpMask.Width || num10 <= 0f || (double)num10 > bmpMask.Height;
-				if (!flag2)
+				bool outsideMask = pixelX <= 0f || (double)pixelX > bmpMask.Width || pixelY <= 0f || (double)pixelY > bmpMask.Height;
+				if (!outsideMask)
 				{
-					Color pixel = this.bmpMask.GetPixel((int)((double)num5), (int)((double)num10));
+					Color pixel = this.bmpMask.GetPixel((int)((double)pixelX), (int)((double)pixelY));
 					foreach (KeyValuePair<uint, double> current in this.mappingTable)
 					{
 						uint key = current.Key;
 						KeyValuePair<uint, double> keyValuePair = current;
 						double value = keyValuePair.Value;
-						int num11 = ((int)key & 16711680) >> 16;
-						int num12 = ((int)key & 65280) >> 8;
-						int num13 = (int)(key & 255L);
-						int num14 = num12 - pixel.G;
-						int num15 = (num12 - pixel.G) * num14;
-						int num16 = num11 - pixel.R;
-						int num17 = (num11 - pixel.R) * num16 + num15;
-						int num18 = num13 - pixel.B;
-						int num19 = (num13 - pixel.B) * num18 + num17;
-						float num20 = Module1.sqrtf(num19);
+						int keyRed = ((int)key & 16711680) >> 16;
+						int keyGreen = ((int)key & 65280) >> 8;
+						int keyBlue = (int)(key & 255L);
+						int greenDiff = keyGreen - pixel.G;
+						int num15 = (keyGreen - pixel.G) * greenDiff;
+						int redDiff = keyRed - pixel.R;
+						int num17 = (keyRed - pixel.R) * redDiff + num15;
+						int blueDiff = keyBlue - pixel.B;
+						int squaredDistance = (keyBlue - pixel.B) * blueDiff + num17;
+						float colorDistance = Module1.sqrtf(squaredDistance);
 						// Matches within Euclidean RGB distance 5. Every matching entry raises its
 						// own event, so close keys can raise several.
-						bool flag4 = (double)num20 < 5.0;
-						if (flag4)
+						bool isMatch = (double)colorDistance < 5.0;
+						if (isMatch)
 						{
 							// The value is truncated to uint before being passed on.
 							this.raise_RegionClick(this, new MapControlEventArgs((uint)value));
@@ -390,15 +390,15 @@ namespace WindLoad
 
 		private void imgMap_MouseMove(object sender, MouseEventArgs e)
 		{
-			bool flag = this.isDrugging;
-			if (flag)
+			bool isDragging = this.isDrugging;
+			if (isDragging)
 			{
-				float num = this.lastMouseX - e.X;
+				float deltaX = this.lastMouseX - e.X;
 				// The map moves opposite to the mouse, in bitmap pixels. Paint applies the
 				// clamping.
-				this.offsetX = (float)(baseScale / (double)this.userScale * (double)num + offsetX);
-				float num2 = this.lastMouseY - e.Y;
-				this.offsetY = (float)(baseScale / (double)this.userScale * (double)num2 + offsetY);
+				this.offsetX = (float)(baseScale / (double)this.userScale * (double)deltaX + offsetX);
+				float deltaY = this.lastMouseY - e.Y;
+				this.offsetY = (float)(baseScale / (double)this.userScale * (double)deltaY + offsetY);
 				this.imgMap.Invalidate();
 				this.imgMap.Cursor = Cursors.Hand;
 			}
