@@ -59,9 +59,9 @@ namespace WindLoad
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -106,11 +106,11 @@ namespace WindLoad
 			}
 			// Nulled after freeing, so a second ReleaseNative frees nothing twice.
 			this.view3D = null;
-			CModel* ptr2 = this.model;
-			if (ptr2 != null)
+			CModel* modelPtr = this.model;
+			if (modelPtr != null)
 			{
-				Module1.xs(ptr2);
-				NativeModule.Delete(ptr2, 116088uL);
+				Module1.xs(modelPtr);
+				NativeModule.Delete(modelPtr, 116088uL);
 			}
 			this.model = null;
 		}
@@ -151,8 +151,8 @@ namespace WindLoad
 
 		protected override unsafe void OnMouseMove(MouseEventArgs e)
 		{
-			bool flag = this.mouseDown && (ulong)this.view3D != 0UL;
-			if (flag)
+			bool isDragging = this.mouseDown && (ulong)this.view3D != 0UL;
+			if (isDragging)
 			{
 				// 0.01 per pixel, vertical movement first. Example: a 50-pixel drag gives 0.5.
 				Module1.ub(this.view3D, (e.Y - this.iLastMY) * 0.01f, (e.X - this.iLastMX) * 0.01f);
@@ -181,8 +181,8 @@ namespace WindLoad
 		{
 			// Requires both pointers. The current window handle is passed again each time
 			// visibility changes.
-			bool flag = (ulong)this.view3D != 0UL && (ulong)this.model != 0UL;
-			if (flag)
+			bool hasViewAndModel = (ulong)this.view3D != 0UL && (ulong)this.model != 0UL;
+			if (hasViewAndModel)
 			{
 				Module1.ty(this.view3D);
 				Module1.tx(this.view3D, (HWND__*)this.Handle.ToPointer(), false);
