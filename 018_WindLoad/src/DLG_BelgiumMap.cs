@@ -36,7 +36,7 @@ namespace WindLoad
 		{
 			// Stays false until every setup step has run; if any step throws, the finally block
 			// disposes the partly built form before the exception propagates.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
@@ -64,11 +64,11 @@ namespace WindLoad
 				this.mapView.Mapping = dictionary;
 				this.mapView.RegionClick += this.onRegionClick;
 				GC.KeepAlive(this);
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -76,18 +76,18 @@ namespace WindLoad
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeComponents();
 				}
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 
