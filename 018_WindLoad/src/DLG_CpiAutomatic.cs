@@ -174,8 +174,8 @@ namespace WindLoad
 		private void DisposeComponents()
 		{
 			System.ComponentModel.Container container = this.components;
-			bool flag = container != null;
-			if (flag)
+			bool hasContainer = container != null;
+			if (hasContainer)
 			{
 				container.Dispose();
 			}
@@ -502,27 +502,27 @@ namespace WindLoad
             // The cast requires the sender to be one of the four numeric boxes, which are the only
             // controls wired to the Leave handlers.
             MelneRen.CcsNumericTextBox ccsNumericTextBox = (MelneRen.CcsNumericTextBox)sender;
-			double num = 0.0;
-			bool flag = ccsNumericTextBox.Text != "";
-			if (flag)
+			double enteredValue = 0.0;
+			bool hasText = ccsNumericTextBox.Text != "";
+			if (hasText)
 			{
-				bool flag2 = !double.TryParse(ccsNumericTextBox.Text, out num);
-				if (flag2)
+				bool parseFailed = !double.TryParse(ccsNumericTextBox.Text, out enteredValue);
+				if (parseFailed)
 				{
 					MessageBox.Show(ccsNumericTextBox.Text + " " + this.m_is_not_variable_msg, this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					ccsNumericTextBox.Focus();
 				}
 			}
-			bool flag3 = num < 0.0;
-			if (flag3)
+			bool isNegative = enteredValue < 0.0;
+			if (isNegative)
 			{
 				MessageBox.Show(this.m_value_should_be_greather_than_zero_msg, this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ccsNumericTextBox.Focus();
 			}
 			// The limit is written into the message text, so a change to 100 here must also change
 			// the literal appended below.
-			bool flag4 = num > 100;
-			if (flag4)
+			bool isOverLimit = enteredValue > 100;
+			if (isOverLimit)
 			{
 				MessageBox.Show(this.m_value_should_be_less_than + "100", this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ccsNumericTextBox.Focus();
@@ -534,10 +534,10 @@ namespace WindLoad
 		/// When disposing, base.Dispose(true) runs in finally, so the form is still released if
 		/// disposing the component container throws.
 		/// </summary>
-		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposeManaged)
 		{
-			bool flag = A_0;
-			if (flag)
+			bool isDisposing = disposeManaged;
+			if (isDisposing)
 			{
 				try
 				{
