@@ -32,15 +32,15 @@ namespace WindLoad
         {
             // Becomes true only once InitializeComponent finishes, so a throw part-way through
             // disposes whatever controls were already created before the exception propagates.
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (false == flag)
+                if (false == initialized)
                     base.Dispose(true);
             }
         }
