@@ -64,7 +64,7 @@ namespace WindLoad
 		public DLG_FranceMapSnow(string caption, string close_name)
 		{
 			// Stays false if any step throws, so the finally block disposes the half-built form.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				InitializeComponent();
@@ -101,11 +101,11 @@ namespace WindLoad
 				mapView.ZoomOut();
 				GC.KeepAlive(this);
 
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
