@@ -125,10 +125,10 @@ namespace WindLoad
         public DLG_FrancePropertiesView()
         {
             this._Norm_FD_DTU_365_P3_2010_10 = false;
-            bool flag = false;
+            bool initialized = false;
             try
             {
-                // If InitializeComponent or the hiding below throws, flag stays false and the
+                // If InitializeComponent or the hiding below throws, initialized stays false and the
                 // finally block disposes the partly built control.
                 this.InitializeComponent();
                 this._departments = null;
@@ -141,11 +141,11 @@ namespace WindLoad
                 this.labelSnowLoad.Hide();
                 this.labelWindLoad.Hide();
                 base.ResumeLayout();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -1154,9 +1154,9 @@ namespace WindLoad
             // direct region in either case.
             if (me.id > 0.0)
             {
-                double num = this.ccsComboBoxRegion.Items.Count;
+                double itemCount = this.ccsComboBoxRegion.Items.Count;
                 double id = me.id;
-                if (id <= num)
+                if (id <= itemCount)
                 {
                     // A fractional id is truncated. For example, 2.7 selects index 1.
                     this.ccsComboBoxRegion.SelectedIndex = (int)id - 1;
@@ -1170,9 +1170,9 @@ namespace WindLoad
             this.ccsRadioButtonFrei.Checked = true;
             if (me.id > 0.0)
             {
-                double num = this.ccsComboBoxRegionSnow.Items.Count;
+                double itemCount = this.ccsComboBoxRegionSnow.Items.Count;
                 double id = me.id;
-                if (id <= num)
+                if (id <= itemCount)
                 {
                     // Same 1-based mapping as the wind map, applied to the eight snow region
                     // items, where id 8 selects index 7.
