@@ -70,7 +70,7 @@ namespace WindLoad
 		public DLG_GermanyMap()
 		{
 			// Stays false if any step throws, so the finally block disposes the half-built form.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				InitializeComponent();
@@ -90,11 +90,11 @@ namespace WindLoad
 
 				GC.KeepAlive(this);
 
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
