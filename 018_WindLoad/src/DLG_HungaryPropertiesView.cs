@@ -12,15 +12,15 @@ namespace WindLoad
 		{
 			// If InitializeComponent throws, the partly built control is disposed at once rather
 			// than left for the finalizer.
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
