@@ -220,10 +220,10 @@ namespace WindLoad
 			// The map reports a zone id; ids 1 to 8 map to the eight fixed speed items 22 to 29
 			// m/s, so id 3 selects index 2, which is 24. Any id outside 1 to 8 leaves the current
 			// speed selected, but manual entry is still switched on.
-			double num = me.id;
-			if (num > 0.0 && num <= 8.0)
+			double zoneId = me.id;
+			if (zoneId > 0.0 && zoneId <= 8.0)
 			{
-				ccsComboBoxRegion.SelectedIndex = (int)num - 1;
+				ccsComboBoxRegion.SelectedIndex = (int)zoneId - 1;
 			}
 		}
 
