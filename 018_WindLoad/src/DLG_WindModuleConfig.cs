@@ -114,18 +114,18 @@ namespace WindLoad
         /// </summary>
         public DLG_WindModuleConfig()
         {
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 _displayType = DisplayType.Inertie_Syrotec;
                 Initialize();
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                // flag is only true after Initialize returns, so a successful construction is
+                // initialized is only true after Initialize returns, so a successful construction is
                 // never disposed here.
-                if (!flag)
+                if (!initialized)
                     base.Dispose(true);
             }
         }
@@ -1425,9 +1425,9 @@ namespace WindLoad
         /// </summary>
         private int SortComboBoxAscendingAlphabetically(DevComponents.Editors.ComboItem p1, DevComponents.Editors.ComboItem p2)
         {
-            int num = p1.Text.CompareTo(p2.Text);
+            int textOrder = p1.Text.CompareTo(p2.Text);
             GC.KeepAlive(this);
-            return num;
+            return textOrder;
         }
 
         private void TranslateCountryComboBoxItems()
@@ -1485,10 +1485,10 @@ namespace WindLoad
                 return;
             double minAltitude = pView.GetMinAltitude();
             double maxAltitude1 = m_pView.GetMaxAltitude();
-            double num1 = minAltitude;
-            string str1 = num1.ToString();
-            double num2 = maxAltitude1;
-            string str2 = num2.ToString();
+            double minValue = minAltitude;
+            string str1 = minValue.ToString();
+            double maxValue = maxAltitude1;
+            string str2 = maxValue.ToString();
             CcsNumericTextBoxAltitude.Text = str1;
             string translation = m_pTranslator.GetTranslation("ccsLabelAltitudeMinMax", "");
             if (!string.IsNullOrEmpty(translation))
