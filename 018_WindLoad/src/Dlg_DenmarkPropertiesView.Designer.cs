@@ -12,7 +12,7 @@ namespace WindLoad
 
 		public Dlg_DenmarkPropertiesView()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
@@ -20,11 +20,11 @@ namespace WindLoad
 				this.m_variable_error_msg = "__Variable Error";
 				this.m_value_should_be_greather_than_zero_msg = "__Value should be greather than zero";
 				this.m_value_should_be_less_than = "__Value should be less than ";
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
