@@ -115,8 +115,8 @@ namespace WindLoad
 						6.0
 					}
 				};
-				bool flag = translator != null;
-				if (flag)
+				bool hasTranslator = translator != null;
+				if (hasTranslator)
 				{
 					// Each lookup passes the designer text as the fallback, so a missing key keeps
 					// the "__" placeholder text. With a null translator all placeholders stay.
@@ -174,8 +174,8 @@ namespace WindLoad
 			// Copying the delegate first keeps an unsubscribe between the null check and the call
 			// from causing a null call.
 			MapControlEventHandler handler = this.regionClickHandler;
-			bool flag = handler != null;
-			if (flag)
+			bool hasHandler = handler != null;
+			if (hasHandler)
 			{
 				handler(value0, value1);
 			}
@@ -184,8 +184,8 @@ namespace WindLoad
 		private void DisposeComponents()
 		{
 			IContainer container = this.components;
-			bool flag = container != null;
-			if (flag)
+			bool hasContainer = container != null;
+			if (hasContainer)
 			{
 				container.Dispose();
 			}
@@ -550,8 +550,8 @@ namespace WindLoad
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			bool isDisposing = disposing;
+			if (isDisposing)
 			{
 				try
 				{
