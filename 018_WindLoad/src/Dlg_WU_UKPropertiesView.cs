@@ -51,7 +51,7 @@ namespace WindLoad
 		public Dlg_WU_UKPropertiesView()
 		{
 
-			bool flag = false;
+			bool initialized = false;
 			// If InitializeComponent or FillCombo throws, the flag stays false and the finally
 			// block disposes the half-built control.
 			try
@@ -65,11 +65,11 @@ namespace WindLoad
 				this.m_variable_error_msg = "__Variable Error";
 				this.m_value_should_be_greather_than_zero_msg = "__Value should be greather than zero";
 				this.m_value_should_be_less_than = "__Value should be less than ";
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -153,16 +153,16 @@ namespace WindLoad
 		private void FillCombo()
 		{
 			this.ccsComboBoxWindSpeed.SuspendLayout();
-			double num = 21.5;
+			double windSpeed = 21.5;
 			do
 			{
 				DevComponents.Editors.ComboItem comboItem = new DevComponents.Editors.ComboItem();
-				double num2 = num;
-				comboItem.Text = num2.ToString();
+				double itemSpeed = windSpeed;
+				comboItem.Text = itemSpeed.ToString();
 				this.ccsComboBoxWindSpeed.Items.Add(comboItem);
-				num += 0.5;
+				windSpeed += 0.5;
 			}
-			while (num < 31.0);
+			while (windSpeed < 31.0);
 			this.ccsComboBoxWindSpeed.SelectedIndex = 0;
 			this.ccsComboBoxWindSpeed.ResumeLayout();
 			GC.KeepAlive(this);
@@ -184,20 +184,20 @@ namespace WindLoad
 		/// </summary>
 		private void SetValueToCombo(double value)
 		{
-			int num = 0;
+			int itemIndex = 0;
 			IEnumerator enumerator = this.ccsComboBoxWindSpeed.Items.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
 					DevComponents.Editors.ComboItem comboItem = (DevComponents.Editors.ComboItem)enumerator.Current;
-					double num2 = 0.0;
-					double.TryParse(comboItem.Text, out num2);
-					if (num2 == value)
+					double itemSpeed = 0.0;
+					double.TryParse(comboItem.Text, out itemSpeed);
+					if (itemSpeed == value)
 					{
-						this.ccsComboBoxWindSpeed.SelectedIndex = num;
+						this.ccsComboBoxWindSpeed.SelectedIndex = itemIndex;
 					}
-					num++;
+					itemIndex++;
 				}
 			}
 			finally
