@@ -44,8 +44,8 @@ namespace WindLoad
 		public void SetTranslation(string code, string name, int iID, string sGroup)
 		{
 			// Removing first makes a repeated code replace its entry instead of making Add throw.
-			bool flag = this.m_translations.ContainsKey(code);
-			if (flag)
+			bool exists = this.m_translations.ContainsKey(code);
+			if (exists)
 			{
 				this.m_translations.Remove(code);
 			}
@@ -62,9 +62,9 @@ namespace WindLoad
 		public string GetTranslation(string code, string default_str)
 		{
 			TranslationData translationData = null;
-			bool flag = this.m_translations.TryGetValue(code, out translationData);
+			bool found = this.m_translations.TryGetValue(code, out translationData);
 			string result;
-			if (flag)
+			if (found)
 			{
 				result = translationData.Name;
 			}
@@ -87,9 +87,9 @@ namespace WindLoad
 			return this.m_translations.TryGetValue(code, out translationData) ? translationData : null;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.DisposeTranslations();
 			}
