@@ -123,7 +123,7 @@ public class ZENVORIA_Databases
 	[SecurityCritical]
 	public static bool Connect_Database(ref DbConnection DbCn)
 	{
-		bool flag = false;
+		bool connected = false;
 		string text = Path.Combine(Environment.CurrentDirectory, "Machine.cfg");
 		string text9;
 		string text10;
@@ -158,20 +158,20 @@ public class ZENVORIA_Databases
 			{
 				// Argument order differs from the config order: database, user id, address, port,
 				// then password.
-				flag = MariaDB_Connect(ref DbCn, text9, text12, text10, text11, text13);
+				connected = MariaDB_Connect(ref DbCn, text9, text12, text10, text11, text13);
 			}
 			else if (Operators.CompareString(text14, "SQLITE", TextCompare: false) == 0)
 			{
-				flag = SQLite_Connect(ref DbCn, text9);
+				connected = SQLite_Connect(ref DbCn, text9);
 			}
 			else if (Operators.CompareString(text14, "ACCESS", TextCompare: false) == 0)
 			{
 				// For Access the DATABASE value is a file path; for MariaDB it is a schema name.
-				flag = Oledb_Connect(ref DbCn, text9);
+				connected = Oledb_Connect(ref DbCn, text9);
 			}
 			else
 			{
-				flag = false;
+				connected = false;
 			}
 		}
 		catch (Exception ex)
@@ -181,7 +181,7 @@ public class ZENVORIA_Databases
 			Interaction.MsgBox(ex2.Message, MsgBoxStyle.OkOnly, null);
 			ProjectData.ClearProjectError();
 		}
-		return flag;
+		return connected;
 	}
 
 	/// <summary>
@@ -192,10 +192,10 @@ public class ZENVORIA_Databases
 	[SecurityCritical]
 	public static bool Oledb_Connect(ref DbConnection OledbCn, string Database)
 	{
-		bool flag = false;
+		bool showDiagnostics = false;
 		bool result = false;
-		// flag is always false, so these Ctrl-key diagnostic boxes never show.
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		// showDiagnostics is always false, so these Ctrl-key diagnostic boxes never show.
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox("Oledb_Connect");
 		}
@@ -366,12 +366,12 @@ public class ZENVORIA_Databases
 		else
 		{
 			result = true;
-			if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+			if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 			{
 				Interaction.MsgBox("Already existing!");
 			}
 		}
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox(result);
 		}
@@ -385,8 +385,8 @@ public class ZENVORIA_Databases
 	/// </summary>
 	public static void Oledb_DisConnect(ref DbConnection OledbCn)
 	{
-		bool flag = false;
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		bool showDiagnostics = false;
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox("Oledb_DisConnect");
 		}
@@ -399,7 +399,7 @@ public class ZENVORIA_Databases
 					OledbCn.Close();
 					OledbCn.Dispose();
 					OledbCn = null;
-					if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+					if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 					{
 						Interaction.MsgBox("Disconnected");
 					}
@@ -426,9 +426,9 @@ public class ZENVORIA_Databases
 	[SecurityCritical]
 	public static bool SQLite_Connect(ref DbConnection SQLiteConn, string Database)
 	{
-		bool flag = false;
+		bool showDiagnostics = false;
 		bool result = false;
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox("SQLite_Connect");
 		}
@@ -455,12 +455,12 @@ public class ZENVORIA_Databases
 		else
 		{
 			result = true;
-			if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+			if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 			{
 				Interaction.MsgBox("Already existing!");
 			}
 		}
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox(result);
 		}
@@ -473,8 +473,8 @@ public class ZENVORIA_Databases
 	/// </summary>
 	public static void SQLite_DisConnect(ref DbConnection SQLiteConn)
 	{
-		bool flag = false;
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		bool showDiagnostics = false;
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox("SQLite_DisConnect");
 		}
@@ -485,7 +485,7 @@ public class ZENVORIA_Databases
 				SQLiteConn.Close();
 				SQLiteConn.Dispose();
 				SQLiteConn = null;
-				if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+				if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 				{
 					Interaction.MsgBox("Disconnected");
 				}
@@ -507,9 +507,9 @@ public class ZENVORIA_Databases
 	[SecurityCritical]
 	public static bool MariaDB_Connect(ref DbConnection MariaDBConn, string Database, string UserID, string Address, string Port, string Password)
 	{
-		bool flag = false;
+		bool showDiagnostics = false;
 		bool result = false;
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox("SQLite_Connect");
 		}
@@ -537,12 +537,12 @@ public class ZENVORIA_Databases
 		else
 		{
 			result = true;
-			if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+			if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 			{
 				Interaction.MsgBox("Already existing!");
 			}
 		}
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox(result);
 		}
@@ -554,8 +554,8 @@ public class ZENVORIA_Databases
 	/// </summary>
 	public static void MariaDB_DisConnect(ref DbConnection MariaDBConn)
 	{
-		bool flag = false;
-		if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+		bool showDiagnostics = false;
+		if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 		{
 			Interaction.MsgBox("MariaDB_DisConnect");
 		}
@@ -566,7 +566,7 @@ public class ZENVORIA_Databases
 				MariaDBConn.Close();
 				MariaDBConn.Dispose();
 				MariaDBConn = null;
-				if (MyProject.Computer.Keyboard.CtrlKeyDown && flag)
+				if (MyProject.Computer.Keyboard.CtrlKeyDown && showDiagnostics)
 				{
 					Interaction.MsgBox("Disconnected");
 				}
