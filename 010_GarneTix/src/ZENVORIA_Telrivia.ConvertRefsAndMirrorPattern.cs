@@ -502,9 +502,9 @@ namespace GarneTix
 							// "L/n" places the point at L/n from the start. Its mirror at L − L/n
 							// equals L/(n/(n−1)). "L/3" becomes "L/1.5", which is two thirds of
 							// the length. n = 1 divides by zero.
-							float num3 = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(text, 3, checked(Strings.Len(text) - 2)), decimalSymbol);
-							num3 /= num3 - 1f;
-							text = "L/" + Conversions.ToString(num3);
+							float divisor = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(text, 3, checked(Strings.Len(text) - 2)), decimalSymbol);
+							divisor /= divisor - 1f;
+							text = "L/" + Conversions.ToString(divisor);
 						}
 						else
 						{
@@ -528,9 +528,9 @@ namespace GarneTix
 						}
 						else if (Operators.CompareString(Strings.Mid(text, 2, 1), "/", false) == 0)
 						{
-							float num3 = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(text, 3, checked(Strings.Len(text) - 2)), decimalSymbol);
-							num3 /= num3 - 1f;
-							text = "L/" + Conversions.ToString(num3);
+							float divisor = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(text, 3, checked(Strings.Len(text) - 2)), decimalSymbol);
+							divisor /= divisor - 1f;
+							text = "L/" + Conversions.ToString(divisor);
 						}
 						else
 						{
@@ -554,9 +554,9 @@ namespace GarneTix
 						}
 						else if (Operators.CompareString(Strings.Mid(text, 2, 1), "/", false) == 0)
 						{
-							float num3 = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(text, 3, checked(Strings.Len(text) - 2)), decimalSymbol);
-							num3 /= num3 - 1f;
-							text = "L/" + Conversions.ToString(num3);
+							float divisor = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(text, 3, checked(Strings.Len(text) - 2)), decimalSymbol);
+							divisor /= divisor - 1f;
+							text = "L/" + Conversions.ToString(divisor);
 						}
 						else
 						{
@@ -617,9 +617,9 @@ namespace GarneTix
 					{
 						// "W/n" maps to n/(n−1) for the same reason as "L/n". This result is
 						// rounded to 2 decimals, so "W/4" becomes "W/1.33".
-						float num2 = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(Conversions.ToString(TreatmentVector.W), 3, checked(Strings.Len(TreatmentVector.W) - 2)), decimalSymbol);
-						float num3 = (float)Math.Round((double)(num2 / (num2 - 1f)), 2);
-						TreatmentVector.W = Conversions.ToSingle("W/" + Conversions.ToString(num3));
+						float divisor = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(Conversions.ToString(TreatmentVector.W), 3, checked(Strings.Len(TreatmentVector.W) - 2)), decimalSymbol);
+						float mirroredDivisor = (float)Math.Round((double)(divisor / (divisor - 1f)), 2);
+						TreatmentVector.W = Conversions.ToSingle("W/" + Conversions.ToString(mirroredDivisor));
 					}
 					else
 					{
