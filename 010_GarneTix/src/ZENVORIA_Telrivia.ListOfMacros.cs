@@ -24,7 +24,7 @@ namespace GarneTix
             ZENVORIA_Telrivia.Type_MacroDescription typeMacroDescription = new ZENVORIA_Telrivia.Type_MacroDescription();
                 OleDbConnection oleDbConnection = null;
             string cmdText;
-            bool flag1;
+            bool connected;
           
             // Without a matching licence code no query runs. A message box is shown and an empty
             // list is returned.
@@ -74,33 +74,33 @@ namespace GarneTix
                     if (Operators.CompareString(str5, "", false) != 0)
                         str7 = Operators.CompareString(str7, "WHERE ", false) != 0 ? str7 + " AND " + str5 : str7 + str5;
                 }
-                int num1;
+                int connectionSource;
                 // A connection passed in that is already open is reused and left open. Otherwise a
-                // private connection to Macroproperties.DatabaseMacros is opened. num1 records
+                // private connection to Macroproperties.DatabaseMacros is opened. connectionSource records
                 // which of the two the command must use.
                 if (!Information.IsNothing(OledbCN_Macros) && OledbCN_Macros.State == ConnectionState.Open)
                 {
-                    flag1 = true;
-                    num1 = 1;
+                    connected = true;
+                    connectionSource = 1;
                 }
                 else
                 {
                         DbConnection oleDbConnectionBase = oleDbConnection;
-                        bool flag3 = ZENVORIA_Databases.Oledb_Connect(ref oleDbConnectionBase, Macroproperties.DatabaseMacros);
+                        bool connectSucceeded = ZENVORIA_Databases.Oledb_Connect(ref oleDbConnectionBase, Macroproperties.DatabaseMacros);
                         oleDbConnection = (OleDbConnection)oleDbConnectionBase;
                     // If the private connect fails, no query runs and the returned list stays
                     // empty.
-                    flag1 = flag3;
-                    num1 = 2;
+                    connected = connectSucceeded;
+                    connectionSource = 2;
                 }
-                if (flag1)
+                if (connected)
                 {
                     // OLE DB binds "?" markers by position, not by name. The parameters below must
                     // be added in the same order as their markers appear in the WHERE clause:
                     // Profiel, Article, Positie, Vlak. If the clause order or the Add order is
                     // changed, values will bind to the wrong columns.
                     cmdText = "SELECT * FROM Tbl_Macros " + str7 + " ORDER BY Bewerking";
-                    OleDbCommand oleDbCommand = num1 != 1 ? new OleDbCommand(cmdText, oleDbConnection) : new OleDbCommand(cmdText, OledbCN_Macros);
+                    OleDbCommand oleDbCommand = connectionSource != 1 ? new OleDbCommand(cmdText, oleDbConnection) : new OleDbCommand(cmdText, OledbCN_Macros);
                     if (Operators.CompareString(Macroproperties.Profile, "", false) != 0)
                         oleDbCommand.Parameters.AddWithValue("@Profiel", Macroproperties.Profile);
                     if (Operators.CompareString(Macroproperties.Article, "", false) != 0)
@@ -158,9 +158,9 @@ namespace GarneTix
             List<ZENVORIA_Telrivia.Type_MacroDescription> typeMacroDescriptionList = new List<ZENVORIA_Telrivia.Type_MacroDescription>();
             ZENVORIA_Telrivia.Type_MacroDescription typeMacroDescription = new ZENVORIA_Telrivia.Type_MacroDescription();
                 OleDbConnection oleDbConnection = null;
-            bool flag1;
+            bool ownsConnection;
             string cmdText;
-            bool flag2;
+            bool connected;
             // Same licence gate as the overload that takes a connection. On failure a message box
             // is shown and the list is empty.
             if (Operators.CompareString(ZENVORIA_License.License, Licentiecode, false) == 0 )
@@ -213,22 +213,22 @@ namespace GarneTix
                 if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_OleDbConnection))
                 {
                     DbConnection oleDbConnectionBase = oleDbConnection;
-                    bool flag3 = ZENVORIA_Databases.Oledb_Connect(ref oleDbConnectionBase, Macroproperties.DatabaseMacros);
+                    bool connectSucceeded = ZENVORIA_Databases.Oledb_Connect(ref oleDbConnectionBase, Macroproperties.DatabaseMacros);
 
                     oleDbConnection = (OleDbConnection)oleDbConnectionBase;
-                    flag2 = flag3;
-                    // flag1 marks that this method owns the connection and must close it. flag2
+                    connected = connectSucceeded;
+                    // ownsConnection marks that this method owns the connection and must close it. connected
                     // marks that a usable connection exists.
-                    flag1 = true;
+                    ownsConnection = true;
                 }
                 else
                 {
                     oleDbConnection = (OleDbConnection)ZENVORIA_Databases.ZENVORIA_OleDbConnection;
-                    flag2 = true;
-                    flag1 = false;
+                    connected = true;
+                    ownsConnection = false;
                 }
 
-                if (flag2)
+                if (connected)
                 {
                     // The "?" markers in str7 are positional. They must stay in the same order as
                     // the AddWithValue calls that follow.
@@ -263,7 +263,7 @@ namespace GarneTix
                 }
                 // The shared connection is never closed here, only a connection this method opened
                 // itself.
-                if (flag1 && !Information.IsNothing(oleDbConnection) && oleDbConnection.State == ConnectionState.Open)
+                if (ownsConnection && !Information.IsNothing(oleDbConnection) && oleDbConnection.State == ConnectionState.Open)
                 {
                     DbConnection oleDbConnectionBase = oleDbConnection;
                     ZENVORIA_Databases.Oledb_DisConnect(ref oleDbConnectionBase);
@@ -285,8 +285,8 @@ namespace GarneTix
             List<ZENVORIA_Telrivia.Type_MacroDescription> typeMacroDescriptionList = new List<ZENVORIA_Telrivia.Type_MacroDescription>();
             ZENVORIA_Telrivia.Type_MacroDescription typeMacroDescription = new ZENVORIA_Telrivia.Type_MacroDescription();
             string cmdText;
-            bool flag1;
-            bool flag2;
+            bool ownsConnection;
+            bool connected;
             string str1 = "";
             string str2 = "";
             string str3 = "";
@@ -331,24 +331,24 @@ namespace GarneTix
             }
             SQLiteConnection sqLiteConnection = null;
             // If the shared ZENVORIA_SQLiteConnection is set, it is used without checking its
-            // state. Otherwise a private connection is opened and flag1 marks it for closing.
+            // state. Otherwise a private connection is opened and ownsConnection marks it for closing.
             if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
             {
                 DbConnection sqLiteConnectionBase = sqLiteConnection;
-                bool flag3 = ZENVORIA_Databases.SQLite_Connect(ref sqLiteConnectionBase, Macroproperties.DatabaseMacros);
+                bool connectSucceeded = ZENVORIA_Databases.SQLite_Connect(ref sqLiteConnectionBase, Macroproperties.DatabaseMacros);
                 sqLiteConnection = (SQLiteConnection)sqLiteConnectionBase;
-                flag2 = flag3;
-                flag1 = true;
+                connected = connectSucceeded;
+                ownsConnection = true;
             }
             else
             {
                 sqLiteConnection = (SQLiteConnection)ZENVORIA_Databases.ZENVORIA_SQLiteConnection;
-                flag2 = true;
-                flag1 = false;
+                connected = true;
+                ownsConnection = false;
             }
-            // If the private connect fails, flag2 is false, nothing is queried and an empty list
+            // If the private connect fails, connected is false, nothing is queried and an empty list
             // is returned.
-            if (flag2)
+            if (connected)
             {
                 cmdText = "SELECT * FROM Tbl_Macros " + str7 + " ORDER BY Bewerking";
                 SQLiteCommand sqLiteCommand = new SQLiteCommand();
@@ -384,7 +384,7 @@ namespace GarneTix
             }
             // Only a private connection is disconnected. The shared one stays open for other
             // callers.
-            if (flag1 && !Information.IsNothing(sqLiteConnection) && sqLiteConnection.State == ConnectionState.Open)
+            if (ownsConnection && !Information.IsNothing(sqLiteConnection) && sqLiteConnection.State == ConnectionState.Open)
             {
                 DbConnection sqLiteConnectionBase = sqLiteConnection;
                 ZENVORIA_Databases.SQLite_DisConnect(ref sqLiteConnectionBase);
@@ -441,31 +441,31 @@ namespace GarneTix
                     if (Operators.CompareString(str6, "", false) != 0)
                         str7 = Operators.CompareString(str7, "WHERE ", false) != 0 ? str7 + " AND " + str6 : str7 + str6;
                 }
-                int num2;
-                bool flag;
+                int connectionSource;
+                bool connected;
                 // An open connection passed in is used and left open. In any other case, including
                 // a closed connection passed in, a private connection is opened from
                 // DatabaseMacros.
                 if (!Information.IsNothing(SQLiteConn_Macros) && SQLiteConn_Macros.State == ConnectionState.Open)
                 {
-                    flag = true;
-                    num2 = 1;
+                    connected = true;
+                    connectionSource = 1;
                 }
                 else
                 {
                     DbConnection sqLiteConnectionBase = sqLiteConnection;
-                    bool flag3 = ZENVORIA_Databases.SQLite_Connect(ref sqLiteConnectionBase, Macroproperties.DatabaseMacros);
+                    bool connectSucceeded = ZENVORIA_Databases.SQLite_Connect(ref sqLiteConnectionBase, Macroproperties.DatabaseMacros);
                     sqLiteConnection = (SQLiteConnection)sqLiteConnectionBase;
-                    flag = flag3;
-                    num2 = 2;
+                    connected = connectSucceeded;
+                    connectionSource = 2;
                 }
-                if (flag)
+                if (connected)
                 {
                     string cmdText = "SELECT * FROM Tbl_Macros " + str7 + " ORDER BY Bewerking";
                     SQLiteCommand sqLiteCommand = new SQLiteCommand();
-                    // num2 is 1 when the caller's connection is used and 2 when this method opened
+                    // connectionSource is 1 when the caller's connection is used and 2 when this method opened
                     // its own.
-                    if (num2 == 1)
+                    if (connectionSource == 1)
                         sqLiteCommand.Connection = SQLiteConn_Macros;
                     else
                         sqLiteCommand.Connection = sqLiteConnection;
