@@ -35,8 +35,8 @@ namespace GarneTix
             result.WORKGROUP.WORKS.Number_of_Works = -1;
             // If Aantal_Bewerkingen is 0 or negative, the loop never runs. The group is then
             // returned with Number_of_Works = -1 and a WORK array that was never allocated.
-            int num = Macro.Aantal_Bewerkingen;
-            for (int i = 1; i <= num; i++)
+            int workCount = Macro.Aantal_Bewerkingen;
+            for (int i = 1; i <= workCount; i++)
             {
                 result.WORKGROUP.WORKS.Number_of_Works++;
                 // The array grows by one entry per work, and CopyArray keeps the entries already
@@ -44,23 +44,23 @@ namespace GarneTix
                 result.WORKGROUP.WORKS.WORK = (ZENVORIA_Telrivia.Type_Work2[])Utils.CopyArray(result.WORKGROUP.WORKS.WORK, new ZENVORIA_Telrivia.Type_Work2[result.WORKGROUP.WORKS.Number_of_Works + 1]);
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Priority = Conversions.ToString(Macro.Bewerking[i].Priority);
                 //1.A bepalen van de side
-                float num2 = Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle;
+                float arrowAngle = Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle;
                 // The angle is compared for exact equality. Only 0, 90, 180 and 270 degrees, and
                 // their negative equivalents, map to sides 3, 1, 2 and 6. Any other angle, such as
                 // 45 or 450, falls through to side 7.
-                if (num2 == 0f || num2 == 360f)
+                if (arrowAngle == 0f || arrowAngle == 360f)
                 {
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Side = "3";
                 }
-                else if (num2 == 90f || num2 == -270f)
+                else if (arrowAngle == 90f || arrowAngle == -270f)
                 {
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Side = "1";
                 }
-                else if (num2 == 180f || num2 == -180f)
+                else if (arrowAngle == 180f || arrowAngle == -180f)
                 {
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Side = "2";
                 }
-                else if (num2 == 270f || num2 == -90f)
+                else if (arrowAngle == 270f || arrowAngle == -90f)
                 {
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Side = "6";
                 }
@@ -72,18 +72,18 @@ namespace GarneTix
                 // X is the reference plane X converted through Convert_Input in "WHL" mode, plus
                 // the step's XCorr. It is rounded to three decimals.
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.X = Strings.Format(Math.Round((double)(Convert_Input(ProfileProperties, variables, Conversions.ToString(Macro.Referentievlak[Macro.Bewerking[i].Referentievlak].X), "WHL", 0f).Output + Macro.Bewerking[i].XCorr), 3), "0.000");
-                float num3 = Convert_WRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].W), ProfileProperties.Width);
-                num3 += Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].WCorr;
+                float insertY = Convert_WRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].W), ProfileProperties.Width);
+                insertY += Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].WCorr;
                 // The start depth moves the insert point along the arrow. For example, with an
                 // angle of 0 and StartDepth 5, Y grows by 5·cos 0 = 5.
-                num3 = (float)((double)num3 + Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].DepthTable[1].StartDepth * Math.Cos(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle * 0.017453292519943295));
-                result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)num3, 3), "0.000");
-                float num4 = Convert_HRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].H), ProfileProperties.Height);
-                num4 += Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].HCorr;
+                insertY = (float)((double)insertY + Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].DepthTable[1].StartDepth * Math.Cos(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle * 0.017453292519943295));
+                result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)insertY, 3), "0.000");
+                float insertZ = Convert_HRef_Xref(Conversions.ToString(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].H), ProfileProperties.Height);
+                insertZ += Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].HCorr;
                 // Z gets the sine part of the same shift. For example, an angle of 90 with
                 // StartDepth 5 adds 5 to Z and about 0 to Y.
-                num4 = (float)((double)num4 + Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].DepthTable[1].StartDepth * Math.Sin(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle * 0.017453292519943295));
-                result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Z = Strings.Format(Math.Round((double)num4, 3), "0.000");
+                insertZ = (float)((double)insertZ + Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].DepthTable[1].StartDepth * Math.Sin(Macro.Referentiepijl[Macro.Bewerking[i].Referentiepijl].Angle * 0.017453292519943295));
+                result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Z = Strings.Format(Math.Round((double)insertZ, 3), "0.000");
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].ENDP.X = Strings.Format(0, "0.000");
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].ENDP.Y = Strings.Format(0, "0.000");
                 result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].ENDP.Z = Strings.Format(0, "0.000");
@@ -253,10 +253,10 @@ namespace GarneTix
                 {
                     // Slot width is Par3 - Par1/2 + Par2/2. For example, Par1 = 10, Par2 = 6 and
                     // Par3 = 20 give a width of 20 - 5 + 3 = 18.0.
-                    float num6 = (float)(Macro.Bewerking[i].Par3 - Macro.Bewerking[i].Par1 / 2f + Macro.Bewerking[i].Par2 / 2f);
+                    float slotWidth = (float)(Macro.Bewerking[i].Par3 - Macro.Bewerking[i].Par1 / 2f + Macro.Bewerking[i].Par2 / 2f);
                     // The X shift is half of (Par3 - Par1/2 - Par2/2), scaled by cos(Par4). With
                     // the numbers above and Par4 = 0, this is (20 - 5 - 3) / 2 = 6.
-                    float num7 = (float)((Macro.Bewerking[i].Par3 - Macro.Bewerking[i].Par1 / 2f - Macro.Bewerking[i].Par2 / 2f) / 2f * Math.Cos(Macro.Bewerking[i].Par4 * 0.017453292519943295));
+                    float xShift = (float)((Macro.Bewerking[i].Par3 - Macro.Bewerking[i].Par1 / 2f - Macro.Bewerking[i].Par2 / 2f) / 2f * Math.Cos(Macro.Bewerking[i].Par4 * 0.017453292519943295));
                     // Number_of_Works is advanced a second time inside the same loop pass. The
                     // copy on the next line therefore reads the hole work written just above as
                     // index Number_of_Works - 1.
@@ -268,18 +268,18 @@ namespace GarneTix
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works] = result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works - 1];
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].Name = "CYLINDER-LONGHOLE";
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].TreatType = "1002";
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].WIDTH.Width = Strings.Format(num6, "0.0");
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].WIDTH.Width = Strings.Format(slotWidth, "0.0");
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].HEIGHT.Height = Strings.Format(Macro.Bewerking[i].Par2, "0.0");
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].ANGLE.Angle = Strings.Format(Macro.Bewerking[i].Par4, "0.0");
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].DIAM.Diam = Strings.Format(Macro.Bewerking[i].Par2, "0.0");
                     result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].CORNERA.CornerA = Strings.Format(0, "0.0");
                     // This X takes the Referentievlak X through Convert_Input, like the hole work
-                    // above. It also adds num7, so the slot can sit apart from the hole.
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.X = Strings.Format(Math.Round((double)(Convert_Input(ProfileProperties, variables, Conversions.ToString(Macro.Referentievlak[Macro.Bewerking[i].Referentievlak].X), "WHL", 0f).Output + Macro.Bewerking[i].XCorr + num7), 3), "0.000");
+                    // above. It also adds xShift, so the slot can sit apart from the hole.
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.X = Strings.Format(Math.Round((double)(Convert_Input(ProfileProperties, variables, Conversions.ToString(Macro.Referentievlak[Macro.Bewerking[i].Referentievlak].X), "WHL", 0f).Output + Macro.Bewerking[i].XCorr + xShift), 3), "0.000");
                     // Y and Z use the same values as the hole work, including the profile size,
                     // WCorr, HCorr and start-depth offset.
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)num3, 3), "0.000");
-                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Z = Strings.Format(Math.Round((double)num4, 3), "0.000");
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Y = Strings.Format(Math.Round((double)insertY, 3), "0.000");
+                    result.WORKGROUP.WORKS.WORK[result.WORKGROUP.WORKS.Number_of_Works].INSP.Z = Strings.Format(Math.Round((double)insertZ, 3), "0.000");
                 }
             }
             return result;
