@@ -117,17 +117,17 @@ namespace GarneTix
                     oleDbCommand = new OleDbCommand(CmdStr1, OledbCN_Macros);
                     ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                     oleDbDataReader = oleDbCommand.ExecuteReader();
-                    bool flag2 = oleDbDataReader.Read();
-                    long num2 = flag2 ? Conversions.ToLong(oleDbDataReader["Type"]) : 0L;
-                    flag2 = flag2 && !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
-                    if (flag2)
+                    bool hasMacro = oleDbDataReader.Read();
+                    long rowType = hasMacro ? Conversions.ToLong(oleDbDataReader["Type"]) : 0L;
+                    hasMacro = hasMacro && !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
+                    if (hasMacro)
                     {
-                        int num3 = 300000;
+                        int maxBytes = 300000;
                         byte[] buffer = new byte[300000];
                         // Column 0 is the macro field, because it is listed first in the SELECT.
                         // At most 300000 bytes are read, and the rest of a longer macro is
                         // ignored.
-                        oleDbDataReader.GetBytes(0, 0L, buffer, 0, num3);
+                        oleDbDataReader.GetBytes(0, 0L, buffer, 0, maxBytes);
                         lineCount = 1;
                         strArray1 = new string[lineCount + 1];
                         int upperBound = Information.UBound(buffer, 1);
@@ -224,32 +224,32 @@ namespace GarneTix
                                 // before this match. Every match is looked at, so "V12+V1" still
                                 // sets V[1] through its second match.
                                 string str = Strings.Mid(array[1], Start, 3);
-                                int num4 = 0;
+                                int secondDigit = 0;
                                 do
                                 {
-                                    if (Strings.InStr(str, "V" + Conversions.ToString(numIndex) + Conversions.ToString(num4), CompareMethod.Binary) != 0)
+                                    if (Strings.InStr(str, "V" + Conversions.ToString(numIndex) + Conversions.ToString(secondDigit), CompareMethod.Binary) != 0)
                                         typeUsedVariables.V[numIndex] = wasUsed;
-                                    int num5 = num4 + 1;
-                                    num4 = num5;
+                                    int nextDigit = secondDigit + 1;
+                                    secondDigit = nextDigit;
                                 }
-                                while (num4 <= 9);
+                                while (secondDigit <= 9);
                                 Start = Strings.InStr(Start + 1, array[1], "V" + Conversions.ToString(numIndex), CompareMethod.Binary);
                             }
-                            int num6 = numIndex + 1;
-                            numIndex = num6;
+                            int nextIndex = numIndex + 1;
+                            numIndex = nextIndex;
                         }
                         while (numIndex <= 9);
-                        int num7 = 10;
+                        int varNumber = 10;
                         // V[10] to V[99] need no follow-up check, because no name in this range is
                         // a prefix of another within 99.
                         do
                         {
-                            if (Strings.InStr(array[1], "V" + Conversions.ToString(num7), CompareMethod.Binary) > 0)
-                                typeUsedVariables.V[num7] = true;
-                            int num8 = num7 + 1;
-                            num7 = num8;
+                            if (Strings.InStr(array[1], "V" + Conversions.ToString(varNumber), CompareMethod.Binary) > 0)
+                                typeUsedVariables.V[varNumber] = true;
+                            int nextVarNumber = varNumber + 1;
+                            varNumber = nextVarNumber;
                         }
-                        while (num7 <= 99);
+                        while (varNumber <= 99);
                                 }
                             }
                         }
@@ -274,30 +274,30 @@ namespace GarneTix
             string MacroPathProfile = MacroProperties.Profile;
             OleDbConnection OledbCN_Macros = null;
             DbConnection connection;
-            bool flag1;
-            bool flag2;
+            bool connected;
+            bool ownsConnection;
             string[] strArray1 = null;
             int lineCount = 0;
             if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_OleDbConnection))
             {
                 connection = OledbCN_Macros;
-                // If the connect fails, flag1 is false, the scan is skipped and an all-false
+                // If the connect fails, connected is false, the scan is skipped and an all-false
                 // result is returned.
-                flag1 = ZENVORIA_Databases.Oledb_Connect(ref connection, MacroProperties.DatabaseMacros);
+                connected = ZENVORIA_Databases.Oledb_Connect(ref connection, MacroProperties.DatabaseMacros);
                 OledbCN_Macros = (OleDbConnection)connection;
-                // flag2 records that this method opened the connection. Only such a connection is
+                // ownsConnection records that this method opened the connection. Only such a connection is
                 // closed at the end.
-                flag2 = true;
+                ownsConnection = true;
             }
             else
             {
                 OledbCN_Macros = (OleDbConnection)ZENVORIA_Databases.ZENVORIA_OleDbConnection;
-                flag1 = true;
-                // The shared connection belongs to the caller and must stay open, so flag2 is
+                connected = true;
+                // The shared connection belongs to the caller and must stay open, so ownsConnection is
                 // false here.
-                flag2 = false;
+                ownsConnection = false;
             }
-            if (flag1)
+            if (connected)
             {
                 string CmdStr = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = " + Conversions.ToString(MacroProperties.Id) + " And Profiel = ? AND (Article = ? OR Article = '') AND Positie = ? AND Vlak = ? AND (Type < 4 OR Type = " + Conversions.ToString(MacroProperties.IdProject) + ") ORDER BY ARTICLE DESC, TYPE DESC";
                 OleDbCommand oleDbCommand = new OleDbCommand(CmdStr, OledbCN_Macros);
@@ -344,14 +344,14 @@ namespace GarneTix
                     oleDbCommand = new OleDbCommand(CmdStr1, OledbCN_Macros);
                     ZENVORIA_Telrivia.AddMacroFilterParameters(oleDbCommand, MacroProperties, MacroPathProfile);
                     oleDbDataReader = oleDbCommand.ExecuteReader();
-                    bool flag3 = oleDbDataReader.Read();
-                    long num2 = flag3 ? Conversions.ToLong(oleDbDataReader["Type"]) : 0L;
-                    flag3 = flag3 && !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
-                    if (flag3)
+                    bool hasMacro = oleDbDataReader.Read();
+                    long rowType = hasMacro ? Conversions.ToLong(oleDbDataReader["Type"]) : 0L;
+                    hasMacro = hasMacro && !Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader[macroFieldName]));
+                    if (hasMacro)
                     {
-                        int num3 = 300000;
+                        int maxBytes = 300000;
                         byte[] buffer = new byte[300000];
-                        oleDbDataReader.GetBytes(0, 0L, buffer, 0, num3);
+                        oleDbDataReader.GetBytes(0, 0L, buffer, 0, maxBytes);
                         lineCount = 1;
                         strArray1 = new string[lineCount + 1];
                         int upperBound = Information.UBound(buffer, 1);
@@ -423,37 +423,37 @@ namespace GarneTix
                                 bool wasUsed = typeUsedVariables.V[numIndex];
                                 typeUsedVariables.V[numIndex] = true;
                                 string str = Strings.Mid(array[1], Start, 3);
-                                int num4 = 0;
+                                int secondDigit = 0;
                                 do
                                 {
-                                    if (Strings.InStr(str, "V" + Conversions.ToString(numIndex) + Conversions.ToString(num4), CompareMethod.Binary) != 0)
+                                    if (Strings.InStr(str, "V" + Conversions.ToString(numIndex) + Conversions.ToString(secondDigit), CompareMethod.Binary) != 0)
                                         typeUsedVariables.V[numIndex] = wasUsed;
-                                    int num5 = num4 + 1;
-                                    num4 = num5;
+                                    int nextDigit = secondDigit + 1;
+                                    secondDigit = nextDigit;
                                 }
-                                while (num4 <= 9);
+                                while (secondDigit <= 9);
                                 Start = Strings.InStr(Start + 1, array[1], "V" + Conversions.ToString(numIndex), CompareMethod.Binary);
                             }
-                            int num6 = numIndex + 1;
-                            numIndex = num6;
+                            int nextIndex = numIndex + 1;
+                            numIndex = nextIndex;
                         }
                         while (numIndex <= 9);
-                        int num7 = 10;
+                        int varNumber = 10;
                         do
                         {
-                            if (Strings.InStr(array[1], "V" + Conversions.ToString(num7), CompareMethod.Binary) > 0)
-                                typeUsedVariables.V[num7] = true;
-                            int num8 = num7 + 1;
-                            num7 = num8;
+                            if (Strings.InStr(array[1], "V" + Conversions.ToString(varNumber), CompareMethod.Binary) > 0)
+                                typeUsedVariables.V[varNumber] = true;
+                            int nextVarNumber = varNumber + 1;
+                            varNumber = nextVarNumber;
                         }
-                        while (num7 <= 99);
+                        while (varNumber <= 99);
                                 }
                             }
                         }
                     }
             }
             // Closes only a connection this method opened itself, and only if it is still open.
-            if (flag2 && OledbCN_Macros.State == ConnectionState.Open)
+            if (ownsConnection && OledbCN_Macros.State == ConnectionState.Open)
             {
                 connection = OledbCN_Macros;
                 ZENVORIA_Databases.Oledb_DisConnect(ref connection);
