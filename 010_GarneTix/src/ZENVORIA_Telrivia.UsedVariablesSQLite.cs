@@ -25,9 +25,9 @@ namespace GarneTix
 
         internal static Type_UsedVariables CheckVariables_SQLite(Type_MacroProperties MacroProperties, SQLiteConnection SQLiteConn)
         {
-            bool flag = false;
-            // flag is always false here, so this debug message never appears.
-            if (MyProject.Computer.Keyboard.CtrlKeyDown & flag)
+            bool showDiagnostics = false;
+            // showDiagnostics is always false here, so this debug message never appears.
+            if (MyProject.Computer.Keyboard.CtrlKeyDown & showDiagnostics)
             {
                 Interaction.MsgBox("CheckVariables_SQLite");
             }
@@ -326,8 +326,8 @@ namespace GarneTix
         /// </summary>
         internal static Type_UsedVariables CheckVariables_SQLite(Type_MacroProperties MacroProperties)
         {
-            bool flag = false;
-            if (MyProject.Computer.Keyboard.CtrlKeyDown & flag)
+            bool showDiagnostics = false;
+            if (MyProject.Computer.Keyboard.CtrlKeyDown & showDiagnostics)
             {
                 Interaction.MsgBox("CheckVariables_SQLite");
             }
@@ -569,8 +569,8 @@ namespace GarneTix
         /// </summary>
         public static Type_UsedVariables CheckUsedVariables_SQLite(Type_MacroProperties MacroProperties, SQLiteConnection SQLiteConn_Macros)
         {
-            bool flag = false;
-            if (MyProject.Computer.Keyboard.CtrlKeyDown & flag)
+            bool showDiagnostics = false;
+            if (MyProject.Computer.Keyboard.CtrlKeyDown & showDiagnostics)
             {
                 Interaction.MsgBox("CheckUsedVariables_SQLite");
             }
@@ -579,8 +579,8 @@ namespace GarneTix
 
         public static Type_UsedVariables CheckUsedVariables_SQLite(Type_MacroProperties MacroProperties)
         {
-            bool flag = false;
-            if (MyProject.Computer.Keyboard.CtrlKeyDown & flag)
+            bool showDiagnostics = false;
+            if (MyProject.Computer.Keyboard.CtrlKeyDown & showDiagnostics)
             {
                 Interaction.MsgBox("CheckUsedVariables_SQLite");
             }
@@ -594,8 +594,8 @@ namespace GarneTix
         /// </summary>
         public static List<Type_Makro_Simplified> MacroList2XmlSimplified_OleDB(List<Type_MacroProperties> ListOfMacroProperties, Type_ProfileProperties ProfileProperties)
         {
-            bool flag = false;
-            if (MyProject.Computer.Keyboard.CtrlKeyDown & flag)
+            bool showDiagnostics = false;
+            if (MyProject.Computer.Keyboard.CtrlKeyDown & showDiagnostics)
             {
                 Interaction.MsgBox("MacroList2XmlSimplified_OleDB");
             }
@@ -616,8 +616,8 @@ namespace GarneTix
                 // return the macros in the same order and count. The array has one spare slot that
                 // is never filled and is not returned.
                 Type_Makro_Simplified[] array = new Type_Makro_Simplified[ListOfMacroProperties.Count + 1];
-                int num = ListOfMacroProperties.Count - 1;
-                for (int i = 0; i <= num; i++)
+                int lastMacroIndex = ListOfMacroProperties.Count - 1;
+                for (int i = 0; i <= lastMacroIndex; i++)
                 {
                     array[i] = Convert_Macro2Simplified(list2[i], ProfileProperties, ListOfMacroProperties[i].Mirrored, ListOfMacroProperties[i].Conditions);
                     list.Add(array[i]);
