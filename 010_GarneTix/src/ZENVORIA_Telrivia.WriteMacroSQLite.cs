@@ -17,38 +17,38 @@ namespace GarneTix
           string Filename,
           SQLiteConnection SQLiteConn)
         {
-            bool flag1;
+            bool succeeded;
             SQLiteConnection dbConnection = null;
             SQLiteCommand sqLiteCommand = null;
-            int num = 0;
+            int connectionSource = 0;
             try
             {
                 // The whole file is read before any database work, so a missing or locked file
                 // fails before a connection is opened.
                 byte[] numArray = File.ReadAllBytes(Filename);
                 dbConnection = new SQLiteConnection();
-                bool flag2;
+                bool connected;
                 // A caller's connection is used only when it is already open. It stays open
-                // afterwards, because only a connection opened here (num 2) is closed below.
+                // afterwards, because only a connection opened here (connectionSource 2) is closed below.
                 if (!Information.IsNothing(SQLiteConn) && SQLiteConn.State == ConnectionState.Open)
                 {
-                    flag2 = true;
-                    num = 1;
+                    connected = true;
+                    connectionSource = 1;
                 }
                 else
                 {
                     DbConnection connection = dbConnection;
-                    flag2 = ZENVORIA_Databases.SQLite_Connect(ref connection, Macroproperties.DatabaseMacros);
+                    connected = ZENVORIA_Databases.SQLite_Connect(ref connection, Macroproperties.DatabaseMacros);
                     dbConnection = (SQLiteConnection)connection;
-                    num = 2;
+                    connectionSource = 2;
                 }
-                if (flag2)
+                if (connected)
                 {
                     // Only whether a row exists matters here. It matches rows of the Type that the
                     // write below uses, that carry origin 'CHACAL'.
                     string cmdText = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Sel_Id_Bewerking And Profiel = @Sel_Profiel AND Positie = @Sel_Positie AND Vlak = @Sel_Vlak AND Type = @Sel_Type AND Origine = 'CHACAL' ORDER BY TYPE DESC";
                     sqLiteCommand = new SQLiteCommand();
-                    sqLiteCommand.Connection = num == 1 ? SQLiteConn : dbConnection;
+                    sqLiteCommand.Connection = connectionSource == 1 ? SQLiteConn : dbConnection;
                     sqLiteCommand.CommandText = cmdText;
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Id_Bewerking", Macroproperties.Id);
                     sqLiteCommand.Parameters.AddWithValue("@Sel_Profiel", Macroproperties.Profile);
@@ -184,9 +184,9 @@ namespace GarneTix
                 }
                 // Only the connection opened by this method is closed. A connection passed in
                 // belongs to the caller.
-                if (num == 2)
+                if (connectionSource == 2)
                     dbConnection.Close();
-                flag1 = true;
+                succeeded = true;
             }
             catch (Exception ex)
             {
@@ -195,44 +195,44 @@ namespace GarneTix
                 ProjectData.SetProjectError(ex);
                 if (sqLiteCommand != null)
                     sqLiteCommand.Dispose();
-                if (num == 2)
+                if (connectionSource == 2)
                     dbConnection.Close();
-                flag1 = false;
+                succeeded = false;
                 ProjectData.ClearProjectError();
             }
-            return flag1;
+            return succeeded;
         }
 
         public static bool Write_Macro_SQLite(
           Type_MacroProperties Macroproperties,
           string Filename)
         {
-            bool flag1;
+            bool succeeded;
             SQLiteConnection dbConnection = null;
             SQLiteCommand sqLiteCommand = null;
-            int num = 0;
+            int connectionSource = 0;
             try
             {
                 byte[] numArray = File.ReadAllBytes(Filename);
                 dbConnection = new SQLiteConnection();
-                bool flag2;
-                // Here flag2 means failure, the reverse of the other overload. A shared open
-                // connection skips connecting, and num 0 marks it as not owned.
+                bool connectFailed;
+                // Here connectFailed means failure, the reverse of the other overload. A shared open
+                // connection skips connecting, and connectionSource 0 marks it as not owned.
                 if (Information.IsNothing(ZENVORIA_Databases.ZENVORIA_SQLiteConnection))
                 {
                     DbConnection connection = dbConnection;
-                    flag2 = !ZENVORIA_Databases.SQLite_Connect(ref connection, Macroproperties.DatabaseMacros);
+                    connectFailed = !ZENVORIA_Databases.SQLite_Connect(ref connection, Macroproperties.DatabaseMacros);
                     dbConnection = (SQLiteConnection)connection;
-                    num = 1;
+                    connectionSource = 1;
                 }
                 else
                 {
                     // The shared connection is used as is, and its state is not checked.
                     dbConnection = (SQLiteConnection)ZENVORIA_Databases.ZENVORIA_SQLiteConnection;
-                    flag2 = false;
-                    num = 0;
+                    connectFailed = false;
+                    connectionSource = 0;
                 }
-                if (!flag2)
+                if (!connectFailed)
                 {
                     string cmdText = "SELECT * FROM Tbl_Macros WHERE Id_Bewerking = @Sel_Id_Bewerking And Profiel = @Sel_Profiel AND Positie = @Sel_Positie AND Vlak = @Sel_Vlak AND Type = @Sel_Type AND Origine = 'CHACAL' ORDER BY TYPE DESC";
                     sqLiteCommand = new SQLiteCommand();
@@ -360,23 +360,23 @@ namespace GarneTix
                     sqLiteDataReader.Close();
                     sqLiteCommand.Dispose();
                 }
-                // Only a connection opened here (num 1) is closed. The shared ZENVORIA connection
+                // Only a connection opened here (connectionSource 1) is closed. The shared ZENVORIA connection
                 // is left open for other users.
-                if (num != 0)
+                if (connectionSource != 0)
                     dbConnection.Close();
-                flag1 = true;
+                succeeded = true;
             }
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
                 if (sqLiteCommand != null)
                     sqLiteCommand.Dispose();
-                if (num != 0)
+                if (connectionSource != 0)
                     dbConnection.Close();
-                flag1 = false;
+                succeeded = false;
                 ProjectData.ClearProjectError();
             }
-            return flag1;
+            return succeeded;
         }
 
         /// <summary>
@@ -440,14 +440,14 @@ namespace GarneTix
                 DbConnection connection = dbConnection;
                 // The first entry's DatabaseMacros is used for the whole list, so an empty list
                 // throws here. If the connect fails, the result is an empty list.
-                int num1 = ZENVORIA_Databases.Oledb_Connect(ref connection, listofMacroProperties[0].DatabaseMacros) ? 1 : 0;
+                int connectResult = ZENVORIA_Databases.Oledb_Connect(ref connection, listofMacroProperties[0].DatabaseMacros) ? 1 : 0;
                 dbConnection = (OleDbConnection)connection;
                 List<Type_Makro> typeMacroList1 = new List<Type_Makro>();
-                if (num1 != 0)
+                if (connectResult != 0)
                 {
-                    int num2 = checked(listofMacroProperties.Count - 1);
+                    int lastIndex = checked(listofMacroProperties.Count - 1);
                     int index = 0;
-                    while (index <= num2)
+                    while (index <= lastIndex)
                     {
                         string profile1 = listofMacroProperties[index].Profile;
                         Type_Makro typeMacro = new Type_Makro();
@@ -506,47 +506,47 @@ namespace GarneTix
                             // MAKRO_0.
                             command = MacroListCommand(cmdText1 + ", Type", listofMacroProperties[index], profile1, dbConnection);
                             oleDbDataReader1 = command.ExecuteReader();
-                            bool flag = oleDbDataReader1.Read();
-                            long num3 = flag ? Conversions.ToLong(oleDbDataReader1["Type"]) : 0L;
+                            bool hasMacro = oleDbDataReader1.Read();
+                            long rowType = hasMacro ? Conversions.ToLong(oleDbDataReader1["Type"]) : 0L;
                             // If no row matches or the column is still empty, the entry reports no macro at level 0.
-                            if (!flag || Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader1[cmdText1])))
+                            if (!hasMacro || Information.IsDBNull(RuntimeHelpers.GetObjectValue(oleDbDataReader1[cmdText1])))
                             {
-                                flag = false;
+                                hasMacro = false;
                                 typeMacro.MacroExists = false;
                                 typeMacro.MacroLevel = 0;
                             }
                             else
                             {
-                                flag = true;
+                                hasMacro = true;
                                 typeMacro.MacroExists = true;
                             }
-                            if (flag)
+                            if (hasMacro)
                             {
                                 // The macro is read into a fixed 300000-byte buffer. Longer data
                                 // is cut off, and shorter data is followed by zero bytes.
                                 int length = 300000;
                                 byte[] byte0 = new byte[300000];
                                 oleDbDataReader1.GetBytes(0, 0L, byte0, 0, length);
-                                int num4 = Information.UBound(byte0, 1);
-                                int num5 = 0;
+                                int lastByteIndex = Information.UBound(byte0, 1);
+                                int byteIndex = 0;
                                 string[] strArray1 = new string[2];
-                                int num6 = 1;
+                                int lineIndex = 1;
                                 // Decoding stops at the first zero byte or at the end of the
                                 // buffer. Each byte becomes one char, so only single-byte text
                                 // maps correctly.
-                                while (num5 <= num4 && byte0[num5] != 0)
+                                while (byteIndex <= lastByteIndex && byte0[byteIndex] != 0)
                                 {
                                     // CR starts a new line and LF is dropped. Lines begin at index
                                     // 1 and index 0 stays null, so "A\r\nB" gives [null, "A",
                                     // "B"].
-                                    if (byte0[num5] == 13)
+                                    if (byte0[byteIndex] == 13)
                                     {
-                                        ++num6;
-                                        strArray1 = (string[])Utils.CopyArray(strArray1, new string[checked(num6 + 1)]);
+                                        ++lineIndex;
+                                        strArray1 = (string[])Utils.CopyArray(strArray1, new string[checked(lineIndex + 1)]);
                                     }
-                                    if (byte0[num5] != 13 && byte0[num5] != 10)
-                                        strArray1[num6] += Conversions.ToString(Convert.ToChar((int)byte0[num5]));
-                                    checked { ++num5; }
+                                    if (byte0[byteIndex] != 13 && byte0[byteIndex] != 10)
+                                        strArray1[lineIndex] += Conversions.ToString(Convert.ToChar((int)byte0[byteIndex]));
+                                    checked { ++byteIndex; }
                                 }
                                 typeMacro = ImportMCR(strArray1, listofMacroProperties[index], ProfileProperties, false, true);
                                 typeMacro.Info.INaam = profile2;
@@ -562,10 +562,10 @@ namespace GarneTix
                                 // is, 0 to 3.
                                 if (Operators.CompareString(cmdText1, "Makro", false) == 0)
                                     typeMacro.MacroLevel = 1;
-                                else if (num3 > 3L)
+                                else if (rowType > 3L)
                                     typeMacro.MacroLevel = 999;
                                 else
-                                    typeMacro.MacroLevel = checked((int)num3);
+                                    typeMacro.MacroLevel = checked((int)rowType);
                             }
                         }
                         typeMacroList1.Add(typeMacro);
