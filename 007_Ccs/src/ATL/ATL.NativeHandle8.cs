@@ -13,9 +13,9 @@ namespace ATL
 		private long _N;
 
 		[SpecialName]
-		public static unsafe void Release(NativeHandle8* A_0)
+		public static unsafe void Release(NativeHandle8* pHandle)
 		{
-			Module1.ReleaseNativeHandle(A_0);
+			Module1.ReleaseNativeHandle(pHandle);
 		}
 	}
 }

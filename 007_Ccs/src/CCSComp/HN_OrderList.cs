@@ -10,9 +10,9 @@ namespace CCSComp
         }
         #region dispose
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 try
                 {
                     DoDispose();

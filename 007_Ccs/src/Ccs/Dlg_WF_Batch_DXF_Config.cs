@@ -40,9 +40,9 @@ namespace Ccs
 		/// Disposing (true) releases the component container and the text-mode list before the base
 		/// form; finalization (false) only reaches the empty unmanaged hook.
 		/// </summary>
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
