@@ -12,57 +12,57 @@ namespace Ccs
 {
 	public partial class Dlg_WF_CheckArticleIntegrity
 	{
-		private unsafe void CheckLengthArticleIntegrity(std.aol* A_0)
+		private unsafe void CheckLengthArticleIntegrity(std.aol* pResults)
 		{
 			int count = Module1.LengthArticleCount();
 			OpenProgressBar(Math.Max(1, count));
-			Module1.CheckLengthArticleIntegrity(A_0, cbSFDefined.Checked, cbSFInDB.Checked, cbSFInPalettes.Checked, cbPaletteDefined.Checked, cbPaletteInDB.Checked,
+			Module1.CheckLengthArticleIntegrity(pResults, cbSFDefined.Checked, cbSFInDB.Checked, cbSFInPalettes.Checked, cbPaletteDefined.Checked, cbPaletteInDB.Checked,
 				mArtDualColorNotUniqueCheckBox.Checked, mUniquenessColorInMonoPalCheckBox.Checked, mMissingColorInMonoPalCheckBox.Checked, cbOnStockColors.Checked, ConfigurablePalette());
 			CloseProgressBar();
 		}
 
-		private unsafe void CheckPieceArticleIntegrity(std.aol* A_0)
+		private unsafe void CheckPieceArticleIntegrity(std.aol* pResults)
 		{
 			int count = Module1.PieceArticleCount();
 			OpenProgressBar(Math.Max(1, count));
-			Module1.CheckPieceArticleIntegrity(A_0, cbSFDefined.Checked, cbSFInDB.Checked, cbSFInPalettes.Checked, cbPaletteDefined.Checked, cbPaletteInDB.Checked,
+			Module1.CheckPieceArticleIntegrity(pResults, cbSFDefined.Checked, cbSFInDB.Checked, cbSFInPalettes.Checked, cbPaletteDefined.Checked, cbPaletteInDB.Checked,
 				mArtPalIsDualColCheckBox.Checked, mUniquenessColorInMonoPalCheckBox.Checked, ConfigurablePalette());
 			CloseProgressBar();
 		}
 
-		private unsafe void CheckSurfaceReferenceInAllDualPalettes(std.aol* A_0)
+		private unsafe void CheckSurfaceReferenceInAllDualPalettes(std.aol* pResults)
 		{
-			Module1.CheckSurfaceReferenceInAllDualPalettes(A_0, mPalCtrlSurfFinRefNotDbCheckBox.Checked, mPalCtrlSurfFinRefIdNotDefinedCheckBox.Checked);
+			Module1.CheckSurfaceReferenceInAllDualPalettes(pResults, mPalCtrlSurfFinRefNotDbCheckBox.Checked, mPalCtrlSurfFinRefIdNotDefinedCheckBox.Checked);
 		}
 
-		private unsafe void CheckSurfFinishMonoColorsIdUnity(std.aol* A_0)
+		private unsafe void CheckSurfFinishMonoColorsIdUnity(std.aol* pResults)
 		{
-			Module1.CheckSurfFinishMonoColorsIdUnity(A_0);
+			Module1.CheckSurfFinishMonoColorsIdUnity(pResults);
 		}
 
-		private unsafe void CheckLengthArticleIntegritySupplier(std.aol* A_0)
+		private unsafe void CheckLengthArticleIntegritySupplier(std.aol* pResults)
 		{
-			Module1.CheckArticleSupplier(A_0, (int)eArticleSelected.eLength, chb_SupIfEmpty.Checked, SupplierChosen(), SupplierReplacing());
+			Module1.CheckArticleSupplier(pResults, (int)eArticleSelected.eLength, chb_SupIfEmpty.Checked, SupplierChosen(), SupplierReplacing());
 		}
 
-		private unsafe void CheckPieceArticleIntegritySupplier(std.aol* A_0)
+		private unsafe void CheckPieceArticleIntegritySupplier(std.aol* pResults)
 		{
-			Module1.CheckArticleSupplier(A_0, (int)eArticleSelected.ePiece, chb_SupIfEmpty.Checked, SupplierChosen(), SupplierReplacing());
+			Module1.CheckArticleSupplier(pResults, (int)eArticleSelected.ePiece, chb_SupIfEmpty.Checked, SupplierChosen(), SupplierReplacing());
 		}
 
-		private unsafe void CheckSurfaceFinishIntegritySupplier(std.aol* A_0)
+		private unsafe void CheckSurfaceFinishIntegritySupplier(std.aol* pResults)
 		{
-			Module1.CheckArticleSupplier(A_0, (int)eArticleSelected.eSurFinish, chb_SupIfEmpty.Checked, SupplierChosen(), SupplierReplacing());
+			Module1.CheckArticleSupplier(pResults, (int)eArticleSelected.eSurFinish, chb_SupIfEmpty.Checked, SupplierChosen(), SupplierReplacing());
 		}
 
-		private unsafe void GenerateZonesOfLengthArticles(std.aol* A_0, bool bZoneEmpty, bool bZoneShell)
+		private unsafe void GenerateZonesOfLengthArticles(std.aol* pResults, bool bZoneEmpty, bool bZoneShell)
 		{
-			Module1.GenerateZonesOfLengthArticles(A_0, bZoneEmpty, bZoneShell);
+			Module1.GenerateZonesOfLengthArticles(pResults, bZoneEmpty, bZoneShell);
 		}
 
-		private unsafe void GenerateZonesOfLengthArticleParts(std.aol* A_0)
+		private unsafe void GenerateZonesOfLengthArticleParts(std.aol* pResults)
 		{
-			Module1.GenerateZonesOfLengthArticleParts(A_0);
+			Module1.GenerateZonesOfLengthArticleParts(pResults);
 		}
 
 		/// <summary>"prefix/code" of the supplier that "if different than" compares with; empty when unticked.</summary>

@@ -286,10 +286,10 @@ namespace Ccs
 
 		/// <summary>
 		/// Runs every check the options select, in a fixed order. The form is disabled for the
-		/// whole run so the options cannot change part way through. The same A_0 is passed to every
+		/// whole run so the options cannot change part way through. The same pResults is passed to every
 		/// check.
 		/// </summary>
-		private unsafe void CheckProcess(std.aol* A_0)
+		private unsafe void CheckProcess(std.aol* pResults)
 		{
 			this.Enabled = false;
 
@@ -299,14 +299,14 @@ namespace Ccs
 			switch (m_articleType)
 			{
 				case eArticleType.eLength:
-					CheckLengthArticleIntegrity(A_0);
+					CheckLengthArticleIntegrity(pResults);
 					break;
 				case eArticleType.ePiece:
-					CheckPieceArticleIntegrity(A_0);
+					CheckPieceArticleIntegrity(pResults);
 					break;
 				case eArticleType.eBoth:
-					CheckLengthArticleIntegrity(A_0);
-					CheckPieceArticleIntegrity(A_0);
+					CheckLengthArticleIntegrity(pResults);
+					CheckPieceArticleIntegrity(pResults);
 					break;
 			}
 
@@ -316,7 +316,7 @@ namespace Ccs
 			{
 				if (mPalCtrlSurfFinRefNotDbCheckBox.Checked || mPalCtrlSurfFinRefIdNotDefinedCheckBox.Checked)
 				{
-					CheckSurfaceReferenceInAllDualPalettes(A_0);
+					CheckSurfaceReferenceInAllDualPalettes(pResults);
 				}
 			}
 
@@ -324,7 +324,7 @@ namespace Ccs
 			{
 				if (mSurfCtrlNotUniqueIdOfDualColCheckBox.Checked)
 				{
-					CheckSurfFinishMonoColorsIdUnity(A_0);
+					CheckSurfFinishMonoColorsIdUnity(pResults);
 				}
 			}
 
@@ -333,13 +333,13 @@ namespace Ccs
 			switch (m_articleSelected)
 			{
 				case eArticleSelected.eLength:
-					CheckLengthArticleIntegritySupplier(A_0);
+					CheckLengthArticleIntegritySupplier(pResults);
 					break;
 				case eArticleSelected.ePiece:
-					CheckPieceArticleIntegritySupplier(A_0);
+					CheckPieceArticleIntegritySupplier(pResults);
 					break;
 				case eArticleSelected.eSurFinish:
-					CheckSurfaceFinishIntegritySupplier(A_0);
+					CheckSurfaceFinishIntegritySupplier(pResults);
 					break;
 			}
 
@@ -349,7 +349,7 @@ namespace Ccs
 			{
 				if (CHB_ZoneShellLengthArticleZoneEmpty.Checked || CHB_ZoneShellLengthArticleZoneShell.Checked)
 				{
-					GenerateZonesOfLengthArticles(A_0, CHB_ZoneShellLengthArticleZoneEmpty.Checked, CHB_ZoneShellLengthArticleZoneShell.Checked);
+					GenerateZonesOfLengthArticles(pResults, CHB_ZoneShellLengthArticleZoneEmpty.Checked, CHB_ZoneShellLengthArticleZoneShell.Checked);
 				}
 			}
 
@@ -358,7 +358,7 @@ namespace Ccs
 			{
 				if (CHB_ZoneShellLengthArticlePartZoneEmpty.Checked)
 				{
-					GenerateZonesOfLengthArticleParts(A_0);
+					GenerateZonesOfLengthArticleParts(pResults);
 				}
 			}
 
