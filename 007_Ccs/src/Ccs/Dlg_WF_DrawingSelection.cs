@@ -214,21 +214,21 @@ namespace Ccs
       object sender,
       EventArgs e)
         {
-            int num;
+            int anyOutputChecked;
 
             if (this.CheckGroup_Print.Checked == false &&
                 this.CheckGroup_DWG.Checked == false &&
                 this.CheckGroup_DXF.Checked == false &&
                 this.CheckGroup_PDF.Checked == false)
             {
-                num = 0;
+                anyOutputChecked = 0;
             }
             else
             {
-                num = 1;
+                anyOutputChecked = 1;
             }
 
-            BT_PrintAll.Enabled = num != 0;
+            BT_PrintAll.Enabled = anyOutputChecked != 0;
 
             GC.KeepAlive(this);
         }
@@ -289,20 +289,20 @@ namespace Ccs
       object sender,
       EventArgs e)
         {
-            int num;
+            int anyOutputChecked;
 
             if (this.CheckGroup_Print.Checked == false &&
                 this.CheckGroup_DWG.Checked == false &&
                 this.CheckGroup_DXF.Checked == false &&
                 this.CheckGroup_PDF.Checked == false)
             {
-                num = 0;
+                anyOutputChecked = 0;
             }
             else
             {
-                num = 1;
+                anyOutputChecked = 1;
             }
-            BT_PrintAll.Enabled = num != 0;
+            BT_PrintAll.Enabled = anyOutputChecked != 0;
 
             TXT_PDFPath.Enabled = this.CheckGroup_PDF.Checked;
             BT_PDFPath.Enabled = this.CheckGroup_PDF.Checked;
@@ -314,20 +314,20 @@ namespace Ccs
       object sender,
       EventArgs e)
         {
-            int num;
+            int anyOutputChecked;
 
             if (this.CheckGroup_Print.Checked == false &&
                 this.CheckGroup_DWG.Checked == false &&
                 this.CheckGroup_DXF.Checked == false &&
                 this.CheckGroup_PDF.Checked == false)
             {
-                num = 0;
+                anyOutputChecked = 0;
             }
             else
             {
-                num = 1;
+                anyOutputChecked = 1;
             }
-            BT_PrintAll.Enabled = num != 0;
+            BT_PrintAll.Enabled = anyOutputChecked != 0;
 
             CB_DxfCoding.Enabled = this.CheckGroup_DXF.Checked;
             TXT_DxfPath.Enabled = this.CheckGroup_DXF.Checked;
@@ -340,20 +340,20 @@ namespace Ccs
       object sender,
       EventArgs e)
         {
-            int num;
+            int anyOutputChecked;
 
             if (this.CheckGroup_Print.Checked == false &&
                 this.CheckGroup_DWG.Checked == false &&
                 this.CheckGroup_DXF.Checked == false &&
                 this.CheckGroup_PDF.Checked == false)
             {
-                num = 0;
+                anyOutputChecked = 0;
             }
             else
             {
-                num = 1;
+                anyOutputChecked = 1;
             }
-            BT_PrintAll.Enabled = num != 0;
+            BT_PrintAll.Enabled = anyOutputChecked != 0;
 
             CB_DwgVersion.Enabled = this.CheckGroup_DWG.Checked;
             TXT_DWGPath.Enabled = this.CheckGroup_DWG.Checked;
