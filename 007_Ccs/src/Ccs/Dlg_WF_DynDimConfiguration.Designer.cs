@@ -210,29 +210,29 @@ namespace Ccs
 
 		private int mapColorTxtToInt(string str)
 		{
-			int num = 0;
+			int colorIndex = 0;
 			if (this.m_sColBlack == str)
 			{
-				num = 0;
+				colorIndex = 0;
 			}
 			else if (this.m_sColGreyBlue == str)
 			{
-				num = 3;
+				colorIndex = 3;
 			}
 			else if (this.m_sColRed == str)
 			{
-				num = 9;
+				colorIndex = 9;
 			}
 			else if (this.m_sColWhite == str)
 			{
-				num = 14;
+				colorIndex = 14;
 			}
 			else
 			{
-				num = (this.m_sColLightWhite == str ? 15 : 0);
+				colorIndex = (this.m_sColLightWhite == str ? 15 : 0);
 			}
 			GC.KeepAlive(this);
-			return num;
+			return colorIndex;
 		}
 
 		private void InitializeComponent()

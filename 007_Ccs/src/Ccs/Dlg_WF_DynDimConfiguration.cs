@@ -235,20 +235,20 @@ namespace Ccs
 		}
 
 		[DebuggerNonUserCode]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// The finally block ensures the base form is disposed even if releasing components
 			// throws.
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeComponents();
 				}
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 
@@ -450,15 +450,15 @@ namespace Ccs
 			{
 				H_DimConfigurationDBList* m_pDBList = Module1.pmb(this.m_DimmConfigurations, this.ActiveConfiguration);
 				// Text height applies to every slot of the active target, not only the shown
-				// group. num runs 1..8, so slots 0..7 are written. Text that does not parse as a
+				// group. slotNumber runs 1..8, so slots 0..7 are written. Text that does not parse as a
 				// double is ignored and leaves the stored values unchanged.
-				int num = 1;
+				int slotNumber = 1;
 				do
 				{
-					Module1.pkt(Module1.plz(m_pDBList, (uint)(num - 1)), dTextHeight);
-					num = checked(num + 1);
+					Module1.pkt(Module1.plz(m_pDBList, (uint)(slotNumber - 1)), dTextHeight);
+					slotNumber = checked(slotNumber + 1);
 				}
-				while (num < 9);
+				while (slotNumber < 9);
 			}
 			GC.KeepAlive(this);
 		}
@@ -471,13 +471,13 @@ namespace Ccs
 				H_DimConfigurationDBList* m_pDBList = Module1.pmb(this.m_DimmConfigurations, this.ActiveConfiguration);
 				// Same rule as text height: the arrow size goes to slots 0..7 of the active
 				// target, and unparsable text is ignored.
-				int num = 1;
+				int slotNumber = 1;
 				do
 				{
-					Module1.pks(Module1.plz(m_pDBList, (uint)(num - 1)), dArrowSize);
-					num = checked(num + 1);
+					Module1.pks(Module1.plz(m_pDBList, (uint)(slotNumber - 1)), dArrowSize);
+					slotNumber = checked(slotNumber + 1);
 				}
-				while (num < 9);
+				while (slotNumber < 9);
 			}
 			GC.KeepAlive(this);
 		}
