@@ -120,16 +120,16 @@ namespace Ccs
 				return;
 			}
 			int count = list.Count;
-			int num = 0;
+			int index = 0;
 			if (0 < count)
 			{
 				do
 				{
-					HN_EditedInfill fCurrentObject = (HN_EditedInfill)list.op_Subscript(num);
+					HN_EditedInfill fCurrentObject = (HN_EditedInfill)list.op_Subscript(index);
 					InsertObject(fCurrentObject);
-					num++;
+					index++;
 				}
-				while (num < count);
+				while (index < count);
 			}
 		}
 
