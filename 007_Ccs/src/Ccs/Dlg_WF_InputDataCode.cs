@@ -131,11 +131,11 @@ namespace Ccs
             int width = 0;
             foreach (object obj2 in this.CB_Library.Items)
             {
-                int num3;
+                int itemWidth;
                 Size size = TextRenderer.MeasureText(obj2.ToString(), this.CB_Library.Font);
-                num3 = size.Width;
-                int num2 = (num3 <= width) ? width : num3;
-                width = num2;
+                itemWidth = size.Width;
+                int maxWidth = (itemWidth <= width) ? width : itemWidth;
+                width = maxWidth;
             }
             GC.KeepAlive(this);
             return (width + 20);
@@ -527,9 +527,9 @@ namespace Ccs
         /// unmanaged resources, because the managed members may already be finalized.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
         {
-            if (A_0)
+            if (isDisposing)
             {
                 try
                 {
