@@ -25,14 +25,14 @@ namespace Ccs
 
         public void SelectDate(string sDate)
         {
-            int num = 0;
+            int rowIndex = 0;
             if (0 < this.listView_DateTime.Items.Count)
             {
                 // Walks every row rather than stopping at the first match; with MultiSelect off, a
                 // later match replaces an earlier selection.
                 do
                 {
-                    ListViewItem listViewItem = this.listView_DateTime.Items[num];
+                    ListViewItem listViewItem = this.listView_DateTime.Items[rowIndex];
                     // Matches on the third column (SubItems[2]), so every row must carry at least
                     // three subitems or this throws; only the Date and Time columns are added as
                     // headers.
@@ -43,9 +43,9 @@ namespace Ccs
                         // chosen backup.
                         this.listView_DateTime.Select();
                     }
-                    num++;
+                    rowIndex++;
                 }
-                while (num < this.listView_DateTime.Items.Count);
+                while (rowIndex < this.listView_DateTime.Items.Count);
             }
             GC.KeepAlive(this);
         }
@@ -56,18 +56,18 @@ namespace Ccs
         /// </summary>
         public bool HasSomethingToRestore()
         {
-            bool flag = this.listView_DateTime.Items.Count > 0;
+            bool hasDates = this.listView_DateTime.Items.Count > 0;
             GC.KeepAlive(this);
-            return flag;
+            return hasDates;
         }
 
         /// <summary>
-        /// On a finalizer call (A_0 false) the components container is left alone; only the base
+        /// On a finalizer call (disposing false) the components container is left alone; only the base
         /// class is told to release.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -148,8 +148,8 @@ namespace Ccs
             string text;
             // Module1.neo/pmd/pmp give the backup folder's size in bytes; dividing by 1048576
             // (1024*1024) turns it into MB, e.g. 5242880 bytes shows as "5.00".
-            double num = (double)Module1.pmp(Module1.pmd(Module1.neo())) / 1048576.0;
-            text = num.ToString("F2");
+            double backupSizeMB = (double)Module1.pmp(Module1.pmd(Module1.neo())) / 1048576.0;
+            text = backupSizeMB.ToString("F2");
             this.lJobs.Text = this.lJobs.Text + " (" + text + " MB)";
             IDisposable disposable = translation;
             if (disposable != null)
