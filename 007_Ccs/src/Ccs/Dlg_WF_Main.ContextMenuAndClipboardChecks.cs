@@ -55,23 +55,23 @@ namespace Ccs
             // Set during the whole tab switch so the tab-change handler does not react to the
             // selection change below; it must be cleared again after the page is removed.
             this.m_bIgnoreTabChangeEvent = true;
-            int num = pdi.Type;
-            this.m_LastType = (CCS_pt_type)num;
-            bool flag = MainViewModel.IsAdditionalPieceType((CCS_pt_type)num);
-            if (flag)
+            int tabType = pdi.Type;
+            this.m_LastType = (CCS_pt_type)tabType;
+            bool isAdditionalPiece = MainViewModel.IsAdditionalPieceType((CCS_pt_type)tabType);
+            if (isAdditionalPiece)
             {
                 // Additional-piece types are folded into type 25, so the tab search below and the
                 // memory-list cleanup both use 25 instead of the tab's own type.
                 this.m_LastType = (CCS_pt_type)25;
             }
-            int num2 = 0;
-            while (num2 < this.pdTabControl.TabPages.Count)
+            int pageIndex = 0;
+            while (pageIndex < this.pdTabControl.TabPages.Count)
             {
                 // Compares the page's TabIndex with a position in TabPages; the page being removed
                 // is skipped only when those two numbers agree.
-                if (p.TabIndex != num2)
+                if (p.TabIndex != pageIndex)
                 {
-                    PermanentDataTabControl.PermanentDataInfo permanentDataInfo = (PermanentDataTabControl.PermanentDataInfo)this.pdTabControl.TabPages[num2].Tag;
+                    PermanentDataTabControl.PermanentDataInfo permanentDataInfo = (PermanentDataTabControl.PermanentDataInfo)this.pdTabControl.TabPages[pageIndex].Tag;
                     CCS_pt_type ccs_pt_type = this.m_LastType;
                     // A tab is chosen when its type matches m_LastType, or, when m_LastType is 27,
                     // when its type equals the integer stored in pdi.Tag. Only the first match is
@@ -81,11 +81,11 @@ namespace Ccs
                         // The current job value is cleared before the selection changes, so the
                         // newly selected tab does not start out tied to a job.
                         HN.CurrentJob.Value = 0;
-                        this.pdTabControl.SelectedIndex = num2;
+                        this.pdTabControl.SelectedIndex = pageIndex;
                         break;
                     }
                 }
-                num2++;
+                pageIndex++;
             }
             // The page is removed only after another tab has been selected, so the control never
             // selects the removed page's neighbour by itself.
@@ -110,18 +110,18 @@ namespace Ccs
 
         private void EnableDisableCheckboxesOnItems()
         {
-            bool flag;
+            bool showCheckBoxes;
             CCS_pt_type dataTypeObjectComboIndex = Manager.DataTypeObjectComboIndex;
             // Tree check boxes are shown only for types 5 and 6; every other data type hides them.
             if (dataTypeObjectComboIndex != (CCS_pt_type)5 && dataTypeObjectComboIndex != (CCS_pt_type)6)
             {
-                flag = false;
+                showCheckBoxes = false;
             }
             else
             {
-                flag = true;
+                showCheckBoxes = true;
             }
-            Manager.SetCheckBoxOnTreeView(flag);
+            Manager.SetCheckBoxOnTreeView(showCheckBoxes);
             GC.KeepAlive(this);
         }
 
@@ -322,17 +322,17 @@ namespace Ccs
             HN_PermanentDataListItem.RefreshPermanentDataLists();
             this.ControlTextTranslation();
             this.FillComboboxPermanentData();
-            int num = 0;
+            int pageIndex = 0;
             // A do-while guarded by an if is the same as an ordinary for loop: it does nothing
             // when there are no tabs.
-            if (num < this.pdTabControl.TabPages.Count)
+            if (pageIndex < this.pdTabControl.TabPages.Count)
             {
                 do
                 {
-                    this.TranslateTabNames((CCS_pt_type)this.pdTabControl.GetPermanentDataTypeByTabIndex(num));
-                    num++;
+                    this.TranslateTabNames((CCS_pt_type)this.pdTabControl.GetPermanentDataTypeByTabIndex(pageIndex));
+                    pageIndex++;
                 }
-                while (num < this.pdTabControl.TabPages.Count);
+                while (pageIndex < this.pdTabControl.TabPages.Count);
             }
             // The current master-data type is selected again so the newly translated names and
             // combo entries are shown.
@@ -356,19 +356,19 @@ namespace Ccs
             {
                 aTarget.SubItems.Clear();
             }
-            int num = 0;
-            if (num < aSource.SubItems.Count)
+            int itemIndex = 0;
+            if (itemIndex < aSource.SubItems.Count)
             {
                 do
                 {
-                    aTarget.SubItems.Add((BaseItem)aSource.SubItems[num].Clone());
-                    if (num == 0)
+                    aTarget.SubItems.Add((BaseItem)aSource.SubItems[itemIndex].Clone());
+                    if (itemIndex == 0)
                     {
                         aSource.SubItems[0].BeginGroup = bFirstItemGrouped;
                     }
-                    num++;
+                    itemIndex++;
                 }
-                while (num < aSource.SubItems.Count);
+                while (itemIndex < aSource.SubItems.Count);
             }
             GC.KeepAlive(this);
         }
@@ -418,17 +418,17 @@ namespace Ccs
             // renamed copies added below.
             buttonItem.SubItems.Clear();
             aTarget.SubItems.Add(buttonItem);
-            int num = 0;
-            if (num < aSource.SubItems.Count)
+            int itemIndex = 0;
+            if (itemIndex < aSource.SubItems.Count)
             {
                 do
                 {
-                    ButtonItem buttonItem2 = (ButtonItem)aSource.SubItems[num].Clone();
-                    buttonItem2.Name = "Cop_" + aSource.SubItems[num].Name;
+                    ButtonItem buttonItem2 = (ButtonItem)aSource.SubItems[itemIndex].Clone();
+                    buttonItem2.Name = "Cop_" + aSource.SubItems[itemIndex].Name;
                     buttonItem.SubItems.Add(buttonItem2);
-                    num++;
+                    itemIndex++;
                 }
-                while (num < aSource.SubItems.Count);
+                while (itemIndex < aSource.SubItems.Count);
             }
             GC.KeepAlive(this);
         }
@@ -440,16 +440,16 @@ namespace Ccs
         public void ResetShortcuts(ButtonItem aTarget)
         {
             aTarget.Shortcuts.Clear();
-            int num = 0;
-            if (num < aTarget.SubItems.Count)
+            int itemIndex = 0;
+            if (itemIndex < aTarget.SubItems.Count)
             {
                 do
                 {
-                    ButtonItem aTarget2 = (ButtonItem)aTarget.SubItems[num];
+                    ButtonItem aTarget2 = (ButtonItem)aTarget.SubItems[itemIndex];
                     this.ResetShortcuts(aTarget2);
-                    num++;
+                    itemIndex++;
                 }
-                while (num < aTarget.SubItems.Count);
+                while (itemIndex < aTarget.SubItems.Count);
             }
         }
 
@@ -537,15 +537,15 @@ namespace Ccs
             {
                 root.Checked = check;
             }
-            ulong num = 0UL;
-            if (num < (ulong)((long)root.Nodes.Count))
+            ulong childIndex = 0UL;
+            if (childIndex < (ulong)((long)root.Nodes.Count))
             {
                 do
                 {
-                    this.RecursiveChildrenCheck(root.Nodes[(int)num], check);
-                    num += 1UL;
+                    this.RecursiveChildrenCheck(root.Nodes[(int)childIndex], check);
+                    childIndex += 1UL;
                 }
-                while (num < (ulong)((long)root.Nodes.Count));
+                while (childIndex < (ulong)((long)root.Nodes.Count));
             }
             GC.KeepAlive(this);
         }
@@ -558,20 +558,20 @@ namespace Ccs
         {
             if (root != null)
             {
-                bool flag = true;
-                ulong num = 0UL;
-                if (num < (ulong)((long)root.Nodes.Count))
+                bool allChildrenChecked = true;
+                ulong childIndex = 0UL;
+                if (childIndex < (ulong)((long)root.Nodes.Count))
                 {
                     do
                     {
-                        flag = (root.Nodes[(int)num].Checked && flag);
-                        num += 1UL;
+                        allChildrenChecked = (root.Nodes[(int)childIndex].Checked && allChildrenChecked);
+                        childIndex += 1UL;
                     }
-                    while (num < (ulong)((long)root.Nodes.Count));
+                    while (childIndex < (ulong)((long)root.Nodes.Count));
                 }
-                if (flag != root.Checked)
+                if (allChildrenChecked != root.Checked)
                 {
-                    root.Checked = flag;
+                    root.Checked = allChildrenChecked;
                     this.RecursiveParentCheck(root.Parent);
                 }
             }
@@ -652,12 +652,12 @@ namespace Ccs
                 list2.AddRange(keyValuePair.Value);
             }
             // Cut adds the brand-group rule and the root-list view on top of the copy rules.
-            bool flag = false;
+            bool anyBrandGroup = false;
             foreach (HN_Group hn_Group in list)
             {
-                flag |= this.IsBrandGroup(hn_Group);
+                anyBrandGroup |= this.IsBrandGroup(hn_Group);
             }
-            return (!MainViewModel.IsPermanentDataOfJob() || (Manager.DataTypeObjectComboIndex != (CCS_pt_type)38 && Manager.DataTypeObjectComboIndex != (CCS_pt_type)48 && !flag)) && !this.IsSelectedJobItemInJobPD(list2) && !this.ContainsProtectedGroup(list2) && (!this.ContainsType(list2, (CCS_pt_type)20) || !this.IsEditingJob()) && !Manager.DisplayingRootList && !this.IsInRecycleBin(list);
+            return (!MainViewModel.IsPermanentDataOfJob() || (Manager.DataTypeObjectComboIndex != (CCS_pt_type)38 && Manager.DataTypeObjectComboIndex != (CCS_pt_type)48 && !anyBrandGroup)) && !this.IsSelectedJobItemInJobPD(list2) && !this.ContainsProtectedGroup(list2) && (!this.ContainsType(list2, (CCS_pt_type)20) || !this.IsEditingJob()) && !Manager.DisplayingRootList && !this.IsInRecycleBin(list);
         }
 
         private bool CanPaste(Dictionary<HN_Group, List<HN_EditedObject>> selection)
@@ -679,21 +679,21 @@ namespace Ccs
                     // itself when pasting inside it, and otherwise requires the node to be at
                     // least two levels deep. Job editing bypasses this rule.
                     HN_TreeNode hn_TreeNode = (HN_TreeNode)Manager.TreeViewGroup.SelectedNode;
-                    bool flag;
+                    bool brandRuleAllows;
                     if (hn_TreeNode == null)
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == Manager.UserGroup);
+                        brandRuleAllows = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == Manager.UserGroup);
                     }
                     else if (HN_Manager.ShouldPasteInsideGroup(hn_TreeNode))
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(list[0] as HN_Group));
+                        brandRuleAllows = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(list[0] as HN_Group));
                     }
                     else
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || (!this.IsBrandGroup(hn_Group) && hn_TreeNode.Parent != null && hn_TreeNode.Parent.Parent != null));
+                        brandRuleAllows = (!MainViewModel.IsPermanentDataOfJob() || (!this.IsBrandGroup(hn_Group) && hn_TreeNode.Parent != null && hn_TreeNode.Parent.Parent != null));
                     }
                     // Phase-in-phase pastes are refused here; paste-link does not check for them.
-                    if (Manager.CopyPaster.CanNewFromCopy && (flag || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && !this.IsPastingPhaseInPhase(list[0]) && list[0] != Manager.RecycleBinGroup && !Manager.IsInRecycleBin(hn_Group) && list[0] != Manager.RootGroup)
+                    if (Manager.CopyPaster.CanNewFromCopy && (brandRuleAllows || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && !this.IsPastingPhaseInPhase(list[0]) && list[0] != Manager.RecycleBinGroup && !Manager.IsInRecycleBin(hn_Group) && list[0] != Manager.RootGroup)
                     {
                         GC.KeepAlive(this);
                         return true;
@@ -720,22 +720,22 @@ namespace Ccs
                 if (list.Count == 1)
                 {
                     HN_TreeNode hn_TreeNode = (HN_TreeNode)Manager.TreeViewGroup.SelectedNode;
-                    bool flag;
+                    bool brandRuleAllows;
                     if (hn_TreeNode == null)
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == Manager.UserGroup);
+                        brandRuleAllows = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(hn_Group) || list[0] == Manager.UserGroup);
                     }
                     else if (HN_Manager.ShouldPasteInsideGroup(hn_TreeNode))
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(list[0] as HN_Group));
+                        brandRuleAllows = (!MainViewModel.IsPermanentDataOfJob() || !this.IsBrandGroup(list[0] as HN_Group));
                     }
                     else
                     {
-                        flag = (!MainViewModel.IsPermanentDataOfJob() || (!this.IsBrandGroup(hn_Group) && hn_TreeNode.Parent != null && hn_TreeNode.Parent.Parent != null));
+                        brandRuleAllows = (!MainViewModel.IsPermanentDataOfJob() || (!this.IsBrandGroup(hn_Group) && hn_TreeNode.Parent != null && hn_TreeNode.Parent.Parent != null));
                     }
                     // Paste-link relies on CanPaste instead of CanNewFromCopy, and refuses the
                     // recycle-bin group directly instead of anything inside the recycle bin.
-                    if (Manager.CopyPaster.CanPaste && (flag || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && list[0] != Manager.RecycleBinGroup && hn_Group != Manager.RecycleBinGroup && list[0] != Manager.RootGroup)
+                    if (Manager.CopyPaster.CanPaste && (brandRuleAllows || this.IsEditingJob()) && this.IsSameTypeCopyBuffer() && !this.IsSelectedJobItemInJobPD(list) && list[0] != Manager.RecycleBinGroup && hn_Group != Manager.RecycleBinGroup && list[0] != Manager.RootGroup)
                     {
                         GC.KeepAlive(this);
                         return true;

@@ -96,23 +96,23 @@ namespace Ccs
 				{
 					'\n'
 				});
-				float num = 0.0f;
+				float totalHeight = 0.0f;
 				int index1;
 				// Rows tagged "[StandardList]:" are measured with a bold copy of the list font.
 				if (msg.StartsWith("[StandardList]:"))
 				{
 					Font font = new Font(listBoxDatabaseError.Font, FontStyle.Bold);
 					for (int index2 = 0; index2 < numArr.Length; ++index2)
-						num += e.Graphics.MeasureString(numArr[index2], font).Height;
+						totalHeight += e.Graphics.MeasureString(numArr[index2], font).Height;
 				}
 				else
 				{
 					for (index1 = 0; index1 < numArr.Length; ++index1)
-						num += e.Graphics.MeasureString(numArr[index1], listBoxDatabaseError.Font).Height;
+						totalHeight += e.Graphics.MeasureString(numArr[index1], listBoxDatabaseError.Font).Height;
 				}
 				// Rounded up so the last line is not cut off: three lines of 15.1 each give 45.3,
 				// so 46.
-				e.ItemHeight = (int)Math.Ceiling(num);
+				e.ItemHeight = (int)Math.Ceiling(totalHeight);
 
 				GC.KeepAlive(this);
 			}
@@ -124,9 +124,9 @@ namespace Ccs
 		/// The base dispose runs even if ReleaseResources throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

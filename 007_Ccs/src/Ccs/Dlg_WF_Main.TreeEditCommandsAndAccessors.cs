@@ -805,12 +805,12 @@ namespace Ccs
 			{
 				return true;
 			}
-			bool flag = false;
+			bool anyInRecycleBin = false;
 			foreach (HN_Group current in groups)
 			{
-				flag |= Dlg_WF_Main.Manager.IsInRecycleBin(current);
+				anyInRecycleBin |= Dlg_WF_Main.Manager.IsInRecycleBin(current);
 			}
-			return flag;
+			return anyInRecycleBin;
 		}
 
 		public void UpdateVisibleButtons()

@@ -249,13 +249,13 @@ namespace Ccs
                 Manager.ShowModeType = E_SHOW_MODE_TYPE.E_SMT_NULL;
                 // Ribbon tabs are switched only when one of the permanent-data tabs is visible;
                 // otherwise the job tab is the only target.
-                bool flag = _RB_Tab_PermanentData.Visible || _RB_Tab_PermanentDataIntegrator.Visible;
-                SelectPermanentDataType(ccsPtType, flag);
+                bool permanentDataTabVisible = _RB_Tab_PermanentData.Visible || _RB_Tab_PermanentDataIntegrator.Visible;
+                SelectPermanentDataType(ccsPtType, permanentDataTabVisible);
                 if (!Module1.mgo(Module1.lwu()))
                 {
                     if (ccsPtType == CCS_pt_type.pt_job)
                         SwitchRibbonTab(RibbonName.eRibbonName.eTabJob);
-                    else if (flag)
+                    else if (permanentDataTabVisible)
                         SwitchRibbonTab(RibbonName.eRibbonName.eTabPermanentData);
                 }
 
