@@ -481,13 +481,13 @@ namespace Ccs
         }
 
         /// <summary>
-        /// On the finalizer path (A_0 false), managed components are skipped and only upt() runs.
+        /// On the finalizer path (disposing false), managed components are skipped and only upt() runs.
         /// In both paths the base Dispose runs even if cleanup throws.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
