@@ -116,8 +116,8 @@ namespace Ccs
 			{
 				// Only the price button has a handler; switching to the packing-unit button
 				// unchecks it, which fires this handler and stores krit_stueck_ve.
-				opti_krit_stueck num = RB_FittingsPrice.Checked ? opti_krit_stueck.krit_stueck_preis : opti_krit_stueck.krit_stueck_ve;
-				m_PackUnitFittings = num;
+				opti_krit_stueck selectedCriterion = RB_FittingsPrice.Checked ? opti_krit_stueck.krit_stueck_preis : opti_krit_stueck.krit_stueck_ve;
+				m_PackUnitFittings = selectedCriterion;
 			}
 			GC.KeepAlive(this);
 		}
@@ -126,8 +126,8 @@ namespace Ccs
 		{
 			if (m_bNotEventOnChk == 0)
 			{
-				opti_krit_stueck num = RB_PieceAccessoriesPrice.Checked ? opti_krit_stueck.krit_stueck_preis : opti_krit_stueck.krit_stueck_ve;
-				m_PackUnitPieceAccessories = num;
+				opti_krit_stueck selectedCriterion = RB_PieceAccessoriesPrice.Checked ? opti_krit_stueck.krit_stueck_preis : opti_krit_stueck.krit_stueck_ve;
+				m_PackUnitPieceAccessories = selectedCriterion;
 			}
 			GC.KeepAlive(this);
 		}
