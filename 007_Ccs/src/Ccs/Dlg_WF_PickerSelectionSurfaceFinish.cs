@@ -913,7 +913,7 @@ namespace Ccs
         /// </summary>
         private void FindRowFromObject(DataGridView GridView, HN_EditedObject aObject)
         {
-            bool flag = false;
+            bool rowFound = false;
             GridView.ClearSelection();
             int rowCount = GridView.Rows.Count;
             if (aObject != null)
@@ -924,12 +924,12 @@ namespace Ccs
                     if (aObject == GridView.Rows[i].Cells[0].Value)
                     {
                         this.CheckFirstRow(GridView, i);
-                        flag = true;
+                        rowFound = true;
                         break;
                     }
                 }
             }
-            if (rowCount > 0 && !flag)
+            if (rowCount > 0 && !rowFound)
             {
                 this.CheckFirstRow(GridView, 0);
             }
@@ -946,32 +946,32 @@ namespace Ccs
             HN_Translation hN_Translation = new HN_Translation("WF_PICKER");
             if (this.m_bShow_Code)
             {
-                int num = this.m_iOrder_Code;
-                if (num < 1 || num > 4)
+                int columnRank = this.m_iOrder_Code;
+                if (columnRank < 1 || columnRank > 4)
                 {
                     text = text + hN_Translation.Get(5, "__Wrong column number for CODE.") + '\n';
                 }
             }
             if (this.m_bShow_Description)
             {
-                int num = this.m_iOrder_Description;
-                if (num < 1 || num > 4)
+                int columnRank = this.m_iOrder_Description;
+                if (columnRank < 1 || columnRank > 4)
                 {
                     text = text + hN_Translation.Get(6, "__Wrong column number for DESCRIPTION.") + '\n';
                 }
             }
             if (this.m_bShow_Output_Text)
             {
-                int num = this.m_iOrder_Output_Text;
-                if (num < 1 || num > 4)
+                int columnRank = this.m_iOrder_Output_Text;
+                if (columnRank < 1 || columnRank > 4)
                 {
                     text = text + hN_Translation.Get(7, "__Wrong column number for OUTPUT TEXT.") + '\n';
                 }
             }
             if (this.m_bShow_Code_Cde)
             {
-                int num = this.m_iOrder_Code_Cde;
-                if (num < 1 || num > 4)
+                int columnRank = this.m_iOrder_Code_Cde;
+                if (columnRank < 1 || columnRank > 4)
                 {
                     text = text + hN_Translation.Get(8, "__Wrong column number for Order CODE.") + '\n';
                 }
@@ -991,21 +991,21 @@ namespace Ccs
             list.Add(this.m_bShow_Description ? this.m_iOrder_Description : 0);
             list.Add(this.m_bShow_Output_Text ? this.m_iOrder_Output_Text : 0);
             list.Add(this.m_bShow_Code_Cde ? this.m_iOrder_Code_Cde : 0);
-            bool flag = false;
+            bool rankClash = false;
             // Hidden columns are entered as 0 and skipped, so only shown columns can clash. The
             // break leaves only the inner loop, which is enough because one clash sets the flag.
             for (int i = 0; i < list.Count; i++)
             {
-                for (int num = i + 1; num < list.Count; num++)
+                for (int otherIndex = i + 1; otherIndex < list.Count; otherIndex++)
                 {
-                    if (list[i] == list[num] && list[i] != 0 && list[num] != 0)
+                    if (list[i] == list[otherIndex] && list[i] != 0 && list[otherIndex] != 0)
                     {
-                        flag = true;
+                        rankClash = true;
                         break;
                     }
                 }
             }
-            if (flag)
+            if (rankClash)
             {
                 text = text + hN_Translation.Get(11, "__Two column have the same rank.") + '\n';
             }
@@ -1464,32 +1464,32 @@ namespace Ccs
                 HN_Surface hN_Surface = (HN_Surface)GridView.Rows[i].Cells[0].Value;
                 if (hN_Surface != null)
                 {
-                    bool flag;
+                    bool firstCharMatches;
                     // sSortedFied is a DataPropertyName; each field is found through the data
                     // column of its rank, as written by FillRowWithData.
                     if (this.m_bShow_Description && Dlg_WF_PickerSelectionSurfaceFinish.m_StrArray[this.m_iOrder_Description] == sSortedFied)
                     {
-                        flag = (hN_Surface.Description.Substring(0, 1).ToUpper() == sCharacter);
+                        firstCharMatches = (hN_Surface.Description.Substring(0, 1).ToUpper() == sCharacter);
                     }
                     else
                     {
                         if (this.m_bShow_Output_Text && Dlg_WF_PickerSelectionSurfaceFinish.m_StrArray[this.m_iOrder_Output_Text] == sSortedFied)
                         {
-                            flag = (hN_Surface.OutputText.Substring(0, 1).ToUpper() == sCharacter);
+                            firstCharMatches = (hN_Surface.OutputText.Substring(0, 1).ToUpper() == sCharacter);
                         }
                         else
                         {
                             if (this.m_bShow_Code_Cde && Dlg_WF_PickerSelectionSurfaceFinish.m_StrArray[this.m_iOrder_Code_Cde] == sSortedFied)
                             {
-                                flag = (hN_Surface.OrderCode.Substring(0, 1).ToUpper() == sCharacter);
+                                firstCharMatches = (hN_Surface.OrderCode.Substring(0, 1).ToUpper() == sCharacter);
                             }
                             else
                             {
-                                flag = (hN_Surface.SubCode.Substring(0, 1).ToUpper() == sCharacter);
+                                firstCharMatches = (hN_Surface.SubCode.Substring(0, 1).ToUpper() == sCharacter);
                             }
                         }
                     }
-                    if (flag && GridView.Rows[i].Visible)
+                    if (firstCharMatches && GridView.Rows[i].Visible)
                     {
                         GridView.ClearSelection();
                         GridView.Rows[i].Selected = true;
@@ -2233,9 +2233,9 @@ namespace Ccs
         /// the cleanup throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
