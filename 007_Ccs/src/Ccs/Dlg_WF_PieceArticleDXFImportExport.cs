@@ -78,18 +78,18 @@ namespace Ccs
         /// The finally block makes sure the base form is disposed even if disposing the components
         /// throws.
         /// </summary>
-        protected unsafe override void Dispose(bool A_0)
+        protected unsafe override void Dispose(bool isDisposing)
         {
             try
             {
-                if (A_0)
+                if (isDisposing)
                 {
                     this.DisposeComponents();
                 }
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(isDisposing);
             }
         }
 
