@@ -743,15 +743,15 @@ namespace Ccs
         }
 
         /// <summary>
-        /// Standard dispose pattern. A_0 is true when called from Dispose() and false from the
+        /// Standard dispose pattern. disposing is true when called from Dispose() and false from the
         /// finalizer path.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-            bool A_0)
+            bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 // The finally block makes sure the base form is still disposed if releasing
                 // components throws.
