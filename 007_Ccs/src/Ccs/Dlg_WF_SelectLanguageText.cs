@@ -399,11 +399,11 @@ namespace Ccs
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool isDisposing)
         {
             try
             {
-                if (A_0)
+                if (isDisposing)
                 {
 
                     // m_pCompletionData is disposed but not set to null, unlike the library list.
@@ -426,7 +426,7 @@ namespace Ccs
             {
                 // base.Dispose runs in finally, so the form's handles are released even if
                 // disposing a native list throws.
-                base.Dispose(A_0);
+                base.Dispose(isDisposing);
             }
         }
 
