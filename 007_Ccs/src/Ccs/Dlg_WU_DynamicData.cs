@@ -40,9 +40,9 @@ namespace Ccs
         /// controller dispose each run even if an earlier step throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -52,7 +52,7 @@ namespace Ccs
                 {
                     try
                     {
-                        base.Dispose(A_0);
+                        base.Dispose(disposing);
                     }
                     finally
                     {
