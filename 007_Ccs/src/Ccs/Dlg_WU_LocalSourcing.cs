@@ -102,8 +102,8 @@ namespace Ccs
 				using (HN_Translation hN_Translation2 = new HN_Translation("TOOLTIP"))
 				{
 					// Always true for an object just constructed, so the tooltip is always set.
-					bool flag = hN_Translation2 != null;
-					if (flag)
+					bool hasTooltipTranslation = hN_Translation2 != null;
+					if (hasTooltipTranslation)
 					{
 						this.toolTip1.SetToolTip(this.btnHistory, hN_Translation2.Get(4, "__Information"));
 					}
@@ -114,8 +114,8 @@ namespace Ccs
 
 		public void DisableCodeControl()
 		{
-			bool flag = this.CurrentLocalSourcing != null;
-			if (flag)
+			bool hasRecord = this.CurrentLocalSourcing != null;
+			if (hasRecord)
 			{
 				// Code is locked only once a record is attached; with no record the field stays
 				// editable.
@@ -139,8 +139,8 @@ namespace Ccs
 		public virtual void InitControlsFromObject()
 		{
 			// With no record the text boxes keep whatever they held, not blanked.
-			bool flag = this.CurrentLocalSourcing != null;
-			if (flag)
+			bool hasRecord = this.CurrentLocalSourcing != null;
+			if (hasRecord)
 			{
 				this.E_Code.Text = this.CurrentLocalSourcing.Code;
 				this.E_Description.Text = this.CurrentLocalSourcing.Description;
@@ -172,23 +172,23 @@ namespace Ccs
 			Panel spliterContainer = this.Manager.PanelEditListContainer;
 			// When the manager hands out a different container, the old one is emptied first so
 			// this control is not left parented in two places.
-			bool flag = spliterContainer != this.SpliterContainer;
-			if (flag)
+			bool containerChanged = spliterContainer != this.SpliterContainer;
+			if (containerChanged)
 			{
 				this.SpliterContainer?.Controls.Clear();
 				this.SpliterContainer = spliterContainer;
 			}
 			Panel spliterContainer2 = this.SpliterContainer;
-			bool flag2 = spliterContainer2 != null;
-			if (flag2)
+			bool hasContainer = spliterContainer2 != null;
+			if (hasContainer)
 			{
 				// Clearing before adding guarantees this control is the container's only child.
 				spliterContainer2.Controls.Clear();
 				this.SpliterContainer.Controls.Add(this);
 				// The container's size is copied unless that flag is set; docking to fill follows
 				// either way.
-				bool flag3 = !this.NoOverrideSplitContainerSize;
-				if (flag3)
+				bool copyContainerSize = !this.NoOverrideSplitContainerSize;
+				if (copyContainerSize)
 				{
 					Size size = this.SpliterContainer.Size;
 					base.Size = size;
@@ -371,18 +371,18 @@ namespace Ccs
 		private void ReleaseManagedResources()
 		{
 			// Child editors are disposed before the designer container; null fields are skipped.
-			bool flag = this.m_SpecArticleList != null;
-			if (flag)
+			bool hasSpecArticleList = this.m_SpecArticleList != null;
+			if (hasSpecArticleList)
 			{
 				this.m_SpecArticleList.Dispose();
 			}
-			bool flag2 = this.m_RichTextEditor != null;
-			if (flag2)
+			bool hasRichTextEditor = this.m_RichTextEditor != null;
+			if (hasRichTextEditor)
 			{
 				this.m_RichTextEditor.Dispose();
 			}
-			bool flag3 = this.components != null;
-			if (flag3)
+			bool hasComponents = this.components != null;
+			if (hasComponents)
 			{
 				this.components.Dispose();
 			}
