@@ -13,7 +13,7 @@ namespace Ccs
 		/// </summary>
 		public unsafe Dlg_WU_MFC_Container(HN_GenericObject currentObject, HN_Manager aManager)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this._isShown = false;
@@ -28,20 +28,20 @@ namespace Ccs
 					this.m_psplitContainer = aManager.PanelEditListContainer;
 				}
 				this.m_bNoOverrideSplitContainerSize = true;
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
 			}
 		}
 
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
