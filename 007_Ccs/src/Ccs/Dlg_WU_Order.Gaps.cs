@@ -11,7 +11,7 @@ namespace Ccs
         /// <summary>The form of aOrder in the manager's edit panel (the order passes 0 as aFlags, which the form does not read).</summary>
         public Dlg_WU_Order(HN_Order aOrder, HN_Manager aManager, int aFlags)
         {
-            bool flag1 = false;
+            bool constructed = false;
             try
             {
                 m_pManager = aManager;
@@ -24,11 +24,11 @@ namespace Ccs
                 dtpLastOrderDate.Value = DateTime.Now;
                 dtpExpectedDepartureDate.Value = DateTime.Now;
                 m_bEvent = true;
-                flag1 = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag1)
+                if (!constructed)
                     base.Dispose(true);
             }
         }

@@ -712,12 +712,12 @@ namespace Ccs
         }
 
         /// <summary>
-        /// If any step below throws, flag1 stays false and the finally block disposes the control,
+        /// If any step below throws, constructed stays false and the finally block disposes the control,
         /// so a half-built control is not left behind.
         /// </summary>
         public Dlg_WU_Order()
         {
-            bool flag1 = false;
+            bool constructed = false;
 
             try
             {
@@ -742,11 +742,11 @@ namespace Ccs
 
                 GC.KeepAlive(this);
 
-                flag1 = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag1)
+                if (!constructed)
                     base.Dispose(true);
             }
         }
