@@ -494,13 +494,13 @@ namespace Ccs
         }
 
         /// <summary>
-        /// With A_0 true, tvm releases this control's own resources. The finally makes sure the
+        /// With disposing true, tvm releases this control's own resources. The finally makes sure the
         /// base class is disposed even if tvm or tvn throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
