@@ -28,9 +28,9 @@ namespace Ccs
             m_SolarProtection = SolarProtection;
             m_Manager = manager;
             m_BlockEvent = false;
-            bool flag = false;
+            bool constructed = false;
             // If any step throws, the finally block disposes the partly built control so its child
-            // handles are not leaked; flag is set only after the last step succeeds.
+            // handles are not leaked; constructed is set only after the last step succeeds.
             try
             {
                 if (manager != null)
@@ -47,11 +47,11 @@ namespace Ccs
                 // Places the thermal editor right after the thickness box in tab order.
                 m_ThermalData.TabIndex = TextBox_Thickness.TabIndex + 1;
                 InitControlsFromObject();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -67,16 +67,16 @@ namespace Ccs
             m_SolarProtection = null;
             m_Manager = null;
             m_BlockEvent = false;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 InitializeComponent();
                 Translate();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -129,14 +129,14 @@ namespace Ccs
                 TextBox_Thickness.Text = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection).ToString("N3");
                 TextBox_BladesSpacing.Text = Module1.SolarProtection_GetBladesSpacing(m_SolarProtection.NativeSolarProtection).ToString("N3");
                 m_BlockEvent = false;
-                bool flag = Module1.SolarProtection_HasBlades(m_SolarProtection.NativeSolarProtection);
-                TextBox_BladesSpacing.Visible = flag;
-                Label_BladesSpacing.Visible = flag;
-                label_BladesSpacing_mm.Visible = flag;
-                TextBox_Thickness.Visible = flag;
-                Label_Thickness.Visible = flag;
-                Label_Thickness_mm.Visible = flag;
-                m_ThermalData?.DiffuseLightTransmission_IsVisible(flag);
+                bool hasBlades = Module1.SolarProtection_HasBlades(m_SolarProtection.NativeSolarProtection);
+                TextBox_BladesSpacing.Visible = hasBlades;
+                Label_BladesSpacing.Visible = hasBlades;
+                label_BladesSpacing_mm.Visible = hasBlades;
+                TextBox_Thickness.Visible = hasBlades;
+                Label_Thickness.Visible = hasBlades;
+                Label_Thickness_mm.Visible = hasBlades;
+                m_ThermalData?.DiffuseLightTransmission_IsVisible(hasBlades);
             }
             GC.KeepAlive(this);
         }
@@ -209,9 +209,9 @@ namespace Ccs
         /// Disposing the container releases the designer components such as the tooltip; the base
         /// call runs in finally so it happens even if that throws.
         /// </summary>
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -250,33 +250,33 @@ namespace Ccs
             // m_BlockEvent is held while the text is rewritten so the type combo handler ignores
             // any change events raised meanwhile.
             m_BlockEvent = true;
-            double num = 0.0;
+            double newThickness = 0.0;
             // Accepts either comma or dot as decimal separator, e.g. "12,5" and "12.5" both parse
             // to 12.5; negative or unparsable input leaves the stored value unchanged.
-            if (double.TryParse(TextBox_Thickness.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out num) && num >= 0.0)
+            if (double.TryParse(TextBox_Thickness.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out newThickness) && newThickness >= 0.0)
             {
-                Module1.SolarProtection_SetThickness(m_SolarProtection.NativeSolarProtection, num);
+                Module1.SolarProtection_SetThickness(m_SolarProtection.NativeSolarProtection, newThickness);
             }
             // Always reads back the stored value, so rejected input is replaced by the current
             // thickness shown with three decimals, e.g. 12.5 becomes "12.500" (group and decimal
             // marks follow the current culture).
-            double num2 = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection);
-            TextBox_Thickness.Text = num2.ToString("N3");
+            double storedThickness = Module1.SolarProtection_GetThickness(m_SolarProtection.NativeSolarProtection);
+            TextBox_Thickness.Text = storedThickness.ToString("N3");
             m_BlockEvent = false;
         }
 
         private unsafe void TextBox_BladesSpacing_Leave(object sender, EventArgs e)
         {
             m_BlockEvent = true;
-            double num = 0.0;
+            double newSpacing = 0.0;
             // Same rules as thickness: comma or dot separator, negatives and unparsable text are
             // ignored and the stored spacing is redisplayed.
-            if (double.TryParse(TextBox_BladesSpacing.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out num) && num >= 0.0)
+            if (double.TryParse(TextBox_BladesSpacing.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out newSpacing) && newSpacing >= 0.0)
             {
-                Module1.SolarProtection_SetBladesSpacing(m_SolarProtection.NativeSolarProtection, num);
+                Module1.SolarProtection_SetBladesSpacing(m_SolarProtection.NativeSolarProtection, newSpacing);
             }
-            double num2 = Module1.SolarProtection_GetBladesSpacing(m_SolarProtection.NativeSolarProtection);
-            TextBox_BladesSpacing.Text = num2.ToString("N3");
+            double storedSpacing = Module1.SolarProtection_GetBladesSpacing(m_SolarProtection.NativeSolarProtection);
+            TextBox_BladesSpacing.Text = storedSpacing.ToString("N3");
             m_BlockEvent = false;
         }
 
@@ -289,14 +289,14 @@ namespace Ccs
                 Module1.SolarProtection_SetType(m_SolarProtection.NativeSolarProtection, (E_SolarProtectionType)ComboBox_Type.SelectedIndex);
                 // Thickness, spacing and diffuse light transmission apply only to types with
                 // blades, so their fields are shown or hidden together.
-                bool flag = Module1.SolarProtection_HasBlades(m_SolarProtection.NativeSolarProtection);
-                TextBox_BladesSpacing.Visible = flag;
-                Label_BladesSpacing.Visible = flag;
-                label_BladesSpacing_mm.Visible = flag;
-                TextBox_Thickness.Visible = flag;
-                Label_Thickness.Visible = flag;
-                Label_Thickness_mm.Visible = flag;
-                m_ThermalData.DiffuseLightTransmission_IsVisible(flag);
+                bool hasBlades = Module1.SolarProtection_HasBlades(m_SolarProtection.NativeSolarProtection);
+                TextBox_BladesSpacing.Visible = hasBlades;
+                Label_BladesSpacing.Visible = hasBlades;
+                label_BladesSpacing_mm.Visible = hasBlades;
+                TextBox_Thickness.Visible = hasBlades;
+                Label_Thickness.Visible = hasBlades;
+                Label_Thickness_mm.Visible = hasBlades;
+                m_ThermalData.DiffuseLightTransmission_IsVisible(hasBlades);
                 GC.KeepAlive(this);
             }
         }
