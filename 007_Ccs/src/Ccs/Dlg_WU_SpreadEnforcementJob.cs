@@ -86,7 +86,7 @@ namespace Ccs
 
         public unsafe Dlg_WU_SpreadEnforcementJob(HN_Manager aManager, HN_Job aJob, int aNbrDecimal, Dlg_WF_SpreadEnforcement aMainDlg)
         {
-            bool flag = false;
+            bool constructed = false;
             double dDiscountAmount = 0.0;
             double dVATAmount = 0.0;
             try
@@ -131,13 +131,13 @@ namespace Ccs
                 }
                 // This keeps the panel reachable until construction ends.
                 GC.KeepAlive(this);
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If any step throws, the base control is disposed, so a partly built panel is not
                 // left with its resources allocated.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -549,9 +549,9 @@ namespace Ccs
             base.ResumeLayout(false);
         }
 
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -769,8 +769,8 @@ namespace Ccs
         {
             // Both sides are rounded to the same number of decimals, so values that are equal as
             // displayed are not flagged.
-            double num = Module1.round(this.TXT_TotalDiscounted.GetNumericValue(), this.m_iNbrDecimal);
-            if (num < Module1.round(Module1.ofp(this.m_Job.GetJob()), this.m_iNbrDecimal))
+            double dTotalDiscounted = Module1.round(this.TXT_TotalDiscounted.GetNumericValue(), this.m_iNbrDecimal);
+            if (dTotalDiscounted < Module1.round(Module1.ofp(this.m_Job.GetJob()), this.m_iNbrDecimal))
             {
                 // The price without tax is marked red when it falls below the job's reference
                 // value. The mark is cleared otherwise.
@@ -787,21 +787,21 @@ namespace Ccs
         {
             // The loop walks backwards, which does not change the sum. It recurses into phases and
             // into any other node that has children. Nodes with no children add nothing.
-            int num = aCurrentCollection.Count - 1;
-            if (num >= 0)
+            int nodeIndex = aCurrentCollection.Count - 1;
+            if (nodeIndex >= 0)
             {
                 do
                 {
-                    HN_TreeNode hN_TreeNode = (HN_TreeNode)aCurrentCollection[num];
+                    HN_TreeNode hN_TreeNode = (HN_TreeNode)aCurrentCollection[nodeIndex];
                     if (hN_TreeNode.TypeObject == CCS_pt_type.CCS_PT_ITEM)
                     {
                         HN_Item hN_Item = (HN_Item)hN_TreeNode.ItemData;
-                        double num2 = Module1.oct(hN_Item.JobItem);
-                        double num3 = hN_Item.GetUnitFinalPrice() * num2;
+                        double dQuantity = Module1.oct(hN_Item.JobItem);
+                        double dItemPrice = hN_Item.GetUnitFinalPrice() * dQuantity;
                         // VAT per item is the rate in percent times quantity times unit price. For
                         // example, 20 % on 5 × 100.00 gives 100.00.
-                        double num4 = Module1.ofj(hN_Item.JobItem) * num3 / 100.0;
-                        dVATAmount += num4;
+                        double dItemVAT = Module1.ofj(hN_Item.JobItem) * dItemPrice / 100.0;
+                        dVATAmount += dItemVAT;
                     }
                     else if (hN_TreeNode.TypeObject == CCS_pt_type.CCS_PT_PHASE)
                     {
@@ -812,9 +812,9 @@ namespace Ccs
                     {
                         this.CumulMultiVATratesOnCurrentSelection(hN_TreeNode.Nodes, ref dVATAmount);
                     }
-                    num--;
+                    nodeIndex--;
                 }
-                while (num >= 0);
+                while (nodeIndex >= 0);
             }
             GC.KeepAlive(this);
         }
