@@ -114,17 +114,17 @@ namespace Ccs
 		{
 			// Index 25 is skipped here and below, so that entry of m_TechnicalDataLanguages is
 			// never recoloured or unchecked. The loops cover indices 0 to 25.
-			int num = 0;
+			int languageIndex = 0;
 			do
 			{
-				if (num != 25)
+				if (languageIndex != 25)
 				{
-					m_TechnicalDataLanguages[num].BackColor = SystemColors.Control;
-					m_TechnicalDataLanguages[num].ForeColor = SystemColors.ControlText;
+					m_TechnicalDataLanguages[languageIndex].BackColor = SystemColors.Control;
+					m_TechnicalDataLanguages[languageIndex].ForeColor = SystemColors.ControlText;
 				}
-				num++;
+				languageIndex++;
 			}
-			while (num < 26);
+			while (languageIndex < 26);
 			// A language value of 25 highlights nothing, which leaves every entry in the default
 			// colours.
 			if (Language != (language_type)25)
@@ -136,17 +136,17 @@ namespace Ccs
 
 		private void SetChecksInContextMenuTechnicalData()
 		{
-			int num = 0;
+			int languageIndex = 0;
 			do
 			{
-				if (num != 25)
+				if (languageIndex != 25)
 				{
-					m_TechnicalDataLanguages[num].Checked = false;
+					m_TechnicalDataLanguages[languageIndex].Checked = false;
 				}
-				num++;
+				languageIndex++;
 			}
-			while (num < 26);
-			int num2 = 0;
+			while (languageIndex < 26);
+			int rowIndex = 0;
 			if (0 >= TechnicalTable.Rows.Count)
 			{
 				return;
@@ -156,17 +156,17 @@ namespace Ccs
 			// to follow the language_type order for the checks to land on the right languages.
 			do
 			{
-				if (TechnicalTable.Rows[num2] != null && TechnicalTable.Rows[num2].RowState != DataRowState.Detached && ExistsTextTechnicalData(num2))
+				if (TechnicalTable.Rows[rowIndex] != null && TechnicalTable.Rows[rowIndex].RowState != DataRowState.Detached && ExistsTextTechnicalData(rowIndex))
 				{
-					toolStripMenuItem = m_TechnicalDataLanguages[num2];
+					toolStripMenuItem = m_TechnicalDataLanguages[rowIndex];
 					if (toolStripMenuItem != null)
 					{
 						toolStripMenuItem.Checked = true;
 					}
 				}
-				num2++;
+				rowIndex++;
 			}
-			while (num2 < TechnicalTable.Rows.Count);
+			while (rowIndex < TechnicalTable.Rows.Count);
 		}
 
 		private bool ExistsTextTechnicalData(int iRow)
@@ -284,15 +284,15 @@ namespace Ccs
 		private bool PackageUnitExistsInPriceTable(string sPackageUnit)
 		{
 			sPackageUnit = sPackageUnit.Trim();
-			int num = 0;
+			int columnIndex = 0;
 			if (0 < DGV_PalettePricesList.Columns.Count)
 			{
 				// Matches on column header text with the unit trimmed. An empty column set returns
 				// false.
-				while (DGV_PalettePricesList.Columns[num].HeaderText != sPackageUnit)
+				while (DGV_PalettePricesList.Columns[columnIndex].HeaderText != sPackageUnit)
 				{
-					num++;
-					if (num >= DGV_PalettePricesList.Columns.Count)
+					columnIndex++;
+					if (columnIndex >= DGV_PalettePricesList.Columns.Count)
 					{
 						return false;
 					}
@@ -356,18 +356,18 @@ namespace Ccs
 
 		private unsafe void RemoveCurrentDXFView()
 		{
-			int num = m_ActiveDXFView;
+			int viewIndex = m_ActiveDXFView;
 			// Value 6 means all views: indices 0 to 5 are each removed through qqn.
-			if (num == 6)
+			if (viewIndex == 6)
 			{
-				for (num = 0; num < 6; num++)
+				for (viewIndex = 0; viewIndex < 6; viewIndex++)
 				{
-					Module1.qqn(Module1.lny(m_p_HN_PieceArticle.PPieceArticle), num);
+					Module1.qqn(Module1.lny(m_p_HN_PieceArticle.PPieceArticle), viewIndex);
 				}
 			}
 			else
 			{
-				Module1.qqn(Module1.lny(m_p_HN_PieceArticle.PPieceArticle), num);
+				Module1.qqn(Module1.lny(m_p_HN_PieceArticle.PPieceArticle), viewIndex);
 			}
 			DeleteView();
 			DeleteViewWithCoordSys();
@@ -549,15 +549,15 @@ namespace Ccs
 		private DataRow CreateMaterialDataRow(DataRow dr)
 		{
 			DataRow dataRow = dataSet1.Tables["materialtable"].NewRow();
-			int num = 0;
+			int columnIndex = 0;
 			if (0 < dataSet1.Tables["materialtable"].Columns.Count)
 			{
 				do
 				{
-					dataRow[num] = dr[num];
-					num++;
+					dataRow[columnIndex] = dr[columnIndex];
+					columnIndex++;
 				}
-				while (num < dataSet1.Tables["materialtable"].Columns.Count);
+				while (columnIndex < dataSet1.Tables["materialtable"].Columns.Count);
 			}
 			return dataRow;
 		}
@@ -603,15 +603,15 @@ namespace Ccs
 			// The copy gets a fresh Nr in column 0. The remaining columns are copied from dr,
 			// which must have the same layout.
 			dataRow[0] = getMaxNrForTimeTable(new string(Module1.pqc((HP_Article*)m_p_HN_PieceArticle.PPieceArticle))) + 1;
-			int num = 1;
+			int columnIndex = 1;
 			if (1 < dataSet1.Tables["timeTable"].Columns.Count)
 			{
 				do
 				{
-					dataRow[num] = dr[num];
-					num++;
+					dataRow[columnIndex] = dr[columnIndex];
+					columnIndex++;
 				}
-				while (num < dataSet1.Tables["timeTable"].Columns.Count);
+				while (columnIndex < dataSet1.Tables["timeTable"].Columns.Count);
 			}
 			return dataRow;
 		}
@@ -641,23 +641,23 @@ namespace Ccs
 
 		private int getMaxNrForTimeTable(string s)
 		{
-			int num = -1;
-			int num2 = 0;
+			int maxNr = -1;
+			int rowIndex = 0;
 			if (0 < dataSet1.Tables["timeTable"].Rows.Count)
 			{
 				do
 				{
-					DataRow dataRow = dataSet1.Tables["timeTable"].Rows[num2];
+					DataRow dataRow = dataSet1.Tables["timeTable"].Rows[rowIndex];
 					_ = (string)dataRow["artID"];
-					if (num <= (int)dataRow["Nr"])
+					if (maxNr <= (int)dataRow["Nr"])
 					{
-						num = (int)dataRow["Nr"];
+						maxNr = (int)dataRow["Nr"];
 					}
-					num2++;
+					rowIndex++;
 				}
-				while (num2 < dataSet1.Tables["timeTable"].Rows.Count);
+				while (rowIndex < dataSet1.Tables["timeTable"].Rows.Count);
 			}
-			return num;
+			return maxNr;
 		}
 
 		private void TimeTableInsertRow(int iPosition)
@@ -686,32 +686,32 @@ namespace Ccs
 			if (dr != null)
 			{
 				DataTable dataTable = dataSet1.Tables["pricetable"];
-				int num2 = dataTable.Rows.IndexOf(dr);
-				if (num2 >= 0)
+				int headerIndex = dataTable.Rows.IndexOf(dr);
+				if (headerIndex >= 0)
 				{
 					// The scan moves back to the palette header row, the one with an empty
 					// surfaceFinish. If dr is itself a header, it stops at once.
-					for (int i = num2; i >= 0; i--)
+					for (int i = headerIndex; i >= 0; i--)
 					{
 						if (dr["surfaceFinish"].ToString() == "" || dataTable.Rows[i]["surfaceFinish"].ToString() == "")
 						{
-							num2 = i;
+							headerIndex = i;
 							break;
 						}
 					}
 				}
 				List<DataRow> list = new List<DataRow>();
-				list.Add(dataTable.Rows[num2]);
+				list.Add(dataTable.Rows[headerIndex]);
 				// After the header, rows with a non-empty surfaceFinish belong to this palette and
 				// are collected up to the next header.
-				int num = num2 + 1;
-				if (num < dataTable.Rows.Count)
+				int rowIndex = headerIndex + 1;
+				if (rowIndex < dataTable.Rows.Count)
 				{
-					while (dataTable.Rows[num]["surfaceFinish"].ToString() != "")
+					while (dataTable.Rows[rowIndex]["surfaceFinish"].ToString() != "")
 					{
-						list.Add(dataTable.Rows[num]);
-						num++;
-						if (num >= dataTable.Rows.Count)
+						list.Add(dataTable.Rows[rowIndex]);
+						rowIndex++;
+						if (rowIndex >= dataTable.Rows.Count)
 						{
 							break;
 						}
@@ -734,37 +734,37 @@ namespace Ccs
 				DataTable dataTable = dataSet1.Tables["pricetable"];
 				// The insert point is counted from the row after dr through the run of finish
 				// rows. The copy lands after dr's block.
-				int num = dataTable.Rows.IndexOf(dr) + 1;
-				int num3;
-				int num2 = (num3 = num);
-				if (num < dataTable.Rows.Count)
+				int nextRowIndex = dataTable.Rows.IndexOf(dr) + 1;
+				int rowIndex;
+				int insertIndex = (rowIndex = nextRowIndex);
+				if (nextRowIndex < dataTable.Rows.Count)
 				{
-					while (dataTable.Rows[num3]["surfaceFinish"].ToString() != "")
+					while (dataTable.Rows[rowIndex]["surfaceFinish"].ToString() != "")
 					{
-						num2++;
-						num3++;
-						if (num3 >= dataTable.Rows.Count)
+						insertIndex++;
+						rowIndex++;
+						if (rowIndex >= dataTable.Rows.Count)
 						{
 							break;
 						}
 					}
 				}
-				dataSet1.Tables["pricetable"].Rows.InsertAt(CreatePriceDataRow(dr), num2);
+				dataSet1.Tables["pricetable"].Rows.InsertAt(CreatePriceDataRow(dr), insertIndex);
 			}
 		}
 
 		private DataRow CreatePriceDataRow(DataRow dr)
 		{
 			DataRow dataRow = dataSet1.Tables["pricetable"].NewRow();
-			int num = 0;
+			int columnIndex = 0;
 			if (0 < dataSet1.Tables["pricetable"].Columns.Count)
 			{
 				do
 				{
-					dataRow[num] = dr[num];
-					num++;
+					dataRow[columnIndex] = dr[columnIndex];
+					columnIndex++;
 				}
-				while (num < dataSet1.Tables["pricetable"].Columns.Count);
+				while (columnIndex < dataSet1.Tables["pricetable"].Columns.Count);
 			}
 			return dataRow;
 		}
