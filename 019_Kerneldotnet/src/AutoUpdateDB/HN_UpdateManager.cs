@@ -34,9 +34,9 @@ namespace Kernel.dotnet.AutoUpdateDB
         /// call does nothing.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseManager();
                 return;
@@ -71,9 +71,9 @@ namespace Kernel.dotnet.AutoUpdateDB
         {
             // Dereferences _manager without a null check. It is null when allocation returned
             // null.
-            bool flag = (*this._manager).DoCleanUpGroup();
+            bool cleanedUp = (*this._manager).DoCleanUpGroup();
             GC.KeepAlive(this);
-            return flag;
+            return cleanedUp;
         }
 
         public unsafe void ClearUpdates()
@@ -95,9 +95,9 @@ namespace Kernel.dotnet.AutoUpdateDB
         [return: MarshalAs(UnmanagedType.U1)]
         public bool forceUpdateApply()
         {
-            bool flag = HUpdateManager.forceUpdateApply();
+            bool forceApply = HUpdateManager.forceUpdateApply();
             GC.KeepAlive(this);
-            return flag;
+            return forceApply;
         }
 
         public void SetDisplayMenu([MarshalAs(UnmanagedType.U1)] bool value)
@@ -111,7 +111,7 @@ namespace Kernel.dotnet.AutoUpdateDB
             // Fixed 184-byte block for the native object, which must match the size of
             // HUpdateManager. The native constructor runs in place below.
             HUpdateManager* ptr = (HUpdateManager*)Marshal.AllocHGlobal(184);
-            bool flag = false;
+            bool constructed = false;
             HUpdateManager* manager;
             try
             {
@@ -119,20 +119,20 @@ namespace Kernel.dotnet.AutoUpdateDB
                 if (ptr != null)
                 {
                     *ptr = new HUpdateManager();
-                    flag = true;
+                    constructed = true;
                     manager = ptr;
                 }
                 else
                 {
                     manager = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
                 // Frees the block only if the native constructor threw. After success the instance
                 // owns it.
-                if (!flag)
+                if (!constructed)
                 {
                     Marshal.FreeHGlobal((IntPtr)ptr);
                 }
