@@ -44,43 +44,43 @@ namespace Kernel.dotnet.BackWorker
 
 		public unsafe HN_BackgroundWorker()
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				base.DoWork += this.Run;
 				// Allocates 40 bytes for the native event. If ick throws, the finally block frees
 				// this memory so it is not leaked.
 				H_K_BackgroundWorkerEvent* ptr = (H_K_BackgroundWorkerEvent*)Module1.@new(40uL);
-				bool flag2 = false;
-				H_K_BackgroundWorkerEvent* ptr2;
+				bool eventConstructed = false;
+				H_K_BackgroundWorkerEvent* nativeEvent;
 				try
 				{
 					if (ptr != null)
 					{
-						ptr2 = Module1.ick(ptr);
-						flag2 = true;
+						nativeEvent = Module1.ick(ptr);
+						eventConstructed = true;
 					}
 					else
 					{
-						ptr2 = null;
-						flag2 = true;
+						nativeEvent = null;
+						eventConstructed = true;
 					}
 				}
 				finally
 				{
-					if (!flag2)
+					if (!eventConstructed)
 					{
 						Module1.delete(ptr, 40uL);
 					}
 				}
-				this.m_event = ptr2;
+				this.m_event = nativeEvent;
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// A half-built worker is disposed before the exception leaves the constructor.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -97,23 +97,23 @@ namespace Kernel.dotnet.BackWorker
 		/// </summary>
 		private unsafe void ReleaseNativeResources()
 		{
-			bool flag = this.m_gc_progress_handle.IsAllocated;
-			if (flag)
+			bool progressHandleAllocated = this.m_gc_progress_handle.IsAllocated;
+			if (progressHandleAllocated)
 			{
 				this.m_gc_progress_handle.Free();
 			}
-			bool flag2 = this.m_gc_iscanceled_handle.IsAllocated;
-			if (flag2)
+			bool canceledHandleAllocated = this.m_gc_iscanceled_handle.IsAllocated;
+			if (canceledHandleAllocated)
 			{
 				this.m_gc_iscanceled_handle.Free();
 			}
 			H_K_BackgroundWorkerEvent* ptr = this.m_event;
-			bool flag3 = ptr != null;
-			if (flag3)
+			bool hasEvent = ptr != null;
+			if (hasEvent)
 			{
-				H_K_BackgroundWorkerEvent* ptr2 = ptr;
-				Module1.icj(ptr2);
-				Module1.delete(ptr2, 40uL);
+				H_K_BackgroundWorkerEvent* eventToDelete = ptr;
+				Module1.icj(eventToDelete);
+				Module1.delete(eventToDelete, 40uL);
 				this.m_event = null;
 			}
 			GC.KeepAlive(this);
@@ -135,10 +135,10 @@ namespace Kernel.dotnet.BackWorker
 		/// Run or the finalizer path.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = A_0;
-			if (flag)
+			bool disposeManaged = disposing;
+			if (disposeManaged)
 			{
 				try
 				{
