@@ -27,9 +27,9 @@ namespace Kernel.dotnet.BackWorker
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -62,16 +62,16 @@ namespace Kernel.dotnet.BackWorker
             this._xmlFriendlyUser = friendlyUser;
             // Stays false if Init throws, so the base worker is disposed before the exception
             // leaves the constructor.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 base.WorkerReportsProgress = true;
                 base.Init();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
