@@ -30,7 +30,7 @@ namespace Kernel.dotnet.BackWorker
             // changes what gets generated.
             _scene = scene;
             _items = itemsToGenerate;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Progress reporting must be on before Init, so the progress callback is available
@@ -41,13 +41,13 @@ namespace Kernel.dotnet.BackWorker
                 // m_ReportProgressCallBack and m_event that Init prepares.
                 _scene.SetEventCallback(m_ReportProgressCallBack, m_event);
                 GC.KeepAlive(this);
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If any setup step throws, the base worker is disposed before the exception
                 // leaves the constructor, so no half-built worker keeps native resources.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -74,11 +74,11 @@ namespace Kernel.dotnet.BackWorker
         /// Destructor
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Explicit dispose: the worker's own cleanup runs first, and the finally makes sure
             // the base is disposed even if that cleanup throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -91,7 +91,7 @@ namespace Kernel.dotnet.BackWorker
             }
             else
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
     }
