@@ -60,7 +60,7 @@ namespace Kernel.dotnet.BackWorker
             WindowCillsList = new List<HN_ContentItem>();
             MiddleTrimsList = new List<HN_ContentItem>();
             WallsList = new List<HN_ContentItem>();
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Progress reporting must be on before Init, so the progress callback is available
@@ -71,13 +71,13 @@ namespace Kernel.dotnet.BackWorker
                 // callback and event that Init prepares.
                 _trims.SetEventCallback(m_ReportProgressCallBack, m_event);
                 GC.KeepAlive(this);
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If setup throws, the base worker is disposed before the exception leaves the
                 // constructor, so no native event is left behind.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -121,9 +121,9 @@ namespace Kernel.dotnet.BackWorker
         /// Destructor
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 // The worker's own cleanup runs first, and the finally makes sure the base is
                 // disposed even if that cleanup throws.
@@ -138,7 +138,7 @@ namespace Kernel.dotnet.BackWorker
             }
             else
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
     }
