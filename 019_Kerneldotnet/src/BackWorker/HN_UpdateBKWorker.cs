@@ -22,9 +22,9 @@ namespace Kernel.dotnet.BackWorker
         /// When not disposing, only the base class cleans up.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
         {
-            if (A_0)
+            if (isDisposing)
             {
                 try
                 {
@@ -50,17 +50,17 @@ namespace Kernel.dotnet.BackWorker
         {
             // Stays false if Init throws, so the finally block disposes the half-built worker
             // before the exception propagates.
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.m_pUpdateManager = null;
                 base.WorkerReportsProgress = true;
                 base.Init();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
