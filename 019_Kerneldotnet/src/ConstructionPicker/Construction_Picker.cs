@@ -217,10 +217,10 @@ namespace Kernel.dotnet.ConstructionPicker
             raise_PropertyChanged(this, new PropertyChangedEventArgs(name));
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Finalize has an empty body, so neither branch releases anything.
-            if (!A_0)
+            if (!disposing)
                 Finalize();
         }
 
@@ -278,20 +278,20 @@ namespace Kernel.dotnet.ConstructionPicker
         /// <param name="lm">Date of the last modification</param>
         public HM_Group(string d, string i, string lm) : base(d, i, lm, eElementType.Group)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 // Groups are containers by default; IsContainer raises no notification.
                 IsContainer = true;
                 _group = new List<HM_Group>();
                 _constructions = new ObservableCollection<HM_Construction>();
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If setup throws, Dispose is called before the exception is rethrown; it frees
                 // nothing here, and the exception still propagates.
-                if (!flag)
+                if (!constructed)
                 {
                     Dispose(true);
                 }
