@@ -28,21 +28,21 @@ namespace Kernel.dotnet.Framework
     {
     }
 
-    public unsafe EdgeTypeReferencePtr(H_FrameworkTypeReference* A_0)
-      : base(A_0)
+    public unsafe EdgeTypeReferencePtr(H_FrameworkTypeReference* typeReference)
+      : base(typeReference)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.isModelObjectValid = false;
         this.mEdgeAngleType = EdgeAngleTypeEnum.Undefined;
         this.mEndType = new EndEdgeType();
         this.UpdateData();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -68,17 +68,17 @@ namespace Kernel.dotnet.Framework
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool UpdateModelObject(FrameworkPtr framework)
     {
-      bool flag = true;
+      bool succeeded = true;
       if (!this.isModelObjectValid)
       {
         this.Errors.Clear();
-        flag = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == 1;
+        succeeded = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == 1;
         // The type's end type is the model object the kernel has just built for it.
         this.mEndType = new EndEdgeType(Module1.TypeReference_GetEndEdgeType(this.pointer));
         this.UpdateData();
         this.isModelObjectValid = true;
       }
-      return flag;
+      return succeeded;
     }
 
     public EdgeAngleTypeEnum EdgeAngleType
