@@ -129,7 +129,7 @@ namespace Kernel.dotnet.Framework
         if (this._drawing == null || this._drawing.is_nullptr())
         {
           H_Drawing* drawingPtr1 = (H_Drawing*) Module1.@new(416UL);
-          bool flag = false;
+          bool constructed = false;
           H_Drawing* drawingPtr2;
           try
           {
@@ -139,11 +139,11 @@ namespace Kernel.dotnet.Framework
               drawingPtr2 = Module1.ges(drawingPtr1);
             else
               drawingPtr2 = null;
-            flag = true;
+            constructed = true;
           }
           finally
           {
-            if (!flag)
+            if (!constructed)
               Module1.delete(drawingPtr1, 416UL);
           }
           // The drawing is filled in mode 2 only when there is a native end type; otherwise it
@@ -167,7 +167,7 @@ namespace Kernel.dotnet.Framework
       if ((IntPtr) this.pointer != IntPtr.Zero)
       {
         H_Drawing* drawingPtr1 = (H_Drawing*) Module1.@new(416UL);
-        bool flag = false;
+        bool drawingConstructed = false;
         H_Drawing* drawingPtr2;
         try
         {
@@ -175,11 +175,11 @@ namespace Kernel.dotnet.Framework
             drawingPtr2 = Module1.ges(drawingPtr1);
           else
             drawingPtr2 = null;
-          flag = true;
+          drawingConstructed = true;
         }
         finally
         {
-          if (!flag)
+          if (!drawingConstructed)
             Module1.delete(drawingPtr1, 416UL);
         }
         Module1.gej(this.pointer, drawingPtr2, 1, false, rotation, mirrorX, Module1.NoError());
