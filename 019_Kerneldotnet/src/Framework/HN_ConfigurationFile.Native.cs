@@ -36,8 +36,8 @@ namespace Kernel.dotnet
             int number;
             if (int.TryParse(text, out number))
                 return number != 0;
-            bool flag;
-            return bool.TryParse(text, out flag) ? flag : def;
+            bool boolValue;
+            return bool.TryParse(text, out boolValue) ? boolValue : def;
         }
     }
 }
