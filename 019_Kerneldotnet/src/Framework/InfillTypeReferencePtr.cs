@@ -37,10 +37,10 @@ namespace Kernel.dotnet.Framework
     {
     }
 
-    public unsafe InfillTypeReferencePtr(H_FrameworkTypeReference* A_0)
-      : base(A_0)
+    public unsafe InfillTypeReferencePtr(H_FrameworkTypeReference* typeReference)
+      : base(typeReference)
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.nodeTypeReferenceList = null;
@@ -49,11 +49,11 @@ namespace Kernel.dotnet.Framework
         this.mFrameLocked = false;
         this.isModelObjectValid = false;
         this.UpdateData();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           base.Dispose(true);
       }
     }
@@ -267,9 +267,9 @@ namespace Kernel.dotnet.Framework
     public unsafe bool HasInfillFramework()
     {
       // Asks native code through the infill view of this type reference.
-      bool flag = Module1.iad(Module1.gbp(this.pointer));
+      bool hasInfillFramework = Module1.iad(Module1.gbp(this.pointer));
       GC.KeepAlive(this);
-      return flag;
+      return hasInfillFramework;
     }
   }
 }
