@@ -351,18 +351,18 @@ namespace Kernel.dotnet
             get
             {
                 bool result;
-                int flag;
+                int viewInside;
                 // The native flag is mapped to 0 or 1, so any non-zero native value reads as true.
                 if (Module1.GetBoolean(Module1.GetViewInsideFlag(pointer)) == 0)
                 {
-                    flag = 0;
+                    viewInside = 0;
                 }
                 else
                 {
-                    flag = 1;
+                    viewInside = 1;
                 }
 
-                result = flag != 0;
+                result = viewInside != 0;
                 GC.KeepAlive(this);
                 return result;
             }
@@ -387,17 +387,17 @@ namespace Kernel.dotnet
             get
             {
                 bool result;
-                int flag;
+                int viewOutside;
                 if (Module1.GetBoolean(Module1.GetViewOutsideFlag(pointer)) == 0)
                 {
-                    flag = 0;
+                    viewOutside = 0;
                 }
                 else
                 {
-                    flag = 1;
+                    viewOutside = 1;
                 }
 
-                result = flag != 0;
+                result = viewOutside != 0;
                 GC.KeepAlive(this);
                 return result;
             }
@@ -549,19 +549,19 @@ namespace Kernel.dotnet
             get
             {
                 bool result;
-                int flag;
+                int listViewInside;
                 // The list is read through IsListViewInside but written through
                 // GetListViewInsideFlag, two separate native calls for the same setting.
                 if (Module1.IsListViewInside(pointer) == 0)
                 {
-                    flag = 0;
+                    listViewInside = 0;
                 }
                 else
                 {
-                    flag = 1;
+                    listViewInside = 1;
                 }
 
-                result = flag != 0;
+                result = listViewInside != 0;
                 GC.KeepAlive(this);
                 return result;
             }
@@ -586,17 +586,17 @@ namespace Kernel.dotnet
             get
             {
                 bool result;
-                int flag;
+                int listViewOutside;
                 if (Module1.IsListViewOutside(pointer) == 0)
                 {
-                    flag = 0;
+                    listViewOutside = 0;
                 }
                 else
                 {
-                    flag = 1;
+                    listViewOutside = 1;
                 }
 
-                result = flag != 0;
+                result = listViewOutside != 0;
                 GC.KeepAlive(this);
                 return result;
             }
