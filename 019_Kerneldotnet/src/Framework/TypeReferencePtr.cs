@@ -32,9 +32,9 @@ namespace Kernel.dotnet.Framework
       GC.KeepAlive(this);
     }
 
-    public unsafe TypeReferencePtr(H_FrameworkTypeReference* A_0)
+    public unsafe TypeReferencePtr(H_FrameworkTypeReference* typeReference)
     {
-      this.pointer = A_0;
+      this.pointer = typeReference;
       this.errors = new M_Error();
     }
 
@@ -113,9 +113,9 @@ namespace Kernel.dotnet.Framework
     {
       [return: MarshalAs(UnmanagedType.U1)] get
       {
-        bool flag = Module1.fzx(this.pointer);
+        bool used = Module1.fzx(this.pointer);
         GC.KeepAlive(this);
-        return flag;
+        return used;
       }
       [param: MarshalAs(UnmanagedType.U1)] set
       {
@@ -125,9 +125,9 @@ namespace Kernel.dotnet.Framework
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         this.OnDispose();
       }
