@@ -53,9 +53,9 @@ namespace Kernel.dotnet
     {
       get
       {
-        int num = Module1.hvp(this.pointer);
+        int currentIndex = Module1.hvp(this.pointer);
         GC.KeepAlive(this);
-        return num;
+        return currentIndex;
       }
       set
       {
@@ -91,13 +91,13 @@ namespace Kernel.dotnet
     {
       [return: MarshalAs(UnmanagedType.U1)] get
       {
-        bool flag;
+        bool hasArticles;
         // Cached after the first native query, so later native changes are not seen.
         if (!this._hasArticle.HasValue)
           this._hasArticle = new bool?(Module1.hvk(this.pointer));
-        flag = this._hasArticle.Value;
+        hasArticles = this._hasArticle.Value;
         GC.KeepAlive(this);
-        return flag;
+        return hasArticles;
       }
     }
   }
