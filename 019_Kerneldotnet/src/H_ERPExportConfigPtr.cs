@@ -59,9 +59,9 @@ namespace Kernel.dotnet
             // GC.KeepAlive on the next line keeps this wrapper reachable until the native call has
             // returned. Without it the wrapper could be collected, and its native object released,
             // while the call is still running.
-            bool flag = Module1.hly(base.pointer, hERPExportConfigPtr.pointer);
+            bool equal = Module1.hly(base.pointer, hERPExportConfigPtr.pointer);
             GC.KeepAlive(this);
-            return flag;
+            return equal;
         }
 
         /// <summary>
@@ -82,9 +82,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                int num2 = Module1.hlw(base.pointer);
+                int exportType = Module1.hlw(base.pointer);
                 GC.KeepAlive(this);
-                return num2;
+                return exportType;
             }
             set
             {
@@ -101,9 +101,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hlo(base.pointer);
+                bool infillPrinted = Module1.hlo(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return infillPrinted;
             }
             set
             {
@@ -119,9 +119,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hlm(base.pointer);
+                bool infillSurrounding = Module1.hlm(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return infillSurrounding;
             }
             set
             {
@@ -135,9 +135,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hlk(base.pointer);
+                bool infillIncluded = Module1.hlk(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return infillIncluded;
             }
             set
             {
@@ -151,9 +151,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hli(base.pointer);
+                bool infillDescription = Module1.hli(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return infillDescription;
             }
             set
             {
@@ -167,9 +167,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hlg(base.pointer);
+                bool infillEstimateDescription = Module1.hlg(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return infillEstimateDescription;
             }
             set
             {
@@ -183,9 +183,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hle(base.pointer);
+                bool additionalArticlePrinted = Module1.hle(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return additionalArticlePrinted;
             }
             set
             {
@@ -203,9 +203,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hlc(base.pointer);
+                bool additonalArticleCode = Module1.hlc(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return additonalArticleCode;
             }
             set
             {
@@ -219,9 +219,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hla(base.pointer);
+                bool additonalArticleDescription = Module1.hla(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return additonalArticleDescription;
             }
             set
             {
@@ -235,9 +235,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hky(base.pointer);
+                bool additonalArticleQuantity = Module1.hky(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return additonalArticleQuantity;
             }
             set
             {
@@ -251,9 +251,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkw(base.pointer);
+                bool additonalArticleColor = Module1.hkw(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return additonalArticleColor;
             }
             set
             {
@@ -267,9 +267,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hku(base.pointer);
+                bool additonalGlassDimensions = Module1.hku(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return additonalGlassDimensions;
             }
             set
             {
@@ -283,9 +283,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hks(base.pointer);
+                bool elevationPrinted = Module1.hks(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return elevationPrinted;
             }
             set
             {
@@ -299,9 +299,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkq(base.pointer);
+                bool withDimensions = Module1.hkq(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return withDimensions;
             }
             set
             {
@@ -315,9 +315,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hko(base.pointer);
+                bool isWithoutColor = Module1.hko(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return isWithoutColor;
             }
             set
             {
@@ -335,9 +335,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                int num2 = Module1.hkn(base.pointer);
+                int elevationView = Module1.hkn(base.pointer);
                 GC.KeepAlive(this);
-                return num2;
+                return elevationView;
             }
             set
             {
@@ -351,9 +351,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkl(base.pointer);
+                bool glassPrinted = Module1.hkl(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassPrinted;
             }
             set
             {
@@ -367,9 +367,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkj(base.pointer);
+                bool glassCode = Module1.hkj(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassCode;
             }
             set
             {
@@ -383,9 +383,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkh(base.pointer);
+                bool glassDescription = Module1.hkh(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassDescription;
             }
             set
             {
@@ -399,9 +399,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkf(base.pointer);
+                bool glassComposition = Module1.hkf(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassComposition;
             }
             set
             {
@@ -415,9 +415,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkd(base.pointer);
+                bool glassThickness = Module1.hkd(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassThickness;
             }
             set
             {
@@ -431,9 +431,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hkb(base.pointer);
+                bool glassSurface = Module1.hkb(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassSurface;
             }
             set
             {
@@ -447,9 +447,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hjz(base.pointer);
+                bool glassPosition = Module1.hjz(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassPosition;
             }
             set
             {
@@ -467,9 +467,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hjx(base.pointer);
+                bool glassSeparatedFromInfil = Module1.hjx(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return glassSeparatedFromInfil;
             }
             set
             {
@@ -489,9 +489,9 @@ namespace Kernel.dotnet
             {
                 // Because the result does not depend on base.pointer, it can only change when the
                 // module state changes, not when this object's settings are edited.
-                bool flag = Module1.hjv(Module1.hjn(), 10);
+                bool hasModuleErpPps = Module1.hjv(Module1.hjn(), 10);
                 GC.KeepAlive(this);
-                return flag;
+                return hasModuleErpPps;
             }
         }
 
@@ -503,9 +503,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hjv(Module1.hjn(), 8);
+                bool hasModuleExtendedErp = Module1.hjv(Module1.hjn(), 8);
                 GC.KeepAlive(this);
-                return flag;
+                return hasModuleExtendedErp;
             }
         }
 
@@ -513,9 +513,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hju(base.pointer);
+                bool technicalOptions = Module1.hju(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return technicalOptions;
             }
             set
             {
@@ -529,9 +529,9 @@ namespace Kernel.dotnet
         {
             get
             {
-                bool flag = Module1.hjs(base.pointer);
+                bool variableLetters = Module1.hjs(base.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return variableLetters;
             }
             set
             {
