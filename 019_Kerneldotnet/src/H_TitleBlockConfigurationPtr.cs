@@ -50,20 +50,20 @@ namespace Kernel.dotnet
         }
 
         /// <summary>
-        /// Dispose(bool A_0) executes in two distinct scenarios.
-        /// If A_0 equals true, the method has been called directly
+        /// Dispose(bool disposing) executes in two distinct scenarios.
+        /// If disposing equals true, the method has been called directly
         /// or indirectly by a user's code. Managed and unmanaged resources
         /// can be disposed.
-        /// If A_0 equals false, the method has been called by the
+        /// If disposing equals false, the method has been called by the
         /// runtime from inside the finalizer and you should not reference
         /// other objects. Only unmanaged resources can be disposed.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
 
             // Both branches end in DestructorCode.
-            if (A_0)
+            if (disposing)
             {
                 DestructorCode();
             }
