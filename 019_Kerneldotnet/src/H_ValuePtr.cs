@@ -27,9 +27,9 @@ namespace Kernel.dotnet
     /// </summary>
     public unsafe double AsDouble()
     {
-      double num = Module1.gea(this.pointer);
+      double doubleValue = Module1.gea(this.pointer);
       GC.KeepAlive(this);
-      return num;
+      return doubleValue;
     }
 
     /// <summary>The kind of value the kernel made; Unknown when making it failed.</summary>
@@ -45,9 +45,9 @@ namespace Kernel.dotnet
 
     public unsafe int AsInteger()
     {
-      int num = Module1.H_Value_AsInteger(this.pointer);
+      int intValue = Module1.H_Value_AsInteger(this.pointer);
       GC.KeepAlive(this);
-      return num;
+      return intValue;
     }
 
     /// <summary>The value as the kernel writes it, with its own number of decimals.</summary>
