@@ -45,9 +45,9 @@ namespace Kernel.dotnet
     public unsafe int Size()
     {
       // The native count is cast to int.
-      int num = Module1.hzc((gv*)this.pointer);
+      int size = Module1.hzc((gv*)this.pointer);
       GC.KeepAlive(this);
-      return num;
+      return size;
     }
 
     public H_ValuePtr find_variable(string variableName, H_ErrorPtr error)
@@ -123,7 +123,7 @@ namespace Kernel.dotnet
       {
         Module1.delete(Iterator, 8UL);
         std.ko* variableIteratorPtr = (std.ko*) Module1.@new(8UL);
-        bool flag = false;
+        bool iteratorConstructed = false;
         std.ko* variableIteratorPtr1;
         try
         {
@@ -132,11 +132,11 @@ namespace Kernel.dotnet
             variableIteratorPtr1 = Module1.gac((gv*) this.h_variableListPtrInst.ToPointer(), variableIteratorPtr);
           else
             variableIteratorPtr1 = null;
-          flag = true;
+          iteratorConstructed = true;
         }
         finally
         {
-          if (!flag)
+          if (!iteratorConstructed)
             Module1.delete(variableIteratorPtr, 8UL);
         }
         this.Iterator = variableIteratorPtr1;
@@ -153,9 +153,9 @@ namespace Kernel.dotnet
       /// The iterator is freed only on explicit dispose; the finalizer path never touches native
       /// memory.
       /// </summary>
-      protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
-        if (A_0)
+        if (disposing)
         {
           Module1.delete(Iterator, 8UL);
           this.Iterator = null;
