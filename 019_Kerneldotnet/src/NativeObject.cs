@@ -21,9 +21,9 @@ namespace Kernel.dotnet
     {
       // Two wrappers are equal only when they point to the same native object; two null pointers
       // also compare equal.
-      bool flag = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
+      bool samePointer = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
       GC.KeepAlive(this);
-      return (byte) (flag ? 1 : 0) != 0;
+      return (byte) (samePointer ? 1 : 0) != 0;
     }
 
     public unsafe NativeObject()
