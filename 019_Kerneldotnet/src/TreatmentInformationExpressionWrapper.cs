@@ -20,9 +20,9 @@ namespace Kernel.dotnet
         /// </summary>
         public virtual unsafe bool PointersAreEquals(TreatmentInformationExpressionWrapper another)
         {
-            bool flag = this.pointer == another.ToPointer();
+            bool samePointer = this.pointer == another.ToPointer();
             GC.KeepAlive(this);
-            return flag;
+            return samePointer;
         }
 
         public unsafe TreatmentInformationExpressionWrapper(H_TreatmentInformationExpression* t)
