@@ -19,9 +19,9 @@ namespace Kernel.dotnet
         /// </summary>
         public virtual unsafe bool PointersAreEquals(TreatmentInformationWrapper another)
         {
-            bool flag = this.pointer == another.ToPointer();
+            bool samePointer = this.pointer == another.ToPointer();
             GC.KeepAlive(this);
-            return flag;
+            return samePointer;
         }
 
         public unsafe TreatmentInformationWrapper(H_TreatmentInformation* t)
