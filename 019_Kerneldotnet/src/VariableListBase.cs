@@ -23,9 +23,9 @@ namespace Kernel.dotnet
     [return: MarshalAs(UnmanagedType.U1)]
     public virtual unsafe bool PointersAreEquals(VariableListBase another)
     {
-      bool flag = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
+      bool samePointer = (IntPtr) ((void*) this.pointer) == (IntPtr) another.ToPointer();
       GC.KeepAlive(this);
-      return (byte) (flag ? 1 : 0) != 0;
+      return (byte) (samePointer ? 1 : 0) != 0;
     }
   }
 }
