@@ -729,8 +729,8 @@ namespace Kernel.dotnet
             {
                 if (ptr.Type == eVariableExpressionType.VELIST_DEF)
                 {
-                    H_VariableVeListDefinitionPtr ptr2 = (H_VariableVeListDefinitionPtr)(object)ptr;
-                    if (ptr2.List.createFlattenListRecursive(flatten, stop, useSimilar))
+                    H_VariableVeListDefinitionPtr listDefinition = (H_VariableVeListDefinitionPtr)(object)ptr;
+                    if (listDefinition.List.createFlattenListRecursive(flatten, stop, useSimilar))
                     {
                         continue;
                     }
