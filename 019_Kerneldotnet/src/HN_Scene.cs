@@ -90,11 +90,11 @@ namespace Kernel.dotnet
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
         {
             // Both branches end in InternalDispose, as the destructor does;
             // disposing and finalizing release the same resources.
-            if (A_0)
+            if (isDisposing)
                 InternalDispose();
             else
                 InternalDispose();
