@@ -61,9 +61,9 @@ namespace Kernel.dotnet.Trims {
         /// only through Release.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
         {
-            if (A_0)
+            if (isDisposing)
             {
                 // IDisposible::Dispose
                 finalize();
