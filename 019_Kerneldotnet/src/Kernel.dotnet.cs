@@ -216,7 +216,7 @@ namespace Kernel.dotnet
             {
                 // Allocates the 920-byte block that the copy is built into.
                 H_ProfileGroupIdealOrderLength* raw = (H_ProfileGroupIdealOrderLength*)Module1.@new(920ul);
-                bool flag = false;
+                bool copyConstructed = false;
                 H_ProfileGroupIdealOrderLength* data;
                 H_ProfileGroupIdealOrderLength* raw2 = raw;
                 H_ProfileGroupIdealOrderLength* val3;
@@ -226,20 +226,20 @@ namespace Kernel.dotnet
                     if (raw2 != null)
                     {
                         val3 = Module1.hcz(raw2, this.ToPointer());
-                        flag = true;
+                        copyConstructed = true;
                         val4 = val3;
                     }
                     else
                     {
                         val4 = null;
-                        flag = true;
+                        copyConstructed = true;
                     }
                 }
                 finally
                 {
                     // Frees the raw block only if the copy throws, so a failed copy does not leak
                     // it; after a successful copy the new wrapper owns it.
-                    if (!flag)
+                    if (!copyConstructed)
                     {
                         Module1.delete(raw2, 920ul);
                     }
@@ -275,15 +275,15 @@ namespace Kernel.dotnet
         {
             // Insulated surcharge
             double* ptr = Module1.hcn(this.ToPointer());
-            double num = *ptr;
-            double* ptr2 = Module1.hco(this.ToPointer());
-            *ptr2 = num;
+            double insulatedSurcharge = *ptr;
+            double* insulatedTarget = Module1.hco(this.ToPointer());
+            *insulatedTarget = insulatedSurcharge;
 
             // Non insulated surcharge
-            double* ptr3 = Module1.hcl(this.ToPointer());
-            double n = *ptr3;
-            double* ptr4 = Module1.hcm(this.ToPointer());
-            *ptr4 = n;
+            double* nonInsulatedSource = Module1.hcl(this.ToPointer());
+            double n = *nonInsulatedSource;
+            double* nonInsulatedTarget = Module1.hcm(this.ToPointer());
+            *nonInsulatedTarget = n;
 
             GC.KeepAlive(this);
         }
@@ -307,9 +307,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hck(raw);
-                int num = *(int*)ptr;
+                int searchRangeMin = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)searchRangeMin;
             }
             set
             {
@@ -327,9 +327,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hcj(raw);
-                int num = *(int*)ptr;
+                int searchRangeMax = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)searchRangeMax;
             }
             set
             {
@@ -347,9 +347,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hci(raw);
-                int num = *(int*)ptr;
+                int searchRangeFrom = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)searchRangeFrom;
             }
             set
             {
@@ -367,9 +367,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hch(raw);
-                int num = *(int*)ptr;
+                int searchRangeTo = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)searchRangeTo;
             }
             set
             {
@@ -387,9 +387,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hcg(raw);
-                int num = *(int*)ptr;
+                int step = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)step;
             }
             set
             {
@@ -407,9 +407,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hcf(raw);
-                int num = *(int*)ptr;
+                int alternativeLength = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)alternativeLength;
             }
             set
             {
@@ -427,9 +427,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 void* ptr = Module1.hce(raw);
-                int num = *(int*)ptr;
+                int minWaste = *(int*)ptr;
                 GC.KeepAlive(this);
-                return (uint)num;
+                return (uint)minWaste;
             }
             set
             {
@@ -450,9 +450,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 double* ptr = Module1.hcn(raw);
-                double num = *ptr;
+                double priceSurchageInsulated = *ptr;
                 GC.KeepAlive(this);
-                return num;
+                return priceSurchageInsulated;
             }
             set
             {
@@ -470,9 +470,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 double* ptr = Module1.hcl(raw);
-                double num = *ptr;
+                double priceSurchageNonInsulated = *ptr;
                 GC.KeepAlive(this);
-                return num;
+                return priceSurchageNonInsulated;
             }
             set
             {
@@ -490,9 +490,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 double* ptr = Module1.hcd(raw);
-                double num = *ptr;
+                double limitOfMinorQuantityInsulated = *ptr;
                 GC.KeepAlive(this);
-                return num;
+                return limitOfMinorQuantityInsulated;
             }
             set
             {
@@ -510,9 +510,9 @@ namespace Kernel.dotnet
             {
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 double* ptr = Module1.hcc(raw);
-                double num = *ptr;
+                double limitOfMinorQuantityNonInsulated = *ptr;
                 GC.KeepAlive(this);
-                return num;
+                return limitOfMinorQuantityNonInsulated;
             }
             set
             {
@@ -535,8 +535,8 @@ namespace Kernel.dotnet
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 H_ProfileGroupIdealOrderLength* ptr = raw;
                 H_PriceInfo* raw2 = Module1.hca(ptr);
-                H_PriceInfo* ptr2 = raw2;
-                double result = Module1.hcb(ptr2);
+                H_PriceInfo* insulatedPriceInfo = raw2;
+                double result = Module1.hcb(insulatedPriceInfo);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -546,8 +546,8 @@ namespace Kernel.dotnet
                 double value2 = value;
                 H_ProfileGroupIdealOrderLength* ptr = raw;
                 H_PriceInfo* raw2 = Module1.hca(ptr);
-                H_PriceInfo* ptr2 = raw2;
-                Module1.hbz(ptr2, value2);
+                H_PriceInfo* insulatedPriceInfo = raw2;
+                Module1.hbz(insulatedPriceInfo, value2);
                 GC.KeepAlive(this);
             }
         }
@@ -563,8 +563,8 @@ namespace Kernel.dotnet
                 H_ProfileGroupIdealOrderLength* raw = this.ToPointer();
                 H_ProfileGroupIdealOrderLength* ptr = raw;
                 H_PriceInfo* raw2 = Module1.hcu(ptr);
-                H_PriceInfo* ptr2 = raw2;
-                double result = Module1.hcb(ptr2);
+                H_PriceInfo* nonInsulatedPriceInfo = raw2;
+                double result = Module1.hcb(nonInsulatedPriceInfo);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -574,8 +574,8 @@ namespace Kernel.dotnet
                 double value2 = value;
                 H_ProfileGroupIdealOrderLength* ptr = raw;
                 H_PriceInfo* raw2 = Module1.hcu(ptr);
-                H_PriceInfo* ptr2 = raw2;
-                Module1.hbz(ptr2, value2);
+                H_PriceInfo* nonInsulatedPriceInfo = raw2;
+                Module1.hbz(nonInsulatedPriceInfo, value2);
                 GC.KeepAlive(this);
             }
         }
@@ -696,9 +696,9 @@ namespace Kernel.dotnet
             {
                 // The native count is unsigned; values above int.MaxValue become negative after
                 // the cast.
-                uint num = Module1.hdr(this.pointer);
+                uint quantity = Module1.hdr(this.pointer);
                 GC.KeepAlive(this);
-                return (int)num;
+                return (int)quantity;
             }
         }
 
