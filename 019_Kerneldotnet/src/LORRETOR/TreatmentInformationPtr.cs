@@ -26,9 +26,9 @@ namespace Kernel.dotnet.LORRETOR
                 {
                     num2 = 1;
                 }
-                bool flag = num2 != 0;
+                bool dimRef = num2 != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return dimRef;
             }
             set
             {
@@ -51,9 +51,9 @@ namespace Kernel.dotnet.LORRETOR
                 {
                     num2 = 1;
                 }
-                bool flag = num2 != 0;
+                bool fromeNode = num2 != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return fromeNode;
             }
             set
             {
@@ -75,9 +75,9 @@ namespace Kernel.dotnet.LORRETOR
                 {
                     num2 = 1;
                 }
-                bool flag = num2 != 0;
+                bool showAlways = num2 != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return showAlways;
             }
             set
             {
@@ -99,9 +99,9 @@ namespace Kernel.dotnet.LORRETOR
                 {
                     num2 = 1;
                 }
-                bool flag = num2 != 0;
+                bool splitIfNeeded = num2 != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return splitIfNeeded;
             }
             set
             {
@@ -171,9 +171,9 @@ namespace Kernel.dotnet.LORRETOR
         {
             get
             {
-                double num2 = Module1.hrr(base.pointer);
+                double length = Module1.hrr(base.pointer);
                 GC.KeepAlive(this);
-                return num2;
+                return length;
             }
             set
             {
