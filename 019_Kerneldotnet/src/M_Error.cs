@@ -104,9 +104,9 @@ namespace Kernel.dotnet
     /// True means an explicit Dispose and false means a finalizer run; both paths end in Release.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         this.OnDispose();
       }
