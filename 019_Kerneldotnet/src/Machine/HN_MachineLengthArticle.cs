@@ -112,9 +112,9 @@ namespace Kernel.dotnet.Machine
         /// unmanaged one. Neither calls the other.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
         {
-            if (A_0)
+            if (isDisposing)
             {
                 this.ReleaseManagedResources();
                 return;
@@ -142,9 +142,9 @@ namespace Kernel.dotnet.Machine
             HN_MachineLengthArticle hN_MachineLengthArticle = other as HN_MachineLengthArticle;
             if (hN_MachineLengthArticle != null)
             {
-                bool flag = this._articleId == hN_MachineLengthArticle._articleId;
+                bool sameArticle = this._articleId == hN_MachineLengthArticle._articleId;
                 GC.KeepAlive(this);
-                return flag;
+                return sameArticle;
             }
             GC.KeepAlive(this);
             return false;
