@@ -14,9 +14,9 @@ internal partial class Module1 {
     }
 
     internal static unsafe void XChange(double* A, double* B) {
-        double num = *A;
+        double temp = *A;
         *A = *B;
-        *B = num;
+        *B = temp;
     }
 
     internal static unsafe void DestroyMatrix(cMatrix* a) {
@@ -27,22 +27,22 @@ internal partial class Module1 {
     /// loop step moves by one turn, so very large inputs take many passes.
     /// </summary>
     internal static double NormiereWinkelGrad(double wink) {
-        double num = wink;
+        double normalized = wink;
         bool flag = wink < 0.0;
         if (flag) {
             do {
-                num += 360.0;
-            } while (num < 0.0);
+                normalized += 360.0;
+            } while (normalized < 0.0);
         }
 
-        flag = (num >= 360.0);
+        flag = (normalized >= 360.0);
         if (flag) {
             do {
-                num -= 360.0;
-            } while (num >= 360.0);
+                normalized -= 360.0;
+            } while (normalized >= 360.0);
         }
 
-        return num;
+        return normalized;
     }
 
     /// <summary>
@@ -108,16 +108,16 @@ internal partial class Module1 {
     /// -2.
     /// </summary>
     internal static double round(double zIn, int digits) {
-        int num;
+        int clampedDigits;
         if (digits >= 0) {
-            num = digits;
+            clampedDigits = digits;
         } else {
-            num = 0;
+            clampedDigits = 0;
         }
 
-        digits = num;
-        double num2 = Math.Pow(10.0, digits);
-        return Math.Floor(num2 * zIn + 0.5) / num2;
+        digits = clampedDigits;
+        double factor = Math.Pow(10.0, digits);
+        return Math.Floor(factor * zIn + 0.5) / factor;
     }
 
     internal static unsafe void DestroyPoint(cPoint* a) {
