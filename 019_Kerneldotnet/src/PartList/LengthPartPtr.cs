@@ -99,9 +99,9 @@ namespace Kernel.dotnet.PartList
                 }
                 // .Value throws InvalidOperationException if the native call returned no value,
                 // and in that case nothing is cached.
-                double num = this._partsListLength.Value;
+                double partsListLength = this._partsListLength.Value;
                 GC.KeepAlive(this);
-                return num;
+                return partsListLength;
             }
         }
 
@@ -116,9 +116,9 @@ namespace Kernel.dotnet.PartList
                     double? nullable = Module1.hql(((H_LengthPart*)base.pointer));
                     this._cumulativeGrossPrice = nullable;
                 }
-                double num = this._cumulativeGrossPrice.Value;
+                double cumulativeGrossPrice = this._cumulativeGrossPrice.Value;
                 GC.KeepAlive(this);
-                return num;
+                return cumulativeGrossPrice;
             }
         }
 
@@ -126,9 +126,9 @@ namespace Kernel.dotnet.PartList
         {
             get
             {
-                double num2 = Module1.hqk(((H_LengthPart*)base.pointer));
+                double typeRelativeQuantity = Module1.hqk(((H_LengthPart*)base.pointer));
                 GC.KeepAlive(this);
-                return num2;
+                return typeRelativeQuantity;
             }
         }
 
@@ -189,9 +189,9 @@ namespace Kernel.dotnet.PartList
         {
             get
             {
-                uint num = Module1.hnm(((H_LengthPart*)base.pointer));
+                uint subID = Module1.hnm(((H_LengthPart*)base.pointer));
                 GC.KeepAlive(this);
-                return num;
+                return subID;
             }
         }
 
@@ -210,9 +210,9 @@ namespace Kernel.dotnet.PartList
                 {
                     num2 = 1;
                 }
-                bool flag = num2 != 0;
+                bool isForLORRETOR = num2 != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return isForLORRETOR;
             }
         }
 
@@ -220,17 +220,17 @@ namespace Kernel.dotnet.PartList
         {
             get
             {
-                int num;
+                int mirrored;
                 if (Module1.hpx(((H_LengthPart*)base.pointer)) == 0)
                 {
-                    num = 0;
+                    mirrored = 0;
                 }
                 else
                 {
-                    num = 1;
+                    mirrored = 1;
                 }
                 GC.KeepAlive(this);
-                return (num != 0);
+                return (mirrored != 0);
             }
         }
 
@@ -240,17 +240,17 @@ namespace Kernel.dotnet.PartList
             {
                 // Follows a chain of three native lookups starting from the part, then turns the
                 // final int into a bool.
-                int num;
+                int eedtpMirrored;
                 if (Module1.hne(Module1.hpw(Module1.hpv(((H_LengthPart*)base.pointer)))) == 0)
                 {
-                    num = 0;
+                    eedtpMirrored = 0;
                 }
                 else
                 {
-                    num = 1;
+                    eedtpMirrored = 1;
                 }
                 GC.KeepAlive(this);
-                return (num != 0);
+                return (eedtpMirrored != 0);
             }
         }
 
@@ -260,9 +260,9 @@ namespace Kernel.dotnet.PartList
             {
                 // The false argument is passed to the native query unchanged. Its meaning lies in
                 // the native code.
-                bool flag = Module1.hpt(Module1.gzs(((H_LengthPart*)base.pointer)), false);
+                bool standardSystemMirrored = Module1.hpt(Module1.gzs(((H_LengthPart*)base.pointer)), false);
                 GC.KeepAlive(this);
-                return flag;
+                return standardSystemMirrored;
             }
         }
 
