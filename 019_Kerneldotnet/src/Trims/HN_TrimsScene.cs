@@ -57,11 +57,11 @@ namespace Kernel.dotnet.Trims
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Destroy only forwards to InternalDispose, so both branches release the native scene
             // the same way.
-            if (A_0)
+            if (disposing)
                 Destroy();
             else
                 InternalDispose();
