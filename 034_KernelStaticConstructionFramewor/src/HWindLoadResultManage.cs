@@ -44,7 +44,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		/// </summary>
 		public double GetHighestWindLoad()
 		{
-			double num = 0.0;
+			double highestLoad = 0.0;
 			// Static, non-manual mode uses the loads computed here, lazily; every other mode reads
 			// the loads from the serializer.
 			if (_staticMode && !_manual)
@@ -60,9 +60,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 						do
 						{
 							double current = enumerator.Current;
-							if (current > num)
+							if (current > highestLoad)
 							{
-								num = current;
+								highestLoad = current;
 							}
 						}
 						while (enumerator.MoveNext());
@@ -74,22 +74,22 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			{
 				double[] h_WindLoad = GetH_WindLoad();
 				int i = 0;
-				int num2 = h_WindLoad.Length;
-				if (num2 > 0)
+				int loadCount = h_WindLoad.Length;
+				if (loadCount > 0)
 				{
 					do
 					{
-						double num3 = h_WindLoad[i];
-						if (num3 > num)
+						double windLoad = h_WindLoad[i];
+						if (windLoad > highestLoad)
 						{
-							num = num3;
+							highestLoad = windLoad;
 						}
 						i++;
 					}
-					while (i < num2);
+					while (i < loadCount);
 				}
 			}
-			return num;
+			return highestLoad;
 		}
 
 		/// <summary>
@@ -99,7 +99,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		public double GetHighestSnowLoad()
 		{
 			double result;
-			double num;
+			double snowLoad;
 			if (_staticMode && !_manual)
 			{
 				if (!_calculated)
@@ -113,10 +113,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 					{
 						while (true)
 						{
-							num = enumerator.Current;
-							if (num > result)
+							snowLoad = enumerator.Current;
+							if (snowLoad > result)
 							{
-								result = num;
+								result = snowLoad;
 							}
 							if (!enumerator.MoveNext())
 							{
@@ -169,16 +169,16 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			double[] result = null;
 			checked
 			{
-				double num = default(double);
+				double manualSnowLoad = default(double);
 				if (_staticMode)
 				{
 					if (_manual)
 					{
-						num = GetManualSnowLoad();
+						manualSnowLoad = GetManualSnowLoad();
 						double[] array = new double[3];
-						array[0] = num;
-						array[1] = num;
-						array[2] = num;
+						array[0] = manualSnowLoad;
+						array[1] = manualSnowLoad;
+						array[2] = manualSnowLoad;
 						result = array;
 					}
 					else
@@ -291,18 +291,18 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			{
 				// In manual mode the entered loads have no Cpe or Cpi values, so the coefficient
 				// difference written below is 0.
-				int num = Module1.nyu(_HWindLoadResultSerializer);
+				int manualLoadCount = Module1.nyu(_HWindLoadResultSerializer);
 				List<LoadAndCpeCpiValues> list2 = new List<LoadAndCpeCpiValues>();
-				int num2 = 0;
-				if (num2 < num)
+				int loadIndex = 0;
+				if (loadIndex < manualLoadCount)
 				{
 					do
 					{
-						double load = Module1.nyt(_HWindLoadResultSerializer, num2);
+						double load = Module1.nyt(_HWindLoadResultSerializer, loadIndex);
 						list2.Add(new LoadAndCpeCpiValues(load, 0.0, 0.0));
-						num2++;
+						loadIndex++;
 					}
-					while (num2 < num);
+					while (loadIndex < manualLoadCount);
 				}
 				LoadAndCpeCpiValues worstValue2 = GetWorstValue(list2);
 				if (directionOriented)
@@ -332,17 +332,17 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			}
 			// Reset on every call, whichever branch ran.
 			Module1.nye(_windAndSnowResults, 0.0);
-			int num3 = array.Length;
-			double[] array2 = new double[num3];
-			int num4 = 0;
-			if (num4 < num3)
+			int valueCount = array.Length;
+			double[] array2 = new double[valueCount];
+			int valueIndex = 0;
+			if (valueIndex < valueCount)
 			{
 				do
 				{
-					array2[num4] = array[num4].Load;
-					num4++;
+					array2[valueIndex] = array[valueIndex].Load;
+					valueIndex++;
 				}
-				while (num4 < array.Length);
+				while (valueIndex < array.Length);
 			}
 			GC.KeepAlive(this);
 			return array2;
@@ -524,9 +524,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 			return result;
 		}
 
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
