@@ -181,17 +181,17 @@ namespace Presentation.Winforms.ReportGenerator
 			{
 				return;
 			}
-			int num = 150;
+			int imageWidth = 150;
 			if (this._fieldManager.CellSelected != null)
 			{
 				// The width is converted from twips to pixels at the screen DPI and capped at 150,
 				// so the image fits inside the selected cell. Example: at 96 DPI the divisor is
 				// 1440/96 = 15, so a 3000-twip cell gives min(150, 200) = 150.
-				num = Math.Min(150, this._fieldManager.CellSelected.Width / (int)(1440f / this._textControl.CreateGraphics().DpiX));
+				imageWidth = Math.Min(150, this._fieldManager.CellSelected.Width / (int)(1440f / this._textControl.CreateGraphics().DpiX));
 			}
 			this.TextControl.DisableEvents = true;
 			ContextInfo contextInfo = new ContextInfo(ce.GetFullNamePath(), ce.GetFullTypePath());
-			this.Structure.CreateContextImageField(this._fieldManager.TextPartSelected, num, contextInfo, ce.GetTranslation());
+			this.Structure.CreateContextImageField(this._fieldManager.TextPartSelected, imageWidth, contextInfo, ce.GetTranslation());
 			this.TextControl.DisableEvents = false;
 			this.TextControl.Select();
 		}
@@ -663,11 +663,11 @@ namespace Presentation.Winforms.ReportGenerator
 			Regex regex = new Regex("(.*?)\\[(ContextProperty|ContextClass)\\(TranslateID = (\\d+), DefaultLabel = \\\"(.+?)\\\"\\)\\]");
 			string[] files = Directory.GetFiles(text);
 			Dictionary<string, int> dictionary = new Dictionary<string, int>();
-			// The first pass records the ID already in use for each label and moves num one past
-			// the highest. Example: with IDs 5 and 12 in the files, num ends at 13 and new IDs
+			// The first pass records the ID already in use for each label and moves nextId one past
+			// the highest. Example: with IDs 5 and 12 in the files, nextId ends at 13 and new IDs
 			// start there. Files with a TranslateID of 0 are only queued here and are rewritten in
 			// the second pass.
-			int num = 1;
+			int nextId = 1;
 			List<string> list = new List<string>();
 			foreach (string text2 in files)
 			{
@@ -677,18 +677,18 @@ namespace Presentation.Winforms.ReportGenerator
 					Match match = regex.Match(array[j]);
 					if (match.Success)
 					{
-						int num2 = int.Parse(match.Groups[3].Value);
-						if (num2 != 0)
+						int translateId = int.Parse(match.Groups[3].Value);
+						if (translateId != 0)
 						{
 							// The first ID seen for a label wins. Later files that give the same
 							// label a different ID do not change the map.
 							if (!dictionary.ContainsKey(match.Groups[4].Value))
 							{
-								dictionary.Add(match.Groups[4].Value, num2);
+								dictionary.Add(match.Groups[4].Value, translateId);
 							}
-							if (num2 >= num)
+							if (translateId >= nextId)
 							{
-								num = num2 + 1;
+								nextId = translateId + 1;
 							}
 						}
 						else if (!list.Contains(text2))
@@ -699,40 +699,40 @@ namespace Presentation.Winforms.ReportGenerator
 				}
 			}
 			M_Error m_Error = new M_Error();
-			int num3 = 0;
+			int errorIndex = 0;
 			foreach (string text3 in list)
 			{
 				string[] array3 = File.ReadAllLines(text3, Encoding.Default);
-				bool flag = false;
+				bool fileChanged = false;
 				for (int k = 0; k < array3.Length; k++)
 				{
 					Match match2 = regex.Match(array3[k]);
 					if (match2.Success)
 					{
-						int num4 = int.Parse(match2.Groups[3].Value);
-						if (num4 == 0)
+						int fileTranslateId = int.Parse(match2.Groups[3].Value);
+						if (fileTranslateId == 0)
 						{
 							// A label without an ID takes the next free number once. Every later
 							// zero for the same label, in any file, reuses that number, so equal
 							// labels share one ID.
 							if (!dictionary.ContainsKey(match2.Groups[4].Value))
 							{
-								int num5 = num;
-								num = num5 + 1;
-								dictionary.Add(match2.Groups[4].Value, num5);
+								int newId = nextId;
+								nextId = newId + 1;
+								dictionary.Add(match2.Groups[4].Value, newId);
 							}
-							m_Error.AppendError(num3++, string.Format("{0} has now ID {1}", match2.Groups[4].Value, dictionary[match2.Groups[4].Value]));
+							m_Error.AppendError(errorIndex++, string.Format("{0} has now ID {1}", match2.Groups[4].Value, dictionary[match2.Groups[4].Value]));
 							// Only group 3 is replaced. The prefix, the attribute kind and the
 							// label are copied back from the match, and any text after the closing
 							// bracket is kept.
 							array3[k] = match2.Result(string.Format("$1[$2(TranslateID = {0}, DefaultLabel = \"$4\")]", dictionary[match2.Groups[4].Value])) + array3[k].Substring(match2.Index + match2.Length);
-							flag = true;
+							fileChanged = true;
 						}
 					}
 				}
 				// A file is written back only if at least one line was rewritten. The same
 				// encoding is used as for reading.
-				if (flag)
+				if (fileChanged)
 				{
 					File.WriteAllLines(text3, array3, Encoding.Default);
 				}
@@ -765,8 +765,8 @@ namespace Presentation.Winforms.ReportGenerator
 				if (dictionary.ContainsKey(translationID))
 				{
 					Dictionary<int, int> dictionary2 = dictionary;
-					int num = dictionary2[translationID];
-					dictionary2[translationID] = num + 1;
+					int labelCount = dictionary2[translationID];
+					dictionary2[translationID] = labelCount + 1;
 					return;
 				}
 				dictionary.Add(translationID, 1);
