@@ -268,10 +268,10 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       // spot along the edge produce one gap, not a zero gap. The index is stepped back after
       // RemoveAt so the element that moved into that slot is still checked.
       for(int index1 = 0;index1 < doubleList1.Count;index1++) {
-        double num1 = doubleList1[index1];
+        double nodeDistance = doubleList1[index1];
         int index2 = index1 + 1;
         for(int index3 = index2;index3 < doubleList1.Count;index3++) {
-          if(Math.Abs(num1 - doubleList1[index3]) < 0.1) {
+          if(Math.Abs(nodeDistance - doubleList1[index3]) < 0.1) {
             doubleList1.RemoveAt(index3);
             index3 += -1;
           }
@@ -280,8 +280,8 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       // The gaps below are differences of consecutive distances, so the list has to be sorted
       // ascending first.
       doubleList1.Sort();
-      double num2 = 0.0;
-      double num3 = 0.0;
+      double previousDistance = 0.0;
+      double carry = 0.0;
       List<int> intList = new List<int>();
       List<double>.Enumerator enumerator = doubleList1.GetEnumerator();
       while(enumerator.MoveNext()) {
@@ -289,11 +289,11 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         // rounding errors do not add up. For nodes at 100.4 and 200.8 the first gap is 100.4,
         // giving 100 with 0.4 carried; the second is 200.8 - 100.4 + 0.4 = 100.8, giving 101. The
         // sum of 201 stays next to 200.8.
-        double num1 = enumerator.Current - num2 + num3;
-        double num4 = Math.Round(num1, 0);
-        num3 = num1 - num4;
-        intList.Add((int)num4);
-        num2 = enumerator.Current;
+        double exactGap = enumerator.Current - previousDistance + carry;
+        double roundedGap = Math.Round(exactGap, 0);
+        carry = exactGap - roundedGap;
+        intList.Add((int)roundedGap);
+        previousDistance = enumerator.Current;
       }
       return intList;
     }
@@ -345,9 +345,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
       // Beam-specific custom limits have only an absolute limit, and the same id is used for both
       // axes.
       if((limitType & LimitChannelDisplacementType.CustomLimitForBeam) != 0) {
-        int num = limits.VerifyAbsoluteId((int)limitType);
-        *outAbsTypeX = num;
-        if(num == -1)
+        int absoluteId = limits.VerifyAbsoluteId((int)limitType);
+        *outAbsTypeX = absoluteId;
+        if(absoluteId == -1)
           return false;
         *outRelTypeX = -1;
         *outAbsTypeY = *outAbsTypeX;
@@ -398,9 +398,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
         throw new NotImplementedException("Limit case not implemented");
       }
       *outAbsTypeX = limits.VerifyAbsoluteId((int)displacementType2);
-      int num1 = limits.VerifyAbsoluteId((int)displacementType1);
-      *outAbsTypeY = num1;
-      if(*outAbsTypeX != -1 && num1 != -1) {
+      int absoluteIdY = limits.VerifyAbsoluteId((int)displacementType1);
+      *outAbsTypeY = absoluteIdY;
+      if(*outAbsTypeX != -1 && absoluteIdY != -1) {
         if(limits.GetRelLimit(displacementType2) < -1)
           *outRelTypeX = -1;
         else
@@ -491,13 +491,13 @@ namespace Kernel.StaticConstruction.FrameworkHelper {
     //--------------------------------------------------------------------------
     private static List<int> ReverseDistances(List<int> distances, int fullLength) {
       List<int> distances1 = new List<int>(distances.Count);
-      int num1 = 0;
+      int totalDistance = 0;
       for(int index = 0;index < distances.Count;++index)
-        num1 += distances[index];
-      int num2 = fullLength - num1;
+        totalDistance += distances[index];
+      int nextDistance = fullLength - totalDistance;
       for(int index = distances.Count - 1;index >= 0;--index) {
-        distances1.Add(num2);
-        num2 = distances[index];
+        distances1.Add(nextDistance);
+        nextDistance = distances[index];
       }
       return distances1;
     }
