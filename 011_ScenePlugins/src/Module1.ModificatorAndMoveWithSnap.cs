@@ -688,14 +688,14 @@ internal partial class Module1
 
     /// <summary>
     /// This is a deleting destructor. The matrix contents are always cleared through zeu, but the
-    /// 136-byte block itself is freed only when bit 0 of A_1 is set. With the bit clear, the caller
+    /// 136-byte block itself is freed only when bit 0 of deleteFlags is set. With the bit clear, the caller
     /// still owns the storage, for example for an object built in place.
     /// </summary>
-    internal static unsafe void *DeleteTransformMatrix(NativeLayouts.axe *_, uint A_1)
+    internal static unsafe void *DeleteTransformMatrix(NativeLayouts.axe *_, uint deleteFlags)
     {
         zeu((JALDENOR_TransformMatrix *)_);
-        // Only the lowest bit is tested, so other flag bits passed in A_1 have no effect here.
-        if ((A_1 & 1u) != 0u)
+        // Only the lowest bit is tested, so other flag bits passed in deleteFlags have no effect here.
+        if ((deleteFlags & 1u) != 0u)
             delete(_, 136uL);
         return _;
     }
@@ -1027,12 +1027,12 @@ internal partial class Module1
 
     /// <summary>
     /// This follows the same deleting-destructor pattern for FirstObjectToSnap. wnj always runs,
-    /// and the 336-byte block is freed only when bit 0 of A_1 is set.
+    /// and the 336-byte block is freed only when bit 0 of deleteFlags is set.
     /// </summary>
-    internal static unsafe void *DeleteFirstObjectToSnap(FirstObjectToSnap *_, uint A_1)
+    internal static unsafe void *DeleteFirstObjectToSnap(FirstObjectToSnap *_, uint deleteFlags)
     {
         wnj(_);
-        if ((A_1 & 1u) != 0u)
+        if ((deleteFlags & 1u) != 0u)
             delete(_, 336uL);
         return _;
     }
