@@ -145,9 +145,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				double result;
 				if (lengthArticle != null)
 				{
-					double num = *Module1.obt(Module1.obh(lengthArticle));
+					double sectionArea = *Module1.obt(Module1.obh(lengthArticle));
 					GC.KeepAlive(this);
-					result = num;
+					result = sectionArea;
 				}
 				else
 				{
@@ -186,9 +186,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				double result;
 				if (lengthArticle != null)
 				{
-					double num = *Module1.obi(lengthArticle);
+					double inertiaX = *Module1.obi(lengthArticle);
 					GC.KeepAlive(this);
-					result = num;
+					result = inertiaX;
 				}
 				else
 				{
@@ -215,9 +215,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				double result;
 				if (lengthArticle != null)
 				{
-					double num = *Module1.obk(lengthArticle);
+					double inertiaY = *Module1.obk(lengthArticle);
 					GC.KeepAlive(this);
-					result = num;
+					result = inertiaY;
 				}
 				else
 				{
@@ -244,9 +244,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				double result;
 				if (lengthArticle != null)
 				{
-					double num = *Module1.obl(lengthArticle);
+					double modulusX = *Module1.obl(lengthArticle);
 					GC.KeepAlive(this);
-					result = num;
+					result = modulusX;
 				}
 				else
 				{
@@ -273,9 +273,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 				double result;
 				if (lengthArticle != null)
 				{
-					double num = *Module1.obm(lengthArticle);
+					double modulusY = *Module1.obm(lengthArticle);
 					GC.KeepAlive(this);
-					result = num;
+					result = modulusY;
 				}
 				else
 				{
@@ -299,9 +299,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 		/// same memory.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Destroy();
 			}
