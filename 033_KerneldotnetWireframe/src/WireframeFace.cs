@@ -1563,10 +1563,10 @@ public HashSet<WireframeEdge> EdgesBottom
 			// exceeds 0.001. That is about 0.057 degrees, and anything flatter counts as
 			// collinear. The first and last vertices are handled separately to close the loop.
 			List<Vect3> vertexList = new List<Vect3>(VertexCoordinates);
-			int num = vertexList.Count;
+			int vertexCount = vertexList.Count;
 			// This needs at least 3 vertices. The constructor enforces that, but Read does not
 			// re-check the count.
-			Vect3 vect3 = vertexList[num - 1] - vertexList[0];
+			Vect3 vect3 = vertexList[vertexCount - 1] - vertexList[0];
 			vect3.Normalize();
 			Vect3 vect4 = vertexList[1] - vertexList[0];
 			vect4.Normalize();
@@ -1575,7 +1575,7 @@ public HashSet<WireframeEdge> EdgesBottom
 				aList.Add(vertexList[0]);
 			}
 
-			for (int i = 1; i < num - 1; i++)
+			for (int i = 1; i < vertexCount - 1; i++)
 			{
 				vect3 = vertexList[i - 1] - vertexList[i];
 				vect3.Normalize();
@@ -1587,13 +1587,13 @@ public HashSet<WireframeEdge> EdgesBottom
 				}
 			}
 
-			vect3 = vertexList[num - 2] - vertexList[num - 1];
+			vect3 = vertexList[vertexCount - 2] - vertexList[vertexCount - 1];
 			vect3.Normalize();
-			vect4 = vertexList[0] - vertexList[num - 1];
+			vect4 = vertexList[0] - vertexList[vertexCount - 1];
 			vect4.Normalize();
 			if (!Utility.NearEqual(Vect3.Cross(vect3, vect4).Length, 0.0, 0.0010))
 			{
-				aList.Add(vertexList[num - 1]);
+				aList.Add(vertexList[vertexCount - 1]);
 			}
 		}
 
