@@ -538,7 +538,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
             {
                 //TEST IF SUPPORT IN 2D IS ON A EDGE 
 
-                bool flag = false;
+                bool isOnEdge = false;
                 foreach (WireframeEdge wfEdge in supportSorted.Item1.Vertex.Edges)
                 {
                     Vect2 start = new Vect2(mCurrentCoveringFace.Transform3Dto2D.AffineTransform(wfEdge.StartVertex.Coords));
@@ -550,13 +550,13 @@ namespace Framework3D.VirtualDatabase.Dimensions
                     {
                         if (Static3DUtilities.IsPointOnLine(start, end, supportSorted.Item2))
                         {
-                            flag = true;
+                            isOnEdge = true;
                             break;
                         }
                     }
                 }
                 // Supports that are not on such an edge are ignored.
-                if (!flag)
+                if (!isOnEdge)
                     continue;
 
                 //S'il y a un dernier support. si le support en cours est sur la meme norm, on ajoute le support au dernier groupe
@@ -851,7 +851,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
             {
                 var edge = edgelist[0];
                 var localEdge = edge.GetEdge2D(mat);
-                bool flag = false;
+                bool isInSash = false;
 
                 foreach (var sash in sashes)
                 {
@@ -863,11 +863,11 @@ namespace Framework3D.VirtualDatabase.Dimensions
                     if ((sash.Polygon.Contains(edge.StartVertex.Coords) && sash.Polygon.Contains(edge.EndVertex.Coords))
                         || bbSash.ContainsSegment(localEdge, ref ApproximateComparer.LargeTolerance) && WireframeUtility.NearEqual(height, localEdge.Length, 0.001))
                     {
-                        flag = true;
+                        isInSash = true;
                         break;
                     }
                 }
-                if (flag)
+                if (isInSash)
                 {
                     continue;
                 }
@@ -1417,7 +1417,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
         private bool isIncludedOrEqual(List<Tuple<LineSegment2, List<WireframeEdge>>> dim1, List<Tuple<LineSegment2, List<WireframeEdge>>> dim2)
         {
             // When dim1 is empty the loop never runs, so the result is false.
-            bool flag = false;
+            bool isMatched = false;
             // if dim1[0] and dim2[0] does not have the same orientation or dim1 is geater than dim 2
             if (dim1[0].Item1.IsHorizontal() != dim2[0].Item1.IsHorizontal() || dim1.Count > dim2.Count)
             {
@@ -1426,7 +1426,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
 
             for (int i = 0; i < dim1.Count; i++)
             {
-                flag = false;
+                isMatched = false;
                 var d1 = dim1[i];
                 for (int j = 0; j < dim2.Count; j++)
                 {
@@ -1438,25 +1438,25 @@ namespace Framework3D.VirtualDatabase.Dimensions
                         if ((WireframeUtility.NearEqual(d1.Item1.Start.x, d2.Item1.Start.x, 0.001) && WireframeUtility.NearEqual(d1.Item1.End.x, d2.Item1.End.x, 0.001))
                             || (WireframeUtility.NearEqual(d1.Item1.Start.x, d2.Item1.End.x, 0.001) && WireframeUtility.NearEqual(d1.Item1.End.x, d2.Item1.Start.x, 0.001)))
                         {
-                            flag = true;
+                            isMatched = true;
                             break;
                         }
                     }
                     else if ((WireframeUtility.NearEqual(d1.Item1.Start.y, d2.Item1.Start.y, 0.001) && WireframeUtility.NearEqual(d1.Item1.End.y, d2.Item1.End.y, 0.001))
                             || (WireframeUtility.NearEqual(d1.Item1.Start.y, d2.Item1.End.y, 0.001) && WireframeUtility.NearEqual(d1.Item1.End.y, d2.Item1.Start.y, 0.001)))
                     {
-                        flag = true;
+                        isMatched = true;
                         break;
                     }
                 }
                 // One unmatched segment is enough to make the whole chain not included.
-                if (!flag)
+                if (!isMatched)
                 {
                     break;
                 }
             }
 
-            return flag;
+            return isMatched;
         }
 
         /// <summary>
