@@ -70,7 +70,7 @@ namespace SolraVio.Tools.Modeler
         {
             if (listEdges.Count == 0)
                 return false;
-            bool flag1 = true;
+            bool shareOneFace = true;
             HashSet<WireframeCoveringFace> coveringFaces = listEdges[0].CoveringFaces;
             if (coveringFaces.Count == 1)
             {
@@ -79,17 +79,17 @@ namespace SolraVio.Tools.Modeler
                     HashSet<WireframeCoveringFace> wireframeCoveringFaceSet = listEdges[index].CoveringFaces;
                     if (wireframeCoveringFaceSet.Count != 1 || wireframeCoveringFaceSet.First<WireframeCoveringFace>() != coveringFaces.First<WireframeCoveringFace>())
                     {
-                        flag1 = false;
+                        shareOneFace = false;
                         break;
                     }
                 }
             }
             else
-                flag1 = false;
+                shareOneFace = false;
             // True if any edge is neither transom nor mullion, which rules the whole selection
             // out.
-            bool flag2 = listEdges.Exists(edg => !edg.IsTransom && !edg.IsMullion);
-            return flag1 && listEdges[0].IsParallelWith(listEdges) && !flag2;
+            bool hasOtherEdge = listEdges.Exists(edg => !edg.IsTransom && !edg.IsMullion);
+            return shareOneFace && listEdges[0].IsParallelWith(listEdges) && !hasOtherEdge;
         }
 
         public void DisplayDialog()
@@ -114,16 +114,16 @@ namespace SolraVio.Tools.Modeler
                     // the whole batch when a move fails.
                     this.Framework.Wireframe.PushOperationGroup(group);
                     this.Framework.Wireframe.BeginOperation(group);
-                    bool flag = true;
+                    bool moveSucceeded = true;
                     foreach (WireframeEdge selectedEdge in this.SelectedEdges)
                     {
                         // Invalidate the group's query cache before each move, since the previous
                         // move may have changed the topology.
                         selectedEdge.Group.QueryExecutor.Invalidate();
-                        flag = this.Framework.Wireframe.MoveEdge(selectedEdge, transformationVect, ref allCutSegments, ref verticesToValidate);
+                        moveSucceeded = this.Framework.Wireframe.MoveEdge(selectedEdge, transformationVect, ref allCutSegments, ref verticesToValidate);
                         // Stops at the first failure; edges already moved stay moved until the
                         // undo below.
-                        if (!flag)
+                        if (!moveSucceeded)
                             break;
                     }
                     // Moves can delete edges and vertices, so drop the ones no longer in the
@@ -141,7 +141,7 @@ namespace SolraVio.Tools.Modeler
                     this.mMainform.updateLockDimensionTrees();
                     this.mMainform.GridDimensionTool.UpdateViews(true);
                     this.mMainform.OnWireframeChanged();
-                    if (!flag)
+                    if (!moveSucceeded)
                     {
                         // Undoes the partial batch and clears redo so the failed state cannot be
                         // reapplied.
