@@ -171,7 +171,7 @@ namespace HDialogs.GlassPanelTable
         /// </summary>
         private void Combo_MaterialKeyDown(object sender, KeyEventArgs e)
         {
-            int flag = 0;
+            int missCount = 0;
 
             ComboBox senderComboBox = sender as ComboBox;
 
@@ -230,11 +230,11 @@ namespace HDialogs.GlassPanelTable
                         break;
                     }
                     else
-                        flag++;
+                        missCount++;
                 }
-                // Example: with 10 items and SelectedIndex 3, six misses give flag 6 = 10 - 3 - 1,
+                // Example: with 10 items and SelectedIndex 3, six misses give missCount 6 = 10 - 3 - 1,
                 // and the search wraps around to indices 0 to 2.
-                if (flag == senderComboBox.Items.Count - senderComboBox.SelectedIndex - 1)
+                if (missCount == senderComboBox.Items.Count - senderComboBox.SelectedIndex - 1)
                 {
                     for (int index = 0; index < senderComboBox.SelectedIndex; index++)
                     {
