@@ -73,11 +73,11 @@ namespace Presentation.Winforms.PrintControl.DrawingElements
             double xc = (x0 + x1) / 2;
             double yc = (y0 + y1) / 2;
             // plus or minus for sweepFlag
-            int flag = sweepFlag ? -1 : 1;            
+            int sweepSign = sweepFlag ? -1 : 1;            
             // The centre lies on the perpendicular bisector of the chord at sqrt(r^2 - (d/2)^2)
             // from its midpoint. If r is less than d/2 the square root is NaN.
-            double originX = xc + ((flag) * (Math.Sqrt(r * r - dis / 2 * (dis / 2))) * (y0 - y1) / dis);
-            double originY = yc + ((flag) * (Math.Sqrt(r * r - dis / 2 * (dis / 2))) * (x1 - x0) / dis);
+            double originX = xc + ((sweepSign) * (Math.Sqrt(r * r - dis / 2 * (dis / 2))) * (y0 - y1) / dis);
+            double originY = yc + ((sweepSign) * (Math.Sqrt(r * r - dis / 2 * (dis / 2))) * (x1 - x0) / dis);
 
             double secondEclipseAngle;
             // asin(d / 2r) is half the angle the chord spans at the centre. A chord equal to the
