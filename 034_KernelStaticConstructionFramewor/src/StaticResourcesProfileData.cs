@@ -106,15 +106,15 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		public string GetDestignation()
 		{
 			string text = "";
-			int num = 0;
-			if (num < allDesignations.Count)
+			int designationIndex = 0;
+			if (designationIndex < allDesignations.Count)
 			{
 				do
 				{
-					text = ((text.Length != 0) ? (text + " + " + allDesignations[num]) : (text + allDesignations[num]));
-					num++;
+					text = ((text.Length != 0) ? (text + " + " + allDesignations[designationIndex]) : (text + allDesignations[designationIndex]));
+					designationIndex++;
 				}
-				while (num < allDesignations.Count);
+				while (designationIndex < allDesignations.Count);
 			}
 			GC.KeepAlive(this);
 			return text;
