@@ -126,13 +126,13 @@ namespace HDrawingGeneratorContainer
         }
 
         /// <summary>
-        /// A_0 is true from Dispose() and false from the finalizer. The attribute lets
+        /// disposing is true from Dispose() and false from the finalizer. The attribute lets
         /// corrupted-state exceptions reach handlers in this method under .NET Framework 4.x.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 OnAfterManagedDispose();
                 return;
