@@ -35,7 +35,7 @@ namespace HDialogsDataModels
         public unsafe HN_GlassExtraInfoModel(H_GlassExtraInfo* glassExtraInfo)
         {
             H_GlassExtraInfo* ptr = (H_GlassExtraInfo*)Module1.@new(112uL);
-            bool flag = default(bool);
+            bool constructed = default(bool);
             H_GlassExtraInfo* glassExtraInfo2;
             try
             {
@@ -44,17 +44,17 @@ namespace HDialogsDataModels
                     glassExtraInfo2 = Module1.abfi(ptr, glassExtraInfo);
                     // The flag is set only after the copy returns, so if the copy throws, the
                     // finally block frees the raw block instead of leaking it.
-                    flag = true;
+                    constructed = true;
                 }
                 else
                 {
                     glassExtraInfo2 = null;
-                    flag = true;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     Module1.delete(ptr, 112uL);
                 }
