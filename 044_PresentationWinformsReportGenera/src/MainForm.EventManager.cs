@@ -376,11 +376,11 @@ namespace Presentation.Winforms.ReportGenerator
                     // new wrap style. A frame with no anchoring bit defaults to MoveWithText. For
                     // example, FixedOnPage|DisplaceText switched to AboveTheText gives
                     // FixedOnPage|AboveTheText.
-                    FrameInsertionMode flag = _mainForm._fieldManager.FrameBaseSelected.InsertionMode & (FrameInsertionMode.FixedOnPage | FrameInsertionMode.MoveWithText);
-                    if (flag == 0)
-                        flag = FrameInsertionMode.MoveWithText;
+                    FrameInsertionMode anchoringBits = _mainForm._fieldManager.FrameBaseSelected.InsertionMode & (FrameInsertionMode.FixedOnPage | FrameInsertionMode.MoveWithText);
+                    if (anchoringBits == 0)
+                        anchoringBits = FrameInsertionMode.MoveWithText;
 
-                    _mainForm._fieldManager.FrameBaseSelected.InsertionMode = flag | insertionMode;
+                    _mainForm._fieldManager.FrameBaseSelected.InsertionMode = anchoringBits | insertionMode;
                     _mainForm.SetDocumentModified(true);
                 }
             }
