@@ -16,19 +16,19 @@ namespace HCadModulePlugins
 			// passes them as defaults.
 			this._trSnapToPoint = "_Snap To Point";
 			this._trSnapAtDistance = "_Snap At Distance";
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.InitializeComponent();
 				this.Translate();
 				this.Translate();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// If any setup step throws, the partly built form is disposed before the exception
 				// propagates.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -237,11 +237,11 @@ namespace HCadModulePlugins
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Managed components are released only on explicit disposal; base disposal runs even
 			// if that throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
