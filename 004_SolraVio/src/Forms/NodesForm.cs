@@ -558,12 +558,12 @@ namespace SolraVio.Forms
             {
                 myBase = myBase.Substring(0, myBase.Length - result.Length);
             }
-            int num = 1;
-            while (existingNames.Contains(myBase + "_" + num.ToString()))
+            int suffixNumber = 1;
+            while (existingNames.Contains(myBase + "_" + suffixNumber.ToString()))
             {
-                ++num;
+                ++suffixNumber;
             }
-            typePtr.PtrName = myBase + "_" + num.ToString();
+            typePtr.PtrName = myBase + "_" + suffixNumber.ToString();
         }
 
         #endregion Menu_Actions
