@@ -377,12 +377,12 @@ namespace Presentation.Winforms.ReportGenerator
             }
             public void OnCustomZoomButtonClick()
             {
-                int num = this._mainForm._textControl.ZoomFactor;
-                // The zoom is only applied when the dialog confirms; num comes back through the
+                int zoomFactor = this._mainForm._textControl.ZoomFactor;
+                // The zoom is only applied when the dialog confirms; zoomFactor comes back through the
                 // ref parameter.
-                if (ZoomForm.ShowDialog(ref num, _mainForm))
+                if (ZoomForm.ShowDialog(ref zoomFactor, _mainForm))
                 {
-                    this._mainForm._textControl.ZoomFactor = num;
+                    this._mainForm._textControl.ZoomFactor = zoomFactor;
                 }
             }
 
