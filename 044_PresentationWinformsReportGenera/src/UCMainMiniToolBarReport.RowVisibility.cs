@@ -177,13 +177,13 @@ namespace Presentation.Winforms.ReportGenerator
         private void UpdateColumnWidth()
         {
             // The width is that of the widest visible row, or 0 if no row is visible.
-            int num = 0;
+            int maxWidth = 0;
             foreach (IMiniToolBarRow control in this._tableLayoutPanel.Controls)
             {
                 if(control.IsVisible)
-                    num = num < control.WidthUC ? control.WidthUC : num;
+                    maxWidth = maxWidth < control.WidthUC ? control.WidthUC : maxWidth;
             }
-            this._tableLayoutPanel.ColumnStyles[0].Width = num;
+            this._tableLayoutPanel.ColumnStyles[0].Width = maxWidth;
         }
 
         #endregion
