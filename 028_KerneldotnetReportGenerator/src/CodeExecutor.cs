@@ -127,7 +127,7 @@ namespace Kernel.dotnet.ReportGenerator
 					if (type != null)
 					{
 						Array values = Enum.GetValues(type);
-						int num = 0;
+						int translationId = 0;
 						// The translation id is the value's position among the sorted enum values.
 						// For example, with A=2 and B=5, the value 5 maps to id 1 in section
 						// REPORT_<TypeName>, with "__B" as the fallback text.
@@ -138,9 +138,9 @@ namespace Kernel.dotnet.ReportGenerator
 							// type throws and is caught below.
 							if ((int)item == (int)obj)
 							{
-								return HN_Localization.Translate($"REPORT_{type.Name}", num, _language, $"__{item.ToString()}");
+								return HN_Localization.Translate($"REPORT_{type.Name}", translationId, _language, $"__{item.ToString()}");
 							}
-							num++;
+							translationId++;
 						}
 					}
 				}
