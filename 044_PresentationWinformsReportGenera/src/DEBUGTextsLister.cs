@@ -441,7 +441,7 @@ namespace Presentation.Winforms.ReportGenerator
       var args = e.Argument as Tuple<BackgroundWorker, List<ListViewItem>>;
       BackgroundWorker bw = args.Item1;
       List<ListViewItem> selection = args.Item2;
-      int num = selection.Count;
+      int itemCount = selection.Count;
       for (int i = 0; i < selection.Count; i++)
       {
         TextItem item = selection[i].Tag as TextItem;
@@ -450,7 +450,7 @@ namespace Presentation.Winforms.ReportGenerator
         // the UI thread.
         this._items.Remove(selection[i]);
         // With 4 checked rows the second step reports 50%.
-        bw.ReportProgress((i + 1) * 100 / num, string.Format("Deleting item n°{0} / {1}: {2}", i + 1, num, item.Code));
+        bw.ReportProgress((i + 1) * 100 / itemCount, string.Format("Deleting item n°{0} / {1}: {2}", i + 1, itemCount, item.Code));
         Thread.Sleep(2);
       }
     }
