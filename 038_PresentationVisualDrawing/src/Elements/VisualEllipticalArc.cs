@@ -409,12 +409,12 @@ namespace Presentation.VisualDrawing.Elements
                 var a = StartVertexModel + InverseTransform.
                          AffineTransformWithoutTranslation(pdv);
                 var ang = a.Angle;
-                var num = mStartAngleEllipse + mSweepAngleEllipse;
+                var endAngle = mStartAngleEllipse + mSweepAngleEllipse;
                 if (mSwapped)
                     mSweepAngleEllipse = ang - mStartAngleEllipse;
                 else
                 {
-                    mSweepAngleEllipse = (num - ang);
+                    mSweepAngleEllipse = (endAngle - ang);
                     mStartAngleEllipse = ang;
                 }
                 while (mSweepAngleEllipse < 0)
