@@ -972,15 +972,15 @@ namespace Kernel.dotnet.Wireframe
         }
         public static int CountContains(this List<WireframeEdge> edges, WireframeVertex vertex)
         {
-            int num = 0;
+            int endCount = 0;
             foreach (WireframeEdge edge in edges)
             {
                 if (edge.StartVertex == vertex)
-                    num++;
+                    endCount++;
                 if (edge.EndVertex == vertex)
-                    num++;
+                    endCount++;
             }
-            return num;
+            return endCount;
         }
 
         /// <summary>
