@@ -149,13 +149,13 @@ namespace SolraVio.Tools.Modeler
             SimpleValueMoveForm originDistanceForm = new SimpleValueMoveForm(this.HorizontalMove, control.RectangleToScreen(control.ClientRectangle));
             originDistanceForm.PreviewRequested = (value, orient) => this.PreviewTransformation(value, orient);
             originDistanceForm.Location = mousePoint;
-            bool flag = false;
+            bool moveApplied = false;
             // Keeps reopening the dialog until a move succeeds or the user cancels, so a collision
             // message lets the user enter a new value.
-            while (!flag && DialogResult.OK == originDistanceForm.ShowDialog())
+            while (!moveApplied && DialogResult.OK == originDistanceForm.ShowDialog())
             {
-                flag = this.ApplyTransformation(originDistanceForm.Value, originDistanceForm.Orientation);
-                if (flag)
+                moveApplied = this.ApplyTransformation(originDistanceForm.Value, originDistanceForm.Orientation);
+                if (moveApplied)
                     this.OnApplyed();
             }
             this.ClearFeedback();
