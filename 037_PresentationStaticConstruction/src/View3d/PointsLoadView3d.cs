@@ -365,10 +365,10 @@ namespace Presentation.StaticConstruction.View3d
         }
 
 		#region Raw settings
-		public override void SetPosition(vec3 A_0)
+		public override void SetPosition(vec3 newPosition)
         {
-            _position = A_0;
-            base.SetPosition(A_0);
+            _position = newPosition;
+            base.SetPosition(newPosition);
         }
         #endregion
         #region public members
