@@ -54,7 +54,7 @@ namespace Kernel.dotnet.Wireframe
 			List<NormalizedEdge> numberedEdges = new List<NormalizedEdge>();
 			// The slots are read in this order so that, on a valid numbering, the projected angle
 			// counterclockwise from the first present edge grows monotonically around the vertex.
-			foreach (EdgeEndNumberInNode num in new EdgeEndNumberInNode[]{
+			foreach (EdgeEndNumberInNode edgeEnd in new EdgeEndNumberInNode[]{
 				EdgeEndNumberInNode.EdgeEnd1,
 				EdgeEndNumberInNode.EdgeEnd8,
 				EdgeEndNumberInNode.EdgeEnd4,
@@ -64,8 +64,8 @@ namespace Kernel.dotnet.Wireframe
 				EdgeEndNumberInNode.EdgeEnd3,
 				EdgeEndNumberInNode.EdgeEnd5})
 			{
-				if (m_vertex.EndEdges[(int)num] != null)
-					numberedEdges.Add(new NormalizedEdge(m_vertex.EndEdges[(int)num], m_vertex));
+				if (m_vertex.EndEdges[(int)edgeEnd] != null)
+					numberedEdges.Add(new NormalizedEdge(m_vertex.EndEdges[(int)edgeEnd], m_vertex));
 				else
 					numberedEdges.Add(null);
 			}
