@@ -198,8 +198,8 @@ namespace Kernel.dotnet.Wireframe.LockDimension
             Plane2 = new Plane3();
             Plane2.Read(buffer);
 
-            int num2 = buffer.readInt32("ChildrenCount");
-            for (int i = 0; i < num2; i++)
+            int childrenCount = buffer.readInt32("ChildrenCount");
+            for (int i = 0; i < childrenCount; i++)
             {
                 LockDimensionNode node = new();
                 node.Read(buffer);
