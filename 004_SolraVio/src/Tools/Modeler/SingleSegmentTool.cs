@@ -47,7 +47,7 @@ namespace SolraVio.Tools.Modeler
         {
             // Feedback is cleared on every move. The return value still reports a redraw when
             // segments have vanished from under the cursor.
-            bool flag = this.ClearFeedback();
+            bool needsRedraw = this.ClearFeedback();
             if (this.GetSegments(e.Location))
             {
                 // The dimension is drawn only when segment feedback was drawn.
@@ -55,7 +55,7 @@ namespace SolraVio.Tools.Modeler
                     this.DrawFeedbackDimension();
                 return true;
             }
-            return flag;
+            return needsRedraw;
         }
 
         /// <summary>
