@@ -114,10 +114,10 @@ namespace SolraVio.Tools
 			var interval = 120;
 			arrow = arrow.Normalized;
 
-			var num = Math.Round(length / interval);
+			var arrowCount = Math.Round(length / interval);
 
 			length = 0;
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < arrowCount; i++)
 			{
 				AppendArrow(group, arrow * length, edgeDir, lineColor);
 				length = length + interval;
