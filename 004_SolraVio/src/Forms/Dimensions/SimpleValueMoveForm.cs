@@ -52,8 +52,8 @@ namespace SolraVio.Forms.Dimensions {
         /// </summary>
         protected override void UpdateLabels() {
             try {
-                float num = float.Parse(this.tb_value.Text);
-                Value = num;
+                float parsedValue = float.Parse(this.tb_value.Text);
+                Value = parsedValue;
             } catch {
                 Value = 0;
             }
