@@ -104,9 +104,9 @@ namespace MelneRen
             // Weighted brightness from 0 to 255 that picks the text color. Pure blue (0,0,255)
             // gives about 18.4, below 127, so text is white. Pure green gives about 182.4, so text
             // is black.
-            double num = 0.2126 * itemBackgroundColor.R + 0.7152 * itemBackgroundColor.G + 0.0722 * itemBackgroundColor.B;
+            double luminance = 0.2126 * itemBackgroundColor.R + 0.7152 * itemBackgroundColor.G + 0.0722 * itemBackgroundColor.B;
 
-            if (num < 127.0)
+            if (luminance < 127.0)
             {
                 return new SolidBrush(System.Drawing.Color.White);
             }
