@@ -62,9 +62,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		/// <summary>
 		/// The finalizer path frees nothing, so an undisposed instance leaks its native block.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 			}
