@@ -73,9 +73,9 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 		/// Nothing is released on the finalizer path, so native cleanup happens only when Dispose
 		/// is called.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Clear();
 			}
