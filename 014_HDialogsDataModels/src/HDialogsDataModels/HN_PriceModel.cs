@@ -107,9 +107,9 @@ namespace HDialogsDataModels
 
 
 	   [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (!A_0)
+            if (!disposing)
             {
                 Dispose_ThrowsException();
             }
