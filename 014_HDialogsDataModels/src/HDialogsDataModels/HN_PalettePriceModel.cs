@@ -236,10 +236,10 @@ namespace HDialogsDataModels
 
 
 	   [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // A false argument goes through the public Dispose and so ends in the true branch.
-            if (!A_0)
+            if (!disposing)
             {
                 Dispose_ThrowsException();
             }
