@@ -475,9 +475,9 @@ namespace HDialogsDataModels
         /// which ends in the true path.
         /// </summary>
         [HandleProcessCorruptedStateExceptions] protected virtual void Dispose(
-      [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.U1)] bool A_0)
+      [System.Runtime.InteropServices.MarshalAsAttribute(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 DisposeManagedResources();
             }
