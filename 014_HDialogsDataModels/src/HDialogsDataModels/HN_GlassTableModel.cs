@@ -134,9 +134,9 @@ namespace HDialogsDataModels
         }
 
         [HandleProcessCorruptedStateExceptions]
-        virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 DisposeInternals();
             }
