@@ -135,11 +135,11 @@ namespace HDialogsDataModels
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
             // Both branches do the same native release, so Dispose() and the finalizer leave the
             // model in the same state.
-            if (A_0)
+            if (disposing)
             {
                 OnAfterNativeDispose();
                 return;
