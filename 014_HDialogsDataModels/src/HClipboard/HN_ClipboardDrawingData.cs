@@ -215,11 +215,11 @@ namespace HClipboard
 		
 		//delegated methods
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches release the native data, so it is freed whichever way disposal is
 			// reached.
-			if(A_0)
+			if(disposing)
 			{
 				Dispose_CleansUpUnmanaged();
 			}
