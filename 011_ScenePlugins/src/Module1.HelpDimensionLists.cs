@@ -68,11 +68,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeSizedBlock(NativeLayouts.ala* block)
     {
-        ulong num = *(ulong*)block;
+        ulong firstWord = *(ulong*)block;
 
-        if (num != 0)
+        if (firstWord != 0)
         {
-            sju(num);
+            sju(firstWord);
         }
     }
 
@@ -990,11 +990,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeSizedBlockAlt(NativeLayouts.ane* block)
     {
-        ulong num = *(ulong*)block;
+        ulong firstWord = *(ulong*)block;
 
-        if (num != 0)
+        if (firstWord != 0)
         {
-            quz(num);
+            quz(firstWord);
         }
     }
 
