@@ -55,7 +55,7 @@ namespace Ccs
 
 		public Dlg_WU_SpreadEnforcementJobItem(HN_Manager aManager, HN_Phase aPhase, HN_Item aItem, [MarshalAs(UnmanagedType.U1)] bool bItemFromPhase, int aNbrDecimal, Dlg_WF_SpreadEnforcement aMainDlg)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				HN_Translation aObject = new HN_Translation("SPREADENFO");
@@ -90,13 +90,13 @@ namespace Ccs
 					disposable.Dispose();
 				}
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
 				// If construction throws part-way, the control is disposed so a half-built
 				// instance does not keep handles.
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -154,11 +154,11 @@ namespace Ccs
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_UnitEnforced, eHighlightColor.None);
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_FinalUnitPrice, eHighlightColor.None);
 			}
-			double num = Math.Round(this.TXT_UnitEnforced.GetNumericValue(), this.m_iNbrDecimal);
+			double roundedPrice = Math.Round(this.TXT_UnitEnforced.GetNumericValue(), this.m_iNbrDecimal);
 			// Only enforced rows are flagged. Both sides are rounded to the displayed decimals so
 			// a price equal on screen to cost plus spread is not flagged. Example: unit 10.004
 			// plus spread 1.001 rounds to 11.01, so 11.01 entered is not highlighted.
-			if (this.CHK_Enforcement.Checked && num < Math.Round(Module1.obo(this.m_Item.JobItem) + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
+			if (this.CHK_Enforcement.Checked && roundedPrice < Math.Round(Module1.obo(this.m_Item.JobItem) + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
 			{
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_UnitEnforced, eHighlightColor.Blue);
 			}
@@ -166,8 +166,8 @@ namespace Ccs
 			{
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_UnitEnforced, eHighlightColor.None);
 			}
-			num = Math.Round(this.TXT_FinalUnitPrice.GetNumericValue(), this.m_iNbrDecimal);
-			if (this.CHK_Enforcement.Checked && num < Math.Round(Module1.obo(this.m_Item.JobItem) + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
+			roundedPrice = Math.Round(this.TXT_FinalUnitPrice.GetNumericValue(), this.m_iNbrDecimal);
+			if (this.CHK_Enforcement.Checked && roundedPrice < Math.Round(Module1.obo(this.m_Item.JobItem) + this.m_Item.SpreadingAmount, this.m_iNbrDecimal))
 			{
 				this.HL_WarningPrice.SetHighlightColor(this.TXT_FinalUnitPrice, eHighlightColor.Blue);
 			}
@@ -452,8 +452,8 @@ namespace Ccs
 			double quantityValue = Module1.oct(this.m_Item.JobItem);
 			this.TXT_TotalEnforced.SetNumericValue(Module1.ldi(this.m_Item.EnforcedPrice) * quantityValue);
 			this.TXT_FinalUnitPrice.SetNumericValue(this.m_Item.GetUnitFinalPrice());
-			double num2 = Module1.oct(this.m_Item.JobItem);
-			this.TXT_FinalTotalPrice.SetNumericValue(this.m_Item.GetUnitFinalPrice() * num2);
+			double finalQuantity = Module1.oct(this.m_Item.JobItem);
+			this.TXT_FinalTotalPrice.SetNumericValue(this.m_Item.GetUnitFinalPrice() * finalQuantity);
 			this.SetEnableControlOnEnforcementLevel();
 			this.CheckPriceValue();
 		}
@@ -603,11 +603,11 @@ namespace Ccs
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
 		{
 			// True means disposing from code: components are released, then the base class. False
 			// releases only unmanaged state.
-			if (A_0)
+			if (isDisposing)
 			{
 				try
 				{
