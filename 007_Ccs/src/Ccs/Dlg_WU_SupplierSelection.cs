@@ -144,11 +144,11 @@
 			if (! tBoolean) {
 				GC.KeepAlive(this);
 			} else {
-				bool flag = true;
+				bool hasSubCode = true;
 				if ((sender as TextBox).Text == "") {
-					flag = false;
+					hasSubCode = false;
 				}
-				BTN_Edit.Enabled = flag;
+				BTN_Edit.Enabled = hasSubCode;
 				GC.KeepAlive(this);
 			}
 		}
