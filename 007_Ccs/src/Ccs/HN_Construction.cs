@@ -711,9 +711,9 @@ namespace Ccs
 		/// only frees the native data. The base class is always disposed in the finally block.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool isDisposing)
 		{
-			if (A_0)
+			if (isDisposing)
 			{
 				try
 				{
