@@ -294,11 +294,11 @@ namespace Ccs
       }
     }
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // True comes from Dispose and releases the native lock; false comes from the finalizer
             // and leaves native state alone. The base is always disposed.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
