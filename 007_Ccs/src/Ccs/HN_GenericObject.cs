@@ -291,11 +291,11 @@ namespace Ccs
 
     #endregion
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // True comes from Dispose and false from the finalizer; the base is disposed either
             // way, even if the local step throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
