@@ -307,11 +307,11 @@ namespace Ccs
       }
     }
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // True comes from Dispose and disposes the controller; false comes from the finalizer.
             // The base is disposed either way.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
