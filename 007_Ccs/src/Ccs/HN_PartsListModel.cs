@@ -299,10 +299,10 @@ namespace Ccs
             }
         }
         
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
             // Both branches release the same members.
-            if (A_0)
+            if (disposing)
             {
                 this.Destruct();
             }
