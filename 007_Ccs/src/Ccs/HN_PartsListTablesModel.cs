@@ -71,9 +71,9 @@ namespace Ccs
         /// Disposing clears the table list; finalizing only drops the reference to it and leaves the
         /// caller's list untouched.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.ReleaseTables();
             }
