@@ -24,11 +24,11 @@ namespace Ccs
         }
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // True comes from Dispose and false from the finalizer; the local steps are empty and
             // the base is disposed either way.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
