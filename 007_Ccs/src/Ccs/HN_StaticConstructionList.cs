@@ -24,9 +24,9 @@ namespace Ccs
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool isDisposing)
 		{
-			if (A_0)
+			if (isDisposing)
 			{
 				try
 				{
