@@ -69,17 +69,17 @@ namespace Ccs
         public virtual void AppendTranslatedColumnsTo(DataGridView dataGridView, DataTable Table)
         {
             HN_Translation hN_Translation = new HN_Translation("WU_LSTGLAS");
-            int num = 0;
+            int columnIndex = 0;
             // The guard keeps the do-while loop from indexing column 0 on an empty grid.
             if (0 < dataGridView.Columns.Count)
             {
                 do
                 {
-                    dataGridView.Columns[num].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-                    dataGridView.Columns[num].FillWeight = 100f;
-                    num = num + 1;
+                    dataGridView.Columns[columnIndex].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+                    dataGridView.Columns[columnIndex].FillWeight = 100f;
+                    columnIndex = columnIndex + 1;
                 }
-                while (num < dataGridView.Columns.Count);
+                while (columnIndex < dataGridView.Columns.Count);
             }
             // Names and types must match those written by UpdateDataObject. For example, writing a
             // string into "TotalThickness" would fail, because that column is typed double.
@@ -154,7 +154,7 @@ namespace Ccs
         public virtual void ResizeColumnsToContent(DataGridView dataGridView, int indexOfDescriptionColumn)
         {
             dataGridView.SuspendLayout();
-            int num = 0;
+            int totalWidth = 0;
             DataGridViewColumnCollection columns = dataGridView.Columns;
             // The enumerator is walked by hand and disposed in finally, which matches what foreach
             // would do.
@@ -168,7 +168,7 @@ namespace Ccs
                     {
                         continue;
                     }
-                    num = num + dataGridViewColumn.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
+                    totalWidth = totalWidth + dataGridViewColumn.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true);
                 }
             }
             finally
@@ -181,7 +181,7 @@ namespace Ccs
             }
             // Example: 600 px of preferred widths in a 500 px grid leaves no room to fill, so
             // every column keeps its content width.
-            if (num > dataGridView.Width - 4)
+            if (totalWidth > dataGridView.Width - 4)
             {
                 dataGridView.Columns[indexOfDescriptionColumn].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
                 dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
@@ -201,7 +201,7 @@ namespace Ccs
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool CanAddItemToList(HN_EditedObject fCurrentData)
         {
-            int num;
+            int canAdd;
             HN_GlassTable hN_GlassTable = fCurrentData as HN_GlassTable;
             if (hN_GlassTable == null)
             {
@@ -209,16 +209,16 @@ namespace Ccs
             }
             if (_hideCompositeType && hN_GlassTable.FixedGlazingArticleType == fixed_glazing_article.FROMFFT_COMPOSITE)
             {
-                num = 0;
+                canAdd = 0;
             }
             else
             {
-                num = 1;
+                canAdd = 1;
             }
             // Keeps this instance reachable until the result is computed, while native code may
             // still hold it.
             GC.KeepAlive(this);
-            return num != 0;
+            return canAdd != 0;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
