@@ -15,8 +15,8 @@ public class HN_PL_PartsTypesComposition
 	string _description;
     public HN_PL_PartsTypesComposition(E_PartListTable type)
     {
-		int num = (int)type;
-		_description = num.ToString();
+		int typeValue = (int)type;
+		_description = typeValue.ToString();
         _type = type;
 		_childrenParts = new List<HN_PL_PartTypeContainer>();
     }
