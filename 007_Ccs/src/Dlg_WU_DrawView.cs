@@ -71,15 +71,15 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 		this.m_rendererType = m_rendererType;
 		// The flag stays false if Initialize throws, so the finally disposes the half-built
 		// control before the exception leaves the constructor.
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			Initialize();
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
@@ -89,15 +89,15 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 	public Dlg_WU_DrawView()
 	{
 		m_rendererType = default(E_RendererType);
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			Initialize();
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
@@ -398,11 +398,11 @@ public partial class Dlg_WU_DrawView : System.Windows.Forms.UserControl
 	/// base.Dispose still runs if that release throws.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// The finalizer path (false) skips the component container, since other managed objects
 		// may already be finalized, and only runs tyx.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
