@@ -116,9 +116,9 @@ public class Dlg_WU_DualColorCtrl : System.Windows.Forms.UserControl
     /// Clean up any resources being used.
     /// </summary>
     [HandleProcessCorruptedStateExceptions()]
-    protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             try
             {
