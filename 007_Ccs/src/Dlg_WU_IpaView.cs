@@ -60,9 +60,9 @@ public partial class Dlg_WU_IpaView : System.Windows.Forms.UserControl
 	/// Disposing releases managed components and then the native context; finalization skips the
 	/// components and only releases the native context.
 	/// </summary>
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
