@@ -25,7 +25,7 @@ public class EditedObjectList : IDisposable
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose(bool A_0)
+	protected virtual void Dispose(bool disposing)
 	{
 	}
 
