@@ -127,11 +127,11 @@ public class HN_Address : HN_EditedObject
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// True means an explicit Dispose; false means the finalizer. Either way the base Dispose
 		// still runs in finally.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
