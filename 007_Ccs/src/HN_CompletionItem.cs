@@ -38,16 +38,16 @@ public class HN_CompletionItem : CcsAutoCompleteComboboxItem, IDisposable
 
 	public HN_CompletionItem()
 	{
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			this.m_etype = evtype.DB_ID;
 			this.m_bUse = false;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				// A throwing constructor disposes the partly built object before the exception
 				// leaves.
