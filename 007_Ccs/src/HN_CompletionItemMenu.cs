@@ -12,16 +12,16 @@ public class HN_CompletionItemMenu : HN_CompletionItem
 
 	public HN_CompletionItemMenu()
 	{
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			this.type = evtype.MENU;
 			this.getDescription = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
