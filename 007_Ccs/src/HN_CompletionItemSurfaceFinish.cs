@@ -21,15 +21,15 @@ public class HN_CompletionItemSurfaceFinish : HN_CompletionItem
 
 	public HN_CompletionItemSurfaceFinish()
 	{
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			this.m_sLongText = "";
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
