@@ -29,16 +29,16 @@ public partial class HN_CompletionList : IDisposable
 	/// </summary>
 	protected virtual HN_CompletionItem SearchId(string sId)
     {
-        int num = 0;
-        while (num < this.m_pCompletionList.Count)
+        int itemIndex = 0;
+        while (itemIndex < this.m_pCompletionList.Count)
         {
-            if (string.Compare(sId, this.m_pCompletionList[num].Id) == 0)
+            if (string.Compare(sId, this.m_pCompletionList[itemIndex].Id) == 0)
             {
-                HN_CompletionItem result = this.m_pCompletionList[num];
+                HN_CompletionItem result = this.m_pCompletionList[itemIndex];
                 GC.KeepAlive(this);
                 return result;
             }
-            num++;
+            itemIndex++;
         }
         GC.KeepAlive(this);
         return null;
@@ -52,22 +52,22 @@ public partial class HN_CompletionList : IDisposable
 	{
 		if (aList != null)
 		{
-			int num = 0;
-			if (num < aList.Count)
+			int itemIndex = 0;
+			if (itemIndex < aList.Count)
 			{
 				do
 				{
-					if (aList[num] != null)
+					if (aList[itemIndex] != null)
 					{
-						HN_CompletionItem hn_CompletionItem = aList[num];
+						HN_CompletionItem hn_CompletionItem = aList[itemIndex];
 						if (hn_CompletionItem != null)
 						{
 							((IDisposable)hn_CompletionItem).Dispose();
 						}
 					}
-					num++;
+					itemIndex++;
 				}
-				while (num < aList.Count);
+				while (itemIndex < aList.Count);
 			}
 			aList.Clear();
 			IDisposable disposable = aList as IDisposable;
@@ -169,9 +169,9 @@ public partial class HN_CompletionList : IDisposable
 	public virtual string Search(string sVar)
 	{
 		string result = "???";
-		for (int num = 0; num < this.m_pVariableList.Count; num++)
+		for (int itemIndex = 0; itemIndex < this.m_pVariableList.Count; itemIndex++)
 		{
-            HN_CompletionItem hn_CompletionItem = m_pVariableList[num];
+            HN_CompletionItem hn_CompletionItem = m_pVariableList[itemIndex];
             if (hn_CompletionItem != null && hn_CompletionItem.Id == sVar)
             {
                 result = hn_CompletionItem.ToString();
