@@ -325,9 +325,9 @@ public partial class HN_DbId : IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose ([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose ([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if(A_0)
+        if(disposing)
         {
             OnDestroy();
         }
