@@ -49,15 +49,15 @@ public partial class HN_EmptyDataType : HN_EditedObject
 	/// </summary>
 	public unsafe HN_EmptyDataType(string aCode, string aDescription, HN_Manager aManager) : base(aCode, "", aDescription, CCS_pt_type.CCS_PT_EMPTY_DATA_TYPE, aManager)
 	{
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			m_DatabaseObject = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
@@ -103,8 +103,8 @@ public partial class HN_EmptyDataType : HN_EditedObject
 	{
 		// viewMode is inverted here: true is passed for editing and false for viewing, as in Edit
 		// and View.
-		byte num = (byte)((!viewMode) ? 1 : 0);
-		E_DB_ACCESS eDB_ACCESS = OpenCCSObjectFromDB(num != 0);
+		byte lockWrite = (byte)((!viewMode) ? 1 : 0);
+		E_DB_ACCESS eDB_ACCESS = OpenCCSObjectFromDB(lockWrite != 0);
 		if (eDB_ACCESS == E_DB_ACCESS.E_DBA_OPEN)
 		{
 			ReadPropertyFromCCSObject();
@@ -226,9 +226,9 @@ public partial class HN_EmptyDataType : HN_EditedObject
 	/// releases nothing here. The base is disposed in both cases.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool isDisposing)
 	{
-		if (A_0)
+		if (isDisposing)
 		{
 			try
 			{
