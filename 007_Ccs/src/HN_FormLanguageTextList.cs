@@ -9,9 +9,9 @@ public class HN_FormLanguageTextList : HN_List
   }
 
   [HandleProcessCorruptedStateExceptions]
-  protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (A_0)
+    if (disposing)
     {
       try
       {
