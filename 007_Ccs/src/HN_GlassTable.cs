@@ -76,7 +76,7 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 	{
 		// The flag stays false only if an assignment throws. In that case the partly built base
 		// object is disposed before the exception propagates.
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
             _isNew = false;
@@ -85,11 +85,11 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
             _initialData = null;  
             _glassPanelTableView = null; 
             this.m_pPGlassTable = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
@@ -695,13 +695,13 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
 	} 
 
     /// <summary>
-    /// A_0 true means an explicit Dispose and false means finalisation. The native object is closed
+    /// disposing true means an explicit Dispose and false means finalisation. The native object is closed
     /// on both paths, and base.Dispose runs even if closing throws.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 		    try
 		    {
