@@ -119,9 +119,9 @@ public partial class HN_Item : HN_Construction
     /// base dispose runs in both cases, even if release throws.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             try
             {
@@ -129,7 +129,7 @@ public partial class HN_Item : HN_Construction
                 }
             finally
             {
-                base.Dispose( A_0);
+                base.Dispose( disposing);
             }
       }
       else
@@ -139,7 +139,7 @@ public partial class HN_Item : HN_Construction
                 ReleaseNativeResources();
                 } finally
             {
-                base.Dispose( A_0);
+                base.Dispose( disposing);
                 }
       }
     }
