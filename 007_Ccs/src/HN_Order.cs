@@ -149,12 +149,12 @@ public partial class HN_Order : HN_EditedObject
 
         // If the allocation returns null, result is null, and RestoreDefaultOutputCurrency then
         // does nothing.
-        H_DbId* ptr2 = (H_DbId*)Module1.@new(64UL);
+        H_DbId* pNewBackup = (H_DbId*)Module1.@new(64UL);
         H_DbId* result;
         bool created = false;
         try
         {
-            result = (ptr2 != null) ? Module1.osi(Module1.UserCurrencyCfg(), ptr2) : null;
+            result = (pNewBackup != null) ? Module1.osi(Module1.UserCurrencyCfg(), pNewBackup) : null;
             created = true;
         }
         finally
@@ -163,7 +163,7 @@ public partial class HN_Order : HN_EditedObject
             // so the field still points at freed memory until the assignment below.
             if (!created)
             {
-                Module1.delete(ptr2, 64UL);
+                Module1.delete(pNewBackup, 64UL);
             }
         }
 
@@ -201,7 +201,7 @@ public partial class HN_Order : HN_EditedObject
         string text4 = text;
         text = "";
         text = "";
-        int num = 0;
+        int orderIndex = 0;
         checked
         {
             if (0 < pOrder.m_SplittedOrdersArray.Count)
@@ -209,13 +209,13 @@ public partial class HN_Order : HN_EditedObject
                 do
                 {
                     // The heading is built only once, on the first pass, and uses the parent code.
-                    if (num == 0)
+                    if (orderIndex == 0)
                     {
                         textArray1 = new string[1]; textArray1[0] = (pOrder.Code);
                         text3 = hN_Translation.Get(55, "__On split '@(1)', the following orders were been managed:", textArray1);
                     }
 
-                    hN_ListObject = pOrder.m_SplittedOrdersArray[num];
+                    hN_ListObject = pOrder.m_SplittedOrdersArray[orderIndex];
                     if (hN_ListObject.Order != null && hN_ListObject.Order.Code != pOrder.Code)
                     {
                         text = text + "\n";
@@ -233,9 +233,9 @@ public partial class HN_Order : HN_EditedObject
                         }
                     }
 
-                    num++;
+                    orderIndex++;
                 }
-                while (num < pOrder.m_SplittedOrdersArray.Count);
+                while (orderIndex < pOrder.m_SplittedOrdersArray.Count);
             }
 
             // A list with a single entry is taken to mean no real split, even if that entry added
@@ -261,15 +261,15 @@ public partial class HN_Order : HN_EditedObject
         // The dialog edits the criteria pointed to directly, so any change is made in the caller's
         // copy even when the result is false.
         Ccs.Dlg_WF_SplitOrderCriteria dlg_WF_SplitOrderCriteria = new Ccs.Dlg_WF_SplitOrderCriteria(pDuplicatedSplitOrderCriteria, Ccs.Dlg_WF_Main.Manager);
-        bool flag = (dlg_WF_SplitOrderCriteria.ShowDialog() == System.Windows.Forms.DialogResult.Yes);
+        bool accepted = (dlg_WF_SplitOrderCriteria.ShowDialog() == System.Windows.Forms.DialogResult.Yes);
         if ((dlg_WF_SplitOrderCriteria != null))
         {
             ((IDisposable)dlg_WF_SplitOrderCriteria).Dispose();
         }
 
-        if ((flag && !(Module1.ouu(pDuplicatedSplitOrderCriteria))))
+        if ((accepted && !(Module1.ouu(pDuplicatedSplitOrderCriteria))))
         {
-            flag = false;
+            accepted = false;
             HN_Translation hN_Translation = new HN_Translation("HN_ORDER");
             string text = hN_Translation.Get(52, "__No one split criteria defined. Automatic split impossible.");
             string text2 = hN_Translation.Get(34, "__Split order process error");
@@ -277,7 +277,7 @@ public partial class HN_Order : HN_EditedObject
         }
 
         GC.KeepAlive(this);
-        return flag;
+        return accepted;
     }
 
     /// <summary>
@@ -393,20 +393,20 @@ public partial class HN_Order : HN_EditedObject
             if (sPLIT_ORDER_TYPE_T == SPLIT_ORDER_TYPE_T.ORIGINAL_TO_SPLIT)
             {
                 // An empty current list falls through to the final return true.
-                int num = 0;
+                int orderIndex = 0;
                 if (0 < this.m_pManager.CurrentList.Count)
                 {
                     while (true)
                     {
-                        HN_Order hN_Order = this.m_pManager.CurrentList.op_Subscript(num) as HN_Order;
+                        HN_Order hN_Order = this.m_pManager.CurrentList.op_Subscript(orderIndex) as HN_Order;
                         // Items of the list that are not orders are passed over.
                         if (hN_Order != null && hN_Order.m_rParentIdCode.Code == this.Code && hN_Order != this && hN_Order.e_SplitOrderType == SPLIT_ORDER_TYPE_T.SPLITTED && (hN_Order.m_bIsAlreadyProcessed || hN_Order.m_bIsPartOfAccumOrder))
                         {
                             break;
                         }
 
-                        num++;
-                        if (num >= this.m_pManager.CurrentList.Count)
+                        orderIndex++;
+                        if (orderIndex >= this.m_pManager.CurrentList.Count)
                         {
                             return true;
                         }
@@ -427,18 +427,18 @@ public partial class HN_Order : HN_EditedObject
     /// </summary>
     public static void CleanOrdersToAccumulate(OrderList toAccumulateOrderList, HN_PtObjectList entityLockedList)
     {
-        int num = default(int);
+        int orderIndex = default(int);
         checked
         {
             if (0 < toAccumulateOrderList.Count())
             {
                 do
                 {
-                    toAccumulateOrderList[num].CloseCCSObject();
-                    num++;
+                    toAccumulateOrderList[orderIndex].CloseCCSObject();
+                    orderIndex++;
                 }
 
-                while (num < toAccumulateOrderList.Count());
+                while (orderIndex < toAccumulateOrderList.Count());
             }
 
             toAccumulateOrderList.clear();
@@ -1068,12 +1068,12 @@ public partial class HN_Order : HN_EditedObject
         HN_ListObject hN_ListObject = null;
         checked
         {
-            int num = m_SplittedOrdersArray.Count - 1;
-            if (num >= 0)
+            int orderIndex = m_SplittedOrdersArray.Count - 1;
+            if (orderIndex >= 0)
             {
                 do
                 {
-                    hN_ListObject = m_SplittedOrdersArray[num];
+                    hN_ListObject = m_SplittedOrdersArray[orderIndex];
                     if (hN_ListObject.Order != null && hN_ListObject.Order != this)
                     {
                         hN_ListObject.Order.CloseCCSObject();
@@ -1088,9 +1088,9 @@ public partial class HN_Order : HN_EditedObject
                         }
                     }
 
-                    num--;
+                    orderIndex--;
                 }
-                while (num >= 0);
+                while (orderIndex >= 0);
             }
 
             GC.KeepAlive(this);
@@ -1434,9 +1434,9 @@ public partial class HN_Order : HN_EditedObject
     /// the false path calls only swu. The base class is disposed in both cases, even if the cleanup
     /// throws.
     /// </summary>
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             try
             {
