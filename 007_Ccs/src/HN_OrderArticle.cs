@@ -197,17 +197,17 @@ public unsafe abstract partial class HN_OrderArticle : HN_EditedObject
     /// The native article pointer is not released here; only managed cleanup runs, followed by the
     /// base class.
     /// </summary>
-    protected override unsafe void Dispose(bool A_0) {
+    protected override unsafe void Dispose(bool isDisposing) {
         try
         {
-            if (A_0)
+            if (isDisposing)
             {
                 ReleaseManagedResources() ;
             }
         }
         finally
         {
-            base.Dispose(A_0);
+            base.Dispose(isDisposing);
         }
     }
 
