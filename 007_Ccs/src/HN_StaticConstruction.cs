@@ -182,9 +182,9 @@ public unsafe class HN_StaticConstruction : HN_EditedObject
     /// attribute lets such exceptions reach the finally block.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
