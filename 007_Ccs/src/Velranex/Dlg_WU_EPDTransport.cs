@@ -57,7 +57,7 @@ namespace Velranex
         /// </summary>
         public Dlg_WU_EPDTransport(HN_EPDTransport epdTransport, HN_Manager manager)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 HN_Translation hn_Translation = new HN_Translation("WU_EPDTL");
@@ -84,11 +84,11 @@ namespace Velranex
                 // This repeats the designer's limit of 50 characters on the code field.
                 this._codeTextBox.MaxLength = 50;
                 GC.KeepAlive(this);
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -101,17 +101,17 @@ namespace Velranex
         /// </summary>
         public Dlg_WU_EPDTransport()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
                 this._codeTextBox.MaxLength = 50;
                 GC.KeepAlive(this);
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -146,19 +146,19 @@ namespace Velranex
             // This throws if the combo box has no items. The loop keeps going after a match, so
             // the last item whose text equals the id wins.
             this._parentTransportComboBox.SelectedIndex = 0;
-            int num;
+            int itemIndex;
             if (0 < this._parentTransportComboBox.Items.Count)
             {
-                num = 0;
+                itemIndex = 0;
                 do
                 {
-                    if (this._parentTransportComboBox.GetItemText(this._parentTransportComboBox.Items[num]) == this._epdTransport.GetMappedToDbID())
+                    if (this._parentTransportComboBox.GetItemText(this._parentTransportComboBox.Items[itemIndex]) == this._epdTransport.GetMappedToDbID())
                     {
-                        this._parentTransportComboBox.SelectedIndex = num;
+                        this._parentTransportComboBox.SelectedIndex = itemIndex;
                     }
-                    num++;
+                    itemIndex++;
                 }
-                while (num < this._parentTransportComboBox.Items.Count);
+                while (itemIndex < this._parentTransportComboBox.Items.Count);
             }
             this._fuelTypeTextBox.Text = this._epdTransport.GetFuelType();
             this._fuelCapacityTextBox.Text = this._epdTransport.GetFuelCapacity();
@@ -166,26 +166,26 @@ namespace Velranex
             string gabiCode = this._epdTransport.GetGabiCode();
             // The code is assumed to be non-null here. IndexOf on a null string would throw before
             // any box is filled.
-            int num2 = gabiCode.IndexOf("-");
-            if (num2 < 0)
+            int firstDash = gabiCode.IndexOf("-");
+            if (firstDash < 0)
             {
                 GC.KeepAlive(this);
                 return;
             }
-            int num3 = gabiCode.IndexOf("-", num2 + 1);
-            if (num3 < 0)
+            int secondDash = gabiCode.IndexOf("-", firstDash + 1);
+            if (secondDash < 0)
             {
                 GC.KeepAlive(this);
                 return;
             }
-            int num4 = gabiCode.IndexOf("-", num3 + 1);
-            if (num4 < 0)
+            int thirdDash = gabiCode.IndexOf("-", secondDash + 1);
+            if (thirdDash < 0)
             {
                 GC.KeepAlive(this);
                 return;
             }
-            int num5 = gabiCode.IndexOf("-", num4 + 1);
-            if (num5 < 0)
+            int fourthDash = gabiCode.IndexOf("-", thirdDash + 1);
+            if (fourthDash < 0)
             {
                 GC.KeepAlive(this);
                 return;
@@ -194,11 +194,11 @@ namespace Velranex
             // returns early and leaves all five parts as they were, so none are cleared. Example:
             // "AB-12-34-56-XYZ" splits at 2, 5, 8 and 11 into "AB", "12", "34", "56" and "XYZ".
             // Any dash past the fourth stays inside part five.
-            this._gabiCodePart1TextBox.Text = gabiCode.Substring(0, num2);
-            this._gabiCodePart2TextBox.Text = gabiCode.Substring(num2 + 1, num3 - num2 - 1);
-            this._gabiCodePart3TextBox.Text = gabiCode.Substring(num3 + 1, num4 - num3 - 1);
-            this._gabiCodePart4TextBox.Text = gabiCode.Substring(num4 + 1, num5 - num4 - 1);
-            this._gabiCodePart5TextBox.Text = gabiCode.Substring(num5 + 1);
+            this._gabiCodePart1TextBox.Text = gabiCode.Substring(0, firstDash);
+            this._gabiCodePart2TextBox.Text = gabiCode.Substring(firstDash + 1, secondDash - firstDash - 1);
+            this._gabiCodePart3TextBox.Text = gabiCode.Substring(secondDash + 1, thirdDash - secondDash - 1);
+            this._gabiCodePart4TextBox.Text = gabiCode.Substring(thirdDash + 1, fourthDash - thirdDash - 1);
+            this._gabiCodePart5TextBox.Text = gabiCode.Substring(fourthDash + 1);
 
             GC.KeepAlive(this);
         }
@@ -978,9 +978,9 @@ namespace Velranex
         /// inside finally.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool isDisposing)
         {
-            if (A_0)
+            if (isDisposing)
             {
                 try
                 {
