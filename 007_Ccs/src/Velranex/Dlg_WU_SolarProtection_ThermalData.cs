@@ -43,18 +43,18 @@ namespace Velranex
         {
             this.m_BlockEvent = false;
             this.m_SolarProtection = null;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
                 this.Translate();
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If designer setup or translation throws, the partially built control is disposed
                 // before the exception propagates.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -65,7 +65,7 @@ namespace Velranex
         {
             this.m_BlockEvent = false;
             this.m_SolarProtection = SolarProtection;
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 this.InitializeComponent();
@@ -73,11 +73,11 @@ namespace Velranex
                 // Loading values must follow InitializeComponent, because the text boxes it fills
                 // do not exist before that.
                 this.InitValuesFromData();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -105,11 +105,11 @@ namespace Velranex
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // Both branches always reach the base Dispose, even when releasing local resources
             // throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -476,17 +476,17 @@ namespace Velranex
             // The flag is raised while the text is rewritten so that any handler checking it
             // ignores this programmatic change.
             this.m_BlockEvent = true;
-            double num;
+            double parsedValue;
             // Commas become dots before invariant parsing, so "0,25" and "0.25" both read as 0.25;
             // a grouped entry like "1,000" becomes "1.000" and is accepted as 1.
-            if ((double.TryParse(textbox.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out num) && (num >= 0.0)) && (num <= 1.0))
+            if ((double.TryParse(textbox.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out parsedValue) && (parsedValue >= 0.0)) && (parsedValue <= 1.0))
             {
-                *database_value = num;
+                *database_value = parsedValue;
             }
             // The box is always refilled from the stored value, in current-culture "N3" format,
             // e.g. 0.25 shows as "0.250" (or "0,250" with a comma culture).
-            double num2 = *database_value;
-            textbox.Text = num2.ToString("N3");
+            double storedValue = *database_value;
+            textbox.Text = storedValue.ToString("N3");
             this.m_BlockEvent = false;
         }
     }
