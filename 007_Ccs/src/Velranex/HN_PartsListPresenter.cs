@@ -591,13 +591,13 @@ namespace Velranex
         }
         
         /// <summary>
-        /// Both branches do the same cleanup. With A_0 true it runs through Destruct, the path used
+        /// Both branches do the same cleanup. With disposing true it runs through Destruct, the path used
         /// by the public Dispose.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] Boolean disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.Destruct();
             }
