@@ -19,11 +19,11 @@ namespace cscc
 		/// リソース解放
 		/// </summary>
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions] 
-		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool A_0 ) 
+		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool isDisposing ) 
 		{ 
 			// When disposing is true the base is disposed with true and the method returns, so the
 			// finalizer path below runs only for false.
-			if ( A_0 )
+			if ( isDisposing )
 			{ 
 				try
 				{
