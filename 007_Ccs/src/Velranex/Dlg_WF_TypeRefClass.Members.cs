@@ -51,9 +51,9 @@ namespace Velranex
             UpdateChecked();
         }
 
-        private unsafe bool isTypeClass(int num)
+        private unsafe bool isTypeClass(int typeClassNumber)
         {
-            return typeClass != null && NativeMethods.IsTypeClass(typeClass, num);
+            return typeClass != null && NativeMethods.IsTypeClass(typeClass, typeClassNumber);
         }
     }
 }

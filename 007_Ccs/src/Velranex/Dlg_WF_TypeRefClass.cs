@@ -66,18 +66,18 @@ namespace Velranex
         /// </summary>
         protected void UpdateChecked()
         {
-            int num = 0;
+            int nodeIndex = 0;
             // An empty list leaves nothing to check.
-            if (num < tv_list.Nodes.Count) {
+            if (nodeIndex < tv_list.Nodes.Count) {
                 do
                 {
                     // Every node's Tag must be an HN_TypeClass, or this cast throws.
-                    HN_TypeClass tag = (HN_TypeClass)tv_list.Nodes[num].Tag;
-                    tv_list.Nodes[num].Checked = isTypeClass(tag.num);
+                    HN_TypeClass tag = (HN_TypeClass)tv_list.Nodes[nodeIndex].Tag;
+                    tv_list.Nodes[nodeIndex].Checked = isTypeClass(tag.num);
 
-                    num++;
+                    nodeIndex++;
                 }
-                while (num < tv_list.Nodes.Count);
+                while (nodeIndex < tv_list.Nodes.Count);
             }
             GC.KeepAlive(this);
         }
