@@ -12,19 +12,19 @@ namespace std
 		private long _Mydata;
 
 		[SpecialName]
-		public static unsafe void CopyFrom(NativeValue24* A_0, NativeValue24* A_1)
+		public static unsafe void CopyFrom(NativeValue24* pDestination, NativeValue24* pSource)
 		{
 			// A null destination makes CopyFrom do nothing; Destroy has no such check.
-			if (A_0 != null)
+			if (pDestination != null)
 			{
-				Module1.AssignVector(A_0, A_1);
+				Module1.AssignVector(pDestination, pSource);
 			}
 		}
 
 		[SpecialName]
-		public static unsafe void Destroy(NativeValue24* A_0)
+		public static unsafe void Destroy(NativeValue24* pValue)
 		{
-			Module1.DestroyVector(A_0);
+			Module1.DestroyVector(pValue);
 		}
 	}
 }
