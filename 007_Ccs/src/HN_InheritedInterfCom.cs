@@ -53,24 +53,24 @@ public class HN_InheritedInterfCom : InterfClass
 		H_Construction* ptr = Module1.nqw((H_GenFramework*)framework.CFramework.ToPointer());
 		// 152 bytes are allocated raw and constructed in place; if construction throws the block
 		// is freed and the exception rethrown.
-		H_CrossSectionSelectionImplementation* ptr2 = (H_CrossSectionSelectionImplementation*)Module1.@new(152uL);
-		H_CrossSectionSelectionImplementation* ptr3;
+		H_CrossSectionSelectionImplementation* pMemory = (H_CrossSectionSelectionImplementation*)Module1.@new(152uL);
+		H_CrossSectionSelectionImplementation* pCrossSection;
 		try
 		{
-			ptr3 = ((ptr2 != null) ? Module1.nyc(ptr2, ptr) : null);
+			pCrossSection = ((pMemory != null) ? Module1.nyc(pMemory, ptr) : null);
 		}
 		catch
 		{
-			Module1.delete(ptr2, 152uL);
+			Module1.delete(pMemory, 152uL);
 			throw;
 		}
 		// Returns IntPtr.Zero when no object was made; otherwise the caller owns the pointer and
 		// must release it through displayCrossSection or deleteCrossSectionPtr, never both.
-		if (ptr3 == null)
+		if (pCrossSection == null)
 		{
 			return IntPtr.Zero;
 		}
-		IntPtr result = new IntPtr(ptr3);
+		IntPtr result = new IntPtr(pCrossSection);
 		GC.KeepAlive(this);
 		return result;
 	}
