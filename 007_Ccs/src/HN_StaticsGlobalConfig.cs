@@ -431,9 +431,9 @@ public class HN_StaticsGlobalConfig
 		return m_bUseLength;
 	}
 
-	public void SetUseBeamLength(bool A_0)
+	public void SetUseBeamLength(bool A_UseBeamLength)
 	{
-		m_bUseLength = A_0;
+		m_bUseLength = A_UseBeamLength;
 	}
 
 	/// <summary>
@@ -445,9 +445,9 @@ public class HN_StaticsGlobalConfig
 		return m_dLoadIncrementNumber;
 	}
 
-	public void SetLoadIncrementNumber(Double A_0)
+	public void SetLoadIncrementNumber(Double A_LoadIncrementNumber)
 	{
-		m_dLoadIncrementNumber = A_0;
+		m_dLoadIncrementNumber = A_LoadIncrementNumber;
 	}
 
 	public Double ToleranceForResidualForces()
@@ -455,9 +455,9 @@ public class HN_StaticsGlobalConfig
 		return m_dToleranceForResidualForces;
 	}
 
-	public void SetToleranceForResidualForces(Double A_0)
+	public void SetToleranceForResidualForces(Double A_ToleranceForResidualForces)
 	{
-		m_dToleranceForResidualForces = A_0;
+		m_dToleranceForResidualForces = A_ToleranceForResidualForces;
 	}
 
 	public Double ToleranceForDisplacements()
@@ -465,9 +465,9 @@ public class HN_StaticsGlobalConfig
 		return m_dToleranceForDisplacements;
 	}
 
-	public void SetToleranceForDisplacements(Double A_0)
+	public void SetToleranceForDisplacements(Double A_ToleranceForDisplacements)
 	{
-		m_dToleranceForDisplacements = A_0;
+		m_dToleranceForDisplacements = A_ToleranceForDisplacements;
 	}
 
 	public Double MeshSize()
@@ -475,9 +475,9 @@ public class HN_StaticsGlobalConfig
 		return m_dMeshSize;
 	}
 
-	public void SetMeshSize(Double A_0)
+	public void SetMeshSize(Double A_MeshSize)
 	{
-		m_dMeshSize = A_0;
+		m_dMeshSize = A_MeshSize;
 	}
 
 	public Double MeshElementsNo()
@@ -485,9 +485,9 @@ public class HN_StaticsGlobalConfig
 		return m_dMeshElementsNo;
 	}
 
-	public void SetMeshElementsNo(Double A_0)
+	public void SetMeshElementsNo(Double A_MeshElementsNo)
 	{
-		m_dMeshElementsNo = A_0;
+		m_dMeshElementsNo = A_MeshElementsNo;
 	}
 
 	public Double Pressure()
@@ -495,9 +495,9 @@ public class HN_StaticsGlobalConfig
 		return m_dPressure;
 	}
 
-	public void SetPressure(Double A_0)
+	public void SetPressure(Double A_Pressure)
 	{
-		m_dPressure = A_0;
+		m_dPressure = A_Pressure;
 	}
 
 	/// <summary>
@@ -508,9 +508,9 @@ public class HN_StaticsGlobalConfig
 		return false;
 	}
 
-	public void SetUseThermalVerification(bool A_0)
+	public void SetUseThermalVerification(bool A_UseThermalVerification)
 	{
-		m_bUseThermalVerification = A_0;
+		m_bUseThermalVerification = A_UseThermalVerification;
 	}
 
 	public void AddLoadCaseItem(HN_LoadCase item)
