@@ -31,12 +31,12 @@ public struct H_Flags32
 	}
 
 	[SpecialName]
-	public static unsafe void Assign(H_Flags32* A_0, H_Flags32* A_1)
+	public static unsafe void Assign(H_Flags32* pTarget, H_Flags32* pSource)
 	{
 		// Assigning to a null target does nothing.
-		if (A_0 != null)
+		if (pTarget != null)
 		{
-			Module1.AssignFlags(A_0, A_1);
+			Module1.AssignFlags(pTarget, pSource);
 		}
 	}
 }
