@@ -28,7 +28,7 @@ public unsafe partial class Dlg_WU_Item : UserControl, IDlg_WU_ManagedAncestorEd
         [return: MarshalAs(UnmanagedType.U1)]
 private bool ValidateEdvNo()
         {
-            bool flag = true;
+            bool isValid = true;
             HN_Translation t = new HN_Translation("WU_JOBITEM");
             // Folders carry no item number, so they always pass this check.
             if (this.CurrentItem.TypeObject != CCS_pt_type.PT_FOLDER)
@@ -42,12 +42,12 @@ private bool ValidateEdvNo()
                 // duplicate check runs, so the list check only sees well-formed numbers.
                 if ((someText.IndexOfAny(invalidChars) >= 0) || (someText.Length == 0))
                 {
-                    flag = false;
+                    isValid = false;
                     System.Windows.Forms.MessageBox.Show(t.Get(44, "Invalid Item Number"), t.Get(39, "Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 else if (!((HN_Item)CurrentItem).IsValidItemNumber(someText))
                 {
-                    flag = false;
+                    isValid = false;
                     System.Windows.Forms.MessageBox.Show(t.Get(38, "Duplicated Item Number"), t.Get(39, "Error"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
@@ -55,7 +55,7 @@ private bool ValidateEdvNo()
             // shown.
             if (t != null) t.Dispose();
             GC.KeepAlive(this);
-            return flag;
+            return isValid;
         }
 
 private void SetSurfaceFinishEnabled(bool isEnabled)
@@ -209,8 +209,8 @@ private void UpdateFaAddArticleBtnStatus()
         {
             // The additional articles button shows its enabled image only while the article list
             // holds at least one row.
-            int num = (this.bindingSourceAddArticles.Count == 0) ? 0 : 1;
-            this.SwitchButtonEnableDisable(this.btnFAAdditionalArticle, num != 0);
+            int hasArticles = (this.bindingSourceAddArticles.Count == 0) ? 0 : 1;
+            this.SwitchButtonEnableDisable(this.btnFAAdditionalArticle, hasArticles != 0);
         }
 
 /// <summary>
@@ -260,9 +260,9 @@ private TabPage TabHoverTab()
 private void SwapTabPages(TabPage tp1, TabPage tp2)
         {
             int index = this.TAB_Comments.TabPages.IndexOf(tp1);
-            int num2 = this.TAB_Comments.TabPages.IndexOf(tp2);
+            int index2 = this.TAB_Comments.TabPages.IndexOf(tp2);
             this.TAB_Comments.TabPages[index] = tp2;
-            this.TAB_Comments.TabPages[num2] = tp1;
+            this.TAB_Comments.TabPages[index2] = tp1;
             GC.KeepAlive(this);
         }
 
@@ -365,8 +365,8 @@ private void refreshLabelConstructionView()
 /// </summary>
 private void SwitchButtonEnableDisable(Button button, [MarshalAs(UnmanagedType.U1)] bool enable)
         {
-            int num = int.Parse(button.Tag.ToString());
-            button.ImageIndex = enable ? num : (num + 1);
+            int enabledImageIndex = int.Parse(button.Tag.ToString());
+            button.ImageIndex = enable ? enabledImageIndex : (enabledImageIndex + 1);
             GC.KeepAlive(this);
         }
 
@@ -628,8 +628,8 @@ private void tableLayoutPanelOptions_Resize(object sender, EventArgs e)
             // The six fixed columns take 300 pixels and column 3 takes the rest, with a minimum of
             // 64; e.g. a width of 500 gives 200, a width of 320 gives 64.
             int val = width - 300;
-            int num2 = (val > 0x40) ? val : 0x40;
-            this.tableLayoutPanelOptions.ColumnStyles[3].Width = num2;
+            int column3Width = (val > 0x40) ? val : 0x40;
+            this.tableLayoutPanelOptions.ColumnStyles[3].Width = column3Width;
             this.tableLayoutPanelOptions.ColumnStyles[4].Width = 25f;
             this.tableLayoutPanelOptions.ColumnStyles[5].Width = 25f;
             this.tableLayoutPanelOptions.ColumnStyles[6].Width = 25f;
