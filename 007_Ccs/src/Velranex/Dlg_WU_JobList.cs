@@ -576,10 +576,10 @@ namespace Velranex
         }
         public virtual bool FindRowObject(HN_EditedObject aObject, System.Windows.Forms.DataGridView aDataGridView)
         {
-            bool flag;
+            bool hasObject;
             if (aObject == null)
             {
-                flag = false;
+                hasObject = false;
             }
             else
             {
@@ -595,9 +595,9 @@ namespace Velranex
                 }
                 // The result is true for any non-null object, even when no row holds it; then the
                 // selection is left as it was.
-                flag = true;
+                hasObject = true;
             }
-            return flag;
+            return hasObject;
         }
         #endregion
         #endregion
@@ -751,17 +751,17 @@ namespace Velranex
         {
             get
             {
-                bool flag = false;
+                bool isInPanel = false;
                 Panel? splitContainer = this.m_psplitContainer;
                 if (splitContainer != null)
                 {
                     splitContainer.Controls.IndexOf(this);
                     // The control counts as shown only while it is a direct child of the host
                     // panel.
-                    flag = m_psplitContainer.Controls.IndexOf(this) != -1;
+                    isInPanel = m_psplitContainer.Controls.IndexOf(this) != -1;
                 }
 
-                return flag;
+                return isInPanel;
             }
         }
         #endregion //No Override Container Size
