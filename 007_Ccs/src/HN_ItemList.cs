@@ -188,15 +188,15 @@ public class HN_ItemList : HN_List
 
 	public unsafe HN_ItemList(HN_Manager aManager) : base(CCS_pt_type.PT_ITEM, aManager)
 	{
-		bool flag = false;
+		bool constructed = false;
 		try
 		{
 			this.m_pJobParent = null;
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				base.Dispose(true);
 			}
@@ -255,13 +255,13 @@ public class HN_ItemList : HN_List
     /// </summary>
     public unsafe void ReNumberPhase()
     {
-        int num = 1;
+        int nextPhaseId = 1;
         foreach (HN_EditedObject hn_EditedObject in this)
         {
             if (hn_EditedObject.TypeObject == CCS_pt_type.PT_PHASE)
             {
-                ((HN_Phase)hn_EditedObject).PhaseId = num;
-                num++;
+                ((HN_Phase)hn_EditedObject).PhaseId = nextPhaseId;
+                nextPhaseId++;
             }
         }
         GC.KeepAlive(this);
@@ -279,12 +279,12 @@ public class HN_ItemList : HN_List
 	/// </summary>
 	public unsafe void Add(HN_Phase APhaseItem, HN_EditedObject APrevJobItem)
 	{
-		int num = this.IndexOf(APrevJobItem);
+		int prevIndex = this.IndexOf(APrevJobItem);
 		if (this.m_pJobParent != null)
 		{
-			if (num != -1)
+			if (prevIndex != -1)
 			{
-				this.Insert(num, APhaseItem);
+				this.Insert(prevIndex, APhaseItem);
 			}
 			else
 			{
@@ -297,12 +297,12 @@ public class HN_ItemList : HN_List
 
 	public unsafe void Add(HN_Item AJobItem, HN_EditedObject APrevJobItem)
 	{
-		int num = this.IndexOf(APrevJobItem);
+		int prevIndex = this.IndexOf(APrevJobItem);
 		if (this.m_pJobParent != null)
 		{
-			if (num != -1)
+			if (prevIndex != -1)
 			{
-				this.Insert(num, AJobItem);
+				this.Insert(prevIndex, AJobItem);
 			}
 			else
 			{
@@ -317,12 +317,12 @@ public class HN_ItemList : HN_List
 	/// </summary>
 	public unsafe void Append(HN_Phase APhaseItem, HN_EditedObject APrevJobItem)
 	{
-		int num = this.IndexOf(APrevJobItem);
+		int prevIndex = this.IndexOf(APrevJobItem);
 		if (this.m_pJobParent != null)
 		{
-			if (num != -1)
+			if (prevIndex != -1)
 			{
-				this.Insert(num + 1, APhaseItem);
+				this.Insert(prevIndex + 1, APhaseItem);
 			}
 			else
 			{
@@ -335,12 +335,12 @@ public class HN_ItemList : HN_List
 
 	public unsafe void Append(HN_Item AJobItem, HN_EditedObject APrevJobItem)
 	{
-		int num = this.IndexOf(APrevJobItem);
+		int prevIndex = this.IndexOf(APrevJobItem);
 		if (this.m_pJobParent != null)
 		{
-			if (num != -1)
+			if (prevIndex != -1)
 			{
-				this.Insert(num + 1, AJobItem);
+				this.Insert(prevIndex + 1, AJobItem);
 			}
 			else
 			{
@@ -389,12 +389,12 @@ public class HN_ItemList : HN_List
     /// </summary>
     public unsafe string GetMaxJobItemNumber()
     {
-        double num = Count + 1.0;
+        double nextNumber = Count + 1.0;
         foreach (HN_EditedObject hn_EditedObject in this)
         {
             if (hn_EditedObject.TypeObject != CCS_pt_type.PT_ITEM)
             {
-                num -= 1.0;
+                nextNumber -= 1.0;
             }
         }
         for (int i = 0; i < this.Count; i++)
@@ -402,10 +402,10 @@ public class HN_ItemList : HN_List
             HN_EditedObject hn_EditedObject = this[i];
             if (hn_EditedObject.TypeObject == CCS_pt_type.PT_ITEM)
             {
-                double num2 = num;
+                double num2 = nextNumber;
                 if (num2.ToString() == ((HN_Item)hn_EditedObject).ItemNumber)
                 {
-                    num += 1.0;
+                    nextNumber += 1.0;
                     // Setting i to -1 restarts the scan after every bump, because an earlier item
                     // may hold the new candidate.
                     i = -1;
@@ -414,31 +414,31 @@ public class HN_ItemList : HN_List
         }
         // With an empty list the start is 1, so zero is not reached from here. Otherwise this
         // falls back to the lowest free number from 1 upward.
-        if (num > 9999999999.0 || num == 0.0)
+        if (nextNumber > 9999999999.0 || nextNumber == 0.0)
         {
-            for (double num3 = 1.0; num3 <= 9999999999.0; num3 += 1.0)
+            for (double freeNumber = 1.0; freeNumber <= 9999999999.0; freeNumber += 1.0)
             {
-                bool flag = true;
+                bool isFree = true;
                 foreach (HN_EditedObject hn_EditedObject2 in this)
                 {
                     if (hn_EditedObject2.TypeObject == CCS_pt_type.PT_ITEM)
                     {
-                        double num2 = num3;
+                        double num2 = freeNumber;
                         if (num2.ToString() == ((HN_Item)hn_EditedObject2).ItemNumber)
                         {
-                            flag = false;
+                            isFree = false;
                             break;
                         }
                     }
                 }
-                if (flag)
+                if (isFree)
                 {
-                    num = num3;
+                    nextNumber = freeNumber;
                     break;
                 }
             }
         }
-        double num4 = num;
+        double num4 = nextNumber;
         string result = num4.ToString();
         GC.KeepAlive(this);
         return result;
@@ -449,26 +449,26 @@ public class HN_ItemList : HN_List
     /// </summary>
     public unsafe int GetMaxPhaseItemID()
     {
-        int num = 0;
+        int maxPhaseId = 0;
         foreach (HN_EditedObject hn_EditedObject in this)
         {
             if (hn_EditedObject.TypeObject == CCS_pt_type.PT_PHASE)
             {
                 int phaseId = ((HN_Phase)hn_EditedObject).PhaseId;
-                int num2;
-                if (phaseId > num)
+                int higherId;
+                if (phaseId > maxPhaseId)
                 {
-                    num2 = phaseId;
+                    higherId = phaseId;
                 }
                 else
                 {
-                    num2 = num;
+                    higherId = maxPhaseId;
                 }
-                num = num2;
+                maxPhaseId = higherId;
             }
         }
         GC.KeepAlive(this);
-        return num;
+        return maxPhaseId;
     }
 
     /// <summary>
@@ -476,12 +476,12 @@ public class HN_ItemList : HN_List
     /// </summary>
     public unsafe string GetMaxPhaseItemNumber()
     {
-        double num = Count + 1.0;
+        double nextNumber = Count + 1.0;
         foreach (HN_EditedObject hn_EditedObject in this)
         {
             if (hn_EditedObject.TypeObject != CCS_pt_type.PT_PHASE)
             {
-                num -= 1.0;
+                nextNumber -= 1.0;
             }
         }
         for (int i = 0; i < this.Count; i++)
@@ -489,39 +489,39 @@ public class HN_ItemList : HN_List
             HN_EditedObject hn_EditedObject = this[i];
             if (hn_EditedObject.TypeObject == CCS_pt_type.PT_PHASE)
             {
-                double num2 = num;
+                double num2 = nextNumber;
                 if (num2.ToString() == ((HN_Phase)hn_EditedObject).PhaseNumber)
                 {
-                    num += 1.0;
+                    nextNumber += 1.0;
                     i = -1;
                 }
             }
         }
-        if (num > 9999999999.0 || num == 0.0)
+        if (nextNumber > 9999999999.0 || nextNumber == 0.0)
         {
-            for (double num3 = 1.0; num3 <= 9999999999.0; num3 += 1.0)
+            for (double freeNumber = 1.0; freeNumber <= 9999999999.0; freeNumber += 1.0)
             {
-                bool flag = true;
+                bool isFree = true;
                 foreach (HN_EditedObject hn_EditedObject2 in this)
                 {
                     if (hn_EditedObject2.TypeObject == CCS_pt_type.PT_PHASE)
                     {
-                        double num2 = num3;
+                        double num2 = freeNumber;
                         if (num2.ToString() == ((HN_Phase)hn_EditedObject2).PhaseNumber)
                         {
-                            flag = false;
+                            isFree = false;
                             break;
                         }
                     }
                 }
-                if (flag)
+                if (isFree)
                 {
-                    num = num3;
+                    nextNumber = freeNumber;
                     break;
                 }
             }
         }
-        double num4 = num;
+        double num4 = nextNumber;
         string result = num4.ToString();
         GC.KeepAlive(this);
         return result;
