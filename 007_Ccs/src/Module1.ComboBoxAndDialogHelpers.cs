@@ -383,19 +383,19 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static int SelectComboBoxItemByIDAndReturnIndex(System.Windows.Forms.ComboBox AComboBox, int AID)
 	{
-		int num = 0;
-		if (num < AComboBox.Items.Count)
+		int itemIndex = 0;
+		if (itemIndex < AComboBox.Items.Count)
 		{
 			do
 			{
-				if (((HN_SelectItem)AComboBox.Items[num]).ID == AID || AID == -1)
+				if (((HN_SelectItem)AComboBox.Items[itemIndex]).ID == AID || AID == -1)
 				{
-					AComboBox.SelectedIndex = num;
-					return num;
+					AComboBox.SelectedIndex = itemIndex;
+					return itemIndex;
 				}
-				num++;
+				itemIndex++;
 			}
-			while (num < AComboBox.Items.Count);
+			while (itemIndex < AComboBox.Items.Count);
 		}
 		return -1;
 	}
@@ -407,19 +407,19 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool SelectComboBoxItemByID(System.Windows.Forms.ComboBox AComboBox, int AID)
 	{
-		int num = 0;
+		int itemIndex = 0;
 		bool result = false;
-		if (num < AComboBox.Items.Count)
+		if (itemIndex < AComboBox.Items.Count)
 		{
 			while (!result)
 			{
-				if (((HN_SelectItem)AComboBox.Items[num]).ID == AID || AID == -1)
+				if (((HN_SelectItem)AComboBox.Items[itemIndex]).ID == AID || AID == -1)
 				{
 					result = true;
-					AComboBox.SelectedIndex = num;
+					AComboBox.SelectedIndex = itemIndex;
 				}
-				num++;
-				if (num >= AComboBox.Items.Count)
+				itemIndex++;
+				if (itemIndex >= AComboBox.Items.Count)
 				{
 					break;
 				}
@@ -436,15 +436,15 @@ internal unsafe partial class Module1
 	{
 		AComboBox.Items.Clear();
 		AComboBox.BeginUpdate();
-		int num = 0;
-		if (num < SIList.Count)
+		int itemIndex = 0;
+		if (itemIndex < SIList.Count)
 		{
 			do
 			{
-				AComboBox.Items.Add(SIList[num]);
-				num++;
+				AComboBox.Items.Add(SIList[itemIndex]);
+				itemIndex++;
 			}
-			while (num < SIList.Count);
+			while (itemIndex < SIList.Count);
 		}
 		AComboBox.EndUpdate();
 	}
@@ -458,18 +458,18 @@ internal unsafe partial class Module1
 		AComboBox.Items.Clear();
 		AComboBox.BeginUpdate();
 		HN_SelectItem hN_SelectItem;
-		int num = 0;
-		if (num < SIList.Count)
+		int itemIndex = 0;
+		if (itemIndex < SIList.Count)
 		{
 			do
 			{
-				hN_SelectItem = SIList[num];
+				hN_SelectItem = SIList[itemIndex];
 				int iD = hN_SelectItem.ID;
 				hN_SelectItem.Description = "(" + iD.ToString() + ") " + hN_SelectItem.Description;
 				AComboBox.Items.Add(hN_SelectItem);
-				num++;
+				itemIndex++;
 			}
-			while (num < SIList.Count);
+			while (itemIndex < SIList.Count);
 		}
 		AComboBox.EndUpdate();
 	}
@@ -513,10 +513,10 @@ internal unsafe partial class Module1
 			PopulateComboBoxWithSelectList(AComboBox, hN_SelectItemList);
 			if (GetPrefixSelectionMode(GetAppConfig()) == 1)
 			{
-				int num = AComboBox.FindStringExact("K");
-				if (num >= 0)
+				int foundIndex = AComboBox.FindStringExact("K");
+				if (foundIndex >= 0)
 				{
-					AComboBox.SelectedIndex = num;
+					AComboBox.SelectedIndex = foundIndex;
 				}
 			}
 			((IDisposable)hN_SelectItemList).Dispose();
@@ -536,10 +536,10 @@ internal unsafe partial class Module1
 			PopulateComboBoxWithSelectList(AComboBox, hN_SelectItemList);
 			if (GetPrefixSelectionMode(GetAppConfig()) == 1)
 			{
-				int num = AComboBox.FindStringExact("K");
-				if (num >= 0)
+				int foundIndex = AComboBox.FindStringExact("K");
+				if (foundIndex >= 0)
 				{
-					AComboBox.SelectedIndex = num;
+					AComboBox.SelectedIndex = foundIndex;
 				}
 				else
 				{
@@ -612,12 +612,12 @@ internal unsafe partial class Module1
 		System.Windows.Forms.Label label = new System.Windows.Forms.Label();
 		System.Drawing.Graphics graphics = label.CreateGraphics();
 		int val = aWidth;
-		int num;
+		int itemIndex;
 		if (acalcVarList.Count > 0)
 		{
-			for (num = 0; num < acalcVarList.Count; num++)
+			for (itemIndex = 0; itemIndex < acalcVarList.Count; itemIndex++)
 			{
-				HN_SelectItem hN_SelectItem = acalcVarList[num];
+				HN_SelectItem hN_SelectItem = acalcVarList[itemIndex];
 				System.Drawing.SizeF size = graphics.MeasureString(hN_SelectItem.ToString(), aFont);
 				val = System.Convert.ToInt32(System.Math.Max(val, size.Width));
 			}
@@ -641,21 +641,21 @@ internal unsafe partial class Module1
 	{
 		if (aCurrentCollection != null)
 		{
-			int num = 0;
-			if (num < aCurrentCollection.Count)
+			int controlIndex = 0;
+			if (controlIndex < aCurrentCollection.Count)
 			{
 				do
 				{
-					Control.ControlCollection controls = aCurrentCollection[num].Controls;
+					Control.ControlCollection controls = aCurrentCollection[controlIndex].Controls;
 					EnabledDisabledControlsForm(controls, aEnabled);
-					System.Windows.Forms.TextBox textBox = aCurrentCollection[num] as System.Windows.Forms.TextBox;
+					System.Windows.Forms.TextBox textBox = aCurrentCollection[controlIndex] as System.Windows.Forms.TextBox;
 					if (textBox != null)
 					{
 						textBox.Enabled = aEnabled;
 					}
-					num++;
+					controlIndex++;
 				}
-				while (num < aCurrentCollection.Count);
+				while (controlIndex < aCurrentCollection.Count);
 			}
 		}
 	}
@@ -663,19 +663,19 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool SelectComboBoxItemByDescription(System.Windows.Forms.ComboBox AComboBox, string aDescription)
 	{
-		int num = 0;
+		int itemIndex = 0;
 		bool result = false;
-		if (num < AComboBox.Items.Count)
+		if (itemIndex < AComboBox.Items.Count)
 		{
 			while (!result)
 			{
-				if (((HN_SelectItem)AComboBox.Items[num]).Description == aDescription)
+				if (((HN_SelectItem)AComboBox.Items[itemIndex]).Description == aDescription)
 				{
 					result = true;
-					AComboBox.SelectedIndex = num;
+					AComboBox.SelectedIndex = itemIndex;
 				}
-				num++;
-				if (num >= AComboBox.Items.Count)
+				itemIndex++;
+				if (itemIndex >= AComboBox.Items.Count)
 				{
 					break;
 				}
@@ -691,13 +691,13 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool SelectComboBoxItemByDescriptionStart(System.Windows.Forms.ComboBox AComboBox, string aDescription)
 	{
-		int num = 0;
+		int itemIndex = 0;
 		bool result = false;
-		if (num < AComboBox.Items.Count)
+		if (itemIndex < AComboBox.Items.Count)
 		{
 			while (!result)
 			{
-				HN_SelectItem hN_SelectItem = (HN_SelectItem)AComboBox.Items[num];
+				HN_SelectItem hN_SelectItem = (HN_SelectItem)AComboBox.Items[itemIndex];
 				if (hN_SelectItem.ID == -1)
 				{
 					string[] array = hN_SelectItem.Description.Split(new char[2]
@@ -708,11 +708,11 @@ internal unsafe partial class Module1
 					if (array.Length > 0 && array[0].Equals(aDescription))
 					{
 						result = true;
-						AComboBox.SelectedIndex = num;
+						AComboBox.SelectedIndex = itemIndex;
 					}
 				}
-				num++;
-				if (num >= AComboBox.Items.Count)
+				itemIndex++;
+				if (itemIndex >= AComboBox.Items.Count)
 				{
 					break;
 				}
@@ -727,20 +727,20 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static void UnlockDB(HN_PtObjectList locked)
 	{
-		int num = 0;
-		if (num < locked.size())
+		int itemIndex = 0;
+		if (itemIndex < locked.size())
 		{
 			do
 			{
-				HN_PtObject hN_PtObject = locked[num];
+				HN_PtObject hN_PtObject = locked[itemIndex];
 				if (hN_PtObject != null)
 				{
 					((IDisposable)hN_PtObject).Dispose();
 				}
-				locked[num] = null;
-				num++;
+				locked[itemIndex] = null;
+				itemIndex++;
 			}
-			while (num < locked.size());
+			while (itemIndex < locked.size());
 		}
 		locked.clear();
 	}
@@ -768,10 +768,10 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void SetComboboxFromArticleFabricatorPrefix(CcsComboBox aComboBox, H_CcsObjectHandler* aCcsObjectHandler, [MarshalAs(UnmanagedType.U1)] bool bLongPrefix)
 	{
-		int num = aComboBox.FindStringExact(FirstArticleFabricatorPrefix(aCcsObjectHandler, bLongPrefix));
-		if (num >= 0)
+		int foundIndex = aComboBox.FindStringExact(FirstArticleFabricatorPrefix(aCcsObjectHandler, bLongPrefix));
+		if (foundIndex >= 0)
 		{
-			aComboBox.SelectedIndex = num;
+			aComboBox.SelectedIndex = foundIndex;
 		}
 		else
 		{
@@ -781,10 +781,10 @@ internal unsafe partial class Module1
 
 	internal static void SetComboboxFromArticlePartnerPrefix(CcsComboBox aComboBox)
 	{
-		int num = aComboBox.FindStringExact(FirstArticlePartnerPrefix());
-		if (num >= 0)
+		int foundIndex = aComboBox.FindStringExact(FirstArticlePartnerPrefix());
+		if (foundIndex >= 0)
 		{
-			aComboBox.SelectedIndex = num;
+			aComboBox.SelectedIndex = foundIndex;
 		}
 		else
 		{
@@ -802,9 +802,9 @@ internal unsafe partial class Module1
 
 	internal static nint CreateUnmanagedMemoryPointer(byte[] hByteArray)
 	{
-		nint num = Marshal.AllocHGlobal(hByteArray.Length);
-		Marshal.Copy(hByteArray, 0, num, hByteArray.Length);
-		return num;
+		nint unmanagedMemory = Marshal.AllocHGlobal(hByteArray.Length);
+		Marshal.Copy(hByteArray, 0, unmanagedMemory, hByteArray.Length);
+		return unmanagedMemory;
 	}
 
 	internal static unsafe byte[] CreateByteArray(void* pSource, int iLength)
@@ -827,7 +827,7 @@ internal unsafe partial class Module1
 		// than throwing.
 		void* ptr = @new(80uL);
 		H_Image* result = default(H_Image*);
-		bool flag = false;
+		bool completed = false;
 		try
 		{
 			if (ptr != null)
@@ -835,18 +835,18 @@ internal unsafe partial class Module1
 				// ConstructImage gets the total stream length as the byte count; the unmanaged
 				// copy is freed right after construction, so the image must not keep that pointer.
 				result = ConstructImage((H_Image*)ptr, (byte*)(void*)intPtr, 0u, 0u, 0u, (uint)memoryStream.Length);
-				flag = true;
+				completed = true;
 			}
 			else
 			{
-				flag = true;
+				completed = true;
 			}
 		}
 		finally
 		{
 			// The raw block is deleted only when construction throws; the flag is set on both
 			// normal paths so a finished image is never freed here.
-			if (!flag)
+			if (!completed)
 			{
 				delete(ptr, 80uL);
 			}
@@ -1154,10 +1154,10 @@ internal unsafe partial class Module1
 	/// </summary>
 	internal static unsafe void ReleaseStorage(std.aob* a)
 	{
-		ulong num = (ulong)(*(long*)a);
-		if (num != 0)
+		ulong blockAddress = (ulong)(*(long*)a);
+		if (blockAddress != 0)
 		{
-			FreeBlock(num);
+			FreeBlock(blockAddress);
 		}
 	}
 
@@ -1175,18 +1175,18 @@ internal unsafe partial class Module1
 		// Each element takes 24 bytes, so for example a count of 100 asks for 2400 bytes and uses
 		// the plain allocator, while a count of 200 asks for 4800 bytes and uses the large-block
 		// path.
-		ulong num = _Count * 24uL;
+		ulong byteCount = _Count * 24uL;
 		void* ptr;
 		// Requests of 4096 bytes or more go to the large-block allocator and smaller ones to the
 		// plain allocator; a count of zero allocates nothing and returns null, which callers must
 		// accept as an empty buffer.
-		if (num >= 4096)
+		if (byteCount >= 4096)
 		{
-			ptr = AllocateLargeBlock(num);
+			ptr = AllocateLargeBlock(byteCount);
 		}
-		else if (num != 0)
+		else if (byteCount != 0)
 		{
-			ptr = @new(num);
+			ptr = @new(byteCount);
 		}
 		else
 		{
@@ -1268,8 +1268,8 @@ internal unsafe partial class Module1
 		// Any handle already held in the target root is overwritten without being freed.
 		IntPtr intPtr = new IntPtr(*(long*)r);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)intPtr;
-		nint num = (nint)System.Runtime.InteropServices.GCHandle.Alloc(gCHandle.Target);
-		*(long*)a = num;
+		nint newHandle = (nint)System.Runtime.InteropServices.GCHandle.Alloc(gCHandle.Target);
+		*(long*)a = newHandle;
 		return a;
 	}
 
