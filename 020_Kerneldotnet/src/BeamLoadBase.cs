@@ -23,9 +23,9 @@ namespace Kernel.dotnet
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool PointersAreEquals(BeamLoadBase another)
 		{
-			bool flag = this.pointer == another.ToPointer();
+			bool areEqual = this.pointer == another.ToPointer();
 			GC.KeepAlive(this);
-			return flag;
+			return areEqual;
 		}
 	}
 }

@@ -36,9 +36,9 @@ namespace Kernel.dotnet
 		public virtual unsafe bool PointersAreEquals(CrossSectionBase another)
 		{
 			// This is identity of the native object, not value equality; another must not be null.
-			bool flag = this.pointer == another.ToPointer();
+			bool areEqual = this.pointer == another.ToPointer();
 			GC.KeepAlive(this);
-			return flag;
+			return areEqual;
 		}
 	}
 }

@@ -36,8 +36,8 @@ namespace Kernel.dotnet.wrapper
     public virtual unsafe bool PointersAreEquals(NativeObject another)
     {
       // Compares identity by address, not by contents.
-      bool flag = (IntPtr)pointer == (IntPtr)(void*)another.ToPointer();
-      return flag;
+      bool areEqual = (IntPtr)pointer == (IntPtr)(void*)another.ToPointer();
+      return areEqual;
     }
 
   }
