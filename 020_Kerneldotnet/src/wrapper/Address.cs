@@ -81,39 +81,39 @@ namespace Kernel.dotnet.wrapper
 		public unsafe static Address GetAddressByID(DbIdHandle* addressId)
 		{
 			HP_Address* ptr = Module1.uzg(Module1.uza(), addressId, Module1.NoError());
-			H_Address* ptr3;
-			H_Address* ptr2;
+			H_Address* address;
+			H_Address* memory;
 			if (ptr != null)
 			{
-				ptr2 = (H_Address*)Module1.@new(1152uL);
-				bool flag = false;
+				memory = (H_Address*)Module1.@new(1152uL);
+				bool constructed = false;
 				try
 				{
-					if (ptr2 != null)
+					if (memory != null)
 					{
-						ptr3 = Module1.uzf(ptr2);
-						flag = true;
+						address = Module1.uzf(memory);
+						constructed = true;
 					}
 					else
 					{
-						ptr3 = (H_Address*)null;
-						flag = true;
+						address = (H_Address*)null;
+						constructed = true;
 					}
 				}
 				finally
 				{
 					// Frees the block only if building the object threw, so a failed construction
 					// does not leak it.
-					if (!flag)
+					if (!constructed)
 					{
-						Module1.delete(ptr2, 1152uL);
+						Module1.delete(memory, 1152uL);
 					}
 				}
 				// Copies the record into the new object before the record is given back, because
 				// it is not used after the next call.
-				Module1.uze(ptr3, ptr, Module1.NoError());
+				Module1.uze(address, ptr, Module1.NoError());
 				Module1.uzd((PtObject*)ptr, 0L);
-				return new Address(ptr3);
+				return new Address(address);
 			}
 			return null;
 		}
