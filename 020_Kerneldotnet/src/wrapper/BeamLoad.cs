@@ -20,9 +20,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int num = Module1.vki(this.pointer);
+                int segmentId = Module1.vki(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return segmentId;
             }
         }
 
@@ -86,9 +86,9 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag = Module1.vkd(this.pointer);
+                bool isVertical = Module1.vkd(this.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return isVertical;
             }
         }
 
@@ -98,9 +98,9 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag = Module1.vkc(this.pointer);
+                bool isPlain = Module1.vkc(this.pointer);
                 GC.KeepAlive(this);
-                return flag;
+                return isPlain;
             }
         }
 
@@ -109,9 +109,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vkb(this.pointer);
+                double pl1 = Module1.vkb(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return pl1;
             }
         }
 
@@ -120,9 +120,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vka(this.pointer);
+                double pl2 = Module1.vka(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return pl2;
             }
         }
 
@@ -131,9 +131,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjz(this.pointer);
+                double x1 = Module1.vjz(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return x1;
             }
         }
 
@@ -142,9 +142,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjy(this.pointer);
+                double x2 = Module1.vjy(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return x2;
             }
         }
     }
