@@ -28,16 +28,16 @@ namespace Kernel.dotnet.wrapper
                     // them one after another does not leave a walk halfway.
                     Module1.vkm((global::H_BeamModel*)this.pointer);
                     global::H_BeamModel* pointer = (global::H_BeamModel*)this.pointer;
-                    double* num = Module1.vkl(pointer);
-                    if (num != null)
+                    double* supportPtr = Module1.vkl(pointer);
+                    if (supportPtr != null)
                     {
                         do
                         {
-                            this._supports.Add(*num);
+                            this._supports.Add(*supportPtr);
                             pointer = (global::H_BeamModel*)this.pointer;
-                            num = Module1.vkl(pointer);
+                            supportPtr = Module1.vkl(pointer);
                         }
-                        while (num != null);
+                        while (supportPtr != null);
                     }
                 }
                 GC.KeepAlive(this);
