@@ -52,8 +52,8 @@ namespace Kernel.dotnet.wrapper
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				int num = ((Module1.uzy(pointer) != 0) ? 1 : 0);
-				bool result = num != 0;
+				int isDiscount = ((Module1.uzy(pointer) != 0) ? 1 : 0);
+				bool result = isDiscount != 0;
 				GC.KeepAlive(this);
 				return result;
 			}
