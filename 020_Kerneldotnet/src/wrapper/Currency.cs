@@ -27,9 +27,9 @@ namespace Kernel.dotnet.wrapper
 			get
 			{
 				// Only a native value of exactly 1 counts as prefix. Any other value means suffix.
-				bool flag = Module1.vje(Module1.vjd(pointer)) == 1;
+				bool isPrefix = Module1.vje(Module1.vjd(pointer)) == 1;
 				GC.KeepAlive(this);
-				return flag;
+				return isPrefix;
 			}
 		}
 	}
