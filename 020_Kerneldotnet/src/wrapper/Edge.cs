@@ -19,9 +19,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjr(pointer);
+                double edgeLength = Module1.vjr(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return edgeLength;
             }
         }
 
@@ -35,9 +35,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjq(pointer);
+                double defaultLength = Module1.vjq(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return defaultLength;
             }
         }
     }
