@@ -15,9 +15,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjx(this.pointer);
+                double angle = Module1.vjx(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return angle;
             }
         }
 
@@ -26,9 +26,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjv(this.pointer);
+                double anglePhi = Module1.vjv(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return anglePhi;
             }
         }
 
@@ -37,9 +37,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjw(this.pointer);
+                double angleDelta = Module1.vjw(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return angleDelta;
             }
         }
 
@@ -48,9 +48,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vju(this.pointer);
+                double delta = Module1.vju(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return delta;
             }
         }
 
@@ -59,9 +59,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vjt(this.pointer);
+                double phi = Module1.vjt(this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return phi;
             }
         }
     }
