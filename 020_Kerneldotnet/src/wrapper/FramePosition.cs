@@ -34,9 +34,9 @@ namespace Kernel.dotnet.wrapper
             {
                 if (this.pointer != null)
                 {
-                    int num = Module1.vkq(pointer);
+                    int order = Module1.vkq(pointer);
                     GC.KeepAlive(this);
-                    return num;
+                    return order;
                 }
                 GC.KeepAlive(this);
                 return 0;
@@ -70,9 +70,9 @@ namespace Kernel.dotnet.wrapper
                     GC.KeepAlive(this);
                     return 0;
                 }
-                int num = Module1.vko(pointer);
+                int frameOrder = Module1.vko(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return frameOrder;
             }
         }
 
@@ -89,9 +89,9 @@ namespace Kernel.dotnet.wrapper
                 GC.KeepAlive(this);
                 return false;
             }
-            bool flag = (this.Position != framePosition.Position || this.Order != framePosition.Order || this.FrameOrder != framePosition.FrameOrder ? false : this.FrameType == framePosition.FrameType);
+            bool areEqual = (this.Position != framePosition.Position || this.Order != framePosition.Order || this.FrameOrder != framePosition.FrameOrder ? false : this.FrameType == framePosition.FrameType);
             GC.KeepAlive(this);
-            return flag;
+            return areEqual;
         }
     }
 }
