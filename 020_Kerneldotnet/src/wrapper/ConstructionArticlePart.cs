@@ -14,9 +14,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vid(Module1.vhu(Module1.vhy((global::H_ConstructionArticlePart*)this.pointer)));
+                double price = Module1.vid(Module1.vhu(Module1.vhy((global::H_ConstructionArticlePart*)this.pointer)));
                 GC.KeepAlive(this);
-                return num;
+                return price;
             }
         }
 
@@ -25,9 +25,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vib((global::H_ConstructionArticlePart*)this.pointer);
+                double height = Module1.vib((global::H_ConstructionArticlePart*)this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return height;
             }
         }
 
@@ -36,9 +36,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.via((global::H_ConstructionArticlePart*)this.pointer);
+                double width = Module1.via((global::H_ConstructionArticlePart*)this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return width;
             }
         }
 
@@ -49,9 +49,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // The native accessor returns a pointer, which is read here; if it is null the
                 // read faults.
-                double num = *Module1.vhv(Module1.vhy((global::H_ConstructionArticlePart*)this.pointer));
+                double discount = *Module1.vhv(Module1.vhy((global::H_ConstructionArticlePart*)this.pointer));
                 GC.KeepAlive(this);
-                return num;
+                return discount;
             }
         }
 
@@ -60,9 +60,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = *Module1.vhw(Module1.vhy((global::H_ConstructionArticlePart*)this.pointer));
+                double margin = *Module1.vhw(Module1.vhy((global::H_ConstructionArticlePart*)this.pointer));
                 GC.KeepAlive(this);
-                return num;
+                return margin;
             }
         }
 
@@ -71,9 +71,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int num = Module1.vhz((global::H_ConstructionArticlePart*)this.pointer);
+                int articleQuantity = Module1.vhz((global::H_ConstructionArticlePart*)this.pointer);
                 GC.KeepAlive(this);
-                return num;
+                return articleQuantity;
             }
         }
 
