@@ -41,9 +41,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                short num = Module1.vmw(Module1.vei(this.pointer));
+                short subTypeId = Module1.vmw(Module1.vei(this.pointer));
                 GC.KeepAlive(this);
-                return num;
+                return subTypeId;
             }
         }
 
@@ -52,9 +52,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vmq(Module1.vei(this.pointer));
+                double uValue = Module1.vmq(Module1.vei(this.pointer));
                 GC.KeepAlive(this);
-                return num;
+                return uValue;
             }
         }
 
@@ -64,9 +64,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Divides by 1,000,000 to turn mm² into m², so 2,500,000 becomes 2.5 m².
-                double num = Module1.vmp(Module1.vei(this.pointer)) / 1000000;
+                double visibleSurface = Module1.vmp(Module1.vei(this.pointer)) / 1000000;
                 GC.KeepAlive(this);
-                return num;
+                return visibleSurface;
             }
         }
 
@@ -76,9 +76,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Divides by 1000 to turn mm into m, so 4200 becomes 4.2 m.
-                double num = Module1.vmo(Module1.vei(this.pointer)) / 1000;
+                double visiblePerimeter = Module1.vmo(Module1.vei(this.pointer)) / 1000;
                 GC.KeepAlive(this);
-                return num;
+                return visiblePerimeter;
             }
         }
 
