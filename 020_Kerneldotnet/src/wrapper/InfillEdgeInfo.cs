@@ -21,9 +21,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // The native length is in mm, like Edge.Length; it is scaled to m, the unit stated
                 // for this length.
-                double num = Module1.vnc(pointer) / 1000.0;
+                double lengthInMeters = Module1.vnc(pointer) / 1000.0;
                 GC.KeepAlive(this);
-                return num;
+                return lengthInMeters;
             }
         }
 
@@ -37,9 +37,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vnb(pointer);
+                double psi = Module1.vnb(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return psi;
             }
         }
 
