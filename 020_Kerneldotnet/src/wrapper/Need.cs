@@ -56,18 +56,18 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                int num;
+                int isAscending;
                 // Any nonzero native value counts as ascending; only zero means not ascending.
                 if (Module1.vxs(Module1.GetOptimizationData()) == 0)
                 {
-                    num = 0;
+                    isAscending = 0;
                 }
                 else
                 {
-                    num = 1;
+                    isAscending = 1;
                 }
 
-                bool returnResult = num != 0;
+                bool returnResult = isAscending != 0;
                 GC.KeepAlive(this);
                 return returnResult;
             }
