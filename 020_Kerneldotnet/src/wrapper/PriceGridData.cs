@@ -19,20 +19,20 @@ namespace Kernel.dotnet.wrapper
                 if (_priceTableInformations == null)
                 {
                     _priceTableInformations = new List<PriceTableInformation>();
-                    int num = 0;
+                    int tableIndex = 0;
                     // The guard avoids the do/while body when the count is zero, leaving an empty
                     // list.
                     if (0 < Module1.vyv(pointer))
                     {
                         do
                         {
-                            H_PriceTableInformation* data = Module1.vyu(pointer, num);
+                            H_PriceTableInformation* data = Module1.vyu(pointer, tableIndex);
                             // The wrappers share native memory owned by the grid, so releasing
                             // them separately would free it twice.
                             _priceTableInformations.Add(new PriceTableInformation(data));
-                            num++;
+                            tableIndex++;
                         }
-                        while (num < Module1.vyv(pointer));
+                        while (tableIndex < Module1.vyv(pointer));
                     }
                 }
 
