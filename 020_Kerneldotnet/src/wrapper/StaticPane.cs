@@ -20,9 +20,9 @@ namespace Kernel.dotnet.wrapper
                 // GC.KeepAlive after the native read keeps this wrapper reachable until the call
                 // returns, so a finalizer cannot free the native pane while it is still being
                 // read. Every getter here follows the same read, keep alive, return order.
-                int num = Module1.wtf(pointer);
+                int number = Module1.wtf(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return number;
             }
         }
         /// <summary>
@@ -36,9 +36,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // The native value is scaled by 1E-06 before it is returned, for example 2 500 000
                 // becomes 2.5.
-                double num = Module1.wta(pointer) * 1E-06;
+                double resistanceTop = Module1.wta(pointer) * 1E-06;
                 GC.KeepAlive(this);
-                return num;
+                return resistanceTop;
             }
         }
         /// <summary>
@@ -51,9 +51,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Same 1E-06 scaling as ResistanceTop, so both sides are reported on one scale.
-                double num = Module1.wtb(pointer) * 1E-06;
+                double resistanceBottom = Module1.wtb(pointer) * 1E-06;
                 GC.KeepAlive(this);
-                return num;
+                return resistanceBottom;
             }
         }
         /// <summary>
@@ -67,9 +67,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Multiplying by 1000 turns a native value in metres into the millimetres named in
                 // the label, for example 0.008 becomes 8.
-                double num = Module1.wsy(pointer) * 1000.0;
+                double thickness = Module1.wsy(pointer) * 1000.0;
                 GC.KeepAlive(this);
-                return num;
+                return thickness;
             }
         }
         /// <summary>
@@ -82,9 +82,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Returned unscaled, so the unit is whatever the native engine uses, and the label
                 // names none.
-                double num = Module1.wsz(pointer);
+                double weight = Module1.wsz(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return weight;
             }
         }
         /// <summary>
@@ -95,9 +95,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.wtc(pointer);
+                double poisson = Module1.wtc(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return poisson;
             }
         }
 
