@@ -20,9 +20,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Returned as the native engine gives it, with no unit conversion, unlike the
                 // resistances on StaticPane.
-                double num = Module1.wtn(pointer);
+                double windLoadExternal = Module1.wtn(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return windLoadExternal;
             }
         }
 
@@ -35,9 +35,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.wtm(pointer);
+                double windLoadInternal = Module1.wtm(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return windLoadInternal;
             }
         }
 
@@ -50,9 +50,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Passed through unscaled.
-                double num = Module1.wtj(pointer);
+                double safetyFactor = Module1.wtj(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return safetyFactor;
             }
         }
 
@@ -66,9 +66,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Reads the panel's own native weight, which is separate from the weights of its
                 // panes.
-                double num = Module1.wtk(pointer);
+                double panelWeight = Module1.wtk(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return panelWeight;
             }
         }
         #region Private fields
