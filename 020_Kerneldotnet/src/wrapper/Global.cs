@@ -87,8 +87,8 @@ namespace Kernel.dotnet.wrapper
                 // methods below, which are read on every access.
                 if (!_isUValueActivated.HasValue)
                 {
-                    bool? flag = ProjectLink.UserPref_GetUse_UValue(ProjectLink.UserPref_GetActiveAddressPreferences(ProjectLink.UserPref_Get(ProjectLink.Application_GetInstance())));
-                    _isUValueActivated = flag;
+                    bool? useUValue = ProjectLink.UserPref_GetUse_UValue(ProjectLink.UserPref_GetActiveAddressPreferences(ProjectLink.UserPref_Get(ProjectLink.Application_GetInstance())));
+                    _isUValueActivated = useUValue;
                 }
                 // Value throws if the native call returned null, and because nothing was cached
                 // that read is repeated on the next access.
