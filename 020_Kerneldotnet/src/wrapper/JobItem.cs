@@ -59,8 +59,8 @@ namespace Kernel.dotnet.wrapper
             {
                 // Computed from the rounded unit price, e.g. 3 items at a unit price of 12.345
                 // with 2 decimals give 3 × 12.35 = 37.05.
-                double num = Quantity;
-                return UnitPriceExclTaxes * num;
+                double itemQuantity = Quantity;
+                return UnitPriceExclTaxes * itemQuantity;
             }
         }
 
