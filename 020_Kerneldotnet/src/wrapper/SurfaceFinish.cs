@@ -129,9 +129,9 @@ namespace Kernel.dotnet.wrapper
 		{
 			get
 			{
-				uint num = Module1.wwq(pointer);
+				uint surfaceType = Module1.wwq(pointer);
 				GC.KeepAlive(this);
-				return (SurfaceType)num;
+				return (SurfaceType)surfaceType;
 			}
 		}
 
