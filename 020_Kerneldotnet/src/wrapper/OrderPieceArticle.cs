@@ -106,9 +106,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     this.initHP();
                 }
-                int num = this._offerLevel.Value;
+                int result = this._offerLevel.Value;
                 GC.KeepAlive(this);
-                return num;
+                return result;
             }
         }
 
@@ -134,9 +134,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Rounded to the administration's number of decimal places. With 2 places, 12.345
                 // becomes 12.34 under the default banker's rounding of Math.Round.
-                double num = Math.Round(this.pointer->price.getValue(PriceType.Gross), DefaultValuesCache.get(Administration.getInstance()._wrapped).nbDigitsAfterComma);
+                double unitGrossPrice = Math.Round(this.pointer->price.getValue(PriceType.Gross), DefaultValuesCache.get(Administration.getInstance()._wrapped).nbDigitsAfterComma);
                 GC.KeepAlive(this);
-                return num;
+                return unitGrossPrice;
             }
         }
 
@@ -156,9 +156,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Math.Round(this.pointer->price.getValue(PriceType.Net), DefaultValuesCache.get(Administration.getInstance()._wrapped).nbDigitsAfterComma);
+                double unitNetPrice = Math.Round(this.pointer->price.getValue(PriceType.Net), DefaultValuesCache.get(Administration.getInstance()._wrapped).nbDigitsAfterComma);
                 GC.KeepAlive(this);
-                return num;
+                return unitNetPrice;
             }
         }
 
@@ -214,9 +214,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     this.initHP();
                 }
-                int num = this._brandId.Value;
+                int result = this._brandId.Value;
                 GC.KeepAlive(this);
-                return num;
+                return result;
             }
         }
 
@@ -229,9 +229,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     this.initHP();
                 }
-                bool flag = this._isConfigurable.Value;
+                bool result = this._isConfigurable.Value;
                 GC.KeepAlive(this);
-                return flag;
+                return result;
             }
         }
 
@@ -244,9 +244,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     this.initHP();
                 }
-                bool flag = this._isAluminiumSheet.Value;
+                bool result = this._isAluminiumSheet.Value;
                 GC.KeepAlive(this);
-                return flag;
+                return result;
             }
         }
 
@@ -259,9 +259,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     this.initHP();
                 }
-                int num = this._nbPaintedFaces.Value;
+                int result = this._nbPaintedFaces.Value;
                 GC.KeepAlive(this);
-                return num;
+                return result;
             }
         }
 
