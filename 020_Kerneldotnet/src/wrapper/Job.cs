@@ -354,11 +354,11 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                uint num = this.pointer->jobNumber;
+                uint nativeJobNumber = this.pointer->jobNumber;
                 GC.KeepAlive(this);
                 // An unchecked cast: a job number above int.MaxValue comes out negative. For
                 // example, 3000000000 becomes -1294967296.
-                return (int) num;
+                return (int) nativeJobNumber;
             }
         }
 
@@ -369,23 +369,23 @@ namespace Kernel.dotnet.wrapper
             {
                 if (!this._isUValueActivated.HasValue)
                 {
-                    byte num2;
+                    byte activationValue;
                     // Any nonzero native value counts as activated.
                     if (this.pointer->uValueActivation == 0)
                     {
-                        num2 = 0;
+                        activationValue = 0;
                     }
                     else
                     {
-                        num2 = 1;
+                        activationValue = 1;
                     }
                     // Cached after the first read, so later changes to the native flag are not
                     // seen through this wrapper.
-                    this._isUValueActivated = num2 != 0;
+                    this._isUValueActivated = activationValue != 0;
                 }
-                bool flag = this._isUValueActivated.Value;
+                bool isActivated = this._isUValueActivated.Value;
                 GC.KeepAlive(this);
-                return flag;
+                return isActivated;
             }
         }
 
@@ -394,9 +394,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = this.pointer->exclTaxesAmount.d;
+                double totalExclTaxes = this.pointer->exclTaxesAmount.d;
                 GC.KeepAlive(this);
-                return num;
+                return totalExclTaxes;
             }
         }
 
@@ -405,9 +405,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = this.pointer->inclTaxesAmount.d;
+                double totalInclTaxes = this.pointer->inclTaxesAmount.d;
                 GC.KeepAlive(this);
-                return num;
+                return totalInclTaxes;
             }
         }
 
@@ -416,9 +416,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = this.pointer->adjustmentTotal;
+                double adjustmentAmount = this.pointer->adjustmentTotal;
                 GC.KeepAlive(this);
-                return num;
+                return adjustmentAmount;
             }
         }
 
@@ -427,9 +427,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = this.pointer->discount;
+                double jobDiscount = this.pointer->discount;
                 GC.KeepAlive(this);
-                return num;
+                return jobDiscount;
             }
         }
 
@@ -438,19 +438,19 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                int num;
+                int isSpread;
                 // Read fresh on every call, unlike IsUValueActivated.
                 if (this.pointer->isToBeSpread == 0)
                 {
-                    num = 0;
+                    isSpread = 0;
                 }
                 else
                 {
-                    num = 1;
+                    isSpread = 1;
                 }
-                bool flag = num != 0;
+                bool isDiscountSpread = isSpread != 0;
                 GC.KeepAlive(this);
-                return flag;
+                return isDiscountSpread;
             }
         }
 
@@ -529,9 +529,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Only the native value 1 counts as local. Every other table type reports false.
-                bool flag = this.pointer->surfaceCalculationTableType == 1;
+                bool isLocal = this.pointer->surfaceCalculationTableType == 1;
                 GC.KeepAlive(this);
-                return flag;
+                return isLocal;
             }
         }
 
@@ -709,9 +709,9 @@ namespace Kernel.dotnet.wrapper
                         {
                             continue;
                         }
-                        double num2 = enumerator.Current.Value;
+                        double costValue = enumerator.Current.Value;
                         GC.KeepAlive(this);
-                        return num2;
+                        return costValue;
                     }
                 }
             }
