@@ -22,9 +22,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // The native area is scaled by 1E-06 to give m², which suggests the source is in
                 // mm². For example 2 000 000 becomes 2.0.
-                double num = Module1.vho(pointer) * 1E-06;
+                double constructionArea = Module1.vho(pointer) * 1E-06;
                 GC.KeepAlive(this);
-                return num;
+                return constructionArea;
             }
         }
 
@@ -38,9 +38,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Same mm² to m² scaling as Area.
-                double num = Module1.vhn(pointer) * 1E-06;
+                double thermalArea = Module1.vhn(pointer) * 1E-06;
                 GC.KeepAlive(this);
-                return num;
+                return thermalArea;
             }
         }
 
@@ -54,9 +54,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Dividing by 1000*1000 is the same conversion as multiplying by 1E-06, written
                 // differently.
-                double num = Module1.vhm(pointer) / (1000.0 * 1000.0);
+                double visibleArea = Module1.vhm(pointer) / (1000.0 * 1000.0);
                 GC.KeepAlive(this);
-                return num;
+                return visibleArea;
             }
         }
 
@@ -69,9 +69,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Converts mm² to m², the same as VisibleArea.
-                double num = Module1.vhl(pointer) / (1000.0 * 1000.0);
+                double profileArea = Module1.vhl(pointer) / (1000.0 * 1000.0);
                 GC.KeepAlive(this);
-                return num;
+                return profileArea;
             }
         }
 
@@ -86,7 +86,7 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag;
+                bool isActivated;
                 // The first read caches the native flag. Later changes on the native side are not
                 // seen by this wrapper.
                 if (!_isUValueActivated.HasValue)
@@ -104,9 +104,9 @@ namespace Kernel.dotnet.wrapper
                     Nullable<bool> nullable = new Nullable<bool>(b != 0);
                     _isUValueActivated = nullable;
                 }
-                flag = _isUValueActivated.Value;
+                isActivated = _isUValueActivated.Value;
                 GC.KeepAlive(this);
-                return flag;
+                return isActivated;
             }
         }
 
@@ -144,9 +144,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vhd(pointer);
+                double swSummer = Module1.vhd(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return swSummer;
             }
         }
 
@@ -158,9 +158,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vhc(pointer);
+                double swWinter = Module1.vhc(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return swWinter;
             }
         }
 
@@ -200,9 +200,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfv(pointer);
+                double sws1 = Module1.vfv(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sws1;
             }
         }
 
@@ -214,9 +214,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfu(pointer);
+                double sws2C = Module1.vfu(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sws2C;
             }
         }
 
@@ -228,9 +228,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vft(pointer);
+                double sws2E = Module1.vft(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sws2E;
             }
         }
 
@@ -242,9 +242,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfs(pointer);
+                double sws3C = Module1.vfs(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sws3C;
             }
         }
 
@@ -256,9 +256,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfr(pointer);
+                double sws3E = Module1.vfr(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sws3E;
             }
         }       
 
@@ -272,16 +272,16 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num;
+                double ufValue;
                 // The first read caches Uf. Native changes made later are not reflected here.
                 if (!_ufValue.HasValue)
                 {
                     Nullable<double> nullable = new Nullable<double>(Module1.vha(pointer));
                     _ufValue = nullable;
                 }
-                num = _ufValue.Value;
+                ufValue = _ufValue.Value;
                 GC.KeepAlive(this);
-                return num;
+                return ufValue;
             }
         }
 
@@ -294,16 +294,16 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num;
+                double ugValue;
                 // Cached the same way as UfValue.
                 if (!_ugValue.HasValue)
                 {
                     Nullable<double> nullable = new Nullable<double>(Module1.vgx(pointer));
                     _ugValue = nullable;
                 }
-                num = _ugValue.Value;
+                ugValue = _ugValue.Value;
                 GC.KeepAlive(this);
-                return num;
+                return ugValue;
             }
         }
         
@@ -316,9 +316,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vgw(pointer);
+                double up = Module1.vgw(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return up;
             }
         }
 
@@ -332,9 +332,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vgv(pointer);
+                double meanPsiGlass = Module1.vgv(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return meanPsiGlass;
             }
         }
 
@@ -347,9 +347,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vgu(pointer);
+                double meanPsiPanel = Module1.vgu(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return meanPsiPanel;
             }
         }
 
@@ -363,9 +363,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Converts mm² to m², for example 1 500 000 becomes 1.5.
-                double num = Module1.vgt(pointer) * 1E-06;
+                double ag = Module1.vgt(pointer) * 1E-06;
                 GC.KeepAlive(this);
-                return num;
+                return ag;
             }
         }
          
@@ -380,9 +380,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Converts mm² to m², the same as Ag.
-                double num = Module1.vgs(pointer) * 1E-06;
+                double ap = Module1.vgs(pointer) * 1E-06;
                 GC.KeepAlive(this);
-                return num;
+                return ap;
             }
         }
 
@@ -396,9 +396,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Multiplying by 0.001 turns mm into m, for example 4200 becomes 4.2.
-                double num = Module1.vgr(pointer) * 0.001;
+                double glassPerimeter = Module1.vgr(pointer) * 0.001;
                 GC.KeepAlive(this);
-                return num;
+                return glassPerimeter;
             }
         }
          
@@ -413,9 +413,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Converts mm to m, the same as GlassPerimeter.
-                double num = Module1.vgq(pointer) * 0.001;
+                double panelPerimeter = Module1.vgq(pointer) * 0.001;
                 GC.KeepAlive(this);
-                return num;
+                return panelPerimeter;
             }
         }
         
@@ -428,9 +428,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vgp(pointer);
+                double uValue = Module1.vgp(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return uValue;
             }
         }
 
@@ -446,9 +446,9 @@ namespace Kernel.dotnet.wrapper
             {
                 // Module1.NoError() is passed as the error argument of the native call. Ujn and
                 // Uwf are the only values read this way.
-                double num = Module1.vgo(pointer, Module1.NoError());
+                double ujn = Module1.vgo(pointer, Module1.NoError());
                 GC.KeepAlive(this);
-                return num;
+                return ujn;
             }
         }
 
@@ -463,9 +463,9 @@ namespace Kernel.dotnet.wrapper
             get
             {
                 // Same NoError argument as Ujn.
-                double num = Module1.vhb(pointer, Module1.NoError());
+                double uwf = Module1.vhb(pointer, Module1.NoError());
                 GC.KeepAlive(this);
-                return num;
+                return uwf;
             }
         }
 
@@ -478,9 +478,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vgn(pointer);
+                double tlw = Module1.vgn(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return tlw;
             }
         }
 
@@ -492,9 +492,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vgm(pointer);
+                double tlws = Module1.vgm(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return tlws;
             }
         }
 
@@ -506,9 +506,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfz(pointer);
+                double tlwsDiff = Module1.vfz(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return tlwsDiff;
             }
         }
 
@@ -522,9 +522,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfy(pointer);
+                double sw1 = Module1.vfy(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sw1;
             }
         }
 
@@ -536,9 +536,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfx(pointer);
+                double sw2C = Module1.vfx(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sw2C;
             }
         }
 
@@ -550,9 +550,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfw(pointer);
+                double sw2E = Module1.vfw(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return sw2E;
             }
         }
 
@@ -564,9 +564,9 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                double num = Module1.vfq(pointer);
+                double rcl = Module1.vfq(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return rcl;
             }
         }
 
@@ -595,9 +595,9 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool num = Module1.vfo(pointer);
+                bool simpleSolarFactorResults = Module1.vfo(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return simpleSolarFactorResults;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -617,9 +617,9 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool num = Module1.vgz(pointer);
+                bool isBent = Module1.vgz(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return isBent;
             }
         }
 
@@ -632,9 +632,9 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool num = Module1.vgy(pointer);
+                bool is3D = Module1.vgy(pointer);
                 GC.KeepAlive(this);
-                return num;
+                return is3D;
             }
         }
 
@@ -684,16 +684,16 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag;
+                bool hasFramework;
                 // Cached on first read, like the other nullable fields.
                 if (!_hasFramework.HasValue)
                 {
                     Nullable<bool> nullable = Module1.vew(pointer);
                     _hasFramework = nullable;
                 }
-                flag = _hasFramework.Value;
+                hasFramework = _hasFramework.Value;
                 GC.KeepAlive(this);
-                return flag;
+                return hasFramework;
             }
         }
 
@@ -706,16 +706,16 @@ namespace Kernel.dotnet.wrapper
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool flag;
+                bool hasConstructionArticle;
                 // Cached on first read.
                 if (!_hasConstructionArticle.HasValue)
                 {
                     Nullable<bool> nullable = Module1.vev(pointer);
                     _hasConstructionArticle = nullable;
                 }
-                flag = _hasConstructionArticle.Value;
+                hasConstructionArticle = _hasConstructionArticle.Value;
                 GC.KeepAlive(this);
-                return flag;
+                return hasConstructionArticle;
             }
         }
 
