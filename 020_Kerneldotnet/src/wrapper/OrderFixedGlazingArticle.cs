@@ -261,9 +261,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     // The packed int holds one channel per byte: the low byte, the second byte and
                     // the third byte are passed in that order.
-                    uint num = (uint)(*Module1.wjj(ptr));
-                    uint num2 = (uint)(*Module1.wjj(ptr));
-                    ImagePictureRGB returnResult = new ImagePictureRGB((byte)(*Module1.wjj(ptr)), (byte)((ushort)num2 >> 8), (byte)(num >> 16));
+                    uint packedBlue = (uint)(*Module1.wjj(ptr));
+                    uint packedGreen = (uint)(*Module1.wjj(ptr));
+                    ImagePictureRGB returnResult = new ImagePictureRGB((byte)(*Module1.wjj(ptr)), (byte)((ushort)packedGreen >> 8), (byte)(packedBlue >> 16));
                     GC.KeepAlive(this);
                     return returnResult;
                 }
