@@ -113,11 +113,11 @@ internal partial class COpenGlPrivate : System.IDisposable
 	/// </summary>
 	private unsafe void ReleaseNativeResources()
     {
-        glm.bz* local4 = _currentPointOnScene;
-        if (local4 != null)
+        glm.bz* pointOnScene = _currentPointOnScene;
+        if (pointOnScene != null)
         {
             // The size passed to delete matches the size of the native object being freed.
-            Module1.delete(local4, 8UL);
+            Module1.delete(pointOnScene, 8UL);
             // Each pointer is set to null after freeing, so a second call skips it instead of
             // freeing twice.
             _currentPointOnScene = null;
@@ -129,26 +129,26 @@ internal partial class COpenGlPrivate : System.IDisposable
         Module1.wglDeleteContext(m_hglrc);
         _nativeWindow.DestroyHandle();
 
-        JALDENOR_Camera* local3 = _camera;
-        if (local3 != null)
+        JALDENOR_Camera* ownedCamera = _camera;
+        if (ownedCamera != null)
         {
-            Module1.cqy(local3);
+            Module1.cqy(ownedCamera);
             // 320 matches the declared size of JALDENOR_Camera.
-            Module1.delete(local3, 320UL);
+            Module1.delete(ownedCamera, 320UL);
             _camera = null;
         }
-        OpenGlCanvas* local2 = _canvas;
-        if (local2 != null)
+        OpenGlCanvas* ownedCanvas = _canvas;
+        if (ownedCanvas != null)
         {
-            Module1.cqx(local2);
-            Module1.delete(local2, 240UL);
+            Module1.cqx(ownedCanvas);
+            Module1.delete(ownedCanvas, 240UL);
             _canvas = null;
         }
-        H_Font* local = testF;
-        if (local != null)
+        H_Font* testFont = testF;
+        if (testFont != null)
         {
-            Module1.cqm(local);
-            Module1.delete(local, 2064UL);
+            Module1.cqm(testFont);
+            Module1.delete(testFont, 2064UL);
             testF = null;
         }
     }
@@ -255,11 +255,11 @@ internal partial class COpenGlPrivate : System.IDisposable
 	/// instead of bypassing it.
 	/// </summary>
 	[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
         // When called with true, native resources are released directly; otherwise the call goes
         // through FinalizeResources.
-        if (A_0)
+        if (disposing)
         {
             ReleaseNativeResources();
             return;
