@@ -19,21 +19,21 @@ namespace f
     [SecuritySafeCritical]
     internal void AddHandler(EventHandler handler)
     {
-      bool flag = false;
+      bool lockTaken = false;
       // Constrained regions keep the lock from being left held if an asynchronous exception
       // occurs.
       RuntimeHelpers.PrepareConstrainedRegions();
       try
       {
         RuntimeHelpers.PrepareConstrainedRegions();
-        Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+        Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
         // The handler is prepared in advance so it can run during unload without needing JIT work.
         RuntimeHelpers.PrepareDelegate(handler);
         Push(handler);
       }
       finally
       {
-        if (flag)
+        if (lockTaken)
           Monitor.Exit(ModuleUninitializer.@lock);
       }
     }
@@ -62,12 +62,12 @@ namespace f
     [SecurityCritical]
     private void SingletonDomainUnload(object source, EventArgs arguments)
     {
-      bool flag = false;
+      bool lockTaken = false;
       RuntimeHelpers.PrepareConstrainedRegions();
       try
       {
         RuntimeHelpers.PrepareConstrainedRegions();
-        Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+        Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
         IEnumerator enumerator = GetEnumerator();
         try
         {
@@ -84,7 +84,7 @@ namespace f
       }
       finally
       {
-        if (flag)
+        if (lockTaken)
           Monitor.Exit(ModuleUninitializer.@lock);
       }
     }
