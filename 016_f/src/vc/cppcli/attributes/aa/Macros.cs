@@ -6,7 +6,7 @@ namespace vc.cppcli.attributes.aa
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
@@ -16,7 +16,7 @@ namespace vc.cppcli.attributes.ac
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
@@ -26,7 +26,7 @@ namespace vc.cppcli.attributes.k
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
@@ -36,7 +36,7 @@ namespace vc.cppcli.attributes.l
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
@@ -46,7 +46,7 @@ namespace vc.cppcli.attributes.q
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
@@ -56,7 +56,7 @@ namespace vc.cppcli.attributes.z
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
@@ -66,7 +66,7 @@ namespace vc.cppcli.attributes.ab
   /// Assembly-level marker that carries one inline-namespace name; more than one may be applied.
   /// </summary>
   [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-  internal class CppInlineNamespaceAttribute(string A_0) : Attribute
+  internal class CppInlineNamespaceAttribute(string namespaceName) : Attribute
   {
   }
 }
