@@ -31,9 +31,9 @@ namespace msclr.interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Module1.un(_ptr);
 				GC.KeepAlive(this);
@@ -74,9 +74,9 @@ namespace msclr.interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -123,9 +123,9 @@ namespace msclr.interop
 		/// Entries are released only on an explicit Dispose; with false nothing is freed, because
 		/// the list's objects may already have been finalized.
 		/// </summary>
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				CleanUp();
 			}
@@ -160,9 +160,9 @@ namespace Kernel.dotnet.TelriviaTreatment
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -189,9 +189,9 @@ namespace Kernel.dotnet.MacroTreatment
 	public partial class HN_Type_IO : IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -245,9 +245,9 @@ namespace Kernel.dotnet.MacroTreatment
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -268,9 +268,9 @@ namespace Kernel.dotnet.MacroTreatment
 	public partial class HN_Type_XRef_Simplified : IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -291,9 +291,9 @@ namespace Kernel.dotnet.MacroTreatment
 	public partial class HN_Type_XRefs : IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -328,9 +328,9 @@ namespace Kernel.dotnet.MacroTreatment
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -432,9 +432,9 @@ namespace Kernel.dotnet.MacroTreatment
 		/// throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -462,9 +462,9 @@ namespace Kernel.dotnet.MacroTreatment
 	public partial class HN_Type_Treatments : IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -531,9 +531,9 @@ namespace Kernel.dotnet.MacroTreatment
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				base.Dispose(true);
 				return;
@@ -557,9 +557,9 @@ namespace Kernel.dotnet.Treatment
 	public partial class HN_Type_Macro_DepthTable_Simplified : IDisposable
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				ReleaseNative();
 				return;
@@ -580,9 +580,9 @@ namespace Kernel.dotnet.Treatment
 	public partial class HN_Type_Bewerking_Simplified : TelriviaTreatment.HN_Telrivia_Simplified
 	{
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				base.Dispose(true);
 				return;
@@ -671,18 +671,18 @@ namespace Kernel.dotnet.Treatment
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Remove(HN_Type_Macro_DepthTable_Simplified item)
 		{
-			int num = base.IndexOf(item);
-			if (num >= 0)
+			int itemIndex = base.IndexOf(item);
+			if (itemIndex >= 0)
 			{
-				base.RemoveAt(num);
+				base.RemoveAt(itemIndex);
 			}
-			return num >= 0;
+			return itemIndex >= 0;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Destroy();
 				return;
@@ -769,18 +769,18 @@ namespace Kernel.dotnet.Treatment
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Remove(MacroTreatment.HN_Type_XRef_Simplified item)
 		{
-			int num = base.IndexOf(item);
-			if (num >= 0)
+			int itemIndex = base.IndexOf(item);
+			if (itemIndex >= 0)
 			{
-				base.RemoveAt(num);
+				base.RemoveAt(itemIndex);
 			}
-			return num >= 0;
+			return itemIndex >= 0;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Destroy();
 				return;
@@ -864,18 +864,18 @@ namespace Kernel.dotnet.Treatment
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Remove(MacroTreatment.HN_Type_Variable item)
 		{
-			int num = base.IndexOf(item);
-			if (num >= 0)
+			int itemIndex = base.IndexOf(item);
+			if (itemIndex >= 0)
 			{
-				base.RemoveAt(num);
+				base.RemoveAt(itemIndex);
 			}
-			return num >= 0;
+			return itemIndex >= 0;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Destroy();
 				return;
@@ -959,18 +959,18 @@ namespace Kernel.dotnet.Treatment
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool Remove(HN_Type_Bewerking_Simplified item)
 		{
-			int num = base.IndexOf(item);
-			if (num >= 0)
+			int itemIndex = base.IndexOf(item);
+			if (itemIndex >= 0)
 			{
-				base.RemoveAt(num);
+				base.RemoveAt(itemIndex);
 			}
-			return num >= 0;
+			return itemIndex >= 0;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				Destroy();
 				return;
@@ -1055,7 +1055,7 @@ namespace b
 			object[] array = new object[4];
 			array[0] = base.GetType();
 			array[1] = ((Message != null) ? Message : string.Empty);
-			int num = 2;
+			int innerExceptionIndex = 2;
 			string text;
 			if (InnerException == null)
 			{
@@ -1065,8 +1065,8 @@ namespace b
 			{
 				text = InnerException.ToString();
 			}
-			array[num] = text;
-			int num2 = 3;
+			array[innerExceptionIndex] = text;
+			int nestedExceptionIndex = 3;
 			string text2;
 			if (NestedException == null)
 			{
@@ -1076,7 +1076,7 @@ namespace b
 			{
 				text2 = NestedException.ToString();
 			}
-			array[num2] = text2;
+			array[nestedExceptionIndex] = text2;
 			string result = string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", array);
 			GC.KeepAlive(this);
 			return result;
@@ -1112,20 +1112,20 @@ namespace b
 		[SecuritySafeCritical]
 		internal void AddHandler(EventHandler handler)
 		{
-			bool flag = false;
+			bool lockTaken = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 				RuntimeHelpers.PrepareConstrainedRegions();
 				// The flag is set only when the lock is actually taken, so the finally releases
 				// the lock only when it is held.
-				Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+				Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
 				RuntimeHelpers.PrepareDelegate(handler);
 				base.Push(handler);
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(ModuleUninitializer.@lock);
 				}
@@ -1140,12 +1140,12 @@ namespace b
 		[PrePrepareMethod]
 		private void SingletonDomainUnload(object source, EventArgs arguments)
 		{
-			bool flag = false;
+			bool lockTaken = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 				RuntimeHelpers.PrepareConstrainedRegions();
-				Monitor.Enter(ModuleUninitializer.@lock, ref flag);
+				Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
 				IEnumerator enumerator = GetEnumerator();
 				try
 				{
@@ -1165,7 +1165,7 @@ namespace b
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(ModuleUninitializer.@lock);
 				}
