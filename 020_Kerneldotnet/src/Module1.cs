@@ -77,15 +77,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Destroyer pattern used below: the member cleanup always runs, and bit 0 of A_0 also frees
+    /// Destroyer pattern used below: the member cleanup always runs, and bit 0 of flags also frees
     /// the 368-byte block. Without bit 0 the memory stays with the caller, as for
     /// placement-constructed objects.
     /// </summary>
-    internal static unsafe void* DestroyLengthArticleZone(H_LengthArticleZone* b, uint A_0)
+    internal static unsafe void* DestroyLengthArticleZone(H_LengthArticleZone* b, uint flags)
     {
         vrv(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 368L);
         }
@@ -366,11 +366,11 @@ internal partial class Module1
         return *(ResultCutDetail***)b;
     }
 
-    internal static unsafe void* DestroyMetalSheetCuttingDetail(MetalSheetCuttingDetail* b, uint A_0)
+    internal static unsafe void* DestroyMetalSheetCuttingDetail(MetalSheetCuttingDetail* b, uint flags)
     {
         vxl(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 80L);
         }
@@ -378,11 +378,11 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void* DestroyResultSheetDetail(ResultSheetDetail* b, uint A_0)
+    internal static unsafe void* DestroyResultSheetDetail(ResultSheetDetail* b, uint flags)
     {
         vxj(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 144L);
         }
@@ -390,11 +390,11 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void* DestroyResultCutDetail(ResultCutDetail* b, uint A_0)
+    internal static unsafe void* DestroyResultCutDetail(ResultCutDetail* b, uint flags)
     {
         vxk(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 144L);
         }
@@ -417,11 +417,11 @@ internal partial class Module1
         return *(MetalSheetCuttingDetail***)b;
     }
 
-    internal static unsafe void* DestroyMetalSheetCuttingResult(MetalSheetCuttingResult* b, uint A_0)
+    internal static unsafe void* DestroyMetalSheetCuttingResult(MetalSheetCuttingResult* b, uint flags)
     {
         vxn(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 104L);
         }
@@ -439,11 +439,11 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe void* DestroyMetalSheetResult(H_MetalSheetResult* b, uint A_0)
+    internal static unsafe void* DestroyMetalSheetResult(H_MetalSheetResult* b, uint flags)
     {
         vxp(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 248L);
         }
@@ -462,8 +462,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe H_OptimizationData* GetOptimizationData()
     {
-        bool flag = GetJobOptiData() != null;
-        if (flag)
+        bool hasJobData = GetJobOptiData() != null;
+        if (hasJobData)
         {
             return GetJobOptiData();
         }
@@ -495,11 +495,11 @@ internal partial class Module1
         return c;
     }
 
-    internal static unsafe void* DestroyNeed(H_Need* b, uint A_0)
+    internal static unsafe void* DestroyNeed(H_Need* b, uint flags)
     {
         vxw(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 1744L);
         }
@@ -507,11 +507,11 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void* DestroyMachine(H_Machine* b, uint A_0)
+    internal static unsafe void* DestroyMachine(H_Machine* b, uint flags)
     {
         vxv(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 696L);
         }
@@ -635,11 +635,11 @@ internal partial class Module1
         ssp((ulong)(*(long*)b));
     }
 
-    internal static unsafe void* DestroyPriceGridData(H_PriceGridData* b, uint A_0)
+    internal static unsafe void* DestroyPriceGridData(H_PriceGridData* b, uint flags)
     {
         vys(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 40L);
         }
@@ -653,11 +653,11 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void* DestroyPriceTableInformation(H_PriceTableInformation* b, uint A_0)
+    internal static unsafe void* DestroyPriceTableInformation(H_PriceTableInformation* b, uint flags)
     {
         vyr(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 168L);
         }
@@ -727,11 +727,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeGridValueBuffer(Native.gee* b)
     {
-        ulong num = (ulong)(*(long*)b);
-        bool flag = num != 0UL;
-        if (flag)
+        ulong bufferAddress = (ulong)(*(long*)b);
+        bool hasBuffer = bufferAddress != 0UL;
+        if (hasBuffer)
         {
-            ssp(num);
+            ssp(bufferAddress);
         }
     }
 
@@ -739,8 +739,8 @@ internal partial class Module1
     {
         // Same element limit as AllocateGridValues and GridValueMaxSize; capacities above it go to
         // stc() instead of ste.
-        bool flag = _Newcapacity > 384307168202282325UL;
-        if (flag)
+        bool exceedsLimit = _Newcapacity > 384307168202282325UL;
+        if (exceedsLimit)
         {
             stc();
         }
@@ -790,11 +790,11 @@ internal partial class Module1
         return AllocateGridValues(_Al, (ulong)(*(long*)_Count));
     }
 
-    internal static unsafe void* DestroyGridValue(H_GridValue* b, uint A_0)
+    internal static unsafe void* DestroyGridValue(H_GridValue* b, uint flags)
     {
         vyq(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 48L);
         }
@@ -808,28 +808,28 @@ internal partial class Module1
     /// </summary>
     internal static unsafe H_GridValue* AllocateGridValues(Native.gea* b, ulong _Count)
     {
-        bool flag = _Count > 384307168202282325UL;
-        if (flag)
+        bool countTooLarge = _Count > 384307168202282325UL;
+        if (countTooLarge)
         {
             ptc();
         }
 
         // Cannot overflow: the limit check above bounds _Count so that _Count * 48 fits in 64
         // bits. Example: 100 values need 4800 bytes.
-        ulong num = _Count * 48UL;
+        ulong byteCount = _Count * 48UL;
         void* result;
         // Blocks of 4096 bytes or more go through pzv, smaller ones through @new; the two paths
         // are kept apart by size.
-        if (num >= 4096UL)
+        if (byteCount >= 4096UL)
         {
-            result = pzv(num);
+            result = pzv(byteCount);
         }
         else
         {
-            bool flag2 = num != 0UL;
-            if (flag2)
+            bool isNonEmpty = byteCount != 0UL;
+            if (isNonEmpty)
             {
-                result = @new(num);
+                result = @new(byteCount);
             }
             else
             {
@@ -867,11 +867,11 @@ internal partial class Module1
         return _Where;
     }
 
-    internal static unsafe void* DestroyCcsVersion(H_CcsVersion* b, uint A_0)
+    internal static unsafe void* DestroyCcsVersion(H_CcsVersion* b, uint flags)
     {
         vzj(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 624L);
         }
@@ -929,29 +929,29 @@ internal partial class Module1
         HashSet<SelectionTag> hashSet = new HashSet<SelectionTag>();
         hashSet.Add(SelectionTag.WhiteBackground);
         bool showInfillLetters = properties.ShowInfillLetters;
-        bool flag = showInfillLetters;
-        if (flag)
+        bool addLetters = showInfillLetters;
+        if (addLetters)
         {
             hashSet.Add(SelectionTag.Letter);
         }
 
         bool showInfillIDs = properties.ShowInfillIDs;
-        bool flag2 = showInfillIDs;
-        if (flag2)
+        bool addInfillIds = showInfillIDs;
+        if (addInfillIds)
         {
             hashSet.Add(SelectionTag.InfillID);
         }
 
         bool showNodeIDs = properties.ShowNodeIDs;
-        bool flag3 = showNodeIDs;
-        if (flag3)
+        bool addNodeIds = showNodeIDs;
+        if (addNodeIds)
         {
             hashSet.Add(SelectionTag.NodeID);
         }
 
         bool showEdgeIDs = properties.ShowEdgeIDs;
-        bool flag4 = showEdgeIDs;
-        if (flag4)
+        bool addEdgeIds = showEdgeIDs;
+        if (addEdgeIds)
         {
             hashSet.Add(SelectionTag.EdgeID);
         }
@@ -959,27 +959,27 @@ internal partial class Module1
         // Composition IDs are also turned on by ShowInfillIDs, but never when infill letters are
         // shown, since letters take their place.
         bool showCompositionIDs = properties.ShowCompositionIDs || properties.ShowInfillIDs;
-        bool flag5 = showCompositionIDs;
-        if (flag5)
+        bool compositionIdsWanted = showCompositionIDs;
+        if (compositionIdsWanted)
         {
             bool showInfillLetters2 = properties.ShowInfillLetters;
-            bool flag6 = !showInfillLetters2;
-            if (flag6)
+            bool lettersHidden = !showInfillLetters2;
+            if (lettersHidden)
             {
                 hashSet.Add(SelectionTag.CompositionID);
             }
         }
 
         bool showDimensions = properties.ShowDimensions;
-        bool flag7 = showDimensions;
-        if (flag7)
+        bool addDimensions = showDimensions;
+        if (addDimensions)
         {
             hashSet.Add(SelectionTag.Dimension);
         }
 
         // Infill borders are drawn only on contour plots, whatever the properties say.
-        bool flag8 = type == SavedPictureType.ContourPlot;
-        if (flag8)
+        bool isContourPlot = type == SavedPictureType.ContourPlot;
+        if (isContourPlot)
         {
             hashSet.Add(SelectionTag.InfillBorder);
         }
@@ -996,8 +996,8 @@ internal partial class Module1
         foreach (GraphElement item in elem.Children)
         {
             GraphElement graphElement = item;
-            bool flag = graphElement.Tag != SelectionTag.NoTag;
-            if (flag)
+            bool isTagged = graphElement.Tag != SelectionTag.NoTag;
+            if (isTagged)
             {
                 bool visible = visibleTags.Contains(graphElement.Tag);
                 graphElement.Visible = visible;
@@ -1025,9 +1025,9 @@ internal partial class Module1
             while (enumerator.MoveNext())
             {
                 GraphElement current = enumerator.Current;
-                bool flag = current.Tag != SelectionTag.NoTag;
+                bool isTagged = current.Tag != SelectionTag.NoTag;
                 bool visible;
-                if (flag)
+                if (isTagged)
                 {
                     visible = visibleTags.Contains(current.Tag);
                     current.Visible = visible;
@@ -1058,15 +1058,15 @@ internal partial class Module1
             while (enumerator.MoveNext())
             {
                 GraphElement current = enumerator.Current;
-                bool flag = current is Mesh;
-                if (flag)
+                bool isMesh = current is Mesh;
+                if (isMesh)
                 {
                     ((Mesh)current).RenderBlackAndWhite = blackAndWhite;
                 }
                 else
                 {
-                    bool flag2 = current.Tag == SelectionTag.NoTag;
-                    if (flag2)
+                    bool isUntagged = current.Tag == SelectionTag.NoTag;
+                    if (isUntagged)
                     {
                         SetBlackAndWhiteRecursive(current, blackAndWhite);
                     }
@@ -1086,8 +1086,8 @@ internal partial class Module1
             while (enumerator.MoveNext())
             {
                 GraphElement current = enumerator.Current;
-                bool flag = current is ExecutionInfill;
-                if (flag)
+                bool isInfill = current is ExecutionInfill;
+                if (isInfill)
                 {
                     ((ExecutionInfill)current).ShowIndicators = infillIndicatorsVisible;
                 }
@@ -1118,11 +1118,11 @@ internal partial class Module1
         qwf();
     }
 
-    internal static unsafe void* DestroyCalculationSelection(H_CalculationSelection* b, uint A_0)
+    internal static unsafe void* DestroyCalculationSelection(H_CalculationSelection* b, uint flags)
     {
         wdl(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 2112L);
         }
@@ -1190,11 +1190,11 @@ internal partial class Module1
         szf(b);
     }
 
-    internal static unsafe void* DestroyPhaseItem(H_PhaseItem* b, uint A_0)
+    internal static unsafe void* DestroyPhaseItem(H_PhaseItem* b, uint flags)
     {
         wcg(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 384L);
         }
@@ -1202,11 +1202,11 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void* DestroyPieceArticle(H_PieceArticle* b, uint A_0)
+    internal static unsafe void* DestroyPieceArticle(H_PieceArticle* b, uint flags)
     {
         wch(b);
-        bool flag = ((int)A_0 & 1) != 0;
-        if (flag)
+        bool freeBlock = ((int)flags & 1) != 0;
+        if (freeBlock)
         {
             delete(b, 664L);
         }
