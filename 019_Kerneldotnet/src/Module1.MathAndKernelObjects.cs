@@ -69,7 +69,7 @@ internal partial class Module1 {
             if (flag) {
                 return 0.0;
             }
-            return 3.141592653589793;
+            return Math.PI;
         }
 
         flag = (x > 0.0 && y > 0.0);
@@ -81,11 +81,11 @@ internal partial class Module1 {
         if (flag) {
             flag = (y > 0.0);
             if (flag) {
-                return Math.Atan(y / x) + 3.141592653589793;
+                return Math.Atan(y / x) + Math.PI;
             }
             flag = (y < 0.0);
             if (flag) {
-                return Math.Atan(y / x) + 3.141592653589793;
+                return Math.Atan(y / x) + Math.PI;
             }
         }
 
