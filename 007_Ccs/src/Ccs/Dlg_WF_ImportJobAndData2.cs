@@ -138,10 +138,8 @@ namespace Ccs
 
         private string FormatCcsType(CCS_pt_type aType)
         {
-            string result;
             //Formato para considerar el guión (-) del TypeObject con el DataSource del DataGridView.
-            result = string.Format("{0, -3}", (int)aType);
-            return result;
+            return string.Format("{0, -3}", (int)aType);
         }
 
         /// <summary>
