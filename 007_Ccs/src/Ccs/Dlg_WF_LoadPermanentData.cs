@@ -483,8 +483,7 @@ namespace Ccs
                     if (this.dataGridViewX1.SelectedRows.Count < 1)
                         return null;
 
-                    HN_GridItem item = (HN_GridItem)(this.dataGridViewX1.SelectedRows[0].DataBoundItem);
-                    return item;
+                    return (HN_GridItem)(this.dataGridViewX1.SelectedRows[0].DataBoundItem);
                 }
                 finally
                 {
