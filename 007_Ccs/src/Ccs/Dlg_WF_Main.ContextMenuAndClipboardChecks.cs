@@ -57,8 +57,7 @@ namespace Ccs
             this.m_bIgnoreTabChangeEvent = true;
             int tabType = pdi.Type;
             this.m_LastType = (CCS_pt_type)tabType;
-            bool isAdditionalPiece = MainViewModel.IsAdditionalPieceType((CCS_pt_type)tabType);
-            if (isAdditionalPiece)
+            if (MainViewModel.IsAdditionalPieceType((CCS_pt_type)tabType))
             {
                 // Additional-piece types are folded into type 25, so the tab search below and the
                 // memory-list cleanup both use 25 instead of the tab's own type.
