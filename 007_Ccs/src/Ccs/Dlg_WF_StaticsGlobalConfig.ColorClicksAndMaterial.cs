@@ -516,8 +516,7 @@ namespace Ccs
       // CurrentInfo follows the thread's current culture, so the result depends on the user's
       // regional settings when the check runs.
       string decimalSeperatorInOS = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-      string tmpString = toParse.Replace(findSeperator, decimalSeperatorInOS);
-      return tmpString;
+      return toParse.Replace(findSeperator, decimalSeperatorInOS);
     }
     /// <summary>
     /// Repaints the form when a tab is clicked, so the previews on the newly shown page are drawn
