@@ -562,8 +562,7 @@ namespace Ccs
 				// OnExpandablePanelStateChanged, and a missing value defaults to 0, which
 				// collapses the panel. A value of another type makes the cast throw, and the panel
 				// is then left as it is.
-				bool isExpanded = 1 == (int)reg.GetValue(expPanel.Name, 0);
-				if (isExpanded)
+				if (1 == (int)reg.GetValue(expPanel.Name, 0))
 				{
 					expPanel.Expand();
 				}
