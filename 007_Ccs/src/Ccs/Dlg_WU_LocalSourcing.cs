@@ -102,8 +102,7 @@ namespace Ccs
 				using (HN_Translation hN_Translation2 = new HN_Translation("TOOLTIP"))
 				{
 					// Always true for an object just constructed, so the tooltip is always set.
-					bool hasTooltipTranslation = hN_Translation2 != null;
-					if (hasTooltipTranslation)
+					if (hN_Translation2 != null)
 					{
 						this.toolTip1.SetToolTip(this.btnHistory, hN_Translation2.Get(4, "__Information"));
 					}
@@ -114,8 +113,7 @@ namespace Ccs
 
 		public void DisableCodeControl()
 		{
-			bool hasRecord = this.CurrentLocalSourcing != null;
-			if (hasRecord)
+			if (this.CurrentLocalSourcing != null)
 			{
 				// Code is locked only once a record is attached; with no record the field stays
 				// editable.
@@ -139,8 +137,7 @@ namespace Ccs
 		public virtual void InitControlsFromObject()
 		{
 			// With no record the text boxes keep whatever they held, not blanked.
-			bool hasRecord = this.CurrentLocalSourcing != null;
-			if (hasRecord)
+			if (this.CurrentLocalSourcing != null)
 			{
 				this.E_Code.Text = this.CurrentLocalSourcing.Code;
 				this.E_Description.Text = this.CurrentLocalSourcing.Description;
@@ -172,23 +169,20 @@ namespace Ccs
 			Panel spliterContainer = this.Manager.PanelEditListContainer;
 			// When the manager hands out a different container, the old one is emptied first so
 			// this control is not left parented in two places.
-			bool containerChanged = spliterContainer != this.SpliterContainer;
-			if (containerChanged)
+			if (spliterContainer != this.SpliterContainer)
 			{
 				this.SpliterContainer?.Controls.Clear();
 				this.SpliterContainer = spliterContainer;
 			}
 			Panel spliterContainer2 = this.SpliterContainer;
-			bool hasContainer = spliterContainer2 != null;
-			if (hasContainer)
+			if (spliterContainer2 != null)
 			{
 				// Clearing before adding guarantees this control is the container's only child.
 				spliterContainer2.Controls.Clear();
 				this.SpliterContainer.Controls.Add(this);
 				// The container's size is copied unless that flag is set; docking to fill follows
 				// either way.
-				bool copyContainerSize = !this.NoOverrideSplitContainerSize;
-				if (copyContainerSize)
+				if (!this.NoOverrideSplitContainerSize)
 				{
 					Size size = this.SpliterContainer.Size;
 					base.Size = size;
@@ -371,18 +365,15 @@ namespace Ccs
 		private void ReleaseManagedResources()
 		{
 			// Child editors are disposed before the designer container; null fields are skipped.
-			bool hasSpecArticleList = this.m_SpecArticleList != null;
-			if (hasSpecArticleList)
+			if (this.m_SpecArticleList != null)
 			{
 				this.m_SpecArticleList.Dispose();
 			}
-			bool hasRichTextEditor = this.m_RichTextEditor != null;
-			if (hasRichTextEditor)
+			if (this.m_RichTextEditor != null)
 			{
 				this.m_RichTextEditor.Dispose();
 			}
-			bool hasComponents = this.components != null;
-			if (hasComponents)
+			if (this.components != null)
 			{
 				this.components.Dispose();
 			}
