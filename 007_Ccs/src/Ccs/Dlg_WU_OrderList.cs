@@ -986,14 +986,11 @@ namespace Ccs
 
         private int GetDescriptionColumnIndex()
         {
-            int k_iDescriptionColumnIndex;
-
             foreach (DataGridViewColumn column in this.GetListView().Columns)
             {
                 if (column.DataPropertyName == "Description")
                 {
-                    k_iDescriptionColumnIndex = column.Index;
-                    return k_iDescriptionColumnIndex;
+                    return column.Index;
                 }
             }
 
