@@ -140,8 +140,7 @@
 		void TXT_SubCode_TextChanged(object sender, EventArgs e) {
 			// Edit is enabled only for a non-empty sub-code. Changes made while the box is
 			// disabled leave the button unchanged.
-			bool tBoolean = (sender as TextBox).Enabled;
-			if (! tBoolean) {
+			if (! (sender as TextBox).Enabled) {
 				GC.KeepAlive(this);
 			} else {
 				bool hasSubCode = true;
