@@ -261,8 +261,7 @@ namespace Ccs
     public override void Save()
     {
       // Nothing is saved, to the base or to the database, unless the panel input is valid.
-      bool res = CheckValidityOfDialogInputData();
-      if (res)
+      if (CheckValidityOfDialogInputData())
       {
         base.Save();
         // The base save runs first, then the object is written to the database.
