@@ -271,8 +271,7 @@ namespace Ccs
             // Every lookup refills all tables from the current selection and mode, so a mode
             // change shows up on the next call without a separate refresh.
             this.FillTablesBySelectedItems(this._tableModel, this._acumulatedMode);
-            BRANEREN_PartList_Table tableByType = this._tableModel.GetTableByType(tableType);
-            return tableByType;
+            return this._tableModel.GetTableByType(tableType);
         }
         
         public virtual bool AcumulatedMode()
