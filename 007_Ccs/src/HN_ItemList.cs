@@ -105,8 +105,7 @@ public class HN_ItemList : HN_List
 				HN_Phase hn_Phase = (HN_Phase)hn_EditedObject;
 				if (H_PhaseItem.GetNumber(hn_Phase.GetPhaseItem()) == aPhaseNumber)
 				{
-					HN_Phase result = hn_Phase;
-					return result;
+					return hn_Phase;
 				}
 			}
 		}
