@@ -64,8 +64,7 @@ public class HN_Variable
         // Adds the three hashes to follow the fields that Equals compares. A null string value or
         // text throws here, although Equals accepts null fields. Integer overflow from the
         // addition wraps, because C# arithmetic is unchecked by default.
-        var hashCode = this._integerValue.GetHashCode() + this._stringValue.GetHashCode() + this._text.GetHashCode();
-        return hashCode;
+        return this._integerValue.GetHashCode() + this._stringValue.GetHashCode() + this._text.GetHashCode();
     }
     #endregion
     #region プロパティ
