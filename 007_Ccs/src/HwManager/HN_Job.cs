@@ -1673,8 +1673,7 @@ namespace Ccs
                 while (position < JobItemList.Count);
             }
             GC.KeepAlive(this);
-            bool retval = possibleCount >= 2;
-            return retval;
+            return possibleCount >= 2;
         }
 
         /// <summary>
