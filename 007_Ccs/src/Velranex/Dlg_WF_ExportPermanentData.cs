@@ -474,8 +474,7 @@ namespace Velranex
                 {
                     return null;
                 }
-                HN_GridItem item = (HN_GridItem)dataGridViewX1.SelectedRows[0].DataBoundItem;
-                return item;
+                return (HN_GridItem)dataGridViewX1.SelectedRows[0].DataBoundItem;
             }
         }
         public bool LoadUpdatedItems
