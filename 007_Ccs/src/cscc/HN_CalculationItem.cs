@@ -89,9 +89,7 @@ namespace cscc
                 // Returns null when no selectable list is set; otherwise the list's indexer
                 // decides what an unknown name yields.
                 if(calcVarList!= null &&  en != null){
-                HN_SelectItem item1;
-                item1 = this.calcVarList[en];
-                return item1;
+                return this.calcVarList[en];
                 }
                 return null;
                 }
