@@ -40,8 +40,7 @@ public class ZENVORIA_Databases
 	{
 		get
 		{
-			DbConnection zenvoRia_OleDbConnection = m_ZENVORIA_OleDbConnection;
-			return zenvoRia_OleDbConnection;
+			return m_ZENVORIA_OleDbConnection;
 		}
 		set
 		{
@@ -54,8 +53,7 @@ public class ZENVORIA_Databases
 	{
 		get
 		{
-			DbConnection zenvoRia_SQLiteConnection = m_ZENVORIA_SQLiteConnection;
-			return zenvoRia_SQLiteConnection;
+			return m_ZENVORIA_SQLiteConnection;
 		}
 		set
 		{
@@ -68,8 +66,7 @@ public class ZENVORIA_Databases
 	{
 		get
 		{
-			DbConnection zenvoRia_MariaDBConnection = m_ZENVORIA_MariaDBConnection;
-			return zenvoRia_MariaDBConnection;
+			return m_ZENVORIA_MariaDBConnection;
 		}
 		set
 		{
