@@ -335,8 +335,7 @@ namespace WindLoad
 		{
 			this.isDrugging = false;
 			this.imgMap.Cursor = Cursors.Hand;
-			bool isClick = this.clickX == e.X && this.clickY == e.Y;
-			if (isClick)
+			if (this.clickX == e.X && this.clickY == e.Y)
 			{
 				float num = e.X;
 				// Same mapping as Paint: control pixel times baseScale/userScale, plus the srcRec
@@ -356,8 +355,7 @@ namespace WindLoad
 				pixelX *= bmpMask.Width;
 				pixelY *= bmpMask.Height;
 				// Points outside the mask raise nothing.
-				bool outsideMask = pixelX <= 0f || (double)pixelX > bmpMask.Width || pixelY <= 0f || (double)pixelY > bmpMask.Height;
-				if (!outsideMask)
+				if (!(pixelX <= 0f || (double)pixelX > bmpMask.Width || pixelY <= 0f || (double)pixelY > bmpMask.Height))
 				{
 					Color pixel = this.bmpMask.GetPixel((int)((double)pixelX), (int)((double)pixelY));
 					foreach (KeyValuePair<uint, double> current in this.mappingTable)
@@ -377,8 +375,7 @@ namespace WindLoad
 						float colorDistance = Module1.sqrtf(squaredDistance);
 						// Matches within Euclidean RGB distance 5. Every matching entry raises its
 						// own event, so close keys can raise several.
-						bool isMatch = (double)colorDistance < 5.0;
-						if (isMatch)
+						if ((double)colorDistance < 5.0)
 						{
 							// The value is truncated to uint before being passed on.
 							this.raise_RegionClick(this, new MapControlEventArgs((uint)value));
@@ -390,8 +387,7 @@ namespace WindLoad
 
 		private void imgMap_MouseMove(object sender, MouseEventArgs e)
 		{
-			bool isDragging = this.isDrugging;
-			if (isDragging)
+			if (this.isDrugging)
 			{
 				float deltaX = this.lastMouseX - e.X;
 				// The map moves opposite to the mouse, in bitmap pixels. Paint applies the
