@@ -151,8 +151,7 @@ namespace WindLoad
 
 		protected override unsafe void OnMouseMove(MouseEventArgs e)
 		{
-			bool isDragging = this.mouseDown && (ulong)this.view3D != 0UL;
-			if (isDragging)
+			if (this.mouseDown && (ulong)this.view3D != 0UL)
 			{
 				// 0.01 per pixel, vertical movement first. Example: a 50-pixel drag gives 0.5.
 				Module1.ub(this.view3D, (e.Y - this.iLastMY) * 0.01f, (e.X - this.iLastMX) * 0.01f);
@@ -181,8 +180,7 @@ namespace WindLoad
 		{
 			// Requires both pointers. The current window handle is passed again each time
 			// visibility changes.
-			bool hasViewAndModel = (ulong)this.view3D != 0UL && (ulong)this.model != 0UL;
-			if (hasViewAndModel)
+			if ((ulong)this.view3D != 0UL && (ulong)this.model != 0UL)
 			{
 				Module1.ty(this.view3D);
 				Module1.tx(this.view3D, (HWND__*)this.Handle.ToPointer(), false);
