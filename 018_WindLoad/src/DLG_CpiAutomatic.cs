@@ -174,8 +174,7 @@ namespace WindLoad
 		private void DisposeComponents()
 		{
 			System.ComponentModel.Container container = this.components;
-			bool hasContainer = container != null;
-			if (hasContainer)
+			if (container != null)
 			{
 				container.Dispose();
 			}
@@ -503,26 +502,22 @@ namespace WindLoad
             // controls wired to the Leave handlers.
             MelneRen.CcsNumericTextBox ccsNumericTextBox = (MelneRen.CcsNumericTextBox)sender;
 			double enteredValue = 0.0;
-			bool hasText = ccsNumericTextBox.Text != "";
-			if (hasText)
+			if (ccsNumericTextBox.Text != "")
 			{
-				bool parseFailed = !double.TryParse(ccsNumericTextBox.Text, out enteredValue);
-				if (parseFailed)
+				if (!double.TryParse(ccsNumericTextBox.Text, out enteredValue))
 				{
 					MessageBox.Show(ccsNumericTextBox.Text + " " + this.m_is_not_variable_msg, this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					ccsNumericTextBox.Focus();
 				}
 			}
-			bool isNegative = enteredValue < 0.0;
-			if (isNegative)
+			if (enteredValue < 0.0)
 			{
 				MessageBox.Show(this.m_value_should_be_greather_than_zero_msg, this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ccsNumericTextBox.Focus();
 			}
 			// The limit is written into the message text, so a change to 100 here must also change
 			// the literal appended below.
-			bool isOverLimit = enteredValue > 100;
-			if (isOverLimit)
+			if (enteredValue > 100)
 			{
 				MessageBox.Show(this.m_value_should_be_less_than + "100", this.m_variable_error_msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 ccsNumericTextBox.Focus();
@@ -536,8 +531,7 @@ namespace WindLoad
 		/// </summary>
 		protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposeManaged)
 		{
-			bool isDisposing = disposeManaged;
-			if (isDisposing)
+			if (disposeManaged)
 			{
 				try
 				{
