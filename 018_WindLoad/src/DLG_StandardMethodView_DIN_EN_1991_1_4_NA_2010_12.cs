@@ -96,8 +96,7 @@ namespace WindLoad {
 		public int GetCity() {
 			if (ccsRadioButtonWindZoneUnset.Checked) {
 				if (ccsComboBoxCity.SelectedItem != null) {
-					int id = (int)((DevComponents.Editors.ComboItem)ccsComboBoxCity.SelectedItem).Tag;
-					return id;
+					return (int)((DevComponents.Editors.ComboItem)ccsComboBoxCity.SelectedItem).Tag;
 				}
 			}
 
@@ -105,8 +104,7 @@ namespace WindLoad {
 		}
 		public int GetState() {
 			if (ccsRadioButtonWindZoneUnset.Checked) {
-				int id = (int)((DevComponents.Editors.ComboItem)ccsComboBoxState.SelectedItem).Tag;
-				return id;
+				return (int)((DevComponents.Editors.ComboItem)ccsComboBoxState.SelectedItem).Tag;
 			}
 			return -1;	// Bad state
 		}
