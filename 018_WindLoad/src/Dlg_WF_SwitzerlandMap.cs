@@ -115,8 +115,7 @@ namespace WindLoad
 						6.0
 					}
 				};
-				bool hasTranslator = translator != null;
-				if (hasTranslator)
+				if (translator != null)
 				{
 					// Each lookup passes the designer text as the fallback, so a missing key keeps
 					// the "__" placeholder text. With a null translator all placeholders stay.
@@ -174,8 +173,7 @@ namespace WindLoad
 			// Copying the delegate first keeps an unsubscribe between the null check and the call
 			// from causing a null call.
 			MapControlEventHandler handler = this.regionClickHandler;
-			bool hasHandler = handler != null;
-			if (hasHandler)
+			if (handler != null)
 			{
 				handler(value0, value1);
 			}
@@ -184,8 +182,7 @@ namespace WindLoad
 		private void DisposeComponents()
 		{
 			IContainer container = this.components;
-			bool hasContainer = container != null;
-			if (hasContainer)
+			if (container != null)
 			{
 				container.Dispose();
 			}
@@ -550,8 +547,7 @@ namespace WindLoad
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
-			bool isDisposing = disposing;
-			if (isDisposing)
+			if (disposing)
 			{
 				try
 				{
