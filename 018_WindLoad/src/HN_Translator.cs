@@ -44,8 +44,7 @@ namespace WindLoad
 		public void SetTranslation(string code, string name, int iID, string sGroup)
 		{
 			// Removing first makes a repeated code replace its entry instead of making Add throw.
-			bool exists = this.m_translations.ContainsKey(code);
-			if (exists)
+			if (this.m_translations.ContainsKey(code))
 			{
 				this.m_translations.Remove(code);
 			}
