@@ -118,8 +118,7 @@ namespace Framework3D.Static3D
       // no results exist yet. Otherwise the zones set by hand and the earlier results are kept.
       if (!anyWindZone || wireframe.WindSnowCalcRequired || model.WindSnowCalcResults == null)
       {
-        bool ret = CalculateWindSnowLoad(wireframe, model, !anyWindZone, out error);
-        if (!ret)
+        if (!CalculateWindSnowLoad(wireframe, model, !anyWindZone, out error))
           return false;
       }
 
