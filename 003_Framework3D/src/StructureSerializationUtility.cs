@@ -78,8 +78,7 @@ namespace Framework3D
             {
                 // From version 2 on, the norm byte follows only when this flag is true. Version 0
                 // reaches neither branch and stores neither flag nor byte.
-                bool custom = buffer.readBool("CustomWindLoadNorm");
-                if (custom)
+                if (buffer.readBool("CustomWindLoadNorm"))
                 {
                     model.WindLoadNorm = (Static3DWindLoadNorm)buffer.readByte("WindLoadNorm");
                 }
