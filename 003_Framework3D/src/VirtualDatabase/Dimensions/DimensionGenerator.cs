@@ -529,8 +529,7 @@ namespace Framework3D.VirtualDatabase.Dimensions
 
             allGroups.UpdateBoundingBox(trans);
 
-            DimensionInfo info = generateBBDimensions(allGroups);
-            return info;
+            return generateBBDimensions(allGroups);
         }
 
 
