@@ -3759,8 +3759,7 @@ namespace Framework3D.VirtualDatabase
                     // A true result here means the grid could not be resized. It is reported as
                     // "infill_poly_count_not_4" when the error object is an M_Error. The returned
                     // status is not affected.
-                    bool error_infill = face.ResizeInfillFrameworkGrid(error);
-                    if (error_infill)
+                    if (face.ResizeInfillFrameworkGrid(error))
                     {
                         var merror = error as M_Error;
                         if (merror != null)
