@@ -871,8 +871,7 @@ namespace SolraVio.Forms
             var hk = WindLoad.H_WindLoadResultSerializerWrapper.GetDoubleValueByCode(Model.WindSnowSettings, "HK");
             // The HK value is read from the settings. Per-element HK text is applied to the
             // wireframe. When the call reports a new setting, the normalised string is shown.
-            var newSetting = Static3DUtilities.ApplyItalyHkSettingsToModel(_MainForm.Framework3D.Wireframe, hk, tbHk.Text, ref _Model.ItalyHkSettings);
-            if (newSetting)
+            if (Static3DUtilities.ApplyItalyHkSettingsToModel(_MainForm.Framework3D.Wireframe, hk, tbHk.Text, ref _Model.ItalyHkSettings))
             {
                 tbHk.Text = _Model.ItalyHkSettings;
             }
