@@ -207,8 +207,7 @@ namespace Framework3D.VirtualDatabase
         private List<vec2> CreateRectangleForPlane(float width, float height)
         {
             // Counter-clockwise with x to the right and y up, starting at (width, height).
-            List<vec2> rect = new List<vec2>() { new vec2(width, height), new vec2(0, height), new vec2(0, 0), new vec2(width, 0) };
-            return rect;
+            return new List<vec2>() { new vec2(width, height), new vec2(0, height), new vec2(0, 0), new vec2(width, 0) };
         }
 
     }
