@@ -518,8 +518,7 @@ namespace SolraVio.Tools.Modeler
 					}
 				}
 			}
-			var cullsegments = CullSegments(segments);
-			return cullsegments;
+			return CullSegments(segments);
 		}
 		/// <summary>
 		/// Cull from the list of splitting segments the contained and on sibling faces to the original hit face
