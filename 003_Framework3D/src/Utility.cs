@@ -381,8 +381,7 @@ namespace Framework3D
 				}
 			}
 
-			var New = new LockDimensionNode(Start, End, End - Start, orientation);
-			return New;
+			return new LockDimensionNode(Start, End, End - Start, orientation);
 		}
 
 		public static List<WireframeEdge> getFirstSideAlignedEdges(WireframeFace face, bool isVertical)
