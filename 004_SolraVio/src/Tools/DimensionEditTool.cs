@@ -346,8 +346,7 @@ namespace SolraVio.Tools
             // on the horizontal axis, the rows counted are reduced by the number of sashes minus
             // one.
             double globalDimensionOffset = offset * dimensionInfo.Count;
-            bool isWindow = OperationGroup is WireframeInfillGroup && isHorizontal;
-            if (isWindow)
+            if (OperationGroup is WireframeInfillGroup && isHorizontal)
                 globalDimensionOffset = offset * ((dimensionInfo.Count - ((WireframeInfillGroup)OperationGroup).SashesCount + 1));
             //Offset
             foreach (DimensionInfo _dimList in dimensionInfo)
@@ -738,8 +737,7 @@ namespace SolraVio.Tools
                 dvec3 start = ShowOverlapDimensions ? otherDim.Start - otherDim.OverlapStart : otherDim.Start;
                 dvec3 end = ShowOverlapDimensions ? otherDim.End - otherDim.OverlapEnd : otherDim.End;
                 LockDimensionNode node = new LockDimensionNode(start, end, end - start, otherDim.IsVertical);
-                bool isResizable = tree.IsResizable(node);
-                if (!isResizable)
+                if (!tree.IsResizable(node))
                     return;
                 System.Drawing.Rectangle parentRect = mMainform.panel_3D1.RectangleToScreen(mMainform.panel_3D1.ClientRectangle);
                 dvec3 location = (otherDim.Start + otherDim.End) / 2;
@@ -793,8 +791,7 @@ namespace SolraVio.Tools
             dvec3 start = ShowOverlapDimensions ? prevDim.Start - prevDim.OverlapStart : prevDim.Start;
             dvec3 end = ShowOverlapDimensions ? prevDim.End - prevDim.OverlapEnd : prevDim.End;
             LockDimensionNode node = new LockDimensionNode(start, end, end - start, prevDim.IsVertical);
-            bool isResizable = tree.IsResizable(node);
-            if (!isResizable)
+            if (!tree.IsResizable(node))
             {
                 GoToPreviousDim(prevDim);
                 return;
@@ -963,8 +960,7 @@ namespace SolraVio.Tools
             double startLength = Vect3.Distance(start, edge.StartVertex.Coords);
             double endLength = Vect3.Distance(start, edge.EndVertex.Coords);
             double dotProd = (endLength - startLength);
-            WireframeVertex startVertex = dotProd >= 0 ? edge.StartVertex : edge.EndVertex;
-            return startVertex;
+            return dotProd >= 0 ? edge.StartVertex : edge.EndVertex;
         }
 
         /// <summary>
@@ -977,8 +973,7 @@ namespace SolraVio.Tools
             double startLength = Vect3.Distance(start, edge.StartVertex.Coords);
             double endLength = Vect3.Distance(start, edge.EndVertex.Coords);
             double dotProd = (endLength - startLength);
-            WireframeVertex endVertex = dotProd >= 0 ? edge.EndVertex : edge.StartVertex;
-            return endVertex;
+            return dotProd >= 0 ? edge.EndVertex : edge.StartVertex;
         }
 
         public void OnSelectionChanged(IEnumerable<WireframeElement> elements)
@@ -1451,8 +1446,7 @@ namespace SolraVio.Tools
                             {
                                 WireframeSash selectedSash = parentFace.InfillGrid.Sashes.ElementAt(clickedDimensionElement.SashIndex);
                                 LockDimension.LockOrientation orient = clickedDimensionElement.IsVertical ? LockDimension.LockOrientation.VERTICAL : LockDimension.LockOrientation.HORIZONTAL;
-                                bool resizeOK = ResizeLocalSashDimension(dialog.Orientation, selectedSash, orient, start, end, newValue, true);
-                                if (!resizeOK)
+                                if (!ResizeLocalSashDimension(dialog.Orientation, selectedSash, orient, start, end, newValue, true))
                                 {
                                     H_Translate translator = new H_Translate("FRMW3D");
                                     string msgText = translator.Get(331, "__Check that a locked dimension does not constrain resizing.");
@@ -1505,8 +1499,7 @@ namespace SolraVio.Tools
             Vect3 trans = Kernel.dotnet.Wireframe.Utility.GetTransformationVect(mEdgesToMove.First(), offset, orientation);
             // When all edges share one group, they move in one operation. Otherwise each edge has
             // its own operation and is finalized separately.
-            bool sameFaccade = mEdgesToMove.TrueForAll(edg => edg.Group.Equals(mEdgesToMove[0].Group));
-            if (sameFaccade)
+            if (mEdgesToMove.TrueForAll(edg => edg.Group.Equals(mEdgesToMove[0].Group)))
             {
                 HashSet<WireframeEdge> listModifiedEdge = new HashSet<WireframeEdge>();
                 HashSet<WireframeVertex> listModifiedVertex = new HashSet<WireframeVertex>();
@@ -1580,8 +1573,7 @@ namespace SolraVio.Tools
         {
 
 
-            bool success = mMainform.Framework3D.Wireframe.MoveEdge(edge, trans, ref listModifiedEdge, ref listModifiedVertex);
-            if (!success)
+            if (!mMainform.Framework3D.Wireframe.MoveEdge(edge, trans, ref listModifiedEdge, ref listModifiedVertex))
                 return false;
             // we get the new created edge.
             WireframeEdge createdEdge = modifiedGroup.Edges.ToList().Find(edg => edg.Segment.ContainsPointInside(edge.StartVertex.Coords, ref ApproximateComparer.LargestTolerance));
