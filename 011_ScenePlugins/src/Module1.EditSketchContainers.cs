@@ -15,8 +15,7 @@ internal partial class Module1 {
         // The stored value is the IntPtr form of a GCHandle. It is read as a 64-bit long, so this
         // layout assumes a 64-bit process.
         var gcHandle = (GCHandle)new IntPtr(*(long*)handle);
-        var presenter = (HDrawingGeneratorContainer.BRANEREN_DrawingGeneratorPresenter)gcHandle.Target;
-        return presenter;
+        return (HDrawingGeneratorContainer.BRANEREN_DrawingGeneratorPresenter)gcHandle.Target;
     }
 
     internal static unsafe RawIterator*

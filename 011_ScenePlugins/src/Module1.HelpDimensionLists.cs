@@ -795,20 +795,17 @@ internal partial class Module1
 
     internal static unsafe HOT_POINT_TYPE GetMiddleArcHotPointType(MiddleArcHotPoint* hotPoint)
     {
-        HOT_POINT_TYPE result = (HOT_POINT_TYPE)1;
-        return result;
+        return (HOT_POINT_TYPE)1;
     }
 
     internal static unsafe HOT_POINT_TYPE GetDimensionHotPointType(DimensionHotPoint* hotPoint)
     {
-        HOT_POINT_TYPE result = (HOT_POINT_TYPE)2;
-        return result;
+        return (HOT_POINT_TYPE)2;
     }
 
     internal static unsafe HOT_POINT_TYPE GetAluminiumSheetHotPointType(AluminiumSheetHotPoint* hotPoint)
     {
-        HOT_POINT_TYPE result = (HOT_POINT_TYPE)3;
-        return result;
+        return (HOT_POINT_TYPE)3;
     }
 
     internal static unsafe void DestroyRefCellG(NativeLayouts.amt* cell)
