@@ -324,8 +324,7 @@ namespace ScenePlugins
                     // still overlap and recurse further.
                     var moveAway = new Rectangle(area.Width + rect.X + 1, rect.Y, rect.Width, rect.Height);
                     var recursiveAreaResult = CheckAndMoveArea(moveAway, ref screenReserved);
-                    var result = new Point(recursiveAreaResult.X + area.Width + 1, recursiveAreaResult.Y);
-                    return result;
+                    return new Point(recursiveAreaResult.X + area.Width + 1, recursiveAreaResult.Y);
                 }
             }
             if ((_moveFieldAwayFromMouse) && (!_duringValueInput))
@@ -339,8 +338,7 @@ namespace ScenePlugins
                 {
                     var moveAway = new Rectangle(rect.X, rect.Y + rect.Height + 1, rect.Width, rect.Height);
                     var recursiveAreaResult = CheckAndMoveArea(moveAway, ref screenReserved);
-                    var result = new Point(recursiveAreaResult.X, recursiveAreaResult.Y + rect.Height + 1);
-                    return result;
+                    return new Point(recursiveAreaResult.X, recursiveAreaResult.Y + rect.Height + 1);
                 }
             }
             // Only the final, free rect is reserved.
@@ -495,8 +493,7 @@ namespace ScenePlugins
                     input = new KeysConverter().ConvertToString(keyCode);
                     // Only a single letter or digit is accepted; other keys are ignored before any
                     // state changes.
-                    var result = input.Length == 1 && Char.IsLetterOrDigit(input[0]);
-                    if (!result)
+                    if (!(input.Length == 1 && Char.IsLetterOrDigit(input[0])))
                     {
                         return;
                     }
