@@ -24,8 +24,7 @@ public class IPAPropertyGrid : PropertyGrid
             {
                 // Holds IsValueEditable. The first editable entry after the current one is
                 // selected. If there is none, default Tab handling runs.
-                var readOnly = (bool)nextItem.GetType().GetProperty("IsValueEditable").GetValue(nextItem);
-                if (readOnly)
+                if ((bool)nextItem.GetType().GetProperty("IsValueEditable").GetValue(nextItem))
                 {
                     nextItem.Select();
                     return true;
