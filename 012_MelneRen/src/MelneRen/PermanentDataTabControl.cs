@@ -197,8 +197,7 @@ namespace MelneRen
                 TabName = id
             };
 
-            TabPage page = AddTab(pdi, id, imageIndex, select);
-            return page;
+            return AddTab(pdi, id, imageIndex, select);
         }
 
         public TabPage AddPermanentDataType(Int32 type, string name, int imageIndex)
@@ -216,8 +215,7 @@ namespace MelneRen
                 TabName = name
             };
 
-            TabPage page = AddTab(pdi, name, imageIndex, select);
-            return page;
+            return AddTab(pdi, name, imageIndex, select);
         }
 
         public TabPage AddGroup(Int32 type, string id, Int32 contentType, int imageIndex)
@@ -232,8 +230,7 @@ namespace MelneRen
                 TabName = id,
                 Tag = contentType
             };
-            TabPage page = AddTab(pdi, id, imageIndex, true);
-            return page;
+            return AddTab(pdi, id, imageIndex, true);
         }
 
         public Int32 GetPermanentDataTypeByTabIndex(Int32 index)
@@ -266,8 +263,7 @@ namespace MelneRen
                 TabName = id,
                 Tag = contentType
             };
-            TabPage page = AddTab(pdi, id, imageIndex, true);
-            return page;
+            return AddTab(pdi, id, imageIndex, true);
         }
 
         private TabPage AddTab(PermanentDataInfo pdi, string name, int imageIndex, bool select)
