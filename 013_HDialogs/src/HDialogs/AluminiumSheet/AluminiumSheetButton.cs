@@ -201,8 +201,7 @@ namespace HDialogs.AluminiumSheet
         /// </summary>
         public int PopupHeight()
         {
-            int height = lBending.Height + lThickness.Height + lMaximumBendingAngle.Height + textThickness.Size.Height + textBending.Size.Height + textMaximumBendingAngle.Size.Height + containerActions.Size.Height;
-            return height;
+            return lBending.Height + lThickness.Height + lMaximumBendingAngle.Height + textThickness.Size.Height + textBending.Size.Height + textMaximumBendingAngle.Size.Height + containerActions.Size.Height;
         }
     }
 }
