@@ -266,8 +266,7 @@ namespace HDialogs.GlassPanelTable
         {           
             var value = 0;
 
-            var valueIsInt = int.TryParse(input, out value);
-            if (valueIsInt)
+            if (int.TryParse(input, out value))
             {
                 if (value < 0 || value > 1000)
                 {
@@ -294,8 +293,7 @@ namespace HDialogs.GlassPanelTable
         {
             var value = 0;
 
-            var valueIsInt = int.TryParse(input, out value);
-            if (valueIsInt)
+            if (int.TryParse(input, out value))
             {
                 if (value < 0 || value > 1000)
                 {

@@ -479,8 +479,7 @@ namespace HDialogs.GlassPanelTable
         private HGraphicsViewer.HGraphicsViewerControl GetViewerParentFromMenuItem(ToolStripMenuItem menuItem)
         {
             ContextMenuStrip menu = (ContextMenuStrip)menuItem.Owner;
-            HGraphicsViewer.HGraphicsViewerControl control = (HGraphicsViewer.HGraphicsViewerControl)menu.SourceControl;
-            return control;
+            return (HGraphicsViewer.HGraphicsViewerControl)menu.SourceControl;
         }
 
         private void tsbRotateRearImage_Click(object sender, EventArgs e)
