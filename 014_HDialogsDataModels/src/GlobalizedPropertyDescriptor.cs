@@ -77,8 +77,7 @@ public partial class GlobalizedPropertyDescriptor : PropertyDescriptor
             if (name == null || name.Length == 0)
                 name = basePropertyDescriptor.DisplayName;
             localizedName = (name != null) ? name : basePropertyDescriptor.DisplayName;
-            String translated = Translate(localizedName);
-            return translated;
+            return Translate(localizedName);
         }
     }
 
@@ -115,8 +114,7 @@ public partial class GlobalizedPropertyDescriptor : PropertyDescriptor
             // shares the localizedName field with DisplayName, which holds whichever was read
             // last.
             localizedName = (name != null) ? name : basePropertyDescriptor.Category;
-            String translated = Translate(localizedName);
-            return translated;
+            return Translate(localizedName);
         }
     }
 
