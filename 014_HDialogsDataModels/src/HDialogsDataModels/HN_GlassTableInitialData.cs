@@ -74,8 +74,7 @@ namespace HDialogsDataModels
 
         public BRANEREN_ChoiceList GetChoiceListByCode(string choiceCode, bool withDescriptionContaindedValue)
         {
-            HN_ChoiceList list = new HN_ChoiceList(choiceCode, withDescriptionContaindedValue);
-            return list;
+            return new HN_ChoiceList(choiceCode, withDescriptionContaindedValue);
         }
 
         /// <summary>
