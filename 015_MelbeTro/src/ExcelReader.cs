@@ -505,8 +505,7 @@ namespace MelbeTro
                                 string strVal = row[Headers[0][i]];
                                 // Values that parse as plain decimals are stored as numbers;
                                 // everything else, including signed values, is stored as text.
-                                bool isNumber = double.TryParse(strVal, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture.NumberFormat, out v);
-                                if (isNumber)
+                                if (double.TryParse(strVal, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture.NumberFormat, out v))
                                 {
                                     cell.SetCellValue(v);
                                 }
