@@ -1175,8 +1175,7 @@ namespace Kernel.dotnet.Wireframe.LockDimension
                 }
 
                 // Locked when the children sizes sum to this size, within 0.0099.
-                bool b = Utility.NearEqual(sumSizes, Distance, 0.0099);
-                return b;
+                return Utility.NearEqual(sumSizes, Distance, 0.0099);
             }
         }
 
