@@ -1967,8 +1967,7 @@ public HashSet<WireframeEdge> EdgesBottom
 			{
 				// This needs a non-empty insertion polygon. Its first point becomes the origin.
 				List<Vect3> pusi = CalculateInfillInsertionPolygon();
-				Matrix4x4 matrix = Utility.GetMatrixCoordinateSystemFromNormal(Normal, pusi[0]);
-				return matrix;
+				return Utility.GetMatrixCoordinateSystemFromNormal(Normal, pusi[0]);
 			}
 		}
 		public bool IsIntoInfillGrid
