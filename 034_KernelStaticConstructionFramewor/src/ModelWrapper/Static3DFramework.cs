@@ -595,48 +595,42 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
         {
             if (_nodeId >= int.MaxValue)
                 _nodeId = 0;
-            int buf = ++_nodeId;
-            return buf;
+            return ++_nodeId;
         }
 
         public int GetNextBeamId()
         {
             if (_beamId >= int.MaxValue)
                 _beamId = 0;
-            int buf = ++_beamId;
-            return buf;
+            return ++_beamId;
         }
 
         public int GetNextEdgeId()
         {
             if (_edgeId >= int.MaxValue)
                 _edgeId = 0;
-            int buf = ++_edgeId;
-            return buf;
+            return ++_edgeId;
         }
 
         public int GetNextPanelId()
         {
             if (_panelId >= int.MaxValue)
                 _panelId = 0;
-            int buf = ++_panelId;
-            return buf;
+            return ++_panelId;
         }
 
         public int GetNextSupportId()
         {
             if (_supportId >= int.MaxValue)
                 _supportId = 0;
-            int buf = ++_supportId;
-            return buf;
+            return ++_supportId;
         }
 
         public int GetNextLoadId()
         {
             if (_loadId >= int.MaxValue)
                 _loadId = 0;
-            int buf = ++_loadId;
-            return buf;
+            return ++_loadId;
         }
 
         public List<StaticSupport> Supports { get => _supports; set => _supports = value; }
@@ -1456,8 +1450,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper.ModelWrapper
 
             // The rotation angle works out to zero, so mat2 is the identity matrix.
             mat4 mat2 = mat4.RotateZ(0*(float)Math.PI * 0 / 180);
-            mat4 mat = mat1 * mat2;
-            return mat;
+            return mat1 * mat2;
         }
         private static float GetEdgeLength(WireframeEdge edge)
         {
