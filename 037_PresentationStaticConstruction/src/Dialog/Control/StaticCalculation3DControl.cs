@@ -806,8 +806,7 @@ namespace Presentation.StaticConstruction.Dialog.Control
             // Without a GL or DirectX context an empty bitmap of the configured size is returned.
             if (!isOpenGL && !isDirectX)
             {
-                System.Drawing.Bitmap dummyBmp = new System.Drawing.Bitmap(bitmapWidth, bitmapHeight);
-                return dummyBmp;
+                return new System.Drawing.Bitmap(bitmapWidth, bitmapHeight);
             }
 
             Context ctx = base.Context;
