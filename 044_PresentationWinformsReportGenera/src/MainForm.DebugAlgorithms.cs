@@ -568,8 +568,7 @@ namespace Presentation.Winforms.ReportGenerator
                         {
                             // Without a valid starting location there is nothing to compile, so
                             // parsing is not attempted.
-                            bool _inGood = _struct.InitializeEntryPoint(_wysiwyg.GetStartingLocation());
-                            if (!_inGood)
+                            if (!_struct.InitializeEntryPoint(_wysiwyg.GetStartingLocation()))
                             {
                                 _finalError.AppendError(_filenameTXT.Item1 + $": { LanguageTB.GetLabelClient(LanguageTB.IDREPORTGENERATOR_CompilationMessageLocationSentence1) } \'{_wysiwyg.GetStartingLocation()}\' " +
                                                         $"{ LanguageTB.GetLabelClient(LanguageTB.IDREPORTGENERATOR_CompilationMessageLocationSentence2) }");

@@ -152,8 +152,7 @@ namespace Presentation.Winforms.ReportGenerator
             // Everyone else closes with their selections accepted.
             if (SourceMode == eSource.DirectData ||
                 SourceID.IsClient() || HN_UserConfiguration.GetInstance().HasSpecialRights()) {
-                var hasDataChanged = checkDataDirty();
-                if (hasDataChanged) {
+                if (checkDataDirty()) {
                     var msgRes = MessageBox.Show(
                         Loc.Translate(779,
                                       "__Do you want to save the report? If not, all changes will be lost"),
