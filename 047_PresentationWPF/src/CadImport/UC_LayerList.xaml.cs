@@ -123,8 +123,7 @@ namespace Presentation.WPF.CadImport
             System.Windows.Media.Color wpfColor = System.Windows.Media.Color.FromArgb(winFormsColor.A,
                 winFormsColor.R, winFormsColor.G, winFormsColor.B);
             System.Windows.Media.BrushConverter converter = new System.Windows.Media.BrushConverter();
-            System.Windows.Media.Brush result = (System.Windows.Media.Brush)converter.ConvertFromString(wpfColor.ToString());
-            return result;
+            return (System.Windows.Media.Brush)converter.ConvertFromString(wpfColor.ToString());
         }
 
         /// <summary>
