@@ -381,8 +381,7 @@ namespace Presentation.WPF.Contact
                     }
                     // Only an edit saved to the database is written here. New contacts, and
                     // contacts kept in the job, are left for the caller to persist.
-                    bool saveDB = hAddressPtr.SaveToDB();
-                    if (!saveDB)
+                    if (!hAddressPtr.SaveToDB())
                     {
                         Kernel.dotnet.HN_Localization _locHandlerADREDBOX = new Kernel.dotnet.HN_Localization("ADREDBOX");
                         MessageBox.Show(_locHandlerADREDBOX.Translate((int)Kernel.dotnet.HC_ADRTEXT.LCADR605, "__The Contact could not be saved"), "Contact");
