@@ -33,8 +33,7 @@ namespace Presentation.WPF.Machine
                 // nothing, GetProperty returns null and the call throws.
                 string bindingPath = be.GetType().GetProperty("ResolvedSourcePropertyName", BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public).GetValue(be, null).ToString();
                 object dataItem = be.GetType().GetProperty("ResolvedSource", BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public).GetValue(be, null);
-                object propValue = ValidationTools.GetPropertyValue(dataItem, bindingPath);
-                return propValue;
+                return ValidationTools.GetPropertyValue(dataItem, bindingPath);
             }
 
             return value;
