@@ -128,8 +128,7 @@ namespace Presentation.WPF.UserControls
             if (e.Key == Key.Space)
             {
                 // Test if a space is valid in the current position
-                bool isValid = IsValidInput(GetText(" "), () => { e.Handled = true; });
-                if (!isValid)
+                if (!IsValidInput(GetText(" "), () => { e.Handled = true; }))
                 {
                     SystemSounds.Beep.Play();
                     e.Handled = true;
@@ -145,8 +144,7 @@ namespace Presentation.WPF.UserControls
             // setHandled is passed because IsValidInput may rewrite Text itself and return true.
             // The original keystroke must then be swallowed, or it would be inserted on top of the
             // rewrite.
-            bool isValid = IsValidInput(GetText(e.Text), () => { e.Handled = true; });
-            if (!isValid)
+            if (!IsValidInput(GetText(e.Text), () => { e.Handled = true; }))
             {
                 SystemSounds.Beep.Play();
                 e.Handled = true;
@@ -195,8 +193,7 @@ namespace Presentation.WPF.UserControls
                 // that yields two signs or two points is refused.
                 var pastedText = (string)e.DataObject.GetData(typeof(string));
 
-                bool isValid = IsValidInput(GetText(pastedText), () => { e.CancelCommand(); });
-                if (!isValid)
+                if (!IsValidInput(GetText(pastedText), () => { e.CancelCommand(); }))
                 {
                     // If pasted entry was rejected, stop the paste
                     SystemSounds.Beep.Play();
