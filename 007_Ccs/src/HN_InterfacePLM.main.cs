@@ -1,8 +1,8 @@
-// The write of the PLM search result into the database, which the PLM interface dialog calls and no
-// file of the first commit holds. The result table (JalnoVia.HN_HtmlService) has the article number
-// in the column "nummer" and one technical ("Short") description per language in columns named
-// like "SHORT_DE"; each non-empty text becomes the piece article's technical description in that
-// language for the chosen fabricator. Writing the article is the native kernel's work (Module1).
+// The write of the PLM search result into the database, which the PLM interface dialog calls. The
+// result table (JalnoVia.HN_HtmlService) has the article number in the column "nummer" and one
+// technical ("Short") description per language in columns named like "SHORT_DE"; each non-empty
+// text becomes the piece article's technical description in that language for the chosen
+// fabricator. Writing the article is the native kernel's work (Module1).
 using System;
 using System.Data;
 

@@ -1,5 +1,5 @@
-// Namespaces that the files of 007_Ccs import while using no type of them;
-// the first commit holds no file of them. Each marker only makes its namespace exist.
+// Namespaces that the files of 007_Ccs import while using no type of them. Each
+// marker only makes its namespace exist.
 namespace Kernel.dotnet.HWindLoad { internal static class NamespaceMarker007 { } }
 namespace Presentation.Winforms.Ccs { internal static class NamespaceMarker007 { } }
 namespace Presentation.Winforms.Misc { internal static class NamespaceMarker007 { } }

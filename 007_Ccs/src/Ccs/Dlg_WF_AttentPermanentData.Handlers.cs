@@ -1,7 +1,7 @@
-// The handlers that the attend-data dialog's designer wires and that no file of the first commit
-// holds, and the main window that its handlers reach (MainForm). The database-wide work of the
-// buttons (renumbering, palettes, currency conversion, materials in jobs, realistic drawings,
-// statics data, dynamic selection export) is the native kernel's and is called through Module1.
+// The handlers that the attend-data dialog's designer wires, and the main window that its
+// handlers reach (MainForm). The database-wide work of the buttons (renumbering, palettes,
+// currency conversion, materials in jobs, realistic drawings, statics data, dynamic selection
+// export) is the native kernel's and is called through Module1.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -4,10 +4,9 @@ using System.Text;
 using System.Windows.Forms;
 
 // The checks of the article integrity window that its Start button runs (CheckProcess) and the
-// handlers its designer names, which the first commit lacks. Each check walks the kernel's
-// articles (Module1) with the options ticked and appends one row per fault to the result list
-// (article kind, article, permanent data, its id, the error); the grid shows the list, Save writes
-// it as a text file.
+// handlers its designer names. Each check walks the kernel's articles (Module1) with the options
+// ticked and appends one row per fault to the result list (article kind, article, permanent data,
+// its id, the error); the grid shows the list, Save writes it as a text file.
 namespace Ccs
 {
 	public partial class Dlg_WF_CheckArticleIntegrity

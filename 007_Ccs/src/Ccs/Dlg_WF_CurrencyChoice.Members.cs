@@ -1,6 +1,6 @@
-// The half of the currency choice dialog that no file of the first commit holds: the constructor,
-// which builds the window and lists the database's currencies, and the combo handler that keeps the
-// chosen currency's id for GetSelectedCurrency.
+// The half of the currency choice dialog: the constructor, which builds the window and lists the
+// database's currencies, and the combo handler that keeps the chosen currency's id for
+// GetSelectedCurrency.
 using System;
 
 namespace Ccs

@@ -1,9 +1,8 @@
 // The handlers that the drawing selection dialog (print and export of the job items' drawings)
-// wires and that no file of the first commit holds. On opening it lists the drawings of the job
-// items and restores the outputs ticked last time with the kernel's export settings; the start
-// button prints and exports each ticked drawing; the filter shows the rows whose name holds the
-// filter text (with * and ? as wildcards). Listing and writing the drawings is the native
-// kernel's work (Module1).
+// wires. On opening it lists the drawings of the job items and restores the outputs ticked last
+// time with the kernel's export settings; the start button prints and exports each ticked
+// drawing; the filter shows the rows whose name holds the filter text (with * and ? as
+// wildcards). Listing and writing the drawings is the native kernel's work (Module1).
 using System;
 using System.IO;
 using System.Text.RegularExpressions;

@@ -1,8 +1,8 @@
-// The members of the dimension configuration window that its handlers call and that no file of the
-// first commit holds: filling the controls from the working set of configurations (updateUI for a
-// target, updateUIGroup for a dimension group of it) and the arrow-style buttons. The values live
-// in the native kernel's configuration lists (slot 0 the target, slots 1..7 the dimension kinds),
-// read and written through Module1 as the window's other handlers do.
+// The members of the dimension configuration window that its handlers call: filling the controls
+// from the working set of configurations (updateUI for a target, updateUIGroup for a dimension
+// group of it) and the arrow-style buttons. The values live in the native kernel's configuration
+// lists (slot 0 the target, slots 1..7 the dimension kinds), read and written through Module1 as
+// the window's other handlers do.
 using System;
 using System.Globalization;
 using Kernel.dotnet.Setting;

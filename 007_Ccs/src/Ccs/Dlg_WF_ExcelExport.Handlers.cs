@@ -1,6 +1,6 @@
-// The export button of the job's Excel export dialog, which its designer wires and no file of the
-// first commit holds: it asks for the workbook's file and writes the job's costs under the selected
-// header, in rows or in columns as chosen. Writing the costs is the native kernel's work (Module1).
+// The export button of the job's Excel export dialog, which its designer wires: it asks for the
+// workbook's file and writes the job's costs under the selected header, in rows or in columns as
+// chosen. Writing the costs is the native kernel's work (Module1).
 using System;
 using System.Windows.Forms;
 

@@ -1,8 +1,8 @@
-// The half of the Excel header definition dialog that the headers dialog and the designer call and
-// that no file of the first commit holds: the constructor with the header to edit and the
-// calculation table whose cost lines (and discounts) can be chosen, the buttons that order and
-// remove the chosen entries, OK which writes them into the header, and the release. The header,
-// the cost lines and the discounts are the native kernel's, reached through Module1.
+// The half of the Excel header definition dialog that the headers dialog and the designer call:
+// the constructor with the header to edit and the calculation table whose cost lines (and
+// discounts) can be chosen, the buttons that order and remove the chosen entries, OK which writes
+// them into the header, and the release. The header, the cost lines and the discounts are the
+// native kernel's, reached through Module1.
 using System;
 using System.Collections.Generic;
 using System.Linq;

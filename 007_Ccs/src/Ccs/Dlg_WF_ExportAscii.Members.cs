@@ -1,6 +1,6 @@
 // The half of the ASCII export window that its designer half and the main window (Extras, export
-// ASCII) call and that the first commit lacks: the constructor with the manager and the permanent
-// data types to choose from, the chosen type, and the export, which the native kernel writes.
+// ASCII) call: the constructor with the manager and the permanent data types to choose from, the
+// chosen type, and the export, which the native kernel writes.
 using System;
 using System.Windows.Forms;
 

@@ -1,9 +1,9 @@
-// The half of the "import job with related permanent data" window that its handlers call and that
-// no file of the first commit holds. The file button picks the exchange file (a zip archive that
-// the export writes), unpacks it into a temporary folder and lists the job and the permanent data
-// it holds, locking those that already exist in the database; OK imports the ticked objects; on
-// closing the locks are released and the unpacked files removed. Reading the exchange data and
-// writing it into the database are the native kernel's work (Module1).
+// The half of the "import job with related permanent data" window that its handlers call. The
+// file button picks the exchange file (a zip archive that the export writes), unpacks it into a
+// temporary folder and lists the job and the permanent data it holds, locking those that already
+// exist in the database; OK imports the ticked objects; on closing the locks are released and the
+// unpacked files removed. Reading the exchange data and writing it into the database are the
+// native kernel's work (Module1).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,8 +1,7 @@
-// The handlers of the new permanent data code dialog that its designer and its own handlers call and that no file of the
-// first commit holds. On opening it lists the libraries (prefixes) of the data type and lays itself
-// out for the caller's mode; the picker buttons fill the code (or the "from" code) with an existing
-// object chosen in the kernel's picker; OK is accepted only with a valid code, which is then handed
-// back in the caller's parameter block. The picker, the database check and the parameter block are
+// The handlers of the new permanent data code dialog that its designer and its own handlers call. On opening it lists
+// the libraries (prefixes) of the data type and lays itself out for the caller's mode; the picker buttons fill the code
+// (or the "from" code) with an existing object chosen in the kernel's picker; OK is accepted only with a valid code,
+// which is then handed back in the caller's parameter block. The picker, the database check and the parameter block are
 // the native kernel's (Module1).
 using System;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
-// The constructor of the licence's module list (Module1.OpenWFViewModules), which the first commit
-// lacks: the window is built by its designer half.
+// The constructor of the licence's module list (Module1.OpenWFViewModules): the window is built by
+// its designer half.
 namespace Ccs
 {
 	public partial class Dlg_WF_ListModules

@@ -1,7 +1,7 @@
 // The half of the auto-save dialog that its designer half and the main window's start (InitData)
-// call and that the first commit lacks: the constructor with the manager, the warning panel, the
-// pruning of old backups, and the lists and buttons of the backups. The backups are kept by the
-// native kernel's auto-save (Module1.neo(), as the size shown in the dialog), which these call.
+// call: the constructor with the manager, the warning panel, the pruning of old backups, and the
+// lists and buttons of the backups. The backups are kept by the native kernel's auto-save
+// (Module1.neo(), as the size shown in the dialog), which these call.
 using System;
 using System.Windows.Forms;
 

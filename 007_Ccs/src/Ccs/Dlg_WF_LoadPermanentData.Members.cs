@@ -1,10 +1,10 @@
 // The half of the "load permanent data" window that the main window (Data, load) and the window's
-// own handlers call and that no file of the first commit holds. The window reads a data file (or a
-// folder of XML data files) of the chosen permanent data type, lists each object of the file beside
-// the database's object of the same number (new, identical, different, ...), and imports the ticked
-// ones; the filter keeps the objects whose number matches the filter text (* and ? as wildcards)
-// and, when set, whose date is in the chosen range. Reading the file, comparing with the database,
-// merging and importing are the native kernel's work (Module1).
+// own handlers call. The window reads a data file (or a folder of XML data files) of the chosen
+// permanent data type, lists each object of the file beside the database's object of the same
+// number (new, identical, different, ...), and imports the ticked ones; the filter keeps the
+// objects whose number matches the filter text (* and ? as wildcards) and, when set, whose date is
+// in the chosen range. Reading the file, comparing with the database, merging and importing are the
+// native kernel's work (Module1).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,8 +1,8 @@
 // The half of the job-related article sets import dialog that Module1 (ImportLocalSourcing) and the
-// designer call and that no file of the first commit holds: the constructor, the choice of the file
-// (whose article set's code and description are shown), and OK, which imports the set, replacing
-// the existing one or deleting it first. Reading and importing the file is the native kernel's work
-// (Module1); isImportOK reports 1 after an import.
+// designer call: the constructor, the choice of the file (whose article set's code and description
+// are shown), and OK, which imports the set, replacing the existing one or deleting it first.
+// Reading and importing the file is the native kernel's work (Module1); isImportOK reports 1 after
+// an import.
 using System;
 using System.IO;
 using System.Windows.Forms;

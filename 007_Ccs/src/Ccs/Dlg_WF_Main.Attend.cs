@@ -1,7 +1,7 @@
-// Members of the main window that the attend-data dialog calls (as MainForm) and that no file of
-// the first commit holds: refreshing the browser after a type's data changed, the orphans after a
-// clean-up of every group, the update of permanent data, and the two database states that the
-// dialog's buttons depend on, which the native kernel knows.
+// Members of the main window that the attend-data dialog calls (as MainForm): refreshing the
+// browser after a type's data changed, the orphans after a clean-up of every group, the update of
+// permanent data, and the two database states that the dialog's buttons depend on, which the
+// native kernel knows.
 namespace Ccs
 {
     public partial class Dlg_WF_Main

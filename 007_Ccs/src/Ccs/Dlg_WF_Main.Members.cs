@@ -1,9 +1,9 @@
-// Members of the main window that its own files call and that no file of the first commit holds:
-// the state of the ribbon tabs and of the tree's pop-up menu for the current selection, the moves
-// in the tree, the start-up steps of InitData, the closing steps, and the menu commands that the
-// ribbon posts with BeginInvoke (MI_*_DoClick). A command whose work is done by a managed dialog
-// of this part opens that dialog; a command whose work is done by the native kernel (the database
-// tools, the MFC dialogs) calls it through Module1, the kernel's stand-in.
+// Members of the main window that its own files call: the state of the ribbon tabs and of the
+// tree's pop-up menu for the current selection, the moves in the tree, the start-up steps of
+// InitData, the closing steps, and the menu commands that the ribbon posts with BeginInvoke
+// (MI_*_DoClick). A command whose work is done by a managed dialog of this part opens that
+// dialog; a command whose work is done by the native kernel (the database tools, the MFC dialogs)
+// calls it through Module1, the kernel's stand-in.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Members of the main window that its own files call on the start path (InitData) and from the
-// ribbon, and that no file of the first commit holds: choosing the permanent data type whose list
+// ribbon: choosing the permanent data type whose list
 // the window shows, and the licence check that closes the program when the licence manager holds no
 // licence and none is activated.
 using System;

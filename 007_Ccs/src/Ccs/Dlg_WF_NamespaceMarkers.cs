@@ -1,5 +1,5 @@
-// Namespaces that the Dlg_WF_* windows of 007_Ccs/src/Ccs import while using no type of them;
-// the first commit holds no file of them. Each marker only makes its namespace exist.
+// Namespaces that the Dlg_WF_* windows of 007_Ccs/src/Ccs import while using no type of them.
+// Each marker only makes its namespace exist.
 namespace ImageProvider { internal static class NamespaceMarkerDlgWF { } }
 namespace HNDialogsControllerInterface { internal static class NamespaceMarkerDlgWF { } }
 namespace Kernel.StaticConstruction.Data { internal static class NamespaceMarkerDlgWF { } }

@@ -1,10 +1,10 @@
 // The half of the general options dialog that Module1 (OptionGeneralSetting, from the main window's
-// options) and the designer call and that no file of the first commit holds: the constructor with
-// the order number settings, the example of the automatic job numbering, the document folder, the
-// currency of the price per kg, and the closing that writes the settings back when the dialog is
-// confirmed. The settings other than the two fields of the settings block (the order number, the
-// automatic numbering, the document folder, the price) are the native kernel's, read and written
-// through Module1; CcsNative answers for the licensed automatic numbering.
+// options) and the designer call: the constructor with the order number settings, the example of
+// the automatic job numbering, the document folder, the currency of the price per kg, and the
+// closing that writes the settings back when the dialog is confirmed. The settings other than the
+// two fields of the settings block (the order number, the automatic numbering, the document folder,
+// the price) are the native kernel's, read and written through Module1; CcsNative answers for the
+// licensed automatic numbering.
 using System;
 using System.Windows.Forms;
 

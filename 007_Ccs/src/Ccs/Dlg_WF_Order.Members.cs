@@ -1,6 +1,6 @@
-// The half of the order window that the order list (Dlg_WU_OrderList) and its own file call and
-// that the first commit lacks: the constructor with the order, and the window's place kept between
-// two openings (as the main window keeps its own, in the user's application data).
+// The half of the order window that the order list (Dlg_WU_OrderList) and its own file call: the
+// constructor with the order, and the window's place kept between two openings (as the main window
+// keeps its own, in the user's application data).
 using System;
 using System.Drawing;
 using System.IO;

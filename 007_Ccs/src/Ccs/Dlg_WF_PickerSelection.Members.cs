@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 // The half of the permanent data picker (the kernel's H_WinFormPickerParameters: which kind of
-// data, from which library, which one is chosen) that its constructors, designer and own code use
-// and the first commit lacks: the set-up from the parameters, the list of the data of that kind
-// (all of it, or a group's), sorting, the search box's filter, the selection and the result handed
-// back to the parameters. The list is the kernel's records of the kind.
+// data, from which library, which one is chosen) that its constructors, designer and own code use:
+// the set-up from the parameters, the list of the data of that kind (all of it, or a group's),
+// sorting, the search box's filter, the selection and the result handed back to the parameters.
+// The list is the kernel's records of the kind.
 namespace Ccs
 {
 	public unsafe partial class Dlg_WF_PickerSelection

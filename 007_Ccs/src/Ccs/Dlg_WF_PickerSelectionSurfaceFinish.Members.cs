@@ -7,9 +7,9 @@ using DevComponents.AdvTree;
 using Node = DevComponents.AdvTree.Node;
 
 // The half of the surface finish picker (exterior and, in dual colour, interior finish) that its
-// own code and designer use and the first commit lacks: the constructor over the kernel's picker
-// parameters, the loading of the finishes and of the tree (groups, or dual colour palettes), the
-// grids' filters, the creation of a finish, the result handed back and the release of the window.
+// own code and designer use: the constructor over the kernel's picker parameters, the loading of
+// the finishes and of the tree (groups, or dual colour palettes), the grids' filters, the
+// creation of a finish, the result handed back and the release of the window.
 namespace Ccs
 {
     public partial class Dlg_WF_PickerSelectionSurfaceFinish

@@ -3,9 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 
 // The half of the piece article's DXF view import/export window that its callers (the piece
-// article panel's import and export buttons) and its own handlers use and that the first commit
-// lacks: the constructor, the folder choice, the check of the files and the import or export of
-// each checked view through the article database.
+// article panel's import and export buttons) and its own handlers use: the constructor, the
+// folder choice, the check of the files and the import or export of each checked view through
+// the article database.
 namespace Ccs
 {
     public partial class Dlg_WF_PieceArticleDXFImportExport

@@ -1,6 +1,6 @@
-// The handlers of the price and currency dialog that its designer wires and that no file of the
-// first commit holds: a price needs a currency, "init" clears the price, and a confirmed dialog
-// writes the price and its currency into the price object, which is the native kernel's (Module1).
+// The handlers of the price and currency dialog that its designer wires: a price needs a currency,
+// "init" clears the price, and a confirmed dialog writes the price and its currency into the price
+// object, which is the native kernel's (Module1).
 using System;
 
 namespace Ccs

@@ -1,11 +1,10 @@
 // The half of the "print all documents" settings dialog that Module1 (EditPrintAllDocumentsConfiguration)
-// and the designer call and that no file of the first commit holds: the constructor with the
-// settings to edit, the reading and writing of the controls, the custom ASCII reports (a partner
-// prefix and a text code each, shown with the text's description, picked from the language texts,
-// checked to exist and be WYSIWYG) and the two "check / uncheck all" boxes. The settings block is the
-// native kernel's (Module1); document n of the block is, in order: the four ASCII texts, the
-// estimate, the parts list, the glass list, the cutting list, the sum list, the cost lists by
-// supplier by job item and by job.
+// and the designer call: the constructor with the settings to edit, the reading and writing of the
+// controls, the custom ASCII reports (a partner prefix and a text code each, shown with the text's
+// description, picked from the language texts, checked to exist and be WYSIWYG) and the two "check /
+// uncheck all" boxes. The settings block is the native kernel's (Module1); document n of the block is, in
+// order: the four ASCII texts, the estimate, the parts list, the glass list, the cutting list, the sum
+// list, the cost lists by supplier by job item and by job.
 using System;
 using System.Windows.Forms;
 using MelneRen;

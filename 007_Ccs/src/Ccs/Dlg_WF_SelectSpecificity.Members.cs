@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 
 // The half of the specific surface finish window (a job's own surface finish: prefix, code, order
-// code and colours) that its own handlers use and the first commit lacks: the constructor, the
-// picker, the edit of the chosen finish, the check of the code entered and the closing, which
-// keeps the choice in the job's specific article. The finishes are the kernel's (Module1).
+// code and colours) that its own handlers use: the constructor, the picker, the edit of the
+// chosen finish, the check of the code entered and the closing, which keeps the choice in the
+// job's specific article. The finishes are the kernel's (Module1).
 namespace Ccs
 {
   public partial class Dlg_WF_SelectSpecificity

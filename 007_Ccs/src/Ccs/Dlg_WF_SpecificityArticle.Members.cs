@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 
 // The half of the specific piece article window (a job's own piece article and its discounts) that
-// its own handlers use and the first commit lacks: the constructor, the piece article picker and
-// edit, the check of the article entered and the closing, which keeps the choice in the job's
-// entry; and the list of the article's discounts (Dlg_WU_SpecificArticleDiscount) that it shows.
+// its own handlers use: the constructor, the piece article picker and edit, the check of the
+// article entered and the closing, which keeps the choice in the job's entry; and the list of the
+// article's discounts (Dlg_WU_SpecificArticleDiscount) that it shows.
 namespace Ccs
 {
 	public partial class Dlg_WF_SpecificityArticle

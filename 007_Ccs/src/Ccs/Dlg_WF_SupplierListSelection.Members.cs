@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 // The half of the supplier list selection (an order's suppliers, to split it by) that its own code
-// uses and the first commit lacks: a check box per supplier of the kernel's list, and on Ok the
-// choice written back into the list.
+// uses: a check box per supplier of the kernel's list, and on Ok the choice written back into the
+// list.
 namespace Ccs
 {
 	public partial class Dlg_WF_SupplierListSelection

@@ -1,6 +1,6 @@
-// The translation of the glass statics settings panel, which its constructor calls and no file of
-// the first commit holds: each caption is looked up in the panel's section (WU_ST_GLAS), its
-// designer text staying where the section has no entry.
+// The translation of the glass statics settings panel, which its constructor calls: each caption
+// is looked up in the panel's section (WU_ST_GLAS), its designer text staying where the section
+// has no entry.
 using System.Windows.Forms;
 
 namespace Ccs

@@ -1,7 +1,7 @@
-// The designer half of the job form (Dlg_WU_Job), which the first commit lacks: the controls that
-// its partial files use, built and laid out by InitializeComponent, and the handlers of those files
-// wired to the controls their names give. The panels of the general tab are the expandable panels
-// whose state OnExpandablePanelStateChanged keeps; the grids show the binding sources that
+// The designer half of the job form (Dlg_WU_Job): the controls that its partial files use, built
+// and laid out by InitializeComponent, and the handlers of those files wired to the controls their
+// names give. The panels of the general tab are the expandable panels whose state
+// OnExpandablePanelStateChanged keeps; the grids show the binding sources that
 // PopulateBindingSourceWith* fill.
 using System;
 using System.ComponentModel;

@@ -10,11 +10,11 @@ using Presentation.Winforms.GraphicPanel;
 using Presentation.Winforms.Translation;
 
 // The half of the piece article panel that its callers (the piece article's edit and view, its
-// independent window, the permanent data tree) and its own handlers and designer parts use and that
-// the first commit lacks: the creation of its controls, the data row it edits, the reading of the
-// article into the panel and the writing back, the drawing views, the supplier and surface finish
-// pickers and the handlers that the designer parts name. The article's native data is the kernel's
-// (Module1), as in the other parts of this panel.
+// independent window, the permanent data tree) and its own handlers and designer parts use: the
+// creation of its controls, the data row it edits, the reading of the article into the panel and
+// the writing back, the drawing views, the supplier and surface finish pickers and the handlers
+// that the designer parts name. The article's native data is the kernel's (Module1), as in the
+// other parts of this panel.
 namespace Ccs
 {
     public partial class Dlg_WU_PieceArticleTabsCtrl

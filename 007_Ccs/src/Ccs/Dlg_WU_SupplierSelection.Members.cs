@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 
 // The half of the supplier selection panel that its window (Dlg_WF_SupplierSelection) and its own
-// handlers use and the first commit lacks: the constructor over the supplier's address, the choice
-// of the prefix, the address picker and the address's text.
+// handlers use: the constructor over the supplier's address, the choice of the prefix, the address
+// picker and the address's text.
 namespace Ccs
 {
 	public partial class Dlg_WU_SupplierSelection

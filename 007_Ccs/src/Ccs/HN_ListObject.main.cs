@@ -1,5 +1,5 @@
 // The grid of the list that the main window embeds (an order's article list), which the main
-// window's commands read its selection from; no file of the first commit holds it.
+// window's commands read its selection from.
 using System.Windows.Forms;
 
 namespace Ccs

@@ -1,6 +1,6 @@
-// What the parts-list files share and the first commit does not hold: the kind of table that a
-// part goes to, the table and row-list interfaces that the parts-list window and model work
-// through, and the event that a row list raises before a row leaves it.
+// What the parts-list files share: the kind of table that a part goes to, the table and
+// row-list interfaces that the parts-list window and model work through, and the event that a
+// row list raises before a row leaves it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

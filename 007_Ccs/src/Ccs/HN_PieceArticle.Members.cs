@@ -1,6 +1,5 @@
-// The half of the piece article that its memory image (the history of edited objects, undo) uses
-// and the first commit lacks: the kernel writes the native article into a memory buffer and reads
-// it back from there.
+// The half of the piece article that its memory image (the history of edited objects, undo) uses:
+// the kernel writes the native article into a memory buffer and reads it back from there.
 namespace Ccs
 {
     public partial class HN_PieceArticle

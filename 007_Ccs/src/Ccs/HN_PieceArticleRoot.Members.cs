@@ -1,5 +1,5 @@
 // The native accessors of a piece article that its properties read (its variable expressions and
-// the id of its primary drawing) and the first commit lacks; the article's data is the kernel's.
+// the id of its primary drawing); the article's data is the kernel's.
 namespace Ccs
 {
     public partial class HN_PieceArticleRoot

@@ -1,6 +1,6 @@
 // The half of a job's specific article entry that its list (HN_SpecificArticleList) and the
-// specificity windows use and the first commit lacks: the constructor over the kernel's item and
-// the release of what the entry holds.
+// specificity windows use: the constructor over the kernel's item and the release of what the
+// entry holds.
 namespace Ccs
 {
 	public unsafe partial class HN_SpecificArticle

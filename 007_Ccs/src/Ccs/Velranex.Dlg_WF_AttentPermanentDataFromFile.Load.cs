@@ -1,9 +1,8 @@
-// The file button of the dialog that changes database codes from a file, which its designer wires
-// and no file of the first commit holds. The file holds one change a line, the current code and the
-// new one separated by ';', ',' or a tab. Each line is checked (characters, the current code exists,
-// the new one does not unless the data is duplicated, no new code twice in the file); the lines in
-// error are listed in the grid with their reason and the others are changed in the database, which
-// is the native kernel's work (Module1).
+// The file button of the dialog that changes database codes from a file, which its designer wires.
+// The file holds one change a line, the current code and the new one separated by ';', ',' or a tab.
+// Each line is checked (characters, the current code exists, the new one does not unless the data is
+// duplicated, no new code twice in the file); the lines in error are listed in the grid with their
+// reason and the others are changed in the database, which is the native kernel's work (Module1).
 using System;
 using System.Collections.Generic;
 using System.IO;

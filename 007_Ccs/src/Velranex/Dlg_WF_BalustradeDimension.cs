@@ -1,8 +1,8 @@
-// The main half of the balustrade dimension dialog, whose designer half is in the first commit and
-// which no file of it holds: the window (a form), its constructor with the balustrade segment to
-// dimension and its neighbours, the filling of the controls, the count of panes from the length and
-// the distance between balusters, and OK, which writes the dimensions into the segment. The segment
-// and the framework are the native kernel's (Module1).
+// The main half of the balustrade dimension dialog, beside its designer half: the window (a form),
+// its constructor with the balustrade segment to dimension and its neighbours, the filling of the
+// controls, the count of panes from the length and the distance between balusters, and OK, which
+// writes the dimensions into the segment. The segment and the framework are the native kernel's
+// (Module1).
 using System;
 using System.Windows.Forms;
 

@@ -5,8 +5,8 @@ using System;
 using DevComponents.AdvTree;
 
 // The half of the TypeRef class window that its caller (Module1.ShowTypeRefClass: object type in,
-// the reference's classes in, the checked classes out) uses and the first commit lacks: the
-// constructor, the list of the object type's classes and the classes that the reference holds.
+// the reference's classes in, the checked classes out) uses: the constructor, the list of the
+// object type's classes and the classes that the reference holds.
 namespace Velranex
 {
     public partial class Dlg_WF_TypeRefClass
