@@ -8,8 +8,7 @@ namespace Ccs
         {
             if (m_pPieceArticle == null)
                 return null;
-            H_MemoryBufferWriter* buffer = (H_MemoryBufferWriter*)Module1.GeneratePieceArticleMemoryBuffer(m_pPieceArticle, useCompare);
-            return buffer;
+            return (H_MemoryBufferWriter*)Module1.GeneratePieceArticleMemoryBuffer(m_pPieceArticle, useCompare);
         }
 
         private unsafe E_DB_ACCESS OpenPieceArticleFromMemory(H_Error* A_Error)
