@@ -17,7 +17,7 @@ namespace Ccs
         /// <summary>A click's work, posted with BeginInvoke to run after the click event.</summary>
         public delegate void MFCallBack();
 
-        private const CCS_pt_type SurfaceFinishType = (CCS_pt_type)26;
+        private const CCS_pt_type SurfaceFinishType = CCS_pt_type.SURFACE_FINISH_PT_TYPE;
         private const CCS_pt_type DualColorPaletteType = (CCS_pt_type)27;
 
         public unsafe Dlg_WF_PickerSelectionSurfaceFinish(H_WinFormPickerParameters* aPickerParameter)
