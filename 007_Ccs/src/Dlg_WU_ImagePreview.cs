@@ -175,14 +175,14 @@ public class Dlg_WU_ImagePreview : Form
     this.Controls.Add(this.pictureBox);
     this.Name = "Dlg_WU_ImagePreview";
     this.FormClosing += new FormClosingEventHandler(Dlg_WU_ImagePreview_FormClosing);
-    this.Resize += new EventHandler(Dlg_WU_PieceArticleImagePreview_Resize);
+    this.Resize += new EventHandler(Dlg_WU_ImagePreview_Resize);
     ((System.ComponentModel.ISupportInitialize)this.pictureBox).EndInit();
     this.ResumeLayout(false);
 
   }
   #endregion
   
-  private void Dlg_WU_PieceArticleImagePreview_Resize(object sender, EventArgs e)
+  private void Dlg_WU_ImagePreview_Resize(object sender, EventArgs e)
   {
     this.UpdateImageSize();
   }

@@ -35,7 +35,7 @@ namespace Ccs
         /// Locked articles are unlocked before the extracted files are removed, on every close path
         /// including Cancel.
         /// </summary>
-        private void Dlg_WF_ExportJobAndData_FormClosing(object sender, FormClosingEventArgs e)
+        private void Dlg_WF_ImportJobAndData_FormClosing(object sender, FormClosingEventArgs e)
         {
             UnlockExistingArticlesFromDB();
 

@@ -566,7 +566,7 @@ namespace Ccs
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Import job with related permanent data";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_ExportJobAndData_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_ImportJobAndData_FormClosing);
 			this.PNL_ToolBarTop.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(dataSetJobs)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(TableJobs)).EndInit();

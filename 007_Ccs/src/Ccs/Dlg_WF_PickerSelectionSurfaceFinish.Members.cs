@@ -36,7 +36,7 @@ namespace Ccs
             BT_DualColor.Visible = aPickerParameter != null && Module1.H_WinFormPickerParameters_GetShowDualColor(aPickerParameter);
         }
 
-        private void Dlg_WF_PickerSelection_Load(object sender, EventArgs e)
+        private void Dlg_WF_PickerSelectionSurfaceFinish_Load(object sender, EventArgs e)
         {
             using (HN_Translation buttons = new HN_Translation("BUTT_TXT"))
             {

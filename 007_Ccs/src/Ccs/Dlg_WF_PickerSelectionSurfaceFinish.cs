@@ -291,7 +291,7 @@ namespace Ccs
         /// An OK close validates only if the rows the current mode needs are selected: both grids
         /// in dual-colour mode, the exterior grid otherwise. Cancel never validates.
         /// </summary>
-        private void Dlg_WF_PickerSelection_FormClosing(object sender, FormClosingEventArgs e)
+        private void Dlg_WF_PickerSelectionSurfaceFinish_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.m_FormIsClosing = true;
             if (base.DialogResult == DialogResult.OK)
@@ -2204,8 +2204,8 @@ namespace Ccs
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Picker";
-            base.FormClosing += new FormClosingEventHandler(this.Dlg_WF_PickerSelection_FormClosing);
-            base.Load += new EventHandler(this.Dlg_WF_PickerSelection_Load);
+            base.FormClosing += new FormClosingEventHandler(this.Dlg_WF_PickerSelectionSurfaceFinish_FormClosing);
+            base.Load += new EventHandler(this.Dlg_WF_PickerSelectionSurfaceFinish_Load);
             base.Shown += new EventHandler(this.Dlg_WF_PickerSelection_Show);
             base.ResizeBegin += new EventHandler(this.Dlg_WF_PickerSelectionSurfaceFinish_ResizeBegin);
             base.ResizeEnd += new EventHandler(this.Dlg_WF_PickerSelectionSurfaceFinish_ResizeEnd);

@@ -9,7 +9,7 @@ namespace Ccs
 {
     public partial class Dlg_WF_SelectLanguageText
     {
-        private unsafe void Dlg_WF_InputDataCode_Load(object sender, EventArgs e)
+        private unsafe void Dlg_WF_SelectLanguageText_Load(object sender, EventArgs e)
         {
             Module1.PopulateComboBoxWithSelectList(CB_Library, LibrairieList);
             if (CB_Library.Items.Count > 0)

@@ -68,7 +68,7 @@ namespace Ccs
         /// Only an OK close is validated; if ValidateResult fails the close is cancelled and the
         /// dialog stays open, while Cancel or Escape always closes.
         /// </summary>
-        void Dlg_WF_InputDataCode_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        void Dlg_WF_SelectLanguageText_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             unsafe
             {
@@ -367,8 +367,8 @@ namespace Ccs
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "New permanent data";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_InputDataCode_FormClosing);
-            this.Load += new System.EventHandler(this.Dlg_WF_InputDataCode_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_SelectLanguageText_FormClosing);
+            this.Load += new System.EventHandler(this.Dlg_WF_SelectLanguageText_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_DataCode_KeyDown);
             this.PNL_ToolBarTop.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -303,8 +303,8 @@ namespace Ccs
 			base.Name = "Dlg_WF_SpecificityArticle";
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "__Specific piece article";
-			base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(Dlg_WF_SelectSpecificity_FormClosing);
-			base.Load += new System.EventHandler(Dlg_WF_SelectSpecificity_Load);
+			base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(Dlg_WF_SpecificityArticle_FormClosing);
+			base.Load += new System.EventHandler(Dlg_WF_SpecificityArticle_Load);
 			base.Resize += new System.EventHandler(Dlg_WF_SpecificityArticle_Resize);
 			this.PNL_General.ResumeLayout(false);
 			this.PNL_General.PerformLayout();

@@ -19,7 +19,7 @@ namespace Ccs
 			InitializeComponent();
 		}
 
-		private unsafe void Dlg_WF_SelectSpecificity_Load(object sender, EventArgs e)
+		private unsafe void Dlg_WF_SpecificityArticle_Load(object sender, EventArgs e)
 		{
 			using (HN_Translation buttons = new HN_Translation("BUTT_TXT"))
 			{
@@ -99,7 +99,7 @@ namespace Ccs
 		}
 
 		/// <summary>Ok needs a known article that the job holds no other entry for.</summary>
-		private void Dlg_WF_SelectSpecificity_FormClosing(object sender, FormClosingEventArgs e)
+		private void Dlg_WF_SpecificityArticle_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (DialogResult != DialogResult.Yes)
 				return;

@@ -410,8 +410,8 @@ namespace Ccs
             base.Name = "Dlg_WF_SpecificityLength";
             base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "__Specific articles";
-            base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_SelectSpecificity_FormClosing);
-            base.Load += new System.EventHandler(this.Dlg_WF_SelectSpecificity_Load);
+            base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_SpecificityLength_FormClosing);
+            base.Load += new System.EventHandler(this.Dlg_WF_SpecificityLength_Load);
 
             this.PNL_Receptor.ResumeLayout(false);
             this.panel1.ResumeLayout(false);

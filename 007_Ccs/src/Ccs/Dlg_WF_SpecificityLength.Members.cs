@@ -182,7 +182,7 @@ namespace Ccs
         /// Ok (DialogResult.Yes) needs a known length article that the job holds no other entry
         /// for; then the end surface finish or the palette's price and variable are kept.
         /// </summary>
-        private unsafe void Dlg_WF_SelectSpecificity_FormClosing(object sender, FormClosingEventArgs e)
+        private unsafe void Dlg_WF_SpecificityLength_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (DialogResult != DialogResult.Yes)
                 return;

@@ -50,7 +50,7 @@ namespace Ccs
 		    this.BeginInvoke(pCallBack);
         }
 
-        private unsafe void Dlg_WF_SelectSpecificity_Load(object sender, EventArgs e)
+        private unsafe void Dlg_WF_SpecificityLength_Load(object sender, EventArgs e)
         {
             HN_Translation pTranslator = new HN_Translation("WF_LENGSPE");
             HN_Translation pButtonTranslator = new HN_Translation("BUTT_TXT");

@@ -494,7 +494,7 @@ namespace Ccs
       this.Name = "Dlg_WU_ChoiceTree";
       this.Text = "Dlg_WU_PickerTree";
       this.Deactivate += new System.EventHandler(this.Dlg_WU_ChoiceTree_Deactivate);
-      this.Load += new System.EventHandler(this.Dlg_WU_PickerTree_Load);
+      this.Load += new System.EventHandler(this.Dlg_WU_ChoiceTree_Load);
       this.contextMenuStripTree.ResumeLayout(false);
       this.contextMenuStripTranslationList.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.treeView)).EndInit();
@@ -698,7 +698,7 @@ namespace Ccs
       DialogResult = DialogResult.Cancel;
     }
 
-    private void Dlg_WU_PickerTree_Load(object sender, EventArgs e)
+    private void Dlg_WU_ChoiceTree_Load(object sender, EventArgs e)
     {
       UpdateControls();
       m_CollapsStateChanged = false;

@@ -28,7 +28,7 @@ namespace Velranex
             }
         }
 
-        private void Dlg_WF_LoadPermanentData_Shown(object sender, EventArgs e)
+        private void Dlg_WF_ExportPermanentData_Shown(object sender, EventArgs e)
         {
             CB_PermanentDataType.Focus();
             RefreshCounter = true;

@@ -120,7 +120,7 @@ namespace Velranex
         /// When the browser refresh flag is set, the saved object type is restored on the manager
         /// and the first root group node is selected.
         /// </summary>
-        private void Dlg_WF_LoadPermanentData_FormClosing(object sender, FormClosingEventArgs e)
+        private void Dlg_WF_ExportPermanentData_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (m_bRefreshBrowser)
             {

@@ -531,8 +531,8 @@ namespace Velranex
             this.Name = "Dlg_WF_ExportPermanentData";
             this.ShowInTaskbar = false;
             this.Text = "Export permanent data";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_LoadPermanentData_FormClosing);
-            this.Shown += new System.EventHandler(this.Dlg_WF_LoadPermanentData_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Dlg_WF_ExportPermanentData_FormClosing);
+            this.Shown += new System.EventHandler(this.Dlg_WF_ExportPermanentData_Shown);
             this.PLN_Options.ResumeLayout(false);
             this.PLN_Options.PerformLayout();
             this.panel1.ResumeLayout(false);
