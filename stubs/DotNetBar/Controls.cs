@@ -231,7 +231,7 @@ namespace DevComponents.DotNetBar.Controls
         protected override void OnDropDown(EventArgs e)
         {
             base.OnDropDown(e);
-            BeginInvoke((Action)(() => { DroppedDown = false; IsPopupOpen = true; }));
+            BeginInvoke(() => { DroppedDown = false; IsPopupOpen = true; });
         }
     }
 

@@ -207,7 +207,7 @@ namespace DevComponents.DotNetBar
         /// <summary>The ToolStrip items that show this item (none for an empty container).</summary>
         internal virtual IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            ToolStripItem view = inMenu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripLabel();
+            ToolStripItem view = inMenu ? new ToolStripMenuItem() : new ToolStripLabel();
             yield return Bind(view);
         }
 
@@ -663,7 +663,7 @@ namespace DevComponents.DotNetBar
 
         internal override IEnumerable<ToolStripItem> Render(bool inMenu)
         {
-            ToolStripDropDownItem view = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripSplitButton();
+            ToolStripDropDownItem view = inMenu ? new ToolStripMenuItem() : new ToolStripSplitButton();
             view.Image = Image;
             foreach (Color c in Standard)
             {

@@ -464,7 +464,7 @@ public enum H_ResultType { ADDITIONAL_LENGTH_ARTICLE_RESULT, ADDITIONAL_PIECE_AR
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewRenderer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_ViewWnd {
-  internal static void* GetSelection(global::H_ViewWnd* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetSelection(global::H_ViewWnd* a0) { return NativeHeap.Block(8); }
  }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WebServicesSapStock { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe struct H_WinFormPickerParameters { }
@@ -1731,8 +1731,8 @@ internal unsafe partial class Module1 {
   internal static void AddMaterialHatchToCube(global::JALDENOR_Cube* a0, string a1, long a2) { }
   internal static global::JALDENOR_Cube* AddSceneCube(global::NativeSceneHandle2* a0, double a1, double a2) { return (global::JALDENOR_Cube*)NativeHeap.Block(sizeof(global::JALDENOR_Cube)); }
   internal static global::IHotPoint** AllocateHotPoints(global::NativeLayouts.Allocator* a0, ulong a1) { return (global::IHotPoint**)NativeHeap.Block(8); }
-  internal static void* AllocateLargeBlock(ulong a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* AllocateManuallyAligned(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* AllocateLargeBlock(ulong a0) { return NativeHeap.Block(8); }
+  internal static void* AllocateManuallyAligned(ulong a0) { return NativeHeap.Block(8); }
   internal static void AppendConstructionCommand(global::H_Construction* a0, global::H_ConstructionCommand* a1) { }
   internal static void AssignCString(global::std.cf* a0, global::std.cf* a1) { }
   internal static void AssignFlags(void* a0, void* a1) { }
@@ -1785,7 +1785,7 @@ internal unsafe partial class Module1 {
   internal static int ConvertInputCore(global::std.py* a0, global::_Mbstatet* a1, sbyte* a2, sbyte* a3, ulong a4) { return default; }
   internal static global::H_ConstructionCommand* CopyConstructionCommand(global::H_ConstructionCommand* a0) { return (global::H_ConstructionCommand*)NativeHeap.Block(sizeof(global::H_ConstructionCommand)); }
   internal static string CostList_GetVatLabel(global::H_CostList* a0) { return default; }
-  internal static void* CreateDblExpression() { return (void*)NativeHeap.Block(8); }
+  internal static void* CreateDblExpression() { return NativeHeap.Block(8); }
   internal static global::H_Drawing* CreateDrawingWithCoordSys(global::H_DrawingList* a0, int a1, bool a2) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void CreateStaticStringManager() { }
   internal static global::H_VariableList* CreateVariableList() { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
@@ -1847,7 +1847,7 @@ internal unsafe partial class Module1 {
   internal static void ExportStandardTexts() { }
   internal static void FillPartData<T1, T2>(global::H_Construction* a0, T1 a1, T2 a2) { }
   internal static long FindKey(global::std.rv* a0, global::std.cf* a1) { return default; }
-  internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* FindResourceW(global::HINSTANCE__* a0, ushort a1, ushort a2) { return NativeHeap.Block(8); }
   internal static global::H_DbId* FindSfDbIdByOrderCode(string a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static string FirstArticleFabricatorPrefix(global::H_CcsObjectHandler* a0, bool a1) { return default; }
   internal static string FirstArticlePartnerPrefix() { return default; }
@@ -1867,18 +1867,18 @@ internal unsafe partial class Module1 {
   internal static void FreeUlNodes(global::std.ul* a0, global::std.un* a1) { }
   internal static void FreeZsNodes(global::std.zs* a0, global::std.zu* a1) { }
   internal static global::System.Drawing.Bitmap GenerateBitmapFromSceneCallback(object a0, int a1, int a2, int a3, float a4) { return default; }
-  internal static void* GeneratePermanentDataMemoryBuffer(global::PermanentData* a0, bool a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* GeneratePieceArticleMemoryBuffer(global::HP_PieceArticle* a0, bool a1) { return (void*)NativeHeap.Block(8); }
+  internal static void* GeneratePermanentDataMemoryBuffer(global::PermanentData* a0, bool a1) { return NativeHeap.Block(8); }
+  internal static void* GeneratePieceArticleMemoryBuffer(global::HP_PieceArticle* a0, bool a1) { return NativeHeap.Block(8); }
   internal static void GenerateZonesOfLengthArticleParts(global::std.aol* a0) { }
   internal static void GenerateZonesOfLengthArticles(global::std.aol* a0, bool a1, bool a2) { }
   internal static global::ADlgGenericContainer* GenericContainer_Create(int a0, global::PermanentData* a1) { return (global::ADlgGenericContainer*)NativeHeap.Block(sizeof(global::ADlgGenericContainer)); }
   internal static void GenericContainer_Destroy(global::ADlgGenericContainer* a0) { }
   internal static global::CWnd* GenericContainer_Show(global::ADlgGenericContainer* a0, global::Kernel.dotnet.HWND__* a1) { return (global::CWnd*)NativeHeap.Block(sizeof(global::CWnd)); }
-  internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetActiveScene(global::IH_DrawingGeneratorModel* a0) { return NativeHeap.Block(8); }
   internal static string GetAddressDescription(string a0, string a1) { return default; }
-  internal static void* GetAppConfig() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetApplication() { return (void*)NativeHeap.Block(8); }
-  internal static void* GetAutoSave() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetAppConfig() { return NativeHeap.Block(8); }
+  internal static void* GetApplication() { return NativeHeap.Block(8); }
+  internal static void* GetAutoSave() { return NativeHeap.Block(8); }
   internal static global::System.DateTime[] GetAutoSaveDates(void* a0, string a1) { return default; }
   internal static string[] GetAutoSaveJobs(void* a0) { return default; }
   internal static int GetBoolean(void* a0) { return default; }
@@ -1901,12 +1901,12 @@ internal unsafe partial class Module1 {
   internal static string GetCurrencyCode(int a0) { return default; }
   internal static int GetCurrencyCount() { return default; }
   internal static int GetCurrencyId(int a0) { return default; }
-  internal static void* GetDBManager() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetDBManager() { return NativeHeap.Block(8); }
   internal static int GetDataIntegrity(global::H_OrderArticle* a0, int a1) { return default; }
   internal static uint GetDay(global::H_Date* a0) { return default; }
   internal static int GetDay(global::PtDate* a0) { return default; }
   internal static global::H_DbId* GetDbId(global::H_SpecificArticleItem* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void* GetDbTypId(global::H_VariableDbTypIdExpression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetDbTypId(global::H_VariableDbTypIdExpression* a0) { return NativeHeap.Block(8); }
   internal static global::H_ValueExpression* GetDbTypIdValueExpression(global::H_VariableDbTypIdExpression* a0) { return (global::H_ValueExpression*)NativeHeap.Block(sizeof(global::H_ValueExpression)); }
   internal static global::H_DefinitionType* GetDefinitionType(global::H_FrameworkTypeReference* a0) { return (global::H_DefinitionType*)NativeHeap.Block(sizeof(global::H_DefinitionType)); }
   internal static global::H_CalculationTablePieceArticleDiscountList* GetDiscountListOfSpecificPiece(global::H_SpecificArticlePiece* a0) { return (global::H_CalculationTablePieceArticleDiscountList*)NativeHeap.Block(sizeof(global::H_CalculationTablePieceArticleDiscountList)); }
@@ -1919,27 +1919,27 @@ internal unsafe partial class Module1 {
   internal static global::H_FrameworkHorizontalRowsList* GetEditRowList(global::H_ConstructionCommand* a0) { return (global::H_FrameworkHorizontalRowsList*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalRowsList)); }
   internal static global::H_FrameworkHorizontalEditNode* GetEndNode(global::H_FrameworkHorizontalEditEdge* a0) { return (global::H_FrameworkHorizontalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkHorizontalEditNode)); }
   internal static global::H_FrameworkVerticalEditNode* GetEndNode(global::H_FrameworkVerticalEditEdge* a0) { return (global::H_FrameworkVerticalEditNode*)NativeHeap.Block(sizeof(global::H_FrameworkVerticalEditNode)); }
-  internal static void* GetExcelCell(global::H_ExcelCell* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetExcelCell(global::H_ExcelCell* a0) { return NativeHeap.Block(8); }
   internal static global::HP_PieceArticleRoot* GetFamilyOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::HP_PieceArticleRoot*)NativeHeap.Block(sizeof(global::HP_PieceArticleRoot)); }
-  internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetForRealFlag() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetFireResistantTotalLengthOption(global::H_PartsListInformation* a0) { return NativeHeap.Block(8); }
+  internal static void* GetForRealFlag() { return NativeHeap.Block(8); }
   internal static global::H_List* GetFrameworkTypeList(global::H_GenFramework* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
-  internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetHError() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetGasketsTotalLengthOption(global::H_PartsListInformation* a0) { return NativeHeap.Block(8); }
+  internal static void* GetHError() { return NativeHeap.Block(8); }
   internal static string GetLengthArticleCalculationVariable(global::H_SpecificArticleLength* a0) { return default; }
   internal static double GetLengthArticlePrice(global::H_SpecificArticleLength* a0) { return default; }
   internal static global::E_SPECIFIC_LENGTH_TYPE GetLengthType(global::H_SpecificArticleLength* a0) { return default; }
-  internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetListViewInsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return NativeHeap.Block(8); }
+  internal static void* GetListViewOutsideFlag(global::H_CrossSectionDimensionConfigList* a0) { return NativeHeap.Block(8); }
   internal static string GetLocalDatabaseName() { return default; }
   internal static uint GetMonth(global::H_Date* a0) { return default; }
   internal static int GetMonth(global::PtDate* a0) { return default; }
   internal static global::H_Drawing* GetNativeConstruction(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* GetOptimisationConfig(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetOptimisationConfig(void* a0) { return NativeHeap.Block(8); }
   internal static int GetOptionValue(void* a0) { return default; }
-  internal static void* GetOrderConfig(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPackUnitOption(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetOrderConfig(void* a0) { return NativeHeap.Block(8); }
+  internal static void* GetPackUnitOption(void* a0) { return NativeHeap.Block(8); }
+  internal static void* GetPalette(global::H_SpecificArticleLength* a0) { return NativeHeap.Block(8); }
   internal static global::H_DbId* GetPaletteDbId(void* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static string GetPieceArticleCode(global::HP_PieceArticleRoot* a0) { return default; }
   internal static global::H_DrawingList* GetPieceArticleDrawing(void* a0, int a1) { return (global::H_DrawingList*)NativeHeap.Block(sizeof(global::H_DrawingList)); }
@@ -1974,12 +1974,12 @@ internal unsafe partial class Module1 {
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemFixedGlazingVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemIntegerVariableDefinitionList<T0>(T0 a0) { return default; }
   internal static global::System.Collections.Generic.List<string> GetSyrotecJobItemRealVariableDefinitionList<T0>(T0 a0) { return default; }
-  internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetThermalBreakTotalLengthOption(global::H_PartsListInformation* a0) { return NativeHeap.Block(8); }
   internal static global::H_VariableExpression* GetVariable(global::H_DefinitionType* a0, int a1) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
   internal static int GetVariableCount(global::H_DefinitionType* a0) { return default; }
   internal static global::H_VariableExpressionList* GetVariableExprListOfPieceArticle(global::HP_PieceArticleRoot* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
-  internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetViewInsideFlag(global::H_CrossSectionDimensionConfig* a0) { return NativeHeap.Block(8); }
+  internal static void* GetViewOutsideFlag(global::H_CrossSectionDimensionConfig* a0) { return NativeHeap.Block(8); }
   internal static uint GetYear(global::H_Date* a0) { return default; }
   internal static int GetYear(global::PtDate* a0) { return default; }
   internal static ulong Get_H_CostListCount(global::NativeListHandle* a0) { return default; }
@@ -2062,7 +2062,7 @@ internal unsafe partial class Module1 {
   internal static double H_CurrentFixedGlazingValue_get_LoEPsi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Psi(void* a0) { return default; }
   internal static double H_CurrentFixedGlazingValue_get_Ug(void* a0) { return default; }
-  internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* H_CurrentFixedGlazingValue_get_Value(void* a0) { return NativeHeap.Block(8); }
   internal static global::H_PartsList_SelectedParts* H_DGPartsListInformation_GetSelectedParts(global::H_DGPartsListInformation* a0) { return (global::H_PartsList_SelectedParts*)NativeHeap.Block(sizeof(global::H_PartsList_SelectedParts)); }
   internal static bool H_DGPartsListInformation_IsAccumulated(global::H_DGPartsListInformation* a0) { return default; }
   internal static void H_DbIdList_Add(global::H_DbIdList* a0, global::H_DbId* a1, global::CCS_pt_type a2) { }
@@ -2082,7 +2082,7 @@ internal unsafe partial class Module1 {
   internal static void H_DblExpressionList_Clear(global::NativeListHandle* a0) { }
   internal static void H_DblExpressionList_InsertPointer(global::NativeListHandle* a0, int a1, void* a2) { }
   internal static void H_DblExpressionList_RemoveAt(global::NativeListHandle* a0, int a1) { }
-  internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* H_GenFramework_get_Framework(global::H_GenFramework* a0) { return NativeHeap.Block(8); }
   internal static sbyte* H_GetPathJobDirectory() { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static byte* H_Image_GetData(global::H_Image* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static ulong H_Image_GetSize(global::H_Image* a0) { return default; }
@@ -2135,13 +2135,13 @@ internal unsafe partial class Module1 {
   internal static void H_VariableArticleExpression_ShowHelp(global::H_VariableArticleExpression* a0, void* a1) { }
   internal static int H_VariableBoolDefinition_Get_Value(global::H_VariableBoolDefinition* a0) { return default; }
   internal static void H_VariableBoolDefinition_Set_Value(global::H_VariableBoolDefinition* a0, int a1) { }
-  internal static void* H_VariableChoice8Expression_GetChoice8Handle(global::H_VariableChoice8Expression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* H_VariableChoice8Expression_GetChoice8Handle(global::H_VariableChoice8Expression* a0) { return NativeHeap.Block(8); }
   internal static sbyte* H_VariableChoice8Expression_GetCustomerArticleCode(global::H_VariableChoice8Expression* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int H_VariableChoice8Expression_GetCustomerArticleCount(global::H_VariableChoice8Expression* a0) { return default; }
   internal static sbyte* H_VariableChoice8Expression_GetCustomerArticleText(global::H_VariableChoice8Expression* a0, int a1) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int H_VariableChoice8Expression_get_TakeValue(global::H_VariableChoice8Expression* a0) { return default; }
   internal static void H_VariableChoice8Expression_set_TakeValue(global::H_VariableChoice8Expression* a0, int a1) { }
-  internal static void* H_VariableDbTypIdExpression_Value(global::H_VariableDbTypIdExpression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* H_VariableDbTypIdExpression_Value(global::H_VariableDbTypIdExpression* a0) { return NativeHeap.Block(8); }
   internal static int H_VariableDbTypIdExpression_get_TakeValue(global::H_VariableDbTypIdExpression* a0) { return default; }
   internal static void H_VariableDbTypIdExpression_set_TakeValue(global::H_VariableDbTypIdExpression* a0, int a1) { }
   internal static global::H_DblExpressionListSum* H_VariableDoubleArrayExpression_GetValue(global::H_VariableDoubleArrayExpression* a0) { return (global::H_DblExpressionListSum*)NativeHeap.Block(sizeof(global::H_DblExpressionListSum)); }
@@ -2161,7 +2161,7 @@ internal unsafe partial class Module1 {
   internal static global::H_ColorRGBA* H_VariableFixedGlazingExpression_GetColor(global::H_VariableFixedGlazingExpression* a0) { return (global::H_ColorRGBA*)NativeHeap.Block(sizeof(global::H_ColorRGBA)); }
   internal static void H_VariableFixedGlazingExpression_SetCode(global::H_VariableFixedGlazingExpression* a0, sbyte* a1) { }
   internal static void H_VariableFixedGlazingExpression_UpdateGlassTable(global::H_VariableFixedGlazingExpression* a0) { }
-  internal static void* H_VariableFixedGlazingExpression_Value(global::H_VariableFixedGlazingExpression* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* H_VariableFixedGlazingExpression_Value(global::H_VariableFixedGlazingExpression* a0) { return NativeHeap.Block(8); }
   internal static int* H_VariableInt32Expression_Value(global::H_VariableInt32Expression* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int H_VariableInt32Expression_get_TakeValue(global::H_VariableInt32Expression* a0) { return default; }
   internal static void H_VariableInt32Expression_set_TakeValue(global::H_VariableInt32Expression* a0, int a1) { }
@@ -2229,7 +2229,7 @@ internal unsafe partial class Module1 {
   internal static void MirrorPieceArticleView(void* a0, int a1, bool a2) { }
   internal static ulong MultiByteToWideChar(uint a0, uint a1, sbyte* a2, int a3, void* a4, int a5) { return default; }
   internal static global::H_Construction* NewJobItem() { return (global::H_Construction*)NativeHeap.Block(sizeof(global::H_Construction)); }
-  internal static void* NoError() { return (void*)NativeHeap.Block(8); }
+  internal static void* NoError() { return NativeHeap.Block(8); }
   internal static void OnPropertyValueChanged(global::DrawingPropertiesEditPluginNative* a0, byte a1, double a2) { }
   internal static void OnRadiusDistanceClickButton(global::RadiusDistancePluginNative* a0, int a1) { }
   internal static void OpenASCIIInterface() { }
@@ -2372,20 +2372,20 @@ internal unsafe partial class Module1 {
   internal static void TidyZb(global::std.zb* a0) { }
   internal static void TransferCountryCodes() { }
   internal static void TransformPieceArticleView(void* a0, int a1, double a2, double a3, double a4) { }
-  internal static void* UValueConfig() { return (void*)NativeHeap.Block(8); }
+  internal static void* UValueConfig() { return NativeHeap.Block(8); }
   internal static void Unlock__S_00020_Hpt_object__Refpf_PtLockSpec(global::PtObject* a0, global::PtLockSpec* a1) { }
   internal static bool UpdateConstruction(global::H_Construction* a0) { return default; }
-  internal static void* UserCurrencyCfg() { return (void*)NativeHeap.Block(8); }
+  internal static void* UserCurrencyCfg() { return NativeHeap.Block(8); }
   internal static int VariableExpressionList_Count(global::H_VariableExpressionList* a0) { return default; }
   internal static string VariableExpressionList_GetName(global::H_VariableExpressionList* a0, int a1) { return default; }
   internal static string VariableExpressionList_GetValue(global::H_VariableExpressionList* a0, int a1) { return default; }
-  internal static void* WindowFromDC(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* WindowFromDC(void* a0) { return NativeHeap.Block(8); }
   internal static void ___CxxCallUnwindDelDtor(void* a0, void* a1) { }
   internal static void __ehvec_dtor(void* a0, ulong a1, ulong a2, void* a3) { }
   internal static sbyte* __std_find_trivial_1(void* a0, void* a1, byte a2) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static int* __std_find_trivial_4(void* a0, void* a1, uint a2) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static void* __std_find_trivial_8(void* a0, void* a1, void* a2) { return (void*)NativeHeap.Block(8); }
-  internal static void* __std_find_trivial_8(void* a0, void* a1, ulong a2) { return (void*)NativeHeap.Block(8); }
+  internal static void* __std_find_trivial_8(void* a0, void* a1, void* a2) { return NativeHeap.Block(8); }
+  internal static void* __std_find_trivial_8(void* a0, void* a1, ulong a2) { return NativeHeap.Block(8); }
   internal static void _app_exit_callback() { }
   internal static void _atexit_m(void* a0) { }
   internal static int* _errno() { return (int*)NativeHeap.Block(sizeof(int)); }
@@ -2417,7 +2417,7 @@ internal unsafe partial class Module1 {
   internal static bool ffw(global::cWork* a0, global::cWork* a1) { return default; }
   internal static void fkv(global::cxSketch* a0) { }
   internal static void fov(global::cSketch* a0, sbyte* a1) { }
-  internal static void* fxm(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* fxm(global::H_Job* a0) { return NativeHeap.Block(8); }
   internal static int fxo(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static global::H_ExcelHeaderEntry.EntryType fxp(global::H_ExcelHeaderEntry* a0) { return default; }
   internal static int fxq(global::H_ExcelHeaderEntry* a0) { return default; }
@@ -2433,7 +2433,7 @@ internal unsafe partial class Module1 {
   internal static void fyf(global::H_ExcelHeader* a0) { }
   internal static global::H_List* fyi(void* a0) { return (global::H_List*)NativeHeap.Block(sizeof(global::H_List)); }
   internal static int fyj(global::H_ExcelHeader* a0) { return default; }
-  internal static void* fyn(global::H_Cost* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* fyn(global::H_Cost* a0) { return NativeHeap.Block(8); }
   internal static char* fyo(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void fyy(global::HP_Basis* a0) { }
   internal static void fzf(global::PtObject* a0, long a1) { }
@@ -2469,7 +2469,7 @@ internal unsafe partial class Module1 {
   internal static double* grq(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double* grr(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static void grt() { }
-  internal static void* gru(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* gru(ulong a0) { return NativeHeap.Block(8); }
   internal static void gsa(global::H_3DFramework* a0, float a1) { }
   internal static float gsb(global::H_3DFramework* a0) { return default; }
   internal static void gsg(global::H_3DFramework* a0, double a1) { }
@@ -2477,8 +2477,8 @@ internal unsafe partial class Module1 {
   internal static double gsi(global::H_3DFramework* a0) { return default; }
   internal static double gsj(global::H_3DFramework* a0) { return default; }
   internal static bool gsk(global::H_3DFramework* a0) { return default; }
-  internal static void* gsl(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* gsm(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* gsl(global::H_GenFramework* a0) { return NativeHeap.Block(8); }
+  internal static void* gsm(void* a0) { return NativeHeap.Block(8); }
   internal static void gso(global::H_3DFramework* a0, short a1) { }
   internal static double gsp(global::H_3DFramework* a0) { return default; }
   internal static void gsq(global::H_3DFramework* a0, double a1) { }
@@ -2549,7 +2549,7 @@ internal unsafe partial class Module1 {
   internal static void hge(global::std.ut* a0) { }
   internal static void hgf(global::std.up* a0) { }
   internal static void hgh(global::std.sx* a0) { }
-  internal static void* hgi(global::H_VariableExpressionProxy* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* hgi(global::H_VariableExpressionProxy* a0) { return NativeHeap.Block(8); }
   internal static global::H_VariableExpression* hgj(global::H_VariableExpressionProxy* a0) { return (global::H_VariableExpression*)NativeHeap.Block(sizeof(global::H_VariableExpression)); }
   internal static double hgk(global::H_Address* a0) { return default; }
   internal static void hgl(global::H_Address* a0, double a1) { }
@@ -2587,7 +2587,7 @@ internal unsafe partial class Module1 {
   internal static long* hjj(global::H_DoubleVariableAngleExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
   internal static long* hjk(global::H_DoubleVariableAngleExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
   internal static long* hjl(global::H_DoubleVariableAngleExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
-  internal static void* hjn() { return (void*)NativeHeap.Block(8); }
+  internal static void* hjn() { return NativeHeap.Block(8); }
   internal static void hjo(global::H_ERPExportConfig* a0) { }
   internal static void hjr(global::H_ERPExportConfig* a0, bool a1) { }
   internal static bool hjs(global::H_ERPExportConfig* a0) { return default; }
@@ -2667,8 +2667,8 @@ internal unsafe partial class Module1 {
   internal static void hpq(global::std.yb* a0) { }
   internal static bool hpt(global::std.ye* a0, bool a1) { return default; }
   internal static void hpv(global::std.xc* a0) { }
-  internal static void* hpv(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* hpw(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* hpv(global::H_LengthPart* a0) { return NativeHeap.Block(8); }
+  internal static void* hpw(void* a0) { return NativeHeap.Block(8); }
   internal static int hpx(global::H_LengthPart* a0) { return default; }
   internal static int hpy(global::std.ye* a0) { return default; }
   internal static void hqd(global::H_LengthPart* a0) { }
@@ -2700,19 +2700,19 @@ internal unsafe partial class Module1 {
   internal static global::H_LengthPart* hsu(global::H_TreatmentInformationExpression* a0) { return (global::H_LengthPart*)NativeHeap.Block(sizeof(global::H_LengthPart)); }
   internal static long* hsv(global::H_ActionExpression* a0) { return (long*)NativeHeap.Block(sizeof(long)); }
   internal static sbyte* hsw(long a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
-  internal static void* htc(global::H_TreatmentInformation* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* htc(global::H_TreatmentInformation* a0) { return NativeHeap.Block(8); }
   internal static global::HM_SurfaceFinish* htg(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::HM_SurfaceFinish* hth(global::HM_SurfaceFinish* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static global::DbId* htl(global::HM_SurfaceFinish* a0) { return (global::DbId*)NativeHeap.Block(sizeof(global::DbId)); }
   internal static void htp(global::HP_Change* a0) { }
-  internal static void* hts(global::HP_Change* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* hts(global::HP_Change* a0) { return NativeHeap.Block(8); }
   internal static int htt(void* a0) { return default; }
   internal static int htu(void* a0) { return default; }
-  internal static void* htv(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* htv(void* a0) { return NativeHeap.Block(8); }
   internal static int htw(void* a0) { return default; }
   internal static int htx(void* a0) { return default; }
   internal static int hty(void* a0) { return default; }
-  internal static void* htz(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* htz(void* a0) { return NativeHeap.Block(8); }
   internal static int hua(void* a0) { return default; }
   internal static char* huc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::HM_SurfaceFinish* huo(global::HP_Surface* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
@@ -2780,10 +2780,10 @@ internal unsafe partial class Module1 {
   internal static void kpn(global::DbIdHandle* a0, global::DbIdHandle* a1) { }
   internal static void kpp(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void kpq(global::PtObject* a0, long a1) { }
-  internal static void* kpu() { return (void*)NativeHeap.Block(8); }
+  internal static void* kpu() { return NativeHeap.Block(8); }
   internal static void kqn(long a0) { }
   internal static char* kra(global::H_LocalSourcing* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
-  internal static void* krj() { return (void*)NativeHeap.Block(8); }
+  internal static void* krj() { return NativeHeap.Block(8); }
   internal static int krk(void* a0) { return default; }
   internal static void ksx(void* a0) { }
   internal static void ksy(void* a0, void* a1) { }
@@ -2794,28 +2794,28 @@ internal unsafe partial class Module1 {
   internal static double kun(void* a0) { return default; }
   internal static void kun(void* a0, void* a1) { }
   internal static bool* kwi(global::H_RotationProperty* a0) { return (bool*)NativeHeap.Block(sizeof(bool)); }
-  internal static void* kwj(global::H_RotationProperty* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kwk(global::H_RotationProperty* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kwl(global::H_RotationProperty* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kwm(global::H_RotationProperty* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kwn(global::H_RotationProperty* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kwp(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* kwj(global::H_RotationProperty* a0) { return NativeHeap.Block(8); }
+  internal static void* kwk(global::H_RotationProperty* a0) { return NativeHeap.Block(8); }
+  internal static void* kwl(global::H_RotationProperty* a0) { return NativeHeap.Block(8); }
+  internal static void* kwm(global::H_RotationProperty* a0) { return NativeHeap.Block(8); }
+  internal static void* kwn(global::H_RotationProperty* a0) { return NativeHeap.Block(8); }
+  internal static void* kwp(void* a0) { return NativeHeap.Block(8); }
   internal static void kww(void* a0, global::H_Point3D* a1) { }
-  internal static void* kxl(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxm(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxn(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxo(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxp(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxq(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxr(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxs(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxt(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kxu(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* kxl(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxm(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxn(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxo(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxp(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxq(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxr(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxs(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxt(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kxu(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
   internal static int* kxv(global::H_SubPieceArticle* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int* kxw(global::H_SubPieceArticle* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static void* kya(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kyf(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* kze(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* kya(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kyf(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* kze(global::HM_EndInfillType* a0) { return NativeHeap.Block(8); }
   internal static double ldi(void* a0) { return default; }
   internal static double ldi(global::H_Price* a0) { return default; }
   internal static global::H_Price* ldx(global::H_Price* a0) { return (global::H_Price*)NativeHeap.Block(sizeof(global::H_Price)); }
@@ -2825,12 +2825,12 @@ internal unsafe partial class Module1 {
   internal static global::H_Drawing* lid(global::H_Construction* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static void ljd(global::H_Profiles16.H_Profiles.H_Drawing* a0) { }
   internal static void ljd(global::H_Drawing* a0) { }
-  internal static void* llc() { return (void*)NativeHeap.Block(8); }
+  internal static void* llc() { return NativeHeap.Block(8); }
   internal static void lld(void* a0, global::H_Construction* a1) { }
   internal static void lle(void* a0) { }
-  internal static void* lny(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* lny(global::HP_PieceArticleRoot* a0) { return NativeHeap.Block(8); }
   internal static void lsr(void* a0) { }
-  internal static void* lwu() { return (void*)NativeHeap.Block(8); }
+  internal static void* lwu() { return NativeHeap.Block(8); }
   internal static bool lwv(void* a0, int a1) { return default; }
   internal static void lxk(global::H_ViewWnd* a0, global::E_RendererType a1) { }
   internal static global::H_Profiles16.H_Profiles.H_Drawing* lyp(global::H_Profiles16.H_Profiles.H_Drawing* a0) { return (global::H_Profiles16.H_Profiles.H_Drawing*)NativeHeap.Block(sizeof(global::H_Profiles16.H_Profiles.H_Drawing)); }
@@ -2852,13 +2852,13 @@ internal unsafe partial class Module1 {
   internal static void mjg(global::H_PartsListInDGConfiguration* a0, global::H_PartsListInDGConfiguration* a1) { }
   internal static int mmg(global::H_DbId* a0) { return default; }
   internal static void muf(global::H_ProfileInformation* a0, bool a1) { }
-  internal static void* mug(global::System.IntPtr a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* mug(global::System.IntPtr a0) { return NativeHeap.Block(8); }
   internal static void muh(global::System.IntPtr a0, void* a1) { }
   internal static void mum(void* a0, global::H_SubPieceArticle* a1) { }
   internal static global::H_SubPieceArticle* mun(void* a0, short a1) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
-  internal static void* mvb(global::H_VariableExpressionProxy* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* mvd(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* mve(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* mvb(global::H_VariableExpressionProxy* a0) { return NativeHeap.Block(8); }
+  internal static void* mvd(void* a0) { return NativeHeap.Block(8); }
+  internal static void* mve(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
   internal static byte* mvj(void* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static double mwj(void* a0) { return default; }
   internal static void mxr(void* a0) { }
@@ -2869,16 +2869,16 @@ internal unsafe partial class Module1 {
   internal static void ncf(global::H_DbTypeId* a0, global::H_DbTypeId* a1) { }
   internal static void ncg(global::H_DbTypeId* a0, global::H_DbTypeId* a1) { }
   internal static int* nci(global::H_CalculationItem* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static void* ncn(global::H_CalculationItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ncn(global::H_CalculationItem* a0) { return NativeHeap.Block(8); }
   internal static char* nco(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void nd() { }
   internal static global::H_VariableExpressionList* ndh(global::H_Job* a0) { return (global::H_VariableExpressionList*)NativeHeap.Block(sizeof(global::H_VariableExpressionList)); }
   internal static void nep(void* a0, bool a1) { }
-  internal static void* @new(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* @new(ulong a0) { return NativeHeap.Block(8); }
   internal static byte* nft(global::H_Construction* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
   internal static global::H_ConstructionArticle* nfu(global::H_ConstructionDefinitionConstructionArticle* a0) { return (global::H_ConstructionArticle*)NativeHeap.Block(sizeof(global::H_ConstructionArticle)); }
-  internal static void* ngg(global::H_DGPartsListInformation* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* nji(global::anc* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ngg(global::H_DGPartsListInformation* a0) { return NativeHeap.Block(8); }
+  internal static void* nji(global::anc* a0) { return NativeHeap.Block(8); }
   internal static ulong njj(global::anc* a0) { return default; }
   internal static void nld(void* a0, byte a1) { }
   internal static global::anc* nle(void* a0) { return (global::anc*)NativeHeap.Block(sizeof(global::anc)); }
@@ -2911,14 +2911,14 @@ internal unsafe partial class Module1 {
   internal static void nzf(global::H_3DFramework* a0) { }
   internal static void nzg(global::H_3DFramework* a0) { }
   internal static void nzh(global::H_3DFramework* a0) { }
-  internal static void* nzo(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* nzo(global::HM_EndInfillType* a0) { return NativeHeap.Block(8); }
   internal static void nzp(void* a0, void* a1, void* a2) { }
-  internal static void* nzq(global::HM_EndInfillType* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* nzq(global::HM_EndInfillType* a0) { return NativeHeap.Block(8); }
   internal static void nzr(void* a0, void* a1, void* a2) { }
-  internal static void* oae(global::H_GenFramework* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* oae(global::H_GenFramework* a0) { return NativeHeap.Block(8); }
   internal static byte obc(global::HP_Article* a0) { return default; }
   internal static void obd(global::HP_Article* a0, byte a1) { }
-  internal static void* obh(global::HP_LengthArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* obh(global::HP_LengthArticle* a0) { return NativeHeap.Block(8); }
   internal static double* obi(global::HP_LengthArticle* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double* obk(global::HP_LengthArticle* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static int obl(global::H_JobItem* a0) { return default; }
@@ -2940,11 +2940,11 @@ internal unsafe partial class Module1 {
   internal static int ofm(global::H_JobItem* a0) { return default; }
   internal static double ofo(global::H_PhaseItem* a0) { return default; }
   internal static double ofp(global::H_Job* a0) { return default; }
-  internal static void* ofs(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oft(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ofs(global::H_Job* a0) { return NativeHeap.Block(8); }
+  internal static void* oft(global::H_Job* a0) { return NativeHeap.Block(8); }
   internal static global::JOB_ENFORCED_PRICE ofu(global::H_Job* a0) { return default; }
   internal static global::ENFORCEMENT_LEVEL ofv(global::H_Job* a0) { return default; }
-  internal static void* ofw(global::H_Job* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ofw(global::H_Job* a0) { return NativeHeap.Block(8); }
   internal static void ofx(global::H_Job* a0, global::H_Price* a1) { }
   internal static void ofy(global::H_Job* a0, global::H_Price* a1) { }
   internal static void ofz(global::H_Job* a0, byte a1) { }
@@ -2964,10 +2964,10 @@ internal unsafe partial class Module1 {
   internal static void ojf(global::H_Job* a0, bool a1) { }
   internal static void ojh(global::H_Job* a0, int a1) { }
   internal static global::H_CalculationItemList* oji(global::H_Job* a0) { return (global::H_CalculationItemList*)NativeHeap.Block(sizeof(global::H_CalculationItemList)); }
-  internal static void* okf(global::H_FrameworkInfill* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* okf(global::H_FrameworkInfill* a0) { return NativeHeap.Block(8); }
   internal static global::H_FrameworkInfill* okg(global::H_FrameworkInfillRow* a0) { return (global::H_FrameworkInfill*)NativeHeap.Block(sizeof(global::H_FrameworkInfill)); }
   internal static global::H_FrameworkInfillRow* okh(global::H_Framework* a0) { return (global::H_FrameworkInfillRow*)NativeHeap.Block(sizeof(global::H_FrameworkInfillRow)); }
-  internal static void* okk(global::H_FrameworkTypeReference* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* okk(global::H_FrameworkTypeReference* a0) { return NativeHeap.Block(8); }
   internal static bool ola(global::H_StaticResources* a0) { return default; }
   internal static void oob(global::H_CostType* a0, global::H_CostType* a1) { }
   internal static global::HP_Order* oqm(void* a0, global::H_DbId* a1, void* a2) { return (global::HP_Order*)NativeHeap.Block(sizeof(global::HP_Order)); }
@@ -2976,8 +2976,8 @@ internal unsafe partial class Module1 {
   internal static global::H_DbId* osi(void* a0, global::H_DbId* a1) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
   internal static int ouj(global::H_CalculationSelection* a0) { return default; }
   internal static bool ouu(global::H_SplitOrderCriteria* a0) { return default; }
-  internal static void* ovy(global::H_OrderNew* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* ovz(global::H_OrderNew* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ovy(global::H_OrderNew* a0) { return NativeHeap.Block(8); }
+  internal static void* ovz(global::H_OrderNew* a0) { return NativeHeap.Block(8); }
   internal static void owe(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owf(global::HP_Order* a0, global::H_DbId* a1) { }
   internal static void owg(global::HP_Order* a0, global::H_DbId* a1) { }
@@ -2988,8 +2988,8 @@ internal unsafe partial class Module1 {
   internal static void owq(global::H_OrderNew* a0) { }
   internal static void oxv(global::H_OrderNew* a0) { }
   internal static global::ORDER_TYPE_T oxx(global::H_OrderNew* a0) { return default; }
-  internal static void* oyo(global::H_OrderLengthArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* oyp(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* oyo(global::H_OrderLengthArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* oyp(void* a0) { return NativeHeap.Block(8); }
   internal static int oyr(global::H_DbId* a0, int a1) { return default; }
   internal static global::ORDER_TYPE_T oyw(global::H_OrderArticle* a0) { return default; }
   internal static int oyx(global::H_OrderArticle* a0) { return default; }
@@ -3013,10 +3013,10 @@ internal unsafe partial class Module1 {
   internal static int pfo(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static object pfq(global::H_CalculationTablePieceArticleDiscount* a0) { return default; }
   internal static global::H_DbId* pjk(global::HP_Article* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void* pko(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkp(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkq(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* pkr(global::H_DxfConfig* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pko(global::H_DxfConfig* a0) { return NativeHeap.Block(8); }
+  internal static void* pkp(global::H_DxfConfig* a0) { return NativeHeap.Block(8); }
+  internal static void* pkq(global::H_DxfConfig* a0) { return NativeHeap.Block(8); }
+  internal static void* pkr(global::H_DxfConfig* a0) { return NativeHeap.Block(8); }
   internal static void pks(void* a0, double a1) { }
   internal static void pkt(void* a0, double a1) { }
   internal static void pku(void* a0, bool a1) { }
@@ -3029,7 +3029,7 @@ internal unsafe partial class Module1 {
   internal static void plb(void* a0, int a1) { }
   internal static void plc(global::H_Construction* a0, bool a1) { }
   internal static void pld(void* a0, bool a1) { }
-  internal static void* pmd(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pmd(void* a0) { return NativeHeap.Block(8); }
   internal static double pmp(void* a0) { return default; }
   internal static char* pqc(global::HP_Article* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static void pqe(global::HP_PieceArticleRoot* a0, bool a1) { }
@@ -3037,19 +3037,19 @@ internal unsafe partial class Module1 {
   internal static void ptObject_DecrementLockLevel(global::PtObject* a0, void* a1) { }
   internal static void ptObject_ReleaseWithLock(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void ptc() { }
-  internal static void* ptm(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* ptn(global::H_OrderArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* ptm(global::H_OrderArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* ptn(global::H_OrderArticle* a0) { return NativeHeap.Block(8); }
   internal static global::InterfaceSapaLogic.InterfaceSPL* ptrSPL() { return (global::InterfaceSapaLogic.InterfaceSPL*)NativeHeap.Block(sizeof(global::InterfaceSapaLogic.InterfaceSPL)); }
   internal static void pul() { }
-  internal static void* pum(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pum(ulong a0) { return NativeHeap.Block(8); }
   internal static bool pzf(global::GroupFrame* a0, global::GroupFrame* a1) { return default; }
-  internal static void* pzv(ulong a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* pzv(ulong a0) { return NativeHeap.Block(8); }
   internal static void qax(global::H_StaticConfig* a0, global::language_type a1) { }
   internal static global::H_StaticConfig* qay(void* a0) { return (global::H_StaticConfig*)NativeHeap.Block(sizeof(global::H_StaticConfig)); }
   internal static void qaz(global::H_StaticsConfigList* a0, int a1) { }
-  internal static void* qbb(global::H_StaticsConfigList* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* qbb(global::H_StaticsConfigList* a0) { return NativeHeap.Block(8); }
   internal static global::H_StaticsConfigList* qbc(global::H_StaticsGlobalConfig* a0) { return (global::H_StaticsConfigList*)NativeHeap.Block(sizeof(global::H_StaticsConfigList)); }
-  internal static void* qcc(global::H_Construction* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* qcc(global::H_Construction* a0) { return NativeHeap.Block(8); }
   internal static void qcd(global::H_ViewRenderer* a0, global::H_Drawing* a1) { }
   internal static void qgf(ulong a0) { }
   internal static bool qkd(global::H_SpecificArticle* a0) { return default; }
@@ -3171,19 +3171,19 @@ internal unsafe partial class Module1 {
   internal static void ty(global::CView3D* a0) { }
   internal static void tz(global::CView3D* a0) { }
   internal static double u_cli_double_to_euro_value(void* a0) { return default; }
-  internal static void* u_cli_epd_get_accessories(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_epd_get_all(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_epd_get_gaskets(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_epd_get_infills(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_epd_get_sash_and_frames(global::H_EPD_Collection* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_frame_part_get_calculated_price(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_frame_part_get_calculation_path(global::H_FramePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* u_cli_epd_get_accessories(global::H_EPD_Collection* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_epd_get_all(global::H_EPD_Collection* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_epd_get_gaskets(global::H_EPD_Collection* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_epd_get_infills(global::H_EPD_Collection* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_epd_get_sash_and_frames(global::H_EPD_Collection* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_frame_part_get_calculated_price(void* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_frame_part_get_calculation_path(global::H_FramePart* a0) { return NativeHeap.Block(8); }
   internal static double u_cli_frame_part_get_height(global::H_FramePart* a0) { return default; }
   internal static int u_cli_frame_part_get_quantity(global::H_Part* a0) { return default; }
   internal static double u_cli_frame_part_get_width(global::H_FramePart* a0) { return default; }
   internal static int u_cli_get_flag(void* a0) { return default; }
   internal static bool u_cli_hp_length_article_is_pre_assembled(global::HP_LengthArticle* a0) { return default; }
-  internal static void* u_cli_lasext_get_aluminium(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* u_cli_lasext_get_aluminium(void* a0) { return NativeHeap.Block(8); }
   internal static int u_cli_lasext_get_mechanical_perimeter(void* a0) { return default; }
   internal static int u_cli_lasext_get_number_of_bars(void* a0) { return default; }
   internal static int u_cli_lasext_get_perimeter(void* a0) { return default; }
@@ -3193,17 +3193,17 @@ internal unsafe partial class Module1 {
   internal static int u_cli_length_article_get_quantity(global::H_LengthArticle* a0) { return default; }
   internal static int u_cli_length_article_hastobeprinted(global::H_LengthArticleSet* a0) { return default; }
   internal static int u_cli_length_article_hastobesaw(global::H_LengthArticleSet* a0) { return default; }
-  internal static void* u_cli_length_article_set_get_article_label(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_length_article_set_get_length_part(global::H_LengthArticleSet* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* u_cli_length_article_set_get_article_label(void* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_length_article_set_get_length_part(global::H_LengthArticleSet* a0) { return NativeHeap.Block(8); }
   internal static int u_cli_length_article_set_get_waste_rate(global::H_LengthArticleSet* a0) { return default; }
   internal static int u_cli_length_article_set_is_optimized_on_balance(global::H_LengthArticleSet* a0) { return default; }
   internal static int u_cli_length_article_set_is_optimized_on_minimization(global::H_LengthArticleSet* a0) { return default; }
   internal static void u_cli_length_article_set_release(global::H_LengthArticleSet* a0) { }
   internal static int* u_cli_length_article_stock_get_status(global::H_LengthArticle1* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static int u_cli_length_article_zone_get_index(global::H_LengthArticleZone* a0) { return default; }
-  internal static void* u_cli_length_article_zone_get_overlapping_left(global::H_LengthArticleZone* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_length_article_zone_get_overlapping_right(global::H_LengthArticleZone* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* u_cli_length_article_zone_lasext(global::H_LengthArticleZone* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* u_cli_length_article_zone_get_overlapping_left(global::H_LengthArticleZone* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_length_article_zone_get_overlapping_right(global::H_LengthArticleZone* a0) { return NativeHeap.Block(8); }
+  internal static void* u_cli_length_article_zone_lasext(global::H_LengthArticleZone* a0) { return NativeHeap.Block(8); }
   internal static void u_cli_length_article_zone_release(global::H_LengthArticleZone* a0) { }
   internal static double u_cli_rod_get_number(global::NativeRod* a0) { return default; }
   internal static uint u_cli_rod_get_quantity(global::NativeRod* a0) { return default; }
@@ -3224,7 +3224,7 @@ internal unsafe partial class Module1 {
   internal static global::H_ArticleEnd* u_cli_rod_part_get_right_angle(global::H_RodPart* a0) { return (global::H_ArticleEnd*)NativeHeap.Block(sizeof(global::H_ArticleEnd)); }
   internal static void u_cli_rod_part_release(global::H_RodPart* a0) { }
   internal static void u_cli_rod_release(global::NativeRod* a0) { }
-  internal static void* u_cli_world() { return (void*)NativeHeap.Block(8); }
+  internal static void* u_cli_world() { return NativeHeap.Block(8); }
   internal static global::HP_LengthArticle* u_cli_world_get_length_article_from_label(void* a0, void* a1, void* a2) { return (global::HP_LengthArticle*)NativeHeap.Block(sizeof(global::HP_LengthArticle)); }
   internal static void ua(global::CView3D* a0) { }
   internal static void ub(global::CView3D* a0, float a1, float a2) { }
@@ -3233,11 +3233,11 @@ internal unsafe partial class Module1 {
   internal static double uxk(global::H_ArticleAdditionalTimes* a0) { return default; }
   internal static double uxl(global::H_ArticleAdditionalTimes* a0) { return default; }
   internal static byte* uxm(global::H_ArticleAdditionalTimes* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
-  internal static void* uxn(global::H_ArticleAdditionalTimes* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* uxn(global::H_ArticleAdditionalTimes* a0) { return NativeHeap.Block(8); }
   internal static char* uxo(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static double uxt(global::H_Address* a0) { return default; }
   internal static byte* uyi(global::H_Address* a0) { return (byte*)NativeHeap.Block(sizeof(byte)); }
-  internal static void* uza() { return (void*)NativeHeap.Block(8); }
+  internal static void* uza() { return NativeHeap.Block(8); }
   internal static void uzb(global::H_Address* a0) { }
   internal static void uzd(global::PtObject* a0, long a1) { }
   internal static void uze(global::H_Address* a0, global::HP_Address* a1, void* a2) { }
@@ -3251,7 +3251,7 @@ internal unsafe partial class Module1 {
   internal static void uzs(global::H_Currency* a0) { }
   internal static void uzt(global::H_CalculationCoefficient* a0) { }
   internal static int uzy(global::H_CalculationCoefficient* a0) { return default; }
-  internal static void* uzz(global::H_CalculationCoefficient* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* uzz(global::H_CalculationCoefficient* a0) { return NativeHeap.Block(8); }
   internal static double vaa(void* a0) { return default; }
   internal static double vab(global::H_CalculationCoefficient* a0) { return default; }
   internal static global::ConstructionCommandType vag(global::H_ConstructionCommand* a0) { return default; }
@@ -3264,7 +3264,7 @@ internal unsafe partial class Module1 {
   internal static void vdm(void* a0, void* a1) { }
   internal static global::H_VariableList* vdw(global::H_Construction* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static void vee(void* a0, void* a1) { }
-  internal static void* vei(global::H_Infill* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vei(global::H_Infill* a0) { return NativeHeap.Block(8); }
   internal static void vep(global::H_StaticPane* a0) { }
   internal static void ver(global::H_Variable* a0) { }
   internal static void ves(global::H_Edge* a0) { }
@@ -3309,17 +3309,17 @@ internal unsafe partial class Module1 {
   internal static double vhm(global::H_Construction* a0) { return default; }
   internal static double vhn(global::H_Construction* a0) { return default; }
   internal static double vho(global::H_Construction* a0) { return default; }
-  internal static void* vhu(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vhu(void* a0) { return NativeHeap.Block(8); }
   internal static double* vhv(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static double* vhw(void* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static void* vhy(global::H_ConstructionArticlePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vhy(global::H_ConstructionArticlePart* a0) { return NativeHeap.Block(8); }
   internal static int vhz(global::H_ConstructionArticlePart* a0) { return default; }
   internal static double via(global::H_ConstructionArticlePart* a0) { return default; }
   internal static double vib(global::H_ConstructionArticlePart* a0) { return default; }
   internal static double vid(void* a0) { return default; }
   internal static void vja(global::H_CrossSection* a0) { }
   internal static int* vjc(global::H_Currency* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static void* vjd(global::H_Currency* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vjd(global::H_Currency* a0) { return NativeHeap.Block(8); }
   internal static int vje(void* a0) { return default; }
   internal static bool vjm(global::H_DrawingInformation* a0) { return default; }
   internal static double vjq(global::H_Edge* a0) { return default; }
@@ -3354,7 +3354,7 @@ internal unsafe partial class Module1 {
   internal static void vkw(global::H_LimitChannelDisplacement* a0, int a1) { }
   internal static void vkx(global::H_LimitChannelDisplacement* a0, double a1) { }
   internal static global::language_type vlv(void* a0) { return default; }
-  internal static void* vly(global::HM_ModelType* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vly(global::HM_ModelType* a0) { return NativeHeap.Block(8); }
   internal static global::H_VariableList* vlz(void* a0) { return (global::H_VariableList*)NativeHeap.Block(sizeof(global::H_VariableList)); }
   internal static global::HM_ModelType* vmc(void* a0) { return (global::HM_ModelType*)NativeHeap.Block(sizeof(global::HM_ModelType)); }
   internal static int vmo(void* a0) { return default; }
@@ -3369,7 +3369,7 @@ internal unsafe partial class Module1 {
   internal static int vpg(global::H_Part* a0) { return default; }
   internal static void vrv(global::H_LengthArticleZone* a0) { }
   internal static global::H_SurfacePrice* vsh(global::HM_SurfaceFinish* a0) { return (global::H_SurfacePrice*)NativeHeap.Block(sizeof(global::H_SurfacePrice)); }
-  internal static void* vsi(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vsi(global::HM_SurfaceFinish* a0) { return NativeHeap.Block(8); }
   internal static byte vsp(void* a0) { return default; }
   internal static global::ArticleType1Type vsq(void* a0) { return default; }
   internal static global::ArticleType3Type vsr(void* a0) { return default; }
@@ -3381,7 +3381,7 @@ internal unsafe partial class Module1 {
   internal static double vtd(global::H_LengthPart* a0) { return default; }
   internal static double vte(global::H_LengthPart* a0) { return default; }
   internal static double vtf(global::H_LengthPart* a0) { return default; }
-  internal static void* vth(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vth(void* a0) { return NativeHeap.Block(8); }
   internal static int vtr(global::H_LengthPart* a0) { return default; }
   internal static bool vts(global::H_LengthPart* a0) { return default; }
   internal static int vtt(void* a0) { return default; }
@@ -3393,15 +3393,15 @@ internal unsafe partial class Module1 {
   internal static double vuw(global::H_LengthPart* a0, bool a1, bool a2) { return default; }
   internal static double vux(global::H_LengthPart* a0) { return default; }
   internal static double vvr(void* a0) { return default; }
-  internal static void* vvs() { return (void*)NativeHeap.Block(8); }
+  internal static void* vvs() { return NativeHeap.Block(8); }
   internal static int vvt(void* a0) { return default; }
-  internal static void* vvu(global::H_LengthPart* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* vwd(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vvu(global::H_LengthPart* a0) { return NativeHeap.Block(8); }
+  internal static void* vwd(void* a0) { return NativeHeap.Block(8); }
   internal static double vwf(global::H_LengthPartComponents* a0, global::NodeIndex a1) { return default; }
   internal static int vwg(void* a0) { return default; }
-  internal static void* vwm(global::H_LengthPartComponents* a0, global::NodeIndex a1) { return (void*)NativeHeap.Block(8); }
-  internal static void* vwq() { return (void*)NativeHeap.Block(8); }
-  internal static void* vwr(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vwm(global::H_LengthPartComponents* a0, global::NodeIndex a1) { return NativeHeap.Block(8); }
+  internal static void* vwq() { return NativeHeap.Block(8); }
+  internal static void* vwr(void* a0) { return NativeHeap.Block(8); }
   internal static bool vwt(void* a0) { return default; }
   internal static bool vwu(void* a0) { return default; }
   internal static bool vwx(void* a0) { return default; }
@@ -3416,7 +3416,7 @@ internal unsafe partial class Module1 {
   internal static double vxq(global::H_OptimizationData* a0) { return default; }
   internal static double vxr(global::H_OptimizationData* a0) { return default; }
   internal static int vxs(global::H_OptimizationData* a0) { return default; }
-  internal static void* vxt(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* vxt(void* a0) { return NativeHeap.Block(8); }
   internal static global::H_OptimizationData* vxu(void* a0) { return (global::H_OptimizationData*)NativeHeap.Block(sizeof(global::H_OptimizationData)); }
   internal static void vxv(global::H_Machine* a0) { }
   internal static void vxw(global::H_Need* a0) { }
@@ -3464,7 +3464,7 @@ internal unsafe partial class Module1 {
   internal static bool wgv(global::H_MachineRankingElement* a0) { return default; }
   internal static int wgw(global::H_Machine* a0) { return default; }
   internal static void wis(global::NativeLayouts.Block24_42* a0) { }
-  internal static void* wjc(global::H_OrderArticle* a0, int a1) { return (void*)NativeHeap.Block(8); }
+  internal static void* wjc(global::H_OrderArticle* a0, int a1) { return NativeHeap.Block(8); }
   internal static int wjd(global::H_OrderArticle* a0) { return default; }
   internal static global::GEOM_SHAPE_TYPE_T wjh(global::H_OrderFixedGlazing* a0) { return default; }
   internal static void wjh(global::glm.Vector3* a0, global::glm.Vector3* a1) { }
@@ -3472,19 +3472,19 @@ internal unsafe partial class Module1 {
   internal static bool wjn(global::H_OrderFixedGlazing* a0) { return default; }
   internal static bool wjq(global::H_GeorgianBarDataHolder* a0) { return default; }
   internal static int wjs(global::H_OrderFixedGlazing* a0) { return default; }
-  internal static void* wjt(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wju(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wjv(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wjw(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wjx(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wjy(global::H_OrderFixedGlazing* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wjt(global::H_OrderFixedGlazing* a0) { return NativeHeap.Block(8); }
+  internal static void* wju(global::H_OrderFixedGlazing* a0) { return NativeHeap.Block(8); }
+  internal static void* wjv(global::H_OrderFixedGlazing* a0) { return NativeHeap.Block(8); }
+  internal static void* wjw(global::H_OrderFixedGlazing* a0) { return NativeHeap.Block(8); }
+  internal static void* wjx(global::H_OrderFixedGlazing* a0) { return NativeHeap.Block(8); }
+  internal static void* wjy(global::H_OrderFixedGlazing* a0) { return NativeHeap.Block(8); }
   internal static double wjz(void* a0) { return default; }
   internal static sbyte wka(global::H_OrderFixedGlazing* a0) { return default; }
   internal static sbyte wkb(global::H_OrderFixedGlazing* a0) { return default; }
   internal static double wkc(global::H_OrderFixedGlazing* a0) { return default; }
   internal static double wkd(global::H_OrderFixedGlazing* a0) { return default; }
   internal static double wke(global::H_OrderFixedGlazing* a0) { return default; }
-  internal static void* wlj(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wlj(global::H_PanePart* a0) { return NativeHeap.Block(8); }
   internal static int wlk(global::H_PanePart* a0) { return default; }
   internal static int wll(global::H_PanePart* a0) { return default; }
   internal static int wlm(global::H_PanePart* a0) { return default; }
@@ -3517,7 +3517,7 @@ internal unsafe partial class Module1 {
   internal static double woz(global::H_UCombination* a0) { return default; }
   internal static int wpa(global::H_UCombination* a0) { return default; }
   internal static double wpc(global::H_UCombination* a0) { return default; }
-  internal static void* wqb(global::H_CalculationItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wqb(global::H_CalculationItem* a0) { return NativeHeap.Block(8); }
   internal static double wqg(void* a0) { return default; }
   internal static double wqh(void* a0) { return default; }
   internal static void wqh(global::NativeLayouts.Block24_46* a0) { }
@@ -3540,7 +3540,7 @@ internal unsafe partial class Module1 {
   internal static double wqx(void* a0) { return default; }
   internal static double wqy(void* a0) { return default; }
   internal static double wqz(void* a0) { return default; }
-  internal static void* wra(global::H_StaticBeam* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wra(global::H_StaticBeam* a0) { return NativeHeap.Block(8); }
   internal static void wrf(global::H_SupportsFixationRowResult* a0) { }
   internal static void wrg(global::H_SupportsFixationRowResultMinMax* a0) { }
   internal static void wrh(global::HWindAndSnowResultsDirection* a0) { }
@@ -3555,17 +3555,17 @@ internal unsafe partial class Module1 {
   internal static global::IH_Bitmap* wrr(global::H_StaticConstruction* a0) { return (global::IH_Bitmap*)NativeHeap.Block(sizeof(global::IH_Bitmap)); }
   internal static double wsb(void* a0) { return default; }
   internal static double wsc(void* a0) { return default; }
-  internal static void* wsd(global::H_StaticPointLoad* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wsd(global::H_StaticPointLoad* a0) { return NativeHeap.Block(8); }
   internal static double wse(void* a0) { return default; }
   internal static double wsf(global::H_StaticPointLoad* a0) { return default; }
-  internal static void* wsp(global::H_StaticLineLoad* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wsq(global::H_StaticLineLoad* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wsp(global::H_StaticLineLoad* a0) { return NativeHeap.Block(8); }
+  internal static void* wsq(global::H_StaticLineLoad* a0) { return NativeHeap.Block(8); }
   internal static double wsr(global::H_StaticLineLoad* a0) { return default; }
   internal static double wss(global::H_StaticLineLoad* a0) { return default; }
   internal static double wst(global::H_StaticLoad* a0) { return default; }
   internal static double wsu(void* a0) { return default; }
   internal static double wsv(void* a0) { return default; }
-  internal static void* wsw(global::H_StaticPointLoad* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wsw(global::H_StaticPointLoad* a0) { return NativeHeap.Block(8); }
   internal static double wsx(void* a0) { return default; }
   internal static double wsy(global::H_StaticPane* a0) { return default; }
   internal static double wsz(global::H_StaticPane* a0) { return default; }
@@ -3589,11 +3589,11 @@ internal unsafe partial class Module1 {
   internal static double wwp(global::H_SurfacePrice* a0) { return default; }
   internal static double wwp(void* a0) { return default; }
   internal static uint wwq(global::HM_SurfaceFinish* a0) { return default; }
-  internal static void* wwr(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* wws(global::HM_SurfaceFinish* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wwr(global::HM_SurfaceFinish* a0) { return NativeHeap.Block(8); }
+  internal static void* wws(global::HM_SurfaceFinish* a0) { return NativeHeap.Block(8); }
   internal static int* wxh(global::H_TreatmentInformation* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
   internal static double* wxi(global::H_TreatmentInformation* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
-  internal static void* wxo(global::H_Variable* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* wxo(global::H_Variable* a0) { return NativeHeap.Block(8); }
   internal static global::H_ArticleValue* wxr(void* a0) { return (global::H_ArticleValue*)NativeHeap.Block(sizeof(global::H_ArticleValue)); }
   internal static global::H_Choice8* wxt(void* a0) { return (global::H_Choice8*)NativeHeap.Block(sizeof(global::H_Choice8)); }
   internal static int wxv(global::H_Choice8* a0) { return default; }
@@ -3641,10 +3641,10 @@ internal unsafe partial class Module1 {
   internal static void ybr(global::NativeLayouts.Block24_26* a0, global::SnapPointVisualizer.SnapPointsGroup** a1) { }
   internal static global::CAD_OBJECT_TYPE yxw(void* a0) { return default; }
   internal static global::OBJECT_GROUP_TYPE zam(void* a0) { return default; }
-  internal static void* zax(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* zax(void* a0) { return NativeHeap.Block(8); }
   internal static void zbz(void* a0, global::GroupFrame* a1) { }
   internal static global::NativeLayouts.TwentyFourByteBlock08* zcb(global::JALDENOR_BoundingBox* a0) { return (global::NativeLayouts.TwentyFourByteBlock08*)NativeHeap.Block(sizeof(global::NativeLayouts.TwentyFourByteBlock08)); }
-  internal static void* zcl(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* zcl(void* a0) { return NativeHeap.Block(8); }
   internal static global::H_DrawingTypeInformation* zeo(void* a0) { return (global::H_DrawingTypeInformation*)NativeHeap.Block(sizeof(global::H_DrawingTypeInformation)); }
   internal static void zer(void* a0, void* a1) { }
   internal static void zeu(void* a0) { }
@@ -3723,20 +3723,20 @@ internal static unsafe partial class Native {
   internal static void DrawLengthArticleProfile(global::H_Drawing* a0, global::PermanentData* a1) { }
   internal static void DrawPieceArticle(global::H_Drawing* a0, global::PermanentData* a1) { }
   internal static global::H_SubPieceArticle* FindSubArticleById(void* a0, short a1) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
-  internal static void* GetArticleCase(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetArticleCase(global::HP_PieceArticleRoot* a0) { return NativeHeap.Block(8); }
   internal static global::H_Drawing* GetArticleCaseDrawing(void* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static global::H_PieceArticleElement* GetElementAt(void* a0, int a1) { return (global::H_PieceArticleElement*)NativeHeap.Block(sizeof(global::H_PieceArticleElement)); }
   internal static int GetElementCount(void* a0) { return default; }
   internal static object GetElementName(global::H_PieceArticleElement* a0) { return default; }
-  internal static void* GetElementState(global::H_PieceArticleElement* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetElementState(global::H_PieceArticleElement* a0) { return NativeHeap.Block(8); }
   internal static string GetErrorText(global::H_Error* a0) { return default; }
-  internal static void* GetExpression(global::H_VariableExpressionProxy* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetExpression(global::H_VariableExpressionProxy* a0) { return NativeHeap.Block(8); }
   internal static global::E_ExpressionType GetExpressionType(void* a0) { return default; }
   internal static global::System.Windows.Forms.DataGridViewRow GetFirstSelectedRow(global::System.Windows.Forms.DataGridView a0) { return default; }
   internal static global::H_Settings* GetGlobalSettings() { return (global::H_Settings*)NativeHeap.Block(sizeof(global::H_Settings)); }
   internal static global::H_SubMechanicalProperty* GetMechanicalPropertyAt(global::H_MechanicalPropertyList* a0, int a1) { return (global::H_SubMechanicalProperty*)NativeHeap.Block(sizeof(global::H_SubMechanicalProperty)); }
   internal static int GetMechanicalPropertyCount(global::H_MechanicalPropertyList* a0) { return default; }
-  internal static void* GetPieceArticle(global::HP_PieceArticleRoot* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPieceArticle(global::HP_PieceArticleRoot* a0) { return NativeHeap.Block(8); }
   internal static double GetProfilePositionX(global::H_ProfileInformation* a0) { return default; }
   internal static double GetProfilePositionY(global::H_ProfileInformation* a0) { return default; }
   internal static double GetProfilePositionZ(global::H_ProfileInformation* a0) { return default; }
@@ -3747,16 +3747,16 @@ internal static unsafe partial class Native {
   internal static string GetSubArticleDescription(global::H_SubPieceArticle* a0) { return default; }
   internal static int GetSubArticleDrawingId(global::H_SubPieceArticle* a0) { return default; }
   internal static int GetSubArticleId(global::H_SubPieceArticle* a0) { return default; }
-  internal static void* GetSubArticleState(global::H_SubPieceArticle* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetSubArticles(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetSubArticleState(global::H_SubPieceArticle* a0) { return NativeHeap.Block(8); }
+  internal static void* GetSubArticles(void* a0) { return NativeHeap.Block(8); }
   internal static global::System.IntPtr GetVariableList(global::HP_PieceArticleRoot* a0) { return default; }
   internal static bool InitializeProfileInformation(global::H_ProfileInformation* a0, global::HP_PieceArticleRoot* a1, global::H_Error* a2) { return default; }
   internal static int IsProtectedModeActive(global::H_Settings* a0) { return default; }
-  internal static void* MHLicenseManager_GetHLicense(global::HLicenseManager.Manager* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* MHLicenseManager_GetHLicense(global::HLicenseManager.Manager* a0) { return NativeHeap.Block(8); }
   internal static global::HLicenseManager.Manager* MHLicenseManager_Instance() { return (global::HLicenseManager.Manager*)NativeHeap.Block(sizeof(global::HLicenseManager.Manager)); }
   internal static void MHLicenseManager_SetModuleFilter(global::HLicenseManager.Manager* a0, int a1, bool a2) { }
   internal static bool MHLicense_IsValid(void* a0) { return default; }
-  internal static void* NewGLList() { return (void*)NativeHeap.Block(8); }
+  internal static void* NewGLList() { return NativeHeap.Block(8); }
   internal static void OperatorDelete(global::H_SubPieceArticle* a0, ulong a1) { }
   internal static void OperatorDelete(global::H_PieceArticleElement* a0, ulong a1) { }
   internal static global::H_SubPieceArticle* OperatorNew(ulong a0) { return (global::H_SubPieceArticle*)NativeHeap.Block(sizeof(global::H_SubPieceArticle)); }
@@ -3785,37 +3785,37 @@ internal static unsafe partial class NativeMethods {
   internal static void DestroyImage(global::H_Image* a0) { }
   internal static void DestroyPanelCompound(global::H_PanelCompound* a0) { }
   internal static void DestroySupportsFixations(global::H_SupportsFixations* a0) { }
-  internal static void* GetArticleDefinition(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetArticleDefinition(void* a0) { return NativeHeap.Block(8); }
   internal static int GetArticleEditMode(void* a0) { return default; }
-  internal static void* GetConstructionArticleDefinition(global::H_ConstructionDefinitionConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetConstructionArticleDefinition(global::H_ConstructionDefinitionConstructionArticle* a0) { return NativeHeap.Block(8); }
   internal static double GetExpressionValue(void* a0) { return default; }
-  internal static void* GetExtraPaneHeight1(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetExtraPaneHeight2(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetExtraPaneHeight1(global::H_ConstructionDefinitionExtraPane* a0) { return NativeHeap.Block(8); }
+  internal static void* GetExtraPaneHeight2(global::H_ConstructionDefinitionExtraPane* a0) { return NativeHeap.Block(8); }
   internal static int GetExtraPanePrinted(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
   internal static double GetExtraPaneQuantity(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
   internal static int GetExtraPaneSurrounding(global::H_ConstructionDefinitionExtraPane* a0) { return default; }
-  internal static void* GetExtraPaneWidth(global::H_ConstructionDefinitionExtraPane* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* GetInfillPartInfill(global::H_InfillPart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetExtraPaneWidth(global::H_ConstructionDefinitionExtraPane* a0) { return NativeHeap.Block(8); }
+  internal static void* GetInfillPartInfill(global::H_InfillPart* a0) { return NativeHeap.Block(8); }
   internal static int GetInfillSubTypeId(void* a0) { return default; }
   internal static double GetInfillUValue(void* a0) { return default; }
   internal static double GetLengthArticleLength(global::H_ConstructionExtraLengthArticle* a0) { return default; }
   internal static int GetLengthArticlePrinted(global::H_ConstructionExtraLengthArticle* a0) { return default; }
   internal static double GetLengthArticleQuantity(global::H_ConstructionExtraLengthArticle* a0) { return default; }
   internal static int GetLengthArticleSurrounding(global::H_ConstructionExtraLengthArticle* a0) { return default; }
-  internal static void* GetLicenseManager() { return (void*)NativeHeap.Block(8); }
+  internal static void* GetLicenseManager() { return NativeHeap.Block(8); }
   internal static global::H_LocalSourcing* GetLocalSourcing(global::HP_LocalSourcing* a0) { return (global::H_LocalSourcing*)NativeHeap.Block(sizeof(global::H_LocalSourcing)); }
   internal static void GetMaterialFlags(global::HP_Material* a0, void* a1) { }
   internal static global::H_Gaz* GetMaterialGaz(global::HP_Material* a0) { return (global::H_Gaz*)NativeHeap.Block(sizeof(global::H_Gaz)); }
-  internal static void* GetMaterialId(global::H_MaterialItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetMaterialId(global::H_MaterialItem* a0) { return NativeHeap.Block(8); }
   internal static double GetMaterialWeight(global::H_MaterialItem* a0) { return default; }
-  internal static void* GetNativeArticle(global::H_ConstructionArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetNativeArticle(global::H_ConstructionArticle* a0) { return NativeHeap.Block(8); }
   internal static int GetPartApplicationPurpose(global::H_Part* a0) { return default; }
   internal static int GetPartDepth(global::H_Part* a0) { return default; }
   internal static double? GetPartListArticleWeight(global::H_PartList* a0, bool a1) { return default; }
   internal static double? GetPartListGlassWeight(global::H_PartList* a0) { return default; }
   internal static double? GetPartListTotalWeight(global::H_PartList* a0) { return default; }
   internal static int GetPartPrinted(global::H_Part* a0) { return default; }
-  internal static void* GetPermanentDataId(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetPermanentDataId(void* a0) { return NativeHeap.Block(8); }
   internal static int GetPieceArticlePrinted(global::H_ConstructionExtraPieceArticle* a0) { return default; }
   internal static int GetPieceArticleSurrounding(global::H_ConstructionExtraPieceArticle* a0) { return default; }
   internal static int GetShapeType(global::H_ShapeModel* a0) { return default; }
@@ -3823,11 +3823,11 @@ internal static unsafe partial class NativeMethods {
   internal static double GetSpecialPieceArticleQuantity(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
   internal static int GetSpecialPieceArticleSurrounding(global::H_ConstructionSpecialPieceArticle* a0) { return default; }
   internal static int GetSystemMetrics(int a0) { return default; }
-  internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* GetTypedExpression(global::H_ConstructionDefinitionDoubleTypeId* a0) { return NativeHeap.Block(8); }
   internal static int GetUsesDimensions(void* a0) { return default; }
   internal static global::H_Layer* HG_Block_getLayerAt(global::std.HG_Block* a0, int a1) { return (global::H_Layer*)NativeHeap.Block(sizeof(global::H_Layer)); }
   internal static int HG_Block_getLayerCount(global::std.HG_Block* a0) { return default; }
-  internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* HG_Block_getLayers(global::std.HG_Block* a0) { return NativeHeap.Block(8); }
   internal static void HG_Block_prepare(global::std.HG_Block* a0) { }
   internal static int HN_OrderGlassTable_IsModifiedArticleId_get(global::H_OrderFixedGlazing* a0) { return default; }
   internal static void HN_OrderGlassTable_IsModifiedArticleId_set(global::H_OrderFixedGlazing* a0, int a1) { }
@@ -3852,10 +3852,10 @@ internal static unsafe partial class NativeMethods {
   internal static int HR_Currency_getIsSymbolPrefix(global::H_Currency* a0) { return default; }
   internal static global::std.HG_Block* HR_DxfInformation_getBlock(global::H_DxfInformation* a0) { return (global::std.HG_Block*)NativeHeap.Block(sizeof(global::std.HG_Block)); }
   internal static global::H_Drawing* HR_DxfInformation_getDrawing(global::H_DxfInformation* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
-  internal static void* HR_Layer_getColor(global::H_Layer* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* HR_Layer_getColor(global::H_Layer* a0) { return NativeHeap.Block(8); }
   internal static int HR_Layer_getVisible(global::H_Layer* a0) { return default; }
   internal static uint HSR_Settings_getRGB(void* a0, void* a1) { return default; }
-  internal static void* HSR_Settings_instance() { return (void*)NativeHeap.Block(8); }
+  internal static void* HSR_Settings_instance() { return NativeHeap.Block(8); }
   internal static void H_Currency_destruct(global::H_Currency* a0) { }
   internal static void H_DimensioningConfig_destruct(global::H_DimensioningConfig* a0) { }
   internal static bool HasLicensedModule(void* a0, int a1) { return default; }
@@ -3882,7 +3882,7 @@ internal static unsafe partial class NativeMethods {
   internal static sbyte* cp_GroupElement_getLastModification(global::std.H_GroupElement* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static bool cp_GroupElement_isGroup(global::std.H_GroupElement* a0) { return default; }
   internal static bool cp_HG_ConstructionPickerClient_disableExitForDorretecLogicNG(void* a0) { return default; }
-  internal static void* cp_HG_ConstructionPickerClient_getInstance() { return (void*)NativeHeap.Block(8); }
+  internal static void* cp_HG_ConstructionPickerClient_getInstance() { return NativeHeap.Block(8); }
   internal static int cp_HG_ConstructionPickerClient_hasSubChilds(global::std.H_GroupElement* a0) { return default; }
   internal static void delete(void* a0, ulong a1) { }
   internal static void delete(global::H_Statics3DViewGenerator* a0, ulong a1) { }
@@ -3895,47 +3895,47 @@ internal static unsafe partial class NativeMethods {
   internal static void surf_JobItem_DeleteMaterialList(global::H_JobItem* a0) { }
 }
 internal static unsafe partial class ProjectLink {
-  internal static void* Application_GetInstance() { return (void*)NativeHeap.Block(8); }
-  internal static void* Application_GetLanguage(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* Application_GetInstance() { return NativeHeap.Block(8); }
+  internal static void* Application_GetLanguage(void* a0) { return NativeHeap.Block(8); }
   internal static void Interface_DeleteData(global::PtObject* a0, long a1) { }
   internal static global::HP_LanguageConfiguration* Interface_GetLanguageConfiguration(void* a0, void* a1) { return (global::HP_LanguageConfiguration*)NativeHeap.Block(sizeof(global::HP_LanguageConfiguration)); }
   internal static void JobItem_CleanEPD(global::H_JobItem* a0) { }
   internal static double JobItem_GetEnforcementPrice(global::H_JobItem* a0) { return default; }
-  internal static void* JobItem_GetIsPriceForced(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* JobItem_GetIsPriceSpread(global::H_JobItem* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* JobItem_GetIsPriceForced(global::H_JobItem* a0) { return NativeHeap.Block(8); }
+  internal static void* JobItem_GetIsPriceSpread(global::H_JobItem* a0) { return NativeHeap.Block(8); }
   internal static double JobItem_GetSpreadPrice(global::H_JobItem* a0) { return default; }
   internal static double JobItem_GetUnitEcoContributionPrice(global::H_JobItem* a0) { return default; }
   internal static double JobItem_GetUnitPriceExclTaxes(global::H_JobItem* a0) { return default; }
   internal static double JobItem_GetVAtPercent(global::H_JobItem* a0) { return default; }
-  internal static void* LanguageConfiguration_GetCounter2(global::HP_LanguageConfiguration* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* MLS_GetCurrentLanguage() { return (void*)NativeHeap.Block(8); }
+  internal static void* LanguageConfiguration_GetCounter2(global::HP_LanguageConfiguration* a0) { return NativeHeap.Block(8); }
+  internal static void* MLS_GetCurrentLanguage() { return NativeHeap.Block(8); }
   internal static int NbDecimalsFigures_Generic(void* a0) { return default; }
-  internal static void* NoError() { return (void*)NativeHeap.Block(8); }
+  internal static void* NoError() { return NativeHeap.Block(8); }
   internal static int PhaseItem_GetID(global::H_PhaseItem* a0) { return default; }
   internal static void PhaseItem_Release(global::H_PhaseItem* a0) { }
-  internal static void* PieceArticle_GetCode(global::H_PieceArticle* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* PieceArticle_GetCode(global::H_PieceArticle* a0) { return NativeHeap.Block(8); }
   internal static global::HM_SurfaceFinish* PieceArticle_GetItem(global::H_PieceArticle* a0) { return (global::HM_SurfaceFinish*)NativeHeap.Block(sizeof(global::HM_SurfaceFinish)); }
   internal static double PieceArticle_GetNumericVariables_ExactQuantity_Value(global::H_PieceArticle* a0) { return default; }
   internal static int PieceArticle_GetNumericVariables_Quantity_Value(global::H_PieceArticle* a0) { return default; }
   internal static int PieceArticle_GetNumericVariables_UnitPackage_Value(global::H_PieceArticle* a0) { return default; }
   internal static double PieceArticle_GetNumericVariables_WeightPerUnit_Value(global::H_PieceArticle* a0) { return default; }
   internal static void PieceArticle_Release(global::H_PieceArticle* a0) { }
-  internal static void* Sofware_GetCounter(global::H_CcsVersion* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* Sofware_GetID(global::H_CcsVersion* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* Sofware_GetCounter(global::H_CcsVersion* a0) { return NativeHeap.Block(8); }
+  internal static void* Sofware_GetID(global::H_CcsVersion* a0) { return NativeHeap.Block(8); }
   internal static double StaticConfig_GetBoundaryConditionAbsolute(global::H_StaticConfig* a0) { return default; }
   internal static bool StaticConfig_GetBoundaryConditionIsAbsolute(global::H_StaticConfig* a0) { return default; }
   internal static double StaticConfig_GetBoundaryConditionRelative(global::H_StaticConfig* a0) { return default; }
   internal static int ToBool(void* a0) { return default; }
   internal static char* ToCharPointer(void* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static int ToInt(void* a0) { return default; }
-  internal static void* UserPref_Get(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_Get1(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_Get(void* a0) { return NativeHeap.Block(8); }
+  internal static void* UserPref_Get1(void* a0) { return NativeHeap.Block(8); }
   internal static global::DbIdHandle* UserPref_GetActiveAddressID(void* a0) { return (global::DbIdHandle*)NativeHeap.Block(sizeof(global::DbIdHandle)); }
-  internal static void* UserPref_GetActiveAddressPreferences(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_GetShowSummaryCumulateFireResistantStrips(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_GetShowSummaryCumulateGaskets(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_GetShowSummaryCumulateThermalBreak(void* a0) { return (void*)NativeHeap.Block(8); }
-  internal static void* UserPref_GetShowSummaryDatas(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* UserPref_GetActiveAddressPreferences(void* a0) { return NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryCumulateFireResistantStrips(void* a0) { return NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryCumulateGaskets(void* a0) { return NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryCumulateThermalBreak(void* a0) { return NativeHeap.Block(8); }
+  internal static void* UserPref_GetShowSummaryDatas(void* a0) { return NativeHeap.Block(8); }
   internal static int UserPref_GetShowSummaryLevel(void* a0) { return default; }
   internal static void delete(global::H_PieceArticle* a0, ulong a1) { }
   internal static void delete(global::H_PhaseItem* a0, ulong a1) { }
@@ -3971,8 +3971,8 @@ internal static unsafe partial class H_Tree {
   internal static void SimpleTreeSetText(global::H_SimpleTree* a0, int a1, string a2, string a3) { }
 }
 internal static unsafe partial class H_Application {
-  internal static void* getApplication() { return (void*)NativeHeap.Block(8); }
-  internal static void* getTitleBlockPositions(void* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* getApplication() { return NativeHeap.Block(8); }
+  internal static void* getTitleBlockPositions(void* a0) { return NativeHeap.Block(8); }
 }
 internal static unsafe partial class HP_UserConfiguration_H_Other_Configuration {
   internal static void ClearLabels(global::H_OtherConfiguration* a0) { }
@@ -3990,7 +3990,7 @@ internal static unsafe partial class ModelInterface {
   internal static uint hqu(global::H_PanePart* a0) { return default; }
   internal static global::fixed_glazing_article hqv(global::H_PanePart* a0) { return default; }
   internal static int* hqw(void* a0) { return (int*)NativeHeap.Block(sizeof(int)); }
-  internal static void* hqy(global::H_PanePart* a0) { return (void*)NativeHeap.Block(8); }
+  internal static void* hqy(global::H_PanePart* a0) { return NativeHeap.Block(8); }
   internal static bool hqz(void* a0) { return default; }
   internal static global::H_Drawing* hra(global::H_PanePart* a0) { return (global::H_Drawing*)NativeHeap.Block(sizeof(global::H_Drawing)); }
   internal static double hrb(global::H_PanePart* a0) { return default; }

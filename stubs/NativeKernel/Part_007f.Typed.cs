@@ -15,8 +15,8 @@ internal unsafe partial class Module1
     /// The list of dimension configurations of a target (0 ASCII, 1 parts lists, 2 construction).
     internal static H_DimConfigurationDBList* pmb(H_DimConfigurations* configurations, int target) { return (H_DimConfigurationDBList*)NativeHeap.Block(sizeof(H_DimConfigurationDBList)); }
     /// A slot of a target's list (0 the target itself, 1..7 the dimension kinds).
-    internal static void* plz(H_DimConfigurationDBList* list, int slot) { return (void*)NativeHeap.Block(64); }
-    internal static void* plz(H_DimConfigurationDBList* list, uint slot) { return (void*)NativeHeap.Block(64); }
+    internal static void* plz(H_DimConfigurationDBList* list, int slot) { return NativeHeap.Block(64); }
+    internal static void* plz(H_DimConfigurationDBList* list, uint slot) { return NativeHeap.Block(64); }
 }
 
 /// The kernel's collection of option sets; the PLM dialog reads the fabricators' set from it.

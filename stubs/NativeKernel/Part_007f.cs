@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 /// is a licensed module: the stand-in's licence manager grants no module, so it is off (0).
 internal static unsafe class CcsNative
 {
-    internal static void* GetConfig() { return (void*)NativeHeap.Block(64); }
+    internal static void* GetConfig() { return NativeHeap.Block(64); }
     internal static int GetAutomaticNumbering(void* config) { return 0; }
 }
 

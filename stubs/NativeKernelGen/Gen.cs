@@ -533,7 +533,7 @@ static class Gen
                     var outs = string.Concat(ps.Select((p, i) => p.StartsWith("out ") ? $" a{i} = default;" : ""));
                     string body;
                     if (ret == "void") body = "{" + outs + " }";
-                    else if (ret.EndsWith("*")) body = "{" + outs + " return (" + ret + ")NativeHeap.Block(" + (ret == "void*" || ret.EndsWith("**") ? "8" : "sizeof(" + ret.Substring(0, ret.Length - 1) + ")") + "); }";
+                    else if (ret.EndsWith("*")) body = "{" + outs + " return " + (ret == "void*" ? "" : "(" + ret + ")") + "NativeHeap.Block(" + (ret == "void*" || ret.EndsWith("**") ? "8" : "sizeof(" + ret.Substring(0, ret.Length - 1) + ")") + "); }";
                     else body = "{" + outs + " return default; }";
                     fb.AppendLine($"  {(Instance.Contains(kv.Key) ? "public" : "internal static")} {ret} {name}{(tps.Count > 0 ? "<" + string.Join(", ", tps) + ">" : "")}({string.Join(", ", ps)}) {body}");
                 }

@@ -200,7 +200,7 @@ namespace TXTextControl
         void Para(Action<ParaFormat> change) { S.Doc.ApplyPara(S.Start, S.Length, change); Update(); }
 
         /// <summary>The value shared by the selected characters; null where they differ.</summary>
-        T? Common<T>(Selection.Attribute attribute, T value) where T : struct => S.IsCommonValueSelected(attribute) ? value : (T?)null;
+        T? Common<T>(Selection.Attribute attribute, T value) where T : struct => S.IsCommonValueSelected(attribute) ? value : null;
 
         public bool? Bold { get => Common(Selection.Attribute.Bold, S.Bold); set { S.Bold = value == true; Update(); } }
         public bool? Italic { get => Common(Selection.Attribute.Italic, S.Italic); set { S.Italic = value == true; Update(); } }

@@ -457,7 +457,7 @@ namespace HNUtils
     {
         public static IntPtr? PieceArticle_GetVariableListR(HP_PieceArticleRoot* article)
         {
-            return article == null ? null : Native.GetVariableList(article);
+            return article == null ? null : (IntPtr)Native.GetVariableList(article);
         }
 
         public static IntPtr? PieceArticle_GetProfileInformationListR(HP_PieceArticleRoot* article)
