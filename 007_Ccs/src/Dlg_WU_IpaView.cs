@@ -104,7 +104,7 @@ public partial class Dlg_WU_IpaView : System.Windows.Forms.UserControl
 		if (openglContext != null)
 		{
 			NativeMethods.DestroyContext(openglContext);
-			NativeMethods.delete(openglContext, 1208uL);
+			NativeMethods.delete((void*)openglContext, 1208uL);
 			this._openglContext = null;
 		}
 		GC.KeepAlive(this);

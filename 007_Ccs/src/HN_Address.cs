@@ -53,7 +53,7 @@ public class HN_Address : HN_EditedObject
 		catch
 		{
 			// If construction throws, the raw block is freed here and the exception is rethrown.
-			global::Module1.delete(ptr, 1152UL);
+			global::Module1.delete((void*)ptr, 1152UL);
 			throw;
 		}
 		global::Module1.ncd(result);

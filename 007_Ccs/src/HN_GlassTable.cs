@@ -468,9 +468,9 @@ public partial class HN_GlassTable : HN_EditedObject, BRANEREN_GlassTableCallbac
             base.Save();
             this.SaveCCSObjectToDB();
         }
-        if (Module1.njj(Module1.nle(Module1.krj())) > 0uL)
+        if (Module1.njj((anc*)Module1.nle(Module1.krj())) > 0uL)
         {
-            Module1.nld(Module1.nji(Module1.nle(Module1.krj())), (byte)_fixedGlazingArticleType);
+            Module1.nld(Module1.nji((anc*)Module1.nle(Module1.krj())), (byte)_fixedGlazingArticleType);
         }
         GC.KeepAlive(this);
     }

@@ -895,7 +895,7 @@ public partial class HN_Item : HN_Construction
     {
         if (source.m_pConstruction != null)
         {
-            m_pConstruction = Module1.CopyJobItem((H_JobItem*)source.m_pConstruction);
+            m_pConstruction = (H_Construction*)Module1.CopyJobItem((H_JobItem*)source.m_pConstruction);
             // The copy belongs to this item's job, not to the source's.
             JobParent = m_rJobParent;
             SearchObjectsInCommandList();

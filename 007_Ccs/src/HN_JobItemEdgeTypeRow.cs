@@ -46,7 +46,7 @@ public partial class HN_JobItemEdgeTypeRow : HN_JobItemOptionRow
 	public override unsafe void DoOpen()
 	{
 		UpdateConstruction();
-		int result = Module1.EditFrameworkTypeReference(Module1.GetFrameworkTypeList(ConstrFramework), FrameworkTypeRef, ConstrFramework);
+		int result = Module1.EditFrameworkTypeReference((H_List*)Module1.GetFrameworkTypeList(ConstrFramework), FrameworkTypeRef, ConstrFramework);
 		Ccs.Dlg_WU_Item itemDialog = ParentList.Manager.EmbededForm as Ccs.Dlg_WU_Item;
 		if (itemDialog != null)
 		{

@@ -55,7 +55,7 @@ public partial class HN_JobItemInfillTypeChoiceRow : HN_JobItemInfillTypeOptionR
 	{
 		int iconIndex;
 		int isVariable;
-		if (Module1.IsVariable(Module1.GetChoice8ValueExpression(VarExpr)) == 0)
+		if (Module1.IsVariable((H_ValueExpression*)Module1.GetChoice8ValueExpression(VarExpr)) == 0)
 		{
 			isVariable = 1;
 			iconIndex = 5;
@@ -67,7 +67,7 @@ public partial class HN_JobItemInfillTypeChoiceRow : HN_JobItemInfillTypeOptionR
 		}
 		System.Drawing.Image icon = ((Ccs.Dlg_WF_Main)ParentList.DlgMain).IconList20x20[iconIndex];
 		m_VarBtn.Image = icon;
-		Module1.SetIsVariable(Module1.GetChoice8ValueExpression(VarExpr), isVariable);
+		Module1.SetIsVariable((H_ValueExpression*)Module1.GetChoice8ValueExpression(VarExpr), isVariable);
 		UpdateData();
 	}
 

@@ -47,7 +47,7 @@ public partial class HN_JobItemInfillTypeDbTypeIdRow : HN_JobItemInfillTypeOptio
 	/// </summary>
 	public unsafe void AdjustToVariable(object sender, EventArgs e)
 	{
-		int iconIndex = Module1.IsVariable(Module1.GetDbTypIdValueExpression(VarExpr)) != 0 ? 5 : 6;
+		int iconIndex = Module1.IsVariable((H_ValueExpression*)Module1.GetDbTypIdValueExpression(VarExpr)) != 0 ? 5 : 6;
 		m_VarBtn.Image = ((Ccs.Dlg_WF_Main)ParentList.DlgMain).IconList20x20[iconIndex];
 		UpdateData();
 	}
@@ -74,8 +74,8 @@ public partial class HN_JobItemInfillTypeDbTypeIdRow : HN_JobItemInfillTypeOptio
 	{
 		// Flips the variable flag, 0 to 1 or nonzero to 0, then lets AdjustToVariable update the
 		// icon and data.
-		int isVariable = Module1.IsVariable(Module1.GetDbTypIdValueExpression(VarExpr)) == 0 ? 1 : 0;
-		Module1.SetIsVariable(Module1.GetDbTypIdValueExpression(VarExpr), isVariable);
+		int isVariable = Module1.IsVariable((H_ValueExpression*)Module1.GetDbTypIdValueExpression(VarExpr)) == 0 ? 1 : 0;
+		Module1.SetIsVariable((H_ValueExpression*)Module1.GetDbTypIdValueExpression(VarExpr), isVariable);
 		AdjustToVariable(null, null);
 	}
 }

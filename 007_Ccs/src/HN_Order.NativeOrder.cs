@@ -48,12 +48,12 @@ public partial class HN_Order
     {
         if (m_psCommentsMFC != null)
         {
-            Module1.delete(m_psCommentsMFC, 32UL);
+            Module1.delete((void*)m_psCommentsMFC, 32UL);
             m_psCommentsMFC = null;
         }
         if (m_psDeliveryCommentsMFC != null)
         {
-            Module1.delete(m_psDeliveryCommentsMFC, 32UL);
+            Module1.delete((void*)m_psDeliveryCommentsMFC, 32UL);
             m_psDeliveryCommentsMFC = null;
         }
     }

@@ -102,7 +102,7 @@ public partial class HN_Order : HN_EditedObject
         H_DbId* ptr = this.m_BackupFromDefaultOutputCurrency;
         if (ptr != null)
         {
-            Module1.delete(ptr, 64UL);
+            Module1.delete((void*)ptr, 64UL);
         }
 
         HN_Address supplierAddress = this.m_SupplierAddress;
@@ -144,7 +144,7 @@ public partial class HN_Order : HN_EditedObject
         H_DbId* ptr = this.m_BackupFromDefaultOutputCurrency;
         if (ptr != null)
         {
-            Module1.delete(ptr, 64UL);
+            Module1.delete((void*)ptr, 64UL);
         }
 
         // If the allocation returns null, result is null, and RestoreDefaultOutputCurrency then
@@ -163,7 +163,7 @@ public partial class HN_Order : HN_EditedObject
             // so the field still points at freed memory until the assignment below.
             if (!created)
             {
-                Module1.delete(pNewBackup, 64UL);
+                Module1.delete((void*)pNewBackup, 64UL);
             }
         }
 

@@ -43,7 +43,7 @@ unsafe public class HN_SelectItem : IDisposable
      // The size passed here must match the 64 bytes allocated in GetDbId. Setting the field to
      // null afterwards makes a second release a no-op, so Dispose followed by the finalizer cannot
      // free the block twice.
-     Module1.delete(pO, 64ul);
+     Module1.delete((void*)pO,64ul);
      m_DbId=null;
    }
  }
@@ -96,7 +96,7 @@ unsafe public class HN_SelectItem : IDisposable
     // If kpn throws, constructed stays false and the raw block is freed here instead of leaking.
     // On success, ownership passes to m_DbId.
     if(!constructed)
-     Module1.delete(pMem, 64ul);
+     Module1.delete((void*)pMem,64ul);
    }
    // When allocation returns null, m_DbId stays null, and the next call will try to allocate
    // again.

@@ -430,7 +430,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), (void*)memory);
             }
         }
         return (VCDlgConstrTabFramework3D*)dialog;
@@ -465,7 +465,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&gsd), (void*)memory);
             }
         }
         return (VCDlgConstrTabFramework3D*)dialog;

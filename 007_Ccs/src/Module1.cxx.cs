@@ -8,7 +8,7 @@ internal static void gom(msclr.interop.details.dj* self){kqn(*(long*)self);}
 /// Every sbyte lies in its own range, so the test always holds and the search always runs; a value
 /// of -1 is passed as byte 255.
 /// </summary>
-internal static sbyte* gpd(sbyte* _First,sbyte* _Last,sbyte *_Val){sbyte value=*_Val;return (sbyte.MinValue<=value&&value<=sbyte.MaxValue)? __std_find_trivial_1(_First, _Last, (byte)value) : _Last;}
+internal static sbyte* gpd(sbyte* _First,sbyte* _Last,sbyte *_Val){sbyte value=*_Val;return (sbyte.MinValue<=value&&value<=sbyte.MaxValue)?(sbyte*)__std_find_trivial_1((void*)_First,(void*)_Last,(byte)value):_Last;}
 internal static std.dh* gpl(std.dq* self,ulong _Count){if(_Count>288230376151711743ul)grt();ulong size=_Count*64ul;void* buffer;if(size>=4096ul)buffer=gru(size);else if(size!=0ul)buffer=@new(size);else buffer=null;return(std.dh*)buffer;}
 /// <summary>
 /// Same pattern with 32-byte elements: 576460752303423487 times 32 is the largest product below
@@ -114,7 +114,7 @@ internal static ulong hbl(sbyte* _str,ulong _count){if(_count>2147483647ul)throw
 /// Destroys through lfh and then frees 168 bytes only when a pointer is held; an empty holder does
 /// nothing. The stored value is not cleared here.
 /// </summary>
-internal static void hbo(std.su* self){H_DynamicSelection* selection=(H_DynamicSelection*)*(long*)self;if(selection!=null){lfh(selection);delete(selection, 168ul);}}
+internal static void hbo(std.su* self){H_DynamicSelection* selection=(H_DynamicSelection*)*(long*)self;if(selection!=null){lfh(selection);delete((void*)selection,168ul);}}
 internal static void hbp(std.sz* self){hbz(self);}
 internal static void hbr(std.ta* self){hcc(self);}
 internal static void zenvoria(std.tc* self){hce(self);}
@@ -139,7 +139,7 @@ internal static void hdr(std.uf* self){}
 /// freed block while lfh runs. The old object is released with the same 168-byte size used in hbo.
 /// A null old pointer is skipped.
 /// </summary>
-internal static void hdw(std.su* self,H_DynamicSelection* _Ptr){H_DynamicSelection* old=(H_DynamicSelection*)*(long*)self;*(long*)self=(long)_Ptr;if(old!=null){lfh(old);delete(old, 168ul);}}
+internal static void hdw(std.su* self,H_DynamicSelection* _Ptr){H_DynamicSelection* old=(H_DynamicSelection*)*(long*)self;*(long*)self=(long)_Ptr;if(old!=null){lfh(old);delete((void*)old,168ul);}}
 /// <summary>
 /// Runs only when the guard still holds a nonzero pointer; zeroing it beforehand skips the clear.
 /// </summary>
@@ -151,13 +151,13 @@ internal static std.so* hfb(std.uu* self,ulong _Count){if(_Count>230584300921369
 /// <summary>
 /// Every int lies in its own range, so the search always runs on the 32-bit pattern of the value.
 /// </summary>
-internal static int*hfm(int*_First,int*_Last,int*_Val){int value=*_Val;return (int.MinValue<=value&&value<=int.MaxValue)? __std_find_trivial_4(_First, _Last, (uint)value) : _Last;}
+internal static int*hfm(int*_First,int*_Last,int*_Val){int value=*_Val;return (int.MinValue<=value&&value<=int.MaxValue)?(int*)__std_find_trivial_4((void*)_First,(void*)_Last,(uint)value):_Last;}
 /// <summary>
 /// Returns _Last unchanged only when value lies strictly between 2147483647 and 2147483648, which
 /// no uint does, so every value is searched as its 32-bit pattern; 4294967295 therefore matches an
 /// int element of -1.
 /// </summary>
-internal static int*hfn(int*_First,int*_Last,uint*_Val){uint value=*_Val;return (value>2147483647u&&2147483648u>value)?_Last: __std_find_trivial_4(_First, _Last, value); }
+internal static int*hfn(int*_First,int*_Last,uint*_Val){uint value=*_Val;return (value>2147483647u&&2147483648u>value)?_Last:(int *)__std_find_trivial_4((void *) _First,(void *) _Last,value);}
 internal static void hfw(std.uy* self){}
 internal static void hfx(std.ut* self){hge(self);}
 internal static void hfy(std.up* self){hgf(self);}
@@ -242,18 +242,18 @@ internal static void htq(std.ze* self){}
 /// </summary>
 internal static void huh(std.yn* self){std.yz* node=(std.yz*)@new(80ul);bool constructed=false;std.yz* created;
 try{created=node!=null?hvj(node,std._Node_type._N_class,std._Node_flags._Fl_none):null;constructed=true;}
-finally{if(!constructed)delete(node, 80ul);}hrx(self,(std._Node_base*)created);}
+finally{if(!constructed)delete((void *)node,80ul);}hrx(self,(std._Node_base*)created);}
 /// <summary>
 /// Same guard as above for a 48-byte node: freed only when its constructor does not complete.
 /// </summary>
 internal static void huk(std.yn* self){std.zh* node=(std.zh*)@new(48ul);bool constructed=false;std.zh* created;
 try{created=node!=null?hvk(node,std._Node_flags._Fl_none):null;constructed=true;}
-finally{if(!constructed)delete(node, 48ul);}hrx(self,(std._Node_base*)created);}
+finally{if(!constructed)delete((void *)node,48ul);}hrx(self,(std._Node_base*)created);}
 /// <summary>
 /// A byte above 127 returns _Last without searching, so those values are never found even when the
 /// buffer holds the same bit pattern as a negative sbyte.
 /// </summary>
-internal static sbyte* hur(sbyte* _First,sbyte* _Last,byte* _Val){byte value=*_Val;return value>127?_Last: __std_find_trivial_1(_First, _Last, value); }
+internal static sbyte* hur(sbyte* _First,sbyte* _Last,byte* _Val){byte value=*_Val;return value>127?_Last:(sbyte *) __std_find_trivial_1((void *) _First,(void *) _Last,value);}
 internal static void hvg(std.zf* self){}
 internal static void hvh(std.zg* self){}
 internal static void hvt(std.zi* self){hwb(self);}

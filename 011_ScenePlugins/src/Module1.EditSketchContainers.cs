@@ -712,7 +712,7 @@ internal partial class Module1 {
     internal static unsafe
         void DeleteIntVectorBuffer(IntVectorBaseProxy* self, [MarshalAs(UnmanagedType.U1)] bool _Dealloc) {
         if (_Dealloc) {
-            delete(self, 16UL);
+            delete((void*)self, 16UL);
         }
     }
 

@@ -102,7 +102,7 @@ namespace WindLoad
 			if (ptr != null)
 			{
 				Module1.tw(ptr);
-				NativeModule.Delete(ptr, 264uL);
+				NativeModule.Delete((void*)ptr, 264uL);
 			}
 			// Nulled after freeing, so a second ReleaseNative frees nothing twice.
 			this.view3D = null;
@@ -110,7 +110,7 @@ namespace WindLoad
 			if (modelPtr != null)
 			{
 				Module1.xs(modelPtr);
-				NativeModule.Delete(modelPtr, 116088uL);
+				NativeModule.Delete((void*)modelPtr, 116088uL);
 			}
 			this.model = null;
 		}

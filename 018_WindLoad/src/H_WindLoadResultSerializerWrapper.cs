@@ -31,7 +31,7 @@ namespace WindLoad
                 NativeSerializer.Destruct(serializer);
                 // The byte count passed here must match the size used when the serializer was
                 // allocated.
-                NativeSerializer.Delete(serializer, 720UL);
+                NativeSerializer.Delete((void*)serializer, 720UL);
             }
             // Cleared after freeing so a second release skips the native calls.
             _serializer = null;

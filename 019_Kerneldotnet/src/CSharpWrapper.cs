@@ -331,7 +331,7 @@ public class PricePerQtyPtrBase
         {
             Module1.H_PricePerQty_Destruct(pointer);
             // The freed size must match the size the native object was allocated with.
-            Module1.delete(pointer, 184ul);
+            Module1.delete((void*)pointer, 184ul);
         }
         pointer = (H_PricePerQty*)(0);
     }
@@ -556,8 +556,8 @@ public class H_VariableChoice8ExpressionPtr: H_VariableExpressionPtr
         var articles = new List<Tuple<int, string, string>>();
         int count = Module1.H_VariableChoice8Expression_GetCustomerArticleCount(p);
         for (int i = 0; i < count; i++)
-            articles.Add(Tuple.Create(-1, new string(Module1.H_VariableChoice8Expression_GetCustomerArticleCode(p, i)),
-                new string(Module1.H_VariableChoice8Expression_GetCustomerArticleText(p, i))));
+            articles.Add(Tuple.Create(-1, new string((sbyte*)Module1.H_VariableChoice8Expression_GetCustomerArticleCode(p, i)),
+                new string((sbyte*)Module1.H_VariableChoice8Expression_GetCustomerArticleText(p, i))));
         GC.KeepAlive(this);
         return articles;
     }
@@ -845,12 +845,12 @@ public class H_VariableDoubleExpressionPtr: H_VariableExpressionPtr
             // The native value is a double, and casting to int truncates toward zero: 2.7 reads as
             // 2 and -2.7 as -2. The setter stores the int widened to double, so fractions cannot
             // be written through this property.
-            var value0 = Module1.H_VariableDoubleExpression_GetValue((H_VariableDoubleExpression*)pointer); GC.KeepAlive(this);
+            var value0 = (int)Module1.H_VariableDoubleExpression_GetValue((H_VariableDoubleExpression*)pointer); GC.KeepAlive(this);
             return value0;
         }
         set
         {
-            *Module1.H_VariableDoubleExpression_Value((H_VariableDoubleExpression*)pointer) = value;
+            *Module1.H_VariableDoubleExpression_Value((H_VariableDoubleExpression*)pointer) = (double)value;
             OnPropertyChanged("Value");
         }
     }
@@ -1039,7 +1039,7 @@ public partial class H_VariableFixedGlazingExpressionPtr: H_VariableExpressionPt
     {
         get
         {
-            var value0 = new string(Module1.H_VariableFixedGlazingExpression_GetCode((H_VariableFixedGlazingExpression*)pointer)); GC.KeepAlive(this);
+            var value0 = new string((sbyte*)Module1.H_VariableFixedGlazingExpression_GetCode((H_VariableFixedGlazingExpression*)pointer)); GC.KeepAlive(this);
             return value0;
         }
         set

@@ -37,7 +37,7 @@ namespace Kernel.dotnet
       if ((IntPtr) drawingPtr != IntPtr.Zero)
       {
         Module1.gat(drawingPtr);
-        Module1.delete(drawingPtr, 416UL);
+        Module1.delete((void*) drawingPtr, 416UL);
       }
       this.pointer = null;
     }

@@ -33,7 +33,7 @@ namespace Kernel.dotnet
             {
                 NativeMethods.H_Currency_destruct(temp_pointer);
                 // The size passed to the delete must match the native object's allocation size.
-                NativeMethods.OperatorDelete(temp_pointer, 448ul);
+                NativeMethods.OperatorDelete((void*)temp_pointer, 448ul);
             }
             pointer = null;
         }
@@ -346,7 +346,7 @@ namespace Kernel.dotnet
                 NativeMethods.NativeScene_destruct(nativeScene);
                 // The pointer is not cleared after deletion, so calling this twice deletes it
                 // twice.
-                NativeMethods.OperatorDelete(nativeScene, 16ul);
+                NativeMethods.OperatorDelete((void*)nativeScene, 16ul);
             }
             GC.KeepAlive(this);
         }

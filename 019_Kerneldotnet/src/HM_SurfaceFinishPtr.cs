@@ -55,7 +55,7 @@ namespace Kernel.dotnet
 
         public unsafe string GetDescription()
         {
-			string res = new string(Module1.HM_SurfaceFinish_GetDescription(pointer)) ;
+			string res = new string((sbyte*)Module1.HM_SurfaceFinish_GetDescription( pointer )) ;
 			System.GC.KeepAlive(this);
 			return res;
         }

@@ -36,7 +36,7 @@ namespace Kernel.dotnet
         unsafe public void RemoveExcelHeader(HN_ExcelHeaderPtr header)
         {
             // Removes the header from the job's list of Excel headers by its native pointer.
-            Module1.gtr(Module1.fyi(Module1.fxm(this.ToPointer())), header.ToPointer());
+            Module1.gtr((H_List*)Module1.fyi(Module1.fxm((H_Job*)this.ToPointer())), header.ToPointer());
             GC.KeepAlive(this);
         }
 

@@ -156,12 +156,12 @@ namespace Kernel.dotnet
             get
             {
             // Reads a 64-bit handle from native code and then one signed byte through it.
-            int res = *Module1.hsw(*Module1.hsv(pointer));
+            int res = *(sbyte*)Module1.hsw(*(long*)Module1.hsv(pointer ));
                 System.GC.KeepAlive(this); return res; 
             }
             set
             {
-                *Module1.hsw(*Module1.hsv(pointer)) = (sbyte)value;
+                *(sbyte*)Module1.hsw(*(long*)Module1.hsv(pointer)) = (sbyte)value;
                 System.GC.KeepAlive(this);
             }
             

@@ -26,7 +26,7 @@ public partial class H_AddressPtr
 				}
 			catch
 				{
-					Module1.delete(pTheCopy1, 1152);
+					Module1.delete((void *)(pTheCopy1), 1152);
 					throw;
 				}
 
@@ -60,7 +60,7 @@ public partial class H_AddressPtr
 				}
 			catch
 				{
-					Module1.delete(pTheCopy1, 1152);
+					Module1.delete((void *)(pTheCopy1), 1152);
 					throw;
 				}
 

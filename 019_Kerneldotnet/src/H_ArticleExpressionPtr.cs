@@ -13,7 +13,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string res = new string(Module1.H_ArticleExpression_GetValue(pointer));
+                string res = new string((sbyte*)Module1.H_ArticleExpression_GetValue(pointer));
                 System.GC.KeepAlive(this); return res;
             }
         }
@@ -23,7 +23,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string res = new string(Module1.H_ArticleExpression_GetFilter(pointer));
+                string res = new string((sbyte*)Module1.H_ArticleExpression_GetFilter(pointer));
                 System.GC.KeepAlive(this); return res;
             }
             set

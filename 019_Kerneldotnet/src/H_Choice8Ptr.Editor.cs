@@ -29,7 +29,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string text = new string(Module1.H_Choice8_GetCurrentValueDescription(this.pointer));
+                string text = new string((sbyte*)Module1.H_Choice8_GetCurrentValueDescription(this.pointer));
                 GC.KeepAlive(this);
                 return text;
             }
@@ -40,7 +40,7 @@ namespace Kernel.dotnet
         {
             get
             {
-                string text = new string(Module1.H_Choice8_GetSpecificValue(this.pointer));
+                string text = new string((sbyte*)Module1.H_Choice8_GetSpecificValue(this.pointer));
                 GC.KeepAlive(this);
                 return text;
             }

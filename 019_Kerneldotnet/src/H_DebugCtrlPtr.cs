@@ -37,7 +37,7 @@ public class TreeItemTagHandle
 		{
 			// Frees the 8-byte tag block without running a destructor, then clears the pointer so
 			// a second Release is a no-op.
-			Module1.delete(this.pointer, 8);
+			Module1.delete((void *)(this.pointer), 8);
 			this.pointer = null;
 		}
 		public unsafe virtual bool PointersAreEquals(TreeItemTagHandle another)
@@ -120,7 +120,7 @@ public class TreeItemHandle
 					// Runs the native destructor before freeing the 72-byte block; the pointer is
 					// cleared so repeated Release does nothing.
 					Module1.his(item);
-					Module1.delete(item, 72);
+					Module1.delete((void *)(item), 72);
 				}
 
 			this.pointer = null;
@@ -179,7 +179,7 @@ public class DebugTraceCtrlHandle
 				{
 					// Destructor first, then the 152-byte block is freed.
 					Module1.hit(ctrl);
-					Module1.delete(ctrl, 152);
+					Module1.delete((void *)(ctrl), 152);
 				}
 
 			this.pointer = null;

@@ -167,7 +167,7 @@ public class ERPExportConfigHandle
 					// Destructor then free of the 176-byte block; the pointer is always cleared
 					// afterwards.
 					Module1.hjo(config);
-					Module1.delete(config, 176);
+					Module1.delete((void *)(config), 176);
 				}
 
 			this.pointer = null;

@@ -37,8 +37,8 @@ namespace Kernel.dotnet
     {
       get
       {
-        eDataType type = (eDataType)Module1.H_Value_GetType(this.pointer);
-        GC.KeepAlive(this);
+        eDataType type = (eDataType) (int) Module1.H_Value_GetType(this.pointer);
+        GC.KeepAlive((object) this);
         return type;
       }
     }
@@ -59,8 +59,8 @@ namespace Kernel.dotnet
     /// <summary>The value as text; a number with the given count of decimals (-1: the kernel's own).</summary>
     public unsafe string AsString(int decimals)
     {
-      string text = new string(Module1.H_Value_AsString(this.pointer, decimals));
-      GC.KeepAlive(this);
+      string text = new string((sbyte*) Module1.H_Value_AsString(this.pointer, decimals));
+      GC.KeepAlive((object) this);
       return text;
     }
   }

@@ -121,7 +121,7 @@ namespace Kernel.dotnet
       /// </summary>
       public virtual unsafe void Reset()
       {
-        Module1.delete(Iterator, 8UL);
+        Module1.delete((void*) this.Iterator, 8UL);
         std.ko* variableIteratorPtr = (std.ko*) Module1.@new(8UL);
         bool iteratorConstructed = false;
         std.ko* variableIteratorPtr1;
@@ -137,7 +137,7 @@ namespace Kernel.dotnet
         finally
         {
           if (!iteratorConstructed)
-            Module1.delete(variableIteratorPtr, 8UL);
+            Module1.delete((void*) variableIteratorPtr, 8UL);
         }
         this.Iterator = variableIteratorPtr1;
         GC.KeepAlive(this);
@@ -145,8 +145,8 @@ namespace Kernel.dotnet
 
       private unsafe void DeleteIterator()
       {
-        Module1.delete(Iterator, 8UL);
-        GC.KeepAlive(this);
+        Module1.delete((void*) this.Iterator, 8UL);
+        GC.KeepAlive((object) this);
       }
 
       /// <summary>
@@ -157,7 +157,7 @@ namespace Kernel.dotnet
       {
         if (disposing)
         {
-          Module1.delete(Iterator, 8UL);
+          Module1.delete((void*) this.Iterator, 8UL);
           this.Iterator = null;
           GC.KeepAlive(this);
         }

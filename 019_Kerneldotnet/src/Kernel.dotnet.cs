@@ -144,7 +144,7 @@ namespace Kernel.dotnet
                 // The native cleanup call has to run before the memory is freed, which is why this
                 // is not a bare delete.
                 Module1.gzn(raw);
-                Module1.delete(ptr, 920ul);
+                Module1.delete((void*)ptr, 920ul);
             }
             // Set to null so a second Release does nothing instead of freeing the same memory
             // twice.
@@ -202,7 +202,7 @@ namespace Kernel.dotnet
                     if (test != null)
                     {
                         Module1.gzn(raw);
-                        Module1.delete(test, 920ul);
+                        Module1.delete((void*)test, 920ul);
                         this.pointer = null;
                     }
                 }
@@ -241,7 +241,7 @@ namespace Kernel.dotnet
                     // it; after a successful copy the new wrapper owns it.
                     if (!copyConstructed)
                     {
-                        Module1.delete(raw2, 920ul);
+                        Module1.delete((void*)raw2, 920ul);
                     }
                 }
 
@@ -621,7 +621,7 @@ namespace Kernel.dotnet
             if (ptr != null)
             {
                 Module1.hah(raw);
-                Module1.delete(ptr, 384ul);
+                Module1.delete((void*)ptr, 384ul);
             }
             this.pointer = null;
         }
@@ -659,7 +659,7 @@ namespace Kernel.dotnet
             if (test != null)
             {
                 Module1.hag(raw);
-                Module1.delete(test, 320ul);
+                Module1.delete((void*)test, 320ul);
             }
             this.pointer = null;
         }
@@ -820,7 +820,7 @@ namespace Kernel.dotnet
             if (ptr != null)
             {
                 Module1.hai(raw);
-                Module1.delete(ptr, 496ul);
+                Module1.delete((void*)ptr, 496ul);
             }
             this.pointer = null;
         }

@@ -148,7 +148,7 @@ internal partial class Module1 {
         cData* ptr = *(cData**)((byte*)a);
         if (ptr != null) {
             fec(ptr);
-            delete(ptr, 1056ul);
+            delete((void*)ptr, 1056ul);
         }
     }
 

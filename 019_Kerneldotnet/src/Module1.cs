@@ -1171,7 +1171,7 @@ internal partial class Module1
         ATL.ATLSTRINGRESOURCEIMAGE* result = null;
         // String resources are stored in blocks of 16 under resource type 6 (RT_STRING). Block
         // numbers start at 1, so id 35 lives in block 35/16 + 1 = 3.
-        var resource = FindResourceW(hInstance, (ushort)((id >> 4) + 1), 6);
+        var resource = FindResourceW(hInstance, (ushort)((id >> 4) + 1), (ushort)6);
         if (resource == null)
         {
             return result;
@@ -1485,7 +1485,7 @@ internal partial class Module1
         {
             article = (H_MachineLengthArticle*)address;
             DestroyMachineLengthArticle(article);
-            delete(article, 136ul);
+            delete((void*)article, 136ul);
         }
     }
     internal static unsafe void delete(void* pointer, void* place, u.__clr_placement_new_t tag)

@@ -28,7 +28,7 @@ namespace Kernel.dotnet
             if (temp_pointer != null)
             {
                 NativeMethods.H_DimensioningConfig_destruct(temp_pointer);
-                NativeMethods.OperatorDelete(temp_pointer, 440ul);
+                NativeMethods.OperatorDelete((void*)temp_pointer, 440ul);
             }
             pointer = null;
         }

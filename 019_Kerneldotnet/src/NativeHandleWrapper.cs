@@ -20,7 +20,7 @@ namespace Kernel.dotnet
 		public virtual unsafe void Release()
 		{
 			// Release clears the pointer, so calling it again passes null to delete.
-			Module1.delete(pointer, 64uL);
+			Module1.delete((void*)this.pointer, 64uL);
 			this.pointer = null;
 		}
 

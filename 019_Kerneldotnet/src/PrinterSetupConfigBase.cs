@@ -27,7 +27,7 @@ namespace Kernel.dotnet
                 H_StaticUserConfiguration_H_Printer_Setup_Configuration.Release(ptr);
                 // The native release runs first, then the 16-byte block is freed. The pointer is
                 // set to null afterwards, so a second call does nothing.
-                NativeHeap.Delete(ptr, 16);
+                NativeHeap.Delete((void*)ptr, 16);
             }
 
             pointer = null;

@@ -25,7 +25,7 @@ namespace Kernel.dotnet
                 H_StaticUserConfiguration_H_Title_Block_Configuration.Release(ptr);
                 // This releases first, then frees the 192-byte block, then nulls the pointer so
                 // that a repeat call does nothing.
-                NativeHeap.Delete(ptr, 192);
+                NativeHeap.Delete((void*)ptr, 192);
             }
 
             pointer = null;

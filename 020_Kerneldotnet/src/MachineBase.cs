@@ -24,7 +24,7 @@ namespace Kernel.dotnet
                 // Destructs before freeing. The size passed to delete must match the native
                 // allocation.
                 Module1.vxv(pointer);
-                Module1.delete(pointer, 0x2b8);
+                Module1.delete((void*)pointer, 0x2b8);
             }
             // Nulling the pointer makes a second Release skip the free.
             this.pointer = (H_Machine*)(void*)null;

@@ -29,7 +29,7 @@ namespace Kernel.dotnet
                 // Calls the native destructor, then frees 0x50 bytes. The size is specific to this
                 // type and differs from the other results.
                 Module1.vxl(pointer);
-                Module1.delete(pointer, 0x50);
+                Module1.delete((void*)pointer, 0x50);
             }
             // A second Release does nothing because the pointer is now null.
             this.pointer = (MetalSheetCuttingDetail*)(void*)null;

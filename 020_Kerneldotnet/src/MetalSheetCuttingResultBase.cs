@@ -29,7 +29,7 @@ namespace Kernel.dotnet
                 // Destructs before freeing the 104-byte block. The size must match the native
                 // layout.
                 Module1.vxn(pointer);
-                Module1.delete(pointer, 104);
+                Module1.delete((void*)pointer, 104);
             }
             // Nulling the pointer guards against a double free if Release is called again.
             this.pointer = (MetalSheetCuttingResult*)(void*)null;

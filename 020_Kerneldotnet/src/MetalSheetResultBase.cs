@@ -29,7 +29,7 @@ namespace Kernel.dotnet
                 // The destructor must run before delete. Reversing the order would destroy
                 // already-freed memory.
                 Module1.vxp(pointer);
-                Module1.delete(pointer, 0xf8);
+                Module1.delete((void*)pointer, 0xf8);
             }
             // Repeated Release calls are harmless after this.
             this.pointer = (H_MetalSheetResult*)(void*)null;

@@ -87,7 +87,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 368L);
+            delete(b, (ulong)368L);
         }
 
         return b;
@@ -372,7 +372,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 80L);
+            delete(b, (ulong)80L);
         }
 
         return b;
@@ -384,7 +384,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 144L);
+            delete(b, (ulong)144L);
         }
 
         return b;
@@ -396,7 +396,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 144L);
+            delete(b, (ulong)144L);
         }
 
         return b;
@@ -423,7 +423,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 104L);
+            delete(b, (ulong)104L);
         }
 
         return b;
@@ -445,7 +445,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 248L);
+            delete(b, (ulong)248L);
         }
 
         return b;
@@ -501,7 +501,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 1744L);
+            delete(b, (ulong)1744L);
         }
 
         return b;
@@ -513,7 +513,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 696L);
+            delete(b, (ulong)696L);
         }
 
         return b;
@@ -641,7 +641,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 40L);
+            delete(b, (ulong)40L);
         }
 
         return b;
@@ -659,7 +659,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 168L);
+            delete(b, (ulong)168L);
         }
 
         return b;
@@ -796,7 +796,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 48L);
+            delete(b, (ulong)48L);
         }
 
         return b;
@@ -873,7 +873,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 624L);
+            delete(b, (ulong)624L);
         }
 
         return b;
@@ -1124,7 +1124,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 2112L);
+            delete(b, (ulong)2112L);
         }
 
         return b;
@@ -1196,7 +1196,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 384L);
+            delete(b, (ulong)384L);
         }
 
         return b;
@@ -1208,7 +1208,7 @@ internal partial class Module1
         bool freeBlock = ((int)flags & 1) != 0;
         if (freeBlock)
         {
-            delete(b, 664L);
+            delete(b, (ulong)664L);
         }
 
         return b;

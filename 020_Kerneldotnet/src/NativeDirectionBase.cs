@@ -23,7 +23,7 @@ namespace Kernel.dotnet
             {
                 // The cleanup call must run before delete frees the 72-byte block.
                 global::Module1.wrh(pointer);
-                global::Module1.delete(pointer, 72);
+                global::Module1.delete((void*)(pointer), 72);
             }
             pointer = null;
         }

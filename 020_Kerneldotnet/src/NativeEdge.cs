@@ -25,7 +25,7 @@ namespace Kernel.dotnet
             {
                 Module1.ves(nativePointer);
                 // ves runs before delete frees the 1256-byte block.
-                Module1.delete(nativePointer, 1256uL);
+                Module1.delete((void*)nativePointer, 1256uL);
             }
             pointer = null;
         }

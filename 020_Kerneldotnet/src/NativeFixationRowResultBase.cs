@@ -23,7 +23,7 @@ namespace Kernel.dotnet
                 // Cleanup runs before the 56-byte delete, and the nulled pointer makes repeat
                 // calls harmless.
                 global::Module1.wrf(pointer);
-                global::Module1.delete(pointer, 56);
+                global::Module1.delete((void*)(pointer), 56);
             }
             pointer = null;
         }

@@ -19,7 +19,7 @@ namespace Kernel.dotnet
                 // Cleanup runs before the 120-byte delete, and the nulled pointer makes repeat
                 // calls harmless.
                 global::Module1.wrg(pointer);
-                global::Module1.delete(pointer, 120);
+                global::Module1.delete((void*)(pointer), 120);
             }
             pointer = null;
         }

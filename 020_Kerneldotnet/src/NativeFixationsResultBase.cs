@@ -23,7 +23,7 @@ namespace Kernel.dotnet
                 // Cleanup runs before the 112-byte delete, and the nulled pointer makes repeat
                 // calls harmless.
                 global::Module1.wrl(pointer);
-                global::Module1.delete(pointer, 112);
+                global::Module1.delete((void*)(pointer), 112);
             }
             pointer = null;
         }

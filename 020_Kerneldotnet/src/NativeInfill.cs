@@ -25,7 +25,7 @@ namespace Kernel.dotnet
             {
                 Module1.veu(nativePointer);
                 // veu runs before delete frees the 1656-byte block.
-                Module1.delete(nativePointer, 1656uL);
+                Module1.delete((void*)nativePointer, 1656uL);
             };
             pointer = null;
         }

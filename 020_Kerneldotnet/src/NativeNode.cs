@@ -25,7 +25,7 @@ namespace Kernel.dotnet
             {
                 Module1.vet(nativePointer);
                 // vet runs before delete frees the 240-byte block.
-                Module1.delete(nativePointer, 240uL);
+                Module1.delete((void*)nativePointer, 240uL);
             }
             pointer = null;
         }

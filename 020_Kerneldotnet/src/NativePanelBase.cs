@@ -23,7 +23,7 @@ namespace Kernel.dotnet
                 // The panel cleanup call runs before delete frees the 32-byte block; nulling the
                 // pointer makes repeat calls do nothing.
                 global::Module1.wri(pointer);
-                global::Module1.delete(pointer, 32);
+                global::Module1.delete((void*)(pointer), 32);
             }
             pointer = null;
         }

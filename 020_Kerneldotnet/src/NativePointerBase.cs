@@ -26,7 +26,7 @@ namespace Kernel.dotnet
             if (zoneResult != null)
             {
                 Module1.wzl(zoneResult);
-                Module1.delete(zoneResult, 120UL);
+                Module1.delete((void*)(zoneResult), 120UL);
             }
             this.pointer = null;
         }

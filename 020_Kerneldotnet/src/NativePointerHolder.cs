@@ -22,7 +22,7 @@ namespace Kernel.dotnet
                 // The collection is processed first, then its memory is freed with a fixed size of
                 // 936 bytes.
                 Module1.vol(pointer);
-                Module1.delete(pointer, 936UL);
+                Module1.delete((void*)pointer, 936UL);
             }
             // Zeroing the pointer makes a second Release call do nothing.
             pointer = (H_EPD_Collection*)0;

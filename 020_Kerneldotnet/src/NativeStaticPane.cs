@@ -25,7 +25,7 @@ namespace Kernel.dotnet
             {
                 Module1.vep(nativePointer);
                 // vep runs before delete frees the 136-byte block.
-                Module1.delete(nativePointer, 136uL);
+                Module1.delete((void*)nativePointer, 136uL);
             }
             pointer = null;
         }

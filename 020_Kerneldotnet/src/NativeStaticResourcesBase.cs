@@ -20,7 +20,7 @@ namespace Kernel.dotnet
                 // Cleanup runs before the 136-byte delete; the pointer is nulled so a second
                 // Release does nothing.
                 global::Module1.wrk(pointer);
-                global::Module1.delete(pointer, 136);
+                global::Module1.delete((void*)(pointer), 136);
             }
             pointer = null;
         }

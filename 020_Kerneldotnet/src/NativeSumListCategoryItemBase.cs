@@ -23,7 +23,7 @@ namespace Kernel.dotnet
                 // Cleanup runs before the 72-byte delete, and the nulled pointer makes repeat
                 // calls harmless.
                 global::Module1.wwd(pointer);
-                global::Module1.delete(pointer, 72);
+                global::Module1.delete((void*)(pointer), 72);
             }
             pointer = null;
         }

@@ -25,7 +25,7 @@ namespace Kernel.dotnet
                 Module1.ver(nativePointer);
                 // ver runs before delete frees the 72-byte block, and the pointer is nulled
                 // afterwards.
-                Module1.delete(nativePointer, 72uL);
+                Module1.delete((void*)nativePointer, 72uL);
             };
             pointer = null;
         }

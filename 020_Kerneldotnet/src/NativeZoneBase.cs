@@ -20,7 +20,7 @@ namespace Kernel.dotnet
         {
             // Unlike the other bases, there is no null check and no cleanup call before delete, so
             // calling it twice passes null.
-            global::Module1.delete(pointer, 32);
+            global::Module1.delete((void*)(pointer), 32);
             pointer = null;
         }
         /// <summary>

@@ -29,7 +29,7 @@ namespace Kernel.dotnet
                 // Runs the native destructor first, then frees the 0x90-byte block. The size must
                 // match the native allocation.
                 Module1.vxk(pointer);
-                Module1.delete(pointer, 0x90);
+                Module1.delete((void*)pointer, 0x90);
             }
             // Clearing the pointer makes a repeated Release a no-op. Any later native access
             // through this wrapper would use a null pointer.

@@ -29,7 +29,7 @@ namespace Kernel.dotnet
                 // Destructs before freeing the 0x90-byte block. This order and size must match the
                 // native type.
                 Module1.vxj(pointer);
-                Module1.delete(pointer, 0x90);
+                Module1.delete((void*)pointer, 0x90);
             }
             // Nulling the pointer makes Release idempotent.
             this.pointer = (ResultSheetDetail*)(void*)null;

@@ -28,7 +28,7 @@ namespace Kernel.StaticConstruction.FrameworkHelper
 				Module1.nze((NativeSceneBase*)nativeScene);
 				// Frees the native scene block after its contents are released; the order matters
 				// because the release reads the block.
-				Module1.delete(nativeScene, 16uL);
+				Module1.delete((void*)nativeScene, 16uL);
 				_nativeScene = null;
 			}
 			// Keeps this object alive until the native pointer read above is no longer needed.

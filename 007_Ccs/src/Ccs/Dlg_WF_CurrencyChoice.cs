@@ -28,7 +28,7 @@ namespace Ccs
 			DbIdHandle* ptr = this.selectedCurrency;
 			if (ptr != null)
 			{
-				Module1.delete(ptr, 64ul);
+				Module1.delete((void*)ptr, 64ul);
 				// Cleared after deletion so a second Dispose does not free the handle twice.
 				this.selectedCurrency = null;
 			}

@@ -72,7 +72,7 @@ namespace Ccs
             }
 
             // m_lock is freed as an 8 byte block without a null check.
-            Module1.delete(m_lock, 8uL);
+            Module1.delete((void*)m_lock, 8uL);
             m_lock = null;
 
             if (m_ObjectsToUnlock != null)

@@ -154,8 +154,8 @@ public partial class Dlg_WU_IPA : UserControl
                 // is on globally; otherwise they are always offered.
                 if (Native.IsProtectedModeActive(Native.GetGlobalSettings()) != 0)
                 {
-                    toolStripDefinitionSubArticleDelete.Visible = *Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) == 0;
-                    toolStripDefinitionSubArticleEdit.Visible = *Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) == 0;
+                    toolStripDefinitionSubArticleDelete.Visible = *(sbyte*)Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) == 0;
+                    toolStripDefinitionSubArticleEdit.Visible = *(sbyte*)Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) == 0;
                 }
                 else
                 {
@@ -164,8 +164,8 @@ public partial class Dlg_WU_IPA : UserControl
                 }
                 // Exactly one of Disable and Enable is shown, depending on the current disabled
                 // flag.
-                toolStripDefinitionSubArticleDisable.Visible = *Native.DisabledFlag(Native.GetSubArticleState(subArticle)) == 0;
-                toolStripDefinitionSubArticleEnable.Visible = *Native.DisabledFlag(Native.GetSubArticleState(subArticle)) != 0;
+                toolStripDefinitionSubArticleDisable.Visible = *(sbyte*)Native.DisabledFlag(Native.GetSubArticleState(subArticle)) == 0;
+                toolStripDefinitionSubArticleEnable.Visible = *(sbyte*)Native.DisabledFlag(Native.GetSubArticleState(subArticle)) != 0;
             }
         }
         GC.KeepAlive(this);
@@ -255,7 +255,7 @@ public partial class Dlg_WU_IPA : UserControl
             H_SubPieceArticle* subArticle = getSubArticle(selectedNode);
             if (subArticle != null)
             {
-                *Native.DisabledFlag(Native.GetSubArticleState(subArticle)) = 1;
+                *(sbyte*)Native.DisabledFlag(Native.GetSubArticleState(subArticle)) = 1;
             }
             selectedNode.Checked = false;
             propertyGridSubarticle.Enabled = false;
@@ -276,7 +276,7 @@ public partial class Dlg_WU_IPA : UserControl
         {
             // Disabled nodes are struck through, and grayed as well when protected; child nodes
             // get the same style recursively because disabling a parent covers its subtree.
-            pNode.Style = ((*Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) == 0) ? elementStyleStrikeout : elementStyleStrikeoutGray);
+            pNode.Style = ((*(sbyte*)Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) == 0) ? elementStyleStrikeout : elementStyleStrikeoutGray);
         }
         foreach (HN_TreeNode node in pNode.Nodes)
         {
@@ -294,11 +294,11 @@ public partial class Dlg_WU_IPA : UserControl
             H_SubPieceArticle* subArticle = getSubArticle(selectedNode);
             if (subArticle != null)
             {
-                *Native.DisabledFlag(Native.GetSubArticleState(subArticle)) = 0;
+                *(sbyte*)Native.DisabledFlag(Native.GetSubArticleState(subArticle)) = 0;
                 propertyGridSubarticle.Enabled = true;
                 // A re-enabled node stays gray only if it is protected and protected mode is
                 // active, which matches the rules used when the context menu opens.
-                selectedNode.Style = ((*Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) != 0 && Native.IsProtectedModeActive(Native.GetGlobalSettings()) != 0) ? elementStyleRegularGray : elementStyleRegular);
+                selectedNode.Style = ((*(sbyte*)Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) != 0 && Native.IsProtectedModeActive(Native.GetGlobalSettings()) != 0) ? elementStyleRegularGray : elementStyleRegular);
                 selectedNode.Checked = true;
                 // The drawing id is removed again from the hidden list so the sub-article shows up
                 // in the preview once more.
@@ -426,9 +426,9 @@ public partial class Dlg_WU_IPA : UserControl
         // its visibility from the last time the menu opened.
         if (Native.IsProtectedModeActive(Native.GetGlobalSettings()) != 0 && selectedElement != null)
         {
-            toolStripElementDisable.Visible = *Native.DisabledFlag(Native.GetElementState(selectedElement)) == 0;
-            toolStripElementEnable.Visible = *Native.DisabledFlag(Native.GetElementState(selectedElement)) != 0;
-            toolStripElementDelete.Visible = *Native.ProtectedFlag(Native.GetElementState(selectedElement)) == 0;
+            toolStripElementDisable.Visible = *(sbyte*)Native.DisabledFlag(Native.GetElementState(selectedElement)) == 0;
+            toolStripElementEnable.Visible = *(sbyte*)Native.DisabledFlag(Native.GetElementState(selectedElement)) != 0;
+            toolStripElementDelete.Visible = *(sbyte*)Native.ProtectedFlag(Native.GetElementState(selectedElement)) == 0;
         }
         GC.KeepAlive(this);
     }

@@ -476,7 +476,7 @@ namespace HNUtils
             if (Native.IsProtectedModeActive(Native.GetGlobalSettings()) == 0)
                 return 0;
             H_SubPieceArticle* subArticle = Native.FindSubArticleById(Native.GetSubArticles(Native.GetPieceArticle(article)), (short)id);
-            return (byte)(subArticle != null && *Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) != 0 ? 1 : 0);
+            return (byte)(subArticle != null && *(sbyte*)Native.ProtectedFlag(Native.GetSubArticleState(subArticle)) != 0 ? 1 : 0);
         }
     }
 }

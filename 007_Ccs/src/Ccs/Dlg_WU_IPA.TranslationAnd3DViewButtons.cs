@@ -200,7 +200,7 @@ namespace Ccs
 					// A sub-article whose flag byte is non-zero swallows the Delete key, so it is
 					// never deleted from the keyboard. The toolbar delete path does not make this
 					// check.
-					if (pSubPieceArticle != null && *Module1.mvj(Module1.mve(pSubPieceArticle)) != 0)
+					if (pSubPieceArticle != null && *(byte*)Module1.mvj(Module1.mve(pSubPieceArticle)) != 0)
 					{
 						e.Handled = true;
 						GC.KeepAlive(this);

@@ -309,7 +309,7 @@ namespace Ccs
                         IntPtr ptr = ((UserControl)Manager.CurrentEditedJob.LocalForm).Handle;
                         // SendMessageA blocks until the receiving window has handled the message,
                         // so the parent's load handling completes before this WndProc continues.
-                        Module1.SendMessageA((Kernel.dotnet.HWND__*)(void*)ptr, 0x462, 0, (long)0);
+                        Module1.SendMessageA((Kernel.dotnet.HWND__*)(void*)ptr, 0x462, (uint)0, (long)0);
                     }
                 }
             }
@@ -519,7 +519,7 @@ namespace Ccs
 			IntPtr ptr = Manager.DlgMain.Handle;
 			// Message 1110 carries the LORRETOR status in lParam to the main window, which updates the
 			// label on its own UI thread.
-			Module1.SendMessageA( (Kernel.dotnet.HWND__*) (void*) ptr,  1110, 0, (long)lorretorStatus);
+			Module1.SendMessageA( (Kernel.dotnet.HWND__*) (void*) ptr,  1110, (uint)0, (long)lorretorStatus);
 
 		}
 

@@ -233,9 +233,9 @@ namespace Ccs
             H_Job* job = CurrentJob.GetJob();
             int count = Module1.JobProfileStock_Count(job, rests);
             for (int i = 0; i < count; i++)
-                table.Rows.Add(Module1.JobProfileStock_Article(job, rests, i), Module1.JobProfileStock_Length(job, rests, i),
-                               Module1.JobProfileStock_SurfaceFinish(job, rests, i), Module1.JobProfileStock_Quantity(job, rests, i),
-                               Module1.JobProfileStock_Status(job, rests, i), Module1.JobProfileStock_OptiNumber(job, rests, i));
+                table.Rows.Add((string)Module1.JobProfileStock_Article(job, rests, i), (double)Module1.JobProfileStock_Length(job, rests, i),
+                               (string)Module1.JobProfileStock_SurfaceFinish(job, rests, i), (int)Module1.JobProfileStock_Quantity(job, rests, i),
+                               (string)Module1.JobProfileStock_Status(job, rests, i), (int)Module1.JobProfileStock_OptiNumber(job, rests, i));
             bindingSource.DataSource = table;
         }
 
@@ -261,7 +261,7 @@ namespace Ccs
         {
             if (jobResult != null)
             {
-                Module1.delete(jobResult, 64ul);
+                Module1.delete((void*)jobResult, 64ul);
                 jobResult = null;
             }
         }

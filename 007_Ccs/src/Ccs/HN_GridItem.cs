@@ -45,7 +45,7 @@ namespace Ccs {
             if (dbIndexOther != null) {
                 rightData.ID = Module1.H_DbIndexText_GetId(dbIndexOther);
                 rightData.Description = Module1.H_DbIndexText_GetText(dbIndexOther);
-                rightData.ModificationDate = Module1.H_DbIndexText_GetDate(dbIndexOther);
+                rightData.ModificationDate = (DateTime)Module1.H_DbIndexText_GetDate(dbIndexOther);
             }
             state = aState;
             BackgroundColor = Color.White;

@@ -117,7 +117,7 @@ public partial class HN_JobHandler:IDisposable
 	{
 		if (m_pJob!=null)
 		{
-			Module1.delete(m_pJob, sizeof(H_Job));
+			Module1.delete((void*)m_pJob, sizeof(H_Job));
 			m_pJob=null;
 		}
 	}
@@ -138,7 +138,7 @@ public partial class HN_JobHandler:IDisposable
 		PtLockSpec* pPtLockSpec=m_pPtLockSpec;
 		if (pPtLockSpec!=null)
 		{
-			Module1.delete(pPtLockSpec, 8);
+			Module1.delete((void*)pPtLockSpec, 8);
 			m_pPtLockSpec=null;
 		}
 	}

@@ -53,7 +53,7 @@ namespace Velranex
                 NativeMethods.DestroyTypeClasses(val);
                 // Runs after DestroyTypeClasses, so the entries are destroyed while their 24-byte
                 // holder still exists.
-                NativeMethods.Delete(val, 24UL);
+                NativeMethods.Delete((void*)val, 24UL);
                 typeClass = null;
             }
             // Keeps the form reachable until the native calls return, so the finalizer cannot run

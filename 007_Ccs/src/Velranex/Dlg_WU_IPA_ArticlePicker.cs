@@ -118,7 +118,7 @@ namespace Velranex
                     // handler.
                     if (H_Drawing != null)
                     {
-                        Module1.delete(H_Drawing, unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                        Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                     }
                     throw;
                 }
@@ -178,7 +178,7 @@ namespace Velranex
                 // delete using the same size it was allocated with; the pointer is then set to
                 // null so a second call does nothing.
                 Module1.ljd(pProfileDrawing);
-                Module1.delete(pProfileDrawing, unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                Module1.delete(((void*)pProfileDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                 this.m_pProfileDrawing = null;
             }
             Dlg_WU_DrawView profileDrawing = this.m_ProfileDrawing;
@@ -194,7 +194,7 @@ namespace Velranex
             if (pPieceArticleDrawing != null)
             {
                 Module1.ljd(pPieceArticleDrawing);
-                Module1.delete(pPieceArticleDrawing, unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                Module1.delete(((void*)pPieceArticleDrawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                 this.m_pPieceArticleDrawing = null;
             }
         }
@@ -244,7 +244,7 @@ namespace Velranex
                 {
                     if (H_Drawing != null)
                     {
-                        Module1.delete(H_Drawing, unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
+                        Module1.delete(((void*)H_Drawing), unchecked((ulong)sizeof(H_Profiles16.H_Profiles.H_Drawing)));
                     }
                     throw;
                 }

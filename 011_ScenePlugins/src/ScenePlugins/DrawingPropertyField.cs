@@ -31,7 +31,7 @@ namespace ScenePlugins
 		private unsafe void Dispose_Ex()
 		{
 			// Frees the native scene point as a 24-byte block, which matches three doubles.
-			global::Module1.delete(PointOnScene, 24uL);
+			global::Module1.delete((void*)this.PointOnScene, 24uL);
 			GC.KeepAlive(this);
 		}
 
@@ -43,7 +43,7 @@ namespace ScenePlugins
 		{
 			if (disposing)
 			{
-				global::Module1.delete(PointOnScene, 24uL);
+				global::Module1.delete((void*)this.PointOnScene, 24uL);
 				GC.KeepAlive(this);
 				return;
 			}

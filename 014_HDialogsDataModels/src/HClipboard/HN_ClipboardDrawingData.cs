@@ -96,7 +96,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aije(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aijb(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiiy(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiiv(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiis(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -146,7 +146,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiip(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiim(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiij(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -176,7 +176,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiig(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
 
@@ -186,7 +186,7 @@ namespace HClipboard
 			if(objects != null)
 			{
 				HModelManageDialogNative.swig.aiid(objects);
-				HModelManageDialogNative.swig.delete(objects, 24);
+				HModelManageDialogNative.swig.delete((void*) objects, 24);
 			}
 		}
    

@@ -38,7 +38,7 @@ namespace HDialogsDataModels
                 NativeInterop.DestroySceneHandle(nativeScene);
                 // The handle is destroyed before its memory is freed; doing it the other way round
                 // would touch freed memory.
-                NativeInterop.Delete(nativeScene, 16UL);
+                NativeInterop.Delete((void*)nativeScene, 16UL);
                 _nativeScene = null;
             }
         }

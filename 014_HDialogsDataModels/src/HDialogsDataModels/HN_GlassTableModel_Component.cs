@@ -80,7 +80,7 @@ namespace HDialogsDataModels
                 if (imageTmpPointer != null)
                 {   
                     Module1.alfp(imageTmpPointer);
-                    Module1.delete(imageTmpPointer, 80ul);
+                    Module1.delete((void*)imageTmpPointer, 80ul);
                 }
                 _outsideImage = image;
                 imageSideCornerOrder = _outsideImageCornerOrder;                
@@ -91,7 +91,7 @@ namespace HDialogsDataModels
                 if (imageTmpPointer != null)
                 {
                     Module1.alfp(imageTmpPointer);
-                    Module1.delete(imageTmpPointer, 80ul);
+                    Module1.delete((void*)imageTmpPointer, 80ul);
                 }
                 _insideImage = image;
                 imageSideCornerOrder = _insideImageCornerOrder;
@@ -497,14 +497,14 @@ namespace HDialogsDataModels
                 if (imageTmpPointer != null)
                 {
                     Module1.alfp(imageTmpPointer);
-                    Module1.delete(imageTmpPointer, 80ul);
+                    Module1.delete((void*)imageTmpPointer, 80ul);
                 }
                 _outsideImage = null;
                 imageTmpPointer = _insideImage;
                 if (imageTmpPointer != null)
                 {
                     Module1.alfp(imageTmpPointer);
-                    Module1.delete(imageTmpPointer, 80ul);
+                    Module1.delete((void*)imageTmpPointer, 80ul);
                 }
                 _insideImage = null;
             }            

@@ -30,7 +30,7 @@ namespace HDialogsDataModels
 			finally
 			{
 				if(!constructed)
-					HModelManageDialogNative.swig.delete(H_Price_Native, 168);
+					HModelManageDialogNative.swig.delete((void*) H_Price_Native, 168);
 			}
 
             // Copies the caller's price into the private block, in the same argument order as
@@ -44,7 +44,7 @@ namespace HDialogsDataModels
 		//managed methods
 		private unsafe void DeletePriceNative()
 		{
-			HModelManageDialogNative.swig.delete(_nativePrice, 168);
+			HModelManageDialogNative.swig.delete((void*) _nativePrice, 168);
 			// Cleared so the field never points at freed memory.
 			_nativePrice = null;
 		}

@@ -43,7 +43,7 @@ namespace HDrawingGeneratorContainer
             {
                 // The handle is released before the memory holding it is deleted.
                 Module1.ReleaseNativeScene((NativeSceneHandle*)presult);
-                Module1.delete(presult, 16ul);
+                Module1.delete((void*)presult, 16ul);
                 // Clearing the field stops a later call from releasing or deleting it again.
                 _nativeScene = null;
             }

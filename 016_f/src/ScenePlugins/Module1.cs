@@ -958,10 +958,10 @@ namespace ScenePlugins
             if (nativePlugins != null)
             {
                 NativeModule.DestroyNativePluginList(nativePlugins);
-                NativeModule.delete(nativePlugins, 24ul);
+                NativeModule.delete((void*)nativePlugins, 24ul);
             }
             // Runs whether or not the plugin list existed.
-            NativeModule.delete(_lastMousePosition, 24ul);
+            NativeModule.delete((void*)this._lastMousePosition, 24ul);
             this._nativePlugins = null;
             this._lastMousePosition = null;
         }

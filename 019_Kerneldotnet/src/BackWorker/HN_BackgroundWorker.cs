@@ -70,7 +70,7 @@ namespace Kernel.dotnet.BackWorker
 				{
 					if (!eventConstructed)
 					{
-						Module1.delete(ptr, 40uL);
+						Module1.delete((void*)ptr, 40uL);
 					}
 				}
 				this.m_event = nativeEvent;
@@ -113,7 +113,7 @@ namespace Kernel.dotnet.BackWorker
 			{
 				H_K_BackgroundWorkerEvent* eventToDelete = ptr;
 				Module1.icj(eventToDelete);
-				Module1.delete(eventToDelete, 40uL);
+				Module1.delete((void*)eventToDelete, 40uL);
 				this.m_event = null;
 			}
 			GC.KeepAlive(this);

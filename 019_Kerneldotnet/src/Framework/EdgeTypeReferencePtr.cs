@@ -72,7 +72,7 @@ namespace Kernel.dotnet.Framework
       if (!this.isModelObjectValid)
       {
         this.Errors.Clear();
-        succeeded = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == 1;
+        succeeded = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == (byte) 1;
         // The type's end type is the model object the kernel has just built for it.
         this.mEndType = new EndEdgeType(Module1.TypeReference_GetEndEdgeType(this.pointer));
         this.UpdateData();

@@ -144,12 +144,12 @@ namespace Kernel.dotnet.Framework
           finally
           {
             if (!constructed)
-              Module1.delete(drawingPtr1, 416UL);
+              Module1.delete((void*) drawingPtr1, 416UL);
           }
           // The drawing is filled in mode 2 only when there is a native end type; otherwise it
           // stays empty but is still cached.
           if ((IntPtr) this.pointer != IntPtr.Zero)
-            Module1.gej(this.pointer, drawingPtr2, 2, false, Module1.NoError());
+            Module1.gej(this.pointer, drawingPtr2, (byte) 2, false, Module1.NoError());
           if ((IntPtr) drawingPtr2 != IntPtr.Zero)
             this._drawing = new H_DrawingPtr(drawingPtr2);
         }
@@ -180,9 +180,9 @@ namespace Kernel.dotnet.Framework
         finally
         {
           if (!drawingConstructed)
-            Module1.delete(drawingPtr1, 416UL);
+            Module1.delete((void*) drawingPtr1, 416UL);
         }
-        Module1.gej(this.pointer, drawingPtr2, 1, false, rotation, mirrorX, Module1.NoError());
+        Module1.gej(this.pointer, drawingPtr2, (byte) 1, false, rotation, mirrorX, Module1.NoError());
         h_DrawingPtr = new H_DrawingPtr(drawingPtr2);
       }
       GC.KeepAlive(this);

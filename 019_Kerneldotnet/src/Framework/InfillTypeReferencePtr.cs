@@ -89,7 +89,7 @@ namespace Kernel.dotnet.Framework
       {
         this.Errors.Clear();
         // The kernel signals success by returning exactly 1.
-        bool succeeded = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == 1;
+        bool succeeded = Module1.hfi(this.pointer, (H_GenFramework*) framework.ToPointer(), this.Errors.ToPointer()) == (byte) 1;
         this.UpdateData();
         this.isModelObjectValid = true;
         if (!succeeded)
@@ -267,7 +267,7 @@ namespace Kernel.dotnet.Framework
     public unsafe bool HasInfillFramework()
     {
       // Asks native code through the infill view of this type reference.
-      bool hasInfillFramework = Module1.iad(Module1.gbp(this.pointer));
+      bool hasInfillFramework = Module1.iad((H_TypeReferenceInfill*) Module1.gbp(this.pointer));
       GC.KeepAlive(this);
       return hasInfillFramework;
     }

@@ -17,7 +17,7 @@ namespace Kernel.dotnet.LORRETOR
         public unsafe bool MacroExists()
         {
 			// The native call returns a pointer to a flag byte; any nonzero byte counts as true.
-			bool res = *Module1.hsr(Module1.hmw(pointer)) != 0;
+			bool res = *(byte*)Module1.hsr((H_ActionInformation*)Module1.hmw( pointer) ) != 0;
             // KeepAlive holds this wrapper until the native call returns, so a finalizer cannot
             // run while the pointer is in use.
             System.GC.KeepAlive(this); return res; 
@@ -26,7 +26,7 @@ namespace Kernel.dotnet.LORRETOR
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Loaded()
         {
-			bool res = Module1.hss(Module1.hmw(pointer));
+			bool res = Module1.hss((H_ActionInformation*)Module1.hmw( pointer) );
             System.GC.KeepAlive(this); return res; 
         }
         

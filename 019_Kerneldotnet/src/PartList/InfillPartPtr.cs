@@ -37,7 +37,7 @@ namespace Kernel.dotnet.PartList
             {
                 // The dimension set is fetched from the infill part, and the quantity is then read
                 // from that set.
-                double infillQuantity = Module1.hmh(Module1.hmg(((H_InfillPart*)base.pointer)));
+                double infillQuantity = Module1.hmh((DimensionSet*)Module1.hmg(((H_InfillPart*)base.pointer)));
                 GC.KeepAlive(this);
                 return infillQuantity;
             }

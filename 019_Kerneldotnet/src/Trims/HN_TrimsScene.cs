@@ -37,7 +37,7 @@ namespace Kernel.dotnet.Trims
             if (ptr != null)
             {
                 Module1.H_TrimsScene_delete(ptr);
-                Module1.delete(ptr, 0x10uL);
+                Module1.delete((void*)ptr, 0x10uL);
                 _nativeScene = null;
             }
             // Keeps this object reachable until the native calls return.

@@ -93,7 +93,7 @@ namespace Kernel.dotnet.wrapper
                 {
                     // The model's own language is passed as the default, and the user's data
                     // language serves as both preferred languages.
-                    global::language_type defaultLanguage = Module1.vlv(Module1.vly(Module1.vmc(Module1.vei(this.pointer))));
+                    global::language_type defaultLanguage = Module1.vlv(Module1.vly((global::HM_ModelType*)Module1.vmc(Module1.vei(this.pointer))));
                     global::H_VariableList* hVariableListPtr = Module1.vlz(Module1.vei(this.pointer));
                     global::language_type language = (global::language_type)HN_UserConfiguration.GetInstance().GetDataLanguage();
                     this._standardListVariables = TranslatedVariable.CreateFromHPVariableList(hVariableListPtr, defaultLanguage, language, language);

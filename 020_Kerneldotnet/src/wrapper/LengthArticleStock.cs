@@ -12,7 +12,7 @@ namespace Kernel.dotnet.wrapper
         /// The status of the article
         /// </summary>
         [ContextProperty(TranslateID = 908, DefaultLabel = "Status")]
-        public unsafe StockStatus Status => (StockStatus)(*Module1.u_cli_length_article_stock_get_status(LengthArticleStockPointer()));
+        public unsafe StockStatus Status => (StockStatus)(*(int*)Module1.u_cli_length_article_stock_get_status(LengthArticleStockPointer()));
 
         /// <summary>
         /// Creates a wrapper for LengthArticleStock

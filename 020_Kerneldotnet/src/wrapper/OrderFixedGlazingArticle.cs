@@ -261,9 +261,9 @@ namespace Kernel.dotnet.wrapper
                 {
                     // The packed int holds one channel per byte: the low byte, the second byte and
                     // the third byte are passed in that order.
-                    uint packedBlue = (uint)(*Module1.wjj(ptr));
-                    uint packedGreen = (uint)(*Module1.wjj(ptr));
-                    ImagePictureRGB returnResult = new ImagePictureRGB((byte)(*Module1.wjj(ptr)), (byte)((ushort)packedGreen >> 8), (byte)(packedBlue >> 16));
+                    uint packedBlue = (uint)(*(int*)Module1.wjj(ptr));
+                    uint packedGreen = (uint)(*(int*)Module1.wjj(ptr));
+                    ImagePictureRGB returnResult = new ImagePictureRGB((byte)(*(int*)Module1.wjj(ptr)), (byte)((ushort)packedGreen >> 8), (byte)(packedBlue >> 16));
                     GC.KeepAlive(this);
                     return returnResult;
                 }

@@ -197,7 +197,7 @@ namespace Kernel.dotnet.wrapper
                 {
                     // The colour is packed with red in the lowest byte, green next, then blue;
                     // 0x00FF8040 gives R=0x40, G=0x80, B=0xFF.
-                    uint rgbValue = (uint)(*Module1.wjj(gbar));
+                    uint rgbValue = (uint)(*(int*)Module1.wjj(gbar));
     
                     ImagePictureRGB bar_color = new ImagePictureRGB((byte)rgbValue, (byte)(rgbValue >> 8), (byte)(rgbValue >> 16));
                     return bar_color;

@@ -85,7 +85,7 @@ namespace Kernel.dotnet.wrapper
 			{
 				// The surface-price pointer is cast before it is passed to the same reader that
 				// the mechanical minimum uses.
-				double result = Module1.wwp(Module1.vsh(pointer));
+				double result = Module1.wwp((H_SurfacePrice*)Module1.vsh(pointer));
 				GC.KeepAlive(this);
 				return result;
 			}

@@ -893,7 +893,7 @@ public class FixationRowHandle
     {
        // The 32-byte block is freed without a destroy call and without a null test. The pointer is
        // cleared afterwards, so any later use sees null rather than freed memory.
-       NativeMethods.Delete(pointer, 32ul);
+       NativeMethods.Delete((void*)pointer, 32ul);
        pointer = null;
     }
 
@@ -931,7 +931,7 @@ public class FixationsHandle
           // The contents are torn down first, and then the 64-byte block itself is freed. This
           // order must stay as it is.
           NativeMethods.DestroySupportsFixations(n_executedAlias0);
-          NativeMethods.Delete(n_executedAlias0, 64ul);
+          NativeMethods.Delete((void*)n_executedAlias0, 64ul);
        }
 
        // The pointer is cleared whether or not it was already null, so a second Release is a
@@ -1100,7 +1100,7 @@ public class FixationsHandle
               // The native object is destroyed before its 568-byte block is freed. Swapping these
               // two calls would run the destroy on freed memory.
               NativeMethods.DestroyPanelCompound(panelPointer);
-              NativeMethods.Delete(panelPointer, 568ul);
+              NativeMethods.Delete((void*)panelPointer, 568ul);
            }
 
            // The pointer is cleared after freeing, so a second Release finds null and frees

@@ -1298,7 +1298,7 @@ namespace Presentation.WPF.Machine
                     }
                     else 
                     {
-                        string warningText = _loc.Translate(129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
+                        string warningText = _loc.Translate((UInt16)129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
                         System.Windows.MessageBox.Show(warningText, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                     }
 
@@ -1309,7 +1309,7 @@ namespace Presentation.WPF.Machine
                        (selectedFileTypeIsSawType == true && machineRankingItem.IsMachineLorretor() == true) || 
                        (selectedFileTypeIsLorretorType == false && selectedFileTypeIsSawType == false))
                     {
-                        string warningText = _loc.Translate(129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
+                        string warningText = _loc.Translate((UInt16)129, "__Machine permanent data is not correct. We advise you to delete this machine and to create a new one.");
                         System.Windows.MessageBox.Show(warningText, "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                         this.SelectedMachineRankingItem = machineRankingItem;
                         return;
@@ -1883,7 +1883,7 @@ namespace Presentation.WPF.Machine
                 DataGridRow row = GetDataGridRowFromItem(_allMachinesDgrd, _allMachinesDgrdRightMouseButtonDownOnRow);
                 if(row != null)
                 {
-                    MessageBoxResult result = MessageBox.Show(_loc.Translate(82, "__Do you want to delete this machine?"), Title, MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
+                    MessageBoxResult result = MessageBox.Show(_loc.Translate((UInt16)82, "__Do you want to delete this machine?"), Title, MessageBoxButton.YesNo, MessageBoxImage.Exclamation);
                     if (result == MessageBoxResult.Yes)
                     {
                         // The row index is read before deletion because the row goes away with its

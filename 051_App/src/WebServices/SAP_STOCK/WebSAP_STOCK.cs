@@ -27,7 +27,7 @@ namespace WebServices.SAP_STOCK
 					Module1.rk(ptr);
 					// The pointer is unusable after this, so _cache is cleared below; a repeat
 					// call then stops at the null check instead of freeing it twice.
-					Module1.@delete(ptr, 40ul);
+					Module1.@delete((void*)ptr, 40ul);
 				}
 				_cache = null;
 			}
