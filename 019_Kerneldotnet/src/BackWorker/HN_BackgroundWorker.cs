@@ -97,19 +97,16 @@ namespace Kernel.dotnet.BackWorker
 		/// </summary>
 		private unsafe void ReleaseNativeResources()
 		{
-			bool progressHandleAllocated = this.m_gc_progress_handle.IsAllocated;
-			if (progressHandleAllocated)
+			if (this.m_gc_progress_handle.IsAllocated)
 			{
 				this.m_gc_progress_handle.Free();
 			}
-			bool canceledHandleAllocated = this.m_gc_iscanceled_handle.IsAllocated;
-			if (canceledHandleAllocated)
+			if (this.m_gc_iscanceled_handle.IsAllocated)
 			{
 				this.m_gc_iscanceled_handle.Free();
 			}
 			H_K_BackgroundWorkerEvent* ptr = this.m_event;
-			bool hasEvent = ptr != null;
-			if (hasEvent)
+			if (ptr != null)
 			{
 				H_K_BackgroundWorkerEvent* eventToDelete = ptr;
 				Module1.icj(eventToDelete);
@@ -137,8 +134,7 @@ namespace Kernel.dotnet.BackWorker
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool disposeManaged = disposing;
-			if (disposeManaged)
+			if (disposing)
 			{
 				try
 				{
