@@ -180,8 +180,7 @@ namespace Kernel.dotnet
         }
         public static unsafe H_VariableExpressionPtr Create(eVariableExpressionType type, eVariableExpressionListType listType)
         {
-            H_VariableExpressionPtr RV_ = Wrappe(Module1.CreateVariableExpression((E_ExpressionType)type, (byte)listType));
-            return RV_;
+            return Wrappe(Module1.CreateVariableExpression((E_ExpressionType)type, (byte)listType));
         }
         public static string GetTranslatedName(string name)
         {
