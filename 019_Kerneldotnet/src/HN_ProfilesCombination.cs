@@ -22,8 +22,7 @@ public partial class HN_ProfilesCombination : UCombinationPointerBase
 
 				// The managed and native enums are cast by underlying value, so their members must
 				// stay in the same order.
-				eCombinationThermalValueOrigin tecCombinationThermalValueOriginValue = (eCombinationThermalValueOrigin)E_CombinationThermalValueOriginValue;
-				return tecCombinationThermalValueOriginValue;
+				return (eCombinationThermalValueOrigin)E_CombinationThermalValueOriginValue;
 			}
 			set
 			{
