@@ -28,8 +28,7 @@ namespace Kernel.dotnet.SumList
         {
             get
             {
-                string concat = _idCode + '/' + _idName;
-                return concat;
+                return _idCode + '/' + _idName;
             }
             set
             {
