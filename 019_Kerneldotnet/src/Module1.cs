@@ -490,8 +490,7 @@ internal partial class Module1
             // The reciprocal is taken once and then multiplied in three times. For example, with w
             // = 2 each coordinate is halved.
             w = 1.0 / w;
-            Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 result = new((m.m11 * x + m.m21 * y + m.m31 * z + m.m41) * w, (m.m12 * x + m.m22 * y + m.m32 * z + m.m42) * w, (m.m13 * x + m.m23 * y + m.m33 * z + m.m43) * w);
-            return result;
+            return new((m.m11 * x + m.m21 * y + m.m31 * z + m.m41) * w, (m.m12 * x + m.m22 * y + m.m32 * z + m.m42) * w, (m.m13 * x + m.m23 * y + m.m33 * z + m.m43) * w);
         }
         return Kernel.dotnet.MathUtils.LinearAlgebra.Vect3.Zero;
     }
@@ -1255,8 +1254,7 @@ internal partial class Module1
                 index += 1UL;
             } while (index < (ulong)(long)(polygon.Count - 1));
         }
-        var result = angleSum < 0f;
-        return result;
+        return angleSum < 0f;
     }
     internal static unsafe void ReleaseCkState(std.ck* self)
     {
