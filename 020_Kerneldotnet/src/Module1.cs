@@ -84,8 +84,7 @@ internal partial class Module1
     internal static unsafe void* DestroyLengthArticleZone(H_LengthArticleZone* b, uint flags)
     {
         vrv(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)368L);
         }
@@ -369,8 +368,7 @@ internal partial class Module1
     internal static unsafe void* DestroyMetalSheetCuttingDetail(MetalSheetCuttingDetail* b, uint flags)
     {
         vxl(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)80L);
         }
@@ -381,8 +379,7 @@ internal partial class Module1
     internal static unsafe void* DestroyResultSheetDetail(ResultSheetDetail* b, uint flags)
     {
         vxj(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)144L);
         }
@@ -393,8 +390,7 @@ internal partial class Module1
     internal static unsafe void* DestroyResultCutDetail(ResultCutDetail* b, uint flags)
     {
         vxk(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)144L);
         }
@@ -420,8 +416,7 @@ internal partial class Module1
     internal static unsafe void* DestroyMetalSheetCuttingResult(MetalSheetCuttingResult* b, uint flags)
     {
         vxn(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)104L);
         }
@@ -442,8 +437,7 @@ internal partial class Module1
     internal static unsafe void* DestroyMetalSheetResult(H_MetalSheetResult* b, uint flags)
     {
         vxp(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)248L);
         }
@@ -462,8 +456,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe H_OptimizationData* GetOptimizationData()
     {
-        bool hasJobData = GetJobOptiData() != null;
-        if (hasJobData)
+        if (GetJobOptiData() != null)
         {
             return GetJobOptiData();
         }
@@ -498,8 +491,7 @@ internal partial class Module1
     internal static unsafe void* DestroyNeed(H_Need* b, uint flags)
     {
         vxw(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)1744L);
         }
@@ -510,8 +502,7 @@ internal partial class Module1
     internal static unsafe void* DestroyMachine(H_Machine* b, uint flags)
     {
         vxv(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)696L);
         }
@@ -638,8 +629,7 @@ internal partial class Module1
     internal static unsafe void* DestroyPriceGridData(H_PriceGridData* b, uint flags)
     {
         vys(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)40L);
         }
@@ -656,8 +646,7 @@ internal partial class Module1
     internal static unsafe void* DestroyPriceTableInformation(H_PriceTableInformation* b, uint flags)
     {
         vyr(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)168L);
         }
@@ -728,8 +717,7 @@ internal partial class Module1
     internal static unsafe void FreeGridValueBuffer(Native.gee* b)
     {
         ulong bufferAddress = (ulong)(*(long*)b);
-        bool hasBuffer = bufferAddress != 0UL;
-        if (hasBuffer)
+        if (bufferAddress != 0UL)
         {
             ssp(bufferAddress);
         }
@@ -739,8 +727,7 @@ internal partial class Module1
     {
         // Same element limit as AllocateGridValues and GridValueMaxSize; capacities above it go to
         // stc() instead of ste.
-        bool exceedsLimit = _Newcapacity > 384307168202282325UL;
-        if (exceedsLimit)
+        if (_Newcapacity > 384307168202282325UL)
         {
             stc();
         }
@@ -793,8 +780,7 @@ internal partial class Module1
     internal static unsafe void* DestroyGridValue(H_GridValue* b, uint flags)
     {
         vyq(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)48L);
         }
@@ -808,8 +794,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe H_GridValue* AllocateGridValues(Native.gea* b, ulong _Count)
     {
-        bool countTooLarge = _Count > 384307168202282325UL;
-        if (countTooLarge)
+        if (_Count > 384307168202282325UL)
         {
             ptc();
         }
@@ -826,8 +811,7 @@ internal partial class Module1
         }
         else
         {
-            bool isNonEmpty = byteCount != 0UL;
-            if (isNonEmpty)
+            if (byteCount != 0UL)
             {
                 result = @new(byteCount);
             }
@@ -870,8 +854,7 @@ internal partial class Module1
     internal static unsafe void* DestroyCcsVersion(H_CcsVersion* b, uint flags)
     {
         vzj(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)624L);
         }
@@ -928,58 +911,43 @@ internal partial class Module1
     {
         HashSet<SelectionTag> hashSet = new HashSet<SelectionTag>();
         hashSet.Add(SelectionTag.WhiteBackground);
-        bool showInfillLetters = properties.ShowInfillLetters;
-        bool addLetters = showInfillLetters;
-        if (addLetters)
+        if (properties.ShowInfillLetters)
         {
             hashSet.Add(SelectionTag.Letter);
         }
 
-        bool showInfillIDs = properties.ShowInfillIDs;
-        bool addInfillIds = showInfillIDs;
-        if (addInfillIds)
+        if (properties.ShowInfillIDs)
         {
             hashSet.Add(SelectionTag.InfillID);
         }
 
-        bool showNodeIDs = properties.ShowNodeIDs;
-        bool addNodeIds = showNodeIDs;
-        if (addNodeIds)
+        if (properties.ShowNodeIDs)
         {
             hashSet.Add(SelectionTag.NodeID);
         }
 
-        bool showEdgeIDs = properties.ShowEdgeIDs;
-        bool addEdgeIds = showEdgeIDs;
-        if (addEdgeIds)
+        if (properties.ShowEdgeIDs)
         {
             hashSet.Add(SelectionTag.EdgeID);
         }
 
         // Composition IDs are also turned on by ShowInfillIDs, but never when infill letters are
         // shown, since letters take their place.
-        bool showCompositionIDs = properties.ShowCompositionIDs || properties.ShowInfillIDs;
-        bool compositionIdsWanted = showCompositionIDs;
-        if (compositionIdsWanted)
+        if (properties.ShowCompositionIDs || properties.ShowInfillIDs)
         {
-            bool showInfillLetters2 = properties.ShowInfillLetters;
-            bool lettersHidden = !showInfillLetters2;
-            if (lettersHidden)
+            if (!properties.ShowInfillLetters)
             {
                 hashSet.Add(SelectionTag.CompositionID);
             }
         }
 
-        bool showDimensions = properties.ShowDimensions;
-        bool addDimensions = showDimensions;
-        if (addDimensions)
+        if (properties.ShowDimensions)
         {
             hashSet.Add(SelectionTag.Dimension);
         }
 
         // Infill borders are drawn only on contour plots, whatever the properties say.
-        bool isContourPlot = type == SavedPictureType.ContourPlot;
-        if (isContourPlot)
+        if (type == SavedPictureType.ContourPlot)
         {
             hashSet.Add(SelectionTag.InfillBorder);
         }
@@ -996,8 +964,7 @@ internal partial class Module1
         foreach (GraphElement item in elem.Children)
         {
             GraphElement graphElement = item;
-            bool isTagged = graphElement.Tag != SelectionTag.NoTag;
-            if (isTagged)
+            if (graphElement.Tag != SelectionTag.NoTag)
             {
                 bool visible = visibleTags.Contains(graphElement.Tag);
                 graphElement.Visible = visible;
@@ -1058,15 +1025,13 @@ internal partial class Module1
             while (enumerator.MoveNext())
             {
                 GraphElement current = enumerator.Current;
-                bool isMesh = current is Mesh;
-                if (isMesh)
+                if (current is Mesh)
                 {
                     ((Mesh)current).RenderBlackAndWhite = blackAndWhite;
                 }
                 else
                 {
-                    bool isUntagged = current.Tag == SelectionTag.NoTag;
-                    if (isUntagged)
+                    if (current.Tag == SelectionTag.NoTag)
                     {
                         SetBlackAndWhiteRecursive(current, blackAndWhite);
                     }
@@ -1086,8 +1051,7 @@ internal partial class Module1
             while (enumerator.MoveNext())
             {
                 GraphElement current = enumerator.Current;
-                bool isInfill = current is ExecutionInfill;
-                if (isInfill)
+                if (current is ExecutionInfill)
                 {
                     ((ExecutionInfill)current).ShowIndicators = infillIndicatorsVisible;
                 }
@@ -1121,8 +1085,7 @@ internal partial class Module1
     internal static unsafe void* DestroyCalculationSelection(H_CalculationSelection* b, uint flags)
     {
         wdl(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)2112L);
         }
@@ -1193,8 +1156,7 @@ internal partial class Module1
     internal static unsafe void* DestroyPhaseItem(H_PhaseItem* b, uint flags)
     {
         wcg(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)384L);
         }
@@ -1205,8 +1167,7 @@ internal partial class Module1
     internal static unsafe void* DestroyPieceArticle(H_PieceArticle* b, uint flags)
     {
         wch(b);
-        bool freeBlock = ((int)flags & 1) != 0;
-        if (freeBlock)
+        if (((int)flags & 1) != 0)
         {
             delete(b, (ulong)664L);
         }
