@@ -36,8 +36,7 @@ namespace Kernel.dotnet.wrapper
     public virtual unsafe bool PointersAreEquals(NativeObject another)
     {
       // Compares identity by address, not by contents.
-      bool areEqual = (IntPtr)pointer == (IntPtr)(void*)another.ToPointer();
-      return areEqual;
+      return (IntPtr)pointer == (IntPtr)(void*)another.ToPointer();
     }
 
   }
