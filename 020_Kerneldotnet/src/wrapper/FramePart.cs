@@ -40,8 +40,7 @@ namespace Kernel.dotnet.wrapper
 			{
 				// The native quantity is cast to int and not cached, so every access calls the
 				// kernel.
-				int retVal = Module1.u_cli_frame_part_get_quantity(pointer);
-				return retVal;
+				return Module1.u_cli_frame_part_get_quantity(pointer);
 			}
 		}
 
