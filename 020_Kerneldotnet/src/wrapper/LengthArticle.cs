@@ -23,8 +23,7 @@ namespace Kernel.dotnet.wrapper {
 		public unsafe int Quantity {
 			get {
 				// The native quantity is cast to int and read from the kernel on every access.
-				int retVal = Module1.u_cli_length_article_get_quantity(pointer);
-				return retVal;
+				return Module1.u_cli_length_article_get_quantity(pointer);
 			}
 		}
 
