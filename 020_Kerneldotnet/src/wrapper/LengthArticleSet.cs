@@ -61,8 +61,7 @@ namespace Kernel.dotnet.wrapper {
 			[return: MarshalAs(UnmanagedType.U1)]
 			get {
 				// Only an exact 1 counts as true; any other nonzero value reads as false.
-				bool retVal = Module1.u_cli_length_article_hastobesaw(pointer) == 1;
-				return retVal;
+				return Module1.u_cli_length_article_hastobesaw(pointer) == 1;
 			}
 		}
 
@@ -73,8 +72,7 @@ namespace Kernel.dotnet.wrapper {
 		public unsafe bool HasToBePrinted {
 			[return: MarshalAs(UnmanagedType.U1)]
 			get {
-				bool retVal = Module1.u_cli_length_article_hastobeprinted(pointer) == 1;
-				return retVal;
+				return Module1.u_cli_length_article_hastobeprinted(pointer) == 1;
 			}
 		}
 
@@ -87,8 +85,7 @@ namespace Kernel.dotnet.wrapper {
 			get {
 				// Without a matching world article, the set is reported as not pre-assembled.
 				if (getHPLengthArticle() != null) {
-					bool retVal = Module1.u_cli_hp_length_article_is_pre_assembled(getHPLengthArticle());
-					return retVal;
+					return Module1.u_cli_hp_length_article_is_pre_assembled(getHPLengthArticle());
 				} else {
 					return false;
 				}
