@@ -29,8 +29,7 @@ namespace Kernel.dotnet.wrapper
 
                 // lasext is fetched a second time after the null check rather than stored in a
                 // local.
-                int retVal = Module1.u_cli_lasext_get_number_of_bars(Module1.u_cli_length_article_zone_lasext(pointer));
-                return retVal;
+                return Module1.u_cli_lasext_get_number_of_bars(Module1.u_cli_length_article_zone_lasext(pointer));
             }
         }
 
@@ -47,8 +46,7 @@ namespace Kernel.dotnet.wrapper
 
                 // The overlap flag is read from the zone itself but still gated on lasext being
                 // present. Only a flag value of 1 counts as true.
-                bool retVal = Module1.u_cli_get_flag(Module1.u_cli_length_article_zone_get_overlapping_right(pointer)) == 1;
-                return retVal;
+                return Module1.u_cli_get_flag(Module1.u_cli_length_article_zone_get_overlapping_right(pointer)) == 1;
             }
         }
 
@@ -64,8 +62,7 @@ namespace Kernel.dotnet.wrapper
                     return false;
                 }
 
-                bool retVal = Module1.u_cli_get_flag(Module1.u_cli_length_article_zone_get_overlapping_left(pointer)) == 1;
-                return retVal;
+                return Module1.u_cli_get_flag(Module1.u_cli_length_article_zone_get_overlapping_left(pointer)) == 1;
             }
         }
 
@@ -80,8 +77,7 @@ namespace Kernel.dotnet.wrapper
                 }
 
                 // The native perimeter is cast to int.
-                int retVal = Module1.u_cli_lasext_get_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
-                return retVal;
+                return Module1.u_cli_lasext_get_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
             }
         }
 
@@ -95,8 +91,7 @@ namespace Kernel.dotnet.wrapper
                     return 0;
                 }
 
-                int retVal = Module1.u_cli_lasext_get_mechanical_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
-                return retVal;
+                return Module1.u_cli_lasext_get_mechanical_perimeter(Module1.u_cli_length_article_zone_lasext(pointer));
             }
         }
 
@@ -112,8 +107,7 @@ namespace Kernel.dotnet.wrapper
                 }
 
                 // Only a flag value of 1 counts as aluminium.
-                bool retVal = Module1.u_cli_get_flag(Module1.u_cli_lasext_get_aluminium(Module1.u_cli_length_article_zone_lasext(pointer))) == 1;
-                return retVal;
+                return Module1.u_cli_get_flag(Module1.u_cli_lasext_get_aluminium(Module1.u_cli_length_article_zone_lasext(pointer))) == 1;
             }
         }
     }
