@@ -199,8 +199,7 @@ namespace Kernel.dotnet.wrapper
                     // 0x00FF8040 gives R=0x40, G=0x80, B=0xFF.
                     uint rgbValue = (uint)(*(int*)Module1.wjj(gbar));
     
-                    ImagePictureRGB bar_color = new ImagePictureRGB((byte)rgbValue, (byte)(rgbValue >> 8), (byte)(rgbValue >> 16));
-                    return bar_color;
+                    return new ImagePictureRGB((byte)rgbValue, (byte)(rgbValue >> 8), (byte)(rgbValue >> 16));
                 }
                 return new ImagePictureRGB(0, 0, 0);
             }
