@@ -450,7 +450,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void HandleLineDistanceKey(LineDistancePluginNative *a, int keyCode, bool *stopPropagate, bool altPressed, bool shiftPressed, bool ctrlPressed)
     {
-        if (keyCode == 27 || keyCode == 46)
+        if (keyCode == EscapeKeyCode || keyCode == DeleteKeyCode)
             wdw(a);
         // The help dialog is modal, and ShowDialog blocks the key handler until the user closes
         // it.
