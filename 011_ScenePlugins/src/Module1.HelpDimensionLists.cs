@@ -795,17 +795,17 @@ internal partial class Module1
 
     internal static unsafe HOT_POINT_TYPE GetMiddleArcHotPointType(MiddleArcHotPoint* hotPoint)
     {
-        return (HOT_POINT_TYPE)1;
+        return HOT_POINT_TYPE.MIDDLE_ARC_HOT_POINT;
     }
 
     internal static unsafe HOT_POINT_TYPE GetDimensionHotPointType(DimensionHotPoint* hotPoint)
     {
-        return (HOT_POINT_TYPE)2;
+        return HOT_POINT_TYPE.DIMENSION_HOT_POINT;
     }
 
     internal static unsafe HOT_POINT_TYPE GetAluminiumSheetHotPointType(AluminiumSheetHotPoint* hotPoint)
     {
-        return (HOT_POINT_TYPE)3;
+        return HOT_POINT_TYPE.ALUMINIUM_SHEET_HOT_POINT;
     }
 
     internal static unsafe void DestroyRefCellG(NativeLayouts.amt* cell)
