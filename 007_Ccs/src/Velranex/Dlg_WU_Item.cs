@@ -349,7 +349,7 @@ private void refreshLabelConstructionView()
             {
                 index = 1;
             }
-            else if ((Module1.GetWsParameter(CurrentItem.Construction, 6) == 3.1415926535897931) && (Module1.GetWsParameter(CurrentItem.Construction, 1) == 1.5707963267948966) && (Module1.GetWsParameter(CurrentItem.Construction, 0) == 0.0))
+            else if ((Module1.GetWsParameter(CurrentItem.Construction, 6) == Math.PI) && (Module1.GetWsParameter(CurrentItem.Construction, 1) == 1.5707963267948966) && (Module1.GetWsParameter(CurrentItem.Construction, 0) == 0.0))
             {
                 index = 2;
             }
