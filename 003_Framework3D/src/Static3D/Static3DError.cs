@@ -38,7 +38,7 @@ namespace Framework3D.Static3D
             ErrorCode = errorCode; // -1: generic, positive number is some enum error specific to the element
             // -1 is FacadeSystemError.Unknown: the error is one of this library's codes, which
             // TranslateError gives their texts.
-            FacadeSystemError = (FacadeSystemError)(-1);
+            FacadeSystemError = FacadeSystemError.Unknown;
             ErrorMessage = msg;
             _errors = null;
             Warnings = new List<Tuple<ObjectId, string>>();
