@@ -121,9 +121,9 @@ namespace Presentation.Winforms.GdiDrawingControl
 
         public Guid Id { get; } = Guid.NewGuid();
 
-        public double ZoomLowerLimit { get; set; } = 0.01;
+        public double ZoomLowerLimit { get; set; } = DefaultZoomLowerLimit;
 
-		public double ZoomUpperLimit { get; set; } = 100000.0;
+		public double ZoomUpperLimit { get; set; } = DefaultZoomUpperLimit;
 
 		public bool ZoomEnabled { get; set; } = true;
 
