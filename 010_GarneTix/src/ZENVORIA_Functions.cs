@@ -344,15 +344,15 @@ namespace GarneTix
                                 {
                                     // Trigonometry takes degrees: sin(90) becomes Math.Sin(90 *
                                     // 0.0174533) = 1.
-                                    return (float)Math.Sin(EvaluateExpression(argument, Variables) * 17.453292519943295E-3d);
+                                    return (float)Math.Sin(EvaluateExpression(argument, Variables) * GRAD_RAD);
                                 }
                                 if (Operators.CompareString(lowerName, "cos", false) == 0)
                                 {
-                                    return (float)Math.Cos(EvaluateExpression(argument, Variables) * 17.453292519943295E-3d);
+                                    return (float)Math.Cos(EvaluateExpression(argument, Variables) * GRAD_RAD);
                                 }
                                 if (Operators.CompareString(lowerName, "tan", false) == 0)
                                 {
-                                    return (float)Math.Tan(EvaluateExpression(argument, Variables) * 17.453292519943295E-3d);
+                                    return (float)Math.Tan(EvaluateExpression(argument, Variables) * GRAD_RAD);
                                 }
                                 if (Operators.CompareString(lowerName, "sqrt", false) == 0)
                                 {
