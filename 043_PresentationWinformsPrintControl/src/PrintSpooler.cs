@@ -715,8 +715,8 @@ namespace Presentation.Winforms.PrintControl
             VisualLine line = element as VisualLine;
 
             //start and endpoint of the line. Conversion  [m] -> [mm]
-            Vect2 vStart = line.StartVertex * 1000;
-            Vect2 vEnd = line.EndVertex * 1000;
+            Vect2 vStart = line.StartVertex * METER2MM;
+            Vect2 vEnd = line.EndVertex * METER2MM;
             
             this.gdiPage.DrawLine(pen, (float)vStart.x,(float) vStart.y,(float) vEnd.x,(float) vEnd.y);
         }
@@ -730,9 +730,9 @@ namespace Presentation.Winforms.PrintControl
             VisualEllipticalArc arc = element as VisualEllipticalArc;
 
             //conversion of data r, sweepAngle, startAngle from [m] to [mm]
-            RectangleF rectangle = new RectangleF((float)(((arc.Center.x) - arc.XRadius)) * 1000,
-                                                  (float)(((arc.Center.y) - arc.YRadius)) * 1000,
-                                                  ((float)arc.XRadius*2 * 1000),((float)arc.YRadius*2 * 1000));          
+            RectangleF rectangle = new RectangleF((float)(((arc.Center.x) - arc.XRadius)) * METER2MM,
+                                                  (float)(((arc.Center.y) - arc.YRadius)) * METER2MM,
+                                                  ((float)arc.XRadius*2 * METER2MM),((float)arc.YRadius*2 * METER2MM));          
             
             this.gdiPage.DrawArc(this.pen, rectangle, (float)BaseMath.Rad2Deg(arc.StartAngle), (float)BaseMath.Rad2Deg(arc.SweepAngle));
 
@@ -747,8 +747,8 @@ namespace Presentation.Winforms.PrintControl
             VisualText text = element as VisualText;
 
             //The topLeft point of the text is the reference point for the drawing. Conversion  [m] -> [mm]
-            RectangleF rectangle = new RectangleF((float)(element.BoundingBox.TopLeft.x * 1000),
-                (float)(element.BoundingBox.TopLeft.y * -1000), (float)element.BoundingBox.Width * 1000, (float)element.BoundingBox.Height * 1000);            
+            RectangleF rectangle = new RectangleF((float)(element.BoundingBox.TopLeft.x * METER2MM),
+                (float)(element.BoundingBox.TopLeft.y * -METER2MM), (float)element.BoundingBox.Width * METER2MM, (float)element.BoundingBox.Height * METER2MM);            
 
             //save the state the current external transformation is saved
             GraphicsState gdiMatrixState =  this.gdiPage.Save();
@@ -761,7 +761,7 @@ namespace Presentation.Winforms.PrintControl
 
             //font Size -> Transformation [m]-> [mm] and the additional font size manipulation factor of the user
             float fontSize = (float)(element.GraphicsResource.VFont.Size * text.SizeMultiplier * this.SymbolAndScalePercent);
-            fontSize *= 1000;
+            fontSize *= METER2MM;
 
             this.gdiPage.DrawString(text.Text, new Font(element.GraphicsResource.VFont.FamilyName, fontSize, GraphicsUnit.Millimeter), Brushes.Black, rectangle);
             //set back the earlier external transformation
