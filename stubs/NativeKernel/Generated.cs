@@ -2279,12 +2279,12 @@ internal unsafe partial class Module1 {
   internal static void RemoveFromList(global::H_List* a0, global::H_ExcelHeader* a1) { }
   internal static void ResetDatabase() { }
   internal static void ResetOrderArticleProperties(global::H_OrderArticle* a0) { }
-  internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void ResizeGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
+  internal static void ResizeGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RestoreSessionJob(string a0) { }
   internal static global::H_SpecificArticlePiece* RetrieveSpecificPiece(global::H_SpecificArticle* a0, global::H_DbId* a1) { return (global::H_SpecificArticlePiece*)NativeHeap.Block(sizeof(global::H_SpecificArticlePiece)); }
-  internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static void RotateGroup(long a0, global::GroupFrame a1, int a2, int a3) { }
+  internal static void RotateGroup(global::SelectedVirtualGroup* a0, global::GroupFrame a1, int a2, int a3) { }
   internal static bool SaveJob(void* a0) { return default; }
   internal static bool SaveJobItem(void* a0) { return default; }
   internal static void Save__S_00020_Hpt_object(global::PtObject* a0) { }
@@ -2776,8 +2776,8 @@ internal unsafe partial class Module1 {
   internal static global::CDlgConstrTabFramework3D* jxl(global::CDlgConstrTabFramework3D* a0, global::H_Construction* a1, uint a2, global::CWnd* a3) { return (global::CDlgConstrTabFramework3D*)NativeHeap.Block(sizeof(global::CDlgConstrTabFramework3D)); }
   internal static char* kot(global::H_LocalSourcing* a0) { return (char*)NativeHeap.Block(sizeof(char)); }
   internal static global::H_DbId* kpn(global::H_DbId* a0) { return (global::H_DbId*)NativeHeap.Block(sizeof(global::H_DbId)); }
-  internal static void kpn(global::H_DbId* a0, global::H_DbId* a1) { }
   internal static void kpn(global::DbIdHandle* a0, global::DbIdHandle* a1) { }
+  internal static void kpn(global::H_DbId* a0, global::H_DbId* a1) { }
   internal static void kpp(global::PtObject* a0, global::PtLockSpec a1) { }
   internal static void kpq(global::PtObject* a0, long a1) { }
   internal static void* kpu() { return NativeHeap.Block(8); }

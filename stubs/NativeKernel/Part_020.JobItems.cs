@@ -6,7 +6,7 @@
 
 internal static unsafe class H_JobItemQuantity
 {
-    internal static void JobItem_SetQuantity(this ref H_JobItem r, short quantity) { r.QuantityValue = quantity; }
+    internal static void JobItem_SetQuantity(this ref H_JobItem r, short quantity) { r.QuantityValue = (double)quantity; }
 }
 
 internal static unsafe partial class ProjectLink
