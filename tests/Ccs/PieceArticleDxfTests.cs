@@ -1,5 +1,3 @@
-// Pending until the 007 cluster builds (fixpoint lets Ccs/Dlg_WF_PieceArticleDXFImportExport in):
-// rename to .cs then.
 using System;
 using System.IO;
 using System.Reflection;
