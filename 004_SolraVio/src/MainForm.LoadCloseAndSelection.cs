@@ -235,7 +235,7 @@ namespace SolraVio
             TPFormPartList.Deselect3DElement = node => Deselect3DElement(node);
             TPFormPartList.OnSelectionChanged = OnPartlistSelectionChanged;
 
-            TPFormLORRETORTreatmentList = new SolraVio.Forms.m(this );
+            TPFormLORRETORTreatmentList = new SolraVio.Forms.LORRETORTreatmentList(this );
             tab_LORRETOR.Controls.Clear();
             tab_LORRETOR.Controls.Add(TPFormLORRETORTreatmentList);
             TPFormLORRETORTreatmentList.Dock = DockStyle.Fill;

@@ -108,7 +108,7 @@ namespace SolraVio
         public AddonInfillsForm TPFormAddonInfill;
         public Static3DForm TPFormStatic3D;
         public PartListForm TPFormPartList;
-        public m TPFormLORRETORTreatmentList;
+        public LORRETORTreatmentList TPFormLORRETORTreatmentList;
 
         private Panel EmptyPanel;
         private VerandaBlocksExpandablePanel verandaBlocksExpandablePanel;

@@ -518,7 +518,7 @@ namespace Ccs
         {
             _columns = new List<HN_PartList_Column>();
             // The row list is created first, because the setters below write to it.
-            _dataRows = new rv();
+            _dataRows = new SortableFrames();
 
             _tableType = tableType;
             _defaultDisplayName = defaultDisplayName;
@@ -711,7 +711,7 @@ namespace Ccs
             _columns = new List<HN_PartList_Column>();
             // The row list exists before the sort setters below run, since they pass through to
             // it.
-            _dataRows = new rw();
+            _dataRows = new SortablePanes();
 
             _tableType = tableType;
             _defaultDisplayName = defaultDisplayName;
@@ -993,7 +993,7 @@ namespace Ccs
                 List<HN_PartList_LengthArticlePart> li = (List<HN_PartList_LengthArticlePart>)this.Items;
                 if (li != null)
                 {
-                    sa sorter = new sa(_sortProperty.Name, _sortDirection);
+                    LengthArticleComparer sorter = new LengthArticleComparer(_sortProperty.Name, _sortDirection);
                     li.Sort(sorter);
 
                     _isSorted = true;
@@ -1144,7 +1144,7 @@ namespace Ccs
                 System.Collections.Generic.List<HN_PartList_PieceArticlePart> li = (System.Collections.Generic.List<HN_PartList_PieceArticlePart>)this.Items;
                 if (li != null)
                 {
-                    rz sorter = new rz(_sortProperty.Name, _sortDirection);
+                    PieceArticleComparer sorter = new PieceArticleComparer(_sortProperty.Name, _sortDirection);
                     li.Sort(sorter);
 
                     _isSorted = true;

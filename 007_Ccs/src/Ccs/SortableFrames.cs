@@ -8,7 +8,7 @@ namespace Ccs
 	/// <summary>
 	/// Class to maintain a sortable binding list of HN_PartList_FramePart items
 	/// </summary>
-	public class rv : BindingList<HN_PartList_FramePart>, BRANEREN_PL_SortableBindingList
+	public class SortableFrames : BindingList<HN_PartList_FramePart>, BRANEREN_PL_SortableBindingList
 	{
 		// Private variables
 		private PropertyDescriptor _sortProperty; 
@@ -98,7 +98,7 @@ namespace Ccs
 				{
 					// The comparer is built from the property name and the current direction, so
 					// changing either needs a new Sort call.
-					ry pRw = new ry(this._sortProperty.Name, _sortDirection);
+					FrameComparer pRw = new FrameComparer(this._sortProperty.Name, _sortDirection);
 					pList.Sort(pRw);
 					this._isSorted = true;
 				}

@@ -9,7 +9,7 @@ namespace Ccs
 	/// <summary>
 	/// Class for comparing HN_PartList_PanePart items by a property
 	/// </summary>
-	public class rx : IComparer<HN_PartList_PanePart>
+	public class PaneComparer : IComparer<HN_PartList_PanePart>
 	{
 		// Private variables
 		private PropertyInfo _property;
@@ -20,7 +20,7 @@ namespace Ccs
 		/// </summary>
 		/// <param name="sortProperty"></param>
 		/// <param name="sortDirection"></param>
-		public rx(string sortProperty, ListSortDirection sortDirection)
+		public PaneComparer(string sortProperty, ListSortDirection sortDirection)
 		{
 			_property = null;
 			this._sortDirection = sortDirection;

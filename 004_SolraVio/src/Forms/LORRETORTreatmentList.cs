@@ -13,7 +13,7 @@ namespace SolraVio.Forms
     /// <summary>
     /// Holte treeview für die LORRETOR inklusive Visibilitätskalätzchen
     /// </summary>
-    public partial class m : UserControl
+    public partial class LORRETORTreatmentList : UserControl
     {
         #region Events
         public Action<uint> Select3DElement;
@@ -56,13 +56,13 @@ namespace SolraVio.Forms
         #endregion
 
         #region ControlCreator
-        public m()
+        public LORRETORTreatmentList()
         {
             InitializeComponent();
         }
 
 
-        public m(MainForm form)
+        public LORRETORTreatmentList(MainForm form)
         {
             InitializeComponent();
             mainForm = form;

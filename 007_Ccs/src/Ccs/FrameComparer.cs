@@ -9,7 +9,7 @@ namespace Ccs
     /// <summary>
     /// Class for comparing HN_PartList_FramePart items by a property
     /// </summary>
-	public class ry : IComparer<HN_PartList_FramePart>
+	public class FrameComparer : IComparer<HN_PartList_FramePart>
 	{
         // Private variables
         private PropertyInfo _property;
@@ -20,7 +20,7 @@ namespace Ccs
         /// </summary>
         /// <param name="sortProperty"></param>
         /// <param name="sortDirection"></param>
-        public ry(string sortProperty, ListSortDirection sortDirection)
+        public FrameComparer(string sortProperty, ListSortDirection sortDirection)
 		{
 			_property = null;
 			this._sortDirection = sortDirection;

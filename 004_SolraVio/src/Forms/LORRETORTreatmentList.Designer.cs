@@ -1,6 +1,6 @@
 namespace SolraVio.Forms
 {
-    partial class m
+    partial class LORRETORTreatmentList
     {
         /// <summary> 
         /// Required designer variable.
@@ -16,7 +16,7 @@ namespace SolraVio.Forms
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(m));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LORRETORTreatmentList));
             this.node1 = new DevComponents.AdvTree.Node();
             this.panel1 = new System.Windows.Forms.Panel();
             this.button_view = new System.Windows.Forms.Button();
@@ -352,7 +352,7 @@ namespace SolraVio.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panel2);
             this.Controls.Add(this.panel1);
-            this.Name = "m";
+            this.Name = "LORRETORTreatmentList";
             this.Size = new System.Drawing.Size(400, 660);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);

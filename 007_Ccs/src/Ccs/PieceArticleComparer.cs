@@ -7,9 +7,9 @@ using System.Reflection;
 namespace Ccs
 {
 	/// <summary>
-	/// Class for comparing HN_PartList_LengthArticlePart items by a property
+	/// Class for comparing HN_PartList_PieceArticlePart items by a property
 	/// </summary>
-    public class sa : IComparer<HN_PartList_LengthArticlePart>
+    public class PieceArticleComparer : IComparer<HN_PartList_PieceArticlePart>
     {
 		// Private variables
 		private PropertyInfo _property;
@@ -20,29 +20,29 @@ namespace Ccs
         /// </summary>
         /// <param name="sortProperty"></param>
         /// <param name="sortDirection"></param>
-        public sa(string sortProperty, ListSortDirection sortDirection)
+        public PieceArticleComparer(string sortProperty, ListSortDirection sortDirection)
         {
             _property = null;
             this._sortDirection = sortDirection;
-            var buf = new HN_PartList_LengthArticlePart();
+            var buf = new HN_PartList_PieceArticlePart();
             if (buf == null)
             {
                 return;
             }
             // Lookup is by exact public property name; an unknown name leaves _property null and
             // every comparison returns 0 for every pair.
-            _property = typeof(HN_PartList_LengthArticlePart).GetProperty(sortProperty);
+            _property = typeof(HN_PartList_PieceArticlePart).GetProperty(sortProperty);
         }
 
-        #region IComparer<HN_PartList_LengthArticlePart> Member
+        #region IComparer<HN_PartList_PieceArticlePart> Member
 
         /// <summary>
-        /// Method for comparing two HN_PartList_LengthArticlePart items
+        /// Method for comparing two HN_PartList_PieceArticlePart items
         /// </summary>
         /// <param name="x"></param>
         /// <param name="y"></param>
         /// <returns></returns>
-        public virtual int Compare(HN_PartList_LengthArticlePart x, HN_PartList_LengthArticlePart y)
+        public virtual int Compare(HN_PartList_PieceArticlePart x, HN_PartList_PieceArticlePart y)
         {
             // Without a property all items compare equal, so List.Sort gives no defined order.
             if (_property == null)

@@ -8,7 +8,7 @@ namespace Ccs
 	/// <summary>
 	/// Class to maintain a sortable binding list of HN_PartList_PanePart items
 	/// </summary>
-	public class rw : BindingList<HN_PartList_PanePart>, BRANEREN_PL_SortableBindingList
+	public class SortablePanes : BindingList<HN_PartList_PanePart>, BRANEREN_PL_SortableBindingList
 	{
 		// Private variables
 		private PropertyDescriptor _sortProperty; 
@@ -97,7 +97,7 @@ namespace Ccs
 				if ( pList != null)
 				{
 					// The comparer is built from the property name and the current direction.
-					rx pRw = new rx(this._sortProperty.Name, _sortDirection);
+					PaneComparer pRw = new PaneComparer(this._sortProperty.Name, _sortDirection);
 					pList.Sort(pRw);
 					this._isSorted = true;
 				}
