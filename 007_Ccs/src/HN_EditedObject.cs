@@ -171,11 +171,11 @@ public partial class HN_EditedObject : IDisposable
     // DESTRUCTEUR
     #region IDisposable Members
 
-    protected virtual void Dispose(bool isDisposing)
+    protected virtual void Dispose(bool disposing)
     {
         // A managed dispose releases the tree nodes, form, ids and translation and then runs
         // DisposeEnd. A finalizer-path dispose only releases the flags and lock spec.
-        if (isDisposing)
+        if (disposing)
         {
             DisposeBegin();
         }
@@ -184,7 +184,7 @@ public partial class HN_EditedObject : IDisposable
             DisposeEnd();
         }
 
-    } // Dispose(bool isDisposing)
+    } // Dispose(bool disposing)
 
     public void Dispose()
     {

@@ -226,9 +226,9 @@ public partial class HN_EmptyDataType : HN_EditedObject
 	/// releases nothing here. The base is disposed in both cases.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool isDisposing)
+	protected override void Dispose(bool disposing)
 	{
-		if (isDisposing)
+		if (disposing)
 		{
 			try
 			{

@@ -197,17 +197,17 @@ public unsafe abstract partial class HN_OrderArticle : HN_EditedObject
     /// The native article pointer is not released here; only managed cleanup runs, followed by the
     /// base class.
     /// </summary>
-    protected override unsafe void Dispose(bool isDisposing) {
+    protected override unsafe void Dispose(bool disposing) {
         try
         {
-            if (isDisposing)
+            if (disposing)
             {
                 ReleaseManagedResources() ;
             }
         }
         finally
         {
-            base.Dispose(isDisposing);
+            base.Dispose(disposing);
         }
     }
 

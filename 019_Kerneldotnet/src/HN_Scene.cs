@@ -90,11 +90,11 @@ namespace Kernel.dotnet
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches end in InternalDispose, as the destructor does;
             // disposing and finalizing release the same resources.
-            if (isDisposing)
+            if (disposing)
                 InternalDispose();
             else
                 InternalDispose();

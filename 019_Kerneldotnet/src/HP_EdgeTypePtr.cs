@@ -61,9 +61,9 @@ namespace Kernel.dotnet.Trims {
         /// only through Release.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (isDisposing)
+            if (disposing)
             {
                 // IDisposible::Dispose
                 finalize();

@@ -527,9 +527,9 @@ namespace Ccs
         /// unmanaged resources, because the managed members may already be finalized.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (isDisposing)
+            if (disposing)
             {
                 try
                 {

@@ -78,18 +78,18 @@ namespace Ccs
         /// The finally block makes sure the base form is disposed even if disposing the components
         /// throws.
         /// </summary>
-        protected unsafe override void Dispose(bool isDisposing)
+        protected unsafe override void Dispose(bool disposing)
         {
             try
             {
-                if (isDisposing)
+                if (disposing)
                 {
                     this.DisposeComponents();
                 }
             }
             finally
             {
-                base.Dispose(isDisposing);
+                base.Dispose(disposing);
             }
         }
 

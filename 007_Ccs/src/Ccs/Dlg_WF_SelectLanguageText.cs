@@ -399,11 +399,11 @@ namespace Ccs
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        protected override void Dispose(bool isDisposing)
+        protected override void Dispose(bool disposing)
         {
             try
             {
-                if (isDisposing)
+                if (disposing)
                 {
 
                     // m_pCompletionData is disposed but not set to null, unlike the library list.
@@ -426,7 +426,7 @@ namespace Ccs
             {
                 // base.Dispose runs in finally, so the form's handles are released even if
                 // disposing a native list throws.
-                base.Dispose(isDisposing);
+                base.Dispose(disposing);
             }
         }
 

@@ -832,12 +832,12 @@ namespace Ccs
 
         #region Dispose
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // On the disposing path the early return still runs the finally block, so
             // base.Dispose(true) is always reached. DisposeManagedResources also calls
             // DisposeUnmanagedResources.
-            if (isDisposing)
+            if (disposing)
             {
                 try
                 {

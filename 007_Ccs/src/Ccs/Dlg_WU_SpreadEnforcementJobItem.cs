@@ -603,11 +603,11 @@ namespace Ccs
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// True means disposing from code: components are released, then the base class. False
 			// releases only unmanaged state.
-			if (isDisposing)
+			if (disposing)
 			{
 				try
 				{

@@ -711,9 +711,9 @@ namespace Ccs
 		/// only frees the native data. The base class is always disposed in the finally block.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool isDisposing)
+		protected override void Dispose(bool disposing)
 		{
-			if (isDisposing)
+			if (disposing)
 			{
 				try
 				{

@@ -24,9 +24,9 @@ namespace Ccs
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool isDisposing)
+		protected override void Dispose(bool disposing)
 		{
-			if (isDisposing)
+			if (disposing)
 			{
 				try
 				{

@@ -978,9 +978,9 @@ namespace Velranex
         /// inside finally.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool isDisposing)
+        protected override void Dispose(bool disposing)
         {
-            if (isDisposing)
+            if (disposing)
             {
                 try
                 {

@@ -19,11 +19,11 @@ namespace cscc
 		/// リソース解放
 		/// </summary>
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions] 
-		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool isDisposing ) 
+		protected override void Dispose( [MarshalAs(UnmanagedType.U1)] bool disposing ) 
 		{ 
 			// When disposing is true the base is disposed with true and the method returns, so the
 			// finalizer path below runs only for false.
-			if ( isDisposing )
+			if ( disposing )
 			{ 
 				try
 				{

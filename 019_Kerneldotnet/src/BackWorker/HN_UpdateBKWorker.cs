@@ -22,9 +22,9 @@ namespace Kernel.dotnet.BackWorker
         /// When not disposing, only the base class cleans up.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (isDisposing)
+            if (disposing)
             {
                 try
                 {

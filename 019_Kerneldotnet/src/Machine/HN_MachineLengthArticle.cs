@@ -112,9 +112,9 @@ namespace Kernel.dotnet.Machine
         /// unmanaged one. Neither calls the other.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool isDisposing)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (isDisposing)
+            if (disposing)
             {
                 this.ReleaseManagedResources();
                 return;
