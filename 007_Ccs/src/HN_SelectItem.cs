@@ -67,7 +67,7 @@ unsafe public class HN_SelectItem : IDisposable
  {
   // Two nulls are equal, a null and an item are not. Equality uses only the ID, so items with
   // different texts but the same ID are equal.
-  bool retBool= item1 == (object)item2;
+  bool retBool=item1==(object)item2;
   if(((object)item1!=null) && ((object)item2!=null))
    retBool=(item1.m_ID==item2.m_ID)?true:false;
   return retBool;

@@ -109,7 +109,7 @@ internal static void hay(boost.lh* self){hax(self);}
 /// A zero result for nonempty input means conversion failed and is raised as an exception rather
 /// than returned.
 /// </summary>
-internal static ulong hbl(sbyte* _str,ulong _count){if(_count>2147483647ul)throw new System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");ulong length= MultiByteToWideChar(3u, 0u, _str, (int)_count, null, 0); if(length==0ul&&_count!=0ul)throw new System.ArgumentException("Conversion from MultiByte to WideChar failed.  Please check the content of the string and/or locale settings.");return length+1ul;}
+internal static ulong hbl(sbyte* _str,ulong _count){if(_count>2147483647ul)throw new System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");ulong length=MultiByteToWideChar(3u,0u,_str,(int)_count,null,0);if(length==0ul&&_count!=0ul)throw new System.ArgumentException("Conversion from MultiByte to WideChar failed.  Please check the content of the string and/or locale settings.");return length+1ul;}
 /// <summary>
 /// Destroys through lfh and then frees 168 bytes only when a pointer is held; an empty holder does
 /// nothing. The stored value is not cleared here.

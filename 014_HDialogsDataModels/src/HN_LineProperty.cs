@@ -26,13 +26,13 @@ public class HN_LineProperty:HN_BaseItemProperty
 	{
 		// The native value is read through a float pointer and widened to double. SX and EX have
 		// no setters.
-		get {return *JALDENOR_LineNative.aktf(_line); }
+		get {return *JALDENOR_LineNative.aktf(_line);}
 	}
 	[Category("End point")]
 	[TypeConverter(typeof(HDrawingGeneratorContainer.NumbersConverter))]
 	public unsafe double EX
 	{
-		get {return *JALDENOR_LineNative.akte(_line); }
+		get {return *JALDENOR_LineNative.akte(_line);}
 	}
 	#endregion 
 }

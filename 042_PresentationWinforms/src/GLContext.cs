@@ -125,7 +125,7 @@ namespace Presentation.Winforms
 
                 while (pcount > max_samples && pcount>1) pcount /= 2;
 
-                AALevel new_msaa = (AALevel)(pcount == 1 ? 0 : pcount);
+                AALevel new_msaa = (AALevel)(pcount==1 ? 0 : pcount);
                 bool ret = (mMSAA != new_msaa);
                 mMSAA = new_msaa;
 

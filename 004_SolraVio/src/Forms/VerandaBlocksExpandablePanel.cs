@@ -174,7 +174,7 @@ namespace SolraVio.Forms
                 // 
                 cbSegments.AutoSizeDropDown = true;
                 cbSegments.DisabledBackColor = System.Drawing.Color.FromArgb(((byte)(251)), ((byte)(252)), ((byte)(248)));
-                cbSegments.DisabledForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
+                cbSegments.DisabledForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
                 cbSegments.DisplayMember = "Text";
                 cbSegments.DrawMode = DrawMode.OwnerDrawFixed;
                 cbSegments.DropDownHeight = 200;
@@ -231,7 +231,7 @@ namespace SolraVio.Forms
                 // lbSegments
                 // 
                 lbSegments.BackColor = System.Drawing.Color.Transparent;
-                lbSegments.ForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
+                lbSegments.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
                 lbSegments.Location = new System.Drawing.Point(6, 6);
                 lbSegments.MinimumSize = new System.Drawing.Size(0, 15);
                 lbSegments.Name = "Segments";
@@ -264,7 +264,7 @@ namespace SolraVio.Forms
                 // label
                 // 
                 label.BackColor = System.Drawing.Color.Transparent;
-                label.ForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
+                label.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
                 label.Location = new System.Drawing.Point(6, 6);
                 label.MinimumSize = new System.Drawing.Size(0, 15);
                 label.Name = "Alpha";
@@ -278,7 +278,7 @@ namespace SolraVio.Forms
                 tbAlpha.Border.BackColor = System.Drawing.Color.FromArgb(((byte)(251)), ((byte)(252)), ((byte)(248)));
                 tbAlpha.Border.BorderColor = System.Drawing.SystemColors.ButtonShadow;
                 tbAlpha.Border.Class = "TextBoxBorder";
-                tbAlpha.ForeColor = System.Drawing.Color.FromArgb(((byte)(67)), ((byte)(67)), ((byte)(67)));
+                tbAlpha.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(67)))), ((int)(((byte)(67)))));
                 tbAlpha.Location = new System.Drawing.Point(128, 6);
                 tbAlpha.MinimumSize = new System.Drawing.Size(0, 20);
                 tbAlpha.Name = "tbAlpha";

@@ -332,7 +332,7 @@ namespace Presentation.WPF.Machine
             _lblType.Content = _loc.Translate(36, "__Type:");
             _lblFile.Content = _loc.Translate(37, "__File:");
             _lblFilePath.Content = _loc.Translate(38, "__File Path:");
-            _lblEtkType.Content = _loc.Translate(118, "__ETK Type:");
+            _lblEtkType.Content = _loc.Translate(118,"__ETK Type:");
             _lblLabelFile.Content = _loc.Translate(119, "__Label File:");
             _lblLabelFilePath.Content = _loc.Translate(120, "__Label File Path:");
 

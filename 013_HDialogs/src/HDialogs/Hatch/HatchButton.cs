@@ -106,7 +106,7 @@ namespace HDialogs.Hatch
             this.lActions.PaddingBottom = 1;
             this.lActions.PaddingLeft = 10;
             this.lActions.PaddingTop = 1;
-            this.lActions.SingleLineColor = System.Drawing.Color.FromArgb(((byte)(197)), ((byte)(197)), ((byte)(197)));
+            this.lActions.SingleLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(197)))), ((int)(((byte)(197)))));
             this.lActions.Text = "_Actions";
             // 
             // lPatterns
@@ -119,7 +119,7 @@ namespace HDialogs.Hatch
             this.lPatterns.PaddingBottom = 1;
             this.lPatterns.PaddingLeft = 10;
             this.lPatterns.PaddingTop = 1;
-            this.lPatterns.SingleLineColor = System.Drawing.Color.FromArgb(((byte)(197)), ((byte)(197)), ((byte)(197)));
+            this.lPatterns.SingleLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(197)))), ((int)(((byte)(197)))), ((int)(((byte)(197)))));
             this.lPatterns.Text = "_Patterns";
             // 
             // containerActions
