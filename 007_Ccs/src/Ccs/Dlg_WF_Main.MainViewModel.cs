@@ -1,4 +1,4 @@
-// The main window's view state that its tab and clipboard rules read (Dlg_WF_Main.4.cs): whether the
+// The main window's view state that its tab and clipboard rules read (Dlg_WF_Main.ContextMenuAndClipboardChecks.cs): whether the
 // permanent data shown are a job's own, which types are the piece article's additional kinds (shown
 // in tabs of their own, kept as piece articles), and the default fabricator, which the native kernel
 // holds.
