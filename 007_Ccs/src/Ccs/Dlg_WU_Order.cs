@@ -721,6 +721,7 @@ namespace Ccs
 
             try
             {
+                InitializeComponent();
               
                 m_RichTextEditorComments = null;
 
