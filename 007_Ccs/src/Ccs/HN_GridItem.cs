@@ -53,9 +53,12 @@ namespace Ccs {
 
         // free managed resources
         private unsafe void FreeManagedResources() {
-            // Both release paths close the same DCL; the pointer is not reset to null here.
-            if (mergeObject != null)
+            // Both release paths close the same DCL; the pointer is reset so a second Dispose
+            // does not close it again.
+            if (mergeObject != null) {
                 Module1.HDV_CloseDcl((PtObject*)mergeObject, 0);
+                mergeObject = null;
+            }
         }
 
         // free native resources
