@@ -91,5 +91,17 @@ namespace Tests.Ccs
             Assert.True(first.TryAcumulatePart(second));
             Assert.Equal("Pos 1", first.Allocations);
         }
+
+        // The parts list's view of a construction, finalized without a Dispose: its finalizer
+        // disposes nothing managed (the control stays undisposed on the finalizer thread).
+        [Fact]
+        public unsafe void UndisposedPartsViewIsNotDisposedByItsFinalizer()
+        {
+            var view = new DLG_WU_MFCPart(null);
+            bool disposed = false;
+            view.Disposed += (s, e) => disposed = true;
+            MainWindow.Call(view, "Dispose", false); // what its finalizer runs
+            Assert.False(disposed);
+        }
     }
 }

@@ -54,9 +54,10 @@ namespace Velranex
             }
         }
         
+        // The finalizer's part holds no native release of its own: the managed dispose (Destruct,
+        // the base control's handle) is Dispose()'s alone, never the finalizer thread's.
         private void DisposeFromFinalizer()
         {
-            this.Dispose();
         }
         
         private void Destruct()
