@@ -65,7 +65,7 @@ namespace MelbeTro
             IRow indicator = sheet.GetRow(1);
             for (int iColumn = 0; iColumn < iColumns; iColumn++)
             {
-                ICell cell = indicator.Cells[iColumn];
+                ICell cell = indicator.GetCell(iColumn);
                 dictIndicator[iColumn] = CheckCellContent(cell);
             }
             ReadLcaVersion(sheet);

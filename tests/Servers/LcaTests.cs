@@ -42,7 +42,9 @@ namespace Tests.Servers
             Datasets(data, "2.1", "ds-1", 3);
             Put(data, 32, null, null, "R1", null, 0.75); // recycling values, 29 rows below the dataset
             Datasets(data, "2.1", "ds-2", 40);
-            Datasets(workbook.CreateSheet("Transport"), "2.2", "tr-1", 3);
+            ISheet transport = workbook.CreateSheet("Transport");
+            Datasets(transport, "2.2", "tr-1", 3);
+            transport.GetRow(1).RemoveCell(transport.GetRow(1).GetCell(0)); // no header above the id column
             using (var stream = File.Create(file)) workbook.Write(stream, false);
 
             var manager = new LCA_Manager();
