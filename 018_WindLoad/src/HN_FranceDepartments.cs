@@ -299,10 +299,10 @@ namespace WindLoad {
             department20.AddDistricts(new HN_Department(19006, "__Tous les autres cantons", "CANTON_TOUS LES AUTRES CANTONS", 3.0));
             m_departments.Add(department20);
             HN_Department department21 = new HN_Department(20, "__2B Haute-Corse", "DEPARTMENT_2BHAUTE-CORSE", 0.0);
-            department21.AddDistricts(new HN_Department(20001, "__Belgodère", "CANTON_BELGODERE", 3.0, 0.0, 811.0));
-            department21.AddDistricts(new HN_Department(20002, "__Calenzana", "CANTON_CALENZANA", 3.0, 0.0, 2144.0));
-            department21.AddDistricts(new HN_Department(20003, "__Calvi", "CANTON_CALVI", 3.0, 0.0, 700.0));
-            department21.AddDistricts(new HN_Department(20004, "__Île-Rousse (l’)", "CANTON_ILE-ROUSSE (L)", 3.0, 0.0, 151.0));
+            department21.AddDistricts(new HN_Department(200001, "__Belgodère", "CANTON_BELGODERE", 3.0, 0.0, 811.0));
+            department21.AddDistricts(new HN_Department(200002, "__Calenzana", "CANTON_CALENZANA", 3.0, 0.0, 2144.0));
+            department21.AddDistricts(new HN_Department(200003, "__Calvi", "CANTON_CALVI", 3.0, 0.0, 700.0));
+            department21.AddDistricts(new HN_Department(200004, "__Île-Rousse (l’)", "CANTON_ILE-ROUSSE (L)", 3.0, 0.0, 151.0));
             department21.AddDistricts(new HN_Department(20005, "__Tous les autres cantons", "CANTON_TOUS LES AUTRES CANTONS", 4.0));
             m_departments.Add(department21);
             // From Côte-d'Or onwards, the department id matches the number in the display name

@@ -50,6 +50,7 @@ namespace Tests.Wind
         /// <summary>
         /// France: a canton chosen in the department tables sets the site altitude to the
         /// canton's lowest point and shows its range; a higher altitude is set back to the top.
+        /// Haute-Corse's first canton (Belgodère) shows its own range, not an Aisne canton's.
         /// </summary>
         [Fact]
         public void ChoosingACantonSetsTheAltitudeToItsRange()
@@ -66,6 +67,8 @@ namespace Tests.Wind
                 ui.Run(() => WindModuleUi.Raise(altitude, "OnValidated", EventArgs.Empty));
                 Assert.Equal("254", altitude.Text);
                 Assert.Single(ui.MessageCaptions);
+                departments.SelectedItem = departments.Items.Cast<ComboItem>().First(item => (int)item.Tag == 20);
+                Assert.Equal("0..811 m", ui.Find<Label>(ui.Dialog, "ccsLabelAltitudeMinMax").Text);
             }
         }
 
