@@ -126,6 +126,7 @@ namespace WindLoad
             m_pView.DepartmentChangedEvent += new HN_IView.DepartmentChanged(OnDepartmentChangedEvent);
             m_pView.SetNormComboBox(ccsComboBoxNorms);
             PaintProperties();
+            m_pView.ResumeLayout();
             RebuildCpi();
             SetButtons();
             GC.KeepAlive(this);

@@ -539,6 +539,7 @@ namespace WindLoad
             m_pView.DepartmentChangedEvent += new HN_IView.DepartmentChanged(OnDepartmentChangedEvent);
             m_pView.SetNormComboBox(ccsComboBoxNorms);
             PaintProperties();
+            m_pView.ResumeLayout();
             Translate();
         }
 

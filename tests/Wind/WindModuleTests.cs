@@ -73,6 +73,27 @@ namespace Tests.Wind
         }
 
         /// <summary>
+        /// The country's view lays out again once it is shown, whether the country is chosen from
+        /// the settings or a display is applied afterwards.
+        /// </summary>
+        [Fact]
+        public void ShownCountryViewIsNotLeftLayoutSuspended()
+        {
+            using (WindModuleUi ui = new WindModuleUi("COUNTRY:0$"))
+            {
+                foreach (Action step in new Action[] { () => { }, () => ui.Dialog.ApplyDisplay(DisplayType.Inertie_Fasade) })
+                {
+                    step();
+                    Control view = ui.Find<Control>(ui.Dialog, "DLG_FrancePropertiesView");
+                    bool laidOut = false;
+                    view.Layout += delegate { laidOut = true; };
+                    view.PerformLayout();
+                    Assert.True(laidOut);
+                }
+            }
+        }
+
+        /// <summary>
         /// Width is checked on each key: empty reads as 0 and passes, a negative value is set back
         /// to 0 and a value above 1000 m back to 1000, each with an error message.
         /// </summary>
