@@ -838,14 +838,11 @@ public class H_VariableDoubleExpressionPtr: H_VariableExpressionPtr
         }
     }
 
-    public unsafe int Value
+    public unsafe double Value
     {
         get
         {
-            // The native value is a double, and casting to int truncates toward zero: 2.7 reads as
-            // 2 and -2.7 as -2. The setter stores the int widened to double, so fractions cannot
-            // be written through this property.
-            var value0 = (int)Module1.H_VariableDoubleExpression_GetValue((H_VariableDoubleExpression*)pointer); GC.KeepAlive(this);
+            var value0 = (double)Module1.H_VariableDoubleExpression_GetValue((H_VariableDoubleExpression*)pointer); GC.KeepAlive(this);
             return value0;
         }
         set

@@ -2147,7 +2147,7 @@ internal unsafe partial class Module1 {
   internal static global::H_DblExpressionListSum* H_VariableDoubleArrayExpression_GetValue(global::H_VariableDoubleArrayExpression* a0) { return (global::H_DblExpressionListSum*)NativeHeap.Block(sizeof(global::H_DblExpressionListSum)); }
   internal static int H_VariableDoubleArrayExpression_get_TakeValue(global::H_VariableDoubleArrayExpression* a0) { return default; }
   internal static void H_VariableDoubleArrayExpression_set_TakeValue(global::H_VariableDoubleArrayExpression* a0, int a1) { }
-  internal static int H_VariableDoubleExpression_GetValue(global::H_VariableDoubleExpression* a0) { return default; }
+  internal static double H_VariableDoubleExpression_GetValue(global::H_VariableDoubleExpression* a0) { return default; }
   internal static double* H_VariableDoubleExpression_Value(global::H_VariableDoubleExpression* a0) { return (double*)NativeHeap.Block(sizeof(double)); }
   internal static int H_VariableDoubleExpression_get_TakeValue(global::H_VariableDoubleExpression* a0) { return default; }
   internal static void H_VariableDoubleExpression_set_TakeValue(global::H_VariableDoubleExpression* a0, int a1) { }
