@@ -344,9 +344,8 @@ namespace Kernel.dotnet
             if (nativeScene != null)
             {
                 NativeMethods.NativeScene_destruct(nativeScene);
-                // The pointer is not cleared after deletion, so calling this twice deletes it
-                // twice.
                 NativeMethods.OperatorDelete((void*)nativeScene, 16ul);
+                _nativeScene = null;
             }
             GC.KeepAlive(this);
         }
