@@ -78,7 +78,7 @@ namespace GarneTix
                         if(LHAngle > 90)
                         {
                             AngleVector = (90.000000F - LHAngle);
-                            MoveHref = (float)((0.0F - Height + Convert_HRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Height)) * Math.Tan(AngleVector * DegToRad));
+                            MoveHref = (float)((0.0F - Height + Convert_HRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Height)) * Math.Tan(AngleVector * DegToRad));
                         }
                         else
                         {
@@ -86,7 +86,7 @@ namespace GarneTix
                             // For example, with angle 45 and reference 20, the result is 20 * 1 =
                             // 20. At exactly 90 the tangent is 0, so MoveHref is 0.
                             AngleVector = LHAngle;
-                            MoveHref = (float)(Convert_HRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Height) * Math.Tan((90.000000F - AngleVector) * DegToRad));
+                            MoveHref = (float)(Convert_HRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Height) * Math.Tan((90.000000F - AngleVector) * DegToRad));
                         }
                         CheckInput.Edge = before;
                         CheckInput.HRef = Strings.Mid(XRef, 4, Strings.Len(XRef) - 3);
@@ -104,12 +104,12 @@ namespace GarneTix
                             AngleVector = (90.0000F - RHAngle);
                             // Only the tangent product is subtracted from Length. The parentheses
                             // group (reference - Height) before the multiplication.
-                            MoveHref = (float)(Length - (0.0F - Height + Convert_HRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Height)) * Math.Tan(AngleVector * DegToRad));
+                            MoveHref = (float)(Length - (0.0F - Height + Convert_HRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Height)) * Math.Tan(AngleVector * DegToRad));
                         }
                         else
                         {
                             AngleVector = RHAngle;
-                            MoveHref = (float)(Length - Convert_HRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Height) * Math.Tan((90.000000F - AngleVector) * DegToRad));
+                            MoveHref = (float)(Length - Convert_HRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Height) * Math.Tan((90.000000F - AngleVector) * DegToRad));
                         }
                         CheckInput.Edge = before;
                         CheckInput.HRef = Strings.Mid(XRef, 4, Strings.Len(XRef) - 3);
@@ -124,12 +124,12 @@ namespace GarneTix
                         if (LWAngle > 90)
                         {
                             AngleVector = (90.000000F - LWAngle);
-                            MoveHref = (float)((0.0F - Width + Convert_WRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Width)) * Math.Tan(AngleVector * DegToRad));
+                            MoveHref = (float)((0.0F - Width + Convert_WRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Width)) * Math.Tan(AngleVector * DegToRad));
                         }
                         else
                         {
                             AngleVector = LWAngle;
-                            MoveHref = (float)(Convert_WRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Width) * Math.Tan((90.000000F - AngleVector) * DegToRad));
+                            MoveHref = (float)(Convert_WRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Width) * Math.Tan((90.000000F - AngleVector) * DegToRad));
                         }
                         CheckInput.Edge = before;
                         CheckInput.WRef = Strings.Mid(XRef, 4, Strings.Len(XRef) - 3);
@@ -142,12 +142,12 @@ namespace GarneTix
                         if (RWAngle > 90)
                         {
                             AngleVector = (90.000000F - RWAngle);
-                            MoveHref = (float)(Length - (0.0F - Width + Convert_WRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Width)) * Math.Tan(AngleVector * DegToRad));
+                            MoveHref = (float)(Length - (0.0F - Width + Convert_WRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Width)) * Math.Tan(AngleVector * DegToRad));
                         }
                         else
                         {
                             AngleVector = RWAngle;
-                            MoveHref = (float)(Length - Convert_WRef_Xref(Strings.Mid(XRef, 4, Strings.Len(XRef) - 3), Width) * Math.Tan((90.000000F - AngleVector) * DegToRad));
+                            MoveHref = (float)(Length - Convert_WRef_Xref(Strings.Mid(NewRef, 4, Strings.Len(NewRef) - 3), Width) * Math.Tan((90.000000F - AngleVector) * DegToRad));
                         }
                         CheckInput.Edge = before;
                         CheckInput.WRef = Strings.Mid(XRef, 4, Strings.Len(XRef) - 3);
@@ -166,7 +166,7 @@ namespace GarneTix
                     // A leading "A" is replaced whole by an end angle in degrees. Only AngleVector
                     // values of exactly 0, 90, 180 or 270 match a case. Any other value leaves
                     // NewRef unchanged.
-                    if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & (Strings.StrComp(Strings.Mid(Strings.Trim(XRef), 1, 1), "A") == 0))
+                    if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & (Strings.StrComp(Strings.Mid(Strings.Trim(NewRef), 1, 1), "A") == 0))
                     {
                         switch (AngleVector)
                         {
@@ -213,7 +213,7 @@ namespace GarneTix
                                 }
                         }
                     }
-                    else if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & Strings.StrComp(Strings.Mid(Strings.Trim(XRef), 1, 2), "-A") == 0)
+                    else if ((Strings.InStr(1, Accepted_Char, "A", Microsoft.VisualBasic.CompareMethod.Binary) > 0) & Strings.StrComp(Strings.Mid(Strings.Trim(NewRef), 1, 2), "-A") == 0)
                     {
                         switch (AngleVector)
                         {
