@@ -489,7 +489,7 @@ namespace GarneTix
 			{
 				if (Operators.CompareString(Strings.Trim(Pattern.Type), "FIXNUMBER", false) == 0 | Operators.CompareString(Strings.Trim(Pattern.Type), "MINDISTANCE", false) == 0 | Operators.CompareString(Strings.Trim(Pattern.Type), "MAXDISTANCE", false) == 0)
 				{
-					string text = Conversions.ToString(Pattern.Par1);
+					string text = Pattern.FPar1;
 					if (Operators.CompareString(Strings.Mid(text, 1, 1), "L", false) == 0)
 					{
 						if (Strings.Len(text) == 1)
@@ -518,8 +518,8 @@ namespace GarneTix
 						// A plain distance from the start becomes a distance from the end.
 						text = "L-" + text;
 					}
-					Pattern.Par1 = Conversions.ToSingle(text);
-					text = Conversions.ToString(Pattern.Par2);
+					Pattern.FPar1 = text;
+					text = Pattern.FPar2;
 					if (Operators.CompareString(Strings.Mid(text, 1, 1), "L", false) == 0)
 					{
 						if (Strings.Len(text) == 1)
@@ -541,11 +541,11 @@ namespace GarneTix
 					{
 						text = "L-" + text;
 					}
-					Pattern.Par2 = Conversions.ToSingle(text);
+					Pattern.FPar2 = text;
 				}
 				if (Operators.CompareString(Strings.Trim(Pattern.Type), "FIXDISTANCE", false) == 0)
 				{
-					string text = Conversions.ToString(Pattern.Par1);
+					string text = Pattern.FPar1;
 					if (Operators.CompareString(Strings.Mid(text, 1, 1), "L", false) == 0)
 					{
 						if (Strings.Len(text) == 1)
@@ -567,7 +567,7 @@ namespace GarneTix
 					{
 						text = "L-" + text;
 					}
-					Pattern.Par1 = Conversions.ToSingle(text);
+					Pattern.FPar1 = text;
 					// For FIXDISTANCE, Par2 is a step rather than a position, so only its sign is
 					// reversed.
 					Pattern.Par2 = -Pattern.Par2;
@@ -611,30 +611,30 @@ namespace GarneTix
 			if (num == 1 || num == 2 || num == 5 || num == 6)
 			{
 				TreatmentVector.Angle = -TreatmentVector.Angle;
-				if (Operators.CompareString(Strings.Mid(Conversions.ToString(TreatmentVector.W), 1, 1), "W", false) == 0)
+				if (Operators.CompareString(Strings.Mid(TreatmentVector.FW, 1, 1), "W", false) == 0)
 				{
-					if (Operators.CompareString(Strings.Mid(Conversions.ToString(TreatmentVector.W), 2, 1), "/", false) == 0)
+					if (Operators.CompareString(Strings.Mid(TreatmentVector.FW, 2, 1), "/", false) == 0)
 					{
 						// "W/n" maps to n/(n−1) for the same reason as "L/n". This result is
 						// rounded to 2 decimals, so "W/4" becomes "W/1.33".
-						float divisor = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(Conversions.ToString(TreatmentVector.W), 3, checked(Strings.Len(TreatmentVector.W) - 2)), decimalSymbol);
+						float divisor = ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(TreatmentVector.FW, 3, checked(Strings.Len(TreatmentVector.FW) - 2)), decimalSymbol);
 						float mirroredDivisor = (float)Math.Round((double)(divisor / (divisor - 1f)), 2);
-						TreatmentVector.W = Conversions.ToSingle("W/" + Conversions.ToString(mirroredDivisor));
+						TreatmentVector.FW = "W/" + Conversions.ToString(mirroredDivisor);
 					}
 					else
 					{
 						// The character after "W" is kept as the operand's sign, so "W-10" yields
 						// 10 before negation.
-						TreatmentVector.W = -ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(Conversions.ToString(TreatmentVector.W), 2, checked(Strings.Len(TreatmentVector.W) - 1)), decimalSymbol);
+						TreatmentVector.FW = Conversions.ToString(-ZENVORIA_Functions.ChangeSeparator_Single(Strings.Mid(TreatmentVector.FW, 2, checked(Strings.Len(TreatmentVector.FW) - 1)), decimalSymbol));
 					}
 				}
-				else if (ZENVORIA_Functions.ChangeSeparator_Single(Conversions.ToString(TreatmentVector.W), decimalSymbol) > 0f)
+				else if (ZENVORIA_Functions.ChangeSeparator_Single(TreatmentVector.FW, decimalSymbol) > 0f)
 				{
-					TreatmentVector.W = Conversions.ToSingle("W" + Conversions.ToString(-ZENVORIA_Functions.ChangeSeparator_Single(Conversions.ToString(TreatmentVector.W), decimalSymbol)));
+					TreatmentVector.FW = "W" + Conversions.ToString(-ZENVORIA_Functions.ChangeSeparator_Single(TreatmentVector.FW, decimalSymbol));
 				}
 				else
 				{
-					TreatmentVector.W = Conversions.ToSingle("W+" + Conversions.ToString(-ZENVORIA_Functions.ChangeSeparator_Single(Conversions.ToString(TreatmentVector.W), decimalSymbol)));
+					TreatmentVector.FW = "W+" + Conversions.ToString(-ZENVORIA_Functions.ChangeSeparator_Single(TreatmentVector.FW, decimalSymbol));
 				}
 				// WCorr is negated together with the angle and W so that the correction stays on
 				// the same side as the mirrored vector.

@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using System.Data.SQLite;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using GarneTix;
 using MySqlConnector;
@@ -252,6 +253,26 @@ namespace Tests.Servers
 
                 Assert.False(macro.DatabaseExists);
                 Assert.Equal(new[] { "License incorrect!" }, dialogs.Texts);
+            }
+        }
+
+        private static object Mirror(string name, object value)
+        {
+            return typeof(T).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { value, 1 });
+        }
+
+        [Fact]
+        public void MirroringRewritesTheWidthAndPatternReferencesAsText()
+        {
+            using (new Dialogs())
+            {
+                var vector = (T.Type_TreatmentVector)Mirror("Mirror_TreatmentVector", new T.Type_TreatmentVector { FW = "10", WCorr = 2 });
+                var pattern = (T.Type_Pattern)Mirror("Mirror_Patterns2", new T.Type_Pattern { Type = "FIXNUMBER", FPar1 = "100", FPar2 = "L/3" });
+
+                Assert.Equal("W-10", vector.FW);
+                Assert.Equal(-2, vector.WCorr);
+                Assert.Equal("L-100", pattern.FPar1);
+                Assert.Equal("L/1.5", pattern.FPar2);
             }
         }
     }
