@@ -372,9 +372,8 @@ namespace HDialogs
                         case Keys.R:
                             _presenter.RotateObject();
                             break; 
-                        // M alone already mirrors vertically, so M then V mirrors twice.
+                        // M only starts the M then V and M then H chords.
                         case Keys.M:
-                            _presenter.MirrorVertically();
                             break;
                         case Keys.C:
                             _presenter.CallInsertCrossSection(_currentMouseScenePosition);
