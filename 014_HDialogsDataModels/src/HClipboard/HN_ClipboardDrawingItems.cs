@@ -46,14 +46,12 @@ namespace HClipboard
         }
         protected unsafe HN_ClipboardDrawingItems(SerializationInfo info, StreamingContext context)
         {
-            // Initialize runs before the fields are handed to DeserializeToNativeList, so that
-            // call receives whatever values Initialize leaves in them.
+            // Initialize makes the native containers that DeserializeToNativeList fills, and the
+            // stored version is read first so that the lists are decoded with it.
             Initialize();
+            _version = (byte)info.GetValue("VERSION", typeof(byte));
             DeserializeToNativeList(info, "DRAWING_INFORMATIONS", _objectInformations,
                                     _drawing, _version, _cadObjectInformations, _linkedEntities);
-            // This overwrites the _version value that was passed to DeserializeToNativeList above,
-            // so that call sees the version held before this line.
-            _version = (byte)info.GetValue("VERSION", typeof(byte));
         }
         #endregion
 
