@@ -87,5 +87,23 @@ namespace Tests.Dialogs
             Assert.False(compositions.CalculateThicknessExpression(true));
             Assert.Equal("8.0", compositions.TotalThicknessForExpression);
         }
+
+        [Fact]
+        public void ArticleChangeAppliesToABuildUpWithALayerWithoutMaterial()
+        {
+            var compositions = new HN_GlassTableModel_Compositions(1, false, true);
+            var compound = new HN_GlassTableModel_Compound();
+            compound.Components.Add(new HN_GlassTableModel_Component("4", 4.0, null));
+            compound.Components.Add(new HN_GlassTableModel_Component("16", 16.0, new HN_MaterialModel("")));
+            compositions.Compounds.Add(compound);
+            var changed = new List<string>();
+            compositions.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            compositions.FixedGlazingArticle = 2;
+
+            Assert.Equal((byte)PARENT_MATERIAL_TYPE.E_MATERIAL_DISPLAY_GAP, compound.Components[1].MaterialData.ParentType);
+            Assert.Equal("1. pane thickness [mm]:", compound.Components[0].Name);
+            Assert.Contains("FixedGlazingArticle", changed);
+        }
     }
 }

@@ -607,9 +607,9 @@ namespace HDialogsDataModels
                     bool paneComponent = true;
                     foreach (BRANEREN_GlassTableModel_Component _component in this.GetFlatComponentsList())
                     {
-                        if (paneComponent)
+                        if (_component.MaterialData != null && paneComponent)
                             _component.MaterialData.ParentType = (byte)_materialType;
-                        else
+                        else if (_component.MaterialData != null)
                             _component.MaterialData.ParentType = (byte)_materialTypeGap;
 
                         paneComponent = !paneComponent;
