@@ -17,6 +17,7 @@ namespace Tests.Dialogs
         [InlineData(725, 5)]
         [InlineData(-400, -40)]
         [InlineData(90, 90)]
+        [InlineData(3600000005, 5)]
         public unsafe void RotationIsBroughtWithinOneTurn(double typed, double kept)
         {
             double rotation = typed;

@@ -16,18 +16,16 @@ namespace HDrawingGeneratorContainer
         public unsafe void ValidateRotation(double* rotation)
         {
             // This brings the angle into the open range -360 to 360 in steps of 360 and keeps its
-            // sign: 725 becomes 5, -400 becomes -40, 360 becomes 0. Each full turn costs one
-            // recursive call, so very large values recurse deeply. NaN is left unchanged because
-            // both comparisons are false.
+            // sign: 725 becomes 5, -400 becomes -40, 360 becomes 0. The remainder takes all full
+            // turns at once, so an infinite angle becomes NaN. NaN is left unchanged because both
+            // comparisons are false.
             if (*rotation >= 360)
             {
-                *rotation = *rotation - 360;
-                ValidateRotation(rotation);
+                *rotation = *rotation % 360;
             }
             else if (*rotation <= -360)
             {
-                *rotation = *rotation + 360;
-                ValidateRotation(rotation);
+                *rotation = *rotation % 360;
             }
         }
 
