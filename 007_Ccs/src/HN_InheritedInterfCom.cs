@@ -138,7 +138,7 @@ public class HN_InheritedInterfCom : InterfClass
 			viewDirection = E_ViewCrossSectionDirection.S_NONE;
 			break;
 		}
-		bool result = Module1.nxr(ptr, viewDirection);
+		bool result = Module1.nxr((H_CrossSectionSelectionImplementation*)crossSectionSelectionPtr.ToPointer(), ptr, viewDirection);
 		GC.KeepAlive(this);
 		return result;
 	}

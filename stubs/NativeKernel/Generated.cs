@@ -2892,7 +2892,7 @@ internal unsafe partial class Module1 {
   internal static void nu() { }
   internal static void nvl(global::H_CsysOn3D* a0, global::H_CsysOn3D* a1) { }
   internal static void nxo(global::PtObject* a0, long a1) { }
-  internal static bool nxr(global::HG_Edge* a0, global::E_ViewCrossSectionDirection a1) { return default; }
+  internal static bool nxr(global::H_CrossSectionSelectionImplementation* a0, global::HG_Edge* a1, global::E_ViewCrossSectionDirection a2) { return default; }
   internal static bool nya(global::H_CrossSectionSelectionImplementation* a0) { return default; }
   internal static void nyb(global::H_CrossSectionSelectionImplementation* a0) { }
   internal static global::HWindAndSnowResults* nyb(global::HWindAndSnowResults* a0) { return (global::HWindAndSnowResults*)NativeHeap.Block(sizeof(global::HWindAndSnowResults)); }
