@@ -49,12 +49,10 @@ namespace Kernel.dotnet
         /// </summary>
         public unsafe bool BatchDxfFlag
         {
-            // This uses the same native accessor as BatchPrintFlag, so BatchDxfFlag and
-            // BatchPrintFlag read and write one shared TXT flag.
             [return: MarshalAs(UnmanagedType.U1)]
-            get { bool res = H_DxfUserConfiguration.GetBatchTxtFlag(pointer);GC.KeepAlive(this);return res; }
+            get { bool res = H_DxfUserConfiguration.GetBatchDxfFlag(pointer);GC.KeepAlive(this);return res; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set {H_DxfUserConfiguration.SetBatchTxtFlag(pointer, value);GC.KeepAlive(this);}
+            set {H_DxfUserConfiguration.SetBatchDxfFlag(pointer, value);GC.KeepAlive(this);}
         }
 
         /// <summary>

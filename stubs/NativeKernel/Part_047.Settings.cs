@@ -68,6 +68,8 @@ internal static unsafe partial class H_DxfUserConfiguration
     internal static void SetBatchDwgFlag(H_DxfConfig* a0, bool a1) { *Bool(a0, "BatchDwgFlag") = a1; }
     internal static bool GetBatchDwgOutWithBlocks(H_DxfConfig* a0) { return *Bool(a0, "BatchDwgOutWithBlocks"); }
     internal static void SetBatchDwgOutWithBlocks(H_DxfConfig* a0, bool a1) { *Bool(a0, "BatchDwgOutWithBlocks") = a1; }
+    internal static bool GetBatchDxfFlag(H_DxfConfig* a0) { return *Bool(a0, "BatchDxfFlag"); }
+    internal static void SetBatchDxfFlag(H_DxfConfig* a0, bool a1) { *Bool(a0, "BatchDxfFlag") = a1; }
     internal static bool GetBatchDxfOutWithBlocks(H_DxfConfig* a0) { return *Bool(a0, "BatchDxfOutWithBlocks"); }
     internal static void SetBatchDxfOutWithBlocks(H_DxfConfig* a0, bool a1) { *Bool(a0, "BatchDxfOutWithBlocks") = a1; }
     internal static bool GetBatchPdfFlag(H_DxfConfig* a0) { return *Bool(a0, "BatchPdfFlag"); }

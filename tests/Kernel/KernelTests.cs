@@ -107,5 +107,18 @@ namespace Tests.KernelParts
                 File.Delete(file);
             }
         }
+
+        // The drawing export's DXF flag is its own: clearing it leaves the TXT (print) flag set.
+        [Fact]
+        public void DxfConfiguration_KeepsTheDxfFlagApartFromTheTxtFlag()
+        {
+            H_DxfConfigPtr config = HN_UserConfiguration.GetInstance().GetDxfConfiguration();
+            bool print = config.BatchPrintFlag, dxf = config.BatchDxfFlag;
+            config.BatchPrintFlag = true;
+            config.BatchDxfFlag = false;
+            Assert.True(config.BatchPrintFlag);
+            config.BatchPrintFlag = print;
+            config.BatchDxfFlag = dxf;
+        }
     }
 }
