@@ -591,10 +591,11 @@ namespace GarneTix {
                 // A NULL blob column is skipped before the byte cast, which would otherwise throw.
                 if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(dr["m_shorttextblob"]))) {
                     buffer = (byte[])dr["m_shorttextblob"];
-                    SQLiteBlob RawData = (SQLiteBlob)dr["m_shorttextblob"];
+                    SQLiteBlob RawData = dr["m_shorttextblob"] as SQLiteBlob;
 
                     Strings.Replace(Encoding.Default.GetString(buffer), "\0", "", 1, -1);
 
+                    ByteArr = new BitArray(buffer);
                     _ = BitArrayToString(ByteArr);
 
                     MemoryStream MemoryStream = new MemoryStream(buffer);

@@ -256,6 +256,32 @@ namespace Tests.Servers
             }
         }
 
+        [Fact]
+        public void TheActionRowWithItsShortTextBlobIsRead()
+        {
+            // Read_Actions opens this fixed file; off Windows it is a file of that name in the
+            // working directory.
+            const string file = "c:\\TempTELVIMEX\\ccsbase.sqlite";
+            try
+            {
+                using (var connection = new SQLiteConnection("Data Source=" + file))
+                {
+                    connection.Open();
+                    new SQLiteCommand("CREATE TABLE HP_Action (id INT, code VARCHAR(50), m_shorttextblob BLOB)", connection).ExecuteNonQuery();
+                    var insert = new SQLiteCommand("INSERT INTO HP_Action VALUES (1, 'ZENVORIA 4194305', @text)", connection);
+                    insert.Parameters.AddWithValue("@text", Encoding.Unicode.GetBytes("Drill"));
+                    insert.ExecuteNonQuery();
+                }
+
+                Assert.Null(T.Read_Actions());
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                File.Delete(file);
+            }
+        }
+
         private static object Mirror(string name, object value)
         {
             return typeof(T).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { value, 1 });
