@@ -60,6 +60,31 @@ namespace Tests.Dialogs
         }
 
         [Fact]
+        public void AlvetecInformationTakesABrandNumberOnlyAndStaysOpenOnOtherText()
+        {
+            var commercialPart = new HN_GlassTableModel_CommercialPart { BrandID = 3 };
+            using (var dialog = new HDialogs.CommonControls.Dlg_WF_AlvetecInformation(commercialPart, true))
+            {
+                dialog.Show();
+                var brand = dialog.Controls.Find("txtbBrand", true)[0];
+                var ok = (Button)dialog.Controls.Find("btnOK", true)[0];
+
+                foreach (var text in new[] { "", "abc" })
+                {
+                    brand.Text = text;
+                    ok.PerformClick();
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
+                    Assert.Equal(3, commercialPart.BrandID);
+                }
+
+                brand.Text = "12";
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(12, commercialPart.BrandID);
+            }
+        }
+
+        [Fact]
         public void RefreshingAMetalSheetTableNotYetSortedKeepsTheOrderAndRedraws()
         {
             // The dialog's list over the model's metal sheet prices, refreshed as when a row is left.

@@ -72,9 +72,15 @@ namespace HDialogs.CommonControls
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // The brand text must parse as an Int32, e.g. "" throws FormatException. The throw
-            // comes before any field is written, so the model stays unchanged.
-            this._glassModel.BrandID = Convert.ToInt32(this.txtbBrand.Text);
+            // The brand text must parse as an Int32; other text, e.g. "", keeps the dialog open on
+            // the brand box before any field is written, so the model stays unchanged.
+            int brandId;
+            if (!int.TryParse(this.txtbBrand.Text, out brandId))
+            {
+                this.txtbBrand.Focus();
+                return;
+            }
+            this._glassModel.BrandID = brandId;
             this._glassModel.ArticleID = txtbArticle.Text;
             // Expects an item to be selected; SelectedValue is then the int Key.
             this._glassModel.OrderUnit = (int)this.cbOrderUnit.SelectedValue;
