@@ -74,5 +74,23 @@ namespace Tests.Static
                 Assert.Contains("ALTITUDE:500", fourth.Settings);
             }
         }
+
+        /// <summary>
+        /// Each shape kind opens the wind module in its own display: a line, a surface or a volume.
+        /// </summary>
+        [Fact]
+        public void TheDisplayFollowsTheShapeKind()
+        {
+            foreach (var pair in new[] { (ShapeType.LINEAR, WindLoad.DisplayType.LINE), (ShapeType.PLANAR, WindLoad.DisplayType.SURFACE), (ShapeType.VOLUMIC, WindLoad.DisplayType.VOLUME) })
+            {
+                using (var form = new WindLoadForm())
+                {
+                    form.SetDisplayType(pair.Item1);
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(pair.Item2, Field<WindLoad.DLG_WindModuleConfig>(form, "_DLG_WindModuleConfig").GetDisplayType());
+                }
+            }
+        }
     }
 }

@@ -133,10 +133,14 @@ namespace Presentation.StaticConstruction.Dialog
         {
             _changedDisplayType = true;
 
-            // Linear and planar shapes both map to the surface display. Volumic shapes map to the
-            // volume display, and any other shape falls back to the advanced display.
-            if (shape == Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeType.LINEAR
-                || shape == Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeType.PLANAR)
+            // Linear shapes map to the line display and planar shapes to the surface display.
+            // Volumic shapes map to the volume display, and any other shape falls back to the
+            // advanced display.
+            if (shape == Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeType.LINEAR)
+            {
+                _displayType = WindLoad.DisplayType.LINE;
+            }
+            else if (shape == Kernel.StaticConstruction.FrameworkHelper.ModelWrapper.ShapeType.PLANAR)
             {
                 _displayType = WindLoad.DisplayType.SURFACE;
             }
