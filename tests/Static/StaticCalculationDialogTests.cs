@@ -626,5 +626,19 @@ namespace Tests.Static
                 factory.CloseApplication();
             }
         }
+
+        /// <summary>
+        /// A line load group without a size manager draws the loads it is given and takes them out
+        /// of the scene again on cleanup.
+        /// </summary>
+        [Fact]
+        public void ALineLoadGroupWithoutSizeManagerTakesItsLoadsOutOnCleanup()
+        {
+            var group = new Presentation.StaticConstruction.View3d.LineLoadView3dGroup();
+            group.AddLineLoad(new Presentation.StaticConstruction.View3d.LineLoadView3dPlain(1, group, null, new Kernel.dotnet.MathUtils.LinearAlgebra.Vect3(0, 0, 1), 0, 1000, 5, null), false);
+            Assert.Single(group.Children);
+            group.Cleanup();
+            Assert.Empty(group.Children);
+        }
     }
 }

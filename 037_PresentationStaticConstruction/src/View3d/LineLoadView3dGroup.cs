@@ -82,15 +82,13 @@ namespace Presentation.StaticConstruction.View3d
 
         public void Cleanup()
         {
-            // Without a manager the loads are not removed from the scene graph, only from the
-            // list.
-            if (_manager != null)
+            // The loads leave the scene graph in any case, and the size manager too when there is
+            // one.
+            foreach (LineLoadView3d load in _loads)
             {
-                foreach (LineLoadView3d load in _loads)
-                {
-                    this.Remove(load);
+                this.Remove(load);
+                if (_manager != null)
                     _manager.RemoveLoad(load, false);
-                }
             }
             _loads.Clear();
             // Resetting the maximum lets the next batch set its own scale.
