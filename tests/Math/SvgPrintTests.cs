@@ -237,5 +237,16 @@ namespace Tests.Math
                 settings.Save();
             }
         }
+
+        // An element drawn with the database's own resource (none of its own) is copied with the drawing.
+        [Fact]
+        public void ACopiedDrawingKeepsAnElementWithoutResource()
+        {
+            var database = new VisualDrawingDatabase(new Presentation.Winforms.GdiDrawingControl.GdiVisualDrawingFactory());
+            var line = database.Factory.GetVisualLine(database.DefaultLayerID, 0, null, Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3.Identity, null, new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 0), new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(10, 0));
+            database.AddElement(line);
+            var copy = (VisualDrawingDatabase)database.DeepCopy();
+            Assert.Null(copy.Single().GraphicsResource);
+        }
     }
 }

@@ -605,8 +605,10 @@ namespace Presentation.VisualDrawing.Elements
 		/// <exception cref="Exception">Thrown when the resource cannot be found in the map.</exception>
 		internal virtual void SwitchResources( Dictionary<VisualGraphicsResource, VisualGraphicsResource> pMap )
 		{
-			// Every resource, including a null one, must be present in the map; otherwise this
-			// throws and the resource is left unchanged.
+			// A null resource (the drawing database's own) stays null. Every other resource must be
+			// present in the map; otherwise this throws and the resource is left unchanged.
+			if ( mResource == null )
+				return;
 			if ( pMap.ContainsKey( mResource ) ) {
 				mResource = pMap[mResource];
 			}
