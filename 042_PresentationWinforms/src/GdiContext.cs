@@ -53,8 +53,8 @@ namespace Presentation.Winforms
             public override void SwapBuffers()
             {
                 BitBlt(mHDC, 0, 0, mWidth, mHeight, MemoryHDC, 0, 0, SRCCOPY);
-                DeleteObject(bitmap);
                 DeleteDC(MemoryHDC);
+                DeleteObject(bitmap);
                 _makeCurrentCalled = false;
             }
         }
