@@ -237,9 +237,9 @@ namespace Presentation.WPF.UserControls
 
 		private void Update_UI()
 		{
-			// "N2" in the invariant culture gives two decimals, "." as the decimal point and ","
-			// as the group separator.
-			this.TextBox_Uf.Text = m_Combination.Uncertainty.ToString("N2", CultureInfo.InvariantCulture);
+			// "F2" in the invariant culture gives two decimals and "." as the decimal point, with no
+			// group separator (TextBox_Uf_LostFocus would read one as a decimal point).
+			this.TextBox_Uf.Text = m_Combination.Uncertainty.ToString("F2", CultureInfo.InvariantCulture);
 			this.TextBox_Formula.Text = m_Combination.Formula.ToString();
 
 			// Never editable for the not-in-database configuration, even in edit mode.
