@@ -43,13 +43,9 @@ namespace Presentation.Winforms.ReportGenerator
         public event EventDelegates.TabPageReportGenerateEventHandler OnOpenCustomScript;
 
         /// <summary>
-        /// The accessors are empty, so subscribed handlers are never stored and never called.
+        /// Asked for the report's parameters when an option is bound to a parameter.
         /// </summary>
-        public event EventDelegates.ParametersEvent GetCurrentParameters
-        {
-            add { }
-            remove { }
-        }
+        public event EventDelegates.ParametersEvent GetCurrentParameters;
 
         #endregion
 
@@ -415,6 +411,44 @@ namespace Presentation.Winforms.ReportGenerator
 
                 toolTip1.SetToolTip(cmsEvents.Tag as Button, _loc.Translate(593, "__Binding"));
                 (cmsEvents.Tag as Button).ImageIndex = (int)eIconIndexToolScript.Custom;
+            }
+            else if (e.ClickedItem == tsmiEventParameter)
+            {
+                var parameters = GetCurrentParameters?.Invoke();
+                if (parameters == null)
+                    return;
+
+                if (parameters.Count == 0)
+                {
+                    MessageBox.Show("__There is no parameter right now");
+                    return;
+                }
+
+                ContextTree.ParametersViewer viewer = new ContextTree.ParametersViewer(parameters);
+                viewer.EnableSelectionMode();
+                if (viewer.ShowDialog() == DialogResult.OK && viewer.SelectedParameter != null)
+                {
+                    // The entry is offered only for bold, italic, underline and hide, which take a
+                    // yes/no value, so only Boolean parameters are accepted.
+                    if (viewer.SelectedParameter.GetParameterType() != Parameter.eParameterType.Boolean)
+                    {
+                        MessageBox.Show("__Parameter must be Boolean");
+                        return;
+                    }
+
+                    var binding = new BindingCode(eBindingType.Parameter, viewer.SelectedParameter.ParameterName);
+                    if (cmsEvents.Tag == btnBindingBold)
+                        ctf.ScriptBold = binding;
+                    else if (cmsEvents.Tag == btnBindingItalic)
+                        ctf.ScriptItalic = binding;
+                    else if (cmsEvents.Tag == btnBindingUnderline)
+                        ctf.ScriptUnderline = binding;
+                    else if (cmsEvents.Tag == btnBindingHide)
+                        ctf.ScriptHide = binding;
+
+                    toolTip1.SetToolTip(cmsEvents.Tag as Button, _loc.Translate(839, "__Bound on '{0}'", viewer.SelectedParameter.ParameterName));
+                    (cmsEvents.Tag as Button).ImageIndex = (int)eIconIndexToolScript.Parameter;
+                }
             }
         }
 
