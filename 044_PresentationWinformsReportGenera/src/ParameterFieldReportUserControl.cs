@@ -39,13 +39,9 @@ namespace Presentation.Winforms.ReportGenerator
         public event TabPageReportGenerateEventHandler OnOpenCustomScript = null;
 
         /// <summary>
-        /// Handlers added here are not stored, so this control never raises the event.
+        /// Asked for the report's parameters when an option is bound to a parameter.
         /// </summary>
-        public event ParametersEvent GetCurrentParameters
-        {
-            add { }
-            remove { }
-        }
+        public event ParametersEvent GetCurrentParameters;
 
         private Kernel.dotnet.HN_Localization _loc = new Kernel.dotnet.HN_Localization("REPORT_GEN");
 
@@ -396,6 +392,52 @@ namespace Presentation.Winforms.ReportGenerator
 
                 toolTip1.SetToolTip((Button)cmsEvents.Tag, _loc.Translate(593, "__Binding"));
                 ((Button)cmsEvents.Tag).ImageIndex = 1;
+            }
+            else if (e.ClickedItem == tsmiEventParameter && cmsEvents.Tag != btnBindingColor && cmsEvents.Tag != btnBindingSymbol)
+            {
+                var parameters = GetCurrentParameters?.Invoke();
+                if (parameters == null)
+                    return;
+
+                if (parameters.Count == 0)
+                {
+                    MessageBox.Show("__There is no parameter right now");
+                    return;
+                }
+
+                ContextTree.ParametersViewer viewer = new ContextTree.ParametersViewer(parameters);
+                viewer.EnableSelectionMode();
+                if (viewer.ShowDialog() == DialogResult.OK && viewer.SelectedParameter != null)
+                {
+                    // Bold, italic, underline and hide take a yes/no value, so only Boolean
+                    // parameters are accepted (no parameter gives a colour or a symbol).
+                    if (viewer.SelectedParameter.GetParameterType() != Parameter.eParameterType.Boolean)
+                    {
+                        MessageBox.Show("__Parameter must be Boolean");
+                        return;
+                    }
+
+                    var binding = new BindingCode(eBindingType.Parameter, viewer.SelectedParameter.ParameterName);
+                    if (cmsEvents.Tag == btnBindingBold)
+                    {
+                        pf.ScriptBold = binding;
+                    }
+                    else if (cmsEvents.Tag == btnBindingItalic)
+                    {
+                        pf.ScriptItalic = binding;
+                    }
+                    else if (cmsEvents.Tag == btnBindingUnderline)
+                    {
+                        pf.ScriptUnderline = binding;
+                    }
+                    else if (cmsEvents.Tag == btnBindingHide)
+                    {
+                        pf.ScriptHide = binding;
+                    }
+
+                    toolTip1.SetToolTip((Button)cmsEvents.Tag, _loc.Translate(839, "__Bound on '{0}'", viewer.SelectedParameter.ParameterName));
+                    ((Button)cmsEvents.Tag).ImageIndex = 3;
+                }
             }
         }
 
