@@ -90,15 +90,7 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 
 	public event EventDelegates.TabPageReportGenerateEventHandler OnOpenCustomScript;
 
-	public event EventDelegates.ParametersEvent GetCurrentParameters
-	{
-		add
-		{
-		}
-		remove
-		{
-		}
-	}
+	public event EventDelegates.ParametersEvent GetCurrentParameters;
 
 	public ScriptFieldUserControl(ScriptField scriptTextField, Kernel.dotnet.ReportGenerator.TextStructure explorer)
 	{
@@ -327,6 +319,50 @@ public class ScriptFieldUserControl : UserControl, IPropertiesUserControl
 		else if (e.ClickedItem == tsmiEventScript)
 		{
 			setNewBinding(scriptField, eBindingType.Script, 2);
+		}
+		else if (e.ClickedItem == tsmiEventParameter && cmsEvents.Tag != btnBindingColor && cmsEvents.Tag != btnBindingSymbol)
+		{
+			var parameters = this.GetCurrentParameters?.Invoke();
+			if (parameters == null)
+			{
+				return;
+			}
+			if (parameters.Count == 0)
+			{
+				MessageBox.Show("__There is no parameter right now");
+				return;
+			}
+			ContextTree.ParametersViewer viewer = new ContextTree.ParametersViewer(parameters);
+			viewer.EnableSelectionMode();
+			if (viewer.ShowDialog() == DialogResult.OK && viewer.SelectedParameter != null)
+			{
+				// Bold, italic, underline and hide take a yes/no value, so only Boolean parameters
+				// are accepted (no parameter gives a colour or a symbol).
+				if (viewer.SelectedParameter.GetParameterType() != Parameter.eParameterType.Boolean)
+				{
+					MessageBox.Show("__Parameter must be Boolean");
+					return;
+				}
+				BindingCode binding = new BindingCode(eBindingType.Parameter, viewer.SelectedParameter.ParameterName);
+				if (cmsEvents.Tag == btnBindingBold)
+				{
+					scriptField.ScriptBold = binding;
+				}
+				else if (cmsEvents.Tag == btnBindingItalic)
+				{
+					scriptField.ScriptItalic = binding;
+				}
+				else if (cmsEvents.Tag == btnBindingUnderline)
+				{
+					scriptField.ScriptUnderline = binding;
+				}
+				else if (cmsEvents.Tag == btnBindingHide)
+				{
+					scriptField.ScriptHide = binding;
+				}
+				toolTip1.SetToolTip((Button)cmsEvents.Tag, _loc.Translate(839, "__Bound on '{0}'", viewer.SelectedParameter.ParameterName));
+				((Button)cmsEvents.Tag).ImageIndex = 3;
+			}
 		}
 		else
 		{
