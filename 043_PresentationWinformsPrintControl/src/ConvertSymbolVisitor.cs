@@ -85,16 +85,24 @@ namespace Presentation.Winforms.PrintControl
 
             // The matrix product runs scale about the centre first, then translation, so
             // symbolScale never changes the translation offset.
-            Polygon tPolygon = new Polygon(MainForm.Framework.Get2DLayer(mLayerName),
-                 MainForm.Framework.Get2DLayerDrawingPriority(mLayerName),
-                 null,
-                 ResourceManager.GetPolygonResource(MainForm.Framework.Database2D, pPolygon.Fill, pPolygon.Stroke, pPolygon.StrokeWidth),
-                 MainForm.GDIControl.Device,
-                 MainForm.Framework.Database2D.Factory,
-                 tVertices,
-                 Matrix3x3.CreateUniformScale(ref tOriginalCenterVector, symbolScale)  * Matrix3x3.CreateTranslation(mTranslateVec));
+            try
+            {
+                Polygon tPolygon = new Polygon(MainForm.Framework.Get2DLayer(mLayerName),
+                     MainForm.Framework.Get2DLayerDrawingPriority(mLayerName),
+                     null,
+                     ResourceManager.GetPolygonResource(MainForm.Framework.Database2D, pPolygon.Fill, pPolygon.Stroke, pPolygon.StrokeWidth),
+                     MainForm.GDIControl.Device,
+                     MainForm.Framework.Database2D.Factory,
+                     tVertices,
+                     Matrix3x3.CreateUniformScale(ref tOriginalCenterVector, symbolScale)  * Matrix3x3.CreateTranslation(mTranslateVec));
 
-            MainForm.Framework.Database2D.AddElement(tPolygon);
+                MainForm.Framework.Database2D.AddElement(tPolygon);
+            }
+            catch (ZeroDeterminantException)
+            {
+                // A symbol scale of 0 (SvgManager measures the symbols once before their scale
+                // is set) gives a transform with no inverse; as for text, nothing is drawn.
+            }
         }
 
         public void VisitSvgPath(SvgPath pPath)
@@ -102,17 +110,24 @@ namespace Presentation.Winforms.PrintControl
             // The path data is passed unparsed, and the factor mul*toMeter is given separately so
             // that Path can scale its own coordinates.
             Vect2 tOriginalCenterVector = GetSymbolCenter(pPath) * mul;
-            Path tPath = new Path(MainForm.Framework.Get2DLayer(mLayerName),
-                 MainForm.Framework.Get2DLayerDrawingPriority(mLayerName),
-                 null,
-                 ResourceManager.GetLineResource(MainForm.Framework.Database2D, pPath.Fill, pPath.Stroke, pPath.StrokeWidth),
-                 MainForm.GDIControl.Device,
-                 MainForm.Framework.Database2D.Factory,
-                 pPath.PathData, mul*toMeter,
-                 Matrix3x3.CreateUniformScale(ref tOriginalCenterVector, symbolScale) * Matrix3x3.CreateTranslation(mTranslateVec));
+            try
+            {
+                Path tPath = new Path(MainForm.Framework.Get2DLayer(mLayerName),
+                     MainForm.Framework.Get2DLayerDrawingPriority(mLayerName),
+                     null,
+                     ResourceManager.GetLineResource(MainForm.Framework.Database2D, pPath.Fill, pPath.Stroke, pPath.StrokeWidth),
+                     MainForm.GDIControl.Device,
+                     MainForm.Framework.Database2D.Factory,
+                     pPath.PathData, mul*toMeter,
+                     Matrix3x3.CreateUniformScale(ref tOriginalCenterVector, symbolScale) * Matrix3x3.CreateTranslation(mTranslateVec));
             
 
-            MainForm.Framework.Database2D.AddElement(tPath);
+                MainForm.Framework.Database2D.AddElement(tPath);
+            }
+            catch (ZeroDeterminantException)
+            {
+
+            }
         }
         public void VisitSvgText(SvgText pText)
         {

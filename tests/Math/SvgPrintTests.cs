@@ -213,6 +213,26 @@ namespace Tests.Math
             Assert.True(lines[2].StartVertex.ApproximateEquals(lines[0].StartVertex));
         }
 
+        // A symbol drawn as a polygon and a path: the print control opens and draws both.
+        [Fact]
+        public void SymbolsOfPolygonsAndPathsAreDrawn()
+        {
+            string[] kinds = null;
+            Exception failure = ShowPrintControl(
+                "<svg xmlns='http://www.w3.org/2000/svg'>" +
+                "<line x1='0' y1='0' x2='3000' y2='0'/>" +
+                "<g id='symbolArrow'><polygon points='1000,0 1100,50 1000,100'/><path d='M 1000 50 L 900 50'/></g>" +
+                "</svg>", "en-US", form =>
+                {
+                    object framework = Static(form.GetType(), "Framework");
+                    var database = (VisualDrawingDatabase)framework.GetType().GetProperty("Database2D").GetValue(framework);
+                    kinds = database.Select(el => el.GetType().Name).ToArray();
+                });
+            Assert.Null(failure);
+            Assert.Contains("Polygon", kinds);
+            Assert.Contains("Path", kinds);
+        }
+
         // A fractional scale typed into the boxes is rounded and saved when the print control closes.
         [Fact]
         public void FractionalScalesAreSavedOnClosing()
