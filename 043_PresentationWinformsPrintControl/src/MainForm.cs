@@ -690,10 +690,10 @@ namespace Presentation.Winforms.PrintControl
 
         private void CalculateGrid()
         {
-            // Pages needed to cover the drawing's bounding box, rounded up; a zero drawing size
-            // gives zero pages.
-            mCanvasManager.ColumnCount = Convert.ToInt32(Math.Ceiling(mSvgManager.BoundingBox.Width / mPageManager.XDrawingSize));
-            mCanvasManager.RowCount = Convert.ToInt32(Math.Ceiling(mSvgManager.BoundingBox.Height / mPageManager.YDrawingSize));
+            // Pages needed to cover the drawing's bounding box, rounded up; an empty drawing still
+            // gets one page, the least the row and column boxes take.
+            mCanvasManager.ColumnCount = Math.Max(1, Convert.ToInt32(Math.Ceiling(mSvgManager.BoundingBox.Width / mPageManager.XDrawingSize)));
+            mCanvasManager.RowCount = Math.Max(1, Convert.ToInt32(Math.Ceiling(mSvgManager.BoundingBox.Height / mPageManager.YDrawingSize)));
         }
 
         private void CalculateMultiplier()

@@ -233,6 +233,21 @@ namespace Tests.Math
             Assert.Contains("Path", kinds);
         }
 
+        // A drawing with nothing in it (as left by a file that does not load as SVG) opens on one page.
+        [Fact]
+        public void EmptyDrawingOpensOnOnePage()
+        {
+            decimal columns = 0, rows = 0;
+            Exception failure = ShowPrintControl("<svg xmlns='http://www.w3.org/2000/svg'/>", "en-US", form =>
+            {
+                columns = ((NumericUpDown)form.GetType().GetField("numUDColumn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Value;
+                rows = ((NumericUpDown)form.GetType().GetField("numUDRow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Value;
+            });
+            Assert.Null(failure);
+            Assert.Equal(1, columns);
+            Assert.Equal(1, rows);
+        }
+
         // A fractional scale typed into the boxes is rounded and saved when the print control closes.
         [Fact]
         public void FractionalScalesAreSavedOnClosing()
