@@ -79,8 +79,8 @@ namespace Presentation.Winforms.PrintControl
                 xcord = !xcord;
             }
 
-            // The centre is only multiplied by mul and not by toMeter. Vertices are in metres, so
-            // the scale pivot sits in different units from the vertices.
+            // The centre is only multiplied by mul and not by toMeter: the symbol group's bounding
+            // box is already in metres, like the vertices.
             Vect2 tOriginalCenterVector = GetSymbolCenter(pPolygon) * mul;
 
             // The matrix product runs scale about the centre first, then translation, so
