@@ -114,6 +114,7 @@ internal unsafe partial class Module1
   internal static double H_StaticSectionMinMaxValues_getMaxIX(global::H_StaticSectionMinMaxValues* a0) { return default; }
   internal static double H_StaticSectionMinMaxValues_getMaxIY(global::H_StaticSectionMinMaxValues* a0) { return default; }
   internal static double H_StaticSectionMinMaxValues_getMaxWX(global::H_StaticSectionMinMaxValues* a0) { return default; }
+  internal static double H_StaticSectionMinMaxValues_getMaxWY(global::H_StaticSectionMinMaxValues* a0) { return default; }
   internal static void H_StaticSectionMinMaxValues_delete(global::H_StaticSectionMinMaxValues* a0) { }
 }
 

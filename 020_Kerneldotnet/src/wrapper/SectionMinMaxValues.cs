@@ -20,9 +20,6 @@ namespace Kernel.dotnet.wrapper
 
     [ContextProperty(TranslateID = 597, DefaultLabel = "Max WX")]public unsafe double MaxWX => H_StaticSectionMinMaxValues_getMaxWX(pointer); 
 
-    /// <summary>
-    /// Reads the same native getter as MaxWX, so both properties return the same value.
-    /// </summary>
-    [ContextProperty(TranslateID = 598, DefaultLabel = "Max WY")]public unsafe double MaxWY => H_StaticSectionMinMaxValues_getMaxWX(pointer); 
+    [ContextProperty(TranslateID = 598, DefaultLabel = "Max WY")]public unsafe double MaxWY => H_StaticSectionMinMaxValues_getMaxWY(pointer); 
   }
 }
