@@ -3606,7 +3606,7 @@ internal unsafe partial class Module1 {
   internal static object wyn(global::HWindAndSnowResultsZone* a0) { return default; }
   internal static double wyo(global::HWindAndSnowResultsZone* a0) { return default; }
   internal static double wyp(global::HWindAndSnowResultsZone* a0) { return default; }
-  internal static sbyte wyq(global::HWindAndSnowResultsZone* a0) { return default; }
+  internal static sbyte* wyq(global::HWindAndSnowResultsZone* a0) { return (sbyte*)NativeHeap.Block(sizeof(sbyte)); }
   internal static global::E_CPE_TYPE wys(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static int wyt(global::H_WindLoadResultSerializer* a0) { return default; }
   internal static int wzd(global::H_WindLoadResultSerializer* a0) { return default; }

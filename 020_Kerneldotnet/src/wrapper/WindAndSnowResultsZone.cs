@@ -37,10 +37,8 @@ namespace Kernel.dotnet.wrapper
         {
             get
             {
-                // The native call returns a single sbyte, so the result is the number text of that
-                // one value, for example "65", not a string read from memory.
-                sbyte _ret_val_0 = (Module1.wyq(pointer));
-                string _ret_val_1 = _ret_val_0.ToString();
+                sbyte* _ret_val_0 = (Module1.wyq(pointer));
+                string _ret_val_1 = new string(_ret_val_0);
                 GC.KeepAlive(this);
                 return _ret_val_1;
             }
