@@ -112,6 +112,7 @@ namespace Tests.Math
             var square = new SimplePolygon2(new Vect2(0, 0), new Vect2(4, 0), new Vect2(4, 4), new Vect2(0, 4), new Vect2(0, 0));
             Assert.Equal(0.0, square.Distance(new Vect2(2, 2)));
             Assert.Equal(3.0, square.Distance(new Vect2(7, 2)), 9);
+            Assert.Equal(3.0, new Polyline2(new[] { new Vect2(0, 0), new Vect2(4, 0), new Vect2(4, 4) }).Distance(new Vect2(7, 2)), 9);
             Assert.True(square.Snap(new Vect2(4.05, 1), 0.1, out Vect2 snapped));
             Assert.True(snapped.ApproximateEquals(new Vect2(4, 1)));
             Assert.False(square.Snap(new Vect2(5, 1), 0.1, out _));

@@ -54,11 +54,7 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             Vertices[vertices.Count - 1] = vertices[vertices.Count - 1];
         }
 
-        /// <summary>
-        /// The square root is taken of the smallest value returned by LineSegment2.Distance, which
-        /// treats that value as a squared distance.
-        /// </summary>
-        public double Distance(Vect2 point) => Math.Sqrt( _segments.Min(s => s.Distance(point)) );
+        public double Distance(Vect2 point) => _segments.Min(s => s.Distance(point));
 
         public LineSegment2 GetSegmentAt(int idx) => _segments[idx];
 
