@@ -16,15 +16,14 @@ namespace Kernel.dotnet.MathUtils
 
 		public MeasureMemory(string operationName)
 			: this(operationName, Console.WriteLine)
-		{
-			// Passing true forces a collection first, so only memory still reachable is counted.
-			_totalStartBytes = GC.GetTotalMemory(true);
-		}
+		{ }
 		protected MeasureMemory(string operationName, MessageHandler messageHandler)
 		{
 			_operationName = operationName;
 			Msg = messageHandler;
 			Msg("{0} ...", operationName);
+			// Passing true forces a collection first, so only memory still reachable is counted.
+			_totalStartBytes = GC.GetTotalMemory(true);
 		}
 		public void Dispose()
 		{

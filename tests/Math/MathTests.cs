@@ -161,6 +161,19 @@ namespace Tests.Math
             Assert.Equal(0.0, joined.Min);
             Assert.Equal(12.0, joined.Max);
         }
+
+        class QuietMeasureMemory : MeasureMemory
+        {
+            public QuietMeasureMemory() : base("nothing", (msg, args) => { }) { }
+        }
+
+        [Fact]
+        public void MemoryMeasuredThroughAHandlerCountsOnlyTheChange()
+        {
+            var measure = new QuietMeasureMemory();
+            measure.Dispose();
+            Assert.InRange(measure.MemoryChangeMB, -1.0, 1.0);
+        }
     }
 
     public class MemoryBufferTests
