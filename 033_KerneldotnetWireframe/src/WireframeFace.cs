@@ -574,9 +574,7 @@ namespace Kernel.dotnet.Wireframe
 			mVerts = new List<WireframeVertex>(pVerts);
 			mEdges = new List<WireframeEdge>(pEdges);
 
-			// FuSymbolNo is shared by reference with the source face, not copied. Clearing it on
-			// one face, for example in RefreshInfillDrawingData, also clears it on the other.
-			FuSymbolNo = face.FuSymbolNo;
+			FuSymbolNo = new List<int>(face.FuSymbolNo);
 			IsSelectable = face.IsSelectable;
 			_forceEqualSash = face._forceEqualSash;
 			InfillClass = face.InfillClass;

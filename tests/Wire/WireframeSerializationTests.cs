@@ -58,5 +58,21 @@ namespace Tests.Wire
             Assert.True(copy.Read(new HN_MemoryBufferReader(writer, false)));
             Assert.Equal(4, copy.Wireframe.AddonInfills.Single().Vertices.Count());
         }
+
+        // A face copied from another keeps its own infill symbols when the other refreshes its drawing data.
+        [Fact]
+        public void ACopiedFaceKeepsItsInfillSymbolsApart()
+        {
+            var model = new WireframeModel();
+            model.BeginOperation();
+            WireframeFace face = model.AddFace(new[] { new Vect3(0, 0, 0), new Vect3(1000, 0, 0), new Vect3(1000, 0, 1000), new Vect3(0, 0, 1000) });
+            face.FuSymbolNo.AddRange(new[] { 1, 2, 3 });
+            var copy = new WireframeFace(face.Verts, face.Edges, face, model);
+            model.EndOperation();
+
+            copy.RefreshInfillDrawingData();
+
+            Assert.Equal(new[] { 1, 2, 3 }, face.FuSymbolNo);
+        }
     }
 }
