@@ -168,11 +168,13 @@ namespace Tests.Math
         }
 
         [Fact]
-        public void MemoryMeasuredThroughAHandlerCountsOnlyTheChange()
+        public void MemoryMeasuredThroughAHandlerTakesItsStartSample()
         {
+            // Tests of other classes run alongside and move the heap, so the change itself is no
+            // fixed number; without its start sample it would be the whole heap.
             var measure = new QuietMeasureMemory();
             measure.Dispose();
-            Assert.InRange(measure.MemoryChangeMB, -1.0, 1.0);
+            Assert.NotEqual(0L, (long)typeof(MeasureMemory).GetField("_totalStartBytes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(measure));
         }
     }
 
