@@ -65,5 +65,36 @@ namespace Tests.Report
             Assert.Equal(new[] { int.Parse(number) + "\t3", int.Parse(number) + "\t5" }, text.Split('\n').Where(l => l.Contains("Quantity")).Select(l => l.Replace("Quantity", "").Trim()));
             }
         }
+
+        // A new job whose dates the job form has not written yet: a report printing the job's
+        // production date runs and prints the empty date, as the job form shows it.
+        [Fact]
+        public unsafe void ReportOverANewJobPrintsItsUnsetProductionDate()
+        {
+            var manager = new HN_Manager();
+            using (var main = Tests.Ccs.MainWindow.Open(manager))
+            {
+            Tests.Ccs.MainWindow.Click(main, "_RB_Btn_PermanentData_Job");
+            Tests.Ccs.MainWindow.Click(main, "MI_NewJob");
+
+            var errors = new M_Error();
+            var s = new TextStructure((byte[])null, null, null, errors);
+            s.InitializeEntryPoint("Job");
+            IFormattedText body = s.TextControl.Get<ServerTextControl>();
+            s.CreateContextTextField(body, new ContextInfo("Job.ProductionDate", "Job.DateTime"), 64);
+            s.DataToBuffer();
+
+            var entryPoints = new Dictionary<string, Kernel.dotnet.wrapper.IEntryPoint>
+            {
+                { "Global", new Kernel.dotnet.wrapper.Global() },
+                { "SumList", new Kernel.dotnet.wrapper.SumList((H_SumListCategory*)null) },
+                { "Job", new Kernel.dotnet.wrapper.Job(HN_JobPtr.GetCurrentJob()) }
+            };
+            var executer = new Executer(s.ExtractBinary(), s, entryPoints, errors);
+            Assert.True(executer.ExecuteAll(null), string.Join("\n", errors.GetErrors().Select(e => e.ToString())));
+            executer.Structure.TextControl.Save(out string text, StringStreamType.PlainText);
+            Assert.Equal(default(System.DateTime).ToString(), text.Trim());
+            }
+        }
     }
 }

@@ -298,10 +298,10 @@ namespace Kernel.dotnet.wrapper
                 sbyte days = this.pointer->creationDate.days;
                 sbyte months = this.pointer->creationDate.months;
                 short years = this.pointer->creationDate.years;
-                // The DateTime constructor throws ArgumentOutOfRangeException for an unset or
-                // invalid native date, for example 0/0/0. The same holds for the other date
-                // properties.
-                System.DateTime creationDate = new System.DateTime(years, months, days);
+                // A date never written (0/0/0) is the empty date, default(DateTime), as the job
+                // keeps it; the DateTime constructor throws ArgumentOutOfRangeException for another
+                // invalid native date. The same holds for the other date properties.
+                System.DateTime creationDate = years == 0 ? default(System.DateTime) : new System.DateTime(years, months, days);
                 GC.KeepAlive(this);
                 return creationDate;
             }
@@ -315,7 +315,7 @@ namespace Kernel.dotnet.wrapper
                 sbyte days = this.pointer->orderDate.days;
                 sbyte months = this.pointer->orderDate.months;
                 short years = this.pointer->orderDate.years;
-                System.DateTime orderDate = new System.DateTime(years, months, days);
+                System.DateTime orderDate = years == 0 ? default(System.DateTime) : new System.DateTime(years, months, days);
                 GC.KeepAlive(this);
                 return orderDate;
             }
@@ -329,7 +329,7 @@ namespace Kernel.dotnet.wrapper
                 sbyte days = this.pointer->productionDate.days;
                 sbyte months = this.pointer->productionDate.months;
                 short years = this.pointer->productionDate.years;
-                System.DateTime productionDate = new System.DateTime(years, months, days);
+                System.DateTime productionDate = years == 0 ? default(System.DateTime) : new System.DateTime(years, months, days);
                 GC.KeepAlive(this);
                 return productionDate;
             }
@@ -343,7 +343,7 @@ namespace Kernel.dotnet.wrapper
                 sbyte days = this.pointer->customDate2.days;
                 sbyte months = this.pointer->customDate2.months;
                 short years = this.pointer->customDate2.years;
-                System.DateTime customDate = new System.DateTime(years, months, days);
+                System.DateTime customDate = years == 0 ? default(System.DateTime) : new System.DateTime(years, months, days);
                 GC.KeepAlive(this);
                 return customDate;
             }
