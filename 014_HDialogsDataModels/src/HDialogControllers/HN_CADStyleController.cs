@@ -136,11 +136,17 @@ namespace HDialogControllers
             return null;
         }
 
-        protected virtual void Dispose(bool disposing)
+        protected virtual unsafe void Dispose(bool disposing)
         {
             if (!disposing)
             {
                 return;
+            }
+
+            if (_cadStyleConfiguration != null)
+            {
+                Module1.delete((void*)_cadStyleConfiguration, (ulong)sizeof(H_CADStyleConfiguration));
+                _cadStyleConfiguration = null;
             }
         }
 
