@@ -119,6 +119,15 @@ namespace Tests.Math
         }
 
         [Fact]
+        public void APlainPolylineIsNotEqualToAnOrientableOneWithTheSameSegments()
+        {
+            var points = new[] { new Vect2(0, 0), new Vect2(4, 0), new Vect2(4, 4) };
+            object plain = new Polyline2(points), orientable = new OrientablePolyline2(points, true);
+            Assert.False(orientable.Equals(plain));
+            Assert.False(plain.Equals(orientable));
+        }
+
+        [Fact]
         public void SingularMatrixIsRefused()
         {
             var flat = Matrix4x4.CreateScale(1, 1, 0);

@@ -96,12 +96,13 @@ namespace Kernel.dotnet.MathUtils.Geometry {
 
         /// <summary>
         /// Exact, ordered comparison of segments: the same polygon started at a different vertex or
-        /// walked in reverse is not equal.
+        /// walked in reverse is not equal, and neither is a polyline of another class, such as an
+        /// orientable one.
         /// </summary>
-        public bool Equals(Polyline2 other) => _segments.Length == other._segments.Length && _segments.SequenceEqual(other.Segments);
+        public bool Equals(Polyline2 other) => GetType() == other.GetType() && _segments.Length == other._segments.Length && _segments.SequenceEqual(other.Segments);
         /// <summary>
-        /// Delegates to the typed overload with the arguments swapped, so a subclass's own Equals
-        /// decides when it is the argument.
+        /// Delegates to the typed overload with the arguments swapped; that overload compares the
+        /// classes, so a subclass's polyline is never equal to a plain one.
         /// </summary>
         public override bool Equals(object obj) => (obj is Polyline2 polyline) && polyline.Equals(this);
 
