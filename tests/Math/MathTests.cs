@@ -128,6 +128,16 @@ namespace Tests.Math
         }
 
         [Fact]
+        public void APolylineBuilderClosesOnItsFirstVertex()
+        {
+            // Self-intersections are refused, yet the last point back onto the first one closes it.
+            var builder = new Polyline2Builder();
+            foreach (var point in new[] { new Vect2(0, 0), new Vect2(4, 0), new Vect2(4, 4), new Vect2(0, 0) })
+                builder.Append(point);
+            Assert.Equal(4, builder.VertexCount);
+        }
+
+        [Fact]
         public void SingularMatrixIsRefused()
         {
             var flat = Matrix4x4.CreateScale(1, 1, 0);

@@ -173,8 +173,9 @@ namespace Kernel.dotnet.MathUtils.Geometry {
             }
             LineSegment2 newSegment = new LineSegment2(newPoint, points[points.Count - 1]);
             // The segment ending at the last point is skipped because it always touches the new
-            // segment at that shared vertex.
-            for(int i = 0; i < points.Count - 2; i++) {
+            // segment at that shared vertex; so is segment 0 when the new point closes the polygon
+            // on the first vertex.
+            for(int i = ApproximateComparer.Default.Equals(ref newPoint, points[0]) ? 1 : 0; i < points.Count - 2; i++) {
                 if(IntersectionUtil.Intersect(newSegment, new LineSegment2(points[i], points[i + 1])).IntersectionType != IntersectionType.None) {
                     return true;
                 }
