@@ -4,7 +4,7 @@ namespace Kernel.dotnet.MathUtils.Transformations
     using LinearAlgebra;
 
     /// <summary>
-    /// 3D offset; unlike the 2D types its setter raises no change notification.
+    /// 3D offset; like the 2D types its setter raises a change notification.
     /// </summary>
     public class Translation3D : Transform3D, IEquatable<Translation3D>
     {
@@ -18,9 +18,8 @@ namespace Kernel.dotnet.MathUtils.Transformations
         public Vect3 Translation
         {
             get { return _translation; }
-            // Assigning a new offset here does not notify listeners, so dependants are not told to
-            // refresh.
-            set { _translation = value; }
+            // Assigning a new offset here notifies listeners, so dependants are told to refresh.
+            set { _translation = value; NotifyChanged(); }
         }
 
         public Translation3D()
