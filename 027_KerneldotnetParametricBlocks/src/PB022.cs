@@ -402,8 +402,8 @@ namespace Kernel.dotnet.ParametricBlocks
             AddEdge(wfVertices[4], wfVertices[10], wireframe);
             AddEdge(wfVertices[8], wfVertices[11], wireframe);
 
-            // Face IDs are ID * 100 plus 0 to 5, so faces from blocks with different IDs never
-            // collide while a block has fewer than 100 faces. With ID 7 they run from 700 to 705.
+            // Face IDs are ID * 100 plus 0 to 6, so faces from blocks with different IDs never
+            // collide while a block has fewer than 100 faces. With ID 7 they run from 700 to 706.
             // Keep each offset tied to the same face, because code that looks faces up by this
             // number will otherwise find a different side.
             CreateFace(wireframe, wfVertices, new int[]
@@ -435,6 +435,12 @@ namespace Kernel.dotnet.ParametricBlocks
             {
                 4, 3, 1, 0
             }).BlockFaceID = ID * 100 + 5;
+            // The front wall is a pentagon like the back one; its top runs from the left eave (6)
+            // up to the ridge (11) and back down to the right eave (10).
+            CreateFace(wireframe, wfVertices, new int[]
+            {
+                4, 0, 6, 11, 10
+            }).BlockFaceID = ID * 100 + 6;
 
             wireframe.EndOperation(EndOperationTasks.Cleanup);
         }

@@ -126,6 +126,17 @@ namespace Tests.Blocks
         }
 
         [Fact]
+        public void AnAsymmetricGableBlockIsClosedAtItsFront()
+        {
+            var structure = NewStructure();
+            var block = Place(structure, "PB022");
+
+            // Floor, two side walls, two roof slopes and both gables.
+            Assert.Equal(7, structure.Wireframe.Faces.Count());
+            Assert.Contains(block.ID * 100 + 6, structure.Wireframe.Faces.Select(f => f.BlockFaceID));
+        }
+
+        [Fact]
         public void APlacedBlockIsReadBackThroughTheMemoryBuffer()
         {
             var structure = NewStructure();
