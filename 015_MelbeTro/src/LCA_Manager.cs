@@ -169,7 +169,7 @@ namespace MelbeTro
                     _sParam = CheckCellContent(cellParam);
                     _sUnit = CheckCellContent(cellUnit);
 
-                    if (cellParam != null)
+                    if (cellParam != null && _sParam != "")
                     {
                         _unitDict.Add(_sParam, _sUnit);
                     }

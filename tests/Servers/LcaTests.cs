@@ -61,6 +61,26 @@ namespace Tests.Servers
             Assert.Equal("2.2", manager.GetLcaVersion());
         }
 
+        [Fact]
+        public void BlankParameterCellsGiveNoUnitEntry()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "lca-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            var workbook = new XSSFWorkbook();
+            ISheet data = workbook.CreateSheet("Datasets");
+            Datasets(data, "2.1", "ds-1", 3);
+            data.CreateRow(5).CreateCell(2); // formatted but empty cells below the block
+            data.CreateRow(6).CreateCell(2);
+            Datasets(workbook.CreateSheet("Transport"), "2.2", "tr-1", 3);
+            using (var stream = File.Create(file)) workbook.Write(stream, false);
+
+            var manager = new LCA_Manager();
+            List<Dictionary<string, Dictionary<string, Dictionary<string, string>>>> lca = manager.ReadLcaFile(file);
+            File.Delete(file);
+
+            Assert.Equal(1.5.ToString(), lca[0]["ds-1"]["GWP"]["A1"]);
+            Assert.Equal(new[] { "A1", "A2" }, manager.GetCodeWithUnit().Keys);
+        }
+
         /// <summary>
         /// The glass import reads its sheet by header: a gap in the header row, a formula cell and
         /// a yes/no cell are read like the cells beside them.
