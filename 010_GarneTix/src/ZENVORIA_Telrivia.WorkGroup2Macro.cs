@@ -180,9 +180,11 @@ namespace GarneTix
                             if (!(Conversions.ToDouble(withBlock2.DIR1.Y) == 0d) & !(Conversions.ToDouble(withBlock2.DIR1.Y) == -1d))
                             {
                                 // The direction comes from the Z/Y slope of DIR1: 270 minus
-                                // atan(Z/Y) in degrees. Example: Y 0.5, Z 0.5 gives 270-45 = 225.
-                                // After the turn and wrap below, that becomes 45.
-                                T = (float)(270d - Math.Atan(Conversions.ToSingle(withBlock2.DIR1.Z) / Conversions.ToSingle(withBlock2.DIR1.Y)) / 0.0174532925199433d);
+                                // atan(Z/Y) in degrees, plus 180 for a negative Y, as atan alone
+                                // covers only a half-turn. Example: Y 0.5, Z 0.5 gives 270-45 =
+                                // 225. After the turn and wrap below, that becomes 45. Y -0.5, Z
+                                // 0.5 gives 270+45+180 = 495, which becomes 315.
+                                T = (float)(270d - Math.Atan(Conversions.ToSingle(withBlock2.DIR1.Z) / Conversions.ToSingle(withBlock2.DIR1.Y)) / 0.0174532925199433d + (Conversions.ToSingle(withBlock2.DIR1.Y) < 0f ? 180d : 0d));
                             }
                             else if (Conversions.ToDouble(withBlock2.DIR1.Y) == -1d)
                             {
@@ -214,14 +216,17 @@ namespace GarneTix
 
                             v.Angle = (float)Math.Round(T, 3);
                             v.Number_Of_Depths = 1;
+                            // An end cut gets its own table, which is also the first one when it
+                            // is the group's first work.
+                            v.DepthTable = new ZENVORIA_Telrivia.Type_Macro_DepthTable[2];
                             // End cuts start 2 units above the surface, in a single pass.
                             v.DepthTable[1].StartDepth = 2f;
                             v.DepthTable[1].Steps = 1;
                             v.DepthTable[1].Factor = 1f;
-                            // This switch sets W, H and EndDepth only for the exact axis angles.
-                            // Any other angle keeps the W and H set before it, and EndDepth keeps
-                            // whatever the shared table already holds.
-                            switch ((double)T)
+                            // This switch sets W, H and EndDepth for the face nearest to the
+                            // angle: T is taken to the nearest quarter turn, a half way going up.
+                            // Example: 36.87 takes the face of 0, 45 the face of 90.
+                            switch (Math.Round(T / 90d, MidpointRounding.AwayFromZero) * 90d)
                             {
                                 case 0:
                                 case 360:
@@ -252,6 +257,11 @@ namespace GarneTix
 
                             v1 = v;
                         }
+                    }
+                    else
+                    {
+                        // Other treatment types have no operation here, so the work is skipped.
+                        continue;
                     }
 
                     z = 0;

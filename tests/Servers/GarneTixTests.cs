@@ -282,6 +282,55 @@ namespace Tests.Servers
             }
         }
 
+        private static T.Type_Work2 Work(string type, string x, string y, string z, string dirY, string dirZ)
+        {
+            var depths = new T.Type_DepthTable { DEPTHRECORD = new[] { new T.Type_DepthRecord { Depth = "5", Milling = 1 } } };
+            return new T.Type_Work2
+            {
+                TreatType = type, Side = "1", OnlyContour = "1", INSP = new T.Type_Point3D { X = x, Y = y, Z = z },
+                DIR1 = new T.Type_Point3D { X = "0", Y = dirY, Z = dirZ }, DIAM = new T.Type_Diam { Diam = "8" }, DEPTHTABLE = depths
+            };
+        }
+
+        private static T.Type_Makro WorkGroup2Macro(params T.Type_Work2[] works)
+        {
+            var group = new T.Type_Workgroup();
+            group.WORKGROUP.WORKS = new T.Type_Work1 { Number_of_Works = works.Length - 1, WORK = works };
+            return (T.Type_Makro)typeof(T).GetMethod("WorkGroup2Macro", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { group, new T.Type_MacroProperties { Pos = "L" }, Profile(), "" });
+        }
+
+        [Fact]
+        public void AnObliqueEndCutTakesTheNearestFaceForItsVector()
+        {
+            // Sloped between -Y (angle 270) and +Z (angle 360), nearer +Z: the top face.
+            T.Type_Makro macro = WorkGroup2Macro(Work("1001", "100", "10", "20", "0", "1"), Work("1003", "10", "30", "40", "-0.6", "0.8"));
+
+            T.Type_TreatmentVector vector = macro.Referentiepijl[macro.Bewerking[2].Referentiepijl - 1000];
+            Assert.Equal(323.13, vector.Angle, 2);
+            Assert.Equal(25f, vector.W);
+            Assert.Equal(60f, vector.H);
+            Assert.Equal(-20f, vector.DepthTable[1].EndDepth);
+        }
+
+        [Fact]
+        public void AnEndCutAsTheFirstWorkGetsItsOwnDepthTable()
+        {
+            T.Type_Makro macro = WorkGroup2Macro(Work("1003", "1990", "25", "40", "0", "1"));
+
+            Assert.Equal("MB", macro.Bewerking[1].Type);
+            Assert.Equal(10f, macro.Bewerking[1].Par1);
+            Assert.Equal(-20f, macro.Referentiepijl[1].DepthTable[1].EndDepth);
+        }
+
+        [Fact]
+        public void AWorkOfAnUnhandledTypeAddsNoOperation()
+        {
+            T.Type_Makro macro = WorkGroup2Macro(Work("1001", "100", "10", "20", "0", "1"), Work("1005", "300", "10", "20", "0", "1"));
+
+            Assert.Equal(1, macro.Aantal_Bewerkingen);
+        }
+
         private static object Mirror(string name, object value)
         {
             return typeof(T).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { value, 1 });
