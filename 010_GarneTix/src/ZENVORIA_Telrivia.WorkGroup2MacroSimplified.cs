@@ -352,8 +352,9 @@ namespace GarneTix
                         _Bewerking.P2 += 180;
                     }
                     float x;
-                    // The reference end follows INSP.X, but P1 below uses the smaller of INSP.X
-                    // and ENDP.X measured from the start, whichever end was chosen.
+                    // The reference end follows INSP.X, and P1 below uses the smaller of the
+                    // distances of INSP.X and ENDP.X from that end; from the far end P2 is
+                    // mirrored to 180 - P2.
                     if ( Convert.ToDouble( Work.INSP.X ) < ( ProfileProperties.Length / 2 ) )
                     {
                         _Bewerking.X = 0;
@@ -361,15 +362,16 @@ namespace GarneTix
                     else
                     {
                         _Bewerking.X = ProfileProperties.Length;
+                        _Bewerking.P2 = 180 - _Bewerking.P2;
                     }
 
-                    if ( Convert.ToDouble( Work.INSP.X ) < Convert.ToDouble( Work.ENDP.X ) )
+                    if ( Math.Abs( Convert.ToDouble( Work.INSP.X ) - _Bewerking.X ) < Math.Abs( Convert.ToDouble( Work.ENDP.X ) - _Bewerking.X ) )
                     {
-                        x = Convert.ToSingle( Work.INSP.X );
+                        x = (float) Math.Abs( Convert.ToDouble( Work.INSP.X ) - _Bewerking.X );
                     }
                     else
                     {
-                        x = Convert.ToSingle( Work.ENDP.X );
+                        x = (float) Math.Abs( Convert.ToDouble( Work.ENDP.X ) - _Bewerking.X );
                     }
 
                     _Bewerking.P1 = (float) ( x / Math.Sin( _Bewerking.P2 * 0.017453292519943295 ) );

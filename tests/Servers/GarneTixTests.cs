@@ -331,6 +331,22 @@ namespace Tests.Servers
             Assert.Equal(1, macro.Aantal_Bewerkingen);
         }
 
+        [Fact]
+        public void AnObliqueBladeInTheFarHalfIsMeasuredFromTheFarEnd()
+        {
+            var blade = new T.Type_Work2
+            {
+                TreatType = "1003", INSP = new T.Type_Point3D { X = "1500", Y = "10" }, ENDP = new T.Type_Point3D { X = "1600" },
+                DIR1 = new T.Type_Point3D { X = "0.5", Y = "0", Z = "0.866" }, DIR2 = new T.Type_Point3D { Y = "1", Z = "0" }, WIDTH = new T.Type_Width { Width = "4" }
+            };
+
+            T.Type_Bewerking_Simplified operation = T.Convert_Work2BewerkingSimplified_old(blade, Profile());
+
+            Assert.Equal(2000f, operation.X);
+            Assert.Equal(30, operation.P2, 1);
+            Assert.Equal(800, operation.P1, 0);
+        }
+
         private static object Mirror(string name, object value)
         {
             return typeof(T).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { value, 1 });
