@@ -85,6 +85,28 @@ namespace Tests.Dialogs
         }
 
         [Fact]
+        public void AlvetecInformationStaysOpenOnTheOrderUnitBoxWhenTheModelUnitIsNotListed()
+        {
+            var commercialPart = new HN_GlassTableModel_CommercialPart { BrandID = 3, OrderUnit = 3 };
+            using (var dialog = new HDialogs.CommonControls.Dlg_WF_AlvetecInformation(commercialPart, true))
+            {
+                dialog.Show();
+                var orderUnit = (ComboBox)dialog.Controls.Find("cbOrderUnit", true)[0];
+                var ok = (Button)dialog.Controls.Find("btnOK", true)[0];
+
+                dialog.Controls.Find("txtbBrand", true)[0].Text = "12";
+                ok.PerformClick();
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+                Assert.Equal(3, commercialPart.BrandID);
+
+                orderUnit.SelectedValue = 2;
+                ok.PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(2, commercialPart.OrderUnit);
+            }
+        }
+
+        [Fact]
         public void RefreshingAMetalSheetTableNotYetSortedKeepsTheOrderAndRedraws()
         {
             // The dialog's list over the model's metal sheet prices, refreshed as when a row is left.

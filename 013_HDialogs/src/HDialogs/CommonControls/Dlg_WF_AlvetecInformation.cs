@@ -80,9 +80,16 @@ namespace HDialogs.CommonControls
                 this.txtbBrand.Focus();
                 return;
             }
+            // A model order unit that is not among the keys selects no item; likewise the dialog
+            // stays open, on the order unit box, until one is chosen.
+            if (this.cbOrderUnit.SelectedValue == null)
+            {
+                this.cbOrderUnit.Focus();
+                return;
+            }
             this._glassModel.BrandID = brandId;
             this._glassModel.ArticleID = txtbArticle.Text;
-            // Expects an item to be selected; SelectedValue is then the int Key.
+            // An item is selected here; SelectedValue is then the int Key.
             this._glassModel.OrderUnit = (int)this.cbOrderUnit.SelectedValue;
             this._glassModel.Configurable = checkBoxConfigurable.Checked;
 
