@@ -143,13 +143,14 @@ namespace Presentation.Winforms.ReportGenerator
 
             FrameBaseSelected = _textControl.Frames.GetItem();
             // When both are selected, the inner one is kept. A table inside the frame drops the
-            // frame; otherwise the frame sits in a table and the table is dropped.
+            // frame and its field; otherwise the frame sits in a table and the table is dropped.
             // EnterInLoopables is not recomputed here.
             if(TableSelected != null && TextFrameSelected != null)
             {
                 if (tableIsInTextFrame())
                 {
                     TextFrameSelected = null;
+                    TextFrameFieldSelected = null;
                 }
                 else
                 {
