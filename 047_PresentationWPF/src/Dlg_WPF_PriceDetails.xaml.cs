@@ -1255,8 +1255,8 @@ namespace Presentation.WPF
               }
               else
               {
-                  // USER PRESSED NO
-                  this.ToSave = false;
+                  // USER PRESSED NO: the last changes are not written. ToSave keeps what an earlier
+                  // confirmed save or a header removal set, as those are already in the job.
               }
           }
 
