@@ -68,6 +68,30 @@ namespace Tests.Report
             Assert.Contains(@"Client: Müller {Nord} \\srv\offers", generate(s, errors));
         }
 
+        // A loopable text frame in the header takes the header's loopable; the body's frame keeps its own.
+        [Fact]
+        public void LoopableTextFrameInTheHeaderTakesItsOwnFieldAndLeavesTheBodyFrameItsOwn()
+        {
+            var s = new TextStructure((byte[])null, null, null, new M_Error());
+            s.InitializeEntryPoint("Cooperation");
+            var body = s.TextControl.Get<ServerTextControl>();
+            body.HeadersAndFooters.Add(HeaderFooterType.Header);
+            HeaderFooter header = body.HeadersAndFooters.GetItem(HeaderFooterType.Header);
+            var headerFrame = new TextFrame(new System.Drawing.Size(2000, 1000));
+            header.TextFrames.Add(headerFrame, -1);
+            var bodyFrame = new TextFrame(new System.Drawing.Size(2000, 1000));
+            body.TextFrames.Add(bodyFrame, -1);
+            var headerField = s.AddTextFrame(headerFrame, header);
+            var bodyField = s.AddTextFrame(bodyFrame, body);
+
+            var rtf = new Kernel.dotnet.ReportGenerator.RTFParser.RTFManager();
+            Assert.True(rtf.Load(s));
+            Assert.Equal(2, rtf.AllContainers.Count);
+            foreach (var frame in rtf.AllContainers.Cast<Kernel.dotnet.ReportGenerator.RTFParser.TextFrame>())
+                Assert.Contains(@"\txframeid" + frame.Field.ID + @"\", frame.Content);
+            Assert.NotEqual(headerField.ID, bodyField.ID);
+        }
+
         [Fact]
         public void FieldOfUnknownParameterFailsTheGeneration()
         {

@@ -90,6 +90,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 			var loopableFramesInMainContainers = new List<LoopableField>();
 
 			var loopablesInHeadersFooters = new List<LoopableField>();
+			var loopableFramesInHeadersFooters = new List<LoopableField>();
 
 			foreach (TXTextControl.IFormattedText formattedText in structure.TextControl.TextParts)
 			{
@@ -115,7 +116,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 					if (loopable != null)
 					{
 						if (formattedText is TXTextControl.HeaderFooter)
-							loopablesInHeadersFooters.Add(loopable);
+							loopableFramesInHeadersFooters.Add(loopable);
 						else
 							loopableFramesInMainContainers.Add(loopable);
 					}
@@ -134,7 +135,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 				// AllContainers gets the n-th loopable collected above, so TextParts and RTF order
 				// must match.
 				applyFieldsMainContainers(loopableTablesInMainContainers, loopableFramesInMainContainers);
-				applyFieldsHeaderFooterContainers(loopablesInHeadersFooters);
+				applyFieldsHeaderFooterContainers(loopablesInHeadersFooters, loopableFramesInHeadersFooters);
 
 
 				// sync fields
@@ -432,6 +433,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 		private void analyseTextFrame(string rtf, string tag, int start, int end)
 		{
 			var textFrame = new TextFrame(this);
+			textFrame.Location = getElementLocation(start);
 			textFrame.Content = rtf.Substring(start, end - start);
 			textFrame.AutoLoad();
 
@@ -587,14 +589,15 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 			{
 				if ((container is Table) && ((container as Table).Location == eElementLocation.Main))
 					container.Field = tables[idxTable++];
-				else if (container is TextFrame)
+				else if ((container is TextFrame) && ((container as TextFrame).Location == eElementLocation.Main))
 					container.Field = textFrames[idxTextFrame++];
 			}
 		}
 
-		private void applyFieldsHeaderFooterContainers(List<LoopableField> loopables)
+		private void applyFieldsHeaderFooterContainers(List<LoopableField> loopables, List<LoopableField> textFrames)
 		{
 			int idx = 0;
+			int idxTextFrame = 0;
 
 			foreach (var container in AllContainers)
 			{
@@ -603,6 +606,11 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
 					if (((container as Table).Location == eElementLocation.Header) ||
 					    ((container as Table).Location == eElementLocation.Footer))
 						container.Field = loopables[idx++];
+				}
+				else if (container is TextFrame)
+				{
+					if ((container as TextFrame).Location != eElementLocation.Main)
+						container.Field = textFrames[idxTextFrame++];
 				}
 			}
 		}

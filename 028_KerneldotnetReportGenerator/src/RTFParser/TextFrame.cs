@@ -9,6 +9,7 @@ namespace Kernel.dotnet.ReportGenerator.RTFParser
     {
         public List<object> NestedElements { get; set; } = new List<object>();
         public string Content;
+        public eElementLocation Location;
         public Dictionary<string, string> Properties = new Dictionary<string, string>();
         public static Regex RegexRows = new System.Text.RegularExpressions.Regex(@"\\trowd");
         public static Regex RegexProperties = new System.Text.RegularExpressions.Regex(@"{\\sp{\\sn shapeType}{\\sv (?<val>\d*)}}");
