@@ -655,8 +655,8 @@ namespace Presentation.VisualDrawing.Elements
 
         internal Hit Pick( Rectangle pRect, bool pStrict, VisualDrawingDevice pDevice )
 		{
-			// mBoundingBox is read directly rather than through BoundingBox, so it is not
-			// recomputed here even if it has been invalidated.
+			// The box is read through BoundingBox, so one invalidated since it was last read is
+			// recomputed here.
 			AABB2 devicePickBox = pDevice.TransformToWorld.HomogeneTransform(
 				new AABB2( pRect.TopLeftCorner,
 					pRect.TopLeftCorner + pRect.Size ) );
@@ -665,7 +665,7 @@ namespace Presentation.VisualDrawing.Elements
 			// contained is rejected here and a contained one is hit without asking the derived
 			// geometry.
 			if ( pStrict ) {
-				if ( !devicePickBox.Contains( mBoundingBox ) ) {
+				if ( !devicePickBox.Contains( BoundingBox ) ) {
 					return null;
 				}
 				return new Hit( this, Hit.Types.Rectangle );
@@ -673,13 +673,13 @@ namespace Presentation.VisualDrawing.Elements
 			else {
 				// A fully contained bounding box is a hit in either mode; only partial overlap is
 				// passed to PickImpl for an exact test against the geometry.
-				if ( devicePickBox.Contains( mBoundingBox ) ) {
+				if ( devicePickBox.Contains( BoundingBox ) ) {
 					return new Hit( this, Hit.Types.Rectangle );
 				}
 				else {
 					// Disjoint boxes cannot intersect the geometry, so PickImpl is skipped for
 					// them.
-					if ( !devicePickBox.Intersect( ref mBoundingBox ) ) {
+					if ( !devicePickBox.Intersect( BoundingBox ) ) {
 						return null;
 					}
 				}
