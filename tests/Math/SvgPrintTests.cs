@@ -316,5 +316,19 @@ namespace Tests.Math
             var band = new Rectangle(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(95, -5), new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(20, 10));
             Assert.Single(database.Pick(band, true, database.DefaultLayerID, new WorldDevice()));
         }
+
+        // Near the top of an arc of an ellipse 200 wide and 100 high (half radii), the snap lands on
+        // the ellipse, 100 above its centre.
+        [Fact]
+        public void ASnapNearAnEllipticalArcLandsOnTheEllipse()
+        {
+            var database = new VisualDrawingDatabase(new Presentation.Winforms.GdiDrawingControl.GdiVisualDrawingFactory());
+            var arc = database.Factory.GetVisualEllipticalArc(database.DefaultLayerID, 0, null, Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3.Identity, null, new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 0), 200, 100, 0, 180);
+            database.AddElement(arc);
+            var snap = database.Snap(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 103), 5, new WorldDevice());
+            Assert.Equal(Presentation.VisualDrawing.SnapType.Edge, snap.Type);
+            Assert.Equal(0, snap.Location.x, 6);
+            Assert.Equal(100, snap.Location.y, 6);
+        }
     }
 }

@@ -266,15 +266,14 @@ namespace Presentation.VisualDrawing.Elements
             RecalcCircleAngles();
             UpdateGeometry(GeometryChange.Semantic);
 
-            // Both hot spots use mXRadius on both axes, so they sit on a circle, not on the
-            // ellipse.
+            // Both hot spots sit on the ellipse, at the two ends of the arc.
             AddHotSpot(new VisualHotSpot(
                     new Vect2( System.Math.Cos(mStartAngle) * mXRadius,
-                               System.Math.Sin(mStartAngle) * mXRadius)));
+                               System.Math.Sin(mStartAngle) * mYRadius)));
             AddHotSpot(new VisualHotSpot(
                     new Vect2(System.Math.Cos(mStartAngle + mSweepAngle) *
                                          mXRadius, System.Math.Sin(
-                      mStartAngle + mSweepAngle) * mXRadius)));
+                      mStartAngle + mSweepAngle) * mYRadius)));
         }
         #endregion // Constructors thirdt
         #region Methods
@@ -459,18 +458,23 @@ namespace Presentation.VisualDrawing.Elements
         protected override SnapResult SnapImpl(Vect2 pPoint,
                            double pSnapRange, VisualDrawingDevice pDevice)
         {
+            // The point and the result are in the parent's space, as a symbol or shape holding the
+            // arc passes them.
             // The end points come before the edge, so near an end the vertex is returned.
-            if (BaseMath.NearZero(pPoint - GetStartVertex(), pSnapRange))
-                return new SnapResult(mId, SnapType.Vertex, GetStartVertex());
-            if (BaseMath.NearZero(pPoint - GetEndVertex(), pSnapRange))
-                return new SnapResult(mId, SnapType.Vertex, GetEndVertex());
+            if (BaseMath.NearZero(pPoint - StartVertexParent, pSnapRange))
+                return new SnapResult(mId, SnapType.Vertex, StartVertexParent);
+            if (BaseMath.NearZero(pPoint - EndVertexParent, pSnapRange))
+                return new SnapResult(mId, SnapType.Vertex, EndVertexParent);
 
-            // Built from the circle radius and the parametric angles, so the edge snap follows a
-            // circular arc.
-            var arc = new Arc(mCenter, mXRadius, mStartAngle, mSweepAngle);
+            // Divided by the radii in model space, the ellipse is the unit circle on which the
+            // parametric angles are plain angles; the projection is scaled back onto the ellipse
+            // and taken into the parent's space.
+            var pointModel = InverseTransform.HomogeneTransform(pPoint);
+            var arc = new Arc(Vect2.Zero, 1.0, mStartAngle, mSweepAngle);
 
-            if (arc.ProjectPoint(pPoint, out var proj))
+            if (arc.ProjectPoint(new Vect2(pointModel.x / mXRadius, pointModel.y / mYRadius), out var proj))
             {
+                proj = Transform.HomogeneTransform(new Vect2(proj.x * mXRadius, proj.y * mYRadius));
                 if (BaseMath.NearZero(pPoint - proj, pSnapRange))
                     return new SnapResult(mId, SnapType.Edge, proj);
             }
