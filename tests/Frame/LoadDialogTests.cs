@@ -37,5 +37,25 @@ namespace Tests.Frame
             Assert.Equal(1, changes);
             Assert.True(applied);
         }
+
+        // With no point load attached the fields show zero, and a field edited then has no load
+        // to go to: the form goes on and closes with OK.
+        [Fact]
+        public void EditingAFieldWithNoPointLoadAttachedGoesOn()
+        {
+            using (var form = new EditPointLoadsForm())
+            {
+                bool? applied = null;
+                form.Init(null, new Structure().Wireframe);
+                form.Exit = apply => applied = apply;
+                form.Show();
+                NumericUpDown forceZ = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<NumericUpDown>()
+                    .ElementAt(form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<Label>().ToList().FindIndex(l => l.Text == "ForceZ"));
+                Assert.Equal(0, forceZ.Value);
+                forceZ.Value = -750;
+                form.AcceptButton.PerformClick();
+                Assert.True(applied);
+            }
+        }
     }
 }

@@ -33,10 +33,11 @@ namespace SolraVio.Forms
         public double SafetyFactor
         {
             get { return _pointLoad != null ? _pointLoad.SafetyFactor : 0; }
-            // The setters do not check for a missing load or an unchanged value, so every
-            // assignment raises PropertyChanged.
+            // With no load attached the setters drop the value, as the getters show zero; an
+            // unchanged value is not checked, so every other assignment raises PropertyChanged.
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.SafetyFactor = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(SafetyFactor)));
@@ -48,6 +49,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.Distance : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.Distance = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Distance)));
@@ -59,6 +61,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.ForceX : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.ForceX = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ForceX)));
@@ -70,6 +73,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.ForceY : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.ForceY = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ForceY)));
@@ -81,6 +85,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.ForceZ : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.ForceZ = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ForceZ)));
@@ -92,6 +97,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.MomentX : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.MomentX = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MomentX)));
@@ -103,6 +109,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.MomentY : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.MomentY = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MomentY)));
@@ -114,6 +121,7 @@ namespace SolraVio.Forms
             get { return _pointLoad != null ? _pointLoad.MomentZ : 0; }
             set
             {
+                if (_pointLoad == null) return;
                 _pointLoad.MomentZ = value;
 
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MomentZ)));
