@@ -8,6 +8,8 @@ using Presentation.StaticConstruction;
 using Presentation.StaticConstruction.Controller;
 using Presentation.StaticConstruction.Dialog;
 using Presentation.StaticConstruction.Dialog.Geometry;
+using Presentation.StaticConstruction.View3d;
+using Presentation.StaticConstruction.View3d.Tool;
 using Xunit;
 
 namespace Tests.Static
@@ -524,6 +526,55 @@ namespace Tests.Static
         {
             return ((Control)main.StaticConstructionGeometryController.GetActiveForm()).Controls.Cast<Control>()
                 .SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<TextBox>().ToList();
+        }
+
+        /// <summary>
+        /// The facade above (transom at 1400) in its geometry step: its middle transom selected
+        /// (as a click on it does; the click's own Ctrl test needs WPF, which Mono lacks) and
+        /// dragged along the mullion beside it, over the upper pane, follows the pointer at every
+        /// point between the mullion's ends on screen.
+        /// </summary>
+        [Fact]
+        public void ATransomDraggedAlongItsMullionFollowsThePointer()
+        {
+            using (var window = Tests.Ccs.MainWindow.Open())
+            {
+                StaticConstructionMainController main = New(window);
+                ChooseShape(main, ShapeType.Facade);
+                var sizes = Sizes(main);
+                sizes[0].Text = "3500";
+                sizes[1].Text = "2800";
+                sizes[2].Text = "2";
+                sizes[3].Text = "1000;1500";
+                sizes[4].Text = "1";
+                sizes[5].Text = "1400";
+                main.NextStep();
+                main.StepChange(StaticConstructionWizardStep.Geometry);
+                var model = Property<StaticConstruction>(main, "Model");
+                var edit = (MultiTool)main.ViewToolsManager.GetTool(ViewToolType.geometryEdit);
+                var move = (EdgeMeasurementTool)edit.Tools[MultiToolElementType.EdgeMeasurment];
+                var transom = model.Framework.Beams.SelectMany(b => b.Edges).Single(e => e.BeginNode.GetPosition().x == 1000 && e.EndNode.GetPosition().x == 2500 && e.BeginNode.GetPosition().y == 1400);
+                var scene = (Kernel.dotnet.SceneGraph.Scene)typeof(ViewTool).GetProperty("Scene", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(edit);
+                var shown = scene.Root.Children.SelectMany(c => c.Children.Prepend(c)).OfType<Kernel.dotnet.SceneGraph.Edge>()
+                    .Select(e => e.WireframeRef).OfType<Kernel.dotnet.Wireframe.WireframeEdge>().First(w => w.CustomId.Id == "edge" + transom.ID);
+                ((EdgeSelectTool)edit.Tools[MultiToolElementType.EdgeSelect]).SelectEdge(transom.ID, shown);
+                move.OnLeftButtonUp(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2F(0, 0));
+
+                object dragged = Field<object>(move, "_currentElement");
+                FieldInfo offset = dragged.GetType().GetField("Offset");
+                GlmSharp.vec3 bottom = ((PointsMeasurment)dragged.GetType().GetField("measurement1").GetValue(dragged)).End;
+                GlmSharp.vec3 top = ((PointsMeasurment)dragged.GetType().GetField("measurement2").GetValue(dragged)).End;
+                var from = move.GetPositionOnScreen(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect3(bottom.x, bottom.y, bottom.z));
+                var to = move.GetPositionOnScreen(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect3(top.x, top.y, top.z));
+                for (int percent = 60; percent <= 95; percent++)
+                {
+                    var at = from + (to - from) * (percent / 100.0);
+                    offset.SetValue(dragged, Kernel.dotnet.MathUtils.LinearAlgebra.Vect3.Zero);
+                    move.OnMouseMove(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2F((float)at.x, (float)at.y), MouseButtons.Left);
+                    Assert.True(((Kernel.dotnet.MathUtils.LinearAlgebra.Vect3)offset.GetValue(dragged)).Length > 0, "no move at " + percent + "%");
+                }
+                main.CloseApplication();
+            }
         }
 
         /// <summary>

@@ -200,8 +200,9 @@ namespace Presentation.StaticConstruction.View3d.Tool
 			// On screen the two partial distances add up to the full guide length only when the
 			// projected hit lies between the two ends. For example, with ends 100 px apart and the
 			// hit 40 px and 60 px away, the excess is 0. Any positive excess beyond the tolerance
-			// means the hit lies outside the segment.
-			if (dist2 + dist3 - dist1 > 0.00001)
+			// means the hit lies outside the segment; the tolerance, a tenth of a pixel, covers the
+			// float rounding of the projected positions.
+			if (dist2 + dist3 - dist1 > 0.1)
 				return false;
 
 			List<Hit> rayHits = Hit.FromScreen(Scene, moveLineHitPointOnScreen);
