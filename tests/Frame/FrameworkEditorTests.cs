@@ -149,5 +149,51 @@ namespace Tests.Frame
             Assert.True((towardB.Translate - (b.Coords - a.Coords).Normalized * 100).Length < 1e-6);
             Assert.True((towardC.Translate - (c.Coords - a.Coords).Normalized * 100).Length < 1e-6);
         }
+
+        // The modeler's slope tool on the edge, as the editor's slope button starts it: the vertex
+        // picked (as a click on it does; picking a node needs the native renderer's node shapes),
+        // then in its dialog the value typed and the direction's button clicked.
+        private static void Slope(Framework framework, WireframeEdge edge, WireframeVertex picked, string value, string button)
+        {
+            var tool = new SolraVio.Tools.Modeler.SlopeTool(edge.Vertices.ToList(), framework, new FrameworkScene(framework.Structure), new[] { edge }) { RefreshScene = () => { } };
+            const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            using (var view = new Form())
+            using (var answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<SolraVio.Forms.Dimensions.SimpleValueMoveForm>().FirstOrDefault();
+                    if (dialog == null) return;
+                    answer.Stop();
+                    ((TextBox)dialog.GetType().GetField("tb_value", own).GetValue(dialog)).Text = value;
+                    ((RadioButton)dialog.GetType().GetField("btn_" + button, own).GetValue(dialog)).PerformClick();
+                };
+                answer.Start();
+                view.Show();
+                typeof(SolraVio.Tools.Modeler.SlopeTool).GetField("SelectedVertex", own).SetValue(tool, picked);
+                typeof(SolraVio.Tools.Modeler.SlopeTool).GetMethod("InitializePossibleVertices", own).Invoke(tool, null);
+                typeof(SolraVio.Tools.Modeler.SlopeTool).GetMethod("DisplayDialog", own).Invoke(tool, new object[] { view, new System.Drawing.Point(0, 0) });
+            }
+        }
+
+        // The slope tool on a lone edge (no face, no other edge at its ends): its picked end,
+        // given 100 up, rises 100.
+        [Fact]
+        public unsafe void TheSlopeToolRaisesTheEndOfALoneEdge()
+        {
+            var block = (H_3DFramework*)Marshal.AllocHGlobal(sizeof(H_3DFramework));
+            for (int i = 0; i < sizeof(H_3DFramework); i++) ((byte*)block)[i] = 0;
+            var framework = new Framework(new FrameworkPtr(block));
+            WireframeModel model = framework.Wireframe;
+            model.BeginOperation();
+            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
+            WireframeEdge edge = model.AddEdge(a, b);
+            model.EndOperation();
+
+            Slope(framework, edge, b, "100", "up");
+
+            Assert.True((b.Coords - new Vect3(1000, 0, 100)).Length < 1e-6, b.Coords.ToString());
+            Assert.True(a.Coords.Length < 1e-6);
+        }
     }
 }

@@ -51,6 +51,9 @@ namespace SolraVio.Tools.Modeler
             this.SelectedVertices = selectedVertices;
             this.SelectedEdges = listEdgesSelected;
             WireframeEdge wireframeEdge = listEdgesSelected.First<WireframeEdge>();
+            // An edge with no other qualifying edge at its vertex, such as an isolated one, is
+            // moved vertically.
+            this.ReferenceTransformation = Kernel.dotnet.MathUtils.LinearAlgebra.Vect3.UnitZ;
             // With a face, the direction comes from another edge of the first face at the end
             // vertex, turned so it points into that vertex. If several edges match, the last one
             // wins.
@@ -79,8 +82,7 @@ namespace SolraVio.Tools.Modeler
                         this.ReferenceTransformation = edge.Direction;
                 }
             }
-            // If no edge matched, ReferenceTransformation keeps its default value before this
-            // Normalize.
+            // If no edge matched, ReferenceTransformation keeps the vertical set above.
             this.ReferenceTransformation.Normalize();
             this.HorizontalMove = this.IsHorizontalMoveDirection(this.ReferenceTransformation);
             // Fixes the sign so a positive value moves the same way every time: toward negative
