@@ -195,5 +195,25 @@ namespace Tests.Frame
             Assert.True((b.Coords - new Vect3(1000, 0, 100)).Length < 1e-6, b.Coords.ToString());
             Assert.True(a.Coords.Length < 1e-6);
         }
+
+        // The slope tool on an edge with a post below its start: its picked end, given 100 with
+        // the down button, sinks 100.
+        [Fact]
+        public unsafe void TheSlopeToolLowersTheEndWithTheDownButton()
+        {
+            var block = (H_3DFramework*)Marshal.AllocHGlobal(sizeof(H_3DFramework));
+            for (int i = 0; i < sizeof(H_3DFramework); i++) ((byte*)block)[i] = 0;
+            var framework = new Framework(new FrameworkPtr(block));
+            WireframeModel model = framework.Wireframe;
+            model.BeginOperation();
+            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
+            WireframeEdge edge = model.AddEdge(a, b);
+            model.AddEdge(a, model.AddVertex(new Vect3(0, 0, -1000)));
+            model.EndOperation();
+
+            Slope(framework, edge, b, "100", "down");
+
+            Assert.True((b.Coords - new Vect3(1000, 0, -100)).Length < 1e-6, b.Coords.ToString());
+        }
     }
 }

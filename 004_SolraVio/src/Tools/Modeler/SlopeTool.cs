@@ -244,8 +244,9 @@ namespace SolraVio.Tools.Modeler
         private Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 GetTransformationVect(double value, LockDimension.EOrientation orient)
         {
             Kernel.dotnet.MathUtils.LinearAlgebra.Vect3 vect3 = this.ReferenceTransformation * value;
-            // These two orientations flip the direction of the move.
-            if (orient == LockDimension.EOrientation.Wrong || orient == LockDimension.EOrientation.RightObtuse)
+            // The dialog's down and right buttons flip the direction of the move; up and left keep
+            // the sign fixed in the constructor.
+            if (orient == LockDimension.EOrientation.YMinus || orient == LockDimension.EOrientation.XPlus)
                 vect3 *= -1.0;
             return vect3;
         }
