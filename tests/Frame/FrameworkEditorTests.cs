@@ -153,9 +153,10 @@ namespace Tests.Frame
         // The modeler's slope tool on the edge, as the editor's slope button starts it: the vertex
         // picked (as a click on it does; picking a node needs the native renderer's node shapes),
         // then in its dialog the value typed and the direction's button clicked.
-        private static void Slope(Framework framework, WireframeEdge edge, WireframeVertex picked, string value, string button)
+        private static void Slope(Framework framework, WireframeEdge edge, WireframeVertex picked, string value, string button, Action<FrameworkScene> previewed = null)
         {
-            var tool = new SolraVio.Tools.Modeler.SlopeTool(edge.Vertices.ToList(), framework, new FrameworkScene(framework.Structure), new[] { edge }) { RefreshScene = () => { } };
+            var scene = new FrameworkScene(framework.Structure);
+            var tool = new SolraVio.Tools.Modeler.SlopeTool(edge.Vertices.ToList(), framework, scene, new[] { edge }) { RefreshScene = () => { } };
             const System.Reflection.BindingFlags own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             using (var view = new Form())
             using (var answer = new Timer { Interval = 100 })
@@ -166,6 +167,7 @@ namespace Tests.Frame
                     if (dialog == null) return;
                     answer.Stop();
                     ((TextBox)dialog.GetType().GetField("tb_value", own).GetValue(dialog)).Text = value;
+                    previewed?.Invoke(scene);
                     ((RadioButton)dialog.GetType().GetField("btn_" + button, own).GetValue(dialog)).PerformClick();
                 };
                 answer.Start();
@@ -214,6 +216,26 @@ namespace Tests.Frame
             Slope(framework, edge, b, "100", "down");
 
             Assert.True((b.Coords - new Vect3(1000, 0, -100)).Length < 1e-6, b.Coords.ToString());
+        }
+
+        // While a value is typed, the slope tool's preview of a lone edge with its end raised 100
+        // is the one line from its other end to where the raised end goes.
+        [Fact]
+        public unsafe void TheSlopeToolsPreviewIsTheTiltedEdge()
+        {
+            var block = (H_3DFramework*)Marshal.AllocHGlobal(sizeof(H_3DFramework));
+            for (int i = 0; i < sizeof(H_3DFramework); i++) ((byte*)block)[i] = 0;
+            var framework = new Framework(new FrameworkPtr(block));
+            WireframeModel model = framework.Wireframe;
+            model.BeginOperation();
+            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
+            WireframeEdge edge = model.AddEdge(a, b);
+            model.EndOperation();
+            List<Kernel.dotnet.SceneGraph.Line> preview = null;
+
+            Slope(framework, edge, b, "100", "up", scene => preview = scene.Root.Children.SelectMany(c => c.Children).OfType<Kernel.dotnet.SceneGraph.Line>().ToList());
+
+            Assert.Equal(new[] { new GlmSharp.vec3(0, 0, 0), new GlmSharp.vec3(1000, 0, 100) }, preview.SelectMany(l => new[] { l.Start, l.End }));
         }
     }
 }

@@ -234,7 +234,7 @@ namespace SolraVio.Tools.Modeler
                     }
                 }
                 // Joins consecutive moved vertices in sorted order to show the tilted run.
-                if (vect3_1 != Vect3.NaN)
+                if (!Vect3.IsNaN(vect3_1))
                     this.AddFeedback(new Line(new vec3((float)vect3_1.x, (float)vect3_1.y, (float)vect3_1.z), new vec3((float)vect3_2.x, (float)vect3_2.y, (float)vect3_2.z), this.feedbackLineColor));
                 vect3_1 = vect3_2;
             }
