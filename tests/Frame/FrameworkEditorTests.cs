@@ -179,7 +179,8 @@ namespace Tests.Frame
         }
 
         // The slope tool on a lone edge (no face, no other edge at its ends): its picked end,
-        // given 100 up, rises 100.
+        // given 100 up, rises 100, and while the value is typed the preview is the one line from
+        // its other end to where the raised end goes.
         [Fact]
         public unsafe void TheSlopeToolRaisesTheEndOfALoneEdge()
         {
@@ -191,11 +192,13 @@ namespace Tests.Frame
             WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
             WireframeEdge edge = model.AddEdge(a, b);
             model.EndOperation();
+            List<Kernel.dotnet.SceneGraph.Line> preview = null;
 
-            Slope(framework, edge, b, "100", "up");
+            Slope(framework, edge, b, "100", "up", scene => preview = scene.Root.Children.SelectMany(c => c.Children).OfType<Kernel.dotnet.SceneGraph.Line>().ToList());
 
             Assert.True((b.Coords - new Vect3(1000, 0, 100)).Length < 1e-6, b.Coords.ToString());
             Assert.True(a.Coords.Length < 1e-6);
+            Assert.Equal(new[] { new GlmSharp.vec3(0, 0, 0), new GlmSharp.vec3(1000, 0, 100) }, preview.SelectMany(l => new[] { l.Start, l.End }));
         }
 
         // The slope tool on an edge with a post below its start: its picked end, given 100 with
@@ -216,26 +219,6 @@ namespace Tests.Frame
             Slope(framework, edge, b, "100", "down");
 
             Assert.True((b.Coords - new Vect3(1000, 0, -100)).Length < 1e-6, b.Coords.ToString());
-        }
-
-        // While a value is typed, the slope tool's preview of a lone edge with its end raised 100
-        // is the one line from its other end to where the raised end goes.
-        [Fact]
-        public unsafe void TheSlopeToolsPreviewIsTheTiltedEdge()
-        {
-            var block = (H_3DFramework*)Marshal.AllocHGlobal(sizeof(H_3DFramework));
-            for (int i = 0; i < sizeof(H_3DFramework); i++) ((byte*)block)[i] = 0;
-            var framework = new Framework(new FrameworkPtr(block));
-            WireframeModel model = framework.Wireframe;
-            model.BeginOperation();
-            WireframeVertex a = model.AddVertex(new Vect3(0, 0, 0)), b = model.AddVertex(new Vect3(1000, 0, 0));
-            WireframeEdge edge = model.AddEdge(a, b);
-            model.EndOperation();
-            List<Kernel.dotnet.SceneGraph.Line> preview = null;
-
-            Slope(framework, edge, b, "100", "up", scene => preview = scene.Root.Children.SelectMany(c => c.Children).OfType<Kernel.dotnet.SceneGraph.Line>().ToList());
-
-            Assert.Equal(new[] { new GlmSharp.vec3(0, 0, 0), new GlmSharp.vec3(1000, 0, 100) }, preview.SelectMany(l => new[] { l.Start, l.End }));
         }
     }
 }
