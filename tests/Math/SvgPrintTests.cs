@@ -284,27 +284,8 @@ namespace Tests.Math
             Assert.Null(copy.Single().GraphicsResource);
         }
 
-        // A device whose pixels are world units, as a drawing control at zoom 1 with no offset.
-        class WorldDevice : Presentation.VisualDrawing.Graphics.VisualDrawingDevice
-        {
-            public override Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3 TransformToDevice => Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3.Identity;
-            public override Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3 TransformToWorld => Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3.Identity;
-            public override void SelectResource(Presentation.VisualDrawing.Graphics.VisualGraphicsResource pRsc, bool pIsSelected, bool pHovering, bool pIsGrouped, bool pIsNotSelectable) { }
-            public override void SelectPreviousResource() { }
-            public override void DrawLine(ref Kernel.dotnet.MathUtils.LinearAlgebra.Vect2 pStart, ref Kernel.dotnet.MathUtils.LinearAlgebra.Vect2 pEnd) { }
-            public override void DrawLines(System.Collections.Generic.List<Kernel.dotnet.MathUtils.LinearAlgebra.Vect2> vertices) { }
-            public override void DrawArc(double pXRad, double pYRad, double pStartAngle, double pSweepAngle, ref Kernel.dotnet.MathUtils.LinearAlgebra.Vect2 pCenter) { }
-            public override void DrawArc(double pXRad, double pYRad, double pStartAngle, double pSweepAngle, ref Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3 pMatrix) { }
-            public override void DrawAABB(AABB2 pAABB) { }
-            public override void FillPoly(System.Collections.Generic.List<Kernel.dotnet.MathUtils.LinearAlgebra.Vect2> pVertices) { }
-            public override void FillCircle(double pRad, ref Kernel.dotnet.MathUtils.LinearAlgebra.Vect2 pCenter) { }
-            public override void FillEllipse(double pXRad, double pYRad, ref Kernel.dotnet.MathUtils.LinearAlgebra.Vect2 pCenter) { }
-            public override void DrawText(string pText, ref Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3 pMatrix, double pSizeMultiplier, Rectangle pRect) { }
-            public override Kernel.dotnet.MathUtils.LinearAlgebra.Vect2 MeasureText(string pStr, Presentation.VisualDrawing.Graphics.VisualFont pFont) => new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 0);
-        }
-
         // A line 10 long, moved 100 to the right after its box was read, lies wholly inside a band
-        // drawn round where it now is.
+        // drawn round where it now is, in the drawing control at zoom 1.
         [Fact]
         public void AMovedLineIsPickedByABandRoundWhereItNowLies()
         {
@@ -314,7 +295,8 @@ namespace Tests.Math
             Assert.Equal(10, line.BoundingBox.Max.x, 6);
             line.ExecuteTransform(Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3.CreateTranslation(100, 0));
             var band = new Rectangle(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(95, -5), new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(20, 10));
-            Assert.Single(database.Pick(band, true, database.DefaultLayerID, new WorldDevice()));
+            using (var control = new Presentation.Winforms.GdiDrawingControl.GdiUserControl(database))
+                Assert.Single(control.Pick(band, true));
         }
 
         // Near the top of an arc of an ellipse 200 wide and 100 high (half radii), the snap lands on
@@ -325,7 +307,9 @@ namespace Tests.Math
             var database = new VisualDrawingDatabase(new Presentation.Winforms.GdiDrawingControl.GdiVisualDrawingFactory());
             var arc = database.Factory.GetVisualEllipticalArc(database.DefaultLayerID, 0, null, Kernel.dotnet.MathUtils.LinearAlgebra.Matrix3x3.Identity, null, new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 0), 200, 100, 0, 180);
             database.AddElement(arc);
-            var snap = database.Snap(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 103), 5, new WorldDevice());
+            SnapResult snap;
+            using (var control = new Presentation.Winforms.GdiDrawingControl.GdiUserControl(database))
+                snap = database.Snap(new Kernel.dotnet.MathUtils.LinearAlgebra.Vect2(0, 103), 5, control.Device);
             Assert.Equal(Presentation.VisualDrawing.SnapType.Edge, snap.Type);
             Assert.Equal(0, snap.Location.x, 6);
             Assert.Equal(100, snap.Location.y, 6);
